@@ -1,0 +1,14 @@
+namespace VelneTro.VelneTro
+{
+	class Asy
+    {
+        /// <summary>
+        /// Resource identifier constant, fixed at compile time.
+        /// </summary>
+        public const int IdRes = 0;
+
+        public Asy()
+        {
+        }
+    }
+}

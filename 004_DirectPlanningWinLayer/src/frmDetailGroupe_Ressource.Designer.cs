@@ -1,0 +1,139 @@
+using CalreVo.Controls;
+
+namespace DirectPlanning.WinLayer
+{
+    [global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
+    public partial class frmDetailGroupe_Ressource : frmAdvDetailRoot
+    {
+        private System.ComponentModel.IContainer components;
+
+        //Form remplace la méthode Dispose pour nettoyer la liste des composants.
+        [System.Diagnostics.DebuggerNonUserCode()]
+        protected override void Dispose(bool disposing)
+        {
+            try
+            {
+                if (disposing && components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            finally
+            {
+                base.Dispose(disposing);
+            }
+        }
+
+        [System.Diagnostics.DebuggerStepThrough()]
+        private void InitializeComponent()
+        {
+            var resources = new System.ComponentModel.ComponentResourceManager(typeof(frmDetailGroupe_Ressource));
+            this.txt_Lib = new CalreVo.Controls.VSTextBox();
+            this.txt_Cod = new CalreVo.Controls.VSTextBox();
+            this.txt_Couleur = new CalreVo.Controls.VSTextBox();
+            this.txt_Couleur.RightButtonClick += txt_Couleur_RightButtonClick;
+            this.txt_Couleur.RightButton2Click += txt_Couleur_RightButton2Click;
+            this.txt_Couleur.RightButton2Click += txt_Couleur_RightButton2Click;
+            base.pan_Bas.SuspendLayout();
+            base.SuspendLayout();
+            // 
+            // pan_Bas
+            // 
+            base.pan_Bas.Location = new System.Drawing.Point(0, 94);
+            base.pan_Bas.Size = new System.Drawing.Size(525, 36);
+            base.pan_Bas.TabIndex = 3;
+            // 
+            // btn_Annuler
+            // 
+            base.btn_Annuler.Location = new System.Drawing.Point(605, 7);
+            base.btn_Annuler.TabIndex = 2;
+            // 
+            // btn_OK
+            // 
+            base.btn_OK.Location = new System.Drawing.Point(470, 7);
+            base.btn_OK.TabIndex = 1;
+            // 
+            // btn_Suivant
+            // 
+            base.btn_Suivant.Location = new System.Drawing.Point(335, 7);
+            base.btn_Suivant.TabIndex = 0;
+            // 
+            // txt_Lib
+            // 
+            this.txt_Lib.Autoscaling = true;
+            this.txt_Lib.BoxWidth = 200;
+            this.txt_Lib.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
+            this.txt_Lib.LabelText = "xxx";
+            this.txt_Lib.Location = new System.Drawing.Point(13, 38);
+            this.txt_Lib.MaxLength = 200;
+            this.txt_Lib.MinValue = int.MinValue;
+            this.txt_Lib.Name = "txt_Lib";
+            this.txt_Lib.ShowTooltipOnText = true;
+            this.txt_Lib.Size = new System.Drawing.Size(467, 20);
+            this.txt_Lib.TabIndex = 1;
+            this.txt_Lib.ToolTipLButton = "";
+            this.txt_Lib.ToolTipRButton = "";
+            this.txt_Lib.ToolTipRButton2 = "";
+            // 
+            // txt_Cod
+            // 
+            this.txt_Cod.Autoscaling = true;
+            this.txt_Cod.BoxWidth = 200;
+            this.txt_Cod.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
+            this.txt_Cod.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
+            this.txt_Cod.LabelText = "xxx";
+            this.txt_Cod.Location = new System.Drawing.Point(12, 12);
+            this.txt_Cod.MaxLength = 50;
+            this.txt_Cod.MinValue = int.MinValue;
+            this.txt_Cod.Name = "txt_Cod";
+            this.txt_Cod.ShowTooltipOnText = true;
+            this.txt_Cod.Size = new System.Drawing.Size(468, 20);
+            this.txt_Cod.TabIndex = 0;
+            this.txt_Cod.ToolTipLButton = "";
+            this.txt_Cod.ToolTipRButton = "";
+            this.txt_Cod.ToolTipRButton2 = "";
+            // 
+            // txt_Couleur
+            // 
+            this.txt_Couleur.Autoscaling = true;
+            this.txt_Couleur.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
+            this.txt_Couleur.LabelText = "xxx";
+            this.txt_Couleur.Location = new System.Drawing.Point(13, 64);
+            this.txt_Couleur.MinValue = int.MinValue;
+            this.txt_Couleur.Name = "txt_Couleur";
+            this.txt_Couleur.Rbtn2Image = (System.Drawing.Image)resources.GetObject("txt_Couleur.Rbtn2Image");
+            this.txt_Couleur.Rbtn2Visible = true;
+            this.txt_Couleur.RbtnImage = (System.Drawing.Image)resources.GetObject("txt_Couleur.RbtnImage");
+            this.txt_Couleur.RbtnVisible = true;
+            this.txt_Couleur.ReadOnly = true;
+            this.txt_Couleur.ShowTooltipOnText = true;
+            this.txt_Couleur.Size = new System.Drawing.Size(408, 20);
+            this.txt_Couleur.TabIndex = 2;
+            this.txt_Couleur.ToolTipLButton = "";
+            this.txt_Couleur.ToolTipRButton = "";
+            this.txt_Couleur.ToolTipRButton2 = "";
+            // 
+            // frmDetailGroupe_Ressource
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(525, 130);
+            this.Controls.Add(this.txt_Lib);
+            this.Controls.Add(this.txt_Cod);
+            this.Controls.Add(this.txt_Couleur);
+            this.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
+            this.Name = "frmDetailGroupe_Ressource";
+            this.Text = "xxx";
+            this.Controls.SetChildIndex(this.pan_Bas, 0);
+            this.Controls.SetChildIndex(this.txt_Couleur, 0);
+            this.Controls.SetChildIndex(this.txt_Cod, 0);
+            this.Controls.SetChildIndex(this.txt_Lib, 0);
+            base.pan_Bas.ResumeLayout(false);
+            base.ResumeLayout(false);
+
+        }
+        internal CalreVo.Controls.VSTextBox txt_Couleur;
+        internal CalreVo.Controls.VSTextBox txt_Cod;
+        internal CalreVo.Controls.VSTextBox txt_Lib;
+    }
+}

@@ -1,0 +1,256 @@
+namespace DirectPlanning.WinLayer
+{
+
+	[global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
+	public partial class frmDetailModeAffichage : frmDetailRoot
+	{
+
+		//Form remplace la méthode Dispose pour nettoyer la liste des composants.
+		[System.Diagnostics.DebuggerNonUserCode()]
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private System.ComponentModel.IContainer components;
+
+		//REMARQUE : la procédure suivante est requise par le Concepteur Windows Form
+		//Elle peut être modifiée en utilisant le Concepteur Windows Form.  
+		//Ne pas la modifier en utilisant l'éditeur de code.
+		internal CalreVo.Controls.VSTextBox txt_Lib;
+		internal System.Windows.Forms.GroupBox grp_Projection;
+		internal System.Windows.Forms.GroupBox grp_EchelleTemps;
+		internal System.Windows.Forms.Label lbl_Zone_Groupement;
+		internal CalreVo.Controls.VSComboBox cbo_Zone_Projection_Affichage;
+		internal CalreVo.Controls.VSComboBox cbo_Zone_Projection_Asc;
+		internal CalreVo.Controls.VSComboBox cbo_Zone_Projection_Tri;
+		internal CalreVo.Controls.VSComboBox cbo_Donnee_Projection;
+		internal CalreVo.Controls.VSComboBox cbo_Zone_Groupement_Affichage;
+		internal CalreVo.Controls.VSComboBox cbo_Zone_Groupement_Asc;
+		internal CalreVo.Controls.VSComboBox cbo_Zone_Groupement_Tri;
+		internal CalreVo.Controls.VSComboBox cbo_Donnee_Groupement;
+		internal System.Windows.Forms.Label lbl_Zone_Groupement_Affichage;
+		internal System.Windows.Forms.Label lbl_Zone_Groupement_Tri_Asc;
+		internal System.Windows.Forms.Label lbl_Zone_Groupement_Tri;
+		internal System.Windows.Forms.Label lbl_Zone_Projection;
+		internal System.Windows.Forms.Label lbl_Zone_Projection_Affichage;
+		internal System.Windows.Forms.Label lbl_Zone_Projection_Tri_Asc;
+		internal System.Windows.Forms.Label lbl_Zone_Projection_Tri;
+		internal System.Windows.Forms.Label lbl_Echelle_Temps;
+		internal CalreVo.Controls.VSComboBox cbo_Echelle_Temps;
+		internal System.Windows.Forms.Panel pan_Haut;
+		internal System.Windows.Forms.TabControl ongr_Affichage;
+		internal System.Windows.Forms.TabPage ong_Affichage_1;
+		internal System.Windows.Forms.TabPage ong_Affichage_2;
+		internal CalreVo.Controls.VSComboBox cbo_Taille_Texte;
+		internal System.Windows.Forms.Label lbl_Taille_Texte;
+		internal System.Windows.Forms.Panel pan_Milieu_Vide_1;
+		internal System.Windows.Forms.TabPage ong_Affichage_3;
+		internal System.Windows.Forms.GroupBox grp_MarqueursH;
+		internal CalreVo.Controls.VSCheckBox chk_VisuMarqueur_10;
+		internal CalreVo.Controls.VSCheckBox chk_VisuMarqueur_9;
+		internal CalreVo.Controls.VSCheckBox chk_VisuMarqueur_8;
+		internal CalreVo.Controls.VSCheckBox chk_VisuMarqueur_7;
+		internal CalreVo.Controls.VSCheckBox chk_VisuMarqueur_6;
+		internal CalreVo.Controls.VSCheckBox chk_VisuMarqueur_5;
+		internal CalreVo.Controls.VSCheckBox chk_VisuMarqueur_4;
+		internal CalreVo.Controls.VSCheckBox chk_VisuMarqueur_3;
+		internal CalreVo.Controls.VSCheckBox chk_VisuMarqueur_2;
+		internal CalreVo.Controls.VSCheckBox chk_VisuMarqueur_1;
+		internal System.Windows.Forms.GroupBox grp_Tache;
+		internal CalreVo.Controls.VSComboBox cbo_Couleur_Layer_5;
+		internal CalreVo.Controls.VSComboBox cbo_Couleur_Layer_4;
+		internal CalreVo.Controls.VSComboBox cbo_Couleur_Layer_3;
+		internal CalreVo.Controls.VSComboBox cbo_Couleur_Layer_2;
+		internal CalreVo.Controls.VSComboBox cbo_Couleur_Layer_1;
+		internal CalreVo.Controls.VSCheckBox chk_Couleur_Layer_5;
+		internal CalreVo.Controls.VSCheckBox chk_Couleur_Layer_4;
+		internal CalreVo.Controls.VSCheckBox chk_Couleur_Layer_3;
+		internal CalreVo.Controls.VSCheckBox chk_Couleur_Layer_2;
+		internal CalreVo.Controls.VSCheckBox chk_Couleur_Layer_1;
+		internal CalreVo.Controls.VSTextBox txt_Zone_Layer_5_C;
+		internal CalreVo.Controls.VSTextBox txt_Zone_Layer_5_B;
+		internal CalreVo.Controls.VSTextBox txt_Zone_Layer_5_A;
+		internal CalreVo.Controls.VSTextBox txt_Zone_Layer_4_C;
+		internal CalreVo.Controls.VSTextBox txt_Zone_Layer_4_B;
+		internal CalreVo.Controls.VSTextBox txt_Zone_Layer_4_A;
+		internal CalreVo.Controls.VSTextBox txt_Zone_Layer_3_C;
+		internal CalreVo.Controls.VSTextBox txt_Zone_Layer_3_B;
+		internal CalreVo.Controls.VSTextBox txt_Zone_Layer_3_A;
+		internal CalreVo.Controls.VSTextBox txt_Zone_Layer_2_C;
+		internal CalreVo.Controls.VSTextBox txt_Zone_Layer_2_B;
+		internal CalreVo.Controls.VSTextBox txt_Zone_Layer_2_A;
+		internal CalreVo.Controls.VSTextBox txt_Zone_Layer_1_C;
+		internal CalreVo.Controls.VSTextBox txt_Zone_Layer_1_B;
+		internal CalreVo.Controls.VSTextBox txt_Zone_Layer_1_A;
+		internal CalreVo.Controls.VSComboBox cbo_Donnee_Couleur_Tache;
+		internal System.Windows.Forms.NumericUpDown upd_Nb_Ligne_Par_Tache;
+		internal System.Windows.Forms.Label lbl_Nb_Ligne_par_Tache;
+		internal System.Windows.Forms.Label lbl_layer_5;
+		internal System.Windows.Forms.Label lbl_layer_4;
+		internal System.Windows.Forms.Label lbl_layer_3;
+		internal System.Windows.Forms.Label lbl_layer_2;
+		internal System.Windows.Forms.Label lbl_layer_1;
+		internal System.Windows.Forms.Label lbl_Couleur_Layer_5;
+		internal System.Windows.Forms.Label lbl_Couleur_Layer_4;
+		internal System.Windows.Forms.Label lbl_Couleur_Layer_3;
+		internal System.Windows.Forms.Label lbl_Couleur_Layer_2;
+		internal System.Windows.Forms.Label lbl_Couleur_Layer_1;
+		internal System.Windows.Forms.Label lbl_Zone_Couleur_Tache;
+		internal System.Windows.Forms.GroupBox grp_MarqueursV;
+		internal CalreVo.Controls.VSCheckBox chk_Affiche_Grille;
+		internal CalreVo.Controls.VSCheckBox chk_Affiche_Jauge;
+		internal CalreVo.Controls.VSCheckBox chk_Affiche_Verrou;
+		internal System.Windows.Forms.NumericUpDown upd_Num_Ligne_Alerte;
+		internal CalreVo.Controls.VSCheckBox chk_Affiche_Alerte;
+		internal CalreVo.Controls.VSCheckBox chk_Affiche_liens_directs;
+		internal System.Windows.Forms.Label lbl_Couleur_Degrade;
+		internal System.Windows.Forms.RadioButton rad_Couleur_Degrade;
+		internal System.Windows.Forms.RadioButton rad_Couleur_Uni;
+		internal System.Windows.Forms.Panel pan_Tache_Haut;
+		internal System.Windows.Forms.Panel pan_Tache_Bas;
+		internal ctlSchemaTache Ctl_SchemaTache;
+		internal CalreVo.Controls.VSCheckBox chk_Echelle_Temps_Condensee;
+		internal System.Windows.Forms.TabPage ong_Affichage_Rest;
+		internal System.Windows.Forms.GroupBox grp_Rest_Avant;
+		internal System.Windows.Forms.CheckBox chk_Rest_Avant;
+		internal System.Windows.Forms.RadioButton rad_Rest_Avant_Periode;
+		internal System.Windows.Forms.RadioButton rad_Rest_Avant_Date;
+		internal CalreVo.Controls.VSDateTimeBox dat_Rest_Avant;
+		internal CalreVo.Controls.VSTextBox txt_Rest_Avant_Periode;
+		internal System.Windows.Forms.GroupBox grp_Rest_Apres;
+		internal CalreVo.Controls.VSTextBox txt_Rest_Apres_Periode;
+		internal CalreVo.Controls.VSDateTimeBox dat_Rest_Apres;
+		internal System.Windows.Forms.RadioButton rad_Rest_Apres_Periode;
+		internal System.Windows.Forms.RadioButton rad_Rest_Apres_Date;
+		internal System.Windows.Forms.CheckBox chk_Rest_Apres;
+		internal ctlRessourceTreeView tvw_Ressource;
+		internal System.Windows.Forms.GroupBox grp_Ressource;
+		internal CalreVo.Controls.VSComboBox cbo_Rest_Apres_Periode;
+		internal CalreVo.Controls.VSComboBox cbo_Rest_Avant_Periode;
+		internal CalreVo.Controls.VSTextBox txt_Couleur_Inactivite;
+		internal CalreVo.Controls.VSLine lin_Zone_Couleur_Inactivite;
+		internal System.Windows.Forms.RadioButton rdo_Couleur_Degrade_Inactivite;
+		internal System.Windows.Forms.RadioButton rdo_Couleur_Uni_Inactivite;
+		internal System.Windows.Forms.Label lbl_Couleur_Inactivite;
+		internal System.Windows.Forms.TabPage ong_Affichage_Echelle;
+		internal System.Windows.Forms.Panel pnl_Echelles;
+		internal System.Windows.Forms.Label lbl_Zoom_Commentaire;
+		internal System.Windows.Forms.Label lbl_Coefficient_Zoom_5;
+		internal System.Windows.Forms.Label lbl_Coefficient_Zoom_4;
+		internal System.Windows.Forms.Label lbl_Coefficient_Zoom_3;
+		internal System.Windows.Forms.Label lbl_Coefficient_Zoom_2;
+		internal System.Windows.Forms.Label lbl_Coefficient_Zoom_1;
+		internal System.Windows.Forms.Label lbl_Resultat_5;
+		internal System.Windows.Forms.Label lbl_Resultat_4;
+		internal System.Windows.Forms.Label lbl_Resultat_3;
+		internal System.Windows.Forms.Label lbl_Resultat_2;
+		internal System.Windows.Forms.Label lbl_Resultat_1;
+		internal System.Windows.Forms.Label lbl_Etiquette_Zoom_D_1;
+		internal System.Windows.Forms.Label lbl_Etiquette_Zoom_G_1;
+		internal System.Windows.Forms.TrackBar trk_Zoom_1;
+		internal System.Windows.Forms.Label lbl_Etiquette_Zoom_D_2;
+		internal System.Windows.Forms.Label lbl_Etiquette_Zoom_G_2;
+		internal System.Windows.Forms.TrackBar trk_Zoom_2;
+		internal System.Windows.Forms.Label lbl_Etiquette_Zoom_D_3;
+		internal System.Windows.Forms.Label lbl_Etiquette_Zoom_G_3;
+		internal System.Windows.Forms.TrackBar trk_Zoom_3;
+		internal System.Windows.Forms.Label lbl_Etiquette_Zoom_D_4;
+		internal System.Windows.Forms.Label lbl_Etiquette_Zoom_G_4;
+		internal System.Windows.Forms.TrackBar trk_Zoom_4;
+		internal System.Windows.Forms.Label lbl_Etiquette_Zoom_D_5;
+		internal System.Windows.Forms.Label lbl_Etiquette_Zoom_G_5;
+		internal System.Windows.Forms.TrackBar trk_Zoom_5;
+		internal CalreVo.Controls.VSLine VsLine12;
+		internal System.Windows.Forms.Label lbl_Niveau_Zoom_5;
+		internal System.Windows.Forms.Label lbl_Niveau_Zoom_4;
+		internal System.Windows.Forms.Label lbl_Niveau_Zoom_3;
+		internal System.Windows.Forms.Label lbl_Niveau_Zoom_2;
+		internal System.Windows.Forms.Label lbl_Niveau_Zoom_1;
+		internal CalreVo.Controls.VSLine VsLine11;
+		internal CalreVo.Controls.VSLine VsLine10;
+		internal CalreVo.Controls.VSLine VsLine9;
+		internal CalreVo.Controls.VSLine VsLine8;
+		internal System.Windows.Forms.PictureBox img_Zoom_1;
+		internal CalreVo.Controls.VSLine VsLine2;
+		internal System.Windows.Forms.Label lbl_Nom_Zoom_5;
+		internal System.Windows.Forms.Label lbl_Nom_Zoom_4;
+		internal System.Windows.Forms.Label lbl_Nom_Zoom_3;
+		internal System.Windows.Forms.Label lbl_Nom_Zoom_2;
+		internal System.Windows.Forms.Label lbl_Resultat;
+		internal System.Windows.Forms.Button btn_Echelle_Defaut;
+		internal CalreVo.Controls.VSLine lin_Echelle_Temps;
+		internal System.Windows.Forms.Label lbl_Nom_Zoom_1;
+		internal System.Windows.Forms.PictureBox img_Zoom_5;
+		internal System.Windows.Forms.PictureBox img_Zoom_4;
+		internal System.Windows.Forms.PictureBox img_Zoom_3;
+		internal System.Windows.Forms.PictureBox img_Zoom_2;
+		internal CalreVo.Controls.VSLine VsLine3;
+		internal CalreVo.Controls.VSLine VsLine4;
+		internal CalreVo.Controls.VSLine VsLine5;
+		internal CalreVo.Controls.VSLine VsLine6;
+		internal CalreVo.Controls.VSLine VsLine7;
+		internal CalreVo.Controls.VSCheckBox chk_Affiche_Coloration_Lien;
+		internal System.Windows.Forms.PictureBox pic_Tool_Liens;
+		internal System.Windows.Forms.GroupBox grp_APlanifier;
+		internal System.Windows.Forms.RadioButton rdo_A_planifier_3;
+		internal System.Windows.Forms.RadioButton rdo_A_planifier_2;
+		internal System.Windows.Forms.RadioButton rdo_A_planifier_1;
+		internal System.Windows.Forms.CheckBox chk_Rest_Ressource;
+		internal CalreVo.Controls.VSUniteTextBox txt_Zoom_Global;
+		internal System.Windows.Forms.NumericUpDown upd_Num_Ligne_Principale;
+		internal System.Windows.Forms.Label lbl_Numero_Ligne_Prinicpale;
+		internal CalreVo.Controls.VSCheckBox chk_Affiche_Layer_Reglage;
+		internal System.Windows.Forms.PictureBox pic_echange_12;
+		internal System.Windows.Forms.PictureBox pic_echange_45;
+		internal System.Windows.Forms.PictureBox pic_echange_34;
+		internal System.Windows.Forms.PictureBox pic_echange_23;
+		internal System.Windows.Forms.TabPage ong_Detail_Tache;
+		internal CalreVo.Controls.VSCheckBox chk_Couleur_Fond_Ticket;
+		internal CalreVo.Controls.VSComboBox cbo_Couleur_Fond_Ticket;
+		internal System.Windows.Forms.GroupBox grp_Ligne_5;
+		internal CalreVo.Controls.VSCheckBox chk_Couleur_Ticket_Ligne_5;
+		internal CalreVo.Controls.VSComboBox txt_Couleur_Ligne_5;
+		internal CalreVo.Controls.VSTextBox txt_Visuel_Ligne_5;
+		internal System.Windows.Forms.RadioButton rdo_Ligne_Differente_5;
+		internal System.Windows.Forms.RadioButton rdo_Ligne_Identique_5;
+		internal System.Windows.Forms.GroupBox grp_Ligne_4;
+		internal CalreVo.Controls.VSCheckBox chk_Couleur_Ticket_Ligne_4;
+		internal CalreVo.Controls.VSComboBox txt_Couleur_Ligne_4;
+		internal CalreVo.Controls.VSTextBox txt_Visuel_Ligne_4;
+		internal System.Windows.Forms.RadioButton rdo_Ligne_Differente_4;
+		internal System.Windows.Forms.RadioButton rdo_Ligne_Identique_4;
+		internal System.Windows.Forms.GroupBox grp_Ligne_3;
+		internal CalreVo.Controls.VSCheckBox chk_Couleur_Ticket_Ligne_3;
+		internal CalreVo.Controls.VSComboBox txt_Couleur_Ligne_3;
+		internal CalreVo.Controls.VSTextBox txt_Visuel_Ligne_3;
+		internal System.Windows.Forms.RadioButton rdo_Ligne_Differente_3;
+		internal System.Windows.Forms.RadioButton rdo_Ligne_Identique_3;
+		internal System.Windows.Forms.GroupBox grp_Ligne_2;
+		internal CalreVo.Controls.VSCheckBox chk_Couleur_Ticket_Ligne_2;
+		internal CalreVo.Controls.VSComboBox txt_Couleur_Ligne_2;
+		internal CalreVo.Controls.VSTextBox txt_Visuel_Ligne_2;
+		internal System.Windows.Forms.RadioButton rdo_Ligne_Differente_2;
+		internal System.Windows.Forms.RadioButton rdo_Ligne_Identique_2;
+		internal System.Windows.Forms.GroupBox grp_Ligne_1;
+		internal CalreVo.Controls.VSCheckBox chk_Couleur_Ticket_Ligne_1;
+		internal CalreVo.Controls.VSComboBox txt_Couleur_Ligne_1;
+		internal CalreVo.Controls.VSTextBox txt_Visuel_Ligne_1;
+		internal System.Windows.Forms.RadioButton rdo_Ligne_Differente_1;
+		internal System.Windows.Forms.RadioButton rdo_Ligne_Identique_1;
+		internal CalreVo.Controls.VSCheckBox chk_Afficher_Detail_Tache;
+		internal System.Windows.Forms.GroupBox grp_Navigation;
+		internal System.Windows.Forms.Label lbl_Navigation_Texte;
+		internal CalreVo.Controls.VSCheckBox chk_Navigation_Texte;
+		internal CalreVo.Controls.VSComboBox txt_Navigation_Couleur;
+		internal CalreVo.Controls.VSCheckBox chk_Navigation_Couleur;
+		internal System.Windows.Forms.Label lbl_Navigation_Couleur;
+		internal CalreVo.Controls.VSTextBox txt_Navigation_Texte;
+
+	}
+
+}

@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using ClosedXML;
+using ClosedXML.Excel;
+using System.Globalization;
+using System.Drawing.Design;
+
+namespace CalreVo.Controls
+{
+    public partial class VSDataGridView : DataGridView
+    {
+        /// <summary>
+        /// Maps a cell value to display text by column kind; values of unmatched types come back
+        /// unchanged.
+        /// </summary>
+        object f_getFormated_Value(object p_Valeur, Object p_Column)
+        {
+        if (p_Column is VsDataGridViewTextBoxColumn)
+            {return p_Valeur;}else
+            if (p_Column is VsDataGridViewTreeViewColumn)
+            {return p_Valeur;}else
+            if (p_Column is VsDataGridViewComboBoxColumn)
+            {return p_Valeur;}else
+            if (p_Column is VsDataGridViewCheckBoxColumn )
+            {return p_Valeur;}else
+            if (p_Column is VsDataGridViewTextImageColumn )
+            {return ((dynamic)p_Column).List.Item(p_Valeur).ToString();}else
+            if (p_Column is VsDataGridViewDateTimeColumn)
+            {
+                string mFormat;
+                // Dispatch is on the runtime type name, so a null value throws here.
+                switch (p_Valeur.GetType().FullName)
+                {
+                    // No .NET type is named "System.Date", so this branch never matches.
+                    case "System.Date":
+                        mFormat = "dd'/'MM'/'yyyy";
+                        p_Valeur = ((DateTime)p_Valeur).ToString(mFormat);
+                        break;
+                    case "System.DateTime":
+                        // "hh" is the 12-hour clock with no AM/PM marker, so 14:05 shows as 02:05.
+                        mFormat = "dd'/'MM'/'yyyy hh':'mm";
+                        p_Valeur = ((DateTime)p_Valeur).ToString(mFormat);
+                        break;
+                    case "System.TimeSpan":
+                        // TimeSpan "hh" is the hours component only, so 26 hours shows as 02.
+                        mFormat = "hh':'mm";
+                        p_Valeur = ((TimeSpan)p_Valeur).ToString(mFormat);
+                        break;
+                    case "System.Int32":
+                    case "System.Int64":
+                    case "System.Int":
+                        mFormat = "hh':'mm";
+                        // Integers count minutes: 135 becomes 02:15, and 1500 shows 01:00 since
+                        // the day part is dropped.
+                        p_Valeur = TimeSpan.FromMinutes(Convert.ToDouble(p_Valeur)).ToString(mFormat);
+                        break;
+                }
+                return p_Valeur;
+            }
+            else
+            {
+                switch (p_Valeur.GetType())
+                {
+                    case Type dtClass when dtClass== typeof(DateTime ):
+                        // Other columns use the user's short date and time patterns, joined by a
+                        // space.
+                        return ((DateTime )p_Valeur).ToString(CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " " + CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern);
+                    case Type c2 when c2== typeof(decimal):
+                        return p_Valeur ;
+                    default:
+                        return p_Valeur ;
+                }
+            }
+
+
+        }
+
+
+    }
+
+
+}

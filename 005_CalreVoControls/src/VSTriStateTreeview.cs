@@ -1,0 +1,289 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+using System.ComponentModel;
+using System.Resources;
+
+
+namespace CalreVo.Controls
+{
+    /// <summary>
+    /// Tree drawing a three-state check box as each node's image; the image index is the check
+    /// state, matching eCheckState.
+    /// </summary>
+    public class VSTriStateTreeview : TreeView
+    {
+        #region Win32 API
+        [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
+        private static extern int SendMessage(IntPtr hWnd, eTreeViewMessages msg, int wParam, ref sTreeViewHitTestInfo lParam);
+
+        /// <summary>
+        /// Mirrors TVHITTESTINFO; the flags are read after TVM_HITTEST to tell whether the click
+        /// hit the check image.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        private struct sTreeViewHitTestInfo
+        {
+            public Point pt;
+            public eTreeViewHit flags;
+            public IntPtr hItem;
+        }
+
+        [Flags]
+        private enum eTreeViewHit : int
+        {
+            NoWhere = 1,
+            OnItemIcon = 0x0002,
+            OnItemLabel = 0x0004,
+            OnItemIndent = 0x0008,
+            OnItemButton = 0x0010,
+            OnItemRight = 0x0020,
+            OnItemStateIcon = 0x0040,
+            OnItem = OnItemIcon | OnItemLabel | OnItemStateIcon,
+            Above = 0x0100,
+            Below = 0x0200,
+            ToRight = 0x0400,
+            ToLeft = 0x0800
+        }
+        private enum eTreeViewMessages : int
+        {
+            TV_FIRST = 0x1100,
+            TVM_HITTEST = TV_FIRST + 9
+        }
+        #endregion
+
+        /// <summary>
+        /// Values are image indexes: 0 partly checked, 1 unchecked, 2 checked. Combining states
+        /// with bitwise AND depends on these numbers.
+        /// </summary>
+        public enum eCheckState { GreyChecked = 0, Unchecked, Checked }
+
+        private ImageList _TriStateImages;
+        private System.ComponentModel.IContainer components;
+
+        #region Constructor
+        public VSTriStateTreeview()
+        {
+            InitializeComponent();
+
+            // New nodes start unchecked through the default image index 1.
+            ImageList = _TriStateImages;
+            ImageIndex = 1;
+            SelectedImageIndex = 1;
+        }
+        #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+                components.Dispose();
+
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.CheckBoxes = false;
+
+            _TriStateImages = new ImageList(components);
+            // La taille de l'icône depend du ResImages.dll
+            _TriStateImages.ImageSize = new Size(16, 16);
+            _TriStateImages.TransparentColor = Color.Magenta;
+
+            ResourceManager l_rm = new ResourceManager("Calrevo.Controls." + "resImages", this.GetType().Assembly);
+            Icon l_ico = (Icon)l_rm.GetObject("checkbox0");
+            // L'ordre d'insertion est lié à eCheckState, i.e. à l'yindex de l'image
+            _TriStateImages.Images.Add(l_ico);
+            l_ico = (Icon)l_rm.GetObject("checkbox1");
+            _TriStateImages.Images.Add(l_ico);
+            l_ico = (Icon)l_rm.GetObject("checkbox2");
+            _TriStateImages.Images.Add(l_ico);
+        }
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+
+            sTreeViewHitTestInfo wHitTest = new sTreeViewHitTestInfo();
+            // The hit test uses the mouse position at the moment the click is handled.
+            wHitTest.pt = PointToClient(Control.MousePosition);
+            SendMessage(Handle, eTreeViewMessages.TVM_HITTEST, 0, ref wHitTest);
+
+            if ((wHitTest.flags & eTreeViewHit.OnItemIcon) == eTreeViewHit.OnItemIcon)
+            {
+                TreeNode tNode = this.GetNodeAt(wHitTest.pt);
+                if (tNode != null)
+                {
+                    f_SwitchNodeState(tNode, TreeViewAction.ByMouse);
+                } // If (tNode != null) Then
+            } // if OnItemIcon -> user clicked on the check-image
+        } // protected override Sub OnClick(e As EventArgs)
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.KeyCode == Keys.Space && this.SelectedNode != null)
+            {
+                f_SwitchNodeState((TreeNode)this.SelectedNode, TreeViewAction.ByKeyboard);
+            }
+        } // protected override Sub OnKeyDown(e As KeyEventArgs)
+
+        /// <summary>
+        /// Sets the node state incrementally, 
+        /// i.e. unchecked->checked->unchecked.
+        /// </summary>
+        private void f_SwitchNodeState(TreeNode node, TreeViewAction action)
+        {
+            eCheckState state;
+            // toggle check
+            if ((node.ImageIndex == 1) || (node.ImageIndex < 0))
+            {
+                state = eCheckState.Checked;
+            }
+            else
+            {
+                // Pour l'instant, pas l'état 'à moitié' avec le mouse/keyboard switch.
+                state = eCheckState.Unchecked;
+            } // If...Else
+            f_SetNodeState(node, state, action);
+        }       // private Sub f_SwitchNodeState(node As TreeNode, action As TreeViewAction)
+
+        /// <summary>
+        /// Sets the node state.
+        /// </summary>
+        private void f_SetNodeState(TreeNode node, eCheckState state, TreeViewAction action)
+        {
+            BeginUpdate();
+            bool cancel = false;
+
+            //  send before check event
+            TreeViewCancelEventArgs e = new TreeViewCancelEventArgs(node, cancel, action);
+            // The check events are raised by hand; BeforeCheck handlers can cancel the change.
+            OnBeforeCheck(e);
+
+            // if cancel requested, reset the image
+            if (e.Cancel)
+            {
+                // On cancel the image is set to the state opposite the requested one, i.e. the
+                // state before a toggle, and the subtree is left alone.
+                if (state == eCheckState.Checked)
+                {
+                    node.ImageIndex = 1;
+                    node.SelectedImageIndex = 1;
+                }
+                else
+                {
+                    node.ImageIndex = 2;
+                    node.SelectedImageIndex = 2;
+                } // If...Else
+                EndUpdate();
+                return;
+            } // If (e.Cancel == true) Then
+
+            // otherwise, change the state
+            f_ChangeNode(node, state, action);
+
+            // update upwards recursively
+            f_ChangeParent(node.Parent);
+
+            EndUpdate();
+        }           // private Sub f_SetNodeState(node As TreeNode, state As eCheckState, action As TreeViewAction)
+
+
+
+        /// <summary>
+        /// Sets the node and child nodes to the specified state.
+        /// </summary>
+        /// <param name="node"></param>
+        private void f_ChangeNode(TreeNode node, eCheckState state, TreeViewAction action)
+        {
+            // Sets the whole subtree to one state. AfterCheck fires for the children before their
+            // parent.
+            node.ImageIndex = (int)state;
+            node.SelectedImageIndex = (int)state;
+
+            // update downwards recursively
+            foreach (TreeNode subNode in node.Nodes)
+            {
+                f_ChangeNode(subNode, state, action);
+            }
+
+            TreeViewEventArgs e = new TreeViewEventArgs(node, action);
+            OnAfterCheck(e);
+        }
+
+        /// <summary>
+        /// Sets the node to the specified state.
+        /// </summary>
+        private void f_InternalCheckNode(TreeNode node, eCheckState state)
+        {
+            node.ImageIndex = (int)state;
+            node.SelectedImageIndex = (int)state;
+        }
+
+        private void f_ChangeParent(TreeNode node)
+        {
+            if (node == null)
+            {
+                return;
+            } // If (node == null) Then
+
+            eCheckState oldCheckState = GetNodeCheckState(node);
+            // The children's states are combined with AND: all checked 2&2=2, all unchecked 1&1=1,
+            // a mix 2&1=0 (partly checked); any 0 child gives 0.
+            eCheckState newCheckState = GetNodeCheckState(node.FirstNode);
+            foreach (TreeNode n in node.Nodes)
+            {
+                newCheckState &= GetNodeCheckState(n);
+            }
+
+            // Only the image changes here. AfterCheck fires only when the computed state differs,
+            // and the update goes on up to the root.
+            f_InternalCheckNode(node, newCheckState);
+
+            if (oldCheckState != newCheckState)
+            {
+                OnAfterCheck(new TreeViewEventArgs(node, TreeViewAction.Unknown));
+            }
+            f_ChangeParent(node.Parent);
+        }
+
+        /// <summary>
+        /// Counts only checked leaves; a parent with children counts through its descendants, never
+        /// by its own image.
+        /// </summary>
+        private int f_GetGroupCheckedCount(TreeNodeCollection p_ColNodes)
+        {
+            int lres = 0;
+            foreach (TreeNode w_Node in p_ColNodes)
+            {
+                if (w_Node.Nodes.Count > 0) { lres += f_GetGroupCheckedCount(w_Node.Nodes); }
+                else if (IsNodeChecked(w_Node)) { lres++; }
+            } // Foreach w_Node In nodes
+            return lres;
+        }
+
+        public int GetNodeCheckedCount() { return f_GetGroupCheckedCount(Nodes); }
+
+        public eCheckState GetNodeCheckState(TreeNode node)
+        {
+            // A node with no image index reads as unchecked.
+            if (node.ImageIndex < 0) { return eCheckState.Unchecked; }
+            else return (eCheckState)node.ImageIndex;
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether the node is checked.
+        /// </summary>
+        public bool IsNodeChecked(TreeNode node)
+        {
+            if (node.ImageIndex < 0) { return false; }
+            return (node.ImageIndex == 2);
+        }
+
+        public void CheckNode(TreeNode node) { f_SetNodeState(node, eCheckState.Checked, TreeViewAction.Unknown); }
+
+        public void UncheckNode(TreeNode node) { f_SetNodeState(node, eCheckState.Unchecked, TreeViewAction.Unknown); }
+    } // Class VSTriStateTreeview : TreeView
+} // Namespace CalreVo.Controls
