@@ -296,7 +296,7 @@ public partial class frmGanttXGantt : frmMDIRoot
 
         pop_Projection_ListesParam.DropDownItems.Clear();
 
-        string strClause_Ressource = _oPlanning.dsRessource.RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + " = " + PrepareString(p_strCode_Groupe, true);
+        string strClause_Ressource = _oPlanning.dsRessource.RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + " = " + SqlTools.PrepareString(p_strCode_Groupe, true);
 
         // On initialise le dictionnaire avec toutes les machines du groupe
         foreach (dsRessource0.RESSOURCERow rowRessource_Courant in _oPlanning.dsRessource.RESSOURCE.Select(strClause_Ressource, "", DataViewRowState.CurrentRows))

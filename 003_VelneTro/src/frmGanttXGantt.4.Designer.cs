@@ -18,7 +18,7 @@ namespace VelneTro
             var colLiens = new List<DirectPlanning.claAppGestionLien>();
             if (colIDTacheSelect.Count > 1)
                 return;
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#4007", "Suppression de liens", new string[0]), DirectPlanning.eTypeGroupeHistorique.eTypeGroupeValide, DirectPlanning.eTypeActionGroupeHistorique.Action_Objet, Type.Missing, null);
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#4007", "Suppression de liens", new string[0]), DirectPlanning.eTypeGroupeHistorique.GroupStandard, DirectPlanning.eTypeActionGroupeHistorique.Aucune, Type.Missing, null);
             foreach (long IDTache in colIDTacheSelect)
             {
                 if (DirectPlanning.claAppGestionTache.Factory(_oPlanning, IDTache, ref oTache))
@@ -68,7 +68,7 @@ namespace VelneTro
             DirectPlanning.dsTache1.TACHERow tTache = null;
             if (colIDTacheSelect.Count == 1)
                 return;
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#4007", "Suppression de liens", new string[0]), DirectPlanning.eTypeGroupeHistorique.eTypeGroupeValide, DirectPlanning.eTypeActionGroupeHistorique.Action_Objet, Type.Missing, null);
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#4007", "Suppression de liens", new string[0]), DirectPlanning.eTypeGroupeHistorique.GroupStandard, DirectPlanning.eTypeActionGroupeHistorique.Aucune, Type.Missing, null);
             foreach (var idTache in colIDTacheSelect)
             {
                 if (!DirectPlanning.claAppGestionTache.Factory(_oPlanning, idTache, ref oTache))
@@ -198,7 +198,7 @@ namespace VelneTro
                 blnCoupleOF = true;
             strCodeRessource = rRessource.COD_RESSOURCE;
             // Démarrage de l'historique de valuation des actions
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#2150", "Ajout d'une tâche", new string[0]), DirectPlanning.eTypeGroupeHistorique.eTypeGroupeValide, DirectPlanning.eTypeActionGroupeHistorique.Action_Objet, GetDateGauche(), GetListeTacheSelectionnee());
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#2150", "Ajout d'une tâche", new string[0]), DirectPlanning.eTypeGroupeHistorique.GroupStandard, DirectPlanning.eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee());
             if (_DiagramClicPoint.X > -1 & _DiagramClicPoint.Y > -1)
                 myDate = obj_gantt.GetDate(_DiagramClicPoint.X);
             if (string.IsNullOrEmpty(strCodeRessource))
@@ -540,7 +540,7 @@ namespace VelneTro
             int nNode = -1;
             var myDate = default(DateTime);
             bool blnCoupleOF = false;
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#2150", "Ajout d'une tâche", new string[0]), DirectPlanning.eTypeGroupeHistorique.eTypeGroupeValide, DirectPlanning.eTypeActionGroupeHistorique.Action_Objet, GetDateGauche(), GetListeTacheSelectionnee());
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#2150", "Ajout d'une tâche", new string[0]), DirectPlanning.eTypeGroupeHistorique.GroupStandard, DirectPlanning.eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee());
             if (!string.IsNullOrEmpty(strCodeRessource) && strCodeRessource.EndsWith(" [*]"))
             {
                 strCodeRessource = strCodeRessource.Replace(" [*]", string.Empty);

@@ -469,7 +469,7 @@ namespace VelneTro
 				// demarrer Groupe dans l'historique
 				if (!_oPlanning.Historique.Groupe_En_Cours)
 				{
-					_oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#2150", "Ajout d'une tâche"), eTypeGroupeHistorique.TACHE, eTypeActionGroupeHistorique.AJOUT, GetDateGauche(), GetListeTacheSelectionnee());
+					_oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#2150", "Ajout d'une tâche"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee());
 					blnFirst = true;
 				}
 

@@ -113,7 +113,7 @@ namespace VelneTro
             }
 
             // ajoute une section dans l'historique
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2743", "Coller une ou plusieurs tâche(s)"), eTypeGroupeHistorique.ActionDeGroupe, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee());
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2743", "Coller une ou plusieurs tâche(s)"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee());
 
             // On parcourt la DataView
             oDv.Table = _oPlanning.dsCopieTache.TACHE;
@@ -569,7 +569,7 @@ namespace VelneTro
             // </Dégeler le formulaire>
             _oBag.Progression.Titre = _oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2209", "Traitement en cours…");
 
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2745", "Déplacement d'une ou plusieurs tâches"), eTypeGroupeHistorique.ActionDeGroupe, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee().ToList());
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2745", "Déplacement d'une ou plusieurs tâches"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee().ToList());
 
             // <Vérifie toutes les affectations proposées>
 

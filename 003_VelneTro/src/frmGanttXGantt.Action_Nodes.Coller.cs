@@ -144,8 +144,8 @@ namespace VelneTro
 
             // Ouverture d'un bloc d'historique
             _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#2743", "Coller une ou plusieurs tâche(s)", new string[0])
-                                                    , eTypeGroupeHistorique.Multiple
-                                                    , eTypeActionGroupeHistorique.Multiple
+                                                    , eTypeGroupeHistorique.GroupStandard
+                                                    , eTypeActionGroupeHistorique.Aucune
                                                     , GetDateGauche()
                                                     , GetListeTacheSelectionnee());
 

@@ -145,7 +145,7 @@ namespace VelneTro
                 // Everything deleted below is recorded in one history group, so it can be undone
                 // as a single step. The group is closed after the planning pass, even if that pass
                 // reports a claException.
-                _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(eTypeSectTexte.Assistant, "_#2210", "Suppression d'une ou plusieurs tâche(s)"), eTypeGroupeHistorique.Manuel, eTypeActionGroupeHistorique.SupprimerTache, GetDateGauche(), GetListeTacheSelectionnee());
+                _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(eTypeSectTexte.Assistant, "_#2210", "Suppression d'une ou plusieurs tâche(s)"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee());
                 claAppGestionTache oPCTache = null;
                 List<long> oListeTachePrecedente = null;
                 List<long> oListeTacheSuivante = null;
@@ -323,7 +323,7 @@ namespace VelneTro
             if (f_Nodes_Lier_Possible() == false)
                 return;
 
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(eTypeSectTexte.Assistant, "_#2943", "Liaison de tâches entre elles"), eTypeGroupeHistorique.Manuel, eTypeActionGroupeHistorique.SuppressionLiens, GetDateGauche(), GetListeTacheSelectionnee().ToList());
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(eTypeSectTexte.Assistant, "_#2943", "Liaison de tâches entre elles"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee().ToList());
             List<long> Identifiant_Taches_Selectionnees;
             foreach (VcNode xNode in _NodeColMarked)
             {

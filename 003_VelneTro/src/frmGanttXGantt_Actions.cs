@@ -37,7 +37,7 @@ namespace VelneTro
 
             _oPlanning.Historique.Ajouter_Groupe(
                 _oBag.Local.GetText(0, "_#2740", "Bascule du mode planifier d\'une ou plusieurs tâche(s)", Array.Empty<string>()),
-                eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.GroupAtomique,
+                eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune,
                 GetDateGauche(), GetListeTacheSelectionnee());
             // Each id is processed in its own pass; the history group opened above wraps every
             // pass, so one undo step reverts the whole list.
@@ -376,7 +376,7 @@ namespace VelneTro
             // Prévenir le client sur l'état d'avancement de la bascule
             _oBag.Progression.Titre = _oBag.Local.GetText(0, "_#2137", "Application des modifications", Array.Empty<string>());
             _oBag.Progression.ModifierProgression1(0, "Modification des tâches");
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#2741", "Bascule du verrou d\'une ou plusieurs tâche(s)", Array.Empty<string>()), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.GroupAtomique,
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#2741", "Bascule du verrou d\'une ou plusieurs tâche(s)", Array.Empty<string>()), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune,
                 GetDateGauche(), GetListeTacheSelectionnee());
             foreach (VcNode Nod in _NodeColMarked)
             {
@@ -577,7 +577,7 @@ namespace VelneTro
             obj_gantt.NodeCollection.SelectNodes(VcSelectionType.RemoveFromCurrentSelection);
             _oPlanning.Historique.Ajouter_Groupe(
                 _oBag.Local.GetText(0, "_#2742", "Bascule du mode terminer d\'une ou plusieurs tâche(s)", Array.Empty<string>()),
-                eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.GroupAtomique,
+                eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune,
                 GetDateGauche(), GetListeTacheSelectionnee());
             foreach (long P in p_List)
             {
@@ -674,7 +674,7 @@ namespace VelneTro
             // This reuses the "finished" history label text.
             _oPlanning.Historique.Ajouter_Groupe(
                 _oBag.Local.GetText(0, "_#2742", "Bascule du mode terminer d\'une ou plusieurs tâche(s)", Array.Empty<string>()),
-                eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.GroupAtomique,
+                eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune,
                 GetDateGauche(), GetListeTacheSelectionnee());
             foreach (long P in p_List)
             {

@@ -320,16 +320,16 @@ namespace VelneTro
                     {
                         // The history group is opened before any alert changes so that all of them
                         // are undone as one step; it is closed after rescheduling.
-                        _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#3493", "Acquitter les alertes des tâches sélectionnées."), eTypeGroupeHistorique.CHG_PARAM, eTypeActionGroupeHistorique.CHG_PARAM_AUTRE, GetDateGauche(), GetListeTacheSelectionnee());
+                        _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#3493", "Acquitter les alertes des tâches sélectionnées."), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee());
                     }
                     else
                     {
-                        _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#3494", "Acquitter définitivement les alertes des tâches sélectionnées."), eTypeGroupeHistorique.CHG_PARAM, eTypeActionGroupeHistorique.CHG_PARAM_AUTRE, GetDateGauche(), GetListeTacheSelectionnee());
+                        _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#3494", "Acquitter définitivement les alertes des tâches sélectionnées."), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee());
                     }
                 }
                 else
                 {
-                    _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#3495", "Réactiver les alertes des tâches sélectionnées."), eTypeGroupeHistorique.CHG_PARAM, eTypeActionGroupeHistorique.CHG_PARAM_AUTRE, GetDateGauche(), GetListeTacheSelectionnee());
+                    _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#3495", "Réactiver les alertes des tâches sélectionnées."), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee());
                 }
 
 

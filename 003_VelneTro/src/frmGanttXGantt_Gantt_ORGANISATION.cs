@@ -108,8 +108,8 @@ namespace VelneTro
             }
          }
          _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#3526", "Regroupement de tâches d'une gamme"),
-                                                      eTypeGroupeHistorique.CHG_DATE,
-                                                      eTypeActionGroupeHistorique.DETACH_TACHE,
+                                                      eTypeGroupeHistorique.GroupStandard,
+                                                      eTypeActionGroupeHistorique.Aucune,
                                                       GetDateGauche(),
                                                       GetListeTacheSelectionnee().ToList());
 

@@ -30,7 +30,7 @@ public partial class frmGanttXGantt : frmMDIRoot
         var VcNodeDestination = _LinkCurr.SuccessorNode;
 
         // Ajouter groupe action (date de planification)
-        _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#2215", "Suppression d'un lien", Array.Empty<string>()), eTypeGroupeHistorique.Action, eTypeActionGroupeHistorique.Supprimer, GetDateGauche(), GetListeTacheSelectionnee());
+        _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#2215", "Suppression d'un lien", Array.Empty<string>()), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee());
 
         // Ajout de l'élément à l'historique
         claAppHistorique oElementHistorique = new();

@@ -658,11 +658,11 @@ namespace DirectPlanning.WinLayer
 				// whole move with Valider_Groupe and Defaire.
 				if (p_blnDeplacement)
 				{
-					_oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#2784", "Déplacement d'une ou plusieurs tâche(s)"), eTypeGroupeHistorique.TachesDeplacer, eTypeActionGroupeHistorique.ModifierTaches, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
+					_oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#2784", "Déplacement d'une ou plusieurs tâche(s)"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
 				}
 				else
 				{
-					_oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#2743", "Coller une ou plusieurs tâche(s)"), eTypeGroupeHistorique.TachesDeplacer, eTypeActionGroupeHistorique.ModifierTaches, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
+					_oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#2743", "Coller une ou plusieurs tâche(s)"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
 				}
 
 				// Freeze only when the application is not frozen yet, and remember it, so only the

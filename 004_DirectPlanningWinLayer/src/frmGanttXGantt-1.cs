@@ -104,7 +104,7 @@ namespace DirectPlanning.WinLayer
                     List<long> argp_IDsTaches = GetListeTacheSelectionnee();
                     // The undo group is opened before any row is created, so every Ajouter_Element
                     // below joins it. It is closed by Valider_Groupe near the end.
-                    _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#2743", "Coller une ou plusieurs tâche(s)"), eTypeGroupeHistorique.eHistoAction_Modification, eTypeActionGroupeHistorique.eHistoActionGroupe_Unitaire, argp_DateRepère, ref argp_IDsTaches);
+                    _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#2743", "Coller une ou plusieurs tâche(s)"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, argp_DateRepère, ref argp_IDsTaches);
                 }
             }
             // ici on trie un DataView

@@ -23,8 +23,8 @@ namespace DirectPlanning.WinLayer
             //Historique.
             claAppGestionHistorique oHisto = this._oPlanning.Historique;
             string strTexteHisto = this._oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#2943", "Liaison de tâches entre elles");
-            eTypeGroupeHistorique eTypeHisto = eTypeGroupeHistorique.Type_Gantt;
-            eTypeActionGroupeHistorique eTypeActionHisto = eTypeActionGroupeHistorique.Action_Modifier_Avec_Confirmation;
+            eTypeGroupeHistorique eTypeHisto = eTypeGroupeHistorique.GroupStandard;
+            eTypeActionGroupeHistorique eTypeActionHisto = eTypeActionGroupeHistorique.Aucune;
             DateTime dtGaucheHisto = this.GetDateGauche();
             System.Collections.Generic.List<long> oTachesHisto = this.GetListeTacheSelectionnee();
             oHisto.Ajouter_Groupe(strTexteHisto, eTypeHisto, eTypeActionHisto, dtGaucheHisto, ref oTachesHisto);

@@ -175,7 +175,7 @@ namespace DirectPlanning.WinLayer
             string strLibelleGroupe = _oBag.Local.GetText(Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#2214", "Modification d'un lien", new string[0]);
             object objDateGauche = GetDateGauche();
             List<long> lstTaches = GetListeTacheSelectionnee();
-            _oPlanning.Historique.Ajouter_Groupe(strLibelleGroupe, eTypeGroupeHistorique.eHistGrp_Planification, eTypeActionGroupeHistorique.ePlan_Editer, objDateGauche, ref lstTaches);
+            _oPlanning.Historique.Ajouter_Groupe(strLibelleGroupe, eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, objDateGauche, ref lstTaches);
             if (Formu.Formulaire_Configurer(ModeSaisie, Conversions.ToInteger(p_Link.PredecessorNode.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), Conversions.ToInteger(p_Link.SuccessorNode.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), 1))
             {
                 if (Formu.ShowDialog(this) == DialogResult.OK)
@@ -296,7 +296,7 @@ namespace DirectPlanning.WinLayer
             string strLibelleGroupe = _oBag.Local.GetText(Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#2215", "Suppression d'un lien", new string[0]);
             object objDateGauche = GetDateGauche();
             List<long> lstTaches = GetListeTacheSelectionnee();
-            _oPlanning.Historique.Ajouter_Groupe(strLibelleGroupe, eTypeGroupeHistorique.eHistGrp_Planification, eTypeActionGroupeHistorique.ePlan_Editer, objDateGauche, ref lstTaches);
+            _oPlanning.Historique.Ajouter_Groupe(strLibelleGroupe, eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, objDateGauche, ref lstTaches);
             historique = new claAppHistorique();
             if (claAppGestionLien.Factory(ref _oPlanning, Conversions.ToLong(NodeSuccesseur.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), Conversions.ToLong(NodePredecesseur.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), 1, ref objLien))
             {

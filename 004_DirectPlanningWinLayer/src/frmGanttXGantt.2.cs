@@ -147,7 +147,7 @@ namespace DirectPlanning.WinLayer
             List<long> argLstTachesDebut = null;
             // Everything added with Ajouter_Element until Valider_Groupe at the end falls into
             // this one history group.
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#4007", "Suppression de liens"), eTypeGroupeHistorique._Standard_, eTypeActionGroupeHistorique._AucuneAction_, null, ref argLstTachesDebut);
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#4007", "Suppression de liens"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, null, ref argLstTachesDebut);
 
             // Pour chaque node sélectionné
             foreach (long lngIdTacheCourante in lstNumTachesSelecionnees)
@@ -255,7 +255,7 @@ namespace DirectPlanning.WinLayer
 
             // Debut du groupe d'actions
             List<long> argLstTachesDebut = null;
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#4007", "Suppression de liens"), eTypeGroupeHistorique._Standard_, eTypeActionGroupeHistorique._AucuneAction_, null, ref argLstTachesDebut);
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#4007", "Suppression de liens"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, null, ref argLstTachesDebut);
 
             // Pour chaque node sélectionné
             foreach (long lngIdTacheCourante in lstNumTachesSelecionnees)
@@ -360,7 +360,7 @@ namespace DirectPlanning.WinLayer
 
             // Debut du groupe d'actions
             List<long> argLstTachesDebut = null;
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#4007", "Suppression de liens"), eTypeGroupeHistorique._Standard_, eTypeActionGroupeHistorique._AucuneAction_, null, ref argLstTachesDebut);
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#4007", "Suppression de liens"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, null, ref argLstTachesDebut);
 
             // Pour chaque node sélectionné
             foreach (long lngIdTacheCourante in oListeTachesSelectionnees)
@@ -637,7 +637,7 @@ namespace DirectPlanning.WinLayer
             var argLstTachesDebut = GetListeTacheSelectionnee();
             // The group is opened before the task exists and is cancelled below when no node was
             // added, so a failed creation leaves no undo step.
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#2150", "Ajout d'une tâche"), eTypeGroupeHistorique._Standard_, eTypeActionGroupeHistorique._AucuneAction_, GetDateGauche(), ref argLstTachesDebut);
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#2150", "Ajout d'une tâche"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), ref argLstTachesDebut);
 
             // Get the date on which the node must be added
             if (_DiagramClicPoint.X > -1 && _DiagramClicPoint.Y > -1)

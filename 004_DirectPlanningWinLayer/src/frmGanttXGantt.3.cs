@@ -382,7 +382,7 @@ namespace DirectPlanning.WinLayer
                     _oPlanning.Historique.Ajouter_Groupe(
                         _oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES),
                             "_#2150", "Ajout d'une tâche"),
-                        eTypeGroupeHistorique.GanttModif, eTypeActionGroupeHistorique.Ajouter, GetDateGauche(),
+                        eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(),
                         ref listeTaches);
                     blnHistoriqueDemarre = true;
                 }

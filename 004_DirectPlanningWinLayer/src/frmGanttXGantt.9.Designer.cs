@@ -25,7 +25,7 @@ namespace DirectPlanning.WinLayer
             }
             _oBag.Progression.Titre = _oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#2209", "Traitement en cours…"); // "Traitement en cours…"
             v_liste_taches = GetListeTacheSelectionnee();
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#2745", "Déplacement d'une ou plusieurs tâches"), eTypeGroupeHistorique.AucunLien, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), ref v_liste_taches); // "Déplacement d'une ou plusieurs tâches"
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#2745", "Déplacement d'une ou plusieurs tâches"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), ref v_liste_taches); // "Déplacement d'une ou plusieurs tâches"
             foreach (NETRONIC.XGantt.VcNode v_node in _NodeColMarked)
             {
                 if (claAppGestionTache.Factory(ref _oPlanning, Conversions.ToLong(v_node.get_DataField((short)0)), ref v_app_tache, true))
@@ -289,7 +289,7 @@ namespace DirectPlanning.WinLayer
             try
             {
                 System.Collections.Generic.List<long> v_liste_taches = GetListeTacheSelectionnee();
-                _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#2210", "Suppression d'une ou plusieurs tâche(s)"), eTypeGroupeHistorique.AucunLien, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), ref v_liste_taches); // "Suppression d'une ou plusieurs tâche(s)"
+                _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#2210", "Suppression d'une ou plusieurs tâche(s)"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), ref v_liste_taches); // "Suppression d'une ou plusieurs tâche(s)"
                 claAppGestionTache v_app_tch = null, v_app_tch_pre = null, v_app_tch_suiv = null;
                 claAppGestionTache v_app_sui = null;
                 System.Collections.Generic.List<System.Int64> v_identifiant_pre = null, v_identifiant_suiv = null;

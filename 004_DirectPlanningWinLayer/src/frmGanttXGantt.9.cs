@@ -58,7 +58,7 @@ namespace DirectPlanning.WinLayer {
                 // Valider_Groupe at the end, so that opening and closing stay paired inside
                 // multi-task edits.
                 lstTaches = GetListeTacheSelectionnee();
-                _oPlanning.Historique.Ajouter_Groupe(this._oBag.Local.GetText(global::Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#2736", "Modification d\'une tâche"), DirectPlanning.AppLayer.eTypeGroupeHistorique.TACHE, DirectPlanning.AppLayer.eTypeActionGroupeHistorique.GESTION, GetDateGauche(), ref lstTaches);
+                _oPlanning.Historique.Ajouter_Groupe(this._oBag.Local.GetText(global::Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#2736", "Modification d\'une tâche"), DirectPlanning.eTypeGroupeHistorique.GroupStandard, DirectPlanning.eTypeActionGroupeHistorique.Aucune, GetDateGauche(), ref lstTaches);
             }
 
             // --------------------
@@ -551,7 +551,7 @@ namespace DirectPlanning.WinLayer {
 
             // --- Gestion historique ---
             lstTaches = GetListeTacheSelectionnee();
-            this._oPlanning.Historique.Ajouter_Groupe(this._oBag.Local.GetText(global::Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#2738", "Subdivision d\'une tâche"), DirectPlanning.AppLayer.eTypeGroupeHistorique.TACHE, DirectPlanning.AppLayer.eTypeActionGroupeHistorique.GESTION, GetDateGauche(), ref lstTaches);
+            this._oPlanning.Historique.Ajouter_Groupe(this._oBag.Local.GetText(global::Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#2738", "Subdivision d\'une tâche"), DirectPlanning.eTypeGroupeHistorique.GroupStandard, DirectPlanning.eTypeActionGroupeHistorique.Aucune, GetDateGauche(), ref lstTaches);
 
             // -- Prepa formulaire ---
             frm.Formulaire_Configurer(DirectPlanning.WinLayer.eModeSaisie.ECRAN_SAISIE, p_Type, ref cTach, ref cMode);

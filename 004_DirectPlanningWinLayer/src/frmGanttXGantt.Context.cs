@@ -208,7 +208,7 @@ namespace DirectPlanning.WinLayer
             string libelleGroupe = _oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#2150", "Ajout d'une tâche", new string[0]);
             object dateGauche = GetDateGauche();
             var listeTaches = GetListeTacheSelectionnee();
-            _oPlanning.Historique.Ajouter_Groupe(libelleGroupe, eTypeGroupeHistorique.Aucun, eTypeActionGroupeHistorique.Aucun, dateGauche, ref listeTaches);
+            _oPlanning.Historique.Ajouter_Groupe(libelleGroupe, eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, dateGauche, ref listeTaches);
             // A trailing " [*]" on the tag marks a group whose resource groups must be updated. It
             // is removed before the tag is used as a type.
             if (!string.IsNullOrEmpty(tag))

@@ -503,11 +503,11 @@ var _with2 = p_Node;
             // One history group is opened per call. Valider_Groupe closes it only when at least
             // one task had an alert processed.
             if (p_blnAcquitter && p_blnPermanent)
-                _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3493", "Acquitter les alertes des tâches sélectionnées.", new string[0]), eTypeGroupeHistorique.TypeGenerique, eTypeActionGroupeHistorique.undefined, GetDateGauche(), ref oListeTacheSelection);
+                _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3493", "Acquitter les alertes des tâches sélectionnées.", new string[0]), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), ref oListeTacheSelection);
             else if (p_blnAcquitter && p_blnPermanent == false)
-                _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3494", "Acquitter définitivement les alertes des tâches sélectionnées.", new string[0]), eTypeGroupeHistorique.TypeGenerique, eTypeActionGroupeHistorique.undefined, GetDateGauche(), ref oListeTacheSelection);
+                _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3494", "Acquitter définitivement les alertes des tâches sélectionnées.", new string[0]), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), ref oListeTacheSelection);
             else
-                _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3495", "Réactiver les alertes des tâches sélectionnées.", new string[0]), eTypeGroupeHistorique.TypeGenerique, eTypeActionGroupeHistorique.undefined, GetDateGauche(), ref oListeTacheSelection);
+                _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3495", "Réactiver les alertes des tâches sélectionnées.", new string[0]), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), ref oListeTacheSelection);
 
             // Actualiser tous les évènements
             foreach (VcNode oNode in _NodeColMarked)

@@ -44,7 +44,7 @@ namespace DirectPlanning.WinLayer
             claAppGestionHistorique objGestionHistorique;
             objGestionHistorique = _oPlanning.Historique;
             List<long> lst_selection = null;
-            objGestionHistorique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(Resources.Resources.ID_RES), "_#4157", "Fusionner des tâches subdivisées"), eTypeGroupeHistorique.TacheUnitaire, eTypeActionGroupeHistorique.Modification, null, ref lst_selection);
+            objGestionHistorique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(Resources.Resources.ID_RES), "_#4157", "Fusionner des tâches subdivisées"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, null, ref lst_selection);
 
 
             foreach (VcNode node in _NodeColMarked)
@@ -387,7 +387,7 @@ namespace DirectPlanning.WinLayer
             // The undo group is opened on every non-null call, even with an empty list. It is
             // validated only in the block at the end, when at least one task was queued and
             // display refresh is on.
-            objGestionHistorique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(Resources.Resources.ID_RES), "_#2740", "Bascule du mode planifier d'une ou plusieurs tâche(s)"), eTypeGroupeHistorique.TacheUnitaire, eTypeActionGroupeHistorique.Modification, GetDateGauche(), ref lstTachesSelectionnees);
+            objGestionHistorique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(Resources.Resources.ID_RES), "_#2740", "Bascule du mode planifier d'une ou plusieurs tâche(s)"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), ref lstTachesSelectionnees);
 
             foreach (var item in p_ListePlanif)
             {

@@ -274,7 +274,7 @@ namespace DirectPlanning.WinLayer
             // Opens a history group before the dialog and closes it with Valider_Groupe below. The
             // pair brackets the change even when the dialog changes nothing. Both calls take the
             // chart's left date and current selection.
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#3568", "Regroupement de tâches"), eTypeGroupeHistorique.Manuel, eTypeActionGroupeHistorique.Tache, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#3568", "Regroupement de tâches"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
             frm.Formulaire_Configurer(p_Code_Ressource);
             frm.StartPosition = FormStartPosition.CenterParent;
             frm.ShowDialog((IWin32Window)this);
@@ -332,7 +332,7 @@ namespace DirectPlanning.WinLayer
         {
             // A history group is opened on every call, including when the scheduling window
             // already exists and is only brought forward.
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#2171", "Ordonnancement du %1", DateTime.Now.ToString()), eTypeGroupeHistorique.Ordonnancement, eTypeActionGroupeHistorique.Tache, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#2171", "Ordonnancement du %1", DateTime.Now.ToString()), eTypeGroupeHistorique.Ordonnancement, eTypeActionGroupeHistorique.Aucune, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
             // Only one scheduling window exists, through DefInstance. A hidden one is shown again,
             // not created anew.
             if (frmOrdonnancementV3.DefInstance == null)

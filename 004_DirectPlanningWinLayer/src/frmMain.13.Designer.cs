@@ -795,7 +795,7 @@ namespace DirectPlanning.WinLayer
 			// Compilateur
 			CalreVo.Kernel.claCompilateur compil;
 			compil = new DesignTsqlOSide.claDPCompilateur(_oPlanning.MethodesCalculPlanning, _oBag);
-			_oPlanning.Lancement_Process_Export_Liste_Parametrables(CalreVo.Kernel.eModeExportAutomatique.Sauvegarde, ref compil);
+			_oPlanning.Lancement_Process_Export_Liste_Parametrables(CalreVo.Kernel.eModeExportAutomatique.Automatique, ref compil);
 		}
 
 		private void f_Process_Export_Parametrable(object sender, ref CalreVo.Controls.VSProcessingStepEventArgs e)

@@ -55,7 +55,7 @@ namespace DirectPlanning.WinLayer
 		public void Action_DupliquerReporter_Taches(eTypeReport p_TypeReport, bool p_dupliquer, int p_intValeurReport = 0)
 		{
 			object objValeur = null;
-			_oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#2151", "Reporter une ou plusieurs tâches"), CalreVo.Kernel.eTypeGroupeHistorique.Modification, CalreVo.Kernel.eTypeActionGroupeHistorique.Standard, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
+			_oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#2151", "Reporter une ou plusieurs tâches"), DirectPlanning.eTypeGroupeHistorique.GroupStandard, DirectPlanning.eTypeActionGroupeHistorique.Aucune, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
 			if ((p_intValeurReport == 0) & (int)p_TypeReport != 0)
 			{
 				var frm = new frmDialogReporterTache(_oBag, _oPlanning);

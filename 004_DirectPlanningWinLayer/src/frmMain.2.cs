@@ -63,7 +63,7 @@ namespace DirectPlanning.WinLayer
             // Opens one undo group for the whole edit; every element added below lands in it until
             // Valider_Groupe near the end closes it, so each early return leaves that group open.
             this._oPlanning.Historique.Ajouter_Groupe(
-                this._oBag.Local.GetText(Asy.Id_Res, "_#2736", "Modification d'une tâche", new string[] { }), eTypeGroupeHistorique.ModifTache, eTypeActionGroupeHistorique.Modif_1_Tache, this._frmGantt.GetDateGauche(), this._frmGantt.GetListeTacheSelectionnee());
+                this._oBag.Local.GetText(Asy.Id_Res, "_#2736", "Modification d'une tâche", new string[] { }), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, this._frmGantt.GetDateGauche(), this._frmGantt.GetListeTacheSelectionnee());
 
             // Modification de la tâche par saisie dans la fenêtre
             claAppHistorique oElementHistorique = new claAppHistorique();

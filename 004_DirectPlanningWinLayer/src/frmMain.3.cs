@@ -51,7 +51,7 @@ namespace DirectPlanning.WinLayer
                 iMode = p_ModeSaisie;
 
             // Ajoute un groupe à l'historique
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#2736", "Modification d'une tâche"), eTypeGroupeHistorique.Personnel, eTypeActionGroupeHistorique.Aucune, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#2736", "Modification d'une tâche"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
             Histo = new claAppHistorique();
             _ElementDetail = new claAppHistorique();
             idTache = p_idTache;
@@ -404,7 +404,7 @@ namespace DirectPlanning.WinLayer
             if (!gererAffich.Charger(GetModeAffichage()))
                 return;
 
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#2738", "Subdivision d'une tâche"), eTypeGroupeHistorique.Personnel, eTypeActionGroupeHistorique.Aucune, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#2738", "Subdivision d'une tâche"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
 
             // On affiche la forme
             fenetre.Formulaire_Configurer(eModeSaisie.Maj, p_Type, oTache, gererAffich);
@@ -481,7 +481,7 @@ namespace DirectPlanning.WinLayer
             System.Collections.Generic.List<dsTache.TACHERow> ColEnregistrerTaches = new System.Collections.Generic.List<dsTache.TACHERow>();
             claAppGestionTache oTache = null;
 
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#4157", "Fusionner des tâches subdivisées"), eTypeGroupeHistorique.Personnel, eTypeActionGroupeHistorique.Aucune);
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#4157", "Fusionner des tâches subdivisées"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune);
             // Merging happens only when all the items belong to the same subdivision. The piece
             // with the lowest subdivision is kept and becomes the only row sent to planning. Every
             // selected task is still flagged modified, whether or not the merge took place.
@@ -567,7 +567,7 @@ namespace DirectPlanning.WinLayer
                 return;
             }
             // Ajoute un groupe à l'historique
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#2204", "Modification d'un marqueur"), eTypeGroupeHistorique.Personnel, eTypeActionGroupeHistorique.Aucune, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#2204", "Modification d'un marqueur"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
             // Tache
             var histo = new claAppHistorique();
             // Two undo elements are recorded: the task, then the marker. A marker that does not

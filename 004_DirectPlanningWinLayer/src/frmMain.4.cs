@@ -149,7 +149,7 @@ namespace DirectPlanning.WinLayer
 			
 			// A history group is opened before the dialog. Every path must close it:
 			// Valider_Groupe after the dialog, or Annuler_Groupe when configuration fails.
-			_oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(LibEnum.Local_enu.Id_Res, "_#2214", "Modification d'un lien"), eTypeGroupeHistorique.import, eTypeActionGroupeHistorique.Autre, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
+			_oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(LibEnum.Local_enu.Id_Res, "_#2214", "Modification d'un lien"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
 			
 			//Ouvre le formulaire en saisie
 			if (oDetail.Formulaire_Configurer(eOperation, (int)p_IdTacheSrc, (int)p_idTacheDest, 1))

@@ -168,8 +168,8 @@ namespace ObvaLio.WinLayer
             cbo_Export_Mode.DisplayMember = "Affichage";
             cbo_Export_Mode.ValueMember = "Valeur";
 
-            cbo_Export_Mode.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#4092", "Automatique à la sauvegarde"), eModeExportAutomatique._1_Automatique));
-            cbo_Export_Mode.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#4093", "Manuel"), eModeExportAutomatique._2_Manuel));
+            cbo_Export_Mode.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#4092", "Automatique à la sauvegarde"), eModeExportAutomatique.Automatique));
+            cbo_Export_Mode.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#4093", "Manuel"), eModeExportAutomatique.Manuel));
 
             _Id_Tableur = (int)_oBag.UserGlobalSettings.Get_Valeur(eUserGlobalSettings._9___Valeur);
 

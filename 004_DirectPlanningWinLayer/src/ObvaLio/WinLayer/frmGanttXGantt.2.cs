@@ -329,7 +329,7 @@ namespace ObvaLio.WinLayer
             lstSelection = GetListeTacheSelectionnee();
             // The history group opened here is closed by Valider_Groupe after the loop, so every
             // element added in between belongs to this single paste.
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#2743", "Coller une ou plusieurs tâche(s)", new string[] { }), eTypeGroupeHistorique.Edition, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), ref lstSelection);
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#2743", "Coller une ou plusieurs tâche(s)", new string[] { }), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), ref lstSelection);
 
             dtDateClic = p_DateClic;
 
