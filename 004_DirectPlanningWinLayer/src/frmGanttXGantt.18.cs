@@ -628,7 +628,7 @@ namespace DirectPlanning.WinLayer
             claCompilateur compilateur = this._oPlanning.Compilateur;
             int numDonnee = p_Zone.NumDonnee;
             object[] values = new object[] { tache2, tachePrecedente, string.Empty };
-            string str3 = Conversions.ToString(compilateur.ExecuteMethode(numDonnee, ref values));
+            string str3 = Conversions.ToString(compilateur.ExecuteMethode(numDonnee, values));
             if (this._oPlanning.Compilateur.LastExecutionInError)
             {
                 return string.Empty;
@@ -657,7 +657,7 @@ namespace DirectPlanning.WinLayer
             int numDonnee = p_Zone.NumDonnee;
             object[] values = new object[] { tache2, tachePrecedente, null };
             // A non-null result that is not a Color makes this cast throw.
-            Color? nullable = (Color?) compilateur.ExecuteMethode(numDonnee, ref values);
+            Color? nullable = (Color?) compilateur.ExecuteMethode(numDonnee, values);
             if (!this._oPlanning.Compilateur.LastExecutionInError)
             {
                 if (((nullable != null) && (nullable.GetValueOrDefault().ToArgb() != 0)) && (nullable.GetValueOrDefault() != Color.Black))

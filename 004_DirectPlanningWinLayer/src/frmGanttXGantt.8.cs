@@ -231,11 +231,11 @@ namespace DirectPlanning.WinLayer
                     string Arguments = string.Empty;
 
                     // Slot layout shared with the programmable function: [0] the task, [1] error
-                    // flag, [2] message, [3] program path, [4] arguments. The array goes by ref so
-                    // the function can write its results back. Results are read from obj; the
+                    // flag, [2] message, [3] program path, [4] arguments. The function writes its
+                    // results back into the array slots. Results are read from obj; the
                     // locals above only supply the starting values.
                     var obj = new object[]{oCurrentTache, Ok, strLabel, Path, Arguments };
-                    _oPlanning.Compilateur.ExecuteMethode(clsTypeParamComplexe.NumFonction, ref obj);
+                    _oPlanning.Compilateur.ExecuteMethode(clsTypeParamComplexe.NumFonction, obj);
 
                     // A flag left false means success: obj[3] is started with obj[4] as its
                     // arguments. A flag set to true shows obj[2] as the function's own error
@@ -278,7 +278,7 @@ namespace DirectPlanning.WinLayer
                             return;
 
                         var obj = new object[] { oCurrentEntity, Ok, strLabel, Path, Arguments };
-                        _oPlanning.Compilateur.ExecuteMethode(clsTypeParamComplexe.NumFonction, ref obj);
+                        _oPlanning.Compilateur.ExecuteMethode(clsTypeParamComplexe.NumFonction, obj);
 
                         if (!(bool)obj[1])
                         {
