@@ -282,6 +282,12 @@ namespace DirectPlanning.WinLayer
 
     internal static class StringExtensions
     {
+        /// <summary>Le texte avec sa première lettre en majuscule.</summary>
+        public static string ToUpperFirstLetter(this string p_strSource)
+        {
+            return string.IsNullOrEmpty(p_strSource) ? p_strSource : char.ToUpper(p_strSource[0]) + p_strSource.Substring(1);
+        }
+
         public static string Replace_Format_MiddleInt(this string p_strSource, string p_replace)
         {
             // Num is greedy but end needs at least one character, so the last digit goes to end:

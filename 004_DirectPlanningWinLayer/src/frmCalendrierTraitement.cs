@@ -1761,7 +1761,7 @@ namespace DirectPlanning.WinLayer
             float scaleX = 0;
             float scaleY = 0;
             Form frm = this.FindForm();
-            CalreVo.Kernel.SystemTools.SetScaleFactor(ref frm, ref scaleX, ref scaleY);
+            CalreVo.Controls.SystemTools.SetScaleFactor(ref frm, ref scaleX, ref scaleY);
 
             fm_chargeListeCalendriers();
             rdo_SemAnu.Checked = true;
@@ -1788,7 +1788,7 @@ namespace DirectPlanning.WinLayer
             float scaleX = 0;
             float scaleY = 0;
             Form frm = this.FindForm();
-            CalreVo.Kernel.SystemTools.SetScaleFactor(ref frm, ref scaleX, ref scaleY);
+            CalreVo.Controls.SystemTools.SetScaleFactor(ref frm, ref scaleX, ref scaleY);
 
             v_etendu = !v_etendu;
             if (v_etendu)

@@ -288,7 +288,7 @@ namespace DirectPlanning.WinLayer
 
         private void Exporter_Csv(int p_echelle, int p_selection, string p_strSeparateur)
         {
-            CalreVo.Kernel.claCsvStreamWriter oCSV;
+            CalreVo.Controls.VSCtlCSVStreamWriter oCSV;
             dsGroupeRessource.GROUPE_RESSOURCERow oGr;
             dsRessource.RESSOURCERow oRes;
             var _with2 = _oPlanning;
@@ -358,7 +358,7 @@ namespace DirectPlanning.WinLayer
 
             try
             {
-                oCSV = new CalreVo.Kernel.claCsvStreamWriter(oSfd.FileName, p_strSeparateur, false);
+                oCSV = new CalreVo.Controls.VSCtlCSVStreamWriter(oSfd.FileName, p_strSeparateur, false);
                 string strServiceOuMachine;
                 string strSectionOuRessource1;
                 if (_with2.Mode_Service)

@@ -18,7 +18,7 @@ using System.Windows.Forms;
 using CalreVo.Kernel;
 using CalreVo.Tools;
 using CalreVo.Winforms.WinTools;
-using static CalreVo.Kernel.SystemTools;
+using static CalreVo.Controls.SystemTools;
 using System.Globalization;
 
 namespace DirectPlanning.WinLayer

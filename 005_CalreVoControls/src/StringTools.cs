@@ -3,8 +3,20 @@ using System.Windows.Forms;
 
 namespace CalreVo.Controls
 {
-	internal class StringTools
+	public static class StringTools
 	{
+		/// <summary>Ajoute p_strAjout au texte, sur une nouvelle ligne si le texte n'est pas vide.</summary>
+		public static void ConcatNewLine(ref string p_strTexte, string p_strAjout = "")
+		{
+			p_strTexte = string.IsNullOrEmpty(p_strTexte) ? p_strAjout : p_strTexte + Environment.NewLine + p_strAjout;
+		}
+
+		/// <summary>Ajoute au texte un saut de ligne et une ligne de séparation.</summary>
+		public static void ConcatNewSep(ref string p_strTexte)
+		{
+			ConcatNewLine(ref p_strTexte, new string('-', 40));
+		}
+
 		public static string Get_1stLine(string p_chaine)
 		{
 			// On récupère la chaine en texte

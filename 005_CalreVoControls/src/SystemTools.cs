@@ -6,8 +6,39 @@ namespace CalreVo.Controls
 	/// <summary>
 	/// Outils système : positionnement des contrôles dans l'écran
 	/// </summary>
-	internal class SystemTools
+	public class SystemTools
 	{
+		/// <summary>Écran qui contient le point, ou le plus proche de lui.</summary>
+		public static Screen GetScreens(Point p_Point)
+		{
+			return Screen.FromPoint(p_Point);
+		}
+
+		/// <summary>Vrai si le point se trouve sur l'un des écrans.</summary>
+		public static bool ScreensContains(Point p_Point)
+		{
+			foreach (Screen w_Ecran in Screen.AllScreens)
+				if (w_Ecran.Bounds.Contains(p_Point))
+					return true;
+			return false;
+		}
+
+		/// <summary>Ramène la fenêtre dans la zone de travail de l'écran le plus proche d'elle.</summary>
+		public static void FitFormInScreen(ref Form p_Form)
+		{
+			FitControlInScreen(p_Form);
+		}
+
+		/// <summary>Facteurs d'échelle de l'affichage de la fenêtre par rapport à 96 points par pouce.</summary>
+		public static void SetScaleFactor(ref Form p_Form, ref float p_XScaleFactor, ref float p_YScaleFactor)
+		{
+			using (Graphics w_Graphics = p_Form.CreateGraphics())
+			{
+				p_XScaleFactor = w_Graphics.DpiX / 96f;
+				p_YScaleFactor = w_Graphics.DpiY / 96f;
+			}
+		}
+
 		/// <summary>
 		/// Ensure the control is inside the screen area if not then move it into the visible area
 		/// </summary>
