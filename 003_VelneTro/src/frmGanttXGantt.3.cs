@@ -13,7 +13,6 @@ using DirectPlanning;
 using NETRONIC.XGantt;
 using CalreVo.Kernel;
 using static CalreVo.Kernel.SqlTools;
-using static CalreVo.Kernel.claBddTools;
 using VelneTro.My.Resources;
 namespace VelneTro;
 
