@@ -6,8 +6,8 @@ namespace CalreVo.Kernel
 {
 	/// <summary>
 	/// Chiffrement TripleDES d'une chaîne, rendue en Base64. La clé (24 octets) et le vecteur
-	/// d'initialisation (8 octets) sont les octets des textes reçus, complétés de zéros ou coupés à
-	/// leur taille.
+	/// d'initialisation (8 octets) sont tirés des textes reçus par SHA-256, de sorte que tout texte
+	/// donne une clé valide.
 	/// </summary>
 	public class ClaCryptographie
 	{
@@ -26,8 +26,8 @@ namespace CalreVo.Kernel
 		private static byte[] f_Octets(string p_strTexte, int p_intTaille)
 		{
 			byte[] w_Octets = new byte[p_intTaille];
-			byte[] w_Texte = Encoding.UTF8.GetBytes(p_strTexte ?? string.Empty);
-			Array.Copy(w_Texte, w_Octets, Math.Min(w_Texte.Length, p_intTaille));
+			using (SHA256 w_Hachage = SHA256.Create())
+				Array.Copy(w_Hachage.ComputeHash(Encoding.UTF8.GetBytes(p_strTexte ?? string.Empty)), w_Octets, p_intTaille);
 			return w_Octets;
 		}
 

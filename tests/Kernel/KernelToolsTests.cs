@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -44,6 +45,25 @@ namespace Tests.Kernel
             Color w_Alerte = w_Palette.CouleurAlerte.Color;
             Color w_Proche = Color.FromArgb(w_Alerte.R - 3, w_Alerte.G + 2, w_Alerte.B + 1);
             Assert.Equal(w_Alerte.ToArgb(), w_Palette.GetCouleurApprochante(w_Proche).ARGB);
+        }
+
+        [Fact]
+        public void Weeks_follow_ISO_8601_across_a_year_boundary()
+        {
+            Assert.Equal(new DateTime(2021, 1, 4), DateTimeTools.GetFirstDayOfFirstWeek(2021));
+            Assert.Equal(53, DateTimeTools.GetWeekOfYear(new DateTime(2021, 1, 3)));
+            Assert.Equal(7, DateTimeTools.GetDayOfWeek(new DateTime(2021, 1, 3)));
+        }
+
+        [Fact]
+        public void ClaCryptographie_decrypts_what_it_encrypted_and_refuses_other_text()
+        {
+            var w_oCrypto = new ClaCryptographie("<cle>", "<iv>");
+            Assert.True(w_oCrypto.EncrypteChaine("admin"));
+            Assert.NotEqual("admin", w_oCrypto.ChaineEncryptee);
+            Assert.True(w_oCrypto.DecrypteChaine(w_oCrypto.ChaineEncryptee));
+            Assert.Equal("admin", w_oCrypto.ChaineDecryptee);
+            Assert.False(w_oCrypto.DecrypteChaine("pas du base64"));
         }
     }
 }
