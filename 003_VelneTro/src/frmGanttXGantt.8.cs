@@ -113,7 +113,7 @@ namespace VelneTro
             }
 
             // ajoute une section dans l'historique
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2743", "Coller une ou plusieurs tâche(s)"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee());
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText((int)CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2743", "Coller une ou plusieurs tâche(s)"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee());
 
             // On parcourt la DataView
             oDv.Table = _oPlanning.dsCopieTache.TACHE;
@@ -134,7 +134,7 @@ namespace VelneTro
                     if (!oApp.Dupliquer(oTache.ID_TACHE))
                     {
                         // Impossible de dupliquer la tâche %1 (Code erreur : '%2')
-                        MessageBox.Show(this, _oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2205", "Impossible de copier la tâche %1 (Code erreur : '%2')", oTache.ID_TACHE.ToString(), 1.ToString()), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(this, _oBag.Local.GetText((int)CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2205", "Impossible de copier la tâche %1 (Code erreur : '%2')", oTache.ID_TACHE.ToString(), 1.ToString()), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         continue;
                     }
 
@@ -263,7 +263,7 @@ namespace VelneTro
                     if (!claAppGestionTache.Factory(_oPlanning, lngNewTacheID, ref oApp, true))
                     {
                         // Impossible de charger la tâche %1 (Code erreur : '%2')
-                        MessageBox.Show(this, _oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2206", "Impossible de charger la tâche %1 (Code erreur : '%2')", oTache.ID_TACHE.ToString(), 1.ToString()), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(this, _oBag.Local.GetText((int)CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2206", "Impossible de charger la tâche %1 (Code erreur : '%2')", oTache.ID_TACHE.ToString(), 1.ToString()), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         continue;
                     }
 
@@ -293,7 +293,7 @@ namespace VelneTro
                     if (!oApp.ChangeCodeRessource(code_mach, false, DialogResult.No, true))
                     {
                         // Impossible de copier la tâche %1 (Code erreur : '%2 : Changement de ressource non autorisé')
-                        MessageBox.Show(this, _oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2744", "Impossible de copier la tâche %1 (Code erreur : '%2 : Changement de ressource non autorisé')", oTache.ID_TACHE.ToString(), 2.ToString()), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(this, _oBag.Local.GetText((int)CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2744", "Impossible de copier la tâche %1 (Code erreur : '%2 : Changement de ressource non autorisé')", oTache.ID_TACHE.ToString(), 2.ToString()), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         continue;
                     }
 
@@ -353,7 +353,7 @@ namespace VelneTro
                 if (!oApp.Valider(ref intResultat))
                 {
                     // Impossible de valider la tâche %1 (Code erreur : '%2 : %3')
-                    MessageBox.Show(this, _oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2208", "Impossible de valider la tâche %1 (Code erreur : '%2 : %3')", oTache.ID_TACHE.ToString(), 4.ToString(), oApp.Dernier_Message), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, _oBag.Local.GetText((int)CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2208", "Impossible de valider la tâche %1 (Code erreur : '%2 : %3')", oTache.ID_TACHE.ToString(), 4.ToString(), oApp.Dernier_Message), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     continue;
                 }
 
@@ -363,7 +363,7 @@ namespace VelneTro
                     if (!tmp_oListTache.Valider(ref intResultatListe))
                     {
                         // Impossible de valider la tâche %1 (Code erreur : '%2 : %3')
-                        MessageBox.Show(this, _oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2208", "Impossible de valider la tâche %1 (Code erreur : '%2 : %3')", tmp_oListTache.Identifiant.ToString(), 4.ToString(), oApp.Dernier_Message), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(this, _oBag.Local.GetText((int)CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2208", "Impossible de valider la tâche %1 (Code erreur : '%2 : %3')", tmp_oListTache.Identifiant.ToString(), 4.ToString(), oApp.Dernier_Message), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                         // On annule tous les changements
                         foreach (claAppGestionTache tmp_oAnnuleTache in oListTacheAppLayer)
@@ -378,7 +378,7 @@ namespace VelneTro
                 if (!oApp.Enregistrer())
                 {
                     // Impossible d'enregistrer la tâche %1 (Code erreur : '%2 : %3')
-                    MessageBox.Show(this, _oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2207", "Impossible d'enregistrer la tâche %1 (Code erreur : '%2 : %3')", oTache.ID_TACHE.ToString(), 3.ToString(), oApp.Dernier_Message), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, _oBag.Local.GetText((int)CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2207", "Impossible d'enregistrer la tâche %1 (Code erreur : '%2 : %3')", oTache.ID_TACHE.ToString(), 3.ToString(), oApp.Dernier_Message), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     continue;
                 }
 
@@ -490,7 +490,7 @@ namespace VelneTro
             }
             catch (claException ex)
             {
-                MessageBox.Show(this, ex.Message, "DirectPlanning : " + _oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#0184", "Erreur"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, ex.Message, "DirectPlanning : " + _oBag.Local.GetText((int)CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#0184", "Erreur"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 _oPlanning.IndusTache_Desactiver_AidePlanif_et_Calage();
                 _frmMain.Configuration_Menu_Planification();
             }
@@ -567,9 +567,9 @@ namespace VelneTro
                 blnPlanifier = true;
             }
             // </Dégeler le formulaire>
-            _oBag.Progression.Titre = _oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2209", "Traitement en cours…");
+            _oBag.Progression.Titre = _oBag.Local.GetText((int)CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2209", "Traitement en cours…");
 
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2745", "Déplacement d'une ou plusieurs tâches"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee().ToList());
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText((int)CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2745", "Déplacement d'une ou plusieurs tâches"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee().ToList());
 
             // <Vérifie toutes les affectations proposées>
 
@@ -656,7 +656,7 @@ namespace VelneTro
                         /// erreur lors du déplacement de la tâche %1 vers la ressource %2
                         MessageBox.Show(
                         this,
-                        _oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2746",
+                        _oBag.Local.GetText((int)CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2746",
                         "Erreur lors du déplacement de la tâche %1 vers la ressource %2 :%/" +
                         "%3%/" +
                         "Les modifications sont annulées.",
@@ -693,7 +693,7 @@ namespace VelneTro
                     /// Erreur lors du déplacement de la tâche %1 vers la ressource %2
                     MessageBox.Show(
                         this,
-                        _oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2746",
+                        _oBag.Local.GetText((int)CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#2746",
                         "Erreur lors du déplacement de la tâche %1 vers la ressource %2 :%/" +
                         "%3%/" +
                         "Les modifications sont annulées.",
@@ -726,7 +726,7 @@ namespace VelneTro
                 // On desactive l'aide à la planfication
 
                 MessageBox.Show(this, ex.Message,
-                    "DirectPlanning : " + _oBag.Local.GetText(CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#0184", "Erreur"),
+                    "DirectPlanning : " + _oBag.Local.GetText((int)CalreVo.Kernel.ClaLocalisation.eLocalisation.ErrorMessage, "_#0184", "Erreur"),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // If planning assistance throws, it is switched off together with the calage, and
                 // the planning menu is rebuilt to match.

@@ -22,6 +22,8 @@ namespace CalreVo.Kernel
 		}
 
 		private readonly Dictionary<int, ResourceManager> _Ressources = new Dictionary<int, ResourceManager>();
+		// Jeux (identifiant|culture) sans ressources : ils ne sont plus cherchés.
+		private readonly HashSet<string> _JeuxAbsents = new HashSet<string>();
 		private readonly object _Verrou = new object();
 		private string _Language;
 
@@ -62,7 +64,10 @@ namespace CalreVo.Kernel
 				if (string.Equals(w_Assembly.GetName().Name, p_strAssemblyName, StringComparison.OrdinalIgnoreCase))
 				{
 					lock (_Verrou)
+					{
 						_Ressources[p_Id] = new ResourceManager(p_strBaseName, w_Assembly);
+						_JeuxAbsents.RemoveWhere(j => j.StartsWith(p_Id + "|"));
+					}
 					return;
 				}
 			}
@@ -82,15 +87,18 @@ namespace CalreVo.Kernel
 		{
 			string w_strTexte = null;
 			ResourceManager w_Ressource;
-			if (!string.IsNullOrEmpty(p_strCode) && _Ressources.TryGetValue(p_IdRes, out w_Ressource))
+			CultureInfo w_Culture = Culture;
+			string w_strJeu = p_IdRes + "|" + w_Culture.Name;
+			if (!string.IsNullOrEmpty(p_strCode) && _Ressources.TryGetValue(p_IdRes, out w_Ressource) && !_JeuxAbsents.Contains(w_strJeu))
 			{
 				try
 				{
-					w_strTexte = w_Ressource.GetString(p_strCode, Culture);
+					w_strTexte = w_Ressource.GetString(p_strCode, w_Culture);
 				}
 				catch (MissingManifestResourceException)
 				{
 					// Le jeu n'existe pas dans l'assemblage : le texte par défaut s'applique.
+					_JeuxAbsents.Add(w_strJeu);
 				}
 			}
 			return Remplacer_Parametres(w_strTexte ?? p_strDefaut ?? string.Empty, p_Args);

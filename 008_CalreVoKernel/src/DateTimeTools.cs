@@ -34,7 +34,7 @@ namespace CalreVo.Kernel
 		}
 
 		/// <summary>Lundi de la semaine 1 de l'année : la semaine qui contient le 4 janvier.</summary>
-		public static DateTime GetFirstDayOfFirstWeek(short p_Annee)
+		public static DateTime GetFirstDayOfFirstWeek(int p_Annee)
 		{
 			return GetFirstDayOfWeek(new DateTime(p_Annee, 1, 4));
 		}

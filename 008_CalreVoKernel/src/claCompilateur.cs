@@ -51,7 +51,7 @@ namespace CalreVo.Kernel
 		protected Dictionary<int, bool> _oLastExecutionInErrorByIDMethodes;
 		protected Dictionary<int, List<long>> _oErreurTacheByIDMethodes;
 		protected Dictionary<int, bool> _oErreurExecutionByTypeMethodes;
-		protected Dictionary<int, List<string>> _oErreurExecutionByIDMethodes;
+		protected Dictionary<long, List<string>> _oErreurExecutionByIDMethodes;
 
 		public claCompilateur()
 		{
@@ -65,7 +65,7 @@ namespace CalreVo.Kernel
 		}
 
 		/// <summary>Messages des erreurs d'exécution, par identifiant de méthode.</summary>
-		public Dictionary<int, List<string>> ErreurParMethode
+		public Dictionary<long, List<string>> ErreurParMethode
 		{
 			get { return _oErreurExecutionByIDMethodes; }
 		}
@@ -96,7 +96,7 @@ namespace CalreVo.Kernel
 			_oLastExecutionInErrorByIDMethodes = new Dictionary<int, bool>();
 			_oErreurTacheByIDMethodes = new Dictionary<int, List<long>>();
 			_oErreurExecutionByTypeMethodes = new Dictionary<int, bool>();
-			_oErreurExecutionByIDMethodes = new Dictionary<int, List<string>>();
+			_oErreurExecutionByIDMethodes = new Dictionary<long, List<string>>();
 		}
 
 		/// <summary>Abandonne l'assemblage compilé et son instance.</summary>

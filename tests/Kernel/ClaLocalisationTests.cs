@@ -23,7 +23,9 @@ namespace Tests.Kernel
         {
             var w_oLocal = Localisation();
             Assert.Equal("Export X", w_oLocal.GetText(3, "_#absent", "Export %1", "X"));
-            Assert.Equal("Liste %1", w_oLocal.GetText(9, "_#T1", "Liste %1"));
+            // A set whose resources the assembly lacks, as for every set of the program today.
+            w_oLocal.AddRessource(4, "Tests.Kernel.Absent", "Tests", new[] { typeof(ClaLocalisationTests).Assembly });
+            Assert.Equal("Liste %1", w_oLocal.GetText(4, "_#T1", "Liste %1"));
         }
     }
 }
