@@ -21,6 +21,30 @@ namespace Tests.Kernel
             Assert.Single(w_Table.Select(w_strFiltre));
         }
 
+        [Fact]
+        public void Prepare_writes_numbers_flags_and_dates_that_Select_reads_under_a_French_culture()
+        {
+            var w_Culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+            try
+            {
+                var w_Table = new DataTable();
+                w_Table.Columns.Add("QTE", typeof(decimal));
+                w_Table.Columns.Add("FLAG", typeof(bool));
+                w_Table.Columns.Add("DATE_DEBUT", typeof(DateTime));
+                w_Table.Rows.Add(12.5m, true, new DateTime(2024, 3, 5, 8, 30, 0));
+                w_Table.Rows.Add(12.5m, false, new DateTime(2024, 5, 3, 8, 30, 0));
+                string w_strFiltre = "QTE = " + SqlTools.Prepare(12.5m);
+                SqlTools.addAnd(ref w_strFiltre, "FLAG = " + SqlTools.Prepare(true) + " OR DATE_DEBUT = " + new DateTime(2024, 5, 3, 8, 30, 0).PrepareDateTime());
+                SqlTools.addAnd(ref w_strFiltre, "DATE_DEBUT > " + SqlTools.Prepare(new DateTime(2024, 4, 1)));
+                Assert.False((bool)Assert.Single(w_Table.Select(w_strFiltre))["FLAG"]);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = w_Culture;
+            }
+        }
+
         public class ParamListe
         {
             public string Nom { get; set; }
