@@ -10,8 +10,8 @@ namespace CalreVo.Kernel
 	/// <summary>
 	/// Localisation des textes : chaque jeu de ressources est enregistré sous un identifiant
 	/// (AddRessource) ; GetText cherche un code dans ce jeu pour la langue courante et rend le texte
-	/// par défaut quand le code n'y est pas. Les paramètres %1, %2 ... du texte sont remplacés par
-	/// les arguments.
+	/// par défaut quand le code n'y est pas. Dans le texte, %/ marque un saut de ligne et les
+	/// paramètres %1, %2 ... sont remplacés par les arguments.
 	/// </summary>
 	public class ClaLocalisation
 	{
@@ -81,7 +81,7 @@ namespace CalreVo.Kernel
 
 		/// <summary>
 		/// Texte du code p_strCode dans le jeu p_IdRes pour la langue courante, sinon p_strDefaut ;
-		/// %1, %2 ... y sont remplacés par p_Args.
+		/// %/ y devient un saut de ligne et %1, %2 ... sont remplacés par p_Args.
 		/// </summary>
 		public string GetText(int p_IdRes, string p_strCode, string p_strDefaut, params string[] p_Args)
 		{
@@ -89,7 +89,10 @@ namespace CalreVo.Kernel
 			ResourceManager w_Ressource;
 			CultureInfo w_Culture = Culture;
 			string w_strJeu = p_IdRes + "|" + w_Culture.Name;
-			if (!string.IsNullOrEmpty(p_strCode) && _Ressources.TryGetValue(p_IdRes, out w_Ressource) && !_JeuxAbsents.Contains(w_strJeu))
+			bool w_blnAbsent;
+			lock (_Verrou)
+				w_blnAbsent = !_Ressources.TryGetValue(p_IdRes, out w_Ressource) || _JeuxAbsents.Contains(w_strJeu);
+			if (!string.IsNullOrEmpty(p_strCode) && !w_blnAbsent)
 			{
 				try
 				{
@@ -98,13 +101,14 @@ namespace CalreVo.Kernel
 				catch (MissingManifestResourceException)
 				{
 					// Le jeu n'existe pas dans l'assemblage : le texte par défaut s'applique.
-					_JeuxAbsents.Add(w_strJeu);
+					lock (_Verrou)
+						_JeuxAbsents.Add(w_strJeu);
 				}
 			}
-			return Remplacer_Parametres(w_strTexte ?? p_strDefaut ?? string.Empty, p_Args);
+			return Remplacer_Parametres((w_strTexte ?? p_strDefaut ?? string.Empty).Replace("%/", Environment.NewLine), p_Args);
 		}
 
-		/// <summary>GetText appelé depuis un autre thread que celui qui enregistre les ressources.</summary>
+		/// <summary>GetText pour un appel venu d'un autre thread : la recherche entière se fait sous verrou.</summary>
 		public string GetText_T(int p_IdRes, string p_strCode, string p_strDefaut, params string[] p_Args)
 		{
 			lock (_Verrou)
