@@ -44,7 +44,7 @@ namespace CalreVo.Kernel
 			{
 				w_frm.Text = p_strTitre;
 				w_frm.lbl_Message.Text = p_Erreur.Message;
-				w_frm.txt_Detail.Text = (p_Erreur.Source + Environment.NewLine + p_Erreur.ToString()).Replace("\n", Environment.NewLine).Replace("\r\r", "\r");
+				w_frm.txt_Detail.Lines = (p_Erreur.Source + "\n" + p_Erreur).Replace("\r", "").Split('\n');
 				w_frm.ShowDialog(p_Proprietaire);
 			}
 		}
