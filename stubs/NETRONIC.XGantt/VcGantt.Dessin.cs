@@ -42,7 +42,14 @@ namespace NETRONIC.XGantt
             }
         }
 
-        private DateTime FinVue => _debutVue.AddMinutes(ZoneDiagramme.Width / PixelsParMinute);
+        private DateTime FinVue => Decaler(_debutVue, ZoneDiagramme.Width / PixelsParMinute);
+
+        /// <summary>The date some minutes away, held within the dates a DateTime can take.</summary>
+        internal static DateTime Decaler(DateTime date, double minutes)
+        {
+            double max = (DateTime.MaxValue - date).TotalMinutes, min = (DateTime.MinValue - date).TotalMinutes;
+            return date.AddMinutes(Math.Max(min, Math.Min(max, minutes)));
+        }
 
         internal int XDeDate(DateTime date)
         {
@@ -53,8 +60,7 @@ namespace NETRONIC.XGantt
         /// <summary>The date under the point x of the control.</summary>
         public DateTime GetDate(int x)
         {
-            double minutes = (x - LargeurTable) / PixelsParMinute;
-            return _debutVue.AddMinutes(Math.Max(-5e8, Math.Min(5e8, minutes)));
+            return Decaler(_debutVue, (x - LargeurTable) / PixelsParMinute);
         }
 
         private int YDeLigne(int ligne) => HauteurEchelle + (ligne - _premiereLigne) * HauteurLigne;
@@ -104,7 +110,7 @@ namespace NETRONIC.XGantt
         /// <summary>Puts the view's first date there, within the time scale.</summary>
         private void PlacerVue(DateTime debut)
         {
-            DateTime max = _timeScaleEnd.AddMinutes(-ZoneDiagramme.Width / PixelsParMinute);
+            DateTime max = Decaler(_timeScaleEnd, -ZoneDiagramme.Width / PixelsParMinute);
             if (debut > max) debut = max;
             if (debut < _timeScaleStart) debut = _timeScaleStart;
             _debutVue = debut;
@@ -119,13 +125,13 @@ namespace NETRONIC.XGantt
             switch ((int)alignement)
             {
                 case 2:
-                    PlacerVue(date.AddMinutes(-largeurMinutes / 2));
+                    PlacerVue(Decaler(date, -largeurMinutes / 2));
                     break;
                 case 3:
-                    PlacerVue(date.AddMinutes(-largeurMinutes + marge));
+                    PlacerVue(Decaler(date, -largeurMinutes + marge));
                     break;
                 default:
-                    PlacerVue(date.AddMinutes(-marge));
+                    PlacerVue(Decaler(date, -marge));
                     break;
             }
         }

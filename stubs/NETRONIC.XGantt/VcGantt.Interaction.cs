@@ -75,7 +75,7 @@ namespace NETRONIC.XGantt
                 PlacerVue(_debutVue);
                 return;
             }
-            PlacerVue(_timeScaleStart.AddMinutes(e.NewValue));
+            PlacerVue(Decaler(_timeScaleStart, e.NewValue));
         }
 
         private void BarreVerticale(object sender, ScrollEventArgs e)
@@ -103,7 +103,7 @@ namespace NETRONIC.XGantt
             base.OnMouseWheel(e);
             if ((ModifierKeys & (Keys.Control | Keys.Alt)) != 0) return;
             if ((ModifierKeys & Keys.Shift) != 0)
-                PlacerVue(_debutVue.AddMinutes(-e.Delta / 120.0 * ZoneDiagramme.Width / 4 / PixelsParMinute));
+                PlacerVue(Decaler(_debutVue, -e.Delta / 120.0 * ZoneDiagramme.Width / 4 / PixelsParMinute));
             else
                 PlacerLigne(Math.Max(0, _premiereLigne - e.Delta / 40), VcVerticalAlignment.vcTop);
         }

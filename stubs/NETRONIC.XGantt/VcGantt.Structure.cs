@@ -21,6 +21,7 @@ namespace NETRONIC.XGantt
         private List<VcGroup> _racines = new List<VcGroup>();
         private List<Ligne> _lignes = new List<Ligne>();
         private readonly Dictionary<VcNode, VcGroup> _groupeParNoeud = new Dictionary<VcNode, VcGroup>();
+        private readonly Dictionary<VcNode, int> _ligneParNoeud = new Dictionary<VcNode, int>();
         private bool _structureAJour;
 
         internal List<VcGroup> Structure()
@@ -125,6 +126,9 @@ namespace NETRONIC.XGantt
                 ligne.Noeuds.AddRange(Noeuds().Where(Montre));
                 _lignes.Add(ligne);
             }
+            _ligneParNoeud.Clear();
+            for (int i = 0; i < _lignes.Count; i++)
+                foreach (VcNode n in _lignes[i].Noeuds) _ligneParNoeud[n] = i;
         }
 
         private static object OrdreDe(VcDataRecord rec)
@@ -174,10 +178,8 @@ namespace NETRONIC.XGantt
         /// <summary>The row that shows the node, or -1.</summary>
         internal int LigneDuNoeud(VcNode noeud)
         {
-            List<Ligne> lignes = Lignes();
-            for (int i = 0; i < lignes.Count; i++)
-                if (lignes[i].Noeuds.Contains(noeud)) return i;
-            return -1;
+            if (!_structureAJour) Construire();
+            return _ligneParNoeud.TryGetValue(noeud, out int ligne) ? ligne : -1;
         }
 
         internal int LigneDuGroupe(VcGroup groupe) => Lignes().FindIndex(l => l.Groupe == groupe);
