@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Globalization;
 using System.Windows.Forms;
-using MelroRio.Controls;
-using CalreVo.Controls.My;
 using ClosedXML.Excel;
 using Microsoft.CSharp.RuntimeBinder;
 

@@ -125,9 +125,9 @@ namespace CalreVo.Controls {
             // and border ranges.
             intLeft = (intColumnsCount + 1);
             _Phase_Tableur = "f_OpenOffice_Sheet/Style";
-            strRangeText = this.f_Excel_GetRangeText(3, 1, 3, intLeft);
+            strRangeText = f_Excel_GetRangeText(3, 1, 3, intLeft);
             objRange = ((dynamic)p_ooSheet).getCellRangeByName(strRangeText);
-            objRange.CellBackColor = this.f_OpenOffice_Color_to_Integer(HeaderBackColor);
+            objRange.CellBackColor = f_OpenOffice_Color_to_Integer(HeaderBackColor);
             objRange.NumberFormat = intFormatId;
             objRange.TableBorder = objTableBorderOuter;
             intColumnsCount = -1;
@@ -138,7 +138,7 @@ namespace CalreVo.Controls {
                     intColumnsCount = (intColumnsCount + 1);
                     // Formats the whole data range of this column at once, 1-based rows 4 to
                     // intBottom, rather than cell by cell.
-                    strRangeText = this.f_Excel_GetRangeText((3 + 1), (intColumnsCount + 1), intBottom, (intColumnsCount + 1));
+                    strRangeText = f_Excel_GetRangeText((3 + 1), (intColumnsCount + 1), intBottom, (intColumnsCount + 1));
                     objRange = ((dynamic)p_ooSheet).getCellRangeByName(strRangeText);
                     switch (objColumn0.ColumnType) {
                         case eTextBoxColumnType.String:
@@ -285,7 +285,7 @@ namespace CalreVo.Controls {
             _Phase_Tableur = "f_OpenOffice_Sheet/Borders";
             // Borders go on after the values, framing the data block with thick outer lines and
             // thin inner lines.
-            strRangeText = this.f_Excel_GetRangeText((3 + 1), 1, intBottom, intLeft);
+            strRangeText = f_Excel_GetRangeText((3 + 1), 1, intBottom, intLeft);
             objRange = ((dynamic)p_ooSheet).getCellRangeByName(strRangeText);
             objRange.TableBorder = objTableBorder;
             // Autofit ?

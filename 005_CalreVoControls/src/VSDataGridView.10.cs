@@ -12,6 +12,7 @@ namespace CalreVo.Controls
 {
     public partial class VSDataGridView : DataGridView
     {
+        private string _f_Fire_StepEvent_w_static_StepText = "";
 
         /*************************************************************************************
         /Gestion des Evénements

@@ -785,7 +785,7 @@ namespace CalreVo.Controls
             }
             else if (this.EditMode == System.Windows.Forms.DataGridViewEditMode.EditProgrammatically && p_EventArgs.RowIndex >= 0 && p_EventArgs.ColumnIndex >= 0 && this.Columns[p_EventArgs.ColumnIndex].ReadOnly == false && this.Columns[p_EventArgs.ColumnIndex].Bascule == true)
             {
-                this.Rows[p_EventArgs.RowIndex].Cells[p_EventArgs.ColumnIndex].Bascule();
+                ((VsDataGridViewCell)this.Rows[p_EventArgs.RowIndex].Cells[p_EventArgs.ColumnIndex]).Bascule();
             }
             else
             {

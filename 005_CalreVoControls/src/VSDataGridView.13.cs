@@ -1397,14 +1397,14 @@ namespace CalreVo.Controls
                         Copier(null); //copy
                         break;
                     case 15:
-                        Copier(Rows[Test.RowIndex].Cells[Test.ColumnIndex]); //copy contenu
+                        Copier((VsDataGridViewCell)Rows[Test.RowIndex].Cells[Test.ColumnIndex]); //copy contenu
                         break;
                     case 2:
                         // This item only shows a message. No cut is done.
                         MessageBox.Show("Couper sélection");
                         break;
                     case 3:
-                        Coller(Rows[Test.RowIndex].Cells[Test.ColumnIndex]); //paste
+                        Coller((VsDataGridViewCell)Rows[Test.RowIndex].Cells[Test.ColumnIndex]); //paste
                         break;
                     case 4:
                         Rows[Test.RowIndex].Cells[Test.ColumnIndex].Selected = false; //remove selection

@@ -244,7 +244,7 @@ namespace CalreVo.Controls
       // The current cell moves to the first displayed row in that column; with no displayed row it
       // is left where it was.
       if (this.FirstDisplayedScrollingRowIndex >= 0)
-        this.CurrentCell = (DataGridViewCell) this.get_Rows(this.FirstDisplayedScrollingRowIndex).get_Cells(p_ColumnIndex);
+        this.CurrentCell = (DataGridViewCell) this.get_Rows(this.FirstDisplayedScrollingRowIndex).Cells(p_ColumnIndex);
       if (this._TypeSelectionCourante == eDataGridViewTypeSelection.Colonne && this._ListSelectionColonnes.Count == 1 && this._ListSelectionColonnes.ContainsValue(p_ColumnIndex))
         return;
       this.EffaceSelection(this._TypeSelectionCourante);
@@ -373,7 +373,7 @@ namespace CalreVo.Controls
         this.get_Columns(p_ColumnIndex).Selected = p_blnSelect;
         int count = this.Rows.Count;
         for (int intRow = 0; intRow <= count - 1; ++intRow)
-          this.f_GetLigne(intRow).get_Cells(p_ColumnIndex).Selected = p_blnSelect;
+          this.f_GetLigne(intRow).Cells(p_ColumnIndex).Selected = p_blnSelect;
       }
       if (num == 0)
         return;
@@ -395,7 +395,7 @@ namespace CalreVo.Controls
       // is not lost.
       if (this.IsCurrentCellInEditMode && !this.EndEdit())
         return;
-      this.CurrentCell = (DataGridViewCell) this.get_Rows(p_RowIndex).get_Cells(p_ColumnIndex);
+      this.CurrentCell = (DataGridViewCell) this.get_Rows(p_RowIndex).Cells(p_ColumnIndex);
       // Clicking the single cell that is already selected changes nothing.
       if (this._TypeSelectionCourante == eDataGridViewTypeSelection.Cellule && this._ListSelectionCellules.Count == 1)
       {
@@ -423,7 +423,7 @@ namespace CalreVo.Controls
       if (p_RowIndex < 0 || p_RowIndex > this.Rows.Count || (p_ColumnIndex < 0 || p_ColumnIndex > this.Columns.Count))
         return;
       this._blnSelectionEncours = true;
-      this.CurrentCell = (DataGridViewCell) this.get_Rows(p_RowIndex).get_Cells(p_ColumnIndex);
+      this.CurrentCell = (DataGridViewCell) this.get_Rows(p_RowIndex).Cells(p_ColumnIndex);
       if (this._TypeSelectionCourante != eDataGridViewTypeSelection.Cellule)
       {
         this.EffaceSelection(eDataGridViewTypeSelection.Tout);
@@ -569,8 +569,8 @@ namespace CalreVo.Controls
       }
       // The current cell follows the pointer only when the target cell is visible, since a hidden
       // cell cannot be made current.
-      if (this.get_Rows(p_RowIndex).get_Cells(p_ColumnIndex).Visible)
-        this.CurrentCell = (DataGridViewCell) this.get_Rows(p_RowIndex).get_Cells(p_ColumnIndex);
+      if (this.get_Rows(p_RowIndex).Cells(p_ColumnIndex).Visible)
+        this.CurrentCell = (DataGridViewCell) this.get_Rows(p_RowIndex).Cells(p_ColumnIndex);
       // Unless adding to an existing cell selection, everything is cleared first.
       if (!p_blnAjoute || this._TypeSelectionCourante != eDataGridViewTypeSelection.Cellule)
         this.EffaceSelection(eDataGridViewTypeSelection.Tout);
@@ -784,7 +784,7 @@ namespace CalreVo.Controls
         this._blnSelectionEncours = true;
         num = 1;
       }
-      this.f_GetLigne(p_RowIndex).get_Cells(p_ColumnIndex).Selected = p_blnSelect;
+      this.f_GetLigne(p_RowIndex).Cells(p_ColumnIndex).Selected = p_blnSelect;
       if (num == 0)
         return;
       this._blnSelectionEncours = false;
@@ -802,7 +802,7 @@ namespace CalreVo.Controls
       // Every listed cell is marked again, so the list stays the source of truth after the base
       // grid changes cell states on its own.
       foreach (sDataGridViewCellCoordinate selectionCellule in this._ListSelectionCellules.Values)
-        this.f_GetLigne(selectionCellule.Row).get_Cells(selectionCellule.Column).Selected = true;
+        this.f_GetLigne(selectionCellule.Row).Cells(selectionCellule.Column).Selected = true;
       if (num == 0)
         return;
       this._blnSelectionEncours = false;

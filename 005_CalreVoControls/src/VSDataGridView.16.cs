@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Resources;
 using System.Windows.Forms;
 using ClosedXML.Excel;
-using VSCtl;
 
 namespace CalreVo.Controls
 {

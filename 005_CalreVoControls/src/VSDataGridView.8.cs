@@ -8,7 +8,7 @@ namespace CalreVo.Controls
     /// <summary>
     /// A DataGridView that can export its rows to a spreadsheet document.
     /// </summary>
-    public class VSDataGridView : System.Windows.Forms.DataGridView
+    public partial class VSDataGridView : System.Windows.Forms.DataGridView
     {
         /// <summary>
         /// Writes the grid's exported columns and rows into the given sheet, with the title,

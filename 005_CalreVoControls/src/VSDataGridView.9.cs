@@ -15,6 +15,9 @@ namespace CalreVo.Controls
 {
 	public partial class VSDataGridView : DataGridView
 	{
+		private int _f_OpenOffice_Get_FormatId_w_FormatId = -1;
+		private string _f_OpenOffice_Get_FormatId_w_Format = "";
+
 		private int f_OpenOffice_Get_FormatId(dynamic p_oDoc,string p_NumberFormat)
 		{
 			// Single-entry cache: a repeat of the last format string returns the last id without

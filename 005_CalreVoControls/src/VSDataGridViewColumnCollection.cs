@@ -46,6 +46,22 @@ namespace CalreVo.Controls
             }
         }
         
+        public VSDataGridViewColumn this[int p_Index]
+        {
+            get
+            {
+                return (VSDataGridViewColumn)this._Columns[p_Index];
+            }
+        }
+
+        public VSDataGridViewColumn this[string p_Name]
+        {
+            get
+            {
+                return (VSDataGridViewColumn)this._Columns[p_Name];
+            }
+        }
+
         public void Add(VSDataGridViewColumn item)
         {
             this._Columns.Add(item);

@@ -126,7 +126,7 @@ namespace CalreVo.Controls
         {
             for (int f_intColumn = 0, loopTo = DataGridView.ColumnCount - 1; f_intColumn <= loopTo; f_intColumn++)
             {
-                if (VsDataGridView.Columns(f_intColumn).Selectable == true && Cells(f_intColumn).Visible == true)
+                if (VsDataGridView.Columns[f_intColumn].Selectable == true && Cells(f_intColumn).Visible == true)
                     return Cells(f_intColumn);
             }
             return null;

@@ -136,7 +136,7 @@ namespace CalreVo.Controls
 			{
 				// Captures the current values so redo can set them back; call this after the edits
 				// are applied.
-				VsDataGridViewCell oCell = this._oVsDataGridview.get_Rows(oModif.Row).get_Cells(oModif.Column);
+				VsDataGridViewCell oCell = this._oVsDataGridview.get_Rows(oModif.Row).Cells(oModif.Column);
 				oModif.ValueAfter = oCell.Value;
 			}
 			this._oStartPosition = false;
@@ -233,7 +233,7 @@ namespace CalreVo.Controls
 			foreach (VSDataGridViewUndoRedoModification oModif in this._oCurrent.Modifications)
 			{
 				// Changes are restored in the order they were recorded.
-				this._oGrid.get_Rows(oModif.Row).get_Cells(oModif.Column).Value = oModif.ValueBefore;
+				this._oGrid.get_Rows(oModif.Row).Cells(oModif.Column).Value = oModif.ValueBefore;
 			}
 			this._oCurrent.StartPosition = true;
 			return true;
@@ -259,7 +259,7 @@ namespace CalreVo.Controls
 				this._oCurrent.StartPosition = true;
 			}
 			foreach (VSDataGridViewUndoRedoModification oModif in this._oCurrent.Modifications)
-				this._oGrid.get_Rows(oModif.Row).get_Cells(oModif.Column).Value = oModif.ValueAfter;
+				this._oGrid.get_Rows(oModif.Row).Cells(oModif.Column).Value = oModif.ValueAfter;
 			this._oCurrent.StartPosition = false;
 
 			return true;

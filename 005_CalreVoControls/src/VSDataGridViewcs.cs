@@ -1352,7 +1352,7 @@ namespace CalreVo.Controls
             get
             {
                 // A selection exists as soon as the last selection has any type other than None.
-                return (_sLastSelection.Type != eDataGridViewTypeSelection.None);
+                return (_sLastSelection.Type != eDataGridViewTypeSelection.Aucun);
             }
         }
         /// <summary>

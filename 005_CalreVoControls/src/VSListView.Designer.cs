@@ -20,7 +20,7 @@ namespace CalreVo.Controls
 			{
 				if ((resourceMan == null))
 				{
-					global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("CalreVo.Controls.resImages", typeof(resImages).Assembly);
+					global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Calrevo.Controls.resImages", typeof(resImages).Assembly);
 					resourceMan = temp;
 				}
 				return resourceMan;

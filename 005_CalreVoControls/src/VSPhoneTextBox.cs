@@ -223,9 +223,9 @@ namespace CalreVo.Controls
                 // le textbox n'a pas le focus
                 if (_BoxText.Length > 0)
                     Validate();
-                _BoxTextBox.Focus();
-                _BoxTextBox.SelectionStart = TextBox1.Text.Length;
-                _BoxTextBox.SelectionLength = 0;
+                TextBox1.Focus();
+                TextBox1.SelectionStart = TextBox1.Text.Length;
+                TextBox1.SelectionLength = 0;
             }
 
             Liste.Dispose();
@@ -502,7 +502,7 @@ namespace CalreVo.Controls
                         _Texte = _Texte.Remove(MaxLength);
                     if (_Poste_Travail.Length > 0)
                         _Texte = _Texte + "/" + _Poste_Travail;
-                    _BoxTextBox.Text = _Texte;
+                    TextBox1.Text = _Texte;
                 }
             }
         }
@@ -527,7 +527,7 @@ namespace CalreVo.Controls
             // An empty value clears the display and resets the colour without looking up a
             // country.
             if (string.IsNullOrEmpty(_BoxText)) {
-                _BoxTextBox.Text = "";
+                TextBox1.Text = "";
                 BoxForeColor = Color.Black;
                 _f_Afficher_Valeur_s_formattage_en_cours = false;
                 return;
@@ -535,7 +535,7 @@ namespace CalreVo.Controls
 
             // si la table des pays n'est pas chargée — accepter tel quel
             if (!_table_Pays_Chargee) {
-                _BoxTextBox.Text = _BoxText;
+                TextBox1.Text = _BoxText;
                 BoxForeColor = Color.Black;
                 _f_Afficher_Valeur_s_formattage_en_cours = false;
                 return;
@@ -559,7 +559,7 @@ namespace CalreVo.Controls
 
             // si pas de numero
             if (string.IsNullOrEmpty(_Numero)) {
-                _BoxTextBox.Text = "";
+                TextBox1.Text = "";
                 BoxText = "";
                 BoxForeColor = Color.Black;
                 _f_Afficher_Valeur_s_formattage_en_cours = false;
@@ -585,7 +585,7 @@ namespace CalreVo.Controls
 
                 if (_Poste.Length > 0)
                     _Texte = _Texte + "/" + _Poste;
-                _BoxTextBox.Text = _Texte;
+                TextBox1.Text = _Texte;
                 BoxForeColor = Color.Black;
                 _f_Afficher_Valeur_s_formattage_en_cours = false;
                 return;
@@ -669,7 +669,7 @@ namespace CalreVo.Controls
             if (_Texte.Length > MaxLength)
                 _Texte = _Texte.Remove(MaxLength);
 
-            _BoxTextBox.Text = _Texte;
+            TextBox1.Text = _Texte;
             BoxText = _Texte;
             _f_Afficher_Valeur_s_formattage_en_cours = false;
         }
@@ -731,8 +731,8 @@ namespace CalreVo.Controls
             // Toujours mettre l'indicatif si contenu n'est pas rensigné !
             if (_table_Pays_Chargee && _BoxText != null && _BoxText.Trim().Length == 0) {
                 f_Inserer_Indicatif();
-                _BoxTextBox.SelectionStart = TextBox1.Text.Length;
-                _BoxTextBox.SelectionLength = 0;
+                TextBox1.SelectionStart = TextBox1.Text.Length;
+                TextBox1.SelectionLength = 0;
             }
             base.TextBox1_Enter(sender, e);
         }

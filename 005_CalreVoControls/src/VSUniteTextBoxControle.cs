@@ -8,7 +8,6 @@ using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography.X509Certificates;
 using System.Data.Common;
-using VSBibCS;
 using System.Globalization;
 using System.Text.RegularExpressions;
 

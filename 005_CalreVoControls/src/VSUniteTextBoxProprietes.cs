@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
-using VSBibCS;
 
 namespace CalreVo.Controls
 {

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using VSCtl10;
 
 namespace CalreVo.Controls
 {

@@ -303,7 +303,7 @@ namespace CalreVo.Controls
 			// overrides whatever background it sets.
 			VsDataGridView.getCellFormat(oCell, ColumnIndex, rowIndex, value, myCellStyle, advancedBorderStyle, cellState);
 
-			if (OwningColumn.BackgroundColorType == eDataGridViewBackgroundColorType.Variable)
+			if (OwningColumn.BackgroundColorType == VSDataGridViewBackGroundColorType.EnFonctionDesValeurs)
 			{
 
 				// affecte la couleur de fond de la cellule
