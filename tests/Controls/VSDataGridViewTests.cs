@@ -1,0 +1,117 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using CalreVo.Controls;
+using ClosedXML.Excel;
+using Xunit;
+
+namespace Tests.Controls
+{
+    public class VSDataGridViewTests
+    {
+        private static DataTable Taches()
+        {
+            var table = new DataTable("TACHE");
+            table.Columns.Add("COD_TACHE", typeof(string));
+            table.Columns.Add("QTE", typeof(int));
+            table.Rows.Add("Montage", 10);
+            table.Rows.Add("Moulage", 5);
+            table.Rows.Add("Peinture", 7);
+            return table;
+        }
+
+        /// <summary>A shown form holding a grid with a text column and a number column bound to the table.</summary>
+        private static Form GridForm(object p_Source, out VSDataGridView p_Grid)
+        {
+            var form = new Form { Size = new Size(500, 300), ShowInTaskbar = false };
+            p_Grid = new VSDataGridView { Size = new Size(400, 150), AutoGenerateColumns = false };
+            form.Controls.Add(p_Grid);
+            p_Grid.AddColumn("Tâche", "COD_TACHE", eTextBoxColumnType.String);
+            p_Grid.AddColumn("Quantité", "QTE", eTextBoxColumnType.Integer);
+            p_Grid.Datasource = p_Source;
+            form.Show();
+            return form;
+        }
+
+        [Fact]
+        public void Filter_bar_keeps_the_rows_matching_the_typed_text()
+        {
+            ControlTestHelper.FrenchCulture();
+            DataTable table = Taches();
+            using (Form form = GridForm(table, out VSDataGridView grid))
+            {
+                var bar = new VSDataGridViewFilterBar();
+                form.Controls.Add(bar);
+                bar.DataGridView = grid;
+
+                bar.SetFilterText(0, "Mo");
+                bar.BuildFilter();
+                Assert.False(bar.SyntaxError);
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal(2, table.DefaultView.Count);
+
+                bar.SetFilterText(0, "");
+                bar.BuildFilter();
+                Assert.Equal(3, grid.Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void Sum_bar_sums_a_number_column_of_the_rows_shown()
+        {
+            ControlTestHelper.FrenchCulture();
+            using (Form form = GridForm(new DataView(Taches()), out VSDataGridView grid))
+            {
+                grid.get_Columns(1).SumVisible = true;
+                var sum = new VSDataGridViewSumBar();
+                form.Controls.Add(sum);
+                sum.DataGridView = grid;
+
+                sum.Calculate();
+                Assert.Equal(22m, Convert.ToDecimal(sum.Value(1)));
+
+                grid.SetFilter("COD_TACHE LIKE 'Mo%'");
+                sum.Calculate();
+                Assert.Equal(15m, Convert.ToDecimal(sum.Value(1)));
+            }
+        }
+
+        [Fact]
+        public void OpenXml_export_writes_headers_and_rows_read_back_by_ClosedXML()
+        {
+            ControlTestHelper.FrenchCulture();
+            string file = Path.Combine(Path.GetTempPath(), "vsgrid_export_" + Guid.NewGuid().ToString("N") + ".xlsx");
+            try
+            {
+                using (Form form = GridForm(Taches(), out VSDataGridView grid))
+                {
+                    Assert.True(grid.ExportOpenXML(file));
+                }
+                using (var book = new XLWorkbook(file))
+                {
+                    IXLWorksheet sheet = book.Worksheet("Export");
+                    IXLCell header = FirstCell(sheet, "Quantité");
+                    Assert.NotNull(header);
+                    IXLCell first = header.CellBelow();
+                    Assert.Equal(10, first.GetValue<int>());
+                    Assert.Equal(7, first.CellBelow().CellBelow().GetValue<int>());
+                    Assert.Equal("Moulage", first.CellBelow().CellLeft().GetString());
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        private static IXLCell FirstCell(IXLWorksheet p_Sheet, string p_Text)
+        {
+            foreach (IXLCell cell in p_Sheet.CellsUsed())
+                if (cell.GetString() == p_Text)
+                    return cell;
+            return null;
+        }
+    }
+}

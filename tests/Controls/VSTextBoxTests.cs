@@ -1,0 +1,110 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using CalreVo.Controls;
+using Xunit;
+using static Tests.Controls.ControlTestHelper;
+
+namespace Tests.Controls
+{
+    public class VSTextBoxTests
+    {
+        [Fact]
+        public void Integer_box_takes_digits_and_sign_and_refuses_letters()
+        {
+            FrenchCulture();
+            using (var box = new VSTextBox { BoxDataType = eTextBoxDataType.Integer, MinValue = -100, MaxValue = 1000 })
+            {
+                Assert.False(KeyRefused(box.TextBox1, '7'));
+                Assert.False(KeyRefused(box.TextBox1, '-'));
+                Assert.True(KeyRefused(box.TextBox1, 'a'));
+                Assert.True(KeyRefused(box.TextBox1, ','));
+
+                box.TextBox1.Text = "-42";
+                var e = new CancelEventArgs();
+                Raise(box.TextBox1, "OnValidating", e);
+                Raise(box.TextBox1, "OnValidated", EventArgs.Empty);
+                Assert.False(e.Cancel);
+                Assert.Equal(-42, box.Value);
+            }
+        }
+
+        [Fact]
+        public void Decimal_box_takes_the_culture_separator_and_keeps_its_digits()
+        {
+            FrenchCulture();
+            using (var box = new VSTextBox { BoxDataType = eTextBoxDataType.Decimal, DecimalDigits = 2, MaxValue = 1000 })
+            {
+                Assert.False(KeyRefused(box.TextBox1, ','));
+                Assert.True(KeyRefused(box.TextBox1, 'x'));
+
+                box.TextBox1.Text = "12,5";
+                Raise(box.TextBox1, "OnValidated", EventArgs.Empty);
+                Assert.Equal(12.5m, box.Value);
+                Assert.Equal("12,50", box.TextBox1.Text.Trim());
+            }
+        }
+
+        [Fact]
+        public void Read_only_box_refuses_every_key()
+        {
+            using (var box = new VSTextBox { BoxDataType = eTextBoxDataType.String, ReadOnly = true })
+            {
+                Assert.True(KeyRefused(box.TextBox1, 'a'));
+            }
+        }
+
+        [Fact]
+        public void Zero_display_follows_the_zero_rule()
+        {
+            FrenchCulture();
+            using (var hide = new VSTextBox { BoxDataType = eTextBoxDataType.Integer, ZeroValue = eTextBoxZero.ZeroYesHide })
+            using (var show = new VSTextBox { BoxDataType = eTextBoxDataType.Integer, ZeroValue = eTextBoxZero.ZeroYes })
+            using (var empty = new VSTextBox { BoxDataType = eTextBoxDataType.Integer, ZeroValue = eTextBoxZero.ZeroEmptyYes })
+            {
+                hide.Value = 0;
+                show.Value = 0;
+                Assert.Equal("", hide.TextBox1.Text);
+                Assert.Equal("0", show.TextBox1.Text.Trim());
+
+                // An empty entry stays empty with ZeroEmptyYes, and becomes 0 otherwise.
+                empty.TextBox1.Text = "";
+                Raise(empty.TextBox1, "OnValidated", EventArgs.Empty);
+                show.TextBox1.Text = "";
+                Raise(show.TextBox1, "OnValidated", EventArgs.Empty);
+                Assert.Equal("", empty.BoxText);
+                Assert.Equal("0", show.BoxText);
+            }
+        }
+
+        [Fact]
+        public void Date_box_takes_digits_and_separator_and_reads_a_typed_date()
+        {
+            FrenchCulture();
+            using (var box = new VSDateTimeBox { BoxDataType = eDateTimeBoxDataType.Date })
+            {
+                Assert.False(KeyRefused(box.TextBox1, '/'));
+                Assert.True(KeyRefused(box.TextBox1, 'j'));
+
+                box.TextBox1.Text = "25/12/2026";
+                var e = new CancelEventArgs();
+                Raise(box.TextBox1, "OnValidating", e);
+                Assert.False(e.Cancel);
+                Assert.Equal(new DateTime(2026, 12, 25), box.BoxDate);
+            }
+        }
+
+        [Fact]
+        public void Button_images_load_from_the_embedded_resource_when_drawn()
+        {
+            using (var box = new VSTextBox { RbtnVisible = true, Size = new Size(200, 22) })
+            using (var bmp = new Bitmap(200, 22))
+            using (var tree = new VSTriStateTreeview())
+            {
+                box.DrawToBitmap(bmp, new Rectangle(0, 0, 200, 22));
+                Assert.NotNull(box.RbtnImage);
+                Assert.Equal(3, tree.ImageList.Images.Count);
+            }
+        }
+    }
+}
