@@ -146,7 +146,7 @@ namespace VelneTro
             //
             //dat_DateDebut
             //
-            dat_DateDebut.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.dtBoxDateEtHeure;
+            dat_DateDebut.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
             dat_DateDebut.Creneau = 30;
             dat_DateDebut.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
             dat_DateDebut.LabelText = "xxx";
@@ -160,7 +160,7 @@ namespace VelneTro
             //
             //dat_DateFIn
             //
-            dat_DateFIn.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.dtBoxDateEtHeure;
+            dat_DateFIn.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
             dat_DateFIn.Creneau = 30;
             dat_DateFIn.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
             dat_DateFIn.LabelText = "xxx";

@@ -36,7 +36,7 @@ namespace DirectPlanning.WinLayer
             this.cbo_Donnee_Couleur_Tache.DropDownWidth = 200;
             this.cbo_Donnee_Couleur_Tache.ImageList = null;
             this.cbo_Donnee_Couleur_Tache.Item0ForeColor = Color.Blue;
-            this.cbo_Donnee_Couleur_Tache.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.SelectionByKey;
+            this.cbo_Donnee_Couleur_Tache.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.ItemData;
             this.cbo_Donnee_Couleur_Tache.LabelFont = new Font("Microsoft Sans Serif", 8.25f);
             this.cbo_Donnee_Couleur_Tache.LabelUnderLine = false;
             this.cbo_Donnee_Couleur_Tache.LbtnButtonVisible = true;
@@ -646,7 +646,7 @@ namespace DirectPlanning.WinLayer
             this.lin_Echelle_Temps.Location = new System.Drawing.Point(5, 0);
             this.lin_Echelle_Temps.Name = "lin_Echelle_Temps";
             this.lin_Echelle_Temps.Size = new System.Drawing.Size(920, 19);
-            this.lin_Echelle_Temps.Style = CalreVo.Controls.VSLine.VSLine_STYLE.DoubleLine;
+            this.lin_Echelle_Temps.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             this.lin_Echelle_Temps.TabIndex = 0;
             this.lin_Echelle_Temps.TabStop = false;
         }

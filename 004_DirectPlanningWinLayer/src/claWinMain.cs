@@ -242,18 +242,18 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         public void Localiser_NotePad(VSNotePad p_NotePad)
         {
-            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.Style, _oLocal.GetText(Asy.Id_Res, "_#1161", "Modifier le style"));
-            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.Gras, _oLocal.GetText(Asy.Id_Res, "_#1162", "Mettre le texte sélectionné en gras"));
-            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.Italique, _oLocal.GetText(Asy.Id_Res, "_#1163", "Mettre le texte sélectionné en italique"));
-            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.Souligner, _oLocal.GetText(Asy.Id_Res, "_#1164", "Souligner"));
-            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.Surbrillance, _oLocal.GetText(Asy.Id_Res, "_#1165", "Modifier la couleur de surbrillance"));
-            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.CouleurTexte, _oLocal.GetText(Asy.Id_Res, "_#1166", "Modifier la couleur du texte"));
-            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.ListeaPuces, _oLocal.GetText(Asy.Id_Res, "_#1167", "Liste à puces"));
-            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.Copier, _oLocal.GetText(Asy.Id_Res, "_#1048", "Copier"));
-            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.Couper, _oLocal.GetText(Asy.Id_Res, "_#0564", "Couper"));
-            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.Coller, _oLocal.GetText(Asy.Id_Res, "_#1168", "Coller"));
-            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.Supprimer, _oLocal.GetText(Asy.Id_Res, "_#1169", "Supprimer"));
-            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.InsererLien, _oLocal.GetText(Asy.Id_Res, "_#1170", "Insérer un lien vers un ou plusieurs fichiers"));
+            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.cbo_Style, _oLocal.GetText(Asy.Id_Res, "_#1161", "Modifier le style"));
+            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.btn_Bold, _oLocal.GetText(Asy.Id_Res, "_#1162", "Mettre le texte sélectionné en gras"));
+            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.btn_Italic, _oLocal.GetText(Asy.Id_Res, "_#1163", "Mettre le texte sélectionné en italique"));
+            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.btn_Underline, _oLocal.GetText(Asy.Id_Res, "_#1164", "Souligner"));
+            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.btn_BackColor, _oLocal.GetText(Asy.Id_Res, "_#1165", "Modifier la couleur de surbrillance"));
+            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.btn_ForeColor, _oLocal.GetText(Asy.Id_Res, "_#1166", "Modifier la couleur du texte"));
+            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.btn_Bullet, _oLocal.GetText(Asy.Id_Res, "_#1167", "Liste à puces"));
+            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.btn_Copy, _oLocal.GetText(Asy.Id_Res, "_#1048", "Copier"));
+            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.btn_Cut, _oLocal.GetText(Asy.Id_Res, "_#0564", "Couper"));
+            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.btn_Paste, _oLocal.GetText(Asy.Id_Res, "_#1168", "Coller"));
+            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.btn_Delete, _oLocal.GetText(Asy.Id_Res, "_#1169", "Supprimer"));
+            p_NotePad.SetToolTip(VSNotePad.eVSNotePadControl.btn_InsertLink, _oLocal.GetText(Asy.Id_Res, "_#1170", "Insérer un lien vers un ou plusieurs fichiers"));
 
             // "_#0622" is the same key as the week letter above.
             p_NotePad.SetFontText(

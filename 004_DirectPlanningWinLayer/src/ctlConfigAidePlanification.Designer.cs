@@ -64,7 +64,7 @@ namespace DirectPlanning.WinLayer
             this.lin_Elements.Location = new Point(3, 3);
             this.lin_Elements.Name = "lin_Elements";
             this.lin_Elements.Size = new Size(772, 21);
-            this.lin_Elements.Style = VSLine.VSLine_STYLE.Du_Milieu;
+            this.lin_Elements.Style = VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             this.lin_Elements.TabIndex = 4;
             this.lin_Elements.TabStop = false;
             this.lin_Elements.Text = "Eléments de configuration utiles à l’aide à la planification ";
@@ -73,7 +73,7 @@ namespace DirectPlanning.WinLayer
             this.lin_Calage_Gauche.Location = new Point(6, 158);
             this.lin_Calage_Gauche.Name = "lin_Calage_Gauche";
             this.lin_Calage_Gauche.Size = new Size(772, 21);
-            this.lin_Calage_Gauche.Style = VSLine.VSLine_STYLE.Du_Milieu;
+            this.lin_Calage_Gauche.Style = VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             this.lin_Calage_Gauche.TabIndex = 5;
             this.lin_Calage_Gauche.TabStop = false;
             this.lin_Calage_Gauche.Text = "Calage au plus tôt ";
@@ -82,11 +82,11 @@ namespace DirectPlanning.WinLayer
             this.lin_Calage_Droite.Location = new Point(3, 326);
             this.lin_Calage_Droite.Name = "lin_Calage_Droite";
             this.lin_Calage_Droite.Size = new Size(772, 21);
-            this.lin_Calage_Droite.Style = VSLine.VSLine_STYLE.Du_Milieu;
+            this.lin_Calage_Droite.Style = VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             this.lin_Calage_Droite.TabIndex = 6;
             this.lin_Calage_Droite.TabStop = false;
             this.lin_Calage_Droite.Text = "Calage au plus tard";
-            this.dte_Heure_Debut_Jour.BoxDataType = eDateTimeBoxDataType.du_Time;
+            this.dte_Heure_Debut_Jour.BoxDataType = eDateTimeBoxDataType.Time;
             this.dte_Heure_Debut_Jour.Creneau = (short)30;
             this.dte_Heure_Debut_Jour.LabelFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
             this.dte_Heure_Debut_Jour.LabelText = "Heure de début de journée : ";
@@ -196,7 +196,7 @@ namespace DirectPlanning.WinLayer
             this.lin_Verrouillage.Location = new Point(6, 85);
             this.lin_Verrouillage.Name = "lin_Verrouillage";
             this.lin_Verrouillage.Size = new Size(772, 21);
-            this.lin_Verrouillage.Style = VSLine.VSLine_STYLE.Du_Milieu;
+            this.lin_Verrouillage.Style = VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             this.lin_Verrouillage.TabIndex = 15;
             this.lin_Verrouillage.TabStop = false;
             this.lin_Verrouillage.Text = "Méthode de déplacement des tâches sur les tâches verrouillées";

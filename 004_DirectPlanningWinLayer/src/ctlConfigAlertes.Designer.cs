@@ -106,7 +106,7 @@ namespace DirectPlanning.WinLayer
 			this.lin_Alerte_Erreur.Location = new System.Drawing.Point(6, 6);
 			this.lin_Alerte_Erreur.Name = "lin_Alerte_Erreur";
 			this.lin_Alerte_Erreur.Size = new System.Drawing.Size(671, 25);
-			this.lin_Alerte_Erreur.Style = CalreVo.Controls.VSLine.VSLine_STYLE._1_LABEL;
+			this.lin_Alerte_Erreur.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
 			this.lin_Alerte_Erreur.TabIndex = 31;
 			this.lin_Alerte_Erreur.TabStop = false;
 			this.lin_Alerte_Erreur.Text = "xxxErreurs d'incohérence de positionnement";
@@ -186,7 +186,7 @@ namespace DirectPlanning.WinLayer
 			//txt_Delta_risque_trop_tard
 			//
 			this.txt_Delta_risque_trop_tard.Autoscaling = true;
-			this.txt_Delta_risque_trop_tard.BoxDataType = CalreVo.Controls.eTextBoxDataType._2_INTEGER;
+			this.txt_Delta_risque_trop_tard.BoxDataType = CalreVo.Controls.eTextBoxDataType.Integer;
 			this.txt_Delta_risque_trop_tard.BoxWidth = 40;
 			this.txt_Delta_risque_trop_tard.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.txt_Delta_risque_trop_tard.LabelText = "xxx";
@@ -200,12 +200,12 @@ namespace DirectPlanning.WinLayer
 			this.txt_Delta_risque_trop_tard.ToolTipLButton = "";
 			this.txt_Delta_risque_trop_tard.ToolTipRButton = "";
 			this.txt_Delta_risque_trop_tard.ToolTipRButton2 = "";
-			this.txt_Delta_risque_trop_tard.ZeroValue = CalreVo.Controls.eTextBoxZero._2_NOT_ALLOWED;
+			this.txt_Delta_risque_trop_tard.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroNoEmpty;
 			//
 			//txt_Delta_trop_tard
 			//
 			this.txt_Delta_trop_tard.Autoscaling = true;
-			this.txt_Delta_trop_tard.BoxDataType = CalreVo.Controls.eTextBoxDataType._2_INTEGER;
+			this.txt_Delta_trop_tard.BoxDataType = CalreVo.Controls.eTextBoxDataType.Integer;
 			this.txt_Delta_trop_tard.BoxWidth = 40;
 			this.txt_Delta_trop_tard.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.txt_Delta_trop_tard.LabelText = "xxx";
@@ -219,7 +219,7 @@ namespace DirectPlanning.WinLayer
 			this.txt_Delta_trop_tard.ToolTipLButton = "";
 			this.txt_Delta_trop_tard.ToolTipRButton = "";
 			this.txt_Delta_trop_tard.ToolTipRButton2 = "";
-			this.txt_Delta_trop_tard.ZeroValue = CalreVo.Controls.eTextBoxZero._2_NOT_ALLOWED;
+			this.txt_Delta_trop_tard.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroNoEmpty;
 			//
 			//lbl_risque_trop_tard_2
 			//
@@ -325,7 +325,7 @@ namespace DirectPlanning.WinLayer
 			this.lin_Alerte_Description.Location = new System.Drawing.Point(6, 0);
 			this.lin_Alerte_Description.Name = "lin_Alerte_Description";
 			this.lin_Alerte_Description.Size = new System.Drawing.Size(671, 25);
-			this.lin_Alerte_Description.Style = CalreVo.Controls.VSLine.VSLine_STYLE._1_LABEL;
+			this.lin_Alerte_Description.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
 			this.lin_Alerte_Description.TabIndex = 33;
 			this.lin_Alerte_Description.TabStop = false;
 			this.lin_Alerte_Description.Text = "xxxNotifications liées au process";
@@ -519,7 +519,7 @@ namespace DirectPlanning.WinLayer
 			this.lin_Alerte_Notification.Location = new System.Drawing.Point(6, 6);
 			this.lin_Alerte_Notification.Name = "lin_Alerte_Notification";
 			this.lin_Alerte_Notification.Size = new System.Drawing.Size(671, 25);
-			this.lin_Alerte_Notification.Style = CalreVo.Controls.VSLine.VSLine_STYLE._1_LABEL;
+			this.lin_Alerte_Notification.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
 			this.lin_Alerte_Notification.TabIndex = 31;
 			this.lin_Alerte_Notification.TabStop = false;
 			this.lin_Alerte_Notification.Text = "xxxNotification d'incohérence de postionnement possible";

@@ -104,7 +104,7 @@ namespace DirectPlanning.WinLayer
             ln_Factions.Location = new Point(0, 0);
             ln_Factions.Name = "ln_Factions";
             ln_Factions.Size = new Size(640, 26);
-            ln_Factions.Style = CalreVo.Controls.VSLine.VSLine_STYLE.DoubleSolid;
+            ln_Factions.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             ln_Factions.TabIndex = 4;
             ln_Factions.TabStop = false;
             ln_Factions.Text = "Horaires par défaut des factions";

@@ -94,7 +94,7 @@ namespace DirectPlanning.WinLayer
             lin_Element.Location = new System.Drawing.Point(1, 26);
             lin_Element.Name = "lin_Element";
             lin_Element.Size = new System.Drawing.Size(488, 22);
-            lin_Element.Style = CalreVo.Controls.VSLine.VSLine_STYLE.Style2;
+            lin_Element.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             lin_Element.TabIndex = 12;
             lin_Element.TabStop = false;
             lin_Element.Text = "Propriétés de l'élément technique";

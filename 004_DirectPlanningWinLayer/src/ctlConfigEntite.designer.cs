@@ -129,7 +129,7 @@ namespace DirectPlanning.WinLayer
             this.lin_Entite.Location = new Point(3, 27);
             this.lin_Entite.Name = "lin_Entite";
             this.lin_Entite.Size = new Size(681, 19);
-            this.lin_Entite.Style = CalreVo.Controls.VSLine.VSLine_STYLE.Title;
+            this.lin_Entite.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             this.lin_Entite.TabIndex = 2;
             this.lin_Entite.TabStop = false;
             this.lin_Entite.Text = "Propriété de l\'entité";
@@ -386,7 +386,7 @@ namespace DirectPlanning.WinLayer
             this.lin_Liaison.Location = new Point(702, 27);
             this.lin_Liaison.Name = "lin_Liaison";
             this.lin_Liaison.Size = new Size(311, 19);
-            this.lin_Liaison.Style = CalreVo.Controls.VSLine.VSLine_STYLE.Title;
+            this.lin_Liaison.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             this.lin_Liaison.TabIndex = 26;
             this.lin_Liaison.TabStop = false;
             this.lin_Liaison.Text = "Liaisons";

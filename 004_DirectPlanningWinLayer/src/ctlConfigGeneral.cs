@@ -184,7 +184,7 @@ namespace DirectPlanning.WinLayer
 			this.lin_Formats.Location = new Point(3, 373);
 			this.lin_Formats.Name = "lin_Formats";
 			this.lin_Formats.Size = new Size(623, 24);
-			this.lin_Formats.Style = VSLine.VSLine_STYLE.VSStyle_Bar;
+			this.lin_Formats.Style = VSLine.VSLine_STYLE.SingleLine;
 			this.lin_Formats.TabIndex = 11;
 			this.lin_Formats.TabStop = false;
 			this.lin_Formats.Text = "Formats";
@@ -252,7 +252,7 @@ namespace DirectPlanning.WinLayer
 			this.ln_Generale.Location = new Point(3, 3);
 			this.ln_Generale.Name = "ln_Generale";
 			this.ln_Generale.Size = new Size(623, 24);
-			this.ln_Generale.Style = VSLine.VSLine_STYLE.VSStyle_Bar;
+			this.ln_Generale.Style = VSLine.VSLine_STYLE.SingleLine;
 			this.ln_Generale.TabIndex = 0;
 			this.ln_Generale.TabStop = false;
 			this.ln_Generale.Text = "Propriété de la famille de ressource";

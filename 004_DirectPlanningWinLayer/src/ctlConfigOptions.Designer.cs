@@ -64,7 +64,7 @@ namespace DirectPlanning.WinLayer
 			ln_Securite.Location = new Point(3, 2);
 			ln_Securite.Name = "ln_Securite";
 			ln_Securite.Size = new Size(671, 26);
-			ln_Securite.Style = VSLine.VSLine_STYLE.VSLine_2;
+			ln_Securite.Style = VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
 			ln_Securite.TabIndex = 4;
 			ln_Securite.TabStop = false;
 			ln_Securite.Text = "Sécurité et droits d'accès";

@@ -64,7 +64,7 @@ namespace DirectPlanning.WinLayer
             ln_Poste.Location = new System.Drawing.Point(10, 137);
             ln_Poste.Name = "ln_Poste";
             ln_Poste.Size = new System.Drawing.Size(671, 26);
-            ln_Poste.Style = VSLine.VSLine_STYLE.TITLE_2;
+            ln_Poste.Style = VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             ln_Poste.TabIndex = 10;
             ln_Poste.TabStop = false;
             ln_Poste.Text = "Sécurité et droits d'accès";
@@ -116,7 +116,7 @@ namespace DirectPlanning.WinLayer
             ln_Options.Location = new System.Drawing.Point(3, 54);
             ln_Options.Name = "ln_Options";
             ln_Options.Size = new System.Drawing.Size(671, 26);
-            ln_Options.Style = VSLine.VSLine_STYLE.TITLE_2;
+            ln_Options.Style = VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             ln_Options.TabIndex = 6;
             ln_Options.TabStop = false;
             ln_Options.Text = "Sécurité et droits d'accès";
@@ -128,7 +128,7 @@ namespace DirectPlanning.WinLayer
             ln_Langues.Location = new System.Drawing.Point(3, 3);
             ln_Langues.Name = "ln_Langues";
             ln_Langues.Size = new System.Drawing.Size(671, 26);
-            ln_Langues.Style = VSLine.VSLine_STYLE.TITLE_2;
+            ln_Langues.Style = VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             ln_Langues.TabIndex = 5;
             ln_Langues.TabStop = false;
             ln_Langues.Text = "Sécurité et droits d'accès";

@@ -372,7 +372,7 @@ namespace DirectPlanning.WinLayer
       this.ln_Famille.Location = new Point(3, 291);
       this.ln_Famille.Name = "ln_Famille";
       this.ln_Famille.Size = new Size(663, 19);
-      this.ln_Famille.Style = VSLine.VSLine_STYLE.VSLine_WITH_TEXT;
+      this.ln_Famille.Style = VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
       this.ln_Famille.TabIndex = 29;
       this.ln_Famille.TabStop = false;
       this.ln_Famille.Text = "Propriété de la famille de ressource";
@@ -387,7 +387,7 @@ namespace DirectPlanning.WinLayer
       this.ln_Machines.Location = new Point(4, 6);
       this.ln_Machines.Name = "ln_Machines";
       this.ln_Machines.Size = new Size(672, 21);
-      this.ln_Machines.Style = VSLine.VSLine_STYLE.VSLine_WITH_TEXT;
+      this.ln_Machines.Style = VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
       this.ln_Machines.TabIndex = 2;
       this.ln_Machines.TabStop = false;
       this.ln_Machines.Text = "Propriété de la ressource";
@@ -403,7 +403,7 @@ namespace DirectPlanning.WinLayer
       this.VsLine1.Location = new Point(3, 285);
       this.VsLine1.Name = "VsLine1";
       this.VsLine1.Size = new Size(623, 24);
-      this.VsLine1.Style = VSLine.VSLine_STYLE.VSLine_WITH_TEXT;
+      this.VsLine1.Style = VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
       this.VsLine1.TabIndex = 29;
       this.VsLine1.TabStop = false;
       this.VsLine1.Text = "Propriété de la famille de ressource";
@@ -430,7 +430,7 @@ namespace DirectPlanning.WinLayer
       this.ln_Operation.Location = new Point(3, 54);
       this.ln_Operation.Name = "ln_Operation";
       this.ln_Operation.Size = new Size(671, 18);
-      this.ln_Operation.Style = VSLine.VSLine_STYLE.VSLine_WITH_TEXT;
+      this.ln_Operation.Style = VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
       this.ln_Operation.TabIndex = 6;
       this.ln_Operation.TabStop = false;
       this.ln_Operation.Text = "Opération";
@@ -449,7 +449,7 @@ namespace DirectPlanning.WinLayer
       this.ln_Unite_Oeuvre.Location = new Point(3, 6);
       this.ln_Unite_Oeuvre.Name = "ln_Unite_Oeuvre";
       this.ln_Unite_Oeuvre.Size = new Size(671, 18);
-      this.ln_Unite_Oeuvre.Style = VSLine.VSLine_STYLE.VSLine_WITH_TEXT;
+      this.ln_Unite_Oeuvre.Style = VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
       this.ln_Unite_Oeuvre.TabIndex = 4;
       this.ln_Unite_Oeuvre.TabStop = false;
       this.ln_Unite_Oeuvre.Text = "Unité d'œuvre";

@@ -126,7 +126,7 @@ namespace DirectPlanning.WinLayer
             ln_Faction_Jour.Location = new System.Drawing.Point(0, 29);
             ln_Faction_Jour.Name = "ln_Faction_Jour";
             ln_Faction_Jour.Size = new System.Drawing.Size(851, 19);
-            ln_Faction_Jour.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_Style_Title;
+            ln_Faction_Jour.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             ln_Faction_Jour.TabIndex = 30;
             ln_Faction_Jour.TabStop = false;
             ln_Faction_Jour.Text = "Faction de jour";
@@ -191,7 +191,7 @@ namespace DirectPlanning.WinLayer
             ln_Faction_Matin.Location = new System.Drawing.Point(0, 128);
             ln_Faction_Matin.Name = "ln_Faction_Matin";
             ln_Faction_Matin.Size = new System.Drawing.Size(851, 19);
-            ln_Faction_Matin.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_Style_Title;
+            ln_Faction_Matin.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             ln_Faction_Matin.TabIndex = 32;
             ln_Faction_Matin.TabStop = false;
             ln_Faction_Matin.Text = "Faction du matin";
@@ -256,7 +256,7 @@ namespace DirectPlanning.WinLayer
             ln_Faction_Apres_Midi.Location = new System.Drawing.Point(0, 227);
             ln_Faction_Apres_Midi.Name = "ln_Faction_Apres_Midi";
             ln_Faction_Apres_Midi.Size = new System.Drawing.Size(851, 19);
-            ln_Faction_Apres_Midi.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_Style_Title;
+            ln_Faction_Apres_Midi.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             ln_Faction_Apres_Midi.TabIndex = 34;
             ln_Faction_Apres_Midi.TabStop = false;
             ln_Faction_Apres_Midi.Text = "Faction de l'après midi";
@@ -321,7 +321,7 @@ namespace DirectPlanning.WinLayer
             ln_Faction_Nuit.Location = new System.Drawing.Point(0, 326);
             ln_Faction_Nuit.Name = "ln_Faction_Nuit";
             ln_Faction_Nuit.Size = new System.Drawing.Size(851, 19);
-            ln_Faction_Nuit.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_Style_Title;
+            ln_Faction_Nuit.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             ln_Faction_Nuit.TabIndex = 36;
             ln_Faction_Nuit.TabStop = false;
             ln_Faction_Nuit.Text = "Faction de nuit";

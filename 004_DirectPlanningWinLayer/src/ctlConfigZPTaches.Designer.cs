@@ -74,7 +74,7 @@ namespace DirectPlanning.WinLayer
             this.ln_ZoneConfigurables.Location = new System.Drawing.Point(4, 3);
             this.ln_ZoneConfigurables.Name = "ln_ZoneConfigurables";
             this.ln_ZoneConfigurables.Size = new System.Drawing.Size(683, 24);
-            this.ln_ZoneConfigurables.Style = CalreVo.Controls.VSLine.VSLine_STYLE.Titre;
+            this.ln_ZoneConfigurables.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             this.ln_ZoneConfigurables.TabIndex = 2;
             this.ln_ZoneConfigurables.TabStop = false;
             this.ln_ZoneConfigurables.Text = "Zones configurables du détail de tâche";

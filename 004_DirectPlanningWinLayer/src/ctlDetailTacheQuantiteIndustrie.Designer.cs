@@ -252,7 +252,7 @@ public partial class ctlDetailTacheQuantiteIndustrie : UserControl, IDetailTache
 		lbl_Type_Saisie.Size = new System.Drawing.Size(39, 13);
 		lbl_Type_Saisie.TabIndex = 17;
 		lbl_Type_Saisie.Text = "Label1";
-		dte_Visu_Fin_Initiale.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTimeString_WithoutCreneau;
+		dte_Visu_Fin_Initiale.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
 		dte_Visu_Fin_Initiale.BoxWidth = 65;
 		dte_Visu_Fin_Initiale.Creneau = 30;
 		dte_Visu_Fin_Initiale.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
@@ -262,7 +262,7 @@ public partial class ctlDetailTacheQuantiteIndustrie : UserControl, IDetailTache
 		dte_Visu_Fin_Initiale.Size = new System.Drawing.Size(160, 20);
 		dte_Visu_Fin_Initiale.TabIndex = 4;
 		dte_Visu_Fin_Initiale.TimeBtnVisible = true;
-		dte_Visu_Debut_Initiale.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTimeString_WithoutCreneau;
+		dte_Visu_Debut_Initiale.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
 		dte_Visu_Debut_Initiale.BoxWidth = 65;
 		dte_Visu_Debut_Initiale.Creneau = 30;
 		dte_Visu_Debut_Initiale.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
@@ -273,7 +273,7 @@ public partial class ctlDetailTacheQuantiteIndustrie : UserControl, IDetailTache
 		dte_Visu_Debut_Initiale.Size = new System.Drawing.Size(273, 20);
 		dte_Visu_Debut_Initiale.TabIndex = 3;
 		dte_Visu_Debut_Initiale.TimeBtnVisible = true;
-		dte_Debut_Reelle.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTimeString_WithoutCreneau;
+		dte_Debut_Reelle.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
 		dte_Debut_Reelle.BoxWidth = 65;
 		dte_Debut_Reelle.CalShowWeekNumbers = true;
 		dte_Debut_Reelle.Creneau = 30;
@@ -367,7 +367,7 @@ public partial class ctlDetailTacheQuantiteIndustrie : UserControl, IDetailTache
 		lbl_Pointage.TabIndex = 0;
 		lbl_Pointage.Text = "A cette date et heure de pointage, vous déclarez la quantité produite saisie ci-dessous. Le temps de production lié à la quantité restante sera évalué sur la base de la cadence prévue.";
 		dte_Pointage.BackColor = Color.Transparent;
-		dte_Pointage.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTimeString_WithoutCreneau;
+		dte_Pointage.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
 		dte_Pointage.BoxWidth = 65;
 		dte_Pointage.CalShowWeekNumbers = true;
 		dte_Pointage.Creneau = 30;
@@ -411,7 +411,7 @@ public partial class ctlDetailTacheQuantiteIndustrie : UserControl, IDetailTache
 		lbl_Avert.TabIndex = 8;
 		lbl_Avert.Text = "Avert.";
 		dte_Fin_Reelle.BackColor = Color.Transparent;
-		dte_Fin_Reelle.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTimeString_WithoutCreneau;
+		dte_Fin_Reelle.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
 		dte_Fin_Reelle.BoxLeft = 119;
 		dte_Fin_Reelle.BoxWidth = 65;
 		dte_Fin_Reelle.CalShowWeekNumbers = true;
@@ -559,7 +559,7 @@ public partial class ctlDetailTacheQuantiteIndustrie : UserControl, IDetailTache
 		VsLinRestant.Location = new System.Drawing.Point(6, 112);
 		VsLinRestant.Name = "VsLinRestant";
 		VsLinRestant.Size = new System.Drawing.Size(112, 2);
-		VsLinRestant.Style = CalreVo.Controls.VSLine.VSLine_STYLE.Horizontal;
+		VsLinRestant.Style = CalreVo.Controls.VSLine.VSLine_STYLE.SingleLine;
 		VsLinRestant.TabIndex = 26;
 		VsLinRestant.TabStop = false;
 		lbl_Restant.AutoSize = true;
@@ -599,7 +599,7 @@ public partial class ctlDetailTacheQuantiteIndustrie : UserControl, IDetailTache
 		val_Visu_Quantite_Restant.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 		val_Visu_Quantite_Restant.ThousandsVisible = true;
 		val_Visu_Quantite_Restant.Valeur = 0;
-		val_Visu_Quantite_Restant.ZeroValue = CalreVo.Controls.eTextBoxZero.LargeTextBoxZero;
+		val_Visu_Quantite_Restant.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
 		tps_Visu_Total_Restant.Autoscaling = true;
 		tps_Visu_Total_Restant.BoxLeft = 0;
 		tps_Visu_Total_Restant.BoxText = "0";
@@ -736,7 +736,7 @@ public partial class ctlDetailTacheQuantiteIndustrie : UserControl, IDetailTache
 		val_Visu_Quantite_Realise.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 		val_Visu_Quantite_Realise.ThousandsVisible = true;
 		val_Visu_Quantite_Realise.Valeur = 0;
-		val_Visu_Quantite_Realise.ZeroValue = CalreVo.Controls.eTextBoxZero.LargeTextBoxZero;
+		val_Visu_Quantite_Realise.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
 		val_Visu_Quantite_Prevue.Autoscaling = true;
 		val_Visu_Quantite_Prevue.BoxDataType = CalreVo.Controls.eUniteBoxDataType.Integer;
 		val_Visu_Quantite_Prevue.BoxLeft = 0;
@@ -754,7 +754,7 @@ public partial class ctlDetailTacheQuantiteIndustrie : UserControl, IDetailTache
 		val_Visu_Quantite_Prevue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 		val_Visu_Quantite_Prevue.ThousandsVisible = true;
 		val_Visu_Quantite_Prevue.Valeur = 0;
-		val_Visu_Quantite_Prevue.ZeroValue = CalreVo.Controls.eTextBoxZero.LargeTextBoxZero;
+		val_Visu_Quantite_Prevue.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
 		lbl_Colonne_Cadence.AutoSize = true;
 		lbl_Colonne_Cadence.Location = new System.Drawing.Point(386, 26);
 		lbl_Colonne_Cadence.Name = "lbl_Colonne_Cadence";

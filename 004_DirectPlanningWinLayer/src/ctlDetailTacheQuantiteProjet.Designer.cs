@@ -464,7 +464,7 @@ namespace DirectPlanning.WinLayer
 			this.lin_Quantite_Bas_Centre.Location = new System.Drawing.Point(3, 148);
 			this.lin_Quantite_Bas_Centre.Name = "lin_Quantite_Bas_Centre";
 			this.lin_Quantite_Bas_Centre.Size = new System.Drawing.Size(315, 20);
-			this.lin_Quantite_Bas_Centre.Style = CalreVo.Controls.VSLine.VSLine_STYLE.Label;
+			this.lin_Quantite_Bas_Centre.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
 			this.lin_Quantite_Bas_Centre.TabIndex = 4;
 			this.lin_Quantite_Bas_Centre.TabStop = false;
 			this.lin_Quantite_Bas_Centre.Text = "Durées réalisées";
@@ -515,7 +515,7 @@ namespace DirectPlanning.WinLayer
 			this.lin_Avancement.Location = new System.Drawing.Point(3, 26);
 			this.lin_Avancement.Name = "lin_Avancement";
 			this.lin_Avancement.Size = new System.Drawing.Size(317, 20);
-			this.lin_Avancement.Style = CalreVo.Controls.VSLine.VSLine_STYLE.Label;
+			this.lin_Avancement.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
 			this.lin_Avancement.TabIndex = 1;
 			this.lin_Avancement.TabStop = false;
 			this.lin_Avancement.Text = "Avancement";
@@ -667,7 +667,7 @@ namespace DirectPlanning.WinLayer
 			this.TabPage1.Padding = new System.Windows.Forms.Padding(3);
 			this.TabPage1.Size = new System.Drawing.Size(559, 105);
 			this.TabPage1.TabIndex = 0;
-			this.TabPage1.TabState = CalreVo.Controls.VSCustomTabPage.eTabState.Enabled;
+			this.TabPage1.TabState = CalreVo.Controls.VSCustomTabPage.eTabState.Normal;
 			this.TabPage1.Tag = -1;
 			this.TabPage1.Text = "ERP";
 			//

@@ -95,7 +95,7 @@ namespace DirectPlanning.WinLayer
             // 
             txt_Pourcent.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             txt_Pourcent.Autoscaling = true;
-            txt_Pourcent.BoxDataType = CalreVo.Controls.eUniteBoxDataType.FloatDataType;
+            txt_Pourcent.BoxDataType = CalreVo.Controls.eUniteBoxDataType.Decimal;
             txt_Pourcent.BoxHeight = 22;
             txt_Pourcent.BoxText = "99,99";
             txt_Pourcent.BoxVisible = true;
@@ -111,7 +111,7 @@ namespace DirectPlanning.WinLayer
             txt_Pourcent.TabIndex = 3;
             txt_Pourcent.TextAlign = HorizontalAlignment.Right;
             txt_Pourcent.Valeur = new decimal(new int[] { 9999, 0, 0, 131072 });
-            txt_Pourcent.ZeroValue = CalreVo.Controls.eTextBoxZero.BlankZero;
+            txt_Pourcent.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYesHide;
             // 
             // lbl_Titre
             // 

@@ -480,7 +480,7 @@ namespace DirectPlanning.WinLayer
             // txt_FiltreSessionId
             // 
             this.txt_FiltreSessionId.Autoscaling = true;
-            this.txt_FiltreSessionId.BoxDataType = CalreVo.Controls.eTextBoxDataType.txt_Decimal;
+            this.txt_FiltreSessionId.BoxDataType = CalreVo.Controls.eTextBoxDataType.Decimal;
             this.txt_FiltreSessionId.BoxVisible = true;
             this.txt_FiltreSessionId.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.txt_FiltreSessionId.LabelText = "Id Session";
@@ -601,7 +601,7 @@ namespace DirectPlanning.WinLayer
             // txt_InfoSize
             // 
             this.txt_InfoSize.Autoscaling = true;
-            this.txt_InfoSize.BoxDataType = CalreVo.Controls.eTextBoxDataType.txt_Decimal;
+            this.txt_InfoSize.BoxDataType = CalreVo.Controls.eTextBoxDataType.Decimal;
             this.txt_InfoSize.BoxVisible = true;
             this.txt_InfoSize.DecimalDigits = 3;
             this.txt_InfoSize.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
@@ -619,7 +619,7 @@ namespace DirectPlanning.WinLayer
             this.txt_InfoSize.ToolTipLButton = "";
             this.txt_InfoSize.ToolTipRButton = "";
             this.txt_InfoSize.ToolTipRButton2 = "";
-            this.txt_InfoSize.ZeroValue = CalreVo.Controls.eTextBoxZero.Zero_1;
+            this.txt_InfoSize.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
 
             // lbl_Fichiers
             // 
@@ -680,7 +680,7 @@ namespace DirectPlanning.WinLayer
             // txt_InfoUnused
             // 
             this.txt_InfoUnused.Autoscaling = true;
-            this.txt_InfoUnused.BoxDataType = CalreVo.Controls.eTextBoxDataType.txt_Decimal;
+            this.txt_InfoUnused.BoxDataType = CalreVo.Controls.eTextBoxDataType.Decimal;
             this.txt_InfoUnused.BoxVisible = true;
             this.txt_InfoUnused.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.txt_InfoUnused.LabelText = "Non utilisé";
@@ -701,7 +701,7 @@ namespace DirectPlanning.WinLayer
             // txt_InfoUnallocated
             // 
             this.txt_InfoUnallocated.Autoscaling = true;
-            this.txt_InfoUnallocated.BoxDataType = CalreVo.Controls.eTextBoxDataType.txt_Decimal;
+            this.txt_InfoUnallocated.BoxDataType = CalreVo.Controls.eTextBoxDataType.Decimal;
             this.txt_InfoUnallocated.BoxVisible = true;
             this.txt_InfoUnallocated.DecimalDigits = 3;
             this.txt_InfoUnallocated.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
@@ -723,7 +723,7 @@ namespace DirectPlanning.WinLayer
             // txt_InfoSize_Index
             // 
             this.txt_InfoSize_Index.Autoscaling = true;
-            this.txt_InfoSize_Index.BoxDataType = CalreVo.Controls.eTextBoxDataType.txt_Decimal;
+            this.txt_InfoSize_Index.BoxDataType = CalreVo.Controls.eTextBoxDataType.Decimal;
             this.txt_InfoSize_Index.BoxVisible = true;
             this.txt_InfoSize_Index.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.txt_InfoSize_Index.LabelText = "Index";
@@ -740,12 +740,12 @@ namespace DirectPlanning.WinLayer
             this.txt_InfoSize_Index.ToolTipLButton = "";
             this.txt_InfoSize_Index.ToolTipRButton = "";
             this.txt_InfoSize_Index.ToolTipRButton2 = "";
-            this.txt_InfoSize_Index.ZeroValue = CalreVo.Controls.eTextBoxZero.Zero_1;
+            this.txt_InfoSize_Index.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
 
             // txt_InfoSize_Data
             // 
             this.txt_InfoSize_Data.Autoscaling = true;
-            this.txt_InfoSize_Data.BoxDataType = CalreVo.Controls.eTextBoxDataType.txt_Decimal;
+            this.txt_InfoSize_Data.BoxDataType = CalreVo.Controls.eTextBoxDataType.Decimal;
             this.txt_InfoSize_Data.BoxVisible = true;
             this.txt_InfoSize_Data.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.txt_InfoSize_Data.LabelText = "Données";
@@ -762,12 +762,12 @@ namespace DirectPlanning.WinLayer
             this.txt_InfoSize_Data.ToolTipLButton = "";
             this.txt_InfoSize_Data.ToolTipRButton = "";
             this.txt_InfoSize_Data.ToolTipRButton2 = "";
-            this.txt_InfoSize_Data.ZeroValue = CalreVo.Controls.eTextBoxZero.Zero_1;
+            this.txt_InfoSize_Data.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
 
             // txt_InfoReserved
             // 
             this.txt_InfoReserved.Autoscaling = true;
-            this.txt_InfoReserved.BoxDataType = CalreVo.Controls.eTextBoxDataType.txt_Decimal;
+            this.txt_InfoReserved.BoxDataType = CalreVo.Controls.eTextBoxDataType.Decimal;
             this.txt_InfoReserved.BoxText = "0";
             this.txt_InfoReserved.BoxVisible = true;
             this.txt_InfoReserved.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
@@ -785,12 +785,12 @@ namespace DirectPlanning.WinLayer
             this.txt_InfoReserved.ToolTipLButton = "";
             this.txt_InfoReserved.ToolTipRButton = "";
             this.txt_InfoReserved.ToolTipRButton2 = "";
-            this.txt_InfoReserved.ZeroValue = CalreVo.Controls.eTextBoxZero.Zero_1;
+            this.txt_InfoReserved.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
 
             // txt_InfoFileData
             // 
             this.txt_InfoFileData.Autoscaling = true;
-            this.txt_InfoFileData.BoxDataType = CalreVo.Controls.eTextBoxDataType.txt_Decimal;
+            this.txt_InfoFileData.BoxDataType = CalreVo.Controls.eTextBoxDataType.Decimal;
             this.txt_InfoFileData.BoxVisible = true;
             this.txt_InfoFileData.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.txt_InfoFileData.LabelText = "Data";
@@ -811,7 +811,7 @@ namespace DirectPlanning.WinLayer
             // txt_InfoFileLog
             // 
             this.txt_InfoFileLog.Autoscaling = true;
-            this.txt_InfoFileLog.BoxDataType = CalreVo.Controls.eTextBoxDataType.txt_Decimal;
+            this.txt_InfoFileLog.BoxDataType = CalreVo.Controls.eTextBoxDataType.Decimal;
             this.txt_InfoFileLog.BoxVisible = true;
             this.txt_InfoFileLog.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.txt_InfoFileLog.LabelText = "Log";

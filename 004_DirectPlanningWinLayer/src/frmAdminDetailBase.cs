@@ -392,17 +392,17 @@ namespace DirectPlanning.WinLayer
             ColStyle[2].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#2366", "Taille fichier (Ko)");
             ColStyle[2].MappingName = "size_base";
             ColStyle[2].Width = 90;
-            ColStyle[2].ColumnType = eTextBoxColumnType.Decimal_0;
+            ColStyle[2].ColumnType = eTextBoxColumnType.Decimal;
             ColStyle[2].TextAlignment = StringAlignment.Far;
-            ColStyle[2].ZeroValue = eTextBoxZero.Zero_1;
+            ColStyle[2].ZeroValue = eTextBoxZero.ZeroYes;
             ColStyle[2].ThousandsVisible = true;
 
             ColStyle[3].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#2367", "Taille maxi (Ko)");
             ColStyle[3].MappingName = "size_max";
             ColStyle[3].Width = 90;
-            ColStyle[3].ColumnType = eTextBoxColumnType.Decimal_0;
+            ColStyle[3].ColumnType = eTextBoxColumnType.Decimal;
             ColStyle[3].TextAlignment = StringAlignment.Far;
-            ColStyle[3].ZeroValue = eTextBoxZero.Zero_2;
+            ColStyle[3].ZeroValue = eTextBoxZero.ZeroYesHide;
             ColStyle[3].ThousandsVisible = true;
 
             ColStyle[4].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#2368", "Incrément");
@@ -512,7 +512,7 @@ namespace DirectPlanning.WinLayer
             ColStyle[0].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#2846", "N°");
             ColStyle[0].MappingName = "id_Session";
             ColStyle[0].Width = 45;
-            ColStyle[0].ColumnType = eTextBoxColumnType.Decimal_0;
+            ColStyle[0].ColumnType = eTextBoxColumnType.Decimal;
             ColStyle[0].TextAlignment = StringAlignment.Far;
 
             //Le ColStyle pour la colonne type_session
@@ -534,7 +534,7 @@ namespace DirectPlanning.WinLayer
             ColStyle[4].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#2370", "Terminée");
             ColStyle[4].MappingName = "flag_session_terminee";
             ColStyle[4].Width = 50;
-            ColStyle[4].ColumnType = eTextBoxColumnType.Boolean_0_1;
+            ColStyle[4].ColumnType = eTextBoxColumnType.Boolean;
 
             //Le ColStyle pour la colonne DateDebut
             ColStyle[5].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#0644", "Début");
@@ -554,7 +554,7 @@ namespace DirectPlanning.WinLayer
             ColStyle[7].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#3288", "Nb. sauvegardes");
             ColStyle[7].MappingName = "nb_sauvegardes";
             ColStyle[7].Width = 110;
-            ColStyle[7].ColumnType = eTextBoxColumnType.Decimal_0;
+            ColStyle[7].ColumnType = eTextBoxColumnType.Decimal;
 
             //Le ColStyle pour la colonne date_dernier_import
             ColStyle[8].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#2372", "Dernier import");
@@ -567,7 +567,7 @@ namespace DirectPlanning.WinLayer
             ColStyle[9].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#3289", "Nb. imports");
             ColStyle[9].MappingName = "nb_imports";
             ColStyle[9].Width = 110;
-            ColStyle[9].ColumnType = eTextBoxColumnType.Decimal_0;
+            ColStyle[9].ColumnType = eTextBoxColumnType.Decimal;
 
             //Le ColStyle pour la colonne date_fin
             ColStyle[10].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#0645", "Fin");
@@ -580,7 +580,7 @@ namespace DirectPlanning.WinLayer
             ColStyle[11].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#0184", "Erreur");
             ColStyle[11].MappingName = "flag_session_terminee_en_erreur";
             ColStyle[11].Width = 50;
-            ColStyle[11].ColumnType = eTextBoxColumnType.Boolean_0_1;
+            ColStyle[11].ColumnType = eTextBoxColumnType.Boolean;
 
             //Le ColStyle pour la colonne message_erreur
             ColStyle[12].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#2373", "Message d'erreur");
@@ -759,41 +759,41 @@ namespace DirectPlanning.WinLayer
             ColStyle[1].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#2379", "Nombre enregistrements");
             ColStyle[1].MappingName = "rows";
             ColStyle[1].Width = 140;
-            ColStyle[1].ColumnType = eTextBoxColumnType.Decimal_0;
+            ColStyle[1].ColumnType = eTextBoxColumnType.Decimal;
             ColStyle[1].TextAlignment = StringAlignment.Far;
-            ColStyle[1].ZeroValue = eTextBoxZero.Zero_1;
+            ColStyle[1].ZeroValue = eTextBoxZero.ZeroYes;
             ColStyle[1].Autosize = true;
 
             ColStyle[2].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#2380", "Espace alloué (Ko)");
             ColStyle[2].MappingName = "reserved";
             ColStyle[2].Width = 120;
-            ColStyle[2].ColumnType = eTextBoxColumnType.Decimal_0;
+            ColStyle[2].ColumnType = eTextBoxColumnType.Decimal;
             ColStyle[2].TextAlignment = StringAlignment.Far;
-            ColStyle[2].ZeroValue = eTextBoxZero.Zero_1;
+            ColStyle[2].ZeroValue = eTextBoxZero.ZeroYes;
             ColStyle[2].ThousandsVisible = true;
 
             ColStyle[3].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#2381", "Taille données (Ko)");
             ColStyle[3].MappingName = "size_data";
             ColStyle[3].Width = 120;
-            ColStyle[3].ColumnType = eTextBoxColumnType.Decimal_0;
+            ColStyle[3].ColumnType = eTextBoxColumnType.Decimal;
             ColStyle[3].TextAlignment = StringAlignment.Far;
-            ColStyle[3].ZeroValue = eTextBoxZero.Zero_1;
+            ColStyle[3].ZeroValue = eTextBoxZero.ZeroYes;
             ColStyle[3].ThousandsVisible = true;
 
             ColStyle[4].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#2382", "Taille index (Ko)");
             ColStyle[4].MappingName = "size_index";
             ColStyle[4].Width = 120;
-            ColStyle[4].ColumnType = eTextBoxColumnType.Decimal_0;
+            ColStyle[4].ColumnType = eTextBoxColumnType.Decimal;
             ColStyle[4].TextAlignment = StringAlignment.Far;
-            ColStyle[4].ZeroValue = eTextBoxZero.Zero_1;
+            ColStyle[4].ZeroValue = eTextBoxZero.ZeroYes;
             ColStyle[4].ThousandsVisible = true;
 
             ColStyle[5].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#2383", "Espace inutilisé (Ko)");
             ColStyle[5].MappingName = "unused";
             ColStyle[5].Width = 120;
-            ColStyle[5].ColumnType = eTextBoxColumnType.Decimal_0;
+            ColStyle[5].ColumnType = eTextBoxColumnType.Decimal;
             ColStyle[5].TextAlignment = StringAlignment.Far;
-            ColStyle[5].ZeroValue = eTextBoxZero.Zero_1;
+            ColStyle[5].ZeroValue = eTextBoxZero.ZeroYes;
             ColStyle[5].ThousandsVisible = true;
 
             gri_ListeTables.CalcAutosize();

@@ -109,7 +109,7 @@ namespace DirectPlanning.WinLayer
             this.tap_Generale.Padding = new System.Windows.Forms.Padding(3);
             this.tap_Generale.Size = new System.Drawing.Size(633, 377);
             this.tap_Generale.TabIndex = 0;
-            this.tap_Generale.TabState = CalreVo.Controls.VSCustomTabPage.eTabState.NotDisplayed;
+            this.tap_Generale.TabState = CalreVo.Controls.VSCustomTabPage.eTabState.Normal;
             this.tap_Generale.Text = "Générale";
             this.tap_Generale.UseVisualStyleBackColor = true;
             // 
@@ -127,7 +127,7 @@ namespace DirectPlanning.WinLayer
             this.txt_Nb_Imports.Size = new System.Drawing.Size(270, 20);
             this.txt_Nb_Imports.TabIndex = 23;
             this.txt_Nb_Imports.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.txt_Nb_Imports.ZeroValue = CalreVo.Controls.eTextBoxZero.Hide;
+            this.txt_Nb_Imports.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYesHide;
             // 
             // txt_Nb_Sauvegardes
             // 
@@ -143,7 +143,7 @@ namespace DirectPlanning.WinLayer
             this.txt_Nb_Sauvegardes.Size = new System.Drawing.Size(270, 20);
             this.txt_Nb_Sauvegardes.TabIndex = 22;
             this.txt_Nb_Sauvegardes.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.txt_Nb_Sauvegardes.ZeroValue = CalreVo.Controls.eTextBoxZero.Hide;
+            this.txt_Nb_Sauvegardes.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYesHide;
             // 
             // chk_Erreur
             // 
@@ -158,7 +158,7 @@ namespace DirectPlanning.WinLayer
             // 
             // dat_dernier_import
             // 
-            this.dat_dernier_import.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.Date_Time;
+            this.dat_dernier_import.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
             this.dat_dernier_import.Creneau = ((short)(30));
             this.dat_dernier_import.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.dat_dernier_import.LabelText = "Date dernier import";
@@ -171,7 +171,7 @@ namespace DirectPlanning.WinLayer
             // 
             // dat_derniere_sauvegarde
             // 
-            this.dat_derniere_sauvegarde.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.Date_Time;
+            this.dat_derniere_sauvegarde.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
             this.dat_derniere_sauvegarde.Creneau = ((short)(30));
             this.dat_derniere_sauvegarde.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.dat_derniere_sauvegarde.LabelText = "Date derniere sauvegarde";
@@ -198,7 +198,7 @@ namespace DirectPlanning.WinLayer
             // 
             // dat_date_debut
             // 
-            this.dat_date_debut.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.Date_Time;
+            this.dat_date_debut.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
             this.dat_date_debut.Creneau = ((short)(30));
             this.dat_date_debut.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.dat_date_debut.LabelText = "Date début session";
@@ -261,7 +261,7 @@ namespace DirectPlanning.WinLayer
             // 
             // dat_date_fin
             // 
-            this.dat_date_fin.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.Date_Time;
+            this.dat_date_fin.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
             this.dat_date_fin.Creneau = ((short)(30));
             this.dat_date_fin.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.dat_date_fin.LabelText = "Date fin session";
@@ -287,7 +287,7 @@ namespace DirectPlanning.WinLayer
             this.txt_duree.Size = new System.Drawing.Size(291, 20);
             this.txt_duree.TabIndex = 13;
             this.txt_duree.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.txt_duree.ZeroValue = CalreVo.Controls.eTextBoxZero.Hide;
+            this.txt_duree.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYesHide;
             // 
             // TabControl1
             // 

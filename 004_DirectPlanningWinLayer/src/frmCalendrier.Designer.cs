@@ -67,7 +67,7 @@ namespace DirectPlanning.WinLayer
 			// txt_Annee
 			// 
 			txt_Annee.Autoscaling = true;
-			txt_Annee.BoxDataType = CalreVo.Controls.eTextBoxDataType.Entier;
+			txt_Annee.BoxDataType = CalreVo.Controls.eTextBoxDataType.Integer;
 			txt_Annee.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
 			txt_Annee.LabelText = "Année :";
 			txt_Annee.LbtnImage = DirectPlanning.WinLayer.My.Resources.Images.fleche_cercle_gauche_16;

@@ -222,26 +222,26 @@ namespace DirectPlanning.WinLayer
 
 			f_Remplit_Liste_Semaines(ref oLstDataSource);
 
-			oCol = Grille_Semaine.AddColumn("Date", "Date", CalreVo.Controls.eTextBoxColumnType.DateHeure, CalreVo.Controls.eDataGridViewTypeSaisie.LectureSeule, 0, true, default, 1);
+			oCol = Grille_Semaine.AddColumn("Date", "Date", CalreVo.Controls.eTextBoxColumnType.DateTime, CalreVo.Controls.eDataGridViewTypeSaisie.Standard, 0, true, default, 1);
 			oCol.TextAlignment = StringAlignment.Near;
 			oCol.Frozen = true;
 			oCol.Visible = false;
 			oCol.CellTemplate.Style.BackColor = Color.LightSalmon;
 			oCol.SortMode = DataGridViewColumnSortMode.NotSortable;
 
-			oCol = Grille_Semaine.AddColumn("Sem", "Num_Sem", CalreVo.Controls.eTextBoxColumnType.Entier, CalreVo.Controls.eDataGridViewTypeSaisie.LectureSeule, 25, true, default, 1);
+			oCol = Grille_Semaine.AddColumn("Sem", "Num_Sem", CalreVo.Controls.eTextBoxColumnType.Integer, CalreVo.Controls.eDataGridViewTypeSaisie.Standard, 25, true, default, 1);
 			oCol.TextAlignment = StringAlignment.Center;
 			oCol.Frozen = true;
 			oCol.CellTemplate.Style.BackColor = Color.LightSalmon;
 			oCol.SortMode = DataGridViewColumnSortMode.NotSortable;
 
-			oCol = Grille_Semaine.AddColumn("Du", "Du", CalreVo.Controls.eTextBoxColumnType.Texte, CalreVo.Controls.eDataGridViewTypeSaisie.LectureSeule, 40, true, default, 1);
+			oCol = Grille_Semaine.AddColumn("Du", "Du", CalreVo.Controls.eTextBoxColumnType.String, CalreVo.Controls.eDataGridViewTypeSaisie.Standard, 40, true, default, 1);
 			oCol.TextAlignment = StringAlignment.Near;
 			oCol.Frozen = true;
 			oCol.CellTemplate.Style.BackColor = Color.LightSalmon;
 			oCol.SortMode = DataGridViewColumnSortMode.NotSortable;
 
-			oCol = Grille_Semaine.AddColumn("Au", "Au", CalreVo.Controls.eTextBoxColumnType.Texte, CalreVo.Controls.eDataGridViewTypeSaisie.LectureSeule, 40, true, default, 1);
+			oCol = Grille_Semaine.AddColumn("Au", "Au", CalreVo.Controls.eTextBoxColumnType.String, CalreVo.Controls.eDataGridViewTypeSaisie.Standard, 40, true, default, 1);
 			oCol.TextAlignment = StringAlignment.Near;
 			oCol.Frozen = true;
 			oCol.CellTemplate.Style.BackColor = Color.LightSalmon;
@@ -252,7 +252,7 @@ namespace DirectPlanning.WinLayer
 			{
 				// Each resource adds two columns: a visible code column coloured by the week type,
 				// and a hidden "_SEM" column with its label.
-				oCol = Grille_Semaine.AddColumn(oRow.COD_RESSOURCE, oRow.COD_RESSOURCE, CalreVo.Controls.eTextBoxColumnType.Texte, CalreVo.Controls.eDataGridViewTypeSaisie.Liste, 100, false, oLstDataSource, 1);
+				oCol = Grille_Semaine.AddColumn(oRow.COD_RESSOURCE, oRow.COD_RESSOURCE, CalreVo.Controls.eTextBoxColumnType.String, CalreVo.Controls.eDataGridViewTypeSaisie.ListeChoix, 100, false, oLstDataSource, 1);
 				oCol.BackgroundColorType = CalreVo.Controls.VSDataGridViewBackGroundColorType.EnFonctionDesValeurs;
 				oCol.BackgroundColorReference = CalreVo.Controls.VSDataGridViewBackGroundColorReference.ListeEnLigne;
 				oCol.BackGroundColorRelationReference = oRow.COD_RESSOURCE + "_SEM";
@@ -260,7 +260,7 @@ namespace DirectPlanning.WinLayer
 				oCol.SortMode = DataGridViewColumnSortMode.NotSortable;
 				oCol.AllowUserInput = false;
 
-				oCol = Grille_Semaine.AddColumn(oRow.LIB_RESSOURCE, oRow.COD_RESSOURCE + "_SEM", CalreVo.Controls.eTextBoxColumnType.Texte, CalreVo.Controls.eDataGridViewTypeSaisie.Liste, 150, true, oLstDataSource, 1);
+				oCol = Grille_Semaine.AddColumn(oRow.LIB_RESSOURCE, oRow.COD_RESSOURCE + "_SEM", CalreVo.Controls.eTextBoxColumnType.String, CalreVo.Controls.eDataGridViewTypeSaisie.ListeChoix, 150, true, oLstDataSource, 1);
 				oCol.Visible = false;
 				oCol.SortMode = DataGridViewColumnSortMode.NotSortable;
 			}

@@ -446,7 +446,7 @@ namespace DirectPlanning.WinLayer
             this.cbo_Pays.DropDownWidth = 460;
             this.cbo_Pays.ImageList = null;
             this.cbo_Pays.Item0ForeColor = System.Drawing.Color.Blue;
-            this.cbo_Pays.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.None;
+            this.cbo_Pays.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Standard;
             this.cbo_Pays.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25f);
             this.cbo_Pays.LabelText = "Pays xxx  :";
             this.cbo_Pays.Location = new System.Drawing.Point(10, 9);
@@ -591,7 +591,7 @@ namespace DirectPlanning.WinLayer
             this.cbo_Groupe.DropDownWidth = 200;
             this.cbo_Groupe.ImageList = null;
             this.cbo_Groupe.Item0ForeColor = System.Drawing.Color.Blue;
-            this.cbo_Groupe.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.None;
+            this.cbo_Groupe.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Standard;
             this.cbo_Groupe.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25f);
             this.cbo_Groupe.LabelText = "Groupe";
             this.cbo_Groupe.Location = new System.Drawing.Point(16, 474);

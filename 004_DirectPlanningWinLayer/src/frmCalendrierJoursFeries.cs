@@ -914,23 +914,23 @@ namespace DirectPlanning.WinLayer
             gri_Liste.DataMember = "Jours";
             gri_Liste.RowHeadersVisible = false;
             gri_Liste.ReadOnly = false;
-            VSDataGridViewColumn uncolumn = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3038", "Id"), _colId.ColumnName, eTextBoxColumnType.VSTypeInteger, 60, false);
+            VSDataGridViewColumn uncolumn = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3038", "Id"), _colId.ColumnName, eTextBoxColumnType.Integer, 60, false);
             uncolumn.Selectable = false;
             uncolumn.Visible = false;
             uncolumn.ReadOnly = false;
-            uncolumn = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3039", "Sél."), _colSelect.ColumnName, eTextBoxColumnType.VSTypeBool, eDataGridViewTypeSaisie.Check_Cellule, 30, false);
+            uncolumn = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3039", "Sél."), _colSelect.ColumnName, eTextBoxColumnType.Boolean, eDataGridViewTypeSaisie.Bascule, 30, false);
             uncolumn.EditOnSelect = true;
             uncolumn.Bascule = true;
             uncolumn.ReadOnly = false;
-            uncolumn = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0932", "Date"), _colDate.ColumnName, eTextBoxColumnType.VSTypeDate, eDataGridViewTypeSaisie.Normal, 110, true);
+            uncolumn = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0932", "Date"), _colDate.ColumnName, eTextBoxColumnType.Date, eDataGridViewTypeSaisie.Standard, 110, true);
             // The grid is sorted by date, so grid indices do not follow the table's row order.
             gri_Liste.Sort(uncolumn, System.ComponentModel.ListSortDirection.Ascending);
-            uncolumn = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3040", "Libellé"), _colLibelle.ColumnName, eTextBoxColumnType.VSTypeString, eDataGridViewTypeSaisie.Normal, 100, true);
+            uncolumn = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3040", "Libellé"), _colLibelle.ColumnName, eTextBoxColumnType.String, eDataGridViewTypeSaisie.Standard, 100, true);
             uncolumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             uncolumn.ReadOnly = true;
-            uncolumn = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3041", "Id Groupe"), _colId_Groupe.ColumnName, eTextBoxColumnType.VSTypeInteger, eDataGridViewTypeSaisie.Normal, 70, true);
+            uncolumn = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3041", "Id Groupe"), _colId_Groupe.ColumnName, eTextBoxColumnType.Integer, eDataGridViewTypeSaisie.Standard, 70, true);
             uncolumn.Visible = false;
-            uncolumn = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3042", "Groupe"), _colGroupe.ColumnName, eTextBoxColumnType.VSTypeString, eDataGridViewTypeSaisie.Normal, 70, true);
+            uncolumn = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3042", "Groupe"), _colGroupe.ColumnName, eTextBoxColumnType.String, eDataGridViewTypeSaisie.Standard, 70, true);
             gri_Liste.AllowGridManageCopyPasteCut = true;            
         }
 
@@ -1859,7 +1859,7 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private void gri_Liste_SelectionChanged(object sender, EventArgs e)
         {
-            if (gri_Liste.CurrentSelectionType == eDataGridViewTypeSelection.SELECT_ROWS)
+            if (gri_Liste.CurrentSelectionType == eDataGridViewTypeSelection.Ligne)
             {
                 if (gri_Liste.CurrentSelectionRows.Count > 1)
                 {

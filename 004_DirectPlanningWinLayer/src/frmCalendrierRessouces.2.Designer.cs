@@ -346,7 +346,7 @@ namespace DirectPlanning.WinLayer
             }
 
             // Visibilité du picture d'effacement de la semaine type pour plusieurs semaines sélectionnées
-            if (gri_Calendrier.CurrentSelectionType == eDataGridViewTypeSelection.CellsSpecifiques)
+            if (gri_Calendrier.CurrentSelectionType == eDataGridViewTypeSelection.Cellule)
             {
                 // Si code semaines annuelles vides
                 if (_sDetailSemaineCourante.strCodeSemaineAnnuelle.Trim().Length == 0 || _oCtrlCalendriers.Lecture_Seule)

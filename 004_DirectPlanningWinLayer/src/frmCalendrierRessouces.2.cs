@@ -328,7 +328,7 @@ public partial class frmCalendrierRessouces : Form
     gri_Calendrier.AllowGridManageCopyPasteCut = false;
 
     // 'COLONNE DES DATES
-    VSDataGridViewColumn l_Column = gri_Calendrier.AddColumn("Date", "Date", eTextBoxColumnType.Date, eDataGridViewTypeSaisie.NONMODIFIABLE, 100, true, null, 0);
+    VSDataGridViewColumn l_Column = gri_Calendrier.AddColumn("Date", "Date", eTextBoxColumnType.Date, eDataGridViewTypeSaisie.Standard, 100, true, null, 0);
     l_Column.TextAlignment = StringAlignment.Center;
     l_Column.Visible = false;
     l_Column.ExportVisible = false;
@@ -336,18 +336,18 @@ public partial class frmCalendrierRessouces : Form
     l_Column.SortMode = DataGridViewColumnSortMode.NotSortable;
 
     // 'COLONNE DES NUMEROS DE SEMAINES
-    l_Column = gri_Calendrier.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0083", "Sem"), "Num_Sem", eTextBoxColumnType.Numerique, 25);
+    l_Column = gri_Calendrier.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0083", "Sem"), "Num_Sem", eTextBoxColumnType.Integer, 25);
     l_Column.TextAlignment = StringAlignment.Center;
     l_Column.CellTemplate.Style.BackColor = Color.LightSalmon;
     l_Column.SortMode = DataGridViewColumnSortMode.NotSortable;
 
     // 'COLONNE DES DATES
-    l_Column = gri_Calendrier.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3958", "Du"), "Du", eTextBoxColumnType.Texte, 70);
+    l_Column = gri_Calendrier.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3958", "Du"), "Du", eTextBoxColumnType.String, 70);
     l_Column.TextAlignment = StringAlignment.Near;
     l_Column.CellTemplate.Style.BackColor = Color.LightSalmon;
     l_Column.SortMode = DataGridViewColumnSortMode.NotSortable;
 
-    l_Column = gri_Calendrier.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3957", "Au"), "Au", eTextBoxColumnType.Texte, 70);
+    l_Column = gri_Calendrier.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3957", "Au"), "Au", eTextBoxColumnType.String, 70);
     l_Column.TextAlignment = StringAlignment.Near;
     l_Column.CellTemplate.Style.BackColor = Color.LightSalmon;
     l_Column.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -366,7 +366,7 @@ public partial class frmCalendrierRessouces : Form
         l_intGroup = gri_Calendrier.AddGroup(l_rowRessource.COD_RESSOURCE, l_rowRessource.LIB_RESSOURCE);
 
         // 'COLONNE DE SEMAINE
-        l_Column = gri_Calendrier.AddColumn(l_strLIBELLE, l_rowRessource.COD_RESSOURCE + "_SEM", eTextBoxColumnType.Texte, eDataGridViewTypeSaisie.SELECTIONITEMDATASOURCE, 100, false, l_LISTE_VALEURS_POSSIBLES, l_intGroup);
+        l_Column = gri_Calendrier.AddColumn(l_strLIBELLE, l_rowRessource.COD_RESSOURCE + "_SEM", eTextBoxColumnType.String, eDataGridViewTypeSaisie.ListeChoix, 100, false, l_LISTE_VALEURS_POSSIBLES, l_intGroup);
         l_Column.SortMode = DataGridViewColumnSortMode.NotSortable;
         l_Column.MinimumWidth = 200;
         // Each week column sizes to its content but never below 200 pixels.
@@ -382,7 +382,7 @@ public partial class frmCalendrierRessouces : Form
         l_Column.Tag = l_oTag;
 
         // 'colonne de ressource
-        l_Column = gri_Calendrier.AddColumn(l_rowRessource.LIB_RESSOURCE, l_rowRessource.COD_RESSOURCE, eTextBoxColumnType.Texte, eDataGridViewTypeSaisie.SELECTIONITEMDATASOURCE, 150, true, l_LISTE_VALEURS_POSSIBLES, l_intGroup);
+        l_Column = gri_Calendrier.AddColumn(l_rowRessource.LIB_RESSOURCE, l_rowRessource.COD_RESSOURCE, eTextBoxColumnType.String, eDataGridViewTypeSaisie.ListeChoix, 150, true, l_LISTE_VALEURS_POSSIBLES, l_intGroup);
         l_Column.AllowUserInput = false;
         l_Column.Selectable = false;
         l_Column.Visible = false;

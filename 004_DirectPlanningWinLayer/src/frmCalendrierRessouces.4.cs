@@ -600,13 +600,13 @@ public partial class frmCalendrierRessouces : Form
 		// The menu was cleared first, so any other selection type shows an empty menu.
 		switch (gri_Calendrier.CurrentSelectionType)
 		{
-		case eDataGridViewTypeSelection.Cell:
+		case eDataGridViewTypeSelection.Cellule:
 			f_Ajoute_Menu_Cellule(e.ContextMenu);
 			break;
-		case eDataGridViewTypeSelection.Row:
+		case eDataGridViewTypeSelection.Ligne:
 			f_Ajoute_Menu_Ligne(e.ContextMenu);
 			break;
-		case eDataGridViewTypeSelection.Column:
+		case eDataGridViewTypeSelection.Colonne:
 			f_Ajoute_Menu_Colonne(e.ContextMenu);
 			break;
 		}

@@ -258,21 +258,21 @@ namespace DirectPlanning.WinLayer
    this._intCurrentRowLocation = e.RowIndex;
    switch (this.gri_Calendrier.CurrentSelectionType)
    {
-    case global::CalreVo.Controls.eDataGridViewTypeSelection.Cell:
+    case global::CalreVo.Controls.eDataGridViewTypeSelection.Cellule:
      {
       global::System.Windows.Forms.ContextMenuStrip contextMenu = e.ContextMenu;
       this.f_Ajoute_Menu_Cellule(ref contextMenu);
       e.ContextMenu = contextMenu;
       break;
      }
-    case global::CalreVo.Controls.eDataGridViewTypeSelection.Row:
+    case global::CalreVo.Controls.eDataGridViewTypeSelection.Ligne:
      {
       global::System.Windows.Forms.ContextMenuStrip contextMenu = e.ContextMenu;
       this.f_Ajoute_Menu_Ligne(ref contextMenu);
       e.ContextMenu = contextMenu;
       break;
      }
-    case global::CalreVo.Controls.eDataGridViewTypeSelection.Column:
+    case global::CalreVo.Controls.eDataGridViewTypeSelection.Colonne:
      {
       global::System.Windows.Forms.ContextMenuStrip contextMenu = e.ContextMenu;
       this.f_Ajoute_Menu_Colonne(ref contextMenu);

@@ -540,30 +540,30 @@ namespace DirectPlanning.WinLayer
                 gri_Calendrier.AllowGridManageCopyPasteCut = false;
                 // The hidden Date column is column 0, followed by week number, start, end, the
                 // hidden weekly week code and its label, which are columns 1 to 5.
-                v_dtgColumn = gri_Calendrier.AddColumn("Date", "Date", eTextBoxColumnType.eTypeDate, eDataGridViewTypeSaisie.eTextBox, 100, true);
+                v_dtgColumn = gri_Calendrier.AddColumn("Date", "Date", eTextBoxColumnType.Date, eDataGridViewTypeSaisie.Standard, 100, true);
                 v_dtgColumn.TextAlignment = StringAlignment.Center;
                 v_dtgColumn.Visible = false;
                 v_dtgColumn.CellTemplate.Style.BackColor = Color.LightSalmon;
                 v_dtgColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
-                v_dtgColumn = gri_Calendrier.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0083", "Sem"), "Num_Sem", eTextBoxColumnType.eTypeNumeric, 25);
+                v_dtgColumn = gri_Calendrier.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0083", "Sem"), "Num_Sem", eTextBoxColumnType.Integer, 25);
                 v_dtgColumn.TextAlignment = StringAlignment.Center;
                 v_dtgColumn.CellTemplate.Style.BackColor = Color.LightSalmon;
                 v_dtgColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
-                v_dtgColumn = gri_Calendrier.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3958", "Du"), "Du", eTextBoxColumnType.eTypeTexte, 70);
+                v_dtgColumn = gri_Calendrier.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3958", "Du"), "Du", eTextBoxColumnType.String, 70);
                 v_dtgColumn.TextAlignment = StringAlignment.Near;
                 v_dtgColumn.CellTemplate.Style.BackColor = Color.LightSalmon;
                 v_dtgColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
-                v_dtgColumn = gri_Calendrier.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3957", "Au"), "Au", eTextBoxColumnType.eTypeTexte, 70);
+                v_dtgColumn = gri_Calendrier.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3957", "Au"), "Au", eTextBoxColumnType.String, 70);
                 v_dtgColumn.TextAlignment = StringAlignment.Near;
                 v_dtgColumn.CellTemplate.Style.BackColor = Color.LightSalmon;
                 v_dtgColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
-                v_dtgColumn = gri_Calendrier.AddColumn("Sem_Hebdo", "Sem_Hebdo", eTextBoxColumnType.eTypeTexte, eDataGridViewTypeSaisie.eTextBox, 100, true);
+                v_dtgColumn = gri_Calendrier.AddColumn("Sem_Hebdo", "Sem_Hebdo", eTextBoxColumnType.String, eDataGridViewTypeSaisie.Standard, 100, true);
                 v_dtgColumn.TextAlignment = StringAlignment.Near;
                 v_dtgColumn.CellTemplate.Style.BackColor = Color.LightSalmon;
                 v_dtgColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
                 v_dtgColumn.Visible = false;
                 v_dtgColumn.ExportVisible = false;
-                v_dtgColumn = gri_Calendrier.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0809", "Semaine type"), "Lib_Sem_Hebdo", eTextBoxColumnType.eTypeTexte, 200);
+                v_dtgColumn = gri_Calendrier.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0809", "Semaine type"), "Lib_Sem_Hebdo", eTextBoxColumnType.String, 200);
                 v_dtgColumn.TextAlignment = StringAlignment.Near;
                 v_dtgColumn.CellTemplate.Style.BackColor = Color.LightSalmon;
                 v_dtgColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -575,7 +575,7 @@ namespace DirectPlanning.WinLayer
                     // only when the calendar is writable. The next two columns are hidden, not
                     // selectable and left out of exports. Adding a column before the day loop
                     // shifts every index computed with the offset 6.
-                    v_dtgColumn = gri_Calendrier.AddColumn(f_getLibelleJour(v_intNoJour), "J" + v_intNoJour + "_LIB", eTextBoxColumnType.eTypeTexte, eDataGridViewTypeSaisie.eCombo, 175, false, v_lstGridItemSource);
+                    v_dtgColumn = gri_Calendrier.AddColumn(f_getLibelleJour(v_intNoJour), "J" + v_intNoJour + "_LIB", eTextBoxColumnType.String, eDataGridViewTypeSaisie.ComboBox, 175, false, v_lstGridItemSource);
                     v_dtgColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
                     v_dtgColumn.AutoSizeWidth = true;
                     v_dtgColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
@@ -589,14 +589,14 @@ namespace DirectPlanning.WinLayer
                         v_dtgColumn.AllowUserInput = true;
                     }
 
-                    v_dtgColumn = gri_Calendrier.AddColumn("J" + v_intNoJour, "J" + v_intNoJour, eTextBoxColumnType.eTypeTexte, eDataGridViewTypeSaisie.eTextBox, 175, true, v_lstGridItemSource);
+                    v_dtgColumn = gri_Calendrier.AddColumn("J" + v_intNoJour, "J" + v_intNoJour, eTextBoxColumnType.String, eDataGridViewTypeSaisie.Standard, 175, true, v_lstGridItemSource);
                     v_dtgColumn.AllowUserInput = false;
                     v_dtgColumn.Selectable = false;
                     v_dtgColumn.Visible = false;
                     v_dtgColumn.ExportVisible = false;
                     v_dtgColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
 
-                    v_dtgColumn = gri_Calendrier.AddColumn("J" + v_intNoJour + "_TYP", "J" + v_intNoJour + "_TYP", eTextBoxColumnType.eTypeTexte, eDataGridViewTypeSaisie.eTextBox, 175, true, v_lstGridItemSource);
+                    v_dtgColumn = gri_Calendrier.AddColumn("J" + v_intNoJour + "_TYP", "J" + v_intNoJour + "_TYP", eTextBoxColumnType.String, eDataGridViewTypeSaisie.Standard, 175, true, v_lstGridItemSource);
                     v_dtgColumn.AllowUserInput = false;
                     v_dtgColumn.Selectable = false;
                     v_dtgColumn.Visible = false;

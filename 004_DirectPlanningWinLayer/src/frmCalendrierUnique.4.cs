@@ -138,18 +138,18 @@ namespace DirectPlanning.WinLayer
                 });
                 var _with29 = oMenuCellule;
                 _with29.Checked = _blnAfficheDetail;
-                if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.di_Cell)
+                if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Cellule)
                 {
                     oSepCellule = p_Menu.Items.Add("-");
                     p_Menu.Items.Add(_oBag.Local.GetText(Asy.Id_Res, "_#3157", "Copier sélection", new string[] {}), null, new EventHandler(f_Menu_Copier_Cellules));
                 }
 
-                if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.di_Cell)
+                if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Cellule)
                     p_Menu.Items.Add(_oBag.Local.GetText(Asy.Id_Res, "_#3158", "Copier sélection vers machine ...", new string[] {}), null, new EventHandler(f_Menu_Copier_Cellules_Machines));
 
                 // Paste is offered only when the held copy is of cells, whatever the current
                 // selection is.
-                if (_oCtrlCalendriers.CurrentCopyType == CalreVo.Controls.eDataGridViewTypeSelection.di_Cell)
+                if (_oCtrlCalendriers.CurrentCopyType == CalreVo.Controls.eDataGridViewTypeSelection.Cellule)
                 {
                     // The separator before the paste entry is added only if the copy entries did
                     // not already add one.
@@ -181,7 +181,7 @@ namespace DirectPlanning.WinLayer
             int shtNumJour;
             switch (gri_Calendrier.CurrentSelectionType)
             {
-                case CalreVo.Controls.eDataGridViewTypeSelection.di_Cell:
+                case CalreVo.Controls.eDataGridViewTypeSelection.Cellule:
                     foreach (DataGridViewTextBoxCell oCellule in gri_Calendrier.SelectedCells)
                     {
                         if (oCellule.ColumnIndex >= 6 && (oCellule.ColumnIndex - 6) % 3 == 0)
@@ -202,7 +202,7 @@ namespace DirectPlanning.WinLayer
                         }
                     }
                     break;
-                case CalreVo.Controls.eDataGridViewTypeSelection.di_Col:
+                case CalreVo.Controls.eDataGridViewTypeSelection.Colonne:
                     foreach (int intCol in gri_Calendrier.CurrentSelectionColumns.Values)
                     {
                         if (intCol >= 6 && (intCol - 6) % 3 == 0)
@@ -238,7 +238,7 @@ namespace DirectPlanning.WinLayer
             {
                 // Only a row selection changes anything. Any other selection type still ends with
                 // the detail being refreshed.
-                case CalreVo.Controls.eDataGridViewTypeSelection.di_Row:
+                case CalreVo.Controls.eDataGridViewTypeSelection.Ligne:
                     foreach (int intRow in gri_Calendrier.CurrentSelectionRows.Values)
                     {
                         dteDateEnCours = f_getDateLigne(intRow);
@@ -294,10 +294,10 @@ namespace DirectPlanning.WinLayer
             Formulaire_Suspendre(true);
 
             // Gestion des types
-            if (_oCtrlCalendriers.CurrentCopyType == CalreVo.Controls.eDataGridViewTypeSelection.di_Cell && _oCtrlCalendriers.CurrentCopyDays.Count == 1)
+            if (_oCtrlCalendriers.CurrentCopyType == CalreVo.Controls.eDataGridViewTypeSelection.Cellule && _oCtrlCalendriers.CurrentCopyDays.Count == 1)
                 // Source unique.
                 f_Coller_Cellule_Unique(p_Options);
-            else if (_oCtrlCalendriers.CurrentCopyType == CalreVo.Controls.eDataGridViewTypeSelection.di_Cell)
+            else if (_oCtrlCalendriers.CurrentCopyType == CalreVo.Controls.eDataGridViewTypeSelection.Cellule)
                 // Sources multiples | Donc destination unique avec point d'appui défini.
                 f_Coller_Cellules_Multiples(p_Options);
             f_Rafraichir_Detail();
@@ -317,7 +317,7 @@ namespace DirectPlanning.WinLayer
             // Applies one copied day to every selected cell, with the source date taken from the
             // copy origin row. Nothing happens when the held copy is not of cells or holds more
             // than one element.
-            if (gri_Calendrier.GetCopieEnCours.CopyType != CalreVo.Controls.eDataGridViewTypeSelection.di_Cell)
+            if (gri_Calendrier.GetCopieEnCours.CopyType != CalreVo.Controls.eDataGridViewTypeSelection.Cellule)
                 return;
             if (gri_Calendrier.GetCopieEnCours.Count > 1)
                 return;
@@ -358,7 +358,7 @@ namespace DirectPlanning.WinLayer
             string strCodeCalendrierSource = _oCtrlCalendriers.Code_Calendrier_Unique;
             DateTime dteDateSource;
             DateTime dteDateDestination;
-            if (gri_Calendrier.GetCopieEnCours.CopyType != CalreVo.Controls.eDataGridViewTypeSelection.di_Cell)
+            if (gri_Calendrier.GetCopieEnCours.CopyType != CalreVo.Controls.eDataGridViewTypeSelection.Cellule)
                 return;
 
             // Position de copie
@@ -532,9 +532,9 @@ namespace DirectPlanning.WinLayer
         {
             switch (gri_Calendrier.CurrentSelectionType)
             {
-                case CalreVo.Controls.eDataGridViewTypeSelection.di_Col:
+                case CalreVo.Controls.eDataGridViewTypeSelection.Colonne:
                     var oCopieSemaine = default(sCopieSemaine);
-                    if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.di_Col)
+                    if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Colonne)
                     {
                         // For each selected column, every selected cell is added as a week with
                         // its row date and the calendar of its own column. If the column carries a
@@ -560,11 +560,11 @@ namespace DirectPlanning.WinLayer
                         }
                     }
                     break;
-                case CalreVo.Controls.eDataGridViewTypeSelection.di_Row:
+                case CalreVo.Controls.eDataGridViewTypeSelection.Ligne:
                     var oCopieSemaineLigne = default(sCopieSemaine);
                     // Rows are collected only if Debute_Semaines succeeds. Each selected row
                     // becomes a week of this form's calendar.
-                    if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.di_Row && _oCtrlCalendriers.Debute_Semaines())
+                    if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Ligne && _oCtrlCalendriers.Debute_Semaines())
                     {
                         // Ajout des cases selectionnées
                         foreach (int intRow in gri_Calendrier.CurrentSelectionRows.Values)
@@ -576,10 +576,10 @@ namespace DirectPlanning.WinLayer
                         gri_Calendrier.Copier(null);
                     }
                     break;
-                case CalreVo.Controls.eDataGridViewTypeSelection.di_Cell:
+                case CalreVo.Controls.eDataGridViewTypeSelection.Cellule:
                     var oCopieJour = new claAppGestionSemaine(_oBag, _oPlanning);
                     oCopieJour.Lecture_Seule = true;
-                    if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.di_Cell && _oCtrlCalendriers.Debute_Copie_Jours())
+                    if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Cellule && _oCtrlCalendriers.Debute_Copie_Jours())
                     {
                         // Ajout des cases selectionnées
                         foreach (CalreVo.Controls.sDataGridViewCellCoordinate oSelection in gri_Calendrier.CurrentSelectionCells.Values)
@@ -631,15 +631,15 @@ namespace DirectPlanning.WinLayer
             // paste keeps all the defaults.
             switch (_oCtrlCalendriers.CurrentCopyType)
             {
-                case CalreVo.Controls.eDataGridViewTypeSelection.di_Cell:
+                case CalreVo.Controls.eDataGridViewTypeSelection.Cellule:
                     oOptions.blnJoursFeries = false;
                     f_Coller_Cellules(oOptions);
                     break;
-                case CalreVo.Controls.eDataGridViewTypeSelection.di_Row:
+                case CalreVo.Controls.eDataGridViewTypeSelection.Ligne:
                     oOptions.blnJoursFeries = false;
                     f_Coller_Lignes(oOptions);
                     break;
-                case CalreVo.Controls.eDataGridViewTypeSelection.di_Col:
+                case CalreVo.Controls.eDataGridViewTypeSelection.Colonne:
                     // Actualisation du calendrier. Peut changer le type d'action.
                     f_Coller_Calendrier(oOptions);
                     break;
@@ -658,7 +658,7 @@ namespace DirectPlanning.WinLayer
             // Only a column selection pastes anything, and columns without a calendar tag are
             // skipped. The paste targets the current year. Any other selection still gets the
             // detail and grid refresh.
-            if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.di_Col)
+            if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Colonne)
             {
                 foreach (int intCol in gri_Calendrier.CurrentSelectionColumns.Values)
                 {
@@ -687,13 +687,13 @@ namespace DirectPlanning.WinLayer
             {
                 switch (_oCtrlCalendriers.CurrentCopyType)
                 {
-                    case CalreVo.Controls.eDataGridViewTypeSelection.di_Cell:
+                    case CalreVo.Controls.eDataGridViewTypeSelection.Cellule:
                         strMessage = _oBag.Local.GetText(Asy.Id_Res, "_#3107", "Impossible d'effectuer la copie des jours, car un ou plusieurs jours de destination sont également des jours copiés.", new string[] {});
                         break;
-                    case CalreVo.Controls.eDataGridViewTypeSelection.di_Col:
+                    case CalreVo.Controls.eDataGridViewTypeSelection.Colonne:
                         strMessage = _oBag.Local.GetText(Asy.Id_Res, "_#3108", "Impossible d'effectuer la copie des jours, car un des jours de destination est également celui qui est copié.", new string[] {});
                         break;
-                    case CalreVo.Controls.eDataGridViewTypeSelection.di_Row:
+                    case CalreVo.Controls.eDataGridViewTypeSelection.Ligne:
                         strMessage = _oBag.Local.GetText(Asy.Id_Res, "_#3109", "Impossible d'effectuer la copie des semaines, car une ou plusieurs des semaines de destination sont également des semaines copiées.", new string[] {});
                         break;
                 }

@@ -24,14 +24,14 @@ namespace DirectPlanning.WinLayer
 			switch (_oCtrlCalendriers.CurrentCopyType)
 			{
 
-				case eDataGridViewTypeSelection.Cells:
+				case eDataGridViewTypeSelection.Cellule:
 					{
 						currentCellCol = _intCurrentColumnLocation;
 						currentCellRow = _intCurrentRowLocation;
 
 						intColOrigin = gri_Calendrier.GetCopieEnCours.OriginColumn;
 						intRowOrigin = gri_Calendrier.GetCopieEnCours.OriginRow;
-						if (gri_Calendrier.CurrentSelectionType == eDataGridViewTypeSelection.Cells)
+						if (gri_Calendrier.CurrentSelectionType == eDataGridViewTypeSelection.Cellule)
 						{
 							foreach (VsDataGridViewCopyElement oCopySource in gri_Calendrier.GetCopieEnCours)
 							{
@@ -59,13 +59,13 @@ namespace DirectPlanning.WinLayer
 						break;
 					}
 
-				case eDataGridViewTypeSelection.Columns:
+				case eDataGridViewTypeSelection.Colonne:
 					{
 						{
 							var withBlock1 = gri_Calendrier;
-							if (withBlock1.CurrentSelectionType == eDataGridViewTypeSelection.Columns)
+							if (withBlock1.CurrentSelectionType == eDataGridViewTypeSelection.Colonne)
 							{
-								if (_oCtrlCalendriers.CurrentCopyType == eDataGridViewTypeSelection.Columns)
+								if (_oCtrlCalendriers.CurrentCopyType == eDataGridViewTypeSelection.Colonne)
 								{
 									foreach (int value in withBlock1.CurrentSelectionColumns.Values)
 									{
@@ -91,12 +91,12 @@ namespace DirectPlanning.WinLayer
 						break;
 					}
 
-				case eDataGridViewTypeSelection.Rows:
+				case eDataGridViewTypeSelection.Ligne:
 					{
 						// lignes
 						{
 							var withBlock2 = gri_Calendrier;
-							if (withBlock2.CurrentSelectionType == eDataGridViewTypeSelection.Rows)
+							if (withBlock2.CurrentSelectionType == eDataGridViewTypeSelection.Ligne)
 							{
 								{
 									// The destination weeks run from the top selected row
@@ -232,7 +232,7 @@ namespace DirectPlanning.WinLayer
 					itemMenu = (ToolStripMenuItem)withBlock.Items.Add(_oBag.Local.GetText(Asy.Id_Res, "_#3073", "Afficher détail", Array.Empty<string>()), null, (o, e) => f_Menu_Afficher_Detail());
 					itemMenu.Checked = _blnAfficheDetail;
 					withBlock.Items.Add("-");
-					if (gri_Calendrier.CurrentSelectionType == eDataGridViewTypeSelection.Rows)
+					if (gri_Calendrier.CurrentSelectionType == eDataGridViewTypeSelection.Ligne)
 					{
 						// "Copier lignes" is offered only for a contiguous block. For example,
 						// rows {4,5,6} qualify, while {4,6} do not.
@@ -267,7 +267,7 @@ namespace DirectPlanning.WinLayer
 							withBlock.Items.Add(_oBag.Local.GetText(Asy.Id_Res, "_#3188", "Copier lignes vers machine ...", Array.Empty<string>()), null, f_Menu_Copier_Lignes_Machines);
 					}
 
-					if (_oCtrlCalendriers.CurrentCopyType == eDataGridViewTypeSelection.Rows)
+					if (_oCtrlCalendriers.CurrentCopyType == eDataGridViewTypeSelection.Ligne)
 					{
 						withBlock.Items.Add(_oBag.Local.GetText(Asy.Id_Res, "_#3170", "Coller lignes", Array.Empty<string>()), null, f_Menu_Coller_Lignes);
 						if (_blnEchelleDeTemps == false)
@@ -333,7 +333,7 @@ namespace DirectPlanning.WinLayer
 
 		private void f_Coller_Ligne_Unique(sOptionsCopie p_Options)
 		{
-			if (_oCtrlCalendriers.CurrentCopyType == eDataGridViewTypeSelection.Rows)
+			if (_oCtrlCalendriers.CurrentCopyType == eDataGridViewTypeSelection.Ligne)
 			{
 				int intMinRow = Int32.MaxValue;
 				foreach (int iRow in gri_Calendrier.CurrentSelectionRows.Values)
@@ -370,7 +370,7 @@ namespace DirectPlanning.WinLayer
 
 		private void f_Coller_Lignes_Multiples(sOptionsCopie p_Options)
 		{
-			if (_oCtrlCalendriers.CurrentCopyType == eDataGridViewTypeSelection.Rows)
+			if (_oCtrlCalendriers.CurrentCopyType == eDataGridViewTypeSelection.Ligne)
 			{
 				// obtenir la première ligne sélectionné
 				int intMinRow = Int32.MaxValue;
@@ -487,10 +487,10 @@ namespace DirectPlanning.WinLayer
 				var form = new frmOptionsCopie(_oBag);
 				// The dialog is told whether the target is columns or rows, which decides the
 				// options it offers.
-				form.Formulaire_Configurer(_oBag.Local.GetText(Asy.Id_Res, "_#3070", "Supprimer ...", Array.Empty<string>()), _oBag.Local.GetText(Asy.Id_Res, "_#3071", "Sélectionnez les éléments à supprimer :", Array.Empty<string>()), options, gri_Calendrier.CurrentSelectionType == eDataGridViewTypeSelection.Columns, true, gri_Calendrier.CurrentSelectionType == eDataGridViewTypeSelection.Rows);
+				form.Formulaire_Configurer(_oBag.Local.GetText(Asy.Id_Res, "_#3070", "Supprimer ...", Array.Empty<string>()), _oBag.Local.GetText(Asy.Id_Res, "_#3071", "Sélectionnez les éléments à supprimer :", Array.Empty<string>()), options, gri_Calendrier.CurrentSelectionType == eDataGridViewTypeSelection.Colonne, true, gri_Calendrier.CurrentSelectionType == eDataGridViewTypeSelection.Ligne);
 				// A cell selection, or any selection in time-scale mode, skips the dialog and uses
 				// the defaults with holidays excluded.
-				if (gri_Calendrier.CurrentSelectionType != eDataGridViewTypeSelection.Cells && !_blnEchelleDeTemps)
+				if (gri_Calendrier.CurrentSelectionType != eDataGridViewTypeSelection.Cellule && !_blnEchelleDeTemps)
 				{
 					if (form.ShowDialog(this) == DialogResult.OK)
 					{
@@ -505,7 +505,7 @@ namespace DirectPlanning.WinLayer
 
 				switch (gri_Calendrier.CurrentSelectionType)
 				{
-					case eDataGridViewTypeSelection.Cells:
+					case eDataGridViewTypeSelection.Cellule:
 						{
 							// Clearing single day cells never touches holidays or the annual or
 							// weekly week type.
@@ -546,7 +546,7 @@ namespace DirectPlanning.WinLayer
 							break;
 						}
 
-					case eDataGridViewTypeSelection.Rows:
+					case eDataGridViewTypeSelection.Ligne:
 						{
 							foreach (int itemPart in gri_Calendrier.CurrentSelectionRows.Values)
 							{

@@ -298,7 +298,7 @@ namespace DirectPlanning.WinLayer
 							// destination.
 							switch (gri_Calendrier.CurrentSelectionType)
 							{
-								case eDataGridViewTypeSelection.Row:
+								case eDataGridViewTypeSelection.Ligne:
 									foreach (int row in gri_Calendrier.CurrentSelectionRows.Values)
 									{
 										// Source and destination use the same week start date, so
@@ -325,7 +325,7 @@ namespace DirectPlanning.WinLayer
 										_blnActualisePlanning = true;
 									}
 									break;
-								case eDataGridViewTypeSelection.Cell:
+								case eDataGridViewTypeSelection.Cellule:
 									foreach (sDataGridViewCellCoordinate value4 in gri_Calendrier.CurrentSelectionCells.Values)
 									{
 										DateTime dteDateDebut2 = f_getDateLigne(value4.Row);
@@ -364,7 +364,7 @@ namespace DirectPlanning.WinLayer
 						bool blnValeurRetour = false;
 						switch (gri_Calendrier.CurrentSelectionType)
 						{
-							case eDataGridViewTypeSelection.Row:
+							case eDataGridViewTypeSelection.Ligne:
 								foreach (int row2 in gri_Calendrier.CurrentSelectionRows.Values)
 								{
 									DateTime dteDateDebut3 = f_getDateLigne(row2);
@@ -386,7 +386,7 @@ namespace DirectPlanning.WinLayer
 									_blnActualisePlanning = true;
 								}
 								break;
-							case eDataGridViewTypeSelection.Cell:
+							case eDataGridViewTypeSelection.Cellule:
 								foreach (sDataGridViewCellCoordinate value3 in gri_Calendrier.CurrentSelectionCells.Values)
 								{
 									DateTime dteDateDebut4 = f_getDateLigne(value3.Row);

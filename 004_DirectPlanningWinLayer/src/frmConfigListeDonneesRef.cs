@@ -267,11 +267,11 @@ namespace DirectPlanning.WinLayer
         dataGridTextBoxColumnArray[0].HeaderText = "#";
         dataGridTextBoxColumnArray[0].MappingName = this._oPlanning.dsDonneesReference.CONFIG_DONNEE_REF.ORDREColumn.ColumnName;
         dataGridTextBoxColumnArray[0].Width = 35;
-        dataGridTextBoxColumnArray[0].ColumnType = eTextBoxColumnType.NumericColumn;
+        dataGridTextBoxColumnArray[0].ColumnType = eTextBoxColumnType.Integer;
         dataGridTextBoxColumnArray[1].HeaderText = this._oLocal.GetText(Asy.Id_Res, "_#3633", "N° de donnée", new string[0]);
         dataGridTextBoxColumnArray[1].MappingName = this._oPlanning.dsDonneesReference.CONFIG_DONNEE_REF.NUM_DONNEE_REFColumn.ColumnName;
         dataGridTextBoxColumnArray[1].Width = 150;
-        dataGridTextBoxColumnArray[1].ColumnType = eTextBoxColumnType.NumericColumn;
+        dataGridTextBoxColumnArray[1].ColumnType = eTextBoxColumnType.Integer;
         // f_Select_Code reads the code from this column index, so it must stay equal to the
         // position of the NUM_DONNEE_REF column in the array.
         this._IdxColCodeInterne = 1;

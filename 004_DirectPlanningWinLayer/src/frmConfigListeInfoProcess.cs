@@ -448,7 +448,7 @@ namespace DirectPlanning.WinLayer
             // N° de process
             withBlock.MappingName = _oPlanning.dsConfigInfoProcess.CONFIG_INFO_PROCESS.NUM_INFO_PROCESSColumn.ColumnName;
             withBlock.Width = 150;
-            withBlock.ColumnType = eTextBoxColumnType.eDecimalWithoutSeparator;
+            withBlock.ColumnType = eTextBoxColumnType.Decimal;
             // This index must match the position of the NUM_INFO_PROCESS column in arrDgColStyle.
             // f_Select_Code reads the code from it, so reordering the columns means updating it.
             _IdxColCodeInterne = 0;

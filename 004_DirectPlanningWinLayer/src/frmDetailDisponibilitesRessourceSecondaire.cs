@@ -500,12 +500,12 @@ namespace DirectPlanning.WinLayer
             gri_Disponibilites.AllowGridManageCopyPasteCut = false;
 
             VSDataGridViewColumn l_Col;
-            l_Col = gri_Disponibilites.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0083", "Faction"), "Faction", eTextBoxColumnType.System_String, 70);
+            l_Col = gri_Disponibilites.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0083", "Faction"), "Faction", eTextBoxColumnType.String, 70);
             l_Col.TextAlignment = StringAlignment.Center;
             l_Col.Frozen = true;
             l_Col.CellTemplate.Style.BackColor = Color.LightSalmon;
             l_Col.SortMode = DataGridViewColumnSortMode.NotSortable;
-            l_Col = gri_Disponibilites.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0242", "De"), "De", eTextBoxColumnType.Temps, 80);
+            l_Col = gri_Disponibilites.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0242", "De"), "De", eTextBoxColumnType.MinTimeSpan, 80);
             l_Col.TextAlignment = StringAlignment.Near;
             l_Col.Frozen = true;
             l_Col.CellTemplate.Style.BackColor = Color.LightSalmon;
@@ -515,7 +515,7 @@ namespace DirectPlanning.WinLayer
             l_Col.ExportFormat = "HH:mm";
             _intNumColDebutInterval = l_Col.Index;
 
-            l_Col = gri_Disponibilites.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#4211", "A"), "A", eTextBoxColumnType.Temps, 80);
+            l_Col = gri_Disponibilites.AddHeaderColumn(_oBag.Local.GetText(Asy.Id_Res, "_#4211", "A"), "A", eTextBoxColumnType.MinTimeSpan, 80);
             l_Col.TextAlignment = StringAlignment.Near;
             l_Col.Frozen = true;
             l_Col.CellTemplate.Style.BackColor = Color.LightSalmon;
@@ -530,7 +530,7 @@ namespace DirectPlanning.WinLayer
 
             // This is hidden column 3. The faction number drives the header colours and the border
             // rule.
-            l_Col = gri_Disponibilites.AddColumn("Num_Faction", "Num_Faction", eTextBoxColumnType.System_Int32, eDataGridViewTypeSaisie.Saisie_obligatoire, 100, true, null);
+            l_Col = gri_Disponibilites.AddColumn("Num_Faction", "Num_Faction", eTextBoxColumnType.Integer, eDataGridViewTypeSaisie.Standard, 100, true, null);
             l_Col.TextAlignment = StringAlignment.Center;
             l_Col.Visible = false;
             l_Col.ExportVisible = false;
@@ -547,7 +547,7 @@ namespace DirectPlanning.WinLayer
                 gri_Disponibilites.AddGroup(_intGroup.ToString(), _dteDebut.Date.ToString("ddd"));
                 // The DataPropertyName is the date's Ticks. Code reading the grid turns it back
                 // into the day with new DateTime(long).
-                l_Col = gri_Disponibilites.AddColumn(_dteDebut.Date.ToString("dd'/'MM"), _dteDebut.Date.Ticks.ToString(), eTextBoxColumnType.Ecart, eDataGridViewTypeSaisie.ListeChoix, 50, false, null, _intGroup); // DataColumn
+                l_Col = gri_Disponibilites.AddColumn(_dteDebut.Date.ToString("dd'/'MM"), _dteDebut.Date.Ticks.ToString(), eTextBoxColumnType.Decimal, eDataGridViewTypeSaisie.ListeChoix, 50, false, null, _intGroup); // DataColumn
                 l_Col.FillWeight = 1.0f;
                 l_Col.TextAlignment = StringAlignment.Center;
                 l_Col.AllowUserInput = false;
@@ -562,7 +562,7 @@ namespace DirectPlanning.WinLayer
                 }
 
                 //Col_Modif
-                l_Col = gri_Disponibilites.AddColumn(_dteDebut.Date.ToString("dd'/'MM"), _dteDebut.Date.Ticks.ToString() + "-Mod", eTextBoxColumnType.System_Boolean, eDataGridViewTypeSaisie.ListeChoix, 1, true, null, _intGroup); // DataColumn
+                l_Col = gri_Disponibilites.AddColumn(_dteDebut.Date.ToString("dd'/'MM"), _dteDebut.Date.Ticks.ToString() + "-Mod", eTextBoxColumnType.Boolean, eDataGridViewTypeSaisie.ListeChoix, 1, true, null, _intGroup); // DataColumn
                 l_Col.FillWeight = 11.0f;
                 l_Col.AllowUserInput = false;
                 l_Col.Selectable = false;
@@ -571,7 +571,7 @@ namespace DirectPlanning.WinLayer
                 l_Col.ExportVisible = false;
 
                 // Col_Min
-                l_Col = gri_Disponibilites.AddColumn(_dteDebut.Date.ToString("dd'/'MM"), _dteDebut.Date.Ticks.ToString() + "-Min", eTextBoxColumnType.Ecart, eDataGridViewTypeSaisie.ListeChoix, 1, true, null, _intGroup); // DataColumn
+                l_Col = gri_Disponibilites.AddColumn(_dteDebut.Date.ToString("dd'/'MM"), _dteDebut.Date.Ticks.ToString() + "-Min", eTextBoxColumnType.Decimal, eDataGridViewTypeSaisie.ListeChoix, 1, true, null, _intGroup); // DataColumn
                 l_Col.FillWeight = 1.0f;
                 l_Col.AllowUserInput = false;
                 l_Col.Selectable = false;
@@ -580,7 +580,7 @@ namespace DirectPlanning.WinLayer
                 l_Col.ExportVisible = false;
 
                 // Col_Max
-                l_Col = gri_Disponibilites.AddColumn(_dteDebut.Date.ToString("dd'/'MM"), _dteDebut.Date.Ticks.ToString() + "-Max", eTextBoxColumnType.Ecart, eDataGridViewTypeSaisie.ListeChoix, 1, true, null, _intGroup); // DataColumn
+                l_Col = gri_Disponibilites.AddColumn(_dteDebut.Date.ToString("dd'/'MM"), _dteDebut.Date.Ticks.ToString() + "-Max", eTextBoxColumnType.Decimal, eDataGridViewTypeSaisie.ListeChoix, 1, true, null, _intGroup); // DataColumn
                 l_Col.FillWeight = 1.0f;
                 l_Col.AllowUserInput = false;
                 l_Col.Selectable = false;
@@ -589,7 +589,7 @@ namespace DirectPlanning.WinLayer
                 l_Col.ExportVisible = false;
 
                 // Col_Def
-                l_Col = gri_Disponibilites.AddColumn(_dteDebut.Date.ToString("dd'/'MM"), _dteDebut.Date.Ticks.ToString() + "-Def", eTextBoxColumnType.Ecart, eDataGridViewTypeSaisie.ListeChoix, 1, true, null, _intGroup); // DataColumn
+                l_Col = gri_Disponibilites.AddColumn(_dteDebut.Date.ToString("dd'/'MM"), _dteDebut.Date.Ticks.ToString() + "-Def", eTextBoxColumnType.Decimal, eDataGridViewTypeSaisie.ListeChoix, 1, true, null, _intGroup); // DataColumn
                 l_Col.FillWeight = 1.0f;
                 l_Col.AllowUserInput = false;
                 l_Col.Selectable = false;

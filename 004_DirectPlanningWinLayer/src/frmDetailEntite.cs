@@ -1210,7 +1210,7 @@ namespace DirectPlanning.WinLayer
 
 			// on affiche le memo si elle n'est pas vide (n°35278)
 			if(!string.IsNullOrEmpty(txt_Note.BoxText))
-				ong_Memo.TabState= VSCustomTabPage.eTabState.ForceHilight;
+				ong_Memo.TabState= VSCustomTabPage.eTabState.Alert;
 
 			// Pickers and detail windows check this flag, so they stay inactive until
 			// configuration has finished.

@@ -1330,7 +1330,7 @@ namespace DirectPlanning.WinLayer
             this.ln_Faction.Location = new System.Drawing.Point(3, 57);
             this.ln_Faction.Name = "ln_Faction";
             this.ln_Faction.Size = new System.Drawing.Size(541, 22);
-            this.ln_Faction.Style = CalreVo.Controls.VSLine.VSLine_STYLE.ACTIVE;
+            this.ln_Faction.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             this.ln_Faction.TabIndex = 2;
             this.ln_Faction.TabStop = false;
             this.ln_Faction.Text = "Faction travaillé";

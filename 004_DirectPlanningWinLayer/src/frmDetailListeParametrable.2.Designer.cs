@@ -459,7 +459,7 @@ namespace DirectPlanning.WinLayer {
             this.cbo_Groupe.DropDownWidth = 200;
             this.cbo_Groupe.ImageList = null;
             this.cbo_Groupe.Item0ForeColor = Color.Blue;
-            this.cbo_Groupe.ItemImageMethodSelection = eItemImageMethodSelection.HorizontalAlignment;
+            this.cbo_Groupe.ItemImageMethodSelection = eItemImageMethodSelection.Standard;
             this.cbo_Groupe.LabelFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.cbo_Groupe.LabelText = "xxx Groupe";
             this.cbo_Groupe.Location = new Point(61, 35);
@@ -1336,7 +1336,7 @@ namespace DirectPlanning.WinLayer {
             this.lin_Options.Location = new Point(9, 19);
             this.lin_Options.Name = "lin_Options";
             this.lin_Options.Size = new Size(362, 17);
-            this.lin_Options.Style = VSLine.VSLine_STYLE.Thick;
+            this.lin_Options.Style = VSLine.VSLine_STYLE.SingleLine;
             this.lin_Options.TabIndex = 11;
             this.lin_Options.TabStop = false;
             this.lin_Options.Text = "Options";
@@ -1430,7 +1430,7 @@ namespace DirectPlanning.WinLayer {
             // txt_Rest_Apres_Periode
             // 
             this.txt_Rest_Apres_Periode.Autoscaling = true;
-            this.txt_Rest_Apres_Periode.BoxDataType = eTextBoxDataType.Approximate;
+            this.txt_Rest_Apres_Periode.BoxDataType = eTextBoxDataType.Decimal;
             this.txt_Rest_Apres_Periode.BoxVisible = true;
             this.txt_Rest_Apres_Periode.BoxWidth = 40;
             this.txt_Rest_Apres_Periode.LabelFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
@@ -1445,7 +1445,7 @@ namespace DirectPlanning.WinLayer {
             this.txt_Rest_Apres_Periode.ToolTipLButton = "";
             this.txt_Rest_Apres_Periode.ToolTipRButton = "";
             this.txt_Rest_Apres_Periode.ToolTipRButton2 = "";
-            this.txt_Rest_Apres_Periode.ZeroValue = eTextBoxZero.AcceptedZeroValue;
+            this.txt_Rest_Apres_Periode.ZeroValue = eTextBoxZero.ZeroYes;
             // 
             // dat_Rest_Apres
             // 
@@ -1508,7 +1508,7 @@ namespace DirectPlanning.WinLayer {
             // txt_Rest_Avant_Periode
             // 
             this.txt_Rest_Avant_Periode.Autoscaling = true;
-            this.txt_Rest_Avant_Periode.BoxDataType = eTextBoxDataType.Approximate;
+            this.txt_Rest_Avant_Periode.BoxDataType = eTextBoxDataType.Decimal;
             this.txt_Rest_Avant_Periode.BoxVisible = true;
             this.txt_Rest_Avant_Periode.BoxWidth = 40;
             this.txt_Rest_Avant_Periode.LabelFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
@@ -1524,7 +1524,7 @@ namespace DirectPlanning.WinLayer {
             this.txt_Rest_Avant_Periode.ToolTipLButton = "";
             this.txt_Rest_Avant_Periode.ToolTipRButton = "";
             this.txt_Rest_Avant_Periode.ToolTipRButton2 = "";
-            this.txt_Rest_Avant_Periode.ZeroValue = eTextBoxZero.AcceptedZeroValue;
+            this.txt_Rest_Avant_Periode.ZeroValue = eTextBoxZero.ZeroYes;
             // 
             // dat_Rest_Avant
             // 
@@ -1728,7 +1728,7 @@ namespace DirectPlanning.WinLayer {
             this.lin_Voir_uniquement.Location = new Point(6, 19);
             this.lin_Voir_uniquement.Name = "lin_Voir_uniquement";
             this.lin_Voir_uniquement.Size = new Size(379, 17);
-            this.lin_Voir_uniquement.Style = VSLine.VSLine_STYLE.Thick;
+            this.lin_Voir_uniquement.Style = VSLine.VSLine_STYLE.SingleLine;
             this.lin_Voir_uniquement.TabIndex = 12;
             this.lin_Voir_uniquement.TabStop = false;
             this.lin_Voir_uniquement.Text = "Voir uniquement";
@@ -1854,7 +1854,7 @@ namespace DirectPlanning.WinLayer {
             this.cbo_Export_Mode.DropDownWidth = 200;
             this.cbo_Export_Mode.ImageList = null;
             this.cbo_Export_Mode.Item0ForeColor = Color.Blue;
-            this.cbo_Export_Mode.ItemImageMethodSelection = eItemImageMethodSelection.HorizontalAlignment;
+            this.cbo_Export_Mode.ItemImageMethodSelection = eItemImageMethodSelection.Standard;
             this.cbo_Export_Mode.LabelFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.cbo_Export_Mode.LabelText = "Mode d\'exécution";
             this.cbo_Export_Mode.Location = new Point(6, 19);
@@ -1922,7 +1922,7 @@ namespace DirectPlanning.WinLayer {
             this.cbo_Export_Type.DropDownWidth = 200;
             this.cbo_Export_Type.ImageList = null;
             this.cbo_Export_Type.Item0ForeColor = Color.Blue;
-            this.cbo_Export_Type.ItemImageMethodSelection = eItemImageMethodSelection.HorizontalAlignment;
+            this.cbo_Export_Type.ItemImageMethodSelection = eItemImageMethodSelection.Standard;
             this.cbo_Export_Type.LabelFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.cbo_Export_Type.LabelText = "Type d\'export";
             this.cbo_Export_Type.Location = new Point(6, 46);
@@ -1947,7 +1947,7 @@ namespace DirectPlanning.WinLayer {
             // txt_Export_Nb_jours
             // 
             this.txt_Export_Nb_jours.Autoscaling = true;
-            this.txt_Export_Nb_jours.BoxDataType = eTextBoxDataType.Approximate;
+            this.txt_Export_Nb_jours.BoxDataType = eTextBoxDataType.Decimal;
             this.txt_Export_Nb_jours.BoxVisible = true;
             this.txt_Export_Nb_jours.LabelFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.txt_Export_Nb_jours.LabelText = "Nombres de jours conservés";

@@ -165,7 +165,7 @@ namespace DirectPlanning.WinLayer
 
       p_FilterTextBox.ColumnType = Convert_IdStyle_to_FilterColumnType((eSchemaStyleChampListe)p_ChampRef.id_Style);
       p_FilterTextBox.DefaultOperatorIsEqual = true;
-      p_FilterTextBox.Engine = eFilterTextBoxEngine.SqlServer;
+      p_FilterTextBox.Engine = eFilterTextBoxEngine.SQLServer;
 
       // "n_a" is checked before BuildFilter and becomes IS NULL. Spaces are removed for the
       // negated form, so "<> N_A" also matches.
@@ -876,56 +876,56 @@ namespace DirectPlanning.WinLayer
         case (int)eSchemaStyleChampListe.LibEnumNon:
           p_Col.TextAlignment = System.Drawing.StringAlignment.Far;
           p_Col.ThousandsVisible = true;
-          p_Col.ZeroValue = eTextBoxZero.ShowText;
+          p_Col.ZeroValue = eTextBoxZero.ZeroYes;
           // Fields whose name ends in "_NS" hide zero values instead of showing them.
           if (p_Col.MappingName.EndsWith("_NS"))
           {
-            p_Col.ZeroValue = eTextBoxZero.Hide;
+            p_Col.ZeroValue = eTextBoxZero.ZeroYesHide;
           }
           break;
         case (int)eSchemaStyleChampListe.Monetaire:
           p_Col.TextAlignment = System.Drawing.StringAlignment.Far;
           p_Col.DecimalDigits = (int)(p_Row.DecimalDigits);
           p_Col.ThousandsVisible = true;
-          p_Col.ZeroValue = eTextBoxZero.ShowText;
+          p_Col.ZeroValue = eTextBoxZero.ZeroYes;
           break;
         case (int)eSchemaStyleChampListe.Tonne:
           p_Col.TextAlignment = System.Drawing.StringAlignment.Far;
           p_Col.RightUnit = "T";
           p_Col.DecimalDigits = (int)(p_Row.DecimalDigits);
           p_Col.ThousandsVisible = true;
-          p_Col.ZeroValue = eTextBoxZero.ShowText;
+          p_Col.ZeroValue = eTextBoxZero.ZeroYes;
           break;
         case (int)eSchemaStyleChampListe.Poids:
           p_Col.TextAlignment = System.Drawing.StringAlignment.Far;
           p_Col.RightUnit = "kg";
           p_Col.DecimalDigits = (int)(p_Row.DecimalDigits);
           p_Col.ThousandsVisible = true;
-          p_Col.ZeroValue = eTextBoxZero.ShowText;
+          p_Col.ZeroValue = eTextBoxZero.ZeroYes;
           break;
         case (int)eSchemaStyleChampListe.M2:
           p_Col.TextAlignment = System.Drawing.StringAlignment.Far;
           p_Col.RightUnit = "m²";
           p_Col.DecimalDigits = (int)(p_Row.DecimalDigits);
           p_Col.ThousandsVisible = true;
-          p_Col.ZeroValue = eTextBoxZero.ShowText;
+          p_Col.ZeroValue = eTextBoxZero.ZeroYes;
           break;
         case (int)eSchemaStyleChampListe.TauxPourcent:
           p_Col.TextAlignment = System.Drawing.StringAlignment.Far;
           p_Col.RightUnit = "%";
           p_Col.DecimalDigits = (int)(p_Row.DecimalDigits);
-          p_Col.ZeroValue = eTextBoxZero.Unset;
+          p_Col.ZeroValue = eTextBoxZero.ZeroEmptyYes;
           break;
         case (int)eSchemaStyleChampListe.Decimal:
           p_Col.TextAlignment = System.Drawing.StringAlignment.Far;
-          p_Col.ZeroValue = eTextBoxZero.ShowText;
+          p_Col.ZeroValue = eTextBoxZero.ZeroYes;
           break;
         case (int)eSchemaStyleChampListe.Rendement:
           p_Col.TextAlignment = System.Drawing.StringAlignment.Far;
           p_Col.RightUnit = _oLocal.GetText(Asy.Id_Res, "_#1668", "J");
           p_Col.DecimalDigits = (int)(p_Row.DecimalDigits);
           p_Col.ThousandsVisible = true;
-          p_Col.ZeroValue = eTextBoxZero.ShowText;
+          p_Col.ZeroValue = eTextBoxZero.ZeroYes;
           break;
       }
     }

@@ -460,13 +460,13 @@ namespace DirectPlanning.WinLayer
 
                 case eSchemaStyleChampListe.INTEGER_ONLY:
                     {
-                        return eTextBoxColumnType.Numeric;
+                        return eTextBoxColumnType.Integer;
                     }
 
                 case eSchemaStyleChampListe.TIMELG:
                 case eSchemaStyleChampListe.TIMESH:
                     {
-                        return eTextBoxColumnType.time;
+                        return eTextBoxColumnType.TimeSpan;
                     }
 
                 case eSchemaStyleChampListe.LISTE:
@@ -474,7 +474,7 @@ namespace DirectPlanning.WinLayer
                 case eSchemaStyleChampListe.PRIORITE:
                 case eSchemaStyleChampListe.UNITE:
                     {
-                        return eTextBoxColumnType.time;
+                        return eTextBoxColumnType.TimeSpan;
                     }
 
                 case eSchemaStyleChampListe.BOOLEAN_ONLY:
@@ -484,23 +484,23 @@ namespace DirectPlanning.WinLayer
 
                 case eSchemaStyleChampListe.FLOAT_ONLY:
                     {
-                        return eTextBoxColumnType.Real;
+                        return eTextBoxColumnType.Decimal;
                     }
 
                 case eSchemaStyleChampListe.EMAIL_ONLY:
                     {
-                        return eTextBoxColumnType.EmailAddress;
+                        return eTextBoxColumnType.String;
                     }
 
                 // Colour identifiers are handled as numbers.
                 case eSchemaStyleChampListe.COLOR_ID:
                     {
-                        return eTextBoxColumnType.Numeric;
+                        return eTextBoxColumnType.Integer;
                     }
 
                 default:
                     {
-                        return eTextBoxColumnType.AlphaNum;
+                        return eTextBoxColumnType.String;
                     }
             }
         }
@@ -521,7 +521,7 @@ namespace DirectPlanning.WinLayer
 
                 case eSchemaStyleChampListe.INTEGER_ONLY:
                     {
-                        return eFilterTextBoxColumnType.Numeric;
+                        return eFilterTextBoxColumnType.Integer;
                     }
 
                 case eSchemaStyleChampListe.TIMELG:
@@ -531,7 +531,7 @@ namespace DirectPlanning.WinLayer
                 case eSchemaStyleChampListe.PRIORITE:
                 case eSchemaStyleChampListe.UNITE:
                     {
-                        return eFilterTextBoxColumnType.Real;
+                        return eFilterTextBoxColumnType.Decimal;
                     }
 
                 case eSchemaStyleChampListe.BOOLEAN_ONLY:
@@ -541,7 +541,7 @@ namespace DirectPlanning.WinLayer
 
                 case eSchemaStyleChampListe.FLOAT_ONLY:
                     {
-                        return eFilterTextBoxColumnType.Real;
+                        return eFilterTextBoxColumnType.Decimal;
                     }
 
                 case eSchemaStyleChampListe.MULTI_DATE:
@@ -551,17 +551,17 @@ namespace DirectPlanning.WinLayer
 
                 case eSchemaStyleChampListe.EMAIL_ONLY:
                     {
-                        return eFilterTextBoxColumnType.EmailAddress;
+                        return eFilterTextBoxColumnType.String;
                     }
 
                 case eSchemaStyleChampListe.COLOR_ID:
                     {
-                        return eFilterTextBoxColumnType.Numeric;
+                        return eFilterTextBoxColumnType.Integer;
                     }
 
                 default:
                     {
-                        return eFilterTextBoxColumnType.AlphaNum;
+                        return eFilterTextBoxColumnType.String;
                     }
             }
         }
@@ -959,7 +959,7 @@ namespace DirectPlanning.WinLayer
             // Codes of fields starting with "id" or "num_" are treated as numbers.
             if (p_ChampRef.FieldName.ToLower().StartsWith("id") || p_ChampRef.FieldName.ToLower().StartsWith("num_"))
             {
-                frmPickerFiltreListeParam.Type_Colonne_Code = eTextBoxColumnType.Numeric;
+                frmPickerFiltreListeParam.Type_Colonne_Code = eTextBoxColumnType.Integer;
             }
 
             // Positionnement et ouverture dynamique du Picker sur le champ choisi //

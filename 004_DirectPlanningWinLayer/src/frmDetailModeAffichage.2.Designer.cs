@@ -335,7 +335,7 @@ namespace DirectPlanning.WinLayer
             this.cbo_Zone_Projection_Affichage.DropDownWidth = 141;
             this.cbo_Zone_Projection_Affichage.ImageList = null;
             this.cbo_Zone_Projection_Affichage.Item0ForeColor = System.Drawing.Color.Blue;
-            this.cbo_Zone_Projection_Affichage.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.SelectionBackground;
+            this.cbo_Zone_Projection_Affichage.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Standard;
             this.cbo_Zone_Projection_Affichage.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.cbo_Zone_Projection_Affichage.Location = new System.Drawing.Point(394, 86);
             this.cbo_Zone_Projection_Affichage.Name = "cbo_Zone_Projection_Affichage";
@@ -352,7 +352,7 @@ namespace DirectPlanning.WinLayer
             this.cbo_Zone_Projection_Asc.DropDownWidth = 50;
             this.cbo_Zone_Projection_Asc.ImageList = null;
             this.cbo_Zone_Projection_Asc.Item0ForeColor = System.Drawing.Color.Blue;
-            this.cbo_Zone_Projection_Asc.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.SelectionBackground;
+            this.cbo_Zone_Projection_Asc.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Standard;
             this.cbo_Zone_Projection_Asc.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.cbo_Zone_Projection_Asc.Location = new System.Drawing.Point(323, 86);
             this.cbo_Zone_Projection_Asc.Name = "cbo_Zone_Projection_Asc";
@@ -370,7 +370,7 @@ namespace DirectPlanning.WinLayer
             this.cbo_Zone_Projection_Tri.DropDownWidth = 141;
             this.cbo_Zone_Projection_Tri.ImageList = null;
             this.cbo_Zone_Projection_Tri.Item0ForeColor = System.Drawing.Color.Blue;
-            this.cbo_Zone_Projection_Tri.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.SelectionBackground;
+            this.cbo_Zone_Projection_Tri.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Standard;
             this.cbo_Zone_Projection_Tri.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.cbo_Zone_Projection_Tri.Location = new System.Drawing.Point(176, 86);
             this.cbo_Zone_Projection_Tri.Name = "cbo_Zone_Projection_Tri";
@@ -389,7 +389,7 @@ namespace DirectPlanning.WinLayer
 			this.cbo_Donnee_Projection.DropDownWidth = 162;
 			this.cbo_Donnee_Projection.ImageList = null;
             this.cbo_Donnee_Projection.Item0ForeColor = System.Drawing.Color.Blue;
-            this.cbo_Donnee_Projection.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.SelectionBackground;
+            this.cbo_Donnee_Projection.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Standard;
             this.cbo_Donnee_Projection.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
 			this.cbo_Donnee_Projection.Location = new System.Drawing.Point(8, 86);
 			this.cbo_Donnee_Projection.Name = "cbo_Donnee_Projection";
@@ -408,7 +408,7 @@ namespace DirectPlanning.WinLayer
             this.cbo_Zone_Groupement_Affichage.DropDownWidth = 141;
 			this.cbo_Zone_Groupement_Affichage.ImageList = null;
             this.cbo_Zone_Groupement_Affichage.Item0ForeColor = System.Drawing.Color.Blue;
-            this.cbo_Zone_Groupement_Affichage.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.SelectionBackground;
+            this.cbo_Zone_Groupement_Affichage.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Standard;
             this.cbo_Zone_Groupement_Affichage.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
 			this.cbo_Zone_Groupement_Affichage.Location = new System.Drawing.Point(394, 38);
 			this.cbo_Zone_Groupement_Affichage.Name = "cbo_Zone_Groupement_Affichage";
@@ -425,7 +425,7 @@ namespace DirectPlanning.WinLayer
 			this.cbo_Zone_Groupement_Asc.DropDownWidth = 50;
 			this.cbo_Zone_Groupement_Asc.ImageList = null;
             this.cbo_Zone_Groupement_Asc.Item0ForeColor = System.Drawing.Color.Blue;
-            this.cbo_Zone_Groupement_Asc.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.SelectionBackground;
+            this.cbo_Zone_Groupement_Asc.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Standard;
             this.cbo_Zone_Groupement_Asc.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
 			this.cbo_Zone_Groupement_Asc.Location = new System.Drawing.Point(323, 38);
 			this.cbo_Zone_Groupement_Asc.Name = "cbo_Zone_Groupement_Asc";
@@ -443,7 +443,7 @@ namespace DirectPlanning.WinLayer
             this.cbo_Zone_Groupement_Tri.DropDownWidth = 141;
 			this.cbo_Zone_Groupement_Tri.ImageList = null;
             this.cbo_Zone_Groupement_Tri.Item0ForeColor = System.Drawing.Color.Blue;
-            this.cbo_Zone_Groupement_Tri.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.SelectionBackground;
+            this.cbo_Zone_Groupement_Tri.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Standard;
             this.cbo_Zone_Groupement_Tri.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
 			this.cbo_Zone_Groupement_Tri.Location = new System.Drawing.Point(176, 38);
 			this.cbo_Zone_Groupement_Tri.Name = "cbo_Zone_Groupement_Tri";
@@ -462,7 +462,7 @@ namespace DirectPlanning.WinLayer
 			this.cbo_Donnee_Groupement.DropDownWidth = 162;
 			this.cbo_Donnee_Groupement.ImageList = null;
             this.cbo_Donnee_Groupement.Item0ForeColor = System.Drawing.Color.Blue;
-            this.cbo_Donnee_Groupement.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.SelectionBackground;
+            this.cbo_Donnee_Groupement.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Standard;
             this.cbo_Donnee_Groupement.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
 			this.cbo_Donnee_Groupement.Location = new System.Drawing.Point(8, 38);
 			this.cbo_Donnee_Groupement.Name = "cbo_Donnee_Groupement";
@@ -576,7 +576,7 @@ namespace DirectPlanning.WinLayer
             this.txt_Zoom_Global.Size = new System.Drawing.Size(228, 20);
 			this.txt_Zoom_Global.TabIndex = 55;
 			this.txt_Zoom_Global.Valeur = 0L;
-			this.txt_Zoom_Global.ZeroValue = CalreVo.Controls.eTextBoxZero.Null;
+			this.txt_Zoom_Global.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroEmptyYes;
 			// 
 			// chk_Echelle_Temps_Condensee
 			// 
@@ -614,7 +614,7 @@ namespace DirectPlanning.WinLayer
             this.cbo_Echelle_Temps.DropDownWidth = 142;
             this.cbo_Echelle_Temps.ImageList = null;
             this.cbo_Echelle_Temps.Item0ForeColor = System.Drawing.Color.Blue;
-            this.cbo_Echelle_Temps.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.SelectionBackground;
+            this.cbo_Echelle_Temps.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Standard;
             this.cbo_Echelle_Temps.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.cbo_Echelle_Temps.Location = new System.Drawing.Point(175, 18);
             this.cbo_Echelle_Temps.Name = "cbo_Echelle_Temps";
@@ -641,7 +641,7 @@ namespace DirectPlanning.WinLayer
 			this.cbo_Taille_Texte.DropDownWidth = 200;
 			this.cbo_Taille_Texte.ImageList = null;
             this.cbo_Taille_Texte.Item0ForeColor = System.Drawing.Color.Blue;
-            this.cbo_Taille_Texte.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.SelectionBackground;
+            this.cbo_Taille_Texte.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Standard;
             this.cbo_Taille_Texte.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
 			this.cbo_Taille_Texte.Location = new System.Drawing.Point(221, 68);
 			this.cbo_Taille_Texte.Name = "cbo_Taille_Texte";
@@ -728,7 +728,7 @@ namespace DirectPlanning.WinLayer
             this.lin_Zone_Couleur_Inactivite.Location = new System.Drawing.Point(10, 260);
             this.lin_Zone_Couleur_Inactivite.Name = "lin_Zone_Couleur_Inactivite";
             this.lin_Zone_Couleur_Inactivite.Size = new System.Drawing.Size(918, 17);
-            this.lin_Zone_Couleur_Inactivite.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_STYLE_1;
+            this.lin_Zone_Couleur_Inactivite.Style = CalreVo.Controls.VSLine.VSLine_STYLE.Color3D;
             this.lin_Zone_Couleur_Inactivite.TabIndex = 2;
             this.lin_Zone_Couleur_Inactivite.TabStop = false;
             this.lin_Zone_Couleur_Inactivite.Text = "Zones d\'inactivités";

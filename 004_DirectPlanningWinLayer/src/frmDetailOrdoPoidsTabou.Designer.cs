@@ -80,7 +80,7 @@ namespace DirectPlanning.WinLayer
             // txt_Lmax
             // 
             this.txt_Lmax.Autoscaling = true;
-            this.txt_Lmax.BoxDataType = CalreVo.Controls.eTextBoxDataType.eTextBoxDataType_Numerique;
+            this.txt_Lmax.BoxDataType = CalreVo.Controls.eTextBoxDataType.Decimal;
             this.txt_Lmax.BoxText = "0.00";
             this.txt_Lmax.BoxWidth = 155;
             this.txt_Lmax.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
@@ -94,12 +94,12 @@ namespace DirectPlanning.WinLayer
             this.txt_Lmax.ToolTipLButton = "";
             this.txt_Lmax.ToolTipRButton = "";
             this.txt_Lmax.ToolTipRButton2 = "";
-            this.txt_Lmax.ZeroValue = CalreVo.Controls.eTextBoxZero.eTextBoxZero_NbDec;
+            this.txt_Lmax.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
             // 
             // txt_Cmax
             // 
             this.txt_Cmax.Autoscaling = true;
-            this.txt_Cmax.BoxDataType = CalreVo.Controls.eTextBoxDataType.eTextBoxDataType_Numerique;
+            this.txt_Cmax.BoxDataType = CalreVo.Controls.eTextBoxDataType.Decimal;
             this.txt_Cmax.BoxText = "0.00";
             this.txt_Cmax.BoxWidth = 155;
             this.txt_Cmax.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
@@ -113,12 +113,12 @@ namespace DirectPlanning.WinLayer
             this.txt_Cmax.ToolTipLButton = "";
             this.txt_Cmax.ToolTipRButton = "";
             this.txt_Cmax.ToolTipRButton2 = "";
-            this.txt_Cmax.ZeroValue = CalreVo.Controls.eTextBoxZero.eTextBoxZero_NbDec;
+            this.txt_Cmax.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
             // 
             // txt_EUi
             // 
             this.txt_EUi.Autoscaling = true;
-            this.txt_EUi.BoxDataType = CalreVo.Controls.eTextBoxDataType.eTextBoxDataType_Numerique;
+            this.txt_EUi.BoxDataType = CalreVo.Controls.eTextBoxDataType.Decimal;
             this.txt_EUi.BoxText = "0.00";
             this.txt_EUi.BoxWidth = 155;
             this.txt_EUi.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
@@ -132,12 +132,12 @@ namespace DirectPlanning.WinLayer
             this.txt_EUi.ToolTipLButton = "";
             this.txt_EUi.ToolTipRButton = "";
             this.txt_EUi.ToolTipRButton2 = "";
-            this.txt_EUi.ZeroValue = CalreVo.Controls.eTextBoxZero.eTextBoxZero_NbDec;
+            this.txt_EUi.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
             // 
             // txt_ETi
             // 
             this.txt_ETi.Autoscaling = true;
-            this.txt_ETi.BoxDataType = CalreVo.Controls.eTextBoxDataType.eTextBoxDataType_Numerique;
+            this.txt_ETi.BoxDataType = CalreVo.Controls.eTextBoxDataType.Decimal;
             this.txt_ETi.BoxText = "0.00";
             this.txt_ETi.BoxWidth = 155;
             this.txt_ETi.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
@@ -151,7 +151,7 @@ namespace DirectPlanning.WinLayer
             this.txt_ETi.ToolTipLButton = "";
             this.txt_ETi.ToolTipRButton = "";
             this.txt_ETi.ToolTipRButton2 = "";
-            this.txt_ETi.ZeroValue = CalreVo.Controls.eTextBoxZero.eTextBoxZero_NbDec;
+            this.txt_ETi.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
             // 
             // frmDetailOrdoPoidsTabou
             // 

@@ -270,7 +270,7 @@ namespace DirectPlanning.WinLayer
 			this.ln_Infos.Location = new System.Drawing.Point(8, 12);
 			this.ln_Infos.Name = "ln_Infos";
 			this.ln_Infos.Size = new System.Drawing.Size(573, 20);
-			this.ln_Infos.Style = CalreVo.Controls.VSLine.VSLine_STYLE.STYLE_TITLE;
+			this.ln_Infos.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
 			this.ln_Infos.TabIndex = 15;
 			this.ln_Infos.TabStop = false;
 			this.ln_Infos.Text = "Infos";
@@ -282,7 +282,7 @@ namespace DirectPlanning.WinLayer
 			this.ln_Config.Location = new System.Drawing.Point(8, 489);
 			this.ln_Config.Name = "ln_Config";
 			this.ln_Config.Size = new System.Drawing.Size(573, 20);
-			this.ln_Config.Style = CalreVo.Controls.VSLine.VSLine_STYLE.STYLE_TITLE;
+			this.ln_Config.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
 			this.ln_Config.TabIndex = 16;
 			this.ln_Config.TabStop = false;
 			this.ln_Config.Text = "Configuration";
@@ -351,7 +351,7 @@ namespace DirectPlanning.WinLayer
 			// 
 			// dte_Derniere_Execution
 			// 
-			this.dte_Derniere_Execution.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DATE;
+			this.dte_Derniere_Execution.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.Date;
 			this.dte_Derniere_Execution.Creneau = 30;
 			this.dte_Derniere_Execution.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.dte_Derniere_Execution.LabelText = "Date denière exécution";
@@ -369,7 +369,7 @@ namespace DirectPlanning.WinLayer
 			this.lin_Execution.Location = new System.Drawing.Point(12, 349);
 			this.lin_Execution.Name = "lin_Execution";
 			this.lin_Execution.Size = new System.Drawing.Size(573, 20);
-			this.lin_Execution.Style = CalreVo.Controls.VSLine.VSLine_STYLE.STYLE_TITLE;
+			this.lin_Execution.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
 			this.lin_Execution.TabIndex = 21;
 			this.lin_Execution.TabStop = false;
 			this.lin_Execution.Text = "Exécution";

@@ -195,7 +195,7 @@ namespace DirectPlanning.WinLayer
             ln_Zones_Param.Location = new Point(3, 0);
             ln_Zones_Param.Name = "ln_Zones_Param";
             ln_Zones_Param.Size = new Size(584, 20);
-            ln_Zones_Param.Style = VSLine.VSLine_STYLE.DoubleTexte;
+            ln_Zones_Param.Style = VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             ln_Zones_Param.TabIndex = 0;
             ln_Zones_Param.TabStop = false;
             ln_Zones_Param.Text = "Données complémentaires";
@@ -269,7 +269,7 @@ namespace DirectPlanning.WinLayer
             txt_Pourcent_Gache.TabIndex = 7;
             txt_Pourcent_Gache.TextAlign = HorizontalAlignment.Right;
             txt_Pourcent_Gache.Valeur = (decimal)0d;
-            txt_Pourcent_Gache.ZeroValue = eTextBoxZero.Gere;
+            txt_Pourcent_Gache.ZeroValue = eTextBoxZero.ZeroYes;
             // 
             // txt_Cod_Unite_Oeuvre_Cad
             // 
@@ -457,7 +457,7 @@ namespace DirectPlanning.WinLayer
             ln_Donnees_Technique.Location = new Point(3, 3);
             ln_Donnees_Technique.Name = "ln_Donnees_Technique";
             ln_Donnees_Technique.Size = new Size(584, 20);
-            ln_Donnees_Technique.Style = VSLine.VSLine_STYLE.DoubleTexte;
+            ln_Donnees_Technique.Style = VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             ln_Donnees_Technique.TabIndex = 0;
             ln_Donnees_Technique.TabStop = false;
             ln_Donnees_Technique.Text = "Données complémentaires";
@@ -690,7 +690,7 @@ namespace DirectPlanning.WinLayer
             // VsUniteTextBox1
             // 
             VsUniteTextBox1.Autoscaling = true;
-            VsUniteTextBox1.BoxDataType = eUniteBoxDataType.Time;
+            VsUniteTextBox1.BoxDataType = eUniteBoxDataType.Duree;
             VsUniteTextBox1.BoxLeft = 243;
             VsUniteTextBox1.BoxVisible = true;
             VsUniteTextBox1.LabelFont = new Font("Microsoft Sans Serif", 8.25f);

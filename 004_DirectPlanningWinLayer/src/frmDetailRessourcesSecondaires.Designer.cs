@@ -116,7 +116,7 @@ namespace DirectPlanning.WinLayer {
             cbo_Famille.DropDownWidth = 201;
             cbo_Famille.ImageList = null;
             cbo_Famille.Item0ForeColor = System.Drawing.Color.Blue;
-            cbo_Famille.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.None;
+            cbo_Famille.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Standard;
             cbo_Famille.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             cbo_Famille.LabelText = "xxxxxxx";
             cbo_Famille.Location = new System.Drawing.Point(12, 61);
@@ -133,7 +133,7 @@ namespace DirectPlanning.WinLayer {
             vsl_Line_Faction.Location = new System.Drawing.Point(7, 121);
             vsl_Line_Faction.Name = "vsl_Line_Faction";
             vsl_Line_Faction.Size = new System.Drawing.Size(399, 23);
-            vsl_Line_Faction.Style = CalreVo.Controls.VSLine.VSLine_STYLE._2027002;
+            vsl_Line_Faction.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             vsl_Line_Faction.TabIndex = 1009;
             vsl_Line_Faction.TabStop = false;
             vsl_Line_Faction.Text = "Disponibilités des factions xxxxx";
@@ -142,7 +142,7 @@ namespace DirectPlanning.WinLayer {
             // 
             txt_nuit.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             txt_nuit.Autoscaling = true;
-            txt_nuit.BoxDataType = CalreVo.Controls.eTextBoxDataType.db_Double;
+            txt_nuit.BoxDataType = CalreVo.Controls.eTextBoxDataType.Decimal;
             txt_nuit.BoxWidth = 60;
             txt_nuit.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             txt_nuit.Location = new System.Drawing.Point(331, 202);
@@ -155,7 +155,7 @@ namespace DirectPlanning.WinLayer {
             txt_nuit.ToolTipLButton = "";
             txt_nuit.ToolTipRButton = "";
             txt_nuit.ToolTipRButton2 = "";
-            txt_nuit.ZeroValue = CalreVo.Controls.eTextBoxZero.AutoriseZero;
+            txt_nuit.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
             // 
             // chk_nuit
             // 
@@ -174,7 +174,7 @@ namespace DirectPlanning.WinLayer {
             // 
             txt_aprem.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             txt_aprem.Autoscaling = true;
-            txt_aprem.BoxDataType = CalreVo.Controls.eTextBoxDataType.db_Double;
+            txt_aprem.BoxDataType = CalreVo.Controls.eTextBoxDataType.Decimal;
             txt_aprem.BoxWidth = 60;
             txt_aprem.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             txt_aprem.Location = new System.Drawing.Point(331, 176);
@@ -187,7 +187,7 @@ namespace DirectPlanning.WinLayer {
             txt_aprem.ToolTipLButton = "";
             txt_aprem.ToolTipRButton = "";
             txt_aprem.ToolTipRButton2 = "";
-            txt_aprem.ZeroValue = CalreVo.Controls.eTextBoxZero.AutoriseZero;
+            txt_aprem.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
             // 
             // chk_aprem
             // 
@@ -206,7 +206,7 @@ namespace DirectPlanning.WinLayer {
             // 
             txt_matin.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             txt_matin.Autoscaling = true;
-            txt_matin.BoxDataType = CalreVo.Controls.eTextBoxDataType.db_Double;
+            txt_matin.BoxDataType = CalreVo.Controls.eTextBoxDataType.Decimal;
             txt_matin.BoxWidth = 60;
             txt_matin.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             txt_matin.Location = new System.Drawing.Point(331, 150);
@@ -219,7 +219,7 @@ namespace DirectPlanning.WinLayer {
             txt_matin.ToolTipLButton = "";
             txt_matin.ToolTipRButton = "";
             txt_matin.ToolTipRButton2 = "";
-            txt_matin.ZeroValue = CalreVo.Controls.eTextBoxZero.AutoriseZero;
+            txt_matin.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
             // 
             // chk_matin
             // 
@@ -247,7 +247,7 @@ namespace DirectPlanning.WinLayer {
             // 
             txt_journee.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             txt_journee.Autoscaling = true;
-            txt_journee.BoxDataType = CalreVo.Controls.eTextBoxDataType.db_Double;
+            txt_journee.BoxDataType = CalreVo.Controls.eTextBoxDataType.Decimal;
             txt_journee.BoxWidth = 60;
             txt_journee.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             txt_journee.Location = new System.Drawing.Point(331, 244);
@@ -260,7 +260,7 @@ namespace DirectPlanning.WinLayer {
             txt_journee.ToolTipLButton = "";
             txt_journee.ToolTipRButton = "";
             txt_journee.ToolTipRButton2 = "";
-            txt_journee.ZeroValue = CalreVo.Controls.eTextBoxZero.AutoriseZero;
+            txt_journee.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
             // 
             // chk_journee
             // 
@@ -284,7 +284,7 @@ namespace DirectPlanning.WinLayer {
             cbo_interval.DropDownWidth = 100;
             cbo_interval.ImageList = null;
             cbo_interval.Item0ForeColor = System.Drawing.Color.Blue;
-            cbo_interval.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.None;
+            cbo_interval.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Standard;
             cbo_interval.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             cbo_interval.LabelText = "xxxxxxxx";
             cbo_interval.Location = new System.Drawing.Point(12, 294);
@@ -324,7 +324,7 @@ namespace DirectPlanning.WinLayer {
             vsl_Line_Calendrier.Location = new System.Drawing.Point(7, 270);
             vsl_Line_Calendrier.Name = "vsl_Line_Calendrier";
             vsl_Line_Calendrier.Size = new System.Drawing.Size(399, 23);
-            vsl_Line_Calendrier.Style = CalreVo.Controls.VSLine.VSLine_STYLE._2027002;
+            vsl_Line_Calendrier.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             vsl_Line_Calendrier.TabIndex = 1026;
             vsl_Line_Calendrier.TabStop = false;
             vsl_Line_Calendrier.Text = "calendrier faction";

@@ -319,7 +319,7 @@ namespace DirectPlanning.WinLayer
             // 
             // dte_Debut_Gamme_Reelle
             // 
-            dte_Debut_Gamme_Reelle.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.VBType;
+            dte_Debut_Gamme_Reelle.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
             dte_Debut_Gamme_Reelle.BoxLeft = 300;
             dte_Debut_Gamme_Reelle.BoxWidth = 65;
             dte_Debut_Gamme_Reelle.Creneau = 30;
@@ -335,7 +335,7 @@ namespace DirectPlanning.WinLayer
             // 
             // dte_Contrainte_Debut_Reelle
             // 
-            dte_Contrainte_Debut_Reelle.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.VBType;
+            dte_Contrainte_Debut_Reelle.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
             dte_Contrainte_Debut_Reelle.BoxLeft = 300;
             dte_Contrainte_Debut_Reelle.BoxWidth = 65;
             dte_Contrainte_Debut_Reelle.Creneau = 30;
@@ -352,7 +352,7 @@ namespace DirectPlanning.WinLayer
             // 
             // dte_Contrainte_Debut_Predecesseur
             // 
-            dte_Contrainte_Debut_Predecesseur.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.VBType;
+            dte_Contrainte_Debut_Predecesseur.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
             dte_Contrainte_Debut_Predecesseur.BoxLeft = 300;
             dte_Contrainte_Debut_Predecesseur.BoxWidth = 65;
             dte_Contrainte_Debut_Predecesseur.Creneau = 30;
@@ -368,7 +368,7 @@ namespace DirectPlanning.WinLayer
             // 
             // dte_Contrainte_Debut_Marqueur
             // 
-            dte_Contrainte_Debut_Marqueur.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.VBType;
+            dte_Contrainte_Debut_Marqueur.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
             dte_Contrainte_Debut_Marqueur.BoxLeft = 300;
             dte_Contrainte_Debut_Marqueur.BoxWidth = 65;
             dte_Contrainte_Debut_Marqueur.Creneau = 30;
@@ -397,7 +397,7 @@ namespace DirectPlanning.WinLayer
             // 
             // dte_Contrainte_Debut_Manuelle
             // 
-            dte_Contrainte_Debut_Manuelle.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.VBType;
+            dte_Contrainte_Debut_Manuelle.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
             dte_Contrainte_Debut_Manuelle.BoxWidth = 65;
             dte_Contrainte_Debut_Manuelle.CalShowWeekNumbers = true;
             dte_Contrainte_Debut_Manuelle.Creneau = 30;
@@ -472,7 +472,7 @@ namespace DirectPlanning.WinLayer
             // 
             // dte_Fin_Gamme_Reelle
             // 
-            dte_Fin_Gamme_Reelle.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.VBType;
+            dte_Fin_Gamme_Reelle.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
             dte_Fin_Gamme_Reelle.BoxLeft = 300;
             dte_Fin_Gamme_Reelle.BoxWidth = 65;
             dte_Fin_Gamme_Reelle.Creneau = 30;
@@ -488,7 +488,7 @@ namespace DirectPlanning.WinLayer
             // 
             // dte_Contrainte_Fin_Reelle
             // 
-            dte_Contrainte_Fin_Reelle.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.VBType;
+            dte_Contrainte_Fin_Reelle.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
             dte_Contrainte_Fin_Reelle.BoxLeft = 300;
             dte_Contrainte_Fin_Reelle.BoxWidth = 65;
             dte_Contrainte_Fin_Reelle.Creneau = 30;
@@ -505,7 +505,7 @@ namespace DirectPlanning.WinLayer
             // 
             // dte_Contrainte_Fin_Successeurs
             // 
-            dte_Contrainte_Fin_Successeurs.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.VBType;
+            dte_Contrainte_Fin_Successeurs.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
             dte_Contrainte_Fin_Successeurs.BoxLeft = 300;
             dte_Contrainte_Fin_Successeurs.BoxWidth = 65;
             dte_Contrainte_Fin_Successeurs.Creneau = 30;
@@ -534,7 +534,7 @@ namespace DirectPlanning.WinLayer
             // 
             // dte_Contrainte_Fin_Manuelle
             // 
-            dte_Contrainte_Fin_Manuelle.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.VBType;
+            dte_Contrainte_Fin_Manuelle.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
             dte_Contrainte_Fin_Manuelle.BoxWidth = 65;
             dte_Contrainte_Fin_Manuelle.CalShowWeekNumbers = true;
             dte_Contrainte_Fin_Manuelle.Creneau = 30;

@@ -694,7 +694,7 @@ namespace DirectPlanning.WinLayer
 
             // An empty note marks the Notes tab inactive.
             if (string.IsNullOrEmpty(pad_Memo.BoxText))
-                tab_Notes.TabState = VSCustomTabPage.eTabState.Inactif;
+                tab_Notes.TabState = VSCustomTabPage.eTabState.Normal;
             else
                 tab_Notes.TabState = VSCustomTabPage.eTabState.Information;
         }

@@ -166,7 +166,7 @@ namespace DirectPlanning.WinLayer
             {
                 Orientation = Orientation.Horizontal,
                 ForeColor = Color.FromArgb(-10185235),
-                Style = VSLine_STYLE.VSLine_SOFT,
+                Style = VSLine_STYLE.SingleLine,
                 Anchor = AnchorStyles.Left | AnchorStyles.Right,
                 Text = p_strTitre,
                 Width = flp_Parametres.Width - 15,

@@ -500,7 +500,7 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 		cbo_Mode_Affichage_Defaut.DropDownWidth = 121;
 		cbo_Mode_Affichage_Defaut.ImageList = null;
 		cbo_Mode_Affichage_Defaut.Item0ForeColor = System.Drawing.Color.Blue;
-		cbo_Mode_Affichage_Defaut.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Selected;
+		cbo_Mode_Affichage_Defaut.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Standard;
 		cbo_Mode_Affichage_Defaut.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25f);
 		cbo_Mode_Affichage_Defaut.LabelText = "Sélectionnez le mode d'affichage par défaut de l'utilisateur :  ";
 		cbo_Mode_Affichage_Defaut.Location = new System.Drawing.Point(6, 4);

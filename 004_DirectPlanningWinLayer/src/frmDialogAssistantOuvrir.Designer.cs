@@ -327,7 +327,7 @@ namespace DirectPlanning.WinLayer
             this.cbo_ListeBases.DropDownWidth = 250;
             this.cbo_ListeBases.ImageList = null;
             this.cbo_ListeBases.Item0ForeColor = System.Drawing.Color.Blue;
-            this.cbo_ListeBases.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.DataItem;
+            this.cbo_ListeBases.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.ItemData;
             this.cbo_ListeBases.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.cbo_ListeBases.LabelText = "Identifiant et nom du planning :";
             this.cbo_ListeBases.Location = new System.Drawing.Point(74, 82);

@@ -128,7 +128,7 @@ namespace DirectPlanning.WinLayer
             // 
             // dat_DateDebut
             // 
-            dat_DateDebut.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.BoxDataDate;
+            dat_DateDebut.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.Date;
             dat_DateDebut.Creneau = 30;
             dat_DateDebut.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             dat_DateDebut.LabelText = "xxx";
@@ -142,7 +142,7 @@ namespace DirectPlanning.WinLayer
             // 
             // dat_DateFIn
             // 
-            dat_DateFIn.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.BoxDataDate;
+            dat_DateFIn.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.Date;
             dat_DateFIn.Creneau = 30;
             dat_DateFIn.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             dat_DateFIn.LabelText = "xxx";

@@ -62,7 +62,7 @@ namespace DirectPlanning.WinLayer
 			txt_NbMois.ToolTipLButton = "";
 			txt_NbMois.ToolTipRButton = "";
 			txt_NbMois.ToolTipRButton2 = "";
-			txt_NbMois.ZeroValue = CalreVo.Controls.eTextBoxZero.ShowZero;
+			txt_NbMois.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
 			//btn_OK
 			btn_OK.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
 			btn_OK.FlatStyle = System.Windows.Forms.FlatStyle.System;

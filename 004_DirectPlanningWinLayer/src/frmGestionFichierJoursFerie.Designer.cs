@@ -334,7 +334,7 @@ namespace DirectPlanning.WinLayer
             this.cbo_Pays.DropDownWidth = 100;
             this.cbo_Pays.ImageList = null;
             this.cbo_Pays.Item0ForeColor = System.Drawing.Color.Blue;
-            this.cbo_Pays.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.None;
+            this.cbo_Pays.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Standard;
             this.cbo_Pays.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25f);
             this.cbo_Pays.Location = new System.Drawing.Point(12, 29);
             this.cbo_Pays.Name = "cbo_Pays";
@@ -359,7 +359,7 @@ namespace DirectPlanning.WinLayer
             // txt_Annee
             // 
             this.txt_Annee.Autoscaling = true;
-            this.txt_Annee.BoxDataType = CalreVo.Controls.eTextBoxDataType.Int;
+            this.txt_Annee.BoxDataType = CalreVo.Controls.eTextBoxDataType.Integer;
             this.txt_Annee.BoxWidth = 75;
             this.txt_Annee.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25f);
             this.txt_Annee.Location = new System.Drawing.Point(12, 3);

@@ -141,12 +141,12 @@ namespace DirectPlanning.WinLayer
 
             gri_Liste.RowHeadersVisible = false;
             gri_Liste.ReadOnly = false;
-            VSDataGridViewColumn col = gri_Liste.AddColumn(_obag.Local.GetText(Asy.Id_Res, "_#3038", "Id"), "Id", eTextBoxColumnType.eInt, 60);
+            VSDataGridViewColumn col = gri_Liste.AddColumn(_obag.Local.GetText(Asy.Id_Res, "_#3038", "Id"), "Id", eTextBoxColumnType.Integer, 60);
             col.Selectable = false;
             col.Visible = false;
             col.ReadOnly = false;
-            gri_Liste.AddColumn(_obag.Local.GetText(Asy.Id_Res, "_#0932", "Date"), "Date", eTextBoxColumnType.eDate, eDataGridViewTypeSaisie.TexteSaisie, 110);
-            col = gri_Liste.AddColumn(_obag.Local.GetText(Asy.Id_Res, "_#3040", "Libellé"), "Libelle", eTextBoxColumnType.eTexte, eDataGridViewTypeSaisie.TexteSaisie, 150);
+            gri_Liste.AddColumn(_obag.Local.GetText(Asy.Id_Res, "_#0932", "Date"), "Date", eTextBoxColumnType.Date, eDataGridViewTypeSaisie.Standard, 110);
+            col = gri_Liste.AddColumn(_obag.Local.GetText(Asy.Id_Res, "_#3040", "Libellé"), "Libelle", eTextBoxColumnType.String, eDataGridViewTypeSaisie.Standard, 150);
             col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             col.ReadOnly = false;
             gri_Liste.AllowGridManageCopyPasteCut = true;
@@ -503,7 +503,7 @@ namespace DirectPlanning.WinLayer
             e.ContextMenu.Items.Clear();
             e.ContextMenu.Items.Add(_obag.Local.GetText(Asy.Id_Res, "_#3127", "Ajouter un jour férié"), My.Resources.Images.fichier_nouveau16, (_, __) => f_Action_Ajouter());
             // Delete is offered only when something is selected.
-            if (gri_Liste.CurrentSelectionType !=  eDataGridViewTypeSelection.Vide)
+            if (gri_Liste.CurrentSelectionType !=  eDataGridViewTypeSelection.Aucun)
             {
                 e.ContextMenu.Items.Add(_obag.Local.GetText(Asy.Id_Res, "_#3128", "Supprimer un jour férié"), My.Resources.Images.fichier_nouveau16, (_, __) => f_Action_Supprimer());
             }

@@ -212,7 +212,7 @@ namespace DirectPlanning.WinLayer
 				tabListeColonne.blnAutoSize = false;
 				tabListeColonne.blnVisible = false;
 				_tabListeColonnes.Set_Ordre_Colonne(tabListeColonne, 3);
-				tabListeColonne.ZeroValue = CalreVo.Controls.eTextBoxZero.Garder;
+				tabListeColonne.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
 
 				//Nb ressources secondaires associées
 				tabListeColonne = _tabListeColonnes.Find(_oPlanning.dsRessourceSecondaire.BESOIN.SUP_NB_RS_AFFECTESColumn.ColumnName);
@@ -221,7 +221,7 @@ namespace DirectPlanning.WinLayer
 				tabListeColonne.blnAutoSize = false;
 				tabListeColonne.blnVisible = true;
 				_tabListeColonnes.Set_Ordre_Colonne(tabListeColonne, 3);
-				tabListeColonne.ZeroValue = CalreVo.Controls.eTextBoxZero.Garder;
+				tabListeColonne.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYes;
 
 				//Identifiant besoin
 				tabListeColonne = _tabListeColonnes.Find(_oPlanning.dsRessourceSecondaire.BESOIN.ID_BESOINColumn.ColumnName);

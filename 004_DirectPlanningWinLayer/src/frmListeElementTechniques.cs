@@ -150,7 +150,7 @@ namespace DirectPlanning.WinLayer
 
                 c = _tabListeColonnes.Find(_oPlanning.dsRessource.RESSOURCE.ORDREColumn.ColumnName);
                 c.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#2845", "#", System.Array.Empty<string>());
-                c.ZeroValue = eTextBoxZero.AutoFormat;
+                c.ZeroValue = eTextBoxZero.ZeroYes;
                 c.typType = typeof(int);
                 c.blnVisible = true;
                 c.blnModifiable = false;

@@ -343,7 +343,7 @@ namespace DirectPlanning.WinLayer
                                 // Type
                                 oColonne.blnVisualisable = true;
                                 oColonne.typType = base.f_SetTypeZone((eNumTypeZone)oConfigEntite.Enregistrement.get_TYPE_PARAM(i));
-                                oColonne.ZeroValue = eTextBoxZero.ZeroShowNothing;
+                                oColonne.ZeroValue = eTextBoxZero.ZeroYesHide;
                                 oColonne.StringFormat = base.f_SetFormatZone((eNumTypeZone)oConfigEntite.Enregistrement.get_TYPE_PARAM(i));
                             }
                             else

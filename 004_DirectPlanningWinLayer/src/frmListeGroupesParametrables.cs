@@ -169,7 +169,7 @@ namespace DirectPlanning.WinLayer
             oCol.HeaderText = "#";
             oCol.MappingName = _oPlanning.dsListeParametrable.GROUPE_LISTE_PARAMETRABLE.ORDREColumn.ColumnName;
             oCol.Width = 35;
-            oCol.ColumnType = eTextBoxColumnType.Numeric;
+            oCol.ColumnType = eTextBoxColumnType.Integer;
             // Column 0 (ORDRE) is the column that f_Select_Code compares against the given code.
             _IdxColCodeInterne = 0;
 

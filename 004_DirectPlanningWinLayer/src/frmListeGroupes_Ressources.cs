@@ -99,7 +99,7 @@ namespace DirectPlanning.WinLayer
                 _tabListeColonnes.Set_Ordre_Colonne(p_Colonne, 0);
                 p_Colonne = _tabListeColonnes.Find(_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.ORDREColumn.ColumnName);
                 p_Colonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#2845", "#");
-                p_Colonne.ZeroValue = eTextBoxZero.ShowAlways;
+                p_Colonne.ZeroValue = eTextBoxZero.ZeroYes;
                 p_Colonne.typType = Type.GetType("System.Int32");
                 p_Colonne.blnVisible = true;
                 p_Colonne.blnModifiable = false;

@@ -311,7 +311,7 @@ namespace DirectPlanning.WinLayer
             //N° d'ordre
             col = _with1.Find(_oPlanning.dsCalendrier.JOUR_TYPE.ORDREColumn.ColumnName);
             col.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#2845", "#");
-            col.ZeroValue = eTextBoxZero.UNZEL;
+            col.ZeroValue = eTextBoxZero.ZeroYesHide;
             col.typType = typeof(int);
             col.blnVisible = true;
             col.blnModifiable = false;
@@ -354,7 +354,7 @@ namespace DirectPlanning.WinLayer
                 col.blnModifiable = false;
                 col.blnFiltreVisible = true;
                 col.typType = typeof(bool);
-                col.ZeroValue = eTextBoxZero.UNZEL;
+                col.ZeroValue = eTextBoxZero.ZeroYesHide;
                 col.blnAutoSize = false;
                 _with1.Set_Ordre_Colonne(col, 4);
 
@@ -365,7 +365,7 @@ namespace DirectPlanning.WinLayer
                 col.blnModifiable = false;
                 col.blnFiltreVisible = true;
                 col.typType = typeof(bool);
-                col.ZeroValue = eTextBoxZero.UNZEL;
+                col.ZeroValue = eTextBoxZero.ZeroYesHide;
                 col.blnAutoSize = false;
                 _with1.Set_Ordre_Colonne(col, 5);
 
@@ -376,7 +376,7 @@ namespace DirectPlanning.WinLayer
                 col.blnModifiable = false;
                 col.blnFiltreVisible = true;
                 col.typType = typeof(bool);
-                col.ZeroValue = eTextBoxZero.UNZEL;
+                col.ZeroValue = eTextBoxZero.ZeroYesHide;
                 col.blnAutoSize = false;
                 _with1.Set_Ordre_Colonne(col, 6);
 
@@ -387,7 +387,7 @@ namespace DirectPlanning.WinLayer
                 col.blnModifiable = false;
                 col.blnFiltreVisible = true;
                 col.typType = typeof(bool);
-                col.ZeroValue = eTextBoxZero.UNZEL;
+                col.ZeroValue = eTextBoxZero.ZeroYesHide;
                 col.blnAutoSize = false;
                 _with1.Set_Ordre_Colonne(col, 7);
             }

@@ -423,13 +423,13 @@ namespace DirectPlanning.WinLayer
 			// Width 0 keeps the order column mapped but out of sight. The visible sort comes from
 			// the DataView.
 			oCol[0].Width = 0;
-			oCol[0].ColumnType = eTextBoxColumnType.ReadOnly;
+			oCol[0].ColumnType = eTextBoxColumnType.String;
 
 			//***** ID
 			oCol[1].HeaderText = "#";
 			oCol[1].MappingName = _oPlanning.dsMethodesCalcul.METHODES_CALCUL.IDColumn.ColumnName;
 			oCol[1].Width = 35;
-			oCol[1].ColumnType = eTextBoxColumnType.ReadOnly;
+			oCol[1].ColumnType = eTextBoxColumnType.String;
 			// f_Select_Code reads the ID from this column index to find a row.
 			_IdxColCodeInterne = 1;
 
@@ -479,7 +479,7 @@ namespace DirectPlanning.WinLayer
 			oCol[n].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#3713", "Active");
 			oCol[n].MappingName = _oPlanning.dsMethodesCalcul.METHODES_CALCUL.FLAG_ACTIFColumn.ColumnName;
 			oCol[n].Width = 50;
-			oCol[n].ColumnType = eTextBoxColumnType.Logical;
+			oCol[n].ColumnType = eTextBoxColumnType.Boolean;
 			// Records where Active ended up: index 3, 4 or 5 depending on the formula type.
 			_intColActive = n;
 			n = n + 1;
@@ -488,7 +488,7 @@ namespace DirectPlanning.WinLayer
 			oCol[n].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#0712", "Erreur");
 			oCol[n].MappingName = _oPlanning.dsMethodesCalcul.METHODES_CALCUL.SUP_FLAG_EN_ERREURColumn.ColumnName;
 			oCol[n].Width = 50;
-			oCol[n].ColumnType = eTextBoxColumnType.Logical;
+			oCol[n].ColumnType = eTextBoxColumnType.Boolean;
 
 			gri_Liste.CalcAutosize();
 

@@ -307,7 +307,7 @@ public partial class frmListePlugin : frmListeRoot
         w.HeaderText = "#";
         w.MappingName= _oPlanning.dsPlugin.PLUGIN.ORDREColumn.ColumnName;
         w.Width = 35;
-        w.ColumnType = eTextBoxColumnType.tcLong;
+        w.ColumnType = eTextBoxColumnType.Integer;
 
         VSDataGridTextBoxColumn w2 = cols[1];
         w2.HeaderText = "";
@@ -315,32 +315,32 @@ public partial class frmListePlugin : frmListeRoot
         // A width of 0 hides the GUID column but keeps it at index 1, where f_Select_Code reads it
         // through _IdxColCodeInterne.
         w2.Width = 0;
-        w2.ColumnType = eTextBoxColumnType.tcChaine;
+        w2.ColumnType = eTextBoxColumnType.String;
         _IdxColCodeInterne = 1;
         
         VSDataGridTextBoxColumn w3 = cols[2];
         w3.HeaderText = _oLocal.GetText(Asy.Id_Res, "_#0983", "Actif", Array.Empty<string>());
         w3.MappingName=_oPlanning.dsPlugin.PLUGIN.FLAG_ACTIFColumn.ColumnName;
         w3.Width = 35;
-        w3.ColumnType=eTextBoxColumnType.tcBooleen;
+        w3.ColumnType=eTextBoxColumnType.Boolean;
         
         VSDataGridTextBoxColumn w4 = cols[3];
         w4.HeaderText = _oLocal.GetText(Asy.Id_Res, "_#1821", "Nom", Array.Empty<string>());
         w4.MappingName = _oPlanning.dsPlugin.PLUGIN.LIB_PLUGINColumn.ColumnName;
         w4.Width = 150;
-        w4.ColumnType=eTextBoxColumnType.tcChaine;
+        w4.ColumnType=eTextBoxColumnType.String;
         
         VSDataGridTextBoxColumn w5 = cols[4];
         w5.HeaderText = _oLocal.GetText(Asy.Id_Res, "_#2037", "Description", Array.Empty<string>());
         w5.MappingName = "SUP_DESCRIPTION";
-        w5.ColumnType =eTextBoxColumnType.tcChaine;
+        w5.ColumnType =eTextBoxColumnType.String;
         w5.Width = 150;
         w5.Autosize = true;
 
         VSDataGridTextBoxColumn w7 = cols[5];
         w7.HeaderText = _oLocal.GetText(Asy.Id_Res, "_#2082", "Version", Array.Empty<string>());
         w7.MappingName = _oPlanning.dsPlugin.PLUGIN.VERSIONColumn.ColumnName;
-        w7.ColumnType = eTextBoxColumnType.tcChaine;
+        w7.ColumnType = eTextBoxColumnType.String;
         w7.Width = 50;
         
         VSDataGridTextBoxColumn w9 = cols[6];
@@ -360,14 +360,14 @@ public partial class frmListePlugin : frmListeRoot
         // The date format is built from the current culture's short date and short time patterns,
         // separated by a space.
         w13.Format = DateTimeFormatInfo.CurrentInfo.ShortDatePattern + " " + DateTimeFormatInfo.CurrentInfo.ShortTimePattern;
-        w13.ColumnType = eTextBoxColumnType.tcDate;
+        w13.ColumnType = eTextBoxColumnType.Date;
         w13.MinDate = claGlobalInfo.DATE_NULLE;
         
         VSDataGridTextBoxColumn w15 = cols[9];
         w15.HeaderText = _oLocal.GetText(Asy.Id_Res, "_#1598", "Résultat", Array.Empty<string>());
         w15.MappingName = "SUP_LIB_RESULTAT";
         w15.Width = 100;
-        w15.ColumnType = eTextBoxColumnType.tcChaine;
+        w15.ColumnType = eTextBoxColumnType.String;
         
         VSDataGridTextBoxColumn w16 = cols[10];
         w16.HeaderText = "";

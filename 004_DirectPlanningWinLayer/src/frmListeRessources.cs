@@ -227,7 +227,7 @@ namespace DirectPlanning.WinLayer
 				_tabListeColonnes.Set_Ordre_Colonne(colonne, 0);
 				colonne = _tabListeColonnes.Find(_oPlanning.dsRessource.RESSOURCE.ORDREColumn.ColumnName);
 				colonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#2845", "#");
-				colonne.ZeroValue = eTextBoxZero.PasZero;
+				colonne.ZeroValue = eTextBoxZero.ZeroNoEmpty;
 				colonne.typType = typeof(int);
 				colonne.blnVisible = true;
 				colonne.blnModifiable = false;
@@ -477,7 +477,7 @@ namespace DirectPlanning.WinLayer
 					colonne.blnColonneRelation = false;
 					colonne.blnVisible = false;
 					colonne.blnVisualisable = true;
-					colonne.ZeroValue = eTextBoxZero.VirgulePourPointZero;
+					colonne.ZeroValue = eTextBoxZero.ZeroYes;
 					_tabListeColonnes.Set_Ordre_Colonne(colonne, intOrdre);
 					intOrdre++;
 				}
@@ -510,7 +510,7 @@ namespace DirectPlanning.WinLayer
 							// The registry value is unboxed as long before narrowing to int, since
 							// unboxing a boxed long directly to int or to the enum throws.
 							colonne.typType = f_SetTypeZone((eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (Enum)(object)(eSousChapitreSysRegistre_General)10, (Enum)(object)(eCleSysRegistre_Ressource)(intDebutType + intParam - 1)));
-							colonne.ZeroValue = eTextBoxZero.PasZero;
+							colonne.ZeroValue = eTextBoxZero.ZeroNoEmpty;
 							colonne.StringFormat = f_SetFormatZone((eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (Enum)(object)(eSousChapitreSysRegistre_General)10, (Enum)(object)(eCleSysRegistre_Ressource)(intDebutType + intParam - 1)));
 							_tabListeColonnes.Set_Ordre_Colonne(colonne, intOrdre);
 							intOrdre++;
@@ -528,7 +528,7 @@ namespace DirectPlanning.WinLayer
 				colonne.blnColonneRelation = false;
 				colonne.blnVisible = false;
 				colonne.blnVisualisable = true;
-				colonne.ZeroValue = eTextBoxZero.VirgulePourPointZero;
+				colonne.ZeroValue = eTextBoxZero.ZeroYes;
 				_tabListeColonnes.Set_Ordre_Colonne(colonne, intOrdre);
 				intOrdre++;
 				colonne = _tabListeColonnes.Find(_oPlanning.dsRessource.RESSOURCE.MEMO_RESSOURCEColumn.ColumnName);
@@ -549,7 +549,7 @@ namespace DirectPlanning.WinLayer
 					colonne.blnVisible = false;
 					colonne.blnVisualisable = false;
 				}
-				colonne.ZeroValue = eTextBoxZero.PasZero;
+				colonne.ZeroValue = eTextBoxZero.ZeroNoEmpty;
 				_tabListeColonnes.Set_Ordre_Colonne(colonne, intOrdre);
 				intOrdre++;
 				return true;

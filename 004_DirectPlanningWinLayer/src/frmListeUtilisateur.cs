@@ -54,7 +54,7 @@ namespace DirectPlanning.WinLayer
                 p_Colonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#2845", "#");
                 p_Colonne.blnVisible = true;
                 p_Colonne.blnModifiable = false;
-                p_Colonne.ZeroValue = eTextBoxZero.ShowAlways;
+                p_Colonne.ZeroValue = eTextBoxZero.ZeroYes;
                 p_Colonne.intWidth = 30;
                 _tabListeColonnes.Set_Ordre_Colonne(p_Colonne, 0);
                 p_Colonne = _tabListeColonnes.Find("Login");

@@ -600,7 +600,7 @@ namespace DirectPlanning.WinLayer
             this.lin_Cadence_Machine.Location = new System.Drawing.Point(8, 5);
             this.lin_Cadence_Machine.Name = "lin_Cadence_Machine";
             this.lin_Cadence_Machine.Size = new System.Drawing.Size(408, 19);
-            this.lin_Cadence_Machine.Style = CalreVo.Controls.VSLine.VSLine_STYLE.gravé;
+            this.lin_Cadence_Machine.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             this.lin_Cadence_Machine.TabIndex = 16;
             this.lin_Cadence_Machine.TabStop = false;
             this.lin_Cadence_Machine.Text = "Pour cette machine";
@@ -612,7 +612,7 @@ namespace DirectPlanning.WinLayer
             this.lin_Cadence_Operation.Location = new System.Drawing.Point(8, 55);
             this.lin_Cadence_Operation.Name = "lin_Cadence_Operation";
             this.lin_Cadence_Operation.Size = new System.Drawing.Size(408, 19);
-            this.lin_Cadence_Operation.Style = CalreVo.Controls.VSLine.VSLine_STYLE.gravé;
+            this.lin_Cadence_Operation.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             this.lin_Cadence_Operation.TabIndex = 15;
             this.lin_Cadence_Operation.TabStop = false;
             this.lin_Cadence_Operation.Text = "Pour cette opération";
@@ -685,7 +685,7 @@ namespace DirectPlanning.WinLayer
             // txt_Cadence_Impose
             // 
             this.txt_Cadence_Impose.Autoscaling = true;
-            this.txt_Cadence_Impose.BoxDataType = CalreVo.Controls.eUniteBoxDataType.BoxUInt32;
+            this.txt_Cadence_Impose.BoxDataType = CalreVo.Controls.eUniteBoxDataType.Integer;
             this.txt_Cadence_Impose.BoxLeft = 1;
             this.txt_Cadence_Impose.BoxText = "0";
             this.txt_Cadence_Impose.BoxVisible = true;
@@ -699,7 +699,7 @@ namespace DirectPlanning.WinLayer
             this.txt_Cadence_Impose.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txt_Cadence_Impose.ThousandsVisible = true;
             this.txt_Cadence_Impose.Valeur = 0;
-            this.txt_Cadence_Impose.ZeroValue = CalreVo.Controls.eTextBoxZero.DisableIfNoOverflow;
+            this.txt_Cadence_Impose.ZeroValue = CalreVo.Controls.eTextBoxZero.ZeroYesHide;
             // 
             // rdo_Cadence_Impose
             // 
@@ -725,7 +725,7 @@ namespace DirectPlanning.WinLayer
             // txt_Cadence_Defaut
             // 
             this.txt_Cadence_Defaut.Autoscaling = true;
-            this.txt_Cadence_Defaut.BoxDataType = CalreVo.Controls.eUniteBoxDataType.BoxUInt32;
+            this.txt_Cadence_Defaut.BoxDataType = CalreVo.Controls.eUniteBoxDataType.Integer;
             this.txt_Cadence_Defaut.BoxLeft = 231;
             this.txt_Cadence_Defaut.BoxText = "0";
             this.txt_Cadence_Defaut.BoxVisible = true;
@@ -801,7 +801,7 @@ namespace DirectPlanning.WinLayer
             this.lin_Reglage_Machine.Location = new System.Drawing.Point(3, 3);
             this.lin_Reglage_Machine.Name = "lin_Reglage_Machine";
             this.lin_Reglage_Machine.Size = new System.Drawing.Size(383, 19);
-            this.lin_Reglage_Machine.Style = CalreVo.Controls.VSLine.VSLine_STYLE.gravé;
+            this.lin_Reglage_Machine.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             this.lin_Reglage_Machine.TabIndex = 10;
             this.lin_Reglage_Machine.TabStop = false;
             this.lin_Reglage_Machine.Text = "Pour cette machine";
@@ -813,7 +813,7 @@ namespace DirectPlanning.WinLayer
             this.lin_Reglage_Operation.Location = new System.Drawing.Point(2, 55);
             this.lin_Reglage_Operation.Name = "lin_Reglage_Operation";
             this.lin_Reglage_Operation.Size = new System.Drawing.Size(383, 19);
-            this.lin_Reglage_Operation.Style = CalreVo.Controls.VSLine.VSLine_STYLE.gravé;
+            this.lin_Reglage_Operation.Style = CalreVo.Controls.VSLine.VSLine_STYLE.VSLine_SUNKENHORIZ;
             this.lin_Reglage_Operation.TabIndex = 9;
             this.lin_Reglage_Operation.TabStop = false;
             this.lin_Reglage_Operation.Text = "Pour cette opération";

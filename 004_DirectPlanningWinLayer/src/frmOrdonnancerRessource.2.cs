@@ -288,7 +288,7 @@ namespace DirectPlanning.WinLayer
             _ctColumnHeureFin = col.Index;
 
             // Couleur
-            col = p_griListe.AddColumn(string.Empty, "Couleur", eTextBoxColumnType.Text, eDataGridViewTypeSaisie.Texte, 20, true, itemList, 0);
+            col = p_griListe.AddColumn(string.Empty, "Couleur", eTextBoxColumnType.Text, eDataGridViewTypeSaisie.Standard, 20, true, itemList, 0);
             col.Frozen = true;
             col.Moveable = false;
             col.FilterVisible = false;
@@ -299,7 +299,7 @@ namespace DirectPlanning.WinLayer
             col.Visible = false;
             _ctColumnCouleur = col.Index;
 
-            col = p_griListe.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#4271", "Verr"), "FLAG_TACHE_VERROUILLEE", eTextBoxColumnType.Bool, eDataGridViewTypeSaisie.Image, 40, true, listVerrou, 0);
+            col = p_griListe.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#4271", "Verr"), "FLAG_TACHE_VERROUILLEE", eTextBoxColumnType.Boolean, eDataGridViewTypeSaisie.ImageComboBox, 40, true, listVerrou, 0);
             col.Frozen = true;
             col.Moveable = false;
             col.ListeImage.Images.Add(My.Resources.Images.cadenas_ferme16);
@@ -313,7 +313,7 @@ namespace DirectPlanning.WinLayer
             _ctColumnVerrou = col.Index;
 
             // Image
-            col = p_griListe.AddColumn(string.Empty, "Image", eTextBoxColumnType.Integer, eDataGridViewTypeSaisie.Image, 20, true, itemList, 0);
+            col = p_griListe.AddColumn(string.Empty, "Image", eTextBoxColumnType.Integer, eDataGridViewTypeSaisie.ImageComboBox, 20, true, itemList, 0);
             col.Frozen = true;
             col.Moveable = false;
             ImageList imgList = new ImageList();
@@ -329,7 +329,7 @@ namespace DirectPlanning.WinLayer
 
 
             // Flag terminee
-            col = p_griListe.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0000", ""), "FLAG_TACHE_TERMINEE", eTextBoxColumnType.Bool, 50, true);
+            col = p_griListe.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0000", ""), "FLAG_TACHE_TERMINEE", eTextBoxColumnType.Boolean, 50, true);
             col.Frozen = true;
             col.Moveable = false;
             col.Visible = false;
@@ -341,7 +341,7 @@ namespace DirectPlanning.WinLayer
             _ctColumnTerminee = col.Index;
 
             // Flag Filtre
-            col = p_griListe.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0000", ""), "FLAG_FILTRE", eTextBoxColumnType.Bool, 50, true);
+            col = p_griListe.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0000", ""), "FLAG_FILTRE", eTextBoxColumnType.Boolean, 50, true);
             col.Frozen = true;
             col.Moveable = false;
             col.Visible = false;
@@ -430,15 +430,15 @@ namespace DirectPlanning.WinLayer
                 case (short)eSchemaStyleChampListe.Number:
                     col.TextAlignment = StringAlignment.Far;
                     col.ThousandsVisible = true;
-                    col.ZeroValue = eTextBoxZero.NullValue;
+                    col.ZeroValue = eTextBoxZero.ZeroEmptyYes;
                     if (col.Name.EndsWith("_NS"))
-                        col.ZeroValue = eTextBoxZero.NullValue;
+                        col.ZeroValue = eTextBoxZero.ZeroEmptyYes;
                     break;
                 case (short)eSchemaStyleChampListe.Number2:
                     col.TextAlignment = StringAlignment.Far;
                     col.DecimalDigits = p_Row.DecimalDigits;
                     col.ThousandsVisible = true;
-                    col.ZeroValue = eTextBoxZero.NullValue;
+                    col.ZeroValue = eTextBoxZero.ZeroEmptyYes;
                     col.DefaultCellStyle.Format = string.Empty;
                     break;
                 case (short)eSchemaStyleChampListe.Number3t:
@@ -446,31 +446,31 @@ namespace DirectPlanning.WinLayer
                     col.RightUnit = "T";
                     col.DecimalDigits = p_Row.DecimalDigits;
                     col.ThousandsVisible = true;
-                    col.ZeroValue = eTextBoxZero.ForceValue;
+                    col.ZeroValue = eTextBoxZero.ZeroYes;
                     break;
                 case (short)eSchemaStyleChampListe.Number3kg:
                     col.TextAlignment = StringAlignment.Far;
                     col.RightUnit = "kg";
                     col.DecimalDigits = p_Row.DecimalDigits;
                     col.ThousandsVisible = true;
-                    col.ZeroValue = eTextBoxZero.ForceValue;
+                    col.ZeroValue = eTextBoxZero.ZeroYes;
                     break;
                 case (short)eSchemaStyleChampListe.Number3m2:
                     col.TextAlignment = StringAlignment.Far;
                     col.RightUnit = "m²";
                     col.DecimalDigits = p_Row.DecimalDigits;
                     col.ThousandsVisible = true;
-                    col.ZeroValue = eTextBoxZero.ForceValue;
+                    col.ZeroValue = eTextBoxZero.ZeroYes;
                     break;
                 case (short)eSchemaStyleChampListe.Percent:
                     col.TextAlignment = StringAlignment.Far;
                     col.RightUnit = "%";
                     col.DecimalDigits = p_Row.DecimalDigits;
-                    col.ZeroValue = eTextBoxZero.NullWhenTestWithEmptyValue;
+                    col.ZeroValue = eTextBoxZero.ZeroEmptyYes;
                     break;
                 case (short)eSchemaStyleChampListe.Numerique_0_5:
                     col.TextAlignment = StringAlignment.Far;
-                    col.ZeroValue = eTextBoxZero.ForceValue;
+                    col.ZeroValue = eTextBoxZero.ZeroYes;
                     break;
                 case (short)eSchemaStyleChampListe.SzKilo:
                     col.TextAlignment = StringAlignment.Far;
@@ -478,7 +478,7 @@ namespace DirectPlanning.WinLayer
                     col.RightUnit = _oLocal.GetText(Asy.Id_Res, "_#1668", "J");
                     col.DecimalDigits = p_Row.DecimalDigits;
                     col.ThousandsVisible = true;
-                    col.ZeroValue = eTextBoxZero.ForceValue;
+                    col.ZeroValue = eTextBoxZero.ZeroYes;
                     break;
             }
 

@@ -441,13 +441,13 @@ namespace DirectPlanning.WinLayer
 			switch (p_Id_Style)
 			{
 				case eSchemaStyleChampListe.Schema_Style_Texte_Gauche:
-					return eTextBoxColumnType.Left;
+					return eTextBoxColumnType.String;
 
 				case eSchemaStyleChampListe.Schema_Style_Texte_Droite:
-					return eTextBoxColumnType.Right;
+					return eTextBoxColumnType.String;
 
 				case eSchemaStyleChampListe.Schema_Style_Date_Courte:
-					return eTextBoxColumnType.ShortDate;
+					return eTextBoxColumnType.Date;
 
 				case eSchemaStyleChampListe.Schema_Style_Heur_Courte:
 				case eSchemaStyleChampListe.Schema_Style_Date_Heur_Courte:
@@ -456,19 +456,19 @@ namespace DirectPlanning.WinLayer
 				case eSchemaStyleChampListe.Schema_Style_Date_Heure_Longue:
 				case eSchemaStyleChampListe.Schema_Style_Duree_Hors_Week:
 				case eSchemaStyleChampListe.Schema_Style_Duree_Week:
-					return eTextBoxColumnType.MidDate;
+					return eTextBoxColumnType.Date;
 
 				case eSchemaStyleChampListe.Schema_Style_Valeur:
-					return eTextBoxColumnType.Number;
+					return eTextBoxColumnType.Integer;
 
 				case eSchemaStyleChampListe.Schema_Style_Valeur_3_Dec:
-					return eTextBoxColumnType.Number3;
+					return eTextBoxColumnType.Decimal;
 
 				case eSchemaStyleChampListe.Schema_Style_Flag:
-					return eTextBoxColumnType.Centered;
+					return eTextBoxColumnType.String;
 
 				case eSchemaStyleChampListe.Schema_Style_Numérique:
-					return eTextBoxColumnType.ShortDate;
+					return eTextBoxColumnType.Date;
 
 
 				default:

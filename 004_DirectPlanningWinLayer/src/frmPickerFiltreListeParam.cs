@@ -416,14 +416,14 @@ namespace DirectPlanning.WinLayer
 			MaColonne[0].MappingName = "select";
 			MaColonne[0].ReadOnly = true;
 			MaColonne[0].Width = 40;
-			MaColonne[0].ColumnType = CalreVo.Controls.eTextBoxColumnType.Checkbox;
+			MaColonne[0].ColumnType = CalreVo.Controls.eTextBoxColumnType.Boolean;
 			MaColonne[0].FilterVisible = false;
 			MaColonne[1].HeaderText = this._Titre_Colonne_Code;
 			MaColonne[1].MappingName = this._Nom_Colonne_Code;
 			MaColonne[1].ReadOnly = true;
 			MaColonne[1].Width = this._Largeur_Colonne_Code;
 			MaColonne[1].ColumnType = this._Type_Colonne_Code;
-			MaColonne[1].ZeroValue = eTextBoxZero.Empty;
+			MaColonne[1].ZeroValue = eTextBoxZero.ZeroEmptyYes;
 			MaColonne[2].HeaderText = this._Titre_Colonne_Libelle;
 			MaColonne[2].MappingName = this._Nom_Colonne_Libelle;
 			MaColonne[2].ReadOnly = true;

@@ -116,7 +116,7 @@ namespace DirectPlanning.WinLayer
 			// 
 			// dte_DatePerso
 			// 
-			dte_DatePerso.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTimeBox;
+			dte_DatePerso.BoxDataType = CalreVo.Controls.eDateTimeBoxDataType.DateTime;
 			dte_DatePerso.Creneau = 30;
 			dte_DatePerso.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			dte_DatePerso.Location = new System.Drawing.Point(108, 107);

@@ -173,12 +173,12 @@ namespace DirectPlanning.WinLayer
 			Vsl_date_debut.Location = new Point(0, 0);
 			Vsl_date_debut.Name = "Vsl_date_debut";
 			Vsl_date_debut.Size = new Size(320, 23);
-			Vsl_date_debut.Style = VSLine.VSLine_STYLE._1;
+			Vsl_date_debut.Style = VSLine.VSLine_STYLE.Color3D;
 			Vsl_date_debut.TabIndex = 1028;
 			Vsl_date_debut.TabStop = false;
 			Vsl_date_debut.Text = "Date de début de la période de calcul xxx";
 			vtx_AvantPeriode.Autoscaling = true;
-			vtx_AvantPeriode.BoxDataType = eTextBoxDataType._1;
+			vtx_AvantPeriode.BoxDataType = eTextBoxDataType.Integer;
 			vtx_AvantPeriode.BoxText = "0";
 			vtx_AvantPeriode.BoxWidth = 37;
 			vtx_AvantPeriode.LabelFont = new Font("Microsoft Sans Serif", 8.25f);
@@ -194,7 +194,7 @@ namespace DirectPlanning.WinLayer
 			vtx_AvantPeriode.ToolTipLButton = "";
 			vtx_AvantPeriode.ToolTipRButton = "";
 			vtx_AvantPeriode.ToolTipRButton2 = "";
-			vtx_AvantPeriode.ZeroValue = eTextBoxZero._1;
+			vtx_AvantPeriode.ZeroValue = eTextBoxZero.ZeroYes;
 			cbo_Rest_Avant_Periode.BoxLeft = 0;
 			cbo_Rest_Avant_Periode.BoxWidth = 208;
 			cbo_Rest_Avant_Periode.DropDownHeight = 106;
@@ -202,7 +202,7 @@ namespace DirectPlanning.WinLayer
 			cbo_Rest_Avant_Periode.DropDownWidth = 106;
 			cbo_Rest_Avant_Periode.ImageList = null;
 			cbo_Rest_Avant_Periode.Item0ForeColor = Color.Blue;
-			cbo_Rest_Avant_Periode.ItemImageMethodSelection = eItemImageMethodSelection.Manual;
+			cbo_Rest_Avant_Periode.ItemImageMethodSelection = eItemImageMethodSelection.ItemData;
 			cbo_Rest_Avant_Periode.LabelFont = new Font("Microsoft Sans Serif", 8.25f);
 			cbo_Rest_Avant_Periode.Location = new Point(83, 59);
 			cbo_Rest_Avant_Periode.Name = "cbo_Rest_Avant_Periode";
@@ -273,7 +273,7 @@ namespace DirectPlanning.WinLayer
 			vsl_Selection_besoins.Location = new Point(0, 0);
 			vsl_Selection_besoins.Name = "vsl_Selection_besoins";
 			vsl_Selection_besoins.Size = new Size(320, 23);
-			vsl_Selection_besoins.Style = VSLine.VSLine_STYLE._1;
+			vsl_Selection_besoins.Style = VSLine.VSLine_STYLE.Color3D;
 			vsl_Selection_besoins.TabIndex = 1027;
 			vsl_Selection_besoins.TabStop = false;
 			vsl_Selection_besoins.Text = "Sélection des besoins à analyser xxx";
@@ -289,7 +289,7 @@ namespace DirectPlanning.WinLayer
 			Panel1.Size = new Size(321, 88);
 			Panel1.TabIndex = 5;
 			vtx_ApresPeriode.Autoscaling = true;
-			vtx_ApresPeriode.BoxDataType = eTextBoxDataType._1;
+			vtx_ApresPeriode.BoxDataType = eTextBoxDataType.Integer;
 			vtx_ApresPeriode.BoxText = "0";
 			vtx_ApresPeriode.BoxWidth = 37;
 			vtx_ApresPeriode.LabelFont = new Font("Microsoft Sans Serif", 8.25f);
@@ -305,14 +305,14 @@ namespace DirectPlanning.WinLayer
 			vtx_ApresPeriode.ToolTipLButton = "";
 			vtx_ApresPeriode.ToolTipRButton = "";
 			vtx_ApresPeriode.ToolTipRButton2 = "";
-			vtx_ApresPeriode.ZeroValue = eTextBoxZero._1;
+			vtx_ApresPeriode.ZeroValue = eTextBoxZero.ZeroYes;
 			Vsl_date_fin.Dock = DockStyle.Top;
 			Vsl_date_fin.Font = new Font("Microsoft Sans Serif", 8f);
 			Vsl_date_fin.ForeColor = Color.CornflowerBlue;
 			Vsl_date_fin.Location = new Point(0, 0);
 			Vsl_date_fin.Name = "Vsl_date_fin";
 			Vsl_date_fin.Size = new Size(321, 23);
-			Vsl_date_fin.Style = VSLine.VSLine_STYLE._1;
+			Vsl_date_fin.Style = VSLine.VSLine_STYLE.Color3D;
 			Vsl_date_fin.TabIndex = 1029;
 			Vsl_date_fin.TabStop = false;
 			Vsl_date_fin.Text = "Date de fin de la période de calcul xxx";
@@ -323,7 +323,7 @@ namespace DirectPlanning.WinLayer
 			cbo_Rest_Apres_Periode.DropDownWidth = 106;
 			cbo_Rest_Apres_Periode.ImageList = null;
 			cbo_Rest_Apres_Periode.Item0ForeColor = Color.Blue;
-			cbo_Rest_Apres_Periode.ItemImageMethodSelection = eItemImageMethodSelection.Manual;
+			cbo_Rest_Apres_Periode.ItemImageMethodSelection = eItemImageMethodSelection.ItemData;
 			cbo_Rest_Apres_Periode.LabelFont = new Font("Microsoft Sans Serif", 8.25f);
 			cbo_Rest_Apres_Periode.Location = new Point(86, 58);
 			cbo_Rest_Apres_Periode.Name = "cbo_Rest_Apres_Periode";
@@ -362,7 +362,7 @@ namespace DirectPlanning.WinLayer
 			cbo_IntervalTemps.DropDownWidth = 106;
 			cbo_IntervalTemps.ImageList = null;
 			cbo_IntervalTemps.Item0ForeColor = Color.Blue;
-			cbo_IntervalTemps.ItemImageMethodSelection = eItemImageMethodSelection.Manual;
+			cbo_IntervalTemps.ItemImageMethodSelection = eItemImageMethodSelection.ItemData;
 			cbo_IntervalTemps.LabelFont = new Font("Microsoft Sans Serif", 8.25f);
 			cbo_IntervalTemps.Location = new Point(173, 24);
 			cbo_IntervalTemps.Name = "cbo_IntervalTemps";
@@ -432,7 +432,7 @@ namespace DirectPlanning.WinLayer
 			vsl_options.Location = new Point(0, 0);
 			vsl_options.Name = "vsl_options";
 			vsl_options.Size = new Size(321, 23);
-			vsl_options.Style = VSLine.VSLine_STYLE._1;
+			vsl_options.Style = VSLine.VSLine_STYLE.Color3D;
 			vsl_options.TabIndex = 1028;
 			vsl_options.TabStop = false;
 			vsl_options.Text = "Options de fonctionnement xxx";

@@ -77,7 +77,7 @@ namespace DirectPlanning.WinLayer
 			this.cbo_Liste_Imports.DropDownWidth = 100;
 			this.cbo_Liste_Imports.ImageList = null;
 			this.cbo_Liste_Imports.Item0ForeColor = Drawing.Color.Blue;
-			this.cbo_Liste_Imports.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.ImageList;
+			this.cbo_Liste_Imports.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.ItemData;
 			this.cbo_Liste_Imports.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, Drawing.FontStyle.Regular, Drawing.GraphicsUnit.Point, Conversions.ToByte("0"));
 			this.cbo_Liste_Imports.LabelText = "Import du";
 			this.cbo_Liste_Imports.LbtnButtonVisible = true;

@@ -53,7 +53,7 @@ namespace DirectPlanning.WinLayer
             cbo_Liste_Imports.DropDownWidth = 500;
             cbo_Liste_Imports.ImageList = null;
             cbo_Liste_Imports.Item0ForeColor = global::System.Drawing.Color.Blue;
-            cbo_Liste_Imports.ItemImageMethodSelection = global::CalreVo.Controls.eItemImageMethodSelection.eImagesCollection;
+            cbo_Liste_Imports.ItemImageMethodSelection = global::CalreVo.Controls.eItemImageMethodSelection.ItemData;
             cbo_Liste_Imports.LabelFont = new global::System.Drawing.Font("Microsoft Sans Serif", 8.25f);
             cbo_Liste_Imports.LabelText = "Fichier d'import";
             cbo_Liste_Imports.Location = new global::System.Drawing.Point(12, 12);
@@ -293,14 +293,14 @@ namespace DirectPlanning.WinLayer
                 // typed as an integer and the only one that can be sorted.
                 if (global::System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(col.ColumnName, "#", global::System.Globalization.CompareOptions.IgnoreWidth | global::System.Globalization.CompareOptions.IgnoreKanaType | global::System.Globalization.CompareOptions.IgnoreCase) == 0)
                 {
-                    global::CalreVo.Controls.VSDataGridViewColumn colonne = dtgFichier.AddColumn(col.ColumnName, col.ColumnName, global::CalreVo.Controls.eTextBoxColumnType.eInEntier, global::CalreVo.Controls.eDataGridViewTypeSaisie.eAucun, 100, true, null, 0);
+                    global::CalreVo.Controls.VSDataGridViewColumn colonne = dtgFichier.AddColumn(col.ColumnName, col.ColumnName, global::CalreVo.Controls.eTextBoxColumnType.Integer, global::CalreVo.Controls.eDataGridViewTypeSaisie.Standard, 100, true, null, 0);
                     colonne.AutoSizeWidth = false;
                     colonne.FilterVisible = true;
                     colonne.SortMode = global::System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
                 }
                 else
                 {
-                    global::CalreVo.Controls.VSDataGridViewColumn colonne = dtgFichier.AddColumn(col.ColumnName, col.ColumnName, global::CalreVo.Controls.eTextBoxColumnType.eTexteNonSelectionnable, global::CalreVo.Controls.eDataGridViewTypeSaisie.eAucun, 100, true, null, 0);
+                    global::CalreVo.Controls.VSDataGridViewColumn colonne = dtgFichier.AddColumn(col.ColumnName, col.ColumnName, global::CalreVo.Controls.eTextBoxColumnType.String, global::CalreVo.Controls.eDataGridViewTypeSaisie.Standard, 100, true, null, 0);
                     colonne.AutoSizeWidth = false;
                     colonne.FilterVisible = true;
                     colonne.SortMode = global::System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;

@@ -55,7 +55,7 @@ public partial class frm_DetailJourFerie : global::System.Windows.Forms.Form
         cbo_Groupe.DropDownWidth = 250;
         cbo_Groupe.ImageList = null;
         cbo_Groupe.Item0ForeColor = global::System.Drawing.Color.Blue;
-        cbo_Groupe.ItemImageMethodSelection = global::CalreVo.Controls.eItemImageMethodSelection.None;
+        cbo_Groupe.ItemImageMethodSelection = global::CalreVo.Controls.eItemImageMethodSelection.Standard;
         cbo_Groupe.LabelFont = new global::System.Drawing.Font("Microsoft Sans Serif", 8.25f);
         cbo_Groupe.Location = new global::System.Drawing.Point(12, 90);
         cbo_Groupe.Name = "cbo_Groupe";

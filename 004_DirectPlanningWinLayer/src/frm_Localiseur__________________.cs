@@ -255,12 +255,12 @@ namespace DirectPlanning.WinLayer
                 case eSchemaStyleChampListe.LST_STYLE_MONETAIRE:
                 case eSchemaStyleChampListe.LST_STYLE_NOMBRE:
                     {
-                        return eTextBoxColumnType.kTypeRightAlignedNumeric;
+                        return eTextBoxColumnType.Integer;
                     }
 
                 case eSchemaStyleChampListe.LST_STYLE_DATE:
                     {
-                        return eTextBoxColumnType.kTypeCenteredNumeric;
+                        return eTextBoxColumnType.Integer;
                     }
 
                 case eSchemaStyleChampListe.LST_STYLE_HEURE:
@@ -275,12 +275,12 @@ namespace DirectPlanning.WinLayer
 
                 case eSchemaStyleChampListe.LST_STYLE_BOOLEEN:
                     {
-                        return eTextBoxColumnType.kTypeBoolean;
+                        return eTextBoxColumnType.Boolean;
                     }
 
                 case eSchemaStyleChampListe.LST_STYLE_PICKER:
                     {
-                        return eTextBoxColumnType.kTypePicker;
+                        return eTextBoxColumnType.String;
                     }
 
                 case eSchemaStyleChampListe.LST_STYLE_DATEHEURE:
@@ -290,12 +290,12 @@ namespace DirectPlanning.WinLayer
 
                 case eSchemaStyleChampListe.LST_STYLE_TACHEGPAO:
                     {
-                        return eTextBoxColumnType.kTypeCenteredNumeric;
+                        return eTextBoxColumnType.Integer;
                     }
 
                 default:
                     {
-                        return eTextBoxColumnType.kTypeNormal;
+                        return eTextBoxColumnType.String;
                     }
             }
         }
@@ -309,12 +309,12 @@ namespace DirectPlanning.WinLayer
                 case eSchemaStyleChampListe.LST_STYLE_MONETAIRE:
                 case eSchemaStyleChampListe.LST_STYLE_NOMBRE:
                     {
-                        return eFilterTextBoxColumnType.kTypeRightAlignedNumeric;
+                        return eFilterTextBoxColumnType.Integer;
                     }
 
                 case eSchemaStyleChampListe.LST_STYLE_DATE:
                     {
-                        return eFilterTextBoxColumnType.kTypeCenteredNumeric;
+                        return eFilterTextBoxColumnType.Integer;
                     }
 
                 case eSchemaStyleChampListe.LST_STYLE_HEURE:
@@ -329,7 +329,7 @@ namespace DirectPlanning.WinLayer
 
                 case eSchemaStyleChampListe.LST_STYLE_BOOLEEN:
                     {
-                        return eFilterTextBoxColumnType.kTypeBoolean;
+                        return eFilterTextBoxColumnType.Boolean;
                     }
 
                 case eSchemaStyleChampListe.LST_STYLE_PICKER:
@@ -349,12 +349,12 @@ namespace DirectPlanning.WinLayer
 
                 case eSchemaStyleChampListe.LST_STYLE_TACHEGPAO:
                     {
-                        return eFilterTextBoxColumnType.kTypeCenteredNumeric;
+                        return eFilterTextBoxColumnType.Integer;
                     }
 
                 default:
                     {
-                        return eFilterTextBoxColumnType.kTypeNormal;
+                        return eFilterTextBoxColumnType.String;
                     }
             }
         }

@@ -1538,18 +1538,18 @@ namespace DirectPlanning.WinLayer
             // Every grid-to-task id lookup reads this column index.
             this._idColIdentifiant = ((DataGridViewBand)column2).Index;
             (this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#3572", "Machine", new string[0]), "Machine", eTextBoxColumnType.String, this._dicLargeurCol["Machine"], true, (List<VSDataGridViewItemDataSource>)null)).SortMode = DataGridViewColumnSortMode.NotSortable;
-            VSDataGridViewColumn column3 = this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#3887", "Planifié", new string[0]), "Planifier", eTextBoxColumnType.Bool, eDataGridViewTypeSaisie.NOT_EDITABLE, this._dicLargeurCol["Planifier"], true, p_DataSourceBool, 0);
+            VSDataGridViewColumn column3 = this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#3887", "Planifié", new string[0]), "Planifier", eTextBoxColumnType.Boolean, eDataGridViewTypeSaisie.Standard, this._dicLargeurCol["Planifier"], true, p_DataSourceBool, 0);
             ((DataGridViewColumn)column3).SortMode = DataGridViewColumnSortMode.NotSortable;
             column3.ListeImage = this._ImageListe;
             column3.TextAlignment = StringAlignment.Center;
             (this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#1677", "Statut", new string[0]), "Statut", eTextBoxColumnType.String, this._dicLargeurCol["Statut"], true, (List<VSDataGridViewItemDataSource>)null)).SortMode = DataGridViewColumnSortMode.NotSortable;
-            VSDataGridViewColumn column4 = this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#3888", "Date début", new string[0]), "Date_Debut", eTextBoxColumnType.DateDmy, this._dicLargeurCol["Date_Debut"], true, (List<VSDataGridViewItemDataSource>)null);
+            VSDataGridViewColumn column4 = this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#3888", "Date début", new string[0]), "Date_Debut", eTextBoxColumnType.Date, this._dicLargeurCol["Date_Debut"], true, (List<VSDataGridViewItemDataSource>)null);
             ((DataGridViewColumn)column4).SortMode = DataGridViewColumnSortMode.NotSortable;
             // Four-digit years are cut to two and the short time is appended. Example:
             // "dd/MM/yyyy" and "HH:mm" give "dd/MM/yy HH:mm".
             column4.Format = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Replace("yyyy", "yy") + " " + CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
             this._colDateDebut = column4;
-            VSDataGridViewColumn column5 = this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#0645", "Fin", new string[0]), "Fin", eTextBoxColumnType.DateDmy, this._dicLargeurCol["Fin"], true, (List<VSDataGridViewItemDataSource>)null);
+            VSDataGridViewColumn column5 = this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#0645", "Fin", new string[0]), "Fin", eTextBoxColumnType.Date, this._dicLargeurCol["Fin"], true, (List<VSDataGridViewItemDataSource>)null);
             ((DataGridViewColumn)column5).SortMode = DataGridViewColumnSortMode.NotSortable;
             column5.Format = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Replace("yyyy", "yy") + " " + CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
             VSDataGridViewColumn column6 = this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#3889", "Vers", new string[0]), "Vers", eTextBoxColumnType.String, 100, true, (List<VSDataGridViewItemDataSource>)null);

@@ -25,7 +25,7 @@ namespace CalreVo.Controls
 
         public enum eTabState
         {
-            Default = 0,
+            Normal = 0,
             Information = 1,
             Warning = 2,
             Alert = 3

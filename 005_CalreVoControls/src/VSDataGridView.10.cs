@@ -452,12 +452,12 @@ namespace CalreVo.Controls
 
         public VSDataGridViewColumn AddColumnList(string p_strNom, string p_strChamp, eTextBoxColumnType p_eType, int p_intLargeur = 100, bool p_blnReadOnly = true, List<VSDataGridViewItemDataSource> p_List = null)
         {
-            return this.AddColumn(p_strNom, p_strChamp, p_eType, eDataGridViewTypeSaisie.Liste, p_intLargeur, p_blnReadOnly, p_List, 0);
+            return this.AddColumn(p_strNom, p_strChamp, p_eType, eDataGridViewTypeSaisie.ListeChoix, p_intLargeur, p_blnReadOnly, p_List, 0);
         }
 
         public VSDataGridViewColumn AddColumnList(string p_strNom, string p_strChamp, eTextBoxColumnType p_eType, int p_intLargeur = 100, bool p_blnReadOnly = true, List<VSDataGridViewItemDataSource> p_List = null, int p_numGroup = 0)
         {
-            return this.AddColumn(p_strNom, p_strChamp, p_eType, eDataGridViewTypeSaisie.Liste, p_intLargeur, p_blnReadOnly, p_List, p_numGroup);
+            return this.AddColumn(p_strNom, p_strChamp, p_eType, eDataGridViewTypeSaisie.ListeChoix, p_intLargeur, p_blnReadOnly, p_List, p_numGroup);
         }
 
         public VSDataGridViewColumn AddColumnComboBox(string p_strNom, string p_strChamp, eTextBoxColumnType p_eType, int p_intLargeur = 100, bool p_blnReadOnly = true, List<VSDataGridViewItemDataSource> p_List = null)
@@ -556,7 +556,7 @@ namespace CalreVo.Controls
                             case eDataGridViewTypeSaisie.ComboBox:
                                 NewCol = new VsDataGridViewComboBoxColumn();
                                 break;
-                            case eDataGridViewTypeSaisie.Liste:
+                            case eDataGridViewTypeSaisie.ListeChoix:
                                 NewCol = new VsDataGridViewListeColumn();
                                 break;
                             case eDataGridViewTypeSaisie.TreeView:

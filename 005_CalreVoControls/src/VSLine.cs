@@ -18,7 +18,7 @@ namespace CalreVo.Controls
 		private System.Windows.Forms.Orientation _Orientation;
 		private System.Drawing.Pen _Stylo = new System.Drawing.Pen(System.Drawing.Color.Black);
 		private int _Epaisseur = 1;
-		private VSLine_STYLE _Style = VSLine_STYLE.Gray3D;
+		private VSLine_STYLE _Style = VSLine_STYLE.VSLine_SUNKENHORIZ;
 		
 		#region "Constructeur"
 
@@ -114,7 +114,7 @@ namespace CalreVo.Controls
 		/// Modifie ou retourne le style de trait
 		/// </summary>
 		/// <value>Style du trait. Le style peut être la couleur du texte définie pour le composant VSLine ou bien une couleur 3D</value>
-		[System.ComponentModel.DefaultValue(typeof(CalreVo.Controls.VSLine.VSLine_STYLE), "Gray3D"),
+		[System.ComponentModel.DefaultValue(typeof(CalreVo.Controls.VSLine.VSLine_STYLE), "VSLine_SUNKENHORIZ"),
 		System.ComponentModel.Description("Style"),
 		System.ComponentModel.Category("Ligne")]
 		public CalreVo.Controls.VSLine.VSLine_STYLE Style
@@ -199,7 +199,7 @@ namespace CalreVo.Controls
 			this._Stylo.Width = this._Epaisseur;
 			// A 3D line is a white highlight drawn first, then a darker line offset by dc pixels
 			// over it.
-			if (this._Style == VSLine_STYLE.Gray3D | this._Style == VSLine_STYLE.Color3D) {
+			if (this._Style == VSLine_STYLE.VSLine_SUNKENHORIZ | this._Style == VSLine_STYLE.Color3D) {
 				this._Stylo.Color = System.Drawing.Color.White;
                 // The highlight offset is 1 pixel for widths below 3 and 2 pixels otherwise.
                 dc = (this._Epaisseur < 3 ? (short)1 : (short)2);
@@ -211,8 +211,8 @@ namespace CalreVo.Controls
 					p_pe.Graphics.DrawLine(this._Stylo, (this.Width / 2) + dc, 2, (this.Width/2)+dc, (h));
 				}
 
-				// Gray3D uses dark gray for the main line; Color3D uses the control ForeColor.
-				if (this._Style == VSLine_STYLE.Gray3D) {
+				// VSLine_SUNKENHORIZ uses dark gray for the main line; Color3D uses the control ForeColor.
+				if (this._Style == VSLine_STYLE.VSLine_SUNKENHORIZ) {
 					this._Stylo.Color = System.Drawing.Color.DarkGray;
 				} else {
 					this._Stylo.Color = this.ForeColor;
@@ -238,7 +238,7 @@ namespace CalreVo.Controls
 			/// <summary>
 			/// Full coloured line
 			/// </summary>
-			ColorFlat = 0,
+			SingleLine = 0,
 			/// <summary>
 			/// 3D Coloured line
 			/// </summary>
@@ -246,7 +246,7 @@ namespace CalreVo.Controls
 			/// <summary>
 			/// 3D Gray line
 			/// </summary>
-			Gray3D = 2
+			VSLine_SUNKENHORIZ = 2
 		}
 	}
 }

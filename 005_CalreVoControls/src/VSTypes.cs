@@ -88,7 +88,7 @@ namespace CalreVo.Controls
     public enum eDataGridViewTypeSaisie
     {
         Standard,
-        Liste,
+        ListeChoix,
         ComboBox,
         TreeView,
         Bascule,
@@ -121,9 +121,12 @@ namespace CalreVo.Controls
         Day
     }
 
+    // Standard : l'image d'un élément est celle de même index ; ItemData : l'image vient de la table
+    // index d'élément -> index d'image de la VSImageComboBox.
     public enum eItemImageMethodSelection
     {
-        Standard
+        Standard,
+        ItemData
     }
 
     public enum eArrondi

@@ -29,7 +29,7 @@ namespace DirectPlanning
 				// Vérrouiller le menu surcontexte
 				switch (gri_Calendrier.CurrentSelectionType)
 				{
-					case CalreVo.Controls.eDataGridViewTypeSelection.Cell:
+					case CalreVo.Controls.eDataGridViewTypeSelection.Cellule:
 
                         // The cell menu becomes editable if any selected cell's calendar has a
                         // yearly template for the current year.
@@ -45,7 +45,7 @@ namespace DirectPlanning
 
 						break;
 
-					case CalreVo.Controls.eDataGridViewTypeSelection.Column:
+					case CalreVo.Controls.eDataGridViewTypeSelection.Colonne:
 
 						sTagCalendrier nTagColumn;
 						foreach (int I in gri_Calendrier.CurrentSelectionColumns.Values)
@@ -81,12 +81,12 @@ namespace DirectPlanning
                     if (blnLectureSeule == false)
 					{
 						p_Menu.Items.Add("-");
-						if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Cell)
+						if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Cellule)
 						{
 							p_Menu.Items.Add(_oBag.Local.GetText(Asy.Id_Res, "_#3157", "Copier sélection", new string[] { }), null, new EventHandler(f_Menu_Copier_Cellules));
 						}
 
-						if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Cell)
+						if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Cellule)
 						{
 							// The "copy to machine" entry is shown only when every selected cell
 							// with a non-blank calendar code has the same code. The comparison
@@ -117,7 +117,7 @@ namespace DirectPlanning
 						}
 
 						// Paste entries appear only when the copied content is made of cells.
-						if (_oCtrlCalendriers.CurrentCopyType == CalreVo.Controls.eDataGridViewTypeSelection.Cell)
+						if (_oCtrlCalendriers.CurrentCopyType == CalreVo.Controls.eDataGridViewTypeSelection.Cellule)
 						{
 							p_Menu.Items.Add(_oBag.Local.GetText(Asy.Id_Res, "_#3159", "Coller sélection", new string[] { }), null, new EventHandler(f_Menu_Coller_Cellules));
 							p_Menu.Items.Add(_oBag.Local.GetText(Asy.Id_Res, "_#3160", "Coller sélection avec options ...", new string[] { }), null, new EventHandler(f_Menu_Coller_Cellules_Options));
@@ -163,7 +163,7 @@ namespace DirectPlanning
                 Formulaire_Suspendre(true);
 				switch (gri_Calendrier.CurrentSelectionType)
 				{
-					case CalreVo.Controls.eDataGridViewTypeSelection.Row:
+					case CalreVo.Controls.eDataGridViewTypeSelection.Ligne:
 
 						foreach (int I in gri_Calendrier.CurrentSelectionRows.Values)
 						{
@@ -186,7 +186,7 @@ namespace DirectPlanning
 
 						break;
 
-					case CalreVo.Controls.eDataGridViewTypeSelection.Cell:
+					case CalreVo.Controls.eDataGridViewTypeSelection.Cellule:
 
 						foreach (CalreVo.Controls.sDataGridViewCellCoordinate nDatas in gri_Calendrier.CurrentSelectionCells.Values)
 						{
@@ -245,7 +245,7 @@ namespace DirectPlanning
 
                 switch (_oCtrlCalendriers.CurrentCopyType)
 				{
-					case CalreVo.Controls.eDataGridViewTypeSelection.Cell:
+					case CalreVo.Controls.eDataGridViewTypeSelection.Cellule:
 
 						// A single copied week is applied to every selected cell. Several copied
 						// weeks are laid out from the anchor by their offsets instead.
@@ -269,7 +269,7 @@ namespace DirectPlanning
 			{
 				switch (gri_Calendrier.GetCopieEnCours.CopyType)
 				{
-					case CalreVo.Controls.eDataGridViewTypeSelection.Cell:
+					case CalreVo.Controls.eDataGridViewTypeSelection.Cellule:
 
 						// Permet de ne traiter que des cellules uniques
 						if (gri_Calendrier.GetCopieEnCours.Count > 1)
@@ -333,7 +333,7 @@ namespace DirectPlanning
 			{
 				switch (gri_Calendrier.GetCopieEnCours.CopyType)
 				{
-					case CalreVo.Controls.eDataGridViewTypeSelection.Cell:
+					case CalreVo.Controls.eDataGridViewTypeSelection.Cellule:
 						int intCopieOriginX = gri_Calendrier.GetCopieEnCours.OriginColumn;
 						int intCopieOriginY = gri_Calendrier.GetCopieEnCours.OriginRow;
 						int intCopieDecalX;
@@ -510,7 +510,7 @@ namespace DirectPlanning
                 // The column menu becomes editable as soon as one selected column has a yearly
                 // template for the current year. The loop stops at the first one found.
                 bool blnLectureSeule = true;
-                if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Column)
+                if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Colonne)
                 {
                     foreach (int I in gri_Calendrier.CurrentSelectionColumns.Values)
                     {
@@ -543,20 +543,20 @@ namespace DirectPlanning
 						// second one.
 						nSeparateur = p_Menu.Items.Add("-");
 						// Copying a calendar is offered only when exactly one column is selected.
-						if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Column && gri_Calendrier.CurrentSelectionColumns.Count == 1)
+						if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Colonne && gri_Calendrier.CurrentSelectionColumns.Count == 1)
 						{
 							p_Menu.Items.Add(_oBag.Local.GetText(Asy.Id_Res, "_#3163", "Copier le calendrier", new string[] { }), null, new EventHandler(f_Menu_Copier_Calendrier));
 							blnAjoutSeparateur = true;
 						}
 
-						if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Column && gri_Calendrier.CurrentSelectionColumns.Count == 1)
+						if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Colonne && gri_Calendrier.CurrentSelectionColumns.Count == 1)
 						{
 							p_Menu.Items.Add(_oBag.Local.GetText(Asy.Id_Res, "_#3164", "Copier calendrier vers machine ...", new string[] { }), null, new EventHandler(f_Menu_Coller_Calendrier_Machines));
 							blnAjoutSeparateur = true;
 						}
 					}
 
-					if (_oCtrlCalendriers.CurrentCopyType == CalreVo.Controls.eDataGridViewTypeSelection.Column)
+					if (_oCtrlCalendriers.CurrentCopyType == CalreVo.Controls.eDataGridViewTypeSelection.Colonne)
 					{
 						if (blnAjoutSeparateur == false && nSeparateur is null)
 						{
@@ -616,7 +616,7 @@ namespace DirectPlanning
 
 				switch (gri_Calendrier.CurrentSelectionType)
 				{
-					case CalreVo.Controls.eDataGridViewTypeSelection.Column:
+					case CalreVo.Controls.eDataGridViewTypeSelection.Colonne:
 
 						// Deleting from several columns asks for one global confirmation. A Yes
 						// turns off the per-column prompts below. A No resumes the form and
@@ -725,9 +725,9 @@ namespace DirectPlanning
 
 				switch (gri_Calendrier.CurrentSelectionType)
 				{
-					case CalreVo.Controls.eDataGridViewTypeSelection.Column:
+					case CalreVo.Controls.eDataGridViewTypeSelection.Colonne:
 
-						if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Column)
+						if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Colonne)
 						{
 							foreach (int I in gri_Calendrier.CurrentSelectionColumns.Values)
 							{
@@ -744,9 +744,9 @@ namespace DirectPlanning
 
 
 						break;
-					case CalreVo.Controls.eDataGridViewTypeSelection.Row:
+					case CalreVo.Controls.eDataGridViewTypeSelection.Ligne:
 
-						if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Row)
+						if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Ligne)
 						{
 							// Rows are copied only if the controller accepts a new date copy. The
 							// same rule applies to weeks below.
@@ -763,13 +763,13 @@ namespace DirectPlanning
 
 						break;
 
-					case CalreVo.Controls.eDataGridViewTypeSelection.Cell:
+					case CalreVo.Controls.eDataGridViewTypeSelection.Cellule:
 
 						sCopieSemaine nCopieSem;
 						nCopieSem = default;
 						new claAppGestionSemaine(_oBag, _oPlanning) { Lecture_Seule = true };
 
-						if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Cell)
+						if (gri_Calendrier.CurrentSelectionType == CalreVo.Controls.eDataGridViewTypeSelection.Cellule)
 						{
 							if (_oCtrlCalendriers.Debute_Semaines() == true)
 							{
@@ -829,19 +829,19 @@ namespace DirectPlanning
 				// and row pastes exclude public holidays.
 				switch (_oCtrlCalendriers.CurrentCopyType)
 				{
-					case CalreVo.Controls.eDataGridViewTypeSelection.Cell:
+					case CalreVo.Controls.eDataGridViewTypeSelection.Cellule:
 
 						nOptions.blnJoursFeries = false;
 						f_Coller_Cellules(nOptions);
 						break;
 
-					case CalreVo.Controls.eDataGridViewTypeSelection.Row:
+					case CalreVo.Controls.eDataGridViewTypeSelection.Ligne:
 
 						nOptions.blnJoursFeries = false;
 						f_Coller_Lignes(nOptions);
 						break;
 
-					case CalreVo.Controls.eDataGridViewTypeSelection.Column:
+					case CalreVo.Controls.eDataGridViewTypeSelection.Colonne:
 
 						f_Coller_Calendrier(nOptions);
 						break;

@@ -79,19 +79,19 @@ namespace ObvaLio.WinLayer
 
             // Hidden, but the menu actions read the alert id from this cell, so it must stay at
             // index 0.
-            VSDataGridViewColumn oCol = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3929", "N° alerte"), this._oPlanning.dsTache.TACHE_ALERTES.ID_ALERTEColumn.ColumnName, eTextBoxColumnType.eTexteColNumeric, 0, true);
+            VSDataGridViewColumn oCol = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3929", "N° alerte"), this._oPlanning.dsTache.TACHE_ALERTES.ID_ALERTEColumn.ColumnName, eTextBoxColumnType.Integer, 0, true);
             oCol.Visible = false;
             oCol.SortMode = DataGridViewColumnSortMode.NotSortable;
 
             // Index 1 is read by the menu actions as the key passed to Charger and is the default
             // sort column in Formulaire_Charger.
-            VSDataGridViewColumn oCol2 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0895", "N° tâche"), this._oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, eTextBoxColumnType.eTexteColNumeric, 50, true);
+            VSDataGridViewColumn oCol2 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0895", "N° tâche"), this._oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, eTextBoxColumnType.Integer, 50, true);
             oCol2.Visible = true;
             oCol2.SortMode = DataGridViewColumnSortMode.Automatic;
 
             // Bound to ID_TACHE but shows the task label reached through the TACHE_TACHE_ALERTES
             // relation; the date and flag columns below use the same pattern.
-            VSDataGridViewColumn oCol3 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3930", "Libellé tâche"), this._oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, eTextBoxColumnType.eTexteColSimple, 150, true);
+            VSDataGridViewColumn oCol3 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3930", "Libellé tâche"), this._oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, eTextBoxColumnType.String, 150, true);
             oCol3.Visible = true;
             oCol3.SortMode = DataGridViewColumnSortMode.NotSortable;
             oCol3.ColumnRelationName = this._oPlanning.dsTache.TACHE.LIB_TACHEColumn.ColumnName;
@@ -99,13 +99,13 @@ namespace ObvaLio.WinLayer
             oCol3.Autosize = true;
             oCol3.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 
-            VSDataGridViewColumn oCol4 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3931", "Numéro d'alerte"), this._oPlanning.dsTache.TACHE_ALERTES.NUM_ALERTEColumn.ColumnName, eTextBoxColumnType.eTexteColNumeric, 100, true);
+            VSDataGridViewColumn oCol4 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3931", "Numéro d'alerte"), this._oPlanning.dsTache.TACHE_ALERTES.NUM_ALERTEColumn.ColumnName, eTextBoxColumnType.Integer, 100, true);
             oCol4.Visible = false;
             oCol4.SortMode = DataGridViewColumnSortMode.Automatic;
 
             // Bound to "Temp" only to get a cell; its displayed text is computed per row in
             // gri_Liste_CellFormating from columns 3 and 5.
-            VSDataGridViewColumn oCol5 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3932", "Libellé alerte"), "Temp", eTextBoxColumnType.eTexteColSimple, 100, true);
+            VSDataGridViewColumn oCol5 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3932", "Libellé alerte"), "Temp", eTextBoxColumnType.String, 100, true);
             oCol5.Visible = true;
             oCol5.SortMode = DataGridViewColumnSortMode.Automatic;
             oCol5.Autosize = true;
@@ -114,38 +114,38 @@ namespace ObvaLio.WinLayer
             // order changes.
             oCol5.SortedLinkColumn = 3;
 
-            VSDataGridViewColumn oCol6 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3933", "Reference alerte"), this._oPlanning.dsTache.TACHE_ALERTES.ID_REFERENCEColumn.ColumnName, eTextBoxColumnType.eTexteColSimple, 100, true);
+            VSDataGridViewColumn oCol6 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3933", "Reference alerte"), this._oPlanning.dsTache.TACHE_ALERTES.ID_REFERENCEColumn.ColumnName, eTextBoxColumnType.String, 100, true);
             oCol6.Visible = false;
 
-            VSDataGridViewColumn oCol7 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3934", "Début de tâche"), this._oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, eTextBoxColumnType.eTexteColDate, 150, true);
+            VSDataGridViewColumn oCol7 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3934", "Début de tâche"), this._oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, eTextBoxColumnType.Date, 150, true);
             oCol7.Visible = true;
             oCol7.SortMode = DataGridViewColumnSortMode.NotSortable;
             oCol7.ColumnRelationName = this._oPlanning.dsTache.TACHE.DATE_DEBUT_TACHEColumn.ColumnName;
             oCol7.RelationName = "TACHE_TACHE_ALERTES";
 
-            VSDataGridViewColumn oCol8 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3935", "Fin de tâche"), this._oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, eTextBoxColumnType.eTexteColDate, 150, true);
+            VSDataGridViewColumn oCol8 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3935", "Fin de tâche"), this._oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, eTextBoxColumnType.Date, 150, true);
             oCol8.Visible = true;
             oCol8.SortMode = DataGridViewColumnSortMode.NotSortable;
             oCol8.ColumnRelationName = this._oPlanning.dsTache.TACHE.DATE_FIN_TACHEColumn.ColumnName;
             oCol8.RelationName = "TACHE_TACHE_ALERTES";
 
-            VSDataGridViewColumn oCol9 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3936", "Commencer"), this._oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, eTextBoxColumnType.eTexteColOnOff, 150, true);
+            VSDataGridViewColumn oCol9 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3936", "Commencer"), this._oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, eTextBoxColumnType.Boolean, 150, true);
             oCol9.Visible = true;
             oCol9.SortMode = DataGridViewColumnSortMode.NotSortable;
             oCol9.ColumnRelationName = this._oPlanning.dsTache.TACHE.FLAG_TACHE_COMMENCEEColumn.ColumnName;
             oCol9.RelationName = "TACHE_TACHE_ALERTES";
 
-            VSDataGridViewColumn oCol10 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#1058", "Terminer"), this._oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, eTextBoxColumnType.eTexteColOnOff, 150, true);
+            VSDataGridViewColumn oCol10 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#1058", "Terminer"), this._oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, eTextBoxColumnType.Boolean, 150, true);
             oCol10.Visible = true;
             oCol10.SortMode = DataGridViewColumnSortMode.NotSortable;
             oCol10.ColumnRelationName = this._oPlanning.dsTache.TACHE.FLAG_TACHE_TERMINEEColumn.ColumnName;
             oCol10.RelationName = "TACHE_TACHE_ALERTES";
 
-            VSDataGridViewColumn oCol11 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3937", "Acqu."), this._oPlanning.dsTache.TACHE_ALERTES.FLAG_ALERTE_ACQUITTEEColumn.ColumnName, eTextBoxColumnType.eTexteColOnOff, 50, true);
+            VSDataGridViewColumn oCol11 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3937", "Acqu."), this._oPlanning.dsTache.TACHE_ALERTES.FLAG_ALERTE_ACQUITTEEColumn.ColumnName, eTextBoxColumnType.Boolean, 50, true);
             oCol11.Visible = true;
             oCol11.TextAlignment = StringAlignment.Center;
 
-            VSDataGridViewColumn oCol12 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3938", "Acqu. Perm."), this._oPlanning.dsTache.TACHE_ALERTES.FLAG_ALERTE_ACQUITTEE_PERMANENTColumn.ColumnName, eTextBoxColumnType.eTexteColOnOff, 70, true);
+            VSDataGridViewColumn oCol12 = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3938", "Acqu. Perm."), this._oPlanning.dsTache.TACHE_ALERTES.FLAG_ALERTE_ACQUITTEE_PERMANENTColumn.ColumnName, eTextBoxColumnType.Boolean, 70, true);
             oCol12.Visible = true;
             oCol12.TextAlignment = StringAlignment.Center;
 
