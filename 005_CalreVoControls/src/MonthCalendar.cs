@@ -86,12 +86,16 @@ namespace Calrevo.Controls
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            HitTestInfo hit = HitTest(e.Location);
-            if (hit.HitArea != HitArea.Date)
-                return;
-            if (e.Clicks > 1)
+            if (e.Clicks > 1 && HitTest(e.Location).HitArea == HitArea.Date)
                 DblClicked?.Invoke(this, EventArgs.Empty);
-            else
+        }
+
+        // Le clic est signalé au relâchement, une fois la sélection du calendrier mise à jour.
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            HitTestInfo hit = HitTest(e.Location);
+            if (e.Clicks == 1 && hit.HitArea == HitArea.Date)
                 DateClicked?.Invoke(this, new DateEventArgs(hit.Time));
         }
 
