@@ -106,6 +106,41 @@ namespace Tests.Controls
             }
         }
 
+        [Fact]
+        public void OpenXml_export_of_the_legacy_grid_reads_back_with_ClosedXML()
+        {
+            ControlTestHelper.FrenchCulture();
+            string file = Path.Combine(Path.GetTempPath(), "vsdatagrid_export_" + Guid.NewGuid().ToString("N") + ".xlsx");
+            DataTable table = Taches();
+            try
+            {
+                using (var form = new Form { Size = new Size(500, 300), ShowInTaskbar = false })
+                using (var grid = new VSDataGrid { Size = new Size(400, 150) })
+                {
+                    var style = new DataGridTableStyle { MappingName = table.TableName };
+                    var tache = new VSDataGridTextBoxColumn(0) { HeaderText = "Tâche", MappingName = "COD_TACHE", ColumnType = eTextBoxColumnType.String };
+                    var qte = new VSDataGridTextBoxColumn(1) { HeaderText = "Quantité", MappingName = "QTE", ColumnType = eTextBoxColumnType.Integer };
+                    style.GridColumnStyles.AddRange(new DataGridColumnStyle[] { tache, qte });
+                    grid.TableStyles.Add(style);
+                    form.Controls.Add(grid);
+                    grid.DataSource = table;
+                    form.Show();
+                    Assert.True(grid.ExportOpenXML(file));
+                }
+                using (var book = new XLWorkbook(file))
+                {
+                    IXLCell header = FirstCell(book.Worksheet("Export"), "Quantité");
+                    Assert.NotNull(header);
+                    Assert.Equal(5, header.CellBelow().CellBelow().GetValue<int>());
+                    Assert.Equal("Peinture", header.CellBelow().CellBelow().CellBelow().CellLeft().GetString());
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
         private static IXLCell FirstCell(IXLWorksheet p_Sheet, string p_Text)
         {
             foreach (IXLCell cell in p_Sheet.CellsUsed())
