@@ -55,7 +55,19 @@ namespace Calrevo.Controls
 
         public new ObservableCollection<DateTime> BoldedDates { get; }
 
-        public CultureInfo Culture { get; set; }
+        private CultureInfo _Culture;
+
+        /// <summary>Culture du calendrier : elle donne le premier jour de la semaine.</summary>
+        public CultureInfo Culture
+        {
+            get { return _Culture; }
+            set
+            {
+                _Culture = value;
+                if (value != null)
+                    FirstDayOfWeek = (Day)(((int)value.DateTimeFormat.FirstDayOfWeek + 6) % 7);
+            }
+        }
 
         public Calendar CultureCalendar { get; set; }
 

@@ -6,31 +6,28 @@ namespace CalreVo.Controls
 {
     /// <summary>
     /// Gestionnaire de couleurs des boutons dessinés dans les boîtes (texte, date, liste, case à cocher) :
-    /// fond de surbrillance d'un bouton enfoncé ou survolé, image grisée d'un bouton désactivé.
+    /// fond de surbrillance d'un bouton enfoncé, image grisée d'un bouton désactivé.
     /// </summary>
     public class VSColorManager : IDisposable
     {
         public enum HighlightMode
         {
-            Hot,
             Pushed
         }
 
-        private SolidBrush _HotBrush;
         private SolidBrush _PushedBrush;
         private Pen _BorderPen;
 
         public VSColorManager()
         {
-            _HotBrush = new SolidBrush(Color.FromArgb(80, SystemColors.Highlight));
             _PushedBrush = new SolidBrush(Color.FromArgb(140, SystemColors.Highlight));
             _BorderPen = new Pen(SystemColors.Highlight, 1.0f);
         }
 
-        /// <summary>Dessine le fond et le cadre d'un bouton en surbrillance (enfoncé ou survolé).</summary>
+        /// <summary>Dessine le fond et le cadre d'un bouton en surbrillance.</summary>
         public void DrawButtonHighlight(Graphics g, Rectangle p_Bounds, bool p_Focused, HighlightMode p_Mode)
         {
-            g.FillRectangle(p_Mode == HighlightMode.Pushed ? _PushedBrush : _HotBrush, p_Bounds);
+            g.FillRectangle(_PushedBrush, p_Bounds);
             if (p_Focused)
                 ControlPaint.DrawFocusRectangle(g, p_Bounds);
             else
@@ -48,10 +45,8 @@ namespace CalreVo.Controls
 
         public void Dispose()
         {
-            _HotBrush?.Dispose();
             _PushedBrush?.Dispose();
             _BorderPen?.Dispose();
-            _HotBrush = null;
             _PushedBrush = null;
             _BorderPen = null;
         }
