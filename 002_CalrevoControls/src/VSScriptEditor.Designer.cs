@@ -110,6 +110,7 @@ namespace Calrevo.Controls
 			this.txt_Editor.DragDrop += new System.Windows.Forms.DragEventHandler(this.txt_Editor_DragDrop);
 			this.txt_Editor.DragEnter += new System.Windows.Forms.DragEventHandler(this.txt_Editor_DragEnter);
 			this.txt_Editor.DragOver += new System.Windows.Forms.DragEventHandler(this.txt_Editor_DragOver);
+			this.txt_Editor.TextChangedDelayed += new System.EventHandler<FastColoredTextBoxNS.TextChangedEventArgs>(this.txt_Editor_TextChangedDelayed);
 			// 
 			// txt_Result
 			// 

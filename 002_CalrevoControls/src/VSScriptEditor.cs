@@ -362,7 +362,7 @@ namespace Calrevo.Controls
 
 		private void f_BuildExplorer_Library()
 		{
-			foreach (var _obj in _Library.Objects.Where(a => a.Element == eVSScriptElement.Class && a.Visible))
+			foreach (var _obj in _Library.Objects.Where(a => a.Element == eVSScriptElement.VSTYPE_DONNEE && a.Visible))
 				f_BuildExplorer_Object(_Node_Racine_Objects, _obj, string.Empty);
 
 			foreach (var _var in _Library.Variables)
@@ -400,7 +400,7 @@ namespace Calrevo.Controls
 				if (!string.IsNullOrWhiteSpace(p_Item.Description))
 					_Node.ToolTipText = _oLocal.GetText(0, p_Item.Code_Localisation, p_Item.Description);
 			}
-			else if (p_Item.Element == eVSScriptElement.Class)
+			else if (p_Item.Element == eVSScriptElement.VSTYPE_DONNEE)
 			{
 				_cle = _strValue;
 				_Node = f_AddExplorerObject(_cle, _strValue, "db", p_Node_Parent, true);
@@ -410,7 +410,7 @@ namespace Calrevo.Controls
 				if (!string.IsNullOrWhiteSpace(p_Item.Description))
 					_Node.ToolTipText = _oLocal.GetText(0, p_Item.Code_Localisation, p_Item.Description);
 			}
-			else if (p_Item.Element == eVSScriptElement.Function)
+			else if (p_Item.Element == eVSScriptElement.USED_IN)
 			{
 				_cle = _strValue;
 				_Node = f_AddExplorerObject(_cle, _strValue, "fonction", p_Node_Parent, true);

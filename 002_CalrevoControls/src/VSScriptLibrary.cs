@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using VSKernel10;
 
 namespace Calrevo.Controls
 {
@@ -183,7 +182,7 @@ namespace Calrevo.Controls
             // are read as global variables and functions instead.
             switch (w_attr.Element)
             {
-                case eVSScriptElement.Class:
+                case eVSScriptElement.VSTYPE_DONNEE:
 
                     if (w_classAttr != null)
                     {
@@ -194,7 +193,7 @@ namespace Calrevo.Controls
                         w_object = new VSScriptObject(p_type_asy.Name);
                     }
 
-                    w_object.Element = eVSScriptElement.Class;
+                    w_object.Element = eVSScriptElement.VSTYPE_DONNEE;
 
                     w_object.Visible = w_attr.Visible;
 
@@ -415,7 +414,7 @@ namespace Calrevo.Controls
 
             switch (w_attr.Element)
             {
-                case eVSScriptElement.Property:
+                case eVSScriptElement.ePropertyLib:
 
                     w_object = new VSScriptObject(p_prop.Name);
                     w_object.Element = w_attr.Element;
@@ -434,7 +433,7 @@ namespace Calrevo.Controls
 
                     break;
 
-                case eVSScriptElement.Function:
+                case eVSScriptElement.USED_IN:
 
                     w_object = new VSScriptObject(p_prop.Name);
                     w_object.Element = w_attr.Element;
@@ -453,7 +452,7 @@ namespace Calrevo.Controls
 
                     break;
 
-                case eVSScriptElement.SubClass:
+                case eVSScriptElement.eMethod:
 
                     w_object = new VSScriptObject(p_prop.Name);
                     w_object.Element = w_attr.Element;
@@ -624,7 +623,7 @@ namespace Calrevo.Controls
             switch (w_attr.Element)
             {
                 // The sub-class is the method's return type name, resolved later by f_ExpandNode.
-                case eVSScriptElement.SubClass:
+                case eVSScriptElement.eMethod:
 
                     w_object = new VSScriptObject(p_Meth.Name);
                     w_object.Element = w_attr.Element;
@@ -643,7 +642,7 @@ namespace Calrevo.Controls
 
                     break;
 
-                case eVSScriptElement.Function:
+                case eVSScriptElement.USED_IN:
 
                     w_object = new VSScriptObject(p_Meth.Name);
                     w_object.Element = w_attr.Element;
@@ -844,7 +843,7 @@ namespace Calrevo.Controls
 
         private void f_ExpandLibrary()
         {
-            foreach (VSScriptObject w_class in _Objects.Where(a => a.Element == eVSScriptElement.Class))
+            foreach (VSScriptObject w_class in _Objects.Where(a => a.Element == eVSScriptElement.VSTYPE_DONNEE))
             {
                 f_ExpandClass(w_class);
             }
@@ -862,7 +861,7 @@ namespace Calrevo.Controls
 
         private void f_ExpandNode(List<VSScriptObject> p_list_items)
         {
-            foreach (VSScriptObject w_item in p_list_items.Where(a => a.Element == eVSScriptElement.SubClass))
+            foreach (VSScriptObject w_item in p_list_items.Where(a => a.Element == eVSScriptElement.eMethod))
             {
                 // Sub-classes are resolved by name against all loaded classes; the first match
                 // wins and unknown names are left unexpanded.
@@ -927,7 +926,7 @@ namespace Calrevo.Controls
         public VSScriptObject(String p_name)
         {
             Name = p_name;
-            Element = eVSScriptElement.Property;
+            Element = eVSScriptElement.ePropertyLib;
 
             Visible = true;
             Order = 0;

@@ -6,7 +6,7 @@ namespace Interfaces
     /// Wraps one resource need of a task for macros; every property falls back to a default when
     /// the need is null or not loaded.
     /// </summary>
-    [VSScriptAttr(eVSScriptElement.Class, 0, false)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, 0, false)]
     public class Besoin : IDirectPlanningObjects
     {
         private DirectPlanning.claAppGestionTacheBesoins _oBesoin;
@@ -16,7 +16,7 @@ namespace Interfaces
             _oBesoin = p_Besoin;
         }
 
-        [VSScriptAttr(eVSScriptElement.Property, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptArrayAttr(0)]
         [VSScriptVisuSimpleAttr(true)]
         [VSScriptLocalisationAttr("_#0195", "Détermine si les données de du besoin sont valides")]
@@ -33,7 +33,7 @@ namespace Interfaces
             }
         }
 
-        [VSScriptAttr(eVSScriptElement.Property, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptVisuSimpleAttr(true)]
         [VSScriptLocalisationAttr("_#0000", "Identifiant du besoin")]
         public int Numero
@@ -46,7 +46,7 @@ namespace Interfaces
             }
         }
 
-        [VSScriptAttr(eVSScriptElement.Property, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptVisuSimpleAttr(true)]
         [VSScriptLocalisationAttr("_#0000", "Libellé du besoin")]
         public string Libelle
@@ -61,7 +61,7 @@ namespace Interfaces
             }
         }
 
-        [VSScriptAttr(eVSScriptElement.Property, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptVisuSimpleAttr(true)]
         [VSScriptLocalisationAttr("_#0000", "Quantité de besoin pour cette tâche")]
         public double Quantite

@@ -6,7 +6,7 @@ namespace Interfaces
     /// <summary>
     /// Représente un élement technique
     /// </summary>
-    [VSScriptAttr(eVSScriptElement.Class, 0, false)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, 0, false)]
     public class Element_Technique : IDirectPlanningObjects
     {
         /// <summary>
@@ -39,7 +39,7 @@ namespace Interfaces
         /// <summary>
         /// Détermine si les données sont valides
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 0, false)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, false)]
         public bool EstValide
         {
             get
@@ -57,7 +57,7 @@ namespace Interfaces
         /// <summary>
         /// Récupère le code de l'élément technique
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0001", "Code de l'élément technique")]
         public string Code
         {
@@ -75,8 +75,8 @@ namespace Interfaces
         /// <summary>
         /// Récupère le libellé de l'élément
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 3, true)]
-        [VSScriptAttr(eVSScriptElement.Property, 4, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 3, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 4, true)]
         [VSScriptLocalisationAttr("_#0002", "Libellé de l'élément technique")]
         public string Libelle
         {
@@ -94,8 +94,8 @@ namespace Interfaces
         /// <summary>
         /// Récupère la couleur de l'élément technique
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 3, true)]
-        [VSScriptAttr(eVSScriptElement.Property, 4, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 3, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 4, true)]
         [VSScriptLocalisationAttr("_#0000", "Couleur de l'élément technique")]
         public Color Couleur
         {

@@ -6,10 +6,10 @@ namespace Interfaces
     /// <summary>
     /// Représente une entité
     /// </summary>
-    [VSScriptAttr(eVSScriptElement.Class, 0, false)]
-    [VSScriptAttr(eVSScriptElement.Class, 23, true)]
-    [VSScriptAttr(eVSScriptElement.Class, 24, true)]
-    [VSScriptAttr(eVSScriptElement.Class, 26, true)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, 0, false)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, 23, true)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, 24, true)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, 26, true)]
     public class Entite : IDirectPlanningObjects
     {
         /// <summary>
@@ -54,7 +54,7 @@ namespace Interfaces
         /// <summary>
         /// Détermine si les données de l'entité existente sont valides
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptArrayAttr(0)]
         [VSScriptLocalisationAttr("_#0191", "Détermine si les données de l'entité sont valides")]
         public bool EstValide
@@ -71,7 +71,7 @@ namespace Interfaces
         /// <summary>
         /// Récupère le code de l'entité
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0004", "Code de l'entité")]
         public string Code
         {
@@ -87,11 +87,11 @@ namespace Interfaces
         /// <summary>
         /// Récupère le libellé de l'entité
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 3, true)]
-        [VSScriptAttr(eVSScriptElement.Property, 4, true)]
-        [VSScriptAttr(eVSScriptElement.Property, 23, true)]
-        [VSScriptAttr(eVSScriptElement.Property, 24, true)]
-        [VSScriptAttr(eVSScriptElement.Property, 26, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 3, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 4, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 23, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 24, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 26, true)]
         [VSScriptLocalisationAttr("_#0005", "Libellé de l'entité")]
         public string Libelle
         {
@@ -106,8 +106,8 @@ namespace Interfaces
         /// <summary>
         /// Récupère la couleur de l'entité
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 3, true)]
-        [VSScriptAttr(eVSScriptElement.Property, 4, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 3, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 4, true)]
         [VSScriptLocalisationAttr("_#0006", "Couleur de l'entité")]
         public Color Couleur
         {
@@ -129,7 +129,7 @@ namespace Interfaces
         /// <summary>
         /// Récupère la zone parametrable demandée pour l'entité propriétaire ou celle par défaut si invalide
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 0, false)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, false)]
         [VSScriptLocalisationAttr("_#0007", "Valeur de la zone configurable N°X de l'entité")]
         public object Zone_Configurable(int p_intNumero)
         {
@@ -150,7 +150,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N°1 de l'entité
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0008", "Valeur de la zone configurable N°1 de l'entité")]
         public object Zone_Configurable_1
         {
@@ -165,7 +165,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N°2 de l'entité
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0009", "Valeur de la zone configurable N°2 de l'entité")]
         public object Zone_Configurable_2
         {
@@ -177,7 +177,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N°3 de l'entité
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0010", "Valeur de la zone configurable N°3 de l'entité")]
         public object Zone_Configurable_3
         {
@@ -189,7 +189,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N°4 de l'entité
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0011", "Valeur de la zone configurable N°4 de l'entité")]
         public object Zone_Configurable_4
         {
@@ -201,7 +201,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N°5 de l'entité
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0012", "Valeur de la zone configurable N°5 de l'entité")]
         public object Zone_Configurable_5
         {
@@ -213,7 +213,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N°6 de l'entité
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0013", "Valeur de la zone configurable N°6 de l'entité")]
         public object Zone_Configurable_6
         {
@@ -225,7 +225,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N°7 de l'entité
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0014", "Valeur de la zone configurable N°7 de l'entité")]
         public object Zone_Configurable_7
         {
@@ -237,7 +237,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N°8 de l'entité
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0015", "Valeur de la zone configurable N°8 de l'entité")]
         public object Zone_Configurable_8
         {
@@ -249,7 +249,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N°9 de l'entité
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0016", "Valeur de la zone configurable N°9 de l'entité")]
         public object Zone_Configurable_9
         {
@@ -261,7 +261,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N°10 de l'entité
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0017", "Valeur de la zone configurable N°10 de l'entité")]
         public object Zone_Configurable_10
         {
@@ -274,9 +274,9 @@ namespace Interfaces
         /// <summary>
         /// Récupère l'entité liée 
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 23, true)]
-        [VSScriptAttr(eVSScriptElement.Property, 24, true)]
-        [VSScriptAttr(eVSScriptElement.Property, 26, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 23, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 24, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 26, true)]
         [VSScriptVisuSimpleAttr(true)]
         [VSScriptArrayAttr(0)]
         [VSScriptLocalisationAttr("_#0018", "Accès à l'entité liée X")]

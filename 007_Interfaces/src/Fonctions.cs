@@ -9,7 +9,7 @@ namespace Interfaces
     /// static and must not throw back into a script: invalid objects and failed lookups give a
     /// fixed fallback value instead.
     /// </summary>
-    [VSScriptAttr(eVSScriptElement.CLASS, 0, true)]
+    [VSScriptAttr(eVSScriptElement.VSGlobalObjetClass, 0, true)]
     public class Fonctions
     {
         #region Script

@@ -7,7 +7,7 @@ namespace Interfaces
     /// <summary>
     /// Objet permettant gèrer un information process dans DirectPlanning
     /// </summary>
-    [VSScriptAttr(eVSScriptElement.vseClass)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE)]
     public class Information_Process : IDirectPlanningObjects
     {
         #region Attributs Privés
@@ -55,7 +55,7 @@ namespace Interfaces
         /// <summary>
         /// Propriété permettant de savoir si l'information process est valide
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptArrayAttr(eVSScriptSerializable.vssAll)]
         [VSScriptLocalisationAttr("_#0190", "Détermine si les données de l'information process sont valides")]
         public bool EstValide
@@ -75,7 +75,7 @@ namespace Interfaces
         /// <summary>
         /// Numéro de l'information process
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib)]
         [VSScriptLocalisationAttr("_#0031", "Numéro de l'information process")]
         public int Numero
         {
@@ -96,7 +96,7 @@ namespace Interfaces
         /// <summary>
         /// Tâche de l'information process
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib)]
         [VSScriptLocalisationAttr("_#0032", "Identifiant de la tâche associée")]
         public long Tache
         {
@@ -118,7 +118,7 @@ namespace Interfaces
         /// </summary>
         /// <param name="p_intNumero">Numéro de la zone configurable</param>
         /// <returns>Valeur de la zone configurable</returns>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib)]
         [VSScriptLocalisationAttr("_#0019", "Valeur de la zone configurable N° X de l'information process")]
         public Object Zone_Configurable(int p_intNumero)
         {
@@ -140,7 +140,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 1
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0020", "Valeur de la zone configurable N°1 de l'information process")]
         public Object Zone_Configurable_1
         {
@@ -154,7 +154,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 2
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0021", "Valeur de la zone configurable N°2 de l'information process")]
         public Object Zone_Configurable_2
         {
@@ -166,7 +166,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 3
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0022", "Valeur de la zone configurable N°3 de l'information process")]
         public Object Zone_Configurable_3
         {
@@ -178,7 +178,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 4
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0023", "Valeur de la zone configurable N°4 de l'information process")]
         public Object Zone_Configurable_4
         {
@@ -190,7 +190,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 5
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0024", "Valeur de la zone configurable N°5 de l'information process")]
         public Object Zone_Configurable_5
         {
@@ -202,7 +202,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 6
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0025", "Valeur de la zone configurable N°6 de l'information process")]
         public Object Zone_Configurable_6
         {
@@ -214,7 +214,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 7
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0026", "Valeur de la zone configurable N°7 de l'information process")]
         public Object Zone_Configurable_7
         {
@@ -226,7 +226,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 8
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0027", "Valeur de la zone configurable N°8 de l'information process")]
         public Object Zone_Configurable_8
         {
@@ -238,7 +238,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 9
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0028", "Valeur de la zone configurable N°9 de l'information process")]
         public Object Zone_Configurable_9
         {
@@ -250,7 +250,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 10
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0029", "Valeur de la zone configurable N°10 de l'information process")]
         public Object Zone_Configurable_10
         {

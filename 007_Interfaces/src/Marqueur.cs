@@ -8,7 +8,7 @@ namespace Interfaces
     /// <summary>
     /// Marqueur dans la gestion des marqueurs
     /// </summary>
-    [VSScriptAttr(eVSScriptElement.vseClass)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE)]
     public class Marqueur : IDirectPlanningObjects
     {
         #region Attributs Privés
@@ -46,7 +46,7 @@ namespace Interfaces
         /// <summary>
         /// Propriété qui permet de savoir si le marqueur est valide
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptArrayAttr(eVSScriptSerializable.vssAll)]
         [VSScriptLocalisationAttr("_#0189", "Détermine si les données du marqueur sont valides")]
         public bool EstValide
@@ -67,7 +67,7 @@ namespace Interfaces
         /// <summary>
         /// Etat actif du marqueur
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0034", "Détermine si le marqueur est actif")]
         public Boolean Actif
         {
@@ -87,7 +87,7 @@ namespace Interfaces
         /// <summary>
         /// Etat du marqueur
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0035", "Etat du marqueur")]
         public Int16 Etat
         {
@@ -108,7 +108,7 @@ namespace Interfaces
         /// <summary>
         /// Détermine si le marqueur est en état reçu
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0036", "Détermine si le marqueur est en état reçu")]
         public Int16 Recu
         {
@@ -128,7 +128,7 @@ namespace Interfaces
         /// <summary>
         /// Date de réception prévue
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0037", "Date de réception prévue du marqueur")]
         public DateTime Date_Reception_Prevue
         {
@@ -149,7 +149,7 @@ namespace Interfaces
         /// <summary>
         /// Date de rédection effective
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0038", "Date de réception effective du marqueur")]
         public DateTime Date_Reception_Effective
         {
@@ -170,7 +170,7 @@ namespace Interfaces
         /// <summary>
         /// Couleur du marqueur
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0039", "Couleur du marqueur")]
         public System.Drawing.Color Couleur
         {
@@ -193,7 +193,7 @@ namespace Interfaces
         /// </summary>
         /// <param name="p_intNumero">Numéro de la zone configurable</param>
         /// <returns>Valeur de la zone configurable</returns>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib)]
         [VSScriptLocalisationAttr("_#0059", "Valeur de la zone configurable N°X de la ressource")]
         public Object Zone_Configurable(int p_intNumero)
         {
@@ -214,7 +214,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 1
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0040", "Valeur de la zone configurable N°1 du marqueur")]
         public Object Zone_Configurable_1
         {
@@ -228,7 +228,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 2
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0041", "Valeur de la zone configurable N°2 du marqueur")]
         public Object Zone_Configurable_2
         {
@@ -240,7 +240,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 3
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0042", "Valeur de la zone configurable N°3 du marqueur")]
         public Object Zone_Configurable_3
         {
@@ -252,7 +252,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 4
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0043", "Valeur de la zone configurable N°4 du marqueur")]
         public Object Zone_Configurable_4
         {
@@ -264,7 +264,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 5
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0044", "Valeur de la zone configurable N°5 du marqueur")]
         public Object Zone_Configurable_5
         {
@@ -276,7 +276,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 6
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0045", "Valeur de la zone configurable N°6 du marqueur")]
         public Object Zone_Configurable_6
         {
@@ -288,7 +288,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 7
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0046", "Valeur de la zone configurable N°7 du marqueur")]
         public Object Zone_Configurable_7
         {
@@ -300,7 +300,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 8
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0047", "Valeur de la zone configurable N°8 du marqueur")]
         public Object Zone_Configurable_8
         {
@@ -312,7 +312,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 9
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0048", "Valeur de la zone configurable N°9 du marqueur")]
         public Object Zone_Configurable_9
         {
@@ -324,7 +324,7 @@ namespace Interfaces
         /// <summary>
         /// Zone configurable N 10
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0049", "Valeur de la zone configurable N°10 du marqueur")]
         public Object Zone_Configurable_10
         {

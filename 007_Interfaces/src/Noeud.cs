@@ -8,7 +8,7 @@ namespace Interfaces
     /// <summary>
     /// Objet permettant géré un noeud dans le causal planing
     /// </summary>
-    [VSScriptAttr(eVSScriptElement.vseClass)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE)]
     public class Noeud : IDirectPlanningObjects
     {
         #region Attributs Privés
@@ -43,7 +43,7 @@ namespace Interfaces
         /// <summary>
         /// Propriété qui determine si le noeud est valide
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib)]
         public bool EstValide
         {
             get
@@ -56,7 +56,7 @@ namespace Interfaces
         /// <summary>
         /// ID tache
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         public long ID_Tache
         {
             get
@@ -75,7 +75,7 @@ namespace Interfaces
         /// <summary>
         /// La tâche est commencée
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         public bool Est_Commencee
         {
             get
@@ -93,7 +93,7 @@ namespace Interfaces
         /// <summary>
         /// La tâche est terminée
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         public bool Est_Terminee
         {
             get
@@ -111,7 +111,7 @@ namespace Interfaces
         /// <summary>
         /// Le noeud est verrouillé
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         public bool Est_Verrouillee
         {
             get
@@ -129,7 +129,7 @@ namespace Interfaces
         /// <summary>
         /// Obtient la liste des noeuds sortants
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptArrayAttr(eVSScriptSerializable.vssAll)]
         public List<Noeud> Liens_Sortants
         {
@@ -155,7 +155,7 @@ namespace Interfaces
         /// <summary>
         /// Obtient la liste des noeuds entrants
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.vseMethodFunctionProperty, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptArrayAttr(eVSScriptSerializable.vssAll)]
         public List<Noeud> Liens_Entrants
         {

@@ -49,7 +49,7 @@ namespace Interfaces
         /// <summary>
         /// Détermine si les données de la ressource sont valides.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptArrayAttr(0)]
         [VSScriptLocalisationAttr("_#0192", "Détermine si les données de la ressource sont valides")]
         public bool EstValide
@@ -70,7 +70,7 @@ namespace Interfaces
         /// <summary>
         /// Code de la ressource.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0050", "Code de la ressource")]
         public string Code
         {
@@ -85,7 +85,7 @@ namespace Interfaces
         /// <summary>
         /// Libellé de la ressource.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0051", "Libellé de la ressource")]
         public string Libelle
         {
@@ -98,7 +98,7 @@ namespace Interfaces
         /// <summary>
         /// Couleur de la ressource.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0052", "Couleur de la ressource")]
         public System.Drawing.Color Couleur
         {
@@ -114,7 +114,7 @@ namespace Interfaces
         /// <summary>
         /// Code de l'unité d'oeuvre à produire.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptFilterAttr("type_planning", (object)eTypePlanning.PLANNING_ORDONNANCEMENT)]
         [VSScriptLocalisationAttr("_#0053", "Code de l'unité d'oeuvre à produire")]
         public string Code_UO_a_Produire
@@ -128,7 +128,7 @@ namespace Interfaces
         /// <summary>
         /// Libellé de l'unité d'oeuvre à produire.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptFilterAttr("type_planning", (object)eTypePlanning.PLANNING_ORDONNANCEMENT)]
         [VSScriptLocalisationAttr("_#0054", "Libellé de l'unité d'oeuvre à produire")]
         public string Libelle_UO_a_Produire
@@ -142,7 +142,7 @@ namespace Interfaces
         /// <summary>
         /// Code de l'unité d'oeuvre opératoire.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0055", "Code de l'unité d'oeuvre opératoire")]
         public string Code_UO_Operatoire
         {
@@ -155,7 +155,7 @@ namespace Interfaces
         /// <summary>
         /// Libellé de l'unité d'oeuvre opératoire.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0056", "Libellé de l'unité d'oeuvre opératoire")]
         public string Libelle_UO_Operatoire
         {
@@ -170,7 +170,7 @@ namespace Interfaces
         /// <summary>
         /// Code de l'unité d'oeuvre de la cadence.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0057", "Code de l'unité d'oeuvre de la cadence")]
         public string Code_UO_Cadence
         {
@@ -183,7 +183,7 @@ namespace Interfaces
         /// <summary>
         /// Libellé de l'unité d'oeuvre de la cadence.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0058", "Libellé de l'unité d'oeuvre de la cadence")]
         public string Libelle_UO_Cadence
         {
@@ -200,7 +200,7 @@ namespace Interfaces
         /// </summary>
         /// <param name="p_intNumero">Numéro à récupérer.</param>
         /// <returns>Valeur récupérée.</returns>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, false)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, false)]
         [VSScriptLocalisationAttr("_#0059", "Valeur de la zone configurable N°X de la ressource")]
         public object Zone_Configurable(int p_intNumero)
         {
@@ -213,7 +213,7 @@ namespace Interfaces
         /// <summary>
         /// Valeur de la zone configurable N°1 de la ressource.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0060", "Valeur de la zone configurable N°1 de la ressource")]
         public object Zone_Configurable_1
         {
@@ -228,7 +228,7 @@ namespace Interfaces
         /// <summary>
         /// Valeur de la zone configurable N°2 de la ressource.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0061", "Valeur de la zone configurable N°2 de la ressource")]
         public object Zone_Configurable_2
         {
@@ -241,7 +241,7 @@ namespace Interfaces
         /// <summary>
         /// Valeur de la zone configurable N°3 de la ressource.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0062", "Valeur de la zone configurable N°3 de la ressource")]
         public object Zone_Configurable_3
         {
@@ -254,7 +254,7 @@ namespace Interfaces
         /// <summary>
         /// Valeur de la zone configurable N°4 de la ressource.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0063", "Valeur de la zone configurable N°4 de la ressource")]
         public object Zone_Configurable_4
         {
@@ -267,7 +267,7 @@ namespace Interfaces
         /// <summary>
         /// Valeur de la zone configurable N°5 de la ressource.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0064", "Valeur de la zone configurable N°5 de la ressource")]
         public object Zone_Configurable_5
         {
@@ -280,7 +280,7 @@ namespace Interfaces
         /// <summary>
         /// Valeur de la zone configurable N°6 de la ressource.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0065", "Valeur de la zone configurable N°6 de la ressource")]
         public object Zone_Configurable_6
         {
@@ -293,7 +293,7 @@ namespace Interfaces
         /// <summary>
         /// Valeur de la zone configurable N°7 de la ressource.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0066", "Valeur de la zone configurable N°7 de la ressource")]
         public object Zone_Configurable_7
         {
@@ -306,7 +306,7 @@ namespace Interfaces
         /// <summary>
         /// Valeur de la zone configurable N°8 de la ressource.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0067", "Valeur de la zone configurable N°8 de la ressource")]
         public object Zone_Configurable_8
         {
@@ -319,7 +319,7 @@ namespace Interfaces
         /// <summary>
         /// Valeur de la zone configurable N°9 de la ressource.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0068", "Valeur de la zone configurable N°9 de la ressource")]
         public object Zone_Configurable_9
         {
@@ -332,7 +332,7 @@ namespace Interfaces
         /// <summary>
         /// Valeur de la zone configurable N°10 de la ressource.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.VSPROPERTY, 0, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
         [VSScriptLocalisationAttr("_#0069", "Valeur de la zone configurable N°10 de la ressource")]
         public object Zone_Configurable_10
         {
@@ -347,7 +347,7 @@ namespace Interfaces
         /// </summary>
         /// <param name="p_Num_IP">Numéro de la donnée à rechercher.</param>
         /// <returns>Vrai si active, faux sinon.</returns>
-        [VSScriptAttr(eVSScriptElement.VSMETHOD, 0, true)]
+        [VSScriptAttr(eVSScriptElement.USED_IN, 0, true)]
         [VSScriptArrayAttr(0)]
         [VSScriptFilterAttr("type_planning", (object)eTypePlanning.PLANNING_ORDONNANCEMENT)]
         [VSScriptLocalisationAttr("_#0070", "Détermine si l'information process est active sur la ressource")]

@@ -11,14 +11,14 @@ namespace Interfaces
     // caption, a sort order and a localisation key. Members attach to a node through
     // VSScriptParentNodeAttr by that same id string, so renaming a node id here also means
     // renaming every member attribute that points to it.
-    [VSScriptAttr(eVSScriptElement.eClass, (int)eStyleElement.eRead, true)]
-    [VSScriptAttr(eVSScriptElement.eClass, (int)eStyleElement.eLocalise, true)]
-    [VSScriptAttr(eVSScriptElement.eClass, (int)eStyleElement.eName, true)]
-    [VSScriptAttr(eVSScriptElement.eClass, (int)eStyleElement.eOrderConstructeur, true)]
-    [VSScriptAttr(eVSScriptElement.eClass, (int)eStyleElement.eOrderPropriete, true)]
-    [VSScriptAttr(eVSScriptElement.eClass, (int)eStyleElement.eOrderMethode, true)]
-    [VSScriptAttr(eVSScriptElement.eClass, (int)eStyleElement.eVisibility, true)]
-    [VSScriptAttr(eVSScriptElement.eClass, (int)eStyleElement.eVisuSimple, true)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, (int)eStyleElement.eRead, true)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, (int)eStyleElement.eLocalise, true)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, (int)eStyleElement.eName, true)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, (int)eStyleElement.eOrderConstructeur, true)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, (int)eStyleElement.eOrderPropriete, true)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, (int)eStyleElement.eOrderMethode, true)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, (int)eStyleElement.eVisibility, true)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, (int)eStyleElement.eVisuSimple, true)]
     [VSScriptNodeAttr("", "node_info", "Informations générales", 1, false, "_#0173")]
     [VSScriptNodeAttr("", "node_alerte", "Alertes", 6, true, "_#0174")]
     [VSScriptNodeAttr("", "node_mac_ope", "Machine et opération", 7, false, "_#0175")]

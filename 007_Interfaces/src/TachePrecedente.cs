@@ -10,11 +10,11 @@ namespace Interfaces
     /// Each attribute registers this class with the script engine under one numeric slot; the
     /// second flag differs for slots 2 and 5, so keep the pairs as they are when adding slots.
     /// </summary>
-    [VSScriptAttr(eVSScriptElement.VSObjetClass, 1, true, true)]
-    [VSScriptAttr(eVSScriptElement.VSObjetClass, 2, false, true)]
-    [VSScriptAttr(eVSScriptElement.VSObjetClass, 3, true, true)]
-    [VSScriptAttr(eVSScriptElement.VSObjetClass, 4, true, true)]
-    [VSScriptAttr(eVSScriptElement.VSObjetClass, 5, false, true)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, 1, true, true)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, 2, false, true)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, 3, true, true)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, 4, true, true)]
+    [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, 5, false, true)]
     [VSScriptClassAttr("TachePrecedente")]
     [VSScriptLocalisationAttr("_#0188", "Tâche précédente sur la ressource")]
     public class TachePrecedente : Tache

@@ -10,62 +10,62 @@ namespace Interfaces
     [VSScriptAttr(eVSScriptElement.VSGlobalObjetClass, 0, true)]
     public class Variables
     {
-        [VSScriptAttr(eVSScriptElement.Property, 1, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 1, true)]
         public Int32 TempsReglage { get; set; }
 
-        [VSScriptAttr(eVSScriptElement.Property, 2, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 2, true)]
         public Int32 Cadence { get; set; }
 
         /// <summary>
         /// A property may carry several slot numbers; each attribute exposes the same value under
         /// another slot.
         /// </summary>
-        [VSScriptAttr(eVSScriptElement.Property, 3, true)]
-        [VSScriptAttr(eVSScriptElement.Property, 23, true)]
-        [VSScriptAttr(eVSScriptElement.Property, 43, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 3, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 23, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 43, true)]
         public Color Couleur { get; set; }
 
-        [VSScriptAttr(eVSScriptElement.Property, 4, true)]
+        [VSScriptAttr(eVSScriptElement.ePropertyLib, 4, true)]
         public String Libelle { get; set; }
 
-		[VSScriptAttr(eVSScriptElement.Property, 7, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 7, true)]
 		public Decimal Quantite { get; set; }
 
-		[VSScriptAttr(eVSScriptElement.Property, 14, true)]
-		[VSScriptAttr(eVSScriptElement.Property, 24, true)]
-		[VSScriptAttr(eVSScriptElement.Property, 44, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 14, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 24, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 44, true)]
 		public String Valeur { get; set; }
 
 		/// <summary>
 		/// ChaineLancement, Arguments, EstEnErreur and MessageErreur share slots 6, 26 and 46, so
 		/// changing one slot list should keep the others in step.
 		/// </summary>
-		[VSScriptAttr(eVSScriptElement.Property, 6, true)]
-		[VSScriptAttr(eVSScriptElement.Property, 26, true)]
-		[VSScriptAttr(eVSScriptElement.Property, 46, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 6, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 26, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 46, true)]
 		public Object ChaineLancement { get; set; }
 
-		[VSScriptAttr(eVSScriptElement.Property, 6, true)]
-		[VSScriptAttr(eVSScriptElement.Property, 26, true)]
-		[VSScriptAttr(eVSScriptElement.Property, 46, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 6, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 26, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 46, true)]
 		public Object Arguments { get; set; }
 
-		[VSScriptAttr(eVSScriptElement.Property, 6, true)]
-		[VSScriptAttr(eVSScriptElement.Property, 26, true)]
-		[VSScriptAttr(eVSScriptElement.Property, 46, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 6, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 26, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 46, true)]
 		public Boolean EstEnErreur { get; set; }
 
 		/// <summary>
 		/// EstCompatible and MessageErreur both use slot 5, so a compatibility check can report its
 		/// reason through MessageErreur.
 		/// </summary>
-		[VSScriptAttr(eVSScriptElement.Property, 5, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 5, true)]
 		public Boolean EstCompatible { get; set; }
 
-		[VSScriptAttr(eVSScriptElement.Property, 5, true)]
-		[VSScriptAttr(eVSScriptElement.Property, 6, true)]
-		[VSScriptAttr(eVSScriptElement.Property, 26, true)]
-		[VSScriptAttr(eVSScriptElement.Property, 46, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 5, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 6, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 26, true)]
+		[VSScriptAttr(eVSScriptElement.ePropertyLib, 46, true)]
 		public String MessageErreur { get; set; }
 	}
 }
