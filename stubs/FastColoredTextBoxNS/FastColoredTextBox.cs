@@ -77,10 +77,11 @@ namespace FastColoredTextBoxNS
         /// <summary>The whole text.</summary>
         public Range Range
         {
-            get { return new Range(this, 0, TextLength); }
+            get { return new Range(this, 0, TexteInterne.Length); }
         }
 
-        /// <summary>Text as held inside, with "\n" line ends: the positions of ranges and of the caret.</summary>
+        /// <summary>Text as held inside, with "\n" line ends: the positions of ranges and of the caret
+        /// (TextLength may count line ends otherwise).</summary>
         internal string TexteInterne
         {
             get { return base.Text; }
@@ -113,7 +114,7 @@ namespace FastColoredTextBoxNS
         public void ClearStylesBuffer()
         {
             _Styles.Clear();
-            _Masques = new StyleIndex[TextLength];
+            _Masques = new StyleIndex[TexteInterne.Length];
         }
 
         /// <summary>Runs the highlighter of the language on the range and colours the text.</summary>
@@ -129,7 +130,7 @@ namespace FastColoredTextBoxNS
             base.OnTextChanged(e);
             if (_blnColoriage || _blnInit)
                 return;
-            _Masques = new StyleIndex[TextLength];
+            _Masques = new StyleIndex[TexteInterne.Length];
             _TimerDelayed.Stop();
             _TimerDelayed.Start();
         }
@@ -145,7 +146,7 @@ namespace FastColoredTextBoxNS
             {
                 char w_ouvrant = AutoCompleteBracketsList[i];
                 char w_fermant = AutoCompleteBracketsList[i + 1];
-                if (e.KeyChar == w_fermant && SelectionLength == 0 && SelectionStart < TextLength && TexteInterne[SelectionStart] == w_fermant)
+                if (e.KeyChar == w_fermant && SelectionLength == 0 && SelectionStart < TexteInterne.Length && TexteInterne[SelectionStart] == w_fermant)
                 {
                     SelectionStart++;
                     e.Handled = true;
@@ -197,8 +198,8 @@ namespace FastColoredTextBoxNS
         {
             get
             {
-                if (_Masques.Length != TextLength)
-                    _Masques = new StyleIndex[TextLength];
+                if (_Masques.Length != TexteInterne.Length)
+                    _Masques = new StyleIndex[TexteInterne.Length];
                 return _Masques;
             }
         }
@@ -215,7 +216,7 @@ namespace FastColoredTextBoxNS
             _blnColoriage = true;
             try
             {
-                Select(0, TextLength);
+                Select(0, TexteInterne.Length);
                 base.SelectionColor = ForeColor;
                 SelectionBackColor = BackColor;
                 SelectionFont = Font;

@@ -16,7 +16,7 @@ namespace FastColoredTextBoxNS
         {
             _tb = p_tb;
             Start = Math.Max(0, p_Start);
-            End = Math.Min(p_tb.TextLength, Math.Max(Start, p_End));
+            End = Math.Min(p_tb.TexteInterne.Length, Math.Max(Start, p_End));
         }
 
         public int Start { get; private set; }
