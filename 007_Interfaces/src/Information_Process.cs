@@ -1,3 +1,4 @@
+using System;
 using Calrevo.Controls;
 using DirectPlanning;
 
