@@ -133,7 +133,7 @@ namespace VelneTro
 
 						// For a deletion the current node reference is dropped and the change
 						// counted, but the bar itself is not removed in this branch.
-						if (w_modTache.Action == DirectPlanning.eTypeActionModification.Suppression)
+						if (w_modTache.Action == DirectPlanning.eTypeActionModification.Supprimer)
 						{
 							w_Node = Gantt.GetNodeByID(w_modTache.Id_Tache);
 
@@ -401,7 +401,7 @@ namespace VelneTro
 
 						// Updates and deletions both start by finding the existing link whose end
 						// node ids match the modification.
-						if (w_stModifLien.Action != DirectPlanning.eTypeActionModification.Creation)
+						if (w_stModifLien.Action != DirectPlanning.eTypeActionModification.Ajout)
 						{
 							// Supression du Lien dans le Gantt
 							var w_lien = obj_gantt.GetLinkByNodeIDs(w_stModifLien.Noeud_Source, w_stModifLien.Noeud_Destination);
@@ -416,7 +416,7 @@ namespace VelneTro
 
 									switch (w_stModifLien.Action)
 									{
-										case DirectPlanning.eTypeActionModification.Suppression:
+										case DirectPlanning.eTypeActionModification.Supprimer:
 											// The link id is kept for the record deletion, which
 											// happens after the loop so the link collection is not
 											// changed while it is being enumerated.

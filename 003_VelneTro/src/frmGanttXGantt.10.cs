@@ -63,7 +63,7 @@ namespace VelneTro
                     // gives 17:00.
                     if (appJourType.FLAG_FACTION_JOUR_ACTIVE)
                     {
-                        DirectPlanning.claAppGestionDetailJour oFactionApp = appJourType.get_Details_Jour(eFaction.JOURNEE);
+                        DirectPlanning.claAppGestionDetailJour oFactionApp = appJourType.get_Details_Jour(eFaction.Jour);
                         // Each shift is added as a work interval on today's date; only the time of
                         // day matters to the workday, the date is just a carrier.
                         WorkdayDefault.AddWorkInterval(DateTime.Today.Date.Add(oFactionApp.DP_HEURE_DEBUT_FACTION), DateTime.Today.Date.Add(oFactionApp.DP_HEURE_FIN_FACTION));
@@ -93,7 +93,7 @@ namespace VelneTro
                     // them non-working.
                     if (appJourType.FLAG_FACTION_MATIN_ACTIVE)
                     {
-                        var oFactionApp = appJourType.get_Details_Jour(eFaction.MATIN);
+                        var oFactionApp = appJourType.get_Details_Jour(eFaction.Matin);
                         // Minutes since midnight are converted to a time of day. For example, 360
                         // to 720 gives a 06:00 to 12:00 morning shift.
                         WorkdayDefault.AddWorkInterval(DateTime.Today.Add(TimeSpan.FromMinutes(oFactionApp.Enregistrement.HEURE_DEBUT_FACTION)), DateTime.Today.Add(TimeSpan.FromMinutes(oFactionApp.Enregistrement.HEURE_FIN_FACTION)));
@@ -117,7 +117,7 @@ namespace VelneTro
                     }
                     if (appJourType.FLAG_FACTION_APRESMIDI_ACTIVE)
                     {
-                        var oFactionApp = appJourType.get_Details_Jour(eFaction.APRESMIDI);
+                        var oFactionApp = appJourType.get_Details_Jour(eFaction.ApresMidi);
                         WorkdayDefault.AddWorkInterval(DateTime.Today.Add(TimeSpan.FromMinutes(oFactionApp.Enregistrement.HEURE_DEBUT_FACTION)), DateTime.Today.Add(TimeSpan.FromMinutes(oFactionApp.Enregistrement.HEURE_FIN_FACTION)));
 
                         if (oFactionApp.FLAG_PAUSE_1_ACTIVE)
@@ -142,7 +142,7 @@ namespace VelneTro
                     }
                     if (appJourType.FLAG_FACTION_NUIT_ACTIVE)
                     {
-                        var oFactionApp = appJourType.get_Details_Jour(eFaction.NUIT);
+                        var oFactionApp = appJourType.get_Details_Jour(eFaction.Nuit);
                         // A night shift whose end minutes are lower than its start, such as 1320
                         // to 360, gives an end time earlier than the start on the same date.
                         // Nothing here moves the end to the next day.

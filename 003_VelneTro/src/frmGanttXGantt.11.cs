@@ -289,13 +289,13 @@ namespace VelneTro
 									// Faction Jour
 
 
-									w_claAppJourType.getHeureFaction(DirectPlanning.eFaction.FAC_JOUR, ref w_HHDebut, ref w_HHFin);
+									w_claAppJourType.getHeureFaction(DirectPlanning.eFaction.Jour, ref w_HHDebut, ref w_HHFin);
 
 									w_jour.AddInterval(new DirectPlanning.claAppIntervalCalendrier(true, w_HHDebut, w_HHFin));
 
 									for (i = Conversions.ToInteger(1); i <= Conversions.ToInteger(4); i++)
 									{
-										if (!w_claAppJourType.getPauseFaction(DirectPlanning.eFaction.FAC_JOUR, i, ref w_HHDebut, ref w_HHFin))
+										if (!w_claAppJourType.getPauseFaction(DirectPlanning.eFaction.Jour, i, ref w_HHDebut, ref w_HHFin))
 											break;
 										new DirectPlanning.claAppIntervalCalendrier(false, w_HHDebut, w_HHFin);
 										w_jour.AddInterval(new DirectPlanning.claAppIntervalCalendrier(false, w_HHDebut, w_HHFin));
@@ -308,14 +308,14 @@ namespace VelneTro
 									// Faction du matin
 									if (w_claAppJourType.FLAG_FACTION_MATIN_ACTIVE)
 									{
-										w_claAppJourType.getHeureFaction(DirectPlanning.eFaction.FAC_MATIN, ref w_HHDebut, ref w_HHFin);
+										w_claAppJourType.getHeureFaction(DirectPlanning.eFaction.Matin, ref w_HHDebut, ref w_HHFin);
 										w_jour.AddInterval(new DirectPlanning.claAppIntervalCalendrier(true, w_HHDebut, w_HHFin));
 										if (!w_blnCalendrierBase)
 										{
 
 											for (i = Conversions.ToInteger(1); i <= Conversions.ToInteger(4); i++)
 											{
-												if (!w_claAppJourType.getPauseFaction(DirectPlanning.eFaction.FAC_MATIN, i, ref w_HHDebut, ref w_HHFin))
+												if (!w_claAppJourType.getPauseFaction(DirectPlanning.eFaction.Matin, i, ref w_HHDebut, ref w_HHFin))
 													break;
 												w_jour.AddInterval(new DirectPlanning.claAppIntervalCalendrier(true, w_HHDebut, w_HHFin));
 											}
@@ -325,13 +325,13 @@ namespace VelneTro
 
 									if (w_claAppJourType.FLAG_FACTION_APRESMIDI_ACTIVE)
 									{
-										w_claAppJourType.getHeureFaction(DirectPlanning.eFaction.FAC_APRESMIDI, ref w_HHDebut, ref w_HHFin);
+										w_claAppJourType.getHeureFaction(DirectPlanning.eFaction.ApresMidi, ref w_HHDebut, ref w_HHFin);
 										if (!w_blnCalendrierBase)
 										{
 
 											for (i = Conversions.ToInteger(1); i <= Conversions.ToInteger(4); i++)
 											{
-												if (!w_claAppJourType.getPauseFaction(DirectPlanning.eFaction.FAC_APRESMIDI, i, ref w_HHDebut, ref w_HHFin))
+												if (!w_claAppJourType.getPauseFaction(DirectPlanning.eFaction.ApresMidi, i, ref w_HHDebut, ref w_HHFin))
 													break;
 												w_jour.AddInterval(new DirectPlanning.claAppIntervalCalendrier(false, w_HHDebut, w_HHFin));
 											}
@@ -342,7 +342,7 @@ namespace VelneTro
 									if (w_claAppJourType.FLAG_FACTION_NUIT_ACTIVE)
 									{
 										// Fonction de nuit
-										w_claAppJourType.getHeureFaction(DirectPlanning.eFaction.FAC_NUIT, ref w_HHDebut, ref w_HHFin);
+										w_claAppJourType.getHeureFaction(DirectPlanning.eFaction.Nuit, ref w_HHDebut, ref w_HHFin);
 										claAppCollectionIntervalCalendrier w_jour2 = null;
 										// A night shift ending before minute 440 crosses midnight.
 										// It is split into a part on this day and a part on the
@@ -371,7 +371,7 @@ namespace VelneTro
 										{
 											for (i = Conversions.ToInteger(1); i <= Conversions.ToInteger(4); i++)
 											{
-												if (!w_claAppJourType.getPauseFaction(DirectPlanning.eFaction.FAC_NUIT, i, ref w_HHDebut, ref w_HHFin))
+												if (!w_claAppJourType.getPauseFaction(DirectPlanning.eFaction.Nuit, i, ref w_HHDebut, ref w_HHFin))
 													break;
 												// Night breaks starting after minute 1140 belong to
 												// the evening of this day. They are split at

@@ -71,7 +71,7 @@ public partial class frmGanttXGantt : frmMDIRoot
                 // Resource parameter registry keys run in sequence from 16, so NumParam 1 reads
                 // key 16 and NumParam 3 reads key 18. The cast relies on that order in the enum.
                 var cleRegistre = (eCleSysRegistre_Ressource)(16 + p_Cle.NumParam - 1);
-                int intTypeParam = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.RESSOURCE, cleRegistre);
+                int intTypeParam = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, cleRegistre);
                 return f_GetCouleur_DonneeRef(p_Cle, intTypeParam, rowRessource.get_DONNEE_PARAM(p_Cle.NumParam));
             }
             case "UNITE_OEUVRE":
@@ -188,7 +188,7 @@ public partial class frmGanttXGantt : frmMDIRoot
                 {
                     // Task parameter registry keys start at 13, so NumParam 1 reads key 13.
                     eCleSysRegistre_Taches cleRegistreTache = (eCleSysRegistre_Taches)(13 + p_Cle.NumParam - 1);
-                    long intTypeParam = (long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.TACHE, cleRegistreTache);
+                    long intTypeParam = (long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.TACHE, cleRegistreTache);
                     return f_GetCouleur_DonneeRef(p_Cle, intTypeParam, p_rowTache.get_DONNEE_PARAM(p_Cle.NumParam).ToString());
                 }
 

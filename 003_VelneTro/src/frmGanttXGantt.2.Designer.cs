@@ -17,7 +17,7 @@ public partial class frmGanttXGantt : frmMDIRoot
         }
         else
         {
-            pop_Tache_Deplacer_Vers_Machine_Compatible.Text = _oBag.Local.GetText(0, "_#1629", "Déplacer vers '%1'", _oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.Ressource, DirectPlanning.eCleSysRegistre_Ressource.LIBELLE_RESSOURCE));
+            pop_Tache_Deplacer_Vers_Machine_Compatible.Text = _oBag.Local.GetText(0, "_#1629", "Déplacer vers '%1'", _oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.RESSOURCE, DirectPlanning.eCleSysRegistre_Ressource.LibelleRessource));
         }
 
         pop_Tache_Lier.Text = _oBag.Local.GetText(0, "_#2944", "Lier les tâches sélectionnées entre-elles");

@@ -135,7 +135,7 @@ public partial class frmGanttXGantt : frmMDIRoot
                 MenusPopup_Projection_Configurer_ListesParam(oCurrentZone, oRow.COD_GROUPE_RESSOURCE, oRow.COD_RESSOURCE);
                 // Overrides the earlier visibility so that read-only mode never offers planning
                 // from a list.
-                pop_Projection_Planifier.Visible = (_oPlanning.ModeSaisie != eModeSaisie.Read);
+                pop_Projection_Planifier.Visible = (_oPlanning.ModeSaisie != eModeSaisie.Consultation);
                 // en mode poste : pas de "Planification avec liste"
                 // la liste proposée reste la DP3
                 // si on en veut une en DP5, il faut commencer en DP5
@@ -436,7 +436,7 @@ public partial class frmGanttXGantt : frmMDIRoot
         if (_oPlanning.Type_Planning != eTypePlanning.Reporting)
         {
             // soit NOGO, soit reporting
-            if (_oPlanning.ModeSaisie == eModeSaisie.Read)
+            if (_oPlanning.ModeSaisie == eModeSaisie.Consultation)
             {
                 pop_Echelle_Editer.Enabled = false;
                 pop_Echelle_DebutOrdo.Enabled = false;
@@ -550,7 +550,7 @@ public partial class frmGanttXGantt : frmMDIRoot
                         var oHistoriqueLien = new claAppHistorique();
                         // The history entry is built from the link record before Supprimer, while
                         // the record still holds its values.
-                        oHistoriqueLien.Initialiser(eTypeActionModification.Suppression, eTypeElementModification.Lien, oLien.Enregistrement);
+                        oHistoriqueLien.Initialiser(eTypeActionModification.Supprimer, eTypeElementModification.Lien, oLien.Enregistrement);
 
                         if (claAppGestionTache.Factory(_oPlanning, oLien.Identifiant_Source, ref oTacheAntecedente))
                         {

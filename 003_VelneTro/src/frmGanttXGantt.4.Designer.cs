@@ -29,7 +29,7 @@ namespace VelneTro
                         {
                             _oPlanning.ColModifTache.Add(new DirectPlanning.claModifTache((int)IDTache));
                             var oHistoActionElement = new DirectPlanning.claAppHistorique();
-                            oHistoActionElement.Initialiser(DirectPlanning.eTypeActionModification.eTypeSupprimer, DirectPlanning.eTypeElementModification.Element_Lien, oLien.Enregistrement);
+                            oHistoActionElement.Initialiser(DirectPlanning.eTypeActionModification.Supprimer, DirectPlanning.eTypeElementModification.Lien, oLien.Enregistrement);
                             if (DirectPlanning.claAppGestionTache.Factory(_oPlanning, oLien.Identifiant_Destination, ref oTacheDest))
                                 oColTachesModifiees.Add(oTacheDest);
                             oLien.Supprimer();
@@ -84,7 +84,7 @@ namespace VelneTro
                             if (oLien.EstCharger && oLien.Identifiant_Source == idTacheSelect)
                             {
                                 var oHistoActionElement = new DirectPlanning.claAppHistorique();
-                                oHistoActionElement.Initialiser(DirectPlanning.eTypeActionModification.eTypeSupprimer, DirectPlanning.eTypeElementModification.Element_Lien, oLien.Enregistrement);
+                                oHistoActionElement.Initialiser(DirectPlanning.eTypeActionModification.Supprimer, DirectPlanning.eTypeElementModification.Lien, oLien.Enregistrement);
                                 oLien.Supprimer();
                                 colLiens.Add(oLien);
                                 _oPlanning.Historique.Ajouter_Element(oHistoActionElement);
@@ -97,7 +97,7 @@ namespace VelneTro
                             if (oLien.EstCharger && oLien.Identifiant_Destination == idTacheSelect)
                             {
                                 var oHistoActionElement = new DirectPlanning.claAppHistorique();
-                                oHistoActionElement.Initialiser(DirectPlanning.eTypeActionModification.eTypeSupprimer, DirectPlanning.eTypeElementModification.Element_Lien, oLien.Enregistrement);
+                                oHistoActionElement.Initialiser(DirectPlanning.eTypeActionModification.Supprimer, DirectPlanning.eTypeElementModification.Lien, oLien.Enregistrement);
                                 oLien.Supprimer();
                                 colLiens.Add(oLien);
                                 _oPlanning.Historique.Ajouter_Element(oHistoActionElement);
@@ -108,7 +108,7 @@ namespace VelneTro
                         {
                             if (oLien.EstCharger && oLien.Enregistrement.RowState != DataRowState.Deleted)
                             {
-                                _oPlanning.ColModifLiens.Add(new DirectPlanning.claModifLien(oLien.Identifiant_Source, oLien.Identifiant_Destination, oLien.Type_Lien, DirectPlanning.eTypeActionModification.eTypeSupprimer));
+                                _oPlanning.ColModifLiens.Add(new DirectPlanning.claModifLien(oLien.Identifiant_Source, oLien.Identifiant_Destination, oLien.Type_Lien, DirectPlanning.eTypeActionModification.Supprimer));
                                 int nFlags = -1;
                                 if (oLien.Valider(ref nFlags))
                                     oLien.Enregistrer();

@@ -351,7 +351,7 @@ namespace VelneTro
 				}
 
 
-				if (_oPlanning.ModeSaisie == eModeSaisie.CONSULTATION)
+				if (_oPlanning.ModeSaisie == eModeSaisie.Consultation)
 				{
 					return;
 				}
@@ -634,9 +634,9 @@ namespace VelneTro
 						{
 							// A scheduling failure turns off planning assistance and timing, and
 							// returns before the group is committed or the counters are reset.
-							_oPlanning.IndusTache_AutomatePlanification(null, null, ClaAppPlanning.ePlanif_MajAlertes.ALERTES_OUI,
-								ClaAppPlanning.ePlanif_Historisation.HISTO_OUI, ClaAppPlanning.ePlanif_ActivationManuelle.ACTIVER_OUI,
-								ClaAppPlanning.ePlanif_VerifVerrouillees.VERIFIER_NON, false);
+							_oPlanning.IndusTache_AutomatePlanification(null, null, ClaAppPlanning.ePlanif_MajAlertes.Oui,
+								ClaAppPlanning.ePlanif_Historisation.Oui, ClaAppPlanning.ePlanif_ActivationManuelle.Oui,
+								ClaAppPlanning.ePlanif_VerifVerrouillees.Non, false);
 						}
 						catch (claException exc)
 						{
@@ -700,7 +700,7 @@ namespace VelneTro
 			e.ReturnStatus = VcReturnStatus.vcReturnStatusStop;
 			if (e.LinkCollection.Count == 1)
 			{
-				if (_oPlanning.ModeSaisie == DirectPlanning.eModeSaisie.CONSULTATION)
+				if (_oPlanning.ModeSaisie == DirectPlanning.eModeSaisie.Consultation)
 				{
 					pop_Lien_Modifier.Text = _oBag.Local.GetText(0, "_#2789", "Détails du lien") + "…";
 					pop_Lien_Supprimer.Visible = false;
@@ -860,7 +860,7 @@ namespace VelneTro
 
 			try
 			{
-				_oPlanning.IndusTache_AutomatePlanification(rowTache2, null, ClaAppPlanning.ePlanif_MajAlertes.ALERTES_OUI, ClaAppPlanning.ePlanif_Historisation.HISTO_OUI, ClaAppPlanning.ePlanif_ActivationManuelle.ACTIVER_OUI, ClaAppPlanning.ePlanif_VerifVerrouillees.VERIFIER_NON, false);
+				_oPlanning.IndusTache_AutomatePlanification(rowTache2, null, ClaAppPlanning.ePlanif_MajAlertes.Oui, ClaAppPlanning.ePlanif_Historisation.Oui, ClaAppPlanning.ePlanif_ActivationManuelle.Oui, ClaAppPlanning.ePlanif_VerifVerrouillees.Non, false);
 			}
 			catch (claException exc)
 			{

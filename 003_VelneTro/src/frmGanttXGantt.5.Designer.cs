@@ -384,7 +384,7 @@ namespace VelneTro
                 }
             }
 
-            if (_oPlanning.ModeSaisie == eModeSaisie.Lecture)
+            if (_oPlanning.ModeSaisie == eModeSaisie.Consultation)
             {
                 obj_gantt.NodeCreationAllowed = false;
             }

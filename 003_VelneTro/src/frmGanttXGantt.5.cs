@@ -187,7 +187,7 @@ namespace VelneTro
                 case Keys.Delete:
                     // Delete does nothing in read-only mode, but the key press is suppressed in
                     // every mode.
-                    if (_oPlanning.ModeSaisie != eModeSaisie.lecture)
+                    if (_oPlanning.ModeSaisie != eModeSaisie.Consultation)
                     {
                         Action_Nodes_Supprimer(false);
                     }
@@ -196,7 +196,7 @@ namespace VelneTro
 
                 case Keys.X:
                     // Ctrl+X acts only when the mode is read-only.
-                    if (e.Control && _oPlanning.ModeSaisie == eModeSaisie.lecture)
+                    if (e.Control && _oPlanning.ModeSaisie == eModeSaisie.Consultation)
                     {
                         e.SuppressKeyPress = true;
                         this.Action_Nodes_Copier(true);

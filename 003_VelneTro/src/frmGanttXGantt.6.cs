@@ -327,7 +327,7 @@ namespace VelneTro {
             Action_Aller_UneDate((System.DateTime)_oPlanning.Utilisateur_Courant.GetPreference(DirectPlanning.eChapitreSysRegistreUtilisateur.eGeneral, DirectPlanning.eSousChapitreSysRegistreUtilisateur.eGeneral, DirectPlanning.eCleSysRegistreUtilisateur_Preferences.ePreferencesPositionnementAuDebut));
 
             // Utilisation des méthodes de calcul de couleur dans le chargement courant
-            foreach (DirectPlanning.claAppGestionMethodeCalcul oMethodeCalcul in _oPlanning.MethodesCalculPlanning.FindByType(DirectPlanning.AppLayer.eTypeMethodeCalcul.Couleur))
+            foreach (DirectPlanning.claAppGestionMethodeCalcul oMethodeCalcul in _oPlanning.MethodesCalculPlanning.FindByType(DirectPlanning.eTypeMethodeCalcul.Couleur))
             {
                 // The flag is set as soon as one loaded, active colour method is used by the
                 // current mode. This method only ever sets it to true, never back to false.
@@ -342,7 +342,7 @@ namespace VelneTro {
             if (_blnUtilisationFormule_Libelle_Couleur == false)
             {
                 // Label methods are checked only when no colour method has already set the flag.
-                foreach (DirectPlanning.claAppGestionMethodeCalcul oMethodeCalcul in _oPlanning.MethodesCalculPlanning.FindByType(DirectPlanning.AppLayer.eTypeMethodeCalcul.Libelle))
+                foreach (DirectPlanning.claAppGestionMethodeCalcul oMethodeCalcul in _oPlanning.MethodesCalculPlanning.FindByType(DirectPlanning.eTypeMethodeCalcul.Libelle))
                 {
                     if (oMethodeCalcul != null && oMethodeCalcul.EstCharger && oMethodeCalcul.Actif && _oFormStatus.AffichageActif.UtiliseMethodeCalculLibelle(oMethodeCalcul.Identifiant))
                     {

@@ -150,7 +150,7 @@ namespace VelneTro
                     // History must be recorded here, before the date and resource change below. If
                     // the history refuses the element, it is disposed and the paste goes on
                     // without it.
-                    oHistorique.Initialiser(eTypeActionModification.Creation, eTypeElementModification.Tache, oApp.Enregistrement);
+                    oHistorique.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.Tache, oApp.Enregistrement);
 
                     if (!_oPlanning.Historique.Ajouter_Element(oHistorique))
                     {
@@ -195,7 +195,7 @@ namespace VelneTro
                     _oPlanning.dsTache.TACHE.AddTACHERow(tmp_oTache);
 
                     oHistorique = new claAppHistorique();
-                    oHistorique.Initialiser(eTypeActionModification.Creation, eTypeElementModification.Tache, tmp_oTache);
+                    oHistorique.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.Tache, tmp_oTache);
 
                     if (!_oPlanning.Historique.Ajouter_Element(oHistorique))
                     {
@@ -214,7 +214,7 @@ namespace VelneTro
                         _oPlanning.dsTache.TACHE_ELEMENT_TECHNIQUE.AddTACHE_ELEMENT_TECHNIQUERow(tmp_dsTacheToTacheEle);
 
                         oHistorique = new claAppHistorique();
-                        oHistorique.Initialiser(eTypeActionModification.Creation, eTypeElementModification.ElementTechnique, tmp_dsTacheToTacheEle);
+                        oHistorique.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.eTypeElement_ElemTechnique, tmp_dsTacheToTacheEle);
 
                         if (!_oPlanning.Historique.Ajouter_Element(oHistorique))
                         {
@@ -235,7 +235,7 @@ namespace VelneTro
                         _oPlanning.dsTache.TACHE_MARQUEUR.AddTACHE_MARQUEURRow(oNewMarqueur);
 
                         oHistorique = new claAppHistorique();
-                        oHistorique.Initialiser(eTypeActionModification.Creation, eTypeElementModification.Marqueur, oNewMarqueur);
+                        oHistorique.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.Marqueur, oNewMarqueur);
 
                         if (!_oPlanning.Historique.Ajouter_Element(oHistorique))
                         {
@@ -396,7 +396,7 @@ namespace VelneTro
                 oModif = new claModifTache(oNouvelleTache.ID_TACHE);
                 // The task is queued as a creation with every field marked as modified, so the
                 // later update to the base writes it in full.
-                oModif.Action = eTypeActionModification.Creation;
+                oModif.Action = eTypeActionModification.Ajout;
                 oModif.ModifierTout();
                 _oPlanning.ColModifTache.Add(oModif);
 
@@ -422,7 +422,7 @@ namespace VelneTro
                 lisIdTacheSource.Add(oNouveauLien.ID_TACHE_SOURCE);
 
                 oHistorique = new claAppHistorique();
-                oHistorique.Initialiser(eTypeActionModification.Creation, eTypeElementModification.Lien, oNouveauLien);
+                oHistorique.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.Lien, oNouveauLien);
 
                 if (!_oPlanning.Historique.Ajouter_Element(oHistorique))
                 {
@@ -486,7 +486,7 @@ namespace VelneTro
             {
                 // If planning assistance throws, it is switched off together with the calage, and
                 // the planning menu is rebuilt to match.
-                _oPlanning.IndusTache_AutomatePlanificationCollection(oListTACHE, ClaAppPlanning.ePlanif_MajAlertes.Planif_Alertes_Reporter, ClaAppPlanning.ePlanif_Historisation.Planif_Historisation_Oui, ClaAppPlanning.ePlanif_ActivationManuelle.Planif_Active_Jamais, ClaAppPlanning.ePlanif_VerifVerrouillees.planif_Verif_Verrouillee_Non);
+                _oPlanning.IndusTache_AutomatePlanificationCollection(oListTACHE, ClaAppPlanning.ePlanif_MajAlertes.Planif_Alertes_Reporter, ClaAppPlanning.ePlanif_Historisation.Oui, ClaAppPlanning.ePlanif_ActivationManuelle.Non, ClaAppPlanning.ePlanif_VerifVerrouillees.Non);
             }
             catch (claException ex)
             {
@@ -719,7 +719,7 @@ namespace VelneTro
             _oBag.Progression.ModifierProgression1(70, "Lissage des tâches");
             try
             {
-                _oPlanning.IndusTache_AutomatePlanificationCollection(Liste, ClaAppPlanning.ePlanif_MajAlertes.Planif_Alertes_Reporter, ClaAppPlanning.ePlanif_Historisation.Planif_Historisation_Oui, ClaAppPlanning.ePlanif_ActivationManuelle.Planif_Active_Jamais, ClaAppPlanning.ePlanif_VerifVerrouillees.planif_Verif_Verrouillee_Non);
+                _oPlanning.IndusTache_AutomatePlanificationCollection(Liste, ClaAppPlanning.ePlanif_MajAlertes.Planif_Alertes_Reporter, ClaAppPlanning.ePlanif_Historisation.Oui, ClaAppPlanning.ePlanif_ActivationManuelle.Non, ClaAppPlanning.ePlanif_VerifVerrouillees.Non);
             }
             catch (claException ex)
             {

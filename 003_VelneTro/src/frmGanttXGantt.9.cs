@@ -361,12 +361,12 @@ namespace VelneTro
                         // reschedules only the resource of the first task.
                         if (p_dupliquer == true || oTacheDup == null)
                             _oPlanning.IndusTache_AutomatePlanification(oTacheDup,null, 
-                                DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.AlerteOui,DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.HistoriqueOui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.ActiveOui, 
+                                DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui,DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Oui, 
                                 DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.NonVerrouillees, 
                                 false);
                         else
-                            _oPlanning.IndusTache_AutomatePlanification(oTacheDup, oTacheDup.COD_RESSOURCE, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.AlerteOui,
-                                DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.HistoriqueOui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.ActiveOui,
+                            _oPlanning.IndusTache_AutomatePlanification(oTacheDup, oTacheDup.COD_RESSOURCE, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui,
+                                DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Oui,
                                 DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.NonVerrouillees, false);
                     }
                     catch (CalreVo.Kernel.claException exp)
@@ -702,7 +702,7 @@ namespace VelneTro
             {
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanificationCollection(oListTache, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.AlerteOui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.HistoriqueOui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.ActiveNon, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.NonVerrouillees);
+                    _oPlanning.IndusTache_AutomatePlanificationCollection(oListTache, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Non, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.NonVerrouillees);
                 }
                 catch (CalreVo.Kernel.claException exp)
                 {

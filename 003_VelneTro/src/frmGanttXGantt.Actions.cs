@@ -197,7 +197,7 @@ namespace VelneTro
                         if (((oPCTacheSuivante != null)) && oPCTacheSuivante.EstCharger)
                         {
                             var oHistoriqueBis = new claAppHistorique();
-                            oHistoriqueBis.Initialiser(eTypeActionModification.Modifier, eTypeElementModification.Tache, oPCTacheSuivante.Enregistrement);
+                            oHistoriqueBis.Initialiser(eTypeActionModification.Modification, eTypeElementModification.Tache, oPCTacheSuivante.Enregistrement);
                             oPCTacheSuivante.Calcul_Temps_Reglage_Prevu(false);
                             oPCTacheSuivante.Calcul_Temps_Passage_Prevue(false);
                             _oPlanning.RecalculAlerte_Tache(oPCTacheSuivante.Identifiant);
@@ -205,7 +205,7 @@ namespace VelneTro
                             if (oPCTacheSuivante.Valider(ref oValidCompteRenduBis))
                             {
                                 objModifTache = new claModifTache((long)oPCTacheSuivante.Identifiant);
-                                objModifTache.Action = eTypeActionModification.Modifier;
+                                objModifTache.Action = eTypeActionModification.Modification;
                                 objModifTache.ModifierTout();
                                 if (oPCTacheSuivante.EnregistrerFull())
                                 {
@@ -229,7 +229,7 @@ namespace VelneTro
                         {
                             _oPlanning.RecalculAlerte_Tache(i);
                             objModifTache = new claModifTache((long)Conversion.Val(i));
-                            objModifTache.Action = eTypeActionModification.Modifier;
+                            objModifTache.Action = eTypeActionModification.Modification;
                             objModifTache.ModifAlerte = true;
                             _oPlanning.ColModifTache.Add(objModifTache);
                             claAppGestionTache oPC = null;
@@ -248,7 +248,7 @@ namespace VelneTro
                         {
                             _oPlanning.RecalculAlerte_Tache(i);
                             objModifTache = new claModifTache((long)Conversion.Val(i));
-                            objModifTache.Action = eTypeActionModification.Modifier;
+                            objModifTache.Action = eTypeActionModification.Modification;
                             objModifTache.ModifAlerte = true;
                             _oPlanning.ColModifTache.Add(objModifTache);
                             claAppGestionTache oPC = null;
@@ -384,7 +384,7 @@ namespace VelneTro
                         if (oPCLien.Valider(ref oValidCompteRendu))
                         {
                             oPCLien.Enregistrer(true);
-                            oHistorique.Initialiser(eTypeActionModification.Ajouter, eTypeElementModification.TypeLien, oPCLien.Enregistrement);
+                            oHistorique.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.TypeLien, oPCLien.Enregistrement);
                             Chargement_Ajouter_1_Lien(oPCLien.Enregistrement);
                             if (_oPlanning.Historique.Ajouter_Element(oHistorique) == false)
                             {

@@ -200,7 +200,7 @@ namespace VelneTro
             try
             {
                 // calcule du planning
-                _oPlanning.IndusTache_AutomatePlanificationCollection(pTask, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.MajAlertes, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.SansHistorisation, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.PasManuel, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.SansVerif);
+                _oPlanning.IndusTache_AutomatePlanificationCollection(pTask, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Non, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Non, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Non);
             }
             catch (Exception exe)
             {

@@ -335,7 +335,7 @@ namespace VelneTro
                 {
                     // The scheduling here checks locked tasks (VerifVerrouillees). The lock toggle
                     // below uses VerifNonVerrouillees instead.
-                    _oPlanning.IndusTache_AutomatePlanificationCollection(lTachesPlanifiees, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.AlertesSur, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.HistoriquesSur, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.PlanifActiveManu, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.VerifVerrouillees);
+                    _oPlanning.IndusTache_AutomatePlanificationCollection(lTachesPlanifiees, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.ePlanif_Verifier_Verrouillees);
                 }
                 catch (claException ex)
                 {
@@ -441,7 +441,7 @@ namespace VelneTro
             {
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanificationCollection(ltblTaches, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.AlertesSur, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.HistoriquesSur, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.PlanifActiveManu, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.VerifNonVerrouillees);
+                    _oPlanning.IndusTache_AutomatePlanificationCollection(ltblTaches, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.VerifNonVerrouillees);
                 }
                 catch (claException ex)
                 {

@@ -379,8 +379,8 @@ namespace VelneTro
                         // Rescheduling runs only if at least one task changed; on a scheduler
                         // error planning aids and pinning are turned off, and the history group is
                         // still validated.
-                        _oPlanning.IndusTache_AutomatePlanificationCollection(ref _lstTacheRec, ePlanif_MajAlertes.Oui, ePlanif_Historisation.Oui
-                            , ePlanif_ActivationManuelle.Non, ePlanif_VerifVerrouillees.Non);
+                        _oPlanning.IndusTache_AutomatePlanificationCollection(ref _lstTacheRec, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui
+                            , DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Non, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Non);
                     }
                     catch (claException ex)
                     {

@@ -218,8 +218,8 @@ namespace VelneTro
                         lstStRessources.Add(oTache.Ressource.Code_Ressource);
                      }
                      // Removes overlaps only on the resources of the shifted tasks.
-                     _oPlanning.IndusTache_NonChevauchementDesTaches(ePlanif_MajAlertes.Oui, ePlanif_Historisation.Oui
-                                                             , ePlanif_ActivationManuelle.Oui, ePlanif_VerifVerrouillees.Non, lstStRessources);
+                     _oPlanning.IndusTache_NonChevauchementDesTaches(DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui
+                                                             , DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Non, lstStRessources);
                   }
                   else
                   {
@@ -256,8 +256,8 @@ namespace VelneTro
 
             // On a scheduler error planning aids and pinning are turned off, but the history group
             // is still validated so it stays closed.
-            _oPlanning.IndusTache_AutomatePlanification(null, null, ePlanif_MajAlertes.Oui, ePlanif_Historisation.Oui
-                , ePlanif_ActivationManuelle.Oui, ePlanif_VerifVerrouillees.Non, false);
+            _oPlanning.IndusTache_AutomatePlanification(null, null, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui
+                , DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Non, false);
          }
          catch (claException ex)
          {

@@ -16,7 +16,7 @@ public partial class frmGanttXGantt : frmMDIRoot
         var oLien = new claAppGestionLien(_oBag, _oPlanning);
         // In view-only mode the link is kept as it is; nothing is recorded and the selection is
         // not refreshed.
-        if (_oPlanning.ModeSaisie == eModeSaisie.Visualisation)
+        if (_oPlanning.ModeSaisie == eModeSaisie.Consultation)
             return;
         if (_LinkCurr is null)
             return;

@@ -23,39 +23,39 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
             eModeSaisie n_Saisie;
 
             // Determiner le mode de saisie selon les permissions utilisateur
-            if (_oPlanning.ModeSaisie == eModeSaisie.AJOUT)
+            if (_oPlanning.ModeSaisie == eModeSaisie.Ajout)
             {
                 // Edit mode requires that the planning is neither in consultation nor restricted,
                 // and that the user has the resource access level or the resource role. The
                 // non-short-circuit | and & evaluate every operand, so both user tests always run.
                 // In this branch the consultation test is false, because the mode is AJOUT.
-                if (!(_oPlanning.ModeSaisie == eModeSaisie.CONSULTATION | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Ressources)))
+                if (!(_oPlanning.ModeSaisie == eModeSaisie.Consultation | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Ressources)))
                 {
-                    n_Saisie = eModeSaisie.MODIFICATION;
+                    n_Saisie = eModeSaisie.Modification;
                 }
                 else
                 {
-                    n_Saisie = eModeSaisie.CONSULTATION;
+                    n_Saisie = eModeSaisie.Consultation;
                 }
             }
-            else if (_oPlanning.ModeSaisie == eModeSaisie.MODIFICATION)
+            else if (_oPlanning.ModeSaisie == eModeSaisie.Modification)
             {
                 // Same rule as the AJOUT branch. Adding and modifying both open the resource in
                 // MODIFICATION when rights allow, otherwise in CONSULTATION.
-                if (!(_oPlanning.ModeSaisie == eModeSaisie.CONSULTATION | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Ressources)))
+                if (!(_oPlanning.ModeSaisie == eModeSaisie.Consultation | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Ressources)))
                 {
-                    n_Saisie = eModeSaisie.MODIFICATION;
+                    n_Saisie = eModeSaisie.Modification;
                 }
                 else
                 {
-                    n_Saisie = eModeSaisie.CONSULTATION;
+                    n_Saisie = eModeSaisie.Consultation;
                 }
             }
             else
             {
                 // Any other planning mode, consultation included, opens the resource read-only,
                 // whatever the user's rights.
-                n_Saisie = eModeSaisie.CONSULTATION;
+                n_Saisie = eModeSaisie.Consultation;
             }
 
             // Configurer le formulaire
@@ -84,7 +84,7 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
                         dsTache1.TACHERow rTache = null;
                         // No task row is given, so the automation is not tied to one task. Its
                         // exceptions are swallowed so that the unfreeze at the end still runs.
-                        _oPlanning.IndusTache_AutomatePlanification(rTache, null, AppLayer.ClaAppPlanning.ePlanif_MajAlertes.RECALCUL_ALERTES_TACHES, AppLayer.ClaAppPlanning.ePlanif_Historisation.CONSERVER_HISTORIQUE, AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.ACTIVATION_MANUELLE, AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.SANS_VERIFICATION, false);
+                        _oPlanning.IndusTache_AutomatePlanification(rTache, null, AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui, AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Oui, AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Non, false);
                     }
                     catch (Exception)
                     {
@@ -118,21 +118,21 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
             frmDetail_Entite = new frmDetailEntite(_oBag, _oPlanning, null, new claPaletteDP());
 
             // Determiner le mode selon les permissions utilisateur
-            if (_oPlanning.ModeSaisie == eModeSaisie.CONSULTATION)
+            if (_oPlanning.ModeSaisie == eModeSaisie.Consultation)
             {
-                ((frmDetailEntite)frmDetail_Entite).Formulaire_Configurer(eModeSaisie.CONSULTATION, p_Numero, p_Code);
+                ((frmDetailEntite)frmDetail_Entite).Formulaire_Configurer(eModeSaisie.Consultation, p_Numero, p_Code);
             }
             else
             {
                 // Entities accept the resource access level or the Entites role. The consultation
                 // term repeats the outer test and is always false here.
-                if (!(_oPlanning.ModeSaisie == eModeSaisie.CONSULTATION | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Entites)))
+                if (!(_oPlanning.ModeSaisie == eModeSaisie.Consultation | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Entites)))
                 {
-                    ((frmDetailEntite)frmDetail_Entite).Formulaire_Configurer(eModeSaisie.MODIFICATION, p_Numero, p_Code);
+                    ((frmDetailEntite)frmDetail_Entite).Formulaire_Configurer(eModeSaisie.Modification, p_Numero, p_Code);
                 }
                 else
                 {
-                    ((frmDetailEntite)frmDetail_Entite).Formulaire_Configurer(eModeSaisie.CONSULTATION, p_Numero, p_Code);
+                    ((frmDetailEntite)frmDetail_Entite).Formulaire_Configurer(eModeSaisie.Consultation, p_Numero, p_Code);
                 }
             }
         }
@@ -146,13 +146,13 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
             frmDetail_ElementTechnique = new frmDetailElementTech(_oBag, _oPlanning, null, new claPaletteDP());
 
             // Determiner le mode selon les permissions utilisateur
-            if (!(_oPlanning.ModeSaisie == eModeSaisie.CONSULTATION | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Ressources)))
+            if (!(_oPlanning.ModeSaisie == eModeSaisie.Consultation | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Ressources)))
             {
-                ((frmDetailElementTech)frmDetail_ElementTechnique).Formulaire_Configurer(eModeSaisie.MODIFICATION, p_Numero, p_Code);
+                ((frmDetailElementTech)frmDetail_ElementTechnique).Formulaire_Configurer(eModeSaisie.Modification, p_Numero, p_Code);
             }
             else
             {
-                ((frmDetailElementTech)frmDetail_ElementTechnique).Formulaire_Configurer(eModeSaisie.CONSULTATION, p_Numero, p_Code);
+                ((frmDetailElementTech)frmDetail_ElementTechnique).Formulaire_Configurer(eModeSaisie.Consultation, p_Numero, p_Code);
             }
         }
 
@@ -344,7 +344,7 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
             }
 
             // Configurer le formulaire en mode ajout
-            Detail_Tache.Formulaire_Configurer(eModeSaisie.AJOUT);
+            Detail_Tache.Formulaire_Configurer(eModeSaisie.Ajout);
 
             // Configurer la nouvelle tache si necessaire
             if (p_ConfigTache)
@@ -475,7 +475,7 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
                 {
                     claAppHistorique oHisto3;
                     oHisto3 = new claAppHistorique();
-                    oHisto3.Initialiser(eTypeActionModification.MODIFICATION, eTypeElementModification.TACHE, Detail_Tache.ClasseGestion.Enregistrement);
+                    oHisto3.Initialiser(eTypeActionModification.Modification, eTypeElementModification.Tache, Detail_Tache.ClasseGestion.Enregistrement);
 
                     // When the history does not take the element, it is disposed here, because
                     // nothing else owns it.
@@ -495,7 +495,7 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
                 }
 
                 // Record history
-                oHisto.Initialiser(eTypeActionModification.AJOUT, eTypeElementModification.TACHE, Detail_Tache.ClasseGestion.Enregistrement);
+                oHisto.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.Tache, Detail_Tache.ClasseGestion.Enregistrement);
 
                 // The history is added before validation, so an add entry can exist even when
                 // validation fails and the method returns false.
@@ -527,7 +527,7 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
                 _oPlanning.Nouvelle_Tache(oGrTache);
 
                 oModif = new claModifTache(_oPlanning.Tache_Courante.ID_TACHE);
-                oModif.Action = eTypeActionModification.AJOUT;
+                oModif.Action = eTypeActionModification.Ajout;
                 oModif.ModifierTout();
                 _oPlanning.ColModifTache.Add(oModif);
 
@@ -537,7 +537,7 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
                     // Unlike the resource path, only claException is caught here. On a catch, the
                     // progress display is stopped, planning help and setting are turned off, the
                     // task is released, and false is returned.
-                    _oPlanning.IndusTache_AutomatePlanification(rTache, null, AppLayer.ClaAppPlanning.ePlanif_MajAlertes.RECALCUL_ALERTES_TACHES, AppLayer.ClaAppPlanning.ePlanif_Historisation.CONSERVER_HISTORIQUE, AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.ACTIVATION_AUTOMATIQUE, AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.SANS_VERIFICATION, false);
+                    _oPlanning.IndusTache_AutomatePlanification(rTache, null, AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui, AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Automatique, AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Non, false);
                 }
                 catch (claException ex)
                 {
@@ -667,9 +667,9 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
         }
 
         // Methode pour obtenir le statut de mise en evidence
-        public VelneTro.AppLayer.eStatutEvidence MiseEnEvidenceStatut()
+        public DirectPlanning.eStatutEvidence MiseEnEvidenceStatut()
         {
-            return Evidence != null ? Evidence.Statut : VelneTro.AppLayer.eStatutEvidence.DESACTIVE;
+            return Evidence != null ? Evidence.Statut : DirectPlanning.eStatutEvidence.DESACTIVE;
         }
 
         // Methode pour obtenir la liste courante de mise en evidence
@@ -762,14 +762,14 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
             if (Detail_Lien.Formulaire_Configurer(creation, (int)source, (int)destination, (short)type_lien))
             {
                 oHisto = new claAppHistorique();
-                oHisto.Initialiser(eTypeActionModification.AJOUT, eTypeElementModification.LIEN, Detail_Lien.ClasseGestion.Enregistrement);
+                oHisto.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.Lien, Detail_Lien.ClasseGestion.Enregistrement);
 
                 // Afficher le formulaire de saisie et d'action et traiter les donnees modifiees 
                 if (Detail_Lien.ShowDialog(this) == DialogResult.OK)
                 {
                     // The link change is recorded once the dialog returns OK, before validation,
                     // so an aborted validation still leaves the entry.
-                    _oPlanning.ColModifLiens.Add(new claModifLien(source, destination, 1, eTypeActionModification.AJOUT));
+                    _oPlanning.ColModifLiens.Add(new claModifLien(source, destination, 1, eTypeActionModification.Ajout));
 
                     if (_oPlanning.Historique.Ajouter_Element(oHisto) == false)
                     {

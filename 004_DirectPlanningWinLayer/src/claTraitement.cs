@@ -896,7 +896,7 @@ namespace DirectPlanning.WinLayer
 
 
                 // Mode visu
-                else if (_oPlanning.ModeSaisie == eModeSaisie.Visu)
+                else if (_oPlanning.ModeSaisie == eModeSaisie.Consultation)
                 {
                     if (_oPlanning.Lock.Test_Date_Modification())
                     {

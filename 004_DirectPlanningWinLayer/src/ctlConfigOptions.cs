@@ -41,8 +41,8 @@ namespace DirectPlanning.WinLayer
 
             // The name is loaded before the password because setting it can raise
             // chk_Memo_Nom_CheckedChanged, which enables or clears the password box.
-            this.chk_Memo_Nom.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.Avance, ecleSysRegistre_Avance.AutoriseMemoNom);
-			this.chk_Memo_Pwd.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.Avance, ecleSysRegistre_Avance.AutoriseMemoPassword);
+            this.chk_Memo_Nom.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Avance, ecleSysRegistre_Avance.AutoriseMemoNom);
+			this.chk_Memo_Pwd.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Avance, ecleSysRegistre_Avance.AutoriseMemoPassword);
 
 			return true;
 		}
@@ -53,8 +53,8 @@ namespace DirectPlanning.WinLayer
 		{
 			base.Controle_Sauvegarder(_oPlanning);
 
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.Avance, ecleSysRegistre_Avance.AutoriseMemoNom, this.chk_Memo_Nom.Checked);
-			_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.Avance, ecleSysRegistre_Avance.AutoriseMemoPassword, this.chk_Memo_Pwd.Checked);
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Avance, ecleSysRegistre_Avance.AutoriseMemoNom, this.chk_Memo_Nom.Checked);
+			_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Avance, ecleSysRegistre_Avance.AutoriseMemoPassword, this.chk_Memo_Pwd.Checked);
 
 			return true;
 		}

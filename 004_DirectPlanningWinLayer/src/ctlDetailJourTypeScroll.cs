@@ -602,7 +602,7 @@ namespace DirectPlanning.WinLayer
             // was.
             switch (_claGestionDetail.Enregistrement.FACTION)
             {
-                case (byte)ClassePlanning.eFactionSysteme.NormaleOuMatinee:
+                case (byte)DirectPlanning.eFaction.Jour:
                     {
                         if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum)eSousChapitreSysRegistre_General.TYPE_TRAVAIL, (Enum)ecleSysRegistre_Calendrier.COEF_JOURNALIER_PONDERE) == true)
                         {
@@ -616,19 +616,19 @@ namespace DirectPlanning.WinLayer
                         break;
                     }
 
-                case (byte)ClassePlanning.eFactionSysteme.Nuit:
+                case (byte)DirectPlanning.eFaction.Nuit:
                     {
                         lbl_Nom_Faction.Text = _oBag.Local.GetText(Asy.Id_Res, "_#2972", "Faction de nuit");
                         break;
                     }
 
-                case (byte)ClassePlanning.eFactionSysteme.Matinee:
+                case (byte)DirectPlanning.eFaction.Matin:
                     {
                         lbl_Nom_Faction.Text = _oBag.Local.GetText(Asy.Id_Res, "_#2973", "Faction du matin");
                         break;
                     }
 
-                case (byte)ClassePlanning.eFactionSysteme.ApresMidi:
+                case (byte)DirectPlanning.eFaction.ApresMidi:
                     {
                         lbl_Nom_Faction.Text = _oBag.Local.GetText(Asy.Id_Res, "_#2974", "Faction de l'après-midi");
                         break;
@@ -862,7 +862,7 @@ namespace DirectPlanning.WinLayer
             if (p_Ctl.GetType() == typeof(VSDateTimeBox))
             {
                 var DateCtl = (VSDateTimeBox)p_Ctl;
-                if (ClasseGestion.Enregistrement.FACTION == (int)ClassePlanning.eFactionSysteme.Nuit)
+                if (ClasseGestion.Enregistrement.FACTION == (int)DirectPlanning.eFaction.Nuit)
                 {
                     return f_Valide_Date_Debut_Pause_Nuit(DateCtl, p_Date);
                 }
@@ -974,7 +974,7 @@ namespace DirectPlanning.WinLayer
             if (p_Ctl.GetType() == typeof(VSDateTimeBox))
             {
                 var DateCtl = (VSDateTimeBox)p_Ctl;
-                if (ClasseGestion.Enregistrement.FACTION == (int)ClassePlanning.eFactionSysteme.Nuit)
+                if (ClasseGestion.Enregistrement.FACTION == (int)DirectPlanning.eFaction.Nuit)
                 {
                     return f_Valide_Date_Fin_Pause_Nuit(DateCtl, p_Date);
                 }
@@ -1108,7 +1108,7 @@ namespace DirectPlanning.WinLayer
         {
             TimeSpan timeDate = f_ToTimeSpan(dte);
             p_strMessage = string.Empty;
-            if (ClasseGestion.Enregistrement.FACTION == (int)ClassePlanning.eFactionSysteme.Nuit && timeDate >= CONST_H_D_NUIT && timeDate < w_refMinuit)
+            if (ClasseGestion.Enregistrement.FACTION == (int)DirectPlanning.eFaction.Nuit && timeDate >= CONST_H_D_NUIT && timeDate < w_refMinuit)
             {
                 if (f_ToTimeSpan(dte_Fin_Faction.BoxDate) > CONST_H_D_NUIT && timeDate > f_ToTimeSpan(dte_Fin_Faction.BoxDate))
                 {
@@ -1153,7 +1153,7 @@ namespace DirectPlanning.WinLayer
         {
             TimeSpan timeDate = f_ToTimeSpan(dte);
             p_strMessage = string.Empty;
-            if (ClasseGestion.Enregistrement.FACTION == (int)ClassePlanning.eFactionSysteme.Nuit && timeDate <= CONST_H_F_NUIT && timeDate > w_refZero)
+            if (ClasseGestion.Enregistrement.FACTION == (int)DirectPlanning.eFaction.Nuit && timeDate <= CONST_H_F_NUIT && timeDate > w_refZero)
             {
                 if (f_ToTimeSpan(dte_Debut_Faction.BoxDate) < CONST_H_F_NUIT && timeDate < f_ToTimeSpan(dte_Debut_Faction.BoxDate))
                 {

@@ -379,7 +379,7 @@ public class ctlDetailTacheNavigationBase : UserControl
 
 		switch (_eDirectionBase)
 		{
-			case eDeplacementDestination.Premiere:
+			case eDeplacementDestination.PREMIERE:
 				{
 					_dirTexte = _oBag.Local.GetText(Asy.Id_Res, "_#4082", "première tâche");
 					break;
@@ -394,7 +394,7 @@ public class ctlDetailTacheNavigationBase : UserControl
 					_dirTexte = _oBag.Local.GetText(Asy.Id_Res, "_#4084", "tâche suivante");
 					break;
 				}
-			case eDeplacementDestination.Derniere:
+			case eDeplacementDestination.DERNIERE:
 				{
 					_dirTexte = _oBag.Local.GetText(Asy.Id_Res, "_#4085", "dernière tâche");
 					break;

@@ -365,10 +365,10 @@ namespace DirectPlanning.WinLayer
 			_oPlanning = p_oPlanning;
 			_oClasseGestion = p_oDetail;
 
-			ctl_GroupeRessource.TitrePicker = _oBag.Local.GetText(Asy.Id_Res, "_#1338", "Liste de sélection des %1", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.chapGeneral, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Cle_Libelle_Ressource));
-			ctl_Ressource.TitrePicker = _oBag.Local.GetText(Asy.Id_Res, "_#3238", "Liste de sélection des ressources '%1'", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.chapGeneral, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Ressource_Libelle));
-			ctl_GroupeRessource.Label_Texte = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.chapGeneral, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Cle_Libelle_Ressource);
-			ctl_Ressource.Label_Texte = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.chapGeneral, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Ressource_Libelle);
+			ctl_GroupeRessource.TitrePicker = _oBag.Local.GetText(Asy.Id_Res, "_#1338", "Liste de sélection des %1", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Cle_Libelle_Ressource));
+			ctl_Ressource.TitrePicker = _oBag.Local.GetText(Asy.Id_Res, "_#3238", "Liste de sélection des ressources '%1'", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Ressource_Libelle));
+			ctl_GroupeRessource.Label_Texte = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Cle_Libelle_Ressource);
+			ctl_Ressource.Label_Texte = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Ressource_Libelle);
 
             // When the group is not loaded, the picker keeps whatever code it already shows.
             // Actualise_Affichage clears it in that case instead.
@@ -386,8 +386,8 @@ namespace DirectPlanning.WinLayer
 
             txt_NomTache.BoxText = p_oDetail.Enregistrement.LIB_TACHE;
 
-			ctl_GroupeRessource.Label_Texte = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.chapGeneral, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Cle_Libelle_Ressource);
-			ctl_Ressource.Label_Texte = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.chapGeneral, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Ressource_Libelle);
+			ctl_GroupeRessource.Label_Texte = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Cle_Libelle_Ressource);
+			ctl_Ressource.Label_Texte = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Ressource_Libelle);
 
             f_Actualise_Marqueurs();
             prg_Entete.Valeur_Minimum = 0;
@@ -806,7 +806,7 @@ namespace DirectPlanning.WinLayer
 			{
 				// A read-only box explains itself only in ModeDemo and Demo. In other modes the
 				// click does nothing.
-				if (_oPlanning.ModeSaisie == eModeSaisie.ModeDemo || _oPlanning.ModeSaisie == eModeSaisie.Demo)
+				if (_oPlanning.ModeSaisie == eModeSaisie.ModeDemo || _oPlanning.ModeSaisie == eModeSaisie.ModeDemo)
 				{
 					_ = MessageBox.Show(ParentForm, _oBag.Local.GetText(Asy.Id_Res, "_#3341", "Cette action n’est pas autorisée car vous avez commencé la saisie des temps réalisés."), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
@@ -818,7 +818,7 @@ namespace DirectPlanning.WinLayer
 			// Le temps est déjà réalisé, la case à cocher est en lecture seule, on affiche un message
 			if (chk_Terminer.ReadOnly == true)
 			{
-				if (_oPlanning.ModeSaisie == eModeSaisie.ModeDemo || _oPlanning.ModeSaisie == eModeSaisie.Demo)
+				if (_oPlanning.ModeSaisie == eModeSaisie.ModeDemo || _oPlanning.ModeSaisie == eModeSaisie.ModeDemo)
 				{
 					_ = MessageBox.Show(ParentForm, _oBag.Local.GetText(Asy.Id_Res, "_#3341", "Cette action n’est pas autorisée car vous avez commencé la saisie des temps réalisés."), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}

@@ -216,7 +216,7 @@ namespace DirectPlanning.WinLayer
                 {
                     if (p_blnAlerte)
                     {
-                        if (_ModeSaisie == eModeSaisie.Modif || _ModeSaisie == eModeSaisie.Edit)
+                        if (_ModeSaisie == eModeSaisie.Modification || _ModeSaisie == eModeSaisie.Modification)
                         {
                             // On another user's tab, the acknowledgement box stays visible only
                             // while unticked. Once ticked it disappears. On the current user's own
@@ -245,7 +245,7 @@ namespace DirectPlanning.WinLayer
 
                 if (String.Compare(ctl.Name, "chk_Alerter", CultureInfo.CurrentCulture, CompareOptions.IgnoreCase | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreWidth) == 0)
                 {
-                    if (_ModeSaisie == eModeSaisie.Modif || _ModeSaisie == eModeSaisie.Edit)
+                    if (_ModeSaisie == eModeSaisie.Modification || _ModeSaisie == eModeSaisie.Modification)
                     {
 
                         if (_oPlanning.Utilisateur_Courant.Identifiant != (int)p_Tab.Tag)

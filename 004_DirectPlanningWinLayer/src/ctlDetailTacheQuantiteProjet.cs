@@ -233,7 +233,7 @@ namespace DirectPlanning.WinLayer
 			bool _blnReadOnly = false;
 			// Read-only applies only in ModificationSansPlanification mode, and only when
 			// Test_Acces_Restreint returns false for the current user.
-			if ( this._ModeSaisie == DirectPlanning.WinLayer.eModeSaisie.ModificationSansPlanification && ! this._oPlanning.Utilisateur_Courant.Test_Acces_Restreint() )
+			if ( this._ModeSaisie == DirectPlanning.eModeSaisie.ModificationSansPlanification && ! this._oPlanning.Utilisateur_Courant.Test_Acces_Restreint() )
 				_blnReadOnly = true;
 			else
 				_blnReadOnly = false;
@@ -350,7 +350,7 @@ namespace DirectPlanning.WinLayer
 					this.chk_Commencer.ReadOnly = true;
                     // chk_Terminer stays editable unless the mode is ModificationSansPlanification
                     // and the planning's Acces_Restreint is false.
-                    if ( this._ModeSaisie == DirectPlanning.WinLayer.eModeSaisie.ModificationSansPlanification && ! this._oPlanning.Acces_Restreint )
+                    if ( this._ModeSaisie == DirectPlanning.eModeSaisie.ModificationSansPlanification && ! this._oPlanning.Acces_Restreint )
 				    	this.chk_Terminer.ReadOnly = true;
 					else
 						this.chk_Terminer.ReadOnly = false;
@@ -473,7 +473,7 @@ namespace DirectPlanning.WinLayer
 			if ( ((int)eType & (int)eTypeActualisation.prTemps) == (int)eTypeActualisation.prTemps ) {
 				this.lbl_Progression_Realiser.Text = string.Format("{0:d}%", this._oClasseGestion.Etat_Avancement);
                 // Duration entries follow the same read-only rule as Control_Agencer.
-                if (this._ModeSaisie == DirectPlanning.WinLayer.eModeSaisie.ModificationSansPlanification && !this._oPlanning.Utilisateur_Courant.Test_Acces_Restreint())
+                if (this._ModeSaisie == DirectPlanning.eModeSaisie.ModificationSansPlanification && !this._oPlanning.Utilisateur_Courant.Test_Acces_Restreint())
                 {
                     this.tps_Duree_Passage_Realise.ReadOnly = true;
                     this.tps_Arret_Passage_Realise.ReadOnly = true;
@@ -1142,7 +1142,7 @@ namespace DirectPlanning.WinLayer
 			if ( oControle.Checked ) {
 				// On coche la case d'alerte personnel -> on crée une alerte si elle n'existe pas déjà
 				if ( this._oClasseGestion.Alertes.Ajouter_Alerte(eFamille_Alerte.Gestion_Production, eClasse_Alerte.Alerte_Inactive, eNumero_Alerte.A151_SaisieCommentaire, idUser, this._oClasseGestion.Date_Debut_Tache, this._oClasseGestion.Date_Fin_Tache, ref Nouveau) ) {
-					pHistorique.Initialiser(claAppHistorique.eTypeActionModification.tmCreation, claAppHistorique.eTypeElementModification.tmAlerte, this._oClasseGestion.Alertes.Dernier_Ajouter.Enregistrement);
+					pHistorique.Initialiser(DirectPlanning.eTypeActionModification.Ajout, DirectPlanning.eTypeElementModification.tmAlerte, this._oClasseGestion.Alertes.Dernier_Ajouter.Enregistrement);
 				} else if ( Nouveau && this._oClasseGestion.Alertes.Dernier_Ajouter.Numero_Alerte == eNumero_Alerte.A151_SaisieCommentaire && this._oClasseGestion.Alertes.Dernier_Ajouter.Id_Reference == idUser ) {
 					// Déjà présente mais désactivée, on la réactive
 					this._oClasseGestion.Alertes.Dernier_Ajouter.Alerte_Acquittee = false;
@@ -1172,7 +1172,7 @@ namespace DirectPlanning.WinLayer
 
 				// On décoche la case d'alerte personnel -> on désactive l'alerte si elle est présente
 				if ( o_Alerte != null ) {
-					pHistorique.Initialiser(claAppHistorique.eTypeActionModification.tmDesactivation, claAppHistorique.eTypeElementModification.tmAlerte, o_Alerte.Enregistrement);
+					pHistorique.Initialiser(DirectPlanning.eTypeActionModification.tmDesactivation, DirectPlanning.eTypeElementModification.tmAlerte, o_Alerte.Enregistrement);
 
 					this._oClasseGestion.Alertes.Activer_Alerte(eFamille_Alerte.Gestion_Production, eClasse_Alerte.Alerte_Inactive, eNumero_Alerte.A151_SaisieCommentaire, idUser, false);
 
@@ -1249,7 +1249,7 @@ namespace DirectPlanning.WinLayer
 			claAppGestionTacheAlerte o_Alerte = this._oClasseGestion.Alertes.getAlerteUtilisateur(idUser);
 
 			if ( o_Alerte != null ) {
-				pHistorique.Initialiser(claAppHistorique.eTypeActionModification.tmAcquitter, claAppHistorique.eTypeElementModification.tmAlerte, o_Alerte.Enregistrement);
+				pHistorique.Initialiser(DirectPlanning.eTypeActionModification.tmAcquitter, DirectPlanning.eTypeElementModification.tmAlerte, o_Alerte.Enregistrement);
 
 				if ( oControle.Checked ) {
 					this._oClasseGestion.Alertes.AcquitterAlerte(o_Alerte.Identifiant, false, true);

@@ -649,7 +649,7 @@ namespace DirectPlanning.WinLayer
 			// This runs after Verrouiller so it overrides the ReadOnly that Verrouiller set on the
 			// lock box. Outside read mode the lock box and notes end up read-only. In read mode
 			// they are editable only for a user with restricted access.
-			if (_ModeSaisie == eModeSaisie.Lecture)
+			if (_ModeSaisie == eModeSaisie.Consultation)
 			{
 				Initial = !_oPlanning.Utilisateur_Courant.Test_Acces_Restreint();
 			}
@@ -772,12 +772,12 @@ namespace DirectPlanning.WinLayer
 		{
 			// The effective lock is the task lock OR read mode. The group picker is always
 			// read-only.
-			ctl_Ressource.ReadOnly = p_blnVerrou || _ModeSaisie == eModeSaisie.Lecture;
-			dte_Debut_Reglage.ReadOnly = p_blnVerrou || _ModeSaisie == eModeSaisie.Lecture;
+			ctl_Ressource.ReadOnly = p_blnVerrou || _ModeSaisie == eModeSaisie.Consultation;
+			dte_Debut_Reglage.ReadOnly = p_blnVerrou || _ModeSaisie == eModeSaisie.Consultation;
 			// The end date is editable only in end-date mode, and the duration only in duration
 			// mode (see the tps_Passage line below). The radio handlers flip the same pair
 			// directly.
-			dte_Fin_Tache.ReadOnly = p_blnVerrou || _ModeSaisie == eModeSaisie.Lecture || !rdo_Saisie_Fin.Checked;
+			dte_Fin_Tache.ReadOnly = p_blnVerrou || _ModeSaisie == eModeSaisie.Consultation || !rdo_Saisie_Fin.Checked;
 			// A user with restricted access can always edit the task name, even when the task is
 			// locked or in read mode.
 			if (_oPlanning.Utilisateur_Courant.Test_Acces_Restreint())
@@ -786,14 +786,14 @@ namespace DirectPlanning.WinLayer
 			}
 			else
 			{
-				txt_NomTache.ReadOnly = _ModeSaisie == eModeSaisie.Lecture;
+				txt_NomTache.ReadOnly = _ModeSaisie == eModeSaisie.Consultation;
 			}
 			ctl_GroupeRessource.ReadOnly = true;
-			chk_APlanifier.ReadOnly = _ModeSaisie == eModeSaisie.Lecture;
-			chk_Verrouille.ReadOnly = _ModeSaisie == eModeSaisie.Lecture;
-			rdo_Saisie_Duree.Enabled = !p_blnVerrou && _ModeSaisie != eModeSaisie.Lecture;
-			rdo_Saisie_Fin.Enabled = !p_blnVerrou && _ModeSaisie != eModeSaisie.Lecture;
-			tps_Passage.ReadOnly = p_blnVerrou || _ModeSaisie == eModeSaisie.Lecture || !rdo_Saisie_Duree.Checked;
+			chk_APlanifier.ReadOnly = _ModeSaisie == eModeSaisie.Consultation;
+			chk_Verrouille.ReadOnly = _ModeSaisie == eModeSaisie.Consultation;
+			rdo_Saisie_Duree.Enabled = !p_blnVerrou && _ModeSaisie != eModeSaisie.Consultation;
+			rdo_Saisie_Fin.Enabled = !p_blnVerrou && _ModeSaisie != eModeSaisie.Consultation;
+			tps_Passage.ReadOnly = p_blnVerrou || _ModeSaisie == eModeSaisie.Consultation || !rdo_Saisie_Duree.Checked;
 		}
 
 		public void Actualise_Affichage(eTypeActualisation eType)
@@ -963,7 +963,7 @@ namespace DirectPlanning.WinLayer
 			frmDetailGroupe_Ressource frmD = new frmDetailGroupe_Ressource(_oBag, _oPlanning, null, new claPaletteDP());
 			if (ctl_GroupeRessource.GetCode().Trim().Length > 0)
 			{
-				frmD.Formulaire_Configurer(eModeSaisie.Lecture, ctl_GroupeRessource.GetCode());
+				frmD.Formulaire_Configurer(eModeSaisie.Consultation, ctl_GroupeRessource.GetCode());
 				frmD.ShowDialog(ParentForm);
 			}
 		}
@@ -973,7 +973,7 @@ namespace DirectPlanning.WinLayer
 			frmDetailRessource frmD = new frmDetailRessource(_oBag, _oPlanning, null, new claPaletteDP());
 			if (ctl_Ressource.GetCode().Trim().Length > 0)
 			{
-				frmD.Formulaire_Configurer(eModeSaisie.Lecture, ctl_Ressource.GetCode());
+				frmD.Formulaire_Configurer(eModeSaisie.Consultation, ctl_Ressource.GetCode());
 				frmD.ShowDialog(ParentForm);
 				// The detail dialog is disposed once it closes. It is only shown when a code is
 				// entered.

@@ -121,7 +121,7 @@ namespace DirectPlanning.WinLayer
                 }
                 else if (opt_Ressource.Checked)
                 {
-                    return ePorteeRessource.RESSOURCE;
+                    return ePorteeRessource.Ressource;
                 }
 
                 return ePorteeRessource.AUCUNE;
@@ -142,7 +142,7 @@ namespace DirectPlanning.WinLayer
                         opt_GroupeRessource.Checked = true;
                         break;
 
-                    case ePorteeRessource.RESSOURCE:
+                    case ePorteeRessource.Ressource:
                         opt_Ressource.Checked = true;
                         break;
                 }
@@ -235,7 +235,7 @@ namespace DirectPlanning.WinLayer
             // that counts. It also covers the case where the option was already checked and no
             // event fires.
             if (p_Avec_Ressource)
-                this.PorteeRessource = ePorteeRessource.RESSOURCE;
+                this.PorteeRessource = ePorteeRessource.Ressource;
             else
                 this.PorteeRessource = ePorteeRessource.GROUPE;
 
@@ -255,7 +255,7 @@ namespace DirectPlanning.WinLayer
             // A label made only of spaces counts as empty.
             if (_strLibelleRessource.Trim().Length == 0)
             {
-                opt_Ressource.Text = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.APPLI_RESSOURCE, eCleSysRegistre_Ressource.LIB_RESSOURCE);
+                opt_Ressource.Text = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.APPLI_RESSOURCE, eCleSysRegistre_Ressource.LIB_RESSOURCE);
             }
             else
             {
@@ -264,7 +264,7 @@ namespace DirectPlanning.WinLayer
 
             if (_strLibelleGroupeRessource.Trim().Length == 0)
             {
-                opt_GroupeRessource.Text = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.APPLI_RESSOURCE, eCleSysRegistre_Ressource.LIB_GROUPE_RESSOURCE);
+                opt_GroupeRessource.Text = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.APPLI_RESSOURCE, eCleSysRegistre_Ressource.LIB_GROUPE_RESSOURCE);
             }
             else
             {
@@ -314,7 +314,7 @@ namespace DirectPlanning.WinLayer
             if (_FiltreRessource && _obj_Gantt != null)
             {
                 strFiltres = _oPlanning.dsModeAffichageRessource.MODE_AFFICHAGE_RESSOURCE.GetCodByModeAffichage(_obj_Gantt.FormStatus.AffichageActif.Id_Mode_Affichage, ePorteeRessource.GROUPE);
-                strFiltresRessource = _oPlanning.dsModeAffichageRessource.MODE_AFFICHAGE_RESSOURCE.GetCodByModeAffichage(_obj_Gantt.FormStatus.AffichageActif.Id_Mode_Affichage, ePorteeRessource.RESSOURCE);
+                strFiltresRessource = _oPlanning.dsModeAffichageRessource.MODE_AFFICHAGE_RESSOURCE.GetCodByModeAffichage(_obj_Gantt.FormStatus.AffichageActif.Id_Mode_Affichage, ePorteeRessource.Ressource);
             }
 
             tvw_Select.BeginUpdate();

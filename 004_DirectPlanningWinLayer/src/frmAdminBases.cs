@@ -296,7 +296,7 @@ namespace DirectPlanning.WinLayer
 			// The window is prefilled with the last entered password, even a rejected one, so a
 			// retry keeps what was typed.
 			oFrm.Password = _SaisieLogin_Password;
-			oFrm.Formulaire_Configurer(eModeSaisie.SAISIE);
+			oFrm.Formulaire_Configurer(eModeSaisie.Modification);
 			
 			oRetDialogBox = oFrm.ShowDialog(this);
 			
@@ -337,7 +337,7 @@ namespace DirectPlanning.WinLayer
 			
 			_LoginPasswordValide = false;
 			
-			oFrm.Formulaire_Configurer(eModeSaisie.AJOUT);
+			oFrm.Formulaire_Configurer(eModeSaisie.Ajout);
 			oRetDialogBox = oFrm.ShowDialog(this);
 			
 			if (oRetDialogBox == DialogResult.OK)
@@ -387,7 +387,7 @@ namespace DirectPlanning.WinLayer
 			
 			// The window is prefilled with the password used at login or last saved.
 			oFrm.Password = _SaisieLogin_Password;
-			oFrm.Formulaire_Configurer(eModeSaisie.MODIFICATION);
+			oFrm.Formulaire_Configurer(eModeSaisie.Modification);
 			
 			oRetDialogBox = oFrm.ShowDialog(this);
 			

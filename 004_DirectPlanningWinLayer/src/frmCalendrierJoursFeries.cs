@@ -31,7 +31,7 @@ namespace DirectPlanning.WinLayer
             _strCurPays = string.Empty;
             _intMaxKeyGroupe = -1;
             _lstMachineSelectionnee = new List<string>();
-            _ModeSaisie = eModeSaisie.KEY_VISU;
+            _ModeSaisie = eModeSaisie.Consultation;
 
             InitializeComponent();
             Formulaire_Localiser();
@@ -245,11 +245,11 @@ namespace DirectPlanning.WinLayer
         {
             switch (_ModeSaisie)
             {
-                case eModeSaisie.KEY_VISU:
+                case eModeSaisie.Consultation:
                     tsb_Personaliser.Enabled = false;
                     break;
-                case eModeSaisie.KEY_CREATION:
-                case eModeSaisie.KEY_MODIFICATION:
+                case eModeSaisie.Ajout:
+                case eModeSaisie.Modification:
                     tsb_Personaliser.Enabled = true;
                     break;
             }
@@ -1365,7 +1365,7 @@ namespace DirectPlanning.WinLayer
         {
             frm_DetailJourFerie detailjourFerie = new frm_DetailJourFerie(_oBag, _oPlanning);
             detailjourFerie.Liste_Groupe = _xmlClaCalendrier.Groupes;
-            detailjourFerie.Formulaire_Configurer(eModeSaisie.KEY_CREATION, _oAnneeCourante);
+            detailjourFerie.Formulaire_Configurer(eModeSaisie.Ajout, _oAnneeCourante);
             if (detailjourFerie.ShowDialog(this) == DialogResult.OK)
             {
                 DataRow dr = _dtSource.NewRow();
@@ -1408,7 +1408,7 @@ namespace DirectPlanning.WinLayer
                 detailjourFerie.Groupe = (int)dr[_colId_Groupe.ColumnName];
                 detailjourFerie.Date = (DateTime)dr[_colDate.ColumnName];
                 detailjourFerie.Checked = (bool)dr[_colSelect.ColumnName];
-                detailjourFerie.Formulaire_Configurer(eModeSaisie.KEY_MODIFICATION, _oAnneeCourante);
+                detailjourFerie.Formulaire_Configurer(eModeSaisie.Modification, _oAnneeCourante);
 
                 if (detailjourFerie.ShowDialog(this) == DialogResult.OK)
                 {

@@ -80,10 +80,10 @@ public partial class frmCalendrierRessouces : Form
   // 'localisation des libelles
   private void Formulaire_Localiser()
   {
-    if (_oPlanning.Type_Planning == eTypePlanning.ORDONNANCEMENT)
+    if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
       tsb_Selection_Machine.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3045", "Sélection machine");
     else
-      tsb_Selection_Machine.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3240", "Sélection des ressources '%1'", (string)(object)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.RES, eCleSysRegistre_Ressource.DEFINITION));
+      tsb_Selection_Machine.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3240", "Sélection des ressources '%1'", (string)(object)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RES, eCleSysRegistre_Ressource.DEFINITION));
     tsb_Selection_Periode.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3046", "Sélection période");
     tsb_Jours_Type.Text = _oBag.Local.GetText(Asy.Id_Res, "_#2631", "Jours types");
     tsb_Semaines_Type.Text = _oBag.Local.GetText(Asy.Id_Res, "_#2632", "Semaines types");
@@ -126,11 +126,11 @@ public partial class frmCalendrierRessouces : Form
   {
     switch (p_Mode)
     {
-      case eModeSaisie.CONSULTATION:
+      case eModeSaisie.Consultation:
 
         _oCtrlCalendriers.Lecture_Seule = true;
         break;
-      case eModeSaisie.MODIFICATION:
+      case eModeSaisie.Modification:
         _oCtrlCalendriers.Lecture_Seule = false;
         break;
       default:

@@ -713,7 +713,7 @@ namespace DirectPlanning.WinLayer
         private void f_Action_Detail_Visu_Jour_Type(string p_strCodeJour)
         {
             frmDetailJourTypeV2 v_oDlg = new frmDetailJourTypeV2(_oBag, _oPlanning, null);
-            if (v_oDlg.Formulaire_Configurer(eModeSaisie.Visu, p_strCodeJour))
+            if (v_oDlg.Formulaire_Configurer(eModeSaisie.Consultation, p_strCodeJour))
             {
                 v_oDlg.ShowDialog(this);
             }
@@ -724,7 +724,7 @@ namespace DirectPlanning.WinLayer
         private void f_Action_Detail_Visu_Semaine_Type(string p_strCodeSemaine)
         {
             frmDetailSemaineTypeV2 v_oDlg = new frmDetailSemaineTypeV2(_oBag, _oPlanning, null);
-            if (v_oDlg.Formulaire_Configurer(eModeSaisie.Visu, p_strCodeSemaine))
+            if (v_oDlg.Formulaire_Configurer(eModeSaisie.Consultation, p_strCodeSemaine))
             {
                 v_oDlg.ShowDialog(this);
             }
@@ -793,7 +793,7 @@ namespace DirectPlanning.WinLayer
             v_oDlg.Mode_Selection = true;
             v_oDlg.Affiche_Ferie = false;
             v_oDlg.Formulaire_Initialiser();
-            v_oDlg.Formulaire_Configurer(eModeSaisie.Visu);
+            v_oDlg.Formulaire_Configurer(eModeSaisie.Consultation);
             v_oDlg.Code_Jour_Selectionner = p_strCode;
             v_oDlg.StartPosition = FormStartPosition.Manual;
             v_oDlg.Left = (int)Math.Round((double)(Control.MousePosition.X - (v_oDlg.Width / 2d)));
@@ -811,7 +811,7 @@ namespace DirectPlanning.WinLayer
             frmListeSemainesType v_oDlg = new frmListeSemainesType(_oBag, _oPlanning);
             v_oDlg.Mode_Selection = true;
             v_oDlg.Formulaire_Initialiser();
-            v_oDlg.Formulaire_Configurer(eModeSaisie.Visu);
+            v_oDlg.Formulaire_Configurer(eModeSaisie.Consultation);
             v_oDlg.Code_Semaine_Selectionner = p_strCode;
             v_oDlg.StartPosition = FormStartPosition.Manual;
             v_oDlg.Left = (int)Math.Round((double)(Control.MousePosition.X - (v_oDlg.Width / 2d)));

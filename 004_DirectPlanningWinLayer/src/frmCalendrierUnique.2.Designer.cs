@@ -332,7 +332,7 @@ namespace DirectPlanning.WinLayer
     });
     subTsButton.Image = global::DirectPlanning.WinLayer.My.Resources.Images.fichier_Excel16;
    }
-   this.Action_Exporter(eTypeExportFichier.EXCEL, subTsButton);
+   this.Action_Exporter(eTypeExportFichier.Excel, subTsButton);
   }
   private void f_Exporte(object sender, global::System.EventArgs e)
   {
@@ -371,7 +371,7 @@ namespace DirectPlanning.WinLayer
     this._oCtrlCalendriers.get_Code_Ressource_Calendrier(this._oCtrlCalendriers.Code_Calendrier_Unique),
     this._oAnneeCourante.ToString()
    });
-   if (p_eType == eTypeExportFichier.EXCEL)
+   if (p_eType == eTypeExportFichier.Excel)
    {
     string str = global::CalreVo.Kernel.FileTools.Convert_String_to_FileName(text);
     string str2 = "_";
@@ -391,7 +391,7 @@ namespace DirectPlanning.WinLayer
    }) + " (*.*)|*.*";
    saveFileDialog.FilterIndex = 1;
    saveFileDialog.RestoreDirectory = true;
-   if (p_eType != eTypeExportFichier.EXCEL && saveFileDialog.ShowDialog(this) != global::System.Windows.Forms.DialogResult.OK)
+   if (p_eType != eTypeExportFichier.Excel && saveFileDialog.ShowDialog(this) != global::System.Windows.Forms.DialogResult.OK)
    {
     return;
    }
@@ -402,7 +402,7 @@ namespace DirectPlanning.WinLayer
      "XLSX"
     });
    }
-   else if (p_eType == eTypeExportFichier.EXCEL)
+   else if (p_eType == eTypeExportFichier.Excel)
    {
     this._oBag.Progression.Titre = this._oBag.Local.GetText(Asy.Id_Res, "_#1673", "Export %1 de la liste", new string[]
     {
@@ -426,7 +426,7 @@ namespace DirectPlanning.WinLayer
    {
     switch (p_eType)
     {
-     case eTypeExportFichier.EXCEL:
+     case eTypeExportFichier.Excel:
       flag = this.gri_Calendrier.ExportOpenXML(global::System.IO.Path.Combine(global::System.Environment.GetFolderPath(global::System.Environment.SpecialFolder.Personal), saveFileDialog.FileName));
       break;
      case eTypeExportFichier.XLSX:
@@ -463,7 +463,7 @@ namespace DirectPlanning.WinLayer
    global::System.Windows.Forms.Application.DoEvents();
    if (flag)
    {
-    if (p_eType == eTypeExportFichier.EXCEL)
+    if (p_eType == eTypeExportFichier.Excel)
     {
      global::System.Diagnostics.Process.Start(global::System.IO.Path.Combine(global::System.Environment.GetFolderPath(global::System.Environment.SpecialFolder.Personal), saveFileDialog.FileName));
     }

@@ -185,13 +185,13 @@ namespace DirectPlanning.WinLayer
         {
             switch (p_Mode)
             {
-                case eModeSaisie.eConsultation:
+                case eModeSaisie.Consultation:
                     {
                         _oCtrlCalendriers.Lecture_Seule = true;
                         break;
                     }
 
-                case eModeSaisie.eModification:
+                case eModeSaisie.Modification:
                     {
                         _oCtrlCalendriers.Lecture_Seule = false;
                         break;

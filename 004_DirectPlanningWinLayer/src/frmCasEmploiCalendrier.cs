@@ -475,7 +475,7 @@ public partial class frmCasEmploiCalendrier
         }
         else
         {
-            oSemaine.Formulaire_Configurer(eModeSaisie.MAJ, p_strCode);
+            oSemaine.Formulaire_Configurer(eModeSaisie.Modification, p_strCode);
         }
 
         Cursor = Cursors.Default;
@@ -503,7 +503,7 @@ public partial class frmCasEmploiCalendrier
 
         else
         {
-            oCalendrier.Formulaire_Configurer(eModeSaisie.MAJ, p_Tag.strCode, new DateTime(p_Tag.intAnnee, 1, 1));
+            oCalendrier.Formulaire_Configurer(eModeSaisie.Modification, p_Tag.strCode, new DateTime(p_Tag.intAnnee, 1, 1));
         }
 
         Cursor = Cursors.Default;

@@ -62,7 +62,7 @@ public partial class frmConfigDonneeRef
         Formulaire_Configurer_Identifiant(p_Mode, p_Num_Donnee_Ref);
 
         Formulaire_Localiser();
-        if (p_Mode == eModeSaisie.Creation)
+        if (p_Mode == eModeSaisie.Ajout)
             Formulaire_Saisie_Initialiser();
         else
             Formulaire_Saisie_Charger(p_Num_Donnee_Ref);
@@ -80,7 +80,7 @@ public partial class frmConfigDonneeRef
     protected override void Formulaire_Agencer()
     {
         // Gére le mode Saisie
-        if (_ModeSaisie == eModeSaisie.Creation | _ModeSaisie == eModeSaisie.Duplication)
+        if (_ModeSaisie == eModeSaisie.Ajout | _ModeSaisie == eModeSaisie.Duplication)
             txt_Num.ReadOnly = false;
         else if (_ModeSaisie == eModeSaisie.Modification)
             txt_Num.ReadOnly = !_oclassGestion.EstNumeroModifiable();
@@ -135,7 +135,7 @@ public partial class frmConfigDonneeRef
     {
         bool Ajout = false;
 
-        if (_ModeSaisie == eModeSaisie.Creation)
+        if (_ModeSaisie == eModeSaisie.Ajout)
         {
             txt_Lib.Validate();
             if (p_Confirmer && !DonneeRef_Row_Modifie())
@@ -146,7 +146,7 @@ public partial class frmConfigDonneeRef
         {
             // In creation, any typed value triggers the prompt. In modification, only a real
             // difference does.
-            if (_ModeSaisie == eModeSaisie.Creation)
+            if (_ModeSaisie == eModeSaisie.Ajout)
                 Ajout = true;
             else
                 Ajout = DonneeRef_Row_Modifie();
@@ -268,7 +268,7 @@ public partial class frmConfigDonneeRef
         txt_Lib.Validate();
 
         // Vérifier s'il y a eu des valeurs saisies dans les champs
-        if (_ModeSaisie == eModeSaisie.Creation)
+        if (_ModeSaisie == eModeSaisie.Ajout)
         {
             // Dés qu'un champs contient une valeur != nothing, on considère qu'il y a eu une saisie 
             if (txt_Num.BoxText.Trim().Length > 0)

@@ -144,7 +144,7 @@ namespace DirectPlanning.WinLayer
         #region Ancienen methodes
         public bool Formulaire_Configurer()
         {
-            Formulaire_Configurer(VSOyauxCtl.Ctl_Saisie.eModeSaisie.FicheNormale);
+            Formulaire_Configurer(DirectPlanning.eModeSaisie.Normal);
             return true;
         }
 

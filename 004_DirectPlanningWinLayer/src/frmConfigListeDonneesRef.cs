@@ -360,7 +360,7 @@ namespace DirectPlanning.WinLayer
     protected override void Action_Nouveau()
     {
       frmConfigDonneeRef frmConfigDonneeRef = new frmConfigDonneeRef(this._oBag, this._oPlanning, (frmListeRoot) this);
-      frmConfigDonneeRef.Formulaire_Configurer(eModeSaisie.ModeNouveau, -1);
+      frmConfigDonneeRef.Formulaire_Configurer(eModeSaisie.Ajout, -1);
       if (frmConfigDonneeRef.ShowDialog((IWin32Window) this) == DialogResult.OK)
         this._SaisieEnregistree = true;
       frmConfigDonneeRef.Dispose();
@@ -378,9 +378,9 @@ namespace DirectPlanning.WinLayer
       if (this._ModeSaisie == eModeSaisie.ModeChoix)
         frmConfigDonneeRef.Formulaire_Configurer(eModeSaisie.ModeChoix, Conversions.ToShort(obj));
       else if (p_Dupliquer)
-        frmConfigDonneeRef.Formulaire_Configurer(eModeSaisie.ModeDuplicate, Conversions.ToShort(obj));
+        frmConfigDonneeRef.Formulaire_Configurer(eModeSaisie.Duplication, Conversions.ToShort(obj));
       else
-        frmConfigDonneeRef.Formulaire_Configurer(eModeSaisie.ModeEdition, Conversions.ToShort(obj));
+        frmConfigDonneeRef.Formulaire_Configurer(eModeSaisie.Modification, Conversions.ToShort(obj));
       if (frmConfigDonneeRef.ShowDialog((IWin32Window) this) == DialogResult.OK)
         this._SaisieEnregistree = true;
       frmConfigDonneeRef.Dispose();

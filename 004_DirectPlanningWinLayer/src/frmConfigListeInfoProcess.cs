@@ -610,7 +610,7 @@ namespace DirectPlanning.WinLayer
         {
             // Création
             var Frm = new frmConfigInfoProcess(_oBag, _oPlanning, this);
-            Frm.Formulaire_Configurer(eModeSaisie.AJOUT);
+            Frm.Formulaire_Configurer(eModeSaisie.Ajout);
 
             // Affichage modal.
             if (Frm.ShowDialog(this) == DialogResult.OK)
@@ -649,11 +649,11 @@ namespace DirectPlanning.WinLayer
             }
             else if (p_Dupliquer)
             {
-                Frm.Formulaire_Configurer(eModeSaisie.DUPLIQUER, id);
+                Frm.Formulaire_Configurer(eModeSaisie.Duplication, id);
             }
             else
             {
-                Frm.Formulaire_Configurer(eModeSaisie.MODIFIER, id);
+                Frm.Formulaire_Configurer(eModeSaisie.Modification, id);
             }
 
             // Affichage modal.

@@ -1023,9 +1023,9 @@ namespace DirectPlanning.WinLayer
 			this._oClasseGestion = p_oClasse;
 			if (this.ClasseGestion.Enregistrement == null)
 			{
-				if (this._ModeSaisie != CalreVo.Kernel.eModeSaisie.eMS_Modification)
+				if (this._ModeSaisie != DirectPlanning.eModeSaisie.Modification)
 				{
-					this._ModeSaisie = CalreVo.Kernel.eModeSaisie.eMS_Ajout;
+					this._ModeSaisie = DirectPlanning.eModeSaisie.Ajout;
 				}
 				this.Formulaire_Saisie_Initialiser();
 			}
@@ -1556,7 +1556,7 @@ namespace DirectPlanning.WinLayer
 			if (this.rad_TypeMarqueur_3.Checked)
 			{
 				this.ClasseGestion.Enregistrement.FLAG_PORTEE_ETENDUE = false;
-				frmConfigMarqueurPortee.Formulaire_Configurer(CalreVo.Kernel.eModeSaisie.eMS_Modification, this.ClasseGestion.Enregistrement);
+				frmConfigMarqueurPortee.Formulaire_Configurer(DirectPlanning.eModeSaisie.Modification, this.ClasseGestion.Enregistrement);
 			}
 			else
 			{

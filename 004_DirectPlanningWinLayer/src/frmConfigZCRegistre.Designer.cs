@@ -319,7 +319,7 @@ namespace DirectPlanning.WinLayer {
             {
                 case eSousChapitreSysRegistre_General.projet:
                     return this.f_Charger_Configuration_Taches();
-                case eSousChapitreSysRegistre_General.ressources:
+                case eSousChapitreSysRegistre_General.Ressources:
                     return this.f_Charger_Configuration_Ressources();
             }
             return false;
@@ -330,7 +330,7 @@ namespace DirectPlanning.WinLayer {
             string _stLibelle_Element = "";
             switch (p_eTypeElementSource)
             {
-                case eTypeElementSource.Tâche:
+                case eTypeElementSource.Tache:
                     _stLibelle_Element = this._oBag.Local.GetText(DirectPlanning.WinLayerObjet.Asy.Id_Res, "_#1054", "tâches", Array.Empty<string>());
                     break;
                 case eTypeElementSource.Ressource:
@@ -363,9 +363,9 @@ namespace DirectPlanning.WinLayer {
                             _intTypeConfiguration = (long)this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.projet, this._eSysRegistre, eCleSysRegistre_Taches.projet_Type_ZC_1 + i);
                             _oZc_Actuelle = (ctlZoneParametrable)_oCtls[0];
                             _oZc_Actuelle.Controle_Initialiser(this._oBag, this._oPlanning);
-                            _oZc_Actuelle.Element_Attache = eTypeElementSource.Tâche;
+                            _oZc_Actuelle.Element_Attache = eTypeElementSource.Tache;
                             _oZc_Actuelle.LabelNomZone = _stConfiguration;
-                            _oZc_Actuelle.TypeDeZone = (TypeDonnee.eNumTypeZone)_intTypeConfiguration;
+                            _oZc_Actuelle.TypeDeZone = (DirectPlanning.eNumTypeZone)_intTypeConfiguration;
                             _oZc_Actuelle.Valeur_Initiale = _stConfiguration;
                         }
                         // On initialise au moins le label avec le patron par défaut.
@@ -407,7 +407,7 @@ namespace DirectPlanning.WinLayer {
                             _oZc_Actuelle.Controle_Initialiser(this._oBag, this._oPlanning);
                             _oZc_Actuelle.Element_Attache = eTypeElementSource.Ressource;
                             _oZc_Actuelle.LabelNomZone = _stConfiguration;
-                            _oZc_Actuelle.TypeDeZone = (TypeDonnee.eNumTypeZone)_intTypeConfiguration;
+                            _oZc_Actuelle.TypeDeZone = (DirectPlanning.eNumTypeZone)_intTypeConfiguration;
                             _oZc_Actuelle.Valeur_Initiale = _stConfiguration;
                         }
                         // On initialise au moins le label avec le patron par défaut.

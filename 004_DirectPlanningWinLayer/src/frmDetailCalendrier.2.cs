@@ -98,7 +98,7 @@ namespace DirectPlanning.WinLayer
 
 			frmSelection.Mode_Selection = true;
 			frmSelection.Formulaire_Initialiser();
-			frmSelection.Formulaire_Configurer(eModeSaisie.Lecture);
+			frmSelection.Formulaire_Configurer(eModeSaisie.Consultation);
 			frmSelection.Code_Jour_Selectionner = p_strCode;
 			frmSelection.StartPosition = FormStartPosition.Manual;
 			// The picker opens 15 px right of the cursor, centred vertically. For mouse Y 400 and
@@ -126,7 +126,7 @@ namespace DirectPlanning.WinLayer
 
 			frmSelection.Mode_Selection = true;
 			frmSelection.Formulaire_Initialiser();
-			frmSelection.Formulaire_Configurer(eModeSaisie.Lecture);
+			frmSelection.Formulaire_Configurer(eModeSaisie.Consultation);
 			frmSelection.Code_Semaine_Selectionner = p_strCode;
 			// Without p_blnPositionDroite the form keeps its own start position.
 			if (p_blnPositionDroite == true)
@@ -164,7 +164,7 @@ namespace DirectPlanning.WinLayer
 				// A new day type is attached to the week's exceptional week code, so that week
 				// must already exist.
 				frmDetail.CodeSemaine = ClasseGestion.Semaines.Enregistrement.COD_SEMAINE_EXCEPTIONNELLE;
-				frmDetail.Categorie = DirectPlanning.AppLayer.eJourType.Exceptionnel;
+				frmDetail.Categorie = DirectPlanning.eJourType.Exceptionnel;
 				frmDetail.OptionAjout = ClasseGestion.Semaines.Enregistrement.DATE_DEBUT_SEMAINE.AddDays(checked(p_intNumJour - 1));
 				frmDetail.Formulaire_Configurer(eModeSaisie.Ajout, p_strCode);
 
@@ -188,20 +188,20 @@ namespace DirectPlanning.WinLayer
 			}
 			else
 			{
-				frmDetail.Formulaire_Configurer(eModeSaisie.Lecture, p_strCode);
+				frmDetail.Formulaire_Configurer(eModeSaisie.Consultation, p_strCode);
 			}
 
 			frmDetail.StartPosition = FormStartPosition.Manual;
 			frmDetail.Left = checked(System.Windows.Forms.Control.MousePosition.X + 15);
 			frmDetail.Top = System.Convert.ToInt32(System.Windows.Forms.Control.MousePosition.Y - frmDetail.Height/2.0);
-			frmDetail.Categorie = DirectPlanning.AppLayer.eJourType.Exceptionnel;
+			frmDetail.Categorie = DirectPlanning.eJourType.Exceptionnel;
 			if (frmDetail.ShowDialog(this) == DialogResult.OK)
 			{
 				if (frmDetail.ClasseGestion != null)
 				{
 					// The category is set again just before saving, so the stored day type is
 					// always exceptional whatever the dialog changed.
-					frmDetail.ClasseGestion.Enregistrement.CATEGORIE_JOUR_TYPE = (short)(DirectPlanning.AppLayer.eJourType.Exceptionnel);
+					frmDetail.ClasseGestion.Enregistrement.CATEGORIE_JOUR_TYPE = (short)(DirectPlanning.eJourType.Exceptionnel);
 					frmDetail.ClasseGestion.Enregistrer();
 					return frmDetail.ClasseGestion.Enregistrement.COD_JOUR_TYPE;
 				}

@@ -128,7 +128,7 @@ namespace DirectPlanning.WinLayer
 			btn_OK.Text = _oBag.Local.GetText(claTextes.Id_Res, "_#3643", "Enregistrer et fermer");
 
 			// Bouton annuler
-			if (_ModeSaisie == eModeSaisie.Consulter)
+			if (_ModeSaisie == eModeSaisie.Consultation)
 			{
 				btn_Annuler.Text = _oBag.Local.GetText(claTextes.Id_Res, "_#0684", "Fermer");
 			}
@@ -154,7 +154,7 @@ namespace DirectPlanning.WinLayer
 		/// <returns></returns>
 		public bool Formulaire_Agencer()
 		{
-			if (_ModeSaisie != eModeSaisie.Consulter)
+			if (_ModeSaisie != eModeSaisie.Consultation)
 			{
 				if (lstOrdre.SelectedItems.Count > 0)
 				{

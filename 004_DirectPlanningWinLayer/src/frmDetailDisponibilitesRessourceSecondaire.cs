@@ -214,7 +214,7 @@ namespace DirectPlanning.WinLayer
         public void Formulaire_Agencer()
         {
             // on agence le formulaire selon les 3 modes de saisie
-            if (_ModeSaise == eModeSaisie.ModeAffichage)
+            if (_ModeSaise == eModeSaisie.Consultation)
             {
                 // la grille est inaccessible
                 gri_Disponibilites.Enabled = false;
@@ -728,26 +728,26 @@ namespace DirectPlanning.WinLayer
                 // default colour.
                 switch ((eFaction)gri_Disponibilites.Rows[e.RowIndex].Cells[_intNumColNumFaction].Value)
                 {
-                    case eFaction.Faction_Jour:
+                    case eFaction.Jour:
                         {
 
                             e.CellStyle.BackColor = _oPlanning.SysRegistre.Couleur_Faction_Ressource_Secondaire_Jour;
                             break;
                         }
-                    case eFaction.Faction_Matin:
+                    case eFaction.Matin:
                         {
 
                             e.CellStyle.BackColor = _oPlanning.SysRegistre.Couleur_Faction_Ressource_Secondaire_Matin;
                             break;
                         }
-                    case eFaction.Faction_Apres_Midi:
+                    case eFaction.ApresMidi:
                         {
 
                             e.CellStyle.BackColor = _oPlanning.SysRegistre.Couleur_Faction_Ressource_Secondaire_Apres_Midi;
                             break;
                         }
 
-                    case eFaction.Faction_Nuit:
+                    case eFaction.Nuit:
                         {
 
                             e.CellStyle.BackColor = _oPlanning.SysRegistre.Couleur_Faction_Ressource_Secondaire_Nuit;

@@ -79,11 +79,11 @@ public partial class frmDetailDonneeRef : frmAdvDetailRoot
 		btn_Annuler.Left = pan_Bas.Width - btn_Annuler.Width - 12;
 		btn_OK.Left = btn_Annuler.Left - btn_OK.Width - 7;
 		btn_Suivant.Left = btn_OK.Left - btn_Suivant.Width - 7;
-		if (p_Mode == eModeSaisie.SaisieAjouter)
+		if (p_Mode == eModeSaisie.Ajout)
 		{
 			Formulaire_Saisie_Initialiser();
 		}
-		else if (p_Mode == eModeSaisie.SaisieDupliquer)
+		else if (p_Mode == eModeSaisie.Duplication)
 		{
 			Formulaire_Saisie_Dupliquer(p_CodeElement);
 		}
@@ -106,8 +106,8 @@ public partial class frmDetailDonneeRef : frmAdvDetailRoot
 		txt_Cod.LabelText = _oBag.Local.GetText(Asy.Id_Res, "_#2292", "Code") + " " + _oclaConfigDonnneRef.Enregistrement.LABEL_DONNEE_REF;
 		txt_Lib.LabelText = _oBag.Local.GetText(Asy.Id_Res, "_#3040", "Libellé") + " " + _oclaConfigDonnneRef.Enregistrement.LABEL_DONNEE_REF;
 		// The code is the key and can be edited only when a new entry is created.
-		txt_Cod.ReadOnly = _ModeSaisie != eModeSaisie.SaisieAjouter && _ModeSaisie != eModeSaisie.SaisieDupliquer;
-		if (_ModeSaisie == eModeSaisie.SaisieSupprimer)
+		txt_Cod.ReadOnly = _ModeSaisie != eModeSaisie.Ajout && _ModeSaisie != eModeSaisie.Duplication;
+		if (_ModeSaisie == eModeSaisie.eSaisie_Supprimer)
 		{
 			txt_Lib.ReadOnly = true;
 			txt_Couleur.RbtnEnabled = false;
@@ -192,7 +192,7 @@ public partial class frmDetailDonneeRef : frmAdvDetailRoot
 		txt_Lib.Validate();
 		// The code is written back only in add or duplicate mode, the only modes where its box is
 		// editable.
-		if (_ModeSaisie == eModeSaisie.SaisieAjouter | _ModeSaisie == eModeSaisie.SaisieDupliquer)
+		if (_ModeSaisie == eModeSaisie.Ajout | _ModeSaisie == eModeSaisie.Duplication)
 		{
 			ClasseGestion.Enregistrement.COD_DONNEE_REF = txt_Cod.BoxText;
 		}
@@ -216,7 +216,7 @@ public partial class frmDetailDonneeRef : frmAdvDetailRoot
 		{
 			return true;
 		}
-		if (_ModeSaisie == eModeSaisie.SaisieAjouter | _ModeSaisie == eModeSaisie.SaisieDupliquer)
+		if (_ModeSaisie == eModeSaisie.Ajout | _ModeSaisie == eModeSaisie.Duplication)
 		{
 			// In add or duplicate mode a colour change alone counts as a modification only while
 			// both code and label are blank. Once either holds text, the two comparisons above
@@ -280,7 +280,7 @@ public partial class frmDetailDonneeRef : frmAdvDetailRoot
 	{
 		txt_Cod.Validate();
 		txt_Lib.Validate();
-		if (_ModeSaisie == eModeSaisie.SaisieAjouter)
+		if (_ModeSaisie == eModeSaisie.Ajout)
 		{
 			// In add mode only non-blank code or label text counts. A chosen colour alone does not
 			// mark the entry as modified.

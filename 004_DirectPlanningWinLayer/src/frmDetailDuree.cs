@@ -56,7 +56,7 @@ public partial class frmDetailDuree
         base.Formulaire_Localiser();
     }
 
-    public override bool Formulaire_Configurer(DirectPlanning.AppLayer.eModeSaisie p_Mode)
+    public override bool Formulaire_Configurer(DirectPlanning.eModeSaisie p_Mode)
     {
         // Libelle must be set before this call, because Formulaire_Agencer copies it into the
         // duration box label.
@@ -64,7 +64,7 @@ public partial class frmDetailDuree
         Formulaire_Agencer();
         Formulaire_Localiser();
         // Add mode starts from zero and ignores any Duree set by the caller.
-        if ((p_Mode == DirectPlanning.AppLayer.eModeSaisie.Ajouter))
+        if ((p_Mode == DirectPlanning.eModeSaisie.Ajout))
             Formulaire_Saisie_Initialiser();
         else {
             Formulaire_Saisie_Charger_Duree();
@@ -76,7 +76,7 @@ public partial class frmDetailDuree
     protected override void Formulaire_Agencer()
     {
         dur_Duree.LabelText = _Libelle;
-        if ((_ModeSaisie == DirectPlanning.AppLayer.eModeSaisie.Lire))
+        if ((_ModeSaisie == DirectPlanning.eModeSaisie.Consultation))
             dur_Duree.ReadOnly = true;
     }
 
@@ -96,7 +96,7 @@ public partial class frmDetailDuree
     {
         bool flgModifier = false;
         if (p_Confirmer) {
-            if ((_ModeSaisie == DirectPlanning.AppLayer.eModeSaisie.Ajouter))
+            if ((_ModeSaisie == DirectPlanning.eModeSaisie.Ajout))
                 flgModifier = true;
             else {
                 flgModifier = (dur_Duree.BoxDuration != _Duree);

@@ -266,7 +266,7 @@ namespace DirectPlanning.WinLayer
             // changed here.
             txt_Cod.ReadOnly = _ModeSaisie != eModeSaisie.Ajout && _ModeSaisie != eModeSaisie.Duplication;
             // Selection is view-only: the label and both colour buttons are disabled.
-            if (_ModeSaisie == eModeSaisie.Selection)
+            if (_ModeSaisie == eModeSaisie.SELECTION)
             {
                 txt_Lib.ReadOnly = true;
                 txt_Couleur.RbtnEnabled = false;

@@ -1141,10 +1141,10 @@ namespace DirectPlanning.WinLayer
 
 			switch (p_Mode)
 			{
-				case eModeSaisie.MOD_AJOUT:
+				case eModeSaisie.Ajout:
 					Formulaire_Saisie_Initialiser();
 					break;
-				case eModeSaisie.MOD_DUPLICATION:
+				case eModeSaisie.Duplication:
 					Formulaire_Saisie_Dupliquer(p_CodeEntite);
 					break;
 				default:
@@ -1264,7 +1264,7 @@ namespace DirectPlanning.WinLayer
 
 			f_Addhandlers();
 
-			//Le contrôle couleur ne peut etre positionné que pour le seul ajout (--> if _ModeESaisie = eModeSaisie.MOD_AJOUT...)
+			//Le contrôle couleur ne peut etre positionné que pour le seul ajout (--> if _ModeESaisie = eModeSaisie.Ajout...)
 			_Couleur_Initiale = Color.White;
 
 			bool Charger_Entite()
@@ -1295,7 +1295,7 @@ namespace DirectPlanning.WinLayer
 		{
 			// Consultation locks every field, zone and link. Modification locks only the code. Add
 			// and duplicate leave code and label editable.
-			if (_ModeSaisie == eModeSaisie.MOD_CONSULTATION)
+			if (_ModeSaisie == eModeSaisie.Consultation)
 			{
 				txt_Lib.ReadOnly = true;
 				txt_Cod.ReadOnly = true;
@@ -1331,7 +1331,7 @@ namespace DirectPlanning.WinLayer
 					}
 				}
 			}
-			else if (_ModeSaisie == eModeSaisie.MOD_MODIFICATION)
+			else if (_ModeSaisie == eModeSaisie.Modification)
 			{
 				txt_Lib.ReadOnly = false;
 				txt_Cod.ReadOnly = true;
@@ -1544,7 +1544,7 @@ namespace DirectPlanning.WinLayer
 				return retourEnregistrer;
 
 			//Statut Ajouter : on crée un element et on place celui-ci dans la ctl de AddPicker puis on fait un validate
-			if (this._ModeSaisie == eModeSaisie.MOD_AJOUT && this.Nouvelle_Entite != null)
+			if (this._ModeSaisie == eModeSaisie.Ajout && this.Nouvelle_Entite != null)
 				this.Nouvelle_Entite((object)this, new EventNouvelleEntite(this.ClasseGestion.Enregistrement.COD_ENTITE, this.ClasseGestion.Enregistrement.NUM_ENTITE, this.ClasseGestion.Enregistrement.ItemArray));
 
 			//Statut Modification : on appelle l'event Modification_Entite_Liee de ctlSaisieEntiteLibelle
@@ -1615,7 +1615,7 @@ namespace DirectPlanning.WinLayer
 			// In add or duplicate mode, a colour difference counts only while code and label are
 			// both still empty. A filled code or label that differs has already returned true
 			// above.
-			if ((_ModeSaisie == eModeSaisie.MOD_AJOUT) | (_ModeSaisie == eModeSaisie.MOD_DUPLICATION))
+			if ((_ModeSaisie == eModeSaisie.Ajout) | (_ModeSaisie == eModeSaisie.Duplication))
 			{
 				if (txt_Cod.BoxText.Trim().Length == 0 && txt_Lib.BoxText.Trim().Length == 0)
 				{
@@ -1672,7 +1672,7 @@ namespace DirectPlanning.WinLayer
 
 			// The code is written only when adding or duplicating. In modification it stays
 			// read-only, and the record keeps its key.
-			if ((_ModeSaisie == eModeSaisie.MOD_AJOUT) | (_ModeSaisie == eModeSaisie.MOD_DUPLICATION))
+			if ((_ModeSaisie == eModeSaisie.Ajout) | (_ModeSaisie == eModeSaisie.Duplication))
 				ClasseGestion.Enregistrement.COD_ENTITE = txt_Cod.BoxText;
 
 			ClasseGestion.Enregistrement.COULEUR = txt_Couleur.BoxRoBackColor.ToArgb();
@@ -1804,7 +1804,7 @@ namespace DirectPlanning.WinLayer
 
 			// A read-only dialog opens the linked entity read-only too; otherwise the linked
 			// entity is opened for modification.
-			var modeOuverture = (_ModeSaisie == eModeSaisie.MOD_CONSULTATION) ? eModeSaisie.MOD_CONSULTATION : eModeSaisie.MOD_MODIFICATION;
+			var modeOuverture = (_ModeSaisie == eModeSaisie.Consultation) ? eModeSaisie.Consultation : eModeSaisie.Modification;
 
 			if (frmDetailEntite.Formulaire_Configurer(modeOuverture, p_Num_Entite_Liaison, strCode))
 			{
@@ -2288,7 +2288,7 @@ namespace DirectPlanning.WinLayer
 
 			frmDetailEntite.Masque_Suivant = true;
 
-			if (frmDetailEntite.Formulaire_Configurer(eModeSaisie.MOD_AJOUT, p_Num_Entite, null))
+			if (frmDetailEntite.Formulaire_Configurer(eModeSaisie.Ajout, p_Num_Entite, null))
 			{
 				if (frmDetailEntite.ShowDialog(this) == DialogResult.OK)
 				{

@@ -105,7 +105,7 @@ namespace DirectPlanning.WinLayer
             btn_Suivant.Left = btn_OK.Left - btn_Suivant.Width - 7;
             Formulaire_Agencer();
             Formulaire_Localiser();
-            if (p_Mode == eModeSaisie.Creation)
+            if (p_Mode == eModeSaisie.Ajout)
             {
                 Formulaire_Saisie_Initialiser();
             }
@@ -127,7 +127,7 @@ namespace DirectPlanning.WinLayer
         protected override void Formulaire_Agencer()
         {
             // The code is the record key, so it can be typed only when creating or duplicating.
-            txt_Cod.ReadOnly = !(_ModeSaisie == CalreVo.Kernel.eModeSaisie.Creation | _ModeSaisie == CalreVo.Kernel.eModeSaisie.Duplication);
+            txt_Cod.ReadOnly = !(_ModeSaisie == DirectPlanning.eModeSaisie.Ajout | _ModeSaisie == DirectPlanning.eModeSaisie.Duplication);
             if (_ModeSaisie == eModeSaisie.Consultation)
             {
                 txt_Lib.ReadOnly = true;
@@ -270,7 +270,7 @@ namespace DirectPlanning.WinLayer
             txt_Lib.Validate();
             // Existing records keep their stored code; only creation and duplication write the
             // typed one.
-            if (_ModeSaisie == eModeSaisie.Creation | _ModeSaisie == eModeSaisie.Duplication)
+            if (_ModeSaisie == eModeSaisie.Ajout | _ModeSaisie == eModeSaisie.Duplication)
             {
                 ClasseGestion.Enregistrement.COD_GROUPE_RESSOURCE = txt_Cod.BoxText.Trim();
             }

@@ -208,7 +208,7 @@ namespace DirectPlanning.WinLayer
                 return false;
             }
 
-            if (p_Mode == eModeSaisie.Creation)
+            if (p_Mode == eModeSaisie.Ajout)
             {
                 Formulaire_Saisie_Initialiser();
                 if (p_strCodeJour != null && p_strCodeJour.ToString().Trim().Length > 0)
@@ -753,7 +753,7 @@ namespace DirectPlanning.WinLayer
                 {
                     switch (this._ModeSaisie)
                     {
-                        case eModeSaisie.Creation:
+                        case eModeSaisie.Ajout:
                             if (Categorie == eJourType.Exceptionnel)
                                 this.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3592", "Création d'un horaire exceptionnel");
                             else

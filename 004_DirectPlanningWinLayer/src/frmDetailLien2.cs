@@ -93,7 +93,7 @@ namespace DirectPlanning.WinLayer
 							break;
 						}
 
-					case eModeSaisie.Nouveau: {
+					case eModeSaisie.Ajout: {
 							this.Text = _oBag.Local.GetText(Asy.Id_Res, "_#0105", "Création : %1", _strTitreFenetre);
 							break;
 						}
@@ -106,7 +106,7 @@ namespace DirectPlanning.WinLayer
 			base.Formulaire_Configurer(p_Mode, null);
 
 			// Initialisation des formulaires de saisie
-			if (p_Mode == eModeSaisie.Nouveau)
+			if (p_Mode == eModeSaisie.Ajout)
 			{
                 Formulaire_Saisie_Initialiser(p_id_Tache_Source, p_id_Tache_Destination, 1);
 			}

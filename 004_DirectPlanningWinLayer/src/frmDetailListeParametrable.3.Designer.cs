@@ -430,13 +430,13 @@ namespace DirectPlanning.WinLayer
                 case eModeSaisie.Ajout:
                 {
                     ListeParam_Ajouter_Row();
-                    _ModeSaisie = eModeSaisie.Modif;
+                    _ModeSaisie = eModeSaisie.Modification;
                     break;
                 }
                 case eModeSaisie.Duplication:
                 {
                     ListeParam_Dupliquer_Row();
-                    _ModeSaisie = eModeSaisie.Modif;
+                    _ModeSaisie = eModeSaisie.Modification;
                     break;
                 }
                 default:
@@ -510,7 +510,7 @@ namespace DirectPlanning.WinLayer
                 foreach ( claModifTache oModifTache_loopVariable in _oPlanning.ColModifTache.Values )
                 {
                     oModifTache = oModifTache_loopVariable;
-                    if ( oModifTache.Action == eTypeActionModification.Ajout || oModifTache.Action == eTypeActionModification.Supprime )
+                    if ( oModifTache.Action == eTypeActionModification.Ajout || oModifTache.Action == eTypeActionModification.Supprimer )
                     {
                         blnReload = true;
                         break;

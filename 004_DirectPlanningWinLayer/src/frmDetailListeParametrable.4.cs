@@ -846,7 +846,7 @@ namespace DirectPlanning.WinLayer
             WindowState = FormWindowState.Minimized;
             long currObjId;
             currObjId = Grille_Get_Id_Tache_Courant();
-            frmMain.DefInstance.Action_Modifier_Tache(currObjId, eModeSaisie.ModificationTache, null);
+            frmMain.DefInstance.Action_Modifier_Tache(currObjId, eModeSaisie.Modification, null);
 
             Actualise_Liste?.Invoke(this, new EventArgs());
 

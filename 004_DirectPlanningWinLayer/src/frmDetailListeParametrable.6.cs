@@ -422,7 +422,7 @@ namespace DirectPlanning.WinLayer
         {
             // The Date and "Plusieurs" entries pass an amount of 0, so the shift is not fixed by
             // the menu.
-            Action_Node_Dupliquer(eTypeReport.Date, 0);
+            Action_Node_Dupliquer(eTypeReport._Date_, 0);
         }
 
         private void pop_Tache_Dupliquer_Plusieurs_Heures_Click(object sender, System.EventArgs e)
@@ -464,7 +464,7 @@ namespace DirectPlanning.WinLayer
 
         private void pop_Tache_Reporter_Date_Click(object sender, System.EventArgs e)
         {
-            Action_Node_Reporter(eTypeReport.Date, 0);
+            Action_Node_Reporter(eTypeReport._Date_, 0);
         }
 
         private void pop_Tache_Reporter_Plusieurs_Heures_Click(object sender, System.EventArgs e)

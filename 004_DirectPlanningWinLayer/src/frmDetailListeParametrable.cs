@@ -152,12 +152,12 @@ namespace DirectPlanning.WinLayer
                 {
                     if (this._oPlanning.Utilisateur_Courant != null)
                     {
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreRechercheTache(claUtilisateur.eCleSysRegistreUtilisateur_Fenetre_Principale.WindowState, _Last_WindowState);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreRechercheTache(DirectPlanning.eCleSysRegistreUtilisateur_Fenetre_Principale.WindowState, _Last_WindowState);
 
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreRechercheTache(claUtilisateur.eCleSysRegistreUtilisateur_Fenetre_Principale.Left, _Last_Left);
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreRechercheTache(claUtilisateur.eCleSysRegistreUtilisateur_Fenetre_Principale.Top, _Last_Top);
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreRechercheTache(claUtilisateur.eCleSysRegistreUtilisateur_Fenetre_Principale.Width, _Last_Width);
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreRechercheTache(claUtilisateur.eCleSysRegistreUtilisateur_Fenetre_Principale.Height, _Last_Height);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreRechercheTache(DirectPlanning.eCleSysRegistreUtilisateur_Fenetre_Principale.Left, _Last_Left);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreRechercheTache(DirectPlanning.eCleSysRegistreUtilisateur_Fenetre_Principale.Top, _Last_Top);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreRechercheTache(DirectPlanning.eCleSysRegistreUtilisateur_Fenetre_Principale.Width, _Last_Width);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreRechercheTache(DirectPlanning.eCleSysRegistreUtilisateur_Fenetre_Principale.Height, _Last_Height);
 
 
                         // Hiding and cancelling keeps this instance alive, so it can be shown
@@ -213,7 +213,7 @@ namespace DirectPlanning.WinLayer
         public void Formulaire_Initialiser()
         {
 
-            _ModeSaisie = claForm.eModeSaisie.Aucune;
+            _ModeSaisie = DirectPlanning.eModeSaisie.Aucun;
 
             Formulaire_Grouper_Controles();
             Formulaire_Charger_Valeurs_Fixes();

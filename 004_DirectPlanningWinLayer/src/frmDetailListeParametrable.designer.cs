@@ -22,7 +22,7 @@ namespace DirectPlanning.WinLayer
         private claWinPrint _Win_Print;
         private claAppListeParamTache _oListeParam;
 
-        private VSOrdo3.ePorteeRessource _Portee_Forcee;
+        private DirectPlanning.ePorteeRessource _Portee_Forcee;
         private claZoneDonnee _ZoneDonnee_Forcee;
 
         private dsListeConfig.dtListeChampDataTable _dt_ChampRef;

@@ -294,14 +294,14 @@ namespace DirectPlanning.WinLayer
             _AppModeAffichage = new DirectPlanning.AppLayer.claAppModeAffichage(_oBag, _oPlanning);
             switch (p_Mode)
             {
-                case eModeSaisie.MODE_CREATION:
+                case eModeSaisie.Ajout:
                     Formulaire_Saisie_Dupliquer(1);
                     txt_Lib.BoxText = string.Empty;
                     // Remise à zéro du nom de saisie
                     Text = _oBag.Local.GetText(Asy.Id_Res, "_#0160", "Création : %1", _oBag.Local.GetText(Asy.Id_Res, "_#1727", "Mode d'affichage"));
                     break;
 
-                case eModeSaisie.MODE_DUPLICATION:
+                case eModeSaisie.Duplication:
                     Formulaire_Saisie_Dupliquer(p_IdAffichage);
                     break;
 
@@ -354,22 +354,22 @@ namespace DirectPlanning.WinLayer
         {
             switch (_ModeSaisie)
             {
-                case eModeSaisie.MODE_VISUALISATION:
+                case eModeSaisie.Consultation:
                     {
                         // Saisie Désactivée
                         Formulaire_Agencer_Controles(false);
                         break;
                     }
 
-                case eModeSaisie.MODE_CREATION:
-                case eModeSaisie.MODE_DUPLICATION:
+                case eModeSaisie.Ajout:
+                case eModeSaisie.Duplication:
                     {
                         // Saisie Activée
                         Formulaire_Agencer_Controles(true);
                         break;
                     }
 
-                case eModeSaisie.MODE_MODIFICATION:
+                case eModeSaisie.Modification:
                     {
                         // Saisie Activée
                         Formulaire_Agencer_Controles(true);

@@ -444,7 +444,7 @@ namespace DirectPlanning.WinLayer
 			int lIdx_Champ = 0;
 			string lStr;
 			claZoneDonnee Infozone;
-			DirectPlanning.AppLayer.eTypeMethodeCalcul lType;
+			DirectPlanning.eTypeMethodeCalcul lType;
 
 			if (!_FormulaireCharge)
 				return;
@@ -473,7 +473,7 @@ namespace DirectPlanning.WinLayer
 					lStr = _tab_cbo_Couleur_Layer[lIdx_Ligne].SelectedValue.ToString();
 				}
 
-				lType = DirectPlanning.AppLayer.eTypeMethodeCalcul.eCouleur;
+				lType = DirectPlanning.eTypeMethodeCalcul.eCouleur;
 			}
 			else
 			{
@@ -481,7 +481,7 @@ namespace DirectPlanning.WinLayer
 				lIdx_Ligne = p_Tag[0];
 				lIdx_Champ = p_Tag[1];
 				lStr = _tab_key_zone_Layer[lIdx_Ligne, lIdx_Champ];
-				lType = DirectPlanning.AppLayer.eTypeMethodeCalcul.eTexte;
+				lType = DirectPlanning.eTypeMethodeCalcul.eTexte;
 			}
 
 			// Only calculation-method codes have a form to open; any other code returns here.
@@ -491,17 +491,17 @@ namespace DirectPlanning.WinLayer
 			Infozone = (new claZoneDonnee(lStr));
 
 			var frm = new frmDetailMethodeCalcul(_oBag, _oPlanning);
-			frm.Formulaire_Configurer(eModeSaisie.eModif, lType, (long)Infozone.NumDonnee);
+			frm.Formulaire_Configurer(eModeSaisie.Modification, lType, (long)Infozone.NumDonnee);
 			frm.ShowDialog(this);
 			frm.Dispose();
 
 		}
 
-		private void f_Affiche_Methode_Calcul(int p_intMethode, DirectPlanning.AppLayer.eTypeMethodeCalcul p_type)
+		private void f_Affiche_Methode_Calcul(int p_intMethode, DirectPlanning.eTypeMethodeCalcul p_type)
 		{
 			var frm = new frmDetailMethodeCalcul(_oBag, _oPlanning);
 
-			frm.Formulaire_Configurer(eModeSaisie.eModif, p_type, p_intMethode);
+			frm.Formulaire_Configurer(eModeSaisie.Modification, p_type, p_intMethode);
 			frm.ShowDialog(this);
 			frm.Dispose();
 		}

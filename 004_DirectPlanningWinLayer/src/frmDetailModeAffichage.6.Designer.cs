@@ -526,7 +526,7 @@ namespace DirectPlanning.WinLayer {
                 cbo_Zone_Groupement_Asc.Enabled = false;
                 cbo_Zone_Groupement_Asc.SelectedIndex = 1;
             }
-            else if (_ModeSaisie != DirectPlanning.eModeSaisie.Creation)
+            else if (_ModeSaisie != DirectPlanning.eModeSaisie.Ajout)
             {
                 cbo_Zone_Groupement_Asc.Enabled = true;
             }
@@ -537,7 +537,7 @@ namespace DirectPlanning.WinLayer {
                 cbo_Zone_Projection_Asc.Enabled = false;
                 cbo_Zone_Projection_Asc.SelectedIndex = 1;
             }
-            else if (_ModeSaisie != DirectPlanning.eModeSaisie.Creation)
+            else if (_ModeSaisie != DirectPlanning.eModeSaisie.Ajout)
             {
                 cbo_Zone_Projection_Asc.Enabled = true;
             }

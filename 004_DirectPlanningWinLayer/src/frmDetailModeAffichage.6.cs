@@ -237,7 +237,7 @@ namespace DirectPlanning.WinLayer
                 {
                     lGroupe = (string)currentLGroupe;
                     if (!tvw_Ressource.Groupe_SelectedList.Contains(lGroupe))
-                        ModeAffichage_Ressource_Row_Delete(ePorteeRessource.Groupe, lGroupe);
+                        ModeAffichage_Ressource_Row_Delete(ePorteeRessource.GROUPE, lGroupe);
                 }
                 foreach (var currentLGroupe1 in tvw_Ressource.Groupe_SelectedList)
                 {
@@ -246,8 +246,8 @@ namespace DirectPlanning.WinLayer
                     // original list, or the form is in Duplicate or Add mode". In those two modes
                     // every selected group gets a row, because the new mode owns no resource rows
                     // yet.
-                    if (!_Groupe_SelectedList_Origine.Contains(lGroupe) || _ModeSaisie == eModeSaisie.Dupliquer | _ModeSaisie == eModeSaisie.Ajouter)
-                        ModeAffichage_Ressource_Row_Add(ePorteeRessource.Groupe, lGroupe);
+                    if (!_Groupe_SelectedList_Origine.Contains(lGroupe) || _ModeSaisie == eModeSaisie.Duplication | _ModeSaisie == eModeSaisie.Ajout)
+                        ModeAffichage_Ressource_Row_Add(ePorteeRessource.GROUPE, lGroupe);
                 }
                 foreach (var currentLRessource in _Ressource_SelectedList_Origine)
                 {
@@ -266,13 +266,13 @@ namespace DirectPlanning.WinLayer
                 foreach (var currentLRessource1 in tvw_Ressource.Ressource_SelectedList)
                 {
                     lRessource = (string)currentLRessource1;
-                    if (!_Ressource_SelectedList_Origine.Contains(lRessource) || _ModeSaisie == eModeSaisie.Dupliquer | _ModeSaisie == eModeSaisie.Ajouter)
+                    if (!_Ressource_SelectedList_Origine.Contains(lRessource) || _ModeSaisie == eModeSaisie.Duplication | _ModeSaisie == eModeSaisie.Ajout)
                         ModeAffichage_Ressource_Row_Add(ePorteeRessource.Ressource, lRessource);
                 }
                 foreach (var currentLGroupe in _Groupe_SelectedList_Origine)
                 {
                     lGroupe = (string)currentLGroupe;
-                    ModeAffichage_Ressource_Row_Delete(ePorteeRessource.Groupe, lGroupe);
+                    ModeAffichage_Ressource_Row_Delete(ePorteeRessource.GROUPE, lGroupe);
                 }
             }
             else
@@ -280,7 +280,7 @@ namespace DirectPlanning.WinLayer
                 foreach (var currentLGroupe in _Groupe_SelectedList_Origine)
                 {
                     lGroupe = (string)currentLGroupe;
-                    ModeAffichage_Ressource_Row_Delete(ePorteeRessource.Groupe, lGroupe);
+                    ModeAffichage_Ressource_Row_Delete(ePorteeRessource.GROUPE, lGroupe);
                 }
                 foreach (var currentLRessource in _Ressource_SelectedList_Origine)
                 {
@@ -318,7 +318,7 @@ namespace DirectPlanning.WinLayer
         private bool ModeAffichage_Row_Modifie()
         {
             int lNumLayer = 0;
-            if (_ModeSaisie == eModeSaisie.Ajouter)
+            if (_ModeSaisie == eModeSaisie.Ajout)
             {
                 if (txt_Lib.BoxText.Trim().Length > 0)
                     return true;

@@ -121,7 +121,7 @@ namespace DirectPlanning.WinLayer
 				// other selection uses resource scope.
 				if (this.tvw_Ressource.Groupe_SelectedList.Count > 0 && this.tvw_Ressource.Ressource_SelectedList.Count == 0)
 				{
-					this.tvw_Ressource.PorteeRessource = ePorteeRessource.Groupe;
+					this.tvw_Ressource.PorteeRessource = ePorteeRessource.GROUPE;
 					return;
 				}
 				this.tvw_Ressource.PorteeRessource = ePorteeRessource.Ressource;

@@ -58,7 +58,7 @@ namespace DirectPlanning.WinLayer
                 Lignes_Ajouter_1_Champ(p_Parent, p_Key, this._oLocal.GetText(Asy.Id_Res, "_#3660", "Quantité opératoire gâche variable comprise"));
                 p_Key = "QTE_APR_UCAD_TACHE";
                 Lignes_Ajouter_1_Champ(p_Parent, p_Key, this._oLocal.GetText(Asy.Id_Res, "_#3661", "Quantité opératoire en UO cadence"));
-                if (!Conversions.ToBoolean(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.PARAMETRES, eCleSysRegistre_Taches.FLAG_CONSO_CCR_AVEC_QRP_REHUSSITE)))
+                if (!Conversions.ToBoolean(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.PARAMETRES, eCleSysRegistre_Taches.FLAG_CONSO_CCR_AVEC_QRP_REHUSSITE)))
                 {
                     p_Key = "QTE_REALISEE_TACHE";
                     Lignes_Ajouter_1_Champ(p_Parent, p_Key, this._oLocal.GetText(Asy.Id_Res, "_#1351", "Quantité réalisée"));
@@ -91,11 +91,11 @@ namespace DirectPlanning.WinLayer
                 for (int _i1 = 1; _i1 <= 10; _i1+= 1)
                 {
                     pSys = eCleSysRegistre_Taches.LABEL_PARAM1_TACHE + _i1 - 1;
-                    string _UpcaseZoneNom = Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.PARAMETRES, pSys)));
+                    string _UpcaseZoneNom = Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.PARAMETRES, pSys)));
                     if (_UpcaseZoneNom.Trim().Length > 0)
                     {
                         eCleSysRegistre_Taches _CodeTypeParam1_Tache = eCleSysRegistre_Taches.CODE_TYPE_PARAM1_TACHE + _i1 - 1;
-                        if (claDataZoneParametrable.GetTypeZone(Conversions.ToLong(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.PARAMETRES, _CodeTypeParam1_Tache))) == eNumTypeZone.TZ_LIST)
+                        if (claDataZoneParametrable.GetTypeZone(Conversions.ToLong(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.PARAMETRES, _CodeTypeParam1_Tache))) == eNumTypeZone.TZ_LIST)
                         {
                             p_Key = claZoneDonnee.BuildUniqueKey("PARAM", p_Lib, p_Num, _i1);
                             Lignes_Ajouter_1_Champ(p_Parent, p_Key, this._oLocal.GetText(Asy.Id_Res, "_#2292", "Code") + " " + _UpcaseZoneNom);
@@ -265,7 +265,7 @@ namespace DirectPlanning.WinLayer
             }
             else
             {
-                Lignes_Ajouter_1_Noeud(p_Parent, p_Lib, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.LABEL_GRP_MACHINE_RESSOURCE))));
+                Lignes_Ajouter_1_Noeud(p_Parent, p_Lib, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.LABEL_GRP_MACHINE_RESSOURCE))));
             }
             p_Num = 1;
             p_Key = claZoneDonnee.BuildUniqueKey("COD", p_Lib, p_Num);
@@ -275,7 +275,7 @@ namespace DirectPlanning.WinLayer
             }
             else
             {
-                Lignes_Ajouter_1_Champ(p_Lib, p_Key, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.CODE_GRP_MACHINE_RESSOURCE))));
+                Lignes_Ajouter_1_Champ(p_Lib, p_Key, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.CODE_GRP_MACHINE_RESSOURCE))));
             }
             p_Key = claZoneDonnee.BuildUniqueKey("LIB", p_Lib, p_Num);
             if (_oPlanning.Type_Planning == eTypePlanning.TP_TACHE)
@@ -284,7 +284,7 @@ namespace DirectPlanning.WinLayer
             }
             else
             {
-                Lignes_Ajouter_1_Champ(p_Lib, p_Key, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.LIB_GRP_MACHINE_RESSOURCE))));
+                Lignes_Ajouter_1_Champ(p_Lib, p_Key, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.LIB_GRP_MACHINE_RESSOURCE))));
             }
 
             p_Lib = "RESSOURCE";
@@ -294,7 +294,7 @@ namespace DirectPlanning.WinLayer
             }
             else
             {
-                Lignes_Ajouter_1_Noeud(p_Parent, p_Lib, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.LABEL_MACHINE_RESSOURCE))));
+                Lignes_Ajouter_1_Noeud(p_Parent, p_Lib, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.LABEL_MACHINE_RESSOURCE))));
             }
             p_Num = 1;
             p_Key = claZoneDonnee.BuildUniqueKey("COD", p_Lib, p_Num);
@@ -304,7 +304,7 @@ namespace DirectPlanning.WinLayer
             }
             else
             {
-                Lignes_Ajouter_1_Champ(p_Lib, p_Key, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.CODE_MACHINE_RESSOURCE))));
+                Lignes_Ajouter_1_Champ(p_Lib, p_Key, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.CODE_MACHINE_RESSOURCE))));
             }
             p_Key = claZoneDonnee.BuildUniqueKey("LIB", p_Lib, p_Num);
             if (_oPlanning.Type_Planning == eTypePlanning.TP_TACHE)
@@ -313,7 +313,7 @@ namespace DirectPlanning.WinLayer
             }
             else
             {
-                Lignes_Ajouter_1_Champ(p_Lib, p_Key, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.LIB_MACHINE_RESSOURCE))));
+                Lignes_Ajouter_1_Champ(p_Lib, p_Key, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.LIB_MACHINE_RESSOURCE))));
             }
 
             if (this._oPlanning.Type_Planning == eTypePlanning.TP_TACHE)
@@ -326,11 +326,11 @@ namespace DirectPlanning.WinLayer
             for (int _i1 = 1; _i1 <= 10; _i1 += 1)
             {
                 eCleSysRegistre_Ressource SourceParam1_Ressource = eCleSysRegistre_Ressource.LABEL_PARAM1_RESSOURCE + _i1 - 1;
-                string _UpcaseZoneNom = Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, SourceParam1_Ressource)));
+                string _UpcaseZoneNom = Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, SourceParam1_Ressource)));
                 if (_UpcaseZoneNom.Trim().Length > 0)
                 {
                     eCleSysRegistre_Ressource _CodeTypeParam1_Ressource = eCleSysRegistre_Ressource.CODE_TYPE_PARAM1_RESSOURCE + _i1 - 1;
-                    if (claDataZoneParametrable.GetTypeZone(Conversions.ToLong(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, _CodeTypeParam1_Ressource))) == eNumTypeZone.TZ_LIST)
+                    if (claDataZoneParametrable.GetTypeZone(Conversions.ToLong(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, _CodeTypeParam1_Ressource))) == eNumTypeZone.TZ_LIST)
                     {
                         p_Key = claZoneDonnee.BuildUniqueKey("PARAM", p_Lib, p_Num, _i1);
                         Lignes_Ajouter_1_Champ(p_Lib, p_Key, this._oLocal.GetText(Asy.Id_Res, "_#2292", "Code") + " " + _UpcaseZoneNom);

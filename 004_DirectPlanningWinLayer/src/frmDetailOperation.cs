@@ -335,11 +335,11 @@ namespace DirectPlanning.WinLayer
 
             Formulaire_Agencer();
             Formulaire_Localiser();
-            if (p_Mode == eModeSaisie.VMT_Creation)
+            if (p_Mode == eModeSaisie.Ajout)
             {
                 Formulaire_Saisie_Initialiser();
             }
-            else if (p_Mode == eModeSaisie.VMT_Duplication)
+            else if (p_Mode == eModeSaisie.Duplication)
             {
                 Formulaire_Saisie_Dupliquer((string)p_Code);
             }
@@ -364,7 +364,7 @@ namespace DirectPlanning.WinLayer
                 _ToolTip.SetToolTip(this.txt_Cod_Unite, _oBag.Local.GetText(Asy.Id_Res, "_#1766", "L'unité d'œuvre ne peut être différente de celle de la machine sélectionnée."));
                 _shtCodeErreurUnite = 1;
             }
-            else if (_ModeSaisie == eModeSaisie.VMT_Modification)
+            else if (_ModeSaisie == eModeSaisie.Modification)
             {
                 // Setting the main activity comes before reading Enregistrements, which is
                 // expected to hold the links for this code.
@@ -396,9 +396,9 @@ namespace DirectPlanning.WinLayer
             txt_Lib.MaxLength = 200;
 
             // The code can be typed only when a new record is created or duplicated.
-            txt_Cod.ReadOnly = !(_ModeSaisie == eModeSaisie.VMT_Creation || _ModeSaisie == eModeSaisie.VMT_Duplication);
+            txt_Cod.ReadOnly = !(_ModeSaisie == eModeSaisie.Ajout || _ModeSaisie == eModeSaisie.Duplication);
 
-            if (_ModeSaisie == eModeSaisie.VMT_Consultation)
+            if (_ModeSaisie == eModeSaisie.Consultation)
             {
                 txt_Lib.ReadOnly = true;
                 txt_Couleur.RbtnEnabled = false;
@@ -565,7 +565,7 @@ namespace DirectPlanning.WinLayer
             txt_Cod.Validate();
             txt_Lib.Validate();
             txt_Cod_Unite.Validate();
-            if (_ModeSaisie == eModeSaisie.VMT_Creation || _ModeSaisie == eModeSaisie.VMT_Duplication)
+            if (_ModeSaisie == eModeSaisie.Ajout || _ModeSaisie == eModeSaisie.Duplication)
             {
                 // The code is written only in creation and duplication. In other modes the box is
                 // read-only and the record keeps its code.
@@ -767,7 +767,7 @@ namespace DirectPlanning.WinLayer
                 Left = Left + XOffset,
                 Top = Top + YOffset
             };
-            fenEdition.Formulaire_Configurer(eModeSaisie.VMT_Consultation, txt_Cod_Unite.BoxText);
+            fenEdition.Formulaire_Configurer(eModeSaisie.Consultation, txt_Cod_Unite.BoxText);
             fenEdition.ShowDialog(this);
         }
         #endregion

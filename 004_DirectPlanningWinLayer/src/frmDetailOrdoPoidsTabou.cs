@@ -73,8 +73,8 @@ namespace DirectPlanning.WinLayer
                     this.txt_ETi.BoxText = this._valNulle;
                     this.txt_EUi.BoxText = this._valNulle;
                     break;
-                case eModeSaisie.eModeSaisie_Dupliquer:
-                case eModeSaisie.eModeSaisie_Modification:
+                case eModeSaisie.Duplication:
+                case eModeSaisie.Modification:
 
                     // Duplicate also loads the source record here, and the save then adds it as a
                     // new entry.
@@ -113,10 +113,10 @@ namespace DirectPlanning.WinLayer
                 switch (this._ModeSaisie)
                 {
                     case eModeSaisie.eModeSaisie_Initialisation:
-                    case eModeSaisie.eModeSaisie_Dupliquer:
+                    case eModeSaisie.Duplication:
                         oCoeff = new COEFF_ORDO_V3();
                         break;
-                    case eModeSaisie.eModeSaisie_Modification:
+                    case eModeSaisie.Modification:
                         oCoeff = this._oPlanning.SysRegistre.Get_Coefficient_Ordo_V3(this._oPlanning.SysRegistre.QUALITE_RECHERCHE, _IdModif);
                         break;
                 }
@@ -131,7 +131,7 @@ namespace DirectPlanning.WinLayer
                 switch (this._ModeSaisie)
                 {
                     case eModeSaisie.eModeSaisie_Initialisation:
-                    case eModeSaisie.eModeSaisie_Dupliquer:
+                    case eModeSaisie.Duplication:
 
                         // The whole list is read, extended and written back, so the new entry's id
                         // is its 1-based position.
@@ -139,7 +139,7 @@ namespace DirectPlanning.WinLayer
                         oLstCoeff.Add(oCoeff);
                         this._oPlanning.SysRegistre.Set_Tous_Coefficient_Ordo_V3(this._oPlanning.SysRegistre.QUALITE_RECHERCHE, oLstCoeff);
                         break;
-                    case eModeSaisie.eModeSaisie_Modification:
+                    case eModeSaisie.Modification:
 
                         COL_COEFF_ORDO_V3 oLstCoeff2 = this._oPlanning.SysRegistre.Get_Tous_Coefficient_Ordo_V3(this._oPlanning.SysRegistre.QUALITE_RECHERCHE);
                         // Registry ids are 1-based while the list is 0-based, so id 1 replaces the

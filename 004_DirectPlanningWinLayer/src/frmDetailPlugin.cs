@@ -93,7 +93,7 @@ namespace DirectPlanning.WinLayer
 		{
 			// Configuration is possible only when editing, with a loaded instance and the box
 			// checked.
-			if ((_ModeSaisie == eModeSaisie.MS_CONSULTATION) || _AppPlugin.Instance == null)
+			if ((_ModeSaisie == eModeSaisie.Consultation) || _AppPlugin.Instance == null)
 			{
 				btn_Configurer.Enabled = false;
 			}

@@ -268,11 +268,11 @@ namespace DirectPlanning.WinLayer
 
             // Modif starts a blank record, Dupliquer copies the given code, and other modes load
             // the record with that code.
-            if (p_Mode == eModeSaisie.Modif)
+            if (p_Mode == eModeSaisie.Modification)
             {
                 Formulaire_Saisie_Initialiser_Ouverture();
             }
-            else if (p_Mode == eModeSaisie.Dupliquer)
+            else if (p_Mode == eModeSaisie.Duplication)
             {
                 Formulaire_Saisie_Dupliquer((string)p_CodeDonnee);
             }
@@ -386,8 +386,8 @@ namespace DirectPlanning.WinLayer
         protected override void Formulaire_Agencer()
         {
             // The code can only be typed in Modif and Dupliquer mode.
-            txt_Cod.ReadOnly = (_ModeSaisie != eModeSaisie.Modif) && (_ModeSaisie != eModeSaisie.Dupliquer);
-            if (_ModeSaisie == eModeSaisie.Lecture)
+            txt_Cod.ReadOnly = (_ModeSaisie != eModeSaisie.Modification) && (_ModeSaisie != eModeSaisie.Duplication);
+            if (_ModeSaisie == eModeSaisie.Consultation)
             {
                 txt_Lib.ReadOnly = true;
                 txt_Note.ReadOnly = true;
@@ -410,11 +410,11 @@ namespace DirectPlanning.WinLayer
             }
             // The five technical fields are locked while automatic calculation is unchecked
             // outside Lecture mode.
-            txt_Cod_Unite_Oeuvre_Oper.ReadOnly = !chk_Calcul_Automatique.Checked && _ModeSaisie != eModeSaisie.Lecture;
-            txt_Cod_Unite_Oeuvre_Cad.ReadOnly = !chk_Calcul_Automatique.Checked && _ModeSaisie != eModeSaisie.Lecture;
-            txt_Duree_Reglage.ReadOnly = !chk_Calcul_Automatique.Checked && _ModeSaisie != eModeSaisie.Lecture;
-            txt_Cadence.ReadOnly = !chk_Calcul_Automatique.Checked && _ModeSaisie != eModeSaisie.Lecture;
-            txt_Pourcent_Gache.ReadOnly = !chk_Calcul_Automatique.Checked && _ModeSaisie != eModeSaisie.Lecture;
+            txt_Cod_Unite_Oeuvre_Oper.ReadOnly = !chk_Calcul_Automatique.Checked && _ModeSaisie != eModeSaisie.Consultation;
+            txt_Cod_Unite_Oeuvre_Cad.ReadOnly = !chk_Calcul_Automatique.Checked && _ModeSaisie != eModeSaisie.Consultation;
+            txt_Duree_Reglage.ReadOnly = !chk_Calcul_Automatique.Checked && _ModeSaisie != eModeSaisie.Consultation;
+            txt_Cadence.ReadOnly = !chk_Calcul_Automatique.Checked && _ModeSaisie != eModeSaisie.Consultation;
+            txt_Pourcent_Gache.ReadOnly = !chk_Calcul_Automatique.Checked && _ModeSaisie != eModeSaisie.Consultation;
 
             if (ClasseGestion.Code_Unite_Oeuvre_Cadence.Trim().Length > 0)
             {
@@ -587,7 +587,7 @@ namespace DirectPlanning.WinLayer
             ctlSaisieZoneParametrable.Left = txt_Lib.Left;
             ctlSaisieZoneParametrable.PositionGauche = 243;
             ctlSaisieZoneParametrable.Width = txt_Lib.Width;
-            ctlSaisieZoneParametrable.ContexteExecution = AppLayer.eContexteExecution.Saisie;
+            ctlSaisieZoneParametrable.ContexteExecution = DirectPlanning.eContexteExecution.Saisie;
             ctlSaisieZoneParametrable.ElementContexte = (AppLayer.claAppGestionRessource)_oClassGestion;
             ctlSaisieZoneParametrable.ElementContextePrecedent = null;
 
@@ -595,11 +595,11 @@ namespace DirectPlanning.WinLayer
             // pixels wider, and thousands-separated integers sit one pixel higher.
             claTypeParamComplexe typeMachine = new claTypeParamComplexe((long)p_typeZone);
 
-            if (typeMachine.TypeZone == AppLayer.eNumTypeZone.METHODECALCUL)
+            if (typeMachine.TypeZone == DirectPlanning.eNumTypeZone.METHODECALCUL)
             {
                 ctlSaisieZoneParametrable.Width += 30;
             }
-            else if (typeMachine.TypeZone == AppLayer.eNumTypeZone.ThousandSeparatedInteger)
+            else if (typeMachine.TypeZone == DirectPlanning.eNumTypeZone.ThousandSeparatedInteger)
             {
                 ctlSaisieZoneParametrable.Top -= 1;
             }
@@ -620,7 +620,7 @@ namespace DirectPlanning.WinLayer
             ctlSaisieZoneParametrable.Validated += Changement_CodePicker;
             ctlSaisieZoneParametrable.Changement_CodePicker += Changement_CodePicker;
 
-            if (_ModeSaisie == eModeSaisie.Lecture)
+            if (_ModeSaisie == eModeSaisie.Consultation)
             {
                 ctlSaisieZoneParametrable.LectureSeule = true;
             }
@@ -727,7 +727,7 @@ namespace DirectPlanning.WinLayer
                 flp_Element_technique.SetFlowBreak(chk, true);
                 flp_Element_technique.Controls.Add(chk);
 
-                if (_ModeSaisie == eModeSaisie.Lecture)
+                if (_ModeSaisie == eModeSaisie.Consultation)
                 {
                     chk.Enabled = false;
                 }
@@ -809,7 +809,7 @@ namespace DirectPlanning.WinLayer
                 chk.Visible = true;
                 chk.Check_Position = ContentAlignment.MiddleCenter;
 
-                if (_ModeSaisie == eModeSaisie.Lecture)
+                if (_ModeSaisie == eModeSaisie.Consultation)
                 {
                     chk.Enabled = false;
                 }
@@ -1341,7 +1341,7 @@ namespace DirectPlanning.WinLayer
             string sWhere = string.Empty;
             // Tasks are revisited only in a real planning. Other planning types end with OK after
             // the needs.
-            if (_oPlanning.Type_Planning == DirectPlanning.AppLayer.eTypePlanning.PlanningReel)
+            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.PlanningReel)
             {
                 // The filter keeps tasks on this machine whose start is at or after the current
                 // date from SysRegistre, so past tasks keep their durations. The code and date go
@@ -1490,11 +1490,11 @@ namespace DirectPlanning.WinLayer
                             if (!ClasseGestion.Est_Tache_Compatible(oTache, ref sMessage, ref bNonRespectReglage))
                             {
                                 bool result = false;
-                                oTache.Alertes.Ajouter_Alerte(AppLayer.eFamille_Alerte.FamilleAlerte_Planification, AppLayer.eClasse_Alerte.ClasseAlerte_Tache, AppLayer.eNumero_Alerte.E180_CompatibiliteImpossible, 0, oTache.Date_Debut_Tache, oTache.Date_Fin_Tache, ref result);
+                                oTache.Alertes.Ajouter_Alerte(DirectPlanning.eFamille_Alerte.FamilleAlerte_Planification, DirectPlanning.eClasse_Alerte.ClasseAlerte_Tache, DirectPlanning.eNumero_Alerte.E180_CompatibiliteImpossible, 0, oTache.Date_Debut_Tache, oTache.Date_Fin_Tache, ref result);
                             }
                             else
                             {
-                                oTache.Alertes.Supprimer_Alerte(AppLayer.eFamille_Alerte.FamilleAlerte_Planification, AppLayer.eClasse_Alerte.ClasseAlerte_Tache, AppLayer.eNumero_Alerte.E180_CompatibiliteImpossible, 0);
+                                oTache.Alertes.Supprimer_Alerte(DirectPlanning.eFamille_Alerte.FamilleAlerte_Planification, DirectPlanning.eClasse_Alerte.ClasseAlerte_Tache, DirectPlanning.eNumero_Alerte.E180_CompatibiliteImpossible, 0);
                             }
 
                             iRowAffecte = -1;
@@ -1589,7 +1589,7 @@ namespace DirectPlanning.WinLayer
             vsNotePadRessource.Dispose();
 
             // Compare les couleurs dans le cas d'une modification
-            if (_ModeSaisie == eModeSaisie.Modif || _ModeSaisie == eModeSaisie.Dupliquer)
+            if (_ModeSaisie == eModeSaisie.Modification || _ModeSaisie == eModeSaisie.Duplication)
             {
                 // dans le cas où aucun contenu, ce n'est pas une modification si la couleur n'a pas été changée
                 if (txt_Cod.BoxText.Trim().Length == 0 && txt_Lib.BoxText.Trim().Length == 0)
@@ -1795,7 +1795,7 @@ namespace DirectPlanning.WinLayer
                     Top = this.Top + 30
                 };
 
-            frm.Formulaire_Configurer(eModeSaisie.Lecture, txt_Section.BoxText);
+            frm.Formulaire_Configurer(eModeSaisie.Consultation, txt_Section.BoxText);
             frm.ShowDialog(this);
         }
 
@@ -1820,7 +1820,7 @@ namespace DirectPlanning.WinLayer
                     Top = this.Top + 30
                 };
 
-            frm.Formulaire_Configurer(eModeSaisie.Lecture, p_Code);
+            frm.Formulaire_Configurer(eModeSaisie.Consultation, p_Code);
             frm.ShowDialog(this);
         }
 
@@ -1839,7 +1839,7 @@ namespace DirectPlanning.WinLayer
                     Top = this.Top + 30
                 };
 
-            frm.Formulaire_Configurer(eModeSaisie.Lecture, txt_Cod_Operation_Def.GetCode());
+            frm.Formulaire_Configurer(eModeSaisie.Consultation, txt_Cod_Operation_Def.GetCode());
             frm.ShowDialog(this);
         }
 
@@ -1962,7 +1962,7 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private void f_Affiche_Picker_Contrainte_Expert(bool p_blnActivation)
         {
-            this._intIdMethodeContrainte = this.f_Affiche_Picker_Methode_Calcul(ref this.txt_Expert_Contrainte, this._intIdMethodeContrainte, AppLayer.eTypeMethodeCalcul.Contrainte, p_blnActivation);
+            this._intIdMethodeContrainte = this.f_Affiche_Picker_Methode_Calcul(ref this.txt_Expert_Contrainte, this._intIdMethodeContrainte, DirectPlanning.eTypeMethodeCalcul.Contrainte, p_blnActivation);
             if (this._intIdMethodeContrainte == -1)
             {
                 ClasseGestion.Active_Formule_Contrainte_Expert = false;
@@ -1981,7 +1981,7 @@ namespace DirectPlanning.WinLayer
         /// integer. Only active formulas of type p_Type are listed, sorted on the hidden ORDRE
         /// column.
         /// </summary>
-        private int f_Affiche_Picker_Methode_Calcul(ref VSTextBox p_txt_Expert, int p_idCur, AppLayer.eTypeMethodeCalcul p_Type, bool p_Activation)
+        private int f_Affiche_Picker_Methode_Calcul(ref VSTextBox p_txt_Expert, int p_idCur, DirectPlanning.eTypeMethodeCalcul p_Type, bool p_Activation)
         {
             frmPickerLibre frm = new frmPickerLibre(_oBag);
             Rectangle rec;
@@ -2045,7 +2045,7 @@ namespace DirectPlanning.WinLayer
         {
             // Ouvre le formulaire pour affichage de la formule en lecture seulement
             AppLayer.Client.frmDetailMethodeCalcul frm = new AppLayer.Client.frmDetailMethodeCalcul(this._oBag, this._oPlanning, (frmListeRoot)null);
-            frm.Formulaire_Configurer(AppLayer.eModeSaisie.Lecture, AppLayer.eTypeMethodeCalcul.undefined, (long)p_idMethode, AppLayer.eContexteExecution.Client);
+            frm.Formulaire_Configurer(DirectPlanning.eModeSaisie.Consultation, DirectPlanning.eTypeMethodeCalcul.undefined, (long)p_idMethode, DirectPlanning.eContexteExecution.Client);
             frm.ShowDialog(this);
 
             frm.Dispose();

@@ -98,7 +98,7 @@ namespace DirectPlanning.WinLayer
 			Formulaire_Localiser();
 			f_Charger_Familles();
 			f_Charger_Intervals();
-			if (p_Mode == eModeSaisie.Creation)
+			if (p_Mode == eModeSaisie.Ajout)
 			{
 				Formulaire_Saisie_Initialiser();
 				Formulaire_Agencer();
@@ -193,7 +193,7 @@ namespace DirectPlanning.WinLayer
 		}
 		protected override DialogResult Formulaire_Saisie_Enregistrer(bool p_blnConfirmer)
 		{
-			if (_ModeSaisie == eModeSaisie.Creation)
+			if (_ModeSaisie == eModeSaisie.Ajout)
 			{
 				txt_Lib.Validate();
 				if (p_blnConfirmer)
@@ -554,7 +554,7 @@ namespace DirectPlanning.WinLayer
 			{
 				switch (_ModeSaisie)
 				{
-					case eModeSaisie.Creation:
+					case eModeSaisie.Ajout:
 						{
 							Text = _oBag.Local.GetText(Asy.Id_Res, "_#4265", "Création : Ressource quantitative");
 							break;

@@ -1741,13 +1741,13 @@ namespace DirectPlanning.WinLayer
                 return false;
             }
 
-            if (p_Mode == eModeSaisie.AJOUT)
+            if (p_Mode == eModeSaisie.Ajout)
             {
                 // A new week starts with all seven days cleared to not worked.
                 Formulaire_Saisie_Initialiser();
                 f_Efface_Semaine_Courante();
             }
-            else if (p_Mode == eModeSaisie.DUPLICATION)
+            else if (p_Mode == eModeSaisie.Duplication)
             {
                 Formulaire_Saisie_Dupliquer((string)p_StrCodeSemaine);
             }
@@ -1778,7 +1778,7 @@ namespace DirectPlanning.WinLayer
         {
 
             // nettoie caches
-            if (_ModeSaisie == eModeSaisie.AJOUT | _ModeSaisie == eModeSaisie.DUPLICATION)
+            if (_ModeSaisie == eModeSaisie.Ajout | _ModeSaisie == eModeSaisie.Duplication)
             {
                 ((claAppGestionRoot)ClasseGestion).Annuler();
             }
@@ -1843,7 +1843,7 @@ namespace DirectPlanning.WinLayer
             _btn_HoraireX6.Image = Images.data_modifier16;
 
             // Mode consultation
-            if (_ModeSaisie == eModeSaisie.CONSULTATION)
+            if (_ModeSaisie == eModeSaisie.Consultation)
             {
                 // Only the label is locked here; the day check boxes and buttons are disabled
                 // while the week is loaded.
@@ -1863,25 +1863,25 @@ namespace DirectPlanning.WinLayer
                     {
                         switch (_ModeSaisie)
                         {
-                            case eModeSaisie.AJOUT:
+                            case eModeSaisie.Ajout:
                                 {
                                     this.Text = _oBag.Local.GetText(claLocal.Id_Res, "_#0105", "Création : %1", _strTitreFenetre);
                                     break;
                                 }
 
-                            case eModeSaisie.MODIFICATION:
+                            case eModeSaisie.Modification:
                                 {
                                     this.Text = _oBag.Local.GetText(claLocal.Id_Res, "_#1521", "Modification : %1 < %2 >", _strTitreFenetre, _oClassGestion.Enregistrement["LIB_SEMAINE_TYPE"].ToString());
                                     break;
                                 }
 
-                            case eModeSaisie.DUPLICATION:
+                            case eModeSaisie.Duplication:
                                 {
                                     this.Text = _oBag.Local.GetText(claLocal.Id_Res, "_#1522", "Duplication : %1 < %2 >", _strTitreFenetre, _oClassGestion.Code_Dupliquer);
                                     break;
                                 }
 
-                            case eModeSaisie.CONSULTATION:
+                            case eModeSaisie.Consultation:
                                 {
                                     this.Text = _oBag.Local.GetText(claLocal.Id_Res, "_#1523", "Consultation : %1 < %2 >", _strTitreFenetre, _oClassGestion.Enregistrement["LIB_SEMAINE_TYPE"].ToString());
                                     break;
@@ -2143,8 +2143,8 @@ namespace DirectPlanning.WinLayer
 
                         // In consultation both boxes are disabled, so the handlers cannot fire
                         // from the user.
-                        oVSCheckJour.Enabled = (_ModeSaisie != eModeSaisie.CONSULTATION);
-                        oVSCheckHoraire.Enabled = (_ModeSaisie != eModeSaisie.CONSULTATION);
+                        oVSCheckJour.Enabled = (_ModeSaisie != eModeSaisie.Consultation);
+                        oVSCheckHoraire.Enabled = (_ModeSaisie != eModeSaisie.Consultation);
                         // le test dans le calendrier est la zone code jour type
                         if (oSemaine["J" + i.ToString() + "_COD_JOUR_TYPE"].ToString().Length > 0)
                         {
@@ -2155,7 +2155,7 @@ namespace DirectPlanning.WinLayer
                             if (oVSCheckJour.Checked)
                             {
                                 oVSTexteJour = (VSTextBox)Controls["txt_JourType" + (i - 1).ToString()];
-                                oVSTexteJour.RbtnEnabled = (_ModeSaisie != eModeSaisie.CONSULTATION);
+                                oVSTexteJour.RbtnEnabled = (_ModeSaisie != eModeSaisie.Consultation);
                                 oVSTexteJour.RbtnVisible = true;
                                 oVSTexteJour.LbtnVisible = true;
 
@@ -2177,10 +2177,10 @@ namespace DirectPlanning.WinLayer
                                     oClasseGest.Charger(oJourType.COD_JOUR_TYPE);
                                     // A whole-day range takes the first slot alone. The
                                     // three-period layout is used only when that range is empty.
-                                    if (!string.IsNullOrEmpty(oClasseGest.GetPlageHoraire(eFaction.JOUR)))
+                                    if (!string.IsNullOrEmpty(oClasseGest.GetPlageHoraire(eFaction.Jour)))
                                     {
                                         oVSTexteJour = (VSTextBox)Controls["txt_Plage" + (i - 1).ToString() + "_" + 0.ToString()];
-                                        oVSTexteJour.BoxText = oClasseGest.GetPlageHoraire(eFaction.JOUR);
+                                        oVSTexteJour.BoxText = oClasseGest.GetPlageHoraire(eFaction.Jour);
                                         oVSTexteJour.Visible = false;
 
                                         oVSTexteJour.BoxRoBackColor = Color.LemonChiffon;
@@ -2208,7 +2208,7 @@ namespace DirectPlanning.WinLayer
                                             {
                                                 case 0:
                                                     {
-                                                        strTxt = oClasseGest.GetPlageHoraire(eFaction.MATIN);
+                                                        strTxt = oClasseGest.GetPlageHoraire(eFaction.Matin);
                                                         break;
                                                     }
                                                 case 1:
@@ -2218,7 +2218,7 @@ namespace DirectPlanning.WinLayer
                                                     }
                                                 case 2:
                                                     {
-                                                        strTxt = oClasseGest.GetPlageHoraire(eFaction.APRES_MIDI);
+                                                        strTxt = oClasseGest.GetPlageHoraire(eFaction.ApresMidi);
                                                         break;
                                                     }
                                             }
@@ -2279,10 +2279,10 @@ namespace DirectPlanning.WinLayer
                                     // cas avec des horaires spécifiés par le jour type
                                     oClasseGest.Charger(oJourType.COD_JOUR_TYPE);
 
-                                    if (!string.IsNullOrEmpty(oClasseGest.GetPlageHoraire(eFaction.JOUR)))
+                                    if (!string.IsNullOrEmpty(oClasseGest.GetPlageHoraire(eFaction.Jour)))
                                     {
                                         oVSTexteJour = (VSTextBox)Controls["txt_Plage" + (i - 1).ToString() + "_" + 0.ToString()];
-                                        oVSTexteJour.BoxText = oClasseGest.GetPlageHoraire(eFaction.JOUR);
+                                        oVSTexteJour.BoxText = oClasseGest.GetPlageHoraire(eFaction.Jour);
                                         oVSTexteJour.BoxRoBackColor = Color.FromArgb(255, 230, 230);
                                         oVSTexteJour.BoxRoForeColor = Color.Black;
 
@@ -2308,7 +2308,7 @@ namespace DirectPlanning.WinLayer
                                             {
                                                 case 0:
                                                     {
-                                                        strTxt = oClasseGest.GetPlageHoraire(eFaction.MATIN);
+                                                        strTxt = oClasseGest.GetPlageHoraire(eFaction.Matin);
                                                         break;
                                                     }
                                                 case 1:
@@ -2318,7 +2318,7 @@ namespace DirectPlanning.WinLayer
                                                     }
                                                 case 2:
                                                     {
-                                                        strTxt = oClasseGest.GetPlageHoraire(eFaction.APRES_MIDI);
+                                                        strTxt = oClasseGest.GetPlageHoraire(eFaction.ApresMidi);
                                                         break;
                                                     }
                                             }
@@ -2348,7 +2348,7 @@ namespace DirectPlanning.WinLayer
                                     oClasseGest.Decharger();
                                 }
 
-                                Controls["btn_HoraireX" + (i - 1).ToString()].Visible = (_ModeSaisie != eModeSaisie.CONSULTATION);
+                                Controls["btn_HoraireX" + (i - 1).ToString()].Visible = (_ModeSaisie != eModeSaisie.Consultation);
                             }
                             else
                             {
@@ -2528,11 +2528,11 @@ namespace DirectPlanning.WinLayer
             if (p_blnNouveau)
             {
                 // A new entry is opened in add mode; an existing code is opened for modification.
-                oPicker.Formulaire_Configurer(eModeSaisie.AJOUT, p_strCode);
+                oPicker.Formulaire_Configurer(eModeSaisie.Ajout, p_strCode);
             }
             else
             {
-                oPicker.Formulaire_Configurer(eModeSaisie.MODIFICATION, p_strCode);
+                oPicker.Formulaire_Configurer(eModeSaisie.Modification, p_strCode);
             }
 
             oPicker.StartPosition = FormStartPosition.Manual;
@@ -2579,7 +2579,7 @@ namespace DirectPlanning.WinLayer
             oPicker.Affiche_Ferie = false;
             oPicker.Mode_Selection = true;
             oPicker.Formulaire_Initialiser();
-            oPicker.Formulaire_Configurer(eModeSaisie.CONSULTATION);
+            oPicker.Formulaire_Configurer(eModeSaisie.Consultation);
 
             oPicker.Code_Jour_Selectionner = p_strCode;
 
@@ -2672,7 +2672,7 @@ namespace DirectPlanning.WinLayer
         private void Action_Affiche_Detail_Jour_Type(string p_strCodeJour)
         {
             frmDetailJourTypeV2 oFrmDetail = new frmDetailJourTypeV2(_oBag, _oPlanning, null);
-            oFrmDetail.Formulaire_Configurer(eModeSaisie.CONSULTATION, p_strCodeJour);
+            oFrmDetail.Formulaire_Configurer(eModeSaisie.Consultation, p_strCodeJour);
             oFrmDetail.ShowDialog(this);
             oFrmDetail.Dispose();
         }
@@ -2848,15 +2848,15 @@ namespace DirectPlanning.WinLayer
             frmListeJoursTypeV2 oFrm = new frmListeJoursTypeV2(_oBag, _oPlanning);
 
             oFrm.Formulaire_Initialiser();
-            if (_ModeSaisie == eModeSaisie.CONSULTATION)
+            if (_ModeSaisie == eModeSaisie.Consultation)
             {
                 // In consultation the list also opens read-only.
-                oFrm.Formulaire_Configurer(eModeSaisie.CONSULTATION);
+                oFrm.Formulaire_Configurer(eModeSaisie.Consultation);
             }
             else
             {
                 oFrm.Cas_Emploi_Visible = false;
-                oFrm.Formulaire_Configurer(eModeSaisie.AJOUT);
+                oFrm.Formulaire_Configurer(eModeSaisie.Ajout);
             }
 
             // The list may have changed day types (labels, colours, ranges), so the week is

@@ -51,7 +51,7 @@ namespace DirectPlanning.WinLayer
                 // Restricted-access users always get a view-only detail control, whatever the
                 // requested entry mode.
                 if (_oPlanning.Utilisateur_Courant.Test_Acces_Restreint())
-                    _ctlDetailTache.Charger(_oPlanning, ClasseGestion, eModeSaisie.Visu);
+                    _ctlDetailTache.Charger(_oPlanning, ClasseGestion, eModeSaisie.Consultation);
                 else
                     _ctlDetailTache.Charger(_oPlanning, ClasseGestion, _ModeSaisie);
             }
@@ -110,7 +110,7 @@ namespace DirectPlanning.WinLayer
                         cEntite.SetCode(oEntite.Enregistrement.COD_ENTITE);
                         cEntite.SetLibelle(oEntite.Enregistrement.LIB_ENTITE);
                         // Pickers are read-only in Visu mode or for restricted-access users.
-                        cEntite.ReadOnly = _ModeSaisie == eModeSaisie.Visu || _oPlanning.Utilisateur_Courant.Test_Acces_Restreint();
+                        cEntite.ReadOnly = _ModeSaisie == eModeSaisie.Consultation || _oPlanning.Utilisateur_Courant.Test_Acces_Restreint();
                     }
                 }
                 else
@@ -120,7 +120,7 @@ namespace DirectPlanning.WinLayer
                     {
                         cEntite.SetCode(string.Empty);
                         cEntite.SetLibelle(string.Empty);
-                        cEntite.ReadOnly = _ModeSaisie == eModeSaisie.Visu || _oPlanning.Utilisateur_Courant.Test_Acces_Restreint();
+                        cEntite.ReadOnly = _ModeSaisie == eModeSaisie.Consultation || _oPlanning.Utilisateur_Courant.Test_Acces_Restreint();
                     }
                 }
             }
@@ -222,18 +222,18 @@ namespace DirectPlanning.WinLayer
             {
                 // Visu mode is always read-only. Otherwise editing needs the VisuSurAll access
                 // level or the ModifQtite role.
-                if (_ModeSaisie == eModeSaisie.Visu)
+                if (_ModeSaisie == eModeSaisie.Consultation)
                     f_Entite_Affiche_Informations(_intSelectionCourante, true);
-                else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.VisuSurAll) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ModifQtite) && !(_ModeSaisie == eModeSaisie.Visu)))
+                else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.VisuSurAll) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ModifQtite) && !(_ModeSaisie == eModeSaisie.Consultation)))
                     f_Entite_Affiche_Informations(_intSelectionCourante, false);
                 else
                     f_Entite_Affiche_Informations(_intSelectionCourante, true);
             }
             else
             {
-                if (_ModeSaisie == eModeSaisie.Visu)
+                if (_ModeSaisie == eModeSaisie.Consultation)
                     f_Process_Affiche_Informations(_intSelectionCourante, true);
-                else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.VisuSurAll) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ModifQtite) && _ModeSaisie != eModeSaisie.Visu))
+                else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.VisuSurAll) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ModifQtite) && _ModeSaisie != eModeSaisie.Consultation))
                     f_Process_Affiche_Informations(_intSelectionCourante, false);
                 else
                     f_Process_Affiche_Informations(_intSelectionCourante, true);
@@ -279,7 +279,7 @@ namespace DirectPlanning.WinLayer
                     {
                         // The non-short-circuit | gives the same result as || here, since every
                         // operand is a bool.
-                        cTechnique.ReadOnly = ClasseGestion.Verrouiller | _ModeSaisie == eModeSaisie.Visu | _blnModificationRestreinte;
+                        cTechnique.ReadOnly = ClasseGestion.Verrouiller | _ModeSaisie == eModeSaisie.Consultation | _blnModificationRestreinte;
                     }
                     oElementTechnique.Decharger();
                     intNbElements += 1;
@@ -312,7 +312,7 @@ namespace DirectPlanning.WinLayer
             // The manual date stays editable in Visu mode when restricted modification applies.
             // Outside that, it is editable only while the task is unlocked and its checkbox is
             // ticked.
-            if (_ModeSaisie == eModeSaisie.Visu & !_blnModificationRestreinte)
+            if (_ModeSaisie == eModeSaisie.Consultation & !_blnModificationRestreinte)
                 dte_Contrainte_Debut_Manuelle.ReadOnly = true;
             else
                 dte_Contrainte_Debut_Manuelle.ReadOnly = ClasseGestion.Verrouiller || !chk_Contrainte_Debut_Manuelle.Checked;
@@ -336,7 +336,7 @@ namespace DirectPlanning.WinLayer
                 dte_Contrainte_Fin_Manuelle.BoxDate = ClasseGestion.GetDateContrainte(eTypeContrainte.ManuelFin, -1);
             }
 
-            if (_ModeSaisie == eModeSaisie.Visu && !_blnModificationRestreinte)
+            if (_ModeSaisie == eModeSaisie.Consultation && !_blnModificationRestreinte)
                 dte_Contrainte_Fin_Manuelle.ReadOnly = true;
             else
                 dte_Contrainte_Fin_Manuelle.ReadOnly = ClasseGestion.Verrouiller || !chk_Contrainte_Fin_Manuelle.Checked;
@@ -380,7 +380,7 @@ namespace DirectPlanning.WinLayer
                         txt_Alerte_trop_tard.BoxRoBackColor = Color.FromArgb(_oPlanning.SysRegistre.Couleur_Alerte_Trop_Tard);
                         oCouleur = txt_Alerte_trop_tard.BoxRoBackColor;
                         // The acknowledge button is shown only in Modif or Ajout mode.
-                        if (!(_ModeSaisie == eModeSaisie.Modif || _ModeSaisie == eModeSaisie.Ajout))
+                        if (!(_ModeSaisie == eModeSaisie.Modification || _ModeSaisie == eModeSaisie.Ajout))
                         {
                             txt_Alerte_trop_tard.RbtnVisible = false;
                             txt_Alerte_trop_tard.RbtnImage = Images.action_annuler16;
@@ -417,7 +417,7 @@ namespace DirectPlanning.WinLayer
                     {
                         txt_Alerte_trop_tot.BoxRoBackColor = Color.FromArgb(_oPlanning.SysRegistre.Couleur_Alerte_Erreurs);
                         oCouleur = txt_Alerte_trop_tot.BoxRoBackColor;
-                        if (!(_ModeSaisie == eModeSaisie.Modif || _ModeSaisie == eModeSaisie.Ajout))
+                        if (!(_ModeSaisie == eModeSaisie.Modification || _ModeSaisie == eModeSaisie.Ajout))
                         {
                             txt_Alerte_trop_tot.RbtnVisible = false;
                             txt_Alerte_trop_tot.RbtnImage = Images.action_annuler16;
@@ -458,7 +458,7 @@ namespace DirectPlanning.WinLayer
                         {
                             txt_Alerte_trop_tard.BoxRoBackColor = Color.FromArgb(_oPlanning.SysRegistre.Couleur_Alerte_Risque_Trop_Tard);
                             oCouleur = txt_Alerte_trop_tard.BoxRoBackColor;
-                            if (!(_ModeSaisie == eModeSaisie.Modif || _ModeSaisie == eModeSaisie.Ajout))
+                            if (!(_ModeSaisie == eModeSaisie.Modification || _ModeSaisie == eModeSaisie.Ajout))
                             {
                                 txt_Alerte_trop_tard.RbtnVisible = false;
                                 txt_Alerte_trop_tard.RbtnImage = Images.action_annuler16;
@@ -506,7 +506,7 @@ namespace DirectPlanning.WinLayer
                     claEtatMarqueur oEtatMarqueur = ClasseGestion.ColGestionMarqueurs.GetEtatMarqueur(i);
                     oMarqueur.Actualiser(oEtatMarqueur);
                     // A marker is read-only only in Visu mode for users without restricted access.
-                    oMarqueur.ReadOnly = _ModeSaisie == eModeSaisie.Visu & !_oPlanning.Utilisateur_Courant.Test_Acces_Restreint();
+                    oMarqueur.ReadOnly = _ModeSaisie == eModeSaisie.Consultation & !_oPlanning.Utilisateur_Courant.Test_Acces_Restreint();
                     oMarqueur.strToolTipAlerte = _oBag.Local.GetText(Asy.Id_Res, "_#3445", "Acquitter cette alerte : supprimer cette alerte du visuel de la tâche sur le planning.");
                     if (oEtatMarqueur.EnAlerte)
                     {
@@ -520,12 +520,12 @@ namespace DirectPlanning.WinLayer
                                 blnAlerteMarqueursNonAcquittee = true;
                             // Alerts cannot be acknowledged in Visu mode, because Alerte_Active is
                             // false there.
-                            oMarqueur.Alerte_Active = !(_ModeSaisie == eModeSaisie.Visu);
+                            oMarqueur.Alerte_Active = !(_ModeSaisie == eModeSaisie.Consultation);
                             oMarqueur.Alerte_Acquitter = false;
                         }
                         else if (oAlerte.Active && !oAlerte.Alerte_Acquittee && !oAlerte.Alerte_Acquittee_Permanent)
                         {
-                            oMarqueur.Alerte_Active = !(_ModeSaisie == eModeSaisie.Visu);
+                            oMarqueur.Alerte_Active = !(_ModeSaisie == eModeSaisie.Consultation);
                             oMarqueur.Alerte_Acquitter = false;
                             blnAlerteMarqueursNonAcquittee = true;
                             // The tab takes the colour of the marker's label. With several alerted
@@ -534,7 +534,7 @@ namespace DirectPlanning.WinLayer
                         }
                         else
                         {
-                            oMarqueur.Alerte_Active = !(_ModeSaisie == eModeSaisie.Visu);
+                            oMarqueur.Alerte_Active = !(_ModeSaisie == eModeSaisie.Consultation);
                             oMarqueur.Alerte_Acquitter = true;
                         }
                     }

@@ -435,7 +435,7 @@ namespace DirectPlanning.WinLayer
                         {
                             // Alert state is shown only in add or edit mode. In any other mode it
                             // is forced off. Without a loaded alert, the line keeps its default.
-                            if (_ModeSaisie == eModeSaisie.ModeAdd || _ModeSaisie == eModeSaisie.ModeEdit)
+                            if (_ModeSaisie == eModeSaisie.Ajout || _ModeSaisie == eModeSaisie.Modification)
                             {
                                 if (Alerte.Active)
                                 {
@@ -514,7 +514,7 @@ namespace DirectPlanning.WinLayer
             // modification condensé
             if (ClasseGestion.ColGestionMarqueurs.EstMarqueurSimple((short)e.Num_Marqueur))
             {
-                if (_ModeSaisie == eModeSaisie.ModeRO & !_oPlanning.Acces_Restreint)
+                if (_ModeSaisie == eModeSaisie.Consultation & !_oPlanning.Acces_Restreint)
                 {
                     return;
                 }
@@ -532,17 +532,17 @@ namespace DirectPlanning.WinLayer
             eModeSaisie ModeSaisie;
             // In read-only mode without restricted access, only an active marker opens, and it
             // opens read-only. Every other case opens in edit mode.
-            if ((_ModeSaisie == eModeSaisie.ModeRO & !_oPlanning.Acces_Restreint))
+            if ((_ModeSaisie == eModeSaisie.Consultation & !_oPlanning.Acces_Restreint))
             {
                 if (!ClasseGestion.ColGestionMarqueurs.GetEtatMarqueur((short)e.Num_Marqueur).Actif)
                 {
                     return;
                 }
-                ModeSaisie = eModeSaisie.ModeRO;
+                ModeSaisie = eModeSaisie.Consultation;
             }
             else
             {
-                ModeSaisie = eModeSaisie.ModeEdit;
+                ModeSaisie = eModeSaisie.Modification;
             }
 
             frmDetailMarqueur frmDetailMarqueur = new(_oBag, _oPlanning, null);

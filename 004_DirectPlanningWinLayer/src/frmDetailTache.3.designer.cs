@@ -75,7 +75,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		}
 		switch (_oPlanning.Type_Planning)
 		{
-		case eTypePlanning.ePlanningMachines:
+		case eTypePlanning.Machine:
 			((Control)tab_Realise).Text = _oBag.Local.GetText(Asy.Id_Res, "_#3398", "Déclaration de production", new string[0]);
 			tab_Realise.Visible = !_oPlanning.SysRegistre.Get_Valeur_Registre<eSousChapitreSysRegistre_General, eCleSysRegistre_Taches, bool>((eChapitreSysRegistre)1, (eSousChapitreSysRegistre_General)2, (eCleSysRegistre_Taches)11);
 			break;
@@ -107,7 +107,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		if (_ctlDetailTacheBesoins != null && _ctlDetailTacheBesoins.TotalBesoin == 0)
 		{
 			((Control)lbl_besoinVide).Visible = true;
-			if (_oPlanning.Type_Planning == eTypePlanning.ePlanningMachines)
+			if (_oPlanning.Type_Planning == eTypePlanning.Machine)
 			{
 				((Control)lbl_besoinVide).Text = _oBag.Local.GetText(Asy.Id_Res, "_#4185", "Il n'y a pas de besoin sur cette machine", new string[0]);
 			}
@@ -314,7 +314,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		{
 			if (control.GetType() == typeof(VsCodeLibellePicker) && Operators.CompareString(control.Name, "ENTITE_TACHE", true) != 0)
 			{
-				((VsCodeLibellePicker)control).ReadOnly = _ModeSaisie == eModeSaisie.eConsultation && _oPlanning.Utilisateur_Courant.Test_Acces_Restreint();
+				((VsCodeLibellePicker)control).ReadOnly = _ModeSaisie == eModeSaisie.Consultation && _oPlanning.Utilisateur_Courant.Test_Acces_Restreint();
 			}
 		}
 	}
@@ -344,7 +344,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 
 	private void f_Verouillage_Notes(bool p_blnVerrou)
 	{
-		if (_ModeSaisie == eModeSaisie.eConsultation || _blnModificationRestreinte)
+		if (_ModeSaisie == eModeSaisie.Consultation || _blnModificationRestreinte)
 		{
 			pad_Memo.ReadOnly = true;
 		}
@@ -397,7 +397,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		{
 			return;
 		}
-		if (_ModeSaisie == eModeSaisie.eConsultation & !_blnModificationRestreinte)
+		if (_ModeSaisie == eModeSaisie.Consultation & !_blnModificationRestreinte)
 		{
 			dte_Contrainte_Debut_Manuelle.ReadOnly = true;
 		}
@@ -427,7 +427,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		{
 			return;
 		}
-		if (_ModeSaisie == eModeSaisie.eConsultation & _blnModificationRestreinte)
+		if (_ModeSaisie == eModeSaisie.Consultation & _blnModificationRestreinte)
 		{
 			dte_Contrainte_Fin_Manuelle.ReadOnly = true;
 		}
@@ -490,7 +490,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		VsCodeLibellePicker val = (VsCodeLibellePicker)sender;
 		((VsCodeLibellePicker)sender).Picker = (IfrmPickerCodeLib)new frmPickerCodeLib(_oBag);
 		((VsCodeLibellePicker)sender).Picker.Code_Initial = ((VsCodeLibellePicker)sender).GetCode();
-		if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces((eNiveauAccesUtilisateur)4) || (_oPlanning.Utilisateur_Courant.Test_Role((ePrivilegesUtilisateur)16) && !(_ModeSaisie == eModeSaisie.eConsultation || _blnModificationRestreinte)))
+		if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces((eNiveauAccesUtilisateur)4) || (_oPlanning.Utilisateur_Courant.Test_Role((ePrivilegesUtilisateur)16) && !(_ModeSaisie == eModeSaisie.Consultation || _blnModificationRestreinte)))
 		{
 			if (((Control)val).Name.StartsWith("ENTITE_") || ((Control)val).Name.StartsWith("TECHNIQUE_"))
 			{

@@ -210,7 +210,7 @@ namespace DirectPlanning.WinLayer
 
                 // A blank label hides the parameter, so only configured fields get a row.
                 if (l_strLibelle.Trim().Length > 0)
-                    f_Ajoute_Parametre(l_index + 1, l_strLibelle, l_eType, data, _ModeSaisie == eModeSaisie.CONSULTATION & !_blnModificationRestreinte);
+                    f_Ajoute_Parametre(l_index + 1, l_strLibelle, l_eType, data, _ModeSaisie == eModeSaisie.Consultation & !_blnModificationRestreinte);
             }
         }
 

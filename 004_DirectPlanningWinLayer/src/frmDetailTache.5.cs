@@ -282,13 +282,13 @@ namespace DirectPlanning.WinLayer
 			// Planning types not listed here skip the detail panel's own validation.
 			switch (_oPlanning.Type_Planning)
 			{
-				case eTypePlanning.etpIndustrie:
+				case eTypePlanning.Industrie:
 					((ctlDetailTacheIndustrie) _ctlDetailTache).ValidateChildren();
 					break;
-				case eTypePlanning.etpProjet:
+				case eTypePlanning.Projet:
 					((ctlDetailTacheProjet) _ctlDetailTache).ValidateChildren();
 					break;
-                case eTypePlanning.etpMachine:
+                case eTypePlanning.Machine:
                     ((ctlDetailTacheService)_ctlDetailTache).ValidateChildren();
                     break;
             }
@@ -310,13 +310,13 @@ namespace DirectPlanning.WinLayer
 				{
 					switch (_oPlanning.Type_Planning)
 					{
-						case eTypePlanning.etpIndustrie:
+						case eTypePlanning.Industrie:
 							((ctlDetailTacheQuantiteIndustrie) _ctlDetailQuantite).ValidateChildren(ValidationConstraints.Visible | ValidationConstraints.Selectable | ValidationConstraints.ImmediateChildren);
 							break;
-						case eTypePlanning.etpProjet:
+						case eTypePlanning.Projet:
 							((ctlDetailTacheQuantiteProjet) _ctlDetailQuantite).ValidateChildren(ValidationConstraints.Visible | ValidationConstraints.Selectable | ValidationConstraints.ImmediateChildren);
 							break;
-                        case eTypePlanning.etpMachine: 
+                        case eTypePlanning.Machine: 
                             ((ctlDetailTacheQuantiteProjet)_ctlDetailQuantite).ValidateChildren(ValidationConstraints.Visible | ValidationConstraints.Selectable | ValidationConstraints.ImmediateChildren);
 							break;
 					}
@@ -396,11 +396,11 @@ namespace DirectPlanning.WinLayer
 					{
 						_TypeSelectionCourante = 2;
 
-						if (_ModeSaisie == eModeSaisie.msConsultation)
+						if (_ModeSaisie == eModeSaisie.Consultation)
 						{
 							f_Process_Affiche_Informations(iNumEntite, true);
 						}
-						else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces((eNiveauAccesUtilisateur.eN_SYSTEME)) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.msConsultation | _blnModificationRestreinte)))
+						else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces((eNiveauAccesUtilisateur.eN_SYSTEME)) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.Consultation | _blnModificationRestreinte)))
 						{
 							f_Process_Affiche_Informations(iNumEntite, false);
 						}
@@ -412,11 +412,11 @@ namespace DirectPlanning.WinLayer
 					else
 					{
 						_TypeSelectionCourante = 1;
-						if (_ModeSaisie == eModeSaisie.msConsultation)
+						if (_ModeSaisie == eModeSaisie.Consultation)
 						{
 							f_Entite_Affiche_Informations(iNumEntite, true);
 						}
-						else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eN_SYSTEME) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.msConsultation | _blnModificationRestreinte)))
+						else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eN_SYSTEME) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.Consultation | _blnModificationRestreinte)))
 						{
 							f_Entite_Affiche_Informations(iNumEntite, false);
 						}
@@ -456,28 +456,28 @@ namespace DirectPlanning.WinLayer
                 frmDetailEntite oEcran = new frmDetailEntite(_oBag, _oPlanning, null, new claPaletteDP());
                 oEcran.Active_Modification_Liaisons = false;
 
-				if (_ModeSaisie == eModeSaisie.msConsultation)
+				if (_ModeSaisie == eModeSaisie.Consultation)
 				{
-					oEcran.Formulaire_Configurer(eModeSaisie.msConsultation, (int)((VsCodeLibellePicker)sender).Tag, e.Code);
+					oEcran.Formulaire_Configurer(eModeSaisie.Consultation, (int)((VsCodeLibellePicker)sender).Tag, e.Code);
 				}
-				else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eN_SYSTEME) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.msConsultation | _blnModificationRestreinte)))
+				else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eN_SYSTEME) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.Consultation | _blnModificationRestreinte)))
 				{
-					oEcran.Formulaire_Configurer(eModeSaisie.msModification, (int)((VsCodeLibellePicker)sender).Tag, e.Code);
+					oEcran.Formulaire_Configurer(eModeSaisie.Modification, (int)((VsCodeLibellePicker)sender).Tag, e.Code);
 				}
 				else
 				{
-					oEcran.Formulaire_Configurer(eModeSaisie.msConsultation, (int)((VsCodeLibellePicker)sender).Tag, e.Code);
+					oEcran.Formulaire_Configurer(eModeSaisie.Consultation, (int)((VsCodeLibellePicker)sender).Tag, e.Code);
 				}
 
 				if (oEcran.ShowDialog(this) == DialogResult.OK)
 				{
-					if (_ModeSaisie == eModeSaisie.msConsultation)
+					if (_ModeSaisie == eModeSaisie.Consultation)
 					{
 						f_Entite_Affiche_Informations((int)((VsCodeLibellePicker)sender).Tag, false);
 					}
 					else
 					{
-						if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eN_SYSTEME) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.msConsultation | _blnModificationRestreinte)))
+						if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eN_SYSTEME) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.Consultation | _blnModificationRestreinte)))
 						{
 							f_Entite_Affiche_Informations((int)((VsCodeLibellePicker)sender).Tag, false);
 						}
@@ -617,7 +617,7 @@ namespace DirectPlanning.WinLayer
 			}
 
 			oEcran.Masque_Suivant = true;
-            if (oEcran.Formulaire_Configurer(eModeSaisie.msCreation, p_Num_Entite, null))
+            if (oEcran.Formulaire_Configurer(eModeSaisie.Ajout, p_Num_Entite, null))
 			{
                 if (oEcran.ShowDialog(this) == DialogResult.OK)
 				{
@@ -651,11 +651,11 @@ namespace DirectPlanning.WinLayer
 			// Dependent entities are positioned before the selected entity is redisplayed.
 			f_Positionne_Entites((int)((VsCodeLibellePicker)sender).Tag, ((VsCodeLibellePicker) sender).GetCode());
 
-			if (_ModeSaisie == eModeSaisie.msConsultation)
+			if (_ModeSaisie == eModeSaisie.Consultation)
 			{
 				f_Entite_Affiche_Informations((int)((VsCodeLibellePicker)sender).Tag, true);
 			}
-			else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eN_SYSTEME) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.msConsultation | _blnModificationRestreinte)))
+			else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eN_SYSTEME) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.Consultation | _blnModificationRestreinte)))
 			{
 				f_Entite_Affiche_Informations((int)((VsCodeLibellePicker)sender).Tag, false);
 			}
@@ -749,7 +749,7 @@ namespace DirectPlanning.WinLayer
 			}
 
 			oEcran.Masque_Suivant = true;
-            if (oEcran.Formulaire_Configurer(eModeSaisie.msDuplication, p_Num_Entite, p_strCode))
+            if (oEcran.Formulaire_Configurer(eModeSaisie.Duplication, p_Num_Entite, p_strCode))
 			{
 				if (oEcran.ShowDialog(this) == DialogResult.OK)
 				{

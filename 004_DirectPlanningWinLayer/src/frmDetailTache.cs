@@ -433,7 +433,7 @@ namespace DirectPlanning.WinLayer
 		{
 			if (_oPlanning.Acces_Restreint)
 			{
-				p_Mode = eModeSaisie.Modif;
+				p_Mode = eModeSaisie.Modification;
 				_blnModificationRestreinte = true;
 			}
 			if (!base.Formulaire_Configurer(p_Mode, p_Code))
@@ -447,11 +447,11 @@ namespace DirectPlanning.WinLayer
 			Formulaire_Localiser();
 			switch (p_Mode)
 			{
-				case eModeSaisie.Consult:
+				case eModeSaisie.Consultation:
 					Formulaire_Saisie_Charger(p_Code);
 					f_Verrouiller_Tache(true);
 					break;
-				case eModeSaisie.Modif:
+				case eModeSaisie.Modification:
 					Formulaire_Saisie_Charger(p_Code);
 					if (ClasseGestion != null && ClasseGestion.EstCharger)
 					{
@@ -498,7 +498,7 @@ namespace DirectPlanning.WinLayer
             // A user with restricted access sees the alerts in consult mode, whatever the form
             // mode is.
             if (_oPlanning.Utilisateur_Courant.Test_Acces_Restreint())
-				this._ctlDetailTacheAlertes.Initialise(_oBag, _oPlanning, ClasseGestion, eModeSaisie.Consult);
+				this._ctlDetailTacheAlertes.Initialise(_oBag, _oPlanning, ClasseGestion, eModeSaisie.Consultation);
 			else
 				this._ctlDetailTacheAlertes.Initialise(_oBag, _oPlanning, ClasseGestion, _ModeSaisie);
 			

@@ -68,11 +68,11 @@ namespace DirectPlanning.WinLayer
             base.Formulaire_Configurer(p_Mode, null);
             Formulaire_Agencer();
             Formulaire_Localiser();
-            if (p_Mode == eModeSaisie.eMSS_Creation)
+            if (p_Mode == eModeSaisie.Ajout)
             {
                 Formulaire_Saisie_Initialiser();
             }
-            else if (p_Mode == eModeSaisie.eMSS_Duplication)
+            else if (p_Mode == eModeSaisie.Duplication)
             {
                 Formulaire_Saisie_Dupliquer((string)p_Code);
             }
@@ -89,8 +89,8 @@ namespace DirectPlanning.WinLayer
         {
             // The code can be typed only in creation or duplication. Consultation also locks the
             // label and both colour buttons.
-            txt_Cod.ReadOnly = !(this._ModeSaisie == eModeSaisie.eMSS_Creation || this._ModeSaisie == eModeSaisie.eMSS_Duplication);
-            if (this._ModeSaisie == eModeSaisie.eMSS_Consultation)
+            txt_Cod.ReadOnly = !(this._ModeSaisie == eModeSaisie.Ajout || this._ModeSaisie == eModeSaisie.Duplication);
+            if (this._ModeSaisie == eModeSaisie.Consultation)
             {
                 txt_Lib.ReadOnly = true;
                 txt_Couleur.RbtnEnabled = false;
@@ -166,7 +166,7 @@ namespace DirectPlanning.WinLayer
             txt_Lib.Validate();
             // The code is written only in creation or duplication. In other modes it stays the
             // record's existing key.
-            if ((_ModeSaisie == eModeSaisie.eMSS_Creation | _ModeSaisie == eModeSaisie.eMSS_Duplication)) ClasseGestion.Enregistrement.COD_UNITE_OEUVRE = txt_Cod.BoxText;
+            if ((_ModeSaisie == eModeSaisie.Ajout | _ModeSaisie == eModeSaisie.Duplication)) ClasseGestion.Enregistrement.COD_UNITE_OEUVRE = txt_Cod.BoxText;
             ClasseGestion.Enregistrement.COULEUR = txt_Couleur.BoxRoBackColor.ToArgb();
             ClasseGestion.Enregistrement.LIB_UNITE_OEUVRE = txt_Lib.BoxText;
         }

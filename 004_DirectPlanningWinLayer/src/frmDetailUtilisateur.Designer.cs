@@ -588,11 +588,11 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 		pag_Options.Controls.Add(_ctlOptions);
 		_ctlOptions.Visible = true;
 		_ctlOptions.Dock = System.Windows.Forms.DockStyle.Fill;
-		if (p_Mode == eModeSaisie.mdCreation)
+		if (p_Mode == eModeSaisie.Ajout)
 		{
 			Formulaire_Saisie_Initialiser();
 		}
-		else if (p_Mode == eModeSaisie.mdDuplication)
+		else if (p_Mode == eModeSaisie.Duplication)
 		{
 			Formulaire_Saisie_Dupliquer(Conversions.ToString(p_Code));
 		}
@@ -692,7 +692,7 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 			functionReturnValue = DialogResult.Cancel;
 		}
 		claUser oUser;
-		if (_ModeSaisie == eModeSaisie.mdCreation || _ModeSaisie == eModeSaisie.mdDuplication)
+		if (_ModeSaisie == eModeSaisie.Ajout || _ModeSaisie == eModeSaisie.Duplication)
 		{
 			oUser = new claUser(_oBag, ClasseGestion.Enregistrement);
 			_oPlanning.Collection_Utilisateur.Add(oUser);
@@ -872,7 +872,7 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 			return false;
 		}
 		ClasseGestion.Active_Evenement_Message = true;
-		if (_ModeSaisie == eModeSaisie.mdCreation || _ModeSaisie == eModeSaisie.mdDuplication)
+		if (_ModeSaisie == eModeSaisie.Ajout || _ModeSaisie == eModeSaisie.Duplication)
 		{
 			if (txt_Password_Nouveau.BoxText.Trim().Length == 0)
 			{
@@ -890,7 +890,7 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 				return false;
 			}
 		}
-		else if (txt_Password_Nouveau.BoxText.Trim().Length > 0 & (_ModeSaisie == eModeSaisie.mdModification || txt_Password_Nouveau.BoxText.Trim().Length > 0) && Operators.CompareString(txt_Password_Nouveau.BoxText, txt_Password_Confirme.BoxText, TextCompare: false) != 0)
+		else if (txt_Password_Nouveau.BoxText.Trim().Length > 0 & (_ModeSaisie == eModeSaisie.Modification || txt_Password_Nouveau.BoxText.Trim().Length > 0) && Operators.CompareString(txt_Password_Nouveau.BoxText, txt_Password_Confirme.BoxText, TextCompare: false) != 0)
 		{
 			p_strMessage = _oBag.Local.GetText(Asy.Id_Res, "_#1846", "Les mots de passe ne correspondent pas.");
 			return false;
@@ -923,8 +923,8 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 
 	protected override void Formulaire_Agencer()
 	{
-		Verrouillage_Administrateur(ClasseGestion.Enregistrement.ID_USER == 0 && _ModeSaisie != eModeSaisie.mdDuplication);
-		if (_ModeSaisie == eModeSaisie.mdCreation || _ModeSaisie == eModeSaisie.mdDuplication)
+		Verrouillage_Administrateur(ClasseGestion.Enregistrement.ID_USER == 0 && _ModeSaisie != eModeSaisie.Duplication);
+		if (_ModeSaisie == eModeSaisie.Ajout || _ModeSaisie == eModeSaisie.Duplication)
 		{
 			txt_Login.ReadOnly = false;
 			chk_Actif.Enabled = false;
@@ -997,7 +997,7 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 		txt_Nom.Validate();
 		txt_Prenom.Validate();
 		txt_Email.Validate();
-		if (_ModeSaisie == eModeSaisie.mdCreation || _ModeSaisie == eModeSaisie.mdDuplication)
+		if (_ModeSaisie == eModeSaisie.Ajout || _ModeSaisie == eModeSaisie.Duplication)
 		{
 			ClasseGestion.Enregistrement.LOGIN = Strings.LCase(txt_Login.BoxText);
 		}
@@ -1073,7 +1073,7 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 
 	private void f_Chargement_Affichage_Autoriser(int p_IntCode = -1)
 	{
-		if (_ModeSaisie == eModeSaisie.mdDuplication && p_IntCode == -1)
+		if (_ModeSaisie == eModeSaisie.Duplication && p_IntCode == -1)
 		{
 			return;
 		}
@@ -1120,7 +1120,7 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 
 	private void f_Chargement_Listes_Parametrables_Autorisees(int p_IntCode = -1)
 	{
-		if (_ModeSaisie == eModeSaisie.mdDuplication && p_IntCode == -1)
+		if (_ModeSaisie == eModeSaisie.Duplication && p_IntCode == -1)
 		{
 			return;
 		}
@@ -1184,7 +1184,7 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 		{
 			return;
 		}
-		if (ClasseGestion.Enregistrement.ID_USER == 0 && _ModeSaisie != eModeSaisie.mdDuplication && _FormulaireCharge)
+		if (ClasseGestion.Enregistrement.ID_USER == 0 && _ModeSaisie != eModeSaisie.Duplication && _FormulaireCharge)
 		{
 			e.Cancel = true;
 		}
@@ -1209,7 +1209,7 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 		{
 			return;
 		}
-		if (ClasseGestion.Enregistrement.ID_USER == 0 && _ModeSaisie != eModeSaisie.mdDuplication && _FormulaireCharge)
+		if (ClasseGestion.Enregistrement.ID_USER == 0 && _ModeSaisie != eModeSaisie.Duplication && _FormulaireCharge)
 		{
 			e.Cancel = true;
 		}

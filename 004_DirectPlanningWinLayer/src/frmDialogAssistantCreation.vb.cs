@@ -527,15 +527,15 @@ namespace DirectPlanning.WinLayer
 			eTypePlanning TypePlanning = default(eTypePlanning);
 			if (rdo_Option_Type_Industrie.Checked == true)
 			{
-				TypePlanning = eTypePlanning.eTP_Industrie;
+				TypePlanning = eTypePlanning.Industrie;
 			}
 			else if (rdo_Option_Type_Projet.Checked == true)
 			{
-				TypePlanning = eTypePlanning.eTP_Projet;
+				TypePlanning = eTypePlanning.Projet;
 			}
 			else if (rdo_Option_Type_Service.Checked == true)
 			{
-				TypePlanning = eTypePlanning.eTP_Service;
+				TypePlanning = eTypePlanning.Service;
 			}
 
 			// The bar's maximum is 3, one tick per stage: planning, administrator, configuration.
@@ -669,7 +669,7 @@ namespace DirectPlanning.WinLayer
 			return true;
 		}
 
-		private bool f_Creation_Planning(eTypePlanning p_TypePlanning = eTypePlanning.eTP_Industrie)
+		private bool f_Creation_Planning(eTypePlanning p_TypePlanning = eTypePlanning.Industrie)
 		{
 			try{
 				_oPlanning = new ClaAppPlanning(_obag, false);

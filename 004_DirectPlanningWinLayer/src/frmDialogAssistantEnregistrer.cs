@@ -1470,7 +1470,7 @@ namespace DirectPlanning.WinLayer
             bool blnClickOK = false;
             _LoginPasswordValide = false;
             odlgAdmin.Password = "";
-            odlgAdmin.Formulaire_Configurer(eModeSaisie.Creation);
+            odlgAdmin.Formulaire_Configurer(eModeSaisie.Ajout);
             if (odlgAdmin.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
                 blnClickOK = true;

@@ -386,7 +386,7 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private void OnVisualiseTache(long taskId)
         {
-            frmMain.DefInstance.Action_Modifier_Tache(_oclaControleurSubdivision.GetIDTache_FromSubdivision(taskId), eModeSaisie.MODE_CONSULTATION, this);
+            frmMain.DefInstance.Action_Modifier_Tache(_oclaControleurSubdivision.GetIDTache_FromSubdivision(taskId), eModeSaisie.Consultation, this);
         }
 
         private void OnNavigateTache(long taskId)

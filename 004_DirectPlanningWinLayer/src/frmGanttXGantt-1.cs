@@ -140,7 +140,7 @@ namespace DirectPlanning.WinLayer
                         {
                             var withBlock = new claAppHistorique();
                             DataRow argoEnregistrement = AppTacheSource.Enregistrement;
-                            withBlock.Initialiser(eTypeActionModification.eTypeAction_Creation, eTypeElementModification.eTypeElement_Tache, ref argoEnregistrement);
+                            withBlock.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.Tache, ref argoEnregistrement);
                             if (_oPlanning.Historique.Ajouter_Element(ref withBlock) == false)
                             {
                                 withBlock.Dispose();
@@ -170,7 +170,7 @@ namespace DirectPlanning.WinLayer
                     {
                         var withBlock1 = new claAppHistorique();
                         DataRow argoElement = NewTacheRow;
-                        withBlock1.Initialiser(eTypeActionModification.eTypeAction_Creation, eTypeElementModification.eTypeElement_Tache, ref argoElement);
+                        withBlock1.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.Tache, ref argoElement);
                         NewTacheRow = (dsTache1.TACHERow)argoElement;
                         if (_oPlanning.Historique.Ajouter_Element(ref withBlock1) == false)
                         {
@@ -194,7 +194,7 @@ namespace DirectPlanning.WinLayer
                             {
                                 var withBlock16 = new claAppHistorique();
                                 DataRow argoElement1 = NewRow;
-                                withBlock16.Initialiser(eTypeActionModification.eTypeAction_Creation, eTypeElementModification.eTypeElement_ElemTechnique, ref argoElement1);
+                                withBlock16.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.eTypeElement_ElemTechnique, ref argoElement1);
                                 NewRow = (dsTache1.TACHE_ELEMENT_TECHNIQUERow)argoElement1;
                                 if (_oPlanning.Historique.Ajouter_Element(ref withBlock16) == false)
                                 {
@@ -218,7 +218,7 @@ namespace DirectPlanning.WinLayer
                             {
                                 var withBlock16 = new claAppHistorique();
                                 DataRow argoElement2 = NewRow;
-                                withBlock16.Initialiser(eTypeActionModification.eTypeAction_Creation, eTypeElementModification.eTypeElement_Marqueur, ref argoElement2);
+                                withBlock16.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.Marqueur, ref argoElement2);
                                 NewRow = (dsTache1.TACHE_MARQUEURRow)argoElement2;
                                 if (_oPlanning.Historique.Ajouter_Element(ref withBlock16) == false)
                                 {
@@ -354,7 +354,7 @@ namespace DirectPlanning.WinLayer
                     continue;
                 }
                 // The creation is recorded with every field marked as modified.
-                oModifTache = new claModifTache(NvTacheRow.ID_TACHE) { Action = eTypeActionModification.eTypeAction_Creation };
+                oModifTache = new claModifTache(NvTacheRow.ID_TACHE) { Action = eTypeActionModification.Ajout };
                 // On met tjs à jour les tâches dont la date de fin vient de chager --> historisation
                 oModifTache.ModifierTout();  // création
                 _oPlanning.ColModifTache.Add(ref oModifTache);
@@ -383,7 +383,7 @@ namespace DirectPlanning.WinLayer
                 {
                     var withBlock1 = new claAppHistorique();
                     DataRow argoElement3 = NewLienRow;
-                    withBlock1.Initialiser(eTypeActionModification.eTypeAction_Creation, eTypeElementModification.eTypeElement_Contrainte, ref argoElement3);
+                    withBlock1.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.eTypeElement_Contrainte, ref argoElement3);
                     NewLienRow = (dsLien0.LIENRow)argoElement3;
                     if (_oPlanning.Historique.Ajouter_Element(ref withBlock1) == false)
                     {
@@ -445,7 +445,7 @@ namespace DirectPlanning.WinLayer
             try
             {
                 // Recalcul de la planif + ressource affectées à la copie des Tâches + alertes
-                _oPlanning.IndusTache_AutomatePlanificationCollection(ref TacheGroupListeTaches, claAppPlanning.ePlanif_MajAlertes.Oui, claAppPlanning.ePlanif_Historisation.Oui, claAppPlanning.ePlanif_ActivationManuelle.ParamAppel, claAppPlanning.ePlanif_VerifVerrouillees.ParamAppel);
+                _oPlanning.IndusTache_AutomatePlanificationCollection(ref TacheGroupListeTaches, ClaAppPlanning.ePlanif_MajAlertes.Oui, ClaAppPlanning.ePlanif_Historisation.Oui, ClaAppPlanning.ePlanif_ActivationManuelle.ParamAppel, ClaAppPlanning.ePlanif_VerifVerrouillees.ParamAppel);
                 // Et mise à jour globale de l'affichage
             }
             catch (claException ex)

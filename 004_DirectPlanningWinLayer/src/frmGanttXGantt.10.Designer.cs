@@ -107,7 +107,7 @@ namespace DirectPlanning.WinLayer
 
             try
             {
-                this._oPlanning.IndusTache_AutomatePlanification(ref enrTache, null, claAppPlanning.ePlanif_MajAlertes.MajAucuneAlerte, claAppPlanning.ePlanif_Historisation.HistoAucun, claAppPlanning.ePlanif_ActivationManuelle.RespecterActivationManuelle, claAppPlanning.ePlanif_VerifVerrouillees.LiberationAucuneTacheVerrouillee, false);
+                this._oPlanning.IndusTache_AutomatePlanification(ref enrTache, null, ClaAppPlanning.ePlanif_MajAlertes.PlanifSans, ClaAppPlanning.ePlanif_Historisation.Non, ClaAppPlanning.ePlanif_ActivationManuelle.Oui, ClaAppPlanning.ePlanif_VerifVerrouillees.LiberationAucuneTacheVerrouillee, false);
             }
             catch (CalreVo.Kernel.claException err)
             {

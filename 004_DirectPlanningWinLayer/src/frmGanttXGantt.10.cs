@@ -106,7 +106,7 @@ namespace DirectPlanning.WinLayer
 						// task. Only claException is caught here. On that error, planning aid and
 						// alignment are switched off and the error state of Microsoft.VisualBasic
 						// is cleared.
-						_oPlanning.IndusTache_AutomatePlanificationCollection(ref objListeTache, ePlanif_MajAlertes.Oui, ePlanif_Historisation.Oui, ePlanif_ActivationManuelle.Non);
+						_oPlanning.IndusTache_AutomatePlanificationCollection(ref objListeTache, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Non);
 					}
 					catch (claException ex)
 					{
@@ -492,11 +492,11 @@ namespace DirectPlanning.WinLayer
 					objMarqueurEtat = objMarqueur.GetEtatMarqueur();
 					if (!objMarqueurEtat.Actif)
 						return;
-					enumModeSaisie = eModeSaisie.Consult;
+					enumModeSaisie = eModeSaisie.Consultation;
 				}
 				else
 				{
-					enumModeSaisie = eModeSaisie.Edit;
+					enumModeSaisie = eModeSaisie.Modification;
 				}
 				frmAdvListeRoot objListeRoot = null;
 				var objFormMarqueur = new frmDetailMarqueur(ref _oBag, ref _oPlanning, ref objListeRoot);
@@ -647,7 +647,7 @@ namespace DirectPlanning.WinLayer
 				// lissage du planning
 				try
 				{
-					_oPlanning.IndusTache_AutomatePlanificationCollection(ref objListeTache, ePlanif_MajAlertes.Oui, ePlanif_Historisation.Oui, ePlanif_ActivationManuelle.Non);
+					_oPlanning.IndusTache_AutomatePlanificationCollection(ref objListeTache, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Non);
 				}
 				catch (claException ex) // erreur
 				{

@@ -89,7 +89,7 @@ namespace DirectPlanning.WinLayer
             foreach (VcNode currentNodTache in _NodeColMarked)
             {
                 nodTache = currentNodTache;
-                rowTache = _oPlanning.dsTache.TACHE.FindByID_TACHE(Conversions.ToInteger(nodTache.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)));
+                rowTache = _oPlanning.dsTache.TACHE.FindByID_TACHE(Conversions.ToInteger(nodTache.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)));
                 this._oPlanning.IndusTache_trouverGamme(ref rowTache, ref Gammes);
             }
 
@@ -109,7 +109,7 @@ namespace DirectPlanning.WinLayer
             {
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanificationCollection(ref colNext, claAppPlanning.ePlanif_MajAlertes.ePlanif_Maj_Alertes_Avant, claAppPlanning.ePlanif_Historisation.ePlanif_Hist_Normal, claAppPlanning.ePlanif_ActivationManuelle.ePlanif_Ne_Pas_Faire_Activation_Manuelle, claAppPlanning.ePlanif_VerifVerrouillees.ePlanif_Verifier_Verrouillees);
+                    _oPlanning.IndusTache_AutomatePlanificationCollection(ref colNext, ClaAppPlanning.ePlanif_MajAlertes.ePlanif_Maj_Alertes_Avant, ClaAppPlanning.ePlanif_Historisation.Oui, ClaAppPlanning.ePlanif_ActivationManuelle.Non, ClaAppPlanning.ePlanif_VerifVerrouillees.ePlanif_Verifier_Verrouillees);
                 }
                 catch (claException objCla)
                 {
@@ -139,7 +139,7 @@ namespace DirectPlanning.WinLayer
                     foreach (VcNode currentNodTache in _NodeColMarked)
                     {
                         VcNode nodTache = currentNodTache;
-                        if (Conversions.ToBoolean((nodTache.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.FLAG_TACHE_VERROUILLEE).ToString().Trim().Length > 0 && Conversions.ToBoolean(nodTache.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.FLAG_TACHE_VERROUILLEE)))))
+                        if (Conversions.ToBoolean((nodTache.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.FLAG_TACHE_VERROUILLEE).ToString().Trim().Length > 0 && Conversions.ToBoolean(nodTache.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.FLAG_TACHE_VERROUILLEE)))))
                         {
                             return true;
                         }
@@ -176,24 +176,24 @@ namespace DirectPlanning.WinLayer
             object objDateGauche = GetDateGauche();
             List<long> lstTaches = GetListeTacheSelectionnee();
             _oPlanning.Historique.Ajouter_Groupe(strLibelleGroupe, eTypeGroupeHistorique.eHistGrp_Planification, eTypeActionGroupeHistorique.ePlan_Editer, objDateGauche, ref lstTaches);
-            if (Formu.Formulaire_Configurer(ModeSaisie, Conversions.ToInteger(p_Link.PredecessorNode.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), Conversions.ToInteger(p_Link.SuccessorNode.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), 1))
+            if (Formu.Formulaire_Configurer(ModeSaisie, Conversions.ToInteger(p_Link.PredecessorNode.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)), Conversions.ToInteger(p_Link.SuccessorNode.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)), 1))
             {
                 if (Formu.ShowDialog(this) == DialogResult.OK)
                 {
                     dsTache1.TACHERow rowTache = null;
-                    if (claAppGestionTache.Factory(ref _oPlanning, Conversions.ToLong(p_Link.PredecessorNode.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), ref TachePred, true))
+                    if (claAppGestionTache.Factory(ref _oPlanning, Conversions.ToLong(p_Link.PredecessorNode.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)), ref TachePred, true))
                     {
                         if (TachePred.Commencer)
                         {
-                            p_Link.set_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.STATUT, 2);
+                            p_Link.set_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.STATUT, 2);
                             if (TachePred.Terminer)
                             {
-                                p_Link.set_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.STATUT, 3);
+                                p_Link.set_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.STATUT, 3);
                             }
                         }
                         else
                         {
-                            p_Link.set_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.STATUT, 1);
+                            p_Link.set_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.STATUT, 1);
                         }
                         rowTache = TachePred.Enregistrement;
                         TachePred.Actualise_LiensSortants();
@@ -204,7 +204,7 @@ namespace DirectPlanning.WinLayer
                     }
 
                     claAppGestionTache TacheSucc = null;
-                    if (claAppGestionTache.Factory(ref _oPlanning, Conversions.ToLong(p_Link.SuccessorNode.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), ref TacheSucc, true))
+                    if (claAppGestionTache.Factory(ref _oPlanning, Conversions.ToLong(p_Link.SuccessorNode.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)), ref TacheSucc, true))
                     {
                         TacheSucc.Actualise_LiensEntrants();
                         lstTaches = new List<long>();
@@ -218,11 +218,11 @@ namespace DirectPlanning.WinLayer
                         }
                     }
 
-                    _oPlanning.ColModifLiens.Add(new claModifLien(Conversions.ToLong(p_Link.PredecessorNode.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), Conversions.ToLong(p_Link.SuccessorNode.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), 1, eTypeActionModification.eTypeAction_Modif));
+                    _oPlanning.ColModifLiens.Add(new claModifLien(Conversions.ToLong(p_Link.PredecessorNode.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)), Conversions.ToLong(p_Link.SuccessorNode.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)), 1, eTypeActionModification.Modification));
 
                     try
                     {
-                        _oPlanning.IndusTache_AutomatePlanification(ref rowTache, null, claAppPlanning.ePlanif_MajAlertes.ePlanif_Maj_Alertes_Avant, claAppPlanning.ePlanif_Historisation.ePlanif_Hist_Normal, claAppPlanning.ePlanif_ActivationManuelle.ePlanif_Faire_Activation_Manuelle, claAppPlanning.ePlanif_VerifVerrouillees.ePlanif_Verifier_Verrouillees);
+                        _oPlanning.IndusTache_AutomatePlanification(ref rowTache, null, ClaAppPlanning.ePlanif_MajAlertes.ePlanif_Maj_Alertes_Avant, ClaAppPlanning.ePlanif_Historisation.Oui, ClaAppPlanning.ePlanif_ActivationManuelle.Oui, ClaAppPlanning.ePlanif_VerifVerrouillees.ePlanif_Verifier_Verrouillees);
                     }
                     catch (claException objCla)
                     {
@@ -243,8 +243,8 @@ namespace DirectPlanning.WinLayer
                 _tabLinkVisibles.Add(p_Link.ID);
                 claAppGestionTache Prec = null;
                 claAppGestionTache Succ = null;
-                if (claAppGestionTache.Factory(ref _oPlanning, Conversions.ToLong(p_Link.PredecessorNode.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), ref Prec, true))
-                    if (claAppGestionTache.Factory(ref _oPlanning, Conversions.ToLong(p_Link.SuccessorNode.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), ref Succ, true))
+                if (claAppGestionTache.Factory(ref _oPlanning, Conversions.ToLong(p_Link.PredecessorNode.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)), ref Prec, true))
+                    if (claAppGestionTache.Factory(ref _oPlanning, Conversions.ToLong(p_Link.SuccessorNode.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)), ref Succ, true))
                     {
                         Prec.Actualise_LiensSortants();
                         Succ.Actualise_LiensEntrants();
@@ -298,17 +298,17 @@ namespace DirectPlanning.WinLayer
             List<long> lstTaches = GetListeTacheSelectionnee();
             _oPlanning.Historique.Ajouter_Groupe(strLibelleGroupe, eTypeGroupeHistorique.eHistGrp_Planification, eTypeActionGroupeHistorique.ePlan_Editer, objDateGauche, ref lstTaches);
             historique = new claAppHistorique();
-            if (claAppGestionLien.Factory(ref _oPlanning, Conversions.ToLong(NodeSuccesseur.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), Conversions.ToLong(NodePredecesseur.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), 1, ref objLien))
+            if (claAppGestionLien.Factory(ref _oPlanning, Conversions.ToLong(NodeSuccesseur.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)), Conversions.ToLong(NodePredecesseur.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)), 1, ref objLien))
             {
                 DataRow rowLien = objLien.Enregistrement;
-                historique.Initialiser(eTypeActionModification.eTypeAction_Suppr, eTypeElementModification.eTypeElement_Ressource, ref rowLien);
+                historique.Initialiser(eTypeActionModification.Supprimer, eTypeElementModification.eTypeElement_Ressource, ref rowLien);
                 objLien.Supprimer();
                 int intLigneErreur = -1;
                 if (objLien.Valider(ref intLigneErreur))
                 {
                     // Mise à jour des Gammes
                     claAppGestionTache objTache = null;
-                    if (claAppGestionTache.Factory(ref _oPlanning, Conversions.ToLong(NodeSuccesseur.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), ref objTache, true))
+                    if (claAppGestionTache.Factory(ref _oPlanning, Conversions.ToLong(NodeSuccesseur.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)), ref objTache, true))
                     {
                         lstTaches = new List<long>();
                         objTache.Actualise_Gamme(ref lstTaches);
@@ -319,7 +319,7 @@ namespace DirectPlanning.WinLayer
                             _oPlanning.ColModifTache.Add(ref ModifTache);
                         }
                     }
-                    if (claAppGestionTache.Factory(ref _oPlanning, Conversions.ToLong(NodePredecesseur.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), ref objTache, true))
+                    if (claAppGestionTache.Factory(ref _oPlanning, Conversions.ToLong(NodePredecesseur.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)), ref objTache, true))
                     {
                         lstTaches = new List<long>();
                         objTache.Actualise_Gamme(ref lstTaches);
@@ -340,16 +340,16 @@ namespace DirectPlanning.WinLayer
                         }
                         _tabLinkVisibles.Remove(_LinkCurr.ID);
                         _oPlanning.ColModifLiens.Add(new claModifLien(
-                            Conversions.ToLong(_LinkCurr.PredecessorNode.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)),
-                            Conversions.ToLong(_LinkCurr.SuccessorNode.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)),
+                            Conversions.ToLong(_LinkCurr.PredecessorNode.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)),
+                            Conversions.ToLong(_LinkCurr.SuccessorNode.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)),
                             1,
-                            eTypeActionModification.eTypeAction_Suppr));
+                            eTypeActionModification.Supprimer));
 
                         //Recalcul des contraintes
                         claAppGestionTache Prec = null;
                         claAppGestionTache Succ = null;
-                        if (claAppGestionTache.Factory(ref _oPlanning, Conversions.ToLong(_LinkCurr.PredecessorNode.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), ref Prec, true))
-                            if (claAppGestionTache.Factory(ref _oPlanning, Conversions.ToLong(_LinkCurr.SuccessorNode.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)), ref Succ, true))
+                        if (claAppGestionTache.Factory(ref _oPlanning, Conversions.ToLong(_LinkCurr.PredecessorNode.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)), ref Prec, true))
+                            if (claAppGestionTache.Factory(ref _oPlanning, Conversions.ToLong(_LinkCurr.SuccessorNode.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)), ref Succ, true))
                             {
                                 Prec.Actualise_LiensSortants();
                                 Succ.Actualise_LiensEntrants();
@@ -368,10 +368,10 @@ namespace DirectPlanning.WinLayer
                                 Succ.Calcul_Alertes_Position(false);
                             }
 
-                        dsTache1.TACHERow rowTache = _oPlanning.dsTache.TACHE.FindByID_TACHE(Conversions.ToInteger(NodePredecesseur.get_DataField((short)DirectPlanning.AppLayer.claAppPlanning.eColMissionLight.ID_TACHE)));
+                        dsTache1.TACHERow rowTache = _oPlanning.dsTache.TACHE.FindByID_TACHE(Conversions.ToInteger(NodePredecesseur.get_DataField((short)DirectPlanning.AppLayer.ClaAppPlanning.eColMissionLight.ID_TACHE)));
                         try
                         {
-                            _oPlanning.IndusTache_AutomatePlanification(ref rowTache, null, claAppPlanning.ePlanif_MajAlertes.ePlanif_Maj_Alertes_Avant, claAppPlanning.ePlanif_Historisation.ePlanif_Hist_Normal, claAppPlanning.ePlanif_ActivationManuelle.ePlanif_Faire_Activation_Manuelle, claAppPlanning.ePlanif_VerifVerrouillees.ePlanif_Verifier_Verrouillees);
+                            _oPlanning.IndusTache_AutomatePlanification(ref rowTache, null, ClaAppPlanning.ePlanif_MajAlertes.ePlanif_Maj_Alertes_Avant, ClaAppPlanning.ePlanif_Historisation.Oui, ClaAppPlanning.ePlanif_ActivationManuelle.Oui, ClaAppPlanning.ePlanif_VerifVerrouillees.ePlanif_Verifier_Verrouillees);
                         }
                         catch (claException objCla)
                         {

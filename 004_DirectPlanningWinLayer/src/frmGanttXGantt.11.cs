@@ -136,12 +136,12 @@ namespace DirectPlanning.WinLayer
 						if (p_dupliquer)
 						{
 							oEnregistrement = oTacheMod.Enregistrement;
-							oAction.Initialiser(eTypeActionModification.CREATION, eTypeElementModification.TACHE, ref oEnregistrement);
+							oAction.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.Tache, ref oEnregistrement);
 						}
 						else
 						{
 							oEnregistrement = oTacheMod.Enregistrement;
-							oAction.Initialiser(eTypeActionModification.MODIFICATION, eTypeElementModification.TACHE, ref oEnregistrement);
+							oAction.Initialiser(eTypeActionModification.Modification, eTypeElementModification.Tache, ref oEnregistrement);
 						}
 
 						// If the history refuses the entry, the change still goes ahead without
@@ -232,7 +232,7 @@ namespace DirectPlanning.WinLayer
 						// is recorded with only its dates and alert changed.
 						if (p_dupliquer)
 						{
-							modTache.Action = eTypeActionModification.CREATION;
+							modTache.Action = eTypeActionModification.Ajout;
 							modTache.ModifierTout();
 						}
 						else
@@ -314,7 +314,7 @@ namespace DirectPlanning.WinLayer
 								// The row goes to Initialiser by reference and is read back from
 								// it before being added to the table.
 								oEnregistrement = oLienTest1;
-								oAction_lien.Initialiser(eTypeActionModification.CREATION, eTypeElementModification.LIEN, ref oEnregistrement);
+								oAction_lien.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.Lien, ref oEnregistrement);
 								oLienTest1 = (dsLien0.LIENRow)oEnregistrement;
 
 								_oPlanning.dsLien.LIEN.AddLIENRow(oLienTest1);
@@ -362,7 +362,7 @@ namespace DirectPlanning.WinLayer
 								//Créer des nouveaux liens
 								var oAction_lien = new claAppHistorique();
 								oEnregistrement = oLienTest1;
-								oAction_lien.Initialiser(eTypeActionModification.CREATION, eTypeElementModification.LIEN, ref oEnregistrement);
+								oAction_lien.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.Lien, ref oEnregistrement);
 								oLienTest1 = (dsLien0.LIENRow)oEnregistrement;
 
 								_oPlanning.dsLien.LIEN.AddLIENRow(oLienTest1);
@@ -404,11 +404,11 @@ namespace DirectPlanning.WinLayer
 				// Moved tasks are scheduled on the resource of the first processed task.
 				if (p_dupliquer || oTacheModel == null)
 				{
-					_oPlanning.IndusTache_AutomatePlanification(ref oTacheModel, (string)null, claAppPlanning.ePlanif_MajAlertes.VRAI, claAppPlanning.ePlanif_Historisation.VRAI, claAppPlanning.ePlanif_ActivationManuelle.VRAI, claAppPlanning.ePlanif_VerifVerrouillees.FAUX, false);
+					_oPlanning.IndusTache_AutomatePlanification(ref oTacheModel, (string)null, ClaAppPlanning.ePlanif_MajAlertes.Oui, ClaAppPlanning.ePlanif_Historisation.Oui, ClaAppPlanning.ePlanif_ActivationManuelle.Oui, ClaAppPlanning.ePlanif_VerifVerrouillees.Non, false);
 				}
 				else
 				{
-					_oPlanning.IndusTache_AutomatePlanification(ref oTacheModel, oTacheModel.COD_RESSOURCE, claAppPlanning.ePlanif_MajAlertes.VRAI, claAppPlanning.ePlanif_Historisation.VRAI, claAppPlanning.ePlanif_ActivationManuelle.VRAI, claAppPlanning.ePlanif_VerifVerrouillees.FAUX, false);
+					_oPlanning.IndusTache_AutomatePlanification(ref oTacheModel, oTacheModel.COD_RESSOURCE, ClaAppPlanning.ePlanif_MajAlertes.Oui, ClaAppPlanning.ePlanif_Historisation.Oui, ClaAppPlanning.ePlanif_ActivationManuelle.Oui, ClaAppPlanning.ePlanif_VerifVerrouillees.Non, false);
 				}
 			}
 			catch (claException err)

@@ -91,7 +91,7 @@ namespace DirectPlanning.WinLayer
 
             // affichage des lignes
             l_objDateLine = _obj_gantt.DateLineCollection.DateLineByName("LigneDebutAuPlusTot");
-            l_DtTest = p_oTache.GetDateContrainte(eTypeContrainte.DEBUT_AU_PLUS_TOT);
+            l_DtTest = p_oTache.GetDateContrainte(eTypeContrainte.DebutAuPlusTot);
 
             if (System.DateTime.Compare(l_DtTest, s_dteDateNulle) > 0)
             {

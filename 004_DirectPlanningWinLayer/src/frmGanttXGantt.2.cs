@@ -50,7 +50,7 @@ namespace DirectPlanning.WinLayer
             #region Ordo
 
             // Visibilite
-            if (_oPlanning.Type_Planning != eTypePlanning._Modele_)
+            if (_oPlanning.Type_Planning != eTypePlanning.eTypePlanningModele)
             {
                 // Edition/Debut/Fin ordo si on n'est pas en saisie bloquée
                 if (_oPlanning.ModeSaisie == eModeSaisie._EditionBloquee_)
@@ -174,7 +174,7 @@ namespace DirectPlanning.WinLayer
                         DataRow argEnregistrement = oliensCourant.Enregistrement;
                         // The history element is built from the link record before Supprimer marks
                         // the link, so the undo entry holds the link as it stood before deletion.
-                        oHisto.Initialiser(eTypeActionModification._Suppression_, eTypeElementModification._Lien_, ref argEnregistrement);
+                        oHisto.Initialiser(eTypeActionModification.Supprimer, eTypeElementModification.Lien, ref argEnregistrement);
 
                         // Noter la tâche associée pour recalcul des liens plus tard
                         if (claAppGestionTache.Factory(ref _oPlanning, oliensCourant.Identifiant_Source, ref oAppGestionTacheAssociee, true))
@@ -278,7 +278,7 @@ namespace DirectPlanning.WinLayer
                         DataRow argEnregistrement = oliensCourant.Enregistrement;
                         // As for incoming links, the record is captured before Supprimer marks the
                         // link.
-                        oHisto.Initialiser(eTypeActionModification._Suppression_, eTypeElementModification._Lien_, ref argEnregistrement);
+                        oHisto.Initialiser(eTypeActionModification.Supprimer, eTypeElementModification.Lien, ref argEnregistrement);
 
                         // Noter la tâche associée pour recalcul des liens plus tard
                         if (claAppGestionTache.Factory(ref _oPlanning, oliensCourant.Identifiant_Destination, ref oAppGestionTacheAssociee, true))
@@ -404,7 +404,7 @@ namespace DirectPlanning.WinLayer
                             claAppHistorique oHisto = new claAppHistorique();
                             DataRow argEnregistrement = oLienEntrantCourant.Enregistrement;
                             // Captured before Supprimer, like the single-task deletions.
-                            oHisto.Initialiser(eTypeActionModification._Suppression_, eTypeElementModification._Lien_, ref argEnregistrement);
+                            oHisto.Initialiser(eTypeActionModification.Supprimer, eTypeElementModification.Lien, ref argEnregistrement);
 
                             // Marquer le lien à effacer
                             oLienEntrantCourant.Supprimer();
@@ -444,7 +444,7 @@ namespace DirectPlanning.WinLayer
                             // Ajouter un élément d'historique sur le lien
                             claAppHistorique oHisto = new claAppHistorique();
                             DataRow argEnregistrement = oLienSortantCourant.Enregistrement;
-                            oHisto.Initialiser(eTypeActionModification._Suppression_, eTypeElementModification._Lien_, ref argEnregistrement);
+                            oHisto.Initialiser(eTypeActionModification.Supprimer, eTypeElementModification.Lien, ref argEnregistrement);
 
                             // Marquer le lien à effacer
                             oLienSortantCourant.Supprimer();
@@ -498,7 +498,7 @@ namespace DirectPlanning.WinLayer
             {
 
                 // Lancer l'automate
-                _oPlanning.IndusTache_AutomatePlanification(ref enrAmontIndusTache, null, ePlanif_MajAlertes._MAJ_Alertes_, ePlanif_Historisation._Historiser_Actions_Sur_Taches_En_Cascade_, ePlanif_ActivationManuelle._Auto_, ePlanif_VerifVerrouillees._Forcer_Recalcul_Finalisees_);
+                _oPlanning.IndusTache_AutomatePlanification(ref enrAmontIndusTache, null, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation._Historiser_Actions_Sur_Taches_En_Cascade_, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Automatique, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees._Forcer_Recalcul_Finalisees_);
 
             }
             // Erreur à la planification
@@ -732,7 +732,7 @@ namespace DirectPlanning.WinLayer
         {
             var argoNode = (VcNode)getCurrent_Node;
             // The detail form is opened in consultation mode.
-            var argoModeSaisie = eModeSaisie._Consultation_;
+            var argoModeSaisie = eModeSaisie.Consultation;
             Form argform_Appelant = null;
             Action_Nodes_Detail(ref argoNode, argoModeSaisie, ref argform_Appelant);
         }

@@ -260,7 +260,7 @@ namespace DirectPlanning.WinLayer
                 {
                     Form frmDetail = null;
                     Action_Modifier_Tache(_octrlDeplacement.TacheDeplacementModifier,
-                        DirectPlanning.AppLayer.eModeSaisie.Modifier, ref frmDetail);
+                        DirectPlanning.eModeSaisie.Modification, ref frmDetail);
                 }
 
                 if (!_octrlDeplacement.Copie)
@@ -522,7 +522,7 @@ namespace DirectPlanning.WinLayer
             // The preset resource code applies only when at most one node is being created.
             if (!string.IsNullOrEmpty(p_CodeRessource) && _NodeCreating_cptNodeTotal <= 1)
                 detailTache.Code_Ressource_Creation = p_CodeRessource;
-            detailTache.Formulaire_Configurer(eModeSaisie.Creer);
+            detailTache.Formulaire_Configurer(eModeSaisie.Ajout);
             detailTache.ClasseGestion.GestionAutomatiqueIndentifiant = false;
             claAppGestionTache obj;
             if (p_Node != null)
@@ -631,7 +631,7 @@ namespace DirectPlanning.WinLayer
                 {
                     claAppHistorique p_AppHistoTache1 = new claAppHistorique();
                     enregistrement = detailTache.ClasseGestion.Enregistrement;
-                    p_AppHistoTache1.Initialiser(eTypeActionModification.Modifier, eTypeElementModification.Tache,
+                    p_AppHistoTache1.Initialiser(eTypeActionModification.Modification, eTypeElementModification.Tache,
                         ref enregistrement);
                     if (!_oPlanning.Historique.Ajouter_Element(ref p_AppHistoTache1))
                     {
@@ -648,7 +648,7 @@ namespace DirectPlanning.WinLayer
                 // The new task goes into history before it is validated and saved. An element the
                 // history refuses is disposed.
                 enregistrement = detailTache.ClasseGestion.Enregistrement;
-                p_AppHistoTache2.Initialiser(eTypeActionModification.Ajouter, eTypeElementModification.Tache,
+                p_AppHistoTache2.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.Tache,
                     ref enregistrement);
                 if (!_oPlanning.Historique.Ajouter_Element(ref p_AppHistoTache2))
                 {
@@ -670,7 +670,7 @@ namespace DirectPlanning.WinLayer
                 obj = detailTache.ClasseGestion;
                 _oPlanning.Nouvelle_Tache(ref obj);
                 claModifTache claModifTache = new claModifTache(_oPlanning.Tache_Courante.ID_TACHE);
-                claModifTache.Action = eTypeActionModification.Ajouter;
+                claModifTache.Action = eTypeActionModification.Ajout;
                 claModifTache.ModifierTout();
                 _oPlanning.ColModifTache.Add(ref claModifTache);
                 _NodeModifying_colRowTacheModifiees = new Microsoft.VisualBasic.Collection();

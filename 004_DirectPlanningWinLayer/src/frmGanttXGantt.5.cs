@@ -328,7 +328,7 @@ namespace DirectPlanning.WinLayer
                     lstRessourceModif.Add(oTach.Ressource.Code_Ressource);
 
                 // balayage de toutes les ressources modifiés.
-                _oPlanning.IndusTache_NonChevauchementDesTaches((claAppPlanning.ePlanif_MajAlertes)1, (claAppPlanning.ePlanif_Historisation)1, (claAppPlanning.ePlanif_ActivationManuelle)1, (claAppPlanning.ePlanif_VerifVerrouillees)0, ref lstRessourceModif);
+                _oPlanning.IndusTache_NonChevauchementDesTaches((ClaAppPlanning.ePlanif_MajAlertes)1, (ClaAppPlanning.ePlanif_Historisation)1, (ClaAppPlanning.ePlanif_ActivationManuelle)1, (ClaAppPlanning.ePlanif_VerifVerrouillees)0, ref lstRessourceModif);
             }
 
             if (_frmMain != null)
@@ -341,7 +341,7 @@ namespace DirectPlanning.WinLayer
                 dsTache1.TACHERow oRowTache = null;
                 // Planning runs once for all routings. On claException the error is shown and the
                 // planning aid and fitting are switched off. The history group is still closed.
-                _oPlanning.IndusTache_AutomatePlanification(ref oRowTache, null, claAppPlanning.ePlanif_MajAlertes.PMA_OUI, claAppPlanning.ePlanif_Historisation.PH_OUI, claAppPlanning.ePlanif_ActivationManuelle.AM_OUI, claAppPlanning.ePlanif_VerifVerrouillees.VTV_NON, false);
+                _oPlanning.IndusTache_AutomatePlanification(ref oRowTache, null, ClaAppPlanning.ePlanif_MajAlertes.Oui, ClaAppPlanning.ePlanif_Historisation.Oui, ClaAppPlanning.ePlanif_ActivationManuelle.Oui, ClaAppPlanning.ePlanif_VerifVerrouillees.Non, false);
             }
             catch (claException ex)
             {
@@ -545,7 +545,7 @@ namespace DirectPlanning.WinLayer
                     {
                         // Only the repositioned task is replanned. Manual activation is off here,
                         // unlike in the routing regrouping.
-                        _oPlanning.IndusTache_AutomatePlanificationCollection(ref oListOb, (claAppPlanning.ePlanif_MajAlertes)1, (claAppPlanning.ePlanif_Historisation)1, (claAppPlanning.ePlanif_ActivationManuelle)0, (claAppPlanning.ePlanif_VerifVerrouillees)0);
+                        _oPlanning.IndusTache_AutomatePlanificationCollection(ref oListOb, (ClaAppPlanning.ePlanif_MajAlertes)1, (ClaAppPlanning.ePlanif_Historisation)1, (ClaAppPlanning.ePlanif_ActivationManuelle)0, (ClaAppPlanning.ePlanif_VerifVerrouillees)0);
                     }
                     catch (claException ex)
                     {

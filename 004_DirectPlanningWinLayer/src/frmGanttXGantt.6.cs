@@ -499,10 +499,10 @@ namespace DirectPlanning.WinLayer
             }
         }
         else if (e.Delta > 0)
-            Action_Aller(eNavigationXgantt.ScrollSuivant);
+            Action_Aller(eNavigationXgantt.Scroll_Suivant);
         else
         {
-            Action_Aller(eNavigationXgantt.ScrollPrecedent);
+            Action_Aller(eNavigationXgantt.Scroll_Precedent);
         }
     }
 
@@ -533,7 +533,7 @@ namespace DirectPlanning.WinLayer
                     break;
                 }
 
-            case eNavigationXgantt.Aujourdhui:
+            case eNavigationXgantt.AujourdHui:
                 {
                     Action_Aller_UneDate(_oPlanning.SysRegistre.GetDateNow(false));
                     break;
@@ -575,13 +575,13 @@ namespace DirectPlanning.WinLayer
                     break;
                 }
 
-            case eNavigationXgantt.ScrollPrecedent:
+            case eNavigationXgantt.Scroll_Precedent:
                 {
                     Aller_ScrollPrecedent();
                     break;
                 }
 
-            case eNavigationXgantt.ScrollSuivant:
+            case eNavigationXgantt.Scroll_Suivant:
                 {
                     Aller_ScrollSuivant();
                     break;

@@ -339,7 +339,7 @@ namespace DirectPlanning.WinLayer
                     {
                         idx += 1;
                         _oBag.Progression.ModifierProgression1((short)Math.Round((double)idx / nbModification * 100d), _oBag.Local.GetText(My.Resources.Resources.ID_RES.toInt(), "_#4062", "Actualisation des liens sur le planning"));
-                        if (modificationLien.Action != eTypeActionModification.Ajouter)
+                        if (modificationLien.Action != eTypeActionModification.Ajout)
                         {
                             var link = _obj_gantt.GetLinkByNodeIDs((object)modificationLien.Noeud_Source, (object)modificationLien.Noeud_Destination);
                             flag = false;
@@ -358,7 +358,7 @@ namespace DirectPlanning.WinLayer
                                             connexion = vcLink.AllData.ToString();
                                             lienTrouve = true;
                                             break;
-                                        case eTypeActionModification.Modifier:
+                                        case eTypeActionModification.Modification:
                                             if (_oPlanning.dsLien.LIEN.FindByID_TACHE_SOURCEID_TACHE_DESTINATIONTYPE_LIEN((int)modificationLien.Noeud_Source, (int)modificationLien.Noeud_Destination, modificationLien.Type) is { } link1)
                                             {
                                                 vcLink.set_DataField(4, link1.DUREE_LIEN);

@@ -324,7 +324,7 @@ namespace DirectPlanning.WinLayer
             {
                 // Alerts are adjusted, nothing is written to history, manual activation is
                 // switched off and locked tasks are not checked.
-                _oPlanning.IndusTache_AutomatePlanificationCollection(ref collTaches, claAppPlanning.ePlanif_MajAlertes.AjusterAlertes, claAppPlanning.ePlanif_Historisation.Pas_d_Historisation, claAppPlanning.ePlanif_ActivationManuelle.DesactivationManuelle, claAppPlanning.ePlanif_VerifVerrouillees.AucuneVerificationTacheVerrouillee);
+                _oPlanning.IndusTache_AutomatePlanificationCollection(ref collTaches, ClaAppPlanning.ePlanif_MajAlertes.AjusterAlertes, ClaAppPlanning.ePlanif_Historisation.Non, ClaAppPlanning.ePlanif_ActivationManuelle.Non, ClaAppPlanning.ePlanif_VerifVerrouillees.Non);
             }
             catch (Exception ex)
             {
@@ -343,7 +343,7 @@ namespace DirectPlanning.WinLayer
         /// </summary>  
         /// <Date>07/07/2011</Date><Version>4.0.4.0</Version>
         /// <remarks>Methode appelée depuis l'objet XGantt</remarks>
-        public void Action_Modifier_Tache(long p_idTache, eModeSaisie p_ModeSaisie = eModeSaisie.ms_Normal, [Optional, DefaultParameterValue(null)] ref Form p_FormParent)
+        public void Action_Modifier_Tache(long p_idTache, eModeSaisie p_ModeSaisie = eModeSaisie.Normal, [Optional, DefaultParameterValue(null)] ref Form p_FormParent)
         {
             //'Récupération du Nodes
             VcNode n_Node;

@@ -125,7 +125,7 @@ namespace DirectPlanning.WinLayer
             _oBag.Progression.ModifierProgression1((short)70, "Lissage des tâches");
             try
             {
-                _oPlanning.IndusTache_AutomatePlanificationCollection(ref v_col_enregistrements, DirectPlanning.AppLayer.claAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.claAppPlanning.ePlanif_Historisation.Non, DirectPlanning.AppLayer.claAppPlanning.ePlanif_ActivationManuelle.Non, DirectPlanning.AppLayer.claAppPlanning.ePlanif_VerifVerrouillees.Non);
+                _oPlanning.IndusTache_AutomatePlanificationCollection(ref v_col_enregistrements, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Non, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Non, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Non);
             }
             catch (CalreVo.Kernel.claException ex)
             {
@@ -318,7 +318,7 @@ namespace DirectPlanning.WinLayer
 
 
                         v_enr_tmp = v_app_tch.Enregistrement;
-                        v_historique.Initialiser(eTypeActionModification.Suppression, DirectPlanning.eTypeElementModification.Tache, ref v_enr_tmp);
+                        v_historique.Initialiser(eTypeActionModification.Supprimer, DirectPlanning.eTypeElementModification.Tache, ref v_enr_tmp);
 
                         if (_frmMain.frmGamme_Courante is object)
                         {
@@ -331,7 +331,7 @@ namespace DirectPlanning.WinLayer
                         if (v_app_tch.Valider(ref v_code_erreur))
                         {
                             v_update = new claModifTache(Conversions.ToInteger(v_nd.get_DataField((short)0)));
-                            v_update.Action = eTypeActionModification.Suppression;
+                            v_update.Action = eTypeActionModification.Supprimer;
                             if (v_app_tch.Enregistrer())
                             {
                                 _oPlanning.ColModifTache.Add(ref v_update);
@@ -437,7 +437,7 @@ namespace DirectPlanning.WinLayer
                 try
                 {
                     dsTache1.TACHERow v_ligne_tache = null;
-                    _oPlanning.IndusTache_AutomatePlanification(ref v_ligne_tache, null, DirectPlanning.AppLayer.claAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.claAppPlanning.ePlanif_Historisation.Non, DirectPlanning.AppLayer.claAppPlanning.ePlanif_ActivationManuelle.Oui, DirectPlanning.AppLayer.claAppPlanning.ePlanif_VerifVerrouillees.Non, true);
+                    _oPlanning.IndusTache_AutomatePlanification(ref v_ligne_tache, null, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Non, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Non, true);
                 }
                 catch (CalreVo.Kernel.claException ex)
                 {

@@ -5,7 +5,7 @@ using DirectPlanning.AppLayer;
 namespace DirectPlanning.WinLayer {
     public partial class frmGanttXGantt : global::DirectPlanning.WinLayer.frmMDIRoot {
 
-        public void Action_Nodes_Detail([global::System.Runtime.InteropServices.Optional, global::System.Runtime.InteropServices.DefaultParameterValue(null)] ref global::NETRONIC.XGantt.VcNode p_node, [global::System.Runtime.InteropServices.Optional, global::System.Runtime.InteropServices.DefaultParameterValue(DirectPlanning.WinLayer.eModeSaisie.ECRAN_SAISIE)] DirectPlanning.WinLayer.eModeSaisie p_ModeSaisie, [global::System.Runtime.InteropServices.Optional, global::System.Runtime.InteropServices.DefaultParameterValue(null)] ref global::System.Windows.Forms.Form p_FormParent) {
+        public void Action_Nodes_Detail([global::System.Runtime.InteropServices.Optional, global::System.Runtime.InteropServices.DefaultParameterValue(null)] ref global::NETRONIC.XGantt.VcNode p_node, [global::System.Runtime.InteropServices.Optional, global::System.Runtime.InteropServices.DefaultParameterValue(DirectPlanning.eModeSaisie.Modification)] DirectPlanning.eModeSaisie p_ModeSaisie, [global::System.Runtime.InteropServices.Optional, global::System.Runtime.InteropServices.DefaultParameterValue(null)] ref global::System.Windows.Forms.Form p_FormParent) {
             global::DirectPlanning.WinLayer.frmDetailTache frm;
             global::NETRONIC.XGantt.VcNode nd_tmp;
 
@@ -13,7 +13,7 @@ namespace DirectPlanning.WinLayer {
             global::System.Data.DataRow oData;
             global::Microsoft.VisualBasic.Collection colTaches = new global::Microsoft.VisualBasic.Collection();
 
-            DirectPlanning.WinLayer.eModeSaisie _modeSaisie;
+            DirectPlanning.eModeSaisie _modeSaisie;
             string strPrecedCodeAffect;
             global::System.DateTime tDatePrecedDebut;
             global::System.DateTime tDatePrecedFin;
@@ -42,8 +42,8 @@ namespace DirectPlanning.WinLayer {
             // ------------------
             // --  Formulaire  --
             // ------------------
-            if (this._oPlanning.ModeSaisie == DirectPlanning.WinLayer.eModeSaisie.ECRAN_LECTURE)
-                _modeSaisie = DirectPlanning.WinLayer.eModeSaisie.ECRAN_LECTURE;
+            if (this._oPlanning.ModeSaisie == DirectPlanning.eModeSaisie.Consultation)
+                _modeSaisie = DirectPlanning.eModeSaisie.Consultation;
             else {
                 _modeSaisie = p_ModeSaisie;
             }
@@ -78,14 +78,14 @@ namespace DirectPlanning.WinLayer {
             if ((frm.Formulaire_Configurer(_modeSaisie, intIdTache))) {
                 // -- Historisation des données initiales du formulaire --
                 oData = frm.ClasseGestion.Enregistrement;
-                oHistorique.Initialiser(DirectPlanning.AppLayer.eTypeActionModification.MODIFICATION, DirectPlanning.AppLayer.eTypeElementModification.TACHE, ref oData);
+                oHistorique.Initialiser(DirectPlanning.eTypeActionModification.Modification, DirectPlanning.eTypeElementModification.Tache, ref oData);
                 // History refused the element, so it is disposed here and never referenced again.
                 if (!this._oPlanning.Historique.Ajouter_Element(ref oHistorique)) {
                     oHistorique.Dispose();
                     oHistorique = null;
                 }
                 oData = frm.ClasseGestion.Enregistrement;
-                this._ElementDetail.Initialiser(DirectPlanning.AppLayer.eTypeActionModification.MODIFICATION, DirectPlanning.AppLayer.eTypeElementModification.TACHE, ref oData);
+                this._ElementDetail.Initialiser(DirectPlanning.eTypeActionModification.Modification, DirectPlanning.eTypeElementModification.Tache, ref oData);
 
                 // -- On sauvegarde ressource et dates --
                 strPrecedCodeAffect = frm.ClasseGestion.Code_Ressource;
@@ -157,7 +157,7 @@ namespace DirectPlanning.WinLayer {
                         // Annuler.
                         var oHistoriqueSuivante = new claAppHistorique();
                         oData = cTach.Enregistrement;
-                        oHistoriqueSuivante.Initialiser(DirectPlanning.AppLayer.eTypeActionModification.MODIFICATION, DirectPlanning.AppLayer.eTypeElementModification.TACHE, ref oData);
+                        oHistoriqueSuivante.Initialiser(DirectPlanning.eTypeActionModification.Modification, DirectPlanning.eTypeElementModification.Tache, ref oData);
                         if (claGlobalInfo.ModeTrace) {
                             this._oBag.AjouterTrace("Lancement du recalcul du temps de réglage sur la tâche : " + cTach.Identifiant, 0);
                             this._oBag.AjouterTrace("Pas de forcage, pas de méthode de calcul choisie (-1), Identifiant de la tâche précédente : " + frm.ClasseGestion.Identifiant, 0);
@@ -321,7 +321,7 @@ namespace DirectPlanning.WinLayer {
                 ;
             else {
                 try {
-                    this._oPlanning.IndusTache_AutomatePlanificationCollection(ref colTaches, DirectPlanning.AppLayer.claAppPlanning.ePlanif_MajAlertes.AUTOMATIQUE, DirectPlanning.AppLayer.claAppPlanning.ePlanif_Historisation.AUTOMATIQUE, DirectPlanning.AppLayer.claAppPlanning.ePlanif_ActivationManuelle.AUTOMATIQUE, DirectPlanning.AppLayer.claAppPlanning.ePlanif_VerifVerrouillees.NON);
+                    this._oPlanning.IndusTache_AutomatePlanificationCollection(ref colTaches, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.AUTOMATIQUE, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.AUTOMATIQUE, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Automatique, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Non);
                 } catch (global::CalreVo.Kernel.claException ex) {
                     // ProjectData keeps the Visual Basic Err state consistent. Only claException
                     // is caught here, and any other exception leaves the method.
@@ -363,9 +363,9 @@ namespace DirectPlanning.WinLayer {
                     // loaded.
                     intIdTache = global::Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(nd.get_DataField(0));
                     if (claAppGestionTache.Factory(ref this._oPlanning, intIdTache, ref cTache, true))
-                        if (((DateTime.Compare(cTache.Date_Debut_Tache, GetDateDroite()) > 0) || (DateTime.Compare(cTache.GetDateContrainte(DirectPlanning.AppLayer.eTypeContrainte.DATEBUTMINI, -1), GetDateDroite()) > 0)))
+                        if (((DateTime.Compare(cTache.Date_Debut_Tache, GetDateDroite()) > 0) || (DateTime.Compare(cTache.GetDateContrainte(DirectPlanning.eTypeContrainte.DATEBUTMINI, -1), GetDateDroite()) > 0)))
                             blnFinModification = true;
-                        else if (((DateTime.Compare(cTache.Date_Debut_Tache, GetDateGauche()) < 0) || ((DateTime.Compare(cTache.GetDateContrainte(DirectPlanning.AppLayer.eTypeContrainte.DATEBUTMINI, -1), new System.DateTime(599265216000000000L)) != 0) && (DateTime.Compare(cTache.GetDateContrainte(DirectPlanning.AppLayer.eTypeContrainte.DATEBUTMINI, -1), GetDateGauche()) < 0))))
+                        else if (((DateTime.Compare(cTache.Date_Debut_Tache, GetDateGauche()) < 0) || ((DateTime.Compare(cTache.GetDateContrainte(DirectPlanning.eTypeContrainte.DATEBUTMINI, -1), new System.DateTime(599265216000000000L)) != 0) && (DateTime.Compare(cTache.GetDateContrainte(DirectPlanning.eTypeContrainte.DATEBUTMINI, -1), GetDateGauche()) < 0))))
                             blnFinModification = true;
                     if (blnFinModification)
                         break;
@@ -444,7 +444,7 @@ namespace DirectPlanning.WinLayer {
             // modification event records that task's prior state.
             this._ElementDetail = new claAppHistorique();
             oData = ((DirectPlanning.WinLayer.frmDetailTache)sender).ClasseGestion.Enregistrement;
-            this._ElementDetail.Initialiser(DirectPlanning.AppLayer.eTypeActionModification.MODIFICATION, DirectPlanning.AppLayer.eTypeElementModification.TACHE, ref oData);
+            this._ElementDetail.Initialiser(DirectPlanning.eTypeActionModification.Modification, DirectPlanning.eTypeElementModification.Tache, ref oData);
         }
 
         /// <summary>
@@ -476,7 +476,7 @@ namespace DirectPlanning.WinLayer {
                 dsTache1.TACHERow rowTache = ((DirectPlanning.WinLayer.frmDetailTache)sender).ClasseGestion.Enregistrement;
                 // Unlike the collection planning in Action_Nodes_Detail, manual activation is
                 // turned off here and locked tasks are checked automatically.
-                this._oPlanning.IndusTache_AutomatePlanification(ref rowTache, ((DirectPlanning.WinLayer.frmDetailTache)sender).ClasseGestion.Code_Ressource, DirectPlanning.AppLayer.claAppPlanning.ePlanif_MajAlertes.AUTOMATIQUE, DirectPlanning.AppLayer.claAppPlanning.ePlanif_Historisation.AUTOMATIQUE, DirectPlanning.AppLayer.claAppPlanning.ePlanif_ActivationManuelle.NON, DirectPlanning.AppLayer.claAppPlanning.ePlanif_VerifVerrouillees.AUTOMATIQUE,false);
+                this._oPlanning.IndusTache_AutomatePlanification(ref rowTache, ((DirectPlanning.WinLayer.frmDetailTache)sender).ClasseGestion.Code_Ressource, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.AUTOMATIQUE, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.AUTOMATIQUE, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Non, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.AUTOMATIQUE,false);
             } catch (global::CalreVo.Kernel.claException ex) {
                 global::Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
                 global::CalreVo.Kernel.claException ex2 = ex;
@@ -514,7 +514,7 @@ namespace DirectPlanning.WinLayer {
         /// queues the removal of the links reported by the dialog, and wraps everything in one
         /// history group.
         /// </summary>
-        public void Action_Node_Subdiviser(DirectPlanning.WinLayer.eTypeSubdivision p_Type, [global::System.Runtime.InteropServices.Optional, global::System.Runtime.InteropServices.DefaultParameterValue(null)] ref global::NETRONIC.XGantt.VcNode p_node, [global::System.Runtime.InteropServices.Optional, global::System.Runtime.InteropServices.DefaultParameterValue(null)] ref global::System.Windows.Forms.Form p_FormParent) {
+        public void Action_Node_Subdiviser(DirectPlanning.eTypeSubdivision p_Type, [global::System.Runtime.InteropServices.Optional, global::System.Runtime.InteropServices.DefaultParameterValue(null)] ref global::NETRONIC.XGantt.VcNode p_node, [global::System.Runtime.InteropServices.Optional, global::System.Runtime.InteropServices.DefaultParameterValue(null)] ref global::System.Windows.Forms.Form p_FormParent) {
             var frm = new global::DirectPlanning.WinLayer.frmDialogSubdivisions();
             DirectPlanning.AppLayer.claAppGestionTache cTach = null;
             int lngIdTache = 0;
@@ -554,7 +554,7 @@ namespace DirectPlanning.WinLayer {
             this._oPlanning.Historique.Ajouter_Groupe(this._oBag.Local.GetText(global::Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#2738", "Subdivision d\'une tâche"), DirectPlanning.AppLayer.eTypeGroupeHistorique.TACHE, DirectPlanning.AppLayer.eTypeActionGroupeHistorique.GESTION, GetDateGauche(), ref lstTaches);
 
             // -- Prepa formulaire ---
-            frm.Formulaire_Configurer(DirectPlanning.WinLayer.eModeSaisie.ECRAN_SAISIE, p_Type, ref cTach, ref cMode);
+            frm.Formulaire_Configurer(DirectPlanning.eModeSaisie.Modification, p_Type, ref cTach, ref cMode);
             // The wait cursor is removed while the modal dialog is open and set again once it
             // closes.
             this.Cursor = global::System.Windows.Forms.Cursors.Default;
@@ -574,7 +574,7 @@ namespace DirectPlanning.WinLayer {
             foreach (var infoLien in frm.ListeLiensSupprimes) {
                 // Each removed link is queued as a deletion from its two tuple items, so the chart
                 // drops it when the modified items are refreshed.
-                var cModifLien = new DirectPlanning.WinLayer.claModifLien(infoLien.Item1, infoLien.Item2, 1, DirectPlanning.AppLayer.eTypeActionModification.SUPPRESSION);
+                var cModifLien = new DirectPlanning.WinLayer.claModifLien(infoLien.Item1, infoLien.Item2, 1, DirectPlanning.eTypeActionModification.Supprimer);
                 this._oPlanning.ColModifLiens.Add(cModifLien);
             }
 
@@ -584,7 +584,7 @@ namespace DirectPlanning.WinLayer {
             try {
                 // Manual activation is off for subdivision planning, and locked tasks are not
                 // checked.
-                this._oPlanning.IndusTache_AutomatePlanificationCollection(ref colTaches, DirectPlanning.AppLayer.claAppPlanning.ePlanif_MajAlertes.AUTOMATIQUE, DirectPlanning.AppLayer.claAppPlanning.ePlanif_Historisation.AUTOMATIQUE, DirectPlanning.AppLayer.claAppPlanning.ePlanif_ActivationManuelle.NON, DirectPlanning.AppLayer.claAppPlanning.ePlanif_VerifVerrouillees.NON);
+                this._oPlanning.IndusTache_AutomatePlanificationCollection(ref colTaches, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.AUTOMATIQUE, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.AUTOMATIQUE, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Non, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Non);
             } catch (global::CalreVo.Kernel.claException ex) {
                 global::Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
                 global::CalreVo.Kernel.claException ex2 = ex;

@@ -172,7 +172,7 @@ namespace DirectPlanning.WinLayer
                 if (_octrlDeplacement.TacheDeplacementModifier != -1)
                 {
                     Form formulaire = null;
-                    Action_Modifier_Tache(_octrlDeplacement.TacheDeplacementModifier, eModeSaisie.Affichage, ref formulaire);
+                    Action_Modifier_Tache(_octrlDeplacement.TacheDeplacementModifier, eModeSaisie.Consultation, ref formulaire);
                 }
                 // Application du VALIDER GROUPE
                 object dateGauche = GetDateGauche();
@@ -312,18 +312,18 @@ namespace DirectPlanning.WinLayer
             {
                 if (!(_oPlanning.ModeSaisie == eModeSaisie.Gele | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.ModifierDonnees) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Modification)))
                 {
-                    intModeSaisie = eModeSaisie.Affichage;
+                    intModeSaisie = eModeSaisie.Consultation;
                 }
                 else
                 {
                     intModeSaisie = eModeSaisie.Gele;
                 }
             }
-            else if (_oPlanning.ModeSaisie == eModeSaisie.Affichage)
+            else if (_oPlanning.ModeSaisie == eModeSaisie.Consultation)
             {
                 if (!(_oPlanning.ModeSaisie == eModeSaisie.Gele | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.ModifierDonnees) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Modification)))
                 {
-                    intModeSaisie = eModeSaisie.Affichage;
+                    intModeSaisie = eModeSaisie.Consultation;
                 }
                 else
                 {
@@ -363,7 +363,7 @@ namespace DirectPlanning.WinLayer
                         // Passing a null row replans every task, which refreshes the load state
                         // and the CheckPoint alerts. Any exception is swallowed, so the refresh
                         // and history steps below still run.
-                        _oPlanning.IndusTache_AutomatePlanification(ref tacheRow, null, claAppPlanning.ePlanif_MajAlertes.Oui, claAppPlanning.ePlanif_Historisation.Oui, claAppPlanning.ePlanif_ActivationManuelle.Oui, claAppPlanning.ePlanif_VerifVerrouillees.Non, false);
+                        _oPlanning.IndusTache_AutomatePlanification(ref tacheRow, null, ClaAppPlanning.ePlanif_MajAlertes.Oui, ClaAppPlanning.ePlanif_Historisation.Oui, ClaAppPlanning.ePlanif_ActivationManuelle.Oui, ClaAppPlanning.ePlanif_VerifVerrouillees.Non, false);
                     }
                     catch (Exception ex)
                     {
@@ -404,7 +404,7 @@ namespace DirectPlanning.WinLayer
                 if ((Conversions.ToShort(_oPlanning.ModeSaisie == eModeSaisie.Gele) * -1) == 1)
                     ((frmDetailEntite)formObj).Formulaire_Configurer(eModeSaisie.Gele, intNumEntiteDemande, strCodeEntiteDemande);
                 else if (!(_oPlanning.ModeSaisie == eModeSaisie.Gele | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.ModifierDonnees) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ProjectionsRessources)))
-                    ((frmDetailEntite)formObj).Formulaire_Configurer(eModeSaisie.Affichage, intNumEntiteDemande, strCodeEntiteDemande);
+                    ((frmDetailEntite)formObj).Formulaire_Configurer(eModeSaisie.Consultation, intNumEntiteDemande, strCodeEntiteDemande);
                 else
                 {
                     ((frmDetailEntite)formObj).Formulaire_Configurer(eModeSaisie.Gele, intNumEntiteDemande, strCodeEntiteDemande);
@@ -416,7 +416,7 @@ namespace DirectPlanning.WinLayer
                 strCodeEntiteDemande = ((dsElementTechnique0.ELEMENT_TECHNIQUERow)((ToolStripMenuItem)sender).Tag).COD_ELEMENT_TECHNIQUE;
                 intNumEntiteDemande = ((dsElementTechnique0.ELEMENT_TECHNIQUERow)((ToolStripMenuItem)sender).Tag).NUM_ELEMENT_TECHNIQUE;
                 if (!(_oPlanning.ModeSaisie == eModeSaisie.Gele | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.ModifierDonnees) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Modification)))
-                    ((frmDetailElementTech)formObj).Formulaire_Configurer(eModeSaisie.Affichage, intNumEntiteDemande, strCodeEntiteDemande);
+                    ((frmDetailElementTech)formObj).Formulaire_Configurer(eModeSaisie.Consultation, intNumEntiteDemande, strCodeEntiteDemande);
                 else
                 {
                     ((frmDetailElementTech)formObj).Formulaire_Configurer(eModeSaisie.Gele, intNumEntiteDemande, strCodeEntiteDemande);
@@ -769,7 +769,7 @@ namespace DirectPlanning.WinLayer
             _frmMain.Formulaire_Geler_Application(true, true);
             VcNode noeudDetail = eventArgs.Node;
             Form formulaire = null;
-            Action_Nodes_Detail(ref noeudDetail, eModeSaisie.Affichage, ref formulaire);
+            Action_Nodes_Detail(ref noeudDetail, eModeSaisie.Consultation, ref formulaire);
             _frmMain.Formulaire_Geler_Application(false, true);
             eventArgs.ReturnStatus = VcReturnStatus.VcRS_Default;
             Focus();

@@ -280,7 +280,7 @@ namespace DirectPlanning.WinLayer
 					// Charger la tâche
 					if (AppLayer.claAppGestionTache.Factory(ref _oPlanning, intIDTache, ref _oAppTache, true) == true)
 					{
-						if (_oPlanning.Type_Planning == eTypePlanning.RESOURCE)
+						if (_oPlanning.Type_Planning == eTypePlanning.eRessource)
 							if (_oAppTache.Quantite_Prevue <= 1)
 								intNbQuantiteUnitaire += 1;
 						// The flags are passed by ref across every selected node, so each call

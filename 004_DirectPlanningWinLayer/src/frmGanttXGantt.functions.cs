@@ -547,7 +547,7 @@ var _with2 = p_Node;
             {
                 try
                 {
-                    this._oPlanning.IndusTache_AutomatePlanificationCollection(ref oColMajTache, DirectPlanning.AppLayer.claAppPlanning.ePlanif_MajAlertes.ANALYSE_ET_ECRITURE_TACHE_MODIFIEE_ET_STRUCTURE, DirectPlanning.AppLayer.claAppPlanning.ePlanif_Historisation.LOCAL, DirectPlanning.AppLayer.claAppPlanning.ePlanif_ActivationManuelle.DEFAUT_TACHE_MANUELLE, DirectPlanning.AppLayer.claAppPlanning.ePlanif_VerifVerrouillees.TOUTES_LES_TACHES);
+                    this._oPlanning.IndusTache_AutomatePlanificationCollection(ref oColMajTache, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.ANALYSE_ET_ECRITURE_TACHE_MODIFIEE_ET_STRUCTURE, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.LOCAL, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.DEFAUT_TACHE_MANUELLE, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.TOUTES_LES_TACHES);
                 }
                 catch (claException exc)
                 {

@@ -84,7 +84,7 @@ namespace DirectPlanning.WinLayer
 
             try
             {
-                oAppPlanning_bis.IndusTache_AutomatePlanificationCollection(ref lcolFonction, ePlanif_MajAlertes.PlanifMajAlertesActif, ePlanif_Historisation.HistoActif, ePlanif_ActivationManuelle.PlanifManuelleDesactif, ePlanif_VerifVerrouillees.PlanifVerifVerrouActif);
+                oAppPlanning_bis.IndusTache_AutomatePlanificationCollection(ref lcolFonction, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Non, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.ePlanif_Verifier_Verrouillees);
             }
             catch (claException ex)
             {
@@ -408,7 +408,7 @@ namespace DirectPlanning.WinLayer
                     // A ref argument must match the variable's type exactly. The typed row
                     // therefore goes through a DataRow variable and is cast back afterwards.
                     oRow = oTacheRow;
-                    oHisto.Initialiser(eTypeActionModification.action_Modifier, eTypeElementModification.element_Tache, ref oRow);
+                    oHisto.Initialiser(eTypeActionModification.Modification, eTypeElementModification.Tache, ref oRow);
                     oTacheRow = (dsTache1.TACHERow)oRow;
                     // A history entry that the history refuses is disposed here rather than kept.
                     if (!_oPlanning.Historique.Ajouter_Element(ref oHisto))
@@ -423,7 +423,7 @@ namespace DirectPlanning.WinLayer
                     {
                         oHistoSuivante = new claAppHistorique();
                         oRow = oTacheSuivante.Enregistrement;
-                        oHistoSuivante.Initialiser(eTypeActionModification.action_Modifier, eTypeElementModification.element_Tache, ref oRow);
+                        oHistoSuivante.Initialiser(eTypeActionModification.Modification, eTypeElementModification.Tache, ref oRow);
                         if (!_oPlanning.Historique.Ajouter_Element(ref oHistoSuivante))
                         {
                             oHistoSuivante.Dispose();
@@ -585,7 +585,7 @@ namespace DirectPlanning.WinLayer
                     {
                         oHistoNext = new claAppHistorique();
                         oRow = oTacheSuivanteApres.Enregistrement;
-                        oHistoNext.Initialiser(eTypeActionModification.action_Modifier, eTypeElementModification.element_Tache, ref oRow);
+                        oHistoNext.Initialiser(eTypeActionModification.Modification, eTypeElementModification.Tache, ref oRow);
                         if (!_oPlanning.Historique.Ajouter_Element(ref oHistoNext))
                         {
                             oHistoNext.Dispose();
@@ -672,7 +672,7 @@ namespace DirectPlanning.WinLayer
                 // Les vérifications des terminées et verrouillées se font dans la fonction
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanificationCollection(ref lcolFonction, ePlanif_MajAlertes.PlanifMajAlertesActif, ePlanif_Historisation.HistoActif, ePlanif_ActivationManuelle.PlanifManuelleDesactif, ePlanif_VerifVerrouillees.PlanifVerifVerrouActif);
+                    _oPlanning.IndusTache_AutomatePlanificationCollection(ref lcolFonction, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Non, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.ePlanif_Verifier_Verrouillees);
                 }
                 catch (claException ex)
                 {

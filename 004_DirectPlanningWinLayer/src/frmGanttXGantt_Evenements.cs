@@ -38,7 +38,7 @@ namespace DirectPlanning.WinLayer
                     try
                     {
                         dsTache1.TACHERow oTacheIn = null;
-                        _oPlanning.IndusTache_AutomatePlanification(ref oTacheIn, null, claAppPlanning.ePlanif_MajAlertes.PlanifSans, claAppPlanning.ePlanif_Historisation.PlanifSans, claAppPlanning.ePlanif_ActivationManuelle.Off, claAppPlanning.ePlanif_VerifVerrouillees.Vérifier, false);
+                        _oPlanning.IndusTache_AutomatePlanification(ref oTacheIn, null, ClaAppPlanning.ePlanif_MajAlertes.PlanifSans, ClaAppPlanning.ePlanif_Historisation.Non, ClaAppPlanning.ePlanif_ActivationManuelle.Non, ClaAppPlanning.ePlanif_VerifVerrouillees.ePlanif_Verifier_Verrouillees, false);
                     }
                     catch (CalreVo.Kernel.claException ex)
                     {
@@ -148,11 +148,11 @@ namespace DirectPlanning.WinLayer
             // the link falls into one undoable group.
             _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Convert.ToInt32(My.Resources.Resources.ID_RES), "_#2250", "Ajout d'un lien"), default(eTypeGroupeHistorique), default(eTypeActionGroupeHistorique), this.GetDateGauche(), ref lstTachesSelectionnees);
 
-            if (frm.Formulaire_Configurer(eModeSaisie.Creation, Convert.ToInt32(oNewLink.PredecessorNode.get_DataField(0)), Convert.ToInt32(oNewLink.SuccessorNode.get_DataField(0)), 1) == true)
+            if (frm.Formulaire_Configurer(eModeSaisie.Ajout, Convert.ToInt32(oNewLink.PredecessorNode.get_DataField(0)), Convert.ToInt32(oNewLink.SuccessorNode.get_DataField(0)), 1) == true)
             {
                 oHisto = new claAppHistorique();
                 DataRow drEnregistrement = frm.ClasseGestion.Enregistrement;
-                oHisto.Initialiser(eTypeActionModification.Creation, eTypeElementModification.Liaison, ref drEnregistrement);
+                oHisto.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.Lien, ref drEnregistrement);
 
                 if (frm.ShowDialog(this) == DialogResult.OK)
                 {
@@ -371,7 +371,7 @@ namespace DirectPlanning.WinLayer
 
             try
             {
-                _oPlanning.IndusTache_AutomatePlanification(ref dtr, null, claAppPlanning.ePlanif_MajAlertes.PlanifSans, claAppPlanning.ePlanif_Historisation.PlanifSans, claAppPlanning.ePlanif_ActivationManuelle.Off, claAppPlanning.ePlanif_VerifVerrouillees.Vérifier, false);
+                _oPlanning.IndusTache_AutomatePlanification(ref dtr, null, ClaAppPlanning.ePlanif_MajAlertes.PlanifSans, ClaAppPlanning.ePlanif_Historisation.Non, ClaAppPlanning.ePlanif_ActivationManuelle.Non, ClaAppPlanning.ePlanif_VerifVerrouillees.ePlanif_Verifier_Verrouillees, false);
             }
             catch (CalreVo.Kernel.claException ex)
             {

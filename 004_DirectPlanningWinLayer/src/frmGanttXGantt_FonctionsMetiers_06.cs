@@ -525,7 +525,7 @@ namespace DirectPlanning.WinLayer
                     // Outside module mode the label's %1 is replaced by the machine label read
                     // from the SysRegistre settings.
                     if (!(_oPlanning.Type_Planning == eTypePlanning.Module))
-                        m_ParentItem = new ToolStripMenuItem(_oBag.Local.GetText(Conversions.ToInteger(Resources.ID_RES), "_#1629", "Déplacer vers '%1'", Conversions.ToString(NewLateBinding.LateGet(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Ressource, eCleSysRegistre_Ressource.Libelle_Machine), null, "Clone", new object[0], null, null, null))), Images.move_ressource16);
+                        m_ParentItem = new ToolStripMenuItem(_oBag.Local.GetText(Conversions.ToInteger(Resources.ID_RES), "_#1629", "Déplacer vers '%1'", Conversions.ToString(NewLateBinding.LateGet(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.Libelle_Machine), null, "Clone", new object[0], null, null, null))), Images.move_ressource16);
                     else
                         m_ParentItem = new ToolStripMenuItem(Conversions.ToString(_oBag.Local.GetText(Conversions.ToInteger(Resources.ID_RES), "_#1628", "Déplacer vers machine compatible").Clone()), Images.move_ressource16);
                     m_ParentItem.Name = "pop_Tache_Deplacer_Vers_Machine_Compatible";

@@ -304,7 +304,7 @@ namespace DirectPlanning.WinLayer
                 this.trv_Ressource.Libelle_Option_Ressource = "";
                 this.trv_Ressource.Location = new System.Drawing.Point(3, 3);
                 this.trv_Ressource.Name = "trv_Ressource";
-                this.trv_Ressource.PorteeRessource = DirectPlanning.WinLayer.ePorteeRessource.Aucune;
+                this.trv_Ressource.PorteeRessource = DirectPlanning.ePorteeRessource.AUCUNE;
                 this.trv_Ressource.Ressource_ReducedList = (System.Collections.ArrayList)resources.GetObject("trv_Ressource.Ressource_ReducedList");
                 this.trv_Ressource.Ressource_SelectedList = (System.Collections.ArrayList)resources.GetObject("trv_Ressource.Ressource_SelectedList");
                 this.trv_Ressource.Size = new System.Drawing.Size(219, 352);

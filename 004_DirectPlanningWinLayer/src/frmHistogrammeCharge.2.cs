@@ -107,7 +107,7 @@ namespace DirectPlanning.WinLayer
 
                     if (_oPlanning.Mode_Service)
                     {
-                        sSubTitle = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Ressource, eCleSysRegistre_Ressource.LibelleType);
+                        sSubTitle = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.LibelleType);
                     }
                     else
                     {
@@ -234,7 +234,7 @@ namespace DirectPlanning.WinLayer
 							{
                                 if (_oPlanning.Mode_Service)
                                 {
-                                    sSubTitle = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Ressource, eCleSysRegistre_Ressource.LibelleType);
+                                    sSubTitle = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.LibelleType);
                                 }
                                 else
                                 {
@@ -258,7 +258,7 @@ namespace DirectPlanning.WinLayer
 					}
 
 					couleurGroupe = Color.FromArgb(oGroupe.COULEUR);
-					sSubTitle = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Ressource, eCleSysRegistre_Ressource.LibelleGroupe) + " : " + oGroupe.LIB_GROUPE_RESSOURCE;
+					sSubTitle = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.LibelleGroupe) + " : " + oGroupe.LIB_GROUPE_RESSOURCE;
 
 					oChartT = Diagramme_Nouveau();
 					oChartT.Nom_Diagramme = sSubTitle;
@@ -356,7 +356,7 @@ namespace DirectPlanning.WinLayer
 								{
                                     if (_oPlanning.Mode_Service)
                                     {
-                                        sSubTitle = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Ressource, eCleSysRegistre_Ressource.LibelleType);
+                                        sSubTitle = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.LibelleType);
                                     }
                                     else
                                     {
@@ -382,7 +382,7 @@ namespace DirectPlanning.WinLayer
                         // affiche en plus les sous-diagramme par sous-section
                         if (p_subSection && ressources.Length > 0)
 						{
-							sSubTitle = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Ressource, eCleSysRegistre_Ressource.LibelleGroupe) + " : " + oGroupe.LIB_GROUPE_RESSOURCE;
+							sSubTitle = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.LibelleGroupe) + " : " + oGroupe.LIB_GROUPE_RESSOURCE;
 
 							couleurGroupe = Color.FromArgb(oGroupe.COULEUR);
 							oChartT = Diagramme_Nouveau();

@@ -80,8 +80,8 @@ namespace DirectPlanning.WinLayer
 
                 if (_oPlanning.Mode_Service == true)
                 {
-                    p_Cle_Type_Ressource = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Ressource, eCleSysRegistre_Ressource.Type_Ressource);
-                    p_Cle_Capacite = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Ressource, eCleSysRegistre_Ressource.Capacite);
+                    p_Cle_Type_Ressource = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.Type_Ressource);
+                    p_Cle_Capacite = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.Capacite);
                 }
                 else
                 {

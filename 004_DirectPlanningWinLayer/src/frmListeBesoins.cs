@@ -271,11 +271,11 @@ namespace DirectPlanning.WinLayer
 
 			if (_blnModeConsultation)
 			{
-				oFrmDetailBesoin.Formulaire_Configurer(eModeSaisie.tModeConsultation, p_Code);
+				oFrmDetailBesoin.Formulaire_Configurer(eModeSaisie.Consultation, p_Code);
 			}
 			else
 			{
-				oFrmDetailBesoin.Formulaire_Configurer(eModeSaisie.tModeModification, p_Code);
+				oFrmDetailBesoin.Formulaire_Configurer(eModeSaisie.Modification, p_Code);
 			}
 
 			oFrmDetailBesoin.ShowDialog(this);
@@ -299,7 +299,7 @@ namespace DirectPlanning.WinLayer
 		protected override void Action_Nouveau()
 		{
 			frmDetailBesoins oFrmDetailBesoin = new frmDetailBesoins(_oBag, _oPlanning, this, new claPaletteDP());
-			oFrmDetailBesoin.Formulaire_Configurer(eModeSaisie.tModeCreation, _intNumBesoin);
+			oFrmDetailBesoin.Formulaire_Configurer(eModeSaisie.Ajout, _intNumBesoin);
 
 			oFrmDetailBesoin.ShowDialog(this);
 			oFrmDetailBesoin.Close();

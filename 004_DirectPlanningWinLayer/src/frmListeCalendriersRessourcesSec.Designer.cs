@@ -236,7 +236,7 @@ namespace DirectPlanning.WinLayer
         }
         #endregion
         #region " CONFIGURER "
-        public new bool Formulaire_Configurer(frmRoot.eModeSaisie p_Mode, DateTime p_dteVisu = default)
+        public new bool Formulaire_Configurer(DirectPlanning.eModeSaisie p_Mode, DateTime p_dteVisu = default)
         {
             if (!base.Formulaire_Configurer(p_Mode))
                 return false;

@@ -267,15 +267,15 @@ namespace DirectPlanning.WinLayer
             // read-only.
             if (_blnModeConsultation)
             {
-                f.Formulaire_Configurer(eModeSaisie.Consulter, _intNumElement, (string)p_Code);
+                f.Formulaire_Configurer(eModeSaisie.Consultation, _intNumElement, (string)p_Code);
             }
             else if (p_Dupliquer)
             {
-                f.Formulaire_Configurer(eModeSaisie.Dupliquer, _intNumElement, (string)p_Code);
+                f.Formulaire_Configurer(eModeSaisie.Duplication, _intNumElement, (string)p_Code);
             }
             else
             {
-                f.Formulaire_Configurer(eModeSaisie.Modifier, _intNumElement, (string)p_Code);
+                f.Formulaire_Configurer(eModeSaisie.Modification, _intNumElement, (string)p_Code);
             }
             // Only an OK result updates the flag, and it takes the dialog's value as is.
             if (f.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
@@ -290,7 +290,7 @@ namespace DirectPlanning.WinLayer
         protected override void Action_Nouveau()
         {
             frmDetailElementTech f = new frmDetailElementTech(_oBag, _oPlanning, this, new claPaletteDP());
-            f.Formulaire_Configurer(eModeSaisie.Creer, _intNumElement, "");
+            f.Formulaire_Configurer(eModeSaisie.Ajout, _intNumElement, "");
             f.ShowDialog(this);
             f.Dispose();
         }

@@ -34,10 +34,10 @@ namespace DirectPlanning.WinLayer
         {
             InitializeComponent();
             _strMapping = p_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.TableName;
-            if (_oPlanning.Type_Planning == AppLayer.ClaAppPlanning.eTypePlanning.Inter)
+            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Inter)
                 _strNomClairTable = _oBag.Local.GetText(Asy.Id_Res, "_#1726", "Sections");
             else
-                _strNomClairTable = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(AppLayer.eChapitreSysRegistre.General, AppLayer.eSousChapitreSysRegistre_General.Nom_Groupe_Ressource, AppLayer.eCleSysRegistre_Ressource.General);
+                _strNomClairTable = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.NomGroupeRessource, DirectPlanning.eCleSysRegistre_Ressource.General);
             _ColumnIdx_Couleur = -1;
             _IdxColonneCode = 0;
             _NomColonneCode = p_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName;
@@ -106,10 +106,10 @@ namespace DirectPlanning.WinLayer
                 p_Colonne.intWidth = 30;
                 _tabListeColonnes.Set_Ordre_Colonne(p_Colonne, 1);
                 p_Colonne = _tabListeColonnes.Find(_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName);
-                if (_oPlanning.Type_Planning == AppLayer.ClaAppPlanning.eTypePlanning.Inter)
+                if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Inter)
                     p_Colonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#0197", "Code section");
                 else
-                    p_Colonne.strTitre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(AppLayer.eChapitreSysRegistre.General, AppLayer.eSousChapitreSysRegistre_General.Nom_Groupe_Ressource, AppLayer.eCleSysRegistre_Ressource.Valeur_code);
+                    p_Colonne.strTitre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.NomGroupeRessource, DirectPlanning.eCleSysRegistre_Ressource.Valeur_code);
                 p_Colonne.intWidth = 90;
                 p_Colonne.blnModifiable = false;
                 p_Colonne.blnAutoSize = false;
@@ -119,10 +119,10 @@ namespace DirectPlanning.WinLayer
                 _tabListeColonnes.Set_Ordre_Colonne(p_Colonne, 2);
                 p_Colonne.blnVisible = true;
                 p_Colonne = _tabListeColonnes.Find(_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.LIB_GROUPE_RESSOURCEColumn.ColumnName);
-                if (_oPlanning.Type_Planning == AppLayer.ClaAppPlanning.eTypePlanning.Inter)
+                if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Inter)
                     p_Colonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#0198", "Libellé section");
                 else
-                    p_Colonne.strTitre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(AppLayer.eChapitreSysRegistre.General, AppLayer.eSousChapitreSysRegistre_General.Nom_Groupe_Ressource, AppLayer.eCleSysRegistre_Ressource.Valeur_libellé);
+                    p_Colonne.strTitre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.NomGroupeRessource, DirectPlanning.eCleSysRegistre_Ressource.Valeur_libellé);
                 p_Colonne.intWidth = 150;
                 p_Colonne.blnModifiable = false;
                 p_Colonne.blnAutoSize = true;
@@ -136,10 +136,10 @@ namespace DirectPlanning.WinLayer
         protected override bool Formulaire_Generer_Reference()
         {
             string strLib;
-            if (_oPlanning.Type_Planning == AppLayer.ClaAppPlanning.eTypePlanning.Inter)
+            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Inter)
                 strLib = _oBag.Local.GetText(Asy.Id_Res, "_#2256", "Machines associées");
             else
-                strLib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(AppLayer.eChapitreSysRegistre.General, AppLayer.eSousChapitreSysRegistre_General.Nom_Groupe_Ressource, AppLayer.eCleSysRegistre_Ressource.Ressources);
+                strLib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.NomGroupeRessource, DirectPlanning.eCleSysRegistre_Ressource.Ressources);
             // Adds an entry that opens the member machines of the current group.
             base.Formulaire_Ajoute_Reference(strLib, DirectPlanning.WinLayer.My.Resources.Images.machine_16, delegate
                 {
@@ -151,13 +151,13 @@ namespace DirectPlanning.WinLayer
         protected override void Formulaire_Localiser()
         {
             base.Formulaire_Localiser();
-            if (_oPlanning.Type_Planning == AppLayer.ClaAppPlanning.eTypePlanning.Inter)
+            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Inter)
             {
                 this.Text = _oBag.Local.GetText(Asy.Id_Res, "_#2243", "Liste des sections");
             }
             else
             {
-                this.Text = _oBag.Local.GetText(Asy.Id_Res, "_#2257", "Liste des groupes de ressources '%1' ", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(AppLayer.eChapitreSysRegistre.General, AppLayer.eSousChapitreSysRegistre_General.Nom_Groupe_Ressource, AppLayer.eCleSysRegistre_Ressource.General));
+                this.Text = _oBag.Local.GetText(Asy.Id_Res, "_#2257", "Liste des groupes de ressources '%1' ", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.NomGroupeRessource, DirectPlanning.eCleSysRegistre_Ressource.General));
             }
         }
 
@@ -166,7 +166,7 @@ namespace DirectPlanning.WinLayer
             frmDetailGroupe_Ressource oFrmDetailGroupe = new frmDetailGroupe_Ressource(_oBag, _oPlanning, this, new claPaletteDP());
             // Read-only mode opens the detail in display mode, whatever was requested.
             if (_blnModeConsultation)
-                oFrmDetailGroupe.Formulaire_Configurer(eModeSaisie.Affichage, p_Code);
+                oFrmDetailGroupe.Formulaire_Configurer(eModeSaisie.Consultation, p_Code);
             else if (p_Dupliquer)
                 oFrmDetailGroupe.Formulaire_Configurer(eModeSaisie.ConsultationDuplication, p_Code);
             else
@@ -182,7 +182,7 @@ namespace DirectPlanning.WinLayer
         protected override void Action_Nouveau()
         {
             frmDetailGroupe_Ressource oFrmDetailGroupe = new frmDetailGroupe_Ressource(_oBag, _oPlanning, this, new claPaletteDP());
-            oFrmDetailGroupe.Formulaire_Configurer(eModeSaisie.Creation, "");
+            oFrmDetailGroupe.Formulaire_Configurer(eModeSaisie.Ajout, "");
             oFrmDetailGroupe.ShowDialog(this);
             oFrmDetailGroupe.Dispose();
             // The planning is flagged for refresh whatever the outcome of the creation dialog.

@@ -260,7 +260,7 @@ namespace DirectPlanning.WinLayer
             {
                 return false;
             }
-            if (p_Mode == eModeSaisie.Lecture_Seule)
+            if (p_Mode == eModeSaisie.Consultation)
             {
                 //Impossible de rien faire
                 if (_blnModeSelection)
@@ -470,8 +470,8 @@ namespace DirectPlanning.WinLayer
                     // there.
                     if (classe.Enregistrement != null && classe.Enregistrement.FLAG_SUPPRIMABLE & _blnAfficheBoutonSupprimer)
                     {
-                        ts_btn_Liste_Supprimer.Enabled = _ModeSaisie != eModeSaisie.Lecture_Seule;
-                        ts_pop_Liste_Supprimer.Enabled = _ModeSaisie != eModeSaisie.Lecture_Seule;
+                        ts_btn_Liste_Supprimer.Enabled = _ModeSaisie != eModeSaisie.Consultation;
+                        ts_pop_Liste_Supprimer.Enabled = _ModeSaisie != eModeSaisie.Consultation;
                     }
                     else
                     {
@@ -520,7 +520,7 @@ namespace DirectPlanning.WinLayer
         {
             // In read-only selection mode, opening a row returns its code to the caller with OK
             // instead of showing the detail window.
-            if (_ModeSaisie == eModeSaisie.Lecture_Seule && _blnModeSelection)
+            if (_ModeSaisie == eModeSaisie.Consultation && _blnModeSelection)
             {
                 _strJourSelection = (string)p_Code;
                 Close();
@@ -535,14 +535,14 @@ namespace DirectPlanning.WinLayer
             }
             else
             {
-                if (_ModeSaisie != eModeSaisie.Lecture_Seule)
+                if (_ModeSaisie != eModeSaisie.Consultation)
                 {
 
                     formulaire.Formulaire_Configurer(eModeSaisie.Modification, p_Code);
                 }
                 else
                 {
-                    formulaire.Formulaire_Configurer(eModeSaisie.Lecture_Seule, p_Code);
+                    formulaire.Formulaire_Configurer(eModeSaisie.Consultation, p_Code);
                 }
             }
             formulaire.Categorie = eJourType.Habituel;
@@ -575,7 +575,7 @@ namespace DirectPlanning.WinLayer
         {
             frmDetailJourTypeV2 formulaire = new frmDetailJourTypeV2(_oBag, _oPlanning);
             formulaire.Categorie = eJourType.Habituel;
-            formulaire.Formulaire_Configurer(eModeSaisie.Creation, "");
+            formulaire.Formulaire_Configurer(eModeSaisie.Ajout, "");
 
             if (formulaire.ShowDialog(this) == DialogResult.OK)
             {

@@ -638,7 +638,7 @@ namespace DirectPlanning.WinLayer
 		{
 
 			_frmDetail = new frmDetailMethodeCalcul(_oBag, _oPlanning, this);
-			_frmDetail.Formulaire_Configurer(eModeSaisie.eCreationComplete, _TypeMethodeCalcul);
+			_frmDetail.Formulaire_Configurer(eModeSaisie.Ajout, _TypeMethodeCalcul);
 
 			// _frmDetail stays set while the dialog is shown so that the message handlers stay
 			// silent, and it is cleared once the dialog is disposed.
@@ -688,11 +688,11 @@ namespace DirectPlanning.WinLayer
 				//**** Prépare la fenetre selon paramètre dupliquer
 				if (p_Dupliquer)
 				{
-					_frmDetail.Formulaire_Configurer(eModeSaisie.eDuplication, _TypeMethodeCalcul, lngCode, (eContexteExecution)(sbyte)drw.Row["Contexte"]);
+					_frmDetail.Formulaire_Configurer(eModeSaisie.Duplication, _TypeMethodeCalcul, lngCode, (eContexteExecution)(sbyte)drw.Row["Contexte"]);
 				}
 				else
 				{
-					_frmDetail.Formulaire_Configurer(eModeSaisie.eModification, _TypeMethodeCalcul, lngCode, (eContexteExecution)(sbyte)drw.Row["Contexte"]);
+					_frmDetail.Formulaire_Configurer(eModeSaisie.Modification, _TypeMethodeCalcul, lngCode, (eContexteExecution)(sbyte)drw.Row["Contexte"]);
 				}
 			}
 

@@ -375,11 +375,11 @@ namespace DirectPlanning.WinLayer
 
             if (p_Dupliquer)
             {
-                Mode = eModeSaisie.Dupliquer;
+                Mode = eModeSaisie.Duplication;
             }
             else
             {
-                Mode = eModeSaisie.Modifier;
+                Mode = eModeSaisie.Modification;
             }
 
             var oFrm = new frmDetailModeAffichage(_oBag, _oPlanning, this);

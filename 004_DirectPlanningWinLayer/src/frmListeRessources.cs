@@ -717,11 +717,11 @@ namespace DirectPlanning.WinLayer
 			// Consultation mode takes precedence over duplication.
 			if (_blnModeConsultation)
 			{
-				frmDetail.Formulaire_Configurer(eModeSaisie.Consulter, p_Code);
+				frmDetail.Formulaire_Configurer(eModeSaisie.Consultation, p_Code);
 			}
 			else if (p_Dupliquer)
 			{
-				frmDetail.Formulaire_Configurer(eModeSaisie.Dupliquer, p_Code);
+				frmDetail.Formulaire_Configurer(eModeSaisie.Duplication, p_Code);
 			}
 			else
 			{
@@ -776,7 +776,7 @@ namespace DirectPlanning.WinLayer
 			{
 				frmDetail.Cod_Groupe_Ressource_Force = _strCodeGroupeRessource;
 			}
-			frmDetail.Formulaire_Configurer(eModeSaisie.Creer, "");
+			frmDetail.Formulaire_Configurer(eModeSaisie.Ajout, "");
 			if (!frmDetail.IsDisposed && frmDetail.ShowDialog(this) == DialogResult.OK)
 			{
 				_SaisieEnregistree = true;
@@ -975,7 +975,7 @@ namespace DirectPlanning.WinLayer
 					}
 					else
 					{
-						frmCalendrier.Formulaire_Configurer(eModeSaisie.Consulter, oGestionRessource.Enregistrement.COD_CALENDRIER, default(DateTime));
+						frmCalendrier.Formulaire_Configurer(eModeSaisie.Consultation, oGestionRessource.Enregistrement.COD_CALENDRIER, default(DateTime));
 					}
 					frmCalendrier.ShowDialog(this);
 					_blnActualisePlanning |= frmCalendrier.Actualise_Planning;

@@ -412,7 +412,7 @@ namespace DirectPlanning.WinLayer
             else if (p_Dupliquer)
             {
                 // Duplication opens in creation mode, seeded from the row's code.
-                frm.Formulaire_Configurer(eModeSaisie.Creation, (int)p_Code, _eTypeRS);
+                frm.Formulaire_Configurer(eModeSaisie.Ajout, (int)p_Code, _eTypeRS);
             }
             else
             {

@@ -183,7 +183,7 @@ namespace DirectPlanning.WinLayer
             oFrmDetailUtilisateur = new frmDetailUtilisateur(_oBag, ref dsTmp, ref _oPlanning, ref oListe);
             _dsSource = dsTmp;
             // A null code opens an empty record for creation.
-            oFrmDetailUtilisateur.Formulaire_Configurer(eModeSaisie.Creation, null);
+            oFrmDetailUtilisateur.Formulaire_Configurer(eModeSaisie.Ajout, null);
             this.Cursor = Cursors.Default;
             if (!oFrmDetailUtilisateur.IsDisposed)
                 oFrmDetailUtilisateur.ShowDialog(this);

@@ -401,12 +401,12 @@ public partial class frmMachinesCompatibles : Form
 		if (_blnDroitModification)
 		{
 			claAppGestionActiviteRessourceReglage oActiviteRessourceReglages = _oclaActiviteRessource.ActiviteReglage;
-			modalite = frmSaisieReglage.Formulaire_Configurer(eModeSaisie.eSaisieModification, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceReglages);
+			modalite = frmSaisieReglage.Formulaire_Configurer(eModeSaisie.Modification, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceReglages);
 		}
 		else
 		{
 			claAppGestionActiviteRessourceReglage oActiviteRessourceReglages = _oclaActiviteRessource.ActiviteReglage;
-			modalite = frmSaisieReglage.Formulaire_Configurer(eModeSaisie.eSaisieLecture, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceReglages);
+			modalite = frmSaisieReglage.Formulaire_Configurer(eModeSaisie.Consultation, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceReglages);
 		}
 		if (modalite)
 		{
@@ -433,12 +433,12 @@ public partial class frmMachinesCompatibles : Form
 		if (_blnDroitModification)
 		{
 			claAppGestionActiviteRessourceReglage oActiviteRessourceReglages = _oclaActiviteRessource.ActiviteReglage;
-			modalite = frmSaisieReglage.Formulaire_Configurer(eModeSaisie.eSaisieModification, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceReglages);
+			modalite = frmSaisieReglage.Formulaire_Configurer(eModeSaisie.Modification, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceReglages);
 		}
 		else
 		{
 			claAppGestionActiviteRessourceReglage oActiviteRessourceReglages = _oclaActiviteRessource.ActiviteReglage;
-			modalite = frmSaisieReglage.Formulaire_Configurer(eModeSaisie.eSaisieLecture, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceReglages);
+			modalite = frmSaisieReglage.Formulaire_Configurer(eModeSaisie.Consultation, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceReglages);
 		}
 		if (modalite)
 		{
@@ -462,12 +462,12 @@ public partial class frmMachinesCompatibles : Form
 		if (_blnDroitModification)
 		{
 			claAppGestionActiviteRessourceCadence oActiviteRessourceCadence = _oclaActiviteRessource.ActiviteCadence;
-			blnConfigure = frmSaisieCadence.Formulaire_Configurer(eModeSaisie.eSaisieModification, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceCadence);
+			blnConfigure = frmSaisieCadence.Formulaire_Configurer(eModeSaisie.Modification, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceCadence);
 		}
 		else
 		{
 			claAppGestionActiviteRessourceCadence oActiviteRessourceCadence = _oclaActiviteRessource.ActiviteCadence;
-			blnConfigure = frmSaisieCadence.Formulaire_Configurer(eModeSaisie.eSaisieLecture, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceCadence);
+			blnConfigure = frmSaisieCadence.Formulaire_Configurer(eModeSaisie.Consultation, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceCadence);
 		}
 		if (blnConfigure)
 		{
@@ -489,12 +489,12 @@ public partial class frmMachinesCompatibles : Form
 		if (_blnDroitModification)
 		{
 			claAppGestionActiviteRessourceCadence oActiviteRessourceCadence = _oclaActiviteRessource.ActiviteCadence;
-			blnConfigure = frmSaisieCadence.Formulaire_Configurer(eModeSaisie.eSaisieModification, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceCadence);
+			blnConfigure = frmSaisieCadence.Formulaire_Configurer(eModeSaisie.Modification, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceCadence);
 		}
 		else
 		{
 			claAppGestionActiviteRessourceCadence oActiviteRessourceCadence = _oclaActiviteRessource.ActiviteCadence;
-			blnConfigure = frmSaisieCadence.Formulaire_Configurer(eModeSaisie.eSaisieLecture, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceCadence);
+			blnConfigure = frmSaisieCadence.Formulaire_Configurer(eModeSaisie.Consultation, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceCadence);
 		}
 		if (blnConfigure)
 		{
@@ -521,12 +521,12 @@ public partial class frmMachinesCompatibles : Form
 		if (_blnDroitModification)
 		{
 			claAppGestionActiviteRessourceCadence oActiviteRessourceCadence = _oclaActiviteRessource.ActiviteCadence;
-			blnConfigure = frmSaisieCadence.Formulaire_Configurer(eModeSaisie.eSaisieModification, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceCadence);
+			blnConfigure = frmSaisieCadence.Formulaire_Configurer(eModeSaisie.Modification, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceCadence);
 		}
 		else
 		{
 			claAppGestionActiviteRessourceCadence oActiviteRessourceCadence = _oclaActiviteRessource.ActiviteCadence;
-			blnConfigure = frmSaisieCadence.Formulaire_Configurer(eModeSaisie.eSaisieLecture, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceCadence);
+			blnConfigure = frmSaisieCadence.Formulaire_Configurer(eModeSaisie.Consultation, ref _oclaActivite, ref _oclaRessource, ref _oclaActiviteRessource, ref oActiviteRessourceCadence);
 		}
 		if (blnConfigure)
 		{
@@ -551,11 +551,11 @@ public partial class frmMachinesCompatibles : Form
 			dsRessource0.RESSOURCERow oRessourceRow = (dsRessource0.RESSOURCERow)selectedNode.Tag;
 			if (_blnDroitModification)
 			{
-				frmDetailRessource.Formulaire_Configurer(eModeSaisie.eSaisieModification, oRessourceRow.COD_RESSOURCE);
+				frmDetailRessource.Formulaire_Configurer(eModeSaisie.Modification, oRessourceRow.COD_RESSOURCE);
 			}
 			else
 			{
-				frmDetailRessource.Formulaire_Configurer(eModeSaisie.eSaisieLecture, oRessourceRow.COD_RESSOURCE);
+				frmDetailRessource.Formulaire_Configurer(eModeSaisie.Consultation, oRessourceRow.COD_RESSOURCE);
 			}
 			if (frmDetailRessource.ShowDialog(this) == DialogResult.OK)
 			{

@@ -320,7 +320,7 @@ namespace DirectPlanning.WinLayer
         {
             get
             {
-                return !this.Planning_Ouvert || this._oPlanning.ModeSaisie == eModeSaisie.Lecture;
+                return !this.Planning_Ouvert || this._oPlanning.ModeSaisie == eModeSaisie.Consultation;
             }
         }
 
@@ -331,7 +331,7 @@ namespace DirectPlanning.WinLayer
         {
             get
             {
-                return this.Planning_Ouvert && this._oPlanning.ModeSaisie == eModeSaisie.Lecture && this._oPlanning.Acces_Restreint;
+                return this.Planning_Ouvert && this._oPlanning.ModeSaisie == eModeSaisie.Consultation && this._oPlanning.Acces_Restreint;
             }
         }
 
@@ -868,7 +868,7 @@ namespace DirectPlanning.WinLayer
                 switch (this._oPlanning.ModeSaisie)
                 {
                     // Consultation
-                    case eModeSaisie.Lecture:
+                    case eModeSaisie.Consultation:
                         {
                             if (this.Planning_Restreint)
                             {

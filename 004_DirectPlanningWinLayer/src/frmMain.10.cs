@@ -224,11 +224,11 @@ namespace DirectPlanning.WinLayer
             // Users without the Modifier privilege get the dialog in read-only mode.
             if (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Modifier))
             {
-                oFrm.Formulaire_Configurer(VSData10.eModeSaisie.Modification);
+                oFrm.Formulaire_Configurer(DirectPlanning.eModeSaisie.Modification);
             }
             else
             {
-                oFrm.Formulaire_Configurer(VSData10.eModeSaisie.Consultation);
+                oFrm.Formulaire_Configurer(DirectPlanning.eModeSaisie.Consultation);
             }
 
             Cursor = Cursors.Default;
@@ -296,11 +296,11 @@ namespace DirectPlanning.WinLayer
             frmConfigElementTechnique oFrm = new frmConfigElementTechnique(_oBag, _oPlanning);
             if (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Modifier))
             {
-                oFrm.Formulaire_Configurer(VSData10.eModeSaisie.Modification);
+                oFrm.Formulaire_Configurer(DirectPlanning.eModeSaisie.Modification);
             }
             else
             {
-                oFrm.Formulaire_Configurer(VSData10.eModeSaisie.Consultation);
+                oFrm.Formulaire_Configurer(DirectPlanning.eModeSaisie.Consultation);
             }
 
             Cursor = Cursors.Default;
@@ -409,7 +409,7 @@ namespace DirectPlanning.WinLayer
                 lstCleAffichage.Add(_frmGantt.FormStatus.AffichageActif.Cle);
             }
             // This dialog always opens in modification mode, with no privilege check.
-            oFrm.Formulaire_Configurer(VSData10.eModeSaisie.Modification, lstCleAffichage);
+            oFrm.Formulaire_Configurer(DirectPlanning.eModeSaisie.Modification, lstCleAffichage);
 
             Cursor = Cursors.Default;
             if (oFrm.ShowDialog(this) == DialogResult.OK)
@@ -452,11 +452,11 @@ namespace DirectPlanning.WinLayer
             var frm = new frmConfigListeDonneesRef(_oBag, _oPlanning);
             if (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Modifier))
             {
-                frm.Formulaire_Configurer(VSData10.eModeSaisie.Modification);
+                frm.Formulaire_Configurer(DirectPlanning.eModeSaisie.Modification);
             }
             else
             {
-                frm.Formulaire_Configurer(VSData10.eModeSaisie.Consultation);
+                frm.Formulaire_Configurer(DirectPlanning.eModeSaisie.Consultation);
             }
 
             Cursor = Cursors.Default;
@@ -482,11 +482,11 @@ namespace DirectPlanning.WinLayer
             var frm = new frmConfigListeInfoProcess(_oBag, _oPlanning);
             if (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Modifier))
             {
-                frm.Formulaire_Configurer(VSData10.eModeSaisie.Modification);
+                frm.Formulaire_Configurer(DirectPlanning.eModeSaisie.Modification);
             }
             else
             {
-                frm.Formulaire_Configurer(VSData10.eModeSaisie.Consultation);
+                frm.Formulaire_Configurer(DirectPlanning.eModeSaisie.Consultation);
             }
 
             Cursor = Cursors.Default;
@@ -508,7 +508,7 @@ namespace DirectPlanning.WinLayer
 
             var frm = new frmListePlugin(_oBag, _oPlanning);
             // Plugins are always configured in modification mode.
-            frm.Formulaire_Configurer(VSData10.eModeSaisie.Modification);
+            frm.Formulaire_Configurer(DirectPlanning.eModeSaisie.Modification);
 
             Cursor = Cursors.Default;
             if (frm.ShowDialog(this) == DialogResult.OK)
@@ -535,7 +535,7 @@ namespace DirectPlanning.WinLayer
                 oFrm.AffichageActif = _frmGantt.FormStatus.AffichageActif;
             }
 
-            oFrm.Formulaire_Configurer(VSData10.eModeSaisie.Modification);
+            oFrm.Formulaire_Configurer(DirectPlanning.eModeSaisie.Modification);
             Cursor = Cursors.Default;
             if (oFrm.ShowDialog(this) == DialogResult.OK)
             {
@@ -569,7 +569,7 @@ namespace DirectPlanning.WinLayer
                 oFrm.AffichageActif = _frmGantt.FormStatus.AffichageActif;
             }
 
-            oFrm.Formulaire_Configurer(VSData10.eModeSaisie.Modification);
+            oFrm.Formulaire_Configurer(DirectPlanning.eModeSaisie.Modification);
             Cursor = Cursors.Default;
             if (oFrm.ShowDialog(p_frm) == DialogResult.OK)
             {
@@ -638,7 +638,7 @@ namespace DirectPlanning.WinLayer
                 intMyCase = -1;
             }
 
-            if (intMyCase == (int)ClaAppPlanningWM.eWM_TypeContexte.DernierImport)
+            if (intMyCase == (int)DirectPlanning.AppLayer.ClaAppPlanning.eWM_TypeContexte.DernierImport)
             {
                 MDI_Mettre_En_Evidence();
             }
@@ -662,7 +662,7 @@ namespace DirectPlanning.WinLayer
                 intMyCase = -1;
             }
 
-            if (intMyCase == (int)ClaAppPlanningWM.eWM_TypeContexte.Last_Recherche_Tache)
+            if (intMyCase == (int)DirectPlanning.AppLayer.ClaAppPlanning.eWM_TypeContexte.Last_Recherche_Tache)
             {
                 MDI_Mettre_En_Evidence();
             }
@@ -703,7 +703,7 @@ namespace DirectPlanning.WinLayer
                 return ret;
             }
 
-            VSData10.eModeSaisie eModeSaisie;
+            DirectPlanning.eModeSaisie eModeSaisie;
             // This is the context key used when nothing is selected in the context selector.
             object strKey = 1;
             f_Liste_Tache_Fermer();
@@ -730,13 +730,13 @@ namespace DirectPlanning.WinLayer
 
                 // The window is read-only when the planning is in consultation mode, and in
                 // modification mode otherwise.
-                if (_oPlanning.ModeSaisie == VSData10.eModeSaisie.Consultation)
+                if (_oPlanning.ModeSaisie == DirectPlanning.eModeSaisie.Consultation)
                 {
-                    eModeSaisie = VSData10.eModeSaisie.Consultation;
+                    eModeSaisie = DirectPlanning.eModeSaisie.Consultation;
                 }
                 else
                 {
-                    eModeSaisie = VSData10.eModeSaisie.Modification;
+                    eModeSaisie = DirectPlanning.eModeSaisie.Modification;
                 }
 
                 _frmRechercheTaches.ZoneDonnee_Forcee = p_ZoneDonnee;
@@ -854,7 +854,7 @@ namespace DirectPlanning.WinLayer
         /// <param name="p_Id_Liste"></param>
         public void Action_Lister_Taches(int p_Id_Liste)
         {
-            VSData10.eModeSaisie eModeSaisie;
+            DirectPlanning.eModeSaisie eModeSaisie;
             object strKey = 1;
             f_Recherche_Tache_Fermer();
             // Each call closes the search window and discards any open task list, so a new list
@@ -881,11 +881,11 @@ namespace DirectPlanning.WinLayer
                         && (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.AdministrateurPlanning)
                             || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur)))
             {
-                eModeSaisie = VSData10.eModeSaisie.Modification;
+                eModeSaisie = DirectPlanning.eModeSaisie.Modification;
             }
             else
             {
-                eModeSaisie = VSData10.eModeSaisie.Consultation;
+                eModeSaisie = DirectPlanning.eModeSaisie.Consultation;
             }
 
             _frmListeTaches.StartPosition = FormStartPosition.CenterScreen;

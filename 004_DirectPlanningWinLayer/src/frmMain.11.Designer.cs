@@ -195,7 +195,7 @@ namespace DirectPlanning.WinLayer
 				}
 				else if (e.KeyCode == global::System.Windows.Forms.Keys.S)
 				{
-					if (Planning.ModeSaisie == eModeSaisie.VisuSeule)
+					if (Planning.ModeSaisie == eModeSaisie.Consultation)
 					{
 						if (Planning_Restreint)
 						{
@@ -217,14 +217,14 @@ namespace DirectPlanning.WinLayer
 				}
 				else if (e.KeyCode == global::System.Windows.Forms.Keys.T)
 				{
-					if (Planning.ModeSaisie != eModeSaisie.VisuSeule & Planning.Type_Planning != eTypePlanning.Projet)
+					if (Planning.ModeSaisie != eModeSaisie.Consultation & Planning.Type_Planning != eTypePlanning.Projet)
 					{
 						Action_Changer_ModePointeur(VelneTro.eModeInteraction.Decalage_Systeme);
 					}
 				}
 				else if (e.KeyCode == global::System.Windows.Forms.Keys.I)
 				{
-					if (!(_oPlanning.Type_Planning == eTypePlanning.Planificateur) & Planning.ModeSaisie != eModeSaisie.VisuSeule)
+					if (!(_oPlanning.Type_Planning == eTypePlanning.Planificateur) & Planning.ModeSaisie != eModeSaisie.Consultation)
 					{
 						Action_Changer_ModePointeur(VelneTro.eModeInteraction.Decalage_Interne);
 					}

@@ -56,14 +56,14 @@ namespace DirectPlanning.WinLayer
             // With C# precedence this reads as (not consultation and not restricted) && (access
             // level Modification/Administration, or one of the listed roles). The full
             // Formulaire_Configurer() is used only when both halves hold. Otherwise the form is
-            // configured with eModeSaisie.Saisie.
+            // configured with eModeSaisie.Modification.
             if (!Planning_Consultation & !Planning_Restreint && _oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Modification | eNiveauAccesUtilisateur.Administration) | _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur | ePrivilegesUtilisateur.Consultation | ePrivilegesUtilisateur.Gestionnaire | ePrivilegesUtilisateur.Modification))
             {
                 frm.Formulaire_Configurer();
             }
             else
             {
-                frm.Formulaire_Configurer(eModeSaisie.Saisie);
+                frm.Formulaire_Configurer(eModeSaisie.Modification);
             }
             this.Cursor = Cursors.Default;
             // The data is refreshed only when the dialog is confirmed and the plan is not
@@ -119,7 +119,7 @@ namespace DirectPlanning.WinLayer
             }
             else
             {
-                frmGestion.Formulaire_Configurer(eModeSaisie.Saisie);
+                frmGestion.Formulaire_Configurer(eModeSaisie.Modification);
             }
             this.Cursor = Cursors.Default;
             frmGestion.ShowDialog((IWin32Window)this);
@@ -170,7 +170,7 @@ namespace DirectPlanning.WinLayer
                 MDI_Raffraichir_Donnees("ACTIVITE");
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanification(null, null, ClaAppPlanning.ePlanif_MajAlertes.VerifierErreursPlanification, ClaAppPlanning.ePlanif_Historisation.Pas_Histo, ClaAppPlanning.ePlanif_ActivationManuelle.Aucun, ClaAppPlanning.ePlanif_VerifVerrouillees.VerifierVerrouillage);
+                    _oPlanning.IndusTache_AutomatePlanification(null, null, ClaAppPlanning.ePlanif_MajAlertes.VerifierErreursPlanification, ClaAppPlanning.ePlanif_Historisation.Non, ClaAppPlanning.ePlanif_ActivationManuelle.Aucun, ClaAppPlanning.ePlanif_VerifVerrouillees.ePlanif_Verifier_Verrouillees);
                 }
                 catch (claException ex)
                 {
@@ -233,7 +233,7 @@ namespace DirectPlanning.WinLayer
             _oBag.Progression.ModifierProgression1(0, _oBag.Local.GetText(Asy.Id_Res, "_#2169", "Lissage du planning"));
             try
             {
-                _oPlanning.IndusTache_AutomatePlanification(null, null, ClaAppPlanning.ePlanif_MajAlertes.VerifierErreursPlanification, ClaAppPlanning.ePlanif_Historisation.Pas_Histo, ClaAppPlanning.ePlanif_ActivationManuelle.Lissage, ClaAppPlanning.ePlanif_VerifVerrouillees.VerifierVerrouillage);
+                _oPlanning.IndusTache_AutomatePlanification(null, null, ClaAppPlanning.ePlanif_MajAlertes.VerifierErreursPlanification, ClaAppPlanning.ePlanif_Historisation.Non, ClaAppPlanning.ePlanif_ActivationManuelle.Lissage, ClaAppPlanning.ePlanif_VerifVerrouillees.ePlanif_Verifier_Verrouillees);
             }
             catch (claException ex)
             {
@@ -297,7 +297,7 @@ namespace DirectPlanning.WinLayer
                 Active_Actualisation_Liste_Alertes(false);
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanificationCollection(frm.ColTacheModifiees, ClaAppPlanning.ePlanif_MajAlertes.VerifierErreursPlanification, ClaAppPlanning.ePlanif_Historisation.Histo, ClaAppPlanning.ePlanif_ActivationManuelle.Aucun, ClaAppPlanning.ePlanif_VerifVerrouillees.Pas_Verif);
+                    _oPlanning.IndusTache_AutomatePlanificationCollection(frm.ColTacheModifiees, ClaAppPlanning.ePlanif_MajAlertes.VerifierErreursPlanification, ClaAppPlanning.ePlanif_Historisation.Oui, ClaAppPlanning.ePlanif_ActivationManuelle.Aucun, ClaAppPlanning.ePlanif_VerifVerrouillees.Non);
                 }
                 catch (claException ex)
                 {
@@ -905,32 +905,32 @@ namespace DirectPlanning.WinLayer
 
         private void rbtAller_Debut_Click(object sender, EventArgs e)
         {
-            Action_Aller(VelneTro.eNavigationXgantt.DebutDonnees);
+            Action_Aller(DirectPlanning.eNavigationXgantt.DebutDonnees);
         }
 
         private void rbtAller_Reculer_Click(object sender, EventArgs e)
         {
-            Action_Aller(VelneTro.eNavigationXgantt.DebutDonnees);
+            Action_Aller(DirectPlanning.eNavigationXgantt.DebutDonnees);
         }
 
         private void rbtAller_Debut_Planification_Click(object sender, EventArgs e)
         {
-            Action_Aller(VelneTro.eNavigationXgantt.DebutPlanning);
+            Action_Aller(DirectPlanning.eNavigationXgantt.DebutPlanning);
         }
 
         private void rbtAller_Premiere_Tache_Click(object sender, EventArgs e)
         {
-            Action_Aller(VelneTro.eNavigationXgantt.PremiereTache);
+            Action_Aller(DirectPlanning.eNavigationXgantt.Premiere_tache);
         }
 
         private void rbtAller_A_Click(object sender, EventArgs e)
         {
-            Action_Aller(VelneTro.eNavigationXgantt.AujourdHui);
+            Action_Aller(DirectPlanning.eNavigationXgantt.AujourdHui);
         }
 
         private void rbtAller_Aujourdhui_Click(object sender, EventArgs e)
         {
-            Action_Aller(VelneTro.eNavigationXgantt.AujourdHui);
+            Action_Aller(DirectPlanning.eNavigationXgantt.AujourdHui);
         }
         private void rbtAller_Date_Click(object sender, EventArgs e)
         {
@@ -939,22 +939,22 @@ namespace DirectPlanning.WinLayer
 
         private void rbtAller_Tache_Selectionnee_Click(object sender, EventArgs e)
         {
-            Action_Aller(VelneTro.eNavigationXgantt.TacheSelectionnee);
+            Action_Aller(DirectPlanning.eNavigationXgantt.TacheSelectionnee);
         }
 
         private void rbtAller_Fin_Click(object sender, EventArgs e)
         {
-            Action_Aller(VelneTro.eNavigationXgantt.FinDonnees);
+            Action_Aller(DirectPlanning.eNavigationXgantt.FinDonnees);
         }
 
         private void rbtAller_Avancer_Click(object sender, EventArgs e)
         {
-            Action_Aller(VelneTro.eNavigationXgantt.FinDonnees);
+            Action_Aller(DirectPlanning.eNavigationXgantt.FinDonnees);
         }
 
         private void rbtAller_Fin_Planification_Click(object sender, EventArgs e)
         {
-            Action_Aller(VelneTro.eNavigationXgantt.FinPlanning);
+            Action_Aller(DirectPlanning.eNavigationXgantt.FinPlanning);
         }
 
         #endregion

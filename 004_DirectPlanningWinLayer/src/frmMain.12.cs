@@ -433,7 +433,7 @@ namespace DirectPlanning.WinLayer
                 if (this._frmProcessus.Visible)
                     this._frmProcessus.Hide();
             }
-            this.rtb_Statut.Etat = System.Windows.Forms.eTabEtat.Normal;
+            this.rtb_Statut.Etat = DirectPlanning.eTabEtat.Normal;
         }
         private void rbt_Statut_Basculer_Click(object sender, EventArgs e)
         {

@@ -95,7 +95,7 @@ namespace DirectPlanning.WinLayer
 			s = false;
 			m = string.Empty;
 			n = false;
-			if (_oPlanning.ModeSaisie == DirectPlanning.AppLayer.eModeSaisie.Saisie)
+			if (_oPlanning.ModeSaisie == DirectPlanning.eModeSaisie.Modification)
 			{
 				return;
 			}
@@ -324,7 +324,7 @@ namespace DirectPlanning.WinLayer
 				return true;
 			}
 
-			_oPlanning.Statut = DirectPlanning.AppLayer.eStatutPlanning.Ferme;
+			_oPlanning.Statut = DirectPlanning.eStatutPlanning.Ferme;
 
 			rbtAccueil_ModeSelection.Checked = true;
 			rbtAccueil_ModeCreation_Tache.Checked = false;
@@ -364,7 +364,7 @@ namespace DirectPlanning.WinLayer
 			string s;
 			if (!p_Forcer & !Planning_Consultation & !Planning_Restreint)
 			{
-				if (_oPlanning.ModeSaisie == DirectPlanning.AppLayer.eModeSaisie.Saisie || _oPlanning.FileInfo.IsConverted || _oPlanning.HasChanges(false))
+				if (_oPlanning.ModeSaisie == DirectPlanning.eModeSaisie.Modification || _oPlanning.FileInfo.IsConverted || _oPlanning.HasChanges(false))
 				{
 					_frmGantt.FormBorderStyle = FormBorderStyle.None;
 
@@ -381,7 +381,7 @@ namespace DirectPlanning.WinLayer
 
 					if (b == DialogResult.Yes)
 					{
-						if (_oPlanning.ModeSaisie == DirectPlanning.AppLayer.eModeSaisie.Saisie || _oPlanning.FileInfo.IsConverted)
+						if (_oPlanning.ModeSaisie == DirectPlanning.eModeSaisie.Modification || _oPlanning.FileInfo.IsConverted)
 						{
 							x = Planning_EnregistrerSous();
 						}
@@ -397,7 +397,7 @@ namespace DirectPlanning.WinLayer
 					else
 					{
 						// Pose un media que l'utilisateur n'a pas enregistré
-						if (_oPlanning.ModeSaisie != DirectPlanning.AppLayer.eModeSaisie.Saisie && !_oPlanning.FileInfo.IsConverted)
+						if (_oPlanning.ModeSaisie != DirectPlanning.eModeSaisie.Modification && !_oPlanning.FileInfo.IsConverted)
 						{
 							_oPlanning.Lock.Update_Memo_Session(_oBag.Local.GetText(Asy.Id_Res, "_#3517", "L'utilisateur < %1 > n'a pas enregistré les modifications en attente", _oPlanning.Utilisateur_Courant.Nom));
 						}
@@ -450,7 +450,7 @@ namespace DirectPlanning.WinLayer
 
 			_oPlanning.FinSauvegarde();
 
-			if (_oPlanning.ModeSaisie != DirectPlanning.AppLayer.eModeSaisie.Saisie && !_oPlanning.FileInfo.IsConverted && !_oPlanning.FileInfo.Est_Fichier)
+			if (_oPlanning.ModeSaisie != DirectPlanning.eModeSaisie.Modification && !_oPlanning.FileInfo.IsConverted && !_oPlanning.FileInfo.Est_Fichier)
 			{
 				_oPlanning.Lock.Update_Memo_Session(_oBag.Local.GetText(Asy.Id_Res, "_#3519", "Fermeture normale du planning"));
 			}
@@ -635,9 +635,9 @@ namespace DirectPlanning.WinLayer
 		{
 			if (!_oPlanning.FileInfo.Est_Fichier)
 			{
-				if (_oPlanning.Lock.Pose_Lock(DataLayer.eTypeLock.Actualisation))
+				if (_oPlanning.Lock.Pose_Lock(DirectPlanning.eTypeLock.Actualisation))
 				{
-					_oPlanning.Lock.Demarrage_Session(DataLayer.eTypeSession.Demarrage_Normal);
+					_oPlanning.Lock.Demarrage_Session(DirectPlanning.eTypeSession.Demarrage_Normal);
 				}
 				// All work is done on a worker thread process that sends notifications
 				// back to this main thread to update the UI.
@@ -658,7 +658,7 @@ namespace DirectPlanning.WinLayer
 				return false;
 			}
 
-			if (_oBag.Licence.Local.ModeAcces != DirectPlanning.AppLayer.eModeAccesLicence.ModeSauvegarde)
+			if (_oBag.Licence.Local.ModeAcces != DirectPlanning.eModeAccesLicence.ModeSauvegarde)
 			{
 				string Message = _oBag.Local.GetText(Asy.Id_Res, "_#2131", "Votre licence ne permet pas d'enregistrer ce planning.");
 				MessageBox.Show(this, Message, "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Hand);

@@ -62,7 +62,7 @@ namespace DirectPlanning.WinLayer
 				frm.Formulaire_Configurer(p_TypeReport);
 				if (frm.ShowDialog(this) == DialogResult.OK)
 				{
-					if (frm.Type_Report == eTypeReport.Date)
+					if (frm.Type_Report == eTypeReport._Date_)
 					{
 						// Si la date de report dépasse 365 jours, on interdit la duplication
 						if (frm.Date_Report > DateTime.Today.AddYears(1))
@@ -354,7 +354,7 @@ namespace DirectPlanning.WinLayer
 
 			if (_frmGantt is object)
 			{
-				_frmGantt.Action_Aller(VelneTro.eNavigationXgantt.Premiere_tache);
+				_frmGantt.Action_Aller(DirectPlanning.eNavigationXgantt.Premiere_tache);
 				_frmGantt.WindowState = FormWindowState.Maximized;
 			}
 
@@ -403,7 +403,7 @@ namespace DirectPlanning.WinLayer
 			{
 				System.Collections.Generic.List<dsTache1.TACHERow> odlstTacheAPlanifier = _oPlanning.Historique.Groupe_Courant.TacheModifiees;
 
-				_oPlanning.IndusTache_AutomatePlanificationCollection(odlstTacheAPlanifier, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Faite_et_deprecier, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Faire, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Non_Faire, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Ne_pas_faire);
+				_oPlanning.IndusTache_AutomatePlanificationCollection(odlstTacheAPlanifier, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Faite_et_deprecier, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Non, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Non);
 			}
 			catch (CalreVo.Kernel.claException ex)
 			{
@@ -465,7 +465,7 @@ namespace DirectPlanning.WinLayer
 
 							if (Evidence is object)
 							{
-								Evidence.SelectionChange(VelneTro.eTypeSelection.Aucune_selection);
+								Evidence.SelectionChange(DirectPlanning.eTypeSelection.Aucune_selection);
 							}
 
 							if (_frmGamme is object)
@@ -482,7 +482,7 @@ namespace DirectPlanning.WinLayer
 
 							if (Evidence is object)
 							{
-								Evidence.SelectionChange(VelneTro.eTypeSelection.Tache_Unique);
+								Evidence.SelectionChange(DirectPlanning.eTypeSelection.Tache_Unique);
 							}
 
 							if (_frmGamme is object)
@@ -500,7 +500,7 @@ namespace DirectPlanning.WinLayer
 
 							if (Evidence is object)
 							{
-								Evidence.SelectionChange(VelneTro.eTypeSelection.Taches_Multiples);
+								Evidence.SelectionChange(DirectPlanning.eTypeSelection.Taches_Multiples);
 							}
 
 							break;
@@ -549,7 +549,7 @@ namespace DirectPlanning.WinLayer
 			{
 				System.Collections.Generic.List<dsTache1.TACHERow> odlstTacheAPlanifier = _oPlanning.Historique.Groupe_Courant.TacheModifiees;
 
-				_oPlanning.IndusTache_AutomatePlanificationCollection(odlstTacheAPlanifier, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Faite_et_deprecier, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Faire, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Non_Faire, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Ne_pas_faire);
+				_oPlanning.IndusTache_AutomatePlanificationCollection(odlstTacheAPlanifier, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Faite_et_deprecier, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Non, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Non);
 			}
 			catch (CalreVo.Kernel.claException ex)
 			{
@@ -580,7 +580,7 @@ namespace DirectPlanning.WinLayer
 
 							if (Evidence is object)
 							{
-								Evidence.SelectionChange(VelneTro.eTypeSelection.Aucune_selection);
+								Evidence.SelectionChange(DirectPlanning.eTypeSelection.Aucune_selection);
 							}
 
 							break;
@@ -592,7 +592,7 @@ namespace DirectPlanning.WinLayer
 
 							if (Evidence is object)
 							{
-								Evidence.SelectionChange(VelneTro.eTypeSelection.Tache_Unique);
+								Evidence.SelectionChange(DirectPlanning.eTypeSelection.Tache_Unique);
 							}
 
 							break;
@@ -605,7 +605,7 @@ namespace DirectPlanning.WinLayer
 
 							if (Evidence is object)
 							{
-								Evidence.SelectionChange(VelneTro.eTypeSelection.Taches_Multiples);
+								Evidence.SelectionChange(DirectPlanning.eTypeSelection.Taches_Multiples);
 							}
 
 							break;
@@ -799,7 +799,7 @@ namespace DirectPlanning.WinLayer
 				{
 					dsTache1.TACHERow oRowTache = null;
 
-					_oPlanning.IndusTache_AutomatePlanification(oRowTache, null, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Faite_et_deprecier, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Faire, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Non_Faire, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Ne_pas_faire, false);
+					_oPlanning.IndusTache_AutomatePlanification(oRowTache, null, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Faite_et_deprecier, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Non, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Non, false);
 				}
 				catch (CalreVo.Kernel.claException ex)
 				{

@@ -57,10 +57,10 @@ namespace DirectPlanning.WinLayer
                 try
                 {
                     _oPlanning.IndusTache_AutomatePlanification(null, null,
-                        ClaAppPlanning.ePlanif_MajAlertes.Rafraichir,
-                        ClaAppPlanning.ePlanif_Historisation.Garder,
+                        ClaAppPlanning.ePlanif_MajAlertes.Oui,
+                        ClaAppPlanning.ePlanif_Historisation.Oui,
                         ClaAppPlanning.ePlanif_ActivationManuelle.Automatique,
-                        ClaAppPlanning.ePlanif_VerifVerrouillees.SansVerifVerrouillees, false);
+                        ClaAppPlanning.ePlanif_VerifVerrouillees.Non, false);
                 }
                 catch (claException exV)
                 {
@@ -115,10 +115,10 @@ namespace DirectPlanning.WinLayer
                 try
                 {
                     _oPlanning.IndusTache_AutomatePlanification(null, null,
-                        ClaAppPlanning.ePlanif_MajAlertes.Rafraichir,
-                        ClaAppPlanning.ePlanif_Historisation.Garder,
+                        ClaAppPlanning.ePlanif_MajAlertes.Oui,
+                        ClaAppPlanning.ePlanif_Historisation.Oui,
                         ClaAppPlanning.ePlanif_ActivationManuelle.Automatique,
-                        ClaAppPlanning.ePlanif_VerifVerrouillees.SansVerifVerrouillees, false);
+                        ClaAppPlanning.ePlanif_VerifVerrouillees.Non, false);
                 }
                 catch (claException exV)
                 {
@@ -189,10 +189,10 @@ namespace DirectPlanning.WinLayer
                 try
                 {
                     _oPlanning.IndusTache_AutomatePlanification(null, null,
-                        ClaAppPlanning.ePlanif_MajAlertes.Rafraichir,
-                        ClaAppPlanning.ePlanif_Historisation.Garder,
+                        ClaAppPlanning.ePlanif_MajAlertes.Oui,
+                        ClaAppPlanning.ePlanif_Historisation.Oui,
                         ClaAppPlanning.ePlanif_ActivationManuelle.Automatique,
-                        ClaAppPlanning.ePlanif_VerifVerrouillees.SansVerifVerrouillees, false);
+                        ClaAppPlanning.ePlanif_VerifVerrouillees.Non, false);
                 }
                 catch (claException exV)
                 {
@@ -268,10 +268,10 @@ namespace DirectPlanning.WinLayer
                 try
                 {
                     _oPlanning.IndusTache_AutomatePlanification(null, null,
-                        ClaAppPlanning.ePlanif_MajAlertes.Rafraichir,
-                        ClaAppPlanning.ePlanif_Historisation.Garder,
+                        ClaAppPlanning.ePlanif_MajAlertes.Oui,
+                        ClaAppPlanning.ePlanif_Historisation.Oui,
                         ClaAppPlanning.ePlanif_ActivationManuelle.Automatique,
-                        ClaAppPlanning.ePlanif_VerifVerrouillees.SansVerifVerrouillees, false);
+                        ClaAppPlanning.ePlanif_VerifVerrouillees.Non, false);
                 }
                 catch (claException exV)
                 {
@@ -397,7 +397,7 @@ namespace DirectPlanning.WinLayer
 
         private void Action_Sauvegarder()
         {
-            if (_oPlanning.ModeSaisie == eModeSaisie.Creation || _oPlanning.FileInfo.IsConverted)
+            if (_oPlanning.ModeSaisie == eModeSaisie.Ajout || _oPlanning.FileInfo.IsConverted)
             {
                 if (Planning_EnregistrerSous())
                     Configuration_Menu();
@@ -480,7 +480,7 @@ namespace DirectPlanning.WinLayer
                 vResponse = MessageBox.Show(_frmGantt, _oLocal.GetText(Asy.Id_Res, "_#0572", "Voulez-vous enregistrer les modifications apportées au planning courant ?"), "DirectPlanning 4", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (vResponse == DialogResult.Yes) // 'enregistre les chages
                 {
-                    if (_oPlanning.ModeSaisie == eModeSaisie.Creation || _oPlanning.FileInfo.IsConverted)
+                    if (_oPlanning.ModeSaisie == eModeSaisie.Ajout || _oPlanning.FileInfo.IsConverted)
                         blnSortieOk = Planning_EnregistrerSous();
                     else
                         blnSortieOk = Planning_Enregistrer(false);

@@ -51,9 +51,9 @@ namespace DirectPlanning.WinLayer
             this._oPlanning.MsgFindErrorDisplayed = false;
 
             eModeSaisie eModeSaisieDetail;
-            if (this._oPlanning.ModeSaisie == eModeSaisie.Lecture)
+            if (this._oPlanning.ModeSaisie == eModeSaisie.Consultation)
             {
-                eModeSaisieDetail = eModeSaisie.Lecture;
+                eModeSaisieDetail = eModeSaisie.Consultation;
             }
             else
             {
@@ -364,7 +364,7 @@ namespace DirectPlanning.WinLayer
                 {
                     // Manual activation is forced and locked tasks are not checked, so every
                     // collected task is replanned.
-                    this._oPlanning.IndusTache_AutomatePlanificationCollection(listeTaches, ClaAppPlanning.ePlanif_MajAlertes.Mettre_A_Jour, ClaAppPlanning.ePlanif_Historisation.Avec_Historisation, ClaAppPlanning.ePlanif_ActivationManuelle.Toujours_Activer, ClaAppPlanning.ePlanif_VerifVerrouillees.Sans_Verification);
+                    this._oPlanning.IndusTache_AutomatePlanificationCollection(listeTaches, ClaAppPlanning.ePlanif_MajAlertes.Oui, ClaAppPlanning.ePlanif_Historisation.Oui, ClaAppPlanning.ePlanif_ActivationManuelle.Oui, ClaAppPlanning.ePlanif_VerifVerrouillees.Non);
                 } catch (claException oExcept)
                 {
                     // On a planning failure, the assistant and alignment are turned off and the
@@ -516,7 +516,7 @@ namespace DirectPlanning.WinLayer
                 dsTache1.TACHERow editTache = ((frmDetailTache)sender).ClasseGestion.Enregistrement;
                 // Unlike the batch replan in Nodes_Detail, manual activation follows the global
                 // setting and locked tasks are checked.
-                _oPlanning.IndusTache_AutomatePlanification(editTache, ((frmDetailTache)sender).ClasseGestion.Code_Ressource, ClaAppPlanning.ePlanif_MajAlertes.Mettre_A_Jour, ClaAppPlanning.ePlanif_Historisation.Avec_Historisation, ClaAppPlanning.ePlanif_ActivationManuelle.Suivant_Global, ClaAppPlanning.ePlanif_VerifVerrouillees.AutPlansiques, false);
+                _oPlanning.IndusTache_AutomatePlanification(editTache, ((frmDetailTache)sender).ClasseGestion.Code_Ressource, ClaAppPlanning.ePlanif_MajAlertes.Oui, ClaAppPlanning.ePlanif_Historisation.Oui, ClaAppPlanning.ePlanif_ActivationManuelle.Suivant_Global, ClaAppPlanning.ePlanif_VerifVerrouillees.AutPlansiques, false);
             } catch (claException oExcept)
             {
                 if (this._oBag.Progression.Visible) this._oBag.Progression.Stop();
@@ -542,7 +542,7 @@ namespace DirectPlanning.WinLayer
 
             // Manual plannings have no planning dates, so true is returned without showing the
             // dialog. false means only that the user cancelled.
-            if (this._oPlanning.Type_Planning != ClaAppPlanning.eTypePlanning.Type_Manuel)
+            if (this._oPlanning.Type_Planning != DirectPlanning.eTypePlanning.Type_Manuel)
             {
                 // Afficher la boite de dilogue des dates de planification
                 frmDialogDatesPlanning oFormulaire = new frmDialogDatesPlanning(this._oBag, this._oPlanning);
@@ -647,8 +647,8 @@ namespace DirectPlanning.WinLayer
             this._frmRessource.WindowState = (System.Windows.Forms.FormWindowState)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.TAILLE);
             this._frmRessource.Left = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.POSX);
             this._frmRessource.Top = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.POSY);
-            this._frmRessource.Width = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.WIDTH);
-            this._frmRessource.Height = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.HEIGHT);
+            this._frmRessource.Width = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.Width);
+            this._frmRessource.Height = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.Height);
             // Refitted only when neither the top-left nor the bottom-right corner lies on any
             // screen.
             if (!SystemTools.ScreensContains(new Point(this._frmRessource.Left, this._frmRessource.Top)) && !SystemTools.ScreensContains(new Point(this._frmRessource.Right, this._frmRessource.Bottom)))
@@ -669,8 +669,8 @@ namespace DirectPlanning.WinLayer
                 this._frmRessource.WindowState = (System.Windows.Forms.FormWindowState)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.TAILLE);
                 this._frmRessource.Left = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.POSX);
                 this._frmRessource.Top = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.POSY);
-                this._frmRessource.Width = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.WIDTH);
-                this._frmRessource.Height = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.HEIGHT);
+                this._frmRessource.Width = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.Width);
+                this._frmRessource.Height = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.Height);
             }
 
             if (this._frmRessource.WindowState != FormWindowState.Maximized)

@@ -27,7 +27,7 @@ namespace DirectPlanning.WinLayer
         /// Supprimé tous les mixComparetype sauf ceux de Visual Basic
         ///
         /// </returns>
-        public void Action_Nodes_Detail(long p_idTache, eModeSaisie p_ModeSaisie = eModeSaisie.Maj)
+        public void Action_Nodes_Detail(long p_idTache, eModeSaisie p_ModeSaisie = eModeSaisie.Modification)
         {
             var fenetre_taches = default(frmDetailTache);
             long idTache;
@@ -58,7 +58,7 @@ namespace DirectPlanning.WinLayer
             fenetre_taches = new frmDetailTache(_oBag, _oPlanning);
             if (fenetre_taches.Formulaire_Configurer(iMode, p_idTache))
             {
-                Histo.Initialiser(eTypeActionModification.Modifier, eTypeElementModification.Tache, fenetre_taches.ClasseGestion.Enregistrement);
+                Histo.Initialiser(eTypeActionModification.Modification, eTypeElementModification.Tache, fenetre_taches.ClasseGestion.Enregistrement);
                 // Ajouter_Element returns false when the history does not keep the element. The
                 // snapshot is then disposed here, because nothing else holds it.
                 if (!_oPlanning.Historique.Ajouter_Element(Histo))
@@ -69,7 +69,7 @@ namespace DirectPlanning.WinLayer
 
                 // A second snapshot of the record is taken before the dialog can change it. It is
                 // kept in _ElementDetail, separate from the undo history.
-                _ElementDetail.Initialiser(eTypeActionModification.Modifier, eTypeElementModification.Tache, fenetre_taches.ClasseGestion.Enregistrement);
+                _ElementDetail.Initialiser(eTypeActionModification.Modification, eTypeElementModification.Tache, fenetre_taches.ClasseGestion.Enregistrement);
                 // The resource code and both dates are captured before ShowDialog. Every later
                 // "has it moved?" test compares against these values.
                 codeRessource = fenetre_taches.ClasseGestion.Code_Ressource;
@@ -139,7 +139,7 @@ namespace DirectPlanning.WinLayer
                         // recalculation. It is added to the history only if validation succeeds;
                         // otherwise Annuler rolls the following task back and nothing is recorded.
                         var histoTmp = new claAppHistorique();
-                        histoTmp.Initialiser(eTypeActionModification.Modifier, eTypeElementModification.Tache, oTacheSuivante.Enregistrement);
+                        histoTmp.Initialiser(eTypeActionModification.Modification, eTypeElementModification.Tache, oTacheSuivante.Enregistrement);
                         if (claGlobalInfo.ModeTrace)
                         {
                             _oBag.AjouterTrace("Lancement du recalcul du temps de réglage sur la tâche : " + oTacheSuivante.Identifiant);
@@ -407,7 +407,7 @@ namespace DirectPlanning.WinLayer
             _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#2738", "Subdivision d'une tâche"), eTypeGroupeHistorique.Personnel, eTypeActionGroupeHistorique.Aucune, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
 
             // On affiche la forme
-            fenetre.Formulaire_Configurer(eModeSaisie.Maj, p_Type, oTache, gererAffich);
+            fenetre.Formulaire_Configurer(eModeSaisie.Modification, p_Type, oTache, gererAffich);
             this.Cursor = Cursors.Default;
             // The dialog result is not tested. Whatever the dialog left in ListeTachesAjoutees and
             // ListeLiensSupprimes is applied.
@@ -572,7 +572,7 @@ namespace DirectPlanning.WinLayer
             var histo = new claAppHistorique();
             // Two undo elements are recorded: the task, then the marker. A marker that does not
             // exist yet is recorded as an addition, so undo removes it.
-            histo.Initialiser(eTypeActionModification.Modifier, eTypeElementModification.Tache, tache.Enregistrement);
+            histo.Initialiser(eTypeActionModification.Modification, eTypeElementModification.Tache, tache.Enregistrement);
             if (!_oPlanning.Historique.Ajouter_Element(histo))
             {
                 histo.Dispose();
@@ -581,9 +581,9 @@ namespace DirectPlanning.WinLayer
             // Marqueur
             histo = new claAppHistorique();
             if (marqueur.EstNouveau)
-                histo.Initialiser(eTypeActionModification.Ajouter, eTypeElementModification.Marqueur, marqueur.Enregistrement);
+                histo.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.Marqueur, marqueur.Enregistrement);
             else
-                histo.Initialiser(eTypeActionModification.Modifier, eTypeElementModification.Marqueur, marqueur.Enregistrement);
+                histo.Initialiser(eTypeActionModification.Modification, eTypeElementModification.Marqueur, marqueur.Enregistrement);
 
             // Markers of type 1 are toggled directly, with no dialog. In consultation mode this is
             // refused unless the user's access level is 2.
@@ -605,7 +605,7 @@ namespace DirectPlanning.WinLayer
                 }
                 else
                 {
-                    iMode = eModeSaisie.Maj;
+                    iMode = eModeSaisie.Modification;
                 }
                 frmAdvListeRoot root = null;
                 var fenetre = new frmDetailMarqueur(_oBag, _oPlanning, root);

@@ -138,9 +138,9 @@ namespace DirectPlanning.WinLayer
 			int intEstReference = 0;
 			claAppGestionTache oTache = null;
 			
-			if (_oPlanning.ModeSaisie == eModeSaisie.Creation)
+			if (_oPlanning.ModeSaisie == eModeSaisie.Ajout)
 			{
-				eOperation = eModeSaisie.Creation;
+				eOperation = eModeSaisie.Ajout;
 			}
 			else
 			{
@@ -198,14 +198,14 @@ namespace DirectPlanning.WinLayer
 						}
 					}
 
-					_oPlanning.ColModifLiens.Add(new claModifLien(p_IdTacheSrc, p_idTacheDest, 1, eTypeActionModification.Ajoute));
+					_oPlanning.ColModifLiens.Add(new claModifLien(p_IdTacheSrc, p_idTacheDest, 1, eTypeActionModification.Ajout));
 					
 					// A planning failure is reported and automatic planning is switched off. The
 					// method then carries on to commit history and refresh the Gantt instead of
 					// aborting.
 					try
 					{
-						_oPlanning.IndusTache_AutomatePlanification(drTacheSource, null, ClaAppPlanning.ePlanif_MajAlertes.OUI, ClaAppPlanning.ePlanif_Historisation.OUI, ClaAppPlanning.ePlanif_ActivationManuelle.OUI, ClaAppPlanning.ePlanif_VerifVerrouillees.NON, false);
+						_oPlanning.IndusTache_AutomatePlanification(drTacheSource, null, ClaAppPlanning.ePlanif_MajAlertes.Oui, ClaAppPlanning.ePlanif_Historisation.Oui, ClaAppPlanning.ePlanif_ActivationManuelle.Oui, ClaAppPlanning.ePlanif_VerifVerrouillees.Non, false);
 					}
 					catch (claException oErreurprocess)
 					{

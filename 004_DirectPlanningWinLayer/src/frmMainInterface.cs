@@ -259,11 +259,11 @@ namespace DirectPlanning.WinLayer
             // user who is an administrator or holds the parameter role.
             if (!(Planning_Consultation | Planning_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePriv_Gestion_Parametres)))
             {
-                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.eModSaisie_Saisie, p_Num_Entite);
+                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.Modification, p_Num_Entite);
             }
             else
             {
-                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.eModSaisie_Consult, p_Num_Entite);
+                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.Consultation, p_Num_Entite);
             }
             Cursor = Cursors.Default;
             // Data is refreshed only when the dialog returns OK and the planning is not in
@@ -283,11 +283,11 @@ namespace DirectPlanning.WinLayer
             frmListeElementTechniques p_frmFormulaire = new frmListeElementTechniques(_oBag, _oPlanning);
             if (!(Planning_Consultation | Planning_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePriv_Gestion_Ressources)))
             {
-                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.eModSaisie_Saisie, p_Num_Element);
+                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.Modification, p_Num_Element);
             }
             else
             {
-                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.eModSaisie_Consult, p_Num_Element);
+                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.Consultation, p_Num_Element);
             }
             Cursor = Cursors.Default;
             p_frmFormulaire.ShowDialog((IWin32Window)(object)this);
@@ -308,11 +308,11 @@ namespace DirectPlanning.WinLayer
             frmListeDonneesRef p_frmFormulaire = new frmListeDonneesRef(_oBag, _oPlanning);
             if (!(Planning_Consultation | Planning_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePriv_Gestion_Parametres)))
             {
-                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.eModSaisie_Saisie, p_Num_Donnee_Ref);
+                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.Modification, p_Num_Donnee_Ref);
             }
             else
             {
-                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.eModSaisie_Consult, p_Num_Donnee_Ref);
+                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.Consultation, p_Num_Donnee_Ref);
             }
             Cursor = Cursors.Default;
             // Reference data triggers no refresh of the planning.
@@ -331,11 +331,11 @@ namespace DirectPlanning.WinLayer
             frmListeMethodesCalcul p_frmFormulaire = new frmListeMethodesCalcul(_oBag, _oPlanning);
             if (!(Planning_Consultation | Planning_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePriv_Gestion_Parametres)))
             {
-                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.eModSaisie_Saisie, p_Type_Methodes_Calcul);
+                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.Modification, p_Type_Methodes_Calcul);
             }
             else
             {
-                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.eModSaisie_Consult, p_Type_Methodes_Calcul);
+                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.Consultation, p_Type_Methodes_Calcul);
             }
             Cursor = Cursors.Default;
             p_frmFormulaire.ShowDialog((IWin32Window)(object)this);
@@ -397,7 +397,7 @@ namespace DirectPlanning.WinLayer
                                     // planning aid and calage are turned off. The progress update
                                     // and the task update still run afterwards. Other exception
                                     // types are not caught here.
-                                    _oPlanning.IndusTache_AutomatePlanification(null, null, ClaAppPlanning.ePlanif_MajAlertes.ePlanifMajAlert_Synchrone, ClaAppPlanning.ePlanif_Historisation.ePlanifHistorisation_Ignorer, ClaAppPlanning.ePlanif_ActivationManuelle.ePlanifActivationManuelle_ApresAutomate, ClaAppPlanning.ePlanif_VerifVerrouillees.ePlanifVerifVerrouillees_Synchrone, false);
+                                    _oPlanning.IndusTache_AutomatePlanification(null, null, ClaAppPlanning.ePlanif_MajAlertes.ePlanifMajAlert_Synchrone, ClaAppPlanning.ePlanif_Historisation.Non, ClaAppPlanning.ePlanif_ActivationManuelle.ePlanifActivationManuelle_ApresAutomate, ClaAppPlanning.ePlanif_VerifVerrouillees.ePlanifVerifVerrouillees_Synchrone, false);
                                 }
                                 catch (claException exception)
                                 {
@@ -610,7 +610,7 @@ namespace DirectPlanning.WinLayer
             _oBag.Progression.ModifierProgression1(0, _oBag.Local.GetText(Asy.Id_Res, "_#2169", "Lissage du planning"));
             try
             {
-                _oPlanning.IndusTache_AutomatePlanification(null, null, ClaAppPlanning.ePlanif_MajAlertes.ePlanifMajAlert_Synchrone, ClaAppPlanning.ePlanif_Historisation.ePlanifHistorisation_Ignorer, ClaAppPlanning.ePlanif_ActivationManuelle.ePlanifActivationManuelle_ApresAutomate, ClaAppPlanning.ePlanif_VerifVerrouillees.ePlanifVerifVerrouillees_Synchrone, false);
+                _oPlanning.IndusTache_AutomatePlanification(null, null, ClaAppPlanning.ePlanif_MajAlertes.ePlanifMajAlert_Synchrone, ClaAppPlanning.ePlanif_Historisation.Non, ClaAppPlanning.ePlanif_ActivationManuelle.ePlanifActivationManuelle_ApresAutomate, ClaAppPlanning.ePlanif_VerifVerrouillees.ePlanifVerifVerrouillees_Synchrone, false);
             }
             catch (claException exception)
             {
@@ -638,11 +638,11 @@ namespace DirectPlanning.WinLayer
             p_frmFormulaire = new frmListeRessources(_oBag, _oPlanning);
             if (!(Planning_Consultation | Planning_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePriv_Gestion_Ressources)))
             {
-                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.eModSaisie_Saisie, string.Empty);
+                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.Modification, string.Empty);
             }
             else
             {
-                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.eModSaisie_Consult, string.Empty);
+                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.Consultation, string.Empty);
             }
             Cursor = Cursors.Default;
             // The calendar update is passed to the Gantt only on OK and only when a Gantt is open.
@@ -668,7 +668,7 @@ namespace DirectPlanning.WinLayer
                 _oBag.Progression.ModifierProgression1(0, _oBag.Local.GetText(Asy.Id_Res, "_#2169", "Lissage du planning"));
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanification(null, null, ClaAppPlanning.ePlanif_MajAlertes.ePlanifMajAlert_Synchrone, ClaAppPlanning.ePlanif_Historisation.ePlanifHistorisation_Ignorer, ClaAppPlanning.ePlanif_ActivationManuelle.ePlanifActivationManuelle_ApresAutomate, ClaAppPlanning.ePlanif_VerifVerrouillees.ePlanifVerifVerrouillees_Synchrone, false);
+                    _oPlanning.IndusTache_AutomatePlanification(null, null, ClaAppPlanning.ePlanif_MajAlertes.ePlanifMajAlert_Synchrone, ClaAppPlanning.ePlanif_Historisation.Non, ClaAppPlanning.ePlanif_ActivationManuelle.ePlanifActivationManuelle_ApresAutomate, ClaAppPlanning.ePlanif_VerifVerrouillees.ePlanifVerifVerrouillees_Synchrone, false);
                 }
                 catch (claException exception)
                 {
@@ -708,11 +708,11 @@ namespace DirectPlanning.WinLayer
             p_frmFormulaire = new frmListeGroupes_Ressources(_oBag, _oPlanning);
             if (!(Planning_Consultation | Planning_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePriv_Gestion_Ressources)))
             {
-                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.eModSaisie_Saisie);
+                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.Modification);
             }
             else
             {
-                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.eModSaisie_Consult);
+                p_frmFormulaire.Formulaire_Configurer(eModeSaisie.Consultation);
             }
             Cursor = Cursors.Default;
             p_frmFormulaire.ShowDialog((IWin32Window)(object)this);

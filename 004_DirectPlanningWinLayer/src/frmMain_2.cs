@@ -214,7 +214,7 @@ namespace DirectPlanning.WinLayer
                         // Both sides are always evaluated here. An inactive marker is disabled
                         // only in read-only mode for a user without full rights, while an active
                         // marker is always enabled.
-                        if ((_oPlanning.ModeSaisie == eModeSaisie.LECTURE_SEULE) & _oPlanning.Utilisateur_Courant.Niveau_Acces != eNiveau.Tous_Droits)
+                        if ((_oPlanning.ModeSaisie == eModeSaisie.Consultation) & _oPlanning.Utilisateur_Courant.Niveau_Acces != eNiveau.Tous_Droits)
                         {
                             rbtMenu.Enabled = false;
                         }
@@ -255,7 +255,7 @@ namespace DirectPlanning.WinLayer
             // Données Spécifiques Ressource
             if (_oPlanning.Mode_Service)
             {
-                zdiLigne = new claZoneDonneeItem("COD", "GROUPE_RESSOURCE", 1, 0, (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Ressource, eCleSysRegistre_Ressource.Label));
+                zdiLigne = new claZoneDonneeItem("COD", "GROUPE_RESSOURCE", 1, 0, (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.Label));
                 tabCriteres.Add(zdiLigne);
             }
             else
@@ -268,7 +268,7 @@ namespace DirectPlanning.WinLayer
 
             if (_oPlanning.Mode_Service)
             {
-                strTitreRessource = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Ressource, eCleSysRegistre_Ressource.LabelSingulier);
+                strTitreRessource = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.LabelSingulier);
             }
             else
             {
@@ -284,7 +284,7 @@ namespace DirectPlanning.WinLayer
                     (
                         (long)_oPlanning.SysRegistre.Get_Valeur_Registre(
                             eChapitreSysRegistre.General,
-                            eSousChapitreSysRegistre_General.Ressource,
+                            eSousChapitreSysRegistre_General.RESSOURCE,
                             cleSysRegistre
                         )) ==
                     eNumTypeZone.CHOIX_LISTE_SIMPLE)
@@ -320,7 +320,7 @@ namespace DirectPlanning.WinLayer
                     cleSysRegistre = (eCleSysRegistre_Ressource)(6 + intIndexFini - 1);
                     string columnLabel = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(
                               eChapitreSysRegistre.General,
-                              eSousChapitreSysRegistre_General.Ressource,
+                              eSousChapitreSysRegistre_General.RESSOURCE,
                               cleSysRegistre
                           );
                     zdiLigneParam = new claZoneDonneeItem(

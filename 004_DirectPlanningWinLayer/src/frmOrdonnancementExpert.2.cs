@@ -125,23 +125,23 @@ namespace DirectPlanning.WinLayer
             }
 
             // Paramètres de la recherche Tabou
-            upd_nbIterMax.Value = (decimal)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_NbIterMax);
+            upd_nbIterMax.Value = (decimal)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_NbIterMax);
             // The casts unbox, so each stored value must be a boxed decimal or bool. A number
             // outside the control's Minimum..Maximum throws. Each assignment can fire a change
             // handler that saves the session unless _batch is set.
-            upd_nbIterSansAmelMax.Value = (decimal)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_NbIterSansAmelMax);
-            chk_grandVoisinage.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_GrandVoisinage);
-            chk_reprise.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_RepriseAChaud);
+            upd_nbIterSansAmelMax.Value = (decimal)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_NbIterSansAmelMax);
+            chk_grandVoisinage.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_GrandVoisinage);
+            chk_reprise.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_RepriseAChaud);
 
             // Paramètre de l'AG
-            upd_taillePopulation.Value = (decimal)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_NbCoupleMax);
-            upd_genMax.Value = (decimal)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_NbGenerationMax);
-            upd_genSansAmel.Value = (decimal)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_NbGenerationSansAmelMax);
-            upd_mutation.Value = (decimal)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_TauxMutationMax);
-            chk_Cmax.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_Cmax);
-            chk_Lmax.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_Lmax);
-            chk_ETi.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_ETI);
-            chk_EUi.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_EUi);
+            upd_taillePopulation.Value = (decimal)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_NbCoupleMax);
+            upd_genMax.Value = (decimal)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_NbGenerationMax);
+            upd_genSansAmel.Value = (decimal)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_NbGenerationSansAmelMax);
+            upd_mutation.Value = (decimal)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_TauxMutationMax);
+            chk_Cmax.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_Cmax);
+            chk_Lmax.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_Lmax);
+            chk_ETi.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_ETI);
+            chk_EUi.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, numSousChap, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_EUi);
 
             // The grid is bound to the collection itself, not through the designer binding source.
             gri_Coefficient.DataSource = _oPlanning.SysRegistre.Get_Tous_Coefficient_Ordo_V3(_oPlanning.SysRegistre.QUALITE_RECHERCHE);
@@ -208,7 +208,7 @@ namespace DirectPlanning.WinLayer
             if (gri_Coefficient.SelectedRows.Count > 0)
             {
                 DataGridViewRow selectedRow = gri_Coefficient.SelectedRows[0];
-                ((frmDetailOrdoPoidsTabou)f).Formulaire_Configurer_Coeff(eModeSaisie.Edition, (int)selectedRow.Cells[0].Value);
+                ((frmDetailOrdoPoidsTabou)f).Formulaire_Configurer_Coeff(eModeSaisie.Modification, (int)selectedRow.Cells[0].Value);
                 if (f.ShowDialog(this) == DialogResult.OK)
                 {
                     COL_COEFF_ORDO_V3 tout = _oPlanning.SysRegistre.Get_Tous_Coefficient_Ordo_V3(_oPlanning.SysRegistre.QUALITE_RECHERCHE);
@@ -569,10 +569,10 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         public void restoreChkAg()
         {
-            chk_Cmax.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_PlusGrosFacteur, eCleSysRegistre_Ordonnancement_V3.Critere_Cmax);
-            chk_Lmax.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_PlusGrosFacteur, eCleSysRegistre_Ordonnancement_V3.Critere_Lmax);
-            chk_ETi.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_PlusGrosFacteur, eCleSysRegistre_Ordonnancement_V3.Critere_ETI);
-            chk_EUi.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_PlusGrosFacteur, eCleSysRegistre_Ordonnancement_V3.Critere_EUi);
+            chk_Cmax.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_PlusGrosFacteur, eCleSysRegistre_Ordonnancement_V3.Critere_Cmax);
+            chk_Lmax.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_PlusGrosFacteur, eCleSysRegistre_Ordonnancement_V3.Critere_Lmax);
+            chk_ETi.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_PlusGrosFacteur, eCleSysRegistre_Ordonnancement_V3.Critere_ETI);
+            chk_EUi.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_PlusGrosFacteur, eCleSysRegistre_Ordonnancement_V3.Critere_EUi);
         }
 
         #region Events

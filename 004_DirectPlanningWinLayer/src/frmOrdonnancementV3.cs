@@ -561,7 +561,7 @@ namespace DirectPlanning.WinLayer
 			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Gen_Max, _frmConfigExpert.upd_genMax.Value);
 			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Gen_Sans_Amelioration, _frmConfigExpert.upd_genSansAmel.Value);
 			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Taille_Population, _frmConfigExpert.upd_taillePopulation.Value);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Probabilite_Mutation, _frmConfigExpert.upd_mutation.Value);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.PROBABILITE_MUTATION, _frmConfigExpert.upd_mutation.Value);
 			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Mode_Diversification, _frmConfigExpert.chk_grandVoisinage.Checked);
 			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Option_Reboot, _frmConfigExpert.chk_reprise.Checked);
 			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Nb_Iterations_Max, _frmConfigExpert.upd_nbIterMax.Value);

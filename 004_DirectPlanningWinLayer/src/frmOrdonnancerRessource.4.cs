@@ -81,7 +81,7 @@ namespace DirectPlanning.WinLayer
             w_oListeParam.Initialiser(p_code_groupe_ressource);
 
             w_strValeur = Formulaire_Saisie_Serialiser(w_oListeParam.dsListeConfig.dtListeChamp);
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, 
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, 
                 eSousChapitreSysRegistre_Ordonnancement.Ordonnancement_Par_Ressource, w_strCle, w_strValeur);
 
         }

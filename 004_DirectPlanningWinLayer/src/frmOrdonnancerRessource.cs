@@ -254,7 +254,7 @@ namespace DirectPlanning.WinLayer
 			// One stored layout per resource group, e.g. group "ATL" is stored under
 			// "serialize_ATL".
 			w_Clef = "serialize_" + _oListeParam.Code_Groupe_Ressource;
-			w_Serialiser = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, eSousChapitreSysRegistre_Ordonnancement.Ordonnancement_Ressource, w_Clef);
+			w_Serialiser = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordonnancement_Ressource, w_Clef);
 
 			// No stored layout for this group falls back to the default parameter list.
 			if (string.IsNullOrEmpty(w_Serialiser))
@@ -297,7 +297,7 @@ namespace DirectPlanning.WinLayer
 			_dt_ChampRef = _oListeParam.dsListeConfig.dtListeChamp;
 
 			w_Clef = "serialize_" + ctl_Section.GetCode();
-			w_Serialiser = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, eSousChapitreSysRegistre_Ordonnancement.Ordonnancement_Ressource, w_Clef);
+			w_Serialiser = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordonnancement_Ressource, w_Clef);
 			object w_object = _oXML_Origine;
 			w_oXML.Deserialiser(w_Serialiser, ref w_object);
 			_oXML_Origine = (claXMLListeParamOrdonnancerRessource)w_object;
@@ -319,7 +319,7 @@ namespace DirectPlanning.WinLayer
 			if (System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(w_Serialiser ?? "", this._Serialize_Origine ?? "", global::System.Globalization.CompareOptions.IgnoreCase | global::System.Globalization.CompareOptions.IgnoreKanaType | global::System.Globalization.CompareOptions.IgnoreWidth) != 0
 				&& !(this._oPlanning is null) && this._oPlanning.Est_Ouvert)
 			{
-				this._oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Ordonnancement, eSousChapitreSysRegistre_Ordonnancement.Ordonnancement_Ressource, w_Clef, w_Serialiser);
+				this._oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordonnancement_Ressource, w_Clef, w_Serialiser);
 				// Remembering what was written makes repeated closes with an unchanged layout skip
 				// the registry write.
 				this._Serialize_Origine = w_Serialiser;
@@ -367,7 +367,7 @@ namespace DirectPlanning.WinLayer
 		public virtual void Formulaire_Localiser()
 		{
 			this.Text = this._oBag.Local.GetText(Asy.Id_Res, "_#3831", "Planification", new string[0]);
-			if (this._oPlanning.Type_Planning == eTypePlanning.Planning_Machine)
+			if (this._oPlanning.Type_Planning == eTypePlanning.Machine)
 			{
 				ctl_Section.Label_Texte = this._oBag.Local.GetText(Asy.Id_Res, "_#3571", "Section", new string[0]) + " :";
 				ctl_Section.TitrePicker = this._oBag.Local.GetText(Asy.Id_Res, "_#1325", "Liste de sélection des machines", new string[0]);
@@ -387,7 +387,7 @@ namespace DirectPlanning.WinLayer
 
 			btn_Annuler.Text = this._oLocal.GetText(Asy.Id_Res, "_#0684", "Fermer", new string[0]);
 
-			if (this._oPlanning.Type_Planning == eTypePlanning.Planning_Machine)
+			if (this._oPlanning.Type_Planning == eTypePlanning.Machine)
 			{
 				lbl_Machines.Text = this._oLocal.GetText(Asy.Id_Res, "_#1541", "Machines", new string[0]) + " :";
 			}

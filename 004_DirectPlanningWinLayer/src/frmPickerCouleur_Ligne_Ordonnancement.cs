@@ -357,10 +357,10 @@ public class frmPickerCouleur_Ligne_Ordonnancement : Form
 			// their labels come from the matching RES_TACHE_PRJ_PARAM key.
 			keyRegistreTache = (eCleSysRegistre_Taches)(eCleSysRegistre_Taches.RES_TYPE_ZONE_TACHE_PERSO_1 + (i - 1));
 			// On affiche le param seulement si il est de type couleur
-			if (claDataZoneParametrable.GetTypeZone((long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.ZONES_TACHES, keyRegistreTache)) == eNumTypeZone.PERSO_COULEUR)
+			if (claDataZoneParametrable.GetTypeZone((long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ZONES_TACHES, keyRegistreTache)) == eNumTypeZone.PERSO_COULEUR)
 			{
 				keyRegistreTache = (eCleSysRegistre_Taches)(eCleSysRegistre_Taches.RES_TACHE_PRJ_PARAM_1 + (i - 1));
-				strLib = strResgistre + " > " + _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.ZONES_TACHES, keyRegistreTache).ToString();
+				strLib = strResgistre + " > " + _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ZONES_TACHES, keyRegistreTache).ToString();
 				_tab_source_Couleur_Tache.Add(Combos_NewZone_Tache_Param(i, strLib));
 			}
 		}
@@ -425,7 +425,7 @@ public class frmPickerCouleur_Ligne_Ordonnancement : Form
 		{
 			// Outside production, the section and resource labels come from the registry. In
 			// production, fixed localized texts are used.
-			strLib = (string) _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.RES_RESSOURCE_SECTION_LIBELLE);
+			strLib = (string) _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.RES_RESSOURCE_SECTION_LIBELLE);
 		}
 		else
 		{
@@ -435,7 +435,7 @@ public class frmPickerCouleur_Ligne_Ordonnancement : Form
 
 		if (_oPlanning.Type_Planning != eTypePlanning.PRODUCTION)
 		{
-			strResgistre = (string) _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.RES_RESSOURCE_RESSOURCE_LIBELLE);
+			strResgistre = (string) _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.RES_RESSOURCE_RESSOURCE_LIBELLE);
 		}
 		else
 		{
@@ -452,10 +452,10 @@ public class frmPickerCouleur_Ligne_Ordonnancement : Form
 			// RES_RESS_PRJ_PARAM_1.
 			keyRegistre_Ressource = (eCleSysRegistre_Ressource)(eCleSysRegistre_Ressource.RES_TYPE_ZONE_RESS_PERSO_1 + (p - 1));
 			// On affiche le param seulement si il est de type couleur
-			if (claDataZoneParametrable.GetTypeZone((long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.RESSOURCE, keyRegistre_Ressource)) == eNumTypeZone.PERSO_COULEUR)
+			if (claDataZoneParametrable.GetTypeZone((long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, keyRegistre_Ressource)) == eNumTypeZone.PERSO_COULEUR)
 			{
 				keyRegistre_Ressource = (eCleSysRegistre_Ressource)(eCleSysRegistre_Ressource.RES_RESS_PRJ_PARAM_1 + (p - 1));
-				strLib = strResgistre + " > " + _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.RESSOURCE, keyRegistre_Ressource).ToString();
+				strLib = strResgistre + " > " + _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, keyRegistre_Ressource).ToString();
 				_tab_source_Couleur_Tache.Add(Combos_NewZone_Ressource_Param(1, p, strLib));
 			}
 		}

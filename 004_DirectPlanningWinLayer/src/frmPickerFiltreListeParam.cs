@@ -261,8 +261,8 @@ namespace DirectPlanning.WinLayer
 			{
 				if (this._oPlanning.Mode_Service)
 				{
-					strTitreCode = Convert.ToString(this._oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.AppLayer.eChapitreSysRegistre.General, DirectPlanning.AppLayer.eSousChapitreSysRegistre_General.Ressource, DirectPlanning.AppLayer.eCleSysRegistre_Ressource.Service_Nom_Code));
-					strTitreLibelle = Convert.ToString(this._oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.AppLayer.eChapitreSysRegistre.General, DirectPlanning.AppLayer.eSousChapitreSysRegistre_General.Ressource, DirectPlanning.AppLayer.eCleSysRegistre_Ressource.Service_Nom_Libelle));
+					strTitreCode = Convert.ToString(this._oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.RESSOURCE, DirectPlanning.eCleSysRegistre_Ressource.Service_Nom_Code));
+					strTitreLibelle = Convert.ToString(this._oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.RESSOURCE, DirectPlanning.eCleSysRegistre_Ressource.Service_Nom_Libelle));
 
 				}
 				else

@@ -44,11 +44,11 @@ namespace DirectPlanning.WinLayer
                 {
                     case eModeSaisie.Inconnu:
                         break;
-                    case eModeSaisie.Ajouter:
+                    case eModeSaisie.Ajout:
                         this.Text =  _oBag.Local.GetText(Asy.Id_Res, "_#3003","Création d'un groupe", new string[0]{});
                       
                         break;
-                    case eModeSaisie.Editer:
+                    case eModeSaisie.Modification:
                         this.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3002","Modification d'un groupe", new string[0] { });
                         break;
                     default:

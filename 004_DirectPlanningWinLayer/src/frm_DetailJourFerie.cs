@@ -76,7 +76,7 @@ public partial class frm_DetailJourFerie : Form
         _ModeSaise = p_ModeSaisie;
         switch (_ModeSaise)
         {
-            case eModeSaisie.Creation:
+            case eModeSaisie.Ajout:
                 {
                     // Other modes keep the generic title set by Formulaire_Localiser.
                     Text = _oBag.Local.GetText(Asy.Id_Res, "_#3006", "Création d'un jour férié");

@@ -1434,7 +1434,7 @@ namespace DirectPlanning.WinLayer
         {
             if (this._frmMain == null)
                 return;
-            this._frmMain.Action_Modifier_Tache(this._lngIdTacheMenu, eModeSaisie.Lecture, (Form)null);
+            this._frmMain.Action_Modifier_Tache(this._lngIdTacheMenu, eModeSaisie.Consultation, (Form)null);
         }
 
         private void f_Action_Selectionner_Tout()
@@ -1684,7 +1684,7 @@ namespace DirectPlanning.WinLayer
             toolStripMenuItem1.Enabled = !flag;
             e.ContextMenu.Items.Add((ToolStripItem)toolStripMenuItem1);
             // Editing and progress items appear only in Lecture or EcranTache input modes.
-            if (this._oPlanning.ModeSaisie == eModeSaisie.Lecture || this._oPlanning.ModeSaisie == eModeSaisie.EcranTache)
+            if (this._oPlanning.ModeSaisie == eModeSaisie.Consultation || this._oPlanning.ModeSaisie == eModeSaisie.EcranTache)
             {
                 ToolStripSeparator toolStripSeparator = new ToolStripSeparator();
                 e.ContextMenu.Items.Add((ToolStripItem)toolStripSeparator);
@@ -1693,7 +1693,7 @@ namespace DirectPlanning.WinLayer
                 toolStripMenuItem2.Enabled = !flag;
                 e.ContextMenu.Items.Add((ToolStripItem)toolStripMenuItem2);
             }
-            if (this._oPlanning.ModeSaisie == eModeSaisie.Lecture || this._oPlanning.ModeSaisie == eModeSaisie.EcranTache)
+            if (this._oPlanning.ModeSaisie == eModeSaisie.Consultation || this._oPlanning.ModeSaisie == eModeSaisie.EcranTache)
             {
                 ContextMenuStrip contextMenu = e.ContextMenu;
                 this.f_Menu_Ajoute_Etat_Avancement(ref contextMenu, this._lngIdTacheMenu);
@@ -1979,7 +1979,7 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private void OnTaskDoubleCLicked(long taskId)
         {
-            frmMain.DefInstance.Action_Modifier_Tache(taskId, eModeSaisie.Lecture, (Form)null);
+            frmMain.DefInstance.Action_Modifier_Tache(taskId, eModeSaisie.Consultation, (Form)null);
             foreach (INoeudReelVisu allNoeud in this.f_InitGamme_interface())
             {
                 if (allNoeud.lngIdentifiant == taskId)

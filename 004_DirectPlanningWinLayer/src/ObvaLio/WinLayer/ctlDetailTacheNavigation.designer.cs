@@ -109,7 +109,7 @@ namespace ObvaLio.WinLayer
             this.CtlDetailTacheNavigationBasePremier.BackColor = System.Drawing.SystemColors.Control;
             this.CtlDetailTacheNavigationBasePremier.Bag = null;
             this.CtlDetailTacheNavigationBasePremier.BoutonAGauche = false;
-            this.CtlDetailTacheNavigationBasePremier.Deplacement = ObvaLio.WinLayer.eDeplacementDestination.PREMIERE;
+            this.CtlDetailTacheNavigationBasePremier.Deplacement = DirectPlanning.eDeplacementDestination.PREMIERE;
             this.CtlDetailTacheNavigationBasePremier.Enabled = false;
             this.CtlDetailTacheNavigationBasePremier.ImageBouton = My.Resources.Images.fleche_set1_First2_16;
             this.CtlDetailTacheNavigationBasePremier.Location = new System.Drawing.Point(3, 5);
@@ -122,7 +122,7 @@ namespace ObvaLio.WinLayer
             this.CtlDetailTacheNavigationBasePrecedent.BackColor = System.Drawing.SystemColors.Control;
             this.CtlDetailTacheNavigationBasePrecedent.Bag = null;
             this.CtlDetailTacheNavigationBasePrecedent.BoutonAGauche = false;
-            this.CtlDetailTacheNavigationBasePrecedent.Deplacement = ObvaLio.WinLayer.eDeplacementDestination.PRECEDENTE;
+            this.CtlDetailTacheNavigationBasePrecedent.Deplacement = DirectPlanning.eDeplacementDestination.PRECEDENTE;
             this.CtlDetailTacheNavigationBasePrecedent.Enabled = false;
             this.CtlDetailTacheNavigationBasePrecedent.ImageBouton = My.Resources.Images.fleche_set1_Prev16;
             this.CtlDetailTacheNavigationBasePrecedent.Location = new System.Drawing.Point(226, 5);
@@ -136,7 +136,7 @@ namespace ObvaLio.WinLayer
             this.CtlDetailTacheNavigationBaseSuivant.BackColor = System.Drawing.SystemColors.Control;
             this.CtlDetailTacheNavigationBaseSuivant.Bag = null;
             this.CtlDetailTacheNavigationBaseSuivant.BoutonAGauche = true;
-            this.CtlDetailTacheNavigationBaseSuivant.Deplacement = ObvaLio.WinLayer.eDeplacementDestination.SUIVANTE;
+            this.CtlDetailTacheNavigationBaseSuivant.Deplacement = DirectPlanning.eDeplacementDestination.SUIVANTE;
             this.CtlDetailTacheNavigationBaseSuivant.Enabled = false;
             this.CtlDetailTacheNavigationBaseSuivant.ImageBouton = My.Resources.Images.fleche_set1_Next16;
             this.CtlDetailTacheNavigationBaseSuivant.Location = new System.Drawing.Point(451, 5);
@@ -149,7 +149,7 @@ namespace ObvaLio.WinLayer
             this.CtlDetailTacheNavigationBaseDernier.BackColor = System.Drawing.SystemColors.Control;
             this.CtlDetailTacheNavigationBaseDernier.Bag = null;
             this.CtlDetailTacheNavigationBaseDernier.BoutonAGauche = true;
-            this.CtlDetailTacheNavigationBaseDernier.Deplacement = ObvaLio.WinLayer.eDeplacementDestination.DERNIERE;
+            this.CtlDetailTacheNavigationBaseDernier.Deplacement = DirectPlanning.eDeplacementDestination.DERNIERE;
             this.CtlDetailTacheNavigationBaseDernier.Enabled = false;
             this.CtlDetailTacheNavigationBaseDernier.ImageBouton = My.Resources.Images.fleche_set1_Last2_16;
             this.CtlDetailTacheNavigationBaseDernier.Location = new System.Drawing.Point(675, 5);

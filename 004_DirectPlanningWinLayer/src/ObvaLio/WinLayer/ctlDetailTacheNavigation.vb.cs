@@ -215,14 +215,14 @@ namespace ObvaLio.WinLayer
             _ToolTip.SetToolTip(CtlDetailTacheNavigationBasePremier, _oBag.Local.GetText(Asy.Id_Res, "_#2932", "Aller à la première tâche de la gamme"));
             // A machine planning names the resource "machine"; other plannings take its label from
             // the system registry.
-            if (_oPlanning.Type_Planning == ClaAppPlanning.eTypePlanning.Machine)
+            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Machine)
             {
                 _ToolTip.SetToolTip(btn_Res_Precedent, _oBag.Local.GetText(Asy.Id_Res, "_#2934", "Aller à la tâche précédente de la %1", "machine"));
                 _ToolTip.SetToolTip(btn_Res_Suivant, _oBag.Local.GetText(Asy.Id_Res, "_#2935", "Aller à la tâche suivante de la %1", "machine"));
             }
             else
             {
-                string libelleRessource = Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(claAppRegistre.eChapitreSysRegistre.GENERAL, claAppRegistre.eSousChapitreSysRegistre_General.AFFICHAGE, claAppRegistre.eCleSysRegistre_Ressource.Libelle));
+                string libelleRessource = Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.Affichage, DirectPlanning.eCleSysRegistre_Ressource.Libelle));
                 _ToolTip.SetToolTip(btn_Res_Precedent, _oBag.Local.GetText(Asy.Id_Res, "_#3236", "Aller à la tâche précédente de la ressource '%1'", libelleRessource));
                 _ToolTip.SetToolTip(btn_Res_Suivant, _oBag.Local.GetText(Asy.Id_Res, "_#3237", "Aller à la tâche suivante de la ressource '%1'", libelleRessource));
             }

@@ -53,7 +53,7 @@ namespace ObvaLio.WinLayer
 			//Initialisation Message dans clic droit pour le niveau en cours
 			if (_GroupLevelCurr == 1)
 			{
-				if (_oPlanning.Acces_Restreint == false && _oPlanning.ModeSaisie != eModeSaisie._ReadOnly)
+				if (_oPlanning.Acces_Restreint == false && _oPlanning.ModeSaisie != eModeSaisie.Consultation)
 				{
 					pop_Diagramme_Deplace_Selection.Text = _oBag.Local.GetText(Conversions.ToInteger(ObvaLio.WinLayer.My.Resources.Resources.ID_RES), "_#3800", "Déplacer ici la sélection");
 					pop_Diagramme_Coller.Text = _oBag.Local.GetText(Conversions.ToInteger(ObvaLio.WinLayer.My.Resources.Resources.ID_RES), "_#3806", "Coller ici (Ctrl+V)");
@@ -96,7 +96,7 @@ namespace ObvaLio.WinLayer
                     }
 
 
-                    if (_oPlanning.Acces_Restreint == false && _oPlanning.ModeSaisie != eModeSaisie._ReadOnly)
+                    if (_oPlanning.Acces_Restreint == false && _oPlanning.ModeSaisie != eModeSaisie.Consultation)
                         if (PasteToMachine)
                             pop_Diagramme_Coller.Enabled = true;
                         else
@@ -146,7 +146,7 @@ namespace ObvaLio.WinLayer
 						pop_Diagramme_Calendrier.Tag = MyRow__.COD_CALENDRIER;
 						switch (_oPlanning.Type_Planning)
 						{
-							case eTypePlanning._Resource:
+							case eTypePlanning.eRessource:
 								this.pop_Diagramme_Planifier.Text = _oBag.Local.GetText(Conversions.ToInteger(ObvaLio.WinLayer.My.Resources.Resources.ID_RES), "_#3802", "Planifier cette machine depuis une liste") + "…";
 								pop_Diagramme_Localiser.Text = _oBag.Local.GetText(Conversions.ToInteger(ObvaLio.WinLayer.My.Resources.Resources.ID_RES), "_#3807", "Localiser sur cette machine") + "…";
 								pop_Diagramme_Rechercher.Text = _oBag.Local.GetText(Conversions.ToInteger(ObvaLio.WinLayer.My.Resources.Resources.ID_RES), "_#3808", "Rechercher sur cette machine") + "…";
@@ -175,7 +175,7 @@ namespace ObvaLio.WinLayer
 						pop_Diagramme_Localiser.Tag = MyRow_.COD_GROUPE_RESSOURCE;
 						switch (_oPlanning.Type_Planning)
 						{
-							case eTypePlanning._Resource:
+							case eTypePlanning.eRessource:
 								pop_Diagramme_Localiser.Text = _oBag.Local.GetText(Conversions.ToInteger(ObvaLio.WinLayer.My.Resources.Resources.ID_RES), "_#3812", "Localiser sur cette section") + "…";
 								pop_Diagramme_Rechercher.Text = _oBag.Local.GetText(Conversions.ToInteger(ObvaLio.WinLayer.My.Resources.Resources.ID_RES), "_#3813", "Rechercher sur cette section") + "…";
 								break;
@@ -199,7 +199,7 @@ namespace ObvaLio.WinLayer
 						{
 								switch (_oPlanning.Type_Planning)
 								{
-									case eTypePlanning._Resource :
+									case eTypePlanning.eRessource :
 										pop_Diagramme_Rechercher.Text = _oBag.Local.GetText(Conversions.ToInteger(ObvaLio.WinLayer.My.Resources.Resources.ID_RES), "_#3808", "Rechercher sur cette machine") + "…";
 										break;
 									default :
@@ -258,7 +258,7 @@ namespace ObvaLio.WinLayer
 			else
 			{
 				pop_Diagramme_ModeCreationLien.Visible = true;
-				if (_oPlanning.Type_Planning != eTypePlanning._Resource)
+				if (_oPlanning.Type_Planning != eTypePlanning.eRessource)
 					pop_Diagramme_ModeCreationTache.Visible = true;
 				else
 					pop_Diagramme_ModeCreationTache.Visible = false;
@@ -276,7 +276,7 @@ namespace ObvaLio.WinLayer
 			}
 			}
 			
-			if (_oPlanning.ModeSaisie == eModeSaisie._ReadOnly)
+			if (_oPlanning.ModeSaisie == eModeSaisie.Consultation)
 			{
 				pop_Diagramme_ModeCreationLien.Enabled = false;
 				pop_Diagramme_ModeCreationTache.Enabled = false;
@@ -291,7 +291,7 @@ namespace ObvaLio.WinLayer
 			}
 			
 			//Si le type de planning est simulation
-			if (_oPlanning.Type_Planning == eTypePlanning._Simulation)
+			if (_oPlanning.Type_Planning == eTypePlanning.TYPE_SIMULATION)
 			{
 				pop_Diagramme_ModeCreationLien.Visible = false;
 			}

@@ -179,7 +179,7 @@ namespace ObvaLio.WinLayer
             string sFamilleRessPlacement = string.Empty;
 
             // Paste runs only in Planification or Avance mode.
-            if (!(_oPlanning.ModeSaisie == eModeSaisie.Planification || _oPlanning.ModeSaisie == eModeSaisie.Avance))
+            if (!(_oPlanning.ModeSaisie == eModeSaisie.Planification || _oPlanning.ModeSaisie == eModeSaisie.AVANCE))
                 return;
 
             // Vérifier que la projection est 'Ressource'

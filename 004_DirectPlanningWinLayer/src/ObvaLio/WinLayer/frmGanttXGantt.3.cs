@@ -167,7 +167,7 @@ namespace ObvaLio.WinLayer
             else
             {
                 // - Sinon, affecte la taille prédéfinie dans le registre
-                Marqueur_W = Conversions.ToInteger(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.GENERAL, eSousChapitreSysRegistre_General.TACHES, eCleSysRegistre_Taches.LARGEUR_MARQUEUR_A_LAYER));
+                Marqueur_W = Conversions.ToInteger(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.LARGEUR_MARQUEUR_A_LAYER));
             }
             // - Définit la largeur des marqueurs dans le tableau des valeurs des noeuds du Gantt
             string oCalendrier = p_Tache.GetCodeCalendrier();

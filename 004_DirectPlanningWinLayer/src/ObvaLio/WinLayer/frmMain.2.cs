@@ -557,37 +557,37 @@ public partial class frmMain : System.Windows.Forms.RibbonForm, VelneTro.IMainWi
 	}
 	private void rbtConfiguration_MethodeCalcul_1_Click(object sender, EventArgs e) {
 		if (_frmGantt != null) {
-			Action_Lister_Methodes_Calcul(AppLayer.eTypeMethodeCalcul.Origine);
+			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.Origine);
 		}
 	}
 	private void rbtConfiguration_MethodeCalcul_2_Click(object sender, EventArgs e) {
 		if (_frmGantt != null) {
-			Action_Lister_Methodes_Calcul(AppLayer.eTypeMethodeCalcul.Constructive);
+			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.Constructive);
 		}
 	}
 	private void rbtConfiguration_MethodeCalcul_3_Click(object sender, EventArgs e) {
 		if (_frmGantt != null) {
-			Action_Lister_Methodes_Calcul(AppLayer.eTypeMethodeCalcul.Destructive);
+			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.Destructive);
 		}
 	}
 	private void rbtConfiguration_MethodeCalcul_4_Click(object sender, EventArgs e) {
 		if (_frmGantt != null) {
-			Action_Lister_Methodes_Calcul(AppLayer.eTypeMethodeCalcul.Positive);
+			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.Positive);
 		}
 	}
 	private void rbtConfiguration_MethodeCalcul_5_Click(object sender, EventArgs e) {
 		if (_frmGantt != null) {
-			Action_Lister_Methodes_Calcul(AppLayer.eTypeMethodeCalcul.Negative);
+			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.Negative);
 		}
 	}
 	private void rbtConfiguration_MethodeCalcul_6_Click(object sender, EventArgs e) {
 		if (_frmGantt != null) {
-			Action_Lister_Methodes_Calcul(AppLayer.eTypeMethodeCalcul.AvecDecoupe);
+			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.AvecDecoupe);
 		}
 	}
 	private void rbt_res_sec_prog_Click(object sender, EventArgs e) {
 		if (_oPlanning.AutoriseBesoinsEtRessources()) {
-			Action_Lister_Methodes_Calcul(AppLayer.eTypeMethodeCalcul.RessourceSecondaire);
+			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.RessourceSecondaire);
 		} else {
 			f_Message_Licence_RS();
 		}

@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eAlerte_Tache
+    {
+        Commentaire_Manquant = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eCleSysRegistre_Export
+    {
+        MessageNePasAfficher = 0,
+    }
+}

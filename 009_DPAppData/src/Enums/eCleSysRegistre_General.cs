@@ -1,0 +1,9 @@
+namespace DirectPlanning
+{
+    public enum eCleSysRegistre_General
+    {
+        Pays_Telephone = 0,
+        CLE_01 = 1,
+        General_Pays_Telephone = 2,
+    }
+}

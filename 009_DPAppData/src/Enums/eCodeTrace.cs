@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eCodeTrace
+    {
+        Erreur = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace DirectPlanning
+{
+    public enum eDPTypeFichier
+    {
+        ExportDonnees = 0,
+        Modele = 1,
+    }
+}

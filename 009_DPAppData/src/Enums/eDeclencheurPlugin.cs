@@ -1,0 +1,9 @@
+namespace DirectPlanning
+{
+    public enum eDeclencheurPlugin
+    {
+        BoutonRibbonRestrictif = 0,
+        BoutonRibbon = 1,
+        UNKNOWN = 2,
+    }
+}

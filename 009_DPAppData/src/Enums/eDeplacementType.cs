@@ -1,0 +1,8 @@
+namespace DirectPlanning
+{
+    public enum eDeplacementType
+    {
+        RESSOURCE = 0,
+        TACHE = 1,
+    }
+}

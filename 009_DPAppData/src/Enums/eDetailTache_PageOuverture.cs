@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eDetailTache_PageOuverture
+    {
+        Realise = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eEtat_Alerte
+    {
+        Defaut = 0,
+    }
+}

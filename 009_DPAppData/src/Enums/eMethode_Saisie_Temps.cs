@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eMethode_Saisie_Temps
+    {
+        Standard = 0,
+    }
+}

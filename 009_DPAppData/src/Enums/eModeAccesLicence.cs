@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eModeAccesLicence
+    {
+        ModeSauvegarde = 0,
+    }
+}

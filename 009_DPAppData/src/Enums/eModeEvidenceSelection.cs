@@ -1,0 +1,9 @@
+namespace DirectPlanning
+{
+    public enum eModeEvidenceSelection
+    {
+        Empty = 0,
+        Multiple = 1,
+        Single = 2,
+    }
+}

@@ -1,0 +1,8 @@
+namespace DirectPlanning
+{
+    public enum eModeRestrictionAffichage
+    {
+        Partielle = 0,
+        Selection = 1,
+    }
+}

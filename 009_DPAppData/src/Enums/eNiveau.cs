@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eNiveau
+    {
+        Tous_Droits = 0,
+    }
+}

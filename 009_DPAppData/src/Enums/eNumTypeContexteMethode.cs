@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eNumTypeContexteMethode
+    {
+        classique = 0,
+    }
+}

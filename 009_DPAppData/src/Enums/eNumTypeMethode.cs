@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eNumTypeMethode
+    {
+        couleurPerso = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eNumTypeMethodesCalcul
+    {
+        COULEURS = 0,
+    }
+}

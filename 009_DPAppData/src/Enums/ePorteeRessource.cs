@@ -1,0 +1,27 @@
+namespace DirectPlanning
+{
+    public enum ePorteeRessource
+    {
+        GROUPE = 0,
+        Ressource = 1,
+        AUCUNE = 2,
+        DOSSIER_COURANT = 3,
+        Global = 4,
+        Ressource_Groupe = 5,
+        Code_Place = 6,
+        Code_Ressource = 7,
+        Collaborateur = 8,
+        Defaut = 9,
+        DesMembres = 10,
+        Groupes_et_Ressources = 11,
+        Par_Le_Groupe = 12,
+        Ressource_Select = 13,
+        Ressource_Toutes = 14,
+        SansRessource = 15,
+        Toutes = 16,
+        eRessource = 17,
+        portee_null = 18,
+        prGroupeRessource = 19,
+        prRessource = 20,
+    }
+}

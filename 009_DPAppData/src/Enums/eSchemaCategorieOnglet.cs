@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eSchemaCategorieOnglet
+    {
+        LISTE_TACHES = 0,
+    }
+}

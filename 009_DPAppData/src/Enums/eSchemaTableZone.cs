@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eSchemaTableZone
+    {
+        Marqueur = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eSousChapitreSysRegistre_Alertes
+    {
+        GENERALES = 0,
+    }
+}

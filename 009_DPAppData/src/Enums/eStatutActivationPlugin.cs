@@ -1,0 +1,8 @@
+namespace DirectPlanning
+{
+    public enum eStatutActivationPlugin
+    {
+        InstanceReussi = 0,
+        UNKNOWN = 1,
+    }
+}

@@ -1,0 +1,42 @@
+namespace DirectPlanning
+{
+    [System.Flags]
+    public enum eTypeActualisation : long
+    {
+        Action_Voir_Detail_Planification = 1L << 0,
+        prTemps = 1L << 1,
+        Marqueur = 1L << 2,
+        Alertes = 1L << 3,
+        Notes = 1L << 4,
+        Restriction = 1L << 5,
+        Verrou = 1L << 6,
+        Tous = 1L << 7,
+        Animation_Alerte = 1L << 8,
+        Begin_End = 1L << 9,
+        Besoins = 1L << 10,
+        Contraintes = 1L << 11,
+        Date = 1L << 12,
+        DateVal = 1L << 13,
+        DurAct = 1L << 14,
+        DurPrev = 1L << 15,
+        Duree = 1L << 16,
+        Elements_Techniques = 1L << 17,
+        EtatReal = 1L << 18,
+        GroupeRessource = 1L << 19,
+        Infos = 1L << 20,
+        NomTache = 1L << 21,
+        Ressource = 1L << 22,
+        Selection = 1L << 23,
+        Tickets_Ressources = 1L << 24,
+        Tous_Sauf_Ressource = 1L << 25,
+        Visu_Etat_Avancement = 1L << 26,
+        Visu_Reglage = 1L << 27,
+        Visu_Temps = 1L << 28,
+        Visu_Temps_Planifie = 1L << 29,
+        prReload_Alerte = 1L << 30,
+        prTempsAuto = 1L << 31,
+        prTempsPlanifie = 1L << 32,
+        prTempsPrevisionnel = 1L << 33,
+        eTANone = 1L << 34,
+    }
+}

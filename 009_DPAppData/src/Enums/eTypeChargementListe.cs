@@ -1,0 +1,11 @@
+namespace DirectPlanning
+{
+    public enum eTypeChargementListe
+    {
+        Selection = 0,
+        Contextuel = 1,
+        SelectionGantt = 2,
+        CriteresRapides = 3,
+        Visibilite = 4,
+    }
+}

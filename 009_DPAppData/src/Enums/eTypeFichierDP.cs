@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eTypeFichierDP
+    {
+        Sauvegarde = 0,
+    }
+}

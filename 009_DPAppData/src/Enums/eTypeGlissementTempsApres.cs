@@ -1,0 +1,8 @@
+namespace DirectPlanning
+{
+    public enum eTypeGlissementTempsApres
+    {
+        JOURS = 0,
+        SEMAINES = 1,
+    }
+}

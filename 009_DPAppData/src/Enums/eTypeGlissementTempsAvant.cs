@@ -1,0 +1,8 @@
+namespace DirectPlanning
+{
+    public enum eTypeGlissementTempsAvant
+    {
+        JOURS = 0,
+        SEMAINES = 1,
+    }
+}

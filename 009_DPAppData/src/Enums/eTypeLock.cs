@@ -1,0 +1,10 @@
+namespace DirectPlanning
+{
+    public enum eTypeLock
+    {
+        AccessBy = 0,
+        Libre = 1,
+        Maintenance = 2,
+        Actualisation = 3,
+    }
+}

@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eTypeMarqueur
+    {
+        Case_CoucheOnOff = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eTypePlugin
+    {
+        UNKNOWN = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eTypePopUpMessage
+    {
+        Popup = 0,
+    }
+}

@@ -1,0 +1,37 @@
+namespace DirectPlanning
+{
+    public enum eTypeReport
+    {
+        _Date_ = 0,
+        Ressource = 1,
+        Rp_Heure = 2,
+        Heures = 3,
+        Rp_Semaine = 4,
+        Semaines = 5,
+        Type_Heures = 6,
+        Type_Semaines = 7,
+        _Decalage_ = 8,
+        DATE_FIXE = 9,
+        UneDate = 10,
+        Aucun = 11,
+        Jours = 12,
+        NB_JOURS = 13,
+        Nombre = 14,
+        Rp_Date = 15,
+        Rp_Jour = 16,
+        Type_Date = 17,
+        Type_Jours = 18,
+        _DateCalendrier_ = 19,
+        _DecalageOuvres_ = 20,
+        DebutPlusTot = 21,
+        Heure = 22,
+        Jour = 23,
+        NB_MOIS = 24,
+        NB_SEMAINES = 25,
+        Ouvre = 26,
+        Rp_Duplication = 27,
+        Type_Immediat = 28,
+        _Immediat_ = 29,
+        eRPT_Debut = 30,
+    }
+}

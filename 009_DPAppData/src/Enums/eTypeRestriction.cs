@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eTypeRestriction
+    {
+        Aucunes_Restrictions = 0,
+    }
+}

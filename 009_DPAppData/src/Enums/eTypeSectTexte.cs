@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eTypeSectTexte
+    {
+        Assistant = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace DirectPlanning
+{
+    public enum eTypeSession
+    {
+        Demarrage_Normal = 0,
+    }
+}

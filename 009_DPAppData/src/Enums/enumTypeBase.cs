@@ -1,0 +1,8 @@
+namespace DirectPlanning
+{
+    public enum enumTypeBase
+    {
+        SQLServer = 0,
+        SQLite = 1,
+    }
+}
