@@ -204,7 +204,7 @@ namespace DirectPlanning.WinLayer {
         {
             if (p_FileInfo == null)
             {
-                if (_oBag.UserGlobalSettings.NbBasesRecentes == 0 || !(bool) _oBag.UserGlobalSettings.Get_Valeur(eUserGlobalSettings.OuvrirBaseRecente)) {
+                if (_oBag.UserGlobalSettings.NbBasesRecentes == 0 || !(bool) _oBag.UserGlobalSettings.Get_Valeur(eUserGlobalSettings.GetDernierPlanningAuDémarrage)) {
                     Formulaire_Agencer();
                     return;
                 }

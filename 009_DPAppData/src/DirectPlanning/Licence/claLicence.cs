@@ -1,0 +1,127 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DirectPlanning.AppLayer
+{
+    /// <summary>Ce que la licence permet de faire d'un planning.</summary>
+    public enum eModeAccesLicence
+    {
+        Aucun = 0,
+        ModeConsultation = 1,
+        ModeSauvegarde = 2
+    }
+}
+
+namespace DirectPlanning
+{
+    /// <summary>Offre commerciale de la licence : elle borne les types de planning permis.</summary>
+    public enum eTypeOffre
+    {
+        Aucune = 0,
+        Base = 1,
+        Projet = 2,
+        Integrale = 3
+    }
+
+    /// <summary>Partie de la licence commune au produit : l'offre souscrite.</summary>
+    public class claLicenceGlobale
+    {
+        public eTypeOffre Type_Offre { get; internal set; } = eTypeOffre.Aucune;
+    }
+
+    /// <summary>Partie de la licence propre au poste : le mode d'accès aux plannings.</summary>
+    public class claLicenceLocale
+    {
+        public AppLayer.eModeAccesLicence ModeAcces { get; internal set; } = AppLayer.eModeAccesLicence.Aucun;
+    }
+
+    /// <summary>Suivi des changements de licence faits depuis la fenêtre A propos.</summary>
+    public class claLicenceManager
+    {
+        public bool LicenceModifiee { get; internal set; }
+    }
+
+    /// <summary>
+    /// Licence du produit, obtenue auprès du serveur de licences par ClientVLS. Sans session
+    /// accordée, la licence n'est pas valide, Message dit pourquoi, et rien n'est autorisé.
+    /// </summary>
+    public class claLicence
+    {
+        public const string PRODUIT = "DirectPlanning 4";
+
+        public delegate void Rechercher_MAJ_EventHandler();
+        public event Rechercher_MAJ_EventHandler Evt_Rechercher_MAJ;
+
+        private bool _blnRechercheMAJActivee;
+
+        public ClientVLS ClientVLS { get; } = new ClientVLS();
+        public claLicenceGlobale Global { get; } = new claLicenceGlobale();
+        public claLicenceLocale Local { get; } = new claLicenceLocale();
+        public claLicenceManager LicenceManager { get; } = new claLicenceManager();
+
+        public bool Valide { get; private set; }
+        public string Message { get; private set; } = string.Empty;
+        public bool OptionRessourceSecondaire { get; private set; }
+
+        /// <summary>Une fois activée, la recherche des mises à jour est lancée si la licence est valide.</summary>
+        public bool RechercheMAJActivee
+        {
+            get { return _blnRechercheMAJActivee; }
+            set
+            {
+                _blnRechercheMAJActivee = value;
+                if (value && Valide)
+                    Evt_Rechercher_MAJ?.Invoke();
+            }
+        }
+
+        /// <summary>Demande une session au serveur de licences et en tire les droits du poste.</summary>
+        public void Initialiser()
+        {
+            Valide = ClientVLS.Demander_Session(PRODUIT, Environment.MachineName);
+            if (Valide)
+            {
+                Message = string.Empty;
+                Local.ModeAcces = AppLayer.eModeAccesLicence.ModeSauvegarde;
+            }
+            else
+            {
+                Message = "Aucune licence valide pour " + PRODUIT + " : " + ClientVLS.Dernier_Motif;
+                Global.Type_Offre = eTypeOffre.Aucune;
+                Local.ModeAcces = AppLayer.eModeAccesLicence.Aucun;
+                OptionRessourceSecondaire = false;
+            }
+        }
+
+        /// <summary>Prend une licence pour créer un nouveau planning ; refusée sans licence valide.</summary>
+        public bool Charger_Nouveau()
+        {
+            if (!Valide)
+                Initialiser();
+            return Valide;
+        }
+
+        /// <summary>Rend la licence prise pour le planning.</summary>
+        public void Decharger()
+        {
+            ClientVLS.Arreter_Session();
+        }
+
+        /// <summary>Montre le produit, sa version et l'état de la licence.</summary>
+        public void Afficher_Fenetre_Apropos()
+        {
+            using (var w_frm = new Form { Text = "A propos de " + PRODUIT, FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, MinimizeBox = false, StartPosition = FormStartPosition.CenterParent, ClientSize = new Size(420, 130) })
+            {
+                var w_lbl = new Label { Dock = DockStyle.Fill, Padding = new Padding(10) };
+                w_lbl.Text = PRODUIT + Environment.NewLine + "Version " + claGlobalInfo.Version_Produit + Environment.NewLine + Environment.NewLine
+                    + (Valide ? "Licence valide (" + Global.Type_Offre + ")" : Message);
+                var w_btn = new Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+                w_frm.Controls.Add(w_lbl);
+                w_frm.Controls.Add(w_btn);
+                w_frm.AcceptButton = w_btn;
+                w_frm.ShowDialog();
+            }
+        }
+    }
+}
