@@ -3,14 +3,6 @@ using System.Diagnostics;
 
 namespace DirectPlanning
 {
-    /// <summary>Niveau d'une ligne de journal ou de trace.</summary>
-    public enum eCodeTrace
-    {
-        Information = 0,
-        Avertissement = 1,
-        Erreur = 2
-    }
-
     /// <summary>
     /// Trace de mise au point (active quand claGlobalInfo.ModeTrace) : messages horodatés et
     /// chronomètre, écrits sur les écouteurs de System.Diagnostics.Trace.

@@ -9,37 +9,6 @@ using System.Xml.Linq;
 
 namespace DirectPlanning
 {
-    /// <summary>Réglages du poste et de l'utilisateur, hors planning.</summary>
-    public enum eUserGlobalSettings
-    {
-        eDernierRepertoire,
-        usetFolderLoad,
-        usetHost,
-        DernierOrdinateurSelectionne,
-        RepertoireImportExport,
-        DefaultSpreadsheet,
-        CHOIX_TABLEUR,
-        PREFERENCE_TABLEURAUTO,
-        AXE_OpenOfficeUtilise,
-        SpreadsheetDateDefaultFormat,
-        OpenOfficeDateDefaultFormat,
-        DateFormatExcel,
-        DateFormatOpenOffice,
-        AppLanguage,
-        Tab_Langue,
-        ControlerLesMisesAJour,
-        BoolGlobalMajAuto,
-        GetDernierPlanningAuDémarrage,
-        Multi_Ecran,
-        StartApp_ScreenselectedArea,
-        USER_CONFIG_AFFICHER_MENU_DEVELOPPEMENT,
-        UTILISATION_AVERTIS,
-        _9___Valeur,
-        Last_Exit_In_Error,
-        Last_Backup_In_Error,
-        Dernier_Affichage_Nouveautees
-    }
-
     /// <summary>
     /// Réglages globaux de l'utilisateur (dossiers, tableur, langue, écran, documents récents),
     /// gardés dans un fichier XML du dossier des données d'application de l'utilisateur.
@@ -72,9 +41,7 @@ namespace DirectPlanning
             { eUserGlobalSettings.Multi_Ecran, false },
             { eUserGlobalSettings.StartApp_ScreenselectedArea, Rectangle.Empty },
             { eUserGlobalSettings.USER_CONFIG_AFFICHER_MENU_DEVELOPPEMENT, false },
-            { eUserGlobalSettings.UTILISATION_AVERTIS, false },
-            { eUserGlobalSettings.Last_Exit_In_Error, false },
-            { eUserGlobalSettings.Dernier_Affichage_Nouveautees, "0.0.0.0" }
+            { eUserGlobalSettings.UTILISATION_AVERTIS, false }
         };
 
         /// <summary>Dossier des réglages : données d'application de l'utilisateur, sous l'éditeur et le produit.</summary>
@@ -114,27 +81,14 @@ namespace DirectPlanning
             get { return Convert.ToBoolean(Get_Valeur(eUserGlobalSettings.Multi_Ecran)); }
         }
 
-        public bool Last_Exit_In_Error
-        {
-            get { return Convert.ToBoolean(Get_Valeur(eUserGlobalSettings.Last_Exit_In_Error)); }
-            set { Set_Valeur(eUserGlobalSettings.Last_Exit_In_Error, value); }
-        }
+        /// <summary>Le dernier lancement s'est terminé sur une erreur (posé par le traitement des plantages).</summary>
+        public bool Last_Exit_In_Error { get; set; }
 
-        public string Last_Backup_In_Error
-        {
-            get { return Convert.ToString(Get_Valeur(eUserGlobalSettings.Last_Backup_In_Error)); }
-            set { Set_Valeur(eUserGlobalSettings.Last_Backup_In_Error, value); }
-        }
+        /// <summary>Sauvegarde du planning faite lors de ce plantage, proposée au lancement suivant.</summary>
+        public string Last_Backup_In_Error { get; set; } = string.Empty;
 
-        public Version Dernier_Affichage_Nouveautees
-        {
-            get
-            {
-                Version w_Version;
-                return Version.TryParse(Convert.ToString(Get_Valeur(eUserGlobalSettings.Dernier_Affichage_Nouveautees)), out w_Version) ? w_Version : new Version(0, 0);
-            }
-            set { Set_Valeur(eUserGlobalSettings.Dernier_Affichage_Nouveautees, value.ToString()); }
-        }
+        /// <summary>Dernière version dont les nouveautés ont été montrées.</summary>
+        public Version Dernier_Affichage_Nouveautees { get; set; } = new Version(0, 0);
 
         // ---- Documents récents (le plus récent en tête) ----
 
@@ -193,7 +147,9 @@ namespace DirectPlanning
 
         public void Save()
         {
-            var w_xRacine = new XElement("UserGlobalSettings");
+            var w_xRacine = new XElement("UserGlobalSettings", new XElement("Etat",
+                new XAttribute("Last_Exit_In_Error", Last_Exit_In_Error), new XAttribute("Last_Backup_In_Error", Last_Backup_In_Error ?? ""),
+                new XAttribute("Dernier_Affichage_Nouveautees", Dernier_Affichage_Nouveautees)));
             foreach (var w_Valeur in _colValeurs)
             {
                 var w_Type = w_Valeur.Value.GetType();
@@ -228,6 +184,13 @@ namespace DirectPlanning
             catch (System.Xml.XmlException)
             {
                 return;
+            }
+            var w_xEtat = w_xRacine.Element("Etat");
+            if (w_xEtat != null)
+            {
+                Last_Exit_In_Error = (bool)w_xEtat.Attribute("Last_Exit_In_Error");
+                Last_Backup_In_Error = (string)w_xEtat.Attribute("Last_Backup_In_Error");
+                Dernier_Affichage_Nouveautees = Version.Parse((string)w_xEtat.Attribute("Dernier_Affichage_Nouveautees"));
             }
             foreach (var w_xValeur in w_xRacine.Elements("Valeur"))
             {

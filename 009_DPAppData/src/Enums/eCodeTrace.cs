@@ -3,5 +3,6 @@ namespace DirectPlanning
     public enum eCodeTrace
     {
         Erreur = 0,
+        Information = 1,
     }
 }

@@ -3,5 +3,6 @@ namespace DirectPlanning
     public enum eModeAccesLicence
     {
         ModeSauvegarde = 0,
+        ModeConsultation = 1,
     }
 }

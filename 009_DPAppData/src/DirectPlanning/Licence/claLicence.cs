@@ -2,38 +2,19 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace DirectPlanning.AppLayer
-{
-    /// <summary>Ce que la licence permet de faire d'un planning.</summary>
-    public enum eModeAccesLicence
-    {
-        Aucun = 0,
-        ModeConsultation = 1,
-        ModeSauvegarde = 2
-    }
-}
-
 namespace DirectPlanning
 {
-    /// <summary>Offre commerciale de la licence : elle borne les types de planning permis.</summary>
-    public enum eTypeOffre
-    {
-        Aucune = 0,
-        Base = 1,
-        Projet = 2,
-        Integrale = 3
-    }
-
     /// <summary>Partie de la licence commune au produit : l'offre souscrite.</summary>
     public class claLicenceGlobale
     {
-        public eTypeOffre Type_Offre { get; internal set; } = eTypeOffre.Aucune;
+        /// <summary>Sans licence, l'offre la plus restreinte.</summary>
+        public eTypeOffre Type_Offre { get; internal set; } = eTypeOffre.Base;
     }
 
     /// <summary>Partie de la licence propre au poste : le mode d'accès aux plannings.</summary>
     public class claLicenceLocale
     {
-        public AppLayer.eModeAccesLicence ModeAcces { get; internal set; } = AppLayer.eModeAccesLicence.Aucun;
+        public eModeAccesLicence ModeAcces { get; internal set; } = eModeAccesLicence.ModeConsultation;
     }
 
     /// <summary>Suivi des changements de licence faits depuis la fenêtre A propos.</summary>
@@ -83,13 +64,13 @@ namespace DirectPlanning
             if (Valide)
             {
                 Message = string.Empty;
-                Local.ModeAcces = AppLayer.eModeAccesLicence.ModeSauvegarde;
+                Local.ModeAcces = eModeAccesLicence.ModeSauvegarde;
             }
             else
             {
                 Message = "Aucune licence valide pour " + PRODUIT + " : " + ClientVLS.Dernier_Motif;
-                Global.Type_Offre = eTypeOffre.Aucune;
-                Local.ModeAcces = AppLayer.eModeAccesLicence.Aucun;
+                Global.Type_Offre = eTypeOffre.Base;
+                Local.ModeAcces = eModeAccesLicence.ModeConsultation;
                 OptionRessourceSecondaire = false;
             }
         }
