@@ -75,6 +75,27 @@ namespace DirectPlanning
             }
         }
 
+        /// <summary>
+        /// Le type de planning est-il permis ? Rien sans licence valide ; l'offre Base ne permet que
+        /// le type Service, l'offre Projet tout sauf Industrie (comme les écrans de création).
+        /// </summary>
+        public bool Autoriser_TypePlanning(eTypePlanning p_Type)
+        {
+            if (!Valide)
+                return false;
+            switch (Global.Type_Offre)
+            {
+                case eTypeOffre.Base:
+                case eTypeOffre.eTO_WebProjet:
+                    return p_Type == eTypePlanning.Service;
+                case eTypeOffre.Projet:
+                case eTypeOffre.eTO_Bureau:
+                    return p_Type != eTypePlanning.Industrie;
+                default:
+                    return true;
+            }
+        }
+
         /// <summary>Prend une licence pour créer un nouveau planning ; refusée sans licence valide.</summary>
         public bool Charger_Nouveau()
         {

@@ -1,0 +1,184 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using CalreVo.Kernel;
+using DirectPlanning.WinLayer;
+
+namespace DirectPlanning.AppLayer
+{
+    /// <summary>
+    /// Le planning ouvert : ses DataSets, son registre, sa source (fichier ou base) ; l'ouverture,
+    /// l'enregistrement et la fermeture.
+    /// </summary>
+    public partial class ClaAppPlanning : IDisposable
+    {
+        private readonly claBag _oBag;
+
+        /// <param name="p_blnModeService">Vrai quand le planning est traité sans interface (service).</param>
+        public ClaAppPlanning(claBag p_oBag, bool p_blnModeService)
+        {
+            _oBag = p_oBag;
+            Mode_Service = p_blnModeService;
+            SysRegistre = new claSysRegistre(dsSysRegistre);
+        }
+
+        public claBag Bag
+        {
+            get { return _oBag; }
+        }
+
+        public bool Mode_Service { get; }
+
+        public claSysRegistre SysRegistre { get; }
+
+        public dsSysRegistre dsSysRegistre { get; } = new dsSysRegistre();
+
+        public claFileInfo FileInfo { get; set; } = new claFileInfo();
+
+        public eTypePlanning Type_Planning
+        {
+            get { return SysRegistre.Type_Planning; }
+            set { SysRegistre.Type_Planning = value; }
+        }
+
+        public bool Planning_Demonstration
+        {
+            get { return SysRegistre.Planning_Demonstration; }
+        }
+
+        public eModeSaisie ModeSaisie { get; set; } = eModeSaisie.Consultation;
+        public eStatutPlanning Statut { get; set; }
+        public bool Est_Ouvert { get; private set; }
+        public bool Est_Modele { get; set; }
+        public bool OuvrirSansImport { get; private set; }
+
+        /// <summary>0 après une ouverture réussie, négatif si la source est introuvable ou illisible.</summary>
+        public int CodeRetourOuverture { get; private set; }
+
+        /// <summary>0 après un enregistrement réussi, négatif sinon.</summary>
+        public int CodeRetourSauvegarde { get; private set; }
+
+        public string DerniereErreur { get; private set; } = string.Empty;
+
+        /// <summary>
+        /// Ouvre le planning décrit par p_FileInfo : un fichier .dpl2 / .mdpl2 est relu dans les
+        /// DataSets. Un fichier introuvable ou illisible lève une claException qui le dit.
+        /// </summary>
+        public bool Ouvrir(claFileInfo p_FileInfo, Form p_Formulaire, bool p_blnSansImport = false)
+        {
+            FileInfo = p_FileInfo;
+            OuvrirSansImport = p_blnSansImport;
+            DerniereErreur = string.Empty;
+            CodeRetourOuverture = 0;
+            if (!p_FileInfo.Est_Fichier || p_FileInfo.IsConverted)
+            {
+                CodeRetourOuverture = -3;
+                DerniereErreur = "Ce programme n'ouvre que les fichiers de planning .dpl2 et .mdpl2 : " + p_FileInfo.FilePath;
+                return false;
+            }
+            var w_oFichier = new claFichierDP(this, false);
+            if (!w_oFichier.Chargement(p_FileInfo.FilePath))
+            {
+                CodeRetourOuverture = File.Exists(p_FileInfo.FilePath) ? -2 : -1;
+                DerniereErreur = w_oFichier.Message_Erreur;
+                throw new claException(DerniereErreur, "ClaAppPlanning.Ouvrir");
+            }
+            Est_Modele = Path.GetExtension(p_FileInfo.FilePath).Equals(".mdpl2", StringComparison.OrdinalIgnoreCase);
+            if (string.IsNullOrEmpty(p_FileInfo.Nom_Courant))
+                p_FileInfo.Nom_Courant = w_oFichier.Titre_Document;
+            ModeSaisie = eModeSaisie.Modification;
+            Est_Ouvert = true;
+            _oBag.AjouterJournal("Planning ouvert : " + p_FileInfo.FilePath);
+            return true;
+        }
+
+        /// <summary>Vrai si un DataSet du planning a des modifications non enregistrées.</summary>
+        public bool HasChanges(bool p_blnToutes = true)
+        {
+            foreach (var w_oPropriete in claFichierDP.Proprietes_DataSet(this))
+            {
+                if (((DataSet)w_oPropriete.GetValue(this)).HasChanges())
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>Enregistre le planning à sa place (un fichier est réécrit) ; les modifications sont alors acceptées.</summary>
+        public bool Enregistrer(bool p_blnFermeture)
+        {
+            return f_Enregistrer_Fichier(FileInfo);
+        }
+
+        /// <summary>Enregistre le planning vers une autre source, qui devient la sienne.</summary>
+        public bool EnregistrerSous(claFileInfo p_FileInfo)
+        {
+            if (!f_Enregistrer_Fichier(p_FileInfo))
+                return false;
+            FileInfo = p_FileInfo;
+            return true;
+        }
+
+        /// <summary>Ecrit une copie de secours du planning (après un plantage) et rend son chemin, vide en cas d'échec.</summary>
+        public string Enregistrer_BackupErreur()
+        {
+            var w_strDossier = Path.Combine(claUserGlobalSettings.Repertoire_Application, "Backup");
+            Directory.CreateDirectory(w_strDossier);
+            var w_strFichier = Path.Combine(w_strDossier, Path.GetFileNameWithoutExtension(FileInfo.FileName) + ".erreur." + DateTime.Now.ToString("yyyy.MM.dd-HH.mm.ss") + ".dpl2");
+            return f_Ecrire(w_strFichier, ((int)eTypeFichierDP.Sauvegarde).ToString()) ? w_strFichier : string.Empty;
+        }
+
+        private bool f_Enregistrer_Fichier(claFileInfo p_FileInfo)
+        {
+            CodeRetourSauvegarde = 0;
+            DerniereErreur = string.Empty;
+            if (!p_FileInfo.Est_Fichier)
+            {
+                CodeRetourSauvegarde = -2;
+                DerniereErreur = "Ce programme n'enregistre que des fichiers de planning .dpl2 et .mdpl2.";
+                return false;
+            }
+            var w_strType = Path.GetExtension(p_FileInfo.FilePath).Equals(".mdpl2", StringComparison.OrdinalIgnoreCase) ? eDPTypeFichier.Modele : eDPTypeFichier.ExportDonnees;
+            if (!f_Ecrire(p_FileInfo.FilePath, ((int)w_strType).ToString()))
+                return false;
+            foreach (var w_oPropriete in claFichierDP.Proprietes_DataSet(this))
+                ((DataSet)w_oPropriete.GetValue(this)).AcceptChanges();
+            return true;
+        }
+
+        private bool f_Ecrire(string p_strFichier, string p_strTypeFichier)
+        {
+            var w_oFichier = new claFichierDP(this, false)
+            {
+                Type_Fichier = p_strTypeFichier,
+                Titre_Document = Convert.ToString(SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Description)),
+                Base_Origine = FileInfo.DataBaseName,
+                Machine_Origine = FileInfo.HostName,
+                Version_Base = claGlobalInfo.VersionBase,
+                Version_Logicielle = claGlobalInfo.Version_Produit,
+                Description = FileInfo.Nom_Courant,
+                Date_Creation_Fichier = DateTime.Now.ToString("dd/MM/yyyy HH:mm")
+            };
+            if (w_oFichier.Sauvegarde(p_strFichier))
+                return true;
+            CodeRetourSauvegarde = -1;
+            DerniereErreur = w_oFichier.Message_Erreur;
+            return false;
+        }
+
+        /// <summary>Ferme le planning, après l'avoir enregistré si demandé et modifié ; les DataSets sont vidés.</summary>
+        public void Fermer(bool p_blnEnregistrer)
+        {
+            if (p_blnEnregistrer && Est_Ouvert && HasChanges())
+                Enregistrer(true);
+            foreach (var w_oPropriete in claFichierDP.Proprietes_DataSet(this))
+                ((DataSet)w_oPropriete.GetValue(this)).Clear();
+            Est_Ouvert = false;
+        }
+
+        public void Dispose()
+        {
+            Fermer(false);
+        }
+    }
+}

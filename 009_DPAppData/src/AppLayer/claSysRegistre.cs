@@ -1,0 +1,171 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Globalization;
+
+namespace DirectPlanning.AppLayer
+{
+    /// <summary>Registre du planning : une valeur par (chapitre, sous-chapitre, clé), avec son type.</summary>
+    public class dsSysRegistre : DataSet
+    {
+        public dsSysRegistre()
+        {
+            DataSetName = "dsSysRegistre";
+            var w_oTable = Tables.Add("SYS_REGISTRE");
+            var w_colCle = new[]
+            {
+                w_oTable.Columns.Add("CHAPITRE", typeof(string)),
+                w_oTable.Columns.Add("SOUS_CHAPITRE", typeof(string)),
+                w_oTable.Columns.Add("CLE", typeof(string))
+            };
+            w_oTable.Columns.Add("TYPE_VALEUR", typeof(string));
+            w_oTable.Columns.Add("VALEUR", typeof(string));
+            w_oTable.PrimaryKey = w_colCle;
+        }
+
+        public DataTable SYS_REGISTRE
+        {
+            get { return Tables["SYS_REGISTRE"]; }
+        }
+    }
+
+    /// <summary>
+    /// Registre système du planning : paramètres rangés par chapitre, sous-chapitre et clé
+    /// (gardés dans dsSysRegistre, donc écrits et relus avec le planning), et les paramètres
+    /// typés que lisent les écrans.
+    /// </summary>
+    public class claSysRegistre
+    {
+        private const string CHAPITRE_PROPRIETES = "Planning";
+        private const string SOUS_CHAPITRE_PROPRIETES = "Proprietes";
+
+        private readonly dsSysRegistre _dsRegistre;
+
+        public claSysRegistre(dsSysRegistre p_dsRegistre)
+        {
+            _dsRegistre = p_dsRegistre;
+        }
+
+        /// <summary>La valeur enregistrée, dans son type ; une chaîne vide pour une clé jamais écrite.</summary>
+        public object Get_Valeur_Registre(eChapitreSysRegistre p_Chapitre, Enum p_SousChapitre, Enum p_Cle)
+        {
+            return f_Lire(p_Chapitre.ToString(), p_SousChapitre.ToString(), p_Cle.ToString()) ?? string.Empty;
+        }
+
+        public void Set_Valeur_Registre(eChapitreSysRegistre p_Chapitre, Enum p_SousChapitre, Enum p_Cle, object p_Valeur)
+        {
+            f_Ecrire(p_Chapitre.ToString(), p_SousChapitre.ToString(), p_Cle.ToString(), p_Valeur);
+        }
+
+        private object f_Lire(string p_strChapitre, string p_strSousChapitre, string p_strCle)
+        {
+            var w_oLigne = _dsRegistre.SYS_REGISTRE.Rows.Find(new object[] { p_strChapitre, p_strSousChapitre, p_strCle });
+            if (w_oLigne == null || w_oLigne.IsNull("VALEUR"))
+                return null;
+            var w_Type = Type.GetType((string)w_oLigne["TYPE_VALEUR"]) ?? typeof(string);
+            return w_Type == typeof(string) ? w_oLigne["VALEUR"] : TypeDescriptor.GetConverter(w_Type).ConvertFromInvariantString((string)w_oLigne["VALEUR"]);
+        }
+
+        private void f_Ecrire(string p_strChapitre, string p_strSousChapitre, string p_strCle, object p_Valeur)
+        {
+            var w_oTable = _dsRegistre.SYS_REGISTRE;
+            var w_oLigne = w_oTable.Rows.Find(new object[] { p_strChapitre, p_strSousChapitre, p_strCle });
+            if (w_oLigne == null)
+            {
+                w_oLigne = w_oTable.NewRow();
+                w_oLigne["CHAPITRE"] = p_strChapitre;
+                w_oLigne["SOUS_CHAPITRE"] = p_strSousChapitre;
+                w_oLigne["CLE"] = p_strCle;
+                w_oTable.Rows.Add(w_oLigne);
+            }
+            if (p_Valeur == null || p_Valeur is DBNull)
+            {
+                w_oLigne["TYPE_VALEUR"] = DBNull.Value;
+                w_oLigne["VALEUR"] = DBNull.Value;
+                return;
+            }
+            var w_Type = p_Valeur.GetType();
+            w_oLigne["TYPE_VALEUR"] = w_Type == typeof(string) ? "System.String" : w_Type.AssemblyQualifiedName;
+            w_oLigne["VALEUR"] = w_Type == typeof(string) ? (string)p_Valeur : TypeDescriptor.GetConverter(w_Type).ConvertToInvariantString(p_Valeur);
+        }
+
+        private T f_Propriete<T>(string p_strCle, T p_Defaut)
+        {
+            var w_Valeur = f_Lire(CHAPITRE_PROPRIETES, SOUS_CHAPITRE_PROPRIETES, p_strCle);
+            return w_Valeur is T ? (T)w_Valeur : p_Defaut;
+        }
+
+        private void f_Propriete(string p_strCle, object p_Valeur)
+        {
+            f_Ecrire(CHAPITRE_PROPRIETES, SOUS_CHAPITRE_PROPRIETES, p_strCle, p_Valeur);
+        }
+
+        /// <summary>Type du planning (Industrie, Projet, Service ...).</summary>
+        public eTypePlanning Type_Planning
+        {
+            get { return f_Propriete(nameof(Type_Planning), eTypePlanning.Industrie); }
+            set { f_Propriete(nameof(Type_Planning), value); }
+        }
+
+        /// <summary>Planning de démonstration : la date du jour y est figée à Date_Jour_Planning_Demonstration.</summary>
+        public bool Planning_Demonstration
+        {
+            get { return f_Propriete(nameof(Planning_Demonstration), false); }
+            set { f_Propriete(nameof(Planning_Demonstration), value); }
+        }
+
+        public DateTime Date_Jour_Planning_Demonstration
+        {
+            get { return f_Propriete(nameof(Date_Jour_Planning_Demonstration), DateTime.Today); }
+            set { f_Propriete(nameof(Date_Jour_Planning_Demonstration), value); }
+        }
+
+        /// <summary>
+        /// Maintenant, pour le planning : dans un planning de démonstration, le jour figé à l'heure
+        /// courante, sauf si la date réelle est demandée.
+        /// </summary>
+        public DateTime GetDateNow(bool p_blnDateReelle = false)
+        {
+            if (Planning_Demonstration && !p_blnDateReelle)
+                return Date_Jour_Planning_Demonstration.Date + DateTime.Now.TimeOfDay;
+            return DateTime.Now;
+        }
+
+        public bool Mode_Aide_Planification
+        {
+            get { return f_Propriete(nameof(Mode_Aide_Planification), false); }
+            set { f_Propriete(nameof(Mode_Aide_Planification), value); }
+        }
+
+        public bool Mode_Calage_Gauche
+        {
+            get { return f_Propriete(nameof(Mode_Calage_Gauche), false); }
+            set { f_Propriete(nameof(Mode_Calage_Gauche), value); }
+        }
+
+        public bool Mode_Calage_Droite
+        {
+            get { return f_Propriete(nameof(Mode_Calage_Droite), false); }
+            set { f_Propriete(nameof(Mode_Calage_Droite), value); }
+        }
+
+        /// <summary>Regroupement des déplacements : 0 amont, 1 tout, 2 aval.</summary>
+        public int Mode_Deplacement_Grouper
+        {
+            get { return f_Propriete(nameof(Mode_Deplacement_Grouper), 1); }
+            set { f_Propriete(nameof(Mode_Deplacement_Grouper), value); }
+        }
+
+        public DateTime Date_Debut_Aide_Planification
+        {
+            get { return f_Propriete(nameof(Date_Debut_Aide_Planification), claGlobalInfo.XGANTT_DATE_NULLE); }
+            set { f_Propriete(nameof(Date_Debut_Aide_Planification), value); }
+        }
+
+        public DateTime Date_Fin_Aide_Planification
+        {
+            get { return f_Propriete(nameof(Date_Fin_Aide_Planification), claGlobalInfo.XGANTT_DATE_NULLE); }
+            set { f_Propriete(nameof(Date_Fin_Aide_Planification), value); }
+        }
+    }
+}
