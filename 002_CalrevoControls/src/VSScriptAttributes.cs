@@ -22,6 +22,8 @@ namespace Calrevo.Controls
 
     /// <summary>
     /// Script types given as the int argument of VSScriptAttr; eArray (0) stands for every type.
+    /// Tache's eight class attributes name the types 1-7 and 14, where Variables and Fonctions
+    /// offer the current task too.
     /// </summary>
     public enum eStyleElement
     {
