@@ -1,0 +1,8 @@
+namespace DirectPlanning
+{
+    public enum eCodeTrace
+    {
+        Erreur = 0,
+        Information = 1,
+    }
+}
