@@ -24,8 +24,8 @@ namespace VelneTro
             List<claAppGestionGroupeRessource> lstAppGroupe;
             claAppGestionRessource oAppRessource;
             List<claAppGestionRessource> lstAppressource;
-            dsModeAffichageRessource.MODE_AFFICHAGE_RESSOURCERow[] lstIdxSectionVisibility = null;
-            dsModeAffichageRessource.MODE_AFFICHAGE_RESSOURCERow[] lstIdxResourcesVisibility = null;
+            dsModeAffichageRessource0.MODE_AFFICHAGE_RESSOURCERow[] lstIdxSectionVisibility = null;
+            dsModeAffichageRessource0.MODE_AFFICHAGE_RESSOURCERow[] lstIdxResourcesVisibility = null;
             if (claGlobalInfo.ModeTrace)
             {
                 _oBag.AjouterTrace("Début de génération de la liste des projections", 0);

@@ -304,7 +304,7 @@ public partial class frmGanttXGantt : frmMDIRoot
 
         // Au départ, on veut afficher toutes les listes valides pour LA machine actuelle.
         // On met à jour le dico pour les retirer de la liste les machines qui ne sont pas valides
-        foreach (dsListeParametrable0.LISTE_PARAMETRABLERow rowCourante_ListeParametrable in _oPlanning.Utilisateur_Courant.GetListeListeParamAutorisees())
+        foreach (dsListeParametrable.LISTE_PARAMETRABLERow rowCourante_ListeParametrable in _oPlanning.Utilisateur_Courant.GetListeListeParamAutorisees())
         {
             oXMLConfig = new claXMLListeParamTache();
 

@@ -26,20 +26,20 @@ namespace VelneTro
             // On essaie de coller le node avec la date passée en paramètre
             // On essaie de les coller dans la grille de groupement
 
-            dsTache.TACHERow oTache;
+            dsTache1.TACHERow oTache;
 
-            dsLien.LIENRow oLien;
+            dsLien0.LIENRow oLien;
 
-            dsTache.TACHERow oNouvelleTache;
-            dsLien.LIENRow oNouveauLien;
+            dsTache1.TACHERow oNouvelleTache;
+            dsLien0.LIENRow oNouveauLien;
             var oDv = new DataView();
-            var oDtLiaison = default(dsLien);
+            var oDtLiaison = default(dsLien0);
 
             string strProjection = "";
             string strResult = "";
             string code_mach = "";
             bool blnAffecte;
-            var oListTACHE = new List<dsTache.TACHERow>();
+            var oListTACHE = new List<dsTache1.TACHERow>();
             var oModif = default(claModifTache);
             claAppHistorique oHistorique = null;
 
@@ -62,7 +62,7 @@ namespace VelneTro
             }
 
             // Copier la liste des liens à traiter
-            oDtLiaison = (dsLien)_oPlanning.dsCopieLien.Copy();
+            oDtLiaison = (dsLien0)_oPlanning.dsCopieLien.Copy();
             // The links are remapped on this working copy, so the copy buffer keeps its original
             // task IDs for a later paste. AcceptChanges gives the copied rows an unchanged state
             // before they are edited.
@@ -77,7 +77,7 @@ namespace VelneTro
                 // B keep their own resources.
                 foreach (var tmp_oTache in _oPlanning.dsCopieTache.TACHE.Select("", "", DataViewRowState.CurrentRows).ToList())
                 {
-                    oTache = (dsTache.TACHERow)tmp_oTache;
+                    oTache = (dsTache1.TACHERow)tmp_oTache;
                     // Prépare la projection souhaitée
                     strResult = _oAppDonnee.GetDonnee_ByCleDonnee(oTache, _oFormStatus.AffichageActif.ZoneProjection.Key);
                     // An empty projection result never becomes the reference value; the next
@@ -124,7 +124,7 @@ namespace VelneTro
             // On ajoute les lignes dans la BD
             foreach (DataRowView tmp_oLigne in oDv)
             {
-                oTache = (dsTache.TACHERow)tmp_oLigne.Row;
+                oTache = (dsTache1.TACHERow)tmp_oLigne.Row;
                 var oApp = new claAppGestionTache(_oBag, _oPlanning);
 
                 // Mode collage
@@ -208,7 +208,7 @@ namespace VelneTro
                     {
                         // The technical element row is keyed by its element number and the new
                         // task ID. The copy therefore never collides with the original's elements.
-                        dsTache.TACHE_ELEMENT_TECHNIQUERow tmp_dsTacheToTacheEle = _oPlanning.dsTache.TACHE_ELEMENT_TECHNIQUE.InitNewRow((int)tmp_dsCopieToTacheEleTek.NUM_ELEMENT_TECHNIQUE, lngNewTacheID);
+                        dsTache1.TACHE_ELEMENT_TECHNIQUERow tmp_dsTacheToTacheEle = _oPlanning.dsTache.TACHE_ELEMENT_TECHNIQUE.InitNewRow((int)tmp_dsCopieToTacheEleTek.NUM_ELEMENT_TECHNIQUE, lngNewTacheID);
                         tmp_dsTacheToTacheEle.COD_ELEMENT_TECHNIQUE = tmp_dsCopieToTacheEleTek.COD_ELEMENT_TECHNIQUE;
                         tmp_dsTacheToTacheEle.ID_TACHE = lngNewTacheID;
                         _oPlanning.dsTache.TACHE_ELEMENT_TECHNIQUE.AddTACHE_ELEMENT_TECHNIQUERow(tmp_dsTacheToTacheEle);
@@ -228,7 +228,7 @@ namespace VelneTro
                     {
                         // Markers are read from the copy buffer by the old task ID and rewritten
                         // onto the new ID. All other marker columns are copied as they are.
-                        var oNewMarqueur = (dsTache.TACHE_MARQUEURRow)_oPlanning.dsTache.TACHE_MARQUEUR.NewRow();
+                        var oNewMarqueur = (dsTache1.TACHE_MARQUEURRow)_oPlanning.dsTache.TACHE_MARQUEUR.NewRow();
                         // On copie le contenu de l'ancien marqueyr dans le nouveau
                         oNewMarqueur.ItemArray = ((System.Data.DataRow)tmp_oAncienMarqueur).ItemArray;
                         oNewMarqueur.ID_TACHE = lngNewTacheID;
@@ -309,7 +309,7 @@ namespace VelneTro
                 }
 
                 // On garde une trace des TACHE_ID pour les lignes de liens
-                foreach (dsLien.LIENRow tmp_oLien in oDtLiaison.LIEN.Rows)
+                foreach (dsLien0.LIENRow tmp_oLien in oDtLiaison.LIEN.Rows)
                 {
                     // Links are remapped one task at a time. A link keeps its old ID on any end
                     // whose task was not pasted or was skipped above.
@@ -411,7 +411,7 @@ namespace VelneTro
             // own history entry.
             foreach (var tmp_oLien in oDtLiaison.LIEN.Rows)
             {
-                oLien = (dsLien.LIENRow)tmp_oLien;
+                oLien = (dsLien0.LIENRow)tmp_oLien;
                 // On copie les nouveaux liens vers les nouvelles tâches dans la base
                 oNouveauLien = _oPlanning.dsLien.LIEN.NewLIENRow();
                 DataRow tmp_oNouveauLien = oNouveauLien;
@@ -551,7 +551,7 @@ namespace VelneTro
             // Traitement des avertissements
             DialogResult Reponse = new DialogResult();
 
-            var Liste = new List<dsTache.TACHERow>();
+            var Liste = new List<dsTache1.TACHERow>();
 
             long lngIDTacheFenetre;
 

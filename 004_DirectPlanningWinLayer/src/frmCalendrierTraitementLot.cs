@@ -497,13 +497,13 @@ namespace DirectPlanning.WinLayer
             TreeNode v_oNode, v_oNode2;
             foreach (DataRow v_oRow in _oPlanning.dsRessource.GROUPE_RESSOURCE.Select("", _oPlanning.dsRessource.GROUPE_RESSOURCE.ORDREColumn.ColumnName + " ASC", DataViewRowState.CurrentRows))
             {
-                dsRessource.GROUPE_RESSOURCERow v_oRow2 = (dsRessource.GROUPE_RESSOURCERow)v_oRow;
+                dsRessource0.GROUPE_RESSOURCERow v_oRow2 = (dsRessource0.GROUPE_RESSOURCERow)v_oRow;
                 v_oNode = new TreeNode(v_oRow2.LIB_GROUPE_RESSOURCE);
                 v_oNode.Tag = null;
                 v_oNode.Checked = true;
                 trv_List.Nodes.Add(v_oNode);
 
-                foreach (dsRessource.RESSOURCERow v_oRow3 in _oPlanning.dsRessource.RESSOURCE.Select(_oPlanning.dsRessource.RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + " = " + SqlTools.PrepareString(v_oRow2.COD_GROUPE_RESSOURCE, true), _oPlanning.dsRessource.RESSOURCE.ORDREColumn.ColumnName + " ASC", DataViewRowState.CurrentRows))
+                foreach (dsRessource0.RESSOURCERow v_oRow3 in _oPlanning.dsRessource.RESSOURCE.Select(_oPlanning.dsRessource.RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + " = " + SqlTools.PrepareString(v_oRow2.COD_GROUPE_RESSOURCE, true), _oPlanning.dsRessource.RESSOURCE.ORDREColumn.ColumnName + " ASC", DataViewRowState.CurrentRows))
                 {
                     v_oNode2 = new TreeNode(v_oRow3.LIB_RESSOURCE + "   [" + v_oRow3.COD_RESSOURCE + "]");
                     v_oNode2.Tag = v_oRow3.COD_RESSOURCE;

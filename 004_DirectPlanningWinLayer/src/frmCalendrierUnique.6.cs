@@ -225,9 +225,9 @@ namespace DirectPlanning.WinLayer
 				// An empty filter selects every row, and CurrentRows leaves out deleted ones.
 				foreach (DataRow item2 in _oPlanning.dsRessource.RESSOURCE.Select("", "", DataViewRowState.CurrentRows))
 				{
-					if (CultureInfo.CurrentCulture.CompareInfo.Compare(((dsRessource.RESSOURCERow)item2).COD_CALENDRIER ?? "", _oCtrlCalendriers.Code_Calendrier_Unique ?? "", CompareOptions.IgnoreCase | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreWidth) != 0)
+					if (CultureInfo.CurrentCulture.CompareInfo.Compare(((dsRessource0.RESSOURCERow)item2).COD_CALENDRIER ?? "", _oCtrlCalendriers.Code_Calendrier_Unique ?? "", CompareOptions.IgnoreCase | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreWidth) != 0)
 					{
-						bool blnValeurRetour = _oCtrlCalendriers.Coller_Calendrier(((dsRessource.RESSOURCERow)item2).COD_CALENDRIER, _oAnneeCourante);
+						bool blnValeurRetour = _oCtrlCalendriers.Coller_Calendrier(((dsRessource0.RESSOURCERow)item2).COD_CALENDRIER, _oAnneeCourante);
 						if (resultat != DataGridViewTriState.NotSet)
 						{
 							if (!blnValeurRetour)
@@ -359,7 +359,7 @@ namespace DirectPlanning.WinLayer
 			{
 				foreach (DataRow item2 in _oPlanning.dsRessource.RESSOURCE.Select("", "", DataViewRowState.CurrentRows))
 				{
-					if (CultureInfo.CurrentCulture.CompareInfo.Compare(((dsRessource.RESSOURCERow)item2).COD_CALENDRIER ?? "", _oCtrlCalendriers.Code_Calendrier_Unique ?? "", CompareOptions.IgnoreCase | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreWidth) != 0)
+					if (CultureInfo.CurrentCulture.CompareInfo.Compare(((dsRessource0.RESSOURCERow)item2).COD_CALENDRIER ?? "", _oCtrlCalendriers.Code_Calendrier_Unique ?? "", CompareOptions.IgnoreCase | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreWidth) != 0)
 					{
 						bool blnValeurRetour = false;
 						switch (gri_Calendrier.CurrentSelectionType)
@@ -368,7 +368,7 @@ namespace DirectPlanning.WinLayer
 								foreach (int row2 in gri_Calendrier.CurrentSelectionRows.Values)
 								{
 									DateTime dteDateDebut3 = f_getDateLigne(row2);
-									blnValeurRetour = _oCtrlCalendriers.Copie_Semaines(_oCtrlCalendriers.Code_Calendrier_Unique, dteDateDebut3, ((dsRessource.RESSOURCERow)item2).COD_CALENDRIER, dteDateDebut3, poOptions);
+									blnValeurRetour = _oCtrlCalendriers.Copie_Semaines(_oCtrlCalendriers.Code_Calendrier_Unique, dteDateDebut3, ((dsRessource0.RESSOURCERow)item2).COD_CALENDRIER, dteDateDebut3, poOptions);
 									if (resultat != DataGridViewTriState.NotSet)
 									{
 										if (!blnValeurRetour)
@@ -393,7 +393,7 @@ namespace DirectPlanning.WinLayer
 									// Same column-to-day mapping as for a single destination:
 									// column 6 gives day 1 and column 24 gives day 7.
 									int intNumJour2 = (int)Math.Round((double)(value3.Column - 6) / 3.0 + 1.0);
-									blnValeurRetour = _oCtrlCalendriers.Copie_Jour(_oCtrlCalendriers.Code_Calendrier_Unique, dteDateDebut4, intNumJour2, ((dsRessource.RESSOURCERow)item2).COD_CALENDRIER, dteDateDebut4, intNumJour2, poOptions);
+									blnValeurRetour = _oCtrlCalendriers.Copie_Jour(_oCtrlCalendriers.Code_Calendrier_Unique, dteDateDebut4, intNumJour2, ((dsRessource0.RESSOURCERow)item2).COD_CALENDRIER, dteDateDebut4, intNumJour2, poOptions);
 									if (resultat != DataGridViewTriState.NotSet)
 									{
 										if (!blnValeurRetour)

@@ -117,7 +117,7 @@ namespace DirectPlanning.WinLayer
             base.Formulaire_Localiser();
             Text = _oBag.Local.GetText(Asy.Id_Res, "_#2506", "Configuration des éléments techniques");
 
-            dsConfigElementTechnique0.CONFIG_ELEMENT_TECHNIQUERow oElem;
+            dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUERow oElem;
             for (var i = 1; i <= _MaxElements; i++)
             {
                 // Elements with no row in the dataset get the "not configured" label instead of a

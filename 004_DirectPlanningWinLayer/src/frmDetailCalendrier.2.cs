@@ -26,7 +26,7 @@ namespace DirectPlanning.WinLayer
 			{
 				if (ClasseGestion.Semaines.Enregistrement != null)
 				{
-					DirectPlanning.AppLayer.dsCalendrier.SEMAINE_TYPERow oSemaine = null;
+					DirectPlanning.dsCalendrier.SEMAINE_TYPERow oSemaine = null;
 					// An active exceptional week takes priority over the weekly type. The label
 					// then shows the week-type box text on a greyed background instead of the
 					// weekly type's own label.
@@ -72,7 +72,7 @@ namespace DirectPlanning.WinLayer
 			{
 				if (ClasseGestion.Semaines.Enregistrement != null)
 				{
-					DirectPlanning.AppLayer.dsCalendrier.SEMAINE_TYPERow oSemaine = null;
+					DirectPlanning.dsCalendrier.SEMAINE_TYPERow oSemaine = null;
 					if (ClasseGestion.Semaines.Enregistrement.FLAG_SEMAINE_EXCEPTIONNELLE_ACTIVE == true)
         			{
         				oSemaine = ClasseGestion.Semaines.Enregistrement.SEMAINE_TYPERowBySEMAINE_TYPE_EXCEPTIONNELLE;
@@ -319,7 +319,7 @@ namespace DirectPlanning.WinLayer
 				{
 					oClasseGestion.Decharger();
 					System.Windows.Forms.ListViewItem oItem = f_getSelectedItem();
-					DirectPlanning.AppLayer.dsCalendrier.CALENDRIER_SEMAINERow drwSemaine = ClasseGestion.Semaines.Enregistrement;
+					DirectPlanning.dsCalendrier.CALENDRIER_SEMAINERow drwSemaine = ClasseGestion.Semaines.Enregistrement;
 					f_Actualise_Liste(oItem, ref drwSemaine);
 					return true;
 				}
@@ -369,13 +369,13 @@ namespace DirectPlanning.WinLayer
 		/// 1 to 7 (3 + index). A day shows a label only when the active exceptional week gives a
 		/// day-type code for it.
 		/// </summary>
-		private void f_Actualise_Liste(System.Windows.Forms.ListViewItem p_Item, ref DirectPlanning.AppLayer.dsCalendrier.CALENDRIER_SEMAINERow p_Enregistrement)
+		private void f_Actualise_Liste(System.Windows.Forms.ListViewItem p_Item, ref DirectPlanning.dsCalendrier.CALENDRIER_SEMAINERow p_Enregistrement)
 		{
-			DirectPlanning.AppLayer.dsCalendrier.CALENDRIER_SEMAINERow drw = p_Enregistrement;
+			DirectPlanning.dsCalendrier.CALENDRIER_SEMAINERow drw = p_Enregistrement;
 			if ((drw != null))
 			{
-				DirectPlanning.AppLayer.dsCalendrier.SEMAINE_TYPERow drwZ1;
-				DirectPlanning.AppLayer.dsCalendrier.SEMAINE_TYPERow drwZ2;
+				DirectPlanning.dsCalendrier.SEMAINE_TYPERow drwZ1;
+				DirectPlanning.dsCalendrier.SEMAINE_TYPERow drwZ2;
 				if (drw.FLAG_SEMAINE_EXCEPTIONNELLE_ACTIVE == true)
 					drwZ2 = drw.SEMAINE_TYPERowBySEMAINE_TYPE_EXCEPTIONNELLE;
 				else
@@ -395,7 +395,7 @@ namespace DirectPlanning.WinLayer
 				}
 
 				int index = 1;
-				DirectPlanning.AppLayer.dsCalendrier.SEMAINE_TYPERow drwZ;
+				DirectPlanning.dsCalendrier.SEMAINE_TYPERow drwZ;
 				do
 				{
 					if (drwZ2 != null && drwZ2["J" + Conversions.ToString(index) + "_COD_JOUR_TYPE"].ToString().Trim().Length > 0)	// Semaine Exceptionnelle
@@ -404,7 +404,7 @@ namespace DirectPlanning.WinLayer
 
 						 // The parent relation is named per day (JOUR_TYPE_SEMAINE_TYPE_J1 to
 						 // _J7). With no parent row, the day column is left blank.
-						 var JOURTYPERows = ((DirectPlanning.AppLayer.dsCalendrier.JOUR_TYPERow[])(drwZ.GetParentRows("JOUR_TYPE_SEMAINE_TYPE_J" + Conversions.ToString(index))));
+						 var JOURTYPERows = ((DirectPlanning.dsCalendrier.JOUR_TYPERow[])(drwZ.GetParentRows("JOUR_TYPE_SEMAINE_TYPE_J" + Conversions.ToString(index))));
 						 if (JOURTYPERows != null)
 						 {
 							 if (JOURTYPERows.Length > 0)
@@ -473,7 +473,7 @@ namespace DirectPlanning.WinLayer
 				else
 				{
 					System.Windows.Forms.ListViewItem oItem = f_getSelectedItem();
-					DirectPlanning.AppLayer.dsCalendrier.CALENDRIER_SEMAINERow drwSemaine = ClasseGestion.Semaines.Enregistrement;
+					DirectPlanning.dsCalendrier.CALENDRIER_SEMAINERow drwSemaine = ClasseGestion.Semaines.Enregistrement;
 					f_Actualise_Liste(oItem, ref drwSemaine);
 					return true;
 				}
@@ -557,7 +557,7 @@ namespace DirectPlanning.WinLayer
 					System.Windows.Forms.ListViewItem oItem = f_getSelectedItem();
 					// A null row makes f_Actualise_Liste blank the weekly-type column and all
 					// seven day columns of the selected item.
-					DirectPlanning.AppLayer.dsCalendrier.CALENDRIER_SEMAINERow drwSemaine = null;
+					DirectPlanning.dsCalendrier.CALENDRIER_SEMAINERow drwSemaine = null;
 					f_Actualise_Liste(oItem, ref drwSemaine);
 				}
 

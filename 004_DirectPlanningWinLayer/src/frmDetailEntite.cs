@@ -1166,7 +1166,7 @@ namespace DirectPlanning.WinLayer
 			//Gestion de l'entité forcée
 			if (_Cod_Liaison_Force.Length > 0)
 			{
-				dsEntite.ENTITERow row = _oPlanning.dsEntite.ENTITE.FindByNUM_ENTITECOD_ENTITE((short)_Num_Liaison_Force, _Cod_Liaison_Force);
+				dsEntite0.ENTITERow row = _oPlanning.dsEntite.ENTITE.FindByNUM_ENTITECOD_ENTITE((short)_Num_Liaison_Force, _Cod_Liaison_Force);
 				if (row == null)
 				{
 					_Num_Liaison_Force = -1;

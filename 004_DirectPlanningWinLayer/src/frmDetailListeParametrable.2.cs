@@ -213,8 +213,8 @@ namespace DirectPlanning.WinLayer
                 {
                     lbl_Rest_Apres_Affichage.Text = _oLocal.GetText(Asy.Id_Res, "_#1654", "Le mode d'affichage masque déjà les tâches situées après le %1", _oAffichageActif.DateFinHorizon.ToShortDateString());
                 }
-                _list_Rest_Affichage_Groupe = _oPlanning.dsModeAffichageRessource.MODE_AFFICHAGE_RESSOURCE.GetCodByModeAffichage(_oAffichageActif.Id_Mode_Affichage, ePorteeRessource.prGroupeRessource);
-                _list_Rest_Affichage_Ressource = _oPlanning.dsModeAffichageRessource.MODE_AFFICHAGE_RESSOURCE.GetCodByModeAffichage(_oAffichageActif.Id_Mode_Affichage, ePorteeRessource.prRessource);
+                _list_Rest_Affichage_Groupe = _oPlanning.dsModeAffichageRessource.MODE_AFFICHAGE_RESSOURCE.GetCodByModeAffichage(_oAffichageActif.Id_Mode_Affichage, ePorteeRessource.GROUPE);
+                _list_Rest_Affichage_Ressource = _oPlanning.dsModeAffichageRessource.MODE_AFFICHAGE_RESSOURCE.GetCodByModeAffichage(_oAffichageActif.Id_Mode_Affichage, ePorteeRessource.Ressource);
 
                 // The main form status, when present, takes priority over the display mode's own
                 // setting.
@@ -468,8 +468,8 @@ namespace DirectPlanning.WinLayer
                     // CurrentRows leaves out deleted rows, so only live resources of the forced
                     // group are selected.
                     string custFilter = _oPlanning.dsRessource.RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + " = " + SqlTools.PrepareString(_Code_Force, true);
-                    var CollResult = (dsRessource.RESSOURCERow[])_oPlanning.dsRessource.RESSOURCE.Select(custFilter, "", DataViewRowState.CurrentRows);
-                    foreach (dsRessource.RESSOURCERow RessourceRow in CollResult)
+                    var CollResult = (dsRessource0.RESSOURCERow[])_oPlanning.dsRessource.RESSOURCE.Select(custFilter, "", DataViewRowState.CurrentRows);
+                    foreach (dsRessource0.RESSOURCERow RessourceRow in CollResult)
                         tvw_Ressources.Ressource_SelectedList.Add(RessourceRow.COD_RESSOURCE);
                 }
                 else if (Operators.CompareString(_ZoneDonnee_Forcee.TypeDonnee, "RESSOURCE", true) == 0)

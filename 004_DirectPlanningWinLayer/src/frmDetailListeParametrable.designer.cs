@@ -29,7 +29,7 @@ namespace DirectPlanning.WinLayer
         private System.Data.DataView _dv_ChampSelect;
         private dsListeConfig.dtListeGroupeDataTable _dt_Groupe;
 
-        private dsListeParametrable0.LISTE_PARAMETRABLERow _RowModif;
+        private dsListeParametrable.LISTE_PARAMETRABLERow _RowModif;
 
         /// <summary>
         /// L'affichage actif est l'affichage dont on souhaite afficher le planning. A utilisé pour pré-sélectionner les ressources

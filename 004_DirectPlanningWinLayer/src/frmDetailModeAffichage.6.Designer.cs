@@ -66,7 +66,7 @@ namespace DirectPlanning.WinLayer {
             }
 
             // Entités
-            foreach (DirectPlanning.dsConfigEntite.CONFIG_ENTITERow v_Row_Entite in _oPlanning.dsConfigEntite.CONFIG_ENTITE.Select("", _oPlanning.dsConfigEntite.CONFIG_ENTITE.NUM_ENTITEColumn.ColumnName + " ASC", System.Data.DataViewRowState.CurrentRows))
+            foreach (DirectPlanning.dsConfigEntite0.CONFIG_ENTITERow v_Row_Entite in _oPlanning.dsConfigEntite.CONFIG_ENTITE.Select("", _oPlanning.dsConfigEntite.CONFIG_ENTITE.NUM_ENTITEColumn.ColumnName + " ASC", System.Data.DataViewRowState.CurrentRows))
             {
                 if (v_Row_Entite.RowState != System.Data.DataRowState.Deleted & v_Row_Entite.RowState != System.Data.DataRowState.Detached)
                 {

@@ -99,7 +99,7 @@ namespace DirectPlanning.WinLayer
                 // Marqueurs
                 for (int iMarqueur = 0, loopTo = 9; iMarqueur <= loopTo; iMarqueur++)
                     withBlock.set_AFFICHE_MARQUEUR((short)(iMarqueur + 1), false);
-                foreach (dsConfigMarqueur.CONFIG_MARQUEURRow rowMarqueur in _oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.Select("", _oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.NUM_MARQUEURColumn.ColumnName, DataViewRowState.CurrentRows))
+                foreach (dsConfigMarqueur0.CONFIG_MARQUEURRow rowMarqueur in _oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.Select("", _oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.NUM_MARQUEURColumn.ColumnName, DataViewRowState.CurrentRows))
                 {
                     if (rowMarqueur.RowState != DataRowState.Deleted)
                     {
@@ -394,7 +394,7 @@ namespace DirectPlanning.WinLayer
                     return true;
                 if ((bool)withBlock.FLAG_ACTIVE_COLORATION_LIEN != chk_Affiche_Coloration_Lien.Checked)
                     return true;
-                foreach (dsConfigMarqueur.CONFIG_MARQUEURRow rowMarqueur in _oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.Select("", _oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.NUM_MARQUEURColumn.ColumnName, DataViewRowState.CurrentRows))
+                foreach (dsConfigMarqueur0.CONFIG_MARQUEURRow rowMarqueur in _oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.Select("", _oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.NUM_MARQUEURColumn.ColumnName, DataViewRowState.CurrentRows))
                 {
                     if (rowMarqueur.RowState != DataRowState.Deleted && (bool)withBlock.get_AFFICHE_MARQUEUR(rowMarqueur.NUM_MARQUEUR) != _tab_chk_VisuMarqueur[rowMarqueur.NUM_MARQUEUR - 1].Checked)
                         return true;

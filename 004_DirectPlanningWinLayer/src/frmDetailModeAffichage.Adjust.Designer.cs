@@ -37,7 +37,7 @@ namespace DirectPlanning.WinLayer
             string p_Noeud = "";
             int p_Num;
             p_Num = 0;
-            _ds_ListeChamp = new DirectPlanning.WinLayer.dsListeChamp();
+            _ds_ListeChamp = new DirectPlanning.dsListeChamp0();
             Lignes_Ajouter_1_Champ("", "?", "< " + _oLocal.GetText(Asy.Id_Res, "_#2493", "Aucune") + " >");
             p_Parent = "TACHE";
             Lignes_Ajouter_1_Noeud("", p_Parent, _oLocal.GetText(Asy.Id_Res, "_#1747", "Tâche"));
@@ -112,7 +112,7 @@ namespace DirectPlanning.WinLayer
             }
             p_Parent = "ENTITE";
             Lignes_Ajouter_1_Noeud("", p_Parent, this._oLocal.GetText(Asy.Id_Res, "_#1567", "Entités"));
-            foreach (dsConfigEntite.CONFIG_ENTITERow _RowEntite in _oPlanning.dsConfigEntite.CONFIG_ENTITE.Select("", _oPlanning.dsConfigEntite.CONFIG_ENTITE.NUM_ENTITEColumn.ColumnName + " ASC", DataViewRowState.CurrentRows))
+            foreach (dsConfigEntite0.CONFIG_ENTITERow _RowEntite in _oPlanning.dsConfigEntite.CONFIG_ENTITE.Select("", _oPlanning.dsConfigEntite.CONFIG_ENTITE.NUM_ENTITEColumn.ColumnName + " ASC", DataViewRowState.CurrentRows))
             {
                 p_Lib = "ENTITE";
                 p_Num = _RowEntite.NUM_ENTITE;

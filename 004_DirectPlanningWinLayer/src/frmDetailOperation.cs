@@ -200,7 +200,7 @@ namespace DirectPlanning.WinLayer
         /// free colour.
         /// </summary>
         private Color _Couleur_Initiale = System.Drawing.Color.White;
-        private dsUniteOeuvre0.UNITE_OEUVREDataTable _dt_UniteOeuvre;
+        private dsUniteOeuvre.UNITE_OEUVREDataTable _dt_UniteOeuvre;
 
         private string _strUniteOeuvre;
         private claAppGestionRessource _oClaRessource;
@@ -249,7 +249,7 @@ namespace DirectPlanning.WinLayer
             _oClassGestion = new claAppGestionActivite(_oBag, _oPlanning);
 
             // contruit un dsUniteOeuvre vide,sert pour le combobox
-            _dt_UniteOeuvre = new dsUniteOeuvre0.UNITE_OEUVREDataTable();
+            _dt_UniteOeuvre = new dsUniteOeuvre.UNITE_OEUVREDataTable();
             // The table is empty, so this merge adds no rows.
             _oPlanning.dsActivite.UNITE_OEUVRE.Merge(_dt_UniteOeuvre, false);
             _oClaRessource = null;
@@ -516,7 +516,7 @@ namespace DirectPlanning.WinLayer
             _dt_UniteOeuvre.AddUNITE_OEUVRERow(row);
             foreach (DataRow rowValeurBrut in _oPlanning.dsUniteOeuvre.UNITE_OEUVRE.Select("", _oPlanning.dsUniteOeuvre.UNITE_OEUVRE.LIB_UNITE_OEUVREColumn.ColumnName, DataViewRowState.CurrentRows))
             {
-                row = (dsUniteOeuvre0.UNITE_OEUVRERow)rowValeurBrut;
+                row = (dsUniteOeuvre.UNITE_OEUVRERow)rowValeurBrut;
                 _dt_UniteOeuvre.ImportRow(row);
             }
         }

@@ -211,7 +211,7 @@ namespace DirectPlanning.WinLayer
             // A forced group that no longer exists is dropped, so no group is preset.
             if (_Cod_Groupe_Ressource_Force.Length > 0)
             {
-                dsGroupeRessource.GROUPE_RESSOURCERow r = _oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.FindByCOD_GROUPE_RESSOURCE(_Cod_Groupe_Ressource_Force);
+                dsGroupeRessource0.GROUPE_RESSOURCERow r = _oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.FindByCOD_GROUPE_RESSOURCE(_Cod_Groupe_Ressource_Force);
                 if (r == null)
                 {
                     _Cod_Groupe_Ressource_Force = "";
@@ -1348,10 +1348,10 @@ namespace DirectPlanning.WinLayer
                 // through SqlTools to build the DataTable filter expression.
                 sWhere = _oPlanning.dsTache.TACHE.COD_RESSOURCEColumn.ColumnName + " = " + SqlTools.PrepareString(ClasseGestion.Enregistrement.COD_RESSOURCE, true);
                 sWhere = sWhere + " AND " + _oPlanning.dsTache.TACHE.DATE_DEBUT_TACHEColumn.ColumnName + " >= " + SqlTools.PrepareDateTime(_oPlanning.SysRegistre.GetDateNow(false));
-                dsTache.TACHERow[] drwTache = (dsTache.TACHERow[])_oPlanning.dsTache.TACHE.Select(sWhere, "", DataViewRowState.CurrentRows);
+                dsTache1.TACHERow[] drwTache = (dsTache1.TACHERow[])_oPlanning.dsTache.TACHE.Select(sWhere, "", DataViewRowState.CurrentRows);
                 claAppGestionTache oTache = null;
 
-                foreach (dsTache.TACHERow r in drwTache)
+                foreach (dsTache1.TACHERow r in drwTache)
                 {
                     // bNoControl is reset for each task. It is set back to true only when new
                     // durations were applied, and for modes other than 2 and 4 it stays false.

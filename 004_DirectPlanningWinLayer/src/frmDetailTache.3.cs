@@ -404,7 +404,7 @@ namespace DirectPlanning.WinLayer
         private void Formulaire_Initialise_Marqueur()
         {
             int i;
-            dsConfigMarqueur.CONFIG_MARQUEURRow oRowMarqueur;
+            dsConfigMarqueur0.CONFIG_MARQUEURRow oRowMarqueur;
 
             ctlDetailTacheMarqueur ctlMarqueur_Ligne;
             short intNbMarqueurs = 0;
@@ -486,7 +486,7 @@ namespace DirectPlanning.WinLayer
         private int f_GeNombreMarqueurs()
         {
             int i;
-            dsConfigMarqueur.CONFIG_MARQUEURRow oRowMarqueur;
+            dsConfigMarqueur0.CONFIG_MARQUEURRow oRowMarqueur;
             short intNbMarqueurs = 0;
 
             for (i = 1; i <= 10; i++)

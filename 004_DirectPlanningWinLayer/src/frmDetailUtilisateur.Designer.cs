@@ -18,7 +18,7 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 
 	private dsModeAffichage0 _oDsModeAffichage;
 
-	private dsListeParametrable0 _odsListeParam;
+	private dsListeParametrable _odsListeParam;
 
 	private int _prevKey;
 
@@ -1125,7 +1125,7 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 			return;
 		}
 		trv_Listes_Param.Nodes.Clear();
-		foreach (dsListeParametrable0.LISTE_PARAMETRABLERow oRow in _odsListeParam.LISTE_PARAMETRABLE.Select("", _odsListeParam.LISTE_PARAMETRABLE.ORDREColumn.ColumnName, DataViewRowState.CurrentRows))
+		foreach (dsListeParametrable.LISTE_PARAMETRABLERow oRow in _odsListeParam.LISTE_PARAMETRABLE.Select("", _odsListeParam.LISTE_PARAMETRABLE.ORDREColumn.ColumnName, DataViewRowState.CurrentRows))
 		{
 			TreeNode oTn = trv_Listes_Param.Nodes.Add(oRow.LIB_LISTE_PARAMETRABLE);
 			oTn.Tag = oRow.ID_LISTE_PARAMETRABLE;

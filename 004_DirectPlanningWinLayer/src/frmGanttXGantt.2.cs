@@ -352,7 +352,7 @@ namespace DirectPlanning.WinLayer
             // This ends as the record of the last task that had another selected task to compare
             // with. It stays null when nothing was processed, and the automaton below starts from
             // that value.
-            dsTache.TACHERow enrAmontIndusTache = null;
+            dsTache1.TACHERow enrAmontIndusTache = null;
             // It returns when exactly one task is selected. With none selected, it still opens and
             // validates an empty group and runs the planning automaton with a null record.
             if (oListeTachesSelectionnees.Count == 1)

@@ -9,8 +9,8 @@ namespace DirectPlanning.WinLayer
         private void MenusPopup_Projection_Configurer()
         {
             claZoneDonnee _lZoneProjection;
-            dsRessource.RESSOURCERow _lRessource = default;
-            dsGroupeRessource.GROUPE_RESSOURCERow _lGroupeRessource = default;
+            dsRessource0.RESSOURCERow _lRessource = default;
+            dsGroupeRessource0.GROUPE_RESSOURCERow _lGroupeRessource = default;
 
             pop_Projection_Ressource.Visible = false;
             pop_Projection_Autre.Visible = false;
@@ -46,7 +46,7 @@ namespace DirectPlanning.WinLayer
                 claAppGestionRessource _lAppRessource = null;
                 if (claAppGestionRessource.Factory(ref _oPlanning, _GroupNameCurr, ref _lAppRessource, false))
                 {
-                    _lRessource = (dsRessource.RESSOURCERow)_lAppRessource.Enregistrement;
+                    _lRessource = (dsRessource0.RESSOURCERow)_lAppRessource.Enregistrement;
                 }
 
                 if (_lRessource != null)
@@ -120,7 +120,7 @@ namespace DirectPlanning.WinLayer
                 claAppGestionGroupeRessource _lAppGroupeRessource = null;
                 if (claAppGestionGroupeRessource.Factory(ref _oPlanning, Conversions.ToString(_GroupCurr.DataRecord().get_DataField(0)), ref _lAppGroupeRessource, false))
                 {
-                    _lGroupeRessource = (dsGroupeRessource.GROUPE_RESSOURCERow)_lAppGroupeRessource.Enregistrement;
+                    _lGroupeRessource = (dsGroupeRessource0.GROUPE_RESSOURCERow)_lAppGroupeRessource.Enregistrement;
                 }
 
                 if (_lGroupeRessource != null)
@@ -236,8 +236,8 @@ namespace DirectPlanning.WinLayer
             var _lstLPHA = new global::System.Collections.Generic.List<global::System.Collections.Generic.KeyValuePair<string, string>>();
             var _lstLPTA = new global::System.Collections.Generic.List<global::System.Collections.Generic.KeyValuePair<string, string>>();
             var _lstLPxA = new global::System.Collections.Generic.List<global::System.Collections.Generic.KeyValuePair<string, string>>();
-            dsRessource.RESSOURCERow _lRessource;
-            dsRessource.RESSOURCERow[] _lstMachines;
+            dsRessource0.RESSOURCERow _lRessource;
+            dsRessource0.RESSOURCERow[] _lstMachines;
             var _dicRessources = new global::System.Collections.Generic.Dictionary<string, bool>();
             string _strRequest;
             bool _HA;
@@ -253,8 +253,8 @@ namespace DirectPlanning.WinLayer
 
             ((System.Windows.Forms.ToolStripDropDownItem)pop_Projection_ListesParam).DropDownItems.Clear();
             _strRequest = _oPlanning.dsRessource.RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + " = " + CalreVo.Kernel.SqlTools.PrepareString(p_strCode_Groupe, true);
-            _lstMachines = (dsRessource.RESSOURCERow[])_oPlanning.dsRessource.RESSOURCE.Select(_strRequest, "", System.Data.DataViewRowState.CurrentRows);
-            foreach (dsRessource.RESSOURCERow _lRessource_loopVariable in _lstMachines)
+            _lstMachines = (dsRessource0.RESSOURCERow[])_oPlanning.dsRessource.RESSOURCE.Select(_strRequest, "", System.Data.DataViewRowState.CurrentRows);
+            foreach (dsRessource0.RESSOURCERow _lRessource_loopVariable in _lstMachines)
             {
                 _lRessource = _lRessource_loopVariable;
                 _dicRessources.Add(_lRessource.COD_RESSOURCE, false);

@@ -69,7 +69,7 @@ namespace DirectPlanning.WinLayer
             }
 
             //Paramètre des entités
-            foreach (dsConfigEntite.CONFIG_ENTITERow row in _oPlanning.dsConfigEntite.CONFIG_ENTITE)
+            foreach (dsConfigEntite0.CONFIG_ENTITERow row in _oPlanning.dsConfigEntite.CONFIG_ENTITE)
             {
                 if (oConfigEntite.Charger(row.NUM_ENTITE))
                 {
@@ -172,7 +172,7 @@ namespace DirectPlanning.WinLayer
             }
 
             //Paramètre des entités
-            foreach (dsConfigEntite.CONFIG_ENTITERow row in _oPlanning.dsConfigEntite.CONFIG_ENTITE.Rows)
+            foreach (dsConfigEntite0.CONFIG_ENTITERow row in _oPlanning.dsConfigEntite.CONFIG_ENTITE.Rows)
             {
                 // Deleted or detached rows are skipped because reading NUM_ENTITE from a deleted
                 // row throws.
@@ -309,7 +309,7 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         public void Action_Nodes_Valider_Modifs(int p_Id_Tache)
         {
-            dsTache.TACHERow rowCurr;
+            dsTache1.TACHERow rowCurr;
             Microsoft.VisualBasic.Collection collTaches = new Microsoft.VisualBasic.Collection();
 
             rowCurr = _oPlanning.dsTache.TACHE.FindByID_TACHE((int)p_Id_Tache);

@@ -461,7 +461,7 @@ namespace DirectPlanning.WinLayer
                 else
                 {
                     strTypeVoulu = Conversions.ToString(_GroupCurr.get_DataField(0));
-                    portee = ePorteeRessource.Par_Le_Groupe;
+                    portee = ePorteeRessource.GROUPE;
                 }
 
                 _frmMain.Action_Afficher_Histogramme(portee, strTypeVoulu);

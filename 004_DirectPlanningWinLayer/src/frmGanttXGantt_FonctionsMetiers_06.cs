@@ -90,9 +90,9 @@ namespace DirectPlanning.WinLayer
                                     // Once any task's activity resources are loaded, the fallback
                                     // "no operation" entry below is not added.
                                     m_blnTest = false;
-                                    DirectPlanning.dsActiviteRessource.ACTIVITE_RESSOURCERow[] enumerable = m_oTache.Activite.ActiviteRessource.Enregistrements;
+                                    DirectPlanning.dsActiviteRessource0.ACTIVITE_RESSOURCERow[] enumerable = m_oTache.Activite.ActiviteRessource.Enregistrements;
                                     // Boucle sur toutes les ressources compatibles à l'activité
-                                    foreach (DirectPlanning.dsActiviteRessource.ACTIVITE_RESSOURCERow tmpActiviteRes0 in enumerable)
+                                    foreach (DirectPlanning.dsActiviteRessource0.ACTIVITE_RESSOURCERow tmpActiviteRes0 in enumerable)
                                     {
                                         if (claAppGestionRessource.Factory(ref _oPlanning, tmpActiviteRes0.COD_RESSOURCE, ref m_oRes, false))
                                         {
@@ -204,9 +204,9 @@ namespace DirectPlanning.WinLayer
                             // checked here.
                             if (!Information.IsNothing(m_oTache.Activite.ActiviteRessource.Enregistrements) && m_oActiviteRes.Charger(m_oTache.Activite.Enregistrement.COD_ACTIVITE, m_oTache.Code_Ressource))
                             {
-                                DirectPlanning.dsActiviteRessource.ACTIVITE_RESSOURCERow[] enumerable = m_oTache.Activite.ActiviteRessource.Enregistrements;
+                                DirectPlanning.dsActiviteRessource0.ACTIVITE_RESSOURCERow[] enumerable = m_oTache.Activite.ActiviteRessource.Enregistrements;
                                 // Boucle sur toutes les ressources compatibles à l'activité
-                                foreach (DirectPlanning.dsActiviteRessource.ACTIVITE_RESSOURCERow tmpActiviteRes1 in enumerable)
+                                foreach (DirectPlanning.dsActiviteRessource0.ACTIVITE_RESSOURCERow tmpActiviteRes1 in enumerable)
                                 {
                                     if (claAppGestionRessource.Factory(ref _oPlanning, tmpActiviteRes1.COD_RESSOURCE, ref m_oRes, false))
                                     {
@@ -268,13 +268,13 @@ namespace DirectPlanning.WinLayer
 
                 // An empty filter with CurrentRows returns every row not deleted, sorted by ORDRE.
                 // Families are read in their own ORDRE as well.
-                var m_Ressources = (DirectPlanning.dsRessource.RESSOURCERow[])((DataTable)_oPlanning.dsRessource.RESSOURCE).Select("", _oPlanning.dsRessource.RESSOURCE.ORDREColumn.ColumnName, DataViewRowState.CurrentRows);
+                var m_Ressources = (DirectPlanning.dsRessource0.RESSOURCERow[])((DataTable)_oPlanning.dsRessource.RESSOURCE).Select("", _oPlanning.dsRessource.RESSOURCE.ORDREColumn.ColumnName, DataViewRowState.CurrentRows);
                 var m_Familles = ((DataTable)_oPlanning.dsRessource.GROUPE_RESSOURCE).Select("", _oPlanning.dsRessource.GROUPE_RESSOURCE.ORDREColumn.ColumnName, DataViewRowState.CurrentRows);
                 for (int m_J = 0; m_J < m_Familles.Length; m_J++)
                 {
-                    DirectPlanning.dsRessource.GROUPE_RESSOURCERow m_Famille = (DirectPlanning.dsRessource.GROUPE_RESSOURCERow)m_Familles[m_J];
+                    DirectPlanning.dsRessource0.GROUPE_RESSOURCERow m_Famille = (DirectPlanning.dsRessource0.GROUPE_RESSOURCERow)m_Familles[m_J];
 
-                    foreach (DirectPlanning.dsRessource.RESSOURCERow m_Ress in m_Ressources)
+                    foreach (DirectPlanning.dsRessource0.RESSOURCERow m_Ress in m_Ressources)
                     {
                         // Family codes match case-insensitively. A resource whose family is not in
                         // GROUPE_RESSOURCE is never listed.
@@ -597,11 +597,11 @@ namespace DirectPlanning.WinLayer
                         // Sous menu au niveau inférieur : les machines qui appartiennent aux 
                         // familles de machines, dont les machines compatibles
                         // *******************************************
-                        var m_Familles = (DirectPlanning.dsRessource.GROUPE_RESSOURCERow[])((DataTable)this._oPlanning.dsRessource.GROUPE_RESSOURCE).Select("", this._oPlanning.dsRessource.GROUPE_RESSOURCE.ORDREColumn.ColumnName, DataViewRowState.CurrentRows);
+                        var m_Familles = (DirectPlanning.dsRessource0.GROUPE_RESSOURCERow[])((DataTable)this._oPlanning.dsRessource.GROUPE_RESSOURCE).Select("", this._oPlanning.dsRessource.GROUPE_RESSOURCE.ORDREColumn.ColumnName, DataViewRowState.CurrentRows);
                         // Outside module mode p_MachinesCompatibles is not used. The sub-menu
                         // lists every resource, family by family, straight from the dataset.
                         string m_family = string.Empty;
-                        foreach (DirectPlanning.dsRessource.GROUPE_RESSOURCERow tmpFamily0 in m_Familles)
+                        foreach (DirectPlanning.dsRessource0.GROUPE_RESSOURCERow tmpFamily0 in m_Familles)
                         {
                             // m_family keeps the first family's code, so every later family with a
                             // different code gets a separator in front of it. Families A, B, C
@@ -616,8 +616,8 @@ namespace DirectPlanning.WinLayer
                             // Single quotes are doubled as DataTable.Select filter syntax
                             // requires, and a null family code becomes an empty literal. Rows come
                             // back sorted by ORDRE.
-                            var m_Ressources = (DirectPlanning.dsRessource.RESSOURCERow[])((DataTable)this._oPlanning.dsRessource.RESSOURCE).Select(this._oPlanning.dsRessource.RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + " = '" + (tmpFamily0.COD_GROUPE_RESSOURCE ?? string.Empty).Replace("'", "''") + "'", this._oPlanning.dsRessource.RESSOURCE.ORDREColumn.ColumnName, DataViewRowState.CurrentRows);
-                            foreach (DirectPlanning.dsRessource.RESSOURCERow tmpRes0 in m_Ressources)
+                            var m_Ressources = (DirectPlanning.dsRessource0.RESSOURCERow[])((DataTable)this._oPlanning.dsRessource.RESSOURCE).Select(this._oPlanning.dsRessource.RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + " = '" + (tmpFamily0.COD_GROUPE_RESSOURCE ?? string.Empty).Replace("'", "''") + "'", this._oPlanning.dsRessource.RESSOURCE.ORDREColumn.ColumnName, DataViewRowState.CurrentRows);
+                            foreach (DirectPlanning.dsRessource0.RESSOURCERow tmpRes0 in m_Ressources)
                             {
                                 item = new ToolStripMenuItem(tmpRes0.LIB_RESSOURCE);
                                 if (p_blnAddHandler)

@@ -16,8 +16,8 @@ namespace DirectPlanning.WinLayer
             dynamic oBooks = null;
             dynamic oSheet = null;
 
-            dsRessource.RESSOURCERow oRessource;
-            dsGroupeRessource.GROUPE_RESSOURCERow oGroupeRessource;
+            dsRessource0.RESSOURCERow oRessource;
+            dsGroupeRessource0.GROUPE_RESSOURCERow oGroupeRessource;
             string sTabRessource;
             List<DataRow> oCol = new List<DataRow>();
             string sFiltre = null;
@@ -159,7 +159,7 @@ namespace DirectPlanning.WinLayer
 
                         oGroupeRessource = _oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.FindByCOD_GROUPE_RESSOURCE(sTabRessource);
                         sFiltre = _oPlanning.dsRessource.RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + " = " + CalreVo.Kernel.SqlTools.PrepareString(oGroupeRessource.COD_GROUPE_RESSOURCE, true);
-                        foreach (dsRessource.RESSOURCERow itemLoopVariable in (dsRessource.RESSOURCERow[])_oPlanning.dsRessource.RESSOURCE.Select(sFiltre, _oPlanning.dsRessource.RESSOURCE.ORDREColumn.ColumnName))
+                        foreach (dsRessource0.RESSOURCERow itemLoopVariable in (dsRessource0.RESSOURCERow[])_oPlanning.dsRessource.RESSOURCE.Select(sFiltre, _oPlanning.dsRessource.RESSOURCE.ORDREColumn.ColumnName))
                         {
                             oRessource = itemLoopVariable;
                             if (oRessource.RowState != DataRowState.Deleted)
@@ -175,13 +175,13 @@ namespace DirectPlanning.WinLayer
                 if (p_selection == 0)
                 {
                     sFiltre = "";
-                    foreach (dsGroupeRessource.GROUPE_RESSOURCERow itemLoopVariable in (dsGroupeRessource.GROUPE_RESSOURCERow[])_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Select(sFiltre, _oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.ORDREColumn.ColumnName))
+                    foreach (dsGroupeRessource0.GROUPE_RESSOURCERow itemLoopVariable in (dsGroupeRessource0.GROUPE_RESSOURCERow[])_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Select(sFiltre, _oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.ORDREColumn.ColumnName))
                     {
                         oGroupeRessource = itemLoopVariable;
                         if (oGroupeRessource.RowState != DataRowState.Deleted)
                         {
                             sFiltre = _oPlanning.dsRessource.RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + " = " + CalreVo.Kernel.SqlTools.PrepareString(oGroupeRessource.COD_GROUPE_RESSOURCE, true);
-                            foreach (dsRessource.RESSOURCERow itemLoopVariable1 in (dsRessource.RESSOURCERow[])_oPlanning.dsRessource.RESSOURCE.Select(sFiltre, ""))
+                            foreach (dsRessource0.RESSOURCERow itemLoopVariable1 in (dsRessource0.RESSOURCERow[])_oPlanning.dsRessource.RESSOURCE.Select(sFiltre, ""))
                             {
                                 oRessource = itemLoopVariable1;
                                 if (oRessource.RowState != DataRowState.Deleted)
@@ -206,7 +206,7 @@ namespace DirectPlanning.WinLayer
 
                 foreach (object itemLoopVariable2 in oCol)
                 {
-                    oRessource = (dsRessource.RESSOURCERow)itemLoopVariable2;
+                    oRessource = (dsRessource0.RESSOURCERow)itemLoopVariable2;
 
                     _oBag.Progression.ModifierProgression1(Convert.ToInt16(Math.Round(lIndex / (double)oCol.Count * 100)), _oLocal.GetText(Asy.Id_Res, "_#0937", "Traitement de") + " " + oRessource.LIB_RESSOURCE);
                     lIndex = lIndex + 1;

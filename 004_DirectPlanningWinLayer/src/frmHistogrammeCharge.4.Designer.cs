@@ -8,8 +8,8 @@ namespace DirectPlanning.WinLayer
         {
             var oExport = new claExportExcelXlsx();
 
-            dsGroupeRessource.GROUPE_RESSOURCERow oGr;
-            dsRessource.RESSOURCERow oRes;
+            dsGroupeRessource0.GROUPE_RESSOURCERow oGr;
+            dsRessource0.RESSOURCERow oRes;
             var _with1 = _oPlanning;
             var oList = new System.Collections.Generic.List<System.Data.DataRow>();
             string strLastCodeGroupe = null;
@@ -152,7 +152,7 @@ namespace DirectPlanning.WinLayer
                         strCodeGroupeRessource = _strCodeGroupeRessource;
                         oGr = _oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.FindByCOD_GROUPE_RESSOURCE(strCodeGroupeRessource);
                         strSql = _oPlanning.dsRessource.RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + " = " + CalreVo.Kernel.SqlTools.PrepareString(oGr.COD_GROUPE_RESSOURCE, true);
-                        foreach (dsRessource.RESSOURCERow oRow1 in ((dsRessource.RESSOURCERow[])_oPlanning.dsRessource.RESSOURCE.Select(strSql, _oPlanning.dsRessource.RESSOURCE.ORDREColumn.ColumnName, System.Data.DataViewRowState.CurrentRows)))
+                        foreach (dsRessource0.RESSOURCERow oRow1 in ((dsRessource0.RESSOURCERow[])_oPlanning.dsRessource.RESSOURCE.Select(strSql, _oPlanning.dsRessource.RESSOURCE.ORDREColumn.ColumnName, System.Data.DataViewRowState.CurrentRows)))
                         {
                             oRes = oRow1;
                             // inclu pas les ressources supprimées
@@ -168,14 +168,14 @@ namespace DirectPlanning.WinLayer
                 {
                     // Par défaut : on sélectionne l'export de la charge des groupes de ressources
                     strSql = "";
-                    foreach (dsGroupeRessource.GROUPE_RESSOURCERow oRow1 in _oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Select(strSql, _oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.ORDREColumn.ColumnName, System.Data.DataViewRowState.CurrentRows))
+                    foreach (dsGroupeRessource0.GROUPE_RESSOURCERow oRow1 in _oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Select(strSql, _oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.ORDREColumn.ColumnName, System.Data.DataViewRowState.CurrentRows))
                     {
                         oGr = oRow1;
                         // inclu pas les ressources supprimées
                         if ((oGr.RowState != System.Data.DataRowState.Deleted))
                         {
                             strSql = _oPlanning.dsRessource.RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + " = " + CalreVo.Kernel.SqlTools.PrepareString(oGr.COD_GROUPE_RESSOURCE, true);
-                            foreach (dsRessource.RESSOURCERow oRow2 in ((dsRessource.RESSOURCERow[])_oPlanning.dsRessource.RESSOURCE.Select(strSql, "", System.Data.DataViewRowState.CurrentRows)))
+                            foreach (dsRessource0.RESSOURCERow oRow2 in ((dsRessource0.RESSOURCERow[])_oPlanning.dsRessource.RESSOURCE.Select(strSql, "", System.Data.DataViewRowState.CurrentRows)))
                             {
                                 oRes = oRow2;
                                 if ((oRes.RowState != System.Data.DataRowState.Deleted))
@@ -194,7 +194,7 @@ namespace DirectPlanning.WinLayer
                 // --- Export Excel ---
                 foreach (System.Data.DataRow oRowRes in oList)
                 {
-                    oRes = (dsRessource.RESSOURCERow)oRowRes;
+                    oRes = (dsRessource0.RESSOURCERow)oRowRes;
                     _oBag.Progression.ModifierProgression1(Convert.ToInt16(Math.Round((nbLigne / (double)(oList.Count)) * 100)), _oLocal.GetText(Asy.Id_Res, "_#0937", "Traitement de") + " " + oRes.LIB_RESSOURCE);
                     nbLigne++;
 
@@ -289,8 +289,8 @@ namespace DirectPlanning.WinLayer
         private void Exporter_Csv(int p_echelle, int p_selection, string p_strSeparateur)
         {
             CalreVo.Kernel.claCsvStreamWriter oCSV;
-            dsGroupeRessource.GROUPE_RESSOURCERow oGr;
-            dsRessource.RESSOURCERow oRes;
+            dsGroupeRessource0.GROUPE_RESSOURCERow oGr;
+            dsRessource0.RESSOURCERow oRes;
             var _with2 = _oPlanning;
             var oList = new System.Collections.Generic.List<System.Data.DataRow>();
             string strCodeGroupeRessource, strSql, strCodRessource;
@@ -423,7 +423,7 @@ namespace DirectPlanning.WinLayer
                         strCodeGroupeRessource = _strCodeGroupeRessource;
                         oGr = _oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.FindByCOD_GROUPE_RESSOURCE(strCodeGroupeRessource);
                         strSql = _oPlanning.dsRessource.RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + " = " + CalreVo.Kernel.SqlTools.PrepareString(oGr.COD_GROUPE_RESSOURCE, true);
-                        foreach (dsRessource.RESSOURCERow oRow in ((dsRessource.RESSOURCERow[])_oPlanning.dsRessource.RESSOURCE.Select(strSql, _oPlanning.dsRessource.RESSOURCE.ORDREColumn.ColumnName, System.Data.DataViewRowState.CurrentRows)))
+                        foreach (dsRessource0.RESSOURCERow oRow in ((dsRessource0.RESSOURCERow[])_oPlanning.dsRessource.RESSOURCE.Select(strSql, _oPlanning.dsRessource.RESSOURCE.ORDREColumn.ColumnName, System.Data.DataViewRowState.CurrentRows)))
                         {
                             oRes = oRow;
                             // inclu pas les ressources supprimées
@@ -440,14 +440,14 @@ namespace DirectPlanning.WinLayer
                 {
                     // Par défaut : on sélectionne l'export de la charge des groupes de ressources
                     strSql = "";
-                    foreach (dsGroupeRessource.GROUPE_RESSOURCERow oRow in _oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Select(strSql, _oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.ORDREColumn.ColumnName, System.Data.DataViewRowState.CurrentRows))
+                    foreach (dsGroupeRessource0.GROUPE_RESSOURCERow oRow in _oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Select(strSql, _oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.ORDREColumn.ColumnName, System.Data.DataViewRowState.CurrentRows))
                     {
                         oGr = oRow;
                         // inclu pas les ressources supprimées
                         if ((oGr.RowState != System.Data.DataRowState.Deleted))
                         {
                             strSql = _oPlanning.dsRessource.RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + " = " + CalreVo.Kernel.SqlTools.PrepareString(oGr.COD_GROUPE_RESSOURCE, true);
-                            foreach (dsRessource.RESSOURCERow oRow1 in ((dsRessource.RESSOURCERow[])_oPlanning.dsRessource.RESSOURCE.Select(strSql, "", System.Data.DataViewRowState.CurrentRows)))
+                            foreach (dsRessource0.RESSOURCERow oRow1 in ((dsRessource0.RESSOURCERow[])_oPlanning.dsRessource.RESSOURCE.Select(strSql, "", System.Data.DataViewRowState.CurrentRows)))
                             {
                                 oRes = oRow1;
                                 if ((oRes.RowState != System.Data.DataRowState.Deleted))
@@ -462,7 +462,7 @@ namespace DirectPlanning.WinLayer
 
                 foreach (System.Data.DataRow oRowRes in oList)
                 {
-                    oRes = (dsRessource.RESSOURCERow)oRowRes;
+                    oRes = (dsRessource0.RESSOURCERow)oRowRes;
                     _oBag.Progression.ModifierProgression1(Convert.ToInt16(Math.Round((nbLigne / (double)(oList.Count)) * 100)), _oLocal.GetText(Asy.Id_Res, "_#0937", "Traitement de") + " " + oRes.LIB_RESSOURCE);
                     nbLigne++;
                     Diagramme_Calculer_Charge_Ressource(ref oRes, dtDateDebut, dtDateFin, p_echelle, ref arDates, ref charge, ref capa, ref Capacite_Libelle_Colonne, false);

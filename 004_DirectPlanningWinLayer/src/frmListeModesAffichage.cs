@@ -241,7 +241,7 @@ namespace DirectPlanning.WinLayer
         private bool Affichage_Supprimer(int p_Id_Affichage)
         {
             string Key = claStrModeAffichage.BuildKey(p_Id_Affichage);
-            dsModeAffichage.MODE_AFFICHAGERow rowModeAff = _oPlanning.dsModeAffichage.MODE_AFFICHAGE.FindByID_MODE_AFFICHAGE(p_Id_Affichage);
+            dsModeAffichage0.MODE_AFFICHAGERow rowModeAff = _oPlanning.dsModeAffichage.MODE_AFFICHAGE.FindByID_MODE_AFFICHAGE(p_Id_Affichage);
 
             if (_ListeAffichagesActifs.Contains(Key))
             {
@@ -403,7 +403,7 @@ namespace DirectPlanning.WinLayer
 
                 // The row may no longer exist after the dialog, so the comparison only runs when
                 // it is found.
-                dsModeAffichage.MODE_AFFICHAGERow RowModeAff = _oPlanning.dsModeAffichage.MODE_AFFICHAGE.FindByID_MODE_AFFICHAGE(IdAffichage);
+                dsModeAffichage0.MODE_AFFICHAGERow RowModeAff = _oPlanning.dsModeAffichage.MODE_AFFICHAGE.FindByID_MODE_AFFICHAGE(IdAffichage);
                 if (RowModeAff is object)
                     _oPlanning.MethodesCalculPlanning.CompareAffectationsModeAffichage(ref RowModeAff);
             }

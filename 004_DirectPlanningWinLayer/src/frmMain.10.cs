@@ -58,7 +58,7 @@ namespace DirectPlanning.WinLayer
 
                 // Traiter les zones de couleurs
                 // Chercher la ligne correspondant à l'affichage
-                dsModeAffichage.MODE_AFFICHAGERow MyLigneAffichage = _oPlanning.dsModeAffichage.MODE_AFFICHAGE.FindByID_MODE_AFFICHAGE(p_Id_Mode_Affichage);
+                dsModeAffichage0.MODE_AFFICHAGERow MyLigneAffichage = _oPlanning.dsModeAffichage.MODE_AFFICHAGE.FindByID_MODE_AFFICHAGE(p_Id_Mode_Affichage);
                 // An unknown display id leaves the colour selector unchanged, but the chart still
                 // switches below.
                 if (MyLigneAffichage is object)
@@ -890,7 +890,7 @@ namespace DirectPlanning.WinLayer
 
             _frmListeTaches.StartPosition = FormStartPosition.CenterScreen;
             // No scope or code is forced, so the list is not pre-filtered.
-            _frmListeTaches.Portee_Forcee = ePorteeRessource.portee_null;
+            _frmListeTaches.Portee_Forcee = ePorteeRessource.AUCUNE;
             _frmListeTaches.Code_Force = "";
             if (_frmListeTaches.Formulaire_Configurer(false, eModeSaisie, false, true, p_Id_Liste))
             {

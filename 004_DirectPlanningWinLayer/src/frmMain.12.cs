@@ -668,7 +668,7 @@ namespace DirectPlanning.WinLayer
                 DataRow[] drConfigMarqueur;
                 // The empty filter selects all current rows, sorted by NUM_MARQUEUR.
                 drConfigMarqueur = _oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.Select("", _oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.NUM_MARQUEURColumn.ColumnName, DataViewRowState.CurrentRows);
-                foreach (dsConfigMarqueur.CONFIG_MARQUEURRow oRowConfigMarqueur in drConfigMarqueur)
+                foreach (dsConfigMarqueur0.CONFIG_MARQUEURRow oRowConfigMarqueur in drConfigMarqueur)
                 {
                     if (oRowConfigMarqueur.TYPE_MARQUEUR == (int)DirectPlanning.AppLayer.ClaAppPlanning.eAlertePlanif.AlertePlanif)
                     {

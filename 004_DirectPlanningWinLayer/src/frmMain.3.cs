@@ -33,7 +33,7 @@ namespace DirectPlanning.WinLayer
             long idTache;
             bool va_actualiser = false;
             var tache_modifier = default(claModifTache);
-            System.Collections.Generic.List<dsTache.TACHERow> ColEnregistrerTaches = new System.Collections.Generic.List<dsTache.TACHERow>();
+            System.Collections.Generic.List<dsTache1.TACHERow> ColEnregistrerTaches = new System.Collections.Generic.List<dsTache1.TACHERow>();
             eModeSaisie iMode;
             claAppHistorique Histo;
             string codeRessource;
@@ -41,7 +41,7 @@ namespace DirectPlanning.WinLayer
             bool blnRepositionnement = false;
             bool ModifEntites = false;
             string ssGanRes = string.Empty;
-            dsTache.TACHERow ressource_a_changer = null;
+            dsTache1.TACHERow ressource_a_changer = null;
             claAppGestionTache oTacheSuivante = null;
             _oPlanning.MsgFindErrorDisplayed = false;
             if (_oPlanning.ModeSaisie == eModeSaisie.Consultation)
@@ -89,7 +89,7 @@ namespace DirectPlanning.WinLayer
                     // Ajoute les marqueurs à réactualiser
                     if (fenetre_taches.ClasseGestion.ColGestionMarqueurs.tab_Taches_Portee != null)
                     {
-                        foreach (dsTache.TACHERow item in fenetre_taches.ClasseGestion.ColGestionMarqueurs.tab_Taches_Portee)
+                        foreach (dsTache1.TACHERow item in fenetre_taches.ClasseGestion.ColGestionMarqueurs.tab_Taches_Portee)
                         {
                             if (item.RowState != DataRowState.Deleted)
                             {
@@ -388,7 +388,7 @@ namespace DirectPlanning.WinLayer
             // remove, and this method then records them, reschedules and refreshes the display.
             var fenetre = new frmDialogSubdivisions();
             claAppGestionTache oTache = null;
-            System.Collections.Generic.List<dsTache.TACHERow> ColEnregistrerTaches = new System.Collections.Generic.List<dsTache.TACHERow>();
+            System.Collections.Generic.List<dsTache1.TACHERow> ColEnregistrerTaches = new System.Collections.Generic.List<dsTache1.TACHERow>();
 
             this.Cursor = Cursors.WaitCursor;
             // An identifier of 0 means no task is selected.
@@ -478,7 +478,7 @@ namespace DirectPlanning.WinLayer
         /// <param name="p_lstSelection"></param>
         public void Action_Node_Fusionner(System.Collections.Generic.List<claAppGestionTache> p_ListItems, System.Collections.Generic.List<long> p_lstSelection)
         {
-            System.Collections.Generic.List<dsTache.TACHERow> ColEnregistrerTaches = new System.Collections.Generic.List<dsTache.TACHERow>();
+            System.Collections.Generic.List<dsTache1.TACHERow> ColEnregistrerTaches = new System.Collections.Generic.List<dsTache1.TACHERow>();
             claAppGestionTache oTache = null;
 
             _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#4157", "Fusionner des tâches subdivisées"), eTypeGroupeHistorique.Personnel, eTypeActionGroupeHistorique.Aucune);
@@ -542,7 +542,7 @@ namespace DirectPlanning.WinLayer
         {
             claAppGestionTache tache = null;
             claAppGestionTacheMarqueur marqueur;
-            System.Collections.Generic.List<dsTache.TACHERow> ColEnregistrerTaches = new System.Collections.Generic.List<dsTache.TACHERow>();
+            System.Collections.Generic.List<dsTache1.TACHERow> ColEnregistrerTaches = new System.Collections.Generic.List<dsTache1.TACHERow>();
             claModifTache tache_modifiee;
             eModeSaisie iMode;
             bool blnReposiontionnement = false;
@@ -705,7 +705,7 @@ namespace DirectPlanning.WinLayer
             // skipped.
             if (tache.ColGestionMarqueurs.tab_Taches_Portee != null)
             {
-                foreach (dsTache.TACHERow item in tache.ColGestionMarqueurs.tab_Taches_Portee)
+                foreach (dsTache1.TACHERow item in tache.ColGestionMarqueurs.tab_Taches_Portee)
                 {
                     if (item.RowState != DataRowState.Deleted)
                     {
@@ -800,12 +800,12 @@ namespace DirectPlanning.WinLayer
             IMW_MiseEnEvidenceActualise(p_blnForcer);
         }
 
-        public void IMW_MDI_Gantt_Aide_Planification(List<dsTache.TACHERow> p_colRowTacheModifiee = null)
+        public void IMW_MDI_Gantt_Aide_Planification(List<dsTache1.TACHERow> p_colRowTacheModifiee = null)
         {
             MDI_Gantt_Aide_Planification(p_colRowTacheModifiee);
         }
 
-        void VelneTro.IMainWindow.MDI_Gantt_Aide_Planification(List<dsTache.TACHERow> p_colRowTacheModifiee = null)
+        void VelneTro.IMainWindow.MDI_Gantt_Aide_Planification(List<dsTache1.TACHERow> p_colRowTacheModifiee = null)
         {
             IMW_MDI_Gantt_Aide_Planification(p_colRowTacheModifiee);
         }

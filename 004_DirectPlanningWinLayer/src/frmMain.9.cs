@@ -238,7 +238,7 @@ namespace DirectPlanning.WinLayer
         /// Opens the load histogram for the resource scope and code over three weeks from the week
         /// shown in the Gantt.
         /// </summary>
-        public void Action_Afficher_Histogramme(ePorteeRessource p_ePortee = ePorteeRessource.eRessource,
+        public void Action_Afficher_Histogramme(ePorteeRessource p_ePortee = ePorteeRessource.Ressource,
             string p_strCode = "")
         {
             var dtDate_Debut = default(DateTime);

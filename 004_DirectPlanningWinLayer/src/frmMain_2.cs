@@ -143,7 +143,7 @@ namespace DirectPlanning.WinLayer
             // built without a Gantt form.
             if ((_oPlanning != null) && (_frmGantt != null))
             {
-                foreach (dsConfigMarqueur.CONFIG_MARQUEURRow rowMarq in _oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.Select("", _oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.NUM_MARQUEURColumn.ColumnName, DataViewRowState.CurrentRows))
+                foreach (dsConfigMarqueur0.CONFIG_MARQUEURRow rowMarq in _oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.Select("", _oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.NUM_MARQUEURColumn.ColumnName, DataViewRowState.CurrentRows))
                 {
                     // Markers that are deleted, have a blank label, or are hidden by the active
                     // display mode get no button.
@@ -344,7 +344,7 @@ namespace DirectPlanning.WinLayer
             }
 
             // Données entité
-            foreach (dsConfigEntite.CONFIG_ENTITERow rowEntite in _oPlanning.dsConfigEntite.CONFIG_ENTITE.Select("", _oPlanning.dsConfigEntite.CONFIG_ENTITE.NUM_ENTITEColumn.ColumnName + " ASC", DataViewRowState.CurrentRows))
+            foreach (dsConfigEntite0.CONFIG_ENTITERow rowEntite in _oPlanning.dsConfigEntite.CONFIG_ENTITE.Select("", _oPlanning.dsConfigEntite.CONFIG_ENTITE.NUM_ENTITEColumn.ColumnName + " ASC", DataViewRowState.CurrentRows))
             {
                 if ((rowEntite.RowState != DataRowState.Deleted) && (rowEntite.RowState != DataRowState.Detached))
                 {

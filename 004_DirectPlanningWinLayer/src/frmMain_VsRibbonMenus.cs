@@ -79,7 +79,7 @@ namespace DirectPlanning.WinLayer
         public void Configuration_Menu_Charger_ListesParametrables()
         {
             VSRibbonButton rbt, rbtGrp;
-            dsListeParametrable0.LISTE_PARAMETRABLERow[] lprows;
+            dsListeParametrable.LISTE_PARAMETRABLERow[] lprows;
             var dicGroupe = new SortedDictionary<short, Tuple<short, string>>();
             var dicGroupeControl = new Dictionary<short, VSRibbonButton>();
             bool bln_premiergroupeseul= false;
@@ -111,7 +111,7 @@ namespace DirectPlanning.WinLayer
             {
                 rbtAccueil_Recherche_Liste.DropDownItems.Add(new RibbonSeparator());
                 // TRIS POUR TRAITER LES GROUPES EN PREMIER
-                foreach (dsListeParametrable0.LISTE_PARAMETRABLERow item in lprows)
+                foreach (dsListeParametrable.LISTE_PARAMETRABLERow item in lprows)
                 {
                     if (item.ID_GROUPE > 0)
                     {
@@ -139,7 +139,7 @@ namespace DirectPlanning.WinLayer
                 {
                     bln_premiergroupeseul = false;
                 }
-                foreach (dsListeParametrable0.LISTE_PARAMETRABLERow item in lprows)
+                foreach (dsListeParametrable.LISTE_PARAMETRABLERow item in lprows)
                 {
                     // Ungrouped lists (ID_GROUPE 0) always go at top level. When the single group
                     // is flattened, every list goes there.
@@ -177,7 +177,7 @@ namespace DirectPlanning.WinLayer
                         }
                     }
 
-                    foreach (dsListeParametrable0.LISTE_PARAMETRABLERow item in lprows)
+                    foreach (dsListeParametrable.LISTE_PARAMETRABLERow item in lprows)
                     {
                         if (item.ID_GROUPE != 0)
                         {

@@ -366,7 +366,7 @@ public class frmPickerCouleur_Ligne_Ordonnancement : Form
 		}
 
 		// Entités
-		foreach (dsConfigEntite.CONFIG_ENTITERow l_CONFIG_ENTITERow in _oPlanning.dsConfigEntite.CONFIG_ENTITE.Select("", _oPlanning.dsConfigEntite.CONFIG_ENTITE.NUM_ENTITEColumn.ColumnName + " ASC", DataViewRowState.CurrentRows))
+		foreach (dsConfigEntite0.CONFIG_ENTITERow l_CONFIG_ENTITERow in _oPlanning.dsConfigEntite.CONFIG_ENTITE.Select("", _oPlanning.dsConfigEntite.CONFIG_ENTITE.NUM_ENTITEColumn.ColumnName + " ASC", DataViewRowState.CurrentRows))
 		{
 			_tab_source_Couleur_Tache.Add(Combos_NewZone_Entite(l_CONFIG_ENTITERow.NUM_ENTITE, l_CONFIG_ENTITERow.LABEL_ENTITE));
 

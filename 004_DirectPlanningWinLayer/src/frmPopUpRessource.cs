@@ -357,9 +357,9 @@ namespace DirectPlanning.WinLayer
             }
         }
 
-        dsConfigElementTechnique0.CONFIG_ELEMENT_TECHNIQUERow _elementOrigine;
+        dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUERow _elementOrigine;
 
-        public dsConfigElementTechnique0.CONFIG_ELEMENT_TECHNIQUERow elementOrigine
+        public dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUERow elementOrigine
         {
             get
             {

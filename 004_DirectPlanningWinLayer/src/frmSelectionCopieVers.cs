@@ -341,8 +341,8 @@ namespace DirectPlanning.WinLayer
 
         void Remplit_TreeView_Machine()
         {
-            dsRessource.GROUPE_RESSOURCERow oGroupeRow;
-            dsRessource.RESSOURCERow oRessourceRow;
+            dsRessource0.GROUPE_RESSOURCERow oGroupeRow;
+            dsRessource0.RESSOURCERow oRessourceRow;
             System.Windows.Forms.TreeNode Node;
             System.Windows.Forms.TreeNode ParentNode;
 
@@ -351,7 +351,7 @@ namespace DirectPlanning.WinLayer
             // * Affiche toutes les ressources (Machine)
             foreach (DataRow oRow_Groupe in _oPlanning.dsRessource.GROUPE_RESSOURCE.Select("", _oPlanning.dsRessource.GROUPE_RESSOURCE.ORDREColumn.ColumnName + " ASC", DataViewRowState.CurrentRows))
             {
-                oGroupeRow = (dsRessource.GROUPE_RESSOURCERow)oRow_Groupe;
+                oGroupeRow = (dsRessource0.GROUPE_RESSOURCERow)oRow_Groupe;
                 ParentNode = new System.Windows.Forms.TreeNode(oGroupeRow.LIB_GROUPE_RESSOURCE);
                 // A null tag marks a group node, which the selection loops skip.
                 ParentNode.Tag = null;
@@ -366,7 +366,7 @@ namespace DirectPlanning.WinLayer
                     // kana type and width under the current culture, and a null code counts as an
                     // empty string. CodeRessourceCopiee must therefore be set before
                     // Formulaire_Configurer, which fills the tree.
-                    oRessourceRow = (dsRessource.RESSOURCERow)oRow;
+                    oRessourceRow = (dsRessource0.RESSOURCERow)oRow;
                     // * 3.1.2.0 Si code ressource pas celui de la copie
                     if (CultureInfo.CurrentCulture.CompareInfo.Compare(_strCodeRessourceCopiee ?? "", oRessourceRow.COD_RESSOURCE ?? "", CompareOptions.IgnoreCase | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreWidth) != 0)
                     {

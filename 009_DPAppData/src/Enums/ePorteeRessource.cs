@@ -14,14 +14,9 @@ namespace DirectPlanning
         Defaut = 9,
         DesMembres = 10,
         Groupes_et_Ressources = 11,
-        Par_Le_Groupe = 12,
-        Ressource_Select = 13,
-        Ressource_Toutes = 14,
-        SansRessource = 15,
-        Toutes = 16,
-        eRessource = 17,
-        portee_null = 18,
-        prGroupeRessource = 19,
-        prRessource = 20,
+        Ressource_Select = 12,
+        Ressource_Toutes = 13,
+        SansRessource = 14,
+        Toutes = 15,
     }
 }

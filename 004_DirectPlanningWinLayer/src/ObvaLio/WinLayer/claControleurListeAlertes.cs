@@ -362,14 +362,14 @@ namespace ObvaLio.WinLayer
             DateTime l_dteDateLimite = (DateTime)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ALERTES, eSousChapitreSysRegistre_Alertes.GENERALES, eCleSysRegistre_AlertesOptions.DATE_LIMITE_DATE);
             
 
-            var TACHE_ALERTESRow = (dsTache.TACHE_ALERTESRow[])(_oPlanning.dsTache.TACHE_ALERTES).Select(_oPlanning.dsTache.TACHE_ALERTES.FLAG_ACTIVEColumn.ColumnName + " = 1", _oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, DataViewRowState.CurrentRows);
+            var TACHE_ALERTESRow = (dsTache1.TACHE_ALERTESRow[])(_oPlanning.dsTache.TACHE_ALERTES).Select(_oPlanning.dsTache.TACHE_ALERTES.FLAG_ACTIVEColumn.ColumnName + " = 1", _oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, DataViewRowState.CurrentRows);
 
             // Pour intégrer le fiultrage de section, on récupère le mode affichage actif
             if (FormStatus == null || FormStatus.AffichageActif == null) return 0;
             // If no form status or active display exists, the method has already returned 0. In
             // that case GetListeAlertes never loads the list.
-            dsModeAffichageRessource.MODE_AFFICHAGE_RESSOURCERow[] w_Section = FormStatus.AffichageActif.GetSectionsVisible();
-            dsModeAffichageRessource.MODE_AFFICHAGE_RESSOURCERow[] w_Ressource = FormStatus.AffichageActif.GetRessourcesVisible();
+            dsModeAffichageRessource0.MODE_AFFICHAGE_RESSOURCERow[] w_Section = FormStatus.AffichageActif.GetSectionsVisible();
+            dsModeAffichageRessource0.MODE_AFFICHAGE_RESSOURCERow[] w_Ressource = FormStatus.AffichageActif.GetRessourcesVisible();
 
             foreach (var w_row in TACHE_ALERTESRow)
             {
@@ -595,7 +595,7 @@ namespace ObvaLio.WinLayer
                 return false;
 
 
-            foreach (var w_row in (dsTache.TACHE_ALERTESRow[])(_oPlanning.dsTache.TACHE_ALERTES).Select(_oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName + " = " + p_IdTache.ToString(), "", DataViewRowState.CurrentRows))
+            foreach (var w_row in (dsTache1.TACHE_ALERTESRow[])(_oPlanning.dsTache.TACHE_ALERTES).Select(_oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName + " = " + p_IdTache.ToString(), "", DataViewRowState.CurrentRows))
             {
                 if (!EstFiltrer(w_row))
                     EstFiltrer = false;
@@ -610,7 +610,7 @@ namespace ObvaLio.WinLayer
         /// tasks and the date limit run whatever the earlier result was, and they use the options
         /// last loaded by Charger_Liste.
         /// </summary>
-        public bool EstFiltrer(dsTache.TACHE_ALERTESRow p_Row)
+        public bool EstFiltrer(dsTache1.TACHE_ALERTESRow p_Row)
         {
             bool EstFiltrer = false;
 
@@ -832,16 +832,16 @@ namespace ObvaLio.WinLayer
         {
             #region ########--Déclaration
             // Alimentation de la Grid+
-            dsTache.TACHE_ALERTESRow[] Tab_Alertes;
-            dsTache.TACHE_ALERTESRow rowAlertes;
+            dsTache1.TACHE_ALERTESRow[] Tab_Alertes;
+            dsTache1.TACHE_ALERTESRow rowAlertes;
             DataRow RowListeAlertes = null;
-            dsTache.TACHERow RowTache;
+            dsTache1.TACHERow RowTache;
             long ID_Tache_En_Cours = -1;
             claAppGestionTacheAlertesCollection oAlertesCollection;
             int l_Couleur = 0;
 
-            dsModeAffichageRessource.MODE_AFFICHAGE_RESSOURCERow[] Tab_DataRow_Sections;
-            dsModeAffichageRessource.MODE_AFFICHAGE_RESSOURCERow[] Tab_DataRow_Ressources;
+            dsModeAffichageRessource0.MODE_AFFICHAGE_RESSOURCERow[] Tab_DataRow_Sections;
+            dsModeAffichageRessource0.MODE_AFFICHAGE_RESSOURCERow[] Tab_DataRow_Ressources;
             Boolean blnSection_Ressource = false;
 
 
@@ -858,7 +858,7 @@ namespace ObvaLio.WinLayer
 
 
                 //Chargement des alertes
-                Tab_Alertes = (dsTache.TACHE_ALERTESRow[])(_oPlanning.dsTache.TACHE_ALERTES).Select(_oPlanning.dsTache.TACHE_ALERTES.FLAG_ACTIVEColumn.ColumnName + " = 1", _oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, DataViewRowState.CurrentRows);
+                Tab_Alertes = (dsTache1.TACHE_ALERTESRow[])(_oPlanning.dsTache.TACHE_ALERTES).Select(_oPlanning.dsTache.TACHE_ALERTES.FLAG_ACTIVEColumn.ColumnName + " = 1", _oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, DataViewRowState.CurrentRows);
 
                 //Gestion des options d'affichage
                 _blnSupprimeeExclue = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ALERTES, eSousChapitreSysRegistre_Alertes.GENERALES, eCleSysRegistre_AlertesOptions.SUPPRIMEES_EXCLUES);
@@ -1060,11 +1060,11 @@ namespace ObvaLio.WinLayer
 
 
             // Alimentation de la Grid
-            dsTache.TACHE_ALERTESRow[] Tab_Alertes;
-            dsTache.TACHE_ALERTESRow rowAlertes;
+            dsTache1.TACHE_ALERTESRow[] Tab_Alertes;
+            dsTache1.TACHE_ALERTESRow rowAlertes;
             DataRow[] Tab_DataRow_ListeAlertes;
             DataRow RowListeAlertes = null;
-            dsTache.TACHERow RowTache;
+            dsTache1.TACHERow RowTache;
             long ID_Tache_En_Cours = -1;
             claAppGestionTacheAlertesCollection oAlertesCollection;
             bool blnIsAdd = false;
@@ -1083,7 +1083,7 @@ namespace ObvaLio.WinLayer
                     // The select runs under a lock on the alert table, which serializes it only
                     // with other code locking the same table object. Only the given task's active
                     // alerts are read.
-                    Tab_Alertes = (dsTache.TACHE_ALERTESRow[])(_oPlanning.dsTache.TACHE_ALERTES).Select(_oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName + " = " + p_Id_Tache.ToString() + " AND " + _oPlanning.dsTache.TACHE_ALERTES.FLAG_ACTIVEColumn.ColumnName + " = 1", _oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, DataViewRowState.CurrentRows);
+                    Tab_Alertes = (dsTache1.TACHE_ALERTESRow[])(_oPlanning.dsTache.TACHE_ALERTES).Select(_oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName + " = " + p_Id_Tache.ToString() + " AND " + _oPlanning.dsTache.TACHE_ALERTES.FLAG_ACTIVEColumn.ColumnName + " = 1", _oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName, DataViewRowState.CurrentRows);
                 }
 
                 if (!_blnDataConfiguree) return;
@@ -1244,7 +1244,7 @@ namespace ObvaLio.WinLayer
                         // EstFiltrer.
                         if (_blnToutesClasses || ((_blnErreurVisible || oAlerte.Classe_Alerte != eClasse_Alerte.Niveau1_Erreur) && (_blnNotfificationVisible || oAlerte.Classe_Alerte != eClasse_Alerte.Niveau0_Notification)))
                         {
-                            dsTache.TACHE_ALERTESRow rowAlerte = oAlerte.Enregistrement;
+                            dsTache1.TACHE_ALERTESRow rowAlerte = oAlerte.Enregistrement;
 
                             //Gestion du filtrage
                             if (!EstFiltrer(rowAlerte))

@@ -83,7 +83,7 @@ namespace ObvaLio.WinLayer
 
             return true;
         }
-        private bool Diagramme_Calculer_Charge_Ressource(dsRessource.RESSOURCERow p_ressource, DateTime p_dateDebut, DateTime p_dateFin, eHistogramme_echelle p_echelle, DateTime[] p_axeDates, double[] p_DataCharge, double[] p_DataChargeAPlanifier, double[] p_DataOverload, double[] p_DataDispo, double[] p_DataCapacite, string[] p_labels, bool p_aPlanifier = false)
+        private bool Diagramme_Calculer_Charge_Ressource(dsRessource0.RESSOURCERow p_ressource, DateTime p_dateDebut, DateTime p_dateFin, eHistogramme_echelle p_echelle, DateTime[] p_axeDates, double[] p_DataCharge, double[] p_DataChargeAPlanifier, double[] p_DataOverload, double[] p_DataDispo, double[] p_DataCapacite, string[] p_labels, bool p_aPlanifier = false)
         {
             int capacite = 0;
             try
@@ -323,7 +323,7 @@ namespace ObvaLio.WinLayer
         /// that span in p_capacite. Example: a calendar working 08:00-12:00 and 13:00-17:00 gives a
         /// capacity of 480.
         /// </summary>
-        private int calculerChargeJour(DateTime p_date, ref dsRessource.RESSOURCERow p_ressource, int p_numRessource, ref int p_capacite, bool p_aPlanifier = false)
+        private int calculerChargeJour(DateTime p_date, ref dsRessource0.RESSOURCERow p_ressource, int p_numRessource, ref int p_capacite, bool p_aPlanifier = false)
         {
             int p_charge = 0;
             string P_codeCalendrier;
@@ -400,7 +400,7 @@ namespace ObvaLio.WinLayer
         private struct TYPE_NODE
         {
             public int Indice;
-            public dsTache.TACHERow RowTache;
+            public dsTache1.TACHERow RowTache;
             public int Ressource;
             public int Duree;
             public DateTime DateDebut;
@@ -457,8 +457,8 @@ namespace ObvaLio.WinLayer
             DataView oDataView = p_claRessource.getListeToutesTaches();
             // Applies the view's row filter to the underlying table again to get the typed task
             // rows.
-            dsTache.TACHERow[] oListeTaches = (dsTache.TACHERow[])oDataView.Table.Select(oDataView.RowFilter);
-            foreach (dsTache.TACHERow oTacheRow in oListeTaches)
+            dsTache1.TACHERow[] oListeTaches = (dsTache1.TACHERow[])oDataView.Table.Select(oDataView.RowFilter);
+            foreach (dsTache1.TACHERow oTacheRow in oListeTaches)
                 {
                     if (oTacheRow.RowState == DataRowState.Deleted) { continue; }
                     CodRes = oTacheRow.COD_RESSOURCE;
@@ -601,9 +601,9 @@ namespace ObvaLio.WinLayer
             bool bRessourceInconnue;
             int indiceRes;
             string CodRes;
-            dsRessource.RESSOURCERow[] TabRessources;
+            dsRessource0.RESSOURCERow[] TabRessources;
             DateTime maxDateFin = System.DateTime.MinValue;
-            TabRessources = (dsRessource.RESSOURCERow[])((DataTable)_oplanning.dsRessource.RESSOURCE).Select("", "", DataViewRowState.CurrentRows);
+            TabRessources = (dsRessource0.RESSOURCERow[])((DataTable)_oplanning.dsRessource.RESSOURCE).Select("", "", DataViewRowState.CurrentRows);
             if (TabRessources.Length != 0)
             {
                 v_NbRessource = TabRessources.Length;
@@ -614,7 +614,7 @@ namespace ObvaLio.WinLayer
                 v_tabNbNodeAplanif = new int[v_NbRessource];
                 v_tabRessourceAplanif = new string[v_NbRessource];
                 indiceRes = 0;
-                foreach (dsRessource.RESSOURCERow row in TabRessources)
+                foreach (dsRessource0.RESSOURCERow row in TabRessources)
                 {
                     v_tabRessource[indiceRes] = row.COD_RESSOURCE;
                     v_tabNbNode[indiceRes] = 0;
@@ -624,7 +624,7 @@ namespace ObvaLio.WinLayer
                 }
                 indiceRes = 0;
                 {
-                    foreach (dsTache.TACHERow oTacheRow in ((DataTable)_oplanning.dsTache.TACHE).Select("", "", DataViewRowState.CurrentRows))
+                    foreach (dsTache1.TACHERow oTacheRow in ((DataTable)_oplanning.dsTache.TACHE).Select("", "", DataViewRowState.CurrentRows))
                     {
                         if (oTacheRow.RowState == DataRowState.Deleted) { continue; }
                         CodRes = oTacheRow.COD_RESSOURCE;

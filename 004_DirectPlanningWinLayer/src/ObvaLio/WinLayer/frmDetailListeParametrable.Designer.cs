@@ -204,7 +204,7 @@ namespace ObvaLio.WinLayer
 
             cbo_Groupe.ClearKeys();
 
-            foreach (dsListeParametrable0.GROUPE_LISTE_PARAMETRABLERow oRow in _oPlanning.dsListeParametrable.GROUPE_LISTE_PARAMETRABLE.Rows)
+            foreach (dsListeParametrable.GROUPE_LISTE_PARAMETRABLERow oRow in _oPlanning.dsListeParametrable.GROUPE_LISTE_PARAMETRABLE.Rows)
             {
                 if (oRow.RowState != System.Data.DataRowState.Deleted && oRow.RowState != System.Data.DataRowState.Detached)
                     cbo_Groupe.AddKey(oRow.LIB_GROUPE, oRow.ID_GROUPE);

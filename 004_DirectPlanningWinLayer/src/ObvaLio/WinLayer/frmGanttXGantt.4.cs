@@ -33,7 +33,7 @@ namespace ObvaLio.WinLayer
 					if (string.Equals(_donneeTri.Prefix, "LIB", StringComparison.OrdinalIgnoreCase))
 					{
 						// Tri sur libelle
-						foreach (ObvaLio.dsEntite.ENTITERow l_ent in _oPlanning.dsEntite.ENTITE.Select(l_filtre, _oPlanning.dsEntite.ENTITE.LIB_ENTITEColumn.ColumnName + l_sens))
+						foreach (DirectPlanning.dsEntite0.ENTITERow l_ent in _oPlanning.dsEntite.ENTITE.Select(l_filtre, _oPlanning.dsEntite.ENTITE.LIB_ENTITEColumn.ColumnName + l_sens))
 						{
 							// The position is the number of rows ahead of the first match. Because
 							// matching is on the label, entities with the same label share a
@@ -54,7 +54,7 @@ namespace ObvaLio.WinLayer
 					else
 					{
 						// Tri sur code
-						foreach (ObvaLio.dsEntite.ENTITERow l_ent in _oPlanning.dsEntite.ENTITE.Select(l_filtre, _oPlanning.dsEntite.ENTITE.COD_ENTITEColumn.ColumnName + l_sens))
+						foreach (DirectPlanning.dsEntite0.ENTITERow l_ent in _oPlanning.dsEntite.ENTITE.Select(l_filtre, _oPlanning.dsEntite.ENTITE.COD_ENTITEColumn.ColumnName + l_sens))
 						{
 							if (string.Equals(l_ent.COD_ENTITE, l_gestEntite.Code, StringComparison.OrdinalIgnoreCase) == false)
 							{
@@ -81,7 +81,7 @@ namespace ObvaLio.WinLayer
 					{
 						case "COD_GROUPE_RESSOURCE":
 							// Tri sur code
-							foreach (ObvaLio.dsRessource.GROUPE_RESSOURCERow l_gr in _oPlanning.dsRessource.GROUPE_RESSOURCE.Select("", _oPlanning.dsRessource.GROUPE_RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + l_sens))
+							foreach (DirectPlanning.dsRessource0.GROUPE_RESSOURCERow l_gr in _oPlanning.dsRessource.GROUPE_RESSOURCE.Select("", _oPlanning.dsRessource.GROUPE_RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + l_sens))
 							{
 								if (string.Equals(l_gr.COD_GROUPE_RESSOURCE, p_code, StringComparison.OrdinalIgnoreCase) == false)
 								{
@@ -95,7 +95,7 @@ namespace ObvaLio.WinLayer
 							break;
 						case "LIB_GROUPE_RESSOURCE":
 							// Tri sur libelle
-							foreach (ObvaLio.dsRessource.GROUPE_RESSOURCERow l_gr in _oPlanning.dsRessource.GROUPE_RESSOURCE.Select("", _oPlanning.dsRessource.GROUPE_RESSOURCE.LIB_GROUPE_RESSOURCEColumn.ColumnName + l_sens))
+							foreach (DirectPlanning.dsRessource0.GROUPE_RESSOURCERow l_gr in _oPlanning.dsRessource.GROUPE_RESSOURCE.Select("", _oPlanning.dsRessource.GROUPE_RESSOURCE.LIB_GROUPE_RESSOURCEColumn.ColumnName + l_sens))
 							{
 								// Rows are sorted by label but matched by code, so each group
 								// keeps its own position even when labels are equal.
@@ -129,7 +129,7 @@ namespace ObvaLio.WinLayer
 					{
 						case "COD_RESSOURCE":
 							// Tri sur code
-							foreach (ObvaLio.dsRessource.RESSOURCERow l_res in _oPlanning.dsRessource.RESSOURCE.Select("", _oPlanning.dsRessource.RESSOURCE.COD_RESSOURCEColumn.ColumnName + l_sens))
+							foreach (DirectPlanning.dsRessource0.RESSOURCERow l_res in _oPlanning.dsRessource.RESSOURCE.Select("", _oPlanning.dsRessource.RESSOURCE.COD_RESSOURCEColumn.ColumnName + l_sens))
 							{
 								if (string.Equals(l_res.COD_RESSOURCE, p_code, StringComparison.OrdinalIgnoreCase) == false)
 								{
@@ -143,7 +143,7 @@ namespace ObvaLio.WinLayer
 							break;
 						case "LIB_RESSOURCE":
 							// Tri sur libelle
-							foreach (ObvaLio.dsRessource.RESSOURCERow l_res in _oPlanning.dsRessource.RESSOURCE.Select("", _oPlanning.dsRessource.RESSOURCE.LIB_RESSOURCEColumn.ColumnName + l_sens))
+							foreach (DirectPlanning.dsRessource0.RESSOURCERow l_res in _oPlanning.dsRessource.RESSOURCE.Select("", _oPlanning.dsRessource.RESSOURCE.LIB_RESSOURCEColumn.ColumnName + l_sens))
 							{
 								if (string.Equals(l_res.COD_RESSOURCE, p_code, StringComparison.OrdinalIgnoreCase) == false)
 								{
@@ -193,7 +193,7 @@ namespace ObvaLio.WinLayer
 				if (string.Equals(_donneeProTri.Prefix, "LIB", StringComparison.OrdinalIgnoreCase))
 				{
 					// Tri sur libelle
-					foreach (ObvaLio.dsEntite.ENTITERow l_ent in _oPlanning.dsEntite.ENTITE.Select(l_filtre, _oPlanning.dsEntite.ENTITE.LIB_ENTITEColumn.ColumnName + l_sens))
+					foreach (DirectPlanning.dsEntite0.ENTITERow l_ent in _oPlanning.dsEntite.ENTITE.Select(l_filtre, _oPlanning.dsEntite.ENTITE.LIB_ENTITEColumn.ColumnName + l_sens))
 					{
 						if (string.Equals(l_ent.COD_ENTITE, p_code, StringComparison.OrdinalIgnoreCase) == false)
 						{
@@ -208,7 +208,7 @@ namespace ObvaLio.WinLayer
 				else
 				{
 					// Tri sur code
-					foreach (ObvaLio.dsEntite.ENTITERow l_ent in _oPlanning.dsEntite.ENTITE.Select(l_filtre, _oPlanning.dsEntite.ENTITE.COD_ENTITEColumn.ColumnName + l_sens))
+					foreach (DirectPlanning.dsEntite0.ENTITERow l_ent in _oPlanning.dsEntite.ENTITE.Select(l_filtre, _oPlanning.dsEntite.ENTITE.COD_ENTITEColumn.ColumnName + l_sens))
 					{
 						if (string.Equals(l_ent.COD_ENTITE, p_code, StringComparison.OrdinalIgnoreCase) == false)
 						{
@@ -236,7 +236,7 @@ namespace ObvaLio.WinLayer
 						{
 							case "COD_RESSOURCE":
 								// Tri sur code
-								foreach (ObvaLio.dsRessource.RESSOURCERow l_ress in _oPlanning.dsRessource.RESSOURCE.Select("", _oPlanning.dsRessource.RESSOURCE.COD_RESSOURCEColumn.ColumnName + l_sens))
+								foreach (DirectPlanning.dsRessource0.RESSOURCERow l_ress in _oPlanning.dsRessource.RESSOURCE.Select("", _oPlanning.dsRessource.RESSOURCE.COD_RESSOURCEColumn.ColumnName + l_sens))
 								{
 									if (string.Equals(l_ress.COD_RESSOURCE, p_code, StringComparison.OrdinalIgnoreCase) == false)
 									{
@@ -254,7 +254,7 @@ namespace ObvaLio.WinLayer
 								break;
 							case "LIB_RESSOURCE":
 								// Tri sur libelle
-								foreach (ObvaLio.dsRessource.RESSOURCERow l_ress in _oPlanning.dsRessource.RESSOURCE.Select("", _oPlanning.dsRessource.RESSOURCE.LIB_RESSOURCEColumn.ColumnName + l_sens))
+								foreach (DirectPlanning.dsRessource0.RESSOURCERow l_ress in _oPlanning.dsRessource.RESSOURCE.Select("", _oPlanning.dsRessource.RESSOURCE.LIB_RESSOURCEColumn.ColumnName + l_sens))
 								{
 									if (string.Equals(l_ress.COD_RESSOURCE, p_code, StringComparison.OrdinalIgnoreCase) == false)
 									{
@@ -268,7 +268,7 @@ namespace ObvaLio.WinLayer
 								break;
 							case "ORDRE_RESSOURCE":
 								// Tri sur ORDRE
-								foreach (ObvaLio.dsRessource.RESSOURCERow l_ress in _oPlanning.dsRessource.RESSOURCE.Select("", _oPlanning.dsRessource.RESSOURCE.ORDREColumn.ColumnName + l_sens))
+								foreach (DirectPlanning.dsRessource0.RESSOURCERow l_ress in _oPlanning.dsRessource.RESSOURCE.Select("", _oPlanning.dsRessource.RESSOURCE.ORDREColumn.ColumnName + l_sens))
 								{
 									if (string.Equals(l_ress.COD_RESSOURCE, p_code, StringComparison.OrdinalIgnoreCase) == false)
 									{
@@ -296,7 +296,7 @@ namespace ObvaLio.WinLayer
 						{
 							case "COD_GROUPE_RESSOURCE":
 								// Tri sur code
-								foreach (ObvaLio.dsRessource.GROUPE_RESSOURCERow l_grRess in _oPlanning.dsRessource.GROUPE_RESSOURCE.Select("", _oPlanning.dsRessource.GROUPE_RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + l_sens))
+								foreach (DirectPlanning.dsRessource0.GROUPE_RESSOURCERow l_grRess in _oPlanning.dsRessource.GROUPE_RESSOURCE.Select("", _oPlanning.dsRessource.GROUPE_RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + l_sens))
 								{
 									if (string.Equals(l_grRess.COD_GROUPE_RESSOURCE, p_code, StringComparison.OrdinalIgnoreCase) == false)
 									{
@@ -310,7 +310,7 @@ namespace ObvaLio.WinLayer
 								break;
 							case "LIB_GROUPE_RESSOURCE":
 								// Tri sur libelle
-								foreach (ObvaLio.dsRessource.GROUPE_RESSOURCERow l_grRess in _oPlanning.dsRessource.GROUPE_RESSOURCE.Select("", _oPlanning.dsRessource.GROUPE_RESSOURCE.LIB_GROUPE_RESSOURCEColumn.ColumnName + l_sens))
+								foreach (DirectPlanning.dsRessource0.GROUPE_RESSOURCERow l_grRess in _oPlanning.dsRessource.GROUPE_RESSOURCE.Select("", _oPlanning.dsRessource.GROUPE_RESSOURCE.LIB_GROUPE_RESSOURCEColumn.ColumnName + l_sens))
 								{
 									if (string.Equals(l_grRess.COD_GROUPE_RESSOURCE, p_code, StringComparison.OrdinalIgnoreCase) == false)
 									{
@@ -324,7 +324,7 @@ namespace ObvaLio.WinLayer
 								break;
 							case "ORDRE_GROUPE_RESSOURCE":
 								// Tri sur ORDRE
-								foreach (ObvaLio.dsRessource.GROUPE_RESSOURCERow l_grRess in _oPlanning.dsRessource.GROUPE_RESSOURCE.Select("", _oPlanning.dsRessource.GROUPE_RESSOURCE.ORDREColumn.ColumnName + l_sens))
+								foreach (DirectPlanning.dsRessource0.GROUPE_RESSOURCERow l_grRess in _oPlanning.dsRessource.GROUPE_RESSOURCE.Select("", _oPlanning.dsRessource.GROUPE_RESSOURCE.ORDREColumn.ColumnName + l_sens))
 								{
 									if (string.Equals(l_grRess.COD_GROUPE_RESSOURCE, p_code, StringComparison.OrdinalIgnoreCase) == false)
 									{
