@@ -569,7 +569,7 @@ namespace VelneTro
             int intColor = (int)p_tabNode[16];
 
             // Mise en évidence de la tâche selon la zone sélectionnée.
-            if (_frmMain.MiseEnEvidence() == true && _frmMain.MiseEnEvidenceStatut() != global::DirectPlanning.eStatutEvidence.Afficher)
+            if (_frmMain.MiseEnEvidence() == true && _frmMain.MiseEnEvidenceStatut() != global::VelneTro.AppLayer.eStatutEvidence.Afficher)
             {
                 intColor = fa_Tache_GetCouleur(p_Tache.Enregistrement, new claZoneDonnee(_frmMain.CouleurAffichage_Selectionnee()));
                 p_tabNode[16] = intColor;

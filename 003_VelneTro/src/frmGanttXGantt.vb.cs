@@ -273,7 +273,7 @@ namespace VelneTro
 			CouleurTache = int_DataField(p_Node, 16);
 			// The bar colour is recomputed only when highlighting is on and its status is not
 			// Afficher. Otherwise field 16 keeps its current value.
-			if (_frmMain.MiseEnEvidence() && _frmMain.MiseEnEvidenceStatut() != DirectPlanning.eStatutEvidence.Afficher)
+			if (_frmMain.MiseEnEvidence() && _frmMain.MiseEnEvidenceStatut() != AppLayer.eStatutEvidence.Afficher)
 			{
 				CouleurTache = fa_Tache_GetCouleur(p_rowTache, new claZoneDonnee(_frmMain.CouleurAffichage_Selectionnee()));
 				p_Node.set_DataField(16, CouleurTache);

@@ -667,9 +667,9 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
         }
 
         // Methode pour obtenir le statut de mise en evidence
-        public DirectPlanning.eStatutEvidence MiseEnEvidenceStatut()
+        public VelneTro.AppLayer.eStatutEvidence MiseEnEvidenceStatut()
         {
-            return Evidence != null ? Evidence.Statut : DirectPlanning.eStatutEvidence.DESACTIVE;
+            return Evidence != null ? Evidence.Statut : VelneTro.AppLayer.eStatutEvidence.DESACTIVE;
         }
 
         // Methode pour obtenir la liste courante de mise en evidence

@@ -252,7 +252,7 @@ namespace DirectPlanning.WinLayer
             // The bar colour is recomputed only when an Evidence object exists and its status is
             // not Afficher. Otherwise field 16 keeps its current value.
             if (_frmMain.Evidence is not null
-                && _frmMain.Evidence.Statut != DirectPlanning.eStatutEvidence.Afficher)
+                && _frmMain.Evidence.Statut != AppLayer.eStatutEvidence.Afficher)
             {
                 claZoneDonnee oZoneDonneeDrvCouLigne = new claZoneDonnee(_frmMain.rcbAffichage_Couleur.SelectedValue);
                 strCouleur = fa_Tache_GetCouleur(ref p_rowTache, oZoneDonneeDrvCouLigne);

@@ -33,8 +33,12 @@ namespace DirectPlanning
 
         public partial class TACHE_MARQUEURDataTable
         {
-            /// <summary>Le marqueur est actif sur la tâche quand la ligne (tâche, marqueur) existe.</summary>
-            public bool IsActif(long idTache, int numMarqueur) => Trouver(idTache, (short)numMarqueur) != null;
+            /// <summary>Le marqueur est posé sur la tâche et actif.</summary>
+            public bool IsActif(long idTache, int numMarqueur)
+            {
+                TACHE_MARQUEURRow row = Trouver(idTache, (short)numMarqueur);
+                return row != null && row.FLAG_ACTIF;
+            }
 
             /// <summary>Marqueurs actifs de la tâche.</summary>
             public TACHE_MARQUEURRow[] FindByID_TACHE(long idTache)

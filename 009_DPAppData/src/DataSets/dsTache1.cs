@@ -202,12 +202,20 @@ namespace DirectPlanning
             {
                 Colonne("ID_TACHE", typeof(long));
                 Colonne("NUM_MARQUEUR", typeof(short));
+                Colonne("FLAG_ACTIF", typeof(bool));
+                Colonne("NUM_ETAT", typeof(short));
+                Colonne("RECEPTION_ELEMENT", typeof(short));
+                Colonne("DATE_RECEPTION_PREVUE", typeof(DateTime));
+                Colonne("DATE_RECEPTION_EFFECTIVE", typeof(DateTime));
+                Colonnes("DONNEE_PARAM_{0}", 1, 10, typeof(string));
                 Cle("ID_TACHE", "NUM_MARQUEUR");
             }
 
             protected override TACHE_MARQUEURRow NouvelleLigne(DataRowBuilder builder) => new TACHE_MARQUEURRow(builder);
             public DataColumn ID_TACHEColumn => Columns["ID_TACHE"];
             public DataColumn NUM_MARQUEURColumn => Columns["NUM_MARQUEUR"];
+            public DataColumn FLAG_ACTIFColumn => Columns["FLAG_ACTIF"];
+            public DataColumn DONNEE_PARAM_1Column => Columns["DONNEE_PARAM_1"];
             public void AddTACHE_MARQUEURRow(TACHE_MARQUEURRow row) => Rows.Add(row);
             public TACHE_MARQUEURRow FindByID_TACHENUM_MARQUEUR(long ID_TACHE, short NUM_MARQUEUR) => Trouver(ID_TACHE, NUM_MARQUEUR);
         }
@@ -218,6 +226,13 @@ namespace DirectPlanning
 
             public long ID_TACHE { get => Lire<long>("ID_TACHE"); set => Ecrire("ID_TACHE", value); }
             public short NUM_MARQUEUR { get => Lire<short>("NUM_MARQUEUR"); set => Ecrire("NUM_MARQUEUR", value); }
+            public bool FLAG_ACTIF { get => Lire<bool>("FLAG_ACTIF"); set => Ecrire("FLAG_ACTIF", value); }
+            public short NUM_ETAT { get => Lire<short>("NUM_ETAT"); set => Ecrire("NUM_ETAT", value); }
+            public short RECEPTION_ELEMENT { get => Lire<short>("RECEPTION_ELEMENT"); set => Ecrire("RECEPTION_ELEMENT", value); }
+            public DateTime DATE_RECEPTION_PREVUE { get => Lire<DateTime>("DATE_RECEPTION_PREVUE"); set => Ecrire("DATE_RECEPTION_PREVUE", value); }
+            public DateTime DATE_RECEPTION_EFFECTIVE { get => Lire<DateTime>("DATE_RECEPTION_EFFECTIVE"); set => Ecrire("DATE_RECEPTION_EFFECTIVE", value); }
+            public string get_DONNEE_PARAM(int index) => Lire<string>(Nom("DONNEE_PARAM_{0}", index));
+            public void set_DONNEE_PARAM(int index, string value) => Ecrire(Nom("DONNEE_PARAM_{0}", index), value);
         }
 
         public partial class TACHE_INFO_PROCESSDataTable : claTableTypee<TACHE_INFO_PROCESSRow>

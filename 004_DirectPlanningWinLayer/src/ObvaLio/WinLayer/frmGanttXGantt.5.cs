@@ -63,7 +63,7 @@ namespace ObvaLio.WinLayer
             string strCouleurBarre = Conversions.ToString(p_tabNode[16]);
             // Mode Evidence : on couleur le corps de la barre
             if (_frmMain.Evidence != null)
-                if (_frmMain.Evidence.Statut != DirectPlanning.eStatutEvidence.Afficher)
+                if (_frmMain.Evidence.Statut != AppLayer.eStatutEvidence.Afficher)
                 {
                     claZoneDonnee o_ZoneCouleur = new claZoneDonnee(_frmMain.rcbAffichage_Couleur.SelectedValue);
                     dsTache1.TACHERow oDR = p_Tache.Enregistrement;
