@@ -172,7 +172,7 @@ namespace DirectPlanning.WinLayer
                 if (_octrlDeplacement.TacheDeplacementModifier != -1)
                 {
                     Form formulaire = null;
-                    Action_Modifier_Tache(_octrlDeplacement.TacheDeplacementModifier, eModeSaisie.Consultation, ref formulaire);
+                    Action_Modifier_Tache(_octrlDeplacement.TacheDeplacementModifier, eModeSaisie.Affichage, ref formulaire);
                 }
                 // Application du VALIDER GROUPE
                 object dateGauche = GetDateGauche();
@@ -312,18 +312,18 @@ namespace DirectPlanning.WinLayer
             {
                 if (!(_oPlanning.ModeSaisie == eModeSaisie.Gele | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.ModifierDonnees) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Modification)))
                 {
-                    intModeSaisie = eModeSaisie.Consultation;
+                    intModeSaisie = eModeSaisie.Affichage;
                 }
                 else
                 {
                     intModeSaisie = eModeSaisie.Gele;
                 }
             }
-            else if (_oPlanning.ModeSaisie == eModeSaisie.Consultation)
+            else if (_oPlanning.ModeSaisie == eModeSaisie.Affichage)
             {
                 if (!(_oPlanning.ModeSaisie == eModeSaisie.Gele | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.ModifierDonnees) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Modification)))
                 {
-                    intModeSaisie = eModeSaisie.Consultation;
+                    intModeSaisie = eModeSaisie.Affichage;
                 }
                 else
                 {
@@ -404,7 +404,7 @@ namespace DirectPlanning.WinLayer
                 if ((Conversions.ToShort(_oPlanning.ModeSaisie == eModeSaisie.Gele) * -1) == 1)
                     ((frmDetailEntite)formObj).Formulaire_Configurer(eModeSaisie.Gele, intNumEntiteDemande, strCodeEntiteDemande);
                 else if (!(_oPlanning.ModeSaisie == eModeSaisie.Gele | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.ModifierDonnees) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ProjectionsRessources)))
-                    ((frmDetailEntite)formObj).Formulaire_Configurer(eModeSaisie.Consultation, intNumEntiteDemande, strCodeEntiteDemande);
+                    ((frmDetailEntite)formObj).Formulaire_Configurer(eModeSaisie.Affichage, intNumEntiteDemande, strCodeEntiteDemande);
                 else
                 {
                     ((frmDetailEntite)formObj).Formulaire_Configurer(eModeSaisie.Gele, intNumEntiteDemande, strCodeEntiteDemande);
@@ -416,7 +416,7 @@ namespace DirectPlanning.WinLayer
                 strCodeEntiteDemande = ((dsElementTechnique0.ELEMENT_TECHNIQUERow)((ToolStripMenuItem)sender).Tag).COD_ELEMENT_TECHNIQUE;
                 intNumEntiteDemande = ((dsElementTechnique0.ELEMENT_TECHNIQUERow)((ToolStripMenuItem)sender).Tag).NUM_ELEMENT_TECHNIQUE;
                 if (!(_oPlanning.ModeSaisie == eModeSaisie.Gele | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.ModifierDonnees) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Modification)))
-                    ((frmDetailElementTech)formObj).Formulaire_Configurer(eModeSaisie.Consultation, intNumEntiteDemande, strCodeEntiteDemande);
+                    ((frmDetailElementTech)formObj).Formulaire_Configurer(eModeSaisie.Affichage, intNumEntiteDemande, strCodeEntiteDemande);
                 else
                 {
                     ((frmDetailElementTech)formObj).Formulaire_Configurer(eModeSaisie.Gele, intNumEntiteDemande, strCodeEntiteDemande);
@@ -769,7 +769,7 @@ namespace DirectPlanning.WinLayer
             _frmMain.Formulaire_Geler_Application(true, true);
             VcNode noeudDetail = eventArgs.Node;
             Form formulaire = null;
-            Action_Nodes_Detail(ref noeudDetail, eModeSaisie.Consultation, ref formulaire);
+            Action_Nodes_Detail(ref noeudDetail, eModeSaisie.Affichage, ref formulaire);
             _frmMain.Formulaire_Geler_Application(false, true);
             eventArgs.ReturnStatus = VcReturnStatus.VcRS_Default;
             Focus();

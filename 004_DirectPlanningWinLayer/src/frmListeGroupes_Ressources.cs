@@ -166,7 +166,7 @@ namespace DirectPlanning.WinLayer
             frmDetailGroupe_Ressource oFrmDetailGroupe = new frmDetailGroupe_Ressource(_oBag, _oPlanning, this, new claPaletteDP());
             // Read-only mode opens the detail in display mode, whatever was requested.
             if (_blnModeConsultation)
-                oFrmDetailGroupe.Formulaire_Configurer(eModeSaisie.Consultation, p_Code);
+                oFrmDetailGroupe.Formulaire_Configurer(eModeSaisie.Affichage, p_Code);
             else if (p_Dupliquer)
                 oFrmDetailGroupe.Formulaire_Configurer(eModeSaisie.ConsultationDuplication, p_Code);
             else
