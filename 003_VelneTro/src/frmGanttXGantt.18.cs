@@ -188,7 +188,7 @@ public partial class frmGanttXGantt : frmMDIRoot
                 {
                     // Task parameter registry keys start at 13, so NumParam 1 reads key 13.
                     eCleSysRegistre_Taches cleRegistreTache = (eCleSysRegistre_Taches)(13 + p_Cle.NumParam - 1);
-                    long intTypeParam = (long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.TACHE, cleRegistreTache);
+                    long intTypeParam = (long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, cleRegistreTache);
                     return f_GetCouleur_DonneeRef(p_Cle, intTypeParam, p_rowTache.get_DONNEE_PARAM(p_Cle.NumParam).ToString());
                 }
 

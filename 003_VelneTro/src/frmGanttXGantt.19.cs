@@ -128,7 +128,7 @@ namespace VelneTro
                 {
                     // A negative duration in field 3 falls back to the general task default stored
                     // in the system registry.
-                    p_Tache.Duree_Passage_Prevue = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.Chapitre_General, DirectPlanning.eSousChapitreSysRegistre_General.Sous_Chapitre_Taches, DirectPlanning.eCleSysRegistre_Taches.DPTaches_DureePassage_Defaut);
+                    p_Tache.Duree_Passage_Prevue = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.Taches, DirectPlanning.eCleSysRegistre_Taches.DPTaches_DureePassage_Defaut);
                 }
                 {
                     var withBlock = p_Tache.Date_Debut_Tache;
@@ -257,7 +257,7 @@ namespace VelneTro
                 withBlock.Type = NETRONIC.XGantt.VcBorderBoxType.VcBorderBoxTop;
                 font = new System.Drawing.Font(withBlock.get_TextFont(1).FontFamily, 12f, FontStyle.Bold);
                 withBlock.set_TextFont(1, font);
-                withBlock.set_Text(1, Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.Chapitre_Information, DirectPlanning.eSousChapitreSysRegistre_Information.Sous_Chapitre_Information_Base, DirectPlanning.eCleSysRegistre_Information_Base.InformationBase_Nom_Logiciel), " - "), FormStatus.AffichageActif.Enregistrement.LIB_MODE_AFFICHAGE)));
+                withBlock.set_Text(1, Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.Information, DirectPlanning.eSousChapitreSysRegistre_Information.Base, DirectPlanning.eCleSysRegistre_Information_Base.InformationBase_Nom_Logiciel), " - "), FormStatus.AffichageActif.Enregistrement.LIB_MODE_AFFICHAGE)));
                 withBlock.set_TextFont(2, font);
                 withBlock.set_Text(2, " ");
             }

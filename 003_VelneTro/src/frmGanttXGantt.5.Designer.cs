@@ -116,7 +116,7 @@ namespace VelneTro
                 else
                 {
                     // - Récupération des durées courtes dans les paramètres du logiciel.
-                    p_Tache.Duree_Passage_Prevue = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.PARAMETRE_GENERAUX, DirectPlanning.eSousChapitreSysRegistre_General.PARAMETRES_DIVERS, DirectPlanning.eCleSysRegistre_Taches.DUREE_OPERATION_COURTE_HM);
+                    p_Tache.Duree_Passage_Prevue = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.Parametre, DirectPlanning.eSousChapitreSysRegistre_General.PARAMETRES_DIVERS, DirectPlanning.eCleSysRegistre_Taches.DUREE_OPERATION_COURTE_HM);
                 }
 
                 if (p_Tache.Date_Debut_Tache.Minute <= 15)

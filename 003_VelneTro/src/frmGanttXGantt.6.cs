@@ -215,7 +215,7 @@ namespace VelneTro {
             }
             else
             {
-                obj_gantt.TimeUnitsPerStep = System.Convert.ToInt16(_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.eGeneral, DirectPlanning.eSousChapitreSysRegistre_General.eTaches, DirectPlanning.eCleSysRegistre_Taches.eTachesResolutionTemps));
+                obj_gantt.TimeUnitsPerStep = System.Convert.ToInt16(_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.Taches, DirectPlanning.eCleSysRegistre_Taches.eTachesResolutionTemps));
             }
 
             Xgantt_Changer_Dates_Planning(_oFormStatus.DateDebutPlanning, _oFormStatus.DateFinPlanning);

@@ -432,7 +432,7 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
                 Detail_Tache.ClasseGestion.Date_Debut_Tache = p_Date;
 
                 // Definir la duree prevue
-                Detail_Tache.ClasseGestion.Duree_Passage_Prevue = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.Duree_Passage_Par_Defaut);
+                Detail_Tache.ClasseGestion.Duree_Passage_Prevue = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.DPTaches_DureePassage_Defaut);
             }
 
             // Definir la ressource

@@ -3862,7 +3862,7 @@ namespace DirectPlanning.WinLayer
 				}
 
 				// récuperation du pas en minutes
-				w_intChangePas = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.AffectationCasGenerals, eSousChapitreSysRegistre_General.TACHE, eCleSysRegistre_Taches.Temps_DragNDrop);
+				w_intChangePas = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.AffectationCasGenerals, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.Temps_DragNDrop);
 				if (w_intChangePas == 0)
 				{
 					w_intChangePas = 30;

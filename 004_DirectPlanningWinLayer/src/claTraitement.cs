@@ -532,9 +532,9 @@ namespace DirectPlanning.WinLayer
                     && (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Administrateur)
                     | _oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Secondaire)))
                 {
-                    if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Utilisateur, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.ImportUtilise))
+                    if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.ImportUtilise))
                     {
-                        string w_strRepertoire = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Utilisateur, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.RepertoireImport);
+                        string w_strRepertoire = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.RepertoireImport);
 
                         // An empty or blank import directory setting disables the scan.
                         if (w_strRepertoire.Trim().Length > 0)
@@ -868,7 +868,7 @@ namespace DirectPlanning.WinLayer
             {
                 // The value is cast directly to DateTime, so the registry entry must hold one. Any
                 // other type throws and is reported by the catch below.
-                DateTime w_dteLocale = (DateTime)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Information_Base, eCleSysRegistre_Information_Base.DerniereActualisation);
+                DateTime w_dteLocale = (DateTime)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.DerniereActualisation);
 
                 // Mode maître
                 if (_oPlanning.ModeSaisie == eModeSaisie.Maitre)
@@ -1014,7 +1014,7 @@ namespace DirectPlanning.WinLayer
                                         _delAfficheMessage?.Invoke(ID_MESSAGE_CREATE_COPY);
                                     }));
 
-                                    w_strFichier = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Information_Base, eCleSysRegistre_Information_Base.Planning);
+                                    w_strFichier = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Planning);
                                     // Every occurrence of "directplanning" in the file path
                                     // becomes ".", and the result is appended to the planning name
                                     // to form the backup name.
@@ -1037,10 +1037,10 @@ namespace DirectPlanning.WinLayer
                                     claFichierDP _oclaExport = new claFichierDP(_oPlanning, false)
                                     {
                                         Type_Fichier = ((int)eTypeFichierDP.Sauvegarde).ToString(),
-                                        Titre_Document = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Information_Base, eCleSysRegistre_Information_Base.Planning),
+                                        Titre_Document = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Planning),
                                         Base_Origine = _oPlanning.FileInfo.DataBaseName,
                                         Machine_Origine = _oPlanning.FileInfo.HostName,
-                                        Version_Base = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Information_Base, eCleSysRegistre_Information_Base.Version),
+                                        Version_Base = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Version),
                                         Version_Logicielle = GetProductVersion(),
                                         Description = string.Empty,
                                         Date_Creation_Fichier = DateTime.Now.ToString("dd/MM/yyyy HH:mm")
@@ -1068,15 +1068,15 @@ namespace DirectPlanning.WinLayer
                                         }));
 
                                     // Copie dans le répertoire de backup
-                                    if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Utilisateur, eSousChapitreSysRegistre_General.Backup, eCleSysRegistre_Backup.BackupUtilise))
+                                    if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Backup, eCleSysRegistre_Backup.BackupUtilise))
                                     {
                                         ExecuteOnUIThread(mainForm, new Action(() =>
                                         {
                                             _delAfficheMessage?.Invoke(ID_MESSAGE_SAVE_COPY);
                                         }));
 
-                                        string w_strFichierSave = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Information_Base, eCleSysRegistre_Information_Base.Planning);
-                                        string w_strRepertoireBackup = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Utilisateur, eSousChapitreSysRegistre_General.Backup, eCleSysRegistre_Backup.RepertoireBackup);
+                                        string w_strFichierSave = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Planning);
+                                        string w_strRepertoireBackup = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Backup, eCleSysRegistre_Backup.RepertoireBackup);
                                         w_strFichierSave += _oPlanning.FileInfo.FilePath.Replace("directplanning", ".");
                                         // The server time is formatted as yyyy.MM.dd-HH.mm.ss,
                                         // giving the six numbers the archive purge reads back from
@@ -1154,7 +1154,7 @@ namespace DirectPlanning.WinLayer
                                 }));
 
                                 // Epuration des archives
-                                if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Utilisateur, eSousChapitreSysRegistre_General.Backup, eCleSysRegistre_Backup.BackupUtilise) && (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Utilisateur, eSousChapitreSysRegistre_General.Backup, eCleSysRegistre_Backup.EpurationBackup))
+                                if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Backup, eCleSysRegistre_Backup.BackupUtilise) && (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Backup, eCleSysRegistre_Backup.EpurationBackup))
                                 {
                                     // Groups 1 to 6 capture year, month, day, hour, minute and
                                     // second from the dated autosave name.
@@ -1166,11 +1166,11 @@ namespace DirectPlanning.WinLayer
                                     }));
 
                                     
-                                    string w_strRepertoireArchive = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Utilisateur, eSousChapitreSysRegistre_General.Backup, eCleSysRegistre_Backup.RepertoireBackup);
+                                    string w_strRepertoireArchive = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Backup, eCleSysRegistre_Backup.RepertoireBackup);
                                     
                                     // The value is unboxed with a direct cast, so the registry
                                     // must hold an int here.
-                                    int w_intDelaiEpuration = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Utilisateur, eSousChapitreSysRegistre_General.Backup, eCleSysRegistre_Backup.DelaiEpuration);
+                                    int w_intDelaiEpuration = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Backup, eCleSysRegistre_Backup.DelaiEpuration);
 
                                     if (Directory.Exists(w_strRepertoireArchive))
                                     {
@@ -1216,7 +1216,7 @@ namespace DirectPlanning.WinLayer
                                 }
 
                                 // Epuration des imports
-                                if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Utilisateur, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.ImportUtilise) && (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Utilisateur, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.EpurationImport))
+                                if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.ImportUtilise) && (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.EpurationImport))
                                 {
                                     // Import history folder names carry year, month, day, hour and
                                     // minute; the seconds are set to 0.
@@ -1230,9 +1230,9 @@ namespace DirectPlanning.WinLayer
                                         _delAfficheMessage?.Invoke(ID_MESSAGE_EPURATION_IMPORTS);
                                     }));
 
-                                    string w_strRepertoireImport = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Utilisateur, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.RepertoireImport);
+                                    string w_strRepertoireImport = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.RepertoireImport);
                                    
-                                    int w_intDelaiEpuration = Convert.ToInt32(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Utilisateur, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.DelaiEpurationImport));
+                                    int w_intDelaiEpuration = Convert.ToInt32(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.DelaiEpurationImport));
                                     // Only the "histo" subfolder of the import directory is
                                     // purged.
                                     if (Directory.Exists(w_strRepertoireImport + "\\histo"))

@@ -304,7 +304,7 @@ namespace DirectPlanning.WinLayer
                 {
                     _blnActualisePlanning = true;
                 }
-                var l_AttributCouleur = (bool[])_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Fichier, eSousChapitreSysRegistre_General.AttributionCouleur, eCleSysRegistre_AttibutionCouleur.AffectationElementTechnique);
+                var l_AttributCouleur = (bool[])_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Fichier, eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO, eCleSysRegistre_AttibutionCouleur.AffectationElementTechnique);
                 // The stored array always comes back with _MAXELEMENT + 1 slots: a shorter one is
                 // padded with false and a longer one is cut. Element N uses slot N - 1, so element
                 // 3 writes index 2.
@@ -313,7 +313,7 @@ namespace DirectPlanning.WinLayer
                 {
                     l_AttributCouleur[_intNumero - 1] = chk_CouleurAuto.Checked;
                 }
-                _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Fichier, eSousChapitreSysRegistre_General.AttributionCouleur, eCleSysRegistre_AttibutionCouleur.AffectationElementTechnique, l_AttributCouleur);
+                _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Fichier, eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO, eCleSysRegistre_AttibutionCouleur.AffectationElementTechnique, l_AttributCouleur);
             }
 
             return true;
@@ -345,7 +345,7 @@ namespace DirectPlanning.WinLayer
                 txt_CodElement.BoxText = _oclaGestion.Enregistrement.LABEL_COD_ELEMENT_TECHNIQUE;
                 txt_Element.BoxText = _oclaGestion.Enregistrement.LABEL_ELEMENT_TECHNIQUE;
                 txt_LibElement.BoxText = _oclaGestion.Enregistrement.LABEL_LIB_ELEMENT_TECHNIQUE;
-                var l_AttributCouleur = (bool[])p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Fichier, eSousChapitreSysRegistre_General.AttributionCouleur, eCleSysRegistre_AttibutionCouleur.AffectationElementTechnique);
+                var l_AttributCouleur = (bool[])p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Fichier, eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO, eCleSysRegistre_AttibutionCouleur.AffectationElementTechnique);
                 // The array is only padded when it is shorter than _MAXELEMENT. For example, a
                 // stored array of 5 becomes 21 slots and element 3 reads index 2.
                 if (l_AttributCouleur.Length < _MAXELEMENT)
@@ -356,7 +356,7 @@ namespace DirectPlanning.WinLayer
                 }
                 // The array is written back even on a plain load, so the stored copy takes the
                 // padded size.
-                p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Fichier, eSousChapitreSysRegistre_General.AttributionCouleur, eCleSysRegistre_AttibutionCouleur.AffectationElementTechnique, l_AttributCouleur);
+                p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Fichier, eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO, eCleSysRegistre_AttibutionCouleur.AffectationElementTechnique, l_AttributCouleur);
                 // The name is kept in upper case, the same form f_Controle_Nom_Modifier stores, so
                 // an unchanged name is not seen as a rename.
                 _strNomCourant = _oclaGestion.Enregistrement.LABEL_ELEMENT_TECHNIQUE.ToUpper();

@@ -454,7 +454,7 @@ namespace DirectPlanning.WinLayer
                 {
                     // Per-entity automatic colour flags are kept in one registry array that all
                     // entities share, where entity n uses index n - 1.
-                    bool[] tabCouleurParEntite = (bool[])p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.AttributionCouleurPlanning, DirectPlanning.eCleSysRegistre_AttibutionCouleur.ParEntité);
+                    bool[] tabCouleurParEntite = (bool[])p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO, DirectPlanning.eCleSysRegistre_AttibutionCouleur.ParEntité);
                     if (tabCouleurParEntite.Length < _MAXENTITE)
                     {
                         // Resizing keeps the existing flags and pads with false, so entities 1 to
@@ -468,7 +468,7 @@ namespace DirectPlanning.WinLayer
                         tabCouleurParEntite[_intNumero - 1] = chk_Couleur_Auto.Checked;
                     }
 
-                    p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.AttributionCouleurPlanning, DirectPlanning.eCleSysRegistre_AttibutionCouleur.ParEntité, tabCouleurParEntite);
+                    p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO, DirectPlanning.eCleSysRegistre_AttibutionCouleur.ParEntité, tabCouleurParEntite);
                 }
                 else
                 {
@@ -614,7 +614,7 @@ namespace DirectPlanning.WinLayer
                 chk_Liaison_7.Checked = ClasseGestion.Enregistrement.FLAG_LIAISON_ENTITE_7;
                 chk_Liaison_8.Checked = ClasseGestion.Enregistrement.FLAG_LIAISON_ENTITE_8;
                 chk_Liaison_9.Checked = ClasseGestion.Enregistrement.FLAG_LIAISON_ENTITE_9;
-                bool[] tabCouleurParEntite = (bool[])_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.AttributionCouleurPlanning, DirectPlanning.eCleSysRegistre_AttibutionCouleur.ParEntité);
+                bool[] tabCouleurParEntite = (bool[])_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO, DirectPlanning.eCleSysRegistre_AttibutionCouleur.ParEntité);
                 // Unlike the save, a short registry array is replaced by an all-false one here, so
                 // the box reads unchecked for every entity.
                 if (tabCouleurParEntite.Length < _MAXENTITE)
@@ -683,7 +683,7 @@ namespace DirectPlanning.WinLayer
                 chk_Liaison_7.Checked = false;
                 chk_Liaison_8.Checked = false;
                 chk_Liaison_9.Checked = false;
-                bool[] tabCouleurParEntite = (bool[])_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.AttributionCouleurPlanning, DirectPlanning.eCleSysRegistre_AttibutionCouleur.ParEntité);
+                bool[] tabCouleurParEntite = (bool[])_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO, DirectPlanning.eCleSysRegistre_AttibutionCouleur.ParEntité);
                 if (tabCouleurParEntite.Length < _MAXENTITE)
                 {
                     tabCouleurParEntite = new bool[11];

@@ -427,11 +427,11 @@ namespace DirectPlanning.WinLayer
 			{
 				if (p_oPlanning.Type_Planning == eTypePlanning.Service)
 				{
-					p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Paramétrage, eSousChapitreSysRegistre_General.Planification, ecleSysRegistre_Calendrier.Optimiser_Pas_Temps_Journee, false);
+					p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eSousChapitreSysRegistre_General.Planification, ecleSysRegistre_Calendrier.Optimiser_Pas_Temps_Journee, false);
 				}
 				else
 				{
-					p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Paramétrage, eSousChapitreSysRegistre_General.Planification, ecleSysRegistre_Calendrier.Optimiser_Pas_Temps_Journee, true);
+					p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eSousChapitreSysRegistre_General.Planification, ecleSysRegistre_Calendrier.Optimiser_Pas_Temps_Journee, true);
 				}
 			}
 			// Commits the text box edit before BoxText is read.

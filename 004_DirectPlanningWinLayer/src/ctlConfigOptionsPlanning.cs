@@ -253,7 +253,7 @@ namespace DirectPlanning.WinLayer
                 chk_Position_Jour_Chargement.Checked = (bool)p_claUSer.GetPreference
                     (eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.Position_Jour_Chargement);
                 chk_Actualisation_Automatique.Checked = (bool)p_claUSer.GetPreference
-                    (eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.Actualisation_Planning_Automatique);
+                    (eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.ActualiserAuto);
                 chk_Position_Jour_Actualisation.Checked = (bool)p_claUSer.GetPreference
                     (eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.Position_Jour_Actualisation);
             };
@@ -285,7 +285,7 @@ namespace DirectPlanning.WinLayer
                 eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.Position_Jour_Chargement,
                 chk_Position_Jour_Chargement.Checked);
             p_claUSer.SetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global,
-                eCleSysRegistreUtilisateur_Preferences.Actualisation_Planning_Automatique, chk_Actualisation_Automatique.Checked);
+                eCleSysRegistreUtilisateur_Preferences.ActualiserAuto, chk_Actualisation_Automatique.Checked);
             p_claUSer.SetPreference(eChapitreSysRegistreUtilisateur.Preferences,
                 eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.Position_Jour_Actualisation,
                 chk_Position_Jour_Actualisation.Checked);

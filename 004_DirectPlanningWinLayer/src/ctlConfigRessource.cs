@@ -687,66 +687,66 @@ namespace DirectPlanning.WinLayer
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_SECTION_DESIGNATION));
       this.Zp_1.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_ZONE_1));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur1));
       // The stored type is unboxed as long before it is narrowed to int and the enum, so it must
       // be held as a boxed Int64.
       this.Zp_1.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_DONNEE_1));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur1));
       this.Zp_2.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_ZONE_2));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur2));
       this.Zp_2.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_DONNEE_2));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur2));
       this.Zp_3.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_ZONE_3));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur3));
       this.Zp_3.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_DONNEE_3));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur3));
       this.Zp_4.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_ZONE_4));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur4));
       this.Zp_4.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_DONNEE_4));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur4));
       this.Zp_5.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_ZONE_5));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur5));
       this.Zp_5.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_DONNEE_5));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur5));
       this.Zp_6.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_ZONE_6));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur6));
       this.Zp_6.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_DONNEE_6));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur6));
       this.Zp_7.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_ZONE_7));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur7));
       this.Zp_7.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_DONNEE_7));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur7));
       this.Zp_8.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_ZONE_8));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur8));
       this.Zp_8.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_DONNEE_8));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur8));
       this.Zp_9.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_ZONE_9));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur9));
       this.Zp_9.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_DONNEE_9));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur9));
       this.Zp_10.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_ZONE_10));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur10));
       this.Zp_10.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_DONNEE_10));
+        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur10));
       // Column flags are read from the registry only when chapter, sub-chapter and key are all
       // set. Otherwise an empty array is kept.
       this._eCleSauvegarde = (Enum) eCleSysRegistre_Liste_Colonnes.RESSOURCE_ENTETE;

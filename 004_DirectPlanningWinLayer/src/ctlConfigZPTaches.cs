@@ -106,12 +106,12 @@ namespace DirectPlanning.WinLayer
                 switch (i)
                 {
                     case 1:
-                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1);
                         // The type is stored as a number and cast to eNumTypeZone. The cast
                         // succeeds for any number, including one with no named member.
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE);
                         ZP_1.Text = nomZone;
@@ -121,10 +121,10 @@ namespace DirectPlanning.WinLayer
                         ZP_1.Valeur_Initiale = nomZone;
                         break;
                     case 2:
-                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_2);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_2_TYPEDEZONE);
                         ZP_2.Text = nomZone;
@@ -132,10 +132,10 @@ namespace DirectPlanning.WinLayer
                         ZP_2.Valeur_Initiale = nomZone;
                         break;
                     case 3:
-                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_3);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_3_TYPEDEZONE);
                         ZP_3.Text = nomZone;
@@ -143,10 +143,10 @@ namespace DirectPlanning.WinLayer
                         ZP_3.Valeur_Initiale = nomZone;
                         break;
                     case 4:
-                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_4);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_4_TYPEDEZONE);
                         ZP_4.Text = nomZone;
@@ -154,10 +154,10 @@ namespace DirectPlanning.WinLayer
                         ZP_4.Valeur_Initiale = nomZone;
                         break;
                     case 5:
-                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_5);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_5_TYPEDEZONE);
                         ZP_5.Text = nomZone;
@@ -165,10 +165,10 @@ namespace DirectPlanning.WinLayer
                         ZP_5.Valeur_Initiale = nomZone;
                         break;
                     case 6:
-                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_6);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_6_TYPEDEZONE);
                         ZP_6.Text = nomZone;
@@ -176,20 +176,20 @@ namespace DirectPlanning.WinLayer
                         ZP_6.Valeur_Initiale = nomZone;
                         break;
                     case 7:
-                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_7);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_7_TYPEDEZONE);
                         ZP_7.Text = nomZone;
                         ZP_7.TypeDeZone = (eNumTypeZone)typeDeZoneAncien;
                         break;
                     case 8:
-                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_8);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_8_TYPEDEZONE);
                         ZP_8.Text = nomZone;
@@ -197,10 +197,10 @@ namespace DirectPlanning.WinLayer
                         ZP_8.Valeur_Initiale = nomZone;
                         break;
                     case 9:
-                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_9);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_9_TYPEDEZONE);
                         ZP_9.Text = nomZone;
@@ -208,10 +208,10 @@ namespace DirectPlanning.WinLayer
                         ZP_9.Valeur_Initiale = nomZone;
                         break;
                     case 10:
-                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_10);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_10_TYPEDEZONE);
                         ZP_10.Text = nomZone;
@@ -249,7 +249,7 @@ namespace DirectPlanning.WinLayer
                         // example, if zone 4 was named "Client" and the user empties it, parameter
                         // 4 is blanked on every task before the empty name is written.
                         if (string.IsNullOrWhiteSpace(ZP_1.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                            eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                            eChapitreSysRegistre.General,
                             eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                             eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1)))
                         {
@@ -265,23 +265,23 @@ namespace DirectPlanning.WinLayer
                             // gets the new type as the old one and has no type change to react to.
                             // The same order holds in every case of this switch.
                             f_Transformer_ZP(p_oPlanning, ZP_1, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                                eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                                eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                 eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE));
                         }
                         // The name and type are written back for every zone on each save, whether
                         // or not they changed. After Clear, the values written are those left in
                         // the control.
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1, ZP_1.Text);
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE, ZP_1.TypeDeZone);
                         break;
                     case 2:
                         if (string.IsNullOrWhiteSpace(ZP_2.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                            eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                            eChapitreSysRegistre.General,
                             eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                             eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_2)))
                         {
@@ -291,20 +291,20 @@ namespace DirectPlanning.WinLayer
                         else
                         {
                             f_Transformer_ZP(p_oPlanning, ZP_2, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                                eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                                eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                 eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_2_TYPEDEZONE));
                         }
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_2, ZP_2.Text);
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_2_TYPEDEZONE, ZP_2.TypeDeZone);
                         break;
                     case 3:
                         if (string.IsNullOrWhiteSpace(ZP_3.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                            eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                            eChapitreSysRegistre.General,
                             eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                             eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_3)))
                         {
@@ -314,20 +314,20 @@ namespace DirectPlanning.WinLayer
                         else
                         {
                             f_Transformer_ZP(p_oPlanning, ZP_3, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                                eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                                eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                 eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_3_TYPEDEZONE));
                         }
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_3, ZP_3.Text);
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_3_TYPEDEZONE, ZP_3.TypeDeZone);
                         break;
                     case 4:
                         if (string.IsNullOrWhiteSpace(ZP_4.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                            eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                            eChapitreSysRegistre.General,
                             eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                             eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_4)))
                         {
@@ -337,20 +337,20 @@ namespace DirectPlanning.WinLayer
                         else
                         {
                             f_Transformer_ZP(p_oPlanning, ZP_4, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                                eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                                eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                 eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_4_TYPEDEZONE));
                         }
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_4, ZP_4.Text);
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_4_TYPEDEZONE, ZP_4.TypeDeZone);
                         break;
                     case 5:
                         if (string.IsNullOrWhiteSpace(ZP_5.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                            eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                            eChapitreSysRegistre.General,
                             eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                             eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_5)))
                         {
@@ -360,20 +360,20 @@ namespace DirectPlanning.WinLayer
                         else
                         {
                             f_Transformer_ZP(p_oPlanning, ZP_5, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                                eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                                eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                 eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_5_TYPEDEZONE));
                         }
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_5, ZP_5.Text);
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_5_TYPEDEZONE, ZP_5.TypeDeZone);
                         break;
                     case 6:
                         if (string.IsNullOrWhiteSpace(ZP_6.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                            eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                            eChapitreSysRegistre.General,
                             eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                             eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_6)))
                         {
@@ -383,20 +383,20 @@ namespace DirectPlanning.WinLayer
                         else
                         {
                             f_Transformer_ZP(p_oPlanning, ZP_6, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                                eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                                eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                 eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_6_TYPEDEZONE));
                         }
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_6, ZP_6.Text);
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_6_TYPEDEZONE, ZP_6.TypeDeZone);
                         break;
                     case 7:
                         if (string.IsNullOrWhiteSpace(ZP_7.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                            eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                            eChapitreSysRegistre.General,
                             eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                             eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_7)))
                         {
@@ -406,20 +406,20 @@ namespace DirectPlanning.WinLayer
                         else
                         {
                             f_Transformer_ZP(p_oPlanning, ZP_7, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                                eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                                eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                 eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_7_TYPEDEZONE));
                         }
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_7, ZP_7.Text);
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_7_TYPEDEZONE, ZP_7.TypeDeZone);
                         break;
                     case 8:
                         if (string.IsNullOrWhiteSpace(ZP_8.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                            eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                            eChapitreSysRegistre.General,
                             eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                             eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_8)))
                         {
@@ -429,20 +429,20 @@ namespace DirectPlanning.WinLayer
                         else
                         {
                             f_Transformer_ZP(p_oPlanning, ZP_8, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                                eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                                eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                 eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_8_TYPEDEZONE));
                         }
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_8, ZP_8.Text);
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_8_TYPEDEZONE, ZP_8.TypeDeZone);
                         break;
                     case 9:
                         if (string.IsNullOrWhiteSpace(ZP_9.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                            eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                            eChapitreSysRegistre.General,
                             eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                             eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_9)))
                         {
@@ -452,20 +452,20 @@ namespace DirectPlanning.WinLayer
                         else
                         {
                             f_Transformer_ZP(p_oPlanning, ZP_9, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                                eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                                eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                 eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_9_TYPEDEZONE));
                         }
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_9, ZP_9.Text);
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_9_TYPEDEZONE, ZP_9.TypeDeZone);
                         break;
                     case 10:
                         if (string.IsNullOrWhiteSpace(ZP_10.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                            eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                            eChapitreSysRegistre.General,
                             eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                             eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_10)))
                         {
@@ -475,14 +475,14 @@ namespace DirectPlanning.WinLayer
                         else
                         {
                             f_Transformer_ZP(p_oPlanning, ZP_10, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
-                                eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                                eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                 eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_10_TYPEDEZONE));
                         }
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_10, ZP_10.Text);
-                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.L_CHAPITRE_GENERAL,
+                        p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_10_TYPEDEZONE, ZP_10.TypeDeZone);
                         break;

@@ -357,9 +357,9 @@ public partial class ctlDetailTacheQuantiteIndustrie : UserControl, IDetailTache
 
 		prg_Realiser.Enabled = !chk_Terminer.Checked;
 
-		if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L7_ETIQ_CHAPITRE_SYSREG_GENERAL, eSousChapitreSysRegistre_General.L7_ETIQ_SOUSCHAPITRE_SYSREG_GENERAL_TACHE, eCleSysRegistre_Taches.L7_ETIQ_CLE_SYSREG_TACHE_SAISIE_TPS_PREALABLE))
+		if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.L7_ETIQ_CLE_SYSREG_TACHE_SAISIE_TPS_PREALABLE))
 		{
-			int myval = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.L7_ETIQ_CHAPITRE_SYSREG_GENERAL, eSousChapitreSysRegistre_General.L7_ETIQ_SOUSCHAPITRE_SYSREG_GENERAL_TACHE, eCleSysRegistre_Taches.L7_ETIQ_CLE_SYSREG_TACHE_SAISIE_TPS_DEFAUT);
+			int myval = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.L7_ETIQ_CLE_SYSREG_TACHE_SAISIE_TPS_DEFAUT);
 
 			chk_Saisie_Temps.Enabled = false;
 

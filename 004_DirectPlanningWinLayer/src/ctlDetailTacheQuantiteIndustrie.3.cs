@@ -551,7 +551,7 @@ namespace DirectPlanning.WinLayer
             // into the task object itself, not only shown.
             if (p_oDetail.Methode_Calcul_Duree_Restante == 0)
             {
-                p_oDetail.Methode_Calcul_Duree_Restante = (short)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Divers, eCleSysRegistre_Taches.MethodeCalculDureeRestante);
+                p_oDetail.Methode_Calcul_Duree_Restante = (short)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Divers, eCleSysRegistre_Taches.eMethode_Calcul_Duree_Restant_Evaluer);
             }
 
             // Any value other than 1 selects the second option.

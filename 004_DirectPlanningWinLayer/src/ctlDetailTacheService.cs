@@ -729,7 +729,7 @@ namespace DirectPlanning.WinLayer
 			}
 			// A stored preference of 1 means entry by duration; any other value, including unset,
 			// means entry by end date. The radio handlers write 1 or 2 to the same key.
-			if ((int)_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.Fenêtres, eSousChapitreSysRegistreUtilisateur.FenetreDetailTache, (eCleSysRegistreUtilisateur_Fenetre_Detail_Tache)3) == 1)
+			if ((int)_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.Fenêtres, eSousChapitreSysRegistreUtilisateur.DPDetailsTacheInfo, (eCleSysRegistreUtilisateur_Fenetre_Detail_Tache)3) == 1)
 			{
 				rdo_Saisie_Duree.Checked = true;
 				rdo_Saisie_Fin.Checked = false;
@@ -865,7 +865,7 @@ namespace DirectPlanning.WinLayer
 				dte_Fin_Tache.ReadOnly = false;
 				// 2 marks end-date entry; Control_Agencer reads any value other than 1 as this
 				// mode.
-				_oPlanning.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.Fenêtres, eSousChapitreSysRegistreUtilisateur.FenetreDetailTache, (eCleSysRegistreUtilisateur_Fenetre_Detail_Tache)3, 2);
+				_oPlanning.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.Fenêtres, eSousChapitreSysRegistreUtilisateur.DPDetailsTacheInfo, (eCleSysRegistreUtilisateur_Fenetre_Detail_Tache)3, 2);
 			}
 		}
 
@@ -875,7 +875,7 @@ namespace DirectPlanning.WinLayer
 			{
 				tps_Passage.ReadOnly = false;
 				dte_Fin_Tache.ReadOnly = true;
-				_oPlanning.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.Fenêtres, eSousChapitreSysRegistreUtilisateur.FenetreDetailTache, (eCleSysRegistreUtilisateur_Fenetre_Detail_Tache)3, 1);
+				_oPlanning.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.Fenêtres, eSousChapitreSysRegistreUtilisateur.DPDetailsTacheInfo, (eCleSysRegistreUtilisateur_Fenetre_Detail_Tache)3, 1);
 			}
 		}
 

@@ -319,7 +319,7 @@ namespace DirectPlanning.WinLayer {
             {
                 case eSousChapitreSysRegistre_General.projet:
                     return this.f_Charger_Configuration_Taches();
-                case eSousChapitreSysRegistre_General.Ressources:
+                case eSousChapitreSysRegistre_General.RESSOURCE:
                     return this.f_Charger_Configuration_Ressources();
             }
             return false;
@@ -354,13 +354,13 @@ namespace DirectPlanning.WinLayer {
             {
                 for (var i = 0; i <= 9; i++)
                 {
-                    _stConfiguration = (string)this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.projet, this._eSysRegistre, eCleSysRegistre_Taches.projet_ZC_1 + i);
+                    _stConfiguration = (string)this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.projet, this._eSysRegistre, eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1 + i);
                     var _oCtls = this.Controls.Find("zp_" + (i + 1).ToString(), true);
                     if (_oCtls.Length == 1)
                     {
                         if (!string.IsNullOrWhiteSpace(_stConfiguration))
                         {
-                            _intTypeConfiguration = (long)this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.projet, this._eSysRegistre, eCleSysRegistre_Taches.projet_Type_ZC_1 + i);
+                            _intTypeConfiguration = (long)this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.projet, this._eSysRegistre, eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE + i);
                             _oZc_Actuelle = (ctlZoneParametrable)_oCtls[0];
                             _oZc_Actuelle.Controle_Initialiser(this._oBag, this._oPlanning);
                             _oZc_Actuelle.Element_Attache = eTypeElementSource.Tache;
@@ -396,13 +396,13 @@ namespace DirectPlanning.WinLayer {
             {
                 for (var i = 0; i <= 9; i++)
                 {
-                    _stConfiguration = (string)this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.projet, this._eSysRegistre, eCleSysRegistre_Ressource.projet_ZC_1 + i);
+                    _stConfiguration = (string)this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.projet, this._eSysRegistre, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur1 + i);
                     var _oCtls = this.Controls.Find("zp_" + (i + 1).ToString(), true);
                     if (_oCtls.Length == 1)
                     {
                         if (!string.IsNullOrWhiteSpace(_stConfiguration))
                         {
-                            _intTypeConfiguration = (int)this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.projet, this._eSysRegistre, (eCleSysRegistre_Taches)(eCleSysRegistre_Ressource.projet_ZC_1 + i + 13));
+                            _intTypeConfiguration = (int)this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.projet, this._eSysRegistre, (eCleSysRegistre_Taches)(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur1 + i + 13));
                             _oZc_Actuelle = (ctlZoneParametrable)_oCtls[0];
                             _oZc_Actuelle.Controle_Initialiser(this._oBag, this._oPlanning);
                             _oZc_Actuelle.Element_Attache = eTypeElementSource.Ressource;

@@ -285,7 +285,7 @@ namespace DirectPlanning.WinLayer
 
 				case eTypePlanning.Units_Of_Work:
 				case eTypePlanning.Operators_Tools:
-					oNode = new TreeNode(_oBag.Local.GetText(Asy.Id_Res, "_#1499", "Toutes les %1", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Generale_Parametrage, eSousChapitreSysRegistre_General.Libelles, eCleSysRegistre_Ressource.Ressources)));
+					oNode = new TreeNode(_oBag.Local.GetText(Asy.Id_Res, "_#1499", "Toutes les %1", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Parametre, eSousChapitreSysRegistre_General.Libelles, eCleSysRegistre_Ressource.Ressources)));
 					break;
 
 				default:

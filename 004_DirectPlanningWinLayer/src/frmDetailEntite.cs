@@ -1374,7 +1374,7 @@ namespace DirectPlanning.WinLayer
 				oZpControl.Type = (eNumTypeZone)p_intTypeParam;
 				oZpControl.Top = p_intPosition;
 
-				oZpControl.PaysTelephone = (string)(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre._Code_General, default(eSousChapitreSysRegistre_General), default(eCleSysRegistre_General)));
+				oZpControl.PaysTelephone = (string)(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, default(eSousChapitreSysRegistre_General), default(eCleSysRegistre_General)));
 				
 				oZpControl.Numero_Zone = p_intNumParam;
 				oZpControl.Label = p_strLabelParam;

@@ -204,14 +204,14 @@ namespace DirectPlanning.WinLayer
             OneButton2 = btn_ts_Actions_Export.DropDownItems[0];
             if ( _Id_Tableur == 1 )
             {
-                _Format_Date_Tableur = (string)_oBag.UserGlobalSettings.Get_Valeur(eUserGlobalSettings.DateFormatOpenOffice);
+                _Format_Date_Tableur = (string)_oBag.UserGlobalSettings.Get_Valeur(eUserGlobalSettings.OpenOfficeDateDefaultFormat);
                 OneButton2.Text = _oLocal.GetText(Asy.Id_Res, "_#1648", "Export %1", "OpenOffice");
                 OneButton2.ToolTipText = _oBag.Local.GetText(Asy.Id_Res, "_#1648", "Export %1", "OpenOffice");
                 OneButton2.Image = DirectPlanning.WinLayer.My.Resources.Images.fichier_OpenOfficeCalc16;
             }
             else
             {
-                _Format_Date_Tableur = (string)_oBag.UserGlobalSettings.Get_Valeur(eUserGlobalSettings.DateFormatExcel);
+                _Format_Date_Tableur = (string)_oBag.UserGlobalSettings.Get_Valeur(eUserGlobalSettings.SpreadsheetDateDefaultFormat);
                 OneButton2.Text = _oLocal.GetText(Asy.Id_Res, "_#1648", "Export %1", "Excel");
                 OneButton2.ToolTipText = _oBag.Local.GetText(Asy.Id_Res, "_#1648", "Export %1", "Excel");
                 OneButton2.Image = DirectPlanning.WinLayer.My.Resources.Images.fichier_Excel16;

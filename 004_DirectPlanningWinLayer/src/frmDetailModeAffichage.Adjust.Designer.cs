@@ -90,11 +90,11 @@ namespace DirectPlanning.WinLayer
             {
                 for (int _i1 = 1; _i1 <= 10; _i1+= 1)
                 {
-                    pSys = eCleSysRegistre_Taches.LABEL_PARAM1_TACHE + _i1 - 1;
+                    pSys = eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1 + _i1 - 1;
                     string _UpcaseZoneNom = Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.PARAMETRES, pSys)));
                     if (_UpcaseZoneNom.Trim().Length > 0)
                     {
-                        eCleSysRegistre_Taches _CodeTypeParam1_Tache = eCleSysRegistre_Taches.CODE_TYPE_PARAM1_TACHE + _i1 - 1;
+                        eCleSysRegistre_Taches _CodeTypeParam1_Tache = eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE + _i1 - 1;
                         if (claDataZoneParametrable.GetTypeZone(Conversions.ToLong(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.PARAMETRES, _CodeTypeParam1_Tache))) == eNumTypeZone.TZ_LIST)
                         {
                             p_Key = claZoneDonnee.BuildUniqueKey("PARAM", p_Lib, p_Num, _i1);
@@ -325,11 +325,11 @@ namespace DirectPlanning.WinLayer
             }
             for (int _i1 = 1; _i1 <= 10; _i1 += 1)
             {
-                eCleSysRegistre_Ressource SourceParam1_Ressource = eCleSysRegistre_Ressource.LABEL_PARAM1_RESSOURCE + _i1 - 1;
+                eCleSysRegistre_Ressource SourceParam1_Ressource = eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur1 + _i1 - 1;
                 string _UpcaseZoneNom = Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, SourceParam1_Ressource)));
                 if (_UpcaseZoneNom.Trim().Length > 0)
                 {
-                    eCleSysRegistre_Ressource _CodeTypeParam1_Ressource = eCleSysRegistre_Ressource.CODE_TYPE_PARAM1_RESSOURCE + _i1 - 1;
+                    eCleSysRegistre_Ressource _CodeTypeParam1_Ressource = eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur1 + _i1 - 1;
                     if (claDataZoneParametrable.GetTypeZone(Conversions.ToLong(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, _CodeTypeParam1_Ressource))) == eNumTypeZone.TZ_LIST)
                     {
                         p_Key = claZoneDonnee.BuildUniqueKey("PARAM", p_Lib, p_Num, _i1);

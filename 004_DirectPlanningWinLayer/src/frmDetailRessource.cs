@@ -119,7 +119,7 @@ namespace DirectPlanning.WinLayer
             // text.
             if (_oPlanning.Mode_Service)
             {
-                _strTitreFenetre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_machine);
+                _strTitreFenetre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_machine);
             }
             else
             {
@@ -151,7 +151,7 @@ namespace DirectPlanning.WinLayer
             }
             else
             {
-                _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_machine);
+                _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_machine);
             }
             txt_Note.LabelText = _oBag.Local.GetText(Asy.Id_Res, "_#1378", "Notes");
             ong_Memo.Text = _oBag.Local.GetText(Asy.Id_Res, "_#1378", "Notes");
@@ -171,10 +171,10 @@ namespace DirectPlanning.WinLayer
             txt_Lib.MaxLength = 200;
             if (_oPlanning.Mode_Service)
             {
-                _strTitreFenetre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_machine);
-                txt_Cod.LabelText = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Intitule_code);
-                txt_Section.LabelText = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Intitule_famille);
-                txt_Lib.LabelText = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Intitule_libelle);
+                _strTitreFenetre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_machine);
+                txt_Cod.LabelText = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Intitule_code);
+                txt_Section.LabelText = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Intitule_famille);
+                txt_Lib.LabelText = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Intitule_libelle);
             }
             else
             {
@@ -456,46 +456,46 @@ namespace DirectPlanning.WinLayer
                 switch (i)
                 {
                     case 1:
-                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur1);
+                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur1);
                         // The registry returns the type as a boxed long, which must be unboxed to
                         // long before narrowing to int and the enum.
-                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur1);
+                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur1);
                         break;
                     case 2:
-                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur2);
-                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur2);
+                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur2);
+                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur2);
                         break;
                     case 3:
-                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur3);
-                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur3);
+                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur3);
+                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur3);
                         break;
                     case 4:
-                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur4);
-                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur4);
+                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur4);
+                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur4);
                         break;
                     case 5:
-                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur5);
-                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur5);
+                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur5);
+                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur5);
                         break;
                     case 6:
-                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur6);
-                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur6);
+                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur6);
+                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur6);
                         break;
                     case 7:
-                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur7);
-                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur7);
+                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur7);
+                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur7);
                         break;
                     case 8:
-                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur8);
-                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur8);
+                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur8);
+                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur8);
                         break;
                     case 9:
-                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur9);
-                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur9);
+                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur9);
+                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur9);
                         break;
                     case 10:
-                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur10);
-                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur10);
+                        lib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur10);
+                        typeZone = (eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur10);
                         break;
                 }
                 if (lib.Trim().Length > 0)
@@ -577,7 +577,7 @@ namespace DirectPlanning.WinLayer
 
             ctlSaisieZoneParametrable.Name = "ctlSaisieZoneParametrable_" + p_NumParam.ToString();
 
-            ctlSaisieZoneParametrable.PaysTelephone = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_Pays, eSousChapitreSysRegistre_General.SC_General_Defaut, eCleSysRegistre_General.General_Pays_Telephone);
+            ctlSaisieZoneParametrable.PaysTelephone = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_Pays, eSousChapitreSysRegistre_General.SC_General_Defaut, eCleSysRegistre_General.Pays_Telephone);
             ctlSaisieZoneParametrable.Type = p_typeZone;
             ctlSaisieZoneParametrable.Numero_Zone = p_NumParam;
             ctlSaisieZoneParametrable.Top = p_NumPanel * 26;

@@ -428,8 +428,8 @@ namespace DirectPlanning.WinLayer
 					// The new number and type are stored only after the display succeeds, and both
 					// are kept as user preferences so the selection can be restored.
 					_intSelectionCourante = iNumEntite;
-					_oPlanning.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.eR_FENETRE, eSousChapitreSysRegistreUtilisateur.eRF_DETAIL_TACHE, eCleSysRegistreUtilisateur_Fenetre_Detail_Tache.DETAIL_TACHE_SEL_ENTITE, iNumEntite);
-					_oPlanning.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.eR_FENETRE, eSousChapitreSysRegistreUtilisateur.eRF_DETAIL_TACHE, eCleSysRegistreUtilisateur_Fenetre_Detail_Tache.DETAIL_TACHE_SEL_TYPE_ENTITE, _TypeSelectionCourante);
+					_oPlanning.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.Fenêtres, eSousChapitreSysRegistreUtilisateur.DPDetailsTacheInfo, eCleSysRegistreUtilisateur_Fenetre_Detail_Tache.DETAIL_TACHE_SEL_ENTITE, iNumEntite);
+					_oPlanning.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.Fenêtres, eSousChapitreSysRegistreUtilisateur.DPDetailsTacheInfo, eCleSysRegistreUtilisateur_Fenetre_Detail_Tache.DETAIL_TACHE_SEL_TYPE_ENTITE, _TypeSelectionCourante);
 				}
 			}
 		}

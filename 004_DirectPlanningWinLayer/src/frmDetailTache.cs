@@ -511,7 +511,7 @@ namespace DirectPlanning.WinLayer
 			// stays on Informations.
 			foreach (VSCustomTabPage _tabpage in this.ctl_Onglets.TabPages)
 			{
-				if ((int)_tabpage.Tag == (int)_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.Fenetre, eSousChapitreSysRegistreUtilisateur.Detail_Tache, eCleSysRegistreUtilisateur_Fenetre_Detail_Tache.Page_Ouverture))
+				if ((int)_tabpage.Tag == (int)_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.Fenêtres, eSousChapitreSysRegistreUtilisateur.DPDetailsTacheInfo, eCleSysRegistreUtilisateur_Fenetre_Detail_Tache.Page_Ouverture))
 				{
 					if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.Desactivation_Quantite_Realisees) & (int)_tabpage.Tag == (int)eDetailTache_PageOuverture.Realise)
 					{

@@ -578,7 +578,7 @@ namespace DirectPlanning.WinLayer
 
 			// The name entered at step 3 is written after the import, so it is the last value
 			// stored for the base name.
-			_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.eSys_ApplicationInformation, eSousChapitreSysRegistre_Information.eSys_InformationBase, eCleSysRegistre_Information_Base.eSys_Base_NomBase, txt_Nom_Planning.BoxText);
+			_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.eSys_Base_NomBase, txt_Nom_Planning.BoxText);
 			_oPlanning.Recopie_Datasets();
 			return true;
 		}

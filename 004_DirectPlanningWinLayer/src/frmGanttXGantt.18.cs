@@ -350,7 +350,7 @@ namespace DirectPlanning.WinLayer
                     }
                     // The registry key is offset by NumParam. NumParam 1 gives key 0x10 and
                     // NumParam 3 gives key 0x12.
-                    int num4 = Conversions.ToInteger(this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.pChap_No_General, eSousChapitreSysRegistre_General.pChap_Ressource, (eCleSysRegistre_Ressource) (0x10 + (p_Cle.NumParam - 1))));
+                    int num4 = Conversions.ToInteger(this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, (eCleSysRegistre_Ressource) (0x10 + (p_Cle.NumParam - 1))));
                     return this.f_GetCouleur_DonneeRef(p_Cle, num4, row1.get_DONNEE_PARAM(p_Cle.NumParam));
                 }
                 if (!this._lstCoulRessource.TryGetValue(donnee_param, out cRetCouleur))
@@ -446,7 +446,7 @@ namespace DirectPlanning.WinLayer
                 {
                     // NumParam 1 gives registry key 13 and NumParam 2 gives key 14.
                     eCleSysRegistre_Taches pCleSysRegTache = (eCleSysRegistre_Taches) (13 + (p_Cle.NumParam - 1));
-                    int num6 = Conversions.ToInteger(this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.pChap_No_General, eSousChapitreSysRegistre_General.pChap_Taches, pCleSysRegTache));
+                    int num6 = Conversions.ToInteger(this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, pCleSysRegTache));
                     return this.f_GetCouleur_DonneeRef(p_Cle, num6, p_rowTache.get_DONNEE_PARAM(p_Cle.NumParam));
                 }
                 // A TACHE key without the PARAM prefix has no colour.

@@ -554,7 +554,7 @@ namespace DirectPlanning.WinLayer
                     // hour: down below the half step, up from it.
                     int num6 =
                         Conversions.ToInteger(_oPlanning.SysRegistre.Get_Valeur_Registre(
-                            eChapitreSysRegistre.Param,
+                            eChapitreSysRegistre.Parametre,
                             eSousChapitreSysRegistre_General.Regional, eCleSysRegistre_Taches.deltaMinutes));
                     if (num6 == 0) num6 = 30;
                     int num7 = 0;
@@ -597,7 +597,7 @@ namespace DirectPlanning.WinLayer
                     detailTache.ClasseGestion.Date_Debut_Tache = p_Date;
 
                     detailTache.ClasseGestion.Duree_Passage_Prevue = Conversions.ToInteger(_oPlanning.SysRegistre.Get_Valeur_Registre(
-                        eChapitreSysRegistre.Param,
+                        eChapitreSysRegistre.Parametre,
                         eSousChapitreSysRegistre_General.Regional, eCleSysRegistre_Taches.dureeMinutes));
                 }
 

@@ -278,7 +278,7 @@ namespace DirectPlanning.WinLayer
 				{
 					// The default comes from the general task-settings registry key and is
 					// converted to an integer. A non-numeric stored value throws.
-					p_Tache.Duree_Passage_Prevue = Conversions.ToInteger(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.SysReg_General, eSousChapitreSysRegistre_General.SysReg_General_Taches, eCleSysRegistre_Taches.Reg_Duree_Passage_Par_Defaut));
+					p_Tache.Duree_Passage_Prevue = Conversions.ToInteger(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.DPTaches_DureePassage_Defaut));
 				}
 				if (p_Tache.Date_Debut_Tache.Minute <= 15)
 				{

@@ -22,7 +22,7 @@ namespace DirectPlanning.WinLayer
             else
                 this.pop_Tache_Deplacer_Vers_Machine_Compatible.Text = Conversions.ToString(this._oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#1629", "Déplacer vers '%1'", new string[1]
                 {
-          Conversions.ToString(this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.CSR_General, eSousChapitreSysRegistre_General.SCSR_Ressource, eCleSysRegistre_Ressource.CSR_Libelle_Ressource))
+          Conversions.ToString(this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.CSR_Libelle_Ressource))
                 }).Clone());
             this.pop_Tache_Lier.Text = Conversions.ToString(this._oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#2944", "Lier les tâches sélectionnées entre-elles", new string[0]).Clone());
             this.pop_Tache_Reporter.Text = Conversions.ToString(this._oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#1630", "Reporter", new string[0]).Clone());

@@ -92,8 +92,8 @@ namespace DirectPlanning.WinLayer
                 string strSectionOuRessource1;
                 if (_with1.Mode_Service)
                 {
-                    strServiceOuMachine = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.SAISIE_APPLICATION, eCleSysRegistre_Ressource.LIB_RESSOURCE2);
-                    strSectionOuRessource1 = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.SAISIE_APPLICATION, eCleSysRegistre_Ressource.LIB_RESSOURCE1);
+                    strServiceOuMachine = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.Saisie, eCleSysRegistre_Ressource.LIB_RESSOURCE2);
+                    strSectionOuRessource1 = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.Saisie, eCleSysRegistre_Ressource.LIB_RESSOURCE1);
                 }
                 else
                 {
@@ -363,8 +363,8 @@ namespace DirectPlanning.WinLayer
                 string strSectionOuRessource1;
                 if (_with2.Mode_Service)
                 {
-                    strServiceOuMachine = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.SAISIE_APPLICATION, eCleSysRegistre_Ressource.LIB_RESSOURCE2);
-                    strSectionOuRessource1 = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.SAISIE_APPLICATION, eCleSysRegistre_Ressource.LIB_RESSOURCE1);
+                    strServiceOuMachine = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.Saisie, eCleSysRegistre_Ressource.LIB_RESSOURCE2);
+                    strSectionOuRessource1 = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.Saisie, eCleSysRegistre_Ressource.LIB_RESSOURCE1);
                 }
                 else
                 {

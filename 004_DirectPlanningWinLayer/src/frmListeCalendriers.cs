@@ -100,7 +100,7 @@ public partial class frmListeCalendriers : frmAdvListeRoot
         if (_oPlanning.Type_Planning == eTypePlanning.Machine)
             ts_btn_Calendrier.Text = _oBag.Local.GetText(Asy.Id_Res, "_#0078", "Calendrier %1", _oBag.Local.GetText(Asy.Id_Res, "_#1327", "Machine")).ToUpperFirstLetter();
         else
-            ts_btn_Calendrier.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3241", "Calendrier '%1'", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ePlanningGeneral, eSousChapitreSysRegistre_General.eParametrageDesLibelles, eCleSysRegistre_Ressource.eResource));
+            ts_btn_Calendrier.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3241", "Calendrier '%1'", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.eParametrageDesLibelles, eCleSysRegistre_Ressource.eResource));
         // The context menu entry for editing uses the same text and image as the calendar button.
         ts_pop_Liste_Modifier.Text = ts_btn_Calendrier.Text;
         ts_pop_Liste_Modifier.Image = My.Resources.Images.cal_calendrier16;
@@ -167,9 +167,9 @@ public partial class frmListeCalendriers : frmAdvListeRoot
             // column title is always the localized text.
             if (_oPlanning.Mode_Service)
             {
-                withBlock.strTitre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ePlanningGeneral, eSousChapitreSysRegistre_General.eParametrageDesLibelles, eCleSysRegistre_Ressource.eUniteCode);
-                withBlock1.strTitre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ePlanningGeneral, eSousChapitreSysRegistre_General.eParametrageDesLibelles, eCleSysRegistre_Ressource.eUnite);
-                withBlock2.strTitre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ePlanningGeneral, eSousChapitreSysRegistre_General.eParametrageDesLibelles, eCleSysRegistre_Ressource.eUnit);
+                withBlock.strTitre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.eParametrageDesLibelles, eCleSysRegistre_Ressource.eUniteCode);
+                withBlock1.strTitre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.eParametrageDesLibelles, eCleSysRegistre_Ressource.eUnite);
+                withBlock2.strTitre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.eParametrageDesLibelles, eCleSysRegistre_Ressource.eUnit);
             }
             else
             {

@@ -143,7 +143,7 @@ namespace DirectPlanning.WinLayer
 					_oBag.AjouterTrace("Bascule en mode : Utilisateur set préférence ");
 				}
 
-				_oPlanning.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.TypeUtils_Pref, eSousChapitreSysRegistreUtilisateur.Pref_General, eCleSysRegistreUtilisateur_Preferences.DateVueGauche, dteDateDebut);
+				_oPlanning.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.DateVueGauche, dteDateDebut);
 				try
 				{
 					if (Planning_Ouvert && Planning_Consultation)

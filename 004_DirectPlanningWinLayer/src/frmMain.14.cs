@@ -754,7 +754,7 @@ namespace DirectPlanning.WinLayer
             // Automatic refresh runs only when idle, not minimized, enabled in the preferences and
             // with no other window open. A restricted consultation planning also needs to have no
             // pending changes.
-            if (_blnIdle && WindowState != FormWindowState.Minimized && (bool)_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.App, eSousChapitreSysRegistreUtilisateur.Applicatif, eCleSysRegistreUtilisateur_Preferences.Actualisation_Automatique) && !Fenetre_Ouverte)
+            if (_blnIdle && WindowState != FormWindowState.Minimized && (bool)_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.App, eSousChapitreSysRegistreUtilisateur.Applicatif, eCleSysRegistreUtilisateur_Preferences.ActualiserAuto) && !Fenetre_Ouverte)
             {
                 if (Planning_Consultation & !Planning_Restreint || Planning_Consultation & Planning_Restreint & !_oPlanning.HasChanges(false))
                 {

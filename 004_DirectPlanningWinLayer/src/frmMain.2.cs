@@ -644,9 +644,9 @@ namespace DirectPlanning.WinLayer
             this._frmRessource.Formulaire_Configurer(this._oPlanning.ModeSaisie, p_strCodeRessource);
 
             // Affection de la taille
-            this._frmRessource.WindowState = (System.Windows.Forms.FormWindowState)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.TAILLE);
-            this._frmRessource.Left = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.POSX);
-            this._frmRessource.Top = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.POSY);
+            this._frmRessource.WindowState = (System.Windows.Forms.FormWindowState)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.FenSize);
+            this._frmRessource.Left = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.Left);
+            this._frmRessource.Top = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.Top);
             this._frmRessource.Width = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.Width);
             this._frmRessource.Height = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.Height);
             // Refitted only when neither the top-left nor the bottom-right corner lies on any
@@ -666,9 +666,9 @@ namespace DirectPlanning.WinLayer
             if (!bVisibleEcran)
             {
                 this._oPlanning.Utilisateur_Courant.f_Reinitialise_Position_Fenetre_Ordonnancer();
-                this._frmRessource.WindowState = (System.Windows.Forms.FormWindowState)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.TAILLE);
-                this._frmRessource.Left = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.POSX);
-                this._frmRessource.Top = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.POSY);
+                this._frmRessource.WindowState = (System.Windows.Forms.FormWindowState)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.FenSize);
+                this._frmRessource.Left = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.Left);
+                this._frmRessource.Top = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.Top);
                 this._frmRessource.Width = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.Width);
                 this._frmRessource.Height = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreOrdonnancerRessource(eCleSysRegistreUtilisateur_Fenetre_Ordonnancer_Ressource.Height);
             }

@@ -815,7 +815,7 @@ public partial class frmMain : RibbonForm, IMainWindow
         }
 
         frmConfigOptionsUtilisateur.Dispose();
-        if (language != (string)_oBag.UserGlobalSettings.Get_Valeur(eUserGlobalSettings.LANGUE) &&
+        if (language != (string)_oBag.UserGlobalSettings.Get_Valeur(eUserGlobalSettings.AppLanguage) &&
             MessageBox.Show(this, _oBag.Local.GetText(Asy.Id_Res, "_#4073",
                     "Vous venez de modifier la langue de l'application.%/Desirez-vous relancer l'application pour appliquer les changements maintenant ?"),
                 _oBag.Local.GetText(Asy.Id_Res, "_#2193", "Attention"), MessageBoxButtons.YesNo,

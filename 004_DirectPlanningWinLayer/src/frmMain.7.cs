@@ -254,13 +254,13 @@ namespace DirectPlanning.WinLayer
                                                 // "Même machine".
                                                 localisation = "_#2112";
                                                 value2 = My.Resources.Resources.ID_RES;
-                                                value = _oBag.Local.GetText(Asy.Id_Res, "_#2112", "Même %1", ((string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Ressources, eCleSysRegistre_Ressource.LibelleRessource)).ToLower());
+                                                value = _oBag.Local.GetText(Asy.Id_Res, "_#2112", "Même %1", ((string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.LibelleRessource)).ToLower());
                                             }
                                             else if (eCleCourante == eCleCriteresRapides.CrVi_DenutionRessourceMemeApres)
                                             {
                                                 localisation = "_#2113";
                                                 value2 = My.Resources.Resources.ID_RES;
-                                                value = _oBag.Local.GetText(Asy.Id_Res, "_#2113", "Même %1 après la tâche courante", ((string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Ressources, eCleSysRegistre_Ressource.LibelleRessource)).ToLower());
+                                                value = _oBag.Local.GetText(Asy.Id_Res, "_#2113", "Même %1 après la tâche courante", ((string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.LibelleRessource)).ToLower());
                                             }
                                             else
                                             {
@@ -529,8 +529,8 @@ namespace DirectPlanning.WinLayer
                                                     }
                                                     else
                                                     {
-                                                        button2.Text = _oLocal.GetText(Asy.Id_Res, "_#3685", "Fiche %1", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Ressources, eCleSysRegistre_Ressource.DenominationRessource));
-                                                        button.Text = _oLocal.GetText(Asy.Id_Res, "_#2112", "Même %1", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Ressources, eCleSysRegistre_Ressource.DenominationRessource));
+                                                        button2.Text = _oLocal.GetText(Asy.Id_Res, "_#3685", "Fiche %1", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.DenominationRessource));
+                                                        button.Text = _oLocal.GetText(Asy.Id_Res, "_#2112", "Même %1", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.DenominationRessource));
                                                     }
 
                                                     break;

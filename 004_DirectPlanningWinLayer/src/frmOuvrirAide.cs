@@ -361,7 +361,7 @@ namespace DirectPlanning.WinLayer
 			// Only the exact value "fr" (binary comparison) picks French. Any other value, or
 			// none, falls back to English. Checking a radio button raises ChangerLangue, which
 			// shows the matching panel.
-			if (Operators.ConditionalCompareObjectEqual(_obag.UserGlobalSettings.Get_Valeur(eUserGlobalSettings.Tab_Langue), "fr", false))
+			if (Operators.ConditionalCompareObjectEqual(_obag.UserGlobalSettings.Get_Valeur(eUserGlobalSettings.AppLanguage), "fr", false))
 			{
 				rdb_francais.Checked = true;
 			}

@@ -4,6 +4,5 @@ namespace DirectPlanning
     {
         Pays_Telephone = 0,
         CLE_01 = 1,
-        General_Pays_Telephone = 2,
     }
 }

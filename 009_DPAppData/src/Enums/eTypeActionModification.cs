@@ -2,10 +2,10 @@ namespace DirectPlanning
 {
     public enum eTypeActionModification
     {
-        Ajout = 0,
-        Modification = 1,
-        Supprimer = 2,
-        CreerObjet = 3,
+        Ajout = 1,
+        Modification = 2,
+        Supprimer = 3,
+        CreerObjet = 0,
         ModifierObjet = 4,
         tmDesactivation = 5,
         tmAcquitter = 6,

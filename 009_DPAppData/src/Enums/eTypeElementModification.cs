@@ -2,10 +2,10 @@ namespace DirectPlanning
 {
     public enum eTypeElementModification
     {
-        Tache = 0,
-        Lien = 1,
+        Tache = 1,
+        Lien = 3,
         Marqueur = 2,
-        eTypeElement_ElemTechnique = 3,
+        eTypeElement_ElemTechnique = 0,
         ModeAffichageAlerte = 4,
         tmAlerte = 5,
         eTypeElement_Contrainte = 6,

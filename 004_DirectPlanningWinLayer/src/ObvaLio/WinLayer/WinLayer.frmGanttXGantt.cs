@@ -221,7 +221,7 @@ namespace ObvaLio.WinLayer
 					}
 				default:
 					{
-						_obj_gantt.TimeUnitsPerStep = Conversions.ToShort(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.eGeneral, eSousChapitreSysRegistre_General.eAffichage, eCleSysRegistre_Taches.eDureeMiniHachure));
+						_obj_gantt.TimeUnitsPerStep = Conversions.ToShort(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Affichage, eCleSysRegistre_Taches.eDureeMiniHachure));
 						break;
 					}
 			}
@@ -300,7 +300,7 @@ namespace ObvaLio.WinLayer
 				if (claGlobalInfo.ModeTrace)
 					_oBag.Trace.AjouterChrono("frmGantt : Chargement des tâches et liens dans Xgantt");
 			Xgantt_Changer_Dates_Planning(_oFormStatus.DateDebutPlanning, _oFormStatus.DateFinPlanning);
-			Action_Aller_UneDate(Conversions.ToDate(_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.eUtilisateur, eSousChapitreSysRegistreUtilisateur.eAffichage, eCleSysRegistreUtilisateur_Preferences.eMemoriserDateFinAffichage)));
+			Action_Aller_UneDate(Conversions.ToDate(_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.eUtilisateur, eSousChapitreSysRegistreUtilisateur.Affichage, eCleSysRegistreUtilisateur_Preferences.eMemoriserDateFinAffichage)));
 			// The flag becomes true if any loaded, active Gantt method drives colour, else if any
 			// label method does. This code only ever sets it to true, never back to false.
 			foreach (claAppGestionMethodeCalcul w_MethodeCalcul in _oPlanning.MethodesCalculPlanning.FindByType(DirectPlanning.eTypeMethodeCalcul.eMethodeGantt))

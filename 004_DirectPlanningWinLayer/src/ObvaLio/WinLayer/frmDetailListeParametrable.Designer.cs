@@ -42,7 +42,7 @@ namespace ObvaLio.WinLayer
             }
             else
             {
-                grp_Ressource.Text = "  " + _oBag.Local.GetText(Asy.Id_Res, "_#1604", "Ne rechercher que sur les %1", new string[] { (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre._1__General, eSousChapitreSysRegistre_General._10___Cartouche, eCleSysRegistre_Ressource._3__Nom_ressource) }) + " :";
+                grp_Ressource.Text = "  " + _oBag.Local.GetText(Asy.Id_Res, "_#1604", "Ne rechercher que sur les %1", new string[] { (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General._10___Cartouche, eCleSysRegistre_Ressource._3__Nom_ressource) }) + " :";
             }
 
             lin_Options.Text = _oBag.Local.GetText(Asy.Id_Res, "_#0661", "Options");
@@ -87,7 +87,7 @@ namespace ObvaLio.WinLayer
             }
             else
             {
-                pop_Tache_Deplacer_Vers_Machine_Compatible.Text = _oLocal.GetText(Asy.Id_Res, "_#1629", "Déplacer vers '%1'", new string[] { (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre._1__General, eSousChapitreSysRegistre_General._10___Cartouche, eCleSysRegistre_Ressource._3__Nom_ressource) });
+                pop_Tache_Deplacer_Vers_Machine_Compatible.Text = _oLocal.GetText(Asy.Id_Res, "_#1629", "Déplacer vers '%1'", new string[] { (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General._10___Cartouche, eCleSysRegistre_Ressource._3__Nom_ressource) });
             }
 
             pop_Tache_Reporter.Text = _oLocal.GetText(Asy.Id_Res, "_#1630", "Reporter");
