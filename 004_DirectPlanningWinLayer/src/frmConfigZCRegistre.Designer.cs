@@ -402,7 +402,7 @@ namespace DirectPlanning.WinLayer {
                     {
                         if (!string.IsNullOrWhiteSpace(_stConfiguration))
                         {
-                            _intTypeConfiguration = (int)this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.projet, this._eSysRegistre, (eCleSysRegistre_Taches)(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur1 + i + 13));
+                            _intTypeConfiguration = (int)this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.projet, this._eSysRegistre, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur1 + i);
                             _oZc_Actuelle = (ctlZoneParametrable)_oCtls[0];
                             _oZc_Actuelle.Controle_Initialiser(this._oBag, this._oPlanning);
                             _oZc_Actuelle.Element_Attache = eTypeElementSource.Ressource;
