@@ -15,8 +15,6 @@ namespace DirectPlanning
             TableName = nom;
         }
 
-        public TRow this[int index] => (TRow)Rows[index];
-
         public int Count => Rows.Count;
 
         protected abstract TRow NouvelleLigne(DataRowBuilder builder);
