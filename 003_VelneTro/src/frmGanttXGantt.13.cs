@@ -24,8 +24,8 @@ namespace VelneTro
             List<claAppGestionGroupeRessource> lstAppGroupe;
             claAppGestionRessource oAppRessource;
             List<claAppGestionRessource> lstAppressource;
-            dsModeAffichageRessource.MODE_AFFICHAGE_RESSOURCERow[] lstIdxSectionVisibility = null;
-            dsModeAffichageRessource.MODE_AFFICHAGE_RESSOURCERow[] lstIdxResourcesVisibility = null;
+            dsModeAffichageRessource0.MODE_AFFICHAGE_RESSOURCERow[] lstIdxSectionVisibility = null;
+            dsModeAffichageRessource0.MODE_AFFICHAGE_RESSOURCERow[] lstIdxResourcesVisibility = null;
             if (claGlobalInfo.ModeTrace)
             {
                 _oBag.AjouterTrace("Début de génération de la liste des projections", 0);
@@ -569,7 +569,7 @@ namespace VelneTro
             int intColor = (int)p_tabNode[16];
 
             // Mise en évidence de la tâche selon la zone sélectionnée.
-            if (_frmMain.MiseEnEvidence() == true && _frmMain.MiseEnEvidenceStatut() != global::DirectPlanning.eStatutEvidence.Afficher)
+            if (_frmMain.MiseEnEvidence() == true && _frmMain.MiseEnEvidenceStatut() != global::VelneTro.AppLayer.eStatutEvidence.Afficher)
             {
                 intColor = fa_Tache_GetCouleur(p_Tache.Enregistrement, new claZoneDonnee(_frmMain.CouleurAffichage_Selectionnee()));
                 p_tabNode[16] = intColor;

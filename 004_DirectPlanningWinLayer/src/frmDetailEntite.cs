@@ -1166,7 +1166,7 @@ namespace DirectPlanning.WinLayer
 			//Gestion de l'entité forcée
 			if (_Cod_Liaison_Force.Length > 0)
 			{
-				dsEntite.ENTITERow row = _oPlanning.dsEntite.ENTITE.FindByNUM_ENTITECOD_ENTITE((short)_Num_Liaison_Force, _Cod_Liaison_Force);
+				dsEntite0.ENTITERow row = _oPlanning.dsEntite.ENTITE.FindByNUM_ENTITECOD_ENTITE((short)_Num_Liaison_Force, _Cod_Liaison_Force);
 				if (row == null)
 				{
 					_Num_Liaison_Force = -1;
@@ -1374,7 +1374,7 @@ namespace DirectPlanning.WinLayer
 				oZpControl.Type = (eNumTypeZone)p_intTypeParam;
 				oZpControl.Top = p_intPosition;
 
-				oZpControl.PaysTelephone = (string)(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre._Code_General, default(eSousChapitreSysRegistre_General), default(eCleSysRegistre_General)));
+				oZpControl.PaysTelephone = (string)(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, default(eSousChapitreSysRegistre_General), default(eCleSysRegistre_General)));
 				
 				oZpControl.Numero_Zone = p_intNumParam;
 				oZpControl.Label = p_strLabelParam;

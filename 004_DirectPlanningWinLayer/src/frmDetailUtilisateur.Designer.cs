@@ -18,7 +18,7 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 
 	private dsModeAffichage0 _oDsModeAffichage;
 
-	private dsListeParametrable0 _odsListeParam;
+	private dsListeParametrable _odsListeParam;
 
 	private int _prevKey;
 
@@ -713,7 +713,7 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 		{
 			functionReturnValue = DialogResult.Cancel;
 		}
-		if (_Btn_OK_clic && !_blnAvertissement && rdo_Niveau_3.Checked && !Conversions.ToBoolean(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre._10_Param_generaux, eSousChapitreSysRegistre_General._17_Param_generaux_Config_et_perso, eCleSysRegistre_Import.FLAG_ACTIF_IMPORT)))
+		if (_Btn_OK_clic && !_blnAvertissement && rdo_Niveau_3.Checked && !Conversions.ToBoolean(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Parametre, eSousChapitreSysRegistre_General._17_Param_generaux_Config_et_perso, eCleSysRegistre_Import.FLAG_ACTIF_IMPORT)))
 		{
 			MessageBox.Show(Strings.Replace(_oLocal.GetText(Asy.Id_Res, "_#1843", "La connexion en mode modification restreinte nécessite l'activation de l'import automatique.%1L'activation se fait dans la configuration générale du planning / Import Export automatique."), "%1", Environment.NewLine), _oLocal.GetText(Asy.Id_Res, "_#2840", "L'import automatique n'est pas activé"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			_blnAvertissement = true;
@@ -1125,7 +1125,7 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 			return;
 		}
 		trv_Listes_Param.Nodes.Clear();
-		foreach (dsListeParametrable0.LISTE_PARAMETRABLERow oRow in _odsListeParam.LISTE_PARAMETRABLE.Select("", _odsListeParam.LISTE_PARAMETRABLE.ORDREColumn.ColumnName, DataViewRowState.CurrentRows))
+		foreach (dsListeParametrable.LISTE_PARAMETRABLERow oRow in _odsListeParam.LISTE_PARAMETRABLE.Select("", _odsListeParam.LISTE_PARAMETRABLE.ORDREColumn.ColumnName, DataViewRowState.CurrentRows))
 		{
 			TreeNode oTn = trv_Listes_Param.Nodes.Add(oRow.LIB_LISTE_PARAMETRABLE);
 			oTn.Tag = oRow.ID_LISTE_PARAMETRABLE;
