@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
 using DirectPlanning;
+using CalreVo.Kernel;
 
 namespace DPL2_File_Viewer
 {

@@ -101,7 +101,7 @@ namespace DPL2_File_Viewer
             cbo_Table.DropDownWidth = 200;
             cbo_Table.ImageList = null;
             cbo_Table.Item0ForeColor = System.Drawing.Color.Blue;
-            cbo_Table.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.SelectedIndexAPosArray;
+            cbo_Table.ItemImageMethodSelection = CalreVo.Controls.eItemImageMethodSelection.Standard;
             cbo_Table.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
             cbo_Table.LabelText = "Table visualisée";
             cbo_Table.Location = new System.Drawing.Point(12, 3);

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DirectPlanning;
 using CalreVo.Kernel;
+using DirectPlanning.WinLayer;
 
 namespace DPL2_File_Viewer
 {

@@ -1,4 +1,5 @@
 using DirectPlanning;
+using VLS;
 using Xunit;
 
 namespace Tests.Layer

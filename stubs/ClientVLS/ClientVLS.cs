@@ -4,7 +4,7 @@
 // It keeps only the session state that its callers read and end (Arreter_Session).
 using System;
 
-namespace DirectPlanning
+namespace VLS
 {
     public class ClientVLS
     {
