@@ -89,13 +89,13 @@ namespace DirectPlanning.AppLayer
             w_oLigne["VALEUR"] = w_Type == typeof(string) ? (string)p_Valeur : TypeDescriptor.GetConverter(w_Type).ConvertToInvariantString(p_Valeur);
         }
 
-        private T f_Propriete<T>(string p_strCle, T p_Defaut)
+        private T f_Lire_Propriete<T>(string p_strCle, T p_Defaut)
         {
             var w_Valeur = f_Lire(CHAPITRE_PROPRIETES, SOUS_CHAPITRE_PROPRIETES, p_strCle);
             return w_Valeur is T ? (T)w_Valeur : p_Defaut;
         }
 
-        private void f_Propriete(string p_strCle, object p_Valeur)
+        private void f_Ecrire_Propriete(string p_strCle, object p_Valeur)
         {
             f_Ecrire(CHAPITRE_PROPRIETES, SOUS_CHAPITRE_PROPRIETES, p_strCle, p_Valeur);
         }
@@ -103,21 +103,21 @@ namespace DirectPlanning.AppLayer
         /// <summary>Type du planning (Industrie, Projet, Service ...).</summary>
         public eTypePlanning Type_Planning
         {
-            get { return f_Propriete(nameof(Type_Planning), eTypePlanning.Industrie); }
-            set { f_Propriete(nameof(Type_Planning), value); }
+            get { return f_Lire_Propriete(nameof(Type_Planning), eTypePlanning.Industrie); }
+            set { f_Ecrire_Propriete(nameof(Type_Planning), value); }
         }
 
         /// <summary>Planning de démonstration : la date du jour y est figée à Date_Jour_Planning_Demonstration.</summary>
         public bool Planning_Demonstration
         {
-            get { return f_Propriete(nameof(Planning_Demonstration), false); }
-            set { f_Propriete(nameof(Planning_Demonstration), value); }
+            get { return f_Lire_Propriete(nameof(Planning_Demonstration), false); }
+            set { f_Ecrire_Propriete(nameof(Planning_Demonstration), value); }
         }
 
         public DateTime Date_Jour_Planning_Demonstration
         {
-            get { return f_Propriete(nameof(Date_Jour_Planning_Demonstration), DateTime.Today); }
-            set { f_Propriete(nameof(Date_Jour_Planning_Demonstration), value); }
+            get { return f_Lire_Propriete(nameof(Date_Jour_Planning_Demonstration), DateTime.Today); }
+            set { f_Ecrire_Propriete(nameof(Date_Jour_Planning_Demonstration), value); }
         }
 
         /// <summary>
@@ -133,39 +133,39 @@ namespace DirectPlanning.AppLayer
 
         public bool Mode_Aide_Planification
         {
-            get { return f_Propriete(nameof(Mode_Aide_Planification), false); }
-            set { f_Propriete(nameof(Mode_Aide_Planification), value); }
+            get { return f_Lire_Propriete(nameof(Mode_Aide_Planification), false); }
+            set { f_Ecrire_Propriete(nameof(Mode_Aide_Planification), value); }
         }
 
         public bool Mode_Calage_Gauche
         {
-            get { return f_Propriete(nameof(Mode_Calage_Gauche), false); }
-            set { f_Propriete(nameof(Mode_Calage_Gauche), value); }
+            get { return f_Lire_Propriete(nameof(Mode_Calage_Gauche), false); }
+            set { f_Ecrire_Propriete(nameof(Mode_Calage_Gauche), value); }
         }
 
         public bool Mode_Calage_Droite
         {
-            get { return f_Propriete(nameof(Mode_Calage_Droite), false); }
-            set { f_Propriete(nameof(Mode_Calage_Droite), value); }
+            get { return f_Lire_Propriete(nameof(Mode_Calage_Droite), false); }
+            set { f_Ecrire_Propriete(nameof(Mode_Calage_Droite), value); }
         }
 
         /// <summary>Regroupement des déplacements : 0 amont, 1 tout, 2 aval.</summary>
         public int Mode_Deplacement_Grouper
         {
-            get { return f_Propriete(nameof(Mode_Deplacement_Grouper), 1); }
-            set { f_Propriete(nameof(Mode_Deplacement_Grouper), value); }
+            get { return f_Lire_Propriete(nameof(Mode_Deplacement_Grouper), 1); }
+            set { f_Ecrire_Propriete(nameof(Mode_Deplacement_Grouper), value); }
         }
 
         public DateTime Date_Debut_Aide_Planification
         {
-            get { return f_Propriete(nameof(Date_Debut_Aide_Planification), claGlobalInfo.XGANTT_DATE_NULLE); }
-            set { f_Propriete(nameof(Date_Debut_Aide_Planification), value); }
+            get { return f_Lire_Propriete(nameof(Date_Debut_Aide_Planification), claGlobalInfo.XGANTT_DATE_NULLE); }
+            set { f_Ecrire_Propriete(nameof(Date_Debut_Aide_Planification), value); }
         }
 
         public DateTime Date_Fin_Aide_Planification
         {
-            get { return f_Propriete(nameof(Date_Fin_Aide_Planification), claGlobalInfo.XGANTT_DATE_NULLE); }
-            set { f_Propriete(nameof(Date_Fin_Aide_Planification), value); }
+            get { return f_Lire_Propriete(nameof(Date_Fin_Aide_Planification), claGlobalInfo.XGANTT_DATE_NULLE); }
+            set { f_Ecrire_Propriete(nameof(Date_Fin_Aide_Planification), value); }
         }
     }
 }
