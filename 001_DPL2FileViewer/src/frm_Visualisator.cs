@@ -271,7 +271,9 @@ namespace DPL2_File_Viewer
                                     oDgView.Dock = DockStyle.Fill;
                                     oDgView.Visible = true;
                                     oTabPage.Visible = true;
-                                    oDgView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+                                    // Columns are sized to all cells once the binding is complete: Mono's grid
+                                    // fails when the AllCells mode is on while the binding adds its columns.
+                                    oDgView.DataBindingComplete += (s, e) => ((DataGridView)s).AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
 
                                     _ListTabPages.Add(oTabPage.Text, oTabPage);
                                     // The index follows insertion order: the first tab added gets
@@ -358,10 +360,10 @@ namespace DPL2_File_Viewer
                 {
                     oFichier.Type_Fichier = ((int)enumTypeBase.SQLServer).ToString();
                 }
-                oFichier.Titre_Document = _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.eCH_Information, eSousChapitreSysRegistre_Information.eSCH_I_Base, eCleSysRegistre_Information_Base.eCL_Info_Titre).ToString();
+                oFichier.Titre_Document = _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Description).ToString();
                 oFichier.Base_Origine = _oPlanning.FileInfo.DataBaseName;
                 oFichier.Machine_Origine = _oPlanning.FileInfo.HostName;
-                oFichier.Version_Base = _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.eCH_Information, eSousChapitreSysRegistre_Information.eSCH_I_Base, eCleSysRegistre_Information_Base.eCL_Info_Version).ToString();
+                oFichier.Version_Base = _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Version_Base).ToString();
                 oFichier.Version_Logicielle = Application.ProductVersion;
                 oFichier.Description = _oPlanning.FileInfo.Nom_Courant;
                 // Fixed day-first format with 24-hour time, e.g. "05/03/2024 14:07".

@@ -27,6 +27,7 @@ namespace DirectPlanning.AppLayer
         public dsRessourceSecondaire dsRessourceSecondaire { get; set; } = new dsRessourceSecondaire();
         public dsPlugin dsPlugin { get; set; } = new dsPlugin();
         public dsSysUser dsSysUser { get; set; } = new dsSysUser();
+        public dsSysRegistre dsSysRegistre { get; } = new dsSysRegistre();
 
         /// <summary>Tampons du copier-coller de tâches et de liens : vides à l'ouverture, jamais écrits dans un fichier.</summary>
         [DatasetVideAttibut]

@@ -32,8 +32,6 @@ namespace DirectPlanning.AppLayer
 
         public claSysRegistre SysRegistre { get; }
 
-        public dsSysRegistre dsSysRegistre { get; } = new dsSysRegistre();
-
         public claFileInfo FileInfo { get; set; } = new claFileInfo();
 
         public eTypePlanning Type_Planning
