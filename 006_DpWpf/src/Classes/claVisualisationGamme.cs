@@ -1,4 +1,3 @@
-using DpWpf.Classes.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;

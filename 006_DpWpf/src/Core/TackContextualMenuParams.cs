@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using DpWpf.Controls;
 
 namespace DpWpf.Core
 {

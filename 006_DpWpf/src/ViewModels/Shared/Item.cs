@@ -1,4 +1,3 @@
-using DpWpf.Data;
 using DpWpf.MVVM;
 using System;
 using System.Windows.Media;
@@ -30,8 +29,8 @@ namespace DpWpf.ViewModels.Shared
                 // when the selection really changes.
                 if (SetProperty(ref _isSelected, value))
                 {
-                    RaisePropertyChanged(nameof(Foreground));
-                    RaisePropertyChanged(nameof(Background));
+                    OnPropertyChanged(nameof(Foreground));
+                    OnPropertyChanged(nameof(Background));
                 }
             }
         }
