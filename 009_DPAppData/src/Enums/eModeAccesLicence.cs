@@ -1,0 +1,8 @@
+namespace DirectPlanning
+{
+    public enum eModeAccesLicence
+    {
+        ModeSauvegarde = 0,
+        ModeConsultation = 1,
+    }
+}
