@@ -126,23 +126,17 @@ public class gestionStatistiqueWPF
             Dictionary<DateTime, claRessourcesBesoinDisponibilites.ValueCell> w_TotauxDispMax             = new Dictionary<DateTime, claRessourcesBesoinDisponibilites.ValueCell>();
             foreach (KeyValuePair<Tuple<DateTime, int>, claRessourcesBesoinDisponibilites.ValueCell> w_oDispoMaxDBesoins in w_oOrderedDisponibilites)
             {
-                // Only slots that already carry a maximum total are kept; slots with no total are
-                // skipped and get no UtilisationMax entry.
-                claDataBesoinDisponibilites.TotUtilisatioMax w_oTempTotal = Data.TotauxMax.FirstOrDefault(x => x.Date      == w_oDispoMaxDBesoins.Key.Item1
-                                                                                                            && x.Creneau == w_oDispoMaxDBesoins.Key.Item2);
-                if (w_oTempTotal == null)
+                // Only slots that carry a total are kept; slots with no total are skipped and get
+                // no UtilisationMax entry.
+                if (!Data.Totaux.TryGetValue(w_oDispoMaxDBesoins.Key, out claDataTotalBesoinPeriode w_oTempTotal))
                 {
                     continue;
                 }
-                // The total is removed, updated and added back, so each visited total ends up
-                // after the untouched ones in TotauxMax.
-                Data.TotauxMax.Remove(w_oTempTotal);
                 w_oTempTotal.IsLastFromDate = datesCreneauValeur[w_oDispoMaxDBesoins.Key].IsLastFromDate;
-                Data.TotauxMax.Add(w_oTempTotal);
                 // The UtilisationMax takes its last-of-day flag from the ordered copy, which holds
                 // the same cell as the input dictionary for this key.
                 w_UtilisationMax.Add(new Tuple<DateTime, int>(w_oDispoMaxDBesoins.Key.Item1, w_oDispoMaxDBesoins.Key.Item2),
-                                     new claDataBesoinDisponibilites.UtilisationMax(w_oTempTotal.Date, w_oTempTotal.Creneau, w_oTempTotal.Valeur,
+                                     new claDataBesoinDisponibilites.UtilisationMax(w_oDispoMaxDBesoins.Key.Item1, w_oDispoMaxDBesoins.Key.Item2, w_oTempTotal.Total,
                                                                                     w_oDispoMaxDBesoins.Value.IsLastFromDate));
                 // Worked example: values -3 and 5 on the same day keep 5, and values -7 and 2 keep
                 // 7, since the comparison uses absolute values.
@@ -162,8 +156,7 @@ public class gestionStatistiqueWPF
                 }
             }
 
-            // TotauxMax is then replaced by the per-day maxima, so the per-slot list edited above
-            // is thrown away; only UtilisationsMax keeps the per-slot data.
+            // TotauxMax takes the per-day maxima; only UtilisationsMax keeps the per-slot data.
             Data.UtilisationsMax = w_UtilisationMax;
             Data.TotauxMax       = w_TotauxDispMax;
             // NewTotauxMax copies each daily maximum into new cells with the third flag set to
