@@ -11,7 +11,7 @@ public static class UiHelper
     /// <summary>
     /// Searches from the tab's content, and content that is not a FrameworkElement yields nothing.
     /// </summary>
-    public static IEnumerable<ScrollViewer> GetScrollViewersFromTabItem(TabItem tabItem)
+    public static IEnumerable<ScrollViewer> GetScrollViewersFromTabItem(this TabItem tabItem)
     {
         if (tabItem == null)
         {
@@ -22,7 +22,7 @@ public static class UiHelper
     }
 
     // Alternative générique pour d'autres usages
-    public static IEnumerable<T> FindVisualChildren<T>(FrameworkElement parent) where T : FrameworkElement
+    public static IEnumerable<T> FindVisualChildren<T>(this FrameworkElement parent) where T : FrameworkElement
     {
         return FindVisualChildrenIterative<T>(parent);
     }

@@ -146,7 +146,7 @@ namespace DpWpf.Classes.StatistiquesRS
             f_WPF();
             try
             {
-                // The parent must be a frmAdvDetailRoot. Its screen position is passed to the new
+                // The parent must be a form. Its screen position is passed to the new
                 // window. A wrong type, or any error while building or showing the window, is
                 // caught and only written to the console.
                 var test = new GestionStatistique(new GestionStatistiqueBesoinsRessourcesViewModel.Parameters()
@@ -154,7 +154,7 @@ namespace DpWpf.Classes.StatistiquesRS
                     ListSelectionGestionBesoins = this._lstSelectionBesoins,
                     ClaAppCalculBesoinsDisponibilites = this._oClaCalcul,
                     ClaAppGestionStatistiqueWpf = this
-                }, ((frmAdvDetailRoot)p_frmParent).DesktopBounds.Location);
+                }, ((System.Windows.Forms.Form)p_frmParent).DesktopBounds.Location);
 
                 test.Show();
             }

@@ -107,7 +107,7 @@ public class GestionStatistiqueBesoinsRessourcesViewModel : BaseViewModel
                                            .ToList()
                     }
                 };
-                if (index < DatesCreneaux.Count - 1) { list.Add(Separator.Instance); }
+                if (index < DatesCreneaux.Count - 1) { list.Add(Shared.Separator.Instance); }
                 return list;
             })
                .ToList();
@@ -125,7 +125,7 @@ public class GestionStatistiqueBesoinsRessourcesViewModel : BaseViewModel
                     Foreground = System.Windows.Media.Brushes.Black
                 }
             };
-            if (index < DatesCreneaux.Count - 1) { list.Add(Separator.Instance); }
+            if (index < DatesCreneaux.Count - 1) { list.Add(Shared.Separator.Instance); }
             return list;
         })
            .ToList();
@@ -188,7 +188,7 @@ public class GestionStatistiqueBesoinsRessourcesViewModel : BaseViewModel
 
     public string HeaderRessourcesHoraires => _bag.Local.GetText(Asy.Id_Res, "_#0014", "Ressources horaires");
 
-    public string HeaderListRessourcesHoraires => _bag.Local.GetText(id : 1, "_#0015", "Liste des ressources utilisées");
+    public string HeaderListRessourcesHoraires => _bag.Local.GetText(1, "_#0015", "Liste des ressources utilisées");
 
     #region Commands
     public IReverseAsyncCommand<RoutedEventArgs>?    MainScrollViewerReverseAsyncCommand { get; set; }
