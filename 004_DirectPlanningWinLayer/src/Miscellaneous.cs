@@ -1,4 +1,3 @@
-using Ordo3BusinessServices.Model;
 using System;
 using System.Collections;
 using System.Collections.Generic;
