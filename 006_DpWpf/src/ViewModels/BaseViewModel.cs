@@ -57,6 +57,7 @@ namespace DpWpf.ViewModels
             _scope = serviceProvider.CreateScope();
             ServiceProvider = _scope.ServiceProvider;
             Localisation = ServiceProvider.GetRequiredService<ClaLocalisation>();
+            ErrorHandler = ServiceProvider.GetRequiredService<IErrorHandler>();
         }
 
         public void Start(object? parameter = null)
