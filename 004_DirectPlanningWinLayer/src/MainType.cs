@@ -127,7 +127,7 @@ internal static class MainType
             claBag1.UserGlobalSettings.Last_Exit_In_Error = false;
             claBag1.UserGlobalSettings.Last_Backup_In_Error = String.Empty;
         }
-        else if (_WinMain.Argument_Fichier.Length > 0 && (System.Windows.Input.Keyboard.Modifiers & System.Windows.Input.ModifierKeys.Control) != System.Windows.Input.ModifierKeys.Control)
+        else if (_WinMain.Argument_Fichier.Length > 0 && (Control.ModifierKeys & Keys.Control) != Keys.Control)
         {
             // The "/P:" prefix is matched case-insensitively, and the path is tested with the
             // prefix removed.
