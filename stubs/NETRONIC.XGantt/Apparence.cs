@@ -93,7 +93,7 @@ namespace NETRONIC.XGantt
         }
     }
 
-    public class VcLayerCollection : IEnumerable
+    public class VcLayerCollection
     {
         private readonly VcGantt _gantt;
         private readonly List<VcLayer> _layers = new List<VcLayer>();
@@ -137,7 +137,6 @@ namespace NETRONIC.XGantt
 
         internal IEnumerable<VcLayer> Layers => _layers;
         internal void Vider() => _layers.Clear();
-        public IEnumerator GetEnumerator() => _layers.ToList().GetEnumerator();
     }
 
     public class VcMapEntry
@@ -155,8 +154,8 @@ namespace NETRONIC.XGantt
 
         internal VcMap(string nom) { Name = nom; }
 
-        public string Name { get; }
-        public VcMapType Type { get; set; }
+        internal string Name { get; }
+        internal VcMapType Type { get; set; }
 
         public VcMapEntry CreateEntry()
         {
@@ -173,10 +172,9 @@ namespace NETRONIC.XGantt
         }
     }
 
-    public class VcMapCollection : IEnumerable
+    public class VcMapCollection
     {
         private readonly List<VcMap> _maps = new List<VcMap>();
-        private VcMapType? _selection;
 
         public VcMap MapByName(string nom)
         {
@@ -189,15 +187,10 @@ namespace NETRONIC.XGantt
             return map;
         }
 
-        /// <summary>Keeps the maps of one type when the collection is walked.</summary>
-        public int SelectMaps(VcMapType type)
-        {
-            _selection = type;
-            return _maps.Count(m => m.Type == type);
-        }
+        /// <summary>The number of maps of that type.</summary>
+        public int SelectMaps(VcMapType type) => _maps.Count(m => m.Type == type);
 
         internal void Vider() => _maps.Clear();
-        public IEnumerator GetEnumerator() => _maps.Where(m => _selection == null || m.Type == _selection).ToList().GetEnumerator();
     }
 
     public class VcDateLine
@@ -231,7 +224,7 @@ namespace NETRONIC.XGantt
         }
     }
 
-    public class VcDateLineCollection : IEnumerable
+    public class VcDateLineCollection
     {
         private readonly VcGantt _gantt;
         private readonly List<VcDateLine> _lignes = new List<VcDateLine>();
@@ -251,7 +244,6 @@ namespace NETRONIC.XGantt
         }
 
         internal IEnumerable<VcDateLine> Lignes => _lignes;
-        public IEnumerator GetEnumerator() => _lignes.ToList().GetEnumerator();
     }
 
     public class VcDateLineGrid
@@ -397,7 +389,7 @@ namespace NETRONIC.XGantt
 
         internal VcTableFormat(string nom) { Name = nom; }
 
-        public string Name { get; }
+        internal string Name { get; }
         public VcFormatField get_FormatField(int index)
         {
             while (_champs.Count <= index) _champs.Add(new VcFormatField());
@@ -435,7 +427,6 @@ namespace NETRONIC.XGantt
         private readonly Dictionary<int, Font> _polices = new Dictionary<int, Font>();
 
         public VcBorderBoxType Type { get; set; }
-        public string get_Text(int ligne) => _textes.TryGetValue(ligne, out string t) ? t : "";
         public void set_Text(int ligne, string texte) => _textes[ligne] = texte;
         public Font get_TextFont(int ligne) => _polices.TryGetValue(ligne, out Font f) ? f : SystemFonts.DefaultFont;
         public void set_TextFont(int ligne, Font police) => _polices[ligne] = police;

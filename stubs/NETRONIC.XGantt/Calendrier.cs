@@ -29,7 +29,7 @@ namespace NETRONIC.XGantt
 
         internal VcWorkday(string nom) { Name = nom; }
 
-        public string Name { get; }
+        internal string Name { get; }
 
         public void AddWorkInterval(DateTime debut, DateTime fin) => Ajouter(debut, fin, true);
         public void AddNonWorkInterval(DateTime debut, DateTime fin) => Ajouter(debut, fin, false);
@@ -50,7 +50,7 @@ namespace NETRONIC.XGantt
         internal IEnumerable<TimeSpan> Frontieres => _plages.SelectMany(p => new[] { p.Debut, p.Fin });
     }
 
-    public class VcWorkdayCollection : IEnumerable
+    public class VcWorkdayCollection
     {
         private readonly List<VcWorkday> _jours = new List<VcWorkday>();
 
@@ -66,7 +66,6 @@ namespace NETRONIC.XGantt
         public VcWorkday WorkdayByName(string nom) => _jours.FirstOrDefault(j => j.Name == nom);
 
         internal void Vider() => _jours.Clear();
-        public IEnumerator GetEnumerator() => _jours.ToList().GetEnumerator();
     }
 
     public class VcWorkweek
@@ -75,7 +74,7 @@ namespace NETRONIC.XGantt
 
         internal VcWorkweek(string nom) { Name = nom; }
 
-        public string Name { get; }
+        internal string Name { get; }
 
         /// <summary>Gives the typical day to each weekday from one to the other (Monday = 1 ... Sunday = 7).</summary>
         public void AddWorkday(VcWorkday jour, VcWeekday de, VcWeekday a)
@@ -88,7 +87,7 @@ namespace NETRONIC.XGantt
         internal IEnumerable<VcWorkday> Jours => _jours.Values.Where(j => j != null);
     }
 
-    public class VcWorkweekCollection : IEnumerable
+    public class VcWorkweekCollection
     {
         private readonly List<VcWorkweek> _semaines = new List<VcWorkweek>();
 
@@ -104,7 +103,6 @@ namespace NETRONIC.XGantt
         public VcWorkweek WorkweekByName(string nom) => _semaines.FirstOrDefault(s => s.Name == nom);
 
         internal void Vider() => _semaines.Clear();
-        public IEnumerator GetEnumerator() => _semaines.ToList().GetEnumerator();
     }
 
     /// <summary>
@@ -150,7 +148,7 @@ namespace NETRONIC.XGantt
         }
     }
 
-    public class VcIntervalCollection : IEnumerable
+    public class VcIntervalCollection
     {
         private readonly VcCalendar _calendrier;
         private readonly List<VcInterval> _intervalles = new List<VcInterval>();
@@ -179,13 +177,12 @@ namespace NETRONIC.XGantt
         }
 
         internal IReadOnlyList<VcInterval> Liste => _intervalles;
-        public IEnumerator GetEnumerator() => _intervalles.ToList().GetEnumerator();
     }
 
     public class VcCalendarProfile
     {
         internal VcCalendarProfile(string nom) { Name = nom; }
-        public string Name { get; }
+        internal string Name { get; }
     }
 
     public class VcCalendarProfileCollection
@@ -194,7 +191,6 @@ namespace NETRONIC.XGantt
 
         internal VcCalendarProfileCollection(string nom) { _profils.Add(new VcCalendarProfile(nom)); }
 
-        public int Count => _profils.Count;
         public VcCalendarProfile CalendarProfileByIndex(int index) => _profils[index];
     }
 
@@ -361,7 +357,7 @@ namespace NETRONIC.XGantt
         }
     }
 
-    public class VcCalendarCollection : IEnumerable
+    public class VcCalendarCollection
     {
         private readonly VcGantt _gantt;
         private readonly List<VcCalendar> _calendriers = new List<VcCalendar>();
@@ -383,6 +379,5 @@ namespace NETRONIC.XGantt
         }
 
         internal void Vider() => _calendriers.Clear();
-        public IEnumerator GetEnumerator() => _calendriers.ToList().GetEnumerator();
     }
 }

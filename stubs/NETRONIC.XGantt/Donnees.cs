@@ -152,7 +152,7 @@ namespace NETRONIC.XGantt
 
         internal VcDataRecordCollection(VcDataTable table) { _table = table; }
 
-        public int Count => _liste.Count;
+        internal int Count => _liste.Count;
         internal IEnumerable<VcDataRecord> Enregistrements => _liste;
 
         /// <summary>Adds a record holding the given values; a record with the same key is replaced.</summary>
@@ -237,7 +237,7 @@ namespace NETRONIC.XGantt
         internal VcGantt Gantt { get; }
         internal VcConfigurationStorage.DefinitionTable Definition { get; }
         internal VcDataRecordCollection Collection { get; }
-        public string Name => Definition.Nom;
+        internal string Name => Definition.Nom;
         public VcDataRecordCollection DataRecordCollection => Collection;
 
         internal int IndexChamp(string nomChamp)
@@ -248,7 +248,7 @@ namespace NETRONIC.XGantt
         }
     }
 
-    public class VcDataTableCollection : IEnumerable
+    public class VcDataTableCollection
     {
         private readonly VcGantt _gantt;
         private readonly List<VcDataTable> _tables = new List<VcDataTable>();
@@ -275,6 +275,5 @@ namespace NETRONIC.XGantt
 
         internal void Oublier() => _tables.Clear();
 
-        public IEnumerator GetEnumerator() => _tables.GetEnumerator();
     }
 }

@@ -42,15 +42,13 @@ namespace NETRONIC.XGantt
 
     public class VcNodeCreatedEventArgs : EventArgs
     {
-        internal VcNodeCreatedEventArgs(VcNode noeud, bool dernier) { Node = noeud; IsLast = dernier; }
-        public VcNode Node { get; }
+        internal VcNodeCreatedEventArgs(bool dernier) { IsLast = dernier; }
+        /// <summary>True for the last node of the ones just made.</summary>
         public bool IsLast { get; }
     }
 
     public class VcNodeDeletingEventArgs : VcEventArgs
     {
-        internal VcNodeDeletingEventArgs(VcNode noeud) { Node = noeud; }
-        public VcNode Node { get; }
     }
 
     public class VcNodesMarkedEventArgs : EventArgs
@@ -71,14 +69,10 @@ namespace NETRONIC.XGantt
 
     public class VcLinkDeletingEventArgs : VcEventArgs
     {
-        internal VcLinkDeletingEventArgs(VcLink lien) { Link = lien; }
-        public VcLink Link { get; }
     }
 
     public class VcLinkDeletedEventArgs : EventArgs
     {
-        internal VcLinkDeletedEventArgs(string id) { LinkID = id; }
-        public string LinkID { get; }
     }
 
     public class VcLinksClickingEventArgs : VcPositionEventArgs
@@ -116,10 +110,9 @@ namespace NETRONIC.XGantt
 
     public class VcDateLineModifyingEventArgs : VcEventArgs
     {
-        internal VcDateLineModifyingEventArgs(VcDateLine ligne, DateTime ancienneDate) { DateLine = ligne; OldDate = ancienneDate; }
+        internal VcDateLineModifyingEventArgs(VcDateLine ligne) { DateLine = ligne; }
         /// <summary>The date line, already at its new date.</summary>
         public VcDateLine DateLine { get; }
-        public DateTime OldDate { get; }
     }
 
     public class VcDiagramHorizontalScrollingEventArgs : VcEventArgs
@@ -139,9 +132,6 @@ namespace NETRONIC.XGantt
 
     public class VcComponentScrollingEventArgs : VcEventArgs
     {
-        internal VcComponentScrollingEventArgs(VcComponentType composant, int position) { Component = composant; Position = position; }
-        public VcComponentType Component { get; }
-        public int Position { get; }
     }
 
     public class VcTimeScaleSectionRescalingEventArgs : VcEventArgs
@@ -172,25 +162,13 @@ namespace NETRONIC.XGantt
 
     public class VcErrorOccuringEventArgs : VcEventArgs
     {
-        internal VcErrorOccuringEventArgs(Exception erreur) { Error = erreur; }
-        public Exception Error { get; }
     }
 
     public class VcDragEventArgs : EventArgs
     {
-        internal VcDragEventArgs(DragEventArgs e)
-        {
-            Data = e.Data;
-            X = e.X;
-            Y = e.Y;
-            KeyState = e.KeyState;
-            Effect = e.Effect;
-        }
+        internal VcDragEventArgs(DragDropEffects effet) { Effect = effet; }
 
-        public IDataObject Data { get; }
-        public int X { get; }
-        public int Y { get; }
-        public int KeyState { get; }
+        /// <summary>What the drop would do here; the handler may change it.</summary>
         public DragDropEffects Effect { get; set; }
     }
 

@@ -199,8 +199,6 @@ namespace NETRONIC.XGantt
     {
         private readonly VcGantt _gantt;
         private bool _marquesSeulement;
-        private List<VcNode> _parcours;
-        private int _position;
 
         internal VcNodeCollection(VcGantt gantt) { _gantt = gantt; }
 
@@ -215,18 +213,7 @@ namespace NETRONIC.XGantt
             return Count;
         }
 
-        public VcNode FirstNode()
-        {
-            _parcours = Noeuds().ToList();
-            _position = 0;
-            return _parcours.FirstOrDefault();
-        }
-
-        public VcNode NextNode()
-        {
-            if (_parcours == null || ++_position >= _parcours.Count) return null;
-            return _parcours[_position];
-        }
+        public VcNode FirstNode() => Noeuds().FirstOrDefault();
 
         public IEnumerator GetEnumerator() => Noeuds().ToList().GetEnumerator();
     }
@@ -241,7 +228,7 @@ namespace NETRONIC.XGantt
             _condition = condition;
         }
 
-        public string Name { get; }
+        internal string Name { get; }
         internal bool Accepte(VcNode noeud) => _condition(noeud);
     }
 

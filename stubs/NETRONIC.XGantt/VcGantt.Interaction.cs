@@ -80,7 +80,7 @@ namespace NETRONIC.XGantt
 
         private void BarreVerticale(object sender, ScrollEventArgs e)
         {
-            var args = new VcComponentScrollingEventArgs(VcComponentType.Diagram, e.NewValue);
+            var args = new VcComponentScrollingEventArgs();
             VcComponentScrolling?.Invoke(this, args);
             if (!args.Continuer)
             {
@@ -117,7 +117,7 @@ namespace NETRONIC.XGantt
             }
             catch (Exception ex) when (VcErrorOccuring != null)
             {
-                VcErrorOccuring(this, new VcErrorOccuringEventArgs(ex));
+                VcErrorOccuring(this, new VcErrorOccuringEventArgs());
             }
         }
 
@@ -337,8 +337,8 @@ namespace NETRONIC.XGantt
             var args = new VcNodeCreatingEventArgs(nouveau);
             VcNodeCreating?.Invoke(this, args);
             if (!args.Continuer) return;
-            VcDataRecord rec = table.Collection.Add(nouveau.Record.Champs);
-            VcNodeCreated?.Invoke(this, new VcNodeCreatedEventArgs(Noeud(rec), true));
+            table.Collection.Add(nouveau.Record.Champs);
+            VcNodeCreated?.Invoke(this, new VcNodeCreatedEventArgs(true));
         }
 
         /// <summary>
@@ -395,7 +395,7 @@ namespace NETRONIC.XGantt
         {
             DateTime ancienne = _ligneAppui.Date;
             _ligneAppui.Date = GetDate(x);
-            var args = new VcDateLineModifyingEventArgs(_ligneAppui, ancienne);
+            var args = new VcDateLineModifyingEventArgs(_ligneAppui);
             VcDateLineModifying?.Invoke(this, args);
             if (!args.Continuer) _ligneAppui.Date = ancienne;
         }
@@ -448,25 +448,24 @@ namespace NETRONIC.XGantt
             List<VcNode> marques = Noeuds().Where(n => n.Marked).ToList();
             foreach (VcNode n in marques)
             {
-                var args = new VcNodeDeletingEventArgs(n);
+                var args = new VcNodeDeletingEventArgs();
                 VcNodeDeleting?.Invoke(this, args);
                 if (args.Continuer) n.Delete();
             }
             if (marques.Count > 0 || _lienChoisi == null) return;
             VcLink lien = _lienChoisi;
             _lienChoisi = null;
-            var demande = new VcLinkDeletingEventArgs(lien);
+            var demande = new VcLinkDeletingEventArgs();
             VcLinkDeleting?.Invoke(this, demande);
             if (!demande.Continuer) return;
-            string id = lien.ID;
             lien.Delete();
-            VcLinkDeleted?.Invoke(this, new VcLinkDeletedEventArgs(id));
+            VcLinkDeleted?.Invoke(this, new VcLinkDeletedEventArgs());
         }
 
         protected override void OnDragOver(DragEventArgs drgevent)
         {
             base.OnDragOver(drgevent);
-            var args = new VcDragEventArgs(drgevent);
+            var args = new VcDragEventArgs(drgevent.Effect);
             VcDragOver?.Invoke(this, args);
             drgevent.Effect = args.Effect;
         }

@@ -170,7 +170,7 @@ namespace System.Windows.Forms
         }
 
         /// <summary>Runs the item's command, as a click of the user does.</summary>
-        public virtual void PerformClick()
+        internal virtual void PerformClick()
         {
             if (Enabled)
                 OnClick(EventArgs.Empty);
@@ -313,7 +313,7 @@ namespace System.Windows.Forms
         }
 
         /// <summary>The user picked an item: it becomes the selection and the program is told.</summary>
-        public void SelectionnerParUtilisateur(RibbonItem item)
+        internal void SelectionnerParUtilisateur(RibbonItem item)
         {
             SelectedItem = item;
             DropDownItemClicked?.Invoke(this, new RibbonItemEventArgs(item));

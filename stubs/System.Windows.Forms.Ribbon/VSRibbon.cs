@@ -58,7 +58,7 @@ namespace System.Windows.Forms
         internal override bool OuvreListeAuClic => DropDownItems.Count > 0 && (ShowDropDownAutomatique || !AUnClic);
 
         /// <summary>A check button turns over before its command runs.</summary>
-        public override void PerformClick()
+        internal override void PerformClick()
         {
             if (!Enabled) return;
             if (CheckOnClick) Checked = !Checked;
