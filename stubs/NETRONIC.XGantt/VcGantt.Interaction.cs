@@ -208,8 +208,10 @@ namespace NETRONIC.XGantt
                     VcNodeRightClicking?.Invoke(this, args);
                     return;
                 }
+                // The click marks the node after the program is told, whatever it answers: its
+                // handlers keep their own list of marked nodes by the mark the node has before.
                 VcNodeLeftClicking?.Invoke(this, args);
-                if (args.Continuer) MarquerNoeud(noeud, (ModifierKeys & Keys.Control) != 0);
+                MarquerNoeud(noeud, (ModifierKeys & Keys.Control) != 0);
                 return;
             }
             List<VcLink> liens = LiensA(e.X, e.Y);
