@@ -166,13 +166,11 @@ namespace NETRONIC.XGantt
         {
             int i = _intervalles.FindIndex(x => x.Name == nom);
             if (i >= 0) _intervalles.RemoveAt(i);
-            _calendrier.Modifie();
         }
 
         internal VcInterval Ajouter(VcInterval intervalle)
         {
             _intervalles.Add(intervalle);
-            _calendrier.Modifie();
             return intervalle;
         }
 
@@ -198,7 +196,6 @@ namespace NETRONIC.XGantt
     {
         private const int MaxPas = 200000;
         private readonly VcGantt _gantt;
-        private List<TimeSpan> _heuresFrontieres;
         private int _numero;
 
         internal VcCalendar(VcGantt gantt, string nom)
@@ -232,8 +229,6 @@ namespace NETRONIC.XGantt
             if (semaine == null) return;
             IntervalCollection.Ajouter(new VcInterval(this, NomSuivant(), de, a, true) { Semaine = semaine });
         }
-
-        internal void Modifie() => _heuresFrontieres = null;
 
         /// <summary>Shows the calendar's changes in the chart.</summary>
         public void Update() => _gantt.Invalidate();
@@ -301,20 +296,16 @@ namespace NETRONIC.XGantt
             return (int)Math.Round(minutes);
         }
 
-        /// <summary>The times of day at which some typical day changes state, midnight included.</summary>
+        /// <summary>The times of day at which some typical day of the calendar changes state, midnight included.</summary>
         private List<TimeSpan> HeuresFrontieres()
         {
-            if (_heuresFrontieres == null)
+            var jours = new HashSet<VcWorkday>();
+            foreach (VcInterval i in IntervalCollection.Liste)
             {
-                var jours = new HashSet<VcWorkday>();
-                foreach (VcInterval i in IntervalCollection.Liste)
-                {
-                    if (i.Jour != null) jours.Add(i.Jour);
-                    if (i.Semaine != null) jours.UnionWith(i.Semaine.Jours);
-                }
-                _heuresFrontieres = jours.SelectMany(j => j.Frontieres).Append(TimeSpan.Zero).Distinct().OrderBy(h => h).ToList();
+                if (i.Jour != null) jours.Add(i.Jour);
+                if (i.Semaine != null) jours.UnionWith(i.Semaine.Jours);
             }
-            return _heuresFrontieres;
+            return jours.SelectMany(j => j.Frontieres).Append(TimeSpan.Zero).Distinct().ToList();
         }
 
         /// <summary>The first instant after t at which the working state may change.</summary>
