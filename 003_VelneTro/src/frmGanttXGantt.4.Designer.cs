@@ -297,12 +297,12 @@ namespace VelneTro
 
         private void pop_Tache_Reporter_24h00_Click(object sender, EventArgs e)
         {
-            _frmMain.Reporter_Taches(DirectPlanning.eTypeReport.Type_Heures, 24);
+            _frmMain.Reporter_Taches(DirectPlanning.eTypeReport.Rp_Heure, 24);
         }
 
         private void pop_Tache_Reporter_48h00_Click(object sender, EventArgs e)
         {
-            _frmMain.Reporter_Taches(DirectPlanning.eTypeReport.Type_Heures, 48);
+            _frmMain.Reporter_Taches(DirectPlanning.eTypeReport.Rp_Heure, 48);
         }
 
         private void pop_Tache_Reporter_1_Semaine_Click(object sender, EventArgs e)
@@ -317,12 +317,12 @@ namespace VelneTro
 
         private void pop_Tache_Reporter_Date_Click(object sender, EventArgs e)
         {
-            _frmMain.Reporter_Taches(DirectPlanning.eTypeReport.Type_Date);
+            _frmMain.Reporter_Taches(DirectPlanning.eTypeReport._Date_);
         }
 
         private void pop_Tache_Reporter_Plusieurs_Heures_Click(object sender, EventArgs e)
         {
-            _frmMain.Reporter_Taches(DirectPlanning.eTypeReport.Type_Heures);
+            _frmMain.Reporter_Taches(DirectPlanning.eTypeReport.Rp_Heure);
         }
 
         private void pop_Tache_Reporter_Plusieurs_Jours_Click(object sender, EventArgs e)
@@ -342,12 +342,12 @@ namespace VelneTro
 
         private void pop_Tache_Dupliquer_24h00_Click(object sender, EventArgs e)
         {
-            _frmMain.DupliquerReporter_Taches(DirectPlanning.eTypeReport.Type_Heures, true, 24);
+            _frmMain.DupliquerReporter_Taches(DirectPlanning.eTypeReport.Rp_Heure, true, 24);
         }
 
         private void pop_Tache_Dupliquer_48h00_Click(object sender, EventArgs e)
         {
-            _frmMain.DupliquerReporter_Taches(DirectPlanning.eTypeReport.Type_Heures, true, 48);
+            _frmMain.DupliquerReporter_Taches(DirectPlanning.eTypeReport.Rp_Heure, true, 48);
         }
 
         private void pop_Tache_Dupliquer_1_Semaine_Click(object sender, EventArgs e)
@@ -362,12 +362,12 @@ namespace VelneTro
 
         private void pop_Tache_Dupliquer_Date_Click(object sender, EventArgs e)
         {
-            _frmMain.DupliquerReporter_Taches(DirectPlanning.eTypeReport.Type_Date, true);
+            _frmMain.DupliquerReporter_Taches(DirectPlanning.eTypeReport._Date_, true);
         }
 
         private void pop_Tache_Dupliquer_Plusieurs_Heures_Click(object sender, EventArgs e)
         {
-            _frmMain.DupliquerReporter_Taches(DirectPlanning.eTypeReport.Type_Heures, true);
+            _frmMain.DupliquerReporter_Taches(DirectPlanning.eTypeReport.Rp_Heure, true);
         }
 
         private void pop_Tache_Dupliquer_Plusieurs_Jours_Click(object sender, EventArgs e)

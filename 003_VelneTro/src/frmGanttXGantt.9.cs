@@ -39,7 +39,7 @@ namespace VelneTro
                 return;
             // A shift by date must carry a DateTime and any other kind an int; any other pairing
             // returns before the application is frozen.
-            if (p_TypeReport != eTypeReport.UneDate && p_oValeurReport.GetType() != typeof(int) || p_TypeReport == eTypeReport.UneDate && p_oValeurReport.GetType() != typeof(System.DateTime))
+            if (p_TypeReport != eTypeReport._Date_ && p_oValeurReport.GetType() != typeof(int) || p_TypeReport == eTypeReport._Date_ && p_oValeurReport.GetType() != typeof(System.DateTime))
                 return;
 
             // The freeze is released at the end only when this call set it, so a caller that
@@ -52,7 +52,7 @@ namespace VelneTro
             }
 
             //conversion de la date de report en nombre d'heures depuis le début de la première tâche
-            if (p_TypeReport == eTypeReport.UneDate)
+            if (p_TypeReport == eTypeReport._Date_)
             {
                 // From here on a date shift is handled as a shift by a number of hours, so the
                 // later test for UneDate is never true.
@@ -121,9 +121,9 @@ namespace VelneTro
                         bool blnReportApres;
                         // A zero or positive shift moves forward and pushes successors; a negative
                         // one moves back and pulls predecessors.
-                        if (p_TypeReport == eTypeReport.Jour || p_TypeReport == eTypeReport.Ouvre || p_TypeReport == eTypeReport.Nombre)
+                        if (p_TypeReport == eTypeReport.Type_Jours || p_TypeReport == eTypeReport.Ouvre || p_TypeReport == eTypeReport.Nombre)
                             blnReportApres = p_oValeurReport.GetType() == typeof(int) && System.Convert.ToInt32(p_oValeurReport) >= 0;
-                        else if (p_TypeReport == eTypeReport.UneDate)
+                        else if (p_TypeReport == eTypeReport._Date_)
                             blnReportApres = (DateTime)(p_oValeurReport) >= oNewTacheApp.Date_Debut_Tache;
                         else
                             blnReportApres = true;

@@ -400,22 +400,22 @@ namespace DirectPlanning.WinLayer
 
         private void pop_Tache_Dupliquer_1_Semaine_Click(object sender, System.EventArgs e)
         {
-            Action_Node_Dupliquer(eTypeReport.Semaines, 1);
+            Action_Node_Dupliquer(eTypeReport.Type_Semaines, 1);
         }
 
         private void pop_Tache_Dupliquer_2_Semaines_Click(object sender, System.EventArgs e)
         {
-            Action_Node_Dupliquer(eTypeReport.Semaines, 2);
+            Action_Node_Dupliquer(eTypeReport.Type_Semaines, 2);
         }
 
         private void pop_Tache_Dupliquer_24h00_Click(object sender, System.EventArgs e)
         {
-            Action_Node_Dupliquer(eTypeReport.Heures, 24);
+            Action_Node_Dupliquer(eTypeReport.Rp_Heure, 24);
         }
 
         private void pop_Tache_Dupliquer_48h00_Click(object sender, System.EventArgs e)
         {
-            Action_Node_Dupliquer(eTypeReport.Heures, 48);
+            Action_Node_Dupliquer(eTypeReport.Rp_Heure, 48);
         }
 
         private void pop_Tache_Dupliquer_Date_Click(object sender, System.EventArgs e)
@@ -427,39 +427,39 @@ namespace DirectPlanning.WinLayer
 
         private void pop_Tache_Dupliquer_Plusieurs_Heures_Click(object sender, System.EventArgs e)
         {
-            Action_Node_Dupliquer(eTypeReport.Heures, 0);
+            Action_Node_Dupliquer(eTypeReport.Rp_Heure, 0);
         }
 
         private void pop_Tache_Dupliquer_Plusieurs_Jours_Click(object sender, System.EventArgs e)
         {
-            Action_Node_Dupliquer(eTypeReport.Jours, 0);
+            Action_Node_Dupliquer(eTypeReport.Type_Jours, 0);
         }
 
         private void pop_Tache_Dupliquer_Plusieurs_Semaines_Click(object sender, System.EventArgs e)
         {
-            Action_Node_Dupliquer(eTypeReport.Semaines, 0);
+            Action_Node_Dupliquer(eTypeReport.Type_Semaines, 0);
         }
 
         private void pop_Tache_Reporter_1_Semaine_Click(object sender, System.EventArgs e)
         {
             // Reporter takes the same unit and amount pairs as the duplicate entries, with 0 again
             // used by the Date and "Plusieurs" entries.
-            Action_Node_Reporter(eTypeReport.Semaines, 1);
+            Action_Node_Reporter(eTypeReport.Type_Semaines, 1);
         }
 
         private void pop_Tache_Reporter_2_Semaines_Click(object sender, System.EventArgs e)
         {
-            Action_Node_Reporter(eTypeReport.Semaines, 2);
+            Action_Node_Reporter(eTypeReport.Type_Semaines, 2);
         }
 
         private void pop_Tache_Reporter_24h00_Click(object sender, System.EventArgs e)
         {
-            Action_Node_Reporter(eTypeReport.Heures, 24);
+            Action_Node_Reporter(eTypeReport.Rp_Heure, 24);
         }
 
         private void pop_Tache_Reporter_48h00_Click(object sender, System.EventArgs e)
         {
-            Action_Node_Reporter(eTypeReport.Heures, 48);
+            Action_Node_Reporter(eTypeReport.Rp_Heure, 48);
         }
 
         private void pop_Tache_Reporter_Date_Click(object sender, System.EventArgs e)
@@ -469,17 +469,17 @@ namespace DirectPlanning.WinLayer
 
         private void pop_Tache_Reporter_Plusieurs_Heures_Click(object sender, System.EventArgs e)
         {
-            Action_Node_Reporter(eTypeReport.Heures, 0);
+            Action_Node_Reporter(eTypeReport.Rp_Heure, 0);
         }
 
         private void pop_Tache_Reporter_Plusieurs_Jours_Click(object sender, System.EventArgs e)
         {
-            Action_Node_Reporter(eTypeReport.Jours, 0);
+            Action_Node_Reporter(eTypeReport.Type_Jours, 0);
         }
 
         private void pop_Tache_Reporter_Plusieurs_Semaines_Click(object sender, System.EventArgs e)
         {
-            Action_Node_Reporter(eTypeReport.Semaines, 0);
+            Action_Node_Reporter(eTypeReport.Type_Semaines, 0);
         }
 
         private void pop_Tache_Diviser_Click(object sender, System.EventArgs e)

@@ -55,8 +55,8 @@ namespace DirectPlanning.WinLayer
 				return;
 
 			// Verification des paramètres
-			if ( ! (p_TypeReport == eTypeReport.DATE_FIXE || p_oValeurReport.GetType() == typeof(System.Int32)) 
-				|| (p_TypeReport == eTypeReport.DATE_FIXE && ! (p_oValeurReport.GetType() == typeof(System.DateTime))))
+			if ( ! (p_TypeReport == eTypeReport._Date_ || p_oValeurReport.GetType() == typeof(System.Int32)) 
+				|| (p_TypeReport == eTypeReport._Date_ && ! (p_oValeurReport.GetType() == typeof(System.DateTime))))
 				return;
 
 			// Freeze only if nothing froze the screen already, and remember it so that only this
@@ -70,9 +70,9 @@ namespace DirectPlanning.WinLayer
 			// A fixed date becomes an offset from the earliest start among the marked tasks: the
 			// minutes between them divided by 60, kept as a double. For an earliest start at 08:00
 			// and a target at 14:30 the same day: 390 / 60 = 6.5.
-			if (p_TypeReport == eTypeReport.DATE_FIXE)
+			if (p_TypeReport == eTypeReport._Date_)
 			{
-				p_TypeReport = eTypeReport.NB_JOURS;
+				p_TypeReport = eTypeReport.Type_Jours;
 
 				DateTime date_debut = System.DateTime.MaxValue;
 				foreach(VcNode node in _NodeColMarked)
@@ -155,14 +155,14 @@ namespace DirectPlanning.WinLayer
 						// Déterminer le sens du report
 						switch (p_TypeReport)
 						{
-							case eTypeReport.NB_JOURS:
-							case eTypeReport.NB_SEMAINES:
+							case eTypeReport.Type_Jours:
+							case eTypeReport.Type_Semaines:
 							case eTypeReport.NB_MOIS:
 								// Only the sign counts. Conversions.ToLong rounds first, so an
 								// offset of -0.4 becomes 0 and is moved forward.
 								blnReporterApres = Conversions.ToLong(p_oValeurReport) >= 0L;
 								break;
-							case eTypeReport.DATE_FIXE:
+							case eTypeReport._Date_:
 								blnReporterApres = DateTime.Compare(Conversions.ToDate(p_oValeurReport), oTacheMod.Date_Debut_Tache) >= 0;
 								break;
 							default:

@@ -834,7 +834,7 @@ namespace DirectPlanning.WinLayer
 
         private void pop_Tache_Dupliquer_Immediat_Click(object sender, EventArgs e)
         {
-            _frmMain.Action_DupliquerReporter_Taches(eTypeReport._Immediat_);
+            _frmMain.Action_DupliquerReporter_Taches(eTypeReport.Type_Immediat);
         }
 
         private void pop_Tache_Dupliquer_24h00_Click(object sender, EventArgs e)

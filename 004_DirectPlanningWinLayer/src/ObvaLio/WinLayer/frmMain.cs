@@ -448,17 +448,17 @@ namespace ObvaLio.WinLayer
 
         private void rbtEdition_Reporter_A_Une_date_Click(object sender, EventArgs e)
         {
-            Action_DupliquerReporter_Taches(eTypeReport.Rp_Date, false);
+            Action_DupliquerReporter_Taches(eTypeReport._Date_, false);
         }
 
         private void rbtEdition_Reporter_A_Plusieurs_Jours_Click(object sender, EventArgs e)
         {
-            Action_DupliquerReporter_Taches(eTypeReport.Rp_Jour, false);
+            Action_DupliquerReporter_Taches(eTypeReport.Type_Jours, false);
         }
 
         private void rbtEdition_Reporter_A_Plusieurs_Semaines_Click(object sender, EventArgs e)
         {
-            Action_DupliquerReporter_Taches(eTypeReport.Rp_Semaine, false);
+            Action_DupliquerReporter_Taches(eTypeReport.Type_Semaines, false);
         }
 
         private void rbtEdition_Reporter_A_Click(object sender, EventArgs e)
@@ -471,12 +471,12 @@ namespace ObvaLio.WinLayer
         {
             // The third argument is the amount in the unit of the first one: 1 week here, 24 or 48
             // hours for the hour buttons.
-            Action_DupliquerReporter_Taches(eTypeReport.Rp_Semaine, false, 1);
+            Action_DupliquerReporter_Taches(eTypeReport.Type_Semaines, false, 1);
         }
 
         private void rbtEdition_Reporter_A_2_Sem_Click(object sender, EventArgs e)
         {
-            Action_DupliquerReporter_Taches(eTypeReport.Rp_Semaine, false, 2);
+            Action_DupliquerReporter_Taches(eTypeReport.Type_Semaines, false, 2);
         }
 
         private void rbtEdition_Reporter_A_24h_Click(object sender, EventArgs e)
@@ -518,17 +518,17 @@ namespace ObvaLio.WinLayer
 
         private void rbtEdition_Dupliquer_1_Sem_Click(object sender, EventArgs e)
         {
-            Action_DupliquerReporter_Taches(eTypeReport.Rp_Semaine, true, 1);
+            Action_DupliquerReporter_Taches(eTypeReport.Type_Semaines, true, 1);
         }
 
         private void rbtEdition_Dupliquer_2_Sem_Click(object sender, EventArgs e)
         {
-            Action_DupliquerReporter_Taches(eTypeReport.Rp_Semaine, true, 2);
+            Action_DupliquerReporter_Taches(eTypeReport.Type_Semaines, true, 2);
         }
 
         private void rbtEdition_Dupliquer_Une_Date_Click(object sender, EventArgs e)
         {
-            Action_DupliquerReporter_Taches(eTypeReport.Rp_Date, true);
+            Action_DupliquerReporter_Taches(eTypeReport._Date_, true);
         }
 
         private void rbtEdition_Dupliquer_Plusieurs_Heures_Click(object sender, EventArgs e)
@@ -538,12 +538,12 @@ namespace ObvaLio.WinLayer
 
         private void rbtEdition_Dupliquer_Plusieurs_Jours_Click(object sender, EventArgs e)
         {
-            Action_DupliquerReporter_Taches(eTypeReport.Rp_Jour, true);
+            Action_DupliquerReporter_Taches(eTypeReport.Type_Jours, true);
         }
 
         private void rbtEdition_Dupliquer_Plusieurs_Semaines_Click(object sender, EventArgs e)
         {
-            Action_DupliquerReporter_Taches(eTypeReport.Rp_Semaine, true);
+            Action_DupliquerReporter_Taches(eTypeReport.Type_Semaines, true);
         }
 
         private void rbtAffichage_Actualise_Click(object sender, EventArgs e)
