@@ -120,17 +120,17 @@ namespace VelneTro
 
 		private void pop_Echelle_AllerDateJour_Click(object sender, EventArgs e)
 		{
-			Action_Aller(eNavigationXgantt.NAVIGATION_DATE_JOUR);
+			Action_Aller(eNavigationXgantt.AujourdHui);
 		}
 
 		private void pop_Echelle_AllerFinPlanif_Click(System.Object sender, System.EventArgs e)
 		{
-			Action_Aller(eNavigationXgantt.NAVIGATION_FIN_PLANIF);
+			Action_Aller(eNavigationXgantt.FinPlanning);
 		}
 
 		private void pop_Echelle_AllerDebutPlanif_Click(System.Object sender, System.EventArgs e)
 		{
-			Action_Aller(eNavigationXgantt.NAVIGATION_DEBUT_PLANIF);
+			Action_Aller(eNavigationXgantt.DebutPlanning);
 		}
 		#endregion
 

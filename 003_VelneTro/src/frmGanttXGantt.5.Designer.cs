@@ -167,11 +167,11 @@ namespace VelneTro
                 {
                     if (e.Delta > 0)
                     {
-                        Action_Aller(eNavigationXgantt.DATE_FIN);
+                        Action_Aller(eNavigationXgantt.NAVIG_PERIODE_SUIVANTE);
                     }
                     else
                     {
-                        Action_Aller(eNavigationXgantt.DATE_DEBUT);
+                        Action_Aller(eNavigationXgantt.NAVIG_PERIODE_PRECEDENTE);
                     }
                 }
                 else if (Control.ModifierKeys == Keys.Control)

@@ -527,7 +527,7 @@ namespace DirectPlanning.WinLayer
                     break;
                 }
 
-            case eNavigationXgantt.EcranPrecedent:
+            case eNavigationXgantt.NAVIG_PERIODE_PRECEDENTE:
                 {
                     Aller_EcranPrecedent();
                     break;
@@ -539,7 +539,7 @@ namespace DirectPlanning.WinLayer
                     break;
                 }
 
-            case eNavigationXgantt.EcranSuivant:
+            case eNavigationXgantt.NAVIG_PERIODE_SUIVANTE:
                 {
                     Aller_EcranSuivant();
                     break;
@@ -557,7 +557,7 @@ namespace DirectPlanning.WinLayer
                     break;
                 }
 
-            case eNavigationXgantt.Selection:
+            case eNavigationXgantt.TacheSelectionnee:
                 {
                     Aller_Selection();
                     break;

@@ -639,19 +639,19 @@ namespace DirectPlanning.WinLayer
         /// <summary>   Evenement associé au click sur le menu contextuel "Aller à la date du jour"     </summary>
         private void pop_Echelle_AllerDateJour_Click(object sender, EventArgs e)
         {
-            Action_Aller(eNavigationXgantt.DateJour);
+            Action_Aller(eNavigationXgantt.AujourdHui);
         }
 
         /// <summary>   Evenement associé au click sur le menu contextuel "Aller à la fin de planification"     </summary>
         private void pop_Echelle_AllerFinPlanif_Click(object sender, EventArgs e)
         {
-            Action_Aller(eNavigationXgantt.FinPlanification);
+            Action_Aller(eNavigationXgantt.FinPlanning);
         }
 
         /// <summary>   Evenement associé au click sur le menu contextuel "Aller au début de planification"     </summary>
         private void pop_Echelle_AllerDebutPlanif_Click(object sender, EventArgs e)
         {
-            Action_Aller(eNavigationXgantt.DebutPlanification);
+            Action_Aller(eNavigationXgantt.DebutPlanning);
         }
 
         private void obj_gantt_MouseDown(object sender, MouseEventArgs e)

@@ -769,7 +769,7 @@ namespace DirectPlanning.WinLayer
                     {
                         // on repositionne la date courante quand elle est
                         // en dehors de la plage visible de l'écran
-                        Action_Aller(eNavigationXgantt.DateCourante);
+                        Action_Aller(eNavigationXgantt.AujourdHui);
                         _frmGantt.Actualise_Ligne_Date_Courante();
                     }
 

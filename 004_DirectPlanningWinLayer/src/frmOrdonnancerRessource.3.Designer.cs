@@ -214,7 +214,7 @@ namespace DirectPlanning.WinLayer
 			DateTime w_dtDateJour = this._oPlanning.SysRegistre.GetDateNow();
 			int w_intpositionTache = 0;
 			int w_intpositionScroll = 0;
-			frmMain.DefInstance.Action_Aller(eNavigationXgantt.ngt_Aller_LaDateDuJour);
+			frmMain.DefInstance.Action_Aller(eNavigationXgantt.AujourdHui);
 
 			if (_dv_Liste1.Count == 0)
 			{
