@@ -41,27 +41,9 @@ namespace DirectPlanning
                 Colonne("LIB_SEMAINE_TYPE", typeof(string));
                 Colonne("CATEGORIE_SEMAINE_TYPE", typeof(short));
                 Colonne("COULEUR", typeof(int));
-                Colonne("J1_COD_JOUR_TYPE", typeof(string));
-                Colonne("J2_COD_JOUR_TYPE", typeof(string));
-                Colonne("J3_COD_JOUR_TYPE", typeof(string));
-                Colonne("J4_COD_JOUR_TYPE", typeof(string));
-                Colonne("J5_COD_JOUR_TYPE", typeof(string));
-                Colonne("J6_COD_JOUR_TYPE", typeof(string));
-                Colonne("J7_COD_JOUR_TYPE", typeof(string));
-                Colonne("FLAG_J1_JOUR_TYPE_ACTIF", typeof(bool));
-                Colonne("FLAG_J2_JOUR_TYPE_ACTIF", typeof(bool));
-                Colonne("FLAG_J3_JOUR_TYPE_ACTIF", typeof(bool));
-                Colonne("FLAG_J4_JOUR_TYPE_ACTIF", typeof(bool));
-                Colonne("FLAG_J5_JOUR_TYPE_ACTIF", typeof(bool));
-                Colonne("FLAG_J6_JOUR_TYPE_ACTIF", typeof(bool));
-                Colonne("FLAG_J7_JOUR_TYPE_ACTIF", typeof(bool));
-                Colonne("FLAG_J1_HORAIRE_EXCEPTIONNEL_ACTIF", typeof(bool));
-                Colonne("FLAG_J2_HORAIRE_EXCEPTIONNEL_ACTIF", typeof(bool));
-                Colonne("FLAG_J3_HORAIRE_EXCEPTIONNEL_ACTIF", typeof(bool));
-                Colonne("FLAG_J4_HORAIRE_EXCEPTIONNEL_ACTIF", typeof(bool));
-                Colonne("FLAG_J5_HORAIRE_EXCEPTIONNEL_ACTIF", typeof(bool));
-                Colonne("FLAG_J6_HORAIRE_EXCEPTIONNEL_ACTIF", typeof(bool));
-                Colonne("FLAG_J7_HORAIRE_EXCEPTIONNEL_ACTIF", typeof(bool));
+                Colonnes("J{0}_COD_JOUR_TYPE", 1, 7, typeof(string));
+                Colonnes("FLAG_J{0}_JOUR_TYPE_ACTIF", 1, 7, typeof(bool));
+                Colonnes("FLAG_J{0}_HORAIRE_EXCEPTIONNEL_ACTIF", 1, 7, typeof(bool));
                 Cle("COD_SEMAINE_TYPE");
             }
 
