@@ -271,7 +271,9 @@ namespace DPL2_File_Viewer
                                     oDgView.Dock = DockStyle.Fill;
                                     oDgView.Visible = true;
                                     oTabPage.Visible = true;
-                                    oDgView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+                                    // Columns are sized to all cells once the binding is complete: Mono's grid
+                                    // fails when the AllCells mode is on while the binding adds its columns.
+                                    oDgView.DataBindingComplete += (s, e) => ((DataGridView)s).AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
 
                                     _ListTabPages.Add(oTabPage.Text, oTabPage);
                                     // The index follows insertion order: the first tab added gets

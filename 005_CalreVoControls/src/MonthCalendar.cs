@@ -55,7 +55,19 @@ namespace Calrevo.Controls
 
         public new ObservableCollection<DateTime> BoldedDates { get; }
 
-        public CultureInfo Culture { get; set; }
+        private CultureInfo _Culture;
+
+        /// <summary>Culture du calendrier : elle donne le premier jour de la semaine.</summary>
+        public CultureInfo Culture
+        {
+            get { return _Culture; }
+            set
+            {
+                _Culture = value;
+                if (value != null)
+                    FirstDayOfWeek = (Day)(((int)value.DateTimeFormat.FirstDayOfWeek + 6) % 7);
+            }
+        }
 
         public Calendar CultureCalendar { get; set; }
 
@@ -86,12 +98,16 @@ namespace Calrevo.Controls
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            HitTestInfo hit = HitTest(e.Location);
-            if (hit.HitArea != HitArea.Date)
-                return;
-            if (e.Clicks > 1)
+            if (e.Clicks > 1 && HitTest(e.Location).HitArea == HitArea.Date)
                 DblClicked?.Invoke(this, EventArgs.Empty);
-            else
+        }
+
+        // Le clic est signalé au relâchement, une fois la sélection du calendrier mise à jour.
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            HitTestInfo hit = HitTest(e.Location);
+            if (e.Clicks == 1 && hit.HitArea == HitArea.Date)
                 DateClicked?.Invoke(this, new DateEventArgs(hit.Time));
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -18,6 +19,30 @@ namespace Tests.Kernel
             string w_strFiltre = "COD_RESSOURCE = " + SqlTools.PrepareString("L'atelier", true);
             SqlTools.addAnd(ref w_strFiltre, "COD_RESSOURCE LIKE " + "L%".PrepareString());
             Assert.Single(w_Table.Select(w_strFiltre));
+        }
+
+        [Fact]
+        public void Prepare_writes_numbers_flags_and_dates_that_Select_reads_under_a_French_culture()
+        {
+            var w_Culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+            try
+            {
+                var w_Table = new DataTable();
+                w_Table.Columns.Add("QTE", typeof(decimal));
+                w_Table.Columns.Add("FLAG", typeof(bool));
+                w_Table.Columns.Add("DATE_DEBUT", typeof(DateTime));
+                w_Table.Rows.Add(12.5m, true, new DateTime(2024, 3, 5, 8, 30, 0));
+                w_Table.Rows.Add(12.5m, false, new DateTime(2024, 5, 3, 8, 30, 0));
+                string w_strFiltre = "QTE = " + SqlTools.Prepare(12.5m);
+                SqlTools.addAnd(ref w_strFiltre, "FLAG = " + SqlTools.Prepare(true) + " OR DATE_DEBUT = " + new DateTime(2024, 5, 3, 8, 30, 0).PrepareDateTime());
+                SqlTools.addAnd(ref w_strFiltre, "DATE_DEBUT > " + SqlTools.Prepare(new DateTime(2024, 4, 1)));
+                Assert.False((bool)Assert.Single(w_Table.Select(w_strFiltre))["FLAG"]);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = w_Culture;
+            }
         }
 
         public class ParamListe
@@ -44,6 +69,25 @@ namespace Tests.Kernel
             Color w_Alerte = w_Palette.CouleurAlerte.Color;
             Color w_Proche = Color.FromArgb(w_Alerte.R - 3, w_Alerte.G + 2, w_Alerte.B + 1);
             Assert.Equal(w_Alerte.ToArgb(), w_Palette.GetCouleurApprochante(w_Proche).ARGB);
+        }
+
+        [Fact]
+        public void Weeks_follow_ISO_8601_across_a_year_boundary()
+        {
+            Assert.Equal(new DateTime(2021, 1, 4), DateTimeTools.GetFirstDayOfFirstWeek(2021));
+            Assert.Equal(53, DateTimeTools.GetWeekOfYear(new DateTime(2021, 1, 3)));
+            Assert.Equal(7, DateTimeTools.GetDayOfWeek(new DateTime(2021, 1, 3)));
+        }
+
+        [Fact]
+        public void ClaCryptographie_decrypts_what_it_encrypted_and_refuses_other_text()
+        {
+            var w_oCrypto = new ClaCryptographie("<cle>", "<iv>");
+            Assert.True(w_oCrypto.EncrypteChaine("admin"));
+            Assert.NotEqual("admin", w_oCrypto.ChaineEncryptee);
+            Assert.True(w_oCrypto.DecrypteChaine(w_oCrypto.ChaineEncryptee));
+            Assert.Equal("admin", w_oCrypto.ChaineDecryptee);
+            Assert.False(w_oCrypto.DecrypteChaine("pas du base64"));
         }
     }
 }
