@@ -95,7 +95,7 @@ namespace VelneTro
 
         private void obj_gantt_VcDateLineModifying(object sender, NETRONIC.XGantt.VcDateLineModifyingEventArgs e)
         {
-            if (_oPlanning.Utilisateur_Courant.Test_Role(DirectPlanning.ePrivilegesUtilisateur.PLANIFICATEUR) == true)
+            if (_oPlanning.Utilisateur_Courant.Test_Role(DirectPlanning.ePrivilegesUtilisateur.Tout_Planifier) == true)
             {
                 // Planning limit lines, and any other line, pass through this handler without a
                 // change of return status.

@@ -126,7 +126,7 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
             {
                 // Entities accept the resource access level or the Entites role. The consultation
                 // term repeats the outer test and is always false here.
-                if (!(_oPlanning.ModeSaisie == eModeSaisie.Consultation | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Entites)))
+                if (!(_oPlanning.ModeSaisie == eModeSaisie.Consultation | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur)))
                 {
                     ((frmDetailEntite)frmDetail_Entite).Formulaire_Configurer(eModeSaisie.Modification, p_Numero, p_Code);
                 }

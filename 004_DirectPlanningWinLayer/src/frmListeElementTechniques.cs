@@ -232,7 +232,7 @@ namespace DirectPlanning.WinLayer
 
             // Users without the Configuration privilege are switched to view-only mode after the
             // base setup.
-            if (!_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Configuration))
+            if (!_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePriv_Gestion_Parametres))
             {
                 Mode_Consultation();
             }

@@ -247,7 +247,7 @@ namespace DirectPlanning.WinLayer
             }
 
             // Si pas le droit de création ou de modification, on ne peut que visualiser
-            if (!_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.RepEntite))
+            if (!_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur))
                 Mode_Consultation();
 
             return true;
