@@ -1,5 +1,5 @@
 using DirectPlanning;
-using DirectPlanning.dsTache1;
+using static DirectPlanning.dsTache1;
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.Win32;
 using NETRONIC.XGantt;

@@ -9,7 +9,7 @@ using CalreVo.Controls;
 using CalreVo.Kernel;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using dsCalendrier = DirectPlanning.AppLayer.dsCalendrier;
+using dsCalendrier = DirectPlanning.dsCalendrier;
 
 namespace DirectPlanning.WinLayer
 {
