@@ -354,7 +354,7 @@ namespace VelneTro
         // After this call the shared node collection holds only the selected nodes.
         _NodeColMarked = obj_gantt.NodeCollection;
         _NodeColMarked.SelectNodes(VcSelectionType.eVcSelected);
-        if (_oPlanning.Type_Planning != eTypePlanning.ORDEM_PHASE)
+        if (_oPlanning.Type_Planning != eTypePlanning.Service)
         {
             VcGroupCollection oColGrp = obj_gantt.GroupCollection;
             oColGrp.SelectGroups(VcGroupSelectionType.eVcVisible);
@@ -669,7 +669,7 @@ namespace VelneTro
         bool blnFinTrouvee = false;
 
         // A missing or unloaded task, or ORDEM_PHASE planning, hides all six lines and returns.
-        if (p_oTache is null || !p_oTache.EstCharger || _oPlanning.Type_Planning == eTypePlanning.ORDEM_PHASE)
+        if (p_oTache is null || !p_oTache.EstCharger || _oPlanning.Type_Planning == eTypePlanning.Service)
         {
             // [08/09/2017][3prenot72a70] : evite exception si valeur null
             // on supprime quand il n y a pas de tâche ou pas en gantt, donc le centrage n'a pas besoin d'etre effectué sur le planning
@@ -1056,7 +1056,7 @@ namespace VelneTro
         // Alerte via form : une seule fois à votre arrivée dans l'affichage
         // Soit cocher oui~non et se mémoriser dans l'affichage, seul problème : lorsque l'utlisateur bascule entre les deux, on sort du theme visible..
         // C'est pour eviter la confusion des impacts sur les taches, sur un poste seul, on ne peut pas observer les autres postes
-        if (_oPlanning.Type_Planning == eTypePlanning.ORDEM_PHASE)
+        if (_oPlanning.Type_Planning == eTypePlanning.Service)
         {
             return;
         }
@@ -1142,7 +1142,7 @@ namespace VelneTro
         // Alerte via form : une seule fois à votre arrivée dans l'affichage
         // Soit cocher oui~non et se mémoriser dans l'affichage, seul problème : lorsque l'utlisateur bascule entre les deux, on sort du theme visible..
         // C'est pour eviter la confusion des impacts sur les taches, sur un poste seul, on ne peut pas observer les autres postes
-        if (_oPlanning.Type_Planning == eTypePlanning.ORDEM_PHASE)
+        if (_oPlanning.Type_Planning == eTypePlanning.Service)
         {
             return;
         }

@@ -243,7 +243,7 @@ namespace VelneTro
                                 return;
                             }
 
-                            if (_oPlanning.Type_Planning == eTypePlanning.HumanTime)
+                            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                             {
                                 if ((l_appTache.Activite.ActiviteRessource.Enregistrements is not null) && l_appTache.Activite.EstCharger)
                                 {
@@ -357,7 +357,7 @@ namespace VelneTro
                             return;
                         }
 
-                        if (_oPlanning.Type_Planning == eTypePlanning.HumanTime)
+                        if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                         {
                             // access the columns of data table from the rows
                             if (l_appTache.Activite.ActiviteRessource.Enregistrements is not null && claAppGestionActiviteRessource.Factory(_oPlanning, l_appTache.Activite.Enregistrement.COD_ACTIVITE, l_appTache.Code_Ressource, ref l_appActiviteRessource, true))
@@ -411,7 +411,7 @@ namespace VelneTro
 
             // Alimenter la liste :
             // Ajoutez toutes les ressources du meme groupe que la source
-            if (_oPlanning.Type_Planning != eTypePlanning.HumanTime)
+            if (_oPlanning.Type_Planning != eTypePlanning.eOrdonnancement)
             {
                 // Outside HumanTime, everything gathered above is discarded and every resource is
                 // offered. The resources are taken group by group in group order, then sorted by
@@ -540,7 +540,7 @@ namespace VelneTro
 
                     // Removing the current resource keeps it out of the clickable entries.
                     p_MachinesCompatibles.Remove(l_machineCompatible);
-                    if (_oPlanning.Type_Planning != eTypePlanning.HumanTime)
+                    if (_oPlanning.Type_Planning != eTypePlanning.eOrdonnancement)
                     {
                         claAppGestionRessource appTmpRessource = null;
                         foreach (var m in p_MachinesCompatibles.FindAll(e => e.Famille_Identique))

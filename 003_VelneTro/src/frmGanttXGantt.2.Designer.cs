@@ -11,7 +11,7 @@ public partial class frmGanttXGantt : frmMDIRoot
         pop_Tache_Detail.Text = _oBag.Local.GetText(0, "_#3796", "Modifier la tâche") + "…";
         pop_Tache_Marqueurs.Text = _oBag.Local.GetText(0, "_#1542", "Marqueurs");
         pop_Tache_Etendre_Selection.Text = _oBag.Local.GetText(0, "_#2585", "Etendre la sélection");
-        if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Machine)
+        if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.eOrdonnancement)
         {
             pop_Tache_Deplacer_Vers_Machine_Compatible.Text = _oBag.Local.GetText(0, "_#1628", "Déplacer vers machine compatible");
         }
@@ -59,7 +59,7 @@ public partial class frmGanttXGantt : frmMDIRoot
         pop_Tache_Autres_Actions.Text = _oBag.Local.GetText(0, "_#2226", "Autres actions") + " …";
         pop_Tache_Caler_Gamme_A_Gauche.Text = _oBag.Local.GetText(0, "_#2582", "Caler cette gamme au plus tôt (à gauche)");
         pop_Tache_Caler_Gamme_A_Droite.Text = _oBag.Local.GetText(0, "_#2583", "Caler cette gamme au plus tard (à droite)");
-        if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Machine)
+        if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.eOrdonnancement)
         {
             pop_Tache_Calendrier.Text = _oBag.Local.GetText(0, "_#3797", "Calendrier de cette machine") + " …";
         }
@@ -146,7 +146,7 @@ public partial class frmGanttXGantt : frmMDIRoot
         pop_Tache_Coller.Enabled = false;
         f_DisableMenuItem(pop_Tache_Etendre_Selection, false);
         f_DisableMenuItem(pop_Tache_Deplacer_Vers_Machine_Compatible, true);
-        if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Projet)
+        if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.eMixte)
             pop_Tache_Lier.Visible = false;
         else
             pop_Tache_Lier.Enabled = false;
@@ -343,7 +343,7 @@ public partial class frmGanttXGantt : frmMDIRoot
         pop_Tache_Coller.Enabled = false;
         f_DisableMenuItem(pop_Tache_Etendre_Selection, false);
         f_DisableMenuItem(pop_Tache_Deplacer_Vers_Machine_Compatible, true);
-        if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Projet)
+        if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.eMixte)
             pop_Tache_Lier.Visible = false;
         else
             pop_Tache_Lier.Enabled = false;

@@ -94,7 +94,7 @@ namespace VelneTro
 
                 pop_Tache_Lier.Enabled = true;
 
-                if (_oPlanning.Type_Planning == eTypePlanning.TYPE_SIMULATION)
+                if (_oPlanning.Type_Planning == eTypePlanning.Service)
                 {
                     pop_Tache_Scinder.Visible = false;
                     pop_Tache_Fractionner.Visible = false;
@@ -108,11 +108,11 @@ namespace VelneTro
                 pop_Tache_Fusionner.Visible = false;
 
                 // N'afficher le menu autres actions que pour les simulations
-                if (_oPlanning.Type_Planning != eTypePlanning.TYPE_SIMULATION)
+                if (_oPlanning.Type_Planning != eTypePlanning.Service)
                     pop_Tache_Autres_Actions.Visible = false;
 
                 // Mode Mulet dans le sous-menu autres actions
-                if (_oPlanning.Type_Planning == eTypePlanning.TYPE_SIMULATION || _oPlanning.SysRegistre.Mode_Aide_Planification == false || (_oPlanning.SysRegistre.Mode_Calage_Droite == false & _oPlanning.SysRegistre.Mode_Calage_Gauche == false))
+                if (_oPlanning.Type_Planning == eTypePlanning.Service || _oPlanning.SysRegistre.Mode_Aide_Planification == false || (_oPlanning.SysRegistre.Mode_Calage_Droite == false & _oPlanning.SysRegistre.Mode_Calage_Gauche == false))
                 {
                     pop_Tache_Caler_Gamme_A_Droite.Enabled = false;
                     pop_Tache_Caler_Gamme_A_Gauche.Enabled = false;
@@ -129,7 +129,7 @@ namespace VelneTro
                 }
 
                 // En planning on n'affiche pas les 3 sous menus supprimés liens
-                if (_oPlanning.Type_Planning != eTypePlanning.TYPE_SIMULATION)
+                if (_oPlanning.Type_Planning != eTypePlanning.Service)
                 {
                     pop_Tache_Lier.Visible = false;
 
@@ -184,7 +184,7 @@ namespace VelneTro
                 pop_Tache_Autres_Actions.Visible = false;
 
                 // En planning on n'affiche pas les 3 sous menus supprimés liens
-                if (_oPlanning.Type_Planning != eTypePlanning.TYPE_SIMULATION)
+                if (_oPlanning.Type_Planning != eTypePlanning.Service)
                 {
                     pop_Tache_Lier.Visible = true;
 
@@ -494,7 +494,7 @@ namespace VelneTro
                 }
 
                 // Au niveau simulation on ne fait plus de changement "ressource" par glisser-déplacer
-                if (_oPlanning.Type_Planning == eTypePlanning.TYPE_SIMULATION)
+                if (_oPlanning.Type_Planning == eTypePlanning.Service)
                     pop_Tache_Lier.Enabled = false;
 
             }
@@ -540,7 +540,7 @@ namespace VelneTro
 
 
             // On cache certains menu spécifiques au type de planning SIMULATION = 3
-            if (_oPlanning.Type_Planning == eTypePlanning.TYPE_SIMULATION)
+            if (_oPlanning.Type_Planning == eTypePlanning.Service)
             {
                 pop_Tache_Terminer_Liste.Visible = false;
                 pop_Tache_sep_1.Visible = true;

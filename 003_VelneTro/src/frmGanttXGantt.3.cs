@@ -78,10 +78,10 @@ public partial class frmGanttXGantt : frmMDIRoot
                 pop_Projection_sep_Recherche.Visible = true;
 
                 // Load histogram items are shown in every planning type except reporting.
-                pop_Projection_Charge.Visible = (_oPlanning.Type_Planning != eTypePlanning.Reporting);
-                pop_Projection_sep_Charge.Visible = (_oPlanning.Type_Planning != eTypePlanning.Reporting);
+                pop_Projection_Charge.Visible = (_oPlanning.Type_Planning != eTypePlanning.Service);
+                pop_Projection_sep_Charge.Visible = (_oPlanning.Type_Planning != eTypePlanning.Service);
 
-                if (_oPlanning.Type_Planning == eTypePlanning.DP3)
+                if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                 {
                     pop_Projection_Ressource.Text = _oBag.Local.GetText(0, "_#3816", "Modifier la fiche machine") + "…";
                     pop_Projection_Ressource.Tag = oRow.COD_RESSOURCE;
@@ -119,7 +119,7 @@ public partial class frmGanttXGantt : frmMDIRoot
 
                         // pour l'instant uniquement en DP5, en attendant que cela
                         // devienne intéressant en DP3
-                        if (_oPlanning.Type_Planning == eTypePlanning.DP5)
+                        if (_oPlanning.Type_Planning == eTypePlanning.eMixte)
                         {
                             pop_Projection_RegroupementDesGammes.Visible = true;
                             pop_Projection_RegroupementDesGammes.Text = _oBag.Local.GetText(0, "_#3599", "Correction des incohérences de gamme…");
@@ -161,14 +161,14 @@ public partial class frmGanttXGantt : frmMDIRoot
                 pop_Projection_Rechercher.Visible = true;
                 pop_Projection_sep_Recherche.Visible = true;
 
-                pop_Projection_Charge.Visible = (_oPlanning.Type_Planning != eTypePlanning.Reporting);
+                pop_Projection_Charge.Visible = (_oPlanning.Type_Planning != eTypePlanning.Service);
                 // Unlike the resource branch, the load separator stays hidden at group level even
                 // when the histogram item is shown.
                 pop_Projection_sep_Charge.Visible = false;
 
                 string sLabelGroupe = _oAppDonnee.GetLabel_ByCleDonnee(oCurrentZone.Key);
 
-                if (_oPlanning.Type_Planning == eTypePlanning.DP3)
+                if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                 {
                     pop_Projection_Localiser.Text = _oBag.Local.GetText(0, "_#3812", "Localiser sur cette section") + "…";
                     pop_Projection_ListesParam.Text = _oBag.Local.GetText(0, "_#3822", "Listes paramétrables valides pour cette section") + "…";
@@ -208,7 +208,7 @@ public partial class frmGanttXGantt : frmMDIRoot
                     case "RESSOURCE":
                         {
                             pop_Projection_Ressource.Visible = true;
-                            if (_oPlanning.Type_Planning == eTypePlanning.DP3)
+                            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                             {
                                 pop_Projection_Ressource.Text = _oBag.Local.GetText(0, "_#3826", "Détail de la fiche machine") + "…";
                                 pop_Projection_Ressource.Tag = sCodeValeur;
@@ -432,7 +432,7 @@ public partial class frmGanttXGantt : frmMDIRoot
     private void MenusPopup_Echelle_Configurer()
     {
         // on n'a pas accès à l'édition du calendrier et du planning ordonnancement...
-        if (_oPlanning.Type_Planning != eTypePlanning.Reporting)
+        if (_oPlanning.Type_Planning != eTypePlanning.Service)
         {
             // soit NOGO, soit reporting
             if (_oPlanning.ModeSaisie == eModeSaisie.Consultation)

@@ -95,7 +95,7 @@ namespace VelneTro
                 }
             }
 
-            if (_oPlanning.Type_Planning != eTypePlanning.Statique)
+            if (_oPlanning.Type_Planning != eTypePlanning.CellulaireMultiposte)
             {
                 if (int_DataField(p_Node, 3) > -1)
                 {

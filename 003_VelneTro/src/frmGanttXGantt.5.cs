@@ -801,7 +801,7 @@ namespace VelneTro
                 resTxt = resTxt + _oBag.Local.GetText(0, "_#0694", "Début : ") + row.DATE_DEBUT_TACHE.ToString("g") + Environment.NewLine + _oBag.Local.GetText(0, "_#0695", "Fin      : ") + row.DATE_FIN_TACHE.ToString("g") + Environment.NewLine + _oBag.Local.GetText(0, "_#0696", "Durée : ") + (TimeSpan.FromMinutes(row.DUREE_TACHE_PLANIFIEE).Days * 24 + TimeSpan.FromMinutes(row.DUREE_TACHE_PLANIFIEE).Hours).ToString() + ":" + TimeSpan.FromMinutes(row.DUREE_TACHE_PLANIFIEE).Minutes.ToString("00") + " h";
                 // The setup part is added only for workshop plannings, and only when the setup
                 // duration is above 0.
-                if (_oPlanning.Type_Planning == eTypePlanning.ATelier && row.DUREE_REGLAGE_PLANIFIEE > 0)
+                if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement && row.DUREE_REGLAGE_PLANIFIEE > 0)
                 {
                     resTxt = resTxt + _oBag.Local.GetText(0, "_#2790", " dont réglage : ") + (TimeSpan.FromMinutes(row.DUREE_REGLAGE_PLANIFIEE).Days * 24 + TimeSpan.FromMinutes(row.DUREE_REGLAGE_PLANIFIEE).Hours).ToString() + ":" + TimeSpan.FromMinutes(row.DUREE_REGLAGE_PLANIFIEE).Minutes.ToString("00") + " h";
                 }

@@ -206,7 +206,7 @@ namespace VelneTro {
 
             // Chargement des éléments nécessaires a l'affichage
 
-            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Strategique)
+            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Service)
             {
                 // Strategic plannings always step by one time unit. Other plannings read the step
                 // from the registry; Convert.ToInt16 throws if that value is not a number between
@@ -280,22 +280,22 @@ namespace VelneTro {
             var DateLineOrdo1 = obj_gantt.DateLineCollection.DateLineByName("LigneLimiteOrdo");
             // The scheduling limit lines are shown only when scheduling is active and the planning
             // is not tactical.
-            DateLineOrdo1.Visible = _oPlanning.OrdonnancementActif() && !(_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Tactique);
+            DateLineOrdo1.Visible = _oPlanning.OrdonnancementActif() && !(_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Service);
             DateLineOrdo1.Date = _oPlanning.SysRegistre.Date_Debut_Ordonnancement;
 
             // Ligne limite des ordos ... on arrête les tâches a cette date
             var DateLineOrdo2 = obj_gantt.DateLineCollection.DateLineByName("LigneLimiteFinOrdo");
-            DateLineOrdo2.Visible = _oPlanning.OrdonnancementActif() && !(_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Tactique);
+            DateLineOrdo2.Visible = _oPlanning.OrdonnancementActif() && !(_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Service);
             DateLineOrdo2.Date = _oPlanning.SysRegistre.Date_Fin_Ordonnancement;
 
             // ligne limite des taches manuelles
             var DateLine3 = obj_gantt.DateLineCollection.DateLineByName("LigneLimitePlanif");
             // The planning-aid limit lines are hidden for tactical plannings.
-            DateLine3.Visible = !(_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Tactique);
+            DateLine3.Visible = !(_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Service);
             DateLine3.Date = _oPlanning.SysRegistre.Date_Debut_Aide_Planification;
 
             var DateLine4 = obj_gantt.DateLineCollection.DateLineByName("LigneLimiteFinPlanif");
-            DateLine4.Visible = !(_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Tactique);
+            DateLine4.Visible = !(_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Service);
             DateLine4.Date = _oPlanning.SysRegistre.Date_Fin_Aide_Planification;
 
             // Ligne de la date courante

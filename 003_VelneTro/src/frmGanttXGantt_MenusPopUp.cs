@@ -228,7 +228,7 @@ namespace VelneTro
 							pop_Diagramme_Localiser.Tag = RR.COD_RESSOURCE;
 							pop_Diagramme_Calendrier.Tag = RR.COD_CALENDRIER;
 							// Macro planning labels resources as machines and groups as sections.
-							if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Macro)
+							if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.eOrdonnancement)
 							{
 								pop_Diagramme_Planifier.Text = _oBag.Local.GetText(0, "_#3802", "Planifier cette machine depuis une liste") + "…";
 								pop_Diagramme_Localiser.Text = _oBag.Local.GetText(0, "_#3807", "Localiser sur cette machine") + "…";
@@ -260,7 +260,7 @@ namespace VelneTro
 							pop_Diagramme_Rechercher.Visible = true;
 							pop_Diagramme_Localiser.Tag = GRR.COD_GROUPE_RESSOURCE;
 
-							if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Macro)
+							if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.eOrdonnancement)
 							{
 								pop_Diagramme_Localiser.Text = _oBag.Local.GetText(0, "_#3812", "Localiser sur cette section") + "…";
 								pop_Diagramme_Rechercher.Text = _oBag.Local.GetText(0, "_#3813", "Rechercher sur cette section") + "…";
@@ -288,7 +288,7 @@ namespace VelneTro
 							if (oZone.TypeDonnee == "RESSOURCE")
 							{
 
-								if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Macro)
+								if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.eOrdonnancement)
 								{
 									pop_Diagramme_Rechercher.Text = _oBag.Local.GetText(0, "_#3808", "Rechercher sur cette machine") + "…";
 								}
@@ -356,7 +356,7 @@ namespace VelneTro
 
 					pop_Diagramme_ModeCreationLien.Visible = true;
 					// Task creation mode is not offered in macro planning.
-					if (_oPlanning.Type_Planning != DirectPlanning.eTypePlanning.Macro)
+					if (_oPlanning.Type_Planning != DirectPlanning.eTypePlanning.eOrdonnancement)
 					{
 						pop_Diagramme_ModeCreationTache.Visible = true;
 					}
@@ -400,7 +400,7 @@ namespace VelneTro
 				}
 
 				// AEC planning never shows link creation, overriding the access-level result.
-				if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.AEC)
+				if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Service)
 				{
 					pop_Diagramme_ModeCreationLien.Visible = false;
 				}

@@ -369,7 +369,7 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
             Detail_Tache.ClasseGestion.Date_Debut_Tache = p_Date;
 
             // Gerer la duree pour les plannings non en jours
-            if (_oPlanning.Type_Planning != eTypePlanning.JOUR)
+            if (_oPlanning.Type_Planning != eTypePlanning.Service)
             {
                 int n_Pas, J, i;
                 int p_DureePas = 0;

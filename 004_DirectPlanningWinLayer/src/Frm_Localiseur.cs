@@ -485,7 +485,7 @@ public partial class frm_Localiseur : Form
                 return;
             }
             // Ctrl+G toggles the current gamme window. It is ignored for article plannings.
-            if (e.KeyCode == Keys.G && _oPlanning.Type_Planning != eTypePlanning.PLANNING_ARTICLE) {
+            if (e.KeyCode == Keys.G && _oPlanning.Type_Planning != eTypePlanning.Service) {
                 if (_frmMain.frmGamme_Courante != null) {
                     _frmMain.Action_Fermer_Gamme_Courante(true);
                 }

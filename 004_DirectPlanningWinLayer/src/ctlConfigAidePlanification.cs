@@ -167,7 +167,7 @@ namespace DirectPlanning.WinLayer
         private bool Action_Afficher_Formulaire_Dates()
         {
 
-            if (_oPlanning.Type_Planning != eTypePlanning.Planning_Commercial)
+            if (_oPlanning.Type_Planning != eTypePlanning.Service)
             {
                 frmDialogDatesPlanning frm = new frmDialogDatesPlanning(Bag, _oPlanning);
                 frm.Formulaire_Configurer();

@@ -131,7 +131,7 @@ namespace DirectPlanning.WinLayer
             // hidden. Every panel is docked to the top, so shrinking Panel_couleurs1 to the height
             // of its header line and Panel_couleurs2 by one box height pulls the panels below it
             // up without leaving a gap.
-            if (_oPlanning.Type_Planning == eTypePlanning._3_GESTION)
+            if (_oPlanning.Type_Planning == eTypePlanning.Service)
             {
                 Panel_couleurs1.Height = lin_Alerte_Description.Height;
                 txt_Couleur_utilisateur.Visible = false;

@@ -313,9 +313,9 @@ namespace DirectPlanning.WinLayer
 			this._blnChargement = true;
 			eTypePlanning type_Planning = p_oPlanning.Type_Planning;
 			// Any type other than these three leaves every type radio unchecked.
-			if (type_Planning != eTypePlanning.Industrie)
+			if (type_Planning != eTypePlanning.eOrdonnancement)
 			{
-				if (type_Planning != eTypePlanning.Projet)
+				if (type_Planning != eTypePlanning.eMixte)
 				{
 					if (type_Planning == eTypePlanning.Service)
 					{
@@ -382,11 +382,11 @@ namespace DirectPlanning.WinLayer
 		{
 			if (this.rdo_Type_Projet.Checked)
 			{
-				p_oPlanning.Type_Planning = eTypePlanning.Projet;
+				p_oPlanning.Type_Planning = eTypePlanning.eMixte;
 			}
 			else if (this.rdo_Type_Industrie.Checked)
 			{
-				p_oPlanning.Type_Planning = eTypePlanning.Industrie;
+				p_oPlanning.Type_Planning = eTypePlanning.eOrdonnancement;
 			}
 			else
 			{
@@ -488,16 +488,16 @@ namespace DirectPlanning.WinLayer
 				{
 					// A refused change puts the radio back on the current type. Checking it
 					// re-enters this handler.
-					if (!this._oPlanning.Controle_Changement_Type(eTypePlanning.Projet))
+					if (!this._oPlanning.Controle_Changement_Type(eTypePlanning.eMixte))
 					{
 						string strMessage = base.Bag.Local.GetText(this.Asy.Id_Res, "_#1207", "Attention la modification n'est pas possible car il existe des éléments non gérés par le type de planning que vous avez sélectionné.%/Ces éléments peuvent être des quantités, temps de réglage ou de passage réalisés, des états d'avancement, temps de transition et des éléments techniques.");
 						MessageBox.Show(this.ParentForm, strMessage, "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						switch (this._oPlanning.Type_Planning)
 						{
-						case eTypePlanning.Industrie:
+						case eTypePlanning.eOrdonnancement:
 							this.rdo_Type_Industrie.Checked = true;
 							break;
-						case eTypePlanning.Projet:
+						case eTypePlanning.eMixte:
 							this.rdo_Type_Projet.Checked = true;
 							break;
 						case eTypePlanning.Service:
@@ -507,7 +507,7 @@ namespace DirectPlanning.WinLayer
 					}
 					else
 					{
-						this._oPlanning.Type_Planning = eTypePlanning.Projet;
+						this._oPlanning.Type_Planning = eTypePlanning.eMixte;
 					}
 				}
 				else if (this.rdo_Type_Service.Checked)
@@ -518,10 +518,10 @@ namespace DirectPlanning.WinLayer
 						MessageBox.Show(this.ParentForm, strMessage2, "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						switch (this._oPlanning.Type_Planning)
 						{
-						case eTypePlanning.Industrie:
+						case eTypePlanning.eOrdonnancement:
 							this.rdo_Type_Industrie.Checked = true;
 							break;
-						case eTypePlanning.Projet:
+						case eTypePlanning.eMixte:
 							this.rdo_Type_Projet.Checked = true;
 							break;
 						case eTypePlanning.Service:
@@ -537,17 +537,17 @@ namespace DirectPlanning.WinLayer
 				else
 				{
 					// Reached when neither Projet nor Service is checked, which means Industrie.
-					this._oPlanning.Type_Planning = eTypePlanning.Industrie;
+					this._oPlanning.Type_Planning = eTypePlanning.eOrdonnancement;
 				}
 			}
 			if (!this._blnChargement)
 			{
 				switch (this._oPlanning.Type_Planning)
 				{
-				case eTypePlanning.Industrie:
+				case eTypePlanning.eOrdonnancement:
 					base.Formulaire_Conteneur.verrouilleFormulaire(this.rdo_Type_Industrie.Checked);
 					break;
-				case eTypePlanning.Projet:
+				case eTypePlanning.eMixte:
 					base.Formulaire_Conteneur.verrouilleFormulaire(this.rdo_Type_Projet.Checked);
 					break;
 				case eTypePlanning.Service:

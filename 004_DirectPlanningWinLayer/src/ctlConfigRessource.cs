@@ -598,7 +598,7 @@ namespace DirectPlanning.WinLayer
       this.Zp_8.Controle_Initialiser(this.Bag, p_oPlanning);
       this.Zp_9.Controle_Initialiser(this.Bag, p_oPlanning);
       this.Zp_10.Controle_Initialiser(this.Bag, p_oPlanning);
-      if (p_oPlanning.Type_Planning == eTypePlanning.Machine)
+      if (p_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
       {
         // For a machine planning the resource and family name boxes are hidden, but they are still
         // loaded and saved. Controle_Valider still requires both names, so they must come
@@ -646,7 +646,7 @@ namespace DirectPlanning.WinLayer
       }
 
       // The unit-of-work and operation colour choices are only shown for machine plannings.
-      if (p_oPlanning.Type_Planning != eTypePlanning.Machine)
+      if (p_oPlanning.Type_Planning != eTypePlanning.eOrdonnancement)
         this.pnl_Couleurs_Unite_Ope.Visible = false;
       // The stored values are unboxed directly, so each must be a boxed bool. Any other stored
       // type throws InvalidCastException.

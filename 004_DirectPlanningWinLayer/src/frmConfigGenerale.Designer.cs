@@ -97,7 +97,7 @@ namespace DirectPlanning.WinLayer
             OngletMenu = new MenuItem(_oBag.Local.GetText(Asy.Id_Res, "_#1543", "Alertes"));//Résolution d'adresse du texte 
             _intMenuAlertes = _oMenuListe.Add(OngletMenu);
 
-            if (_oPlanning.Type_Planning != eTypePlanning.Prodtig_Gpao)
+            if (_oPlanning.Type_Planning != eTypePlanning.Service)
             {
                 OngletMenu = new MenuItem(_oBag.Local.GetText(Asy.Id_Res, "_#3270", "Aide à la planification"));//Résolution d'adresse du texte 
                 _intMenu_AidePlannif = _oMenuListe.Add(OngletMenu);

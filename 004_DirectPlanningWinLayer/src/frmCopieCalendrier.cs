@@ -279,12 +279,12 @@ namespace DirectPlanning.WinLayer
 			TreeNode oNode;
 			switch (_oPlanning.Type_Planning)
 			{
-				case eTypePlanning.Machine:
+				case eTypePlanning.eOrdonnancement:
 					oNode = new TreeNode(_oBag.Local.GetText(Asy.Id_Res, "_#1319", "Toutes les machines"));
 					break;
 
-				case eTypePlanning.Units_Of_Work:
-				case eTypePlanning.Operators_Tools:
+				case eTypePlanning.eMixte:
+				case eTypePlanning.Service:
 					oNode = new TreeNode(_oBag.Local.GetText(Asy.Id_Res, "_#1499", "Toutes les %1", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Parametre, eSousChapitreSysRegistre_General.Libelles, eCleSysRegistre_Ressource.Ressources)));
 					break;
 

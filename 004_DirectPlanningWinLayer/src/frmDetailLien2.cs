@@ -39,7 +39,7 @@ namespace DirectPlanning.WinLayer
 			// diagrams.
 			if (System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(_oBag.Local.Language.ToUpper(), "FR", System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreWidth | System.Globalization.CompareOptions.IgnoreKanaType) != 0)
 			{
-				if (_oPlanning.Type_Planning == eTypePlanning.Etude)
+				if (_oPlanning.Type_Planning == eTypePlanning.Service)
 				{
 					pic_Chevauchement.BackgroundImage = My.Resources.Images.Lien_Chevauchement_En;
 				}
@@ -51,7 +51,7 @@ namespace DirectPlanning.WinLayer
 			}
 			else
 			{
-				if (_oPlanning.Type_Planning == eTypePlanning.Etude)
+				if (_oPlanning.Type_Planning == eTypePlanning.Service)
 				{
 					pic_Chevauchement.BackgroundImage = My.Resources.Images.Lien_Chevauchement_Fr;
 				}
@@ -252,7 +252,7 @@ namespace DirectPlanning.WinLayer
 
 			// Outside Etude plannings the setup marker and field are hidden and the run-time
 			// marker uses the D bullet.
-			if (_oPlanning.Type_Planning != eTypePlanning.Etude)
+			if (_oPlanning.Type_Planning != eTypePlanning.Service)
 			{
 				// Pas de pré-réglage en projet
 				pic_Che_Puce_P.Image = My.Resources.Images.Puce_D;

@@ -556,7 +556,7 @@ namespace DirectPlanning.WinLayer
             // For agenda plannings this changes the options object passed in, not only the screen,
             // so the caller's copy also loses these alert flags and always includes finished
             // tasks.
-            if (_oPlanning.Type_Planning == eTypePlanning.tpAgenda)
+            if (_oPlanning.Type_Planning == eTypePlanning.Service)
             {
                 p_oOPtions.Uniq_Alerte_Retard = false;
                 p_oOPtions.Uniq_Alerte_Risque_Retard = false;

@@ -53,7 +53,7 @@ namespace DirectPlanning.WinLayer
                 f_Place_Controles_Service();
             }
 
-            if ( _oPlanning.Type_Planning != eTypePlanning.Projet )
+            if ( _oPlanning.Type_Planning != eTypePlanning.eMixte )
             {
                 chk_Uniq_AControler.Visible = false;
             }

@@ -458,7 +458,7 @@ namespace DirectPlanning.WinLayer
       {
         if (tvw_Ressources.Ressource_SelectedList.Count == 0)
         {
-          if (_oPlanning.Type_Planning == eTypePlanning.Technique)
+          if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
           {
             txt = _oLocal.GetText(Asy.Id_Res, "_#1665", "Veuillez choisir au moins une machine.");
           }

@@ -396,7 +396,7 @@ namespace DirectPlanning.WinLayer
             this.pop_Tache_Marqueurs_sep_vertical.Visible = flag_marqueurTrouve2;
 
             // In maintenance plannings, finishing and dividing are hidden whatever the mode.
-            if (_oPlanning.Type_Planning == eTypePlanning.Maintenance)
+            if (_oPlanning.Type_Planning == eTypePlanning.Service)
             {
                 pop_Tache_Terminer_Liste.Visible = false;
                 pop_Tache_Diviser.Visible = false;

@@ -43,7 +43,7 @@ namespace DirectPlanning.WinLayer
             chk_Affiche_Alerte.Enabled = p_blnActif;
             // In this planning type the gauge and direct-link boxes are hidden, while their
             // Enabled state is still set below.
-            if (_oPlanning.Type_Planning == eTypePlanning.ModeAffichage)
+            if (_oPlanning.Type_Planning == eTypePlanning.Service)
             {
                 chk_Affiche_Jauge.Visible = false;
                 chk_Affiche_liens_directs.Visible = false;

@@ -237,7 +237,7 @@ namespace DirectPlanning.WinLayer
             // Contrôle ressource
             tvw_Ressource.grp_Choix.Text = "";
             tvw_Ressource.opt_Global.Visible = false;
-            if (_oPlanning.Type_Planning == eTypePlanning.SurMachine)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 tvw_Ressource.Libelle_Option_Ressource = _oBag.Local.GetText(Asy.Id_Res, "_#1541", "Machines");
                 tvw_Ressource.Libelle_Option_Groupe_Ressource = _oBag.Local.GetText(Asy.Id_Res, "_#1726", "Sections");

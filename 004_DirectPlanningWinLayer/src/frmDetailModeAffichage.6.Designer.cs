@@ -104,7 +104,7 @@ namespace DirectPlanning.WinLayer {
                 }
             }
             // Elements Technique
-            if (_oPlanning.Type_Planning == eTypePlanning.Index_Scheduling)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 foreach (DirectPlanning.dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUERow v_Row_Element_Technique in _oPlanning.dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUE.Rows)
                 {
@@ -154,7 +154,7 @@ namespace DirectPlanning.WinLayer {
             }
 
             // Groupe Ressource
-            if (_oPlanning.Type_Planning != eTypePlanning.Index_Scheduling)
+            if (_oPlanning.Type_Planning != eTypePlanning.eOrdonnancement)
             {
                 v_Nom_Param = System.Convert.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Data, eSousChapitreSysRegistre_General.NomGroupeRessource, eCleSysRegistre_Ressource.Nom_Groupe_Ressource));
             }
@@ -175,7 +175,7 @@ namespace DirectPlanning.WinLayer {
                 _tab_source_Couleur_Detail_Tache[k].Add(Combos_NewZone_Groupe_Ressource(1, v_Nom_Param));
             }
             // Ressource
-            if (_oPlanning.Type_Planning != eTypePlanning.Index_Scheduling)
+            if (_oPlanning.Type_Planning != eTypePlanning.eOrdonnancement)
             {
                 v_Nom_Param = System.Convert.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Data, eSousChapitreSysRegistre_General.NomGroupeRessource, eCleSysRegistre_Ressource.Nom_Ressource));
             }
@@ -217,7 +217,7 @@ namespace DirectPlanning.WinLayer {
                 }
             }
             // Opération et UO
-            if (_oPlanning.Type_Planning == eTypePlanning.Index_Scheduling)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 // UO
                 if (_oPlanning.dsUniteOeuvre.UNITE_OEUVRE.Rows.Count > 0)
@@ -298,7 +298,7 @@ namespace DirectPlanning.WinLayer {
             {
                 case var @case when System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(@case, "GROUPE_RESSOURCE", System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreKanaType | System.Globalization.CompareOptions.IgnoreWidth) == 0:
                     {
-                        if (_oPlanning.Type_Planning == eTypePlanning.Index_Scheduling)
+                        if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                         {
                             p_Label_Cod = _oBag.Local.GetText(claDataResource.Id_Res, "_#0197", "Code section");
                             p_Label_Lib = _oBag.Local.GetText(claDataResource.Id_Res, "_#0198", "Libellé section");
@@ -314,7 +314,7 @@ namespace DirectPlanning.WinLayer {
 
                 case var case1 when System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(case1, "RESSOURCE", System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreKanaType | System.Globalization.CompareOptions.IgnoreWidth) == 0:
                     {
-                        if (_oPlanning.Type_Planning == eTypePlanning.Index_Scheduling)
+                        if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                         {
                             p_Label_Cod = _oBag.Local.GetText(claDataResource.Id_Res, "_#1741", "Code machine");
                             p_Label_Lib = _oBag.Local.GetText(claDataResource.Id_Res, "_#1742", "Libellé machine");
@@ -349,7 +349,7 @@ namespace DirectPlanning.WinLayer {
                 case var case4 when System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(case4, "OPERATION", System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreKanaType | System.Globalization.CompareOptions.IgnoreWidth) == 0:
                 case var case5 when System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(case5, "ACTIVITE", System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreKanaType | System.Globalization.CompareOptions.IgnoreWidth) == 0:
                     {
-                        if (_oPlanning.Type_Planning == eTypePlanning.Index_Scheduling)
+                        if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                         {
                             p_Label_Cod = _oBag.Local.GetText(claDataResource.Id_Res, "_#1743", "Code opération");
                             p_Label_Lib = _oBag.Local.GetText(claDataResource.Id_Res, "_#1744", "Libellé opération");

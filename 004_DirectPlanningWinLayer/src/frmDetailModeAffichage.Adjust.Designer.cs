@@ -48,7 +48,7 @@ namespace DirectPlanning.WinLayer
             Lignes_Ajouter_1_Champ(p_Parent, p_Key, _oLocal.GetText(Asy.Id_Res, "_#1748", "Identifiant ERP de la tâche"));
             p_Key = claZoneDonnee.BuildUniqueKey("LIB", p_Lib, p_Num);
             Lignes_Ajouter_1_Champ(p_Parent, p_Key, _oLocal.GetText(Asy.Id_Res, "_#1329", "Descriptif de la tâche "));
-            if (_oPlanning.Type_Planning == eTypePlanning.TP_TACHE)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 p_Key = "QTE_PREVUE_TACHE";
                 Lignes_Ajouter_1_Champ(p_Parent, p_Key, this._oLocal.GetText(Asy.Id_Res, "_#3658", "Quantité à produire"));
@@ -66,7 +66,7 @@ namespace DirectPlanning.WinLayer
             }
             p_Key = "LIB_ALERTE_MANUELLE_TACHE";
             Lignes_Ajouter_1_Champ(p_Parent, p_Key, this._oLocal.GetText(Asy.Id_Res, "_#1749", "Libellé Alerte manuelle"));
-            if (this._oPlanning.Type_Planning != eTypePlanning.TP_DEVIS)
+            if (this._oPlanning.Type_Planning != eTypePlanning.Service)
             {
                 p_Key = "DATE_DEBUT_PLUS_TOT_REELLE_TACHE";
                 Lignes_Ajouter_1_Champ(p_Parent, p_Key, this._oLocal.GetText(Asy.Id_Res, "_#3279", "Date de début au plus tôt réelle"));
@@ -144,7 +144,7 @@ namespace DirectPlanning.WinLayer
 
             } // _RowEntite
 
-            if (_oPlanning.Type_Planning == eTypePlanning.TP_TACHE)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 p_Parent = "ELEMENT_TECHNIQUE";
                 if (_oPlanning.dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUE.Rows.Count > 0)
@@ -259,7 +259,7 @@ namespace DirectPlanning.WinLayer
             Lignes_Ajouter_1_Noeud("", p_Parent, this._oLocal.GetText(Asy.Id_Res, "_#3663", "Machine et Opération"));
 
             p_Lib = "GROUPE_RESSOURCE";
-            if (_oPlanning.Type_Planning == eTypePlanning.TP_TACHE)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 Lignes_Ajouter_1_Noeud(p_Parent, p_Lib, _oLocal.GetText(Asy.Id_Res, "_#0196", "Section"));
             }
@@ -269,7 +269,7 @@ namespace DirectPlanning.WinLayer
             }
             p_Num = 1;
             p_Key = claZoneDonnee.BuildUniqueKey("COD", p_Lib, p_Num);
-            if (_oPlanning.Type_Planning == eTypePlanning.TP_TACHE)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 Lignes_Ajouter_1_Champ(p_Lib, p_Key, _oLocal.GetText(Asy.Id_Res, "_#0197", "Code section"));
             }
@@ -278,7 +278,7 @@ namespace DirectPlanning.WinLayer
                 Lignes_Ajouter_1_Champ(p_Lib, p_Key, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.CODE_GRP_MACHINE_RESSOURCE))));
             }
             p_Key = claZoneDonnee.BuildUniqueKey("LIB", p_Lib, p_Num);
-            if (_oPlanning.Type_Planning == eTypePlanning.TP_TACHE)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 Lignes_Ajouter_1_Champ(p_Lib, p_Key, _oLocal.GetText(Asy.Id_Res, "_#0198", "Libellé section"));
             }
@@ -288,7 +288,7 @@ namespace DirectPlanning.WinLayer
             }
 
             p_Lib = "RESSOURCE";
-            if (_oPlanning.Type_Planning == eTypePlanning.TP_TACHE)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 Lignes_Ajouter_1_Noeud(p_Parent, p_Lib, _oLocal.GetText(Asy.Id_Res, "_#1327", "Machine"));
             }
@@ -298,7 +298,7 @@ namespace DirectPlanning.WinLayer
             }
             p_Num = 1;
             p_Key = claZoneDonnee.BuildUniqueKey("COD", p_Lib, p_Num);
-            if (_oPlanning.Type_Planning == eTypePlanning.TP_TACHE)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 Lignes_Ajouter_1_Champ(p_Lib, p_Key, _oLocal.GetText(Asy.Id_Res, "_#1741", "Code machine"));
             }
@@ -307,7 +307,7 @@ namespace DirectPlanning.WinLayer
                 Lignes_Ajouter_1_Champ(p_Lib, p_Key, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.CODE_MACHINE_RESSOURCE))));
             }
             p_Key = claZoneDonnee.BuildUniqueKey("LIB", p_Lib, p_Num);
-            if (_oPlanning.Type_Planning == eTypePlanning.TP_TACHE)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 Lignes_Ajouter_1_Champ(p_Lib, p_Key, _oLocal.GetText(Asy.Id_Res, "_#1742", "Libellé machine"));
             }
@@ -316,7 +316,7 @@ namespace DirectPlanning.WinLayer
                 Lignes_Ajouter_1_Champ(p_Lib, p_Key, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.LIB_MACHINE_RESSOURCE))));
             }
 
-            if (this._oPlanning.Type_Planning == eTypePlanning.TP_TACHE)
+            if (this._oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 p_Key = claZoneDonnee.BuildUniqueKey("COD", "UNITE_OEUVRE", 1);
                 Lignes_Ajouter_1_Champ(p_Lib, p_Key, this._oLocal.GetText(Asy.Id_Res, "_#1752", "UO Qté à produire"));
@@ -344,7 +344,7 @@ namespace DirectPlanning.WinLayer
                     }
                 }
             }
-            if (_oPlanning.Type_Planning == eTypePlanning.TP_TACHE)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 p_Lib = "OPERATION";
                 Lignes_Ajouter_1_Noeud(p_Parent, p_Lib, this._oLocal.GetText(Asy.Id_Res, "_#1328", "Opération"));

@@ -1341,7 +1341,7 @@ namespace DirectPlanning.WinLayer
             string sWhere = string.Empty;
             // Tasks are revisited only in a real planning. Other planning types end with OK after
             // the needs.
-            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.PlanningReel)
+            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.eOrdonnancement)
             {
                 // The filter keeps tasks on this machine whose start is at or after the current
                 // date from SysRegistre, so past tasks keep their durations. The code and date go

@@ -679,7 +679,7 @@ namespace DirectPlanning.WinLayer
             // MEMO_TACHE. Any other type leaves the pad unchanged.
             switch (_oPlanning.Type_Planning)
             {
-                case eTypePlanning.Travaux:
+                case eTypePlanning.eOrdonnancement:
                 case eTypePlanning.Temp_Travaux:
                     {
                         pad_Memo.BoxRtf = ClasseGestion.Notes;

@@ -75,17 +75,17 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		}
 		switch (_oPlanning.Type_Planning)
 		{
-		case eTypePlanning.Machine:
+		case eTypePlanning.eOrdonnancement:
 			((Control)tab_Realise).Text = _oBag.Local.GetText(Asy.Id_Res, "_#3398", "Déclaration de production", new string[0]);
 			tab_Realise.Visible = !_oPlanning.SysRegistre.Get_Valeur_Registre<eSousChapitreSysRegistre_General, eCleSysRegistre_Taches, bool>((eChapitreSysRegistre)1, (eSousChapitreSysRegistre_General)2, (eCleSysRegistre_Taches)11);
 			break;
-		case eTypePlanning.ePlanningPersonnes:
+		case eTypePlanning.eMixte:
 			((Control)tab_Realise).Text = _oBag.Local.GetText(Asy.Id_Res, "_#1796", "Etat d'avancement", new string[0]);
 			tab_Realise.Visible = !_oPlanning.SysRegistre.Get_Valeur_Registre<eSousChapitreSysRegistre_General, eCleSysRegistre_Taches, bool>((eChapitreSysRegistre)1, (eSousChapitreSysRegistre_General)2, (eCleSysRegistre_Taches)11);
 			tab_Technique.Visible = false;
 			tab_Besoins.Visible = false;
 			break;
-		case eTypePlanning.ePlanningMarqueurDate:
+		case eTypePlanning.Service:
 			if (f_GeNombreMarqueurs() > 0)
 			{
 				tab_Marqueurs.Visible = true;
@@ -107,7 +107,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		if (_ctlDetailTacheBesoins != null && _ctlDetailTacheBesoins.TotalBesoin == 0)
 		{
 			((Control)lbl_besoinVide).Visible = true;
-			if (_oPlanning.Type_Planning == eTypePlanning.Machine)
+			if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
 			{
 				((Control)lbl_besoinVide).Text = _oBag.Local.GetText(Asy.Id_Res, "_#4185", "Il n'y a pas de besoin sur cette machine", new string[0]);
 			}
@@ -145,7 +145,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		{
 			_ctlDetailQuantite.Sauvegarder(_oPlanning, ClasseGestion);
 		}
-		if (_oPlanning.Type_Planning == eTypePlanning.ePlanningMarqueurDate)
+		if (_oPlanning.Type_Planning == eTypePlanning.Service)
 		{
 			ClasseGestion.Methode_Calcul_Duree_Restante = 1;
 		}

@@ -282,13 +282,13 @@ namespace DirectPlanning.WinLayer
 			// Planning types not listed here skip the detail panel's own validation.
 			switch (_oPlanning.Type_Planning)
 			{
-				case eTypePlanning.Industrie:
+				case eTypePlanning.eOrdonnancement:
 					((ctlDetailTacheIndustrie) _ctlDetailTache).ValidateChildren();
 					break;
-				case eTypePlanning.Projet:
+				case eTypePlanning.eMixte:
 					((ctlDetailTacheProjet) _ctlDetailTache).ValidateChildren();
 					break;
-                case eTypePlanning.Machine:
+                case eTypePlanning.Service:
                     ((ctlDetailTacheService)_ctlDetailTache).ValidateChildren();
                     break;
             }
@@ -310,13 +310,13 @@ namespace DirectPlanning.WinLayer
 				{
 					switch (_oPlanning.Type_Planning)
 					{
-						case eTypePlanning.Industrie:
+						case eTypePlanning.eOrdonnancement:
 							((ctlDetailTacheQuantiteIndustrie) _ctlDetailQuantite).ValidateChildren(ValidationConstraints.Visible | ValidationConstraints.Selectable | ValidationConstraints.ImmediateChildren);
 							break;
-						case eTypePlanning.Projet:
+						case eTypePlanning.eMixte:
 							((ctlDetailTacheQuantiteProjet) _ctlDetailQuantite).ValidateChildren(ValidationConstraints.Visible | ValidationConstraints.Selectable | ValidationConstraints.ImmediateChildren);
 							break;
-                        case eTypePlanning.Machine: 
+                        case eTypePlanning.Service: 
                             ((ctlDetailTacheQuantiteProjet)_ctlDetailQuantite).ValidateChildren(ValidationConstraints.Visible | ValidationConstraints.Selectable | ValidationConstraints.ImmediateChildren);
 							break;
 					}

@@ -66,7 +66,7 @@ namespace DirectPlanning.WinLayer
 			// _ctlDetailQuantite checks for null.
 			switch (_oPlanning.Type_Planning)
 			{
-				case eTypePlanning.Projet:
+				case eTypePlanning.eMixte:
 					_ctlDetailTache = new ctlDetailTacheProjet(p_oBag, p_oPlanning);
 					_ctlDetailQuantite = new ctlDetailTacheQuantiteProjet(p_oBag, p_oPlanning);
 					break;
@@ -205,7 +205,7 @@ namespace DirectPlanning.WinLayer
 			// there but not here ends in an invalid cast.
 			switch (_oPlanning.Type_Planning)
 			{
-				case eTypePlanning.Projet:
+				case eTypePlanning.eMixte:
 					if (_ctlDetailTache != null)
 					{
 						((ctlDetailTacheProjet)_ctlDetailTache).Dispose();
@@ -653,7 +653,7 @@ namespace DirectPlanning.WinLayer
 				f_Positionne_Donnees_Formulaire_Informations();
 			}
 			// Markers are refreshed for Industrie plannings whatever parts were requested.
-			if (_oPlanning.Type_Planning == eTypePlanning.Industrie)
+			if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
 			{
 				f_Positionne_Donnees_Formulaire_Marqueurs();
 			}
@@ -665,7 +665,7 @@ namespace DirectPlanning.WinLayer
 			{
 				f_Positionne_Donnees_Formulaire_Contraines_Horaires();
 			}
-			if ((eType & eTypeActualisation.Notes) == eTypeActualisation.Notes && _oPlanning.Type_Planning == eTypePlanning.Industrie)
+			if ((eType & eTypeActualisation.Notes) == eTypeActualisation.Notes && _oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
 			{
 				f_Positionne_Donnees_Formulaire_Notes();
 			}

@@ -527,11 +527,11 @@ namespace DirectPlanning.WinLayer
 			eTypePlanning TypePlanning = default(eTypePlanning);
 			if (rdo_Option_Type_Industrie.Checked == true)
 			{
-				TypePlanning = eTypePlanning.Industrie;
+				TypePlanning = eTypePlanning.eOrdonnancement;
 			}
 			else if (rdo_Option_Type_Projet.Checked == true)
 			{
-				TypePlanning = eTypePlanning.Projet;
+				TypePlanning = eTypePlanning.eMixte;
 			}
 			else if (rdo_Option_Type_Service.Checked == true)
 			{
@@ -669,7 +669,7 @@ namespace DirectPlanning.WinLayer
 			return true;
 		}
 
-		private bool f_Creation_Planning(eTypePlanning p_TypePlanning = eTypePlanning.Industrie)
+		private bool f_Creation_Planning(eTypePlanning p_TypePlanning = eTypePlanning.eOrdonnancement)
 		{
 			try{
 				_oPlanning = new ClaAppPlanning(_obag, false);

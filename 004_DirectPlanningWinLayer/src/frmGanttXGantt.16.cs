@@ -601,7 +601,7 @@ namespace DirectPlanning.WinLayer
             _NodeColMarked = _obj_gantt.NodeCollection;
             _NodeColMarked.SelectNodes((XGantt.VcSelectionType)2);
 
-            if (_oPlanning.Type_Planning != eTypePlanning.PlanningDocumentaire)
+            if (_oPlanning.Type_Planning != eTypePlanning.Service)
             {
                 // Verifier si le Groupe contenant la tache est collapsé
                 GroupCol = _obj_gantt.GroupCollection;

@@ -47,7 +47,7 @@ namespace DirectPlanning.WinLayer
             bool l_FlagAffGamFin = false;
 
             // Lignes de limite de gamme
-            if (p_oTache == null || !p_oTache.EstCharger || _oPlanning.Type_Planning == eTypePlanning.MagasinVirtuel)
+            if (p_oTache == null || !p_oTache.EstCharger || _oPlanning.Type_Planning == eTypePlanning.Service)
             {
                 // effacer toutes les lignes
                 l_objDateLine = _obj_gantt.DateLineCollection.DateLineByName("LigneDebutAuPlusTotGamme");
@@ -418,7 +418,7 @@ namespace DirectPlanning.WinLayer
             Liens_Masquer_Tout();
 
             // sortir direct en mode magasin virtuel, pas de liens en Magasin Virtuel
-            if (_oPlanning.Type_Planning == eTypePlanning.MagasinVirtuel)
+            if (_oPlanning.Type_Planning == eTypePlanning.Service)
             {
                 return; // Done
             }
@@ -492,7 +492,7 @@ namespace DirectPlanning.WinLayer
             Liens_Masquer_Tout();
 
             // sortir direct en mode magasin virtuel, pas de liens en Magasin Virtuel
-            if (_oPlanning.Type_Planning == eTypePlanning.MagasinVirtuel)
+            if (_oPlanning.Type_Planning == eTypePlanning.Service)
             {
                 return; // Done
             }

@@ -50,7 +50,7 @@ namespace DirectPlanning.WinLayer
             #region Ordo
 
             // Visibilite
-            if (_oPlanning.Type_Planning != eTypePlanning.eTypePlanningModele)
+            if (_oPlanning.Type_Planning != eTypePlanning.Service)
             {
                 // Edition/Debut/Fin ordo si on n'est pas en saisie bloquée
                 if (_oPlanning.ModeSaisie == eModeSaisie._EditionBloquee_)

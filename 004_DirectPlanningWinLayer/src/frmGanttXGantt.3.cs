@@ -546,7 +546,7 @@ namespace DirectPlanning.WinLayer
                 detailTache.ClasseGestion.Date_Debut_Tache = p_Date;
                 // Rounding and the default duration apply only outside the Panification planning
                 // type.
-                if (_oPlanning.Type_Planning != eTypePlanning.Panification)
+                if (_oPlanning.Type_Planning != eTypePlanning.Service)
                 {
 
                     // The step in minutes comes from the regional settings, and 0 falls back to

@@ -250,7 +250,7 @@ namespace DirectPlanning.WinLayer
 			}
 			// Simplified planning skips everything below. No duration is taken from the node and
 			// the start date is not touched.
-			if ((_oPlanning.Type_Planning == eTypePlanning.PLANNING_SIMPLIFIE) == false)
+			if ((_oPlanning.Type_Planning == eTypePlanning.CellulaireMultiposte) == false)
 			{
 				// Duration rules: field 3 if it is non-blank after trimming, otherwise field 4 if
 				// non-blank, otherwise 0. The registry default applies only when field 3 is

@@ -17,7 +17,7 @@ namespace DirectPlanning.WinLayer
             this.pop_Tache_Detail.Text = Conversions.ToString((this._oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3796", "Modifier la tâche", new string[0]) + "…").Clone());
             this.pop_Tache_Marqueurs.Text = Conversions.ToString(this._oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#1542", "Marqueurs", new string[0]).Clone());
             this.pop_Tache_Etendre_Selection.Text = Conversions.ToString(this._oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#2585", "Etendre la sélection", new string[0]).Clone());
-            if (this._oPlanning.Type_Planning == eTypePlanning.Machine)
+            if (this._oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                 this.pop_Tache_Deplacer_Vers_Machine_Compatible.Text = Conversions.ToString(this._oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#1628", "Déplacer vers machine compatible", new string[0]).Clone());
             else
                 this.pop_Tache_Deplacer_Vers_Machine_Compatible.Text = Conversions.ToString(this._oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#1629", "Déplacer vers '%1'", new string[1]
@@ -63,7 +63,7 @@ namespace DirectPlanning.WinLayer
             this.pop_Tache_Autres_Actions.Text = Conversions.ToString((this._oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#2226", "Autres actions", new string[0]) + " …").Clone());
             this.pop_Tache_Caler_Gamme_A_Gauche.Text = Conversions.ToString(this._oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#2582", "Caler cette gamme au plus tôt (à gauche)", new string[0]).Clone());
             this.pop_Tache_Caler_Gamme_A_Droite.Text = Conversions.ToString(this._oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#2583", "Caler cette gamme au plus tard (à droite)", new string[0]).Clone());
-            if (this._oPlanning.Type_Planning == eTypePlanning.Machine)
+            if (this._oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                 this.pop_Tache_Calendrier.Text = Conversions.ToString(Operators.ConcatenateObject(this._oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3797", "Calendrier de cette machine", new string[0]).Clone(), (object)" …"));
             else
                 this.pop_Tache_Calendrier.Text = Conversions.ToString(Operators.ConcatenateObject(this._oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3798", "Calendrier de cette ressource", new string[0]).Clone(), (object)" …"));

@@ -59,11 +59,11 @@ namespace DirectPlanning.WinLayer
                     pop_Projection_ListesParam.Visible = true;
                     pop_Projection_Rechercher.Visible = true;
                     pop_Projection_sep_Recherche.Visible = true;
-                    pop_Projection_Charge.Visible = !(_oPlanning.Type_Planning == eTypePlanning.INTER_ATELIER);
-                    pop_Projection_sep_Charge.Visible = !(_oPlanning.Type_Planning == eTypePlanning.INTER_ATELIER);
+                    pop_Projection_Charge.Visible = !(_oPlanning.Type_Planning == eTypePlanning.Service);
+                    pop_Projection_sep_Charge.Visible = !(_oPlanning.Type_Planning == eTypePlanning.Service);
                     switch (_oPlanning.Type_Planning)
                     {
-                        case var typePlanning when typePlanning == eTypePlanning.INTRA_MACHINE:
+                        case var typePlanning when typePlanning == eTypePlanning.eOrdonnancement:
                             {
                                 pop_Projection_Ressource.Text = string.Concat(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3816", "Modifier la fiche machine"), "…");
                                 pop_Projection_Ressource.Tag = _lRessource.COD_RESSOURCE;
@@ -95,7 +95,7 @@ namespace DirectPlanning.WinLayer
                                 pop_Projection_ListesParam.Text = string.Concat(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3820", "Listes paramétrables valides pour cette ressource"), "…");
                                 pop_Projection_Rechercher.Text = string.Concat(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3811", "Rechercher sur cette ressource"), "…");
                                 pop_Projection_Charge.Text = string.Concat(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3821", "Histogramme de charge de cette ressource"), "…");
-                                if ((_oPlanning.ModeSaisie == eModeSaisie.AVANCE || _oPlanning.ModeSaisie == eModeSaisie.ENTITE_GAMME) && _oPlanning.Type_Planning == eTypePlanning.INTER_MACHINE)
+                                if ((_oPlanning.ModeSaisie == eModeSaisie.AVANCE || _oPlanning.ModeSaisie == eModeSaisie.ENTITE_GAMME) && _oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                                 {
                                     pop_Projection_RegroupementDesGammes.Visible = true;
                                     pop_Projection_RegroupementDesGammes.Text = _oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3599", "Correction des incohérences de gamme…");
@@ -129,11 +129,11 @@ namespace DirectPlanning.WinLayer
                     pop_Projection_ListesParam.Visible = true;
                     pop_Projection_Rechercher.Visible = true;
                     pop_Projection_sep_Recherche.Visible = true;
-                    pop_Projection_Charge.Visible = !(_oPlanning.Type_Planning == eTypePlanning.INTER_ATELIER);
+                    pop_Projection_Charge.Visible = !(_oPlanning.Type_Planning == eTypePlanning.Service);
                     pop_Projection_sep_Charge.Visible = false;
                     switch (_oPlanning.Type_Planning)
                     {
-                        case var typePlanning when typePlanning == eTypePlanning.INTRA_MACHINE:
+                        case var typePlanning when typePlanning == eTypePlanning.eOrdonnancement:
                             {
                                 pop_Projection_Localiser.Text = string.Concat(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3812", "Localiser sur cette section"), "…");
                                 pop_Projection_ListesParam.Text = string.Concat(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3822", "Listes paramétrables valides pour cette section"), "…");
@@ -171,7 +171,7 @@ namespace DirectPlanning.WinLayer
                                 pop_Projection_Ressource.Visible = true;
                                 switch (_oPlanning.Type_Planning)
                                 {
-                                    case var typePlanning when typePlanning == eTypePlanning.INTRA_MACHINE:
+                                    case var typePlanning when typePlanning == eTypePlanning.eOrdonnancement:
                                         {
                                             pop_Projection_Ressource.Text = string.Concat(_oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3826", "Détail de la fiche machine"), "…");
                                             pop_Projection_Ressource.Tag = code;

@@ -409,7 +409,7 @@ namespace DirectPlanning.WinLayer
              + Constants.vbNewLine + _oBag.Local.GetText(Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#0695", "Fin      : ") + Strings.Format(rowTache.DATE_FIN_TACHE, "g")
              + Constants.vbNewLine + _oBag.Local.GetText(Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#0696", "Durée : ") + Conversions.ToString(Conversions.ToInteger(System.TimeSpan.FromMinutes(rowTache.DUREE_TACHE_PLANIFIEE).Days) * 24 + Conversions.ToInteger(System.TimeSpan.FromMinutes(rowTache.DUREE_TACHE_PLANIFIEE).Hours)) + ":" + System.TimeSpan.FromMinutes(rowTache.DUREE_TACHE_PLANIFIEE).Minutes.ToString("00") + " h";
 
-                if (_oPlanning.Type_Planning == eTypePlanning.PRODUCTION)
+                if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                     if (rowTache.DUREE_REGLAGE_PLANIFIEE > 0)
                         sTootTip += _oBag.Local.GetText(Conversions.ToInteger(DirectPlanning.WinLayer.My.Resources.Resources.ID_RES), "_#2790", " dont réglage : ") + Conversions.ToString(Conversions.ToInteger(System.TimeSpan.FromMinutes(rowTache.DUREE_REGLAGE_PLANIFIEE).Days) * 24 + Conversions.ToInteger(System.TimeSpan.FromMinutes(rowTache.DUREE_REGLAGE_PLANIFIEE).Hours)) + ":" + System.TimeSpan.FromMinutes(rowTache.DUREE_REGLAGE_PLANIFIEE).Minutes.ToString("00") + " h";
 

@@ -112,7 +112,7 @@ namespace DirectPlanning.WinLayer
 				pop_Tache_Etendre_Selection.Visible = true;
 				pop_Tache_Lier.Enabled = true;
 
-				if (_oPlanning.Type_Planning == eTypePlanning.FULL)
+				if (_oPlanning.Type_Planning == eTypePlanning.Service)
 				{
 					pop_Tache_Scinder.Visible = false;
 					pop_Tache_Fractionner.Visible = false;
@@ -124,11 +124,11 @@ namespace DirectPlanning.WinLayer
 				}
 				pop_Tache_Fusionner.Visible = false;
 
-				if (_oPlanning.Type_Planning != eTypePlanning.FULL)
+				if (_oPlanning.Type_Planning != eTypePlanning.Service)
 					pop_Tache_Autres_Actions.Visible = false;
 
 				// Calage gammme gauche / droite
-				if (_oPlanning.Type_Planning == eTypePlanning.FULL || _oPlanning.SysRegistre.Mode_Aide_Planification == false || _oPlanning.SysRegistre.Mode_Calage_Droite == false && _oPlanning.SysRegistre.Mode_Calage_Gauche == false)
+				if (_oPlanning.Type_Planning == eTypePlanning.Service || _oPlanning.SysRegistre.Mode_Aide_Planification == false || _oPlanning.SysRegistre.Mode_Calage_Droite == false && _oPlanning.SysRegistre.Mode_Calage_Gauche == false)
 				{
 					pop_Tache_Caler_Gamme_A_Droite.Enabled = false;
 					pop_Tache_Caler_Gamme_A_Gauche.Enabled = false;
@@ -144,7 +144,7 @@ namespace DirectPlanning.WinLayer
 					pop_Tache_Position_Declarer.Visible = true;
 
 				// Suppression des liens
-				if (_oPlanning.Type_Planning != eTypePlanning.FULL)
+				if (_oPlanning.Type_Planning != eTypePlanning.Service)
 				{
 					pop_Tache_Lier.Visible = false;
 					pop_TacheSupprimerLiens.Enabled = true;
@@ -194,7 +194,7 @@ namespace DirectPlanning.WinLayer
 				pop_Tache_Autres_Actions.Visible = false;
 
 
-				if (_oPlanning.Type_Planning != eTypePlanning.FULL)
+				if (_oPlanning.Type_Planning != eTypePlanning.Service)
 				{
 					pop_Tache_Lier.Visible = true;
 
@@ -280,7 +280,7 @@ namespace DirectPlanning.WinLayer
 					// Charger la tâche
 					if (AppLayer.claAppGestionTache.Factory(ref _oPlanning, intIDTache, ref _oAppTache, true) == true)
 					{
-						if (_oPlanning.Type_Planning == eTypePlanning.eRessource)
+						if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
 							if (_oAppTache.Quantite_Prevue <= 1)
 								intNbQuantiteUnitaire += 1;
 						// The flags are passed by ref across every selected node, so each call
@@ -533,7 +533,7 @@ namespace DirectPlanning.WinLayer
 					pop_Tache_Fractionner = _oMenu;
 				}
 
-				if (_oPlanning.Type_Planning == eTypePlanning.FULL)
+				if (_oPlanning.Type_Planning == eTypePlanning.Service)
 					pop_Tache_Lier.Enabled = false;
 			}
 			pop_Tache_Coller.Visible = true;
@@ -579,7 +579,7 @@ namespace DirectPlanning.WinLayer
 
 			// In FULL mode these settings win over the branches above. Link is set visible and
 			// then hidden in the same block, so it ends up hidden.
-			if (_oPlanning.Type_Planning == eTypePlanning.FULL)
+			if (_oPlanning.Type_Planning == eTypePlanning.Service)
 			{
 				pop_Tache_Terminer_Liste.Visible = false;
 				pop_Tache_sep_1.Visible = true;

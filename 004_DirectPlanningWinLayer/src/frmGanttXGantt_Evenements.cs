@@ -522,7 +522,7 @@ namespace DirectPlanning.WinLayer
         {
             bool blnPourGeler = false;
             // Planning of type eTypePlanitTeam has no dates dialog and always reports success.
-            if (_oPlanning.Type_Planning != eTypePlanning.eTypePlanitTeam)
+            if (_oPlanning.Type_Planning != eTypePlanning.Service)
             {
                 frmDialogDatesPlanning frm = new frmDialogDatesPlanning(ref _oBag, ref _oPlanning);
                 frm.Formulaire_Configurer();

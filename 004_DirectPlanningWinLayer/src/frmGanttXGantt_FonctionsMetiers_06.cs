@@ -78,7 +78,7 @@ namespace DirectPlanning.WinLayer
                             return;
                         }
 
-                        if (_oPlanning.Type_Planning == eTypePlanning.Module)
+                        if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                         {
                             // Only tasks whose activity is loaded and has activity-resource rows
                             // contribute machines. A task that adds nothing makes every machine
@@ -198,7 +198,7 @@ namespace DirectPlanning.WinLayer
                             return;
                         }
 
-                        if (_oPlanning.Type_Planning == eTypePlanning.Module)
+                        if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                         {
                             // Unlike the multi-node branch, the activity's EstCharger flag is not
                             // checked here.
@@ -260,7 +260,7 @@ namespace DirectPlanning.WinLayer
             }
 
             // Planning hors module
-            if (!(_oPlanning.Type_Planning == eTypePlanning.Module))
+            if (!(_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement))
             {
                 // Outside module mode every resource is listed, so anything gathered above is
                 // discarded, including the fallback entry.
@@ -429,7 +429,7 @@ namespace DirectPlanning.WinLayer
                     p_MachinesCompatibles.Remove(m_Valeurs);
 
                     // Ajout des machines compatibles à/aux opération(s)
-                    if (!(_oPlanning.Type_Planning == eTypePlanning.Module))
+                    if (!(_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement))
                     {
                         // Planning hors module
                         claAppGestionRessource m_oRessource = null;
@@ -524,7 +524,7 @@ namespace DirectPlanning.WinLayer
                 {
                     // Outside module mode the label's %1 is replaced by the machine label read
                     // from the SysRegistre settings.
-                    if (!(_oPlanning.Type_Planning == eTypePlanning.Module))
+                    if (!(_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement))
                         m_ParentItem = new ToolStripMenuItem(_oBag.Local.GetText(Conversions.ToInteger(Resources.ID_RES), "_#1629", "Déplacer vers '%1'", Conversions.ToString(NewLateBinding.LateGet(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.Libelle_Machine), null, "Clone", new object[0], null, null, null))), Images.move_ressource16);
                     else
                         m_ParentItem = new ToolStripMenuItem(Conversions.ToString(_oBag.Local.GetText(Conversions.ToInteger(Resources.ID_RES), "_#1628", "Déplacer vers machine compatible").Clone()), Images.move_ressource16);
@@ -538,7 +538,7 @@ namespace DirectPlanning.WinLayer
                 // If the task cannot be loaded, the parent entry stays with an empty sub-menu.
                 if (claAppGestionTache.Factory(ref _oPlanning, p_Id_Tache, ref m_oTache))
                 {
-                    if (_oPlanning.Type_Planning == eTypePlanning.Module)
+                    if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                     {
                         // With nothing to offer, the parent entry is disabled and the method
                         // stops.

@@ -97,7 +97,7 @@ public partial class frmListeCalendriers : frmAdvListeRoot
     protected override void Formulaire_Localiser()
     {
         base.Formulaire_Localiser();
-        if (_oPlanning.Type_Planning == eTypePlanning.Machine)
+        if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             ts_btn_Calendrier.Text = _oBag.Local.GetText(Asy.Id_Res, "_#0078", "Calendrier %1", _oBag.Local.GetText(Asy.Id_Res, "_#1327", "Machine")).ToUpperFirstLetter();
         else
             ts_btn_Calendrier.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3241", "Calendrier '%1'", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.eParametrageDesLibelles, eCleSysRegistre_Ressource.eResource));

@@ -34,7 +34,7 @@ namespace DirectPlanning.WinLayer
         {
             InitializeComponent();
             _strMapping = p_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.TableName;
-            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Inter)
+            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.eOrdonnancement)
                 _strNomClairTable = _oBag.Local.GetText(Asy.Id_Res, "_#1726", "Sections");
             else
                 _strNomClairTable = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.NomGroupeRessource, DirectPlanning.eCleSysRegistre_Ressource.General);
@@ -106,7 +106,7 @@ namespace DirectPlanning.WinLayer
                 p_Colonne.intWidth = 30;
                 _tabListeColonnes.Set_Ordre_Colonne(p_Colonne, 1);
                 p_Colonne = _tabListeColonnes.Find(_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName);
-                if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Inter)
+                if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.eOrdonnancement)
                     p_Colonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#0197", "Code section");
                 else
                     p_Colonne.strTitre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.NomGroupeRessource, DirectPlanning.eCleSysRegistre_Ressource.Valeur_code);
@@ -119,7 +119,7 @@ namespace DirectPlanning.WinLayer
                 _tabListeColonnes.Set_Ordre_Colonne(p_Colonne, 2);
                 p_Colonne.blnVisible = true;
                 p_Colonne = _tabListeColonnes.Find(_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.LIB_GROUPE_RESSOURCEColumn.ColumnName);
-                if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Inter)
+                if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.eOrdonnancement)
                     p_Colonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#0198", "Libellé section");
                 else
                     p_Colonne.strTitre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.NomGroupeRessource, DirectPlanning.eCleSysRegistre_Ressource.Valeur_libellé);
@@ -136,7 +136,7 @@ namespace DirectPlanning.WinLayer
         protected override bool Formulaire_Generer_Reference()
         {
             string strLib;
-            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Inter)
+            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.eOrdonnancement)
                 strLib = _oBag.Local.GetText(Asy.Id_Res, "_#2256", "Machines associées");
             else
                 strLib = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.NomGroupeRessource, DirectPlanning.eCleSysRegistre_Ressource.Ressources);
@@ -151,7 +151,7 @@ namespace DirectPlanning.WinLayer
         protected override void Formulaire_Localiser()
         {
             base.Formulaire_Localiser();
-            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Inter)
+            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.eOrdonnancement)
             {
                 this.Text = _oBag.Local.GetText(Asy.Id_Res, "_#2243", "Liste des sections");
             }

@@ -359,7 +359,7 @@ namespace DirectPlanning.WinLayer
 
                     _oBag.Progression.Stop();
                 }
-                else if (_oPlanning.Type_Planning != eTypePlanning.Etude)
+                else if (_oPlanning.Type_Planning != eTypePlanning.Service)
                 {
                     // The registry value comes back boxed as an int. It is unboxed to int first
                     // and only then narrowed to short, because unboxing straight to short would

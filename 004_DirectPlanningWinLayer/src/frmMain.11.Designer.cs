@@ -217,14 +217,14 @@ namespace DirectPlanning.WinLayer
 				}
 				else if (e.KeyCode == global::System.Windows.Forms.Keys.T)
 				{
-					if (Planning.ModeSaisie != eModeSaisie.Consultation & Planning.Type_Planning != eTypePlanning.Projet)
+					if (Planning.ModeSaisie != eModeSaisie.Consultation & Planning.Type_Planning != eTypePlanning.eMixte)
 					{
 						Action_Changer_ModePointeur(VelneTro.eModeInteraction.Decalage_Systeme);
 					}
 				}
 				else if (e.KeyCode == global::System.Windows.Forms.Keys.I)
 				{
-					if (!(_oPlanning.Type_Planning == eTypePlanning.Planificateur) & Planning.ModeSaisie != eModeSaisie.Consultation)
+					if (!(_oPlanning.Type_Planning == eTypePlanning.Service) & Planning.ModeSaisie != eModeSaisie.Consultation)
 					{
 						Action_Changer_ModePointeur(VelneTro.eModeInteraction.Decalage_Interne);
 					}
@@ -246,7 +246,7 @@ namespace DirectPlanning.WinLayer
 				}
 				else if (e.KeyCode == global::System.Windows.Forms.Keys.G)
 				{
-					if (_oPlanning.Type_Planning != eTypePlanning.Planificateur)
+					if (_oPlanning.Type_Planning != eTypePlanning.Service)
 					{
 						if (rbtAccueil_Gamme_Courante.Checked)
 						{
@@ -411,7 +411,7 @@ namespace DirectPlanning.WinLayer
 			}
 			else if (e.KeyCode == global::System.Windows.Forms.Keys.Home)
 			{
-				if (_oPlanning.Type_Planning != eTypePlanning.Planificateur)
+				if (_oPlanning.Type_Planning != eTypePlanning.Service)
 				{
 					Action_Aller(eNavigationXgantt.Premiere_Tache_Journalier);
 				}
@@ -424,7 +424,7 @@ namespace DirectPlanning.WinLayer
 			}
 			else if (e.KeyCode == global::System.Windows.Forms.Keys.End)
 			{
-				if (_oPlanning.Type_Planning != eTypePlanning.Planificateur)
+				if (_oPlanning.Type_Planning != eTypePlanning.Service)
 				{
 					Action_Aller(eNavigationXgantt.Derniere_Tache_Journalier);
 				}
@@ -661,7 +661,7 @@ namespace DirectPlanning.WinLayer
 				{
 					if (Planning_Ouvert)
 					{
-						if (_oPlanning.Type_Planning != eTypePlanning.Planificateur)
+						if (_oPlanning.Type_Planning != eTypePlanning.Service)
 						{
 							Action_Aller(eNavigationXgantt.Premiere_Tache_Journalier);
 						}
@@ -677,7 +677,7 @@ namespace DirectPlanning.WinLayer
 				{
 					if (Planning_Ouvert)
 					{
-						if (_oPlanning.Type_Planning != eTypePlanning.Planificateur)
+						if (_oPlanning.Type_Planning != eTypePlanning.Service)
 						{
 							Action_Aller(eNavigationXgantt.Derniere_Tache_Journalier);
 						}

@@ -640,7 +640,7 @@ namespace DirectPlanning.WinLayer
                     // differs. The registry value must be a boxed int or unboxing throws
                     // InvalidCastException. In an unchecked context the narrowing to short keeps
                     // only the low 16 bits.
-                    if (_oPlanning.Type_Planning != eTypePlanning.A_Terme)
+                    if (_oPlanning.Type_Planning != eTypePlanning.Service)
                     {
                         if (_frmGantt.TimeUnitsPerStep != (short)(int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Fonctionnement, eSousChapitreSysRegistre_General.Divers, eCleSysRegistre_Taches.nb_unite_par_jour))
                             _frmGantt.TimeUnitsPerStep = (short)(int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Fonctionnement, eSousChapitreSysRegistre_General.Divers, eCleSysRegistre_Taches.nb_unite_par_jour);

@@ -542,7 +542,7 @@ namespace DirectPlanning.WinLayer
 
             // Manual plannings have no planning dates, so true is returned without showing the
             // dialog. false means only that the user cancelled.
-            if (this._oPlanning.Type_Planning != DirectPlanning.eTypePlanning.Type_Manuel)
+            if (this._oPlanning.Type_Planning != DirectPlanning.eTypePlanning.Service)
             {
                 // Afficher la boite de dilogue des dates de planification
                 frmDialogDatesPlanning oFormulaire = new frmDialogDatesPlanning(this._oBag, this._oPlanning);

@@ -518,7 +518,7 @@ namespace DirectPlanning.WinLayer
 
                                             case eTypeSpecial.RessourceGenericOrTechno:
                                                 {
-                                                    if (_oPlanning.Type_Planning == eTypePlanning.Machine)
+                                                    if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                                                     {
                                                         button2.Text = _oLocal.GetText(Asy.Id_Res, "_#3685", "Fiche %1", "Machine");
                                                         // In the resource case the plain button's text is

@@ -78,7 +78,7 @@ namespace DirectPlanning.WinLayer
 
             // For a non-PLANIF planning, the menu has already been emptied at this point. Its
             // visibility is left as it was, and the quick criteria are not reloaded.
-            if (_oPlanning != null && _oPlanning.Type_Planning != eTypePlanning.PLANIF)
+            if (_oPlanning != null && _oPlanning.Type_Planning != eTypePlanning.eOrdonnancement)
             {
                 // Sort si c'est pas un planning de Planif
                 return;
@@ -401,7 +401,7 @@ namespace DirectPlanning.WinLayer
             }
 
             // Données Spécifiques à la Planification
-            if (_oPlanning.Type_Planning == eTypePlanning.PLANIF)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 // Unit-of-work and operation entries appear only when their tables have rows.
                 if (_oPlanning.dsUniteOeuvre.UNITE_OEUVRE.Rows.Count > 0)

@@ -19,7 +19,7 @@ namespace DirectPlanning.WinLayer
             w_frm.AddMachineExclue(_oListeParam.Code_Groupe_Ressource);
             w_frm.SelectionGroupes = true;
             w_frm.StartPosition = FormStartPosition.CenterParent;
-            if (_oPlanning.Type_Planning == eTypePlanning.Multi_Compteur)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                 w_frm.Titre = _oBag.Local.GetText(Asy.Id_Res, "_#3847", "Copier vers les sections suivantes :");
             else
             {

@@ -367,7 +367,7 @@ namespace DirectPlanning.WinLayer
 		public virtual void Formulaire_Localiser()
 		{
 			this.Text = this._oBag.Local.GetText(Asy.Id_Res, "_#3831", "Planification", new string[0]);
-			if (this._oPlanning.Type_Planning == eTypePlanning.Machine)
+			if (this._oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
 			{
 				ctl_Section.Label_Texte = this._oBag.Local.GetText(Asy.Id_Res, "_#3571", "Section", new string[0]) + " :";
 				ctl_Section.TitrePicker = this._oBag.Local.GetText(Asy.Id_Res, "_#1325", "Liste de sélection des machines", new string[0]);
@@ -387,7 +387,7 @@ namespace DirectPlanning.WinLayer
 
 			btn_Annuler.Text = this._oLocal.GetText(Asy.Id_Res, "_#0684", "Fermer", new string[0]);
 
-			if (this._oPlanning.Type_Planning == eTypePlanning.Machine)
+			if (this._oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
 			{
 				lbl_Machines.Text = this._oLocal.GetText(Asy.Id_Res, "_#1541", "Machines", new string[0]) + " :";
 			}

@@ -159,11 +159,11 @@ namespace DirectPlanning.WinLayer
 
             switch (_Type_Planning)
             {
-                case eTypePlanning.Industrie:
+                case eTypePlanning.eOrdonnancement:
                     Filtre = _dt_Champ.Planning_IndustrieColumn.ColumnName + "=true";
                     break;
 
-                case eTypePlanning.Projet:
+                case eTypePlanning.eMixte:
                     Filtre = _dt_Champ.Planning_ProjetColumn.ColumnName + "=true";
                     break;
 

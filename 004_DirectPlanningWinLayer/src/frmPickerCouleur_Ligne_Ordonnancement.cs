@@ -383,7 +383,7 @@ public class frmPickerCouleur_Ligne_Ordonnancement : Form
 		}
 
 		// élément technique
-		if (_oPlanning.Type_Planning == eTypePlanning.PRODUCTION)
+		if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
 		{
 			foreach (dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUERow l_CONFIG_ELEMENT_TECHNIQUERow in _oPlanning.dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUE)
 			{
@@ -421,7 +421,7 @@ public class frmPickerCouleur_Ligne_Ordonnancement : Form
 
 		// Ressource
 		// Ressource principale
-		if (_oPlanning.Type_Planning != eTypePlanning.PRODUCTION)
+		if (_oPlanning.Type_Planning != eTypePlanning.eOrdonnancement)
 		{
 			// Outside production, the section and resource labels come from the registry. In
 			// production, fixed localized texts are used.
@@ -433,7 +433,7 @@ public class frmPickerCouleur_Ligne_Ordonnancement : Form
 		}
 		_tab_source_Couleur_Tache.Add(Combos_NewZone_Groupe_Ressource(1, strLib));
 
-		if (_oPlanning.Type_Planning != eTypePlanning.PRODUCTION)
+		if (_oPlanning.Type_Planning != eTypePlanning.eOrdonnancement)
 		{
 			strResgistre = (string) _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.RES_RESSOURCE_RESSOURCE_LIBELLE);
 		}
@@ -461,7 +461,7 @@ public class frmPickerCouleur_Ligne_Ordonnancement : Form
 		}
 
 		// Unité d'oeuvre
-		if (_oPlanning.Type_Planning == eTypePlanning.PRODUCTION)
+		if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
 		{
 			// Work unit and operation entries are offered only when their tables hold rows.
 			if (_oPlanning.dsUniteOeuvre.UNITE_OEUVRE.Rows.Count > 0)

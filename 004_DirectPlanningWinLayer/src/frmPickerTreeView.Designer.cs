@@ -284,10 +284,10 @@ namespace DirectPlanning.WinLayer
 			string text = "";
 			switch (this._Type_Planning)
 			{
-			case eTypePlanning.Industrie:
+			case eTypePlanning.eOrdonnancement:
 				text = this._dt_Champ.Planning_IndustrieColumn.ColumnName + "=true";
 				break;
-			case eTypePlanning.Projet:
+			case eTypePlanning.eMixte:
 				text = this._dt_Champ.Planning_ProjetColumn.ColumnName + "=true";
 				break;
 			case eTypePlanning.Service:

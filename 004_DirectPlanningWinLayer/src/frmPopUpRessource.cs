@@ -495,7 +495,7 @@ namespace DirectPlanning.WinLayer
         private void Formulaire_Localiser()
         {
             // The title depends on whether the planning is by machine or by resource.
-            if (_oPlanning.Type_Planning == eTypePlanning.Machine)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 Text = _oLocal.GetText(Asy.Id_Res, "_#2494", "Choix machine");
             }
@@ -806,7 +806,7 @@ namespace DirectPlanning.WinLayer
             // Noeud racine
             ptrNodeRaciner = new TreeNode();
             ptrNodeRaciner.Tag = null;
-            if (_oPlanning.Type_Planning == eTypePlanning.Machine)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 ptrNodeRaciner.Text = _oLocal.GetText(Asy.Id_Res, "_#1319", "Toutes les machines");
             }
@@ -892,7 +892,7 @@ namespace DirectPlanning.WinLayer
             // Noeud racine
             ptrNodeRaciner = new TreeNode();
             ptrNodeRaciner.Tag = null;
-            if (_oPlanning.Type_Planning == eTypePlanning.Machine)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 ptrNodeRaciner.Text = _oLocal.GetText(Asy.Id_Res, "_#1319", "Toutes les machines");
             }

@@ -145,7 +145,7 @@ namespace DirectPlanning.WinLayer
 
         void Formulaire_Localiser()
         {
-            if (_oPlanning.Type_Planning == eTypePlanning.Machine)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 lbl_Titre_Machines.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3228", "Sélectionner les calendriers des machines de destination :");
                 chk_ToutesMachines.LabelText = _oBag.Local.GetText(Asy.Id_Res, "_#3941", "Sélectionner toutes les machines");

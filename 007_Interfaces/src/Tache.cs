@@ -596,7 +596,7 @@ namespace Interfaces
 
         [VSScriptAttr(eVSScriptElement.ePropertyLib)]
         [VSScriptFilterAttr("type_planning", eTypePlanning.eMixte)]
-        [VSScriptFilterAttr("type_planning", eTypePlanning.eRessource)]
+        [VSScriptFilterAttr("type_planning", eTypePlanning.Service)]
         [VSScriptParentNodeAttr("node_section")]
         [VSScriptLocalisationAttr("_#0110", "Code de la famille de planification de la tâche")]
         public string Code_Famille_Ressource
@@ -622,7 +622,7 @@ namespace Interfaces
 
         [VSScriptAttr(eVSScriptElement.ePropertyLib)]
         [VSScriptFilterAttr("type_planning", eTypePlanning.eMixte)]
-        [VSScriptFilterAttr("type_planning", eTypePlanning.eRessource)]
+        [VSScriptFilterAttr("type_planning", eTypePlanning.Service)]
         [VSScriptParentNodeAttr("node_section")]
         [VSScriptLocalisationAttr("_#0112", "Libellé de la famille de planification de la tâche")]
         public string Libelle_Famille_Ressource
@@ -651,7 +651,7 @@ namespace Interfaces
 
         [VSScriptAttr(eVSScriptElement.ePropertyLib)]
         [VSScriptFilterAttr("type_planning", eTypePlanning.eMixte)]
-        [VSScriptFilterAttr("type_planning", eTypePlanning.eRessource)]
+        [VSScriptFilterAttr("type_planning", eTypePlanning.Service)]
         [VSScriptParentNodeAttr("node_section")]
         [VSScriptLocalisationAttr("_#0114", "Couleur de la famille de planification de la tâche")]
         public Color Couleur_Famille_Ressource
@@ -681,7 +681,7 @@ namespace Interfaces
         [VSScriptParentNodeAttr("node_mac_ope")]
         [VSScriptOrderAttr(2)]
         [VSScriptFilterAttr("type_planning", eTypePlanning.eMixte)]
-        [VSScriptFilterAttr("type_planning", eTypePlanning.eRessource)]
+        [VSScriptFilterAttr("type_planning", eTypePlanning.Service)]
         [VSScriptLocalisationAttr("_#0116", "Accès à la ressource de planification de la tâche")]
         public Ressource Ressource
         {

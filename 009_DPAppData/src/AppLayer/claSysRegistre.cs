@@ -103,7 +103,7 @@ namespace DirectPlanning.AppLayer
         /// <summary>Type du planning (Industrie, Projet, Service ...).</summary>
         public eTypePlanning Type_Planning
         {
-            get { return f_Lire_Propriete(nameof(Type_Planning), eTypePlanning.Industrie); }
+            get { return f_Lire_Propriete(nameof(Type_Planning), eTypePlanning.eOrdonnancement); }
             set { f_Ecrire_Propriete(nameof(Type_Planning), value); }
         }
 

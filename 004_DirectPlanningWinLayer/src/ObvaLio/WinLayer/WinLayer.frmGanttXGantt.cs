@@ -214,7 +214,7 @@ namespace ObvaLio.WinLayer
 			// Conversions.ToShort throws if that value is not numeric.
 			switch (w_TypePlanning)
 			{
-				case eTypePlanning.TYPE_SIMULATION:
+				case eTypePlanning.Service:
 					{
 						_obj_gantt.TimeUnitsPerStep = 1;
 						break;
@@ -276,16 +276,16 @@ namespace ObvaLio.WinLayer
 			var tmpDateLine = _obj_gantt.DateLineCollection.DateLineByName("LigneLimiteOrdo");
 			// Scheduling limit lines need active scheduling and a non-model planning. Planning-aid
 			// lines are hidden only for model plannings.
-			tmpDateLine.Visible = _oPlanning.OrdonnancementActif() && _oPlanning.Type_Planning != eTypePlanning.eTypePlanningModele;
+			tmpDateLine.Visible = _oPlanning.OrdonnancementActif() && _oPlanning.Type_Planning != eTypePlanning.Service;
 			tmpDateLine.Date = _oPlanning.SysRegistre.Date_Debut_Ordonnancement;
 			tmpDateLine = _obj_gantt.DateLineCollection.DateLineByName("LigneLimiteFinOrdo");
-			tmpDateLine.Visible = _oPlanning.OrdonnancementActif() && _oPlanning.Type_Planning != eTypePlanning.eTypePlanningModele;
+			tmpDateLine.Visible = _oPlanning.OrdonnancementActif() && _oPlanning.Type_Planning != eTypePlanning.Service;
 			tmpDateLine.Date = _oPlanning.SysRegistre.Date_Fin_Ordonnancement;
 			tmpDateLine = _obj_gantt.DateLineCollection.DateLineByName("LigneLimitePlanif");
-			tmpDateLine.Visible = _oPlanning.Type_Planning != eTypePlanning.eTypePlanningModele;
+			tmpDateLine.Visible = _oPlanning.Type_Planning != eTypePlanning.Service;
 			tmpDateLine.Date = _oPlanning.SysRegistre.Date_Debut_Aide_Planification;
 			tmpDateLine = _obj_gantt.DateLineCollection.DateLineByName("LigneLimiteFinPlanif");
-			tmpDateLine.Visible = _oPlanning.Type_Planning != eTypePlanning.eTypePlanningModele;
+			tmpDateLine.Visible = _oPlanning.Type_Planning != eTypePlanning.Service;
 			tmpDateLine.Date = _oPlanning.SysRegistre.Date_Fin_Aide_Planification;
 			tmpDateLine = _obj_gantt.DateLineCollection.DateLineByName("DateLine");
 			tmpDateLine.Visible = true;

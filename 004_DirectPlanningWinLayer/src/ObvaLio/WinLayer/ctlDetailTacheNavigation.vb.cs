@@ -215,7 +215,7 @@ namespace ObvaLio.WinLayer
             _ToolTip.SetToolTip(CtlDetailTacheNavigationBasePremier, _oBag.Local.GetText(Asy.Id_Res, "_#2932", "Aller à la première tâche de la gamme"));
             // A machine planning names the resource "machine"; other plannings take its label from
             // the system registry.
-            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.Machine)
+            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.eOrdonnancement)
             {
                 _ToolTip.SetToolTip(btn_Res_Precedent, _oBag.Local.GetText(Asy.Id_Res, "_#2934", "Aller à la tâche précédente de la %1", "machine"));
                 _ToolTip.SetToolTip(btn_Res_Suivant, _oBag.Local.GetText(Asy.Id_Res, "_#2935", "Aller à la tâche suivante de la %1", "machine"));

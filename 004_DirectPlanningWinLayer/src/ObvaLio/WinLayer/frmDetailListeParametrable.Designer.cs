@@ -36,7 +36,7 @@ namespace ObvaLio.WinLayer
             rad_Rest_Avant_Date.Text = _oLocal.GetText(Asy.Id_Res, "_#1601", "Avant le ");
             rad_Rest_Apres_Date.Text = _oLocal.GetText(Asy.Id_Res, "_#1602", "Après le ");
 
-            if (_oPlanning.Type_Planning == eTypePlanning.Machine)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 grp_Ressource.Text = "  " + _oBag.Local.GetText(Asy.Id_Res, "_#1603", "Ne rechercher que sur les machines") + " :";
             }
@@ -81,7 +81,7 @@ namespace ObvaLio.WinLayer
             pop_Tache_Verrouiller.Text = _oLocal.GetText(Asy.Id_Res, "_#1626", "Verrouiller la tâche");
             pop_Tache_Non_Verrouiller.Text = _oLocal.GetText(Asy.Id_Res, "_#1627", "Déverrouiller la tâche");
 
-            if (_oPlanning.Type_Planning == eTypePlanning.Machine)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 pop_Tache_Deplacer_Vers_Machine_Compatible.Text = _oLocal.GetText(Asy.Id_Res, "_#1628", "Déplacer vers machine compatible");
             }

@@ -146,7 +146,7 @@ namespace ObvaLio.WinLayer
 						pop_Diagramme_Calendrier.Tag = MyRow__.COD_CALENDRIER;
 						switch (_oPlanning.Type_Planning)
 						{
-							case eTypePlanning.eRessource:
+							case eTypePlanning.eOrdonnancement:
 								this.pop_Diagramme_Planifier.Text = _oBag.Local.GetText(Conversions.ToInteger(ObvaLio.WinLayer.My.Resources.Resources.ID_RES), "_#3802", "Planifier cette machine depuis une liste") + "…";
 								pop_Diagramme_Localiser.Text = _oBag.Local.GetText(Conversions.ToInteger(ObvaLio.WinLayer.My.Resources.Resources.ID_RES), "_#3807", "Localiser sur cette machine") + "…";
 								pop_Diagramme_Rechercher.Text = _oBag.Local.GetText(Conversions.ToInteger(ObvaLio.WinLayer.My.Resources.Resources.ID_RES), "_#3808", "Rechercher sur cette machine") + "…";
@@ -175,7 +175,7 @@ namespace ObvaLio.WinLayer
 						pop_Diagramme_Localiser.Tag = MyRow_.COD_GROUPE_RESSOURCE;
 						switch (_oPlanning.Type_Planning)
 						{
-							case eTypePlanning.eRessource:
+							case eTypePlanning.eOrdonnancement:
 								pop_Diagramme_Localiser.Text = _oBag.Local.GetText(Conversions.ToInteger(ObvaLio.WinLayer.My.Resources.Resources.ID_RES), "_#3812", "Localiser sur cette section") + "…";
 								pop_Diagramme_Rechercher.Text = _oBag.Local.GetText(Conversions.ToInteger(ObvaLio.WinLayer.My.Resources.Resources.ID_RES), "_#3813", "Rechercher sur cette section") + "…";
 								break;
@@ -199,7 +199,7 @@ namespace ObvaLio.WinLayer
 						{
 								switch (_oPlanning.Type_Planning)
 								{
-									case eTypePlanning.eRessource :
+									case eTypePlanning.eOrdonnancement :
 										pop_Diagramme_Rechercher.Text = _oBag.Local.GetText(Conversions.ToInteger(ObvaLio.WinLayer.My.Resources.Resources.ID_RES), "_#3808", "Rechercher sur cette machine") + "…";
 										break;
 									default :
@@ -258,7 +258,7 @@ namespace ObvaLio.WinLayer
 			else
 			{
 				pop_Diagramme_ModeCreationLien.Visible = true;
-				if (_oPlanning.Type_Planning != eTypePlanning.eRessource)
+				if (_oPlanning.Type_Planning != eTypePlanning.eOrdonnancement)
 					pop_Diagramme_ModeCreationTache.Visible = true;
 				else
 					pop_Diagramme_ModeCreationTache.Visible = false;
@@ -291,7 +291,7 @@ namespace ObvaLio.WinLayer
 			}
 			
 			//Si le type de planning est simulation
-			if (_oPlanning.Type_Planning == eTypePlanning.TYPE_SIMULATION)
+			if (_oPlanning.Type_Planning == eTypePlanning.Service)
 			{
 				pop_Diagramme_ModeCreationLien.Visible = false;
 			}

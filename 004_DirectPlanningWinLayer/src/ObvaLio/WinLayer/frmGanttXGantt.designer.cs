@@ -67,7 +67,7 @@ namespace ObvaLio.WinLayer
             menuItem = pop_Tache_Deplacer_Vers_Machine_Compatible;
             f_DisableMenuItem(ref menuItem, true);
             pop_Tache_Deplacer_Vers_Machine_Compatible = menuItem;
-            if (_oPlanning.Type_Planning == VSCtl10._ObvaLio.eTypePlanning.TacheOrdonnancement)
+            if (_oPlanning.Type_Planning == eTypePlanning.TacheOrdonnancement)
                 pop_Tache_Lier.Visible = false;
             else
                 pop_Tache_Lier.Enabled = false;
@@ -353,7 +353,7 @@ namespace ObvaLio.WinLayer
             menuItem = pop_Tache_Deplacer_Vers_Machine_Compatible;
             f_DisableMenuItem(ref menuItem, true);
             pop_Tache_Deplacer_Vers_Machine_Compatible = menuItem;
-            if (_oPlanning.Type_Planning == VSCtl10._ObvaLio.eTypePlanning.TacheOrdonnancement)
+            if (_oPlanning.Type_Planning == eTypePlanning.TacheOrdonnancement)
                 pop_Tache_Lier.Visible = false;
             else
                 pop_Tache_Lier.Enabled = false;

@@ -91,7 +91,7 @@ namespace DirectPlanning
                     return p_Type == eTypePlanning.Service;
                 case eTypeOffre.Projet:
                 case eTypeOffre.eTO_Bureau:
-                    return p_Type != eTypePlanning.Industrie;
+                    return p_Type != eTypePlanning.eOrdonnancement;
                 default:
                     return true;
             }
