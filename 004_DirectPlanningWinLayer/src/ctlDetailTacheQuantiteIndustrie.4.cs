@@ -214,7 +214,7 @@ namespace DirectPlanning.WinLayer
 				if ((eType & eTypeActualisation.Animation_Alerte) == eTypeActualisation.Animation_Alerte)
 				{
 					// Only active, loaded alerts for a missing comment affect the comment tabs.
-					foreach (claAppGestionTacheAlerte oAlerte in _oClasseGestion.Alertes.getAlertesByFamille(eFamille_Alerte.Generale, false))
+					foreach (claAppGestionTacheAlerte oAlerte in _oClasseGestion.Alertes.getAlertesByFamille(eFamille_Alerte.Gestion_Production, false))
 					{
 						if (oAlerte is object && oAlerte.EstCharger && oAlerte.Active && oAlerte.Numero_Alerte == eAlerte_Tache.Commentaire_Manquant)
 						{

@@ -430,7 +430,7 @@ namespace DirectPlanning.WinLayer
                         ctlMarqueur_Ligne.Position_Note = (int)System.Math.Round(234f * _XScaleFactor);
                         ctlMarqueur_Ligne.Position_Link = (int)System.Math.Round(250f * _XScaleFactor);
                         ctlMarqueur_Ligne.Position_Information = (int)System.Math.Round(450f * _XScaleFactor);
-                        var Alerte = ClasseGestion.Alertes.Find(eFamille_Alerte.Alertes_Tache, eClasse_Alerte.Classe_Alertes_Marqueurs, eNumero_Alerte.Alerte_Configuration_Marqueur, i);
+                        var Alerte = ClasseGestion.Alertes.Find(eFamille_Alerte.eAlerteTache, eClasse_Alerte.Classe_Alertes_Marqueurs, eNumero_Alerte.Alerte_Configuration_Marqueur, i);
                         if (Alerte != null && Alerte.EstCharger)
                         {
                             // Alert state is shown only in add or edit mode. In any other mode it
@@ -608,7 +608,7 @@ namespace DirectPlanning.WinLayer
         private void evt_AcquitterMarqueur(object sender, DirectPlanning.WinLayer.EventClickMarqueurTache e)
         {
             // If no configuration alert exists for this marker, only the alert list is redrawn.
-            claAppGestionTacheAlerte Alerte = ClasseGestion.Alertes.Find(eFamille_Alerte.Alertes_Tache, eClasse_Alerte.Classe_Alertes_Marqueurs, eNumero_Alerte.Alerte_Configuration_Marqueur, e.Num_Marqueur);
+            claAppGestionTacheAlerte Alerte = ClasseGestion.Alertes.Find(eFamille_Alerte.eAlerteTache, eClasse_Alerte.Classe_Alertes_Marqueurs, eNumero_Alerte.Alerte_Configuration_Marqueur, e.Num_Marqueur);
             if (Alerte != null)
             {
                 Alerte.Alerte_Acquittee = true;

@@ -2,22 +2,19 @@ namespace DirectPlanning
 {
     public enum eFamille_Alerte
     {
+        /// <summary>Alertes personnelles posées par un utilisateur sur son commentaire (Industrie et Projet).</summary>
         Gestion_Production = 0,
-        Planification = 1,
-        eAlerteTache = 2,
-        Commentaire = 3,
-        Contrainte_Temporelle = 4,
-        Dates = 5,
-        Notification = 6,
-        eFamAlerte_Ressource = 7,
-        AlertesCharges = 8,
-        Alertes_Tache = 9,
-        Contraintes = 10,
-        FamilleAlerte_Planification = 11,
-        Contraintes_Reelles = 12,
-        Erreurs_Incoherence = 13,
-        Generale = 14,
-        Notifications_Incoherence = 15,
-        Realisation_saisie = 16,
+        Contrainte_Temporelle = 1,
+        /// <summary>Compatibilités tâche / ressource, opération et calendriers.</summary>
+        Planification = 2,
+        eAlerteTache = 3,
+        Dates = 4,
+        Notification = 5,
+        eFamAlerte_Ressource = 6,
+        Contraintes = 7,
+        Contraintes_Reelles = 8,
+        Erreurs_Incoherence = 9,
+        Notifications_Incoherence = 10,
+        Realisation_saisie = 11,
     }
 }

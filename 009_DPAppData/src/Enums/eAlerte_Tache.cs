@@ -1,7 +1,0 @@
-namespace DirectPlanning
-{
-    public enum eAlerte_Tache
-    {
-        Commentaire_Manquant = 0,
-    }
-}
