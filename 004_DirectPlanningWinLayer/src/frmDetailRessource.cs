@@ -1490,11 +1490,11 @@ namespace DirectPlanning.WinLayer
                             if (!ClasseGestion.Est_Tache_Compatible(oTache, ref sMessage, ref bNonRespectReglage))
                             {
                                 bool result = false;
-                                oTache.Alertes.Ajouter_Alerte(DirectPlanning.eFamille_Alerte.Planification, DirectPlanning.eClasse_Alerte.ClasseAlerte_Tache, DirectPlanning.eNumero_Alerte.E180_CompatibiliteImpossible, 0, oTache.Date_Debut_Tache, oTache.Date_Fin_Tache, ref result);
+                                oTache.Alertes.Ajouter_Alerte(DirectPlanning.eFamille_Alerte.Planification, DirectPlanning.eClasse_Alerte.Tache, DirectPlanning.eNumero_Alerte.E180_CompatibiliteImpossible, 0, oTache.Date_Debut_Tache, oTache.Date_Fin_Tache, ref result);
                             }
                             else
                             {
-                                oTache.Alertes.Supprimer_Alerte(DirectPlanning.eFamille_Alerte.Planification, DirectPlanning.eClasse_Alerte.ClasseAlerte_Tache, DirectPlanning.eNumero_Alerte.E180_CompatibiliteImpossible, 0);
+                                oTache.Alertes.Supprimer_Alerte(DirectPlanning.eFamille_Alerte.Planification, DirectPlanning.eClasse_Alerte.Tache, DirectPlanning.eNumero_Alerte.E180_CompatibiliteImpossible, 0);
                             }
 
                             iRowAffecte = -1;

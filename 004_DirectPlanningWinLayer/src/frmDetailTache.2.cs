@@ -406,7 +406,7 @@ namespace DirectPlanning.WinLayer
                 }
             }
 
-            oAlerte = ClasseGestion.Alertes.Find(eFamille_Alerte.Realisation_saisie, eClasse_Alerte.Erreur, eNumero_Alerte.Contrainte_marqueur_tot);
+            oAlerte = ClasseGestion.Alertes.Find(eFamille_Alerte.Realisation_saisie, eClasse_Alerte.Niveau1_Erreur, eNumero_Alerte.Contrainte_marqueur_tot);
             if (oAlerte is not null)
             {
                 if (oAlerte.EstCharger && oAlerte.Active)

@@ -2,20 +2,18 @@ namespace DirectPlanning
 {
     public enum eClasse_Alerte
     {
-        Temporel = 0,
-        eTEMPSREGLAGEPREVU = 1,
-        Alerte_Inactive = 2,
-        Generique = 3,
-        Tache = 4,
+        /// <summary>Classe des alertes personnelles de commentaire (posée aussi comme valeur par défaut).</summary>
+        Alerte_Inactive = 0,
+        Tache = 1,
+        Temporel = 2,
+        eTEMPSREGLAGEPREVU = 3,
+        Generique = 4,
         eClasAlerte_Avertissement = 5,
         ALERTE_MANUELLE_LIBRE = 6,
-        ClasseAlerte_Tache = 7,
-        Classe_Alertes_Marqueurs = 8,
-        Contrainte_tot_tard = 9,
-        Type0 = 10,
-        Contrainte_reelle = 11,
-        Erreur = 12,
-        Niveau0_Notification = 13,
-        Niveau1_Erreur = 14,
+        Classe_Alertes_Marqueurs = 7,
+        Contrainte_tot_tard = 8,
+        Contrainte_reelle = 9,
+        Niveau0_Notification = 10,
+        Niveau1_Erreur = 11,
     }
 }
