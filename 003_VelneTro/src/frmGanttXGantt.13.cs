@@ -671,7 +671,7 @@ namespace VelneTro
             if (collAlerte != null && collAlerte.get_Count(false) > 0)
             {
                 nbAlertes = collAlerte.get_Count(false);
-                if (collAlerte.Alerte_Prioritaire == eNumero_Alerte.Aucune)
+                if (collAlerte.Alerte_Prioritaire == eNumero_Alerte.Invalide)
                 {
                     // The priority alert is worked out only when none is set yet, before its label
                     // is read.
@@ -680,7 +680,7 @@ namespace VelneTro
                 strAlerte = collAlerte.GetLibAlerte_Tache((int)collAlerte.Alerte_Prioritaire, collAlerte.Id_Reference_Prioritaire, ref intColor, true, p_Tache.Identifiant);
                 bolForcee = collAlerte.Alerte_Forcee;
                 blnDisplayTacheTerminee = collAlerte.AlerteVisibleTacheTerminee;
-                if (collAlerte.Alerte_Prioritaire == eNumero_Alerte.Comm & collAlerte.NbAlertesUtilisateur > 1)
+                if (collAlerte.Alerte_Prioritaire == eNumero_Alerte.A151_SaisieCommentaire & collAlerte.NbAlertesUtilisateur > 1)
                 {
                     strAlerte = _oBag.Local.GetText(0, "_#3497", "%1 alertes utilisateur", new[] { collAlerte.NbAlertesUtilisateur.ToString() });
                     // Several user alerts count as one entry. For example, 5 alerts of which 3 are

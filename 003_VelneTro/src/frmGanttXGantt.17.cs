@@ -918,7 +918,7 @@ namespace VelneTro
                     // The priority alert is computed lazily. When it is still undetermined,
                     // getAlertePrioritaire is called so that the lookup below reads a resolved
                     // alert and reference id.
-                    if (oTacheAlertes.Alerte_Prioritaire == eNumero_Alerte.eAlerte_Non_Determinee)
+                    if (oTacheAlertes.Alerte_Prioritaire == eNumero_Alerte.Invalide)
                     {
                         oTacheAlertes.getAlertePrioritaire();
                     }
@@ -932,7 +932,7 @@ namespace VelneTro
                         // are several user alerts, they are counted as one. For example, 5 alerts
                         // including 3 user alerts gives Max(1, 5 - 2) = 3. Max keeps the count at
                         // 1 or more.
-                        if (oAlertes.Alerte_Prioritaire == eNumero_Alerte.eAlerte_tache_instable_cumul_alertes && oAlertes.NbAlertesUtilisateur > 1)
+                        if (oAlertes.Alerte_Prioritaire == eNumero_Alerte.A151_SaisieCommentaire && oAlertes.NbAlertesUtilisateur > 1)
                         {
                             var _NbAlertesUtilisateurTexte = oTacheAlertes.NbAlertesUtilisateur.ToString();
                             // The formatted text returned by this call is not stored.

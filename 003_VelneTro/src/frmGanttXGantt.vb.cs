@@ -405,7 +405,7 @@ namespace VelneTro
 				NbAlertes = Alertes.get_Count(false);
 				// The priority alert is computed only when not yet known. The label and colour
 				// below depend on it.
-				if (Alertes.Alerte_Prioritaire == eNumero_Alerte.NONE)
+				if (Alertes.Alerte_Prioritaire == eNumero_Alerte.Invalide)
 				{
 					Alertes.getAlertePrioritaire();
 				}
@@ -415,7 +415,7 @@ namespace VelneTro
 				// Several user alerts shown as the priority alert count as one. With 5 alerts of
 				// which 3 are user alerts, the count becomes 5-(3-1)=3 and the text reads "3
 				// alertes utilisateur (+2)".
-				if (Alertes.Alerte_Prioritaire == eNumero_Alerte.VISU_ALERTE && Alertes.NbAlertesUtilisateur > 1)
+				if (Alertes.Alerte_Prioritaire == eNumero_Alerte.A151_SaisieCommentaire && Alertes.NbAlertesUtilisateur > 1)
 				{
 					sLibAlerte = _oBag.Local.GetText(0, "_#3497", "%1 alertes utilisateur", new string[1] { Alertes.NbAlertesUtilisateur.ToString() });
 					NbAlertes = Math.Max(1, NbAlertes - (Alertes.NbAlertesUtilisateur - 1));
@@ -466,7 +466,7 @@ namespace VelneTro
 			claAppGestionTacheAlertesCollection Alertes = claAppGestionTacheAlertesCollection.Factory(_oBag, _oPlanning, p_rowTache.ID_TACHE);
 			if ((Alertes != null) && (Alertes.get_Count(false) > 0))
 			{
-				if (Alertes.Alerte_Prioritaire == eNumero_Alerte.NONE)
+				if (Alertes.Alerte_Prioritaire == eNumero_Alerte.Invalide)
 				{
 					Alertes.getAlertePrioritaire();
 				}
@@ -474,7 +474,7 @@ namespace VelneTro
 				sLibAlerte = Alertes.GetLibAlerte_Tache(((int)Alertes.Alerte_Prioritaire), Alertes.Id_Reference_Prioritaire, ref CouleurAlerte, true, p_rowTache.ID_TACHE);
 				boolForcer = Alertes.Alerte_Forcee;
 				AlerteVisibleTacheTerminee = Alertes.AlerteVisibleTacheTerminee;
-				if ((Alertes.Alerte_Prioritaire == eNumero_Alerte.VISU_ALERTE) && (Alertes.NbAlertesUtilisateur > 1))
+				if ((Alertes.Alerte_Prioritaire == eNumero_Alerte.A151_SaisieCommentaire) && (Alertes.NbAlertesUtilisateur > 1))
 				{
 					sLibAlerte = _oBag.Local.GetText(0, "_#3497", "%1 alertes utilisateur", new string[]
 					{

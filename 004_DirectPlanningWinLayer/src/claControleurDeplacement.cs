@@ -1482,7 +1482,7 @@ namespace DirectPlanning.WinLayer
 									// Compatibility alerts are only removed here, never added.
 									if (w_oclaTache.Ressource.Est_Tache_Compatible(w_oclaTache, ref strDescri, ref blnBool))
 									{
-										w_oclaTache.Alertes.Supprimer_Alerte(eFamille_Alerte.Planification, eClasse_Alerte.Tache, eNumero_Alerte.RESSOURCE_COMPATIBILITE_TACHE, 0);
+										w_oclaTache.Alertes.Supprimer_Alerte(eFamille_Alerte.Planification, eClasse_Alerte.Tache, eNumero_Alerte.E180_CompatibiliteImpossible, 0);
 									}
 									if (w_oclaTache.Operation_Compatible == true)
 									{

@@ -287,7 +287,7 @@ namespace DirectPlanning.WinLayer
             var _Ok = false;
             if (_Get.Checked)
             {
-                if (_oClasseGestion.Alertes.Ajouter_Alerte(eFamille_Alerte.Gestion_Production, default(eClasse_Alerte), eNumero_Alerte.Commentaire, _IdUser, _oClasseGestion.Date_Debut_Tache, _oClasseGestion.Date_Fin_Tache, ref _Ok))
+                if (_oClasseGestion.Alertes.Ajouter_Alerte(eFamille_Alerte.Gestion_Production, default(eClasse_Alerte), eNumero_Alerte.A151_SaisieCommentaire, _IdUser, _oClasseGestion.Date_Debut_Tache, _oClasseGestion.Date_Fin_Tache, ref _Ok))
                 {
                     _oClasseGestion.Alertes.Dernier_Ajouter.Alerte_Acquittee = false;
                     _Rep.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.ModeAffichageAlerte, _oClasseGestion.Alertes.Dernier_Ajouter.Enregistrement);
@@ -299,7 +299,7 @@ namespace DirectPlanning.WinLayer
                     // action is initialised.
                     if (_Ok == true)
                     {
-                        if (_oClasseGestion.Alertes.Dernier_Ajouter.Numero_Alerte == eNumero_Alerte.Commentaire && _oClasseGestion.Alertes.Dernier_Ajouter.Id_Reference == _IdUser)
+                        if (_oClasseGestion.Alertes.Dernier_Ajouter.Numero_Alerte == eNumero_Alerte.A151_SaisieCommentaire && _oClasseGestion.Alertes.Dernier_Ajouter.Id_Reference == _IdUser)
                         {
                             // Initialiser is called before Alerte_Acquittee is reset, so the
                             // history entry receives the record as it stood before this change. In
@@ -334,7 +334,7 @@ namespace DirectPlanning.WinLayer
                 {
                     _Rep.Initialiser(eTypeActionModification.Modification, eTypeElementModification.ModeAffichageAlerte, _Alerte.Enregistrement);
 
-                    _oClasseGestion.Alertes.Activer_Alerte(eFamille_Alerte.Gestion_Production, default(eClasse_Alerte), eNumero_Alerte.Commentaire, _IdUser, false);
+                    _oClasseGestion.Alertes.Activer_Alerte(eFamille_Alerte.Gestion_Production, default(eClasse_Alerte), eNumero_Alerte.A151_SaisieCommentaire, _IdUser, false);
 
                     if (_Comment != null && _Comment.Alerter)
                     {
@@ -350,7 +350,7 @@ namespace DirectPlanning.WinLayer
                     bool _Presente = false;
                     foreach (claAppGestionTacheAlerte _AlerteCommentaire in _oClasseGestion.Alertes.getAlertesByFamille(eFamille_Alerte.Gestion_Production, false))
                     {
-                        if (_AlerteCommentaire.Numero_Alerte == eNumero_Alerte.Commentaire && _AlerteCommentaire.EstCharger && _AlerteCommentaire.Active && !_AlerteCommentaire.Alerte_Acquittee && !_AlerteCommentaire.Alerte_Acquittee_Permanent)
+                        if (_AlerteCommentaire.Numero_Alerte == eNumero_Alerte.A151_SaisieCommentaire && _AlerteCommentaire.EstCharger && _AlerteCommentaire.Active && !_AlerteCommentaire.Alerte_Acquittee && !_AlerteCommentaire.Alerte_Acquittee_Permanent)
                         {
                             _Presente = true;
                         }
@@ -483,9 +483,9 @@ namespace DirectPlanning.WinLayer
             // alert date and whitens the tab.
             if (string.IsNullOrWhiteSpace(_Get.Text))
             {
-                if (_oClasseGestion.Alertes.Find(eFamille_Alerte.Gestion_Production, default(eClasse_Alerte), eNumero_Alerte.Commentaire, _IdUser) != null)
+                if (_oClasseGestion.Alertes.Find(eFamille_Alerte.Gestion_Production, default(eClasse_Alerte), eNumero_Alerte.A151_SaisieCommentaire, _IdUser) != null)
                 {
-                    _oClasseGestion.Alertes.Supprimer_Alerte(eFamille_Alerte.Gestion_Production, default(eClasse_Alerte), eNumero_Alerte.Commentaire, _IdUser);
+                    _oClasseGestion.Alertes.Supprimer_Alerte(eFamille_Alerte.Gestion_Production, default(eClasse_Alerte), eNumero_Alerte.A151_SaisieCommentaire, _IdUser);
                 }
                 _Onglet = f_RechercheOnglet_Commentaire(_IdUser);
                 if (_Onglet != null)

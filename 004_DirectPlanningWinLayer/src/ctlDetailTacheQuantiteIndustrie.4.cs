@@ -216,7 +216,7 @@ namespace DirectPlanning.WinLayer
 					// Only active, loaded alerts for a missing comment affect the comment tabs.
 					foreach (claAppGestionTacheAlerte oAlerte in _oClasseGestion.Alertes.getAlertesByFamille(eFamille_Alerte.Gestion_Production, false))
 					{
-						if (oAlerte is object && oAlerte.EstCharger && oAlerte.Active && oAlerte.Numero_Alerte == eAlerte_Tache.Commentaire_Manquant)
+						if (oAlerte is object && oAlerte.EstCharger && oAlerte.Active && oAlerte.Numero_Alerte == eNumero_Alerte.A151_SaisieCommentaire)
 						{
 							var oOnglets = f_RechercheOnglet_Commentaire(oAlerte.Id_Reference);
 							if (oOnglets is object)

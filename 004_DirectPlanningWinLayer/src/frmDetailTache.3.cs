@@ -161,12 +161,12 @@ namespace DirectPlanning.WinLayer
 
         private void txt_Alerte_trop_tard_RightButtonClick(object sender, EventArgs e)
         {
-            f_AcquitterAlerte(eNumero_Alerte.Alerte_Trop_tard_tache);
+            f_AcquitterAlerte(eNumero_Alerte.PLUS_TARD_QUE_PLUS_TARD);
         }
 
         private void txt_Alerte_trop_tot_RightButtonClick(object sender, EventArgs e)
         {
-            f_AcquitterAlerte(eNumero_Alerte.Alerte_Trop_tot_tache);
+            f_AcquitterAlerte(eNumero_Alerte.MARGE_SOUHAITEE);
         }
 
         private void frmDetailTache_SizeChanged(object sender, EventArgs e)

@@ -259,7 +259,7 @@ namespace DirectPlanning.WinLayer
                 str = alertesCollection2.GetLibAlerte_Tache((int) alerte_Prioritaire, id_Reference_Prioritaire, ref bRetCouleur, true, (int) p_idTache, ref tache);
                 flag = alertes.Alerte_Forcee;
                 flag2 = alertes.AlerteVisibleTacheTerminee;
-                if (alertes.Alerte_Prioritaire == eNumero_Alerte.alTACHE_PROBLEME_AFFECTATION_RESSOURCE)
+                if (alertes.Alerte_Prioritaire == eNumero_Alerte.A151_SaisieCommentaire)
                 {
                     if (alertes.NbAlertesUtilisateur > 1)
                     {

@@ -15,5 +15,16 @@ namespace Tests.DataModel
             Assert.Equal(eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_10_TYPEDEZONE, eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE + 9);
             Assert.Equal(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, (eSousChapitreSysRegistre_General)10);
         }
+
+        [Fact]
+        public void L_alerte_de_compatibilite_posee_par_la_fiche_ressource_est_celle_que_le_detail_tache_retire()
+        {
+            // frmDetailRessource adds and removes it by name; frmDetailTache finds and removes it
+            // as (eFamille_Alerte)2, (eClasse_Alerte)1, (eNumero_Alerte)180, and the operation one as 179.
+            Assert.Equal(eFamille_Alerte.Planification, (eFamille_Alerte)2);
+            Assert.Equal(eClasse_Alerte.Tache, (eClasse_Alerte)1);
+            Assert.Equal(eNumero_Alerte.E180_CompatibiliteImpossible, (eNumero_Alerte)180);
+            Assert.Equal(eNumero_Alerte.RESSOURCE_COMPATIBILITE_OPERATION, (eNumero_Alerte)179);
+        }
     }
 }

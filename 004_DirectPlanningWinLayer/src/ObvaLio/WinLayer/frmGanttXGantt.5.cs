@@ -149,7 +149,7 @@ namespace ObvaLio.WinLayer
             {
                 intNbSignalements = o_Alertes.get_Count(false);
                 // The priority alert is computed lazily, only while it is still uninitialised.
-                if (o_Alertes.Alerte_Prioritaire == eNumero_Alerte.eNumero_Alerte_Non_initialise)
+                if (o_Alertes.Alerte_Prioritaire == eNumero_Alerte.Invalide)
                     o_Alertes.getAlertePrioritaire();
                 claAppGestionTache r = null;
                 strCodeLib = o_Alertes.GetLibAlerte_Tache((int)o_Alertes.Alerte_Prioritaire, o_Alertes.Id_Reference_Prioritaire, ref intCouleur, true, (int)p_Tache.Identifiant, ref r);
@@ -157,7 +157,7 @@ namespace ObvaLio.WinLayer
                 blnAlerteForcee = o_Alertes.Alerte_Forcee;
                 blnAffAlerteSurLigneTerminee = o_Alertes.AlerteVisibleTacheTerminee;
 
-                if (o_Alertes.Alerte_Prioritaire == eNumero_Alerte.eNumero_Alerte_Utilisateur)          // Libellé spécial pour les alertes utilisateur
+                if (o_Alertes.Alerte_Prioritaire == eNumero_Alerte.A151_SaisieCommentaire)          // Libellé spécial pour les alertes utilisateur
                     if (o_Alertes.NbAlertesUtilisateur > 1)
                     {
                         strCodeLib = _oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#3497", "%1 alertes utilisateur", new string[] { Conversions.ToString(o_Alertes.NbAlertesUtilisateur) });
