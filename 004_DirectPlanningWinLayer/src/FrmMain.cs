@@ -29,7 +29,7 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
                 // and that the user has the resource access level or the resource role. The
                 // non-short-circuit | and & evaluate every operand, so both user tests always run.
                 // In this branch the consultation test is false, because the mode is AJOUT.
-                if (!(_oPlanning.ModeSaisie == eModeSaisie.Consultation | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Ressources)))
+                if (!(_oPlanning.ModeSaisie == eModeSaisie.Consultation | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Ressources)))
                 {
                     n_Saisie = eModeSaisie.Modification;
                 }
@@ -42,7 +42,7 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
             {
                 // Same rule as the AJOUT branch. Adding and modifying both open the resource in
                 // MODIFICATION when rights allow, otherwise in CONSULTATION.
-                if (!(_oPlanning.ModeSaisie == eModeSaisie.Consultation | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Ressources)))
+                if (!(_oPlanning.ModeSaisie == eModeSaisie.Consultation | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Ressources)))
                 {
                     n_Saisie = eModeSaisie.Modification;
                 }
@@ -126,7 +126,7 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
             {
                 // Entities accept the resource access level or the Entites role. The consultation
                 // term repeats the outer test and is always false here.
-                if (!(_oPlanning.ModeSaisie == eModeSaisie.Consultation | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur)))
+                if (!(_oPlanning.ModeSaisie == eModeSaisie.Consultation | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur)))
                 {
                     ((frmDetailEntite)frmDetail_Entite).Formulaire_Configurer(eModeSaisie.Modification, p_Numero, p_Code);
                 }
@@ -146,7 +146,7 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
             frmDetail_ElementTechnique = new frmDetailElementTech(_oBag, _oPlanning, null, new claPaletteDP());
 
             // Determiner le mode selon les permissions utilisateur
-            if (!(_oPlanning.ModeSaisie == eModeSaisie.Consultation | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Ressources)))
+            if (!(_oPlanning.ModeSaisie == eModeSaisie.Consultation | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Ressources)))
             {
                 ((frmDetailElementTech)frmDetail_ElementTechnique).Formulaire_Configurer(eModeSaisie.Modification, p_Numero, p_Code);
             }

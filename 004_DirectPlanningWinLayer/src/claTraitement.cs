@@ -529,8 +529,8 @@ namespace DirectPlanning.WinLayer
                 // The single | evaluates both access checks. A check runs only in master mode for
                 // an administrator or a secondary-level user.
                 if (_oPlanning.ModeSaisie == eModeSaisie.Maitre
-                    && (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Administrateur)
-                    | _oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Secondaire)))
+                    && (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur)
+                    | _oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Modification)))
                 {
                     if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.ImportUtilise))
                     {

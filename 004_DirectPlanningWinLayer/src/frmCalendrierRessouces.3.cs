@@ -155,7 +155,7 @@ namespace DirectPlanning.WinLayer
 			var frm = new frmListeJoursTypeV2(_oBag, _oPlanning);
 			frm.Mode_Selection = false;
 			frm.Formulaire_Initialiser();
-			if (frmMain.DefInstance.Planning_Consultation == false & frmMain.DefInstance.Planning_Restreint == false & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Planning_Complet) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur_Planning)))
+			if (frmMain.DefInstance.Planning_Consultation == false & frmMain.DefInstance.Planning_Restreint == false & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur_Planning)))
 			{
 				frm.Formulaire_Configurer(eModeSaisie.Modification);
 			}
@@ -212,7 +212,7 @@ namespace DirectPlanning.WinLayer
 			var frm = new frmListeSemainesType(_oBag, _oPlanning);
 			frm.Mode_Selection = false;
 			frm.Formulaire_Initialiser();
-			if (frmMain.DefInstance.Planning_Consultation == false & frmMain.DefInstance.Planning_Restreint == false & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Planning_Complet) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur_Planning)))
+			if (frmMain.DefInstance.Planning_Consultation == false & frmMain.DefInstance.Planning_Restreint == false & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur_Planning)))
 			{
 				frm.Formulaire_Configurer(eModeSaisie.Modification);
 			}

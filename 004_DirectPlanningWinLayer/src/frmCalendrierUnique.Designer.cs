@@ -421,7 +421,7 @@ namespace DirectPlanning.WinLayer
 
             oListe.Mode_Selection = false;
             oListe.Formulaire_Initialiser();
-            if (!(frmMain.DefInstance.Planning_Consultation | frmMain.DefInstance.Planning_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Standarts) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur_DirectGestion)))
+            if (!(frmMain.DefInstance.Planning_Consultation | frmMain.DefInstance.Planning_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur_DirectGestion)))
                 oListe.Formulaire_Configurer(eModeSaisie.Modification);
             else
                 oListe.Formulaire_Configurer(eModeSaisie.Consultation);
@@ -473,7 +473,7 @@ namespace DirectPlanning.WinLayer
             var oListe = new frmListeSemainesType(_oBag, _oPlanning);
             oListe.Mode_Selection = false;
             oListe.Formulaire_Initialiser();
-            if (!(frmMain.DefInstance.Planning_Consultation | frmMain.DefInstance.Planning_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Standarts) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur_DirectGestion)))
+            if (!(frmMain.DefInstance.Planning_Consultation | frmMain.DefInstance.Planning_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur_DirectGestion)))
                 oListe.Formulaire_Configurer(eModeSaisie.Modification);
             else
                 oListe.Formulaire_Configurer(eModeSaisie.Consultation);

@@ -224,7 +224,7 @@ namespace DirectPlanning.WinLayer
                 // level or the ModifQtite role.
                 if (_ModeSaisie == eModeSaisie.Consultation)
                     f_Entite_Affiche_Informations(_intSelectionCourante, true);
-                else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.VisuSurAll) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ModifQtite) && !(_ModeSaisie == eModeSaisie.Consultation)))
+                else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ModifQtite) && !(_ModeSaisie == eModeSaisie.Consultation)))
                     f_Entite_Affiche_Informations(_intSelectionCourante, false);
                 else
                     f_Entite_Affiche_Informations(_intSelectionCourante, true);
@@ -233,7 +233,7 @@ namespace DirectPlanning.WinLayer
             {
                 if (_ModeSaisie == eModeSaisie.Consultation)
                     f_Process_Affiche_Informations(_intSelectionCourante, true);
-                else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.VisuSurAll) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ModifQtite) && _ModeSaisie != eModeSaisie.Consultation))
+                else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ModifQtite) && _ModeSaisie != eModeSaisie.Consultation))
                     f_Process_Affiche_Informations(_intSelectionCourante, false);
                 else
                     f_Process_Affiche_Informations(_intSelectionCourante, true);

@@ -400,7 +400,7 @@ namespace DirectPlanning.WinLayer
 						{
 							f_Process_Affiche_Informations(iNumEntite, true);
 						}
-						else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces((eNiveauAccesUtilisateur.eN_SYSTEME)) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.Consultation | _blnModificationRestreinte)))
+						else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces((eNiveauAccesUtilisateur.eNivAcces_Administrateur)) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.Consultation | _blnModificationRestreinte)))
 						{
 							f_Process_Affiche_Informations(iNumEntite, false);
 						}
@@ -416,7 +416,7 @@ namespace DirectPlanning.WinLayer
 						{
 							f_Entite_Affiche_Informations(iNumEntite, true);
 						}
-						else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eN_SYSTEME) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.Consultation | _blnModificationRestreinte)))
+						else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.Consultation | _blnModificationRestreinte)))
 						{
 							f_Entite_Affiche_Informations(iNumEntite, false);
 						}
@@ -460,7 +460,7 @@ namespace DirectPlanning.WinLayer
 				{
 					oEcran.Formulaire_Configurer(eModeSaisie.Consultation, (int)((VsCodeLibellePicker)sender).Tag, e.Code);
 				}
-				else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eN_SYSTEME) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.Consultation | _blnModificationRestreinte)))
+				else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.Consultation | _blnModificationRestreinte)))
 				{
 					oEcran.Formulaire_Configurer(eModeSaisie.Modification, (int)((VsCodeLibellePicker)sender).Tag, e.Code);
 				}
@@ -477,7 +477,7 @@ namespace DirectPlanning.WinLayer
 					}
 					else
 					{
-						if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eN_SYSTEME) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.Consultation | _blnModificationRestreinte)))
+						if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.Consultation | _blnModificationRestreinte)))
 						{
 							f_Entite_Affiche_Informations((int)((VsCodeLibellePicker)sender).Tag, false);
 						}
@@ -655,7 +655,7 @@ namespace DirectPlanning.WinLayer
 			{
 				f_Entite_Affiche_Informations((int)((VsCodeLibellePicker)sender).Tag, true);
 			}
-			else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eN_SYSTEME) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.Consultation | _blnModificationRestreinte)))
+			else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) & !(_ModeSaisie == eModeSaisie.Consultation | _blnModificationRestreinte)))
 			{
 				f_Entite_Affiche_Informations((int)((VsCodeLibellePicker)sender).Tag, false);
 			}

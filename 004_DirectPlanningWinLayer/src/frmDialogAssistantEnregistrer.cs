@@ -913,7 +913,7 @@ namespace DirectPlanning.WinLayer
             }
             else
             {
-                if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Adminstrateur) == false)
+                if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) == false)
                 {
                     rdo_Base_Ecraser.Enabled = false;
                 }
@@ -1281,7 +1281,7 @@ namespace DirectPlanning.WinLayer
             ouserRow.LOGIN = "admin";
             ouserRow.PASSWORD = txt_Definir_Pwd.BoxText.Trim();
             ouserRow.PRIVILEGES = 31;
-            ouserRow.NIVEAU_ACCES_PLANNING = (short)eNiveauAccesUtilisateur.Adminstrateur;
+            ouserRow.NIVEAU_ACCES_PLANNING = (short)eNiveauAccesUtilisateur.eNivAcces_Administrateur;
             ouserRow.EMAIL = "";
 
             // Encrypte le mot de passe

@@ -310,7 +310,7 @@ namespace DirectPlanning.WinLayer
             // the Modification role. Every other case opens it frozen (Gele).
             if (_oPlanning.ModeSaisie == eModeSaisie.Consultation)
             {
-                if (!(_oPlanning.ModeSaisie == eModeSaisie.Gele | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.ModifierDonnees) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Modification)))
+                if (!(_oPlanning.ModeSaisie == eModeSaisie.Gele | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Modification)))
                 {
                     intModeSaisie = eModeSaisie.Affichage;
                 }
@@ -321,7 +321,7 @@ namespace DirectPlanning.WinLayer
             }
             else if (_oPlanning.ModeSaisie == eModeSaisie.Affichage)
             {
-                if (!(_oPlanning.ModeSaisie == eModeSaisie.Gele | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.ModifierDonnees) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Modification)))
+                if (!(_oPlanning.ModeSaisie == eModeSaisie.Gele | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Modification)))
                 {
                     intModeSaisie = eModeSaisie.Affichage;
                 }
@@ -403,7 +403,7 @@ namespace DirectPlanning.WinLayer
                 // 1 only when the planning is frozen.
                 if ((Conversions.ToShort(_oPlanning.ModeSaisie == eModeSaisie.Gele) * -1) == 1)
                     ((frmDetailEntite)formObj).Formulaire_Configurer(eModeSaisie.Gele, intNumEntiteDemande, strCodeEntiteDemande);
-                else if (!(_oPlanning.ModeSaisie == eModeSaisie.Gele | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.ModifierDonnees) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ProjectionsRessources)))
+                else if (!(_oPlanning.ModeSaisie == eModeSaisie.Gele | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ProjectionsRessources)))
                     ((frmDetailEntite)formObj).Formulaire_Configurer(eModeSaisie.Affichage, intNumEntiteDemande, strCodeEntiteDemande);
                 else
                 {
@@ -415,7 +415,7 @@ namespace DirectPlanning.WinLayer
                 formObj = new frmDetailElementTech(_oBag, _oPlanning, null, new claPaletteDP());
                 strCodeEntiteDemande = ((dsElementTechnique0.ELEMENT_TECHNIQUERow)((ToolStripMenuItem)sender).Tag).COD_ELEMENT_TECHNIQUE;
                 intNumEntiteDemande = ((dsElementTechnique0.ELEMENT_TECHNIQUERow)((ToolStripMenuItem)sender).Tag).NUM_ELEMENT_TECHNIQUE;
-                if (!(_oPlanning.ModeSaisie == eModeSaisie.Gele | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.ModifierDonnees) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Modification)))
+                if (!(_oPlanning.ModeSaisie == eModeSaisie.Gele | _oPlanning.Acces_Restreint) & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Modification)))
                     ((frmDetailElementTech)formObj).Formulaire_Configurer(eModeSaisie.Affichage, intNumEntiteDemande, strCodeEntiteDemande);
                 else
                 {

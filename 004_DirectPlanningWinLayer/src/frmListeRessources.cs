@@ -574,7 +574,7 @@ namespace DirectPlanning.WinLayer
 				// Column widths are saved before the columns are rebuilt, and only for
 				// configurators or administrators. f_Lecture_Colonne_Registre then reads them back
 				// into the new layout.
-				if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Configurateur) | _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administration))
+				if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) | _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administration))
 				{
 					f_Sauvegarde_Colonne_Registre();
 				}
@@ -969,7 +969,7 @@ namespace DirectPlanning.WinLayer
 					// Edit mode requires the list to be out of consultation and the user to have
 					// configurator level or the Tout_Planifier role. Otherwise the calendar opens
 					// read-only.
-					if (!_blnModeConsultation & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Configurateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Tout_Planifier)))
+					if (!_blnModeConsultation & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Tout_Planifier)))
 					{
 						frmCalendrier.Formulaire_Configurer(eModeSaisie.Modification, oGestionRessource.Enregistrement.COD_CALENDRIER, default(DateTime));
 					}

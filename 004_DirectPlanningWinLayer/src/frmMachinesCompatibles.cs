@@ -188,7 +188,7 @@ namespace DirectPlanning.WinLayer
             // Read-only when the caller asks for consultation, when the planning is in
             // consultation mode, or when the user has neither write access nor the activity
             // management role. Either one of those two rights is enough to edit.
-            if (!p_blnModification | this._oPlanning.ModeSaisie == eModeSaisie.Consultation || (!this._oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Action_Ecriture) && !this._oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Gestion_Activites)))
+            if (!p_blnModification | this._oPlanning.ModeSaisie == eModeSaisie.Consultation || (!this._oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) && !this._oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Gestion_Activites)))
             {
                 this._blnDroitModification = false;
                 if (!this._blnFormulaireCharger)

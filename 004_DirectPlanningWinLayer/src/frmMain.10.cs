@@ -878,7 +878,7 @@ namespace DirectPlanning.WinLayer
             if (_oPlanning is object
                         && !Planning_Consultation
                         && !Planning_Restreint
-                        && (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.AdministrateurPlanning)
+                        && (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur)
                             || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur)))
             {
                 eModeSaisie = DirectPlanning.eModeSaisie.Modification;

@@ -57,7 +57,7 @@ namespace DirectPlanning.WinLayer
             // level Modification/Administration, or one of the listed roles). The full
             // Formulaire_Configurer() is used only when both halves hold. Otherwise the form is
             // configured with eModeSaisie.Modification.
-            if (!Planning_Consultation & !Planning_Restreint && _oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Modification | eNiveauAccesUtilisateur.Administration) | _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur | ePrivilegesUtilisateur.Consultation | ePrivilegesUtilisateur.Gestionnaire | ePrivilegesUtilisateur.Modification))
+            if (!Planning_Consultation & !Planning_Restreint && _oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Modification | eNiveauAccesUtilisateur.eNivAcces_Administrateur) | _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur | ePrivilegesUtilisateur.Consultation | ePrivilegesUtilisateur.Gestionnaire | ePrivilegesUtilisateur.Modification))
             {
                 frm.Formulaire_Configurer();
             }
@@ -113,7 +113,7 @@ namespace DirectPlanning.WinLayer
 
             // Same rule as in Action_Lister_Unites_Oeuvre: precedence makes this (not consultation
             // and not restricted) && (access level or role).
-            if (!Planning_Consultation & !Planning_Restreint && _oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Modification | eNiveauAccesUtilisateur.Administration) | _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur | ePrivilegesUtilisateur.Consultation | ePrivilegesUtilisateur.Gestionnaire | ePrivilegesUtilisateur.Modification))
+            if (!Planning_Consultation & !Planning_Restreint && _oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Modification | eNiveauAccesUtilisateur.eNivAcces_Administrateur) | _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur | ePrivilegesUtilisateur.Consultation | ePrivilegesUtilisateur.Gestionnaire | ePrivilegesUtilisateur.Modification))
             {
                 frmGestion.Formulaire_Configurer();
             }

@@ -148,7 +148,7 @@ namespace DirectPlanning.WinLayer
 				{
 					if (Planning_Ouvert && Planning_Consultation)
 					{
-						if (_oPlanning.Utilisateur_Courant.Niveau_Acces == (short)eNiveauAccesUtilisateur.Modification || _oPlanning.Utilisateur_Courant.Niveau_Acces == (short)eNiveauAccesUtilisateur.Administrateur)
+						if (_oPlanning.Utilisateur_Courant.Niveau_Acces == (short)eNiveauAccesUtilisateur.Modification || _oPlanning.Utilisateur_Courant.Niveau_Acces == (short)eNiveauAccesUtilisateur.eNivAcces_Administrateur)
 						{
 							if (claGlobalInfo.ModeTrace)
 							{
@@ -773,7 +773,7 @@ namespace DirectPlanning.WinLayer
 		private void Action_Afficher_Calendriers_V2()
 		{
 			var frm = new frmCalendrier(ref _oBag, _oPlanning);
-			if (!Planning_Consultation & !Planning_Restreint & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.VPlanning)))
+			if (!Planning_Consultation & !Planning_Restreint & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.VPlanning)))
 			{
 				frm.Formulaire_Configurer(eModeSaisie.Modification);
 			}

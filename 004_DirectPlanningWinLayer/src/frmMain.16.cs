@@ -79,7 +79,7 @@ namespace DirectPlanning.WinLayer
             // opens them read-only.
             if ((Planning_Consultation || Planning_Restreint) == false)
             {
-                if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Lecture_Ecriture_et_Creation) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Tout_Planifier))
+                if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Tout_Planifier))
                 {
                     oFormulaireCalendriers.Formulaire_Configurer(eModeSaisie.Modification, default(System.DateTime));
                 }

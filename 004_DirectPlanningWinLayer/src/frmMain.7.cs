@@ -307,7 +307,7 @@ namespace DirectPlanning.WinLayer
                                     // automatic-agreement edit mode, read-write access, the
                                     // LASTIMPORT_ACTIF registry flag, and a non-empty last-import
                                     // list.
-                                    if (modeEdition && _oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Lecture_Ecriture) && (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.LASTIMPORT_ACTIF) && _ListeTaches_DernierImport is object && _ListeTaches_DernierImport.Count > 0)
+                                    if (modeEdition && _oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Modification) && (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.LASTIMPORT_ACTIF) && _ListeTaches_DernierImport is object && _ListeTaches_DernierImport.Count > 0)
                                     {
                                         CreationBoutonList(localisation, value, "", imageCritere, p_type, iCle, value2);
                                     }
@@ -320,7 +320,7 @@ namespace DirectPlanning.WinLayer
                                     // The case conversions leave the filter as "SUP_A_CONTROLER =
                                     // 1". The entry appears only if at least one current task row
                                     // matches it.
-                                    if (modeEdition && _oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Lecture_Ecriture) && _oPlanning.dsTache.TACHE.Select("SUP_A_CONTROLER = 1".ToLowerInvariant().ToUpperInvariant(), "", DataViewRowState.CurrentRows).Length > 0)
+                                    if (modeEdition && _oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Modification) && _oPlanning.dsTache.TACHE.Select("SUP_A_CONTROLER = 1".ToLowerInvariant().ToUpperInvariant(), "", DataViewRowState.CurrentRows).Length > 0)
                                     {
                                         CreationBoutonList(localisation, value, "", imageCritere, p_type, iCle, value2);
                                     }

@@ -280,7 +280,7 @@ namespace DirectPlanning.WinLayer
             // consultation nor restricted, and the user has eSimple access or the eProduction
             // role. Otherwise they open in eConsultation_Simple.
             if (!Planning_Consultation && !Planning_Restreint &&
-                (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eSimple) ||
+                (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) ||
                  _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.eProduction)))
                 frmListeSemainesType.Formulaire_Configurer(eModeSaisie.eConsultation_Complexe);
             else
@@ -330,7 +330,7 @@ namespace DirectPlanning.WinLayer
             frmListeJoursTypeV.Mode_Selection = false;
             frmListeJoursTypeV.Formulaire_Initialiser();
             if (!Planning_Consultation && !Planning_Restreint &&
-                (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eSimple) ||
+                (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) ||
                  _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.eProduction)))
                 frmListeJoursTypeV.Formulaire_Configurer(eModeSaisie.eConsultation_Complexe);
             else
@@ -381,7 +381,7 @@ namespace DirectPlanning.WinLayer
             // opens.
             Cursor = Cursors.WaitCursor;
             if (!Planning_Consultation && !Planning_Restreint &&
-                (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eSimple) ||
+                (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) ||
                  _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.eProduction)))
                 frmCalendrierRessouces.Formulaire_Configurer(eModeSaisie.eConsultation_Complexe, _frmGantt.GetDateGauche());
             else
@@ -442,7 +442,7 @@ namespace DirectPlanning.WinLayer
             // "BaseCalendar" code.
             calendrierUnique.Calendrier_Echelle = true;
             if (!Planning_Consultation && !Planning_Restreint &&
-                (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eSimple) ||
+                (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) ||
                  _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.eProduction)))
                 calendrierUnique.Formulaire_Configurer(eModeSaisie.eConsultation_Complexe, "BaseCalendar",
                     _frmGantt.GetDateGauche());
@@ -506,7 +506,7 @@ namespace DirectPlanning.WinLayer
         {
             var frmListeCalendriers = new frmListeCalendriers(_oBag, _oPlanning);
             if (!Planning_Consultation && !Planning_Restreint &&
-                (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eSimple) ||
+                (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) ||
                  _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.eProduction)))
                 frmListeCalendriers.Formulaire_Configurer(eModeSaisie.eConsultation_Complexe,
                     _frmGantt.GetDateGauche());

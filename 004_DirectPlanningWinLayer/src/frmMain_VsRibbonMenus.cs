@@ -215,7 +215,7 @@ namespace DirectPlanning.WinLayer
             // nor restricted), and only to a Programmeur access level or the Administrateur role.
             if (Planning_Consultation == false && Planning_Restreint == false)
             {
-                if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Programmeur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur))
+                if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur))
                 {
                     rbt = new VSRibbonButton();
                     rbt.ShowDropDownAutomatique = true;

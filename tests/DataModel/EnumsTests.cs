@@ -26,5 +26,14 @@ namespace Tests.DataModel
             Assert.Equal(eNumero_Alerte.E180_CompatibiliteImpossible, (eNumero_Alerte)180);
             Assert.Equal(eNumero_Alerte.RESSOURCE_COMPATIBILITE_OPERATION, (eNumero_Alerte)179);
         }
+
+        [Fact]
+        public void Les_niveaux_d_acces_sont_ceux_que_la_fiche_utilisateur_enregistre()
+        {
+            // frmDetailUtilisateur stores 4 for a super-user and 3 for modification access; frmMain
+            // compares NIVEAU_ACCES_PLANNING with these members, frmDetailTache tests (eNiveauAccesUtilisateur)4.
+            Assert.Equal((short)4, (short)eNiveauAccesUtilisateur.eNivAcces_Administrateur);
+            Assert.Equal((short)3, (short)eNiveauAccesUtilisateur.Modification);
+        }
     }
 }

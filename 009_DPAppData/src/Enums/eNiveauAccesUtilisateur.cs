@@ -1,25 +1,13 @@
 namespace DirectPlanning
 {
+    /// <summary>
+    /// Niveau d'accès au planning (SYS_USER.NIVEAU_ACCES_PLANNING), numéroté comme la fiche
+    /// utilisateur le range : 1 consultation, 2 modification restreinte, 3 modification (privilèges au
+    /// choix), 4 super-utilisateur (tous les privilèges, celui que reçoit le créateur du planning).
+    /// </summary>
     public enum eNiveauAccesUtilisateur
     {
-        eNivAcces_Administrateur = 0,
-        eN_SYSTEME = 4,
-        eSimple = 1,
-        ModifierDonnees = 2,
-        Ressource = 3,
-        Administrateur = 5,
-        Modification = 6,
-        Administration = 7,
-        Adminstrateur = 8,
-        Configurateur = 9,
-        Lecture_Ecriture = 10,
-        Planning_Complet = 11,
-        Standarts = 12,
-        VisuSurAll = 13,
-        Action_Ecriture = 14,
-        AdministrateurPlanning = 15,
-        Lecture_Ecriture_et_Creation = 16,
-        Programmeur = 17,
-        Secondaire = 18,
+        Modification = 3,
+        eNivAcces_Administrateur = 4,
     }
 }
