@@ -97,7 +97,7 @@ public partial class frmCalendrierRessouces : Form
 			toolStripItem3.ToolTipText = _oBag.Local.GetText(Asy.Id_Res, "_#1648", "Export %1", "Excel");
 			toolStripItem3.Image = DirectPlanning.WinLayer.My.Resources.Images.fichier_Excel16;
 		}
-		Action_Exporter(eTypeExportFichier.XLS, btn_ts_Actions_Export.DropDownItems[0]);
+		Action_Exporter(eTypeExportFichier.Excel, btn_ts_Actions_Export.DropDownItems[0]);
 	}
 
 	private void f_Exporte(object sender, EventArgs e)
@@ -138,7 +138,7 @@ public partial class frmCalendrierRessouces : Form
 		// XLS skips the dialog, so a timestamp is appended to avoid overwriting earlier exports.
 		// This gives a name like "<sanitised title>_<timestamp>.<ext>". Other types use the plain
 		// name as the dialog's default.
-		saveFileDialog.FileName = ((p_eType != eTypeExportFichier.XLS) ? (FileTools.Convert_String_to_FileName(strNomExport) + "." + attribut_Source) : (FileTools.Convert_String_to_FileName(strNomExport) + "_" + DateTimeTools.NowToFileNameString() + "." + attribut_Source));
+		saveFileDialog.FileName = ((p_eType != eTypeExportFichier.Excel) ? (FileTools.Convert_String_to_FileName(strNomExport) + "." + attribut_Source) : (FileTools.Convert_String_to_FileName(strNomExport) + "_" + DateTimeTools.NowToFileNameString() + "." + attribut_Source));
 		saveFileDialog.DefaultExt = attribut_Source;
 		// Filter pairs are "label|pattern". FilterIndex is 1-based, so the typed format is
 		// preselected.
@@ -146,14 +146,14 @@ public partial class frmCalendrierRessouces : Form
 		saveFileDialog.FilterIndex = 1;
 		saveFileDialog.RestoreDirectory = true;
 		// XLS is written straight into the user's Documents folder without asking.
-		if (p_eType == eTypeExportFichier.XLS || saveFileDialog.ShowDialog(this) == DialogResult.OK)
+		if (p_eType == eTypeExportFichier.Excel || saveFileDialog.ShowDialog(this) == DialogResult.OK)
 		{
 			switch (p_eType)
 			{
 			case eTypeExportFichier.XLSX:
 				_oBag.Progression.Titre = _oBag.Local.GetText(Asy.Id_Res, "_#1673", "Export %1 de la liste", "XLSX");
 				break;
-			case eTypeExportFichier.XLS:
+			case eTypeExportFichier.Excel:
 				_oBag.Progression.Titre = _oBag.Local.GetText(Asy.Id_Res, "_#1673", "Export %1 de la liste", "XLS");
 				break;
 			default:
@@ -167,7 +167,7 @@ public partial class frmCalendrierRessouces : Form
 			{
 				switch (p_eType)
 				{
-				case eTypeExportFichier.XLS:
+				case eTypeExportFichier.Excel:
 					// FileName is still the generated relative name here, so Path.Combine places
 					// it under Documents.
 					blnExportOk = gri_Calendrier.ExportOpenXML(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), saveFileDialog.FileName));
@@ -175,13 +175,13 @@ public partial class frmCalendrierRessouces : Form
 				case eTypeExportFichier.XLSX:
 					blnExportOk = gri_Calendrier.ExportOpenXML(saveFileDialog.FileName);
 					break;
-				case eTypeExportFichier.CSV:
+				case eTypeExportFichier.CsvFR:
 					blnExportOk = gri_Calendrier.ExportCSV(saveFileDialog.FileName, ";");
 					break;
-				case eTypeExportFichier.CSV_Virgule:
+				case eTypeExportFichier.CsvEN:
 					blnExportOk = gri_Calendrier.ExportCSV(saveFileDialog.FileName, ",");
 					break;
-				case eTypeExportFichier.Tabulation:
+				case eTypeExportFichier.CSV_Separateur_Tabulation:
 					blnExportOk = gri_Calendrier.ExportCSV(saveFileDialog.FileName, '\t'.ToString());
 					break;
 				default:
@@ -207,7 +207,7 @@ public partial class frmCalendrierRessouces : Form
 			Application.DoEvents();
 			if (blnExportOk)
 			{
-				if (p_eType == eTypeExportFichier.XLS)
+				if (p_eType == eTypeExportFichier.Excel)
 				{
 					// Opens the file with the application associated with its extension.
 					Process.Start(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), saveFileDialog.FileName));

@@ -432,13 +432,13 @@ namespace DirectPlanning.WinLayer
      case eTypeExportFichier.XLSX:
       flag = this.gri_Calendrier.ExportOpenXML(saveFileDialog.FileName);
       break;
-     case eTypeExportFichier.CSV_SEMICOLON:
+     case eTypeExportFichier.CsvFR:
       flag = this.gri_Calendrier.ExportCSV(saveFileDialog.FileName, ";");
       break;
-     case eTypeExportFichier.CSV_COMMA:
+     case eTypeExportFichier.CsvEN:
       flag = this.gri_Calendrier.ExportCSV(saveFileDialog.FileName, ",");
       break;
-     case eTypeExportFichier.CSV_TAB:
+     case eTypeExportFichier.CSV_Separateur_Tabulation:
       flag = this.gri_Calendrier.ExportCSV(saveFileDialog.FileName, '\t'.ToString());
       break;
      default:

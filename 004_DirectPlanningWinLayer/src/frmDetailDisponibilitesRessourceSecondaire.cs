@@ -274,7 +274,7 @@ namespace DirectPlanning.WinLayer
                 _Item.Image = Images.fichier_Excel16;
             }
             // Copies that item's text, tooltip and image onto the split button itself.
-            Action_Exporter(eTypeExportFichier.Excel, _Item);
+            Action_Exporter(eTypeExportFichier.XLSX, _Item);
         }
         private void f_Exporte(object sender, EventArgs e)
         {
@@ -326,7 +326,7 @@ namespace DirectPlanning.WinLayer
             _strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#4210", "Export des disponibilitées de %1 pour la période du %2 au %3", _oCtrlDisponibiliteRS.Ressource_Secondaire.Libelle, dte_Debut_Periode.BoxDate.ToShortDateString(), dte_Fin_Periode.BoxDate.ToShortDateString());
             // Excel_Classique gets a timestamp in its file name and skips the save dialog. The
             // file goes to the user's Documents folder and is opened when done.
-            if (p_eType == eTypeExportFichier.Excel_Classique)
+            if (p_eType == eTypeExportFichier.Excel)
             {
                 _fenetre_Enregistrement.FileName = FileTools.Convert_String_to_FileName(_strTitre) + "_" + DateTimeTools.NowToFileNameString() + "." + _strExt;
             }
@@ -338,7 +338,7 @@ namespace DirectPlanning.WinLayer
             _fenetre_Enregistrement.Filter = _oBag.Local.GetText(Asy.Id_Res, _strIdResText, _strDesc) + "|*." + _strExt + "|" + _oBag.Local.GetText(Asy.Id_Res, "_#1309", "Tous les fichiers") + " (*.*)|*.*";
             _fenetre_Enregistrement.FilterIndex = 1;
             _fenetre_Enregistrement.RestoreDirectory = true;
-            if (p_eType != eTypeExportFichier.Excel_Classique)
+            if (p_eType != eTypeExportFichier.Excel)
             {
                 // Leaving the dialog without OK returns before the progress window starts.
                 if (_fenetre_Enregistrement.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)
@@ -349,12 +349,12 @@ namespace DirectPlanning.WinLayer
 
             switch (p_eType)
             {
-                case eTypeExportFichier.Excel:
+                case eTypeExportFichier.XLSX:
                     {
                         _oBag.Progression.Titre = _oBag.Local.GetText(Asy.Id_Res, "_#1673", "Export %1 de la liste", "XLSX");
                         break;
                     }
-                case eTypeExportFichier.Excel_Classique:
+                case eTypeExportFichier.Excel:
                     {
                         _oBag.Progression.Titre = _oBag.Local.GetText(Asy.Id_Res, "_#1673", "Export %1 de la liste", "XLS");
                         break;
@@ -376,27 +376,27 @@ namespace DirectPlanning.WinLayer
             {
                 switch (p_eType)
                 {
-                    case eTypeExportFichier.Excel_Classique:
+                    case eTypeExportFichier.Excel:
                         {
                             _blnReporting = gri_Disponibilites.ExportOpenXML(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), _fenetre_Enregistrement.FileName));
                             break;
                         }
-                    case eTypeExportFichier.Excel:
+                    case eTypeExportFichier.XLSX:
                         {
                             _blnReporting = gri_Disponibilites.ExportOpenXML(_fenetre_Enregistrement.FileName);
                             break;
                         }
-                    case eTypeExportFichier.TextPointVirgule:
+                    case eTypeExportFichier.CsvFR:
                         {
                             _blnReporting = gri_Disponibilites.ExportCSV(_fenetre_Enregistrement.FileName, ";");
                             break;
                         }
-                    case eTypeExportFichier.TextVirgule:
+                    case eTypeExportFichier.CsvEN:
                         {
                             _blnReporting = gri_Disponibilites.ExportCSV(_fenetre_Enregistrement.FileName, ",");
                             break;
                         }
-                    case eTypeExportFichier.PipeText:
+                    case eTypeExportFichier.CSV_Separateur_Tabulation:
                         {
                             // PipeText is written with a tab separator.
                             _blnReporting = gri_Disponibilites.ExportCSV(_fenetre_Enregistrement.FileName, System.Convert.ToString('\t'));
@@ -430,7 +430,7 @@ namespace DirectPlanning.WinLayer
 
             if (_blnReporting)
             {
-                if (p_eType == eTypeExportFichier.Excel_Classique)
+                if (p_eType == eTypeExportFichier.Excel)
                 {
                     Process.Start(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), _fenetre_Enregistrement.FileName));
                 }
@@ -1465,7 +1465,7 @@ namespace DirectPlanning.WinLayer
         {
             // Clicking the split button itself, rather than one of its items, exports
             // Excel_Classique.
-            Action_Exporte(eTypeExportFichier.Excel_Classique);
+            Action_Exporte(eTypeExportFichier.Excel);
         }
 
         private void frmDetailDisponibilitesRessourceSecondaire_Closing(object sender, System.ComponentModel.CancelEventArgs e)

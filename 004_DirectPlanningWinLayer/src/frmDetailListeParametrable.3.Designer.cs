@@ -216,7 +216,7 @@ namespace DirectPlanning.WinLayer
                 OneButton2.ToolTipText = _oBag.Local.GetText(Asy.Id_Res, "_#1648", "Export %1", "Excel");
                 OneButton2.Image = DirectPlanning.WinLayer.My.Resources.Images.fichier_Excel16;
             }
-            _Id_TypeExport = eTypeExportFichier.TableurPremier;
+            _Id_TypeExport = eTypeExportFichier.Excel;
             Formulaire_Agencer_Export( _Id_TypeExport, OneButton2 );
         }
 
@@ -227,7 +227,7 @@ namespace DirectPlanning.WinLayer
                 btn_ts_Actions_Export.Text = p_Item.Text;
                 btn_ts_Actions_Export.ToolTipText = p_Item.ToolTipText;
                 btn_ts_Actions_Export.Image = p_Item.Image;
-                if ( p_Id_Export == eTypeExportFichier.TableurPremier )
+                if ( p_Id_Export == eTypeExportFichier.Excel )
                 {
                     mnu_ExportTableur.Text = btn_ts_Actions_Export.Text;
                 }
@@ -680,7 +680,7 @@ namespace DirectPlanning.WinLayer
                         intSource = int.Parse(claEnumAcces.GetSourceLocalisation(oType, 0.ToString()));
                         switch ( ((cboItem)cbo_Export_Type.SelectedItem).Valeur )
                         {
-                            case eTypeExportFichier.TableurPremier:
+                            case eTypeExportFichier.Excel:
                                 if ( _Id_Tableur == 1 )
                                 {
                                     row.SUP_TYPE_EXPORT = _oLocal.GetText(Asy.Id_Res, "_#1648", "Export %1", "OpenOffice");

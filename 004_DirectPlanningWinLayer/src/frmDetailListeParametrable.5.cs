@@ -537,7 +537,7 @@ namespace DirectPlanning.WinLayer
             // OpenXML export skips the save dialog. Its name gets a timestamp so repeated exports
             // do not overwrite each other, and it is always written to the Personal folder, the
             // same path used by the export and by Process.Start below.
-            if (_Id_TypeExport == eTypeExportFichier.Openxml)
+            if (_Id_TypeExport == eTypeExportFichier.Excel)
             {
                 // open xml
                 lFile.FileName = FileTools.Convert_String_to_FileName(ls_Caption) + "_" + DateTimeTools.NowToFileNameString() + "." + Ls_Ext;
@@ -590,22 +590,22 @@ namespace DirectPlanning.WinLayer
             {
                 switch (_Id_TypeExport)
                 {
-                    case eTypeExportFichier.Openxml:
+                    case eTypeExportFichier.Excel:
                         { 
                         Lfb_Resultat = gri_Liste.ExportOpenXML(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), lFile.FileName));
                         break;
                         }
-                    case eTypeExportFichier.Openxml_CustomPath:
+                    case eTypeExportFichier.XLSX:
                         {
                         Lfb_Resultat = gri_Liste.ExportOpenXML(lFile.FileName);
                         break;
                         }
-                    case eTypeExportFichier.CSV_Separateur_Ptvirgule:
+                    case eTypeExportFichier.CsvFR:
                         {
                         Lfb_Resultat = gri_Liste.ExportCSV(lFile.FileName, ";");
                         break;
                         }
-                    case eTypeExportFichier.CSV_Separateur_Virgule:
+                    case eTypeExportFichier.CsvEN:
                         {
                         Lfb_Resultat = gri_Liste.ExportCSV(lFile.FileName, ",");
                         break;
@@ -658,7 +658,7 @@ namespace DirectPlanning.WinLayer
 
                     // Exporté avec succès, proposer d'ouvrir le dossier
 
-                    if (_Id_TypeExport == eTypeExportFichier.Openxml)
+                    if (_Id_TypeExport == eTypeExportFichier.Excel)
                     {
                         // open xml
                         Process.Start(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), lFile.FileName));

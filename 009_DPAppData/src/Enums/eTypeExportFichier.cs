@@ -1,30 +1,19 @@
 namespace DirectPlanning
 {
+    /// <summary>Format d'export d'une liste ou d'une grille, tel que les écrans le traitent.</summary>
     public enum eTypeExportFichier
     {
+        /// <summary>Classeur OpenXML écrit sans dialogue dans Mes documents (nom horodaté), puis ouvert.</summary>
         Excel = 0,
+        /// <summary>Classeur OpenXML dans le fichier choisi.</summary>
         XLSX = 1,
+        /// <summary>Texte séparé par des points-virgules.</summary>
         CsvFR = 2,
-        Excel_Classique = 3,
-        XLS = 4,
+        /// <summary>Texte séparé par des virgules.</summary>
+        CsvEN = 3,
+        /// <summary>Texte séparé par des tabulations.</summary>
+        CSV_Separateur_Tabulation = 4,
+        /// <summary>Texte séparé par des barres verticales.</summary>
         CsvASCII = 5,
-        CsvEN = 6,
-        Openxml = 7,
-        TableurPremier = 8,
-        _0___Tableur = 9,
-        CSV = 10,
-        CSV_COMMA = 11,
-        CSV_SEMICOLON = 12,
-        CSV_Separateur_Ptvirgule = 13,
-        CSV_Separateur_Tabulation = 14,
-        CSV_Separateur_Virgule = 15,
-        CSV_TAB = 16,
-        CSV_Virgule = 17,
-        Excel2007 = 18,
-        Openxml_CustomPath = 19,
-        PipeText = 20,
-        Tabulation = 21,
-        TextPointVirgule = 22,
-        TextVirgule = 23,
     }
 }

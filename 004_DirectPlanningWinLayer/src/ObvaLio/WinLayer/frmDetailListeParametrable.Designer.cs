@@ -181,9 +181,9 @@ namespace ObvaLio.WinLayer
                 {
                     string description = claEnumAcces.GetDescription(valeur);
                     string codeLocalisation = claEnumAcces.GetCodeLocalisation(valeur);
-                    string sourceLocalisation = claEnumAcces.GetSourceLocalisation(valeur, ((int)eTypeExportFichier._0___Tableur).ToString());
+                    string sourceLocalisation = claEnumAcces.GetSourceLocalisation(valeur, ((int)eTypeExportFichier.Excel).ToString());
 
-                    if (valeur == eTypeExportFichier._0___Tableur)
+                    if (valeur == eTypeExportFichier.Excel)
                     {
                         if (_Id_Tableur == 1)
                             cbo_Export_Type.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1648", "Export %1", new string[] { "OpenOffice" }), valeur));

@@ -135,7 +135,7 @@ namespace ObvaLio.WinLayer
 
         private void btn_ts_Actions_Export_Click(object sender, EventArgs e)
         {
-            Action_Exporter_Excel(eTypeExportFichier.Excel2007);
+            Action_Exporter_Excel(eTypeExportFichier.Excel);
         }
 
 
