@@ -342,7 +342,7 @@ namespace VelneTro {
             if (_blnUtilisationFormule_Libelle_Couleur == false)
             {
                 // Label methods are checked only when no colour method has already set the flag.
-                foreach (DirectPlanning.claAppGestionMethodeCalcul oMethodeCalcul in _oPlanning.MethodesCalculPlanning.FindByType(DirectPlanning.eTypeMethodeCalcul.Libelle))
+                foreach (DirectPlanning.claAppGestionMethodeCalcul oMethodeCalcul in _oPlanning.MethodesCalculPlanning.FindByType(DirectPlanning.eTypeMethodeCalcul.DonneeProgrammable))
                 {
                     if (oMethodeCalcul != null && oMethodeCalcul.EstCharger && oMethodeCalcul.Actif && _oFormStatus.AffichageActif.UtiliseMethodeCalculLibelle(oMethodeCalcul.Identifiant))
                     {

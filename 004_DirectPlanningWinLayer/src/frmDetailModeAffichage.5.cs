@@ -473,7 +473,7 @@ namespace DirectPlanning.WinLayer
 					lStr = _tab_cbo_Couleur_Layer[lIdx_Ligne].SelectedValue.ToString();
 				}
 
-				lType = DirectPlanning.eTypeMethodeCalcul.eCouleur;
+				lType = DirectPlanning.eTypeMethodeCalcul.Couleur;
 			}
 			else
 			{
@@ -481,7 +481,7 @@ namespace DirectPlanning.WinLayer
 				lIdx_Ligne = p_Tag[0];
 				lIdx_Champ = p_Tag[1];
 				lStr = _tab_key_zone_Layer[lIdx_Ligne, lIdx_Champ];
-				lType = DirectPlanning.eTypeMethodeCalcul.eTexte;
+				lType = DirectPlanning.eTypeMethodeCalcul.DonneeProgrammable;
 			}
 
 			// Only calculation-method codes have a form to open; any other code returns here.

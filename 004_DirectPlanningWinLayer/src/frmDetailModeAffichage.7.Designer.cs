@@ -93,7 +93,7 @@ namespace DirectPlanning.WinLayer
             var databox = (VSTextBox)sender;
             var idmethode = f_getIdentifiantMethode((string)databox.Tag);
 
-            f_Affiche_Methode_Calcul(idmethode, DirectPlanning.eTypeMethodeCalcul.eTypeMethodeCalcul_Visuel);
+            f_Affiche_Methode_Calcul(idmethode, DirectPlanning.eTypeMethodeCalcul.DonneeProgrammable);
         }
 
         private void txt_Couleur_Ligne_1_LeftButtonClick(object sender, System.EventArgs e)
@@ -101,7 +101,7 @@ namespace DirectPlanning.WinLayer
             var databox = (VSComboBox)sender;
             var idmethode = f_getIdentifiantMethode((string)databox.SelectedValue);
 
-            f_Affiche_Methode_Calcul(idmethode, DirectPlanning.eTypeMethodeCalcul.eTypeMethodeCalcul_Couleur);
+            f_Affiche_Methode_Calcul(idmethode, DirectPlanning.eTypeMethodeCalcul.Couleur);
         }
 
         private void chk_Navigation_Texte_CheckedChanged(object sender, System.EventArgs e)
@@ -130,7 +130,7 @@ namespace DirectPlanning.WinLayer
             var databox = (VSTextBox)sender;
             var idmethode = f_getIdentifiantMethode((string)databox.Tag);
 
-            f_Affiche_Methode_Calcul(idmethode, DirectPlanning.eTypeMethodeCalcul.eTypeMethodeCalcul_Visuel);
+            f_Affiche_Methode_Calcul(idmethode, DirectPlanning.eTypeMethodeCalcul.DonneeProgrammable);
         }
 
     }

@@ -355,7 +355,7 @@ namespace DirectPlanning.WinLayer
                 Lignes_Ajouter_1_Champ(p_Lib, p_Key, _oLocal.GetText(Asy.Id_Res, "_#1744", "Libellé opération"));
             }
             flagNoeud = false;
-            foreach (dsMethodesCalcul.METHODES_CALCULRow _rowMethode in _oPlanning.dsMethodesCalcul.METHODES_CALCUL.Select(_oPlanning.dsMethodesCalcul.METHODES_CALCUL.TYPEColumn.ColumnName + "=" + ((int)eTypeMethodeCalcul.OPTIONNEL).ToString(), _oPlanning.dsMethodesCalcul.METHODES_CALCUL.ORDREColumn.ColumnName, DataViewRowState.CurrentRows))
+            foreach (dsMethodesCalcul.METHODES_CALCULRow _rowMethode in _oPlanning.dsMethodesCalcul.METHODES_CALCUL.Select(_oPlanning.dsMethodesCalcul.METHODES_CALCUL.TYPEColumn.ColumnName + "=" + ((int)eTypeMethodeCalcul.DonneeProgrammable).ToString(), _oPlanning.dsMethodesCalcul.METHODES_CALCUL.ORDREColumn.ColumnName, DataViewRowState.CurrentRows))
             {
                 if (_rowMethode.FLAG_ACTIF)
                 {

@@ -1962,7 +1962,7 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private void f_Affiche_Picker_Contrainte_Expert(bool p_blnActivation)
         {
-            this._intIdMethodeContrainte = this.f_Affiche_Picker_Methode_Calcul(ref this.txt_Expert_Contrainte, this._intIdMethodeContrainte, DirectPlanning.eTypeMethodeCalcul.Contrainte, p_blnActivation);
+            this._intIdMethodeContrainte = this.f_Affiche_Picker_Methode_Calcul(ref this.txt_Expert_Contrainte, this._intIdMethodeContrainte, DirectPlanning.eTypeMethodeCalcul.ContraintesTechniques, p_blnActivation);
             if (this._intIdMethodeContrainte == -1)
             {
                 ClasseGestion.Active_Formule_Contrainte_Expert = false;

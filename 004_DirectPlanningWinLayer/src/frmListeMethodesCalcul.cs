@@ -215,23 +215,23 @@ namespace DirectPlanning.WinLayer
 			#region "Descriptions"
 			switch (_TypeMethodeCalcul)
 			{
-				case eTypeMethodeCalcul.eCalculDureeOperation:
+				case eTypeMethodeCalcul.TempsReglage:
 					lbl_Description.Text = _oLocal.GetText(Asy.Id_Res, "_#3976", "Ces formules permettent de définir automatiquement la durée de réglage en fonction de critères contextuels personnalisés.");
 					break;
-				case eTypeMethodeCalcul.eCalculCadenceHoraireOperation:
+				case eTypeMethodeCalcul.Cadence:
 					lbl_Description.Text = _oLocal.GetText(Asy.Id_Res, "_#3977", "Ces formules permettent de définir automatiquement la cadence machine en fonction de critères contextuels personnalisés.");
 					break;
 
-				case eTypeMethodeCalcul.eCalculCompatibiliteTechniqueTache:
+				case eTypeMethodeCalcul.ContraintesTechniques:
 					lbl_Description.Text = _oLocal.GetText(Asy.Id_Res, "_#3978", "Ces formules permettent d'automatiser les vérifications de compatibilité technique en fonction de critères contextuels personnalisés.");
 					break;
-				case eTypeMethodeCalcul.eCalculCouleurTache:
+				case eTypeMethodeCalcul.Couleur:
 					lbl_Description.Text = _oLocal.GetText(Asy.Id_Res, "_#3979", "Ces formules permettent de fournir une couleur en fonction d'un contexte précis, permettant de coloriser les lignes des tâches ou les zones paramétrables.");
 					break;
-				case eTypeMethodeCalcul.eCalculValeurPersonnalisee:
+				case eTypeMethodeCalcul.DonneeProgrammable:
 					lbl_Description.Text = _oLocal.GetText(Asy.Id_Res, "_#3980", "Ces formules permettent de définir automatiquement des valeurs personnalisées en fonction d'un contexte précis.");
 					break;
-				case eTypeMethodeCalcul.eCalculQuantiteBesoin:
+				case eTypeMethodeCalcul.QuantiteRS:
 					lbl_Description.Text = _oLocal.GetText(Asy.Id_Res, "_#4246", "Ces formules permettent de définir automatiquement une quantité de besoin en fonction de critères contextuels personnalisés.");
 					break;
 
@@ -381,15 +381,15 @@ namespace DirectPlanning.WinLayer
 			int n = 4;
 			switch (_TypeMethodeCalcul)
 			{
-				case eTypeMethodeCalcul.eCalculValeurPersonnalisee:
+				case eTypeMethodeCalcul.DonneeProgrammable:
 					{
 						Array.Resize(ref oCol, 7);
 						n = 6;
 						break;
 					}
 
-				case eTypeMethodeCalcul.eCalculCouleurTache:
-				case eTypeMethodeCalcul.eCalculBesoinTechnique:
+				case eTypeMethodeCalcul.Couleur:
+				case eTypeMethodeCalcul.LancementApplication:
 					{
 						Array.Resize(ref oCol, 6);
 						n = 5;
@@ -446,9 +446,9 @@ namespace DirectPlanning.WinLayer
 			// and error at 4.
 			switch (_TypeMethodeCalcul)
 			{
-				case eTypeMethodeCalcul.eCalculCouleurTache:
-				case eTypeMethodeCalcul.eCalculValeurPersonnalisee:
-				case eTypeMethodeCalcul.eCalculBesoinTechnique:
+				case eTypeMethodeCalcul.Couleur:
+				case eTypeMethodeCalcul.DonneeProgrammable:
+				case eTypeMethodeCalcul.LancementApplication:
 					{
 						oCol[n].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#4022", "Contexte");
 						oCol[n].MappingName = _oPlanning.dsMethodesCalcul.METHODES_CALCUL.SUP_LIBELLE_CONTEXTEColumn.ColumnName;
@@ -462,7 +462,7 @@ namespace DirectPlanning.WinLayer
 			//*** Type du retour 
 			switch (_TypeMethodeCalcul)
 			{
-				case eTypeMethodeCalcul.eCalculValeurPersonnalisee:
+				case eTypeMethodeCalcul.DonneeProgrammable:
 					{
 						oCol[n].HeaderText = _oLocal.GetText(Asy.Id_Res, "_#3995", "Type de retour");
 						oCol[n].MappingName = _oPlanning.dsMethodesCalcul.METHODES_CALCUL.SUP_TYPE_RETOURColumn.ColumnName;

@@ -418,7 +418,7 @@ public partial class frmMachinesCompatibles : Form
 		frmSaisieReglage = null;
 		if (modalite && _blnDroitModification)
 		{
-			_oPlanning.MethodesCalculPlanning.ActualiseMethodes(eTypeMethodeCalcul.eReglageSaisie);
+			_oPlanning.MethodesCalculPlanning.ActualiseMethodes(eTypeMethodeCalcul.TempsReglage);
 		}
 	}
 
@@ -450,7 +450,7 @@ public partial class frmMachinesCompatibles : Form
 		frmSaisieReglage = null;
 		if (modalite && _blnDroitModification)
 		{
-			_oPlanning.MethodesCalculPlanning.ActualiseMethodes(eTypeMethodeCalcul.eReglageSaisie);
+			_oPlanning.MethodesCalculPlanning.ActualiseMethodes(eTypeMethodeCalcul.TempsReglage);
 		}
 	}
 
@@ -506,7 +506,7 @@ public partial class frmMachinesCompatibles : Form
 		frmSaisieCadence = null;
 		if (blnConfigure && _blnDroitModification)
 		{
-			_oPlanning.MethodesCalculPlanning.ActualiseMethodes(eTypeMethodeCalcul.eCadenceSaisie1);
+			_oPlanning.MethodesCalculPlanning.ActualiseMethodes(eTypeMethodeCalcul.Cadence);
 		}
 	}
 
@@ -538,7 +538,7 @@ public partial class frmMachinesCompatibles : Form
 		frmSaisieCadence = null;
 		if (blnConfigure && _blnDroitModification)
 		{
-			_oPlanning.MethodesCalculPlanning.ActualiseMethodes(eTypeMethodeCalcul.eCadenceSaisie1);
+			_oPlanning.MethodesCalculPlanning.ActualiseMethodes(eTypeMethodeCalcul.Cadence);
 		}
 	}
 

@@ -346,8 +346,8 @@ namespace DirectPlanning.WinLayer
                 _oPlanning.Compilateur.ReCompile();
                 switch (p_Type_Methodes_Calcul)
                 {
-                    case eTypeMethodeCalcul.eMethodeCalcul_Duree:
-                    case eTypeMethodeCalcul.eMethodeCalcul_Besoins:
+                    case eTypeMethodeCalcul.TempsReglage:
+                    case eTypeMethodeCalcul.Cadence:
                         {
                             if (p_frmFormulaire.DoitLancerCalculTaches)
                             {
@@ -418,8 +418,8 @@ namespace DirectPlanning.WinLayer
                             }
                             break;
                         }
-                    case eTypeMethodeCalcul.eMethodeCalcul_Couleur:
-                    case eTypeMethodeCalcul.eMethodeCalcul_IconeLibelle:
+                    case eTypeMethodeCalcul.Couleur:
+                    case eTypeMethodeCalcul.DonneeProgrammable:
                         {
                             blnActBarreCouleur = true;
                             int intIdModeAffichage = -1;
@@ -440,7 +440,7 @@ namespace DirectPlanning.WinLayer
                             }
                             break;
                         }
-                    case eTypeMethodeCalcul.eMethodeCalcul_ContrainteExpert:
+                    case eTypeMethodeCalcul.ContraintesTechniques:
                         {
                             string strMessage = string.Empty;
                             bool blnBloquant = false;
@@ -489,7 +489,7 @@ namespace DirectPlanning.WinLayer
                             }
                             break;
                         }
-                    case eTypeMethodeCalcul.eMethodeCalcul_RepartitionTemps:
+                    case eTypeMethodeCalcul.QuantiteRS:
                         {
                             foreach (claAppGestionMethodeCalcul methodeCalcul in _oPlanning.MethodesCalculPlanning.FindA_Recompiler())
                             {
@@ -525,7 +525,7 @@ namespace DirectPlanning.WinLayer
             }
             // This runs even without recompilation. Colour and icon formulas that were deactivated
             // in the dialog can still change the display.
-            if (p_frmFormulaire.DoitActualiser && (p_Type_Methodes_Calcul == eTypeMethodeCalcul.eMethodeCalcul_Couleur || p_Type_Methodes_Calcul == eTypeMethodeCalcul.eMethodeCalcul_IconeLibelle))
+            if (p_frmFormulaire.DoitActualiser && (p_Type_Methodes_Calcul == eTypeMethodeCalcul.Couleur || p_Type_Methodes_Calcul == eTypeMethodeCalcul.DonneeProgrammable))
             {
                 blnActBarreCouleur = true;
                 bool blnFM = false;
@@ -535,14 +535,14 @@ namespace DirectPlanning.WinLayer
                     {
                         continue;
                     }
-                    if (p_Type_Methodes_Calcul == eTypeMethodeCalcul.eMethodeCalcul_IconeLibelle)
+                    if (p_Type_Methodes_Calcul == eTypeMethodeCalcul.DonneeProgrammable)
                     {
                         if (_frmGantt.FormStatus.AffichageActif.UtiliseMethodeCalculLibelle(methodeCalcul.Identifiant))
                         {
                             blnFM = true;
                         }
                     }
-                    else if (p_Type_Methodes_Calcul == eTypeMethodeCalcul.eMethodeCalcul_Couleur && _frmGantt.FormStatus.AffichageActif.UtiliseMethodeCalculCouleur(methodeCalcul.Identifiant))
+                    else if (p_Type_Methodes_Calcul == eTypeMethodeCalcul.Couleur && _frmGantt.FormStatus.AffichageActif.UtiliseMethodeCalculCouleur(methodeCalcul.Identifiant))
                     {
                         blnFM = true;
                     }

@@ -504,7 +504,7 @@ namespace DirectPlanning.WinLayer
             bool blnTitremethode_personalises = false;
             // Only colour methods that are loaded and active are listed, under a single shared
             // header.
-            foreach (claAppGestionMethodeCalcul methode_personalises in _oPlanning.MethodesCalculPlanning.FindByType(eTypeMethodeCalcul.METHODE_COULEUR))
+            foreach (claAppGestionMethodeCalcul methode_personalises in _oPlanning.MethodesCalculPlanning.FindByType(eTypeMethodeCalcul.Couleur))
             {
                 if (methode_personalises != null && methode_personalises.EstCharger && methode_personalises.Actif)
                 {

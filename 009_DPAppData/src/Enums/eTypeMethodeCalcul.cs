@@ -1,47 +1,28 @@
 namespace DirectPlanning
 {
+    /// <summary>
+    /// Type d'une formule programmable (METHODES_CALCUL.TYPE) : chaque type a sa signature dans
+    /// claDPCompilateur et son bouton dans le ruban (Configuration, formules programmables).
+    /// </summary>
     public enum eTypeMethodeCalcul
     {
-        Couleur = 0,
-        Cadence = 1,
-        ContraintesTechniques = 2,
-        DonneeProgrammable = 3,
-        LancementApplication = 4,
-        QuantiteRS = 5,
-        TempsReglage = 6,
-        eCalculValeurPersonnalisee = 7,
-        eCalculCouleurTache = 8,
-        eMethodeCalcul_Couleur = 9,
-        eMethodeCalcul_IconeLibelle = 10,
-        eCadenceSaisie1 = 11,
-        eCalculBesoinTechnique = 12,
-        eReglageSaisie = 13,
-        eTypeMethodeCalcul_Visuel = 14,
-        AvecDecoupe = 15,
-        Constructive = 16,
-        Contrainte = 17,
-        Destructive = 18,
-        Libelle = 19,
-        METHODE_COULEUR = 20,
-        Negative = 21,
-        OPTIONNEL = 22,
-        Origine = 23,
-        Positive = 24,
-        Procedure = 25,
-        RessourceSecondaire = 26,
-        eCalculCadenceHoraireOperation = 27,
-        eCalculCompatibiliteTechniqueTache = 28,
-        eCalculDureeOperation = 29,
-        eCalculQuantiteBesoin = 30,
-        eCouleur = 31,
-        eMethodeCalcul_Besoins = 32,
-        eMethodeCalcul_ContrainteExpert = 33,
-        eMethodeCalcul_Duree = 34,
-        eMethodeCalcul_RepartitionTemps = 35,
-        eMethodeGantt = 36,
-        eMethodeLibelle = 37,
-        eTexte = 38,
-        eTypeMethodeCalcul_Couleur = 39,
-        undefined = 40,
+        /// <summary>Type inconnu de l'appelant (détail d'une formule ouverte par son seul identifiant).</summary>
+        undefined = 0,
+        /// <summary>Procédure : aucune fonction générée.</summary>
+        Procedure = 1,
+        /// <summary>Durée de réglage d'une opération sur une machine.</summary>
+        TempsReglage = 2,
+        /// <summary>Cadence machine d'une opération.</summary>
+        Cadence = 3,
+        /// <summary>Couleur d'une tâche, d'une entité ou d'une ressource (affichages).</summary>
+        Couleur = 4,
+        /// <summary>Valeur personnalisée (libellés des affichages pour le contexte tâche).</summary>
+        DonneeProgrammable = 5,
+        /// <summary>Compatibilité technique d'une tâche avec une ressource (formule de contrainte expert).</summary>
+        ContraintesTechniques = 6,
+        /// <summary>Lancement d'une application depuis une tâche, une entité ou une ressource.</summary>
+        LancementApplication = 7,
+        /// <summary>Quantité de besoin en ressource secondaire.</summary>
+        QuantiteRS = 8,
     }
 }

@@ -303,7 +303,7 @@ namespace ObvaLio.WinLayer
 			Action_Aller_UneDate(Conversions.ToDate(_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.eUtilisateur, eSousChapitreSysRegistreUtilisateur.Affichage, eCleSysRegistreUtilisateur_Preferences.eMemoriserDateFinAffichage)));
 			// The flag becomes true if any loaded, active Gantt method drives colour, else if any
 			// label method does. This code only ever sets it to true, never back to false.
-			foreach (claAppGestionMethodeCalcul w_MethodeCalcul in _oPlanning.MethodesCalculPlanning.FindByType(DirectPlanning.eTypeMethodeCalcul.eMethodeGantt))
+			foreach (claAppGestionMethodeCalcul w_MethodeCalcul in _oPlanning.MethodesCalculPlanning.FindByType(DirectPlanning.eTypeMethodeCalcul.Couleur))
 			{
 				if ((w_MethodeCalcul != null && w_MethodeCalcul.EstCharger) && w_MethodeCalcul.Actif)
 				{
@@ -316,7 +316,7 @@ namespace ObvaLio.WinLayer
 			}
 			if (_blnUtilisationFormule_Libelle_Couleur == false)
 			{
-				foreach (claAppGestionMethodeCalcul w_MethodeCalcul in _oPlanning.MethodesCalculPlanning.FindByType(DirectPlanning.eTypeMethodeCalcul.eMethodeLibelle))
+				foreach (claAppGestionMethodeCalcul w_MethodeCalcul in _oPlanning.MethodesCalculPlanning.FindByType(DirectPlanning.eTypeMethodeCalcul.DonneeProgrammable))
 				{
 					if ((w_MethodeCalcul != null && w_MethodeCalcul.EstCharger) && w_MethodeCalcul.Actif)
 					{

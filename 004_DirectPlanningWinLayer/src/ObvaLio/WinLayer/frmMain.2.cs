@@ -557,37 +557,37 @@ public partial class frmMain : System.Windows.Forms.RibbonForm, VelneTro.IMainWi
 	}
 	private void rbtConfiguration_MethodeCalcul_1_Click(object sender, EventArgs e) {
 		if (_frmGantt != null) {
-			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.Origine);
+			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.TempsReglage);
 		}
 	}
 	private void rbtConfiguration_MethodeCalcul_2_Click(object sender, EventArgs e) {
 		if (_frmGantt != null) {
-			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.Constructive);
+			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.Cadence);
 		}
 	}
 	private void rbtConfiguration_MethodeCalcul_3_Click(object sender, EventArgs e) {
 		if (_frmGantt != null) {
-			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.Destructive);
+			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.Couleur);
 		}
 	}
 	private void rbtConfiguration_MethodeCalcul_4_Click(object sender, EventArgs e) {
 		if (_frmGantt != null) {
-			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.Positive);
+			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.DonneeProgrammable);
 		}
 	}
 	private void rbtConfiguration_MethodeCalcul_5_Click(object sender, EventArgs e) {
 		if (_frmGantt != null) {
-			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.Negative);
+			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.ContraintesTechniques);
 		}
 	}
 	private void rbtConfiguration_MethodeCalcul_6_Click(object sender, EventArgs e) {
 		if (_frmGantt != null) {
-			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.AvecDecoupe);
+			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.LancementApplication);
 		}
 	}
 	private void rbt_res_sec_prog_Click(object sender, EventArgs e) {
 		if (_oPlanning.AutoriseBesoinsEtRessources()) {
-			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.RessourceSecondaire);
+			Action_Lister_Methodes_Calcul(DirectPlanning.eTypeMethodeCalcul.QuantiteRS);
 		} else {
 			f_Message_Licence_RS();
 		}
