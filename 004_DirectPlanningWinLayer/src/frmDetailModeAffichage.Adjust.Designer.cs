@@ -275,7 +275,7 @@ namespace DirectPlanning.WinLayer
             }
             else
             {
-                Lignes_Ajouter_1_Champ(p_Lib, p_Key, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.CODE_GRP_MACHINE_RESSOURCE))));
+                Lignes_Ajouter_1_Champ(p_Lib, p_Key, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.Nom_Code_Groupe_Ressource))));
             }
             p_Key = claZoneDonnee.BuildUniqueKey("LIB", p_Lib, p_Num);
             if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
@@ -284,7 +284,7 @@ namespace DirectPlanning.WinLayer
             }
             else
             {
-                Lignes_Ajouter_1_Champ(p_Lib, p_Key, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.LIB_GRP_MACHINE_RESSOURCE))));
+                Lignes_Ajouter_1_Champ(p_Lib, p_Key, Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, eCleSysRegistre_Ressource.Nom_Libelle_Groupe_Ressource))));
             }
 
             p_Lib = "RESSOURCE";

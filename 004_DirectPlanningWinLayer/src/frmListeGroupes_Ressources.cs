@@ -109,7 +109,7 @@ namespace DirectPlanning.WinLayer
                 if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.eOrdonnancement)
                     p_Colonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#0197", "Code section");
                 else
-                    p_Colonne.strTitre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.NomGroupeRessource, DirectPlanning.eCleSysRegistre_Ressource.Valeur_code);
+                    p_Colonne.strTitre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.NomGroupeRessource, DirectPlanning.eCleSysRegistre_Ressource.Nom_Code_Groupe_Ressource);
                 p_Colonne.intWidth = 90;
                 p_Colonne.blnModifiable = false;
                 p_Colonne.blnAutoSize = false;
@@ -122,7 +122,7 @@ namespace DirectPlanning.WinLayer
                 if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.eOrdonnancement)
                     p_Colonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#0198", "Libellé section");
                 else
-                    p_Colonne.strTitre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.NomGroupeRessource, DirectPlanning.eCleSysRegistre_Ressource.Valeur_libellé);
+                    p_Colonne.strTitre = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.NomGroupeRessource, DirectPlanning.eCleSysRegistre_Ressource.Nom_Libelle_Groupe_Ressource);
                 p_Colonne.intWidth = 150;
                 p_Colonne.blnModifiable = false;
                 p_Colonne.blnAutoSize = true;
