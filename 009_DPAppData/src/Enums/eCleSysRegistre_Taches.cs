@@ -26,6 +26,10 @@ namespace DirectPlanning
         Desactivation_Quantite_Realisees = 11,
         Gantt_Taille_Marqueur_GTT_Def = 22,
         PasEditionDuree = 23,
+        /// <summary>Heure (minutes après minuit) d'une contrainte de début au plus tôt saisie à la main.</summary>
+        Heure_Contrainte_Debut_Manuelle = 24,
+        /// <summary>Heure (minutes après minuit) d'une contrainte de fin au plus tard saisie à la main.</summary>
+        Heure_Contrainte_Fin_Manuelle = 25,
         TAILLE_MARQUEUR_HORIZONTAL_EN_JOURS = 26,
         eMethode_Calcul_Duree_Restant_Evaluer = 27,
         nb_unite_par_jour = 28,
