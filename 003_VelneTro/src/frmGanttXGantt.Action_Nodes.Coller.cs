@@ -163,7 +163,7 @@ namespace VelneTro
                 // 7th.
                 p_DateClic = (DateTime)_oPlanning.dsCopieTache.TACHE.Compute("MAX(" + _oPlanning.dsCopieTache.TACHE.DATE_DEBUT_TACHEColumn.ColumnName + ")", "");
             }
-            else if (_oPlanning.Type_Planning != eTypePlanning.Charter)
+            else if (_oPlanning.Type_Planning != eTypePlanning.Service)
             {
                 // A clicked date goes through the main form's start-date adjustment, except in a
                 // Pert planning where it is kept as clicked.

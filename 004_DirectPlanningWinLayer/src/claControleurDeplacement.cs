@@ -3852,7 +3852,7 @@ namespace DirectPlanning.WinLayer
 			int i;
 			int w_intMod = 0;
 
-			if (_oPlanning.Type_Planning != eTypePlanning.Birthing)
+			if (_oPlanning.Type_Planning != eTypePlanning.Service)
 			{
 				w_intSecondeMultiple = 60 - w_Date.Second;
 				if (w_intSecondeMultiple > 0)

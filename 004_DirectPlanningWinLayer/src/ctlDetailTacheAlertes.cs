@@ -829,7 +829,7 @@ namespace DirectPlanning.WinLayer
                 // The three family boxes exist only outside SansGantt plannings. f_Click_Filtre
                 // reads them under the same condition, because the name indexer returns null for
                 // an item that is not in the strip.
-                if (_oPlanning.Type_Planning != eTypePlanning.SansGantt & _oPlanning.Type_Planning != eTypePlanning.SansGantt)
+                if (_oPlanning.Type_Planning != eTypePlanning.Service & _oPlanning.Type_Planning != eTypePlanning.Service)
                 {
                     // S'il n'y a pas de toolstrip deja present dans le controle alors on les créé
                     if (tsp_Filtres.Items.Find("cti_Classe_Notif", false).Length == 0)
@@ -917,7 +917,7 @@ namespace DirectPlanning.WinLayer
             _oclaControleur.Filtre_ToutesClasses = true;
             _oclaControleur.Filtre_ToutesFamilles = false;
             _oclaControleur.Filtre_Famille.Clear();
-            if (_oPlanning.Type_Planning != eTypePlanning.SansGantt)
+            if (_oPlanning.Type_Planning != eTypePlanning.Service)
             {
                 if (!((ToolStripCheckBox)tsp_Filtres.Items["cti_Classe_Notif"]).Checked | !((ToolStripCheckBox)tsp_Filtres.Items["cti_Classe_Erreur_Inco"]).Checked | !((ToolStripCheckBox)tsp_Filtres.Items["cti_Classe_Notif_Inco"]).Checked)
                 {

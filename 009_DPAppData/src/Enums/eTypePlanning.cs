@@ -13,14 +13,11 @@ namespace DirectPlanning
         eMixte = 2,
         /// <summary>Service : ressources sans gamme, ni fenêtre de planification, ni quantités.</summary>
         Service = 3,
-        SansGantt = 4,
-        CellulaireMultiposte = 5,
-        TacheOrdonnancement = 6,
-        Charter = 7,
-        Temp_Travaux = 8,
-        Projet_Live = 9,
-        EchangeProjeter = 10,
-        Birthing = 11,
-        Affaire = 12,
+        CellulaireMultiposte = 4,
+        TacheOrdonnancement = 5,
+        Temp_Travaux = 6,
+        Projet_Live = 7,
+        EchangeProjeter = 8,
+        Affaire = 9,
     }
 }

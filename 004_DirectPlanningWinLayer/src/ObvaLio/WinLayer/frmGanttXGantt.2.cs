@@ -343,7 +343,7 @@ namespace ObvaLio.WinLayer
                 // Charter plannings keep the clicked date unadjusted.
                 if (DateTime.Compare(p_DateClic, System.DateTime.MinValue) == 0)
                     p_DateClic = Conversions.ToDate(_oPlanning.dsCopieTache.TACHE.Compute("MAX(" + _oPlanning.dsCopieTache.TACHE.DATE_DEBUT_TACHEColumn.ColumnName + ")", null));
-                else if (_oPlanning.Type_Planning != eTypePlanning.Charter)
+                else if (_oPlanning.Type_Planning != eTypePlanning.Service)
                     p_DateClic = _octrlDeplacement.Action_Deplacement_Ajuste_Date_Debut(p_DateClic, true);
             }
 
