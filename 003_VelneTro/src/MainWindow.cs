@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using ObvaLio;
 using VelneTro.AppLayer;
 
 using Point = System.Drawing.Point;

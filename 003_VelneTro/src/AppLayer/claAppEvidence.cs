@@ -8,19 +8,12 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using System.Windows.Forms.Ribbon;
 using DirectPlanning;
 using DirectPlanning.AppLayer;
-using DirectPlanning.APPREF.Impression;
-using DirectPlanning.AXpGantt;
-using DirectPlanning.BusinessLogique;
-using DirectPlanning.ExpGantt.Impression;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using NETRONIC;
 using CalreVo;
-using VSCtl10;
-using VSKernel10;
 
 namespace VelneTro.AppLayer
 {
@@ -331,7 +324,7 @@ namespace VelneTro.AppLayer
             int result;
             // A criterion that reads as an integer is a quick-criterion key; any other text is
             // parsed as a source element.
-            if (int.TryParse(_eCritereContexte.ToString(), out result))
+            if (int.TryParse(string.Format("{0:D}", _eCritereContexte), out result))
             {
                 p_valeur = (eCleCriteresRapides)result;
                 sortedSet = listeMiseEvidence(p_valeur, out p_couleur);
@@ -364,7 +357,7 @@ namespace VelneTro.AppLayer
         /// </summary>
         public int getCategorieCourante()
         {
-            if (int.TryParse(_eCritereContexte.ToString(), out var result))
+            if (int.TryParse(string.Format("{0:D}", _eCritereContexte), out var result))
             {
                 return claEnumAcces.GetAttribut_Categorie((eCleCriteresRapides)result);
             }
@@ -427,7 +420,7 @@ namespace VelneTro.AppLayer
 
             int result;
             SortedSet<claItemEvidence> sortedSet;
-            if (int.TryParse(_eCritereContexte.ToString(), out result))
+            if (int.TryParse(string.Format("{0:D}", _eCritereContexte), out result))
             {
                 sortedSet = listeMiseEvidence((eCleCriteresRapides)result, out _intCouleurCourante);
             }
@@ -478,7 +471,7 @@ namespace VelneTro.AppLayer
             {
                 if (_oPlanning.Tache_Courante != null && _oPlanning.Tache_Courante.RowState != DataRowState.Deleted && _oPlanning.Tache_Courante.RowState != DataRowState.Detached)
                 {
-                    if (_eCritereContexte.GetType() == typeof(int))
+                    if (_eCritereContexte is int || _eCritereContexte is eCleCriteresRapides)
                     {
                         // Key 44 always rebuilds the list even when the current task is already in
                         // it.
@@ -507,7 +500,7 @@ namespace VelneTro.AppLayer
                     }
                 }
 
-                if (_eCritereContexte.GetType() == typeof(int))
+                if (_eCritereContexte is int || _eCritereContexte is eCleCriteresRapides)
                 {
                     eCleCriteresRapides result = (eCleCriteresRapides)(int)_eCritereContexte;
                     sortedSet = listeMiseEvidence(result, out _intCouleurCourante);
@@ -617,7 +610,7 @@ namespace VelneTro.AppLayer
             int nouvelleCle = -1;
             if (_eCritereContexte != null)
             {
-                int.TryParse(_eCritereContexte.ToString(), out ancienneCle);
+                int.TryParse(string.Format("{0:D}", _eCritereContexte), out ancienneCle);
             }
 
             int.TryParse(p_NouveauContexte.ToString(), out nouvelleCle);
@@ -1420,7 +1413,7 @@ namespace VelneTro.AppLayer
             else if (attribut_CouleurRegistre)
             {
                 // The registry value must hold an integer as text; anything else throws here.
-                result = int.Parse((string)_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)p_enumsys, (Enum)p_objSysAnc, p_ValeurSup.ToString()));
+                result = int.Parse((string)_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)p_enumsys, (Enum)p_objSysAnc, (Enum)p_ValeurSup));
             }
             else
             {

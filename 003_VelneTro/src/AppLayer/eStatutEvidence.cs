@@ -1,4 +1,3 @@
-using ObvaLio;
 
 namespace VelneTro.AppLayer
 {

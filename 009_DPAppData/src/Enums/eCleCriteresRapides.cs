@@ -3,6 +3,7 @@ namespace DirectPlanning
     public enum eCleCriteresRapides
     {
         Cle_Statut = 0,
+        [claEnumAcces.Special(9), claEnumAcces.Bouton, claEnumAcces.TypeCritere(eTypesCriteresRapides.ConfiguratedSearch)]
         Special = 1,
         ChVue_CModeAff = 2,
         ChVue_Filtrer = 3,
@@ -10,9 +11,14 @@ namespace DirectPlanning
         CrVi_DenutionRessourceMemeApres = 5,
         CrVi_DenutionRessourceMememe = 6,
         Groupe_Projet = 7,
+        [claEnumAcces.Special(4), claEnumAcces.Bouton, claEnumAcces.TypeCritere(eTypesCriteresRapides.ConfiguratedSearch)]
         ImportModification = 8,
+        [claEnumAcces.Special(1), claEnumAcces.Bouton, claEnumAcces.TypeCritere(eTypesCriteresRapides.ConfiguratedSearch)]
         NumerotationRessourceMemeApres = 9,
+        [claEnumAcces.TypeCritere(eTypesCriteresRapides.Sectioning), claEnumAcces.Source("COD_RESSOURCE"), claEnumAcces.Recherche("COD_RESSOURCE = '%1'")]
+        [claEnumAcces.CouleurDS(typeof(dsRessource0), "RESSOURCE", "COD_RESSOURCE = '%1'")]
         Resource = 10,
+        [claEnumAcces.Bouton, claEnumAcces.TypeCritere(eTypesCriteresRapides.ConfiguratedSearch), claEnumAcces.Recherche("SUP_A_CONTROLER = 1")]
         SupprimeARelancer = 11,
     }
 }
