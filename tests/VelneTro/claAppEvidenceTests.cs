@@ -9,6 +9,7 @@ using Xunit;
 
 namespace Tests.VelneTro
 {
+    [Collection("WinForms")]
     public class claAppEvidenceTests : IDisposable
     {
         private const int COULEUR_TOUR = unchecked((int)0xFF3366CC);
@@ -91,6 +92,19 @@ namespace Tests.VelneTro
             Assert.Equal(eStatutEvidence.Inactif, _oEvidence.Statut);
             Assert.Null(_oEvidence.Liste_Courante);
             Assert.False(_oEvidence.Active_Parcours);
+        }
+
+        [Fact]
+        public void The_after_the_current_task_criterion_is_rebuilt_when_the_selection_moves_inside_its_list()
+        {
+            _oEvidence.ContexteChange(eCleCriteresRapides.CrVi_DenutionRessourceMemeApres);
+            _oPlanning.Selectionner_Tache(4);
+            _oEvidence.SelectionChange(1);
+            Assert.Equal(new[] { 4L, 1L, 3L }, Ids());
+
+            _oPlanning.Selectionner_Tache(1);
+            _oEvidence.SelectionChange(1);
+            Assert.Equal(new[] { 1L, 3L }, Ids());
         }
 
         [Fact]

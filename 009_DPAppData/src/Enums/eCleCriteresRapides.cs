@@ -8,13 +8,15 @@ namespace DirectPlanning
         ChVue_CModeAff = 2,
         ChVue_Filtrer = 3,
         ChVue_Trier = 4,
-        CrVi_DenutionRessourceMemeApres = 5,
+        [claEnumAcces.TypeCritere(eTypesCriteresRapides.Sectioning), claEnumAcces.Source("COD_RESSOURCE"), claEnumAcces.Recherche("COD_RESSOURCE = '%1' AND DATE_DEBUT_TACHE >= '%2'")]
+        [claEnumAcces.CouleurDS(typeof(dsRessource0), "RESSOURCE", "COD_RESSOURCE = '%1'")]
+        CrVi_DenutionRessourceMemeApres = 44,
         CrVi_DenutionRessourceMememe = 6,
         Groupe_Projet = 7,
         [claEnumAcces.Special(4), claEnumAcces.Bouton, claEnumAcces.TypeCritere(eTypesCriteresRapides.ConfiguratedSearch)]
         ImportModification = 8,
         [claEnumAcces.Special(1), claEnumAcces.Bouton, claEnumAcces.TypeCritere(eTypesCriteresRapides.ConfiguratedSearch)]
-        NumerotationRessourceMemeApres = 9,
+        NumerotationRessourceMemeApres = 113,
         [claEnumAcces.TypeCritere(eTypesCriteresRapides.Sectioning), claEnumAcces.Source("COD_RESSOURCE"), claEnumAcces.Recherche("COD_RESSOURCE = '%1'")]
         [claEnumAcces.CouleurDS(typeof(dsRessource0), "RESSOURCE", "COD_RESSOURCE = '%1'")]
         Resource = 10,
