@@ -225,10 +225,12 @@ namespace FastColoredTextBoxNS
             ShowForFragment();
         }
 
+        /// <summary>Closes when the box loses the focus, unless to a click in the list.</summary>
         private void f_tb_LostFocus(object sender, EventArgs e)
         {
-            if (!Items.Focused)
-                Close();
+            if (!Visible || Items.ClientRectangle.Contains(Items.PointToClient(Control.MousePosition)))
+                return;
+            Close();
         }
     }
 
