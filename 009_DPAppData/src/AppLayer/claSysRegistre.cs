@@ -57,7 +57,7 @@ namespace DirectPlanning.AppLayer
             f_Ecrire(p_Chapitre.ToString(), p_SousChapitre.ToString(), p_Cle.ToString(), p_Valeur);
         }
 
-        private object f_Lire(string p_strChapitre, string p_strSousChapitre, string p_strCle)
+        internal object f_Lire(string p_strChapitre, string p_strSousChapitre, string p_strCle)
         {
             var w_oLigne = _dsRegistre.SYS_REGISTRE.Rows.Find(new object[] { p_strChapitre, p_strSousChapitre, p_strCle });
             if (w_oLigne == null || w_oLigne.IsNull("VALEUR"))
@@ -66,7 +66,7 @@ namespace DirectPlanning.AppLayer
             return w_Type == typeof(string) ? w_oLigne["VALEUR"] : TypeDescriptor.GetConverter(w_Type).ConvertFromInvariantString((string)w_oLigne["VALEUR"]);
         }
 
-        private void f_Ecrire(string p_strChapitre, string p_strSousChapitre, string p_strCle, object p_Valeur)
+        internal void f_Ecrire(string p_strChapitre, string p_strSousChapitre, string p_strCle, object p_Valeur)
         {
             var w_oTable = _dsRegistre.SYS_REGISTRE;
             var w_oLigne = w_oTable.Rows.Find(new object[] { p_strChapitre, p_strSousChapitre, p_strCle });
