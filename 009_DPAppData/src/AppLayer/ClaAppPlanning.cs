@@ -95,6 +95,26 @@ namespace DirectPlanning.AppLayer
             return true;
         }
 
+        /// <summary>Le type du planning ; p_strMessage dit pourquoi quand ce type n'est pas un type connu.</summary>
+        public eTypePlanning Controle_Type_Courant(ref string p_strMessage)
+        {
+            var w_Type = Type_Planning;
+            p_strMessage = Enum.IsDefined(typeof(eTypePlanning), w_Type) ? string.Empty : "Type de planning inconnu : " + (int)w_Type;
+            return w_Type;
+        }
+
+        /// <summary>La licence permet-elle d'enregistrer ce planning sous un autre nom ?</summary>
+        public bool Controler_Licence_EnregistrerSous()
+        {
+            return _oBag.Licence.Valide;
+        }
+
+        /// <summary>Les besoins et ressources secondaires sont une option de la licence.</summary>
+        public bool AutoriseBesoinsEtRessources()
+        {
+            return _oBag.Licence.OptionRessourceSecondaire;
+        }
+
         /// <summary>Vrai si un DataSet du planning a des modifications non enregistrées.</summary>
         public bool HasChanges(bool p_blnToutes = true)
         {

@@ -167,5 +167,47 @@ namespace DirectPlanning.AppLayer
             get { return f_Lire_Propriete(nameof(Date_Fin_Aide_Planification), claGlobalInfo.XGANTT_DATE_NULLE); }
             set { f_Ecrire_Propriete(nameof(Date_Fin_Aide_Planification), value); }
         }
+
+        /// <summary>Début de la journée, en minutes après minuit.</summary>
+        public int Heure_Debut_Journee { get => f_Lire_Propriete(nameof(Heure_Debut_Journee), 0); set => f_Ecrire_Propriete(nameof(Heure_Debut_Journee), value); }
+
+        /// <summary>Qualité de recherche de l'ordonnancement (1 la plus rapide).</summary>
+        public int QUALITE_RECHERCHE { get => f_Lire_Propriete(nameof(QUALITE_RECHERCHE), 1); set => f_Ecrire_Propriete(nameof(QUALITE_RECHERCHE), value); }
+
+        public DateTime Date_Debut_Ordonnancement { get => f_Lire_Propriete(nameof(Date_Debut_Ordonnancement), claGlobalInfo.XGANTT_DATE_NULLE); set => f_Ecrire_Propriete(nameof(Date_Debut_Ordonnancement), value); }
+
+        public DateTime Date_Fin_Ordonnancement { get => f_Lire_Propriete(nameof(Date_Fin_Ordonnancement), claGlobalInfo.XGANTT_DATE_NULLE); set => f_Ecrire_Propriete(nameof(Date_Fin_Ordonnancement), value); }
+
+        public bool Active_Methodes_Calcul { get => f_Lire_Propriete(nameof(Active_Methodes_Calcul), false); set => f_Ecrire_Propriete(nameof(Active_Methodes_Calcul), value); }
+
+        public bool Inclure_Terminees_Planification_Liste { get => f_Lire_Propriete(nameof(Inclure_Terminees_Planification_Liste), false); set => f_Ecrire_Propriete(nameof(Inclure_Terminees_Planification_Liste), value); }
+
+        public int Nb_Semaines_Planification_Liste { get => f_Lire_Propriete(nameof(Nb_Semaines_Planification_Liste), 1); set => f_Ecrire_Propriete(nameof(Nb_Semaines_Planification_Liste), value); }
+
+        public bool Planification_Gestion_Sans_Deplanification { get => f_Lire_Propriete(nameof(Planification_Gestion_Sans_Deplanification), false); set => f_Ecrire_Propriete(nameof(Planification_Gestion_Sans_Deplanification), value); }
+
+        public int Option_Calage_Gauche { get => f_Lire_Propriete(nameof(Option_Calage_Gauche), 0); set => f_Ecrire_Propriete(nameof(Option_Calage_Gauche), value); }
+
+        public int Option_Calage_Droite { get => f_Lire_Propriete(nameof(Option_Calage_Droite), 0); set => f_Ecrire_Propriete(nameof(Option_Calage_Droite), value); }
+
+        /// <summary>Méthode de saisie des temps des nouvelles tâches ; 0 : aucune imposée.</summary>
+        public int Methode_Saisie_Temps_Defaut { get => f_Lire_Propriete(nameof(Methode_Saisie_Temps_Defaut), 0); set => f_Ecrire_Propriete(nameof(Methode_Saisie_Temps_Defaut), value); }
+
+        /// <summary>Période du calcul des besoins en ressources secondaires ; MinValue tant qu'elle n'est pas choisie.</summary>
+        public DateTime RS_Date_Debut { get => f_Lire_Propriete(nameof(RS_Date_Debut), DateTime.MinValue); set => f_Ecrire_Propriete(nameof(RS_Date_Debut), value); }
+
+        public DateTime RS_Date_Fin { get => f_Lire_Propriete(nameof(RS_Date_Fin), DateTime.MinValue); set => f_Ecrire_Propriete(nameof(RS_Date_Fin), value); }
+
+        public int RS_Radio_Date_Debut { get => f_Lire_Propriete(nameof(RS_Radio_Date_Debut), 0); set => f_Ecrire_Propriete(nameof(RS_Radio_Date_Debut), value); }
+
+        public int RS_Radio_Date_Fin { get => f_Lire_Propriete(nameof(RS_Radio_Date_Fin), 0); set => f_Ecrire_Propriete(nameof(RS_Radio_Date_Fin), value); }
+
+        public int RS_Combo_Jour_Sem_Avant { get => f_Lire_Propriete(nameof(RS_Combo_Jour_Sem_Avant), 0); set => f_Ecrire_Propriete(nameof(RS_Combo_Jour_Sem_Avant), value); }
+
+        public int RS_Combo_Jour_Sem_Apres { get => f_Lire_Propriete(nameof(RS_Combo_Jour_Sem_Apres), 0); set => f_Ecrire_Propriete(nameof(RS_Combo_Jour_Sem_Apres), value); }
+
+        public int RS_Valeur_Jour_Sem_Avant { get => f_Lire_Propriete(nameof(RS_Valeur_Jour_Sem_Avant), 0); set => f_Ecrire_Propriete(nameof(RS_Valeur_Jour_Sem_Avant), value); }
+
+        public int RS_Valeur_Jour_Sem_Apres { get => f_Lire_Propriete(nameof(RS_Valeur_Jour_Sem_Apres), 0); set => f_Ecrire_Propriete(nameof(RS_Valeur_Jour_Sem_Apres), value); }
     }
 }
