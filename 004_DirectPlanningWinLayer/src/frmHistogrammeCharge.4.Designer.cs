@@ -92,8 +92,8 @@ namespace DirectPlanning.WinLayer
                 string strSectionOuRessource1;
                 if (_with1.Mode_Service)
                 {
-                    strServiceOuMachine = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.SAISIE_APPLICATION, eCleSysRegistre_Ressource.LIB_RESSOURCE2);
-                    strSectionOuRessource1 = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.SAISIE_APPLICATION, eCleSysRegistre_Ressource.LIB_RESSOURCE1);
+                    strServiceOuMachine = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.Saisie, eCleSysRegistre_Ressource.LIB_RESSOURCE2);
+                    strSectionOuRessource1 = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.Saisie, eCleSysRegistre_Ressource.LIB_RESSOURCE1);
                 }
                 else
                 {
@@ -288,7 +288,7 @@ namespace DirectPlanning.WinLayer
 
         private void Exporter_Csv(int p_echelle, int p_selection, string p_strSeparateur)
         {
-            CalreVo.Kernel.claCsvStreamWriter oCSV;
+            CalreVo.Controls.VSCtlCSVStreamWriter oCSV;
             dsGroupeRessource0.GROUPE_RESSOURCERow oGr;
             dsRessource0.RESSOURCERow oRes;
             var _with2 = _oPlanning;
@@ -358,13 +358,13 @@ namespace DirectPlanning.WinLayer
 
             try
             {
-                oCSV = new CalreVo.Kernel.claCsvStreamWriter(oSfd.FileName, p_strSeparateur, false);
+                oCSV = new CalreVo.Controls.VSCtlCSVStreamWriter(oSfd.FileName, p_strSeparateur, false);
                 string strServiceOuMachine;
                 string strSectionOuRessource1;
                 if (_with2.Mode_Service)
                 {
-                    strServiceOuMachine = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.SAISIE_APPLICATION, eCleSysRegistre_Ressource.LIB_RESSOURCE2);
-                    strSectionOuRessource1 = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.SAISIE_APPLICATION, eCleSysRegistre_Ressource.LIB_RESSOURCE1);
+                    strServiceOuMachine = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.Saisie, eCleSysRegistre_Ressource.LIB_RESSOURCE2);
+                    strSectionOuRessource1 = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.Saisie, eCleSysRegistre_Ressource.LIB_RESSOURCE1);
                 }
                 else
                 {
