@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Drawing;
 using System.Globalization;
 
 namespace DirectPlanning.AppLayer
@@ -209,5 +210,45 @@ namespace DirectPlanning.AppLayer
         public int RS_Valeur_Jour_Sem_Avant { get => f_Lire_Propriete(nameof(RS_Valeur_Jour_Sem_Avant), 0); set => f_Ecrire_Propriete(nameof(RS_Valeur_Jour_Sem_Avant), value); }
 
         public int RS_Valeur_Jour_Sem_Apres { get => f_Lire_Propriete(nameof(RS_Valeur_Jour_Sem_Apres), 0); set => f_Ecrire_Propriete(nameof(RS_Valeur_Jour_Sem_Apres), value); }
+
+        /// <summary>Couleurs des alertes (ARGB) : alertes de l'utilisateur, erreurs, alertes manuelles, notifications, retards et risques de retard, marqueurs.</summary>
+        public int Couleur_Alerte_Utilisateur { get => f_Lire_Propriete(nameof(Couleur_Alerte_Utilisateur), Color.Gold.ToArgb()); set => f_Ecrire_Propriete(nameof(Couleur_Alerte_Utilisateur), value); }
+
+        public int Couleur_Alerte_Erreurs { get => f_Lire_Propriete(nameof(Couleur_Alerte_Erreurs), Color.Red.ToArgb()); set => f_Ecrire_Propriete(nameof(Couleur_Alerte_Erreurs), value); }
+
+        public int Couleur_Alerte_Manuelle { get => f_Lire_Propriete(nameof(Couleur_Alerte_Manuelle), Color.Orchid.ToArgb()); set => f_Ecrire_Propriete(nameof(Couleur_Alerte_Manuelle), value); }
+
+        public int Couleur_Alerte_Notifications { get => f_Lire_Propriete(nameof(Couleur_Alerte_Notifications), Color.LightSkyBlue.ToArgb()); set => f_Ecrire_Propriete(nameof(Couleur_Alerte_Notifications), value); }
+
+        public int Couleur_Alerte_Trop_Tard { get => f_Lire_Propriete(nameof(Couleur_Alerte_Trop_Tard), Color.Red.ToArgb()); set => f_Ecrire_Propriete(nameof(Couleur_Alerte_Trop_Tard), value); }
+
+        public int Couleur_Alerte_Risque_Trop_Tard { get => f_Lire_Propriete(nameof(Couleur_Alerte_Risque_Trop_Tard), Color.Orange.ToArgb()); set => f_Ecrire_Propriete(nameof(Couleur_Alerte_Risque_Trop_Tard), value); }
+
+        public int Couleur_Alerte_Marqueurs { get => f_Lire_Propriete(nameof(Couleur_Alerte_Marqueurs), Color.Red.ToArgb()); set => f_Ecrire_Propriete(nameof(Couleur_Alerte_Marqueurs), value); }
+
+        /// <summary>Factions des ressources secondaires : couleur, heure de début et heure de fin de la journée, du matin, de l'après-midi et de la nuit.</summary>
+        public Color Couleur_Faction_Ressource_Secondaire_Jour { get => f_Lire_Propriete(nameof(Couleur_Faction_Ressource_Secondaire_Jour), Color.LightYellow); set => f_Ecrire_Propriete(nameof(Couleur_Faction_Ressource_Secondaire_Jour), value); }
+
+        public Color Couleur_Faction_Ressource_Secondaire_Matin { get => f_Lire_Propriete(nameof(Couleur_Faction_Ressource_Secondaire_Matin), Color.LightGreen); set => f_Ecrire_Propriete(nameof(Couleur_Faction_Ressource_Secondaire_Matin), value); }
+
+        public Color Couleur_Faction_Ressource_Secondaire_Apres_Midi { get => f_Lire_Propriete(nameof(Couleur_Faction_Ressource_Secondaire_Apres_Midi), Color.LightBlue); set => f_Ecrire_Propriete(nameof(Couleur_Faction_Ressource_Secondaire_Apres_Midi), value); }
+
+        public Color Couleur_Faction_Ressource_Secondaire_Nuit { get => f_Lire_Propriete(nameof(Couleur_Faction_Ressource_Secondaire_Nuit), Color.LightGray); set => f_Ecrire_Propriete(nameof(Couleur_Faction_Ressource_Secondaire_Nuit), value); }
+
+        public TimeSpan Heure_Debut_Faction_Ressource_Secondaire_Jour { get => f_Lire_Propriete(nameof(Heure_Debut_Faction_Ressource_Secondaire_Jour), new TimeSpan(8, 0, 0)); set => f_Ecrire_Propriete(nameof(Heure_Debut_Faction_Ressource_Secondaire_Jour), value); }
+
+        public TimeSpan Heure_Fin_Faction_Ressource_Secondaire_Jour { get => f_Lire_Propriete(nameof(Heure_Fin_Faction_Ressource_Secondaire_Jour), new TimeSpan(17, 0, 0)); set => f_Ecrire_Propriete(nameof(Heure_Fin_Faction_Ressource_Secondaire_Jour), value); }
+
+        public TimeSpan Heure_Debut_Faction_Ressource_Secondaire_Matin { get => f_Lire_Propriete(nameof(Heure_Debut_Faction_Ressource_Secondaire_Matin), new TimeSpan(5, 0, 0)); set => f_Ecrire_Propriete(nameof(Heure_Debut_Faction_Ressource_Secondaire_Matin), value); }
+
+        public TimeSpan Heure_Fin_Faction_Ressource_Secondaire_Matin { get => f_Lire_Propriete(nameof(Heure_Fin_Faction_Ressource_Secondaire_Matin), new TimeSpan(13, 0, 0)); set => f_Ecrire_Propriete(nameof(Heure_Fin_Faction_Ressource_Secondaire_Matin), value); }
+
+        public TimeSpan Heure_Debut_Faction_Ressource_Secondaire_Apres_Midi { get => f_Lire_Propriete(nameof(Heure_Debut_Faction_Ressource_Secondaire_Apres_Midi), new TimeSpan(13, 0, 0)); set => f_Ecrire_Propriete(nameof(Heure_Debut_Faction_Ressource_Secondaire_Apres_Midi), value); }
+
+        public TimeSpan Heure_Fin_Faction_Ressource_Secondaire_Apres_Midi { get => f_Lire_Propriete(nameof(Heure_Fin_Faction_Ressource_Secondaire_Apres_Midi), new TimeSpan(21, 0, 0)); set => f_Ecrire_Propriete(nameof(Heure_Fin_Faction_Ressource_Secondaire_Apres_Midi), value); }
+
+        public TimeSpan Heure_Debut_Faction_Ressource_Secondaire_Nuit { get => f_Lire_Propriete(nameof(Heure_Debut_Faction_Ressource_Secondaire_Nuit), new TimeSpan(21, 0, 0)); set => f_Ecrire_Propriete(nameof(Heure_Debut_Faction_Ressource_Secondaire_Nuit), value); }
+
+        public TimeSpan Heure_Fin_Faction_Ressource_Secondaire_Nuit { get => f_Lire_Propriete(nameof(Heure_Fin_Faction_Ressource_Secondaire_Nuit), new TimeSpan(5, 0, 0)); set => f_Ecrire_Propriete(nameof(Heure_Fin_Faction_Ressource_Secondaire_Nuit), value); }
     }
 }
