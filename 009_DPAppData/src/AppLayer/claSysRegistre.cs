@@ -47,10 +47,10 @@ namespace DirectPlanning.AppLayer
             _dsRegistre = p_dsRegistre;
         }
 
-        /// <summary>La valeur enregistrée, dans son type ; une chaîne vide pour une clé jamais écrite.</summary>
+        /// <summary>La valeur enregistrée, dans son type ; null pour une clé jamais écrite.</summary>
         public object Get_Valeur_Registre(eChapitreSysRegistre p_Chapitre, Enum p_SousChapitre, Enum p_Cle)
         {
-            return f_Lire(p_Chapitre.ToString(), p_SousChapitre.ToString(), p_Cle.ToString()) ?? string.Empty;
+            return f_Lire(p_Chapitre.ToString(), p_SousChapitre.ToString(), p_Cle.ToString());
         }
 
         public void Set_Valeur_Registre(eChapitreSysRegistre p_Chapitre, Enum p_SousChapitre, Enum p_Cle, object p_Valeur)
