@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Tests.Layer
 {
+    [Collection("AppData")]
     public class UtilisateurCourantTests
     {
         private static string Fichier_Avec_Utilisateurs()

@@ -179,7 +179,7 @@ namespace DirectPlanning
             {
                 w_xRacine = XDocument.Load(_strFichier).Root;
             }
-            catch (System.Xml.XmlException)
+            catch (Exception ex) when (ex is System.Xml.XmlException || ex is IOException)
             {
                 return;
             }
