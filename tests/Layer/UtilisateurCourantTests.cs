@@ -56,7 +56,7 @@ namespace Tests.Layer
         }
 
         [Fact]
-        public void The_main_window_preference_is_kept_per_user_with_the_planning()
+        public void The_main_window_preference_is_kept_per_user_with_the_planning_and_asks_for_no_save()
         {
             var w_strFichier = Fichier_Avec_Utilisateurs();
             try
@@ -68,6 +68,8 @@ namespace Tests.Layer
                     var w_oFenetre = (Form)w_frm;
                     w_oPlanning.Utilisateur_Courant.SetPreferenceFenetrePrincipale(ref w_oFenetre);
                 }
+                Assert.False(w_oPlanning.HasChanges(false));
+                Assert.True(w_oPlanning.HasChanges(true));
                 Assert.True(w_oPlanning.Enregistrer(false));
 
                 Assert.Equal(640, Ouvrir(w_strFichier, "admin").Utilisateur_Courant.GetPreferenceFenetrePrincipale(eCleSysRegistreUtilisateur_Fenetre_Principale.Width));

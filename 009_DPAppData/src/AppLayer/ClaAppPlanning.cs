@@ -64,7 +64,8 @@ namespace DirectPlanning.AppLayer
 
         /// <summary>
         /// Ouvre le planning décrit par p_FileInfo : un fichier .dpl2 / .mdpl2 est relu dans les
-        /// DataSets. Un fichier introuvable ou illisible lève une claException qui le dit.
+        /// DataSets, la progression suivant les tables lues au-dessus de p_Formulaire. Un fichier
+        /// introuvable ou illisible lève une claException qui le dit.
         /// </summary>
         public bool Ouvrir(claFileInfo p_FileInfo, Form p_Formulaire, bool p_blnSansImport = false)
         {
@@ -78,7 +79,12 @@ namespace DirectPlanning.AppLayer
                 DerniereErreur = "Ce programme n'ouvre que les fichiers de planning .dpl2 et .mdpl2 : " + p_FileInfo.FilePath;
                 return false;
             }
+            if (p_Formulaire != null && _oBag.Progression.Formulaire_Principal == null)
+                _oBag.Progression.Formulaire_Principal = p_Formulaire;
             var w_oFichier = new claFichierDP(this, false);
+            int w_intMax = 1, w_intLues = 0;
+            w_oFichier.Set_Max_Progression += e => w_intMax = Math.Max(1, e.Valeur);
+            w_oFichier.Increment_Progression += e => _oBag.Progression.ModifierProgression1(++w_intLues * 100 / w_intMax, "Lecture du fichier");
             if (!w_oFichier.Chargement(p_FileInfo.FilePath))
             {
                 CodeRetourOuverture = File.Exists(p_FileInfo.FilePath) ? -2 : -1;
@@ -115,12 +121,16 @@ namespace DirectPlanning.AppLayer
             return _oBag.Licence.OptionRessourceSecondaire;
         }
 
-        /// <summary>Vrai si un DataSet du planning a des modifications non enregistrées.</summary>
-        public bool HasChanges(bool p_blnToutes = true)
+        /// <summary>
+        /// Vrai si le planning a des modifications non enregistrées ; celles du registre
+        /// (paramètres, préférences des utilisateurs) ne comptent que si p_blnAvecRegistre.
+        /// </summary>
+        public bool HasChanges(bool p_blnAvecRegistre = true)
         {
             foreach (var w_oPropriete in claFichierDP.Proprietes_DataSet(this))
             {
-                if (((DataSet)w_oPropriete.GetValue(this)).HasChanges())
+                var w_oDataSet = (DataSet)w_oPropriete.GetValue(this);
+                if ((p_blnAvecRegistre || w_oDataSet != dsSysRegistre) && w_oDataSet.HasChanges())
                     return true;
             }
             return false;
