@@ -9,7 +9,6 @@ using Xunit;
 
 namespace Tests.Layer
 {
-    [Collection("AppData")]
     public class FichierDPTests : IDisposable
     {
         private readonly string _strDossier = Path.Combine(Path.GetTempPath(), "dp-fichier-" + Guid.NewGuid().ToString("N"));

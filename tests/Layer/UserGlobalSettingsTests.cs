@@ -10,7 +10,6 @@ namespace Tests.Layer
     /// Le dossier des données d'application (XDG_CONFIG_HOME sous Mono) pointe sur un dossier
     /// temporaire le temps de chaque test.
     /// </summary>
-    [Collection("AppData")]
     public class UserGlobalSettingsTests : IDisposable
     {
         private readonly string _strAncien = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");

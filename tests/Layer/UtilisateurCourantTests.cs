@@ -7,7 +7,6 @@ using Xunit;
 
 namespace Tests.Layer
 {
-    [Collection("AppData")]
     public class UtilisateurCourantTests
     {
         private static string Fichier_Avec_Utilisateurs()
