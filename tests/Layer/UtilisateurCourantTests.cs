@@ -13,12 +13,13 @@ namespace Tests.Layer
         {
             var w_oPlanning = FichierDPTests.Planning_Exemple();
             var w_oUsers = w_oPlanning.dsSysUser.SYS_USER;
-            foreach (var w_Def in new[] { Tuple.Create(1, "admin", 3L, true), Tuple.Create(2, "lecteur", (long)ePrivilegesUtilisateur.Consultation, true), Tuple.Create(3, "parti", 3L, false) })
+            foreach (var w_Def in new[] { Tuple.Create(1, "admin", (short)4, true), Tuple.Create(2, "lecteur", (short)2, true), Tuple.Create(3, "parti", (short)4, false) })
             {
                 var w_oUser = w_oUsers.NewSYS_USERRow();
                 w_oUser.ID_USER = w_Def.Item1;
                 w_oUser.LOGIN = w_Def.Item2;
-                w_oUser.PRIVILEGES = w_Def.Item3;
+                w_oUser.NIVEAU_ACCES_PLANNING = w_Def.Item3;
+                w_oUser.PRIVILEGES = w_Def.Item3 == 4 ? 31L : (long)ePrivilegesUtilisateur.Consultation;
                 w_oUser.FLAG_ACTIF = w_Def.Item4;
                 w_oUsers.AddSYS_USERRow(w_oUser);
             }
@@ -41,11 +42,15 @@ namespace Tests.Layer
             var w_strFichier = Fichier_Avec_Utilisateurs();
             try
             {
-                Assert.False(Ouvrir(w_strFichier, "ADMIN").Utilisateur_Courant.Test_Acces_Restreint());
+                var w_oAdmin = Ouvrir(w_strFichier, "ADMIN").Utilisateur_Courant;
+                Assert.False(w_oAdmin.Test_Acces_Restreint());
+                Assert.True(w_oAdmin.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource));
+                Assert.True(w_oAdmin.Test_Role(ePrivilegesUtilisateur.Tout_Planifier));
                 var w_oLecteur = Ouvrir(w_strFichier, "lecteur").Utilisateur_Courant;
-                Assert.True(w_oLecteur.Test_Role(ePrivilegesUtilisateur.Consultation));
                 Assert.True(w_oLecteur.Test_Acces_Restreint());
-                Assert.False(Ouvrir(w_strFichier, "parti").Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur));
+                Assert.False(w_oLecteur.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource));
+                Assert.False(w_oLecteur.Test_Role(ePrivilegesUtilisateur.Tout_Planifier));
+                Assert.False(Ouvrir(w_strFichier, "parti").Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eSimple));
                 Assert.False(Ouvrir(w_strFichier, "inconnu").Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Consultation));
             }
             finally

@@ -34,10 +34,13 @@ namespace DirectPlanning.AppLayer
 
         private bool Actif => _oUtilisateur != null && _oUtilisateur.FLAG_ACTIF;
 
-        /// <summary>Vrai si l'utilisateur a l'un des niveaux d'accès donnés ; le propriétaire les a tous.</summary>
-        public bool Test_Niveau_Acces(eNiveauAccesUtilisateur p_Niveaux)
+        /// <summary>
+        /// Vrai si l'utilisateur a au moins ce niveau d'accès (1 consultation, 2 modification
+        /// restreinte, 3 modification, 4 super-utilisateur) ; le propriétaire les a tous.
+        /// </summary>
+        public bool Test_Niveau_Acces(eNiveauAccesUtilisateur p_Niveau)
         {
-            return Proprietaire || (Actif && (Niveau_Acces & p_Niveaux) != 0);
+            return Proprietaire || (Actif && Niveau_Acces >= p_Niveau);
         }
 
         /// <summary>Vrai si l'utilisateur a l'un des rôles (privilèges) donnés ; le propriétaire les a tous.</summary>
@@ -46,10 +49,10 @@ namespace DirectPlanning.AppLayer
             return Proprietaire || (Actif && (_oUtilisateur.PRIVILEGES & (long)p_Roles) != 0);
         }
 
-        /// <summary>Accès restreint : l'utilisateur ne peut ni modifier ni administrer le planning.</summary>
+        /// <summary>Accès restreint : l'utilisateur a le niveau "modification restreinte".</summary>
         public bool Test_Acces_Restreint()
         {
-            return !Test_Role(ePrivilegesUtilisateur.Administrateur | ePrivilegesUtilisateur.Modification);
+            return !Proprietaire && Actif && Niveau_Acces == eNiveauAccesUtilisateur.ModifierDonnees;
         }
 
         private string f_Chapitre(string p_strChapitre)
