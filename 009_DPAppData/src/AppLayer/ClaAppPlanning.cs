@@ -62,6 +62,9 @@ namespace DirectPlanning.AppLayer
 
         public string DerniereErreur { get; private set; } = string.Empty;
 
+        /// <summary>Le fichier de planning d'où le planning a été ouvert (son entête) ; null pour une base.</summary>
+        public claFichierDP FichierExport { get; private set; }
+
         /// <summary>
         /// Ouvre le planning décrit par p_FileInfo : un fichier .dpl2 / .mdpl2 est relu dans les
         /// DataSets, la progression suivant les tables lues au-dessus de p_Formulaire. Un fichier
@@ -91,6 +94,7 @@ namespace DirectPlanning.AppLayer
                 DerniereErreur = w_oFichier.Message_Erreur;
                 throw new claException(DerniereErreur, "ClaAppPlanning.Ouvrir");
             }
+            FichierExport = w_oFichier;
             Est_Modele = Path.GetExtension(p_FileInfo.FilePath).Equals(".mdpl2", StringComparison.OrdinalIgnoreCase);
             if (string.IsNullOrEmpty(p_FileInfo.Nom_Courant))
                 p_FileInfo.Nom_Courant = w_oFichier.Titre_Document;
@@ -206,6 +210,7 @@ namespace DirectPlanning.AppLayer
             foreach (var w_oPropriete in claFichierDP.Proprietes_DataSet(this))
                 ((DataSet)w_oPropriete.GetValue(this)).Clear();
             Utilisateur_Courant = null;
+            FichierExport = null;
             Est_Ouvert = false;
         }
 
