@@ -140,7 +140,10 @@ namespace DirectPlanning.AppLayer
             return false;
         }
 
-        /// <summary>Enregistre le planning à sa place (un fichier est réécrit) ; les modifications sont alors acceptées.</summary>
+        /// <summary>
+        /// Enregistre le planning à sa place (un fichier est réécrit) ; les modifications sont alors
+        /// acceptées. Pour un fichier, l'enregistrement fait avant une fermeture est le même.
+        /// </summary>
         public bool Enregistrer(bool p_blnFermeture)
         {
             return f_Enregistrer_Fichier(FileInfo);
