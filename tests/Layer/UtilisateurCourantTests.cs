@@ -44,13 +44,13 @@ namespace Tests.Layer
             {
                 var w_oAdmin = Ouvrir(w_strFichier, "ADMIN").Utilisateur_Courant;
                 Assert.False(w_oAdmin.Test_Acces_Restreint());
-                Assert.True(w_oAdmin.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource));
+                Assert.True(w_oAdmin.Test_Niveau_Acces(eNiveauAccesUtilisateur.Modification));
                 Assert.True(w_oAdmin.Test_Role(ePrivilegesUtilisateur.Tout_Planifier));
                 var w_oLecteur = Ouvrir(w_strFichier, "lecteur").Utilisateur_Courant;
                 Assert.True(w_oLecteur.Test_Acces_Restreint());
-                Assert.False(w_oLecteur.Test_Niveau_Acces(eNiveauAccesUtilisateur.Ressource));
+                Assert.False(w_oLecteur.Test_Niveau_Acces(eNiveauAccesUtilisateur.Modification));
                 Assert.False(w_oLecteur.Test_Role(ePrivilegesUtilisateur.Tout_Planifier));
-                Assert.False(Ouvrir(w_strFichier, "parti").Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eSimple));
+                Assert.False(Ouvrir(w_strFichier, "parti").Utilisateur_Courant.Test_Niveau_Acces((eNiveauAccesUtilisateur)1));
                 Assert.False(Ouvrir(w_strFichier, "inconnu").Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Consultation));
             }
             finally

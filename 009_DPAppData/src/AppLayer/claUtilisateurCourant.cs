@@ -52,7 +52,7 @@ namespace DirectPlanning.AppLayer
         /// <summary>Accès restreint : l'utilisateur a le niveau "modification restreinte".</summary>
         public bool Test_Acces_Restreint()
         {
-            return !Proprietaire && Actif && Niveau_Acces == eNiveauAccesUtilisateur.ModifierDonnees;
+            return !Proprietaire && Actif && Niveau_Acces == (eNiveauAccesUtilisateur)2;
         }
 
         private string f_Chapitre(string p_strChapitre)
