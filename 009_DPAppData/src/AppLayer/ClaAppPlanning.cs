@@ -34,6 +34,9 @@ namespace DirectPlanning.AppLayer
 
         public claFileInfo FileInfo { get; set; } = new claFileInfo();
 
+        /// <summary>L'utilisateur qui a ouvert le planning ; null tant qu'il n'est pas ouvert.</summary>
+        public claUtilisateurCourant Utilisateur_Courant { get; private set; }
+
         public eTypePlanning Type_Planning
         {
             get { return SysRegistre.Type_Planning; }
@@ -85,10 +88,31 @@ namespace DirectPlanning.AppLayer
             Est_Modele = Path.GetExtension(p_FileInfo.FilePath).Equals(".mdpl2", StringComparison.OrdinalIgnoreCase);
             if (string.IsNullOrEmpty(p_FileInfo.Nom_Courant))
                 p_FileInfo.Nom_Courant = w_oFichier.Titre_Document;
+            Utilisateur_Courant = new claUtilisateurCourant(SysRegistre, dsSysUser, _oBag.LoginUser);
             ModeSaisie = eModeSaisie.Modification;
             Est_Ouvert = true;
             _oBag.AjouterJournal("Planning ouvert : " + p_FileInfo.FilePath);
             return true;
+        }
+
+        /// <summary>Le type du planning ; p_strMessage dit pourquoi quand ce type n'est pas un type connu.</summary>
+        public eTypePlanning Controle_Type_Courant(ref string p_strMessage)
+        {
+            var w_Type = Type_Planning;
+            p_strMessage = Enum.IsDefined(typeof(eTypePlanning), w_Type) ? string.Empty : "Type de planning inconnu : " + (int)w_Type;
+            return w_Type;
+        }
+
+        /// <summary>La licence permet-elle d'enregistrer ce planning sous un autre nom ?</summary>
+        public bool Controler_Licence_EnregistrerSous()
+        {
+            return _oBag.Licence.Valide;
+        }
+
+        /// <summary>Les besoins et ressources secondaires sont une option de la licence.</summary>
+        public bool AutoriseBesoinsEtRessources()
+        {
+            return _oBag.Licence.OptionRessourceSecondaire;
         }
 
         /// <summary>Vrai si un DataSet du planning a des modifications non enregistrées.</summary>
@@ -171,6 +195,7 @@ namespace DirectPlanning.AppLayer
                 Enregistrer(true);
             foreach (var w_oPropriete in claFichierDP.Proprietes_DataSet(this))
                 ((DataSet)w_oPropriete.GetValue(this)).Clear();
+            Utilisateur_Courant = null;
             Est_Ouvert = false;
         }
 
