@@ -1,7 +1,5 @@
-using CalreVo.Parameters.Kernel;
 using DirectPlanning;
 using DirectPlanning.AppLayer;
-using CalreVo.Data.Kernel;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,0 +1,235 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using CalreVo.Kernel;
+using DirectPlanning.AppLayer;
+
+namespace DirectPlanning
+{
+    /// <summary>
+    /// Socle des classes de gestion d'un enregistrement (claAppGestionXxx) : un enregistrement d'une
+    /// table du planning, chargé par son code (Charger) ou créé (Ajouter, Dupliquer), contrôlé (Valider)
+    /// puis écrit dans la table (Enregistrer) ou remis dans son état de départ (Annuler).
+    /// Les messages passent par les évènements Message et Message_Court quand Active_Evenement_Message
+    /// est vrai ; le dernier reste lisible dans Dernier_Message.
+    /// </summary>
+    public abstract class claAppGestionRoot
+    {
+        public delegate void MessageEventHandler(string p_strMessage, string p_strTitre, MessageBoxButtons p_Boutons, MessageBoxOptions p_Options, MessageBoxDefaultButton p_BouttonDefaut, MessageBoxIcon p_Icon, AppGestionArg p_Args);
+        public delegate void Message_CourtEventHandler(string p_strMessage, string p_strTitre, MessageBoxButtons p_Boutons, MessageBoxIcon p_Icon, AppGestionArg p_Args);
+
+        public event MessageEventHandler Message;
+        public event Message_CourtEventHandler Message_Court;
+
+        /// <summary>Identifiant des textes de DPAppData pour ClaLocalisation (MainType les enregistre sous 1).</summary>
+        protected const int ID_RES = 1;
+
+        protected readonly claBag _oBag;
+        protected readonly ClaAppPlanning _oPlanning;
+        private DataRow _Enregistrement;
+        private object[] _ValeursInitiales;
+
+        protected claAppGestionRoot(claBag p_oBag, ClaAppPlanning p_oPlanning)
+        {
+            _oBag = p_oBag;
+            _oPlanning = p_oPlanning;
+        }
+
+        /// <summary>Table des enregistrements gérés.</summary>
+        protected abstract DataTable Table { get; }
+
+        /// <summary>Colonne du code (clé) de l'enregistrement.</summary>
+        protected abstract string NomChampCode { get; }
+
+        /// <summary>Colonne du libellé, obligatoire à la validation ; null quand il n'y en a pas.</summary>
+        protected virtual string NomChampLibelle => null;
+
+        /// <summary>Colonne de la couleur (ARGB) ; null quand l'enregistrement n'en a pas.</summary>
+        protected virtual string NomChampCouleur => null;
+
+        /// <summary>Nom de l'élément dans les messages (« l'unité d'œuvre »...).</summary>
+        protected abstract string NomElement { get; }
+
+        public DataRow Enregistrement => _Enregistrement;
+
+        public bool EstCharger => _Enregistrement != null;
+
+        /// <summary>Vrai pour un enregistrement créé par Ajouter ou Dupliquer et pas encore écrit dans sa table.</summary>
+        public bool EstNouveau => _Enregistrement != null && _Enregistrement.RowState == DataRowState.Detached;
+
+        /// <summary>Vrai quand une valeur de l'enregistrement diffère de celle du chargement.</summary>
+        public virtual bool EstModifie
+        {
+            get
+            {
+                if (_Enregistrement == null || _ValeursInitiales == null)
+                    return false;
+                object[] w_Valeurs = _Enregistrement.ItemArray;
+                return !w_Valeurs.SequenceEqual(_ValeursInitiales);
+            }
+        }
+
+        /// <summary>En lecture seule, Enregistrer et Supprimer sont refusés.</summary>
+        public bool Lecture_Seule { get; set; }
+
+        public bool Active_Evenement_Message { get; set; } = true;
+
+        public string Dernier_Message { get; protected set; } = string.Empty;
+
+        /// <summary>Charge l'enregistrement de code p_Code ; faux (et message) quand il n'existe pas.</summary>
+        public virtual bool Charger(object p_Code)
+        {
+            Decharger();
+            DataRow w_Row = p_Code == null ? null : Table.Rows.Find(p_Code);
+            if (w_Row == null)
+            {
+                Signaler(Texte("%1 « %2 » n'existe pas.", NomElement, Convert.ToString(p_Code)), MessageBoxIcon.Exclamation);
+                return false;
+            }
+            f_Positionner(w_Row);
+            return true;
+        }
+
+        /// <summary>Prépare un nouvel enregistrement de code p_strCode, hors de la table jusqu'à Enregistrer.</summary>
+        public virtual bool Ajouter(string p_strCode)
+        {
+            Decharger();
+            DataRow w_Row = Table.NewRow();
+            w_Row[NomChampCode] = p_strCode ?? string.Empty;
+            if (NomChampCouleur != null)
+                w_Row[NomChampCouleur] = Get_Couleur_Suivante().ToArgb();
+            f_Positionner(w_Row);
+            return true;
+        }
+
+        /// <summary>Prépare un nouvel enregistrement copié de celui de code p_Code, son code vidé.</summary>
+        public virtual bool Dupliquer(object p_Code)
+        {
+            DataRow w_Source = p_Code == null ? null : Table.Rows.Find(p_Code);
+            if (w_Source == null)
+                return Charger(p_Code);
+            Decharger();
+            DataRow w_Row = Table.NewRow();
+            w_Row.ItemArray = w_Source.ItemArray;
+            w_Row[NomChampCode] = string.Empty;
+            if (NomChampCouleur != null)
+                w_Row[NomChampCouleur] = Get_Couleur_Suivante().ToArgb();
+            f_Positionner(w_Row);
+            return true;
+        }
+
+        /// <summary>
+        /// Contrôle l'enregistrement : code saisi et unique (p_NumChamp = 1), libellé saisi (p_NumChamp = 2).
+        /// Faux avec le message dans Dernier_Message quand un contrôle échoue.
+        /// </summary>
+        public virtual bool Valider(ref int p_NumChamp)
+        {
+            string w_strCode = Convert.ToString(_Enregistrement[NomChampCode]).Trim();
+            if (w_strCode.Length == 0)
+            {
+                p_NumChamp = 1;
+                return Refuser(Texte("Le code de %1 doit être saisi.", NomElement));
+            }
+            DataRow w_Existant = Table.Rows.Find(w_strCode);
+            if (w_Existant != null && !ReferenceEquals(w_Existant, _Enregistrement))
+            {
+                p_NumChamp = 1;
+                return Refuser(Texte("Le code « %1 » existe déjà.", w_strCode));
+            }
+            if (NomChampLibelle != null && Convert.ToString(_Enregistrement[NomChampLibelle]).Trim().Length == 0)
+            {
+                p_NumChamp = 2;
+                return Refuser(Texte("Le libellé de %1 doit être saisi.", NomElement));
+            }
+            return true;
+        }
+
+        /// <summary>Ecrit l'enregistrement dans sa table ; les valeurs écrites deviennent l'état de départ.</summary>
+        public virtual bool Enregistrer()
+        {
+            if (!EstCharger || !f_Modifiable())
+                return false;
+            if (EstNouveau)
+                Table.Rows.Add(_Enregistrement);
+            _ValeursInitiales = _Enregistrement.ItemArray;
+            return true;
+        }
+
+        /// <summary>Remet l'enregistrement chargé dans son état de départ ; un nouvel enregistrement est oublié.</summary>
+        public virtual void Annuler()
+        {
+            if (_Enregistrement == null)
+                return;
+            if (EstNouveau)
+                Decharger();
+            else if (EstModifie)
+                _Enregistrement.ItemArray = _ValeursInitiales;
+        }
+
+        public virtual void Decharger()
+        {
+            _Enregistrement = null;
+            _ValeursInitiales = null;
+        }
+
+        /// <summary>Supprime l'enregistrement chargé de sa table.</summary>
+        public virtual bool Supprimer()
+        {
+            if (!EstCharger || !f_Modifiable())
+                return false;
+            if (!EstNouveau)
+                _Enregistrement.Delete();
+            Decharger();
+            return true;
+        }
+
+        /// <summary>Couleur de la palette la plus éloignée de celles déjà prises dans la table.</summary>
+        public virtual Color Get_Couleur_Suivante()
+        {
+            claPaletteDP w_Palette = new claPaletteDP();
+            if (NomChampCouleur != null)
+                foreach (DataRow w_Row in Table.Rows)
+                    if (w_Row.RowState != DataRowState.Deleted && !ReferenceEquals(w_Row, _Enregistrement))
+                        w_Palette.SelectColor(Convert.ToInt32(w_Row[NomChampCouleur]));
+            return w_Palette.GetCouleurEloignee().Color;
+        }
+
+        /// <summary>Texte de la couche (jeu ID_RES), sans code propre : le texte par défaut et ses paramètres.</summary>
+        protected string Texte(string p_strDefaut, params string[] p_Args)
+        {
+            return _oBag.Local.GetText(ID_RES, null, p_strDefaut, p_Args);
+        }
+
+        private void f_Positionner(DataRow p_Row)
+        {
+            _Enregistrement = p_Row;
+            _ValeursInitiales = p_Row.ItemArray;
+        }
+
+        private bool f_Modifiable()
+        {
+            if (Lecture_Seule)
+                return Refuser(Texte("%1 est en lecture seule.", NomElement));
+            return true;
+        }
+
+        /// <summary>Garde le message d'un refus, l'affiche quand les messages sont actifs, et rend faux.</summary>
+        protected bool Refuser(string p_strMessage)
+        {
+            Signaler(p_strMessage, MessageBoxIcon.Exclamation);
+            return false;
+        }
+
+        /// <summary>Garde p_strMessage comme Dernier_Message et le passe à Message_Court quand les messages sont actifs.</summary>
+        protected DialogResult Signaler(string p_strMessage, MessageBoxIcon p_Icon, MessageBoxButtons p_Boutons = MessageBoxButtons.OK)
+        {
+            Dernier_Message = p_strMessage;
+            AppGestionArg w_Args = new AppGestionArg();
+            if (Active_Evenement_Message)
+                Message_Court?.Invoke(p_strMessage, NomElement, p_Boutons, p_Icon, w_Args);
+            return w_Args.Retour;
+        }
+    }
+}
