@@ -97,11 +97,18 @@ namespace DirectPlanning
         {
             Decharger();
             DataRow w_Row = Table.NewRow();
-            w_Row[NomChampCode] = p_strCode ?? string.Empty;
+            if (!string.IsNullOrEmpty(p_strCode))
+                w_Row[NomChampCode] = p_strCode;
             if (NomChampCouleur != null)
                 w_Row[NomChampCouleur] = Get_Couleur_Suivante().ToArgb();
+            Initialiser_Nouveau(w_Row);
             f_Positionner(w_Row);
             return true;
+        }
+
+        /// <summary>Valeurs propres à un nouvel enregistrement (numéro, ordre...) ; aucune par défaut.</summary>
+        protected virtual void Initialiser_Nouveau(DataRow p_Row)
+        {
         }
 
         /// <summary>Prépare un nouvel enregistrement copié de celui de code p_Code, son code vidé.</summary>
@@ -126,6 +133,8 @@ namespace DirectPlanning
         /// </summary>
         public virtual bool Valider(ref int p_NumChamp)
         {
+            if (_Enregistrement == null)
+                return true;
             string w_strCode = Convert.ToString(_Enregistrement[NomChampCode]).Trim();
             if (w_strCode.Length == 0)
             {
@@ -138,6 +147,12 @@ namespace DirectPlanning
                 p_NumChamp = 1;
                 return Refuser(Texte("Le code « %1 » existe déjà.", w_strCode));
             }
+            return Valider_Libelle(ref p_NumChamp);
+        }
+
+        /// <summary>Libellé saisi quand l'enregistrement en a un (sinon p_NumChamp = 2).</summary>
+        protected bool Valider_Libelle(ref int p_NumChamp)
+        {
             if (NomChampLibelle != null && Convert.ToString(_Enregistrement[NomChampLibelle]).Trim().Length == 0)
             {
                 p_NumChamp = 2;
