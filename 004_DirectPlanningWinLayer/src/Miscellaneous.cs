@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Xml.Serialization;
 using DpWpf.Classes;
 using System.Runtime.Serialization;
+using System.Windows.Forms;
 
 namespace DirectPlanning.WinLayer
 {

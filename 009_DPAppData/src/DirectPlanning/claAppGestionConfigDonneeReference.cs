@@ -29,11 +29,6 @@ namespace DirectPlanning
             return Ajouter(null);
         }
 
-        public override bool Charger(object p_Code)
-        {
-            return base.Charger(p_Code == null ? null : (object)Convert.ToInt16(p_Code));
-        }
-
         protected override void Initialiser_Nouveau(DataRow p_Row)
         {
             p_Row["NUM_DONNEE_REF"] = (short)Math.Min(f_Maximum("NUM_DONNEE_REF") + 1, NUM_MAXI);
