@@ -62,9 +62,13 @@ namespace DirectPlanning.AppLayer
 
         public string DerniereErreur { get; private set; } = string.Empty;
 
+        /// <summary>Le fichier de planning d'où le planning a été ouvert (son entête) ; null pour une base.</summary>
+        public claFichierDP FichierExport { get; private set; }
+
         /// <summary>
         /// Ouvre le planning décrit par p_FileInfo : un fichier .dpl2 / .mdpl2 est relu dans les
-        /// DataSets. Un fichier introuvable ou illisible lève une claException qui le dit.
+        /// DataSets, la progression suivant les tables lues au-dessus de p_Formulaire. Un fichier
+        /// introuvable ou illisible lève une claException qui le dit.
         /// </summary>
         public bool Ouvrir(claFileInfo p_FileInfo, Form p_Formulaire, bool p_blnSansImport = false)
         {
@@ -78,13 +82,19 @@ namespace DirectPlanning.AppLayer
                 DerniereErreur = "Ce programme n'ouvre que les fichiers de planning .dpl2 et .mdpl2 : " + p_FileInfo.FilePath;
                 return false;
             }
+            if (p_Formulaire != null && _oBag.Progression.Formulaire_Principal == null)
+                _oBag.Progression.Formulaire_Principal = p_Formulaire;
             var w_oFichier = new claFichierDP(this, false);
+            int w_intMax = 1, w_intLues = 0;
+            w_oFichier.Set_Max_Progression += e => w_intMax = Math.Max(1, e.Valeur);
+            w_oFichier.Increment_Progression += e => _oBag.Progression.ModifierProgression1(++w_intLues * 100 / w_intMax, "Lecture du fichier");
             if (!w_oFichier.Chargement(p_FileInfo.FilePath))
             {
                 CodeRetourOuverture = File.Exists(p_FileInfo.FilePath) ? -2 : -1;
                 DerniereErreur = w_oFichier.Message_Erreur;
                 throw new claException(DerniereErreur, "ClaAppPlanning.Ouvrir");
             }
+            FichierExport = w_oFichier;
             Est_Modele = Path.GetExtension(p_FileInfo.FilePath).Equals(".mdpl2", StringComparison.OrdinalIgnoreCase);
             if (string.IsNullOrEmpty(p_FileInfo.Nom_Courant))
                 p_FileInfo.Nom_Courant = w_oFichier.Titre_Document;
@@ -115,12 +125,16 @@ namespace DirectPlanning.AppLayer
             return _oBag.Licence.OptionRessourceSecondaire;
         }
 
-        /// <summary>Vrai si un DataSet du planning a des modifications non enregistrées.</summary>
-        public bool HasChanges(bool p_blnToutes = true)
+        /// <summary>
+        /// Vrai si le planning a des modifications non enregistrées ; celles du registre
+        /// (paramètres, préférences des utilisateurs) ne comptent que si p_blnAvecRegistre.
+        /// </summary>
+        public bool HasChanges(bool p_blnAvecRegistre = true)
         {
             foreach (var w_oPropriete in claFichierDP.Proprietes_DataSet(this))
             {
-                if (((DataSet)w_oPropriete.GetValue(this)).HasChanges())
+                var w_oDataSet = (DataSet)w_oPropriete.GetValue(this);
+                if ((p_blnAvecRegistre || w_oDataSet != dsSysRegistre) && w_oDataSet.HasChanges())
                     return true;
             }
             return false;
@@ -196,6 +210,7 @@ namespace DirectPlanning.AppLayer
             foreach (var w_oPropriete in claFichierDP.Proprietes_DataSet(this))
                 ((DataSet)w_oPropriete.GetValue(this)).Clear();
             Utilisateur_Courant = null;
+            FichierExport = null;
             Est_Ouvert = false;
         }
 
