@@ -7,7 +7,6 @@ using static Tests.WinLayer.WinLayerTestHelper;
 
 namespace Tests.WinLayer
 {
-    [Collection("WinLayer")]
     public class DonneesReferenceTests
     {
         private static ClaAppPlanning Planning_Avec_Donnees()

@@ -6,7 +6,6 @@ using static Tests.WinLayer.WinLayerTestHelper;
 
 namespace Tests.WinLayer
 {
-    [Collection("WinLayer")]
     public class OrdonnancerRessourceOptionsTests
     {
         [Fact]

@@ -8,12 +8,6 @@ using Tests.Controls;
 
 namespace Tests.WinLayer
 {
-    /// <summary>Les écrans ouvrent des boîtes de message modales : leurs tests passent seuls, après les autres.</summary>
-    [Xunit.CollectionDefinition("WinLayer", DisableParallelization = true)]
-    public class WinLayerCollection
-    {
-    }
-
     /// <summary>Planning en mémoire pour les écrans, clic sur un bouton, messages fermés et relevés.</summary>
     internal static class WinLayerTestHelper
     {
