@@ -48,6 +48,7 @@ namespace DirectPlanning
 
             DataRow ligne = valeurs.Length == 1 ? Table.Rows.Find(valeurs[0]) : Table.Rows.Find(valeurs);
             _Enregistrement = ligne;
+            _ValeursInitiales = ligne?.ItemArray;
             return ligne != null;
         }
 
