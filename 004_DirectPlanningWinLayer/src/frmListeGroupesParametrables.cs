@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using DirectPlanning.AppLayer;
 using CalreVo.Kernel;
 using CalreVo.Controls;
-// imports spécifiques Gantt 
-using CalreVo.DirectPlanningApi;
 
 namespace DirectPlanning.WinLayer
 {
