@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using CalreVo.Kernel;
+using CalreVo.Controls;
 
 namespace DirectPlanning.WinLayer;
 

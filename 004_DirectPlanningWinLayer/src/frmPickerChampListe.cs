@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using CalreVo.Kernel;
+using CalreVo.Controls;
 
 namespace DirectPlanning.WinLayer
 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Collections;
 using System.Data;
 using CalreVo.Kernel;
-using DirectPlanning.AppLayer.ParamEntite;
 
 namespace DirectPlanning.WinLayer
 {

@@ -46,6 +46,8 @@ namespace DirectPlanning
                 Colonne("Order", typeof(short));
                 Colonne("Width", typeof(short));
                 Colonne("id_Style", typeof(short));
+                Colonne("GroupName", typeof(string));
+                Colonne("PickerPosition", typeof(short));
                 Cle("FieldName");
             }
 
@@ -92,6 +94,8 @@ namespace DirectPlanning
             {
                 Colonne("GroupName", typeof(string));
                 Colonne("LongName", typeof(string));
+                Colonne("ParentName", typeof(string));
+                Colonne("Position", typeof(short));
                 Cle("GroupName");
             }
 
