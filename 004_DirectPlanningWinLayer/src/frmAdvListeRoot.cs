@@ -39,6 +39,15 @@ namespace DirectPlanning.WinLayer
         protected bool _blnGestionInactif;
         protected string _strMappingInactif = string.Empty;
 
+        /// <summary>Colonne d'ordre des lignes, que les boutons monter et descendre échangent.</summary>
+        protected string _strColonneOrdre = "ORDRE";
+        /// <summary>Filtre toujours appliqué, en plus de _strFiltre et de la barre de filtre.</summary>
+        protected string _strFiltrePermanent = string.Empty;
+        /// <summary>Colonne filtrée par Colonne_Filtrage / Formulaire_Configurer(mode, valeur).</summary>
+        protected string _strNomColonneFiltre = string.Empty;
+        protected claListeColonnes _tabListeColonnes;
+        protected bool _blnFormulaireCharger;
+        protected bool _blnModeSelection;
         protected bool _blnModeConsultation;
         protected bool _blnSuppression;
         protected bool _blnChangementOrdre;
@@ -52,15 +61,24 @@ namespace DirectPlanning.WinLayer
         protected internal VSDataGridFilterBar grf_Liste;
         protected internal Button btn_Fermer;
         protected internal Button btn_Selectionner;
-        protected internal ToolStrip ts_Liste;
-        protected internal ToolStripButton ts_btn_Nouveau;
-        protected internal ToolStripButton ts_btn_Modifier;
-        protected internal ToolStripButton ts_btn_Dupliquer;
-        protected internal ToolStripButton ts_btn_Supprimer;
+        protected internal ToolStrip ts_bar_Liste;
+        protected internal ToolStripButton ts_btn_Liste_Nouveau;
+        protected internal ToolStripButton ts_btn_Liste_Modifier;
+        protected internal ToolStripButton ts_btn_Liste_Dupliquer;
+        protected internal ToolStripButton ts_btn_Liste_Supprimer;
+        protected internal ToolStripButton ts_btn_Liste_Up;
+        protected internal ToolStripButton ts_btn_Liste_Down;
         protected internal ToolStripButton ts_btn_Colonnes;
         protected internal ToolStripButton ts_btn_Couleur;
         protected internal ToolStripButton ts_btn_Recherche_Taches;
         protected internal ToolStripDropDownButton ts_btn_References;
+        protected internal ContextMenuStrip ts_popr_Liste;
+        protected internal ToolStripMenuItem ts_pop_Liste_Nouveau;
+        protected internal ToolStripMenuItem ts_pop_Liste_Modifier;
+        protected internal ToolStripMenuItem ts_pop_Liste_Dupliquer;
+        protected internal ToolStripMenuItem ts_pop_Liste_Supprimer;
+        protected internal ToolStripSeparator ts_pop_sep_taches;
+        protected internal ToolStripMenuItem ts_pop_Recherche_Taches;
 
         public frmAdvListeRoot()
         {
@@ -82,21 +100,32 @@ namespace DirectPlanning.WinLayer
             grf_Liste = new VSDataGridFilterBar();
             btn_Fermer = new Button();
             btn_Selectionner = new Button();
-            ts_Liste = new ToolStrip();
-            ts_btn_Nouveau = new ToolStripButton(My.Resources.Images.Ajout_Rond);
-            ts_btn_Modifier = new ToolStripButton();
-            ts_btn_Dupliquer = new ToolStripButton();
-            ts_btn_Supprimer = new ToolStripButton();
+            ts_bar_Liste = new ToolStrip();
+            ts_btn_Liste_Nouveau = new ToolStripButton(My.Resources.Images.Ajout_Rond);
+            ts_btn_Liste_Modifier = new ToolStripButton();
+            ts_btn_Liste_Dupliquer = new ToolStripButton();
+            ts_btn_Liste_Supprimer = new ToolStripButton();
+            ts_btn_Liste_Up = new ToolStripButton();
+            ts_btn_Liste_Down = new ToolStripButton();
             ts_btn_Colonnes = new ToolStripButton();
             ts_btn_Couleur = new ToolStripButton(My.Resources.Images.Change_Couleur);
             ts_btn_Recherche_Taches = new ToolStripButton();
             ts_btn_References = new ToolStripDropDownButton();
+            ts_popr_Liste = new ContextMenuStrip();
+            ts_pop_Liste_Nouveau = new ToolStripMenuItem();
+            ts_pop_Liste_Modifier = new ToolStripMenuItem();
+            ts_pop_Liste_Dupliquer = new ToolStripMenuItem();
+            ts_pop_Liste_Supprimer = new ToolStripMenuItem();
+            ts_pop_sep_taches = new ToolStripSeparator();
+            ts_pop_Recherche_Taches = new ToolStripMenuItem();
             ((ISupportInitialize)gri_Liste).BeginInit();
             pan_Bas.SuspendLayout();
             SuspendLayout();
-            ts_Liste.Items.AddRange(new ToolStripItem[] { ts_btn_Nouveau, ts_btn_Modifier, ts_btn_Dupliquer, ts_btn_Supprimer, ts_btn_Colonnes, ts_btn_Couleur, ts_btn_Recherche_Taches, ts_btn_References });
-            ts_Liste.Dock = DockStyle.Top;
-            ts_Liste.Name = "ts_Liste";
+            ts_bar_Liste.Items.AddRange(new ToolStripItem[] { ts_btn_Liste_Nouveau, ts_btn_Liste_Modifier, ts_btn_Liste_Dupliquer, ts_btn_Liste_Supprimer, ts_btn_Liste_Up, ts_btn_Liste_Down, ts_btn_Colonnes, ts_btn_Couleur, ts_btn_Recherche_Taches, ts_btn_References });
+            ts_bar_Liste.Dock = DockStyle.Top;
+            ts_bar_Liste.Name = "ts_bar_Liste";
+            ts_popr_Liste.Items.AddRange(new ToolStripItem[] { ts_pop_Liste_Nouveau, ts_pop_Liste_Modifier, ts_pop_Liste_Dupliquer, ts_pop_Liste_Supprimer, ts_pop_sep_taches, ts_pop_Recherche_Taches });
+            gri_Liste.ContextMenuStrip = ts_popr_Liste;
             pnl_Filtres.Dock = DockStyle.Top;
             pnl_Filtres.Height = 30;
             pnl_Filtres.Name = "pnl_Filtres";
@@ -122,20 +151,28 @@ namespace DirectPlanning.WinLayer
             Controls.Add(gri_Liste);
             Controls.Add(grf_Liste);
             Controls.Add(pnl_Filtres);
-            Controls.Add(ts_Liste);
+            Controls.Add(ts_bar_Liste);
             Controls.Add(pan_Bas);
             CancelButton = btn_Fermer;
             StartPosition = FormStartPosition.CenterParent;
             ShowInTaskbar = false;
             btn_Fermer.Click += (s, e) => Close();
-            ts_btn_Nouveau.Click += (s, e) => f_Action(() => Action_Nouveau());
-            ts_btn_Modifier.Click += (s, e) => f_Action_Ligne(false);
-            ts_btn_Dupliquer.Click += (s, e) => f_Action_Ligne(true);
-            ts_btn_Supprimer.Click += (s, e) => f_Action_Supprimer();
+            ts_btn_Liste_Nouveau.Click += (s, e) => f_Action(Action_Nouveau);
+            ts_pop_Liste_Nouveau.Click += (s, e) => f_Action(Action_Nouveau);
+            ts_btn_Liste_Modifier.Click += (s, e) => f_Action_Ligne(false);
+            ts_pop_Liste_Modifier.Click += (s, e) => f_Action_Ligne(false);
+            ts_btn_Liste_Dupliquer.Click += (s, e) => f_Action_Ligne(true);
+            ts_pop_Liste_Dupliquer.Click += (s, e) => f_Action_Ligne(true);
+            ts_btn_Liste_Supprimer.Click += (s, e) => f_Action_Supprimer();
+            ts_pop_Liste_Supprimer.Click += (s, e) => f_Action_Supprimer();
+            ts_btn_Liste_Up.Click += (s, e) => f_Changer_Ordre(-1);
+            ts_btn_Liste_Down.Click += (s, e) => f_Changer_Ordre(1);
             ts_btn_Couleur.Click += (s, e) => f_Action(() => Action_Gestion_Couleur(default(eTypeActionCouleur)));
-            ts_btn_Recherche_Taches.Click += (s, e) => f_Action(Action_Rechercher_Taches);
+            ts_btn_Recherche_Taches.Click += (s, e) => Action_Rechercher_Taches();
+            ts_pop_Recherche_Taches.Click += (s, e) => Action_Rechercher_Taches();
             gri_Liste.DoubleClick += (s, e) => f_Action_Ligne(false);
-            gri_Liste.CurrentCellChanged += (s, e) => Grille_Selection_Change();
+            gri_Liste.SelectionChanged += Grille_Selection_Change;
+            grf_Liste.FilterChanged += () => Formulaire_Charger_Grille(true);
             ((ISupportInitialize)gri_Liste).EndInit();
             pan_Bas.ResumeLayout(false);
             ResumeLayout(false);
@@ -165,29 +202,71 @@ namespace DirectPlanning.WinLayer
             get { return _dsSource?.Tables[_strMapping]; }
         }
 
-        /// <summary>Prépare la liste : références, textes et grille chargée.</summary>
+        /// <summary>Prépare la liste : actions offertes, références, colonnes, textes et grille chargée.</summary>
         protected virtual bool Formulaire_Initialiser()
         {
-            ts_btn_Nouveau.Available = f_Redefinie(nameof(Action_Nouveau));
-            ts_btn_Supprimer.Available = _blnAfficheBoutonSupprimer;
+            ts_btn_Liste_Nouveau.Available = ts_pop_Liste_Nouveau.Available = f_Redefinie(nameof(Action_Nouveau));
+            ts_btn_Liste_Supprimer.Available = ts_pop_Liste_Supprimer.Available = _blnAfficheBoutonSupprimer;
+            ts_btn_Liste_Up.Available = ts_btn_Liste_Down.Available = _blnAfficheBoutonOrdre;
             Affiche_Bouton_Couleur = Affiche_Bouton_Couleur && f_Redefinie(nameof(Action_Gestion_Couleur));
             Affiche_Bouton_Recherche_Taches = Affiche_Bouton_Recherche_Taches && f_Redefinie(nameof(Action_Rechercher_Taches));
             Formulaire_Generer_Reference();
+            ts_btn_References.Available = ts_btn_References.DropDownItems.Count > 0;
             Formulaire_Generer_Action();
             Formulaire_Localiser();
-            return Formulaire_Charger_Grille(false);
+            return Formulaire_Generer_ListeChamp() && Formulaire_Initialiser_Grille();
         }
 
-        /// <summary>Références vers d'autres listes (menu Références) ; aucune au niveau du socle.</summary>
+        /// <summary>Références vers d'autres listes (menu Références) : le menu repart vide, les listes filles y ajoutent les leurs.</summary>
         protected virtual bool Formulaire_Generer_Reference()
         {
+            ts_btn_References.DropDownItems.Clear();
             return true;
         }
 
-        /// <summary>Actions propres à la liste fille ; aucune au niveau du socle.</summary>
+        /// <summary>Actions du menu contextuel : la recherche des tâches suit le bouton de la barre.</summary>
         protected virtual bool Formulaire_Generer_Action()
         {
+            ts_pop_sep_taches.Available = ts_pop_Recherche_Taches.Available = Affiche_Bouton_Recherche_Taches;
             return true;
+        }
+
+        /// <summary>Une colonne de liste par colonne de la table listée, cachées ; les listes filles montrent et rangent les leurs.</summary>
+        protected virtual bool Formulaire_Generer_ListeChamp()
+        {
+            if (Table_Liste == null)
+                return false;
+            _tabListeColonnes = new claListeColonnes(Table_Liste);
+            return true;
+        }
+
+        /// <summary>Style de la grille d'après les colonnes montrées, dans leur ordre, puis grille chargée.</summary>
+        protected virtual bool Formulaire_Initialiser_Grille()
+        {
+            if (_tabListeColonnes == null)
+                return false;
+            DataGridTableStyle w_Style = new DataGridTableStyle { MappingName = _strMapping, ReadOnly = true, RowHeadersVisible = false, AllowSorting = true };
+            int w_Index = 0;
+            foreach (Colonne w_Colonne in _tabListeColonnes)
+            {
+                if (!w_Colonne.blnVisible)
+                    continue;
+                VSDataGridTextBoxColumn w_Style_Colonne = new VSDataGridTextBoxColumn(w_Index++)
+                {
+                    MappingName = w_Colonne.strMapping,
+                    HeaderText = w_Colonne.strTitre,
+                    Width = w_Colonne.intWidth,
+                    DataColumnType = w_Colonne.typType,
+                    ZeroValue = w_Colonne.ZeroValue,
+                    ValueVisible = w_Colonne.blnValeurVisible,
+                    Autosize = w_Colonne.blnAutoSize,
+                    ReadOnly = !w_Colonne.blnModifiable
+                };
+                w_Style.GridColumnStyles.Add(w_Style_Colonne);
+            }
+            gri_Liste.TableStyles.Clear();
+            gri_Liste.TableStyles.Add(w_Style);
+            return Formulaire_Charger_Grille(false);
         }
 
         /// <summary>Ajoute au menu Références une entrée qui lance p_Action sur la ligne courante.</summary>
@@ -200,6 +279,8 @@ namespace DirectPlanning.WinLayer
         public virtual bool Formulaire_Configurer(eModeSaisie p_Mode)
         {
             _ModeSaisie = p_Mode;
+            _blnModeSelection = p_Mode == eModeSaisie.SELECTION || p_Mode == eModeSaisie.SelectionSimple;
+            btn_Selectionner.Visible = _blnModeSelection;
             if (p_Mode == eModeSaisie.Consultation || p_Mode == eModeSaisie.Affichage)
                 Mode_Consultation();
             _FormulaireCharge = true;
@@ -210,10 +291,8 @@ namespace DirectPlanning.WinLayer
         protected void Mode_Consultation()
         {
             _blnModeConsultation = true;
-            ts_btn_Nouveau.Enabled = false;
-            ts_btn_Dupliquer.Enabled = false;
-            ts_btn_Supprimer.Enabled = false;
-            ts_btn_Couleur.Enabled = false;
+            foreach (ToolStripItem w_Item in new ToolStripItem[] { ts_btn_Liste_Nouveau, ts_btn_Liste_Dupliquer, ts_btn_Liste_Supprimer, ts_btn_Liste_Up, ts_btn_Liste_Down, ts_btn_Couleur, ts_pop_Liste_Nouveau, ts_pop_Liste_Dupliquer, ts_pop_Liste_Supprimer })
+                w_Item.Enabled = false;
         }
 
         protected virtual void Formulaire_Localiser()
@@ -222,10 +301,10 @@ namespace DirectPlanning.WinLayer
                 return;
             btn_Fermer.Text = _oLocal.GetText(Asy.Id_Res, "_#0684", "Fermer");
             btn_Selectionner.Text = _oLocal.GetText(Asy.Id_Res, "_#2556", "Sélectionner");
-            ts_btn_Nouveau.Text = _oLocal.GetText(Asy.Id_Res, "_#0606", "Nouveau");
-            ts_btn_Modifier.Text = _oLocal.GetText(Asy.Id_Res, "_#1401", "Modifier");
-            ts_btn_Dupliquer.Text = _oLocal.GetText(Asy.Id_Res, "_#1640", "Dupliquer");
-            ts_btn_Supprimer.Text = _oLocal.GetText(Asy.Id_Res, "_#1169", "Supprimer");
+            ts_btn_Liste_Nouveau.Text = ts_pop_Liste_Nouveau.Text = _oLocal.GetText(Asy.Id_Res, "_#0606", "Nouveau");
+            ts_btn_Liste_Modifier.Text = ts_pop_Liste_Modifier.Text = _oLocal.GetText(Asy.Id_Res, "_#1401", "Modifier");
+            ts_btn_Liste_Dupliquer.Text = ts_pop_Liste_Dupliquer.Text = _oLocal.GetText(Asy.Id_Res, "_#1640", "Dupliquer");
+            ts_btn_Liste_Supprimer.Text = ts_pop_Liste_Supprimer.Text = _oLocal.GetText(Asy.Id_Res, "_#1169", "Supprimer");
             Text = _strNomClairTable;
         }
 
@@ -234,7 +313,11 @@ namespace DirectPlanning.WinLayer
         {
             if (Table_Liste == null)
                 return false;
-            _dv_Liste = new DataView(Table_Liste, _strFiltre, _strTri, DataViewRowState.CurrentRows);
+            string w_strFiltre = _strFiltrePermanent;
+            SqlTools.addAnd(ref w_strFiltre, _strFiltre);
+            if (!grf_Liste.SyntaxError)
+                SqlTools.addAnd(ref w_strFiltre, grf_Liste.Filter);
+            _dv_Liste = new DataView(Table_Liste, w_strFiltre, _strTri, DataViewRowState.CurrentRows);
             gri_Liste.DataSource = _dv_Liste;
             if (p_blnRefresh)
                 gri_Liste.Refresh();
@@ -277,9 +360,9 @@ namespace DirectPlanning.WinLayer
         protected virtual void Grille_Selection_Change()
         {
             bool w_blnLigne = Ligne_Courante() >= 0;
-            ts_btn_Modifier.Enabled = w_blnLigne;
-            ts_btn_Dupliquer.Enabled = w_blnLigne && !_blnModeConsultation;
-            ts_btn_Supprimer.Enabled = w_blnLigne && !_blnModeConsultation;
+            ts_btn_Liste_Modifier.Enabled = w_blnLigne;
+            ts_btn_Liste_Dupliquer.Enabled = w_blnLigne && !_blnModeConsultation;
+            ts_btn_Liste_Supprimer.Enabled = w_blnLigne && !_blnModeConsultation;
         }
 
         /// <summary>Création d'un enregistrement ; Nouveau n'est offert que par les listes qui la redéfinissent.</summary>
@@ -314,6 +397,29 @@ namespace DirectPlanning.WinLayer
         private bool f_Redefinie(string p_strNom)
         {
             return GetType().GetMethod(p_strNom, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).DeclaringType != typeof(frmAdvListeRoot);
+        }
+
+        /// <summary>L'ordre des lignes a changé.</summary>
+        public virtual void Change_Ordre()
+        {
+            _blnChangementOrdre = true;
+        }
+
+        /// <summary>Echange l'ordre (_strColonneOrdre) de la ligne courante avec sa voisine (p_Sens -1 : au-dessus, 1 : en dessous).</summary>
+        private void f_Changer_Ordre(int p_Sens)
+        {
+            int w_Ligne = Ligne_Courante();
+            int w_Voisine = w_Ligne + p_Sens;
+            if (_blnModeConsultation || w_Ligne < 0 || w_Voisine < 0 || w_Voisine >= _dv_Liste.Count || string.IsNullOrEmpty(_strColonneOrdre))
+                return;
+            DataRow w_Row = _dv_Liste[w_Ligne].Row;
+            DataRow w_RowVoisine = _dv_Liste[w_Voisine].Row;
+            object w_Ordre = w_Row[_strColonneOrdre];
+            object w_Code = w_Row[_NomColonneCode];
+            w_Row[_strColonneOrdre] = w_RowVoisine[_strColonneOrdre];
+            w_RowVoisine[_strColonneOrdre] = w_Ordre;
+            Change_Ordre();
+            Formulaire_Raffraichir_Liste(w_Code);
         }
 
         private void f_Action(Action p_Action)

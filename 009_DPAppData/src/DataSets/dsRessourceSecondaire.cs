@@ -111,7 +111,7 @@ namespace DirectPlanning
             {
                 Colonne("ID_FAMILLE", typeof(int));
                 Colonne("LIB_FAMILLE", typeof(string));
-                Colonne("ORDRE", typeof(short));
+                Colonne("ORDRE", typeof(int));
                 Cle("ID_FAMILLE");
             }
 
@@ -125,7 +125,7 @@ namespace DirectPlanning
         {
             internal Famille_Ressource_SecondaireRow(DataRowBuilder builder) : base(builder) { }
 
-            public short ORDRE { get => Lire<short>("ORDRE"); set => Ecrire("ORDRE", value); }
+            public int ORDRE { get => Lire<int>("ORDRE"); set => Ecrire("ORDRE", value); }
         }
 
         public partial class Besoin_Ressource_SecondaireDataTable : claTableTypee<Besoin_Ressource_SecondaireRow>

@@ -31,8 +31,8 @@ namespace DirectPlanning
 
         protected override void Initialiser_Nouveau(DataRow p_Row)
         {
-            p_Row["NUM_DONNEE_REF"] = (short)Math.Min(f_Maximum("NUM_DONNEE_REF") + 1, NUM_MAXI);
-            p_Row["ORDRE"] = (short)(f_Maximum("ORDRE") + 1);
+            p_Row["NUM_DONNEE_REF"] = (short)Math.Min(Maximum("NUM_DONNEE_REF") + 1, NUM_MAXI);
+            p_Row["ORDRE"] = (short)(Maximum("ORDRE") + 1);
         }
 
         /// <summary>Le numéro ne change que tant qu'aucune valeur de la donnée ne l'emploie.</summary>
@@ -59,12 +59,6 @@ namespace DirectPlanning
                 return Refuser(Texte("Le numéro %1 est déjà celui d'une autre donnée de référence.", w_Num.ToString()));
             }
             return Valider_Libelle(ref p_NumChamp);
-        }
-
-        private int f_Maximum(string p_strColonne)
-        {
-            object w_Max = Table.Compute("MAX(" + p_strColonne + ")", string.Empty);
-            return w_Max is DBNull ? 0 : Convert.ToInt32(w_Max);
         }
     }
 }

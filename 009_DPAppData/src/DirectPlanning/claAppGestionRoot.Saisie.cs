@@ -179,6 +179,13 @@ namespace DirectPlanning
             return w_Palette.GetCouleurEloignee().Color;
         }
 
+        /// <summary>Plus grande valeur de la colonne p_strColonne dans la table, 0 pour une table vide.</summary>
+        protected int Maximum(string p_strColonne)
+        {
+            object w_Max = Table.Compute("MAX(" + p_strColonne + ")", string.Empty);
+            return w_Max is DBNull ? 0 : Convert.ToInt32(w_Max);
+        }
+
         /// <summary>Texte de la couche (jeu ID_RES), sans code propre : le texte par défaut et ses paramètres.</summary>
         protected string Texte(string p_strDefaut, params string[] p_Args)
         {

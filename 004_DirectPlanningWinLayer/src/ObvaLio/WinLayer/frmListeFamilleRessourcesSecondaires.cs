@@ -1,4 +1,4 @@
-using ObvaLio.AppLayer;
+using DirectPlanning.AppLayer;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,7 +7,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
 
 	[Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
@@ -110,7 +110,7 @@ namespace ObvaLio.WinLayer
 		#endregion
 
 
-		public frmListeFamilleRessourcesSecondaires(claBag p_oBag, ObvaLio.AppLayer.ClaAppPlanning p_oPlanning) : base(p_oBag, p_oPlanning)
+		public frmListeFamilleRessourcesSecondaires(claBag p_oBag, DirectPlanning.AppLayer.ClaAppPlanning p_oPlanning) : base(p_oBag, p_oPlanning)
 		{
 			InitializeComponent();
 

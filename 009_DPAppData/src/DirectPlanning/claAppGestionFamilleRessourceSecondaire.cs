@@ -1,0 +1,55 @@
+using System;
+using System.Data;
+
+namespace DirectPlanning
+{
+    /// <summary>Gestion d'une famille de ressources quantitatives (table Famille_Ressource_Secondaire) : un numéro, un libellé, un ordre.</summary>
+    public class claAppGestionFamilleRessourceSecondaire : claAppGestionRoot
+    {
+        public claAppGestionFamilleRessourceSecondaire(claBag p_oBag, AppLayer.ClaAppPlanning p_oPlanning) : base(p_oBag, p_oPlanning)
+        {
+        }
+
+        /// <summary>Charge la famille p_Id dans p_oGestion (créé au besoin) ; faux quand elle n'existe pas.</summary>
+        public static bool Factory(AppLayer.ClaAppPlanning p_oPlanning, int p_Id, ref claAppGestionFamilleRessourceSecondaire p_oGestion, bool p_blnLectureSeule)
+        {
+            if (p_oGestion == null)
+                p_oGestion = new claAppGestionFamilleRessourceSecondaire(p_oPlanning.Bag, p_oPlanning);
+            p_oGestion.Lecture_Seule = p_blnLectureSeule;
+            return p_oGestion.Charger(p_Id);
+        }
+
+        protected override DataTable Table => _oPlanning.dsRessourceSecondaire.Famille_Ressource_Secondaire;
+        protected override string NomChampLibelle => "LIB_FAMILLE";
+        protected override string NomElement => Texte("la famille de ressources quantitatives");
+
+        public int Identifiant => Convert.ToInt32(Enregistrement["ID_FAMILLE"]);
+
+        public string Libelle
+        {
+            get { return Convert.ToString(Enregistrement["LIB_FAMILLE"]); }
+            set { Enregistrement["LIB_FAMILLE"] = value; }
+        }
+
+        /// <summary>Nouvelle famille de libellé p_strLibelle, numérotée et rangée après les autres.</summary>
+        public override bool Ajouter(string p_strLibelle)
+        {
+            if (!base.Ajouter(null))
+                return false;
+            Libelle = p_strLibelle;
+            return true;
+        }
+
+        protected override void Initialiser_Nouveau(DataRow p_Row)
+        {
+            p_Row["ID_FAMILLE"] = Maximum("ID_FAMILLE") + 1;
+            p_Row["ORDRE"] = Maximum("ORDRE") + 1;
+        }
+
+        /// <summary>Le numéro est donné à la création : seul le libellé est contrôlé.</summary>
+        public override bool Valider(ref int p_NumChamp)
+        {
+            return !EstCharger || Valider_Libelle(ref p_NumChamp);
+        }
+    }
+}
