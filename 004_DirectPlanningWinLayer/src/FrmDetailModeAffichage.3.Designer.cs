@@ -1,6 +1,5 @@
 namespace DirectPlanning.WinLayer
 {
-    using DirectPlanning.Ctl;
     using DirectPlanning.WinLayer.My.Resources;
     using System;
     using System.ComponentModel;
@@ -8,8 +7,6 @@ namespace DirectPlanning.WinLayer
     using System.Drawing;
     using System.Resources;
     using System.Windows.Forms;
-    using CalreVo.Controls.VSChkRbtn.Common;
-    using CalreVo.Controls.VSMenu;
 
     public partial class frmDetailModeAffichage : DirectPlanning.WinLayer.frmDetailRoot
     {

@@ -1,6 +1,5 @@
 namespace DirectPlanning.WinLayer
 {
-	[global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
 	public partial class frmDetailModeAffichage : frmDetailRoot
 	{
 		[System.Diagnostics.DebuggerStepThrough()]

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Interfaces;
-using VSModele;
 using Microsoft.VisualBasic;
 
 namespace DirectPlanning.WinLayer

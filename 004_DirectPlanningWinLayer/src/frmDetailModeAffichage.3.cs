@@ -10,8 +10,7 @@ namespace DirectPlanning.WinLayer
     /// Settings form for a display-mode planning. It locks or unlocks its options and lays out the
     /// task-detail tab from the saved row.
     /// </summary>
-    [DesignerGenerated()]
-    public class frmDetailModeAffichage : frmDetailRoot
+    public partial class frmDetailModeAffichage : frmDetailRoot
     {
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using DirectPlanning.XGantt;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -7,20 +6,9 @@ using Microsoft.VisualBasic;
 using System.Drawing.Drawing2D;
 using CalreVo.Controls;
 using DirectPlanning.AppLayer;
-using DirectPlanning.DTC;
-using Common.DTC;
 using DirectPlanning;
-using DirectPlanning.DAL;
-using DirectPlanning.Localizing;
-using DirectPlanning.PlanningWithMarkerSet;
-using DirectPlanning.PlanningWithMarkerSet0;
-using DirectPlanning.DPDataSet;
-using Property = DirectPlanning.AppLayer.Property;
-using CBB = DirectPlanning.CtlBarreBoutons;
 using CheckedListBox = System.Windows.Forms.CheckedListBox;
 using DirectPlanning.WinLayer;
-using DirectPlanning.MarkerSet;
-using ctl_VisuGrille = DirectPlanning.WinLayer.ctlVisuListe;
 
 namespace DirectPlanning.WinLayer
 {

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlTypes;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Winforms.Components;
 
 namespace DirectPlanning.WinLayer
 {

@@ -3,11 +3,6 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Collections;
 using System.Windows.Forms;
-using CalreVo.DirectPlanning.Common;
-using CalreVo.DirectPlanning.Core;
-using CalreVo.DirectPlanning.Data.Mapping;
-using CalreVo.DirectPlanning.Data.RESTfull;
-using CalreVo.DirectPlanning.Interface;
 
 namespace DirectPlanning.WinLayer
 {

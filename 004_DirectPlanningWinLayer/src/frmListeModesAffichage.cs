@@ -1,4 +1,3 @@
-using DPAppData.My.Resources;
 using CalreVo.Controls;
 using System;
 using System.Collections.Generic;
