@@ -222,7 +222,9 @@ namespace DirectPlanning.WinLayer
 
 			f_Remplit_Liste_Semaines(ref oLstDataSource);
 
-			oCol = Grille_Semaine.AddColumn("Date", "Date", CalreVo.Controls.eTextBoxColumnType.DateTime, CalreVo.Controls.eDataGridViewTypeSaisie.Standard, 0, true, default, 1);
+			// The hidden column takes the smallest width a grid column accepts (5): a width of 0 is
+			// refused by DataGridViewColumn.
+			oCol = Grille_Semaine.AddColumn("Date", "Date", CalreVo.Controls.eTextBoxColumnType.DateTime, CalreVo.Controls.eDataGridViewTypeSaisie.Standard, 5, true, default, 1);
 			oCol.TextAlignment = StringAlignment.Near;
 			oCol.Frozen = true;
 			oCol.Visible = false;

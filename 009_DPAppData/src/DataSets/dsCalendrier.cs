@@ -23,6 +23,7 @@ namespace DirectPlanning
             Relations.Add("JOUR_TYPE_SEMAINE_TYPE_J7", Tables["JOUR_TYPE"].Columns["COD_JOUR_TYPE"], Tables["SEMAINE_TYPE"].Columns["J7_COD_JOUR_TYPE"], false);
             Relations.Add("SEMAINE_TYPE_HEBDO", Tables["SEMAINE_TYPE"].Columns["COD_SEMAINE_TYPE"], Tables["CALENDRIER_SEMAINE"].Columns["COD_SEMAINE_TYPE_HEBDO"], false);
             Relations.Add("SEMAINE_TYPE_EXCEPTIONNELLE", Tables["SEMAINE_TYPE"].Columns["COD_SEMAINE_TYPE"], Tables["CALENDRIER_SEMAINE"].Columns["COD_SEMAINE_EXCEPTIONNELLE"], false);
+            Relations.Add("SEMAINE_TYPE_ANNUELLE", Tables["SEMAINE_TYPE"].Columns["COD_SEMAINE_TYPE"], Tables["CALENDRIER_ANNEE"].Columns["COD_SEMAINE_TYPE_ANNUELLE"], false);
             Relations.Add("JOUR_TYPE_DETAIL_JOUR_TYPE", Tables["JOUR_TYPE"].Columns["COD_JOUR_TYPE"], Tables["DETAIL_JOUR_TYPE"].Columns["COD_JOUR_TYPE"], false);
         }
 
@@ -185,6 +186,7 @@ namespace DirectPlanning
             public string COD_CALENDRIER { get => Lire<string>("COD_CALENDRIER"); set => Ecrire("COD_CALENDRIER", value); }
             public short ANNEE { get => Lire<short>("ANNEE"); set => Ecrire("ANNEE", value); }
             public string COD_SEMAINE_TYPE_ANNUELLE { get => Lire<string>("COD_SEMAINE_TYPE_ANNUELLE"); set => Ecrire("COD_SEMAINE_TYPE_ANNUELLE", value); }
+            public SEMAINE_TYPERow SEMAINE_TYPERow => (SEMAINE_TYPERow)GetParentRow("SEMAINE_TYPE_ANNUELLE");
         }
 
         public partial class DETAIL_JOUR_TYPEDataTable : claTableTypee<DETAIL_JOUR_TYPERow>
@@ -196,11 +198,14 @@ namespace DirectPlanning
                 Colonne("HEURE_DEBUT_FACTION", typeof(int));
                 Colonne("HEURE_FIN_FACTION", typeof(int));
                 Colonnes("FLAG_PAUSE_{0}_ACTIVE", 1, 4, typeof(bool));
+                Colonnes("HEURE_DEBUT_PAUSE_{0}", 1, 4, typeof(int));
+                Colonnes("HEURE_FIN_PAUSE_{0}", 1, 4, typeof(int));
                 Cle("COD_JOUR_TYPE", "FACTION");
             }
 
             protected override DETAIL_JOUR_TYPERow NouvelleLigne(DataRowBuilder builder) => new DETAIL_JOUR_TYPERow(builder);
             public DataColumn COD_JOUR_TYPEColumn => Columns["COD_JOUR_TYPE"];
+            public DETAIL_JOUR_TYPERow FindByCOD_JOUR_TYPEFACTION(string COD_JOUR_TYPE, byte FACTION) => Trouver(COD_JOUR_TYPE, FACTION);
         }
 
         public partial class DETAIL_JOUR_TYPERow : claLigneTypee

@@ -1,0 +1,97 @@
+using System;
+using System.Data;
+
+namespace DirectPlanning
+{
+    /// <summary>
+    /// Semaine type (table SEMAINE_TYPE de dsCalendrier) : un jour type par jour de la semaine (J1 =
+    /// lundi ... J7 = dimanche), chacun actif ou non. Les semaines exceptionnelles d'un calendrier sont
+    /// des semaines types propres à une semaine de ce calendrier.
+    /// </summary>
+    public class claAppGestionSemaine : claAppGestionRoot
+    {
+        /// <summary>Catégorie des semaines types que l'utilisateur choisit dans les listes.</summary>
+        public const short CATEGORIE_STANDARD = 1;
+
+        /// <summary>Catégorie des semaines exceptionnelles, propres à une semaine d'un calendrier.</summary>
+        public const short CATEGORIE_EXCEPTIONNELLE = 2;
+
+        public claAppGestionSemaine(claBag p_oBag, AppLayer.ClaAppPlanning p_oPlanning) : base(p_oBag, p_oPlanning)
+        {
+        }
+
+        public new dsCalendrier.SEMAINE_TYPERow Enregistrement => (dsCalendrier.SEMAINE_TYPERow)base.Enregistrement;
+
+        protected override DataTable Table => _oPlanning.dsCalendrier.SEMAINE_TYPE;
+        protected override string NomChampCouleur => "COULEUR";
+        protected override string NomElement => Texte("la semaine type");
+
+        public string Code_Semaine_Type => Enregistrement.COD_SEMAINE_TYPE;
+
+        /// <summary>Code d'une semaine exceptionnelle du calendrier p_strCodeCalendrier, pour la semaine du p_dteSemaine.</summary>
+        public string GetCodeSemaine(eSemaineType p_Type, string p_strCodeCalendrier, DateTime p_dteSemaine)
+        {
+            string w_strPrefixe = p_Type == eSemaineType.Standard ? "SEM_" : "EXC_";
+            return w_strPrefixe + p_strCodeCalendrier + "_" + p_dteSemaine.ToString("yyyyMMdd");
+        }
+
+        /// <summary>Nouvelle semaine type de code p_strCode, sans jour défini.</summary>
+        public bool Ajouter(string p_strCode, eSemaineType p_Type)
+        {
+            if (!Ajouter(p_strCode))
+                return false;
+            Enregistrement.LIB_SEMAINE_TYPE = p_strCode;
+            Enregistrement.CATEGORIE_SEMAINE_TYPE = p_Type == eSemaineType.Standard ? CATEGORIE_STANDARD : CATEGORIE_EXCEPTIONNELLE;
+            return true;
+        }
+
+        /// <summary>
+        /// Vrai quand le jour p_intJour (1 = lundi) est actif et a un jour type : son code dans
+        /// p_strCodeJour, et dans p_blnHoraireExceptionnel si ce jour a un horaire exceptionnel.
+        /// </summary>
+        public bool Est_Jour_Definit(int p_intJour, ref string p_strCodeJour, ref bool p_blnHoraireExceptionnel)
+        {
+            p_strCodeJour = Convert.ToString(Enregistrement["J" + p_intJour + "_COD_JOUR_TYPE"]);
+            p_blnHoraireExceptionnel = (bool)Enregistrement["FLAG_J" + p_intJour + "_HORAIRE_EXCEPTIONNEL_ACTIF"];
+            return (bool)Enregistrement["FLAG_J" + p_intJour + "_JOUR_TYPE_ACTIF"] && p_strCodeJour.Length > 0;
+        }
+
+        /// <summary>Active (jour type p_strCodeJour) ou désactive le jour p_intJour (1 = lundi).</summary>
+        public void Definit_Jour(int p_intJour, bool p_blnActif, string p_strCodeJour)
+        {
+            Enregistrement["FLAG_J" + p_intJour + "_JOUR_TYPE_ACTIF"] = p_blnActif;
+            Enregistrement["J" + p_intJour + "_COD_JOUR_TYPE"] = p_blnActif ? p_strCodeJour ?? string.Empty : string.Empty;
+        }
+
+        /// <summary>Vrai quand aucun jour de la semaine n'est actif.</summary>
+        public bool Est_Vide()
+        {
+            string w_strCode = null;
+            bool w_blnHoraire = false;
+            for (int i = 1; i <= 7; i++)
+                if (Est_Jour_Definit(i, ref w_strCode, ref w_blnHoraire))
+                    return false;
+            return true;
+        }
+
+        /// <summary>Code, puis chaque jour actif qui doit désigner un jour type existant (p_NumChamp = 2 + n° du jour).</summary>
+        public override bool Valider(ref int p_NumChamp)
+        {
+            if (!base.Valider(ref p_NumChamp))
+                return false;
+            if (!EstCharger)
+                return true;
+            string w_strCode = null;
+            bool w_blnHoraire = false;
+            for (int i = 1; i <= 7; i++)
+            {
+                if (Est_Jour_Definit(i, ref w_strCode, ref w_blnHoraire) && _oPlanning.dsCalendrier.JOUR_TYPE.FindByCOD_JOUR_TYPE(w_strCode) == null)
+                {
+                    p_NumChamp = 2 + i;
+                    return Refuser(Texte("Le jour type « %1 » n'existe pas.", w_strCode));
+                }
+            }
+            return true;
+        }
+    }
+}

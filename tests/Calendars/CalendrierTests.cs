@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using DirectPlanning;
+using Xunit;
+using static Tests.Calendars.CalendriersTestHelper;
+
+namespace Tests.Calendars
+{
+    public class CalendrierTests
+    {
+        [Fact]
+        public void Weeks_follow_the_iso_rule_at_the_turn_of_the_year()
+        {
+            var w_oCal = Calendrier(Planning());
+            short w_Semaine = 0, w_Annee = 0;
+
+            Assert.Equal(new DateTime(2025, 12, 29), w_oCal.Get1stDayOfYear(2026));
+            w_oCal.GetWeekOfYear(new DateTime(2027, 1, 1), ref w_Semaine, ref w_Annee);
+            Assert.Equal((53, 2026), (w_Semaine, w_Annee));
+            Assert.Equal(2026, w_oCal.GetCalendarYear(new DateTime(2025, 12, 31)));
+        }
+
+        [Fact]
+        public void An_unknown_calendar_or_a_calendar_without_year_does_not_load()
+        {
+            var w_oCal = new claAppGestionCalendrier(Planning().Bag, Planning());
+            Assert.False(w_oCal.Charger("AUTRE"));
+            Assert.False(w_oCal.EstCharger);
+        }
+
+        [Fact]
+        public void Exceptional_day_then_weekly_week_then_annual_week_give_the_day_type()
+        {
+            var w_oPlanning = Planning();
+            var w_oCal = Calendrier(w_oPlanning);
+            var w_Cache = new SortedList<string, claAppGestionSemaine>();
+            DateTime w_dteSemaine2 = Lundi.AddDays(7);
+
+            // Semaine hebdomadaire REPOS pour la semaine 2, et un lundi exceptionnel NUIT.
+            Assert.True(w_oCal.Semaines.Ajouter("CAL1", w_dteSemaine2.AddDays(2)));
+            w_oCal.Semaines.Enregistrement.COD_SEMAINE_TYPE_HEBDO = "REPOS";
+            w_oCal.Semaines.Enregistrement.FLAG_SEMAINE_TYPE_HEBDO_ACTIVE = true;
+            var w_oExc = new claAppGestionSemaine(w_oPlanning.Bag, w_oPlanning);
+            w_oExc.Ajouter(w_oExc.GetCodeSemaine(eSemaineType.Exceptionnel, "CAL1", w_dteSemaine2), eSemaineType.Exceptionnel);
+            w_oExc.Enregistrer();
+            w_oCal.Semaines.Enregistrement.COD_SEMAINE_EXCEPTIONNELLE = w_oExc.Code_Semaine_Type;
+            w_oCal.Semaines.Enregistrement.FLAG_SEMAINE_EXCEPTIONNELLE_ACTIVE = true;
+            w_oCal.Semaines.Definit_Jour(1, true, "NUIT");
+            int w_intChamp = 0;
+            Assert.True(w_oCal.Semaines.Valider(ref w_intChamp));
+            Assert.True(w_oCal.Semaines.Enregistrer());
+
+            Assert.Equal("JN", w_oCal.getJourType(Lundi, w_Cache));
+            Assert.Equal("", w_oCal.getJourType(Lundi.AddDays(5), w_Cache));
+            Assert.Equal("NUIT", w_oCal.getJourType(w_dteSemaine2, w_Cache));
+            Assert.Equal("", w_oCal.getJourType(w_dteSemaine2.AddDays(1), w_Cache));
+            Assert.Equal("", w_oCal.getJourType(new DateTime(2027, 1, 6), w_Cache));
+        }
+
+        [Fact]
+        public void An_exceptional_week_emptied_of_its_days_is_removed_with_its_week_type()
+        {
+            var w_oPlanning = Planning();
+            var w_oCal = Calendrier(w_oPlanning);
+            w_oCal.Semaines.Ajouter("CAL1", Lundi);
+            var w_oExc = new claAppGestionSemaine(w_oPlanning.Bag, w_oPlanning);
+            w_oExc.Ajouter("EXC", eSemaineType.Exceptionnel);
+            w_oExc.Enregistrer();
+            w_oCal.Semaines.Enregistrement.COD_SEMAINE_EXCEPTIONNELLE = "EXC";
+            w_oCal.Semaines.Enregistrement.FLAG_SEMAINE_EXCEPTIONNELLE_ACTIVE = true;
+            w_oCal.Semaines.Enregistrer();
+            w_oCal.Semaines.Definit_Jour(3, true, "JN");
+            Assert.False(w_oCal.Semaines.Exceptionnelle_Est_Vide());
+
+            w_oCal.Semaines.Definit_Jour(3, false, "");
+            Assert.True(w_oCal.Semaines.Exceptionnelle_Est_Vide());
+            w_oCal.Semaines.Supprimer_Exceptionnelle();
+
+            Assert.Null(w_oPlanning.dsCalendrier.SEMAINE_TYPE.FindByCOD_SEMAINE_TYPE("EXC"));
+            Assert.False(w_oCal.Semaines.Enregistrement.FLAG_SEMAINE_EXCEPTIONNELLE_ACTIVE);
+            Assert.True(w_oCal.Semaines.Est_Vide());
+        }
+
+        [Fact]
+        public void A_week_or_year_naming_a_missing_week_type_is_refused()
+        {
+            var w_oCal = Calendrier(Planning());
+            int w_intChamp = 0;
+            w_oCal.Semaines.Ajouter("CAL1", Lundi);
+            w_oCal.Semaines.Enregistrement.COD_SEMAINE_TYPE_HEBDO = "ABSENTE";
+            w_oCal.Semaines.Enregistrement.FLAG_SEMAINE_TYPE_HEBDO_ACTIVE = true;
+            Assert.False(w_oCal.Semaines.Valider(ref w_intChamp));
+            Assert.Equal(1, w_intChamp);
+
+            Assert.True(w_oCal.Annees.Ajouter("CAL1", 2027));
+            Assert.False(w_oCal.Annees.Valider(ref w_intChamp));
+            Assert.False(w_oCal.Annees.Ajouter("CAL1", 2026));
+        }
+
+        [Fact]
+        public void A_read_only_calendar_writes_nothing()
+        {
+            var w_oPlanning = Planning();
+            var w_oCal = Calendrier(w_oPlanning);
+            w_oCal.Lecture_Seule = true;
+            Assert.False(w_oCal.Semaines.Ajouter("CAL1", Lundi));
+            Assert.False(w_oCal.Annees.Ajouter("CAL1", 2027));
+            Assert.False(w_oCal.Enregistrer());
+            Assert.Equal(0, w_oPlanning.dsCalendrier.CALENDRIER_SEMAINE.Count);
+        }
+    }
+}
