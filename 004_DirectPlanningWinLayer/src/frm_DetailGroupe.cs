@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DirectPlanning.AppLayer;
-using DirectPlanning.DataLayer;
-using DirectPlanning.UtilityLayer.Helper;
 
 
 namespace DirectPlanning.WinLayer

@@ -1,0 +1,78 @@
+using System.Drawing;
+using System.Linq;
+using DirectPlanning;
+using DirectPlanning.WinLayer;
+using Xunit;
+using static Tests.WinLayer.WinLayerTestHelper;
+
+namespace Tests.Resources
+{
+    public class GroupesRessourcesTests
+    {
+        private static dsGroupeRessource0.GROUPE_RESSOURCERow Groupe(DirectPlanning.AppLayer.ClaAppPlanning p_oPlanning, string p_strCode, short p_Ordre)
+        {
+            var w_Table = p_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE;
+            var w_Row = (dsGroupeRessource0.GROUPE_RESSOURCERow)w_Table.NewRow();
+            w_Row.COD_GROUPE_RESSOURCE = p_strCode;
+            w_Row.LIB_GROUPE_RESSOURCE = "Groupe " + p_strCode;
+            w_Row.ORDRE = p_Ordre;
+            w_Table.Rows.Add(w_Row);
+            return w_Row;
+        }
+
+        [Fact]
+        public void OK_in_creation_adds_the_group_after_the_others_with_its_colour()
+        {
+            var w_oPlanning = Planning();
+            Groupe(w_oPlanning, "A", 4);
+            using (var w_frm = new frmDetailGroupe_Ressource(w_oPlanning.Bag, w_oPlanning, null, null))
+            {
+                w_frm.Formulaire_Configurer(eModeSaisie.Ajout);
+                w_frm.txt_Cod.BoxText = "IMP";
+                w_frm.txt_Lib.BoxText = "Impression";
+                w_frm.txt_Couleur.BoxRoBackColor = Color.FromArgb(255, 10, 20, 30);
+                Cliquer(w_frm.btn_OK);
+
+                var w_Row = w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.FindByCOD_GROUPE_RESSOURCE("IMP");
+                Assert.Equal("Impression", w_Row.LIB_GROUPE_RESSOURCE);
+                Assert.Equal(5, w_Row.ORDRE);
+                Assert.Equal(Color.FromArgb(255, 10, 20, 30).ToArgb(), w_Row.COULEUR);
+                Assert.True(w_frm.Donnees_Modifiees);
+            }
+        }
+
+        [Fact]
+        public void A_group_holding_resources_is_not_deleted()
+        {
+            var w_oPlanning = Planning();
+            Groupe(w_oPlanning, "A", 1);
+            Groupe(w_oPlanning, "B", 2);
+            var w_Ressources = w_oPlanning.dsRessource.RESSOURCE;
+            var w_Ressource = w_Ressources.NewRow();
+            w_Ressource["COD_RESSOURCE"] = "M1";
+            w_Ressource["COD_GROUPE_RESSOURCE"] = "A";
+            w_Ressources.Rows.Add(w_Ressource);
+
+            claAppGestionGroupeRessource w_Gestion = null;
+            Assert.True(claAppGestionGroupeRessource.Factory(w_oPlanning, "A", ref w_Gestion));
+            Assert.False(w_Gestion.Supprimer());
+            Assert.NotEmpty(w_Gestion.Dernier_Message);
+            Assert.True(claAppGestionGroupeRessource.Factory(w_oPlanning, "B", ref w_Gestion));
+            Assert.True(w_Gestion.Supprimer());
+            Assert.Null(w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.FindByCOD_GROUPE_RESSOURCE("B"));
+            Assert.NotNull(w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.FindByCOD_GROUPE_RESSOURCE("A"));
+        }
+
+        [Fact]
+        public void Colour_action_gives_each_group_its_own_colour()
+        {
+            var w_oPlanning = Planning();
+            foreach (var w_strCode in new[] { "A", "B", "C" })
+                Groupe(w_oPlanning, w_strCode, 1).COULEUR = Color.White.ToArgb();
+            var w_Gestion = new claAppGestionGroupeRessource(w_oPlanning.Bag, w_oPlanning);
+
+            Assert.True(w_Gestion.Action_Gestion_Couleur(default(eTypeActionCouleur)));
+            Assert.Equal(3, w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Select(r => r.COULEUR).Distinct().Count());
+        }
+    }
+}
