@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DirectPlanning.DALayer;
 using Microsoft.VisualBasic;
 
 namespace DirectPlanning.WinLayer
@@ -40,4 +39,9 @@ namespace DirectPlanning.WinLayer
         }
 
     }
+
+    /// <summary>
+    /// Gestionnaire de l'Event de clic du ctlSchemaTache
+    /// </summary>
+    public delegate void ctlSchemaTacheClicEventHandler(object sender, ctlSchemaTacheClicEventArgs e);
 }

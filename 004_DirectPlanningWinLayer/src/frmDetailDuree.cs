@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using DirectPlanning.WinLayer.My;
 using System.Runtime.CompilerServices;
+using Microsoft.VisualBasic.CompilerServices;
 
 namespace DirectPlanning.WinLayer;
 
@@ -43,7 +44,7 @@ public partial class frmDetailDuree
         InitializeComponent();
     }
 
-    public frmDetailDuree(DirectPlanning.AppLayer.claBag p_oBag, DirectPlanning.AppLayer.claAppPlanning p_oPlanning, frmListeRoot p_frmListeParent) : base(p_oBag, p_oPlanning, p_frmListeParent)
+    public frmDetailDuree(claBag p_oBag, DirectPlanning.AppLayer.ClaAppPlanning p_oPlanning, frmListeRoot p_frmListeParent) : base(p_oBag, p_oPlanning, p_frmListeParent)
     {
         _Duree = 0;
         _Libelle = "";

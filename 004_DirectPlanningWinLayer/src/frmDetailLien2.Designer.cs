@@ -7,11 +7,6 @@ using Microsoft.VisualBasic.CompilerServices;
 using System.Runtime.CompilerServices;
 using CalreVo.Controls;
 using DirectPlanning.AppLayer;
-using DirectPlanning.Common;
-using DirectPlanning.Interfaces;
-using CalreVo.DataControls;
-using DirectPlanning.UILayer;
-using DirectPlanning.Helper;
 
 namespace DirectPlanning.WinLayer
 {

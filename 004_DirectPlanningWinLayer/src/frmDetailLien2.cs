@@ -3,9 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using DirectPlanning.AppLayer;
-using DirectPlanning.Common;
-using DirectPlanning.Interfaces;
-using DirectPlanning.UILayer;
 using CalreVo.Controls;
 
 namespace DirectPlanning.WinLayer

@@ -187,7 +187,7 @@ namespace DirectPlanning
 
         private object[] _ValeursInitiales;
 
-        private void f_Positionner(DataRow p_Row)
+        protected void f_Positionner(DataRow p_Row)
         {
             _Enregistrement = p_Row;
             _ValeursInitiales = p_Row.ItemArray;

@@ -1,7 +1,7 @@
 using System;
 using System;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     // Evenement lance lorsque qu'on click sur un marqueur de tâche
     public class EventClickMarqueurTache : EventArgs

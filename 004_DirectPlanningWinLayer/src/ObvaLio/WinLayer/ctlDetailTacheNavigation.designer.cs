@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System;
 using ObvaLio.AppLayer;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     [Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
     public partial class ctlDetailTacheNavigation : UserControl

@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Timers;
 using ObvaLio.AppLayer;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     public partial class ctlDetailTacheNavigation : UserControl
     {

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     [DesignerGenerated()]
     public partial class ctlDetailTacheNavigationEtatAvancement : UserControl

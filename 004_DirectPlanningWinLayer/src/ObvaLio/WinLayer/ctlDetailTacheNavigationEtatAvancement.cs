@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
 	public partial class ctlDetailTacheNavigationEtatAvancement : System.Windows.Forms.UserControl
     {

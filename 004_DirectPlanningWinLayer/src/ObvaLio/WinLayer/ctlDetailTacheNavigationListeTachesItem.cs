@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
 	public partial class ctlDetailTacheNavigationListeTachesItem : System.Windows.Forms.UserControl
 	{

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
 	public partial class ctlDetailTacheNavigationListeTachesSeparateur : System.Windows.Forms.UserControl
 	{

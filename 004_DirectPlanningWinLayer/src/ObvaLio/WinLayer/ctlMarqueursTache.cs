@@ -13,7 +13,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     // Marqueurs - Control pour gérer les marqueurs de tâche sur le détail d'une tâche
     [Microsoft.VisualBasic.CompilerServices.DesignerGeneratedAttribute()]
