@@ -14,12 +14,11 @@ namespace DirectPlanning
             return (eNumTypeZone)p_intTypeParam;
         }
 
-        /// <summary>Valeur d'une zone vide : 0 pour un entier, DateTime.MinValue pour une date, null pour une date facultative, sinon le texte vide.</summary>
+        /// <summary>Valeur d'une zone vide : 0 pour un nombre entier, DateTime.MinValue pour une date, null pour une date facultative, sinon le texte vide.</summary>
         public static object ValeurDefaut(long p_intTypeParam)
         {
             switch (GetTypeZone(p_intTypeParam))
             {
-                case eNumTypeZone.Ent:
                 case eNumTypeZone.ThousandSeparatedInteger:
                     return 0;
                 case eNumTypeZone.etzDatePicker:
@@ -38,7 +37,6 @@ namespace DirectPlanning
                 return ValeurDefaut(p_intTypeParam);
             switch (GetTypeZone(p_intTypeParam))
             {
-                case eNumTypeZone.Ent:
                 case eNumTypeZone.ThousandSeparatedInteger:
                     return int.TryParse(p_strDonnee, NumberStyles.Integer, CultureInfo.InvariantCulture, out int w_int) ? w_int : ValeurDefaut(p_intTypeParam);
                 case eNumTypeZone.etzDatePicker:
