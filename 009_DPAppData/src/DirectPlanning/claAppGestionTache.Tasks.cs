@@ -1,11 +1,33 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
 
 namespace DirectPlanning
 {
     /// <summary>Données et règles d'une tâche, lues et écrites sur la ligne TACHE chargée.</summary>
     public partial class claAppGestionTache
     {
+        private List<claAppGestionLien> _colLiensEntrants;
+        private List<claAppGestionLien> _colLiensSortants;
+        private long _IdLiensEntrants = -1;
+        private long _IdLiensSortants = -1;
+
         public long Identifiant => Enregistrement.ID_TACHE;
+
+        public string Code_Ressource => Enregistrement.COD_RESSOURCE;
+
+        public DateTime Date_Debut_Tache
+        {
+            get => Enregistrement.DATE_DEBUT_TACHE;
+            set => Enregistrement.DATE_DEBUT_TACHE = value;
+        }
+
+        public DateTime Date_Fin_Tache
+        {
+            get => Enregistrement.DATE_FIN_TACHE;
+            set => Enregistrement.DATE_FIN_TACHE = value;
+        }
 
         /// <summary>Durée de passage prévue, en minutes.</summary>
         public int Duree_Passage_Prevue
@@ -19,6 +41,93 @@ namespace DirectPlanning
         {
             get => (int)Math.Round(Enregistrement.DUREE_REGLAGE_PREVUE);
             set => Enregistrement.DUREE_REGLAGE_PREVUE = value;
+        }
+
+        /// <summary>Liens dont la tâche est la destination ; relus de la table avec p_blnActualiser, ou quand la tâche chargée a changé.</summary>
+        public List<claAppGestionLien> LiensEntrants(bool p_blnActualiser)
+        {
+            if (p_blnActualiser || _colLiensEntrants == null || _IdLiensEntrants != Identifiant)
+                Actualise_LiensEntrants();
+            return _colLiensEntrants;
+        }
+
+        /// <summary>Liens dont la tâche est la source ; relus de la table avec p_blnActualiser, ou quand la tâche chargée a changé.</summary>
+        public List<claAppGestionLien> LiensSortants(bool p_blnActualiser)
+        {
+            if (p_blnActualiser || _colLiensSortants == null || _IdLiensSortants != Identifiant)
+                Actualise_LiensSortants();
+            return _colLiensSortants;
+        }
+
+        public void Actualise_LiensEntrants()
+        {
+            _IdLiensEntrants = Identifiant;
+            _colLiensEntrants = f_Liens(_oPlanning.dsLien.LIEN.FindByID_TACHE_DESTINATION(Identifiant));
+        }
+
+        public void Actualise_LiensSortants()
+        {
+            _IdLiensSortants = Identifiant;
+            _colLiensSortants = f_Liens(_oPlanning.dsLien.LIEN.FindByID_TACHE_SOURCE(Identifiant));
+        }
+
+        private List<claAppGestionLien> f_Liens(dsLien0.LIENRow[] p_Rows)
+        {
+            List<claAppGestionLien> w_Liens = new List<claAppGestionLien>();
+            foreach (dsLien0.LIENRow w_Row in p_Rows)
+            {
+                claAppGestionLien w_Lien = null;
+                if (claAppGestionLien.Factory(_oPlanning, w_Row.ID_TACHE_SOURCE, w_Row.ID_TACHE_DESTINATION, w_Row.TYPE_LIEN, ref w_Lien))
+                    w_Liens.Add(w_Lien);
+            }
+            return w_Liens;
+        }
+
+        /// <summary>Tâche qui précède celle-ci sur sa ressource (début le plus tard avant le sien) ; null s'il n'y en a pas.</summary>
+        public claAppGestionTache GetTachePrecedente()
+        {
+            return GetTachePrecedente(Date_Debut_Tache);
+        }
+
+        /// <summary>Tâche planifiée de la même ressource dont le début est le plus tard avant p_Date ; null s'il n'y en a pas.</summary>
+        public claAppGestionTache GetTachePrecedente(DateTime p_Date)
+        {
+            return f_Tache_Voisine(true, p_Date);
+        }
+
+        /// <summary>Tâche qui suit celle-ci sur sa ressource (début le plus tôt après le sien) ; null s'il n'y en a pas.</summary>
+        public claAppGestionTache GetTacheSuivante()
+        {
+            return GetTacheSuivante(Date_Debut_Tache);
+        }
+
+        /// <summary>Tâche planifiée de la même ressource dont le début est le plus tôt après p_Date ; null s'il n'y en a pas.</summary>
+        public claAppGestionTache GetTacheSuivante(DateTime p_Date)
+        {
+            return f_Tache_Voisine(false, p_Date);
+        }
+
+        /// <summary>Identifiant de la tâche précédente sur la ressource, -1 s'il n'y en a pas.</summary>
+        public long Identifiant_Tache_Precedente => GetTachePrecedente()?.Identifiant ?? -1;
+
+        /// <summary>Identifiant de la tâche suivante sur la ressource, -1 s'il n'y en a pas.</summary>
+        public long Identifiant_Tache_Suivante => GetTacheSuivante()?.Identifiant ?? -1;
+
+        // Les tâches à planifier n'ont pas de place sur la ressource et sont laissées de côté.
+        private claAppGestionTache f_Tache_Voisine(bool p_blnAvant, DateTime p_Date)
+        {
+            long w_IdTache = Identifiant;
+            string w_strRessource = Code_Ressource;
+            IEnumerable<dsTache1.TACHERow> w_Taches = _oPlanning.dsTache.TACHE.Rows.Cast<dsTache1.TACHERow>()
+                .Where(r => r.RowState != DataRowState.Deleted && r.ID_TACHE != w_IdTache && !r.FLAG_TACHE_A_PLANIFIER
+                            && string.Equals(r.COD_RESSOURCE, w_strRessource, StringComparison.OrdinalIgnoreCase)
+                            && (p_blnAvant ? r.DATE_DEBUT_TACHE < p_Date : r.DATE_DEBUT_TACHE > p_Date));
+            dsTache1.TACHERow w_Row = p_blnAvant ? w_Taches.OrderByDescending(r => r.DATE_DEBUT_TACHE).FirstOrDefault()
+                                                 : w_Taches.OrderBy(r => r.DATE_DEBUT_TACHE).FirstOrDefault();
+            if (w_Row == null)
+                return null;
+            claAppGestionTache w_Tache = null;
+            return Factory(_oPlanning, w_Row.ID_TACHE, ref w_Tache) ? w_Tache : null;
         }
     }
 }
