@@ -107,6 +107,22 @@ namespace Tests.WinLayer
         }
 
         [Fact]
+        public void Down_swaps_the_order_of_the_group_with_the_next_one()
+        {
+            var w_oPlanning = Planning_Avec_Groupes();
+            using (var w_frm = Ecran(w_oPlanning))
+            {
+                w_frm.gri_Liste.CurrentRowIndex = 0;
+                w_frm.ts_btn_Liste_Down.PerformClick();
+
+                var w_Table = w_oPlanning.dsListeParametrable.GROUPE_LISTE_PARAMETRABLE;
+                Assert.Equal(2, w_Table.FindByID_GROUPE(2).ORDRE);
+                Assert.Equal(1, w_Table.FindByID_GROUPE(1).ORDRE);
+                Assert.Equal("Atelier", w_frm.gri_Liste[0, 1]);
+            }
+        }
+
+        [Fact]
         public void A_group_with_lists_is_kept_and_a_free_one_is_deleted_once_confirmed()
         {
             var w_oPlanning = Planning_Avec_Groupes();
