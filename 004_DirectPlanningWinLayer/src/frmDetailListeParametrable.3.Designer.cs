@@ -3,15 +3,9 @@ using System.Collections;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
-using DevComponents.Suite;
-using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Suite;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using CalreVo.DataLayer;
 
-using MiseEnPage = CalreVo.ReportsLayer.MiseEnPage;
-using SqlRapport = CalreVo.ReportsLayer.SqlRapport;
 
 namespace DirectPlanning.WinLayer
 {

@@ -15,7 +15,6 @@ using DirectPlanning.AppLayer;
 using VelneTro.AppLayer;
 using System.Security.Principal;
 using System.Linq;
-using DPWpf;
 
 namespace DirectPlanning.WinLayer
 {

@@ -1,19 +1,11 @@
 using DirectPlanning;
 using DirectPlanning.AppLayer;
-using DirectPlanning.DbLayer.LocalLayer;
-using DirectPlanning.Exceptions;
-using DirectPlanning.Reseau;
-using DirectPlanning.Tools;
-using DirectPlanning.WinLayer.MsgBox;
-using DpWpf.Ribbon.DataSource;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using Scheduler_ntitled;
 using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
-using static DirectPlanning.claSql;
 using static DirectPlanning.WinLayer.frmMain;
 
 namespace DirectPlanning.WinLayer
@@ -24,9 +16,7 @@ namespace DirectPlanning.WinLayer
 
 
         public event Actualise_ListeEventHandler Actualise_Liste;
-        public delegate void Actualise_ListeEventHandler(object sender, EventArgs e);
         public event Form_ClosingEventHandler Form_Closing;
-        public delegate void Form_ClosingEventHandler(object sender, EventArgs e);
 
 
 

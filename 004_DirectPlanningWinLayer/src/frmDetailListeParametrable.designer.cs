@@ -6,9 +6,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.Windows.Forms;
-using VSOrdo3;
-using VSOrdo3.ModelData;
-using WindowsApplication1;
 
 namespace DirectPlanning.WinLayer
 {

@@ -14,10 +14,6 @@ namespace DirectPlanning.WinLayer
     using CalreVo.Tools;
 
     using DirectPlanning.AppLayer;
-    using DirectPlanning.D2I;
-    using DirectPlanning.Source.Languages;
-    using DirectPlanning.Source;
-    using DirectPlanning.WinLayer.Kernel;
 
     public partial class frmDetailListeParametrable : DirectPlanning.WinLayer.frmDetailRoot
     {

@@ -1,4 +1,4 @@
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     public partial class frmDetailListeParametrable : frmDetailRoot
     {
