@@ -6,8 +6,6 @@ namespace DirectPlanning.AppLayer
     public class claAppModeAffichage
     {
         private const int ID_RES = 1;
-        /// <summary>Le mode par défaut, que l'on ne supprime pas.</summary>
-        private const int ID_MODE_DEFAUT = 1;
         private readonly claBag _oBag;
         private readonly ClaAppPlanning _oPlanning;
 
@@ -26,7 +24,7 @@ namespace DirectPlanning.AppLayer
             dsModeAffichage0.MODE_AFFICHAGERow w_Row = _oPlanning.dsModeAffichage.MODE_AFFICHAGE.FindByID_MODE_AFFICHAGE(p_Id_Mode_Affichage);
             if (w_Row == null)
                 return Refuser(_oBag.Local.GetText(ID_RES, null, "Le mode d'affichage %1 n'existe pas.", p_Id_Mode_Affichage.ToString()));
-            if (p_Id_Mode_Affichage == ID_MODE_DEFAUT)
+            if (p_Id_Mode_Affichage == (int)claStrModeAffichage.g_typModeAffichage.Gantt)
                 return Refuser(_oBag.Local.GetText(ID_RES, null, "Le mode d'affichage par défaut '%1' ne peut pas être supprimé.", w_Row.LIB_MODE_AFFICHAGE));
 
             var w_Ressources = _oPlanning.dsModeAffichageRessource.MODE_AFFICHAGE_RESSOURCE;
