@@ -86,5 +86,28 @@ namespace Tests.WinLayer
                 Assert.False(w_frmSansValeur.txt_Num.ReadOnly);
             }
         }
+
+        [Fact]
+        public void A_value_is_added_to_its_datum_and_a_code_used_in_that_datum_is_refused()
+        {
+            var w_oPlanning = Planning_Avec_Donnees();
+            var w_Valeurs = w_oPlanning.dsDonneesReference.DONNEE_REF;
+            using (var w_frm = new frmDetailDonneeRef(w_oPlanning.Bag, w_oPlanning, null, null))
+            {
+                Assert.True(w_frm.Formulaire_Configurer(eModeSaisie.Ajout, 7, ""));
+                w_frm.txt_Cod.BoxText = "C1";
+                w_frm.txt_Lib.BoxText = "Autre";
+                Assert.Single(Messages(() => Cliquer(w_frm.btn_OK)));
+                Assert.Equal(1, w_Valeurs.Count);
+
+                w_frm.txt_Cod.BoxText = "C2";
+                w_frm.txt_Lib.BoxText = "Client 2";
+                Cliquer(w_frm.btn_OK);
+
+                var w_Row = w_Valeurs.FindByNUM_DONNEE_REFCOD_DONNEE_REF(7, "C2");
+                Assert.Equal("Client 2", w_Row.LIB_DONNEE_REF);
+                Assert.True(w_frm.Donnees_Modifiees);
+            }
+        }
     }
 }

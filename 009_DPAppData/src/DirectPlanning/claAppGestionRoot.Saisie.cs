@@ -85,13 +85,16 @@ namespace DirectPlanning
         {
         }
 
-        /// <summary>Prépare un nouvel enregistrement copié de celui de code p_Code, son code vidé.</summary>
+        /// <summary>Prépare un nouvel enregistrement copié de celui de code p_Code (ou de clé p_Code, object[]), son code vidé.</summary>
         public virtual bool Dupliquer(object p_Code)
         {
-            DataRow w_Source = p_Code == null ? null : Table.Rows.Find(p_Code);
-            if (w_Source == null)
-                return Charger(p_Code);
             Decharger();
+            if (p_Code == null || !Charger_Cle(p_Code as object[] ?? new[] { p_Code }))
+            {
+                Signaler(Texte("%1 « %2 » n'existe pas.", NomElement, Convert.ToString(p_Code)), MessageBoxIcon.Exclamation);
+                return false;
+            }
+            DataRow w_Source = Enregistrement;
             DataRow w_Row = Table.NewRow();
             w_Row.ItemArray = w_Source.ItemArray;
             w_Row[NomChampCode] = string.Empty;
@@ -115,13 +118,19 @@ namespace DirectPlanning
                 p_NumChamp = 1;
                 return Refuser(Texte("Le code de %1 doit être saisi.", NomElement));
             }
-            DataRow w_Existant = Table.Rows.Find(w_strCode);
+            DataRow w_Existant = Trouver_Code(w_strCode);
             if (w_Existant != null && !ReferenceEquals(w_Existant, _Enregistrement))
             {
                 p_NumChamp = 1;
                 return Refuser(Texte("Le code « %1 » existe déjà.", w_strCode));
             }
             return Valider_Libelle(ref p_NumChamp);
+        }
+
+        /// <summary>L'enregistrement de la table qui porte le code p_strCode, null sans lui.</summary>
+        protected virtual DataRow Trouver_Code(string p_strCode)
+        {
+            return Table.Rows.Find(p_strCode);
         }
 
         /// <summary>Libellé saisi quand l'enregistrement en a un (sinon p_NumChamp = 2).</summary>
