@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DirectPlanning.AppLayer;
 using Microsoft.VisualBasic;
 using CalreVo.Kernel;
-using DirectPlanning.WpfControls;
 
 namespace DirectPlanning.WinLayer
 {
