@@ -1,4 +1,3 @@
-using DPAppData.My.Resources;
 using CalreVo.Controls;
 using VelneTro;
 using System;
@@ -6,7 +5,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using DirectPlanning.AppLayer;
-using DirectPlanning.VisualBase;
 using System.Runtime.CompilerServices;
 
 namespace DirectPlanning.WinLayer
