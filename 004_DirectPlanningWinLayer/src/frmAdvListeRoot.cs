@@ -79,6 +79,8 @@ namespace DirectPlanning.WinLayer
         protected internal ToolStripMenuItem ts_pop_Liste_Supprimer;
         protected internal ToolStripSeparator ts_pop_sep_taches;
         protected internal ToolStripMenuItem ts_pop_Recherche_Taches;
+        protected internal StatusStrip bar_Status;
+        protected internal ToolStripStatusLabel bar_Status_pan_0;
 
         public frmAdvListeRoot()
         {
@@ -118,6 +120,8 @@ namespace DirectPlanning.WinLayer
             ts_pop_Liste_Supprimer = new ToolStripMenuItem();
             ts_pop_sep_taches = new ToolStripSeparator();
             ts_pop_Recherche_Taches = new ToolStripMenuItem();
+            bar_Status = new StatusStrip();
+            bar_Status_pan_0 = new ToolStripStatusLabel();
             ((ISupportInitialize)gri_Liste).BeginInit();
             pan_Bas.SuspendLayout();
             SuspendLayout();
@@ -126,6 +130,8 @@ namespace DirectPlanning.WinLayer
             ts_bar_Liste.Name = "ts_bar_Liste";
             ts_popr_Liste.Items.AddRange(new ToolStripItem[] { ts_pop_Liste_Nouveau, ts_pop_Liste_Modifier, ts_pop_Liste_Dupliquer, ts_pop_Liste_Supprimer, ts_pop_sep_taches, ts_pop_Recherche_Taches });
             gri_Liste.ContextMenuStrip = ts_popr_Liste;
+            bar_Status.Items.Add(bar_Status_pan_0);
+            bar_Status.Dock = DockStyle.Bottom;
             pnl_Filtres.Dock = DockStyle.Top;
             pnl_Filtres.Height = 30;
             pnl_Filtres.Name = "pnl_Filtres";
@@ -153,6 +159,7 @@ namespace DirectPlanning.WinLayer
             Controls.Add(pnl_Filtres);
             Controls.Add(ts_bar_Liste);
             Controls.Add(pan_Bas);
+            Controls.Add(bar_Status);
             CancelButton = btn_Fermer;
             StartPosition = FormStartPosition.CenterParent;
             ShowInTaskbar = false;
@@ -262,11 +269,39 @@ namespace DirectPlanning.WinLayer
                     Autosize = w_Colonne.blnAutoSize,
                     ReadOnly = !w_Colonne.blnModifiable
                 };
+                w_Style_Colonne.CellFormat += Grille_FormatterCellules;
                 w_Style.GridColumnStyles.Add(w_Style_Colonne);
             }
             gri_Liste.TableStyles.Clear();
             gri_Liste.TableStyles.Add(w_Style);
-            return Formulaire_Charger_Grille(false);
+            Formulaire_Liste_Charger();
+            return _dv_Liste != null;
+        }
+
+        /// <summary>Charge la liste dans la grille.</summary>
+        protected virtual void Formulaire_Liste_Charger()
+        {
+            Formulaire_Charger_Grille(false);
+        }
+
+        /// <summary>Couleurs de la ligne (courante, sélectionnée) ; la colonne _ColumnIdx_Couleur prend la couleur de la ligne.</summary>
+        protected virtual void Grille_FormatterCellules(object sender, VSFormatCellEventArgs e)
+        {
+            gri_Liste.SetRowBrushes(e);
+            if (e.Column == _ColumnIdx_Couleur && _dv_Liste != null && e.Row < _dv_Liste.Count && _dv_Liste.Table.Columns.Contains("COULEUR"))
+                e.BackBrush = new SolidBrush(Color.FromArgb(Convert.ToInt32(_dv_Liste[e.Row]["COULEUR"])));
+        }
+
+        /// <summary>Nombre de lignes listées dans la barre d'état.</summary>
+        protected virtual void Formulaire_Raffraichir_Barre_Status()
+        {
+            int w_Nombre = _dv_Liste?.Count ?? 0;
+            if (w_Nombre > 1)
+                bar_Status_pan_0.Text = _oLocal.GetText(Asy.Id_Res, "_#2792", "%1 éléments trouvés", w_Nombre.ToString("#,###"));
+            else if (w_Nombre == 1)
+                bar_Status_pan_0.Text = _oLocal.GetText(Asy.Id_Res, "_#2793", "1 élément trouvé");
+            else
+                bar_Status_pan_0.Text = _oLocal.GetText(Asy.Id_Res, "_#2794", "Aucun élément trouvé");
         }
 
         /// <summary>Ajoute au menu Références une entrée qui lance p_Action sur la ligne courante.</summary>
@@ -321,6 +356,7 @@ namespace DirectPlanning.WinLayer
             gri_Liste.DataSource = _dv_Liste;
             if (p_blnRefresh)
                 gri_Liste.Refresh();
+            Formulaire_Raffraichir_Barre_Status();
             return true;
         }
 

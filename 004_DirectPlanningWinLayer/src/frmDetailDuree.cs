@@ -1,4 +1,5 @@
 using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
 using CalreVo.Controls;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -43,7 +44,7 @@ public partial class frmDetailDuree
         InitializeComponent();
     }
 
-    public frmDetailDuree(DirectPlanning.AppLayer.claBag p_oBag, DirectPlanning.AppLayer.claAppPlanning p_oPlanning, frmListeRoot p_frmListeParent) : base(p_oBag, p_oPlanning, p_frmListeParent)
+    public frmDetailDuree(claBag p_oBag, DirectPlanning.AppLayer.ClaAppPlanning p_oPlanning, frmListeRoot p_frmListeParent) : base(p_oBag, p_oPlanning, p_frmListeParent)
     {
         _Duree = 0;
         _Libelle = "";
