@@ -1,4 +1,5 @@
 using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
 using CalreVo.Controls;
 using System.ComponentModel;
 using System.Diagnostics;
