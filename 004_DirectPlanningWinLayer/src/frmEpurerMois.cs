@@ -52,8 +52,8 @@ namespace DirectPlanning.WinLayer
 			txt_NbMois.BoxWidth = 50;
 			txt_NbMois.LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25f);
 			txt_NbMois.Location = new System.Drawing.Point(45, 30);
-			txt_NbMois.MaxValue = 12d;
-			txt_NbMois.MinValue = 1d;
+			txt_NbMois.MaxValue = 12;
+			txt_NbMois.MinValue = 1;
 			txt_NbMois.Name = "txt_NbMois";
 			txt_NbMois.ShowTooltipOnText = true;
 			txt_NbMois.Size = new System.Drawing.Size(303, 20);

@@ -929,7 +929,10 @@ namespace CalreVo.Controls
 				_TextBox1.GotFocus -= TextBox1_GotFocus;
 				_TextBox1.Validating -= TextBox1_Validating;
 				_TextBox1.Validated -= TextBox1_Validated;
-				_TextBox1.Font.Dispose();
+				// The layout gives the boxes the control's own font (TB.Font = Font), which is shared
+				// (the form's, or Control.DefaultFont): only the font the box was created with is disposed.
+				if (!ReferenceEquals(_TextBox1.Font, Font) && !ReferenceEquals(_TextBox1.Font, DefaultFont))
+					_TextBox1.Font.Dispose();
 				_TextBox1.Dispose();
 			}
 			if (_TextBox2 != null)
@@ -942,7 +945,8 @@ namespace CalreVo.Controls
 				_TextBox2.GotFocus -= TextBox1_GotFocus;
 				_TextBox2.Validating -= TextBox1_Validating;
 				_TextBox2.Validated -= TextBox1_Validated;
-				_TextBox2.Font.Dispose();
+				if (!ReferenceEquals(_TextBox2.Font, Font) && !ReferenceEquals(_TextBox2.Font, DefaultFont))
+					_TextBox2.Font.Dispose();
 				_TextBox2.Dispose();
 			}
 		}
