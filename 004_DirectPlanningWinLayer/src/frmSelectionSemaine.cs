@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using CalreVo.Kernel;
 using CalreVo.Controls;
-using static DirectPlanning.WinLayer.Asy;
+using static DirectPlanning.Asy;
 
 namespace DirectPlanning.WinLayer
 {

@@ -72,5 +72,24 @@ namespace Tests.Calendars
             w_oPlanning.Reinitialise_Calendriers();
             Assert.True(w_oPlanning.Chrono.Calendrier_IsPause(Lundi.AddHours(10).AddMinutes(20), "CAL1"));
         }
+
+        [Fact]
+        public void The_week_selection_covers_the_iso_year_and_a_narrower_range_is_a_filter()
+        {
+            var w_oPlanning = Planning();
+            using (var w_frm = new frmSelectionSemaine(w_oPlanning.Bag))
+            {
+                w_frm.Annee = 2026;
+                w_frm.Show();
+                Assert.Equal(new DateTime(2025, 12, 29), w_frm.DateDebut);
+                Assert.Equal(new DateTime(2027, 1, 3), w_frm.DateFin);
+                Assert.False(w_frm.FiltreActif);
+
+                w_frm.dte_DateDu.BoxDate = new DateTime(2026, 3, 9);
+                Tests.WinLayer.WinLayerTestHelper.Cliquer(w_frm.btn_OK);
+                Assert.Equal(new DateTime(2026, 3, 9), w_frm.DateDebut);
+                Assert.True(w_frm.FiltreActif);
+            }
+        }
     }
 }

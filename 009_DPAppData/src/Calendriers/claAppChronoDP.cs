@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using CalreVo.Kernel;
 using DirectPlanning.AppLayer;
 
 namespace DirectPlanning
@@ -60,8 +61,8 @@ namespace DirectPlanning
             DateTime w_dteCourante = p_dteDate;
             foreach (Tuple<DateTime, DateTime> w_Intervalle in f_Parcourir(p_dteDate, p_strCodeCalendrier, w_blnAvant))
             {
-                DateTime w_dteDebut = w_blnAvant ? Max(w_Intervalle.Item1, p_dteDate) : w_Intervalle.Item1;
-                DateTime w_dteFin = w_blnAvant ? w_Intervalle.Item2 : Min(w_Intervalle.Item2, p_dteDate);
+                DateTime w_dteDebut = w_blnAvant ? DateTimeTools.GetMaxDate(w_Intervalle.Item1, p_dteDate) : w_Intervalle.Item1;
+                DateTime w_dteFin = w_blnAvant ? w_Intervalle.Item2 : DateTimeTools.GetMinDate(w_Intervalle.Item2, p_dteDate);
                 double w_dblDispo = (w_dteFin - w_dteDebut).TotalMinutes;
                 if (w_dblDispo <= 0)
                     continue;
@@ -87,8 +88,8 @@ namespace DirectPlanning
             {
                 foreach (Tuple<DateTime, DateTime> w_Intervalle in f_Travail_Jour(w_dteJour, p_strCodeCalendrier))
                 {
-                    DateTime w_dteDebut = Max(w_Intervalle.Item1, p_dteDebut);
-                    DateTime w_dteFin = Min(w_Intervalle.Item2, p_dteFin);
+                    DateTime w_dteDebut = DateTimeTools.GetMaxDate(w_Intervalle.Item1, p_dteDebut);
+                    DateTime w_dteFin = DateTimeTools.GetMinDate(w_Intervalle.Item2, p_dteFin);
                     if (w_dteFin > w_dteDebut)
                         w_dblTotal += (w_dteFin - w_dteDebut).TotalMinutes;
                 }
@@ -101,7 +102,7 @@ namespace DirectPlanning
         {
             foreach (Tuple<DateTime, DateTime> w_Intervalle in f_Parcourir(p_dteDate, p_strCodeCalendrier, true))
                 if (w_Intervalle.Item2 > p_dteDate)
-                    return Max(w_Intervalle.Item1, p_dteDate);
+                    return DateTimeTools.GetMaxDate(w_Intervalle.Item1, p_dteDate);
             return p_dteDate;
         }
 
@@ -149,9 +150,9 @@ namespace DirectPlanning
                     if (w_Courant == null)
                         w_Courant = w_Intervalle;
                     else if (p_blnAvant && w_Intervalle.Item1 <= w_Courant.Item2)
-                        w_Courant = Tuple.Create(w_Courant.Item1, Max(w_Courant.Item2, w_Intervalle.Item2));
+                        w_Courant = Tuple.Create(w_Courant.Item1, DateTimeTools.GetMaxDate(w_Courant.Item2, w_Intervalle.Item2));
                     else if (!p_blnAvant && w_Intervalle.Item2 >= w_Courant.Item1)
-                        w_Courant = Tuple.Create(Min(w_Courant.Item1, w_Intervalle.Item1), w_Courant.Item2);
+                        w_Courant = Tuple.Create(DateTimeTools.GetMinDate(w_Courant.Item1, w_Intervalle.Item1), w_Courant.Item2);
                     else
                     {
                         yield return w_Courant;
@@ -237,9 +238,5 @@ namespace DirectPlanning
             }
             return w_oCalendrier;
         }
-
-        private static DateTime Max(DateTime a, DateTime b) => a > b ? a : b;
-
-        private static DateTime Min(DateTime a, DateTime b) => a < b ? a : b;
     }
 }

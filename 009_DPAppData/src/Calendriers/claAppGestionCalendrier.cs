@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using CalreVo.Kernel;
 using DirectPlanning.AppLayer;
 
 namespace DirectPlanning
@@ -96,14 +97,13 @@ namespace DirectPlanning
         /// <summary>Lundi de la semaine de p_dteJour.</summary>
         public DateTime Get1stDayOfWeek(DateTime p_dteJour)
         {
-            int w_intDecalage = ((int)p_dteJour.DayOfWeek + 6) % 7;
-            return p_dteJour.Date.AddDays(-w_intDecalage);
+            return DateTimeTools.GetFirstDayOfWeek(p_dteJour);
         }
 
         /// <summary>Lundi de la semaine 1 de l'année p_Annee (la semaine de son premier jeudi).</summary>
         public DateTime Get1stDayOfYear(short p_Annee)
         {
-            return Get1stDayOfWeek(new DateTime(p_Annee, 1, 4));
+            return DateTimeTools.GetFirstDayOfFirstWeek(p_Annee);
         }
 
         /// <summary>Année du calendrier de p_dteJour : celle du jeudi de sa semaine.</summary>
@@ -116,7 +116,7 @@ namespace DirectPlanning
         public void GetWeekOfYear(DateTime p_dteJour, ref short p_Semaine, ref short p_Annee)
         {
             p_Annee = (short)GetCalendarYear(p_dteJour);
-            p_Semaine = (short)((Get1stDayOfWeek(p_dteJour) - Get1stDayOfYear(p_Annee)).Days / 7 + 1);
+            p_Semaine = (short)DateTimeTools.GetWeekOfYear(p_dteJour);
         }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace DirectPlanning
         /// </summary>
         public string getJourType(DateTime p_dteJour, SortedList<string, claAppGestionSemaine> p_tabSemaine)
         {
-            int w_intJour = ((int)p_dteJour.DayOfWeek + 6) % 7 + 1;
+            int w_intJour = DateTimeTools.GetDayOfWeek(p_dteJour);
             if (Semaines.Find(p_dteJour))
             {
                 dsCalendrier.CALENDRIER_SEMAINERow w_Semaine = Semaines.Enregistrement;
