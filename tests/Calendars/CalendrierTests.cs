@@ -108,5 +108,24 @@ namespace Tests.Calendars
             Assert.False(w_oCal.Enregistrer());
             Assert.Equal(0, w_oPlanning.dsCalendrier.CALENDRIER_SEMAINE.Count);
         }
+
+        [Fact]
+        public void Where_a_day_type_and_a_week_type_are_used()
+        {
+            var w_oPlanning = Planning();
+            var w_oJour = new claAppGestionJour(w_oPlanning.Bag, w_oPlanning);
+            w_oJour.Charger("JN");
+            var w_oSemaine = new claAppGestionSemaine(w_oPlanning.Bag, w_oPlanning);
+            w_oSemaine.Charger("S5");
+            var w_lstDates = new Dictionary<string, List<DateTime>>();
+
+            Assert.Equal(new[] { "S5" }, Array.ConvertAll(w_oJour.getListeSemaineEmploi(), r => r.COD_SEMAINE_TYPE));
+            Assert.Equal("08:00 - 12:00", w_oJour.GetPlageHoraire(eFaction.Matin));
+            Assert.Equal("", w_oJour.GetPlageHoraire(eFaction.Nuit));
+            Assert.Single(w_oSemaine.getListeCalendrierAnneeEmploi());
+            Assert.Equal(new[] { "CAL1" }, claAppGestionCalendrier.GetListeCalendriersEmploiSemaine("S5", w_oPlanning, new DateTime(2026, 6, 3), w_lstDates));
+            Assert.Equal(31, w_lstDates["CAL1"].Count);
+            Assert.Equal("CAL1-2026-01-05-ST", w_oSemaine.GetCodeSemaine(eSemaineType.Exceptionnel, "CAL1", Lundi.AddDays(2)));
+        }
     }
 }

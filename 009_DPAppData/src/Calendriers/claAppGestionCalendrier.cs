@@ -141,6 +141,47 @@ namespace DirectPlanning
             return string.Empty;
         }
 
+        /// <summary>
+        /// Calendriers qui emploient la semaine type p_strCodeSemaine à partir de p_dteDebut : comme
+        /// semaine annuelle d'une année, hebdomadaire ou exceptionnelle d'une semaine. Les lundis des
+        /// semaines concernées sont ajoutés à p_lstDates, par calendrier.
+        /// </summary>
+        public static List<string> GetListeCalendriersEmploiSemaine(string p_strCodeSemaine, ClaAppPlanning p_oPlanning, DateTime p_dteDebut, Dictionary<string, List<DateTime>> p_lstDates)
+        {
+            List<string> w_lstCalendriers = new List<string>();
+            DateTime w_dteDebut = DateTimeTools.GetFirstDayOfWeek(p_dteDebut);
+            foreach (dsCalendrier.CALENDRIER_ANNEERow w_Annee in p_oPlanning.dsCalendrier.CALENDRIER_ANNEE.Select())
+            {
+                if (w_Annee.COD_SEMAINE_TYPE_ANNUELLE != p_strCodeSemaine)
+                    continue;
+                DateTime w_dteFin = DateTimeTools.GetFirstDayOfFirstWeek(w_Annee.ANNEE + 1);
+                for (DateTime w_dte = DateTimeTools.GetFirstDayOfFirstWeek(w_Annee.ANNEE); w_dte < w_dteFin; w_dte = w_dte.AddDays(7))
+                    if (w_dte >= w_dteDebut)
+                        f_Ajouter_Emploi(w_Annee.COD_CALENDRIER, w_dte, w_lstCalendriers, p_lstDates);
+            }
+            foreach (dsCalendrier.CALENDRIER_SEMAINERow w_Semaine in p_oPlanning.dsCalendrier.CALENDRIER_SEMAINE.Select())
+            {
+                bool w_blnEmploi = (w_Semaine.FLAG_SEMAINE_TYPE_HEBDO_ACTIVE && w_Semaine.COD_SEMAINE_TYPE_HEBDO == p_strCodeSemaine)
+                    || (w_Semaine.FLAG_SEMAINE_EXCEPTIONNELLE_ACTIVE && w_Semaine.COD_SEMAINE_EXCEPTIONNELLE == p_strCodeSemaine);
+                if (w_blnEmploi && w_Semaine.DATE_DEBUT_SEMAINE >= w_dteDebut)
+                    f_Ajouter_Emploi(w_Semaine.COD_CALENDRIER, w_Semaine.DATE_DEBUT_SEMAINE, w_lstCalendriers, p_lstDates);
+            }
+            return w_lstCalendriers;
+        }
+
+        private static void f_Ajouter_Emploi(string p_strCalendrier, DateTime p_dteSemaine, List<string> p_lstCalendriers, Dictionary<string, List<DateTime>> p_lstDates)
+        {
+            if (!p_lstCalendriers.Contains(p_strCalendrier))
+                p_lstCalendriers.Add(p_strCalendrier);
+            if (!p_lstDates.TryGetValue(p_strCalendrier, out List<DateTime> w_lstDates))
+            {
+                w_lstDates = new List<DateTime>();
+                p_lstDates.Add(p_strCalendrier, w_lstDates);
+            }
+            if (!w_lstDates.Contains(p_dteSemaine))
+                w_lstDates.Add(p_dteSemaine);
+        }
+
         private bool f_Jour(SortedList<string, claAppGestionSemaine> p_tabSemaine, string p_strCodeSemaine, int p_intJour, out string p_strCodeJour)
         {
             p_strCodeJour = string.Empty;

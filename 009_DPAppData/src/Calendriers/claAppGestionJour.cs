@@ -26,6 +26,43 @@ namespace DirectPlanning
         public bool FLAG_FACTION_APRESMIDI_ACTIVE { get => Enregistrement.FLAG_FACTION_APRESMIDI_ACTIVE; set => Enregistrement.FLAG_FACTION_APRESMIDI_ACTIVE = value; }
         public bool FLAG_FACTION_NUIT_ACTIVE { get => Enregistrement.FLAG_FACTION_NUIT_ACTIVE; set => Enregistrement.FLAG_FACTION_NUIT_ACTIVE = value; }
 
+        public string LIB_JOUR_TYPE { get => Enregistrement.LIB_JOUR_TYPE; set => Enregistrement.LIB_JOUR_TYPE = value; }
+
+        /// <summary>Semaines types qui ont ce jour type sur un de leurs jours actifs.</summary>
+        public dsCalendrier.SEMAINE_TYPERow[] getListeSemaineEmploi()
+        {
+            var w_lst = new System.Collections.Generic.List<dsCalendrier.SEMAINE_TYPERow>();
+            string w_strJour = null;
+            bool w_blnHoraire = false;
+            claAppGestionSemaine w_oSemaine = new claAppGestionSemaine(_oBag, _oPlanning) { Lecture_Seule = true, Active_Evenement_Message = false };
+            foreach (dsCalendrier.SEMAINE_TYPERow w_Row in _oPlanning.dsCalendrier.SEMAINE_TYPE.Select())
+            {
+                w_oSemaine.Charger(w_Row.COD_SEMAINE_TYPE);
+                for (int i = 1; i <= 7; i++)
+                {
+                    if (w_oSemaine.Est_Jour_Definit(i, ref w_strJour, ref w_blnHoraire) && w_strJour == CODE_JOUR_TYPE)
+                    {
+                        w_lst.Add(w_Row);
+                        break;
+                    }
+                }
+            }
+            return w_lst.ToArray();
+        }
+
+        /// <summary>Horaire « HH:mm - HH:mm » de la faction p_Faction quand elle est active ; vide sinon.</summary>
+        public string GetPlageHoraire(eFaction p_Faction)
+        {
+            bool w_blnActive = p_Faction == eFaction.Jour ? FLAG_FACTION_JOUR_ACTIVE
+                : p_Faction == eFaction.Matin ? FLAG_FACTION_MATIN_ACTIVE
+                : p_Faction == eFaction.ApresMidi ? FLAG_FACTION_APRESMIDI_ACTIVE
+                : p_Faction == eFaction.Nuit && FLAG_FACTION_NUIT_ACTIVE;
+            claAppGestionDetailJour w_oDetail = w_blnActive ? get_Details_Jour(p_Faction) : null;
+            if (w_oDetail == null || !w_oDetail.EstCharger)
+                return string.Empty;
+            return w_oDetail.DP_HEURE_DEBUT_FACTION.ToString("hh\\:mm") + " - " + w_oDetail.DP_HEURE_FIN_FACTION.ToString("hh\\:mm");
+        }
+
         /// <summary>Horaire de la faction p_Faction du jour chargé ; non chargé quand le jour n'en a pas.</summary>
         public claAppGestionDetailJour get_Details_Jour(eFaction p_Faction)
         {

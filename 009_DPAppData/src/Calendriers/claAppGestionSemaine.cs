@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 
 namespace DirectPlanning
 {
@@ -28,11 +29,35 @@ namespace DirectPlanning
 
         public string Code_Semaine_Type => Enregistrement.COD_SEMAINE_TYPE;
 
-        /// <summary>Code d'une semaine exceptionnelle du calendrier p_strCodeCalendrier, pour la semaine du p_dteSemaine.</summary>
+        /// <summary>
+        /// Code de la semaine type propre à la semaine du p_dteSemaine du calendrier p_strCodeCalendrier :
+        /// « code-AAAA-MM-JJ-ST », le lundi de la semaine (la forme que lit l'écran des cas d'emploi).
+        /// </summary>
         public string GetCodeSemaine(eSemaineType p_Type, string p_strCodeCalendrier, DateTime p_dteSemaine)
         {
-            string w_strPrefixe = p_Type == eSemaineType.Standard ? "SEM_" : "EXC_";
-            return w_strPrefixe + p_strCodeCalendrier + "_" + p_dteSemaine.ToString("yyyyMMdd");
+            return p_strCodeCalendrier + "-" + CalreVo.Kernel.DateTimeTools.GetFirstDayOfWeek(p_dteSemaine).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "-ST";
+        }
+
+        public string Libelle_Semaine_Type { get => Enregistrement.LIB_SEMAINE_TYPE; set => Enregistrement.LIB_SEMAINE_TYPE = value; }
+
+        /// <summary>Couleur de la semaine type, en ARGB.</summary>
+        public int Couleur { get => Enregistrement.COULEUR; set => Enregistrement.COULEUR = value; }
+
+        /// <summary>Années des calendriers dont c'est la semaine type annuelle.</summary>
+        public dsCalendrier.CALENDRIER_ANNEERow[] getListeCalendrierAnneeEmploi()
+        {
+            return _oPlanning.dsCalendrier.CALENDRIER_ANNEE.Select(f_Filtre("COD_SEMAINE_TYPE_ANNUELLE"), "COD_CALENDRIER, ANNEE").Cast<dsCalendrier.CALENDRIER_ANNEERow>().ToArray();
+        }
+
+        /// <summary>Semaines des calendriers qui la nomment comme semaine type hebdomadaire (active ou non).</summary>
+        public dsCalendrier.CALENDRIER_SEMAINERow[] getListeCalendrierEmploi()
+        {
+            return _oPlanning.dsCalendrier.CALENDRIER_SEMAINE.Select(f_Filtre("COD_SEMAINE_TYPE_HEBDO"), "COD_CALENDRIER, DATE_DEBUT_SEMAINE").Cast<dsCalendrier.CALENDRIER_SEMAINERow>().ToArray();
+        }
+
+        private string f_Filtre(string p_strColonne)
+        {
+            return p_strColonne + " = '" + Code_Semaine_Type.Replace("'", "''") + "'";
         }
 
         /// <summary>Nouvelle semaine type de code p_strCode, sans jour défini.</summary>
