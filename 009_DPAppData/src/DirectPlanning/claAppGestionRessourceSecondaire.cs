@@ -78,9 +78,8 @@ namespace DirectPlanning
         /// <summary>Identifiant suivant, placée après les autres, saisie par demi-journée, faction de jour active.</summary>
         protected override void Initialiser_Nouveau(DataRow p_Row)
         {
-            var w_Lignes = Table.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted).ToList();
-            p_Row["ID_RS"] = w_Lignes.Count == 0 ? 1 : w_Lignes.Max(r => (int)r["ID_RS"]) + 1;
-            p_Row["ORDRE_RS"] = (short)(w_Lignes.Count == 0 ? 1 : w_Lignes.Max(r => (short)r["ORDRE_RS"]) + 1);
+            p_Row["ID_RS"] = Maximum("ID_RS") + 1;
+            p_Row["ORDRE_RS"] = (short)(Maximum("ORDRE_RS") + 1);
             p_Row["INTERVAL_SAISIE"] = (int)eTypeInterval.PAR_DEMI_JOURNEE;
             p_Row["FLAG_FACTION_JOUR_ACTIF"] = true;
             var w_Famille = _oPlanning.dsRessourceSecondaire.Famille_Ressource_Secondaire.Where(r => r.RowState != DataRowState.Deleted).OrderBy(r => r.ORDRE).FirstOrDefault();
