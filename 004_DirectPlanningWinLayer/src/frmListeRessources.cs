@@ -663,10 +663,10 @@ namespace DirectPlanning.WinLayer
 						}
 					}
 					dataRow["SUP_LIB_ACTIVITE"] = oGestionRessource.Libelle_Activite_Defaut;
-					dataRow["SUP_LIB_UNITE"] = oGestionRessource.LIB_UNITE_OEUVRE;
+					dataRow["SUP_LIB_UNITE"] = oGestionRessource.Libelle_Unite_Oeuvre_Production;
 					dataRow["SUP_LIB_GROUPE"] = oGestionRessource.Libelle_Section;
-					dataRow["SUP_LIB_UNITECAD"] = oGestionRessource.LIB_UNITE_OEUVRE_CAD;
-					dataRow["SUP_LIB_UNITEOPE"] = oGestionRessource.LIB_UNITE_OEUVRE_OPE;
+					dataRow["SUP_LIB_UNITECAD"] = oGestionRessource.Libelle_Unite_Oeuvre_Cadence;
+					dataRow["SUP_LIB_UNITEOPE"] = oGestionRessource.Libelle_Unite_Oeuvre_Operatoire;
 					p_claGestion = (claAppGestionRoot)oGestionRessource;
 					f_RemoveHandlers(ref p_claGestion);
 					oGestionRessource = (claAppGestionRessource)(object)p_claGestion;

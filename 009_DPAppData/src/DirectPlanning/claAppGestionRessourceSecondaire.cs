@@ -20,21 +20,21 @@ namespace DirectPlanning
         protected override string NomElement => Texte("la ressource quantitative");
 
         public int Identifiant => (int)Enregistrement["ID_RS"];
-        public string Libelle { get => Lire<string>("LIB_RS") ?? string.Empty; set => Enregistrement["LIB_RS"] = value; }
-        public short Ordre => Lire<short>("ORDRE_RS");
-        public Color Couleur { get => Color.FromArgb(Lire<int>("COULEUR_RS")); set => Enregistrement["COULEUR_RS"] = value.ToArgb(); }
-        public int Identifiant_Famille { get => Lire<int>("ID_FAMILLE"); set => Enregistrement["ID_FAMILLE"] = value; }
-        public eTypeInterval Interval_Saisie { get => (eTypeInterval)Lire<int>("INTERVAL_SAISIE"); set => Enregistrement["INTERVAL_SAISIE"] = (int)value; }
-        public bool FlagFactionJourActif { get => Lire<bool>("FLAG_FACTION_JOUR_ACTIF"); set => Enregistrement["FLAG_FACTION_JOUR_ACTIF"] = value; }
-        public bool FlagFactionMatinActif { get => Lire<bool>("FLAG_FACTION_MATIN_ACTIF"); set => Enregistrement["FLAG_FACTION_MATIN_ACTIF"] = value; }
-        public bool FlagFactionApremActif { get => Lire<bool>("FLAG_FACTION_APREM_ACTIF"); set => Enregistrement["FLAG_FACTION_APREM_ACTIF"] = value; }
-        public bool FlagFactionNuitActif { get => Lire<bool>("FLAG_FACTION_NUIT_ACTIF"); set => Enregistrement["FLAG_FACTION_NUIT_ACTIF"] = value; }
-        public double QteDispoJour { get => Lire<double>("QTE_DISPO_JOUR"); set => Enregistrement["QTE_DISPO_JOUR"] = value; }
-        public double QteDispoMatin { get => Lire<double>("QTE_DISPO_MATIN"); set => Enregistrement["QTE_DISPO_MATIN"] = value; }
-        public double QteDispoAprem { get => Lire<double>("QTE_DISPO_APREM"); set => Enregistrement["QTE_DISPO_APREM"] = value; }
-        public double QteDispoNuit { get => Lire<double>("QTE_DISPO_NUIT"); set => Enregistrement["QTE_DISPO_NUIT"] = value; }
-        public string Sup_Lib_Famille { get => Lire<string>("SUP_LIB_FAMILLE"); set => Enregistrement["SUP_LIB_FAMILLE"] = value; }
-        public int Sup_Nb_Besoin_Affectes { get => Lire<int>("SUP_NB_BS_AFFECTES"); set => Enregistrement["SUP_NB_BS_AFFECTES"] = value; }
+        public string Libelle { get => Lire_Champ<string>("LIB_RS") ?? string.Empty; set => Enregistrement["LIB_RS"] = value; }
+        public short Ordre => Lire_Champ<short>("ORDRE_RS");
+        public Color Couleur { get => Color.FromArgb(Lire_Champ<int>("COULEUR_RS")); set => Enregistrement["COULEUR_RS"] = value.ToArgb(); }
+        public int Identifiant_Famille { get => Lire_Champ<int>("ID_FAMILLE"); set => Enregistrement["ID_FAMILLE"] = value; }
+        public eTypeInterval Interval_Saisie { get => (eTypeInterval)Lire_Champ<int>("INTERVAL_SAISIE"); set => Enregistrement["INTERVAL_SAISIE"] = (int)value; }
+        public bool FlagFactionJourActif { get => Lire_Champ<bool>("FLAG_FACTION_JOUR_ACTIF"); set => Enregistrement["FLAG_FACTION_JOUR_ACTIF"] = value; }
+        public bool FlagFactionMatinActif { get => Lire_Champ<bool>("FLAG_FACTION_MATIN_ACTIF"); set => Enregistrement["FLAG_FACTION_MATIN_ACTIF"] = value; }
+        public bool FlagFactionApremActif { get => Lire_Champ<bool>("FLAG_FACTION_APREM_ACTIF"); set => Enregistrement["FLAG_FACTION_APREM_ACTIF"] = value; }
+        public bool FlagFactionNuitActif { get => Lire_Champ<bool>("FLAG_FACTION_NUIT_ACTIF"); set => Enregistrement["FLAG_FACTION_NUIT_ACTIF"] = value; }
+        public double QteDispoJour { get => Lire_Champ<double>("QTE_DISPO_JOUR"); set => Enregistrement["QTE_DISPO_JOUR"] = value; }
+        public double QteDispoMatin { get => Lire_Champ<double>("QTE_DISPO_MATIN"); set => Enregistrement["QTE_DISPO_MATIN"] = value; }
+        public double QteDispoAprem { get => Lire_Champ<double>("QTE_DISPO_APREM"); set => Enregistrement["QTE_DISPO_APREM"] = value; }
+        public double QteDispoNuit { get => Lire_Champ<double>("QTE_DISPO_NUIT"); set => Enregistrement["QTE_DISPO_NUIT"] = value; }
+        public string Sup_Lib_Famille { get => Lire_Champ<string>("SUP_LIB_FAMILLE"); set => Enregistrement["SUP_LIB_FAMILLE"] = value; }
+        public int Sup_Nb_Besoin_Affectes { get => Lire_Champ<int>("SUP_NB_BS_AFFECTES"); set => Enregistrement["SUP_NB_BS_AFFECTES"] = value; }
 
         /// <summary>Famille de la ressource, chargée ; non chargée quand la ressource n'en a pas.</summary>
         public claAppGestionFamilleRessourceSecondaire Famille
@@ -45,12 +45,6 @@ namespace DirectPlanning
                 w_Famille.Charger((object)Identifiant_Famille);
                 return w_Famille;
             }
-        }
-
-        private T Lire<T>(string p_strColonne)
-        {
-            object w_Valeur = Enregistrement[p_strColonne];
-            return w_Valeur is DBNull ? default(T) : (T)w_Valeur;
         }
 
         /// <summary>

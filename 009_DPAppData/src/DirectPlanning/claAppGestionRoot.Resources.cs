@@ -20,5 +20,12 @@ namespace DirectPlanning
                     w_Row[NomChampCouleur] = w_Palette.GetCouleurEloignee().ARGB;
             return true;
         }
+
+        /// <summary>Valeur de la colonne p_strColonne de l'enregistrement, la valeur par défaut de T pour un champ nul.</summary>
+        protected T Lire_Champ<T>(string p_strColonne)
+        {
+            object w_Valeur = Enregistrement[p_strColonne];
+            return w_Valeur is DBNull ? default(T) : (T)w_Valeur;
+        }
     }
 }

@@ -1,0 +1,92 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using DirectPlanning.AppLayer;
+
+namespace DirectPlanning
+{
+    /// <summary>
+    /// Saisie d'une ressource : ses codes (section, unités d'œuvre, opération par défaut), ses valeurs
+    /// par défaut de cadence et de réglage, ses zones paramétrables, et les libellés lus dans les tables
+    /// de référence du planning.
+    /// </summary>
+    public partial class claAppGestionRessource
+    {
+        protected override string NomChampCode => "COD_RESSOURCE";
+        protected override string NomChampLibelle => "LIB_RESSOURCE";
+        protected override string NomChampCouleur => "COULEUR";
+        protected override string NomElement => Texte("la ressource");
+
+        public string Code_Ressource => Enregistrement.COD_RESSOURCE;
+        public string Libelle => Enregistrement.LIB_RESSOURCE;
+        public short Ordre => Enregistrement.ORDRE;
+        public Color Couleur => Color.FromArgb(Enregistrement.COULEUR);
+        public string Code_Section => Enregistrement.COD_GROUPE_RESSOURCE;
+        public string Code_Calendrier => Enregistrement.COD_CALENDRIER;
+        public string Code_Unite_Oeuvre_A_Produire { get => Lire_Champ<string>("COD_UNITE_OEUVRE"); set => f_Ecrire("COD_UNITE_OEUVRE", value); }
+        public string Code_Unite_Oeuvre_Cadence { get => Lire_Champ<string>("COD_UNITE_OEUVRE_CAD"); set => f_Ecrire("COD_UNITE_OEUVRE_CAD", value); }
+        public string Code_Unite_Oeuvre_Operatoire { get => Lire_Champ<string>("COD_UNITE_OEUVRE_OPE"); set => f_Ecrire("COD_UNITE_OEUVRE_OPE", value); }
+        public string Code_Activite_Defaut { get => Lire_Champ<string>("COD_ACTIVITE_DEFAUT"); set => f_Ecrire("COD_ACTIVITE_DEFAUT", value); }
+        public int Cadence_Moyenne_Defaut { get => Lire_Champ<int>("CADENCE_MOYENNE"); set => f_Ecrire("CADENCE_MOYENNE", value); }
+        public double Reglage_Defaut { get => Lire_Champ<double>("DUREE_REGLAGE"); set => f_Ecrire("DUREE_REGLAGE", value); }
+        public double Pourcentage_Gache_Variable { get => Lire_Champ<double>("POURC_GACHE_VARIABLE"); set => f_Ecrire("POURC_GACHE_VARIABLE", value); }
+        public bool Calcul_Automatique { get => Lire_Champ<bool>("FLAG_CALCUL_AUTOMATIQUE"); set => f_Ecrire("FLAG_CALCUL_AUTOMATIQUE", value); }
+        public bool Active_Formule_Contrainte_Expert { get => Lire_Champ<bool>("FLAG_MODE_EXPERT_CONTRAINTE_ACTIF"); set => f_Ecrire("FLAG_MODE_EXPERT_CONTRAINTE_ACTIF", value); }
+        public int ID_Formule_Contrainte_Expert { get => Lire_Champ<int>("ID_METHODE_CALCUL_EXPERT_CONTRAINTE"); set => f_Ecrire("ID_METHODE_CALCUL_EXPERT_CONTRAINTE", value); }
+
+        public string Libelle_Section => f_Libelle(_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE, Code_Section, "LIB_GROUPE_RESSOURCE");
+        public string Libelle_Activite_Defaut => f_Libelle(_oPlanning.dsActivite.ACTIVITE, Code_Activite_Defaut, "LIB_ACTIVITE");
+        public string Libelle_Unite_Oeuvre_Production => f_Libelle(_oPlanning.dsUniteOeuvre.UNITE_OEUVRE, Code_Unite_Oeuvre_A_Produire, "LIB_UNITE_OEUVRE");
+        public string Libelle_Unite_Oeuvre_Cadence => f_Libelle(_oPlanning.dsUniteOeuvre.UNITE_OEUVRE, Code_Unite_Oeuvre_Cadence, "LIB_UNITE_OEUVRE");
+        public string Libelle_Unite_Oeuvre_Operatoire => f_Libelle(_oPlanning.dsUniteOeuvre.UNITE_OEUVRE, Code_Unite_Oeuvre_Operatoire, "LIB_UNITE_OEUVRE");
+
+        /// <summary>Valeur de la zone paramétrable n° p_Numero (1 à 10).</summary>
+        public string get_Donnee_Param(int p_Numero) => Enregistrement.get_DONNEE_PARAM(p_Numero);
+
+        public void set_Donnee_Param(int p_Numero, string p_Valeur) => Enregistrement.set_DONNEE_PARAM(p_Numero, p_Valeur);
+
+        /// <summary>Une nouvelle ressource se place après les autres.</summary>
+        protected override void Initialiser_Nouveau(DataRow p_Row)
+        {
+            p_Row["ORDRE"] = (short)(Maximum("ORDRE") + 1);
+        }
+
+        /// <summary>Code et libellé saisis, puis une section du planning (p_NumChamp = 3).</summary>
+        public override bool Valider(ref int p_NumChamp)
+        {
+            if (!base.Valider(ref p_NumChamp))
+                return false;
+            if (EstCharger && _oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.FindByCOD_GROUPE_RESSOURCE(Code_Section ?? string.Empty) == null)
+            {
+                p_NumChamp = 3;
+                return Refuser(Texte("La section de %1 doit être choisie parmi celles du planning.", NomElement));
+            }
+            return true;
+        }
+
+        /// <summary>Une ressource sur laquelle des tâches sont placées n'est pas supprimée.</summary>
+        public override bool Supprimer()
+        {
+            if (EstCharger && !EstNouveau)
+            {
+                int w_NbTaches = _oPlanning.dsTache.TACHE.Rows.Cast<DataRow>()
+                    .Count(r => r.RowState != DataRowState.Deleted && string.Equals(r["COD_RESSOURCE"] as string, Code_Ressource));
+                if (w_NbTaches > 0)
+                    return Refuser(Texte("%1 tâche(s) sont placées sur la ressource « %2 » : elle ne peut pas être supprimée.", w_NbTaches.ToString(), Code_Ressource));
+            }
+            return base.Supprimer();
+        }
+
+        private void f_Ecrire(string p_strColonne, object p_Valeur)
+        {
+            Enregistrement[p_strColonne] = p_Valeur ?? (object)DBNull.Value;
+        }
+
+        private static string f_Libelle(DataTable p_Table, string p_strCode, string p_strColonne)
+        {
+            DataRow w_Row = string.IsNullOrEmpty(p_strCode) ? null : p_Table.Rows.Find(p_strCode);
+            return w_Row == null ? string.Empty : Convert.ToString(w_Row[p_strColonne]);
+        }
+    }
+}
