@@ -1,7 +1,6 @@
 using System;
 using Microsoft.VisualBasic.CompilerServices;
 using DirectPlanning.AppLayer;
-using DirectPlanning.DataLayer;
 using CalreVo.Kernel;
 using System.Data;
 using CalreVo.Controls;

@@ -603,7 +603,7 @@ namespace DirectPlanning.WinLayer
             }            
         }
 
-        private void _oGestionRessource_Message(string p_strMessage, string p_strTitre, System.Windows.Forms.MessageBoxButtons p_Boutons, System.Windows.Forms.MessageBoxOptions p_Options, System.Windows.Forms.MessageBoxDefaultButton p_BouttonDefaut, System.Windows.Forms.MessageBoxIcon p_Icon, DirectPlanning.AppGestionArg p_Args)
+        private void _oGestionRessource_Message(string p_strMessage, string p_strTitre, System.Windows.Forms.MessageBoxButtons p_Boutons, System.Windows.Forms.MessageBoxOptions p_Options, System.Windows.Forms.MessageBoxDefaultButton p_BouttonDefaut, System.Windows.Forms.MessageBoxIcon p_Icon, AppLayer.AppGestionArg p_Args)
         {                     
             // The user's answer is written back into the arguments so the raising object can read
             // it.
@@ -611,7 +611,7 @@ namespace DirectPlanning.WinLayer
             p_Args.Retour = lngRetour;
         }
 
-        private void _oGestionRessource_Message_Court(string p_strMessage, string p_strTitre, System.Windows.Forms.MessageBoxButtons p_Boutons, System.Windows.Forms.MessageBoxIcon p_Icon, DirectPlanning.AppGestionArg p_Args)
+        private void _oGestionRessource_Message_Court(string p_strMessage, string p_strTitre, System.Windows.Forms.MessageBoxButtons p_Boutons, System.Windows.Forms.MessageBoxIcon p_Icon, AppLayer.AppGestionArg p_Args)
         {
 
             // The user's answer is written back into the arguments so the raising object can read
