@@ -74,5 +74,29 @@ namespace Tests.Resources
             Assert.True(w_Gestion.Action_Gestion_Couleur(default(eTypeActionCouleur)));
             Assert.Equal(3, w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Select(r => r.COULEUR).Distinct().Count());
         }
+            [Fact]
+        public void Groups_and_their_resources_are_listed_in_their_order()
+        {
+            var w_oPlanning = Planning();
+            Groupe(w_oPlanning, "B", 2);
+            Groupe(w_oPlanning, "A", 1);
+            Groupe(w_oPlanning, "VIDE", 3);
+            foreach (var w_Ressource in new[] { ("M1", "B", (short)2), ("M2", "B", (short)1), ("M3", "A", (short)1) })
+            {
+                var w_Row = w_oPlanning.dsRessource.RESSOURCE.NewRow();
+                w_Row["COD_RESSOURCE"] = w_Ressource.Item1;
+                w_Row["COD_GROUPE_RESSOURCE"] = w_Ressource.Item2;
+                w_Row["ORDRE"] = w_Ressource.Item3;
+                w_oPlanning.dsRessource.RESSOURCE.Rows.Add(w_Row);
+            }
+
+            var w_lstGroupes = claAppGestionGroupeRessource.GetListe(w_oPlanning.Bag, w_oPlanning, true);
+
+            Assert.Equal(new[] { "A", "B", "VIDE" }, w_lstGroupes.Select(g => g.Code_Groupe_Ressource));
+            Assert.Equal(new[] { "M2", "M1" }, w_lstGroupes[1].GetListeRessource().Select(r => r.Code_Ressource));
+            Assert.All(w_lstGroupes[1].GetListeRessource(), r => Assert.True(r.Lecture_Seule));
+            Assert.Equal("M2", claAppGestionGroupeRessource.GetFisrtRessource(w_oPlanning, "B"));
+            Assert.Equal(string.Empty, claAppGestionGroupeRessource.GetFisrtRessource(w_oPlanning, "VIDE"));
+        }
     }
 }

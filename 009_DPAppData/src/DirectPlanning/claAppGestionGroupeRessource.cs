@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using DirectPlanning.AppLayer;
@@ -31,14 +32,57 @@ namespace DirectPlanning
             return p_Groupe.Charger((object)p_CodeGroupe);
         }
 
+        public string Code_Groupe_Ressource => Enregistrement.COD_GROUPE_RESSOURCE;
+        public string Libelle => Enregistrement.LIB_GROUPE_RESSOURCE;
+        public short Ordre => Enregistrement.ORDRE;
+
+        /// <summary>Les groupes du planning dans leur ordre, chacun chargé (en lecture seule avec p_blnLectureSeule).</summary>
+        public static List<claAppGestionGroupeRessource> GetListe(claBag p_oBag, ClaAppPlanning p_oPlanning, bool p_blnLectureSeule)
+        {
+            var w_lstGroupes = new List<claAppGestionGroupeRessource>();
+            foreach (var w_Row in p_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Where(r => r.RowState != DataRowState.Deleted).OrderBy(r => r.ORDRE).ToList())
+            {
+                var w_Groupe = new claAppGestionGroupeRessource(p_oBag, p_oPlanning) { Lecture_Seule = p_blnLectureSeule };
+                w_Groupe.Charger((object)w_Row.COD_GROUPE_RESSOURCE);
+                w_lstGroupes.Add(w_Groupe);
+            }
+            return w_lstGroupes;
+        }
+
+        /// <summary>Les ressources du groupe dans leur ordre, chargées comme le groupe.</summary>
+        public List<claAppGestionRessource> GetListeRessource()
+        {
+            var w_lstRessources = new List<claAppGestionRessource>();
+            foreach (var w_Row in f_Ressources(_oPlanning, Code_Groupe_Ressource))
+            {
+                claAppGestionRessource w_Ressource = null;
+                claAppGestionRessource.Factory(_oPlanning, w_Row.COD_RESSOURCE, ref w_Ressource, Lecture_Seule);
+                w_lstRessources.Add(w_Ressource);
+            }
+            return w_lstRessources;
+        }
+
+        /// <summary>Code de la première ressource du groupe p_CodeGroupe dans leur ordre ; vide quand il n'en a pas.</summary>
+        public static string GetFisrtRessource(ClaAppPlanning p_oPlanning, string p_CodeGroupe)
+        {
+            return f_Ressources(p_oPlanning, p_CodeGroupe).FirstOrDefault()?.COD_RESSOURCE ?? string.Empty;
+        }
+
+        /// <summary>Libellé du groupe p_CodeGroupe ; vide quand il n'existe pas.</summary>
+        public static string GetLibelle(ClaAppPlanning p_oPlanning, string p_CodeGroupe)
+        {
+            return p_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.FindByCOD_GROUPE_RESSOURCE(p_CodeGroupe ?? string.Empty)?.LIB_GROUPE_RESSOURCE ?? string.Empty;
+        }
+
+        private static IEnumerable<dsRessource0.RESSOURCERow> f_Ressources(ClaAppPlanning p_oPlanning, string p_CodeGroupe)
+        {
+            return p_oPlanning.dsRessource.RESSOURCE.Where(r => r.RowState != DataRowState.Deleted && r.COD_GROUPE_RESSOURCE == p_CodeGroupe).OrderBy(r => r.ORDRE);
+        }
+
         /// <summary>Un nouveau groupe se place après les autres.</summary>
         protected override void Initialiser_Nouveau(DataRow p_Row)
         {
-            short w_Ordre = 0;
-            foreach (dsGroupeRessource0.GROUPE_RESSOURCERow w_Row in Table.Rows)
-                if (w_Row.RowState != DataRowState.Deleted && w_Row.ORDRE > w_Ordre)
-                    w_Ordre = w_Row.ORDRE;
-            p_Row["ORDRE"] = (short)(w_Ordre + 1);
+            p_Row["ORDRE"] = (short)(Maximum("ORDRE") + 1);
         }
 
         /// <summary>Un groupe auquel appartiennent des ressources n'est pas supprimé.</summary>
