@@ -24,7 +24,7 @@ namespace DirectPlanning
             set { Enregistrement["LIB_FAMILLE"] = value; }
         }
 
-        public short Ordre => (short)Enregistrement["ORDRE"];
+        public short Ordre => System.Convert.ToInt16(Enregistrement["ORDRE"]);
 
         /// <summary>Charge la famille d'identifiant donné dans p_Famille, créée si besoin.</summary>
         public static bool Factory(ClaAppPlanning p_oPlanning, int p_IdFamille, ref claAppGestionFamilleRessourceSecondaire p_Famille, bool p_blnLectureSeule = false)
@@ -62,7 +62,7 @@ namespace DirectPlanning
         {
             var w_Lignes = Table.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted).ToList();
             p_Row["ID_FAMILLE"] = w_Lignes.Count == 0 ? 1 : w_Lignes.Max(r => (int)r["ID_FAMILLE"]) + 1;
-            p_Row["ORDRE"] = (short)(w_Lignes.Count == 0 ? 1 : w_Lignes.Max(r => (short)r["ORDRE"]) + 1);
+            p_Row["ORDRE"] = w_Lignes.Count == 0 ? 1 : w_Lignes.Max(r => System.Convert.ToInt32(r["ORDRE"])) + 1;
         }
 
         /// <summary>Une famille qui contient des ressources n'est pas supprimée.</summary>
