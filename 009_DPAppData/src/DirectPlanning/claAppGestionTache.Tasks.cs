@@ -43,6 +43,72 @@ namespace DirectPlanning
             set => Enregistrement.DUREE_REGLAGE_PREVUE = value;
         }
 
+        /// <summary>Vrai pour une tâche sortie du planning (à planifier), sans place sur sa ressource.</summary>
+        public bool A_Planifier => Enregistrement.FLAG_TACHE_A_PLANIFIER;
+
+        /// <summary>Remet la tâche dans le planning ; faux si aucune tâche modifiable n'est chargée.</summary>
+        public bool Planifier()
+        {
+            return f_Changer_A_Planifier(false);
+        }
+
+        /// <summary>Sort la tâche du planning (elle devient à planifier) ; faux si aucune tâche modifiable n'est chargée.</summary>
+        public bool Non_Planifier()
+        {
+            return f_Changer_A_Planifier(true);
+        }
+
+        private bool f_Changer_A_Planifier(bool p_blnAPlanifier)
+        {
+            if (!EstCharger || Lecture_Seule)
+                return false;
+            Enregistrement.FLAG_TACHE_A_PLANIFIER = p_blnAPlanifier;
+            return true;
+        }
+
+        /// <summary>Tâche commencée ; une tâche qui n'est pas commencée n'est pas terminée non plus.</summary>
+        public bool Commencer
+        {
+            get => Enregistrement.FLAG_TACHE_COMMENCEE;
+            set
+            {
+                Enregistrement.FLAG_TACHE_COMMENCEE = value;
+                if (!value)
+                    Enregistrement.FLAG_TACHE_TERMINEE = false;
+            }
+        }
+
+        /// <summary>Tâche terminée : elle est alors commencée et avancée à 100 %.</summary>
+        public bool Terminer
+        {
+            get => Enregistrement.FLAG_TACHE_TERMINEE;
+            set
+            {
+                if (!value)
+                {
+                    Non_Terminer();
+                    return;
+                }
+                Enregistrement.FLAG_TACHE_TERMINEE = true;
+                Enregistrement.FLAG_TACHE_COMMENCEE = true;
+                Enregistrement.DEGRE_AVANCEMENT = 100;
+            }
+        }
+
+        /// <summary>Rouvre une tâche terminée ; elle reste commencée, son avancement est celui que l'appelant donne ensuite.</summary>
+        public void Non_Terminer()
+        {
+            Enregistrement.FLAG_TACHE_TERMINEE = false;
+        }
+
+        /// <summary>Etat de la tâche en clair : terminée, commencée ou non commencée.</summary>
+        public string Libelle_Etat_Avancement()
+        {
+            if (Terminer)
+                return Texte("Terminée");
+            return Commencer ? Texte("Commencée") : Texte("Non commencée");
+        }
+
         /// <summary>Liens dont la tâche est la destination ; relus de la table avec p_blnActualiser, ou quand la tâche chargée a changé.</summary>
         public List<claAppGestionLien> LiensEntrants(bool p_blnActualiser)
         {
