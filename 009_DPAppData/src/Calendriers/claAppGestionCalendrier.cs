@@ -12,7 +12,7 @@ namespace DirectPlanning
     /// hebdomadaire et une semaine exceptionnelle qui la remplacent. Les semaines suivent la norme ISO :
     /// elles commencent le lundi, et la semaine 1 d'une année est celle de son premier jeudi.
     /// </summary>
-    public class claAppGestionCalendrier
+    public partial class claAppGestionCalendrier
     {
         /// <summary>Code du calendrier de l'échelle des temps condensée.</summary>
         public const string CODE_CALENDRIER_BASE = "BaseCalendar";

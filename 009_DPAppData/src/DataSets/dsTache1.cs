@@ -15,6 +15,7 @@ namespace DirectPlanning
             Tables.Add(new TACHE_ELEMENT_TECHNIQUEDataTable());
             Tables.Add(new TACHE_MEMODataTable());
             Tables.Add(new TACHE_ACTIONDataTable());
+            Tables.Add(new TACHE_BESOINDataTable());
             Relations.Add("TACHE_TACHE_ALERTES", Tables["TACHE"].Columns["ID_TACHE"], Tables["TACHE_ALERTES"].Columns["ID_TACHE"], false);
             Relations.Add("TACHE_TACHE_INFO_PROCESS", Tables["TACHE"].Columns["ID_TACHE"], Tables["TACHE_INFO_PROCESS"].Columns["ID_TACHE"], false);
             Relations.Add("TACHE_TACHE_ELEMENT_TECHNIQUE", Tables["TACHE"].Columns["ID_TACHE"], Tables["TACHE_ELEMENT_TECHNIQUE"].Columns["ID_TACHE"], false);
@@ -72,6 +73,12 @@ namespace DirectPlanning
                 Colonne("NUM_ALERTE_TACHE", typeof(short));
                 Colonne("SUP_A_CONTROLER", typeof(double));
                 Colonne("SUP_TACHE_A_CALER", typeof(bool));
+                Colonne("QTE_REALISEE", typeof(double));
+                Colonne("QTE_NON_CONFORME", typeof(double));
+                Colonne("DUREE_ARRETS_REGLAGE_REALISEE", typeof(double));
+                Colonne("LIB_ALERTE_MANUELLE", typeof(string));
+                Colonne("NB_UO_PRODUIRE_PAR_UO_OPERATOIRE", typeof(double));
+                Colonne("NB_UO_CADENCE_PAR_UO_OPERATOIRE", typeof(double));
                 Colonnes("COD_ENTITE_{0}", 1, 10, typeof(string));
                 Colonnes("COD_ELEMENT_TECHNIQUE_{0}", 1, 10, typeof(string));
                 Colonnes("DONNEE_PARAM_{0}", 1, 10, typeof(string));
