@@ -13,7 +13,7 @@ namespace Tests.Interfaces
     {
         private readonly ClaAppPlanning _oPlanning = new ClaAppPlanning(new claBag(), false);
 
-        private static DataRow Ajouter(DataTable p_Table, params object[] p_Valeurs)
+        internal static DataRow Ajouter(DataTable p_Table, params object[] p_Valeurs)
         {
             DataRow w_Row = p_Table.NewRow();
             for (int i = 0; i < p_Valeurs.Length; i += 2)

@@ -84,8 +84,6 @@ namespace DirectPlanning
         }
             #region Données de la ligne
 
-        public long Identifiant => Enregistrement.ID_TACHE;
-
         public string Identifiant_ERP => Enregistrement.ID_TACHE_ERP;
 
         public string Libelle => Enregistrement.LIB_TACHE;

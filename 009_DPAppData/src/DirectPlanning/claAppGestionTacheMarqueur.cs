@@ -14,6 +14,11 @@ namespace DirectPlanning
         {
         }
 
+        /// <summary>Marqueur hors de tout planning : il reste non chargé.</summary>
+        public claAppGestionTacheMarqueur() : base(null, null)
+        {
+        }
+
         protected override DataTable Table => _oPlanning.dsTache.TACHE_MARQUEUR;
 
         public new dsTache1.TACHE_MARQUEURRow Enregistrement => (dsTache1.TACHE_MARQUEURRow)base.Enregistrement;
