@@ -60,9 +60,8 @@ namespace DirectPlanning
         /// <summary>Une nouvelle famille prend l'identifiant suivant et se place après les autres.</summary>
         protected override void Initialiser_Nouveau(DataRow p_Row)
         {
-            var w_Lignes = Table.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted).ToList();
-            p_Row["ID_FAMILLE"] = w_Lignes.Count == 0 ? 1 : w_Lignes.Max(r => (int)r["ID_FAMILLE"]) + 1;
-            p_Row["ORDRE"] = w_Lignes.Count == 0 ? 1 : w_Lignes.Max(r => System.Convert.ToInt32(r["ORDRE"])) + 1;
+            p_Row["ID_FAMILLE"] = Maximum("ID_FAMILLE") + 1;
+            p_Row["ORDRE"] = Maximum("ORDRE") + 1;
         }
 
         /// <summary>Une famille qui contient des ressources n'est pas supprimée.</summary>
