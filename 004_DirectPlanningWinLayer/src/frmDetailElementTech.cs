@@ -512,7 +512,7 @@ namespace DirectPlanning.WinLayer
         private void Action_Ouvrir_ColorPicker()
         {
             var oColorPicker = new frmColorPicker();
-            oColorPicker.StartPosition = FormStartPosition.CenterOwner ;
+            oColorPicker.StartPosition = FormStartPosition.CenterParent ;
             oColorPicker.ShowInTaskbar = false;
             oColorPicker.Formulaire_Configurer(_oPalette, txt_Couleur.BoxRoBackColor);
             // The chosen colour is applied only on OK; cancelling keeps the current one.

@@ -56,11 +56,11 @@ namespace DirectPlanning
 
         public string Dernier_Message { get; protected set; } = string.Empty;
 
-        /// <summary>Charge l'enregistrement de code p_Code ; faux (et message) quand il n'existe pas.</summary>
+        /// <summary>Charge l'enregistrement de code p_Code (ou de clé p_Code, object[]) ; faux (et message) quand il n'existe pas.</summary>
         public virtual bool Charger(object p_Code)
         {
             Decharger();
-            if (p_Code != null && Charger_Cle(p_Code))
+            if (p_Code != null && Charger_Cle(p_Code as object[] ?? new[] { p_Code }))
                 return true;
             Signaler(Texte("%1 « %2 » n'existe pas.", NomElement, Convert.ToString(p_Code)), MessageBoxIcon.Exclamation);
             return false;
@@ -80,9 +80,33 @@ namespace DirectPlanning
             return true;
         }
 
-        /// <summary>Valeurs propres à un nouvel enregistrement (numéro, ordre...) ; aucune par défaut.</summary>
+        /// <summary>
+        /// Colonne du numéro de la donnée dont l'enregistrement est une valeur, quand sa clé est
+        /// (numéro, code) ; null sinon.
+        /// </summary>
+        protected virtual string NomChampNumero => null;
+
+        private int _NumNouveau;
+
+        /// <summary>Nouvelle valeur de code p_Code de la donnée numéro p_Numero.</summary>
+        public bool Ajouter(int p_Numero, string p_Code)
+        {
+            _NumNouveau = p_Numero;
+            return Ajouter(p_Code);
+        }
+
+        /// <summary>Nouvelle valeur copiée de la valeur p_Code de la donnée numéro p_Numero.</summary>
+        public bool Dupliquer(int p_Numero, string p_Code)
+        {
+            _NumNouveau = p_Numero;
+            return Dupliquer(new object[] { p_Numero, p_Code });
+        }
+
+        /// <summary>Valeurs propres à un nouvel enregistrement : le numéro de sa donnée (Ajouter(numéro, code)).</summary>
         protected virtual void Initialiser_Nouveau(DataRow p_Row)
         {
+            if (NomChampNumero != null)
+                p_Row[NomChampNumero] = Convert.ChangeType(_NumNouveau, Table.Columns[NomChampNumero].DataType);
         }
 
         /// <summary>Prépare un nouvel enregistrement copié de celui de code p_Code (ou de clé p_Code, object[]), son code vidé.</summary>
@@ -100,6 +124,7 @@ namespace DirectPlanning
             w_Row[NomChampCode] = string.Empty;
             if (NomChampCouleur != null)
                 w_Row[NomChampCouleur] = Get_Couleur_Suivante().ToArgb();
+            Initialiser_Nouveau(w_Row);
             f_Positionner(w_Row);
             return true;
         }
@@ -127,9 +152,11 @@ namespace DirectPlanning
             return Valider_Libelle(ref p_NumChamp);
         }
 
-        /// <summary>L'enregistrement de la table qui porte le code p_strCode, null sans lui.</summary>
+        /// <summary>L'enregistrement de la table qui porte le code p_strCode (dans la donnée de l'enregistrement), null sans lui.</summary>
         protected virtual DataRow Trouver_Code(string p_strCode)
         {
+            if (NomChampNumero != null)
+                return Table.Rows.Find(new[] { _Enregistrement[NomChampNumero], p_strCode });
             return Table.Rows.Find(p_strCode);
         }
 
