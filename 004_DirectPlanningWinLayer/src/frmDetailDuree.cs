@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using DirectPlanning.WinLayer.My;
 using System.Runtime.CompilerServices;
+using Microsoft.VisualBasic.CompilerServices;
 
 namespace DirectPlanning.WinLayer;
 

@@ -1341,7 +1341,7 @@ namespace DirectPlanning.WinLayer
             string sWhere = string.Empty;
             // Tasks are revisited only in a real planning. Other planning types end with OK after
             // the needs.
-            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.PlanningReel)
+            if (_oPlanning.Type_Planning == DirectPlanning.eTypePlanning.eOrdonnancement)
             {
                 // The filter keeps tasks on this machine whose start is at or after the current
                 // date from SysRegistre, so past tasks keep their durations. The code and date go
@@ -1490,11 +1490,11 @@ namespace DirectPlanning.WinLayer
                             if (!ClasseGestion.Est_Tache_Compatible(oTache, ref sMessage, ref bNonRespectReglage))
                             {
                                 bool result = false;
-                                oTache.Alertes.Ajouter_Alerte(DirectPlanning.eFamille_Alerte.FamilleAlerte_Planification, DirectPlanning.eClasse_Alerte.ClasseAlerte_Tache, DirectPlanning.eNumero_Alerte.E180_CompatibiliteImpossible, 0, oTache.Date_Debut_Tache, oTache.Date_Fin_Tache, ref result);
+                                oTache.Alertes.Ajouter_Alerte(DirectPlanning.eFamille_Alerte.Planification, DirectPlanning.eClasse_Alerte.Tache, DirectPlanning.eNumero_Alerte.E180_CompatibiliteImpossible, 0, oTache.Date_Debut_Tache, oTache.Date_Fin_Tache, ref result);
                             }
                             else
                             {
-                                oTache.Alertes.Supprimer_Alerte(DirectPlanning.eFamille_Alerte.FamilleAlerte_Planification, DirectPlanning.eClasse_Alerte.ClasseAlerte_Tache, DirectPlanning.eNumero_Alerte.E180_CompatibiliteImpossible, 0);
+                                oTache.Alertes.Supprimer_Alerte(DirectPlanning.eFamille_Alerte.Planification, DirectPlanning.eClasse_Alerte.Tache, DirectPlanning.eNumero_Alerte.E180_CompatibiliteImpossible, 0);
                             }
 
                             iRowAffecte = -1;
@@ -1962,7 +1962,7 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private void f_Affiche_Picker_Contrainte_Expert(bool p_blnActivation)
         {
-            this._intIdMethodeContrainte = this.f_Affiche_Picker_Methode_Calcul(ref this.txt_Expert_Contrainte, this._intIdMethodeContrainte, DirectPlanning.eTypeMethodeCalcul.Contrainte, p_blnActivation);
+            this._intIdMethodeContrainte = this.f_Affiche_Picker_Methode_Calcul(ref this.txt_Expert_Contrainte, this._intIdMethodeContrainte, DirectPlanning.eTypeMethodeCalcul.ContraintesTechniques, p_blnActivation);
             if (this._intIdMethodeContrainte == -1)
             {
                 ClasseGestion.Active_Formule_Contrainte_Expert = false;

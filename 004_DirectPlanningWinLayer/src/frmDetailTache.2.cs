@@ -224,7 +224,7 @@ namespace DirectPlanning.WinLayer
                 // level or the ModifQtite role.
                 if (_ModeSaisie == eModeSaisie.Consultation)
                     f_Entite_Affiche_Informations(_intSelectionCourante, true);
-                else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.VisuSurAll) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ModifQtite) && !(_ModeSaisie == eModeSaisie.Consultation)))
+                else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ModifQtite) && !(_ModeSaisie == eModeSaisie.Consultation)))
                     f_Entite_Affiche_Informations(_intSelectionCourante, false);
                 else
                     f_Entite_Affiche_Informations(_intSelectionCourante, true);
@@ -233,7 +233,7 @@ namespace DirectPlanning.WinLayer
             {
                 if (_ModeSaisie == eModeSaisie.Consultation)
                     f_Process_Affiche_Informations(_intSelectionCourante, true);
-                else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.VisuSurAll) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ModifQtite) && _ModeSaisie != eModeSaisie.Consultation))
+                else if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ModifQtite) && _ModeSaisie != eModeSaisie.Consultation))
                     f_Process_Affiche_Informations(_intSelectionCourante, false);
                 else
                     f_Process_Affiche_Informations(_intSelectionCourante, true);
@@ -406,7 +406,7 @@ namespace DirectPlanning.WinLayer
                 }
             }
 
-            oAlerte = ClasseGestion.Alertes.Find(eFamille_Alerte.Realisation_saisie, eClasse_Alerte.Erreur, eNumero_Alerte.Contrainte_marqueur_tot);
+            oAlerte = ClasseGestion.Alertes.Find(eFamille_Alerte.Realisation_saisie, eClasse_Alerte.Niveau1_Erreur, eNumero_Alerte.Contrainte_marqueur_tot);
             if (oAlerte is not null)
             {
                 if (oAlerte.EstCharger && oAlerte.Active)
@@ -679,7 +679,7 @@ namespace DirectPlanning.WinLayer
             // MEMO_TACHE. Any other type leaves the pad unchanged.
             switch (_oPlanning.Type_Planning)
             {
-                case eTypePlanning.Travaux:
+                case eTypePlanning.eOrdonnancement:
                 case eTypePlanning.Temp_Travaux:
                     {
                         pad_Memo.BoxRtf = ClasseGestion.Notes;

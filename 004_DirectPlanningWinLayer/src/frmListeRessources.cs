@@ -574,7 +574,7 @@ namespace DirectPlanning.WinLayer
 				// Column widths are saved before the columns are rebuilt, and only for
 				// configurators or administrators. f_Lecture_Colonne_Registre then reads them back
 				// into the new layout.
-				if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Configurateur) | _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administration))
+				if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) | _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administration))
 				{
 					f_Sauvegarde_Colonne_Registre();
 				}
@@ -663,10 +663,10 @@ namespace DirectPlanning.WinLayer
 						}
 					}
 					dataRow["SUP_LIB_ACTIVITE"] = oGestionRessource.Libelle_Activite_Defaut;
-					dataRow["SUP_LIB_UNITE"] = oGestionRessource.LIB_UNITE_OEUVRE;
+					dataRow["SUP_LIB_UNITE"] = oGestionRessource.Libelle_Unite_Oeuvre_Production;
 					dataRow["SUP_LIB_GROUPE"] = oGestionRessource.Libelle_Section;
-					dataRow["SUP_LIB_UNITECAD"] = oGestionRessource.LIB_UNITE_OEUVRE_CAD;
-					dataRow["SUP_LIB_UNITEOPE"] = oGestionRessource.LIB_UNITE_OEUVRE_OPE;
+					dataRow["SUP_LIB_UNITECAD"] = oGestionRessource.Libelle_Unite_Oeuvre_Cadence;
+					dataRow["SUP_LIB_UNITEOPE"] = oGestionRessource.Libelle_Unite_Oeuvre_Operatoire;
 					p_claGestion = (claAppGestionRoot)oGestionRessource;
 					f_RemoveHandlers(ref p_claGestion);
 					oGestionRessource = (claAppGestionRessource)(object)p_claGestion;
@@ -969,7 +969,7 @@ namespace DirectPlanning.WinLayer
 					// Edit mode requires the list to be out of consultation and the user to have
 					// configurator level or the Tout_Planifier role. Otherwise the calendar opens
 					// read-only.
-					if (!_blnModeConsultation & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Configurateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Tout_Planifier)))
+					if (!_blnModeConsultation & (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Tout_Planifier)))
 					{
 						frmCalendrier.Formulaire_Configurer(eModeSaisie.Modification, oGestionRessource.Enregistrement.COD_CALENDRIER, default(DateTime));
 					}

@@ -359,7 +359,7 @@ namespace DirectPlanning.WinLayer
 
                     _oBag.Progression.Stop();
                 }
-                else if (_oPlanning.Type_Planning != eTypePlanning.Etude)
+                else if (_oPlanning.Type_Planning != eTypePlanning.Service)
                 {
                     // The registry value comes back boxed as an int. It is unboxed to int first
                     // and only then narrowed to short, because unboxing straight to short would
@@ -878,7 +878,7 @@ namespace DirectPlanning.WinLayer
             if (_oPlanning is object
                         && !Planning_Consultation
                         && !Planning_Restreint
-                        && (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.AdministrateurPlanning)
+                        && (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur)
                             || _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur)))
             {
                 eModeSaisie = DirectPlanning.eModeSaisie.Modification;

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using CalreVo.Kernel;
+using CalreVo.Controls;
 
 namespace DirectPlanning.WinLayer
 {
@@ -159,11 +160,11 @@ namespace DirectPlanning.WinLayer
 
             switch (_Type_Planning)
             {
-                case eTypePlanning.Industrie:
+                case eTypePlanning.eOrdonnancement:
                     Filtre = _dt_Champ.Planning_IndustrieColumn.ColumnName + "=true";
                     break;
 
-                case eTypePlanning.Projet:
+                case eTypePlanning.eMixte:
                     Filtre = _dt_Champ.Planning_ProjetColumn.ColumnName + "=true";
                     break;
 

@@ -214,7 +214,7 @@ namespace ObvaLio.WinLayer
 			// Conversions.ToShort throws if that value is not numeric.
 			switch (w_TypePlanning)
 			{
-				case eTypePlanning.TYPE_SIMULATION:
+				case eTypePlanning.Service:
 					{
 						_obj_gantt.TimeUnitsPerStep = 1;
 						break;
@@ -276,16 +276,16 @@ namespace ObvaLio.WinLayer
 			var tmpDateLine = _obj_gantt.DateLineCollection.DateLineByName("LigneLimiteOrdo");
 			// Scheduling limit lines need active scheduling and a non-model planning. Planning-aid
 			// lines are hidden only for model plannings.
-			tmpDateLine.Visible = _oPlanning.OrdonnancementActif() && _oPlanning.Type_Planning != eTypePlanning.eTypePlanningModele;
+			tmpDateLine.Visible = _oPlanning.OrdonnancementActif() && _oPlanning.Type_Planning != eTypePlanning.Service;
 			tmpDateLine.Date = _oPlanning.SysRegistre.Date_Debut_Ordonnancement;
 			tmpDateLine = _obj_gantt.DateLineCollection.DateLineByName("LigneLimiteFinOrdo");
-			tmpDateLine.Visible = _oPlanning.OrdonnancementActif() && _oPlanning.Type_Planning != eTypePlanning.eTypePlanningModele;
+			tmpDateLine.Visible = _oPlanning.OrdonnancementActif() && _oPlanning.Type_Planning != eTypePlanning.Service;
 			tmpDateLine.Date = _oPlanning.SysRegistre.Date_Fin_Ordonnancement;
 			tmpDateLine = _obj_gantt.DateLineCollection.DateLineByName("LigneLimitePlanif");
-			tmpDateLine.Visible = _oPlanning.Type_Planning != eTypePlanning.eTypePlanningModele;
+			tmpDateLine.Visible = _oPlanning.Type_Planning != eTypePlanning.Service;
 			tmpDateLine.Date = _oPlanning.SysRegistre.Date_Debut_Aide_Planification;
 			tmpDateLine = _obj_gantt.DateLineCollection.DateLineByName("LigneLimiteFinPlanif");
-			tmpDateLine.Visible = _oPlanning.Type_Planning != eTypePlanning.eTypePlanningModele;
+			tmpDateLine.Visible = _oPlanning.Type_Planning != eTypePlanning.Service;
 			tmpDateLine.Date = _oPlanning.SysRegistre.Date_Fin_Aide_Planification;
 			tmpDateLine = _obj_gantt.DateLineCollection.DateLineByName("DateLine");
 			tmpDateLine.Visible = true;
@@ -303,7 +303,7 @@ namespace ObvaLio.WinLayer
 			Action_Aller_UneDate(Conversions.ToDate(_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.eUtilisateur, eSousChapitreSysRegistreUtilisateur.Affichage, eCleSysRegistreUtilisateur_Preferences.eMemoriserDateFinAffichage)));
 			// The flag becomes true if any loaded, active Gantt method drives colour, else if any
 			// label method does. This code only ever sets it to true, never back to false.
-			foreach (claAppGestionMethodeCalcul w_MethodeCalcul in _oPlanning.MethodesCalculPlanning.FindByType(DirectPlanning.eTypeMethodeCalcul.eMethodeGantt))
+			foreach (claAppGestionMethodeCalcul w_MethodeCalcul in _oPlanning.MethodesCalculPlanning.FindByType(DirectPlanning.eTypeMethodeCalcul.Couleur))
 			{
 				if ((w_MethodeCalcul != null && w_MethodeCalcul.EstCharger) && w_MethodeCalcul.Actif)
 				{
@@ -316,7 +316,7 @@ namespace ObvaLio.WinLayer
 			}
 			if (_blnUtilisationFormule_Libelle_Couleur == false)
 			{
-				foreach (claAppGestionMethodeCalcul w_MethodeCalcul in _oPlanning.MethodesCalculPlanning.FindByType(DirectPlanning.eTypeMethodeCalcul.eMethodeLibelle))
+				foreach (claAppGestionMethodeCalcul w_MethodeCalcul in _oPlanning.MethodesCalculPlanning.FindByType(DirectPlanning.eTypeMethodeCalcul.DonneeProgrammable))
 				{
 					if ((w_MethodeCalcul != null && w_MethodeCalcul.EstCharger) && w_MethodeCalcul.Actif)
 					{

@@ -36,7 +36,7 @@ namespace ObvaLio.WinLayer
             rad_Rest_Avant_Date.Text = _oLocal.GetText(Asy.Id_Res, "_#1601", "Avant le ");
             rad_Rest_Apres_Date.Text = _oLocal.GetText(Asy.Id_Res, "_#1602", "Après le ");
 
-            if (_oPlanning.Type_Planning == eTypePlanning.Machine)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 grp_Ressource.Text = "  " + _oBag.Local.GetText(Asy.Id_Res, "_#1603", "Ne rechercher que sur les machines") + " :";
             }
@@ -81,7 +81,7 @@ namespace ObvaLio.WinLayer
             pop_Tache_Verrouiller.Text = _oLocal.GetText(Asy.Id_Res, "_#1626", "Verrouiller la tâche");
             pop_Tache_Non_Verrouiller.Text = _oLocal.GetText(Asy.Id_Res, "_#1627", "Déverrouiller la tâche");
 
-            if (_oPlanning.Type_Planning == eTypePlanning.Machine)
+            if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
             {
                 pop_Tache_Deplacer_Vers_Machine_Compatible.Text = _oLocal.GetText(Asy.Id_Res, "_#1628", "Déplacer vers machine compatible");
             }
@@ -181,9 +181,9 @@ namespace ObvaLio.WinLayer
                 {
                     string description = claEnumAcces.GetDescription(valeur);
                     string codeLocalisation = claEnumAcces.GetCodeLocalisation(valeur);
-                    string sourceLocalisation = claEnumAcces.GetSourceLocalisation(valeur, ((int)eTypeExportFichier._0___Tableur).ToString());
+                    string sourceLocalisation = claEnumAcces.GetSourceLocalisation(valeur, ((int)eTypeExportFichier.Excel).ToString());
 
-                    if (valeur == eTypeExportFichier._0___Tableur)
+                    if (valeur == eTypeExportFichier.Excel)
                     {
                         if (_Id_Tableur == 1)
                             cbo_Export_Type.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1648", "Export %1", new string[] { "OpenOffice" }), valeur));
