@@ -77,5 +77,30 @@ namespace Tests.WinLayer
                 Assert.Equal("Heures", w_frm.txt_Lib.BoxText);
             }
         }
+
+        [Fact]
+        public void Closing_with_an_unsaved_change_asks_first_and_cancel_keeps_the_form_open()
+        {
+            var w_oPlanning = Planning();
+            var w_Table = w_oPlanning.dsUniteOeuvre.UNITE_OEUVRE;
+            var w_Row = w_Table.InitNewRow("H");
+            w_Row.LIB_UNITE_OEUVRE = "Heure";
+            w_Row.COULEUR = System.Drawing.Color.Silver.ToArgb();
+            w_Table.AddUNITE_OEUVRERow(w_Row);
+            using (var w_frm = new frmDetailUnite_Oeuvre(w_oPlanning.Bag, w_oPlanning, null, null))
+            {
+                w_frm.Formulaire_Configurer(eModeSaisie.Modification, "H");
+                w_frm.Show();
+                w_frm.txt_Lib.BoxText = "Heures";
+
+                Assert.Single(Messages(w_frm.Close));
+                Assert.True(w_frm.Visible);
+                Assert.Equal("Heure", w_Row.LIB_UNITE_OEUVRE);
+
+                Cliquer(w_frm.btn_Annuler);
+                Assert.False(w_frm.Visible);
+                Assert.Equal("Heure", w_Row.LIB_UNITE_OEUVRE);
+            }
+        }
     }
 }
