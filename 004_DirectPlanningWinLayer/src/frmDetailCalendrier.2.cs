@@ -10,7 +10,6 @@ using System.Runtime.CompilerServices;
 
 
 
-using WindowsHelper = DirectPlanning.AppLayer.WindowsHelper;
 
 namespace DirectPlanning.WinLayer
 {

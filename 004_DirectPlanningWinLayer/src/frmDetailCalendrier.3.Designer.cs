@@ -3,14 +3,10 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
 using CalreVo.Controls;
-using static DirectPlanning.WinLayer.Tools;
-using static DirectPlanning.DataLayer.DataGlobal;
-using DirectPlanning.DataLayer;
-using DirectPlanning.Language.Resources;
 
 namespace DirectPlanning.WinLayer
 {
-    public partial class frmDetailCalendrier : Interfaces.frmAdvDetailRoot
+    public partial class frmDetailCalendrier : frmAdvDetailRoot
     {
         internal virtual System.Windows.Forms.Label lbl_JourType6
         {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using CalreVo.Controls;
 using CalreVo.Kernel;
-using DirectPlanning.BusinessLayer;
 using DirectPlanning.AppLayer;
 using Microsoft.VisualBasic;
 using System.Xml;
