@@ -1,5 +1,6 @@
 using System;
 using DirectPlanning;
+using DirectPlanning.AppLayer;
 using Xunit;
 using static Tests.Calendars.CalendriersTestHelper;
 
@@ -82,6 +83,18 @@ namespace Tests.Calendars
             w_oJour.Calcul(true);
             Assert.Equal(new[] { 0, 480, 720 }, w_oJour.IntervalesCalcules.Keys);
             Assert.Equal(720, w_oJour.IntervalesCalcules[480].Fin);
+        }
+
+        [Fact]
+        public void A_time_in_the_hour_skipped_in_spring_moves_past_it()
+        {
+            var w_oRegle = TimeZoneInfo.AdjustmentRule.CreateAdjustmentRule(DateTime.MinValue.Date, DateTime.MaxValue.Date, TimeSpan.FromHours(1),
+                TimeZoneInfo.TransitionTime.CreateFloatingDateRule(new DateTime(1, 1, 1, 2, 0, 0), 3, 5, DayOfWeek.Sunday),
+                TimeZoneInfo.TransitionTime.CreateFloatingDateRule(new DateTime(1, 1, 1, 3, 0, 0), 10, 5, DayOfWeek.Sunday));
+            var w_oFuseau = TimeZoneInfo.CreateCustomTimeZone("Essai", TimeSpan.FromHours(1), "Essai", "Essai", "Essai été", new[] { w_oRegle });
+
+            Assert.Equal(new DateTime(2026, 3, 29, 3, 30, 0), claAppChronoDP.HeureEte_ValideDate(new DateTime(2026, 3, 29, 2, 30, 0), w_oFuseau));
+            Assert.Equal(new DateTime(2026, 3, 29, 1, 30, 0), claAppChronoDP.HeureEte_ValideDate(new DateTime(2026, 3, 29, 1, 30, 0), w_oFuseau));
         }
     }
 }

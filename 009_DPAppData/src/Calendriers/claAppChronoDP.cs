@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using CalreVo.Kernel;
-using DirectPlanning.AppLayer;
 
-namespace DirectPlanning
+namespace DirectPlanning.AppLayer
 {
     /// <summary>
     /// Temps de travail des calendriers du planning : le temps travaillé d'un jour vient de son jour type
@@ -25,6 +24,27 @@ namespace DirectPlanning
         public claAppChronoDP(ClaAppPlanning p_oPlanning)
         {
             _oPlanning = p_oPlanning;
+        }
+
+        /// <summary>
+        /// p_dteDate, avancée de l'écart de l'heure d'été quand elle tombe dans l'heure qui n'existe pas
+        /// au passage à l'heure d'été (2 h 30 le jour du changement donne 3 h 30), dans le fuseau
+        /// p_oFuseau (celui de la machine par défaut).
+        /// </summary>
+        public static DateTime HeureEte_ValideDate(DateTime p_dteDate, TimeZoneInfo p_oFuseau = null)
+        {
+            TimeZoneInfo w_oFuseau = p_oFuseau ?? TimeZoneInfo.Local;
+            if (!w_oFuseau.IsInvalidTime(p_dteDate))
+                return p_dteDate;
+            foreach (TimeZoneInfo.AdjustmentRule w_oRegle in w_oFuseau.GetAdjustmentRules())
+                if (w_oRegle.DateStart <= p_dteDate.Date && p_dteDate.Date <= w_oRegle.DateEnd)
+                    return p_dteDate.Add(w_oRegle.DaylightDelta);
+            return p_dteDate;
+        }
+
+        public static void HeureEte_ValideDateByRef(ref DateTime p_dteDate)
+        {
+            p_dteDate = HeureEte_ValideDate(p_dteDate);
         }
 
         /// <summary>Oublie les jours calculés : à appeler quand les calendriers ont changé.</summary>
