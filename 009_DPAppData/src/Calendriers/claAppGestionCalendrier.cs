@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using CalreVo.Kernel;
 using DirectPlanning.AppLayer;
 
 namespace DirectPlanning
@@ -12,7 +13,7 @@ namespace DirectPlanning
     /// hebdomadaire et une semaine exceptionnelle qui la remplacent. Les semaines suivent la norme ISO :
     /// elles commencent le lundi, et la semaine 1 d'une année est celle de son premier jeudi.
     /// </summary>
-    public class claAppGestionCalendrier
+    public partial class claAppGestionCalendrier
     {
         /// <summary>Code du calendrier de l'échelle des temps condensée.</summary>
         public const string CODE_CALENDRIER_BASE = "BaseCalendar";
@@ -96,14 +97,13 @@ namespace DirectPlanning
         /// <summary>Lundi de la semaine de p_dteJour.</summary>
         public DateTime Get1stDayOfWeek(DateTime p_dteJour)
         {
-            int w_intDecalage = ((int)p_dteJour.DayOfWeek + 6) % 7;
-            return p_dteJour.Date.AddDays(-w_intDecalage);
+            return DateTimeTools.GetFirstDayOfWeek(p_dteJour);
         }
 
         /// <summary>Lundi de la semaine 1 de l'année p_Annee (la semaine de son premier jeudi).</summary>
         public DateTime Get1stDayOfYear(short p_Annee)
         {
-            return Get1stDayOfWeek(new DateTime(p_Annee, 1, 4));
+            return DateTimeTools.GetFirstDayOfFirstWeek(p_Annee);
         }
 
         /// <summary>Année du calendrier de p_dteJour : celle du jeudi de sa semaine.</summary>
@@ -116,7 +116,7 @@ namespace DirectPlanning
         public void GetWeekOfYear(DateTime p_dteJour, ref short p_Semaine, ref short p_Annee)
         {
             p_Annee = (short)GetCalendarYear(p_dteJour);
-            p_Semaine = (short)((Get1stDayOfWeek(p_dteJour) - Get1stDayOfYear(p_Annee)).Days / 7 + 1);
+            p_Semaine = (short)DateTimeTools.GetWeekOfYear(p_dteJour);
         }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace DirectPlanning
         /// </summary>
         public string getJourType(DateTime p_dteJour, SortedList<string, claAppGestionSemaine> p_tabSemaine)
         {
-            int w_intJour = ((int)p_dteJour.DayOfWeek + 6) % 7 + 1;
+            int w_intJour = DateTimeTools.GetDayOfWeek(p_dteJour);
             if (Semaines.Find(p_dteJour))
             {
                 dsCalendrier.CALENDRIER_SEMAINERow w_Semaine = Semaines.Enregistrement;
@@ -139,6 +139,47 @@ namespace DirectPlanning
             if (Annees.SetAnneeCourante(GetCalendarYear(p_dteJour)))
                 return f_Jour(p_tabSemaine, Annees.Enregistrement.COD_SEMAINE_TYPE_ANNUELLE, w_intJour, out string w_strCodeAnnuel) ? w_strCodeAnnuel : string.Empty;
             return string.Empty;
+        }
+
+        /// <summary>
+        /// Calendriers qui emploient la semaine type p_strCodeSemaine à partir de p_dteDebut : comme
+        /// semaine annuelle d'une année, hebdomadaire ou exceptionnelle d'une semaine. Les lundis des
+        /// semaines concernées sont ajoutés à p_lstDates, par calendrier.
+        /// </summary>
+        public static List<string> GetListeCalendriersEmploiSemaine(string p_strCodeSemaine, ClaAppPlanning p_oPlanning, DateTime p_dteDebut, Dictionary<string, List<DateTime>> p_lstDates)
+        {
+            List<string> w_lstCalendriers = new List<string>();
+            DateTime w_dteDebut = DateTimeTools.GetFirstDayOfWeek(p_dteDebut);
+            foreach (dsCalendrier.CALENDRIER_ANNEERow w_Annee in p_oPlanning.dsCalendrier.CALENDRIER_ANNEE.Select())
+            {
+                if (w_Annee.COD_SEMAINE_TYPE_ANNUELLE != p_strCodeSemaine)
+                    continue;
+                DateTime w_dteFin = DateTimeTools.GetFirstDayOfFirstWeek(w_Annee.ANNEE + 1);
+                for (DateTime w_dte = DateTimeTools.GetFirstDayOfFirstWeek(w_Annee.ANNEE); w_dte < w_dteFin; w_dte = w_dte.AddDays(7))
+                    if (w_dte >= w_dteDebut)
+                        f_Ajouter_Emploi(w_Annee.COD_CALENDRIER, w_dte, w_lstCalendriers, p_lstDates);
+            }
+            foreach (dsCalendrier.CALENDRIER_SEMAINERow w_Semaine in p_oPlanning.dsCalendrier.CALENDRIER_SEMAINE.Select())
+            {
+                bool w_blnEmploi = (w_Semaine.FLAG_SEMAINE_TYPE_HEBDO_ACTIVE && w_Semaine.COD_SEMAINE_TYPE_HEBDO == p_strCodeSemaine)
+                    || (w_Semaine.FLAG_SEMAINE_EXCEPTIONNELLE_ACTIVE && w_Semaine.COD_SEMAINE_EXCEPTIONNELLE == p_strCodeSemaine);
+                if (w_blnEmploi && w_Semaine.DATE_DEBUT_SEMAINE >= w_dteDebut)
+                    f_Ajouter_Emploi(w_Semaine.COD_CALENDRIER, w_Semaine.DATE_DEBUT_SEMAINE, w_lstCalendriers, p_lstDates);
+            }
+            return w_lstCalendriers;
+        }
+
+        private static void f_Ajouter_Emploi(string p_strCalendrier, DateTime p_dteSemaine, List<string> p_lstCalendriers, Dictionary<string, List<DateTime>> p_lstDates)
+        {
+            if (!p_lstCalendriers.Contains(p_strCalendrier))
+                p_lstCalendriers.Add(p_strCalendrier);
+            if (!p_lstDates.TryGetValue(p_strCalendrier, out List<DateTime> w_lstDates))
+            {
+                w_lstDates = new List<DateTime>();
+                p_lstDates.Add(p_strCalendrier, w_lstDates);
+            }
+            if (!w_lstDates.Contains(p_dteSemaine))
+                w_lstDates.Add(p_dteSemaine);
         }
 
         private bool f_Jour(SortedList<string, claAppGestionSemaine> p_tabSemaine, string p_strCodeSemaine, int p_intJour, out string p_strCodeJour)
