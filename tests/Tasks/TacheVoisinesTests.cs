@@ -67,5 +67,25 @@ namespace Tests.Tasks
             Assert.Empty(w_oTache.LiensEntrants(false));
             Assert.Equal(2, w_oTache.LiensSortants(false)[0].Identifiant_Destination);
         }
+    
+        [Fact]
+        public void The_links_give_the_earliest_start_after_the_predecessors_with_their_offset_or_overlap()
+        {
+            var w_oPlanning = Planning();
+            Tache(w_oPlanning, 1, "R1", 9);
+            Tache(w_oPlanning, 2, "R2", 10);
+            Tache(w_oPlanning, 3, "R1", 12);
+            claAppGestionTache w_oTache = null;
+            claAppGestionTache.Factory(w_oPlanning, 3, ref w_oTache);
+            Assert.Equal(DateTime.MinValue, w_oTache.DateFin_TachePrecedentes());
+
+            foreach (var w_Lien in new[] { (1L, 30), (2L, -60) })
+            {
+                var w_Row = w_oPlanning.dsLien.LIEN.InitNewRow(w_Lien.Item1, 3, 1);
+                w_Row.DUREE_LIEN = w_Lien.Item2;
+                w_oPlanning.dsLien.LIEN.AddLIENRow(w_Row);
+            }
+            Assert.Equal(Jour.AddHours(10.5), w_oTache.DateFin_TachePrecedentes());
+        }
     }
 }

@@ -149,6 +149,23 @@ namespace DirectPlanning
             return w_Liens;
         }
 
+        /// <summary>
+        /// Début au plus tôt que les liens entrants permettent : la plus tardive des fins des tâches sources,
+        /// décalée de la durée de chaque lien (en avant pour un décalage, en arrière pour un chevauchement) ;
+        /// DateTime.MinValue sans tâche précédente.
+        /// </summary>
+        public DateTime DateFin_TachePrecedentes()
+        {
+            DateTime w_dteFin = DateTime.MinValue;
+            foreach (dsLien0.LIENRow w_Lien in _oPlanning.dsLien.LIEN.FindByID_TACHE_DESTINATION(Identifiant))
+            {
+                dsTache1.TACHERow w_Source = _oPlanning.dsTache.TACHE.FindByID_TACHE(w_Lien.ID_TACHE_SOURCE);
+                if (w_Source != null && w_Source.DATE_FIN_TACHE.AddMinutes(w_Lien.DUREE_LIEN) > w_dteFin)
+                    w_dteFin = w_Source.DATE_FIN_TACHE.AddMinutes(w_Lien.DUREE_LIEN);
+            }
+            return w_dteFin;
+        }
+
         /// <summary>Tâche qui précède celle-ci sur sa ressource (début le plus tard avant le sien) ; null s'il n'y en a pas.</summary>
         public claAppGestionTache GetTachePrecedente()
         {
