@@ -42,28 +42,6 @@ namespace Tests.Resources
         }
 
         [Fact]
-        public void A_group_holding_resources_is_not_deleted()
-        {
-            var w_oPlanning = Planning();
-            Groupe(w_oPlanning, "A", 1);
-            Groupe(w_oPlanning, "B", 2);
-            var w_Ressources = w_oPlanning.dsRessource.RESSOURCE;
-            var w_Ressource = w_Ressources.NewRow();
-            w_Ressource["COD_RESSOURCE"] = "M1";
-            w_Ressource["COD_GROUPE_RESSOURCE"] = "A";
-            w_Ressources.Rows.Add(w_Ressource);
-
-            claAppGestionGroupeRessource w_Gestion = null;
-            Assert.True(claAppGestionGroupeRessource.Factory(w_oPlanning, "A", ref w_Gestion));
-            Assert.False(w_Gestion.Supprimer());
-            Assert.NotEmpty(w_Gestion.Dernier_Message);
-            Assert.True(claAppGestionGroupeRessource.Factory(w_oPlanning, "B", ref w_Gestion));
-            Assert.True(w_Gestion.Supprimer());
-            Assert.Null(w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.FindByCOD_GROUPE_RESSOURCE("B"));
-            Assert.NotNull(w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.FindByCOD_GROUPE_RESSOURCE("A"));
-        }
-
-        [Fact]
         public void Colour_action_gives_each_group_its_own_colour()
         {
             var w_oPlanning = Planning();

@@ -9,7 +9,7 @@ namespace Tests.Resources
     public class RessourcesSecondairesTests
     {
         [Fact]
-        public void A_family_is_added_last_and_not_deleted_while_it_holds_resources()
+        public void A_family_is_added_last_and_a_new_resource_goes_in_the_first_family()
         {
             var w_oPlanning = Planning();
             var w_Famille = new claAppGestionFamilleRessourceSecondaire(w_oPlanning.Bag, w_oPlanning);
@@ -30,11 +30,6 @@ namespace Tests.Resources
             Assert.True(w_Ressource.Enregistrer());
             Assert.Equal(1, w_Ressource.Identifiant_Famille);
 
-            Assert.True(claAppGestionFamilleRessourceSecondaire.Factory(w_oPlanning, 1, ref w_Famille, false));
-            Assert.False(w_Famille.Supprimer());
-            Assert.True(claAppGestionFamilleRessourceSecondaire.Factory(w_oPlanning, 2, ref w_Famille, false));
-            Assert.True(w_Famille.Supprimer());
-            Assert.Equal(1, w_oPlanning.dsRessourceSecondaire.Famille_Ressource_Secondaire.Count(r => r.RowState != DataRowState.Deleted));
         }
 
         [Fact]

@@ -33,28 +33,5 @@ namespace Tests.Resources
             Assert.Equal("Impression", w_Ressource.Libelle_Section);
         }
 
-        [Fact]
-        public void A_resource_holding_tasks_is_not_deleted()
-        {
-            var w_oPlanning = Planning();
-            foreach (var w_strCode in new[] { "M1", "M2" })
-            {
-                var w_Row = w_oPlanning.dsRessource.RESSOURCE.NewRow();
-                w_Row["COD_RESSOURCE"] = w_strCode;
-                w_oPlanning.dsRessource.RESSOURCE.Rows.Add(w_Row);
-            }
-            var w_Tache = w_oPlanning.dsTache.TACHE.NewRow();
-            w_Tache["ID_TACHE"] = 1;
-            w_Tache["COD_RESSOURCE"] = "M1";
-            w_oPlanning.dsTache.TACHE.Rows.Add(w_Tache);
-
-            claAppGestionRessource w_Ressource = null;
-            Assert.True(claAppGestionRessource.Factory(w_oPlanning, "M1", ref w_Ressource));
-            Assert.False(w_Ressource.Supprimer());
-            Assert.True(claAppGestionRessource.Factory(w_oPlanning, "M2", ref w_Ressource));
-            Assert.True(w_Ressource.Supprimer());
-            Assert.NotNull(w_oPlanning.dsRessource.RESSOURCE.FindByCOD_RESSOURCE("M1"));
-            Assert.Null(w_oPlanning.dsRessource.RESSOURCE.FindByCOD_RESSOURCE("M2"));
-        }
     }
 }

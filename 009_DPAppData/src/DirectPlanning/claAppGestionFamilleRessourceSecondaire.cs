@@ -64,14 +64,6 @@ namespace DirectPlanning
             p_Row["ORDRE"] = Maximum("ORDRE") + 1;
         }
 
-        /// <summary>Une famille qui contient des ressources n'est pas supprimée.</summary>
-        public override bool Supprimer()
-        {
-            if (EstCharger && !EstNouveau && Enregistrement.GetChildRows("Famille_Ressource_Secondaire_Ressource_Secondaire").Any(r => r.RowState != DataRowState.Deleted))
-                return Refuser(Texte("La famille « %1 » contient des ressources : elle ne peut pas être supprimée.", Libelle));
-            return base.Supprimer();
-        }
-
         /// <summary>Le numéro est donné à la création : seul le libellé est contrôlé.</summary>
         public override bool Valider(ref int p_NumChamp)
         {

@@ -84,19 +84,5 @@ namespace DirectPlanning
         {
             p_Row["ORDRE"] = (short)(Maximum("ORDRE") + 1);
         }
-
-        /// <summary>Un groupe auquel appartiennent des ressources n'est pas supprimé.</summary>
-        public override bool Supprimer()
-        {
-            if (EstCharger && !EstNouveau)
-            {
-                string w_strCode = Enregistrement.COD_GROUPE_RESSOURCE;
-                int w_NbRessources = _oPlanning.dsRessource.RESSOURCE.Rows.Cast<DataRow>()
-                    .Count(r => r.RowState != DataRowState.Deleted && string.Equals(r["COD_GROUPE_RESSOURCE"] as string, w_strCode));
-                if (w_NbRessources > 0)
-                    return Refuser(Texte("%1 « %2 » contient %3 ressource(s) : il ne peut pas être supprimé.", NomElement, w_strCode, w_NbRessources.ToString()));
-            }
-            return base.Supprimer();
-        }
     }
 }

@@ -65,19 +65,6 @@ namespace DirectPlanning
             return true;
         }
 
-        /// <summary>Une ressource sur laquelle des tâches sont placées n'est pas supprimée.</summary>
-        public override bool Supprimer()
-        {
-            if (EstCharger && !EstNouveau)
-            {
-                int w_NbTaches = _oPlanning.dsTache.TACHE.Rows.Cast<DataRow>()
-                    .Count(r => r.RowState != DataRowState.Deleted && string.Equals(r["COD_RESSOURCE"] as string, Code_Ressource));
-                if (w_NbTaches > 0)
-                    return Refuser(Texte("%1 tâche(s) sont placées sur la ressource « %2 » : elle ne peut pas être supprimée.", w_NbTaches.ToString(), Code_Ressource));
-            }
-            return base.Supprimer();
-        }
-
         private void f_Ecrire(string p_strColonne, object p_Valeur)
         {
             Enregistrement[p_strColonne] = p_Valeur ?? (object)DBNull.Value;
