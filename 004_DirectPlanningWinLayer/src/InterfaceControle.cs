@@ -1,6 +1,5 @@
 using System;
-using CalreVo.Controls.VelneTro;
-using CalreVo.Controls.VsCodeLibellePicker;
+using static CalreVo.Controls.VsCodeLibellePicker;
 namespace DirectPlanning.WinLayer
 {
     #region Controles
