@@ -208,9 +208,9 @@ namespace DirectPlanning.WinLayer
         private void Formulaire_Localiser()
         {
             // %1 in the text is replaced by the import folder path.
-            this.Text = _oBag.Local.GetText(global::Asy.Id_Res, "_#4046", "Liste des fichiers du répertoire d'import : %1", new string[] { _strRepertoire });
-            btn_Fermer.Text = _oBag.Local.GetText(global::Asy.Id_Res, "_#0684", "Fermer");
-            cbo_Liste_Imports.LabelText = _oBag.Local.GetText(global::Asy.Id_Res, "_#4047", "Fichiers d'import");
+            this.Text = _oBag.Local.GetText(Asy.Id_Res, "_#4046", "Liste des fichiers du répertoire d'import : %1", new string[] { _strRepertoire });
+            btn_Fermer.Text = _oBag.Local.GetText(Asy.Id_Res, "_#0684", "Fermer");
+            cbo_Liste_Imports.LabelText = _oBag.Local.GetText(Asy.Id_Res, "_#4047", "Fichiers d'import");
         }
 
         /// <summary>
