@@ -40,8 +40,10 @@ namespace Tests.Tasks
             var w_oTache = Tache(Planning());
             Assert.True(w_oTache.Non_Planifier());
             Assert.True(w_oTache.A_Planifier);
+            Assert.False(w_oTache.Est_Planifier);
             Assert.True(w_oTache.Planifier());
             Assert.False(w_oTache.A_Planifier);
+            Assert.True(w_oTache.Est_Planifier);
 
             var w_oLecture = Tache(Planning(), true);
             Assert.False(w_oLecture.Non_Planifier());

@@ -96,7 +96,7 @@ namespace DirectPlanning
 
         public string Code_Activite => Enregistrement.COD_ACTIVITE;
 
-        public bool Est_Planifier => Enregistrement.FLAG_TACHE_A_PLANIFIER;
+        public bool Est_Planifier => !Enregistrement.FLAG_TACHE_A_PLANIFIER;
 
         public bool Verrouiller => Enregistrement.FLAG_TACHE_VERROUILLEE;
 
