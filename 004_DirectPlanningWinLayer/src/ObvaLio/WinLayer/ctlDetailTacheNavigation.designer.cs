@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System;
-using ObvaLio.AppLayer;
 
 namespace DirectPlanning.WinLayer
 {
@@ -45,10 +44,10 @@ namespace DirectPlanning.WinLayer
             this.btn_Res_Precedent = new System.Windows.Forms.Button();
             this.btn_Res_Precedent.Click += new System.EventHandler(this.btn_Res_Precedent_Click);
             this.pnl_navigationGamme = new System.Windows.Forms.Panel();
-            this.CtlDetailTacheNavigationBasePremier = new ObvaLio.WinLayer.ctlDetailTacheNavigationBase();
-            this.CtlDetailTacheNavigationBasePrecedent = new ObvaLio.WinLayer.ctlDetailTacheNavigationBase();
-            this.CtlDetailTacheNavigationBaseSuivant = new ObvaLio.WinLayer.ctlDetailTacheNavigationBase();
-            this.CtlDetailTacheNavigationBaseDernier = new ObvaLio.WinLayer.ctlDetailTacheNavigationBase();
+            this.CtlDetailTacheNavigationBasePremier = new DirectPlanning.WinLayer.ctlDetailTacheNavigationBase();
+            this.CtlDetailTacheNavigationBasePrecedent = new DirectPlanning.WinLayer.ctlDetailTacheNavigationBase();
+            this.CtlDetailTacheNavigationBaseSuivant = new DirectPlanning.WinLayer.ctlDetailTacheNavigationBase();
+            this.CtlDetailTacheNavigationBaseDernier = new DirectPlanning.WinLayer.ctlDetailTacheNavigationBase();
             this.pnl_Ressource.SuspendLayout();
             this.Panel3.SuspendLayout();
             this.pnl_navigationGamme.SuspendLayout();
@@ -77,7 +76,7 @@ namespace DirectPlanning.WinLayer
             // 
             // btn_Res_Suivant
             // 
-            this.btn_Res_Suivant.Image = ObvaLio.WinLayer.My.Resources.Images.fleche_set1_Next16_green;
+            this.btn_Res_Suivant.Image = DirectPlanning.WinLayer.My.Resources.Images.fleche_set1_Next16_green;
             this.btn_Res_Suivant.Location = new System.Drawing.Point(55, 6);
             this.btn_Res_Suivant.Name = "btn_Res_Suivant";
             this.btn_Res_Suivant.Size = new System.Drawing.Size(42, 23);
@@ -86,7 +85,7 @@ namespace DirectPlanning.WinLayer
             // 
             // btn_Res_Precedent
             // 
-            this.btn_Res_Precedent.Image = ObvaLio.WinLayer.My.Resources.Images.fleche_set1_Prev16_green;
+            this.btn_Res_Precedent.Image = DirectPlanning.WinLayer.My.Resources.Images.fleche_set1_Prev16_green;
             this.btn_Res_Precedent.Location = new System.Drawing.Point(4, 6);
             this.btn_Res_Precedent.Name = "btn_Res_Precedent";
             this.btn_Res_Precedent.Size = new System.Drawing.Size(42, 23);

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Timers;
-using ObvaLio.AppLayer;
+using DirectPlanning.AppLayer;
 
 namespace DirectPlanning.WinLayer
 {
