@@ -59,24 +59,18 @@ namespace Tests.Tasks
         }
 
         [Fact]
-        public void A_link_to_itself_to_a_missing_task_or_twice_is_refused()
+        public void A_second_link_between_the_same_tasks_is_refused()
         {
             var w_oPlanning = PlanningDeuxTaches();
             var w_oLien = new claAppGestionLien(w_oPlanning.Bag, w_oPlanning) { Active_Evenement_Message = false };
             int w_NumChamp = -1;
-
-            w_oLien.Ajouter(1, 1);
-            Assert.False(w_oLien.Valider(ref w_NumChamp));
-            w_oLien.Ajouter(1, 3);
-            Assert.False(w_oLien.Valider(ref w_NumChamp));
-            Assert.Equal(1, w_NumChamp);
 
             w_oLien.Ajouter(1, 2);
             Assert.True(w_oLien.Valider(ref w_NumChamp));
             Assert.True(w_oLien.Enregistrer());
             w_oLien.Ajouter(1, 2);
             Assert.False(w_oLien.Valider(ref w_NumChamp));
-            Assert.Equal(2, w_NumChamp);
+            Assert.Equal(1, w_NumChamp);
             Assert.Equal(1, w_oPlanning.dsLien.LIEN.Count);
         }
     }

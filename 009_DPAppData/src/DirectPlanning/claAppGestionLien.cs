@@ -53,27 +53,14 @@ namespace DirectPlanning
         }
 
         /// <summary>
-        /// Contrôle le lien : ses deux tâches existent et sont distinctes (p_NumChamp = 1), et un nouveau
-        /// lien ne double pas un lien existant entre les mêmes tâches (p_NumChamp = 2).
+        /// Contrôle le lien : un nouveau lien ne double pas un lien existant entre les mêmes tâches
+        /// (p_NumChamp = 1), sa clé étant celle de la table.
         /// </summary>
         public override bool Valider(ref int p_NumChamp)
         {
-            if (!EstCharger)
-                return true;
-            dsTache1.TACHEDataTable w_Taches = _oPlanning.dsTache.TACHE;
-            if (Identifiant_Source == Identifiant_Destination)
+            if (EstCharger && EstNouveau && _oPlanning.dsLien.LIEN.FindByID_TACHE_SOURCEID_TACHE_DESTINATIONTYPE_LIEN(Identifiant_Source, Identifiant_Destination, Type_Lien) != null)
             {
                 p_NumChamp = 1;
-                return Refuser(Texte("Une tâche ne peut pas être liée à elle-même."));
-            }
-            if (w_Taches.FindByID_TACHE(Identifiant_Source) == null || w_Taches.FindByID_TACHE(Identifiant_Destination) == null)
-            {
-                p_NumChamp = 1;
-                return Refuser(Texte("La tâche #%1 ou la tâche #%2 n'existe pas.", Identifiant_Source.ToString(), Identifiant_Destination.ToString()));
-            }
-            if (EstNouveau && _oPlanning.dsLien.LIEN.FindByID_TACHE_SOURCEID_TACHE_DESTINATIONTYPE_LIEN(Identifiant_Source, Identifiant_Destination, Type_Lien) != null)
-            {
-                p_NumChamp = 2;
                 return Refuser(Texte("La tâche #%1 est déjà liée à la tâche #%2.", Identifiant_Source.ToString(), Identifiant_Destination.ToString()));
             }
             return true;
