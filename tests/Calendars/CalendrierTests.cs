@@ -127,5 +127,25 @@ namespace Tests.Calendars
             Assert.Equal(31, w_lstDates["CAL1"].Count);
             Assert.Equal("CAL1-2026-01-05-ST", w_oSemaine.GetCodeSemaine(eSemaineType.Exceptionnel, "CAL1", Lundi.AddDays(2)));
         }
+
+        [Fact]
+        public void A_shift_switched_on_gets_its_hours_row_and_its_pauses_can_be_cleared()
+        {
+            var w_oPlanning = Planning();
+            var w_oJour = new claAppGestionJour(w_oPlanning.Bag, w_oPlanning);
+            w_oJour.Charger("JN");
+            int w_intDebut = 0, w_intFin = 0;
+            Assert.False(w_oJour.getHeureFaction(eFaction.Nuit, ref w_intDebut, ref w_intFin));
+
+            w_oJour.FLAG_FACTION_NUIT_ACTIVE = true;
+            w_oJour.get_Details_Jour(eFaction.Nuit).DP_HEURE_DEBUT_FACTION = TimeSpan.FromHours(22);
+            Assert.True(w_oJour.getHeureFaction(eFaction.Nuit, ref w_intDebut, ref w_intFin));
+            Assert.Equal(1320, w_intDebut);
+
+            Assert.True(w_oJour.getPauseFaction(eFaction.Matin, 1, ref w_intDebut, ref w_intFin));
+            Assert.Equal((600, 615), (w_intDebut, w_intFin));
+            w_oJour.get_Details_Jour(eFaction.Matin).EffacePauses();
+            Assert.False(w_oJour.getPauseFaction(eFaction.Matin, 1, ref w_intDebut, ref w_intFin));
+        }
     }
 }

@@ -96,5 +96,31 @@ namespace Tests.Calendars
             Assert.Equal(new DateTime(2026, 3, 29, 3, 30, 0), claAppChronoDP.HeureEte_ValideDate(new DateTime(2026, 3, 29, 2, 30, 0), w_oFuseau));
             Assert.Equal(new DateTime(2026, 3, 29, 1, 30, 0), claAppChronoDP.HeureEte_ValideDate(new DateTime(2026, 3, 29, 1, 30, 0), w_oFuseau));
         }
+
+        [Fact]
+        public void A_holiday_day_type_has_no_work_time_whatever_its_shifts()
+        {
+            var w_oPlanning = Planning();
+            var ds = w_oPlanning.dsCalendrier;
+            var w_Ferie = ds.JOUR_TYPE.NewRow();
+            w_Ferie["COD_JOUR_TYPE"] = "JT_FERIE";
+            w_Ferie["FLAG_FACTION_MATIN_ACTIVE"] = true;
+            ds.JOUR_TYPE.Rows.Add(w_Ferie);
+            var w_oJour = new claAppGestionJour(w_oPlanning.Bag, w_oPlanning);
+            w_oJour.Charger("JT_FERIE");
+            w_oJour.get_Details_Jour(eFaction.Matin).DP_HEURE_FIN_FACTION = TimeSpan.FromHours(12);
+            var w_oCal = Calendrier(w_oPlanning);
+            w_oCal.Semaines.Ajouter("CAL1", Lundi);
+            var w_oExc = new claAppGestionSemaine(w_oPlanning.Bag, w_oPlanning);
+            w_oExc.Ajouter(w_oExc.GetCodeSemaine(eSemaineType.Exceptionnel, "CAL1", Lundi), eSemaineType.Exceptionnel);
+            w_oExc.Definit_Jour(1, true, "JT_FERIE");
+            w_oExc.Enregistrer();
+            w_oCal.Semaines.Enregistrement.COD_SEMAINE_EXCEPTIONNELLE = w_oExc.Code_Semaine_Type;
+            w_oCal.Semaines.Enregistrement.FLAG_SEMAINE_EXCEPTIONNELLE_ACTIVE = true;
+            w_oCal.Semaines.Enregistrer();
+
+            Assert.False(w_oPlanning.Chrono.Calendrier_IsWorktime(H(0, 9), "CAL1"));
+            Assert.Equal(H(1, 9), w_oPlanning.Chrono.Calendrier_AddDuration(H(0, 9), 60, "CAL1"));
+        }
     }
 }

@@ -39,6 +39,17 @@ namespace DirectPlanning
         public bool FLAG_PAUSE_3_ACTIVE => Enregistrement.FLAG_PAUSE_3_ACTIVE;
         public bool FLAG_PAUSE_4_ACTIVE => Enregistrement.FLAG_PAUSE_4_ACTIVE;
 
+        /// <summary>Désactive les quatre pauses de la faction et remet leurs heures à zéro.</summary>
+        public void EffacePauses()
+        {
+            for (int i = 1; i <= 4; i++)
+            {
+                Enregistrement["FLAG_PAUSE_" + i + "_ACTIVE"] = false;
+                Enregistrement["HEURE_DEBUT_PAUSE_" + i] = 0;
+                Enregistrement["HEURE_FIN_PAUSE_" + i] = 0;
+            }
+        }
+
         /// <summary>
         /// Intervalles de la faction dans sa journée (minutes depuis minuit) : la faction travaillée, puis
         /// ses pauses actives. Une fin qui n'est pas après le début passe au lendemain (faction de nuit) ;

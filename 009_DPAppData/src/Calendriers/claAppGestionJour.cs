@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 
 namespace DirectPlanning
@@ -57,18 +58,51 @@ namespace DirectPlanning
                 : p_Faction == eFaction.Matin ? FLAG_FACTION_MATIN_ACTIVE
                 : p_Faction == eFaction.ApresMidi ? FLAG_FACTION_APRESMIDI_ACTIVE
                 : p_Faction == eFaction.Nuit && FLAG_FACTION_NUIT_ACTIVE;
-            claAppGestionDetailJour w_oDetail = w_blnActive ? get_Details_Jour(p_Faction) : null;
+            claAppGestionDetailJour w_oDetail = w_blnActive ? f_Detail(p_Faction) : null;
             if (w_oDetail == null || !w_oDetail.EstCharger)
                 return string.Empty;
             return w_oDetail.DP_HEURE_DEBUT_FACTION.ToString("hh\\:mm") + " - " + w_oDetail.DP_HEURE_FIN_FACTION.ToString("hh\\:mm");
         }
 
-        /// <summary>Horaire de la faction p_Faction du jour chargé ; non chargé quand le jour n'en a pas.</summary>
+        /// <summary>
+        /// Horaire de la faction p_Faction du jour chargé, créé (vide) quand le jour n'en a pas encore et
+        /// n'est pas en lecture seule ; en lecture seule, non chargé dans ce cas.
+        /// </summary>
         public claAppGestionDetailJour get_Details_Jour(eFaction p_Faction)
         {
             claAppGestionDetailJour w_oDetail = new claAppGestionDetailJour(_oBag, _oPlanning) { Lecture_Seule = Lecture_Seule };
-            w_oDetail.Charger(Enregistrement.COD_JOUR_TYPE, p_Faction);
+            if (!w_oDetail.Charger(Enregistrement.COD_JOUR_TYPE, p_Faction) && !Lecture_Seule)
+            {
+                dsCalendrier.DETAIL_JOUR_TYPERow w_Row = (dsCalendrier.DETAIL_JOUR_TYPERow)_oPlanning.dsCalendrier.DETAIL_JOUR_TYPE.NewRow();
+                w_Row.COD_JOUR_TYPE = Enregistrement.COD_JOUR_TYPE;
+                w_Row.FACTION = (byte)p_Faction;
+                _oPlanning.dsCalendrier.DETAIL_JOUR_TYPE.Rows.Add(w_Row);
+                w_oDetail.Charger(Enregistrement.COD_JOUR_TYPE, p_Faction);
+            }
             return w_oDetail;
+        }
+
+        /// <summary>Début et fin (minutes depuis minuit) de la faction p_Faction ; faux quand le jour ne l'a pas.</summary>
+        public bool getHeureFaction(eFaction p_Faction, ref int p_intDebut, ref int p_intFin)
+        {
+            claAppGestionDetailJour w_oDetail = f_Detail(p_Faction);
+            if (!w_oDetail.EstCharger)
+                return false;
+            p_intDebut = w_oDetail.Enregistrement.HEURE_DEBUT_FACTION;
+            p_intFin = w_oDetail.Enregistrement.HEURE_FIN_FACTION;
+            return true;
+        }
+
+        /// <summary>Début et fin (minutes depuis minuit) de la pause p_intPause (1 à 4) de la faction ; faux quand elle n'est pas active.</summary>
+        public bool getPauseFaction(eFaction p_Faction, int p_intPause, ref int p_intDebut, ref int p_intFin)
+        {
+            claAppGestionDetailJour w_oDetail = f_Detail(p_Faction);
+            if (p_intPause < 1 || p_intPause > 4 || !w_oDetail.EstCharger
+                || !(bool)w_oDetail.Enregistrement["FLAG_PAUSE_" + p_intPause + "_ACTIVE"])
+                return false;
+            p_intDebut = (int)w_oDetail.Enregistrement["HEURE_DEBUT_PAUSE_" + p_intPause];
+            p_intFin = (int)w_oDetail.Enregistrement["HEURE_FIN_PAUSE_" + p_intPause];
+            return true;
         }
 
         /// <summary>
@@ -76,10 +110,14 @@ namespace DirectPlanning
         /// recouvert par chaque faction active, puis par ses pauses. Une faction de nuit déborde au-delà
         /// de 1440.
         /// </summary>
-        public claAppCollectionIntervalCalendrier GetIntervalles(System.DateTime p_dteJour)
+        public claAppCollectionIntervalCalendrier GetIntervalles(DateTime p_dteJour)
         {
             claAppCollectionIntervalCalendrier w_oJour = new claAppCollectionIntervalCalendrier(p_dteJour);
             w_oJour.AddInterval(new claAppIntervalCalendrier(false, 0, 1440));
+            // Les jours non travaillés (JT_NT) et fériés (JT_FERIE) n'ont aucune faction, quelles
+            // que soient leurs cases.
+            if (string.Equals(CODE_JOUR_TYPE, "JT_NT", StringComparison.OrdinalIgnoreCase) || string.Equals(CODE_JOUR_TYPE, "JT_FERIE", StringComparison.OrdinalIgnoreCase))
+                return w_oJour;
             f_Ajouter_Faction(w_oJour, FLAG_FACTION_JOUR_ACTIVE, eFaction.Jour);
             f_Ajouter_Faction(w_oJour, FLAG_FACTION_MATIN_ACTIVE, eFaction.Matin);
             f_Ajouter_Faction(w_oJour, FLAG_FACTION_APRESMIDI_ACTIVE, eFaction.ApresMidi);
@@ -91,9 +129,17 @@ namespace DirectPlanning
         {
             if (!p_blnActive)
                 return;
-            claAppGestionDetailJour w_oDetail = get_Details_Jour(p_Faction);
+            claAppGestionDetailJour w_oDetail = f_Detail(p_Faction);
             if (w_oDetail.EstCharger)
                 w_oDetail.Ajouter_Intervalles(p_oJour);
+        }
+
+        // Horaire de la faction tel qu'il est dans la table, sans le créer.
+        private claAppGestionDetailJour f_Detail(eFaction p_Faction)
+        {
+            claAppGestionDetailJour w_oDetail = new claAppGestionDetailJour(_oBag, _oPlanning) { Lecture_Seule = true };
+            w_oDetail.Charger(Enregistrement.COD_JOUR_TYPE, p_Faction);
+            return w_oDetail;
         }
     }
 }
