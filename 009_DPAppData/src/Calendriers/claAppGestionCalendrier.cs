@@ -15,9 +15,6 @@ namespace DirectPlanning
     /// </summary>
     public partial class claAppGestionCalendrier
     {
-        /// <summary>Code du calendrier de l'échelle des temps condensée.</summary>
-        public const string CODE_CALENDRIER_BASE = "BaseCalendar";
-
         private readonly claBag _oBag;
         private readonly ClaAppPlanning _oPlanning;
 
