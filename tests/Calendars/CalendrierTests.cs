@@ -147,5 +147,24 @@ namespace Tests.Calendars
             w_oJour.get_Details_Jour(eFaction.Matin).EffacePauses();
             Assert.False(w_oJour.getPauseFaction(eFaction.Matin, 1, ref w_intDebut, ref w_intFin));
         }
+
+        [Fact]
+        public void A_new_calendar_exists_once_its_first_year_with_a_week_type_is_saved()
+        {
+            var w_oPlanning = Planning();
+            var w_oCal = new claAppGestionCalendrier(w_oPlanning.Bag, w_oPlanning);
+            int w_intChamp = 0;
+            Assert.False(w_oCal.Ajouter("CAL1"));
+            Assert.True(w_oCal.Ajouter("CAL2"));
+            Assert.True(w_oCal.AjouteAnnee(new DateTime(2027, 1, 2)));
+            Assert.False(w_oCal.Valider(ref w_intChamp));
+            Assert.Equal(2026, w_intChamp);
+
+            w_oCal.Annees.Enregistrement.COD_SEMAINE_TYPE_ANNUELLE = "S5";
+            Assert.True(w_oCal.Valider(ref w_intChamp));
+            Assert.True(w_oCal.Enregistrer());
+            Assert.True(new claAppGestionCalendrier(w_oPlanning.Bag, w_oPlanning).Charger("CAL2"));
+            Assert.True(w_oPlanning.Chrono.Calendrier_IsWorktime(Lundi.AddHours(9), "CAL2"));
+        }
     }
 }

@@ -62,6 +62,22 @@ namespace DirectPlanning
             return true;
         }
 
+        /// <summary>Nouveau calendrier de code p_strCode, sans année : il existe une fois une année enregistrée.</summary>
+        public bool Ajouter(string p_strCode)
+        {
+            Decharger();
+            if (Lecture_Seule || string.IsNullOrEmpty(p_strCode) || Donnees.CALENDRIER_ANNEE.Select(f_Filtre(p_strCode)).Length > 0)
+                return false;
+            CodeCalendrier = p_strCode;
+            return true;
+        }
+
+        /// <summary>Prépare l'année du calendrier de p_dteJour (Annees.Enregistrement), écrite par Enregistrer.</summary>
+        public bool AjouteAnnee(DateTime p_dteJour)
+        {
+            return Annees.Ajouter(CodeCalendrier, GetCalendarYear(p_dteJour));
+        }
+
         public void Decharger()
         {
             CodeCalendrier = null;
@@ -72,6 +88,11 @@ namespace DirectPlanning
         /// <summary>Chaque année doit avoir une semaine type annuelle existante (p_NumChamp = l'année fautive).</summary>
         public bool Valider(ref int p_NumChamp)
         {
+            if (Annees.Enregistrement != null && Annees.Enregistrement.SEMAINE_TYPERow == null)
+            {
+                p_NumChamp = Annees.Enregistrement.ANNEE;
+                return false;
+            }
             foreach (dsCalendrier.CALENDRIER_ANNEERow w_Row in Annees.Enregistrements)
             {
                 if (w_Row.SEMAINE_TYPERow == null)
