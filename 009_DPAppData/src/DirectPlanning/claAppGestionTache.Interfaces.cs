@@ -150,10 +150,6 @@ namespace DirectPlanning
 
         #region Dates
 
-        public DateTime Date_Debut_Tache => Enregistrement.DATE_DEBUT_TACHE;
-
-        public DateTime Date_Fin_Tache => Enregistrement.DATE_FIN_TACHE;
-
         /// <summary>Début déclaré (réalisé) de la tâche ; DateTime.MinValue s'il n'est pas déclaré.</summary>
         public DateTime Date_Debut_Declaree
         {
@@ -385,16 +381,6 @@ namespace DirectPlanning
         {
             claAppGestionTache w_Tache = null;
             return Factory(_oPlanning, p_IdTache, ref w_Tache, Lecture_Seule) ? w_Tache : null;
-        }
-
-        /// <summary>La tâche qui précède celle-ci sur sa ressource (début le plus proche avant le sien) ; null s'il n'y en a pas.</summary>
-        public claAppGestionTache GetTachePrecedente()
-        {
-            DataRow w_Row = _oPlanning.dsTache.TACHE.Select(
-                    "COD_RESSOURCE = '" + (Enregistrement.COD_RESSOURCE ?? string.Empty).Replace("'", "''") + "' AND ID_TACHE <> " + Identifiant + " AND DATE_DEBUT_TACHE IS NOT NULL",
-                    "DATE_DEBUT_TACHE DESC, ID_TACHE DESC")
-                .FirstOrDefault(r => (DateTime)r["DATE_DEBUT_TACHE"] < Date_Debut_Tache);
-            return w_Row == null ? null : getTache((long)w_Row["ID_TACHE"]);
         }
 
         /// <summary>Identifiants des tâches qui précèdent celle-ci par un lien, rangés.</summary>
