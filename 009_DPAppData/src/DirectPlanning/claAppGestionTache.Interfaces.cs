@@ -33,7 +33,8 @@ namespace DirectPlanning
             string w_Code = get_Code_Element_Technique(p_NumElement);
             return string.IsNullOrEmpty(w_Code) ? null : _oPlanning.dsElementTechnique.ELEMENT_TECHNIQUE.FindByNUM_ELEMENT_TECHNIQUECOD_ELEMENT_TECHNIQUE((short)p_NumElement, w_Code);
         }
-            /// <summary>
+
+        /// <summary>
         /// Gamme réelle de la tâche : toutes les tâches reliées à elle par les liens du planning, de
         /// proche en proche dans les deux sens, chacune avec ses noeuds entrants et sortants ; la
         /// tâche elle-même en premier.
@@ -82,7 +83,8 @@ namespace DirectPlanning
             p_AVoir.Enqueue(w_Noeud);
             return w_Noeud;
         }
-            #region Données de la ligne
+
+        #region Données de la ligne
 
         public string Identifiant_ERP => Enregistrement.ID_TACHE_ERP;
 
@@ -407,7 +409,8 @@ namespace DirectPlanning
         private claAppGestionTache f_Voisine(List<long> p_Liste, int p_Index) => p_Index >= 0 && p_Index < p_Liste.Count ? getTache(p_Liste[p_Index]) : null;
 
         #endregion
-            #region Marqueurs, informations process et besoins de la tâche
+
+        #region Marqueurs, informations process et besoins de la tâche
 
         public claMarqueurs Marqueurs => new claMarqueurs(this);
 
