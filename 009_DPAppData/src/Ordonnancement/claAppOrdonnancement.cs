@@ -34,6 +34,7 @@ namespace directplanning.vsordo3
         private int[] _Mobiles = new int[0];
         private readonly Dictionary<string, List<int>> _lstFixes = new Dictionary<string, List<int>>();
         private readonly Dictionary<string, string> _lstCalendriers = new Dictionary<string, string>();
+        private readonly Dictionary<string, string> _lstCalendriersRessources = new Dictionary<string, string>();
         private readonly List<claSolutionOrdo> _lstSolutions = new List<claSolutionOrdo>();
         private double[] _Echelles = new double[4];
 
@@ -175,6 +176,7 @@ namespace directplanning.vsordo3
             _lstTaches.Clear();
             _lstFixes.Clear();
             _lstCalendriers.Clear();
+            _lstCalendriersRessources.Clear();
             DateTime w_dteDebut = _oPlanning.SysRegistre.Date_Debut_Ordonnancement;
             _dteOrigine = w_dteDebut > claGlobalInfo.XGANTT_DATE_NULLE ? w_dteDebut : _oPlanning.SysRegistre.GetDateNow();
 
@@ -268,10 +270,11 @@ namespace directplanning.vsordo3
         private string f_Calendrier(claTacheOrdo p_Tache, string p_strRessource)
         {
             string w_strCode = p_Tache.CalendrierTache;
-            if (w_strCode == null)
+            if (w_strCode == null && !_lstCalendriersRessources.TryGetValue(p_strRessource, out w_strCode))
             {
                 object w_Code = _oPlanning.dsRessource.RESSOURCE.Rows.Find(p_strRessource)?["COD_CALENDRIER"];
                 w_strCode = w_Code == null || w_Code is DBNull ? string.Empty : (string)w_Code;
+                _lstCalendriersRessources.Add(p_strRessource, w_strCode);
             }
             if (!_lstCalendriers.TryGetValue(w_strCode, out string w_strValide))
             {
