@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using DirectPlanning.AppLayer;
+using CalreVo.Kernel;
 
-namespace DirectPlanning
+namespace DirectPlanning.AppLayer
 {
     /// <summary>
     /// Temps de travail des calendriers du planning : le temps travaillé d'un jour vient de son jour type
@@ -24,6 +24,27 @@ namespace DirectPlanning
         public claAppChronoDP(ClaAppPlanning p_oPlanning)
         {
             _oPlanning = p_oPlanning;
+        }
+
+        /// <summary>
+        /// p_dteDate, avancée de l'écart de l'heure d'été quand elle tombe dans l'heure qui n'existe pas
+        /// au passage à l'heure d'été (2 h 30 le jour du changement donne 3 h 30), dans le fuseau
+        /// p_oFuseau (celui de la machine par défaut).
+        /// </summary>
+        public static DateTime HeureEte_ValideDate(DateTime p_dteDate, TimeZoneInfo p_oFuseau = null)
+        {
+            TimeZoneInfo w_oFuseau = p_oFuseau ?? TimeZoneInfo.Local;
+            if (!w_oFuseau.IsInvalidTime(p_dteDate))
+                return p_dteDate;
+            foreach (TimeZoneInfo.AdjustmentRule w_oRegle in w_oFuseau.GetAdjustmentRules())
+                if (w_oRegle.DateStart <= p_dteDate.Date && p_dteDate.Date <= w_oRegle.DateEnd)
+                    return p_dteDate.Add(w_oRegle.DaylightDelta);
+            return p_dteDate;
+        }
+
+        public static void HeureEte_ValideDateByRef(ref DateTime p_dteDate)
+        {
+            p_dteDate = HeureEte_ValideDate(p_dteDate);
         }
 
         /// <summary>Oublie les jours calculés : à appeler quand les calendriers ont changé.</summary>
@@ -60,8 +81,8 @@ namespace DirectPlanning
             DateTime w_dteCourante = p_dteDate;
             foreach (Tuple<DateTime, DateTime> w_Intervalle in f_Parcourir(p_dteDate, p_strCodeCalendrier, w_blnAvant))
             {
-                DateTime w_dteDebut = w_blnAvant ? Max(w_Intervalle.Item1, p_dteDate) : w_Intervalle.Item1;
-                DateTime w_dteFin = w_blnAvant ? w_Intervalle.Item2 : Min(w_Intervalle.Item2, p_dteDate);
+                DateTime w_dteDebut = w_blnAvant ? DateTimeTools.GetMaxDate(w_Intervalle.Item1, p_dteDate) : w_Intervalle.Item1;
+                DateTime w_dteFin = w_blnAvant ? w_Intervalle.Item2 : DateTimeTools.GetMinDate(w_Intervalle.Item2, p_dteDate);
                 double w_dblDispo = (w_dteFin - w_dteDebut).TotalMinutes;
                 if (w_dblDispo <= 0)
                     continue;
@@ -87,8 +108,8 @@ namespace DirectPlanning
             {
                 foreach (Tuple<DateTime, DateTime> w_Intervalle in f_Travail_Jour(w_dteJour, p_strCodeCalendrier))
                 {
-                    DateTime w_dteDebut = Max(w_Intervalle.Item1, p_dteDebut);
-                    DateTime w_dteFin = Min(w_Intervalle.Item2, p_dteFin);
+                    DateTime w_dteDebut = DateTimeTools.GetMaxDate(w_Intervalle.Item1, p_dteDebut);
+                    DateTime w_dteFin = DateTimeTools.GetMinDate(w_Intervalle.Item2, p_dteFin);
                     if (w_dteFin > w_dteDebut)
                         w_dblTotal += (w_dteFin - w_dteDebut).TotalMinutes;
                 }
@@ -101,7 +122,7 @@ namespace DirectPlanning
         {
             foreach (Tuple<DateTime, DateTime> w_Intervalle in f_Parcourir(p_dteDate, p_strCodeCalendrier, true))
                 if (w_Intervalle.Item2 > p_dteDate)
-                    return Max(w_Intervalle.Item1, p_dteDate);
+                    return DateTimeTools.GetMaxDate(w_Intervalle.Item1, p_dteDate);
             return p_dteDate;
         }
 
@@ -149,9 +170,9 @@ namespace DirectPlanning
                     if (w_Courant == null)
                         w_Courant = w_Intervalle;
                     else if (p_blnAvant && w_Intervalle.Item1 <= w_Courant.Item2)
-                        w_Courant = Tuple.Create(w_Courant.Item1, Max(w_Courant.Item2, w_Intervalle.Item2));
+                        w_Courant = Tuple.Create(w_Courant.Item1, DateTimeTools.GetMaxDate(w_Courant.Item2, w_Intervalle.Item2));
                     else if (!p_blnAvant && w_Intervalle.Item2 >= w_Courant.Item1)
-                        w_Courant = Tuple.Create(Min(w_Courant.Item1, w_Intervalle.Item1), w_Courant.Item2);
+                        w_Courant = Tuple.Create(DateTimeTools.GetMinDate(w_Courant.Item1, w_Intervalle.Item1), w_Courant.Item2);
                     else
                     {
                         yield return w_Courant;
@@ -237,9 +258,5 @@ namespace DirectPlanning
             }
             return w_oCalendrier;
         }
-
-        private static DateTime Max(DateTime a, DateTime b) => a > b ? a : b;
-
-        private static DateTime Min(DateTime a, DateTime b) => a < b ? a : b;
     }
 }
