@@ -205,6 +205,22 @@ namespace Tests.Scheduling
         }
 
         [Fact]
+        public void A_stop_asked_before_the_search_keeps_only_the_initial_solution()
+        {
+            var w_oPlanning = Planning();
+            Tache(w_oPlanning, 1, "R1", 0, 240, 1000);
+            Tache(w_oPlanning, 2, "R1", 240, 30, 60);
+            var w_param = Parametres(false, new double[] { 0, 0, 0, 1 });
+            w_param.arretDemande = true;
+
+            var w_oOrdo = Ordonnancer(w_oPlanning, w_param, true);
+
+            Assert.Equal(1, w_param.nbSolutions);
+            Assert.True(w_oOrdo.isSolutionInitiale(0));
+            Assert.False(w_param.ag_commence);
+        }
+
+        [Fact]
         public void Link_cycles_unknown_resources_and_empty_plannings_are_refused()
         {
             var w_oCycle = Planning();
