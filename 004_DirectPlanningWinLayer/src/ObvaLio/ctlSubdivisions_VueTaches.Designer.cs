@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
-namespace ObvaLio
+namespace DirectPlanning.WinLayer
 {
     namespace WinLayer
     {

@@ -1,25 +1,14 @@
-using Asy = ObvaLio.AppLayer.ClaAssemblyInfo;
-using LibAccesPostgres;
-using DpAppData;
-using ObvaLio;
-using ObvaLio.AppLayer;
-using ObvaLio.ObvalioVerif;
-using ObvaLio.WinTools;
 using System;
 using System.Windows.Forms;
-using obvalio.vsordo3;
+using directplanning.vsordo3;
+using DirectPlanning.AppLayer;
 using System.Drawing;
-using ObvaLio.WinLayer;
 using System.Threading;
 using System.Reflection;
-using ObvaLio.AppLayer.Ordonnancement.Outils;
 using System.Runtime.InteropServices;
 using System.Drawing.Imaging;
-using ObvaLio.AppLayer.Ordonnancement;
-using ObvaLio.Appdata;
-using D = DpAppData.ClaDebug;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     partial class frmOrdonnancementV3 : Form
     {
