@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DirectPlanning.AppLayer;
 using CalreVo.Controls;
 using CalreVo.Kernel;
+using DirectPlanning.DataLayer;
 namespace DirectPlanning.WinLayer
 {
     partial class frmDetailOrdoPoidsTabou : frmDetailRoot

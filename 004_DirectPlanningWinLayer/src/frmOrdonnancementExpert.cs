@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DirectPlanning;
 using DirectPlanning.WinLayer;
 using DirectPlanning.AppLayer;
-using CalreVo.Kernel.DataLayer;
+using DirectPlanning.DataLayer;
 
 
 namespace DirectPlanning.WinLayer

@@ -3,13 +3,8 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using CalreVo.Kernel;
-using VSData10.vDataAccess;
-using VSData10.vDataBase;
-using VSOrdo3;
 using DirectPlanning.AppLayer;
 using DirectPlanning.DataLayer;
-using DirectPlanning.DataLayer.My.Resources;
-using DirectPlanning.VSTech.ToolsDll;
 
 namespace DirectPlanning.WinLayer;
 
