@@ -256,7 +256,10 @@ namespace Tests.Scheduling
             Assert.Empty(w_oSysReg.Get_Tous_Coefficient_Ordo_V3(2));
             COEFF_ORDO_V3 w_Ligne = w_oSysReg.Get_Coefficient_Ordo_V3(3, 2);
             Assert.Equal(new object[] { 2, 1m, 0m, 0.7m, 0m }, new object[] { w_Ligne.ID_LIGNE, w_Ligne.COEFF_CMAX, w_Ligne.COEFF_LMAX, w_Ligne.COEFF_ETI, w_Ligne.COEFF_EUI });
-            Assert.Equal(2, w_oSysReg.Get_Tous_Coefficient_Ordo_V3(3).Count);
+            COL_COEFF_ORDO_V3 w_Relue = w_oSysReg.Get_Tous_Coefficient_Ordo_V3(3);
+            w_Relue.Remove(w_Ligne);
+            w_oSysReg.Set_Tous_Coefficient_Ordo_V3(3, w_Relue);
+            Assert.Equal(0.25m, w_oSysReg.Get_Tous_Coefficient_Ordo_V3(3).Single().COEFF_CMAX);
         }
     }
 }

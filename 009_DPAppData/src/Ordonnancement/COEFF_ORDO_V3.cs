@@ -14,6 +14,20 @@ namespace DirectPlanning.DataLayer
         public decimal COEFF_LMAX { get; set; }
         public decimal COEFF_ETI { get; set; }
         public decimal COEFF_EUI { get; set; }
+
+        /// <summary>
+        /// Deux lignes sont égales quand elles ont le même numéro et les mêmes coefficients : la ligne
+        /// choisie dans une liste relue se retrouve ainsi dans une autre lecture du registre (Remove).
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return obj is COEFF_ORDO_V3 c && c.ID_LIGNE == ID_LIGNE && c.COEFF_CMAX == COEFF_CMAX && c.COEFF_LMAX == COEFF_LMAX && c.COEFF_ETI == COEFF_ETI && c.COEFF_EUI == COEFF_EUI;
+        }
+
+        public override int GetHashCode()
+        {
+            return ID_LIGNE;
+        }
     }
 
     /// <summary>Les lignes de poids d'un niveau de qualité de recherche, dans l'ordre des lancements.</summary>
