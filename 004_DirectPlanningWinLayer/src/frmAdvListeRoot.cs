@@ -212,11 +212,11 @@ namespace DirectPlanning.WinLayer
         /// <summary>Prépare la liste : actions offertes, références, colonnes, textes et grille chargée.</summary>
         protected virtual bool Formulaire_Initialiser()
         {
-            ts_btn_Liste_Nouveau.Available = ts_pop_Liste_Nouveau.Available = f_Redefinie(nameof(Action_Nouveau));
+            ts_btn_Liste_Nouveau.Available = ts_pop_Liste_Nouveau.Available = f_Redefinie(nameof(Action_Nouveau), Type.EmptyTypes);
             ts_btn_Liste_Supprimer.Available = ts_pop_Liste_Supprimer.Available = _blnAfficheBoutonSupprimer;
             ts_btn_Liste_Up.Available = ts_btn_Liste_Down.Available = _blnAfficheBoutonOrdre;
-            Affiche_Bouton_Couleur = Affiche_Bouton_Couleur && f_Redefinie(nameof(Action_Gestion_Couleur));
-            Affiche_Bouton_Recherche_Taches = Affiche_Bouton_Recherche_Taches && f_Redefinie(nameof(Action_Rechercher_Taches));
+            Affiche_Bouton_Couleur = Affiche_Bouton_Couleur && f_Redefinie(nameof(Action_Gestion_Couleur), typeof(eTypeActionCouleur));
+            Affiche_Bouton_Recherche_Taches = Affiche_Bouton_Recherche_Taches && f_Redefinie(nameof(Action_Rechercher_Taches), Type.EmptyTypes);
             Formulaire_Generer_Reference();
             ts_btn_References.Available = ts_btn_References.DropDownItems.Count > 0;
             Formulaire_Generer_Action();
@@ -430,9 +430,9 @@ namespace DirectPlanning.WinLayer
         }
 
         /// <summary>Vrai quand la liste fille redéfinit la méthode p_strNom.</summary>
-        private bool f_Redefinie(string p_strNom)
+        private bool f_Redefinie(string p_strNom, params Type[] p_Parametres)
         {
-            return GetType().GetMethod(p_strNom, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).DeclaringType != typeof(frmAdvListeRoot);
+            return GetType().GetMethod(p_strNom, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, p_Parametres, null).DeclaringType != typeof(frmAdvListeRoot);
         }
 
         /// <summary>L'ordre des lignes a changé.</summary>
