@@ -205,6 +205,22 @@ namespace Tests.Scheduling
         }
 
         [Fact]
+        public void A_stop_asked_before_the_search_keeps_only_the_initial_solution()
+        {
+            var w_oPlanning = Planning();
+            Tache(w_oPlanning, 1, "R1", 0, 240, 1000);
+            Tache(w_oPlanning, 2, "R1", 240, 30, 60);
+            var w_param = Parametres(false, new double[] { 0, 0, 0, 1 });
+            w_param.arretDemande = true;
+
+            var w_oOrdo = Ordonnancer(w_oPlanning, w_param, true);
+
+            Assert.Equal(1, w_param.nbSolutions);
+            Assert.True(w_oOrdo.isSolutionInitiale(0));
+            Assert.False(w_param.ag_commence);
+        }
+
+        [Fact]
         public void Link_cycles_unknown_resources_and_empty_plannings_are_refused()
         {
             var w_oCycle = Planning();
@@ -240,7 +256,10 @@ namespace Tests.Scheduling
             Assert.Empty(w_oSysReg.Get_Tous_Coefficient_Ordo_V3(2));
             COEFF_ORDO_V3 w_Ligne = w_oSysReg.Get_Coefficient_Ordo_V3(3, 2);
             Assert.Equal(new object[] { 2, 1m, 0m, 0.7m, 0m }, new object[] { w_Ligne.ID_LIGNE, w_Ligne.COEFF_CMAX, w_Ligne.COEFF_LMAX, w_Ligne.COEFF_ETI, w_Ligne.COEFF_EUI });
-            Assert.Equal(2, w_oSysReg.Get_Tous_Coefficient_Ordo_V3(3).Count);
+            COL_COEFF_ORDO_V3 w_Relue = w_oSysReg.Get_Tous_Coefficient_Ordo_V3(3);
+            w_Relue.Remove(w_Ligne);
+            w_oSysReg.Set_Tous_Coefficient_Ordo_V3(3, w_Relue);
+            Assert.Equal(0.25m, w_oSysReg.Get_Tous_Coefficient_Ordo_V3(3).Single().COEFF_CMAX);
         }
     }
 }
