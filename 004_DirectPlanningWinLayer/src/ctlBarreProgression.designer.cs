@@ -28,7 +28,7 @@ namespace DirectPlanning.WinLayer
         [DebuggerStepThrough()]
         private void InitializeComponent()
         {
-            this.prgProgression = new global::VSProgressBar();
+            this.prgProgression = new VSProgressBar();
             this.prgProgression.MouseDown += new MouseEventHandler(this.prgProgression_MouseDown);
             this.prgProgression.MouseMove += new MouseEventHandler(this.prgProgressione_MouseMove);
             this.prgProgression.MouseUp += new MouseEventHandler(this.prgProgression_MouseUp);

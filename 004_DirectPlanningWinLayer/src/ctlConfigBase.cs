@@ -14,7 +14,7 @@ namespace DirectPlanning.WinLayer
         private ClaAppPlanning _oPlanning;
         protected string _strCode_Localisation = string.Empty;
         protected string _strTitre = string.Empty;
-        protected Form _frmFormConteneur;
+        protected frmAdvConfigRoot _frmFormConteneur;
 
         public ctlConfigBase()
         {
@@ -37,7 +37,7 @@ namespace DirectPlanning.WinLayer
         }
 
         /// <summary>Fenêtre de configuration qui montre la page.</summary>
-        public Form Formulaire_Conteneur
+        public frmAdvConfigRoot Formulaire_Conteneur
         {
             get { return _frmFormConteneur; }
             set { _frmFormConteneur = value; }

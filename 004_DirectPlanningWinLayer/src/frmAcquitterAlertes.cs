@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DirectPlanning.AppLayer;
-using DirectPlanning.DbTools;
-using DirectPlanning.v31wsPlanning;
 
 namespace DirectPlanning.WinLayer;
 

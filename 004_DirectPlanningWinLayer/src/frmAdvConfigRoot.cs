@@ -99,6 +99,12 @@ namespace DirectPlanning.WinLayer
         /// <summary>Titre de la fenêtre, texte par défaut de Code_Localisation.</summary>
         public string Titre { get; set; } = string.Empty;
 
+        /// <summary>Une page a changé un réglage qui oblige le planning à se redessiner.</summary>
+        public bool Force_Actualisation { get; set; }
+
+        /// <summary>Une page a changé un seuil d'alerte : les alertes des tâches sont à recalculer.</summary>
+        public bool Force_Actualisation_Alerte { get; set; }
+
         /// <summary>Titre de la fenêtre traduit.</summary>
         protected abstract string GetTitre();
 

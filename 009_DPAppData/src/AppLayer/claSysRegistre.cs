@@ -35,7 +35,7 @@ namespace DirectPlanning.AppLayer
     /// (gardés dans dsSysRegistre, donc écrits et relus avec le planning), et les paramètres
     /// typés que lisent les écrans.
     /// </summary>
-    public class claSysRegistre
+    public partial class claSysRegistre
     {
         private const string CHAPITRE_PROPRIETES = "Planning";
         private const string SOUS_CHAPITRE_PROPRIETES = "Proprietes";

@@ -164,10 +164,15 @@ namespace DirectPlanning
                 Colonne("ID_FAMILLE_ALERTE", typeof(int));
                 Colonne("ID_CLASSE_ALERTE", typeof(int));
                 Colonne("NUM_ALERTE", typeof(int));
-                Colonne("ID_REFERENCE", typeof(string));
+                Colonne("ID_REFERENCE", typeof(int));
                 Colonne("FLAG_ACTIVE", typeof(bool));
                 Colonne("FLAG_ALERTE_ACQUITTEE", typeof(bool));
                 Colonne("FLAG_ALERTE_ACQUITTEE_PERMANENT", typeof(bool));
+                Colonne("DATE_CREATION", typeof(DateTime));
+                Colonne("DATE_ACQUITTEMENT", typeof(DateTime), false);
+                Colonne("ID_USER_ACQUITTEMENT", typeof(int));
+                Colonne("DATE_DEBUT_TACHE", typeof(DateTime), false);
+                Colonne("DATE_FIN_TACHE", typeof(DateTime), false);
                 Cle("ID_ALERTE");
             }
 
@@ -189,7 +194,7 @@ namespace DirectPlanning
             public int ID_FAMILLE_ALERTE { get => Lire<int>("ID_FAMILLE_ALERTE"); set => Ecrire("ID_FAMILLE_ALERTE", value); }
             public int ID_CLASSE_ALERTE { get => Lire<int>("ID_CLASSE_ALERTE"); set => Ecrire("ID_CLASSE_ALERTE", value); }
             public int NUM_ALERTE { get => Lire<int>("NUM_ALERTE"); set => Ecrire("NUM_ALERTE", value); }
-            public string ID_REFERENCE { get => Lire<string>("ID_REFERENCE"); set => Ecrire("ID_REFERENCE", value); }
+            public int ID_REFERENCE { get => Lire<int>("ID_REFERENCE"); set => Ecrire("ID_REFERENCE", value); }
             public bool FLAG_ACTIVE { get => Lire<bool>("FLAG_ACTIVE"); set => Ecrire("FLAG_ACTIVE", value); }
             public bool FLAG_ALERTE_ACQUITTEE { get => Lire<bool>("FLAG_ALERTE_ACQUITTEE"); set => Ecrire("FLAG_ALERTE_ACQUITTEE", value); }
             public bool FLAG_ALERTE_ACQUITTEE_PERMANENT { get => Lire<bool>("FLAG_ALERTE_ACQUITTEE_PERMANENT"); set => Ecrire("FLAG_ALERTE_ACQUITTEE_PERMANENT", value); }

@@ -1,11 +1,12 @@
-using ObvaLio.AppLayer;
+using DirectPlanning.AppLayer;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using VelneTro;
+using DirectPlanning;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     /// <summary>
     /// Builds the alert dialog's tables: one header row per task with active, unacknowledged

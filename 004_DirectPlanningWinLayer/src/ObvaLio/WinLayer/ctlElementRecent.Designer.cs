@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     [Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
     public partial class ctlElementRecent : UserControl

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     public partial class ctlElementRecent
     {
@@ -242,10 +242,10 @@ namespace ObvaLio.WinLayer
                 _clrGlossSud = Color.White;
             }
 
-            f_Dessine(p_Graph, base.ClientRectangle, claDessin.Corners.All);
+            f_Dessine(p_Graph, base.ClientRectangle, CalreVo.Controls.VsDataGridViewColumnHeaderCell.Corners.All);
         }
 
-        private void f_Dessine(Graphics p_Graph, Rectangle p_Rect, claDessin.Corners p_Corners)
+        private void f_Dessine(Graphics p_Graph, Rectangle p_Rect, CalreVo.Controls.VsDataGridViewColumnHeaderCell.Corners p_Corners)
         {
             claColorTable l_CouleurTable = new claColorTable();
 
@@ -279,7 +279,7 @@ namespace ObvaLio.WinLayer
 
             // construction d'un chemin 
             GraphicsPath l_Path =
-                claDessin.RoundRectangle(l_RectangleExt, 3, p_Corners);
+                CalreVo.Controls.VsDataGridViewColumnHeaderCell.RoundRectangle(l_RectangleExt, 3, p_Corners);
 
             // Contour 
             SolidBrush l_Brush = new SolidBrush(_clrBords);
@@ -352,7 +352,7 @@ namespace ObvaLio.WinLayer
 
             l_RectangleFondDegrade.Dispose(); l_RectangleFondDegrade = null;
 
-            l_RectangleFondDegrade = claDessin.RoundRectangle(l_RectangleInt, 3, p_Corners);
+            l_RectangleFondDegrade = CalreVo.Controls.VsDataGridViewColumnHeaderCell.RoundRectangle(l_RectangleInt, 3, p_Corners);
             l_Pen.Dispose();
 
             l_Pen = new Pen(_clrBordsIn);
@@ -363,7 +363,7 @@ namespace ObvaLio.WinLayer
 
             // Reflet
             l_RectangleFondDegrade.Dispose(); l_RectangleFondDegrade = null;
-            l_RectangleFondDegrade = claDessin.RoundRectangle(l_RectangleMoitie, 3, p_Corners);
+            l_RectangleFondDegrade = CalreVo.Controls.VsDataGridViewColumnHeaderCell.RoundRectangle(l_RectangleMoitie, 3, p_Corners);
 
             // The gloss runs from the north colour at the top to the south colour at the bottom.
             // TileFlipXY mirrors the gradient, rather than restarting it, for pixels at or past
