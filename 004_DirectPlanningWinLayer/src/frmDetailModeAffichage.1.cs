@@ -9,7 +9,6 @@ using CalreVo.Controls;
 
 namespace DirectPlanning.WinLayer
 {
-    [DesignerGenerated]
     public partial class frmDetailModeAffichage : frmDetailRoot
     {
         /// <summary>
@@ -246,14 +245,14 @@ namespace DirectPlanning.WinLayer
             this.pan_Tache_Bas.ResumeLayout(false);
             this.pan_Tache_Bas.PerformLayout();
             this.upd_Num_Ligne_Principale.EndInit();
-            this.pic_Tool_Liens.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.pic_Tool_Liens).EndInit();
             this.upd_Num_Ligne_Alerte.EndInit();
             this.pan_Tache_Haut.ResumeLayout(false);
             this.pan_Tache_Haut.PerformLayout();
-            this.pic_echange_45.EndInit();
-            this.pic_echange_34.EndInit();
-            this.pic_echange_23.EndInit();
-            this.pic_echange_12.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.pic_echange_45).EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.pic_echange_34).EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.pic_echange_23).EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.pic_echange_12).EndInit();
             this.upd_Nb_Ligne_Par_Tache.EndInit();
             this.ong_Affichage_3.ResumeLayout(false);
             this.ong_Affichage_3.PerformLayout();
@@ -267,11 +266,11 @@ namespace DirectPlanning.WinLayer
             this.trk_Zoom_3.EndInit();
             this.trk_Zoom_4.EndInit();
             this.trk_Zoom_5.EndInit();
-            this.img_Zoom_1.EndInit();
-            this.img_Zoom_5.EndInit();
-            this.img_Zoom_4.EndInit();
-            this.img_Zoom_3.EndInit();
-            this.img_Zoom_2.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.img_Zoom_1).EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.img_Zoom_5).EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.img_Zoom_4).EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.img_Zoom_3).EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.img_Zoom_2).EndInit();
             this.ong_Detail_Tache.ResumeLayout(false);
             this.grp_Navigation.ResumeLayout(false);
             this.grp_Navigation.PerformLayout();

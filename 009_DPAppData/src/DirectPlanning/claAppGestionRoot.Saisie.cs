@@ -56,11 +56,11 @@ namespace DirectPlanning
 
         public string Dernier_Message { get; protected set; } = string.Empty;
 
-        /// <summary>Charge l'enregistrement de code p_Code ; faux (et message) quand il n'existe pas.</summary>
+        /// <summary>Charge l'enregistrement de code p_Code (ou de clé p_Code, object[]) ; faux (et message) quand il n'existe pas.</summary>
         public virtual bool Charger(object p_Code)
         {
             Decharger();
-            if (p_Code != null && Charger_Cle(p_Code))
+            if (p_Code != null && Charger_Cle(p_Code as object[] ?? new[] { p_Code }))
                 return true;
             Signaler(Texte("%1 « %2 » n'existe pas.", NomElement, Convert.ToString(p_Code)), MessageBoxIcon.Exclamation);
             return false;
@@ -80,23 +80,51 @@ namespace DirectPlanning
             return true;
         }
 
-        /// <summary>Valeurs propres à un nouvel enregistrement (numéro, ordre...) ; aucune par défaut.</summary>
-        protected virtual void Initialiser_Nouveau(DataRow p_Row)
+        /// <summary>
+        /// Colonne du numéro de la donnée dont l'enregistrement est une valeur, quand sa clé est
+        /// (numéro, code) ; null sinon.
+        /// </summary>
+        protected virtual string NomChampNumero => null;
+
+        private int _NumNouveau;
+
+        /// <summary>Nouvelle valeur de code p_Code de la donnée numéro p_Numero.</summary>
+        public bool Ajouter(int p_Numero, string p_Code)
         {
+            _NumNouveau = p_Numero;
+            return Ajouter(p_Code);
         }
 
-        /// <summary>Prépare un nouvel enregistrement copié de celui de code p_Code, son code vidé.</summary>
+        /// <summary>Nouvelle valeur copiée de la valeur p_Code de la donnée numéro p_Numero.</summary>
+        public bool Dupliquer(int p_Numero, string p_Code)
+        {
+            _NumNouveau = p_Numero;
+            return Dupliquer(new object[] { p_Numero, p_Code });
+        }
+
+        /// <summary>Valeurs propres à un nouvel enregistrement : le numéro de sa donnée (Ajouter(numéro, code)).</summary>
+        protected virtual void Initialiser_Nouveau(DataRow p_Row)
+        {
+            if (NomChampNumero != null)
+                p_Row[NomChampNumero] = Convert.ChangeType(_NumNouveau, Table.Columns[NomChampNumero].DataType);
+        }
+
+        /// <summary>Prépare un nouvel enregistrement copié de celui de code p_Code (ou de clé p_Code, object[]), son code vidé.</summary>
         public virtual bool Dupliquer(object p_Code)
         {
-            DataRow w_Source = p_Code == null ? null : Table.Rows.Find(p_Code);
-            if (w_Source == null)
-                return Charger(p_Code);
             Decharger();
+            if (p_Code == null || !Charger_Cle(p_Code as object[] ?? new[] { p_Code }))
+            {
+                Signaler(Texte("%1 « %2 » n'existe pas.", NomElement, Convert.ToString(p_Code)), MessageBoxIcon.Exclamation);
+                return false;
+            }
+            DataRow w_Source = Enregistrement;
             DataRow w_Row = Table.NewRow();
             w_Row.ItemArray = w_Source.ItemArray;
             w_Row[NomChampCode] = string.Empty;
             if (NomChampCouleur != null)
                 w_Row[NomChampCouleur] = Get_Couleur_Suivante().ToArgb();
+            Initialiser_Nouveau(w_Row);
             f_Positionner(w_Row);
             return true;
         }
@@ -115,13 +143,21 @@ namespace DirectPlanning
                 p_NumChamp = 1;
                 return Refuser(Texte("Le code de %1 doit être saisi.", NomElement));
             }
-            DataRow w_Existant = Table.Rows.Find(w_strCode);
+            DataRow w_Existant = Trouver_Code(w_strCode);
             if (w_Existant != null && !ReferenceEquals(w_Existant, _Enregistrement))
             {
                 p_NumChamp = 1;
                 return Refuser(Texte("Le code « %1 » existe déjà.", w_strCode));
             }
             return Valider_Libelle(ref p_NumChamp);
+        }
+
+        /// <summary>L'enregistrement de la table qui porte le code p_strCode (dans la donnée de l'enregistrement), null sans lui.</summary>
+        protected virtual DataRow Trouver_Code(string p_strCode)
+        {
+            if (NomChampNumero != null)
+                return Table.Rows.Find(new[] { _Enregistrement[NomChampNumero], p_strCode });
+            return Table.Rows.Find(p_strCode);
         }
 
         /// <summary>Libellé saisi quand l'enregistrement en a un (sinon p_NumChamp = 2).</summary>
@@ -179,6 +215,13 @@ namespace DirectPlanning
             return w_Palette.GetCouleurEloignee().Color;
         }
 
+        /// <summary>Plus grande valeur de la colonne p_strColonne dans la table, 0 pour une table vide.</summary>
+        protected int Maximum(string p_strColonne)
+        {
+            object w_Max = Table.Compute("MAX(" + p_strColonne + ")", string.Empty);
+            return w_Max is DBNull ? 0 : Convert.ToInt32(w_Max);
+        }
+
         /// <summary>Texte de la couche (jeu ID_RES), sans code propre : le texte par défaut et ses paramètres.</summary>
         protected string Texte(string p_strDefaut, params string[] p_Args)
         {
@@ -187,7 +230,7 @@ namespace DirectPlanning
 
         private object[] _ValeursInitiales;
 
-        private void f_Positionner(DataRow p_Row)
+        protected void f_Positionner(DataRow p_Row)
         {
             _Enregistrement = p_Row;
             _ValeursInitiales = p_Row.ItemArray;

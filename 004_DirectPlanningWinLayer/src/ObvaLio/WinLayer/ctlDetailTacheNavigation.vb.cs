@@ -5,9 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Timers;
-using ObvaLio.AppLayer;
+using DirectPlanning.AppLayer;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     public partial class ctlDetailTacheNavigation : UserControl
     {

@@ -1,0 +1,145 @@
+using System;
+using System.Data;
+
+namespace DirectPlanning
+{
+    /// <summary>
+    /// Jour type (table JOUR_TYPE de dsCalendrier) : ses factions actives (jour, matin, après-midi,
+    /// nuit) et leurs horaires (DETAIL_JOUR_TYPE).
+    /// </summary>
+    public class claAppGestionJour : claAppGestionRoot
+    {
+        public claAppGestionJour(claBag p_oBag, AppLayer.ClaAppPlanning p_oPlanning) : base(p_oBag, p_oPlanning)
+        {
+        }
+
+        public new dsCalendrier.JOUR_TYPERow Enregistrement => (dsCalendrier.JOUR_TYPERow)base.Enregistrement;
+
+        protected override DataTable Table => _oPlanning.dsCalendrier.JOUR_TYPE;
+        protected override string NomChampLibelle => "LIB_JOUR_TYPE";
+        protected override string NomChampCouleur => "COULEUR";
+        protected override string NomElement => Texte("le jour type");
+
+        public string CODE_JOUR_TYPE => Enregistrement.COD_JOUR_TYPE;
+
+        public bool FLAG_FACTION_JOUR_ACTIVE { get => Enregistrement.FLAG_FACTION_JOUR_ACTIVE; set => Enregistrement.FLAG_FACTION_JOUR_ACTIVE = value; }
+        public bool FLAG_FACTION_MATIN_ACTIVE { get => Enregistrement.FLAG_FACTION_MATIN_ACTIVE; set => Enregistrement.FLAG_FACTION_MATIN_ACTIVE = value; }
+        public bool FLAG_FACTION_APRESMIDI_ACTIVE { get => Enregistrement.FLAG_FACTION_APRESMIDI_ACTIVE; set => Enregistrement.FLAG_FACTION_APRESMIDI_ACTIVE = value; }
+        public bool FLAG_FACTION_NUIT_ACTIVE { get => Enregistrement.FLAG_FACTION_NUIT_ACTIVE; set => Enregistrement.FLAG_FACTION_NUIT_ACTIVE = value; }
+
+        public string LIB_JOUR_TYPE { get => Enregistrement.LIB_JOUR_TYPE; set => Enregistrement.LIB_JOUR_TYPE = value; }
+
+        /// <summary>Semaines types qui ont ce jour type sur un de leurs jours actifs.</summary>
+        public dsCalendrier.SEMAINE_TYPERow[] getListeSemaineEmploi()
+        {
+            var w_lst = new System.Collections.Generic.List<dsCalendrier.SEMAINE_TYPERow>();
+            string w_strJour = null;
+            bool w_blnHoraire = false;
+            claAppGestionSemaine w_oSemaine = new claAppGestionSemaine(_oBag, _oPlanning) { Lecture_Seule = true, Active_Evenement_Message = false };
+            foreach (dsCalendrier.SEMAINE_TYPERow w_Row in _oPlanning.dsCalendrier.SEMAINE_TYPE.Select())
+            {
+                w_oSemaine.Charger(w_Row.COD_SEMAINE_TYPE);
+                for (int i = 1; i <= 7; i++)
+                {
+                    if (w_oSemaine.Est_Jour_Definit(i, ref w_strJour, ref w_blnHoraire) && w_strJour == CODE_JOUR_TYPE)
+                    {
+                        w_lst.Add(w_Row);
+                        break;
+                    }
+                }
+            }
+            return w_lst.ToArray();
+        }
+
+        /// <summary>Horaire « HH:mm - HH:mm » de la faction p_Faction quand elle est active ; vide sinon.</summary>
+        public string GetPlageHoraire(eFaction p_Faction)
+        {
+            bool w_blnActive = p_Faction == eFaction.Jour ? FLAG_FACTION_JOUR_ACTIVE
+                : p_Faction == eFaction.Matin ? FLAG_FACTION_MATIN_ACTIVE
+                : p_Faction == eFaction.ApresMidi ? FLAG_FACTION_APRESMIDI_ACTIVE
+                : p_Faction == eFaction.Nuit && FLAG_FACTION_NUIT_ACTIVE;
+            claAppGestionDetailJour w_oDetail = w_blnActive ? f_Detail(p_Faction) : null;
+            if (w_oDetail == null || !w_oDetail.EstCharger)
+                return string.Empty;
+            return w_oDetail.DP_HEURE_DEBUT_FACTION.ToString("hh\\:mm") + " - " + w_oDetail.DP_HEURE_FIN_FACTION.ToString("hh\\:mm");
+        }
+
+        /// <summary>
+        /// Horaire de la faction p_Faction du jour chargé, créé (vide) quand le jour n'en a pas encore et
+        /// n'est pas en lecture seule ; en lecture seule, non chargé dans ce cas.
+        /// </summary>
+        public claAppGestionDetailJour get_Details_Jour(eFaction p_Faction)
+        {
+            claAppGestionDetailJour w_oDetail = new claAppGestionDetailJour(_oBag, _oPlanning) { Lecture_Seule = Lecture_Seule };
+            if (!w_oDetail.Charger(Enregistrement.COD_JOUR_TYPE, p_Faction) && !Lecture_Seule)
+            {
+                dsCalendrier.DETAIL_JOUR_TYPERow w_Row = (dsCalendrier.DETAIL_JOUR_TYPERow)_oPlanning.dsCalendrier.DETAIL_JOUR_TYPE.NewRow();
+                w_Row.COD_JOUR_TYPE = Enregistrement.COD_JOUR_TYPE;
+                w_Row.FACTION = (byte)p_Faction;
+                _oPlanning.dsCalendrier.DETAIL_JOUR_TYPE.Rows.Add(w_Row);
+                w_oDetail.Charger(Enregistrement.COD_JOUR_TYPE, p_Faction);
+            }
+            return w_oDetail;
+        }
+
+        /// <summary>Début et fin (minutes depuis minuit) de la faction p_Faction ; faux quand le jour ne l'a pas.</summary>
+        public bool getHeureFaction(eFaction p_Faction, ref int p_intDebut, ref int p_intFin)
+        {
+            claAppGestionDetailJour w_oDetail = f_Detail(p_Faction);
+            if (!w_oDetail.EstCharger)
+                return false;
+            p_intDebut = w_oDetail.Enregistrement.HEURE_DEBUT_FACTION;
+            p_intFin = w_oDetail.Enregistrement.HEURE_FIN_FACTION;
+            return true;
+        }
+
+        /// <summary>Début et fin (minutes depuis minuit) de la pause p_intPause (1 à 4) de la faction ; faux quand elle n'est pas active.</summary>
+        public bool getPauseFaction(eFaction p_Faction, int p_intPause, ref int p_intDebut, ref int p_intFin)
+        {
+            claAppGestionDetailJour w_oDetail = f_Detail(p_Faction);
+            if (p_intPause < 1 || p_intPause > 4 || !w_oDetail.EstCharger
+                || !(bool)w_oDetail.Enregistrement["FLAG_PAUSE_" + p_intPause + "_ACTIVE"])
+                return false;
+            p_intDebut = (int)w_oDetail.Enregistrement["HEURE_DEBUT_PAUSE_" + p_intPause];
+            p_intFin = (int)w_oDetail.Enregistrement["HEURE_FIN_PAUSE_" + p_intPause];
+            return true;
+        }
+
+        /// <summary>
+        /// Intervalles du jour chargé (minutes depuis son minuit) : non travaillé de minuit à minuit,
+        /// recouvert par chaque faction active, puis par ses pauses. Une faction de nuit déborde au-delà
+        /// de 1440.
+        /// </summary>
+        public claAppCollectionIntervalCalendrier GetIntervalles(DateTime p_dteJour)
+        {
+            claAppCollectionIntervalCalendrier w_oJour = new claAppCollectionIntervalCalendrier(p_dteJour);
+            w_oJour.AddInterval(new claAppIntervalCalendrier(false, 0, 1440));
+            // Les jours non travaillés (JT_NT) et fériés (JT_FERIE) n'ont aucune faction, quelles
+            // que soient leurs cases.
+            if (string.Equals(CODE_JOUR_TYPE, "JT_NT", StringComparison.OrdinalIgnoreCase) || string.Equals(CODE_JOUR_TYPE, "JT_FERIE", StringComparison.OrdinalIgnoreCase))
+                return w_oJour;
+            f_Ajouter_Faction(w_oJour, FLAG_FACTION_JOUR_ACTIVE, eFaction.Jour);
+            f_Ajouter_Faction(w_oJour, FLAG_FACTION_MATIN_ACTIVE, eFaction.Matin);
+            f_Ajouter_Faction(w_oJour, FLAG_FACTION_APRESMIDI_ACTIVE, eFaction.ApresMidi);
+            f_Ajouter_Faction(w_oJour, FLAG_FACTION_NUIT_ACTIVE, eFaction.Nuit);
+            return w_oJour;
+        }
+
+        private void f_Ajouter_Faction(claAppCollectionIntervalCalendrier p_oJour, bool p_blnActive, eFaction p_Faction)
+        {
+            if (!p_blnActive)
+                return;
+            claAppGestionDetailJour w_oDetail = f_Detail(p_Faction);
+            if (w_oDetail.EstCharger)
+                w_oDetail.Ajouter_Intervalles(p_oJour);
+        }
+
+        // Horaire de la faction tel qu'il est dans la table, sans le créer.
+        private claAppGestionDetailJour f_Detail(eFaction p_Faction)
+        {
+            claAppGestionDetailJour w_oDetail = new claAppGestionDetailJour(_oBag, _oPlanning) { Lecture_Seule = true };
+            w_oDetail.Charger(Enregistrement.COD_JOUR_TYPE, p_Faction);
+            return w_oDetail;
+        }
+    }
+}
