@@ -16,6 +16,7 @@ namespace DirectPlanning.WinLayer
         public Type typType = typeof(string);
         public int intWidth = 100;
         public int intOrdre;
+        public int intGroupe;
         public bool blnVisible;
         /// <summary>La colonne peut être montrée (par le choix des colonnes).</summary>
         public bool blnVisualisable = true;

@@ -127,5 +127,44 @@ namespace Tests.Calendars
             Assert.Equal(31, w_lstDates["CAL1"].Count);
             Assert.Equal("CAL1-2026-01-05-ST", w_oSemaine.GetCodeSemaine(eSemaineType.Exceptionnel, "CAL1", Lundi.AddDays(2)));
         }
+
+        [Fact]
+        public void A_shift_switched_on_gets_its_hours_row_and_its_pauses_can_be_cleared()
+        {
+            var w_oPlanning = Planning();
+            var w_oJour = new claAppGestionJour(w_oPlanning.Bag, w_oPlanning);
+            w_oJour.Charger("JN");
+            int w_intDebut = 0, w_intFin = 0;
+            Assert.False(w_oJour.getHeureFaction(eFaction.Nuit, ref w_intDebut, ref w_intFin));
+
+            w_oJour.FLAG_FACTION_NUIT_ACTIVE = true;
+            w_oJour.get_Details_Jour(eFaction.Nuit).DP_HEURE_DEBUT_FACTION = TimeSpan.FromHours(22);
+            Assert.True(w_oJour.getHeureFaction(eFaction.Nuit, ref w_intDebut, ref w_intFin));
+            Assert.Equal(1320, w_intDebut);
+
+            Assert.True(w_oJour.getPauseFaction(eFaction.Matin, 1, ref w_intDebut, ref w_intFin));
+            Assert.Equal((600, 615), (w_intDebut, w_intFin));
+            w_oJour.get_Details_Jour(eFaction.Matin).EffacePauses();
+            Assert.False(w_oJour.getPauseFaction(eFaction.Matin, 1, ref w_intDebut, ref w_intFin));
+        }
+
+        [Fact]
+        public void A_new_calendar_exists_once_its_first_year_with_a_week_type_is_saved()
+        {
+            var w_oPlanning = Planning();
+            var w_oCal = new claAppGestionCalendrier(w_oPlanning.Bag, w_oPlanning);
+            int w_intChamp = 0;
+            Assert.False(w_oCal.Ajouter("CAL1"));
+            Assert.True(w_oCal.Ajouter("CAL2"));
+            Assert.True(w_oCal.AjouteAnnee(new DateTime(2027, 1, 2)));
+            Assert.False(w_oCal.Valider(ref w_intChamp));
+            Assert.Equal(2026, w_intChamp);
+
+            w_oCal.Annees.Enregistrement.COD_SEMAINE_TYPE_ANNUELLE = "S5";
+            Assert.True(w_oCal.Valider(ref w_intChamp));
+            Assert.True(w_oCal.Enregistrer());
+            Assert.True(new claAppGestionCalendrier(w_oPlanning.Bag, w_oPlanning).Charger("CAL2"));
+            Assert.True(w_oPlanning.Chrono.Calendrier_IsWorktime(Lundi.AddHours(9), "CAL2"));
+        }
     }
 }
