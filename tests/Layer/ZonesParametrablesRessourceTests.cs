@@ -22,6 +22,8 @@ namespace Tests.Layer
             var w_oType = new claTypeParamComplexe((long)w_oConfig.Type_Parametre(2));
             Assert.Equal(eNumTypeZone.FonctionParametrable, w_oType.TypeZone);
             Assert.Equal(7, w_oType.NumFonction);
+            // The screens that test the zone type alone read the same type.
+            Assert.Equal(eNumTypeZone.FonctionParametrable, claDataZoneParametrable.GetTypeZone((long)w_oConfig.Type_Parametre(2)));
 
             // A plain type carries no function.
             w_oType = new claTypeParamComplexe((long)w_oConfig.Type_Parametre(3));

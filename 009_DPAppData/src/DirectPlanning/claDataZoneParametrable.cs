@@ -9,9 +9,10 @@ namespace DirectPlanning
     /// </summary>
     public static class claDataZoneParametrable
     {
+        /// <summary>Type de zone d'une valeur TYPE_PARAM_n, sans le numéro de fonction qu'elle peut porter (claTypeParamComplexe).</summary>
         public static eNumTypeZone GetTypeZone(long p_intTypeParam)
         {
-            return (eNumTypeZone)p_intTypeParam;
+            return new claTypeParamComplexe(p_intTypeParam).TypeZone;
         }
 
         /// <summary>Valeur d'une zone vide : 0 pour un nombre entier, DateTime.MinValue pour une date, null pour une date facultative, sinon le texte vide.</summary>
