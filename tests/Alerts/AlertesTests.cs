@@ -129,6 +129,23 @@ namespace Tests.Alerts
         }
 
         [Fact]
+        public void A_manual_alert_stands_while_the_task_carries_a_text_and_shows_that_text()
+        {
+            var w_oPlanning = Planning();
+            claAppGestionTache w_oTache = Tache(w_oPlanning, 1, FIN_PLUS_TARD.AddHours(-1));
+            w_oTache.Lib_Alerte_Manuelle = "Matière en attente";
+            w_oTache.Calcul_Alertes();
+            Assert.Equal(new[] { eNumero_Alerte.ALE__MANUELLE_LIBRE }, Actives(w_oPlanning, w_oTache));
+            int w_Couleur = 0;
+            Assert.Equal("Matière en attente", w_oTache.Alertes.GetLibAlerte_Tache((int)eNumero_Alerte.ALE__MANUELLE_LIBRE, 0, ref w_Couleur));
+            Assert.Equal(w_oPlanning.SysRegistre.Couleur_Alerte_Manuelle, w_Couleur);
+
+            w_oTache.Lib_Alerte_Manuelle = " ";
+            w_oTache.Calcul_Alertes();
+            Assert.Empty(Actives(w_oPlanning, w_oTache));
+        }
+
+        [Fact]
         public void Acknowledging_follows_the_state_of_the_alert_and_a_permanent_one_needs_its_own_reactivation()
         {
             var w_oPlanning = Planning();

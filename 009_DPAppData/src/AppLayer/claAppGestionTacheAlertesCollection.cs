@@ -190,7 +190,8 @@ namespace DirectPlanning.AppLayer
                     return string.Empty;
                 case eNumero_Alerte.ALE__MANUELLE_LIBRE:
                     p_Couleur = w_oRegistre.Couleur_Alerte_Manuelle;
-                    w_strTexte = _oBag.Local.GetText(ID_RES, null, "Alerte manuelle");
+                    dsTache1.TACHERow w_Tache = _oPlanning.dsTache.TACHE.FindByID_TACHE(p_IdTache >= 0 ? p_IdTache : _IdTache);
+                    w_strTexte = w_Tache != null && !string.IsNullOrWhiteSpace(w_Tache.LIB_ALERTE_MANUELLE) ? w_Tache.LIB_ALERTE_MANUELLE : _oBag.Local.GetText(ID_RES, null, "Alerte manuelle");
                     break;
                 case eNumero_Alerte.A151_SaisieCommentaire:
                     p_Couleur = w_oRegistre.Couleur_Alerte_Utilisateur;

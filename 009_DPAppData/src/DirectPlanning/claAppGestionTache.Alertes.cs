@@ -26,7 +26,7 @@ namespace DirectPlanning
         }
 
         /// <summary>
-        /// Lève ou retire les alertes de retard de la tâche d'après sa fin au plus tard
+        /// Lève ou retire l'alerte manuelle (un texte est saisi sur la tâche) et les alertes de retard de la tâche d'après sa fin au plus tard
         /// (DATE_FIN_AU_PLUS_TARD_REELLE) : « en retard » quand elle finit plus de
         /// Delta_Alerte_Trop_Tard heures après, « risque d'être en retard » quand elle finit moins
         /// de Delta_Alerte_Risque_Trop_Tard heures avant (sans être en retard). Une tâche terminée,
@@ -50,6 +50,7 @@ namespace DirectPlanning
                 w_blnRisque = !w_blnRetard && w_oRegistre.Alerte_Risque_Trop_Tard && w_Tache.DATE_FIN_TACHE > w_dteFinPlusTard.AddHours(-w_oRegistre.Delta_Alerte_Risque_Trop_Tard);
             }
 
+            f_Positionner_Alerte(w_oAlertes, !string.IsNullOrWhiteSpace(w_Tache.LIB_ALERTE_MANUELLE), eFamille_Alerte.Notification, eClasse_Alerte.ALERTE_MANUELLE_LIBRE, eNumero_Alerte.ALE__MANUELLE_LIBRE);
             f_Positionner_Alerte(w_oAlertes, w_blnRetard, eFamille_Alerte.Contraintes_Reelles, eClasse_Alerte.Contrainte_reelle, eNumero_Alerte.PLUS_TARD_QUE_PLUS_TARD);
             f_Positionner_Alerte(w_oAlertes, w_blnRisque, eFamille_Alerte.Contraintes, eClasse_Alerte.Contrainte_tot_tard, eNumero_Alerte.Risque_contrainte_tache_trop_tard);
 

@@ -1,0 +1,42 @@
+using System.Windows.Forms;
+using DirectPlanning;
+using DirectPlanning.WinLayer;
+using Xunit;
+using static Tests.WinLayer.WinLayerTestHelper;
+
+namespace Tests.Pickers
+{
+    public class PickersTests
+    {
+        [Fact]
+        public void The_code_picker_opens_on_the_initial_code_and_OK_hands_back_its_code_and_label()
+        {
+            var w_oPlanning = Planning();
+            foreach (var w_Unite in new[] { ("H", "Heure"), ("P", "Pièce"), ("T", "Tonne") })
+            {
+                var w_Row = w_oPlanning.dsUniteOeuvre.UNITE_OEUVRE.NewRow();
+                w_Row["COD_UNITE_OEUVRE"] = w_Unite.Item1;
+                w_Row["LIB_UNITE_OEUVRE"] = w_Unite.Item2;
+                w_oPlanning.dsUniteOeuvre.UNITE_OEUVRE.Rows.Add(w_Row);
+            }
+
+            using (var w_frm = new frmPickerCodeLib(w_oPlanning.Bag))
+            {
+                w_frm.ds_ListeCodes = w_oPlanning.dsUniteOeuvre;
+                w_frm.Nom_DataTable = "UNITE_OEUVRE";
+                w_frm.Nom_Colonne_Code = "COD_UNITE_OEUVRE";
+                w_frm.Nom_Colonne_Libelle = "LIB_UNITE_OEUVRE";
+                w_frm.FiltreGrille = "";
+                w_frm.Options_Visible = false;
+                w_frm.SelectionMultiplePermise = false;
+                w_frm.Code_Initial = "P";
+                w_frm.Formulaire_Configurer();
+                Cliquer(w_frm.btn_OK);
+
+                Assert.Equal(DialogResult.OK, w_frm.DialogResult);
+                Assert.Equal(new[] { "P" }, w_frm.Code_Choisi);
+                Assert.Equal(new[] { "Pièce" }, w_frm.Libelle_Choisi);
+            }
+        }
+    }
+}
