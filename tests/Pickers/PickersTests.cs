@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using DirectPlanning;
 using DirectPlanning.WinLayer;
@@ -8,6 +9,24 @@ namespace Tests.Pickers
 {
     public class PickersTests
     {
+        [Fact]
+        public void The_button_bar_reports_the_clicked_key_and_keeps_one_button_pressed()
+        {
+            using (var w_ctl = new ctlFlowPanelBoutons())
+            {
+                var w_Boutons = new[] { "A", "B", "C" }.Select(k => w_ctl.Add_Button(k, "Ressource " + k, "Info " + k)).ToArray();
+                object w_Cle = null;
+                w_ctl.ButtonClick += (s, e) => w_Cle = e.Key;
+
+                Cliquer(w_Boutons[1]);
+                Assert.Equal("B", w_Cle);
+                Assert.Equal(new[] { false, true, false }, w_Boutons.Select(b => b.Pressed).ToArray());
+
+                w_ctl.Select_Button("C");
+                Assert.Equal(new[] { false, false, true }, w_Boutons.Select(b => b.Pressed).ToArray());
+            }
+        }
+
         [Fact]
         public void The_code_picker_opens_on_the_initial_code_and_OK_hands_back_its_code_and_label()
         {
