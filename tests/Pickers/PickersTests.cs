@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using DirectPlanning;
@@ -9,6 +10,25 @@ namespace Tests.Pickers
 {
     public class PickersTests
     {
+        [Fact]
+        public void The_date_picker_starts_on_today_kept_within_its_limits_and_a_picked_day_closes_it()
+        {
+            var w_oLocal = new claBag().Local;
+            using (var w_frm = new frmPickerDate(ref w_oLocal) { MinDate = new DateTime(2020, 1, 1), MaxDate = new DateTime(2020, 3, 31) })
+            {
+                w_frm.Show();
+                Assert.Equal(new DateTime(2020, 3, 31), w_frm.DateChoisie);
+
+                var w_Jour = new DateTime(2020, 2, 14);
+                w_frm.Dat_Saisie.SetDate(w_Jour);
+                typeof(MonthCalendar).GetMethod("OnDateSelected", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(w_frm.Dat_Saisie, new object[] { new DateRangeEventArgs(w_Jour, w_Jour) });
+
+                Assert.Equal(w_Jour, w_frm.DateChoisie);
+                Assert.Equal(DialogResult.OK, w_frm.DialogResult);
+            }
+        }
+
         [Fact]
         public void The_button_bar_reports_the_clicked_key_and_keeps_one_button_pressed()
         {
