@@ -146,6 +146,34 @@ namespace Tests.Alerts
         }
 
         [Fact]
+        public void The_priority_alert_is_the_highest_number_still_shown_and_user_alerts_are_counted()
+        {
+            var w_oPlanning = Planning();
+            claAppGestionTache w_oTache = Tache(w_oPlanning, 1, FIN_PLUS_TARD.AddHours(1));
+            w_oTache.Lib_Alerte_Manuelle = "A voir";
+            w_oTache.Calcul_Alertes();
+            claAppGestionTacheAlertesCollection w_oAlertes = w_oTache.Alertes;
+            bool w_blnNouvelle = false;
+            foreach (int w_IdUser in new[] { 4, 7 })
+                w_oAlertes.Ajouter_Alerte(eFamille_Alerte.Gestion_Production, eClasse_Alerte.Alerte_Inactive, eNumero_Alerte.A151_SaisieCommentaire, w_IdUser, FIN_PLUS_TARD, FIN_PLUS_TARD, ref w_blnNouvelle);
+            Assert.True(w_blnNouvelle);
+            w_oAlertes.Enregistrer();
+
+            w_oAlertes.getAlertePrioritaire();
+            Assert.Equal(eNumero_Alerte.A151_SaisieCommentaire, w_oAlertes.Alerte_Prioritaire);
+            Assert.Equal(2, w_oAlertes.NbAlertesUtilisateur);
+
+            foreach (int w_IdUser in new[] { 4, 7 })
+                Assert.True(w_oAlertes.AcquitterAlerte(w_oAlertes.getAlerteUtilisateur(w_IdUser).Identifiant, false, true));
+            int w_IdReference = -1;
+            Assert.Equal((int)eNumero_Alerte.PLUS_TARD_QUE_PLUS_TARD, w_oAlertes.getAlertePrioritaireSansAlerteManuelle(ref w_IdReference));
+            Assert.Equal(0, w_IdReference);
+            Assert.False(w_oAlertes.Alerte_Manuelle_Acquitee());
+            w_oAlertes.getAlertePrioritaire();
+            Assert.Equal(eNumero_Alerte.PLUS_TARD_QUE_PLUS_TARD, w_oAlertes.Alerte_Prioritaire);
+        }
+
+        [Fact]
         public void Acknowledging_follows_the_state_of_the_alert_and_a_permanent_one_needs_its_own_reactivation()
         {
             var w_oPlanning = Planning();

@@ -21,6 +21,9 @@ namespace DirectPlanning.AppLayer
         /// <summary>L'alerte a été supprimée de sa table (la ligne reste lisible jusqu'à l'acceptation des changements).</summary>
         public bool EstSupprimer => EstCharger && base.Enregistrement.RowState == DataRowState.Deleted;
 
+        /// <summary>L'alerte est chargée et toujours dans le planning.</summary>
+        public bool EstValide => EstCharger && !EstSupprimer;
+
         public int Identifiant => Lire<int>("ID_ALERTE");
         public long Id_Tache => Lire<long>("ID_TACHE");
         public eFamille_Alerte Famille_Alerte => (eFamille_Alerte)Lire<int>("ID_FAMILLE_ALERTE");

@@ -41,6 +41,9 @@ namespace DirectPlanning.AppLayer
 
         public int Id_Reference_Prioritaire { get; private set; }
 
+        /// <summary>Nombre d'alertes utilisateur (commentaires) actives non acquittées, après getAlertePrioritaire.</summary>
+        public int NbAlertesUtilisateur { get; private set; }
+
         /// <summary>Nombre d'alertes actives acquittées (simplement ou définitivement).</summary>
         public int Count_Acquittees => f_Actives().Count(a => a.Alerte_Acquittee || a.Alerte_Acquittee_Permanent);
 
@@ -170,9 +173,37 @@ namespace DirectPlanning.AppLayer
 
         public void getAlertePrioritaire()
         {
-            claAppGestionTacheAlerte w_oAlerte = f_Actives().Where(a => !a.Alerte_Acquittee && !a.Alerte_Acquittee_Permanent).OrderByDescending(a => (int)a.Numero_Alerte).FirstOrDefault();
+            claAppGestionTacheAlerte w_oAlerte = f_Prioritaire(a => true);
             Alerte_Prioritaire = w_oAlerte?.Numero_Alerte ?? eNumero_Alerte.Invalide;
             Id_Reference_Prioritaire = w_oAlerte?.Id_Reference ?? 0;
+            NbAlertesUtilisateur = f_Actives().Count(a => a.Numero_Alerte == eNumero_Alerte.A151_SaisieCommentaire && !a.Alerte_Acquittee && !a.Alerte_Acquittee_Permanent);
+        }
+
+        /// <summary>Numéro de l'alerte prioritaire hors alerte manuelle (0 sans alerte) ; p_IdReference reçoit sa référence.</summary>
+        public int getAlertePrioritaireSansAlerteManuelle(ref int p_IdReference)
+        {
+            claAppGestionTacheAlerte w_oAlerte = f_Prioritaire(a => a.Numero_Alerte != eNumero_Alerte.ALE__MANUELLE_LIBRE);
+            p_IdReference = w_oAlerte?.Id_Reference ?? 0;
+            return (int)(w_oAlerte?.Numero_Alerte ?? eNumero_Alerte.Invalide);
+        }
+
+        /// <summary>L'alerte manuelle de la tâche existe et est acquittée (simplement ou définitivement).</summary>
+        public bool Alerte_Manuelle_Acquitee()
+        {
+            claAppGestionTacheAlerte w_oAlerte = Find(eFamille_Alerte.Notification, eClasse_Alerte.ALERTE_MANUELLE_LIBRE, eNumero_Alerte.ALE__MANUELLE_LIBRE, 0);
+            return w_oAlerte != null && (w_oAlerte.Alerte_Acquittee || w_oAlerte.Alerte_Acquittee_Permanent);
+        }
+
+        /// <summary>Alerte du commentaire de l'utilisateur p_IdUser, null s'il n'en a pas.</summary>
+        public claAppGestionTacheAlerte getAlerteUtilisateur(int p_IdUser)
+        {
+            return Find(eFamille_Alerte.Gestion_Production, eClasse_Alerte.Alerte_Inactive, eNumero_Alerte.A151_SaisieCommentaire, p_IdUser);
+        }
+
+        /// <summary>Alertes de la famille, les éteintes comprises sauf si p_blnActivesSeules.</summary>
+        public List<claAppGestionTacheAlerte> getAlertesByFamille(eFamille_Alerte p_Famille, bool p_blnActivesSeules = false)
+        {
+            return _lstAlertes.Where(a => !a.EstSupprimer && a.Famille_Alerte == p_Famille && (a.Active || !p_blnActivesSeules)).ToList();
         }
 
         /// <summary>
@@ -264,6 +295,12 @@ namespace DirectPlanning.AppLayer
         IEnumerator IEnumerable.GetEnumerator()
         {
             return GetEnumerator();
+        }
+
+        /// <summary>Alerte active non acquittée de plus fort numéro parmi celles que p_Filtre garde.</summary>
+        private claAppGestionTacheAlerte f_Prioritaire(Func<claAppGestionTacheAlerte, bool> p_Filtre)
+        {
+            return f_Actives().Where(a => !a.Alerte_Acquittee && !a.Alerte_Acquittee_Permanent && p_Filtre(a)).OrderByDescending(a => (int)a.Numero_Alerte).FirstOrDefault();
         }
 
         private IEnumerable<claAppGestionTacheAlerte> f_Actives()

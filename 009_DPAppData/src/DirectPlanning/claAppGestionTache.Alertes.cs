@@ -52,7 +52,7 @@ namespace DirectPlanning
 
             f_Positionner_Alerte(w_oAlertes, !string.IsNullOrWhiteSpace(w_Tache.LIB_ALERTE_MANUELLE), eFamille_Alerte.Notification, eClasse_Alerte.ALERTE_MANUELLE_LIBRE, eNumero_Alerte.ALE__MANUELLE_LIBRE);
             f_Positionner_Alerte(w_oAlertes, w_blnRetard, eFamille_Alerte.Contraintes_Reelles, eClasse_Alerte.Contrainte_reelle, eNumero_Alerte.PLUS_TARD_QUE_PLUS_TARD);
-            f_Positionner_Alerte(w_oAlertes, w_blnRisque, eFamille_Alerte.Contraintes, eClasse_Alerte.Contrainte_tot_tard, eNumero_Alerte.Risque_contrainte_tache_trop_tard);
+            f_Positionner_Alerte(w_oAlertes, w_blnRisque, eFamille_Alerte.Contrainte_Temporelle, eClasse_Alerte.Generique, eNumero_Alerte.Risque_contrainte_tache_trop_tard);
 
             if (p_blnEnregistrer)
                 w_oAlertes.Enregistrer();
