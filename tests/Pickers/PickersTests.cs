@@ -30,6 +30,46 @@ namespace Tests.Pickers
         }
 
         [Fact]
+        public void The_free_picker_refuses_a_second_column_at_one_order_and_hands_back_the_initial_code()
+        {
+            var w_oPlanning = Planning();
+            var w_Table = w_oPlanning.dsMethodesCalcul.METHODES_CALCUL;
+            foreach (var w_Methode in new[] { (1, "Cadence", true, 2), (2, "Ancienne", false, 1), (3, "Réglage", true, 3) })
+            {
+                var w_Row = w_Table.NewRow();
+                w_Row["ID"] = w_Methode.Item1;
+                w_Row["LIBELLE"] = w_Methode.Item2;
+                w_Row["FLAG_ACTIF"] = w_Methode.Item3;
+                w_Row["ORDRE"] = w_Methode.Item4;
+                w_Row["TYPE"] = (short)1;
+                w_Table.Rows.Add(w_Row);
+            }
+
+            using (var w_frm = new frmPickerLibre(w_oPlanning.Bag))
+            {
+                w_frm.ds_ListeCodes = w_oPlanning.dsMethodesCalcul;
+                w_frm.Nom_DataTable = w_Table.TableName;
+                w_frm.Nom_Colonne_Code = "ID";
+                w_frm.Nom_Colonne_Libelle = "LIBELLE";
+                w_frm.FiltreGrille = "FLAG_ACTIF = 1 AND TYPE = 1";
+                w_frm.Options_Visible = false;
+                w_frm.SelectionMultiplePermise = false;
+                w_frm.Code_Initial = "3";
+                Assert.True(w_frm.Ajoute_Colonne(0, "ID", "ID", typeof(int), true, 100));
+                Assert.True(w_frm.Ajoute_Colonne(1, "LIBELLE", "Libellé", typeof(string), true, -1));
+                Assert.False(w_frm.Ajoute_Colonne(1, "ORDRE", "ORDRE", typeof(int), false, 100));
+                Assert.True(w_frm.Ajoute_Colonne(2, "ORDRE", "ORDRE", typeof(int), false, 100));
+                w_frm.Tri = "ORDRE";
+                w_frm.Formulaire_Configurer();
+                Cliquer(w_frm.btn_OK);
+
+                Assert.Equal(DialogResult.OK, w_frm.DialogResult);
+                Assert.Equal(new[] { "3" }, w_frm.Code_Choisi);
+                Assert.Equal(new[] { "Réglage" }, w_frm.Libelle_Choisi);
+            }
+        }
+
+        [Fact]
         public void The_button_bar_reports_the_clicked_key_and_keeps_one_button_pressed()
         {
             using (var w_ctl = new ctlFlowPanelBoutons())
