@@ -35,7 +35,7 @@ namespace DirectPlanning.AppLayer
         public claFileInfo FileInfo { get; set; } = new claFileInfo();
 
         /// <summary>L'utilisateur qui a ouvert le planning ; null tant qu'il n'est pas ouvert.</summary>
-        public claUtilisateurCourant Utilisateur_Courant { get; private set; }
+        public claUser Utilisateur_Courant { get; private set; }
 
         public eTypePlanning Type_Planning
         {
@@ -98,7 +98,7 @@ namespace DirectPlanning.AppLayer
             Est_Modele = Path.GetExtension(p_FileInfo.FilePath).Equals(".mdpl2", StringComparison.OrdinalIgnoreCase);
             if (string.IsNullOrEmpty(p_FileInfo.Nom_Courant))
                 p_FileInfo.Nom_Courant = w_oFichier.Titre_Document;
-            Utilisateur_Courant = new claUtilisateurCourant(SysRegistre, dsSysUser, _oBag.LoginUser);
+            Utilisateur_Courant = new claUser(SysRegistre, dsSysUser, _oBag.LoginUser);
             ModeSaisie = eModeSaisie.Modification;
             Est_Ouvert = true;
             _oBag.AjouterJournal("Planning ouvert : " + p_FileInfo.FilePath);

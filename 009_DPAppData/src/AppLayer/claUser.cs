@@ -10,12 +10,12 @@ namespace DirectPlanning.AppLayer
     /// Un planning sans utilisateurs enregistrés (fichier d'export) est ouvert par son
     /// propriétaire, avec tous les droits.
     /// </summary>
-    public class claUtilisateurCourant
+    public class claUser
     {
         private readonly claSysRegistre _oRegistre;
         private readonly dsSysUser.SYS_USERRow _oUtilisateur;
 
-        public claUtilisateurCourant(claSysRegistre p_oRegistre, dsSysUser p_dsUtilisateurs, string p_strLogin)
+        public claUser(claSysRegistre p_oRegistre, dsSysUser p_dsUtilisateurs, string p_strLogin)
         {
             _oRegistre = p_oRegistre;
             _oUtilisateur = p_dsUtilisateurs.SYS_USER.FirstOrDefault(u => string.Equals(u.LOGIN, p_strLogin ?? string.Empty, StringComparison.OrdinalIgnoreCase));
