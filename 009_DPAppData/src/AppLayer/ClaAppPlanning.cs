@@ -98,7 +98,7 @@ namespace DirectPlanning.AppLayer
             Est_Modele = Path.GetExtension(p_FileInfo.FilePath).Equals(".mdpl2", StringComparison.OrdinalIgnoreCase);
             if (string.IsNullOrEmpty(p_FileInfo.Nom_Courant))
                 p_FileInfo.Nom_Courant = w_oFichier.Titre_Document;
-            Utilisateur_Courant = new claUser(SysRegistre, dsSysUser, _oBag.LoginUser);
+            Utilisateur_Courant = f_Utilisateur_Ouverture(_oBag.LoginUser);
             ModeSaisie = eModeSaisie.Modification;
             Est_Ouvert = true;
             _oBag.AjouterJournal("Planning ouvert : " + p_FileInfo.FilePath);

@@ -12,23 +12,72 @@ namespace DirectPlanning.AppLayer
     /// </summary>
     public class claUser
     {
-        private readonly claSysRegistre _oRegistre;
-        private readonly dsSysUser.SYS_USERRow _oUtilisateur;
+        private readonly claBag _oBag;
+        private claSysRegistre _oRegistre;
+        private dsSysUser.SYS_USERRow _oUtilisateur;
 
-        public claUser(claSysRegistre p_oRegistre, dsSysUser p_dsUtilisateurs, string p_strLogin)
+        /// <summary>Préférences données par SetPreference, écrites au registre par Sauvegarder.</summary>
+        private readonly System.Collections.Generic.Dictionary<string, object> _dicPreferences = new System.Collections.Generic.Dictionary<string, object>();
+
+        /// <param name="p_oUtilisateur">Sa ligne SYS_USER ; null pour le propriétaire d'un planning sans utilisateurs.</param>
+        public claUser(claBag p_oBag, dsSysUser.SYS_USERRow p_oUtilisateur)
         {
-            _oRegistre = p_oRegistre;
-            _oUtilisateur = p_dsUtilisateurs.SYS_USER.FirstOrDefault(u => string.Equals(u.LOGIN, p_strLogin ?? string.Empty, StringComparison.OrdinalIgnoreCase));
-            Proprietaire = p_dsUtilisateurs.SYS_USER.Count == 0;
+            _oBag = p_oBag;
+            _oUtilisateur = p_oUtilisateur;
+        }
+
+        /// <summary>Gestion de sa ligne SYS_USER dans le planning donné par EstCourant.</summary>
+        public claAppGestionUtilisateur ClasseGestion { get; private set; }
+
+        /// <summary>Relit l'utilisateur depuis sa ligne.</summary>
+        public void Charger(dsSysUser.SYS_USERRow p_oUtilisateur)
+        {
+            _oUtilisateur = p_oUtilisateur;
+            ClasseGestion?.Charger(p_oUtilisateur.ID_USER);
+        }
+
+        /// <summary>
+        /// Rattache l'utilisateur au planning : ses préférences sont lues et écrites dans le registre
+        /// de ce planning, sa ligne est gérée par ClasseGestion.
+        /// </summary>
+        public void EstCourant(ClaAppPlanning p_oPlanning)
+        {
+            _oRegistre = p_oPlanning.SysRegistre;
+            Proprietaire = p_oPlanning.dsSysUser.SYS_USER.Count == 0;
+            ClasseGestion = new claAppGestionUtilisateur(_oBag, p_oPlanning);
+            if (_oUtilisateur != null)
+                ClasseGestion.Charger(_oUtilisateur.ID_USER);
+        }
+
+        /// <summary>
+        /// Ecrit au registre les préférences données depuis la dernière sauvegarde, et met la ligne
+        /// p_oUtilisateur dans p_dsUtilisateurs quand elle n'y est pas.
+        /// </summary>
+        public void Sauvegarder(dsSysUser.SYS_USERRow p_oUtilisateur, dsSysUser p_dsUtilisateurs)
+        {
+            foreach (var w_Preference in _dicPreferences)
+            {
+                var w_tabCle = w_Preference.Key.Split('|');
+                _oRegistre.f_Ecrire(w_tabCle[0], w_tabCle[1], w_tabCle[2], w_Preference.Value);
+            }
+            _dicPreferences.Clear();
+            if (p_oUtilisateur != null && p_dsUtilisateurs.SYS_USER.FindByID_USER(p_oUtilisateur.ID_USER) == null)
+                p_dsUtilisateurs.SYS_USER.ImportRow(p_oUtilisateur);
         }
 
         /// <summary>Vrai quand le planning n'a pas d'utilisateurs : celui qui l'ouvre en est le propriétaire.</summary>
-        public bool Proprietaire { get; }
+        public bool Proprietaire { get; private set; }
 
         public int Identifiant => _oUtilisateur?.ID_USER ?? 0;
         public string Login => _oUtilisateur?.LOGIN ?? Environment.UserName;
         public string Nom => _oUtilisateur?.NOM ?? Environment.UserName;
         public string Prenom => _oUtilisateur?.PRENOM ?? string.Empty;
+
+        public string Password
+        {
+            get => _oUtilisateur?.PASSWORD ?? string.Empty;
+            set => _oUtilisateur.PASSWORD = value;
+        }
 
         public eNiveauAccesUtilisateur Niveau_Acces => (eNiveauAccesUtilisateur)(_oUtilisateur?.NIVEAU_ACCES_PLANNING ?? 0);
 
@@ -63,12 +112,20 @@ namespace DirectPlanning.AppLayer
         /// <summary>Préférence de l'utilisateur, dans son type ; null si elle n'a jamais été enregistrée.</summary>
         public object GetPreference(eChapitreSysRegistreUtilisateur p_Chapitre, eSousChapitreSysRegistreUtilisateur p_SousChapitre, Enum p_Cle)
         {
+            if (_dicPreferences.TryGetValue(f_Cle(p_Chapitre, p_SousChapitre, p_Cle), out var w_Valeur))
+                return w_Valeur;
             return _oRegistre.f_Lire(f_Chapitre(p_Chapitre.ToString()), p_SousChapitre.ToString(), p_Cle.ToString());
         }
 
+        /// <summary>Donne une préférence ; elle est gardée au registre par Sauvegarder.</summary>
         public void SetPreference(eChapitreSysRegistreUtilisateur p_Chapitre, eSousChapitreSysRegistreUtilisateur p_SousChapitre, Enum p_Cle, object p_Valeur)
         {
-            _oRegistre.f_Ecrire(f_Chapitre(p_Chapitre.ToString()), p_SousChapitre.ToString(), p_Cle.ToString(), p_Valeur);
+            _dicPreferences[f_Cle(p_Chapitre, p_SousChapitre, p_Cle)] = p_Valeur;
+        }
+
+        private string f_Cle(eChapitreSysRegistreUtilisateur p_Chapitre, eSousChapitreSysRegistreUtilisateur p_SousChapitre, Enum p_Cle)
+        {
+            return f_Chapitre(p_Chapitre.ToString()) + "|" + p_SousChapitre + "|" + p_Cle;
         }
 
         /// <summary>

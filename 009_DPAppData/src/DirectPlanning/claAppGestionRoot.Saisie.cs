@@ -236,7 +236,7 @@ namespace DirectPlanning
             _ValeursInitiales = p_Row.ItemArray;
         }
 
-        private bool f_Modifiable()
+        protected bool f_Modifiable()
         {
             if (Lecture_Seule)
                 return Refuser(Texte("%1 est en lecture seule.", NomElement));

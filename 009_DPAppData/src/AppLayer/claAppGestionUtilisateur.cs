@@ -1,0 +1,71 @@
+using System;
+using System.Data;
+using System.Linq;
+
+namespace DirectPlanning.AppLayer
+{
+    /// <summary>
+    /// Gestion d'un utilisateur du planning : table SYS_USER de dsSysUser, avec les modes
+    /// d'affichage et les listes paramétrables qui lui sont interdits. Un utilisateur n'est
+    /// jamais supprimé : il est désactivé.
+    /// </summary>
+    public class claAppGestionUtilisateur : claAppGestionRoot
+    {
+        public claAppGestionUtilisateur(claBag p_oBag, ClaAppPlanning p_oPlanning) : base(p_oBag, p_oPlanning)
+        {
+        }
+
+        public new dsSysUser.SYS_USERRow Enregistrement => (dsSysUser.SYS_USERRow)base.Enregistrement;
+
+        protected override DataTable Table => _oPlanning.dsSysUser.SYS_USER;
+        protected override string NomChampCode => "LOGIN";
+        protected override string NomElement => Texte("l'utilisateur");
+
+        /// <summary>Le login est unique sans tenir compte de la casse.</summary>
+        protected override DataRow Trouver_Code(string p_strCode)
+        {
+            return _oPlanning.dsSysUser.SYS_USER.FirstOrDefault(u => u.RowState != DataRowState.Deleted && string.Equals(u.LOGIN, p_strCode, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>Un nouvel utilisateur prend l'identifiant suivant ; il est actif.</summary>
+        protected override void Initialiser_Nouveau(DataRow p_Row)
+        {
+            p_Row["ID_USER"] = Maximum("ID_USER") + 1;
+            if (p_Row.IsNull("FLAG_ACTIF"))
+                p_Row["FLAG_ACTIF"] = true;
+        }
+
+        /// <summary>Désactive l'utilisateur chargé ; la ligne reste, écrite par Enregistrer.</summary>
+        public override bool Supprimer()
+        {
+            if (!EstCharger || !f_Modifiable())
+                return false;
+            Enregistrement.FLAG_ACTIF = false;
+            return true;
+        }
+
+        public void Ajoute_Mode_Affichage_Interdit(int p_IdModeAffichage)
+        {
+            var w_Table = _oPlanning.dsSysUser.SYS_USER_MODE_AFFICHAGE_INTERDIT;
+            if (w_Table.Rows.Find(new object[] { Enregistrement.ID_USER, p_IdModeAffichage }) == null)
+                w_Table.Rows.Add(Enregistrement.ID_USER, p_IdModeAffichage);
+        }
+
+        public void Supprime_Mode_Affichage_Interdit(int p_IdModeAffichage)
+        {
+            _oPlanning.dsSysUser.SYS_USER_MODE_AFFICHAGE_INTERDIT.Rows.Find(new object[] { Enregistrement.ID_USER, p_IdModeAffichage })?.Delete();
+        }
+
+        public void Ajouter_Liste_Param_Interdit(int p_IdListe)
+        {
+            var w_Table = _oPlanning.dsSysUser.SYS_USER_LISTE_PARAMETRABLE_INTERDIT;
+            if (w_Table.Rows.Find(new object[] { Enregistrement.ID_USER, p_IdListe }) == null)
+                w_Table.Rows.Add(Enregistrement.ID_USER, p_IdListe);
+        }
+
+        public void Supprimer_Liste_Param_Interdit(int p_IdListe)
+        {
+            _oPlanning.dsSysUser.SYS_USER_LISTE_PARAMETRABLE_INTERDIT.Rows.Find(new object[] { Enregistrement.ID_USER, p_IdListe })?.Delete();
+        }
+    }
+}
