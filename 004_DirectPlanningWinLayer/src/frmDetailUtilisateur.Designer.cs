@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using CalreVo.Controls;
+using DirectPlanning.AppLayer;
 
 namespace DirectPlanning.WinLayer;
 

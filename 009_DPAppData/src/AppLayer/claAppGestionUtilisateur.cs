@@ -44,6 +44,18 @@ namespace DirectPlanning.AppLayer
             return true;
         }
 
+        /// <summary>Les modes d'affichage interdits à l'utilisateur chargé.</summary>
+        public dsSysUser.SYS_USER_MODE_AFFICHAGE_INTERDITRow[] GetListeModeAffichagesInterdit()
+        {
+            return _oPlanning.dsSysUser.SYS_USER_MODE_AFFICHAGE_INTERDIT.Where(r => r.RowState != DataRowState.Deleted && r.ID_USER == Enregistrement.ID_USER).ToArray();
+        }
+
+        /// <summary>Les listes paramétrables interdites à l'utilisateur chargé.</summary>
+        public dsSysUser.SYS_USER_LISTE_PARAMETRABLE_INTERDITRow[] GetListeListeParamInterdits()
+        {
+            return _oPlanning.dsSysUser.SYS_USER_LISTE_PARAMETRABLE_INTERDIT.Where(r => r.RowState != DataRowState.Deleted && r.ID_USER == Enregistrement.ID_USER).ToArray();
+        }
+
         public void Ajoute_Mode_Affichage_Interdit(int p_IdModeAffichage)
         {
             var w_Table = _oPlanning.dsSysUser.SYS_USER_MODE_AFFICHAGE_INTERDIT;

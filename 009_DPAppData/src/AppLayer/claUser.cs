@@ -128,6 +128,16 @@ namespace DirectPlanning.AppLayer
             return f_Chapitre(p_Chapitre.ToString()) + "|" + p_SousChapitre + "|" + p_Cle;
         }
 
+        /// <summary>Efface les positions enregistrées de toutes les fenêtres de l'utilisateur (principale et autres).</summary>
+        public void Reinitialise_Positions_Fenetres()
+        {
+            var w_tabChapitres = new[] { f_Chapitre("Fenetre"), f_Chapitre(eChapitreSysRegistreUtilisateur.Fenêtres.ToString()) };
+            foreach (var w_strCle in _dicPreferences.Keys.Where(k => w_tabChapitres.Contains(k.Split('|')[0])).ToList())
+                _dicPreferences.Remove(w_strCle);
+            foreach (var w_strChapitre in w_tabChapitres)
+                _oRegistre.f_Effacer_Chapitre(w_strChapitre);
+        }
+
         /// <summary>
         /// Position et état de la fenêtre principale enregistrés ; tant que rien n'est enregistré,
         /// une fenêtre agrandie sur aucun poste connu.
