@@ -31,8 +31,7 @@ namespace DirectPlanning.AppLayer
         protected override void Initialiser_Nouveau(DataRow p_Row)
         {
             p_Row["ID_USER"] = Maximum("ID_USER") + 1;
-            if (p_Row.IsNull("FLAG_ACTIF"))
-                p_Row["FLAG_ACTIF"] = true;
+            p_Row["FLAG_ACTIF"] = true;
         }
 
         /// <summary>Désactive l'utilisateur chargé ; la ligne reste, écrite par Enregistrer.</summary>
