@@ -44,6 +44,21 @@ namespace DirectPlanning
         /// <summary>Classe de gestion (claAppGestionRoot) qui charge la configuration du critère.</summary>
         public static Type GetGestionConfig(Enum p_Enum) => Attribut<GestionConfigAttribute>(p_Enum)?.Valeur;
 
+        /// <summary>Libellé français du membre (texte par défaut de sa localisation) ; à défaut, le nom du membre.</summary>
+        public static string GetDescription(Enum p_Enum) => Attribut<DescriptionAttribute>(p_Enum)?.Valeur ?? p_Enum.ToString();
+
+        /// <summary>Code du texte du membre dans son jeu de ressources (ClaLocalisation.GetText) ; vide : le libellé par défaut s'applique.</summary>
+        public static string GetCodeLocalisation(Enum p_Enum) => Attribut<CodeLocalisationAttribute>(p_Enum)?.Valeur ?? string.Empty;
+
+        /// <summary>Numéro du jeu de ressources qui tient le texte du membre, sinon p_strDefaut (celui de l'appelant).</summary>
+        public static string GetSourceLocalisation(Enum p_Enum, string p_strDefaut) => Attribut<SourceLocalisationAttribute>(p_Enum)?.Valeur.ToString() ?? p_strDefaut;
+
+        /// <summary>Nom de l'image du membre dans les ressources d'images ; vide : pas d'image.</summary>
+        public static string GetImageCritere(Enum p_Enum) => Attribut<ImageCritereAttribute>(p_Enum)?.Valeur ?? string.Empty;
+
+        /// <summary>Le membre a une entrée dans les menus (menus d'export...).</summary>
+        public static bool GetAttribut_Visible(Enum p_Enum) => Attribut<VisibleAttribute>(p_Enum) != null;
+
         /// <summary>DataSet et membres où le critère cherche ses valeurs ; faux si le critère n'en déclare pas.</summary>
         public static bool GetAttribut_Data_Select(Enum p_Enum, ref Type p_DataSet, ref string p_Membre, ref string p_TypeDataRefTri, ref string p_MembreId, ref string p_TableMembres, ref string p_MembreParent)
         {
@@ -90,6 +105,39 @@ namespace DirectPlanning
             p_SousChapitre = attribut.SousChapitre;
             p_Cle = attribut.Cle;
             return true;
+        }
+
+        [AttributeUsage(AttributeTargets.Field)]
+        public sealed class DescriptionAttribute : Attribute
+        {
+            public DescriptionAttribute(string p_Valeur) { Valeur = p_Valeur; }
+            public string Valeur { get; }
+        }
+
+        [AttributeUsage(AttributeTargets.Field)]
+        public sealed class CodeLocalisationAttribute : Attribute
+        {
+            public CodeLocalisationAttribute(string p_Valeur) { Valeur = p_Valeur; }
+            public string Valeur { get; }
+        }
+
+        [AttributeUsage(AttributeTargets.Field)]
+        public sealed class SourceLocalisationAttribute : Attribute
+        {
+            public SourceLocalisationAttribute(int p_Valeur) { Valeur = p_Valeur; }
+            public int Valeur { get; }
+        }
+
+        [AttributeUsage(AttributeTargets.Field)]
+        public sealed class ImageCritereAttribute : Attribute
+        {
+            public ImageCritereAttribute(string p_Valeur) { Valeur = p_Valeur; }
+            public string Valeur { get; }
+        }
+
+        [AttributeUsage(AttributeTargets.Field)]
+        public sealed class VisibleAttribute : Attribute
+        {
         }
 
         [AttributeUsage(AttributeTargets.Field)]
