@@ -31,6 +31,9 @@ namespace Tests.DataModel
             Assert.Equal(string.Empty, claEnumAcces.GetCodeLocalisation(eTypeGlissementTempsAvant.SEMAINES));
             Assert.Equal("7", claEnumAcces.GetSourceLocalisation(eTypeGlissementTempsAvant.SEMAINES, "7"));
             Assert.False(claEnumAcces.GetAttribut_Visible(eTypeExportFichier.CsvASCII));
+            // frmMain keeps a quick criterion when its planning type is >= the planning's: without one, in every planning.
+            Assert.All(Enum.GetValues(typeof(eTypePlanning)).Cast<eTypePlanning>(),
+                t => Assert.True((int)claEnumAcces.GetAttribut_TypePlanning(eCleCriteresRapides.Resource) >= (int)t));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 
 namespace DirectPlanning
@@ -58,6 +59,15 @@ namespace DirectPlanning
 
         /// <summary>Le membre a une entrée dans les menus (menus d'export...).</summary>
         public static bool GetAttribut_Visible(Enum p_Enum) => Attribut<VisibleAttribute>(p_Enum) != null;
+
+        /// <summary>Le critère a aussi une entrée dans les menus « étendre la sélection » (ruban et Gantt).</summary>
+        public static bool GetAttribut_ListeSelection(Enum p_Enum) => Attribut<ListeSelectionAttribute>(p_Enum) != null;
+
+        /// <summary>
+        /// Type de planning le plus simple où le critère s'offre (frmMain le garde quand ce type est supérieur
+        /// ou égal à celui du planning) ; sans attribut, le plus simple de tous : le critère s'offre partout.
+        /// </summary>
+        public static eTypePlanning GetAttribut_TypePlanning(Enum p_Enum) => Attribut<TypePlanningAttribute>(p_Enum)?.Valeur ?? Enum.GetValues(typeof(eTypePlanning)).Cast<eTypePlanning>().Max();
 
         /// <summary>DataSet et membres où le critère cherche ses valeurs ; faux si le critère n'en déclare pas.</summary>
         public static bool GetAttribut_Data_Select(Enum p_Enum, ref Type p_DataSet, ref string p_Membre, ref string p_TypeDataRefTri, ref string p_MembreId, ref string p_TableMembres, ref string p_MembreParent)
@@ -138,6 +148,18 @@ namespace DirectPlanning
         [AttributeUsage(AttributeTargets.Field)]
         public sealed class VisibleAttribute : Attribute
         {
+        }
+
+        [AttributeUsage(AttributeTargets.Field)]
+        public sealed class ListeSelectionAttribute : Attribute
+        {
+        }
+
+        [AttributeUsage(AttributeTargets.Field)]
+        public sealed class TypePlanningAttribute : Attribute
+        {
+            public TypePlanningAttribute(eTypePlanning p_Valeur) { Valeur = p_Valeur; }
+            public eTypePlanning Valeur { get; }
         }
 
         [AttributeUsage(AttributeTargets.Field)]
