@@ -56,6 +56,19 @@ namespace Tests.Users
             w_oGestion.Ajoute_Mode_Affichage_Interdit(7);
             w_oGestion.Supprime_Mode_Affichage_Interdit(7);
             Assert.Equal(new[] { 5 }, w_oGestion.GetListeModeAffichagesInterdit().Select(r => r.ID_MODE_AFFICHAGE).ToArray());
+
+            foreach (var w_Id in new[] { 7, 5 })
+            {
+                var w_oMode = w_oPlanning.dsModeAffichage.MODE_AFFICHAGE.NewRow();
+                w_oMode["ID_MODE_AFFICHAGE"] = w_Id;
+                w_oMode["ORDRE"] = (short)w_Id;
+                w_oPlanning.dsModeAffichage.MODE_AFFICHAGE.Rows.Add(w_oMode);
+            }
+            var w_oUser = w_oPlanning.Collection_Utilisateur.Find(0);
+            w_oUser.EstCourant(w_oPlanning);
+            var w_tabAutorises = w_oUser.GetListeModeAffichageAuthorises().Select(r => r.ID_MODE_AFFICHAGE).ToArray();
+            Assert.Contains(7, w_tabAutorises);
+            Assert.DoesNotContain(5, w_tabAutorises);
         }
 
         [Fact]

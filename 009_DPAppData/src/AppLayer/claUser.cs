@@ -14,6 +14,7 @@ namespace DirectPlanning.AppLayer
     {
         private readonly claBag _oBag;
         private claSysRegistre _oRegistre;
+        private ClaAppPlanning _oPlanning;
         private dsSysUser.SYS_USERRow _oUtilisateur;
 
         /// <summary>Préférences données par SetPreference, écrites au registre par Sauvegarder.</summary>
@@ -42,6 +43,7 @@ namespace DirectPlanning.AppLayer
         /// </summary>
         public void EstCourant(ClaAppPlanning p_oPlanning)
         {
+            _oPlanning = p_oPlanning;
             _oRegistre = p_oPlanning.SysRegistre;
             Proprietaire = p_oPlanning.dsSysUser.SYS_USER.Count == 0;
             ClasseGestion = new claAppGestionUtilisateur(_oBag, p_oPlanning);
@@ -126,6 +128,13 @@ namespace DirectPlanning.AppLayer
         private string f_Cle(eChapitreSysRegistreUtilisateur p_Chapitre, eSousChapitreSysRegistreUtilisateur p_SousChapitre, Enum p_Cle)
         {
             return f_Chapitre(p_Chapitre.ToString()) + "|" + p_SousChapitre + "|" + p_Cle;
+        }
+
+        /// <summary>Les modes d'affichage du planning, dans leur ordre, moins ceux qui sont interdits à l'utilisateur.</summary>
+        public dsModeAffichage0.MODE_AFFICHAGERow[] GetListeModeAffichageAuthorises()
+        {
+            var w_lstInterdits = _oUtilisateur == null ? new int[0] : ClasseGestion.GetListeModeAffichagesInterdit().Select(r => r.ID_MODE_AFFICHAGE).ToArray();
+            return _oPlanning.dsModeAffichage.MODE_AFFICHAGE.Where(r => r.RowState != System.Data.DataRowState.Deleted && !w_lstInterdits.Contains(r.ID_MODE_AFFICHAGE)).OrderBy(r => r.ORDRE).ToArray();
         }
 
         /// <summary>Efface les positions enregistrées de toutes les fenêtres de l'utilisateur (principale et autres).</summary>
