@@ -34,6 +34,8 @@ namespace DirectPlanning.WinLayer
         protected bool _blnActionEnCours;
         /// <summary>Fermeture sans question ni enregistrement (Annuler, ou chargement impossible).</summary>
         protected bool _Btn_Escape_clic;
+        /// <summary>Vrai pendant l'enregistrement demandé par le bouton OK.</summary>
+        protected bool _Btn_OK_clic;
         private bool _blnDonneesModifiees;
         private claAppGestionRoot _oGestionEcoutee;
 
@@ -312,6 +314,7 @@ namespace DirectPlanning.WinLayer
             if (_blnActionEnCours)
                 return;
             _blnActionEnCours = true;
+            _Btn_OK_clic = true;
             try
             {
                 if (Formulaire_Saisie_Enregistrer(false) == DialogResult.OK)
@@ -322,6 +325,7 @@ namespace DirectPlanning.WinLayer
             }
             finally
             {
+                _Btn_OK_clic = false;
                 _blnActionEnCours = false;
             }
         }

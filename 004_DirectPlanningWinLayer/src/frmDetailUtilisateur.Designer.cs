@@ -29,6 +29,8 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 
 	private bool _blnAvertissement;
 
+	private bool _blnModification;
+
 	private const short CONST_SUPER_UTILISATEUR = 4;
 
 	private const short CONST_ACCESS_MODIFICATION = 3;
