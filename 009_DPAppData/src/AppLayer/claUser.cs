@@ -137,6 +137,13 @@ namespace DirectPlanning.AppLayer
             return _oPlanning.dsModeAffichage.MODE_AFFICHAGE.Where(r => r.RowState != System.Data.DataRowState.Deleted && !w_lstInterdits.Contains(r.ID_MODE_AFFICHAGE)).OrderBy(r => r.ORDRE).ToArray();
         }
 
+        /// <summary>Les listes paramétrables du planning, dans leur ordre, moins celles qui sont interdites à l'utilisateur.</summary>
+        public dsListeParametrable.LISTE_PARAMETRABLERow[] GetListeListeParamAutorisees()
+        {
+            var w_lstInterdites = _oUtilisateur == null ? new int[0] : ClasseGestion.GetListeListeParamInterdits().Select(r => r.ID_LISTE_PARAMETRABLE).ToArray();
+            return _oPlanning.dsListeParametrable.LISTE_PARAMETRABLE.Where(r => r.RowState != System.Data.DataRowState.Deleted && !w_lstInterdites.Contains(r.ID_LISTE_PARAMETRABLE)).OrderBy(r => r.ORDRE).ToArray();
+        }
+
         /// <summary>Efface les positions enregistrées de toutes les fenêtres de l'utilisateur (principale et autres).</summary>
         public void Reinitialise_Positions_Fenetres()
         {
