@@ -3,9 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DirectPlanning;
 using DirectPlanning.AppLayer;
-using DirectPlanning.Classes;
-using DirectPlanning.Data_Access.Reference;
-using DirectPlanning.Tools;
 
 namespace DirectPlanning.WinLayer
 {
@@ -111,9 +108,9 @@ namespace DirectPlanning.WinLayer
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1);
                         // The type is stored as a number and cast to eNumTypeZone. The cast
                         // succeeds for any number, including one with no named member.
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+                        typeDeZoneAncien = System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE));
                         ZP_1.Text = nomZone;
                         ZP_1.TypeDeZone = (eNumTypeZone)typeDeZoneAncien;
                         // The loaded name is kept as the zone's initial value, separate from the
@@ -124,9 +121,9 @@ namespace DirectPlanning.WinLayer
                         nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_2);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+                        typeDeZoneAncien = System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_2_TYPEDEZONE);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_2_TYPEDEZONE));
                         ZP_2.Text = nomZone;
                         ZP_2.TypeDeZone = (eNumTypeZone)typeDeZoneAncien;
                         ZP_2.Valeur_Initiale = nomZone;
@@ -135,9 +132,9 @@ namespace DirectPlanning.WinLayer
                         nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_3);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+                        typeDeZoneAncien = System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_3_TYPEDEZONE);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_3_TYPEDEZONE));
                         ZP_3.Text = nomZone;
                         ZP_3.TypeDeZone = (eNumTypeZone)typeDeZoneAncien;
                         ZP_3.Valeur_Initiale = nomZone;
@@ -146,9 +143,9 @@ namespace DirectPlanning.WinLayer
                         nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_4);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+                        typeDeZoneAncien = System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_4_TYPEDEZONE);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_4_TYPEDEZONE));
                         ZP_4.Text = nomZone;
                         ZP_4.TypeDeZone = (eNumTypeZone)typeDeZoneAncien;
                         ZP_4.Valeur_Initiale = nomZone;
@@ -157,9 +154,9 @@ namespace DirectPlanning.WinLayer
                         nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_5);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+                        typeDeZoneAncien = System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_5_TYPEDEZONE);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_5_TYPEDEZONE));
                         ZP_5.Text = nomZone;
                         ZP_5.TypeDeZone = (eNumTypeZone)typeDeZoneAncien;
                         ZP_5.Valeur_Initiale = nomZone;
@@ -168,9 +165,9 @@ namespace DirectPlanning.WinLayer
                         nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_6);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+                        typeDeZoneAncien = System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_6_TYPEDEZONE);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_6_TYPEDEZONE));
                         ZP_6.Text = nomZone;
                         ZP_6.TypeDeZone = (eNumTypeZone)typeDeZoneAncien;
                         ZP_6.Valeur_Initiale = nomZone;
@@ -179,9 +176,9 @@ namespace DirectPlanning.WinLayer
                         nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_7);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+                        typeDeZoneAncien = System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_7_TYPEDEZONE);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_7_TYPEDEZONE));
                         ZP_7.Text = nomZone;
                         ZP_7.TypeDeZone = (eNumTypeZone)typeDeZoneAncien;
                         break;
@@ -189,9 +186,9 @@ namespace DirectPlanning.WinLayer
                         nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_8);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+                        typeDeZoneAncien = System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_8_TYPEDEZONE);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_8_TYPEDEZONE));
                         ZP_8.Text = nomZone;
                         ZP_8.TypeDeZone = (eNumTypeZone)typeDeZoneAncien;
                         ZP_8.Valeur_Initiale = nomZone;
@@ -200,9 +197,9 @@ namespace DirectPlanning.WinLayer
                         nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_9);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+                        typeDeZoneAncien = System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_9_TYPEDEZONE);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_9_TYPEDEZONE));
                         ZP_9.Text = nomZone;
                         ZP_9.TypeDeZone = (eNumTypeZone)typeDeZoneAncien;
                         ZP_9.Valeur_Initiale = nomZone;
@@ -211,9 +208,9 @@ namespace DirectPlanning.WinLayer
                         nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_10);
-                        typeDeZoneAncien = (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+                        typeDeZoneAncien = System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_10_TYPEDEZONE);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_10_TYPEDEZONE));
                         ZP_10.Text = nomZone;
                         ZP_10.TypeDeZone = (eNumTypeZone)typeDeZoneAncien;
                         ZP_10.Valeur_Initiale = nomZone;
@@ -264,10 +261,10 @@ namespace DirectPlanning.WinLayer
                             // below write the new one. If the write comes first, f_Transformer_ZP
                             // gets the new type as the old one and has no type change to react to.
                             // The same order holds in every case of this switch.
-                            f_Transformer_ZP(p_oPlanning, ZP_1, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
+                            f_Transformer_ZP(p_oPlanning, ZP_1, System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(
                                 eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE));
+                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE)));
                         }
                         // The name and type are written back for every zone on each save, whether
                         // or not they changed. After Clear, the values written are those left in
@@ -277,7 +274,7 @@ namespace DirectPlanning.WinLayer
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1, ZP_1.Text);
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE, ZP_1.TypeDeZone);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE, (long)ZP_1.TypeDeZone);
                         break;
                     case 2:
                         if (string.IsNullOrWhiteSpace(ZP_2.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
@@ -290,17 +287,17 @@ namespace DirectPlanning.WinLayer
                         }
                         else
                         {
-                            f_Transformer_ZP(p_oPlanning, ZP_2, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
+                            f_Transformer_ZP(p_oPlanning, ZP_2, System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(
                                 eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_2_TYPEDEZONE));
+                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_2_TYPEDEZONE)));
                         }
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_2, ZP_2.Text);
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_2_TYPEDEZONE, ZP_2.TypeDeZone);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_2_TYPEDEZONE, (long)ZP_2.TypeDeZone);
                         break;
                     case 3:
                         if (string.IsNullOrWhiteSpace(ZP_3.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
@@ -313,17 +310,17 @@ namespace DirectPlanning.WinLayer
                         }
                         else
                         {
-                            f_Transformer_ZP(p_oPlanning, ZP_3, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
+                            f_Transformer_ZP(p_oPlanning, ZP_3, System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(
                                 eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_3_TYPEDEZONE));
+                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_3_TYPEDEZONE)));
                         }
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_3, ZP_3.Text);
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_3_TYPEDEZONE, ZP_3.TypeDeZone);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_3_TYPEDEZONE, (long)ZP_3.TypeDeZone);
                         break;
                     case 4:
                         if (string.IsNullOrWhiteSpace(ZP_4.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
@@ -336,17 +333,17 @@ namespace DirectPlanning.WinLayer
                         }
                         else
                         {
-                            f_Transformer_ZP(p_oPlanning, ZP_4, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
+                            f_Transformer_ZP(p_oPlanning, ZP_4, System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(
                                 eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_4_TYPEDEZONE));
+                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_4_TYPEDEZONE)));
                         }
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_4, ZP_4.Text);
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_4_TYPEDEZONE, ZP_4.TypeDeZone);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_4_TYPEDEZONE, (long)ZP_4.TypeDeZone);
                         break;
                     case 5:
                         if (string.IsNullOrWhiteSpace(ZP_5.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
@@ -359,17 +356,17 @@ namespace DirectPlanning.WinLayer
                         }
                         else
                         {
-                            f_Transformer_ZP(p_oPlanning, ZP_5, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
+                            f_Transformer_ZP(p_oPlanning, ZP_5, System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(
                                 eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_5_TYPEDEZONE));
+                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_5_TYPEDEZONE)));
                         }
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_5, ZP_5.Text);
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_5_TYPEDEZONE, ZP_5.TypeDeZone);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_5_TYPEDEZONE, (long)ZP_5.TypeDeZone);
                         break;
                     case 6:
                         if (string.IsNullOrWhiteSpace(ZP_6.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
@@ -382,17 +379,17 @@ namespace DirectPlanning.WinLayer
                         }
                         else
                         {
-                            f_Transformer_ZP(p_oPlanning, ZP_6, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
+                            f_Transformer_ZP(p_oPlanning, ZP_6, System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(
                                 eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_6_TYPEDEZONE));
+                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_6_TYPEDEZONE)));
                         }
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_6, ZP_6.Text);
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_6_TYPEDEZONE, ZP_6.TypeDeZone);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_6_TYPEDEZONE, (long)ZP_6.TypeDeZone);
                         break;
                     case 7:
                         if (string.IsNullOrWhiteSpace(ZP_7.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
@@ -405,17 +402,17 @@ namespace DirectPlanning.WinLayer
                         }
                         else
                         {
-                            f_Transformer_ZP(p_oPlanning, ZP_7, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
+                            f_Transformer_ZP(p_oPlanning, ZP_7, System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(
                                 eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_7_TYPEDEZONE));
+                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_7_TYPEDEZONE)));
                         }
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_7, ZP_7.Text);
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_7_TYPEDEZONE, ZP_7.TypeDeZone);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_7_TYPEDEZONE, (long)ZP_7.TypeDeZone);
                         break;
                     case 8:
                         if (string.IsNullOrWhiteSpace(ZP_8.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
@@ -428,17 +425,17 @@ namespace DirectPlanning.WinLayer
                         }
                         else
                         {
-                            f_Transformer_ZP(p_oPlanning, ZP_8, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
+                            f_Transformer_ZP(p_oPlanning, ZP_8, System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(
                                 eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_8_TYPEDEZONE));
+                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_8_TYPEDEZONE)));
                         }
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_8, ZP_8.Text);
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_8_TYPEDEZONE, ZP_8.TypeDeZone);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_8_TYPEDEZONE, (long)ZP_8.TypeDeZone);
                         break;
                     case 9:
                         if (string.IsNullOrWhiteSpace(ZP_9.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
@@ -451,17 +448,17 @@ namespace DirectPlanning.WinLayer
                         }
                         else
                         {
-                            f_Transformer_ZP(p_oPlanning, ZP_9, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
+                            f_Transformer_ZP(p_oPlanning, ZP_9, System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(
                                 eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_9_TYPEDEZONE));
+                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_9_TYPEDEZONE)));
                         }
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_9, ZP_9.Text);
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_9_TYPEDEZONE, ZP_9.TypeDeZone);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_9_TYPEDEZONE, (long)ZP_9.TypeDeZone);
                         break;
                     case 10:
                         if (string.IsNullOrWhiteSpace(ZP_10.Text) && !string.IsNullOrWhiteSpace((string)p_oPlanning.SysRegistre.Get_Valeur_Registre(
@@ -474,17 +471,17 @@ namespace DirectPlanning.WinLayer
                         }
                         else
                         {
-                            f_Transformer_ZP(p_oPlanning, ZP_10, (long)p_oPlanning.SysRegistre.Get_Valeur_Registre(
+                            f_Transformer_ZP(p_oPlanning, ZP_10, System.Convert.ToInt64(p_oPlanning.SysRegistre.Get_Valeur_Registre(
                                 eChapitreSysRegistre.General,
                                 eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_10_TYPEDEZONE));
+                                eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_10_TYPEDEZONE)));
                         }
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_10, ZP_10.Text);
                         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
                                                     eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES,
-                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_10_TYPEDEZONE, ZP_10.TypeDeZone);
+                                                    eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_10_TYPEDEZONE, (long)ZP_10.TypeDeZone);
                         break;
                     default:
                         break;

@@ -7,7 +7,7 @@ namespace DirectPlanning
     /// Zones paramétrables (DONNEE_PARAM_n) : la valeur, rangée en texte, est lue selon le type de
     /// zone que la configuration donne (TYPE_PARAM_n, un eNumTypeZone).
     /// </summary>
-    public static class claDataZoneParametrable
+    public static partial class claDataZoneParametrable
     {
         /// <summary>Type de zone d'une valeur TYPE_PARAM_n, sans le numéro de fonction qu'elle peut porter (claTypeParamComplexe).</summary>
         public static eNumTypeZone GetTypeZone(long p_intTypeParam)
