@@ -10,19 +10,9 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using CommunityToolkit.Mvvm.Input;
 using DirectPlanning.AppLayer;
-using DpAppData.My.Resources;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using CalreVo.Controls;
-using ZpAppCommunDll;
-using ZpCommunConstVsApp;
-using ZpCommunGeneral;
-using ZpCommunPlanning;
-using ZpctlButton;
-using ZpctlCC_Base;
-using ZpctlCC_Planning;
-using ZpctlCC_PlanningMVVM;
-using ZpWinFileDisplayDLL;
 
 namespace DirectPlanning.WinLayer
 {
@@ -685,67 +675,67 @@ namespace DirectPlanning.WinLayer
       this.txt_Designation_Famille.BoxText = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_SECTION_DESIGNATION));
-      this.Zp_1.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_1.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur1));
       // The stored type is unboxed as long before it is narrowed to int and the enum, so it must
       // be held as a boxed Int64.
-      this.Zp_1.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_1.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur1));
-      this.Zp_2.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_2.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur2));
-      this.Zp_2.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_2.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur2));
-      this.Zp_3.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_3.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur3));
-      this.Zp_3.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_3.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur3));
-      this.Zp_4.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_4.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur4));
-      this.Zp_4.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_4.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur4));
-      this.Zp_5.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_5.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur5));
-      this.Zp_5.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_5.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur5));
-      this.Zp_6.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_6.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur6));
-      this.Zp_6.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_6.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur6));
-      this.Zp_7.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_7.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur7));
-      this.Zp_7.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_7.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur7));
-      this.Zp_8.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_8.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur8));
-      this.Zp_8.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_8.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur8));
-      this.Zp_9.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_9.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur9));
-      this.Zp_9.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_9.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur9));
-      this.Zp_10.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_10.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur10));
-      this.Zp_10.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+      this.Zp_10.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur10));
       // Column flags are read from the registry only when chapter, sub-chapter and key are all
       // set. Otherwise an empty array is kept.
@@ -782,12 +772,12 @@ namespace DirectPlanning.WinLayer
           // A zone that goes from empty to named, or from named to empty, changes the set of extra
           // columns, so the remembered column flags are reset. This comparison reads the stored
           // names, so it must run before the second loop overwrites them.
-          if (p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-                      (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+          if (p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+                      (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
                       (Enum) new eCleSysRegistre_Ressource?(key1)).ToString().Trim().Length == 0 &&
               ((ctlZoneParametrable) this.Panel2.Controls["Zp_" + num1.ToString()]).Text.Trim().Length > 0 ||
-              p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-                (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+              p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+                (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
                 (Enum) new eCleSysRegistre_Ressource?(key1)).ToString().Trim().Length > 0 &&
               ((ctlZoneParametrable) this.Panel2.Controls["Zp_" + num1.ToString()]).Text.Trim().Length == 0)
             this.Reset_Colonne_Registre();
@@ -817,8 +807,8 @@ namespace DirectPlanning.WinLayer
               (int) ((ctlZoneParametrable) this.Panel2.Controls["Zp_" + num1.ToString()]).TypeDeZone,
               ((ctlZoneParametrable) this.Panel2.Controls["Zp_" + num1.ToString()])
               .TransformationZoneParametrable(
-                (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-                  (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+                (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
+                  (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
                   (Enum) new eCleSysRegistre_Ressource?(key2))));
           checked { ++num1; }
         } while (num1 <= 10);
@@ -862,14 +852,14 @@ namespace DirectPlanning.WinLayer
         {
           eCleSysRegistre_Ressource cleSysRegistreRessource1 = (eCleSysRegistre_Ressource) (6 + num2 - 1);
           eCleSysRegistre_Ressource cleSysRegistreRessource2 = (eCleSysRegistre_Ressource) (16 + num2 - 1);
-          p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER,
-            (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+          p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
+            (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
             (Enum) new eCleSysRegistre_Ressource?(cleSysRegistreRessource1),
             (object) ((ctlZoneParametrable) this.Panel2.Controls["Zp_" + num2.ToString()]).Text.Trim());
-          p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER,
-            (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+          p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
+            (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
             (Enum) new eCleSysRegistre_Ressource?(cleSysRegistreRessource2),
-            (object) ((ctlZoneParametrable) this.Panel2.Controls["Zp_" + num2.ToString()])
+            (object) (long) ((ctlZoneParametrable) this.Panel2.Controls["Zp_" + num2.ToString()])
               .TypeDeZone);
           checked { ++num2; }
         } while (num2 <= 10);
@@ -897,8 +887,8 @@ namespace DirectPlanning.WinLayer
     }
 
     /// <summary>
-    /// Applies a zone's type change to the existing resource rows. VIDER empties zone p_num_Zone in
-    /// every row. AU_MOINS_UNE_INSTANCE adds each row's value as reference data for the data number
+    /// Applies a zone's type change to the existing resource rows. L_RAZ_COMPLETE empties zone p_num_Zone in
+    /// every row. L_REMPLIR_REFERENCE adds each row's value as reference data for the data number
     /// derived from p_Type_Zone. Any other action leaves the rows untouched.
     /// </summary>
     private void f_Transformer_ZP(
@@ -909,12 +899,12 @@ namespace DirectPlanning.WinLayer
     {
       switch (p_transformation)
       {
-        case ctlZoneParametrable.eActionTransformation.VIDER:
+        case ctlZoneParametrable.eActionTransformation.L_RAZ_COMPLETE:
           // Select() with no filter returns every row, including rows whose zone is already empty.
           foreach (DataRow selectRow in p_oPlanning.dsRessource.RESSOURCE.Select())
             ((dsRessource0.RESSOURCERow) selectRow).set_DONNEE_PARAM(p_num_Zone, string.Empty);
           break;
-        case ctlZoneParametrable.eActionTransformation.AU_MOINS_UNE_INSTANCE:
+        case ctlZoneParametrable.eActionTransformation.L_REMPLIR_REFERENCE:
           int num1 = claDataZoneParametrable.GetNumDonnee(p_Type_Zone);
           claAppGestionDonneeReference gestionDonneeReference =
             new claAppGestionDonneeReference(this.Bag, p_oPlanning);

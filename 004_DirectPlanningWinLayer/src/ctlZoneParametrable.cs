@@ -55,8 +55,18 @@ namespace DirectPlanning.WinLayer
 
         public eTypeElementSource Element_Attache { get; set; }
 
-        /// <summary>Nom de la zone lu à l'ouverture de l'écran.</summary>
-        public string Valeur_Initiale { get; set; } = string.Empty;
+        private string _strValeurInitiale = string.Empty;
+
+        /// <summary>Nom de la zone lu à l'ouverture de l'écran ; il devient aussi le nom affiché.</summary>
+        public string Valeur_Initiale
+        {
+            get { return _strValeurInitiale; }
+            set
+            {
+                _strValeurInitiale = value ?? string.Empty;
+                Text = _strValeurInitiale;
+            }
+        }
 
         /// <summary>Type de la zone lu à l'ouverture de l'écran (fixé au premier TypeDeZone donné après Controle_Initialiser).</summary>
         public eNumTypeZone TypeParam_Initial { get; private set; }
