@@ -855,14 +855,14 @@ namespace DirectPlanning.WinLayer
         {
             switch (p_transformation)
             {
-                case ctlZoneParametrable.eActionTransformation.doNothing:
+                case ctlZoneParametrable.eActionTransformation.L_NE_PAS_HARMONISER:
                     //--- Ne rien faire.
                     break;
-                case ctlZoneParametrable.eActionTransformation.doRAZ:
+                case ctlZoneParametrable.eActionTransformation.L_RAZ_COMPLETE:
                     //--- RAZ des données de taches
                     ClasseGestion.RAZ_ZoneParametrable_Donnees(p_num_Zone);
                     break;
-                case ctlZoneParametrable.eActionTransformation.doAjouter:
+                case ctlZoneParametrable.eActionTransformation.L_REMPLIR_REFERENCE:
                     //--- Création des données de tâches "génériques"
                     int NumDonnee = claDataZoneParametrable.GetNumDonnee(p_Type_Zone);
 
