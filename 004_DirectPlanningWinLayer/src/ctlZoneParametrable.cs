@@ -22,7 +22,7 @@ namespace DirectPlanning.WinLayer
 
         public delegate void Controle_Donnees_ZoneParametrableEventHandler(ref object sender, int p_Numero_Zone, ref EventConfigConfirmation e);
 
-        /// <summary>Demande au conteneur si la zone porte déjà des valeurs (Cancel à true : oui).</summary>
+        /// <summary>Demande au conteneur si la zone est encore vide de valeurs (Cancel à true : vide).</summary>
         public event Controle_Donnees_ZoneParametrableEventHandler Controle_Donnees_ZoneParametrable;
 
         private readonly Label lbl_NomZone = new Label();
@@ -164,17 +164,18 @@ namespace DirectPlanning.WinLayer
 
         /// <summary>
         /// Valide la saisie : le nom est débarrassé de ses blancs ; si le type a changé et que la zone
-        /// porte déjà des valeurs (réponse du conteneur), l'utilisateur confirme, sinon le type initial revient.
+        /// porte déjà des valeurs (le conteneur ne répond pas Cancel), l'utilisateur confirme, sinon le type initial revient.
         /// </summary>
         public bool Valider()
         {
             Text = Text.Trim();
-            if (TypeDeZone == TypeParam_Initial)
+            if (TypeDeZone == TypeParam_Initial || Controle_Donnees_ZoneParametrable == null)
                 return true;
             var w_oEvent = new EventConfigConfirmation { Objet = this, TypeConfirmation = eTypeConfirmation.tcZoneParametrable };
             object w_oSender = this;
-            Controle_Donnees_ZoneParametrable?.Invoke(ref w_oSender, Numero_Zone, ref w_oEvent);
-            if (!w_oEvent.Cancel)
+            Controle_Donnees_ZoneParametrable(ref w_oSender, Numero_Zone, ref w_oEvent);
+            // Cancel à true : aucune valeur saisie dans la zone, le type change sans question.
+            if (w_oEvent.Cancel)
                 return true;
             string w_strMessage = _oBag == null
                 ? string.Format("La zone {0} contient des données : changer son type ?", LabelNomZone)

@@ -839,7 +839,7 @@ namespace DirectPlanning.WinLayer
                     f_Transformer_ZP(i, (int)Zp_.TypeDeZone,
                         Zp_.TransformationZoneParametrable(ClasseGestion.Enregistrement.get_TYPE_PARAM(i)));
                 // Stored after the transformation so that the next comparison uses the new type.
-                ClasseGestion.Enregistrement.set_TYPE_PARAM(i, (int)Zp_.TypeDeZone);
+                ClasseGestion.Enregistrement.set_TYPE_PARAM(i, (short)Zp_.TypeDeZone);
             }
         }
 
