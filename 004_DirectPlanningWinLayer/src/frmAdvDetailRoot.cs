@@ -155,46 +155,37 @@ namespace DirectPlanning.WinLayer
         {
             _oClassGestion.Annuler();
             _oClassGestion.Decharger();
-            if (!_oClassGestion.Ajouter(string.Empty))
-            {
-                _Btn_Escape_clic = true;
-                Close();
-                return;
-            }
-            _rowDetail = _oClassGestion.Enregistrement;
-            f_Addhandlers();
-            _SaisieEnregistree = false;
-            f_Positionne_Donnees_Formulaire();
+            f_Afficher_Enregistrement(_oClassGestion.Ajouter(string.Empty), true);
         }
 
         /// <summary>Charge l'enregistrement de code p_Code ; la fiche se ferme quand il n'existe pas.</summary>
         public virtual void Formulaire_Saisie_Charger(object p_Code)
         {
-            if (!_oClassGestion.Charger(p_Code))
-            {
-                _Btn_Escape_clic = true;
-                Close();
-                return;
-            }
-            _rowDetail = _oClassGestion.Enregistrement;
-            f_Addhandlers();
-            f_Positionne_Donnees_Formulaire();
-            Formulaire_Gestion_Titre();
+            if (f_Afficher_Enregistrement(_oClassGestion.Charger(p_Code), false))
+                Formulaire_Gestion_Titre();
         }
 
         /// <summary>Nouvel enregistrement copié de celui de code p_Code.</summary>
         protected virtual void Formulaire_Saisie_Dupliquer(string p_Code)
         {
-            if (!_oClassGestion.Dupliquer(p_Code))
+            f_Afficher_Enregistrement(_oClassGestion.Dupliquer(p_Code), true);
+        }
+
+        /// <summary>Montre l'enregistrement de la classe de gestion ; la fiche se ferme quand il n'a pu être préparé.</summary>
+        private bool f_Afficher_Enregistrement(bool p_blnPrepare, bool p_blnNouveau)
+        {
+            if (!p_blnPrepare)
             {
                 _Btn_Escape_clic = true;
                 Close();
-                return;
+                return false;
             }
             _rowDetail = _oClassGestion.Enregistrement;
             f_Addhandlers();
-            _SaisieEnregistree = false;
+            if (p_blnNouveau)
+                _SaisieEnregistree = false;
             f_Positionne_Donnees_Formulaire();
+            return true;
         }
 
         /// <summary>Vrai quand la saisie diffère de l'enregistrement et n'a pas été enregistrée.</summary>
