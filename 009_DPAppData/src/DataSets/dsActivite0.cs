@@ -55,12 +55,12 @@ namespace DirectPlanning
             {
                 Colonne("ID_ACTIVITE_FAMILLE_RESSOURCE", typeof(int));
                 Colonne("COD_RESSOURCE", typeof(string));
-                Colonne("CADENCE", typeof(int));
-                Colonne("CADENCE_2", typeof(int), false);
-                Colonne("CADENCE_3", typeof(int), false);
-                Colonne("CADENCE_4", typeof(int), false);
-                Colonne("CADENCE_5", typeof(int), false);
-                Colonne("CADENCE_6", typeof(int), false);
+                Colonne("CADENCE", typeof(double));
+                Colonne("CADENCE_2", typeof(double), false);
+                Colonne("CADENCE_3", typeof(double), false);
+                Colonne("CADENCE_4", typeof(double), false);
+                Colonne("CADENCE_5", typeof(double), false);
+                Colonne("CADENCE_6", typeof(double), false);
                 Colonne("QUANTITE_2", typeof(double), false);
                 Colonne("QUANTITE_3", typeof(double), false);
                 Colonne("QUANTITE_4", typeof(double), false);
@@ -93,12 +93,12 @@ namespace DirectPlanning
 
             public int ID_ACTIVITE_FAMILLE_RESSOURCE { get => Lire<int>("ID_ACTIVITE_FAMILLE_RESSOURCE"); set => Ecrire("ID_ACTIVITE_FAMILLE_RESSOURCE", value); }
             public string COD_RESSOURCE { get => Lire<string>("COD_RESSOURCE"); set => Ecrire("COD_RESSOURCE", value); }
-            public int CADENCE { get => Lire<int>("CADENCE"); set => Ecrire("CADENCE", value); }
-            public int CADENCE_2 { get => Lire<int>("CADENCE_2"); set => Ecrire("CADENCE_2", value); }
-            public int CADENCE_3 { get => Lire<int>("CADENCE_3"); set => Ecrire("CADENCE_3", value); }
-            public int CADENCE_4 { get => Lire<int>("CADENCE_4"); set => Ecrire("CADENCE_4", value); }
-            public int CADENCE_5 { get => Lire<int>("CADENCE_5"); set => Ecrire("CADENCE_5", value); }
-            public int CADENCE_6 { get => Lire<int>("CADENCE_6"); set => Ecrire("CADENCE_6", value); }
+            public double CADENCE { get => Lire<double>("CADENCE"); set => Ecrire("CADENCE", value); }
+            public double CADENCE_2 { get => Lire<double>("CADENCE_2"); set => Ecrire("CADENCE_2", value); }
+            public double CADENCE_3 { get => Lire<double>("CADENCE_3"); set => Ecrire("CADENCE_3", value); }
+            public double CADENCE_4 { get => Lire<double>("CADENCE_4"); set => Ecrire("CADENCE_4", value); }
+            public double CADENCE_5 { get => Lire<double>("CADENCE_5"); set => Ecrire("CADENCE_5", value); }
+            public double CADENCE_6 { get => Lire<double>("CADENCE_6"); set => Ecrire("CADENCE_6", value); }
             public double QUANTITE_2 { get => Lire<double>("QUANTITE_2"); set => Ecrire("QUANTITE_2", value); }
             public double QUANTITE_3 { get => Lire<double>("QUANTITE_3"); set => Ecrire("QUANTITE_3", value); }
             public double QUANTITE_4 { get => Lire<double>("QUANTITE_4"); set => Ecrire("QUANTITE_4", value); }

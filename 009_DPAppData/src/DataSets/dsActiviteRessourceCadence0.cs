@@ -17,13 +17,14 @@ namespace DirectPlanning
         {
             public ACTIVITE_RESSOURCE_CADENCEDataTable() : base("ACTIVITE_RESSOURCE_CADENCE")
             {
+                Colonne("COD_ACTIVITE", typeof(string));
                 Colonne("COD_RESSOURCE", typeof(string));
                 Colonne("NUM_ELEMENT_TECHNIQUE_1", typeof(short));
                 Colonne("COD_ELEMENT_TECHNIQUE_1", typeof(string));
                 Colonne("NUM_ELEMENT_TECHNIQUE_2", typeof(short));
                 Colonne("COD_ELEMENT_TECHNIQUE_2", typeof(string));
                 Colonne("COEFF_CADENCE", typeof(decimal));
-                Cle("COD_RESSOURCE", "NUM_ELEMENT_TECHNIQUE_1", "COD_ELEMENT_TECHNIQUE_1", "NUM_ELEMENT_TECHNIQUE_2", "COD_ELEMENT_TECHNIQUE_2");
+                Cle("COD_ACTIVITE", "COD_RESSOURCE", "NUM_ELEMENT_TECHNIQUE_1", "COD_ELEMENT_TECHNIQUE_1", "NUM_ELEMENT_TECHNIQUE_2", "COD_ELEMENT_TECHNIQUE_2");
             }
 
             protected override ACTIVITE_RESSOURCE_CADENCERow NouvelleLigne(DataRowBuilder builder) => new ACTIVITE_RESSOURCE_CADENCERow(builder);
@@ -36,6 +37,7 @@ namespace DirectPlanning
         {
             internal ACTIVITE_RESSOURCE_CADENCERow(DataRowBuilder builder) : base(builder) { }
 
+            public string COD_ACTIVITE { get => Lire<string>("COD_ACTIVITE"); set => Ecrire("COD_ACTIVITE", value); }
             public string COD_RESSOURCE { get => Lire<string>("COD_RESSOURCE"); set => Ecrire("COD_RESSOURCE", value); }
             public short NUM_ELEMENT_TECHNIQUE_1 { get => Lire<short>("NUM_ELEMENT_TECHNIQUE_1"); set => Ecrire("NUM_ELEMENT_TECHNIQUE_1", value); }
             public string COD_ELEMENT_TECHNIQUE_1 { get => Lire<string>("COD_ELEMENT_TECHNIQUE_1"); set => Ecrire("COD_ELEMENT_TECHNIQUE_1", value); }

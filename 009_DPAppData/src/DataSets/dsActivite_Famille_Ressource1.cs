@@ -20,10 +20,12 @@ namespace DirectPlanning
                 Colonne("ID_ACTIVITE_FAMILLE_RESSOURCE", typeof(int));
                 Colonne("LIB_ACTIVITE_FAMILLE_RESSOURCE", typeof(string));
                 Colonne("NUM_FAMILLE_RESSOURCE", typeof(short));
+                Colonne("COD_ACTIVITE", typeof(string));
                 Cle("ID_ACTIVITE_FAMILLE_RESSOURCE");
             }
 
             protected override ACTIVITE_FAMILLE_RESSOURCERow NouvelleLigne(DataRowBuilder builder) => new ACTIVITE_FAMILLE_RESSOURCERow(builder);
+            public ACTIVITE_FAMILLE_RESSOURCERow FindByID_ACTIVITE_FAMILLE_RESSOURCE(int ID_ACTIVITE_FAMILLE_RESSOURCE) => Trouver(ID_ACTIVITE_FAMILLE_RESSOURCE);
         }
 
         public partial class ACTIVITE_FAMILLE_RESSOURCERow : claLigneTypee
@@ -33,6 +35,7 @@ namespace DirectPlanning
             public int ID_ACTIVITE_FAMILLE_RESSOURCE { get => Lire<int>("ID_ACTIVITE_FAMILLE_RESSOURCE"); set => Ecrire("ID_ACTIVITE_FAMILLE_RESSOURCE", value); }
             public string LIB_ACTIVITE_FAMILLE_RESSOURCE { get => Lire<string>("LIB_ACTIVITE_FAMILLE_RESSOURCE"); set => Ecrire("LIB_ACTIVITE_FAMILLE_RESSOURCE", value); }
             public short NUM_FAMILLE_RESSOURCE { get => Lire<short>("NUM_FAMILLE_RESSOURCE"); set => Ecrire("NUM_FAMILLE_RESSOURCE", value); }
+            public string COD_ACTIVITE { get => Lire<string>("COD_ACTIVITE"); set => Ecrire("COD_ACTIVITE", value); }
         }
     }
 }

@@ -13,6 +13,49 @@ namespace DirectPlanning
         private long _IdLiensEntrants = -1;
         private long _IdLiensSortants = -1;
 
+        private claAppGestionActivite _oActivite;
+
+        /// <summary>Opération de la tâche, rechargée à chaque lecture ; non chargée si la tâche n'a pas d'opération connue.</summary>
+        public claAppGestionActivite Activite
+        {
+            get
+            {
+                if (_oActivite == null)
+                    _oActivite = new claAppGestionActivite(_oBag, _oPlanning) { Active_Evenement_Message = false };
+                if (!EstCharger || string.IsNullOrEmpty(Code_Activite) || !_oActivite.Charger((object)Code_Activite))
+                    _oActivite.Decharger();
+                return _oActivite;
+            }
+        }
+
+        /// <summary>
+        /// Cadence de la tâche (unités de cadence par heure) : celle de son opération sur sa machine
+        /// (claAppGestionActiviteRessource.Cadence), ou la cadence moyenne de la machine quand l'opération
+        /// n'y est pas déclarée compatible.
+        /// </summary>
+        public double Cadence_Configuree()
+        {
+            claAppGestionActiviteRessource w_oLien = null;
+            if (claAppGestionActiviteRessource.Factory(_oPlanning, Code_Activite, Code_Ressource, ref w_oLien, true))
+                return w_oLien.Cadence(Quantite_Prevue, n => get_Code_Element_Technique(n));
+            return Ressource.EstCharger ? Ressource.Cadence_Moyenne_Defaut : 0;
+        }
+
+        /// <summary>
+        /// Durée de passage prévue tirée de la quantité à produire (en unités de cadence) et de la cadence :
+        /// p_Cadence quand elle est positive, sinon celle de la configuration (Cadence_Configuree). Une durée
+        /// imposée, ou une cadence nulle, laisse la durée en place. p_blnNouvelle désigne une tâche qui vient
+        /// d'être créée ou copiée ; la durée y est calculée de la même façon.
+        /// </summary>
+        public void Calcul_Temps_Passage_Prevue(bool p_blnNouvelle, decimal p_Cadence = -1)
+        {
+            if (!EstCharger || Imposer_Duree_Passage_Prevue)
+                return;
+            double w_Cadence = p_Cadence > 0 ? (double)p_Cadence : Cadence_Configuree();
+            if (w_Cadence > 0)
+                Enregistrement.DUREE_PASSAGE_PREVUE = Math.Round(Quantite_Produire_UO_Cadence * 60 / w_Cadence);
+        }
+
         public long Identifiant => Enregistrement.ID_TACHE;
 
         public string Code_Ressource => Enregistrement.COD_RESSOURCE;

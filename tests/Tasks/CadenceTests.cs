@@ -1,0 +1,97 @@
+using System;
+using System.Data;
+using DirectPlanning;
+using DirectPlanning.AppLayer;
+using Xunit;
+using static Tests.WinLayer.WinLayerTestHelper;
+
+namespace Tests.Tasks
+{
+    /// <summary>La cadence de l'opération sur la machine donne la durée de passage d'une tâche.</summary>
+    public class CadenceTests
+    {
+        private readonly ClaAppPlanning _oPlanning = Planning();
+        private readonly claAppGestionTache _oTache;
+        private readonly claAppGestionActiviteRessource _oLien;
+
+        public CadenceTests()
+        {
+            DataRow w_Ressource = _oPlanning.dsRessource.RESSOURCE.NewRow();
+            w_Ressource["COD_RESSOURCE"] = "R1";
+            w_Ressource["CADENCE_MOYENNE"] = 100;
+            _oPlanning.dsRessource.RESSOURCE.Rows.Add(w_Ressource);
+            _oPlanning.dsRessource.RESSOURCE_ELEMENT_TECHNIQUE.Rows.Add("R1", (short)1, "ROUGE");
+
+            var w_oActivite = new claAppGestionActivite(_oPlanning.Bag, _oPlanning);
+            w_oActivite.Ajouter("OP1");
+            w_oActivite.Enregistrement.LIB_ACTIVITE = "Impression";
+            int w_Erreur = 0;
+            Assert.True(w_oActivite.Valider(ref w_Erreur));
+            w_oActivite.Enregistrer();
+            w_oActivite.Charger_RessourceFamille(false);
+            int w_IdFamille = w_oActivite.ActiviteFamille.getIdentifiantFamille(1);
+            Assert.NotEqual(-1, w_IdFamille);
+            Assert.True(w_oActivite.ActiviteRessource.Ajouter("OP1", "R1", w_IdFamille));
+            Assert.True(w_oActivite.ActiviteRessource.Valider(ref w_Erreur));
+            w_oActivite.ActiviteRessource.Enregistrer();
+
+            var w_Row = _oPlanning.dsTache.TACHE.InitNewRow(1);
+            w_Row.COD_RESSOURCE = "R1";
+            w_Row.COD_ACTIVITE = "OP1";
+            w_Row.QTE_PREVUE = 500;
+            w_Row.COD_ELEMENT_TECHNIQUE_1 = "ROUGE";
+            _oPlanning.dsTache.TACHE.AddTACHERow(w_Row);
+            claAppGestionTache.Factory(_oPlanning, 1, ref _oTache);
+            claAppGestionActiviteRessource.Factory(_oPlanning, "OP1", "R1", ref _oLien, true);
+        }
+
+        private double Duree()
+        {
+            _oTache.Calcul_Temps_Passage_Prevue(false);
+            return _oTache.Enregistrement.DUREE_PASSAGE_PREVUE;
+        }
+
+        [Fact]
+        public void The_quantity_and_the_cadence_give_the_duration_and_a_new_cadence_changes_it()
+        {
+            Assert.Equal(300, Duree());                     // 500 à 100/h sur la machine
+
+            _oLien.Change_Imposition_Cadence(1);
+            _oLien.Enregistrement.CADENCE = 250;
+            Assert.Equal(120, Duree());
+
+            _oTache.Enregistrement.FLAG_IMPOSE_DUREE_PASSAGE_PREVUE = true;
+            _oLien.Enregistrement.CADENCE = 500;
+            Assert.Equal(120, Duree());                     // une durée imposée reste
+        }
+
+        [Fact]
+        public void Quantity_ranges_and_technical_element_coefficients_choose_the_cadence()
+        {
+            _oLien.Change_Imposition_Cadence(2);
+            _oLien.Enregistrement.CADENCE = 100;
+            _oLien.Enregistrement.QUANTITE_2 = 400;
+            _oLien.Enregistrement.CADENCE_2 = 200;
+            _oLien.Enregistrement.QUANTITE_3 = 1000;
+            _oLien.Enregistrement.CADENCE_3 = 1000;
+            Assert.Equal(150, Duree());                     // 500 tombe dans la plage 400..1000
+
+            _oLien.Change_Imposition_Cadence(3);
+            _oLien.Enregistrement.NUM_ELEMENT_TECHNIQUE_PASSAGE_1 = 1;
+            var w_oCadences = _oLien.ActiviteCadence;
+            w_oCadences.Ajouter("OP1", "R1");
+            w_oCadences.Enregistrement.NUM_ELEMENT_TECHNIQUE_1 = 1;
+            w_oCadences.Enregistrement.COD_ELEMENT_TECHNIQUE_1 = "ROUGE";
+            w_oCadences.Enregistrement.COEFF_CADENCE = 0.5m;
+            int w_Erreur = 0;
+            Assert.True(w_oCadences.Valider(ref w_Erreur));
+            w_oCadences.Enregistrer();
+            Assert.Equal(600, Duree());                     // la cadence de la machine réduite de moitié
+
+            Assert.Equal(1, _oLien.CompteSources());
+            Assert.Equal(1, _oLien.getIDFromDataSource(_oLien.Type_SourceByID(1), 1));
+            _oLien.Change_Imposition_Cadence(1);
+            Assert.Empty(_oLien.ActiviteCadence.Enregistrements); // un autre mode efface les coefficients
+        }
+    }
+}
