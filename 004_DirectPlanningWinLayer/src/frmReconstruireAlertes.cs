@@ -9,9 +9,7 @@ using DirectPlanning;
 using DirectPlanning.AppLayer;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using ToolCSLib;
 using CalreVo.Controls;
-using VSKernel10;
 
 namespace DirectPlanning.WinLayer
 {

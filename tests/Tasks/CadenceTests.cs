@@ -2,7 +2,9 @@ using System;
 using System.Data;
 using DirectPlanning;
 using DirectPlanning.AppLayer;
+using DirectPlanning.WinLayer;
 using Xunit;
+using static Tests.Controls.ControlTestHelper;
 using static Tests.WinLayer.WinLayerTestHelper;
 
 namespace Tests.Tasks
@@ -12,7 +14,7 @@ namespace Tests.Tasks
     {
         private readonly ClaAppPlanning _oPlanning = Planning();
         private readonly claAppGestionTache _oTache;
-        private readonly claAppGestionActiviteRessource _oLien;
+        private claAppGestionActiviteRessource _oLien;
 
         public CadenceTests()
         {
@@ -92,6 +94,29 @@ namespace Tests.Tasks
             Assert.Equal(1, _oLien.getIDFromDataSource(_oLien.Type_SourceByID(1), 1));
             _oLien.Change_Imposition_Cadence(1);
             Assert.Empty(_oLien.ActiviteCadence.Enregistrements); // un autre mode efface les coefficients
+        }
+        [Fact]
+        public void Ranges_typed_in_the_cadence_entry_are_kept_on_the_machine_and_give_the_duration()
+        {
+            _oLien.Change_Imposition_Cadence(2);
+            var w_oActivite = new claAppGestionActivite(_oPlanning.Bag, _oPlanning);
+            w_oActivite.Charger((object)"OP1");
+            var w_oRessource = _oTache.Ressource;
+            var w_oCadences = _oLien.ActiviteCadence;
+            using (var w_frm = new frmSaisieCadence(_oPlanning.Bag, _oPlanning))
+            {
+                Assert.True(w_frm.Formulaire_Configurer(eModeSaisie.Modification, ref w_oActivite, ref w_oRessource, ref _oLien, ref w_oCadences));
+                Assert.Equal("100", w_frm.txt_Cadence_1.BoxText);   // la cadence de la machine par défaut
+                foreach (var (w_txt, w_strValeur) in new[] { (w_frm.txt_Cadence_1, "100"), (w_frm.txt_Plage_2, "400"), (w_frm.txt_Cadence_2, "250") })
+                {
+                    w_txt.TextBox1.Text = w_strValeur;
+                    Raise(w_txt.TextBox1, "OnValidating", new System.ComponentModel.CancelEventArgs());
+                    Raise(w_txt.TextBox1, "OnValidated", EventArgs.Empty);
+                }
+                w_frm.Formulaire_Fermer();
+            }
+            Assert.Equal(400, _oLien.Enregistrement.QUANTITE_2);
+            Assert.Equal(120, Duree());                     // 500 au-delà de 400 : 250/h
         }
     }
 }
