@@ -92,9 +92,7 @@ namespace DPL2_File_Viewer
 			int i = 1;
 
 			p_nodeCur.Nodes.Add("Designation : " + p_claGroupe.Designation);
-			// The type shown is that of the next group, so the last group gets no Type line.
-			if (p_claGroupe.Groupe_Suivant is not null)
-				p_nodeCur.Nodes.Add("Type: " + p_claGroupe.Groupe_Suivant.Type_Groupe.ToString());
+			p_nodeCur.Nodes.Add("Type: " + p_claGroupe.Type_Groupe.ToString());
 			p_nodeCur.Nodes.Add("Action Initiale : " + p_claGroupe.Action_Initiale.ToString());
 			p_nodeCur.Nodes.Add("Action Finale : " + p_claGroupe.Action_Finale.ToString());
 			p_nodeCur.Nodes.Add("Date Debut : " + p_claGroupe.DateDebutGauche.ToString());

@@ -308,8 +308,8 @@ namespace DPL2_File_Viewer
                 if ((oTabPage.Name ?? "") == (cbo_Table.SelectedKey.ToString() ?? ""))
                 {
                     var oCtrl = oTabPage.Controls["dv_" + oTabPage.Name];
-                    if (oCtrl != null)
-                        lbl_Informations.Text = "Nombre d'enregistrements : " + ((DataGridView)oCtrl).RowCount.ToString();
+                    if (oCtrl is DataGridView oGrille)
+                        lbl_Informations.Text = "Nombre d'enregistrements : " + (oGrille.RowCount - (oGrille.NewRowIndex >= 0 ? 1 : 0)).ToString();
                     oTabPage.Select();
                     oTabPage.Focus();
                 }
@@ -360,10 +360,10 @@ namespace DPL2_File_Viewer
                 {
                     oFichier.Type_Fichier = ((int)enumTypeBase.SQLServer).ToString();
                 }
-                oFichier.Titre_Document = _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.eCL_Info_Titre).ToString();
+                oFichier.Titre_Document = _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Description).ToString();
                 oFichier.Base_Origine = _oPlanning.FileInfo.DataBaseName;
                 oFichier.Machine_Origine = _oPlanning.FileInfo.HostName;
-                oFichier.Version_Base = _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.eCL_Info_Version).ToString();
+                oFichier.Version_Base = _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Version_Base).ToString();
                 oFichier.Version_Logicielle = Application.ProductVersion;
                 oFichier.Description = _oPlanning.FileInfo.Nom_Courant;
                 // Fixed day-first format with 24-hour time, e.g. "05/03/2024 14:07".

@@ -16,8 +16,6 @@ namespace DirectPlanning
         User_Dernier_Propietaire = 11,
         Version = 12,
         Version_Produit = 13,
-        eCL_Info_Titre = 14,
-        eCL_Info_Version = 15,
         eSys_Base_NomBase = 16,
     }
 }

@@ -2,7 +2,7 @@ namespace DirectPlanning
 {
     public enum enumTypeBase
     {
-        SQLServer = 0,
-        SQLite = 1,
+        SQLite = 0,
+        SQLServer = 1,
     }
 }
