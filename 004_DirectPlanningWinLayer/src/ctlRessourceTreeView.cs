@@ -5,12 +5,8 @@ using System.Data;
 using Microsoft.VisualBasic;
 using System.Windows.Forms;
 using CalreVo.Kernel;
-using CalreVo.WinTools;
 using CalreVo.Controls;
-using CalreVo.DataTools;
-using CalreVo.Objects;
 using DirectPlanning.AppLayer;
-using DirectPlanning.AppLayer.ClaAppPlanningOutils;
 
 namespace DirectPlanning.WinLayer
 {
