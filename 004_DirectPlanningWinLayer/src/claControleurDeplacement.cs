@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System;
 using System.Diagnostics;
-using System.Windows.Input;
 using System.Windows.Forms;
 using System.Data;
 using Microsoft.VisualBasic;
@@ -613,7 +612,7 @@ namespace DirectPlanning.WinLayer
 
 			// parametre s'il s'agit d'un déplacement avec report des parents
 			// ou d'un coller d'une copie avec report des parents
-			if ((Keyboard.Modifiers & ModifierKeys.Alt) == ModifierKeys.Alt || AltActif)
+			if ((Control.ModifierKeys & Keys.Alt) == Keys.Alt || AltActif)
 				w_blnAlt = true;
 
 			_blnCopie = p_blnFromCopie;
@@ -3656,10 +3655,10 @@ namespace DirectPlanning.WinLayer
 			_ListTraiterDeplacement.Add(p_oclaTache.Identifiant);
 
 			// Mode du regroupement des tâches
-			if ((_oPlanning.SysRegistre.Mode_Aide_Planification) || (Keyboard.Modifiers & ModifierKeys.Alt) == ModifierKeys.Alt)
+			if ((_oPlanning.SysRegistre.Mode_Aide_Planification) || (Control.ModifierKeys & Keys.Alt) == Keys.Alt)
 			{
 				// On clique une tache parente, donc il faut regrouper les tâches liées
-				if ((Keyboard.Modifiers & ModifierKeys.Alt) == ModifierKeys.Alt)
+				if ((Control.ModifierKeys & Keys.Alt) == Keys.Alt)
 				{
 					switch (_oPlanning.SysRegistre.Mode_Deplacement_Grouper)
 					{
