@@ -1,0 +1,40 @@
+using System;
+using System.Globalization;
+
+namespace DirectPlanning
+{
+    public static partial class claDataZoneParametrable
+    {
+        /// <summary>
+        /// Valeur typée de la zone (Valeur) ; p_blnTexte la donne comme texte affiché : date courte,
+        /// entier avec séparateur des milliers, vide pour une zone vide.
+        /// </summary>
+        public static object GetDataDefaut(eNumTypeZone p_eType, string p_strDonnee, bool p_blnTexte = false)
+        {
+            object w_Valeur = Valeur((long)p_eType, p_strDonnee);
+            if (!p_blnTexte)
+                return w_Valeur;
+            if (w_Valeur is DateTime w_dte)
+                return w_dte == DateTime.MinValue ? string.Empty : w_dte.ToShortDateString();
+            if (w_Valeur is int w_int)
+                return w_int.ToString("#,##0");
+            return w_Valeur ?? string.Empty;
+        }
+
+        /// <summary>Texte rangé dans DONNEE_PARAM_n pour une valeur typée ; Valeur le relit.</summary>
+        public static string Texte(object p_Valeur)
+        {
+            switch (p_Valeur)
+            {
+                case null:
+                    return string.Empty;
+                case DateTime w_dte:
+                    return w_dte == DateTime.MinValue ? string.Empty : w_dte.ToString("s", CultureInfo.InvariantCulture);
+                case IFormattable w_Nombre:
+                    return w_Nombre.ToString(null, CultureInfo.InvariantCulture);
+                default:
+                    return p_Valeur.ToString();
+            }
+        }
+    }
+}
