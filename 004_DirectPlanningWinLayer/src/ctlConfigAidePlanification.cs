@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DirectPlanning.AppLayer;
-using DirectPlanning.tools;
 
 namespace DirectPlanning.WinLayer
 {

@@ -278,32 +278,32 @@ namespace DirectPlanning.WinLayer
 			// This code is both the localisation key and the title key, so the two must stay in
 			// step.
 			this._strCode_Localisation = "_#1547";
-			this._strTitre = base.Bag.Local.GetText(this.Asy.Id_Res, "_#1547", "Configuration générale");
+			this._strTitre = base.Bag.Local.GetText(Asy.Id_Res, "_#1547", "Configuration générale");
 		}
 
 		protected override void Controle_Localiser()
 		{
 			base.Controle_Localiser();
-			this.rdo_Type_Industrie.Text = base.Bag.Local.GetText(this.Asy.Id_Res, "_#1195", "Planning orienté « industrie ».");
+			this.rdo_Type_Industrie.Text = base.Bag.Local.GetText(Asy.Id_Res, "_#1195", "Planning orienté « industrie ».");
 			// Each %1 in the text becomes a line break through the NewLine argument.
-			this.lbl_Type_Industrie.Text = base.Bag.Local.GetText(this.Asy.Id_Res, "_#1196", "Ce type de planning permet de planifier une activité industrielle en donnant accès à des données techniques : %1sections ateliers, machines, quantités, cadences, temps de réglage, opérations, éléments techniques, etc. %1Les durées des tâches peuvent être calculées automatiquement selon ces données.", new string[]
+			this.lbl_Type_Industrie.Text = base.Bag.Local.GetText(Asy.Id_Res, "_#1196", "Ce type de planning permet de planifier une activité industrielle en donnant accès à des données techniques : %1sections ateliers, machines, quantités, cadences, temps de réglage, opérations, éléments techniques, etc. %1Les durées des tâches peuvent être calculées automatiquement selon ces données.", new string[]
 			{
 				Environment.NewLine
 			});
-			this.rdo_Type_Projet.Text = base.Bag.Local.GetText(this.Asy.Id_Res, "_#1197", "Planning orienté « projet ».");
-			this.lbl_Type_Projet.Text = base.Bag.Local.GetText(this.Asy.Id_Res, "_#1198", "Ce type de planning permet de planifier une activité non industrielle de type « projet », comme un projet marketing, un projet de développement informatique, un planning de construction BTP, etc.%1Tout comme dans le mode industrie une aide à la planification permet d'optimiser le positionnement des tâches.", new string[]
+			this.rdo_Type_Projet.Text = base.Bag.Local.GetText(Asy.Id_Res, "_#1197", "Planning orienté « projet ».");
+			this.lbl_Type_Projet.Text = base.Bag.Local.GetText(Asy.Id_Res, "_#1198", "Ce type de planning permet de planifier une activité non industrielle de type « projet », comme un projet marketing, un projet de développement informatique, un planning de construction BTP, etc.%1Tout comme dans le mode industrie une aide à la planification permet d'optimiser le positionnement des tâches.", new string[]
 			{
 				Environment.NewLine
 			});
-			this.rdo_Type_Service.Text = base.Bag.Local.GetText(this.Asy.Id_Res, "_#1199", "Planning orienté « service ».");
-			this.lbl_Type_Service.Text = base.Bag.Local.GetText(this.Asy.Id_Res, "_#1200", "Ce type de planning permet de gérer des plannings plus simples. Il est adapté à la planification de ressources humaines, de salles, de véhicules , etc. ");
-			this.txt_Nom_Planning.LabelText = base.Bag.Local.GetText(this.Asy.Id_Res, "_#1201", "Nom du planning");
-			this.ln_Generale.Text = base.Bag.Local.GetText(this.Asy.Id_Res, "_#1202", "Caractéristiques générales du planning");
-			this.lbl_Typologie.Text = base.Bag.Local.GetText(this.Asy.Id_Res, "_#1203", "Typologie de planning :");
-			this.cbo_Pays_Telephone.LabelText = base.Bag.Local.GetText(this.Asy.Id_Res, "_#1204", "Format téléphonique par défaut : ");
-			this.chk_Planning_Demonstration.LabelText = base.Bag.Local.GetText(this.Asy.Id_Res, "_#3529", "Planning de démonstration (La date du jour est figée)");
-			this.chk_Active_Methodes_Calcul.LabelText = base.Bag.Local.GetText(this.Asy.Id_Res, "_#3607", "Activer les formules programmables");
-			this.dte_Date_Jour_Demo.LabelText = base.Bag.Local.GetText(this.Asy.Id_Res, "_#3731", "Date du jour :");
+			this.rdo_Type_Service.Text = base.Bag.Local.GetText(Asy.Id_Res, "_#1199", "Planning orienté « service ».");
+			this.lbl_Type_Service.Text = base.Bag.Local.GetText(Asy.Id_Res, "_#1200", "Ce type de planning permet de gérer des plannings plus simples. Il est adapté à la planification de ressources humaines, de salles, de véhicules , etc. ");
+			this.txt_Nom_Planning.LabelText = base.Bag.Local.GetText(Asy.Id_Res, "_#1201", "Nom du planning");
+			this.ln_Generale.Text = base.Bag.Local.GetText(Asy.Id_Res, "_#1202", "Caractéristiques générales du planning");
+			this.lbl_Typologie.Text = base.Bag.Local.GetText(Asy.Id_Res, "_#1203", "Typologie de planning :");
+			this.cbo_Pays_Telephone.LabelText = base.Bag.Local.GetText(Asy.Id_Res, "_#1204", "Format téléphonique par défaut : ");
+			this.chk_Planning_Demonstration.LabelText = base.Bag.Local.GetText(Asy.Id_Res, "_#3529", "Planning de démonstration (La date du jour est figée)");
+			this.chk_Active_Methodes_Calcul.LabelText = base.Bag.Local.GetText(Asy.Id_Res, "_#3607", "Activer les formules programmables");
+			this.dte_Date_Jour_Demo.LabelText = base.Bag.Local.GetText(Asy.Id_Res, "_#3731", "Date du jour :");
 		}
 
 		public override bool Controle_Charger(ClaAppPlanning p_oPlanning)
@@ -438,12 +438,12 @@ namespace DirectPlanning.WinLayer
 			this.txt_Nom_Planning.Validate();
 			if (!Divers.Valide_Fichier(this.txt_Nom_Planning.BoxText))
 			{
-				MessageBox.Show(this.ParentForm, base.Bag.Local.GetText(this.Asy.Id_Res, "_#1205", "Le nom du planning contient des caractères invalides."), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this.ParentForm, base.Bag.Local.GetText(Asy.Id_Res, "_#1205", "Le nom du planning contient des caractères invalides."), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return false;
 			}
 			if (this.txt_Nom_Planning.BoxText.Length == 0)
 			{
-				MessageBox.Show(this.ParentForm, base.Bag.Local.GetText(this.Asy.Id_Res, "_#1206", "Le nom du planning ne peut pas être vide."), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this.ParentForm, base.Bag.Local.GetText(Asy.Id_Res, "_#1206", "Le nom du planning ne peut pas être vide."), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return false;
 			}
 			p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Nom_Planning, this.txt_Nom_Planning.BoxText);
@@ -490,7 +490,7 @@ namespace DirectPlanning.WinLayer
 					// re-enters this handler.
 					if (!this._oPlanning.Controle_Changement_Type(eTypePlanning.eMixte))
 					{
-						string strMessage = base.Bag.Local.GetText(this.Asy.Id_Res, "_#1207", "Attention la modification n'est pas possible car il existe des éléments non gérés par le type de planning que vous avez sélectionné.%/Ces éléments peuvent être des quantités, temps de réglage ou de passage réalisés, des états d'avancement, temps de transition et des éléments techniques.");
+						string strMessage = base.Bag.Local.GetText(Asy.Id_Res, "_#1207", "Attention la modification n'est pas possible car il existe des éléments non gérés par le type de planning que vous avez sélectionné.%/Ces éléments peuvent être des quantités, temps de réglage ou de passage réalisés, des états d'avancement, temps de transition et des éléments techniques.");
 						MessageBox.Show(this.ParentForm, strMessage, "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						switch (this._oPlanning.Type_Planning)
 						{
@@ -514,7 +514,7 @@ namespace DirectPlanning.WinLayer
 				{
 					if (!this._oPlanning.Controle_Changement_Type(eTypePlanning.Service))
 					{
-						string strMessage2 = base.Bag.Local.GetText(this.Asy.Id_Res, "_#1207", "Attention la modification n'est pas possible car il existe des éléments non gérés par le type de planning que vous avez sélectionné.%/Ces éléments peuvent être des quantités, temps de réglage ou de passage réalisés, des états d'avancement, temps de transition et des éléments techniques.");
+						string strMessage2 = base.Bag.Local.GetText(Asy.Id_Res, "_#1207", "Attention la modification n'est pas possible car il existe des éléments non gérés par le type de planning que vous avez sélectionné.%/Ces éléments peuvent être des quantités, temps de réglage ou de passage réalisés, des états d'avancement, temps de transition et des éléments techniques.");
 						MessageBox.Show(this.ParentForm, strMessage2, "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						switch (this._oPlanning.Type_Planning)
 						{

@@ -127,7 +127,7 @@ namespace DirectPlanning.WinLayer
         }
 
         /// <summary>Avec p_Actif, les pages et OK sont verrouillés.</summary>
-        protected virtual void verrouilleFormulaire(bool p_Actif)
+        public virtual void verrouilleFormulaire(bool p_Actif)
         {
             splContenu.Panel2.Enabled = !p_Actif;
             btn_OK.Enabled = !p_Actif;

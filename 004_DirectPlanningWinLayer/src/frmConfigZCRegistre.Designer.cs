@@ -301,7 +301,7 @@ namespace DirectPlanning.WinLayer {
             this.PerformLayout();
 
         }
-        public frmConfigZCRegistre(DirectPlanning.WinLayer.claBag p_oBag, DirectPlanning.AppLayer.ClaAppPlanning p_oPlanning)
+        public frmConfigZCRegistre(DirectPlanning.claBag p_oBag, DirectPlanning.AppLayer.ClaAppPlanning p_oPlanning)
         {
             this.InitializeComponent();
             this._oBag = p_oBag;
@@ -317,9 +317,9 @@ namespace DirectPlanning.WinLayer {
             this._eSysRegistre = p_eSysRegistre;
             switch (this._eSysRegistre)
             {
-                case eSousChapitreSysRegistre_General.projet:
+                case eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES:
                     return this.f_Charger_Configuration_Taches();
-                case eSousChapitreSysRegistre_General.RESSOURCE:
+                case eSousChapitreSysRegistre_General.SC_General_ZonesDefaut:
                     return this.f_Charger_Configuration_Ressources();
             }
             return false;
@@ -331,36 +331,35 @@ namespace DirectPlanning.WinLayer {
             switch (p_eTypeElementSource)
             {
                 case eTypeElementSource.Tache:
-                    _stLibelle_Element = this._oBag.Local.GetText(DirectPlanning.WinLayerObjet.Asy.Id_Res, "_#1054", "tâches", Array.Empty<string>());
+                    _stLibelle_Element = this._oBag.Local.GetText(Asy.Id_Res, "_#1054", "tâches", Array.Empty<string>());
                     break;
                 case eTypeElementSource.Ressource:
-                    _stLibelle_Element = this._oBag.Local.GetText(DirectPlanning.WinLayerObjet.Asy.Id_Res, "_#1061", "ressources", Array.Empty<string>());
+                    _stLibelle_Element = this._oBag.Local.GetText(Asy.Id_Res, "_#1061", "ressources", Array.Empty<string>());
                     break;
                 default:
                     return;
             }
-            this.Text = this._oBag.Local.GetText(DirectPlanning.WinLayerObjet.Asy.Id_Res, "_#4171", "Visualisation du paramétrage", Array.Empty<string>());
-            this.lbl_Titre.Text = this._oBag.Local.GetText(DirectPlanning.WinLayerObjet.Asy.Id_Res, "_#4172", "Paramétrage des zones configurables des %1", new[] { _stLibelle_Element });
-            this.btn_Fermer.Text = this._oBag.Local.GetText(DirectPlanning.WinLayerObjet.Asy.Id_Res, "_#0684", "Fermer", Array.Empty<string>());
+            this.Text = this._oBag.Local.GetText(Asy.Id_Res, "_#4171", "Visualisation du paramétrage", Array.Empty<string>());
+            this.lbl_Titre.Text = this._oBag.Local.GetText(Asy.Id_Res, "_#4172", "Paramétrage des zones configurables des %1", new[] { _stLibelle_Element });
+            this.btn_Fermer.Text = this._oBag.Local.GetText(Asy.Id_Res, "_#0684", "Fermer", Array.Empty<string>());
         }
         private bool f_Charger_Configuration_Taches()
         {
             var _stConfiguration = string.Empty;
             var _intTypeConfiguration = (long)0;
             ctlZoneParametrable _oZc_Actuelle = null;
-            var _oDataZince = new claDataZoneParametrable();
 
             try
             {
                 for (var i = 0; i <= 9; i++)
                 {
-                    _stConfiguration = (string)this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.projet, this._eSysRegistre, eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1 + i);
+                    _stConfiguration = (string)this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, this._eSysRegistre, eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1 + i);
                     var _oCtls = this.Controls.Find("zp_" + (i + 1).ToString(), true);
                     if (_oCtls.Length == 1)
                     {
                         if (!string.IsNullOrWhiteSpace(_stConfiguration))
                         {
-                            _intTypeConfiguration = (long)this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.projet, this._eSysRegistre, eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE + i);
+                            _intTypeConfiguration = Convert.ToInt64(this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, this._eSysRegistre, eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE + i));
                             _oZc_Actuelle = (ctlZoneParametrable)_oCtls[0];
                             _oZc_Actuelle.Controle_Initialiser(this._oBag, this._oPlanning);
                             _oZc_Actuelle.Element_Attache = eTypeElementSource.Tache;
@@ -373,7 +372,7 @@ namespace DirectPlanning.WinLayer {
                         {
                             _oZc_Actuelle = (ctlZoneParametrable)_oCtls[0];
                             _oZc_Actuelle.Controle_Initialiser(this._oBag, this._oPlanning);
-                            _oZc_Actuelle.LabelNomZone = this._oBag.Local.GetText(DirectPlanning.WinLayerObjet.Asy.Id_Res, "_#1194", "Zone configurable %1", new[] { _oZc_Actuelle.Numero_Zone.ToString() });
+                            _oZc_Actuelle.LabelNomZone = this._oBag.Local.GetText(Asy.Id_Res, "_#1194", "Zone configurable %1", new[] { _oZc_Actuelle.Numero_Zone.ToString() });
                         }
                     }
                 }
@@ -390,19 +389,18 @@ namespace DirectPlanning.WinLayer {
             var _stConfiguration = string.Empty;
             var _intTypeConfiguration = (long)0;
             ctlZoneParametrable _oZc_Actuelle = null;
-            var _oDataZince = new claDataZoneParametrable();
 
             try
             {
                 for (var i = 0; i <= 9; i++)
                 {
-                    _stConfiguration = (string)this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.projet, this._eSysRegistre, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur1 + i);
+                    _stConfiguration = (string)this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, this._eSysRegistre, eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur1 + i);
                     var _oCtls = this.Controls.Find("zp_" + (i + 1).ToString(), true);
                     if (_oCtls.Length == 1)
                     {
                         if (!string.IsNullOrWhiteSpace(_stConfiguration))
                         {
-                            _intTypeConfiguration = (int)this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.projet, this._eSysRegistre, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur1 + i);
+                            _intTypeConfiguration = Convert.ToInt64(this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, this._eSysRegistre, eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur1 + i));
                             _oZc_Actuelle = (ctlZoneParametrable)_oCtls[0];
                             _oZc_Actuelle.Controle_Initialiser(this._oBag, this._oPlanning);
                             _oZc_Actuelle.Element_Attache = eTypeElementSource.Ressource;
@@ -415,7 +413,7 @@ namespace DirectPlanning.WinLayer {
                         {
                             _oZc_Actuelle = (ctlZoneParametrable)_oCtls[0];
                             _oZc_Actuelle.Controle_Initialiser(this._oBag, this._oPlanning);
-                            _oZc_Actuelle.LabelNomZone = this._oBag.Local.GetText(DirectPlanning.WinLayerObjet.Asy.Id_Res, "_#1194", "Zone configurable %1", new[] { _oZc_Actuelle.Numero_Zone.ToString() });
+                            _oZc_Actuelle.LabelNomZone = this._oBag.Local.GetText(Asy.Id_Res, "_#1194", "Zone configurable %1", new[] { _oZc_Actuelle.Numero_Zone.ToString() });
                             _oZc_Actuelle.Anchor = _oZc_Actuelle.Anchor | AnchorStyles.Right;
                         }
                     }
