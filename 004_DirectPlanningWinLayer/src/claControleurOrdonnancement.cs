@@ -3,13 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows.Forms;
 using DirectPlanning.AppLayer;
-using DirectPlanning.AppLayer.Gantt;
-using DirectPlanning.AppLayer.Messages;
-using DirectPlanning.AppLayer.Properties;
-using DirectPlanning.BizAppLayer;
 using CalreVo.Kernel;
 using System.Data;
-using Modeleur;
 
 namespace DirectPlanning.WinLayer
 {

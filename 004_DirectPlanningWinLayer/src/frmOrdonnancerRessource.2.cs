@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Atomix3000.NET;
 using DirectPlanning.AppLayer;
 using DirectPlanning.WinLayer.My.Resources;
 using CalreVo.Controls;

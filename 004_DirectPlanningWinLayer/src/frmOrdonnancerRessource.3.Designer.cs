@@ -11,10 +11,6 @@ using Microsoft.VisualBasic;
 using VSDataGridView = CalreVo.Controls.VSDataGridView;
 using VSDataGridViewCellFormatEventArg = CalreVo.Controls.VSDataGridViewCellFormatEventArg;
 using VSDataGridViewColumn = CalreVo.Controls.VSDataGridViewColumn;
-using VSDataGridViewColumnHeaderCell = CalreVo.Controls.VSDataGridViewColumnHeaderCell;
-using VSDataGridViewCheckBoxColumn = CalreVo.Controls.VSDataGridViewCheckBoxColumn;
-using VSDataGridViewCell = CalreVo.Controls.VSDataGridViewCell;
-using VSDataGridViewTextBoxCell = CalreVo.Controls.VSDataGridViewTextBoxCell;
 using CalreVo.Controls;
 using System.Runtime.CompilerServices;
 

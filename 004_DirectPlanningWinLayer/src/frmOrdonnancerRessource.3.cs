@@ -7,15 +7,8 @@ using System.Windows.Forms;
 using DirectPlanning.AppLayer;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using WELVAVEL_DL;
-using WELVAVEL_OL;
 using CalreVo.Controls;
-using CalreVo.ExportData;
 using CalreVo.Kernel;
-using dsListeConfig0;
-using dsOutils;
-using dsTemp1;
-using dsTemp2;
 
 namespace DirectPlanning.WinLayer
 {

@@ -82,7 +82,7 @@ namespace DirectPlanning.WinLayer
 
             w_strValeur = Formulaire_Saisie_Serialiser(w_oListeParam.dsListeConfig.dtListeChamp);
             _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, 
-                eSousChapitreSysRegistre_Ordonnancement.Ordonnancement_Par_Ressource, w_strCle, w_strValeur);
+                eSousChapitreSysRegistre_Ordonnancement.Ordonnancement_Ressource, w_strCle, w_strValeur);
 
         }
         private void f_Actualise_Taches_Modifiees()

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using CalreVo.Controls;
 using DirectPlanning.WinLayer.My.Resources;
+using DirectPlanning.AppLayer;
 using static DirectPlanning.AppLayer.ClaAppPlanning;
 using static DirectPlanning.WinLayer.frmMain;
 

@@ -1,0 +1,112 @@
+using System;
+using System.Data;
+using System.Linq;
+using CalreVo.Kernel;
+using DirectPlanning;
+using DirectPlanning.AppLayer;
+using Xunit;
+
+namespace Tests.Scheduling
+{
+    /// <summary>
+    /// La liste de l'écran de planification d'une ressource (frmOrdonnancerRessource) : les tâches du
+    /// groupe lues comme l'écran les demande, et ses réglages gardés dans le registre du planning.
+    /// </summary>
+    public class ListeOrdonnancerRessourceTests
+    {
+        private static readonly DateTime T0 = new DateTime(2026, 3, 2, 8, 0, 0);
+
+        private static ClaAppPlanning Planning()
+        {
+            var w_oPlanning = new ClaAppPlanning(new claBag(), false);
+            foreach (var w_Res in new[] { ("R1", "G"), ("R2", "G"), ("X1", "AUTRE") })
+            {
+                var w_Row = w_oPlanning.dsRessource.RESSOURCE.NewRow();
+                w_Row["COD_RESSOURCE"] = w_Res.Item1;
+                w_Row["LIB_RESSOURCE"] = w_Res.Item1;
+                w_Row["COD_GROUPE_RESSOURCE"] = w_Res.Item2;
+                w_oPlanning.dsRessource.RESSOURCE.Rows.Add(w_Row);
+            }
+            return w_oPlanning;
+        }
+
+        private static void Tache(ClaAppPlanning p_oPlanning, long p_Id, string p_strRessource, int p_intJour, bool p_blnAPlanifier = false)
+        {
+            var w_Row = (dsTache1.TACHERow)p_oPlanning.dsTache.TACHE.NewRow();
+            w_Row.ID_TACHE = p_Id;
+            w_Row.LIB_TACHE = "T" + p_Id;
+            w_Row.COD_RESSOURCE = p_strRessource;
+            w_Row.DATE_DEBUT_TACHE = T0.AddDays(p_intJour);
+            w_Row.DATE_FIN_TACHE = T0.AddDays(p_intJour).AddHours(p_Id == 2 ? 20 : 2);
+            w_Row.DUREE_TACHE_PLANIFIEE = 120;
+            w_Row.FLAG_TACHE_A_PLANIFIER = p_blnAPlanifier;
+            p_oPlanning.dsTache.TACHE.Rows.Add(w_Row);
+        }
+
+        /// <summary>Comme Liste_Charger_Dataset : le groupe de la liste, la fenêtre de dates, les tâches à planifier.</summary>
+        private static DataTable Lire(ClaAppPlanning p_oPlanning, claAppListeParamOrdonnancerRessource p_oListe, bool p_blnNonPlanifiees)
+        {
+            var w_ds = new DataSet();
+            w_ds.Tables.Add(new DataTable("dt_liste"));
+            p_oListe.Liste_Groupes_Ressource.Add(p_oListe.Code_Groupe_Ressource);
+            p_oListe.Restriction_Date_Debut = T0;
+            p_oListe.Restriction_Date_Fin = T0.AddDays(7);
+            p_oListe.Flag_Inclure_Non_Planifie = p_blnNonPlanifiees;
+            p_oListe.Fill_Liste(w_ds, p_oListe.dsListeConfig.dtListeChamp);
+            return w_ds.Tables[0];
+        }
+
+        [Fact]
+        public void The_list_reads_the_group_tasks_of_the_window_and_the_unplanned_ones()
+        {
+            var w_oPlanning = Planning();
+            Tache(w_oPlanning, 1, "R1", 2);
+            Tache(w_oPlanning, 2, "R2", 0);
+            Tache(w_oPlanning, 3, "R1", -3);
+            Tache(w_oPlanning, 4, "X1", 1);
+            Tache(w_oPlanning, 5, "R2", -10, true);
+            var w_oListe = new claAppListeParamOrdonnancerRessource(w_oPlanning.Bag, ref w_oPlanning);
+            w_oListe.Initialiser("G");
+            foreach (claXMLListeParamChamp w_Champ in w_oListe.Get_New_ListeParam().Tableau_Champs)
+                w_oListe.dsListeConfig.dtListeChamp.FindByFieldName(w_Champ.FieldName).Checked = true;
+
+            DataTable w_dt = Lire(w_oPlanning, w_oListe, true);
+
+            Assert.Equal(new long[] { 5, 2, 1 }, w_dt.Rows.Cast<DataRow>().Select(r => (long)r["ID_TACHE"]));
+            DataRow w_Nuit = w_dt.Rows.Find(2L);
+            Assert.Equal("04:00 +1", w_Nuit["LIB_FIN_TACHE"]);
+            Assert.Equal(DateTimeTools.GetWeekOfYear(T0), w_Nuit["DATE_DEBUT_TACHE_NS"]);
+            Assert.Equal("T2", w_Nuit["LIB_TACHE"]);
+            Assert.True(w_dt.Columns.Contains("FLAG_FILTRE") && w_dt.Columns.Contains("FLAG_TACHE_VERROUILLEE"));
+            Assert.False(w_dt.Columns.Contains("MEMO_TACHE"));
+
+            var w_oSansAPlanifier = new claAppListeParamOrdonnancerRessource(w_oPlanning.Bag, ref w_oPlanning);
+            w_oSansAPlanifier.Initialiser("G");
+            Assert.Equal(new long[] { 2, 1 }, Lire(w_oPlanning, w_oSansAPlanifier, false).Rows.Cast<DataRow>().Select(r => (long)r["ID_TACHE"]));
+        }
+
+        [Fact]
+        public void A_saved_list_comes_back_from_the_planning_registry_with_its_columns_and_colouring()
+        {
+            var w_oPlanning = Planning();
+            var w_oListe = new claAppListeParamOrdonnancerRessource(w_oPlanning.Bag, ref w_oPlanning);
+            w_oListe.Initialiser("G");
+            Assert.All(w_oListe.Liste_Champs_Perm, c => Assert.False(w_oListe.dsListeConfig.dtListeChamp.IsGridEnabled(c.FieldName)));
+            claXMLListeParamOrdonnancerRessource w_oXML = w_oListe.Get_New_ListeParam();
+            w_oXML.Tableau_Champs[0].Width = 240;
+            w_oXML.cle_Colorisation = "COD_ACTIVITE";
+            w_oXML.Champ_Colorisation = "LIB_TACHE";
+            string w_Clef = "serialize_" + w_oListe.Code_Groupe_Ressource;
+            w_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordonnancement_Ressource, w_Clef, new claXmlStream().Serialiser(w_oXML));
+
+            object w_object = new claXMLListeParamOrdonnancerRessource();
+            new claXmlStream().Deserialiser((string)w_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordonnancement_Ressource, w_Clef), ref w_object);
+            var w_oRelu = (claXMLListeParamOrdonnancerRessource)w_object;
+
+            Assert.Equal(w_oXML.Tableau_Champs.Select(c => c.FieldName), w_oRelu.Tableau_Champs.Select(c => c.FieldName));
+            Assert.Equal(240, w_oRelu.Tableau_Champs[0].Width);
+            Assert.Equal(("COD_ACTIVITE", "LIB_TACHE"), (w_oRelu.cle_Colorisation, w_oRelu.Champ_Colorisation));
+            Assert.NotNull(w_oRelu.Options);
+        }
+    }
+}
