@@ -1,4 +1,4 @@
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
 partial class frmListeAlertes
 {

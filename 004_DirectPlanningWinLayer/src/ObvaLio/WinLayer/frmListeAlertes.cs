@@ -3,13 +3,11 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using ObvaLio.AppLayer;
 using CalreVo.Controls;
 using Microsoft.VisualBasic;
-using ObvaLio.WinLayer.Utils;
 
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     [Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
     internal partial class frmListeAlertes : Form
