@@ -24,6 +24,8 @@ namespace DirectPlanning.WinLayer
         public bool blnAutoSize;
         /// <summary>Faux : la cellule ne montre pas sa valeur (colonne de couleur).</summary>
         public bool blnValeurVisible = true;
+        /// <summary>Faux : la barre de filtre n'offre pas de case pour la colonne.</summary>
+        public bool blnFiltreVisible = true;
         public eTextBoxZero ZeroValue = eTextBoxZero.ZeroYes;
     }
 

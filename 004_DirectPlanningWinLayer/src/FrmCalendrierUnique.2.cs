@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
-using ToolsEngine.Exceptions;
-using ToolsEngine.Formatage;
 using CalreVo.Controls;
 
 namespace DirectPlanning.WinLayer

@@ -360,7 +360,7 @@ namespace DirectPlanning.WinLayer
             txt_Variation.LabelText = "Les horaires de début ou de fin de faction peuvent varier de +/-";
             txt_Variation.LabelUnite = "h par rapport aux valeurs par défaut.";
             txt_Variation.Location = new Point(3, 81);
-            txt_Variation.MaxValue = new decimal(new int[] { 6, 0, 0, 0 });
+            txt_Variation.MaxValue = (int)new decimal(new int[] { 6, 0, 0, 0 });
             txt_Variation.Name = "txt_Variation";
             txt_Variation.Size = new Size(633, 20);
             txt_Variation.TabIndex = 33;

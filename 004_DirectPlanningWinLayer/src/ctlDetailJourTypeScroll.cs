@@ -25,6 +25,15 @@ namespace DirectPlanning.WinLayer
         /// sender.
         /// </summary>
         public event AgencerEventHandler Agencer;
+
+        public delegate void Changement_Date_DebutEventHandler(object sender, System.EventArgs e);
+        public delegate void Changement_Date_FinEventHandler(object sender, System.EventArgs e);
+
+        /// <summary>Raised after a valid shift start has been written to the record.</summary>
+        public event Changement_Date_DebutEventHandler Changement_Date_Debut;
+
+        /// <summary>Raised after a valid shift end has been written to the record.</summary>
+        public event Changement_Date_FinEventHandler Changement_Date_Fin;
         private claAppGestionDetailJour _claGestionDetail;
         private claBag _oBag;
         private ClaAppPlanning _oPlanning;
@@ -658,6 +667,67 @@ namespace DirectPlanning.WinLayer
                     chkPause.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3750", "Pause %1", I.ToString());
                 }
             }
+        }
+
+        /// <summary>
+        /// Checks the shift start and end, and the end of each checked pause, with the rules the
+        /// boxes apply while typing. The first refused box is coloured and shows its message.
+        /// </summary>
+        public bool Controle_Valider()
+        {
+            string w_strMessage = string.Empty;
+            if (!f_Valide_Date_Debut_Faction(dte_Debut_Faction.BoxDate, ref w_strMessage))
+            {
+                f_Affiche_Erreur(dte_Debut_Faction, w_strMessage);
+                return false;
+            }
+            if (!f_Valide_Date_Fin_Faction(dte_Fin_Faction.BoxDate, ref w_strMessage))
+            {
+                f_Affiche_Erreur(dte_Fin_Faction, w_strMessage);
+                return false;
+            }
+            for (int i = 1; i <= 4; i++)
+            {
+                VSDateTimeBox w_dteFin = (VSDateTimeBox)grp_Pause.Controls["dte_Pause_Fin_" + i];
+                if (((CheckBox)grp_Pause.Controls["chk_Pause_" + i]).Checked && !f_Valide_Date_Fin_Pause(w_dteFin, w_dteFin.BoxDate))
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>True when a box differs from the record it was loaded from.</summary>
+        public bool Controler_Modifier()
+        {
+            if (f_ToTimeSpan(dte_Debut_Faction.BoxDate) != _claGestionDetail.DP_HEURE_DEBUT_FACTION || f_ToTimeSpan(dte_Fin_Faction.BoxDate) != _claGestionDetail.DP_HEURE_FIN_FACTION)
+                return true;
+            for (int i = 1; i <= 4; i++)
+            {
+                bool w_blnActive = (bool)_claGestionDetail.Enregistrement["FLAG_PAUSE_" + i + "_ACTIVE"];
+                if (((CheckBox)grp_Pause.Controls["chk_Pause_" + i]).Checked != w_blnActive)
+                    return true;
+                if (w_blnActive && (get_Debut_Pause(i).TotalMinutes != (int)_claGestionDetail.Enregistrement["HEURE_DEBUT_PAUSE_" + i] || get_Fin_Pause(i).TotalMinutes != (int)_claGestionDetail.Enregistrement["HEURE_FIN_PAUSE_" + i]))
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>Marks the shift start as overlapping the previous shift.</summary>
+        public void Affiche_Erreur_Debut()
+        {
+            f_Affiche_Erreur(dte_Debut_Faction, _oBag.Local.GetText(Asy.Id_Res, "_#3122", "Les factions ne peuvent pas se chevaucher"));
+        }
+
+        /// <summary>Marks the shift end as overlapping the next shift.</summary>
+        public void Affiche_Erreur_Fin()
+        {
+            f_Affiche_Erreur(dte_Fin_Faction, _oBag.Local.GetText(Asy.Id_Res, "_#3122", "Les factions ne peuvent pas se chevaucher"));
+        }
+
+        private void f_Affiche_Erreur(VSDateTimeBox p_Box, string p_strMessage)
+        {
+            p_Box.BoxBackColor = Color.LightSalmon;
+            Control w_Ctl = p_Box;
+            f_Affiche_ToolTip(ref w_Ctl, p_strMessage);
         }
 
         /// <summary>
@@ -1374,6 +1444,7 @@ namespace DirectPlanning.WinLayer
             {
                 ClasseGestion.DP_HEURE_DEBUT_FACTION = f_ToTimeSpan(dte_Debut_Faction.BoxDate);
                 dte_Debut_Faction.BoxBackColor = Color.White;
+                Changement_Date_Debut?.Invoke(this, System.EventArgs.Empty);
             }
         }
 
@@ -1396,6 +1467,7 @@ namespace DirectPlanning.WinLayer
             {
                 ClasseGestion.DP_HEURE_FIN_FACTION = f_ToTimeSpan(dte_Fin_Faction.BoxDate);
                 dte_Fin_Faction.BoxBackColor = Color.White;
+                Changement_Date_Fin?.Invoke(this, System.EventArgs.Empty);
             }
         }
 

@@ -178,6 +178,7 @@ namespace DirectPlanning.WinLayer
             ts_btn_Recherche_Taches.Click += (s, e) => Action_Rechercher_Taches();
             ts_pop_Recherche_Taches.Click += (s, e) => Action_Rechercher_Taches();
             gri_Liste.DoubleClick += (s, e) => f_Action_Ligne(false);
+            btn_Selectionner.Click += (s, e) => f_Action_Ligne(false);
             gri_Liste.SelectionChanged += Grille_Selection_Change;
             grf_Liste.FilterChanged += () => Formulaire_Charger_Grille(true);
             ((ISupportInitialize)gri_Liste).EndInit();
@@ -210,7 +211,7 @@ namespace DirectPlanning.WinLayer
         }
 
         /// <summary>Prépare la liste : actions offertes, références, colonnes, textes et grille chargée.</summary>
-        protected virtual bool Formulaire_Initialiser()
+        public virtual bool Formulaire_Initialiser()
         {
             ts_btn_Liste_Nouveau.Available = ts_pop_Liste_Nouveau.Available = f_Redefinie(nameof(Action_Nouveau), Type.EmptyTypes);
             ts_btn_Liste_Supprimer.Available = ts_pop_Liste_Supprimer.Available = _blnAfficheBoutonSupprimer;
@@ -266,6 +267,7 @@ namespace DirectPlanning.WinLayer
                     DataColumnType = w_Colonne.typType,
                     ZeroValue = w_Colonne.ZeroValue,
                     ValueVisible = w_Colonne.blnValeurVisible,
+                    FilterVisible = w_Colonne.blnFiltreVisible,
                     Autosize = w_Colonne.blnAutoSize,
                     ReadOnly = !w_Colonne.blnModifiable
                 };
@@ -310,11 +312,14 @@ namespace DirectPlanning.WinLayer
             ts_btn_References.DropDownItems.Add(p_strLibelle, p_Image, p_Action);
         }
 
+        /// <summary>Liste ouverte pour choisir une ligne (picker), quel que soit le mode donné à Formulaire_Configurer.</summary>
+        public bool Mode_Selection { get; set; }
+
         /// <summary>Met la liste dans le mode p_Mode ; en consultation, rien ne se crée, ne se modifie ni ne se supprime.</summary>
         public virtual bool Formulaire_Configurer(eModeSaisie p_Mode)
         {
             _ModeSaisie = p_Mode;
-            _blnModeSelection = p_Mode == eModeSaisie.SELECTION || p_Mode == eModeSaisie.SelectionSimple;
+            _blnModeSelection = Mode_Selection || p_Mode == eModeSaisie.SELECTION || p_Mode == eModeSaisie.SelectionSimple;
             btn_Selectionner.Visible = _blnModeSelection;
             if (p_Mode == eModeSaisie.Consultation || p_Mode == eModeSaisie.Affichage)
                 Mode_Consultation();
@@ -389,7 +394,7 @@ namespace DirectPlanning.WinLayer
         protected string Grille_Get_Code_Courant()
         {
             int w_Ligne = Ligne_Courante();
-            return w_Ligne < 0 ? string.Empty : Convert.ToString(_dv_Liste[w_Ligne][_NomColonneCode]);
+            return w_Ligne < 0 ? string.Empty : Convert.ToString(_dv_Liste[w_Ligne][_NomColonneCode.Length > 0 ? _NomColonneCode : Table_Liste.PrimaryKey[0].ColumnName]);
         }
 
         /// <summary>Les actions sur une ligne ne sont offertes que quand la grille a une ligne courante.</summary>

@@ -2,9 +2,6 @@ using System;
 using System.Windows.Forms;
 using DirectPlanning.WinLayer.My.Resources;
 
-using CCalendrier;
-using CCommun;
-using CPlanification;
 
 namespace DirectPlanning.WinLayer
 {

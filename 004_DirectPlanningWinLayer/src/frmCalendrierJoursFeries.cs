@@ -4,15 +4,11 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using CalreVo.Kernel;
-using CCalendrier;
-using CCommun;
-using CPlanification;
 using System.Xml;
 using CalreVo.Controls;
 using DirectPlanning.WinLayer.My.Resources;
 
 using System.IO;
-using CalreVo.Common.Framework;
 using System.Linq;
 
 namespace DirectPlanning.WinLayer
@@ -433,9 +429,9 @@ namespace DirectPlanning.WinLayer
             _xmlClaCalendrier.Entete.StrDesignation = ((cboItem) cbo_Pays.SelectedItem).Affichage;
             _xmlClaCalendrier.Entete.StrPays = (string) ((cboItem) cbo_Pays.SelectedItem).Valeur;
             XmlNode xmlElement = f_Recherche_Noeud(xml, "Groups");
-            foreach (int Key in _xmlClaCalendrier.Groupes.Keys)
+            foreach (int Key in _xmlClaCalendrier.get_Groupes().Keys)
             {
-                f_Add_Group(xml, xmlElement, Key.ToString(), _xmlClaCalendrier.Groupes[Key]);
+                f_Add_Group(xml, xmlElement, Key.ToString(), _xmlClaCalendrier.get_Groupes()[Key]);
             }
             xmlElement = f_Recherche_Noeud(xml, "Days");
             foreach (DataRow dr in _dtSource.Rows)
@@ -569,7 +565,7 @@ namespace DirectPlanning.WinLayer
         private void f_Chargement_Registre_Jours(string p_cle)
         {
             XmlDocument xml = new XmlDocument();
-            string strSerialise = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ID_APPLI, eSousChapitreSysRegistre_Jours_Feries.PAYS_DEFINITIONS, p_cle);
+            string strSerialise = Convert.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ID_APPLI, eSousChapitreSysRegistre_Jours_Feries.PAYS_DEFINITIONS, p_cle));
 
             XMLDeserialise(strSerialise);
 
@@ -839,9 +835,9 @@ namespace DirectPlanning.WinLayer
                     if (p_blnComplet)
                     {
                         xml.RemoveAll();
-                        foreach (int key in _xmlClaCalendrier.Groupes.Keys)
+                        foreach (int key in _xmlClaCalendrier.get_Groupes().Keys)
                         {
-                            f_Add_Group(p_xml, xml, key.ToString(), _xmlClaCalendrier.Groupes[key]);
+                            f_Add_Group(p_xml, xml, key.ToString(), _xmlClaCalendrier.get_Groupes()[key]);
                         }
                     }
                 }
@@ -973,7 +969,7 @@ namespace DirectPlanning.WinLayer
                 strKeyPays = claEnumAcces.GetTypeValeurDefaut((Pays_Jours_Feries)intTypePays).Value.ToString();
                 // A blank or whitespace value counts as no customisation. Storing string.Empty is
                 // how a customised list is removed.
-                if (((string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ID_APPLI, eSousChapitreSysRegistre_Jours_Feries.PAYS_DEFINITIONS, txt_Annee.Text + "-" + strKeyPays )).Trim().Length > 0)
+                if ((Convert.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ID_APPLI, eSousChapitreSysRegistre_Jours_Feries.PAYS_DEFINITIONS, txt_Annee.Text + "-" + strKeyPays ))).Trim().Length > 0)
                 {
                     cbo_Pays.Items.Add(new cboItem(strLabelPays + _oBag.Local.GetText(Asy.Id_Res, "_#3043", " (Personnalisé)"), txt_Annee.Text + "-" + strKeyPays));
                 }
@@ -983,7 +979,7 @@ namespace DirectPlanning.WinLayer
                 }
             }            
 
-            if (((string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ID_APPLI, eSousChapitreSysRegistre_Jours_Feries.PAYS_DEFINITIONS, txt_Annee.Text + "-" + "CUSTOM")).Trim().Length > 0)
+            if ((Convert.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ID_APPLI, eSousChapitreSysRegistre_Jours_Feries.PAYS_DEFINITIONS, txt_Annee.Text + "-" + "CUSTOM"))).Trim().Length > 0)
             {
                 cbo_Pays.Items.Add(new cboItem(_oBag.Local.GetText(Asy.Id_Res, "_#3044", "Autre pays") + _oBag.Local.GetText(Asy.Id_Res, "_#3043", " (Personnalisé)"), txt_Annee.Text + "-CUSTOM"));
             }
@@ -992,7 +988,7 @@ namespace DirectPlanning.WinLayer
                 cbo_Pays.Items.Add(new cboItem(_oBag.Local.GetText(Asy.Id_Res, "_#3044", "Autre pays"), "CUSTOM"));
             }
 
-            string cult = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ID_APPLI, eSousChapitreSysRegistre_Jours_Feries.CHARGEMENT, "pays_selectionner");
+            string cult = Convert.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ID_APPLI, eSousChapitreSysRegistre_Jours_Feries.CHARGEMENT, "pays_selectionner"));
             if (string.IsNullOrEmpty(cult))
             {
                 cult = _oBag.Local.Language;
@@ -1364,7 +1360,7 @@ namespace DirectPlanning.WinLayer
         private void f_Action_Ajouter_Jour_Liste()
         {
             frm_DetailJourFerie detailjourFerie = new frm_DetailJourFerie(_oBag, _oPlanning);
-            detailjourFerie.Liste_Groupe = _xmlClaCalendrier.Groupes;
+            detailjourFerie.Liste_Groupe = _xmlClaCalendrier.get_Groupes();
             detailjourFerie.Formulaire_Configurer(eModeSaisie.Ajout, _oAnneeCourante);
             if (detailjourFerie.ShowDialog(this) == DialogResult.OK)
             {
@@ -1377,7 +1373,7 @@ namespace DirectPlanning.WinLayer
                 _dtSource.Rows.Add(dr);
                 gri_Liste.Focus();
 
-                foreach (VSDataGridViewRow row in gri_Liste.Rows)
+                foreach (DataGridViewRow row in gri_Liste.Rows)
                 {
                     if ((DateTime)row.Cells[_colDate.ColumnName].Value == (DateTime)dr[_colDate.ColumnName] && (string)row.Cells[_colLibelle.ColumnName].Value == (string)dr[_colLibelle.ColumnName])
                     {
@@ -1401,7 +1397,7 @@ namespace DirectPlanning.WinLayer
 
             if (gri_Liste.SelectedRows != null && gri_Liste.SelectedRows.Count > 0)
             {
-                detailjourFerie.Liste_Groupe = _xmlClaCalendrier.Groupes;
+                detailjourFerie.Liste_Groupe = _xmlClaCalendrier.get_Groupes();
 
                 DataRow dr = ((DataRowView)gri_Liste.SelectedRows[0].DataBoundItem).Row;
                 detailjourFerie.Libelle = (string)dr[_colLibelle.ColumnName];

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using CalreVo.Kernel;
 using CalreVo.Controls;
-using CalreVo.Ordo;
 using DirectPlanning.AppLayer;
 using Microsoft.VisualBasic;
 
@@ -451,11 +450,11 @@ public partial class frmCalendrierRessouces : Form
     if (l_dteJour > DateTime.MinValue)
     {
       _oCtrlCalendriers.get_Semaine_Calendrier(l_oTag.strCodeCal, _oAnneeCourante, l_dteJour, ref strLibelle, ref strCodeSemaineType);
-      gri_Calendrier.get_Rows(p_intLigne).get_Cells(p_intColonne).Value = strCodeSemaineType;
+      gri_Calendrier.get_Rows(p_intLigne).Cells(p_intColonne).Value = strCodeSemaineType;
       // The label goes into the column right after the week column, so each resource must keep its
       // two columns adjacent, the week column first and the hidden resource column second, as the
       // grid setup adds them.
-      gri_Calendrier.get_Rows(p_intLigne).get_Cells(p_intColonne + 1).Value = strLibelle;
+      gri_Calendrier.get_Rows(p_intLigne).Cells(p_intColonne + 1).Value = strLibelle;
     }
     _blnActionEncours = false;
     // 'actualiser le détail

@@ -3,17 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
-using DirectPlanning.KernelConfiguration;
-using DirectPlanning.OrdoKernel;
-using DirectPlanning.ToolsConfiguration;
-using DirectPlanning.ToolsCS;
 using DirectPlanning.WinLayer;
 using CalreVo.Controls;
-using CalreVo.Controls.Components;
-using CalreVo.Data;
-using VSCtl10cs.VSUtils;
-using VSData10;
-using VSKernel10;
 
 namespace DirectPlanning.WinLayer
 {

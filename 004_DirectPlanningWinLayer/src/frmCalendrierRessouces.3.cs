@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using CalreVo.Controls;
-using Asy;
 using DirectPlanning;
 using DirectPlanning.AppLayer;
 using DirectPlanning.WinLayer;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
-using Interfaces.Global;
 using CalreVo.Controls;
 using CalreVo.Kernel;
 

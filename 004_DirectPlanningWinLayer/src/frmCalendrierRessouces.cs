@@ -3,18 +3,9 @@ using System.Diagnostics;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using DirectPlanning.AppLayer;
-using DirectPlanning.BusinessLayer;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using ToolsCS;
 using CalreVo.Controls;
-using static HelpersCS.IncDates;
-using static Interfaces.IntegrationPlanning.mdlIntPlanning;
-using static WpfAppLayer.Modules.mdlLangues;
-using static WpfBusinessLayer.Constantes;
-using static WpfBusinessLayer.Enumerators;
-using static WpfBusinessLayer.Modules.MDLLog;
-using static WpfBusinessLayer.Parametres;
 
 namespace DirectPlanning.WinLayer
 {

@@ -1348,7 +1348,7 @@ namespace DirectPlanning.WinLayer
 		private bool v_etendu;
 		private TreeView v_lastTreeview;
 		private claBag _oBag;
-		private AppLayer.claAppPlanning _oPlanning;
+		private AppLayer.ClaAppPlanning _oPlanning;
 		/// <summary>
 		/// Codes chosen in the pickers; they stay empty until something is picked.
 		/// </summary>
@@ -1463,7 +1463,7 @@ namespace DirectPlanning.WinLayer
 		/// sorters and Formulaire_Initialiser. The group merge must happen before Load, because
 		/// Load reads GROUPE_RESSOURCE to build the tree.
 		/// </summary>
-		public frmCalendrierTraitement(ref claBag p_bag, ref AppLayer.claAppPlanning p_Planning)
+		public frmCalendrierTraitement(ref claBag p_bag, ref AppLayer.ClaAppPlanning p_Planning)
 		{
 			// These two handlers are hooked here directly; the designer controls get theirs
 			// through their property setters.

@@ -622,7 +622,7 @@ namespace DirectPlanning.WinLayer
                 // follow the displayed year.
                 if (_frmSelectionSemaine is object)
                 {
-                    _frmSelectionSemaine.Annee = (int)_oAnneeCourante;
+                    _frmSelectionSemaine.Annee = _oAnneeCourante;
                     _oCtrlCalendriers.SetfiltreDate(_frmSelectionSemaine.DateDebut, _frmSelectionSemaine.DateFin, _frmSelectionSemaine.Semaines_Differentes);
                     if (_frmSelectionSemaine.FiltreActif)
                     {

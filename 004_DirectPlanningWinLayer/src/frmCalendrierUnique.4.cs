@@ -120,7 +120,7 @@ namespace DirectPlanning.WinLayer
                 // entries open the same editor.
                 if (gri_Calendrier.CurrentSelectionCells.Count == 1 && _sDetailSemaineCourante.claJour != null)
                 {
-                    if (_sDetailSemaineCourante.claJour.Categorie != GpWinform.AppLayer.claGpJour.eCategorie.Exceptionnel)
+                    if (_sDetailSemaineCourante.claJour.Categorie != (short)eJourType.Horaires)
                         oMenuCellule = (ToolStripMenuItem)p_Menu.Items.Add(_oBag.Local.GetText(Asy.Id_Res, "_#3984", "Créer un horaire exceptionnel ...", new string[] {}), null, delegate (object _, EventArgs __)
                          {
                              f_Menu_Modifier_Horaire();

@@ -1,6 +1,4 @@
 using DirectPlanning.AppLayer;
-using DirectPlanning.BagLayer;
-using InTechInfo;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -182,7 +180,7 @@ namespace DirectPlanning.WinLayer
             {
                 if (_oCtrlCalendriers != null)
                 {
-                    DataTable dt = f_Calcul_Detail_Semaine();
+                    var dt = f_Calcul_Detail_Semaine();
                     f_Affiche_Detail_Semaine_Selection(dt);
                 }
             }

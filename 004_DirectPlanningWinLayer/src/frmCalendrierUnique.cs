@@ -6,7 +6,6 @@ using CalreVo.Controls;
 
 namespace DirectPlanning.WinLayer
 {
-    [DesignerGenerated()]
     public partial class frmCalendrierUnique : Form
     {
         [System.Diagnostics.DebuggerNonUserCode()]

@@ -137,7 +137,7 @@ namespace DirectPlanning.WinLayer
             {
                 if (flp_Controles.Controls["Jour"] != null)
                 {
-                    ctlDetailJourType ct = (ctlDetailJourType)flp_Controles.Controls["Jour"];
+                    ctlDetailJourTypeScroll ct = (ctlDetailJourTypeScroll)flp_Controles.Controls["Jour"];
                     if (ct.ClasseGestion != null &&
                         ct.ClasseGestion.EstCharger == true &&
                         ct.Controler_Modifier())
@@ -153,7 +153,7 @@ namespace DirectPlanning.WinLayer
             {
                 if (flp_Controles.Controls["Apres_Midi"] != null)
                 {
-                    ctlDetailJourType ct = (ctlDetailJourType)flp_Controles.Controls["Apres_Midi"];
+                    ctlDetailJourTypeScroll ct = (ctlDetailJourTypeScroll)flp_Controles.Controls["Apres_Midi"];
                     if (ct.ClasseGestion != null &&
                         ct.ClasseGestion.EstCharger == true &&
                         ct.Controler_Modifier())
@@ -169,7 +169,7 @@ namespace DirectPlanning.WinLayer
             {
                 if (flp_Controles.Controls["Matin"] != null)
                 {
-                    ctlDetailJourType ct = (ctlDetailJourType)flp_Controles.Controls["Matin"];
+                    ctlDetailJourTypeScroll ct = (ctlDetailJourTypeScroll)flp_Controles.Controls["Matin"];
                     if (ct.ClasseGestion != null &&
                         ct.ClasseGestion.EstCharger == true &&
                         ct.Controler_Modifier())
@@ -185,7 +185,7 @@ namespace DirectPlanning.WinLayer
             {
                 if (flp_Controles.Controls["Nuit"] != null)
                 {
-                    ctlDetailJourType ct = (ctlDetailJourType)flp_Controles.Controls["Nuit"];
+                    ctlDetailJourTypeScroll ct = (ctlDetailJourTypeScroll)flp_Controles.Controls["Nuit"];
                     if (ct.ClasseGestion != null &&
                         ct.ClasseGestion.EstCharger == true &&
                         ct.Controler_Modifier())
@@ -315,7 +315,7 @@ namespace DirectPlanning.WinLayer
             int nControleHeigth = 0;
             foreach (System.Windows.Forms.Control ct in this.flp_Controles.Controls)
             {
-                if (ct.GetType() == typeof(ctlDetailJourType))
+                if (ct.GetType() == typeof(ctlDetailJourTypeScroll))
                 {
                     nControleHeigth = nControleHeigth + ct.Height+5;
                 }
@@ -379,20 +379,20 @@ namespace DirectPlanning.WinLayer
                             {
                             if (flp_Controles.Controls["Jour"] == null)
                             {
-                                ctlDetailJourType ctl = new ctlDetailJourType();
+                                ctlDetailJourTypeScroll ctl = new ctlDetailJourTypeScroll();
 
                                 ctl.Name = "Jour";
                                 ctl.Controle_Configurer(this._oBag, this._oPlanning, ClasseGestion.get_Details_Jour(eFaction.Jour));
                                 flp_Controles.Controls.Add(ctl);
-                                ctl.Agencer += new ctlDetailJourType.AgencerEventHandler(f_Agencer_Control);
-                                ctl.Changement_Date_Debut += new ctlDetailJourType.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
-                                ctl.Changement_Date_Fin += new ctlDetailJourType.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
+                                ctl.Agencer += new ctlDetailJourTypeScroll.AgencerEventHandler(f_Agencer_Control);
+                                ctl.Changement_Date_Debut += new ctlDetailJourTypeScroll.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
+                                ctl.Changement_Date_Fin += new ctlDetailJourTypeScroll.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
                                 ctl.ReadOnly = _ModeSaisie == eModeSaisie.Consultation | this.ClasseGestion.Enregistrement.FLAG_SUPPRIMABLE == false;
 
                             }
                             else
                             {
-                                ctlDetailJourType ctl = (ctlDetailJourType)flp_Controles.Controls["Jour"];
+                                ctlDetailJourTypeScroll ctl = (ctlDetailJourTypeScroll)flp_Controles.Controls["Jour"];
                                 ctl.ReadOnly = _ModeSaisie == eModeSaisie.Consultation | this.ClasseGestion.Enregistrement.FLAG_SUPPRIMABLE == false;
                             }
                         }
@@ -402,10 +402,10 @@ namespace DirectPlanning.WinLayer
                         {
                             if (flp_Controles.Controls["Jour"] != null)
                             {
-                                var ctl = (ctlDetailJourType)flp_Controles.Controls["Jour"];
-                                ctl.Agencer -= new ctlDetailJourType.AgencerEventHandler(f_Agencer_Control);
-                                ctl.Changement_Date_Debut -= new ctlDetailJourType.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
-                                ctl.Changement_Date_Fin -= new ctlDetailJourType.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
+                                var ctl = (ctlDetailJourTypeScroll)flp_Controles.Controls["Jour"];
+                                ctl.Agencer -= new ctlDetailJourTypeScroll.AgencerEventHandler(f_Agencer_Control);
+                                ctl.Changement_Date_Debut -= new ctlDetailJourTypeScroll.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
+                                ctl.Changement_Date_Fin -= new ctlDetailJourTypeScroll.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
                                 ctl.Controle_Detruire();
                                 flp_Controles.Controls.Remove(ctl);
                             }
@@ -416,10 +416,10 @@ namespace DirectPlanning.WinLayer
                 {
                     if (flp_Controles.Controls["Jour"] != null)
                     {
-                        var ctl = (ctlDetailJourType)flp_Controles.Controls["Jour"];
-                        ctl.Agencer -= new ctlDetailJourType.AgencerEventHandler(f_Agencer_Control);
-                        ctl.Changement_Date_Debut -= new ctlDetailJourType.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
-                        ctl.Changement_Date_Fin -= new ctlDetailJourType.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
+                        var ctl = (ctlDetailJourTypeScroll)flp_Controles.Controls["Jour"];
+                        ctl.Agencer -= new ctlDetailJourTypeScroll.AgencerEventHandler(f_Agencer_Control);
+                        ctl.Changement_Date_Debut -= new ctlDetailJourTypeScroll.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
+                        ctl.Changement_Date_Fin -= new ctlDetailJourTypeScroll.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
                         ctl.Controle_Detruire();
                         flp_Controles.Controls.Remove(ctl);
                     }
@@ -437,20 +437,20 @@ namespace DirectPlanning.WinLayer
 
                             if (flp_Controles.Controls["Matin"] == null)
                             {
-                                ctlDetailJourType ctl = new ctlDetailJourType();
+                                ctlDetailJourTypeScroll ctl = new ctlDetailJourTypeScroll();
                                 ctl.Name = "Matin";
                                 ctl.Controle_Configurer(this._oBag, this._oPlanning, ClasseGestion.get_Details_Jour(eFaction.Matin));
                                 flp_Controles.Controls.Add(ctl);
-                                ctl.Agencer += new ctlDetailJourType.AgencerEventHandler(f_Agencer_Control);
-                                ctl.Changement_Date_Debut += new ctlDetailJourType.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
-                                ctl.Changement_Date_Fin += new ctlDetailJourType.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
+                                ctl.Agencer += new ctlDetailJourTypeScroll.AgencerEventHandler(f_Agencer_Control);
+                                ctl.Changement_Date_Debut += new ctlDetailJourTypeScroll.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
+                                ctl.Changement_Date_Fin += new ctlDetailJourTypeScroll.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
                             flp_Controles.Controls.SetChildIndex(ctl, 1);
                                 ctl.ReadOnly = _ModeSaisie == eModeSaisie.Consultation | this.ClasseGestion.Enregistrement.FLAG_SUPPRIMABLE == false;
 
                             }
                             else
                             {
-                            var ctl=(ctlDetailJourType)flp_Controles.Controls["Matin"];
+                            var ctl=(ctlDetailJourTypeScroll)flp_Controles.Controls["Matin"];
                             flp_Controles.Controls.SetChildIndex(ctl, 1);
                             ctl.ReadOnly = _ModeSaisie == eModeSaisie.Consultation | this.ClasseGestion.Enregistrement.FLAG_SUPPRIMABLE == false;
 
@@ -462,10 +462,10 @@ namespace DirectPlanning.WinLayer
                 {
                     if (flp_Controles.Controls["Matin"] != null)
                     {
-                        var ctl = (ctlDetailJourType)flp_Controles.Controls["Matin"];
-                        ctl.Agencer -= new ctlDetailJourType.AgencerEventHandler(f_Agencer_Control);
-                        ctl.Changement_Date_Debut -= new ctlDetailJourType.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
-                        ctl.Changement_Date_Fin -= new ctlDetailJourType.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
+                        var ctl = (ctlDetailJourTypeScroll)flp_Controles.Controls["Matin"];
+                        ctl.Agencer -= new ctlDetailJourTypeScroll.AgencerEventHandler(f_Agencer_Control);
+                        ctl.Changement_Date_Debut -= new ctlDetailJourTypeScroll.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
+                        ctl.Changement_Date_Fin -= new ctlDetailJourTypeScroll.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
                         ctl.Controle_Detruire();
                         flp_Controles.Controls.Remove(ctl);
                     }
@@ -477,10 +477,10 @@ namespace DirectPlanning.WinLayer
                 {
                     if (flp_Controles.Controls["Matin"] != null)
                     {
-                        var ctl = (ctlDetailJourType)flp_Controles.Controls["Matin"];
-                        ctl.Agencer -= new ctlDetailJourType.AgencerEventHandler(f_Agencer_Control);
-                        ctl.Changement_Date_Debut -= new ctlDetailJourType.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
-                        ctl.Changement_Date_Fin -= new ctlDetailJourType.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
+                        var ctl = (ctlDetailJourTypeScroll)flp_Controles.Controls["Matin"];
+                        ctl.Agencer -= new ctlDetailJourTypeScroll.AgencerEventHandler(f_Agencer_Control);
+                        ctl.Changement_Date_Debut -= new ctlDetailJourTypeScroll.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
+                        ctl.Changement_Date_Fin -= new ctlDetailJourTypeScroll.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
                         ctl.Controle_Detruire();
                         flp_Controles.Controls.Remove(ctl);
                     }
@@ -495,19 +495,19 @@ namespace DirectPlanning.WinLayer
                             if (flp_Controles.Controls["Apres_Midi"] == null)
                             {
 
-                                ctlDetailJourType ctl = new ctlDetailJourType();
+                                ctlDetailJourTypeScroll ctl = new ctlDetailJourTypeScroll();
                                 ctl.Name = "Apres_Midi";
                                 ctl.Controle_Configurer(this._oBag, this._oPlanning, ClasseGestion.get_Details_Jour(eFaction.ApresMidi));
                                 flp_Controles.Controls.Add(ctl);
-                                ctl.Agencer += new ctlDetailJourType.AgencerEventHandler(f_Agencer_Control);
-                                ctl.Changement_Date_Debut += new ctlDetailJourType.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
-                                ctl.Changement_Date_Fin += new ctlDetailJourType.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
+                                ctl.Agencer += new ctlDetailJourTypeScroll.AgencerEventHandler(f_Agencer_Control);
+                                ctl.Changement_Date_Debut += new ctlDetailJourTypeScroll.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
+                                ctl.Changement_Date_Fin += new ctlDetailJourTypeScroll.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
                             flp_Controles.Controls.SetChildIndex(ctl, 2);
                             ctl.ReadOnly = _ModeSaisie == eModeSaisie.Consultation | this.ClasseGestion.Enregistrement.FLAG_SUPPRIMABLE == false;
                         }
                             else
                         {
-                            var ctl = (ctlDetailJourType)flp_Controles.Controls["Apres_Midi"];
+                            var ctl = (ctlDetailJourTypeScroll)flp_Controles.Controls["Apres_Midi"];
                             flp_Controles.Controls.SetChildIndex(ctl, 2);
                             ctl.ReadOnly = _ModeSaisie == eModeSaisie.Consultation | this.ClasseGestion.Enregistrement.FLAG_SUPPRIMABLE == false;
 
@@ -518,10 +518,10 @@ namespace DirectPlanning.WinLayer
                 {
                     if (flp_Controles.Controls["Apres_Midi"] != null)
                     {
-                        var ctl = (ctlDetailJourType)flp_Controles.Controls["Apres_Midi"];
-                        ctl.Agencer -= new ctlDetailJourType.AgencerEventHandler(f_Agencer_Control);
-                        ctl.Changement_Date_Debut -= new ctlDetailJourType.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
-                        ctl.Changement_Date_Fin -= new ctlDetailJourType.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
+                        var ctl = (ctlDetailJourTypeScroll)flp_Controles.Controls["Apres_Midi"];
+                        ctl.Agencer -= new ctlDetailJourTypeScroll.AgencerEventHandler(f_Agencer_Control);
+                        ctl.Changement_Date_Debut -= new ctlDetailJourTypeScroll.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
+                        ctl.Changement_Date_Fin -= new ctlDetailJourTypeScroll.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
                         ctl.Controle_Detruire();
                         flp_Controles.Controls.Remove(ctl);
                     }
@@ -533,10 +533,10 @@ namespace DirectPlanning.WinLayer
                     {
                     if (flp_Controles.Controls["Apres_Midi"] != null)
                     {
-                        var ctl = (ctlDetailJourType)flp_Controles.Controls["Apres_Midi"];
-                        ctl.Agencer -= new ctlDetailJourType.AgencerEventHandler(f_Agencer_Control);
-                        ctl.Changement_Date_Debut -= new ctlDetailJourType.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
-                        ctl.Changement_Date_Fin -= new ctlDetailJourType.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
+                        var ctl = (ctlDetailJourTypeScroll)flp_Controles.Controls["Apres_Midi"];
+                        ctl.Agencer -= new ctlDetailJourTypeScroll.AgencerEventHandler(f_Agencer_Control);
+                        ctl.Changement_Date_Debut -= new ctlDetailJourTypeScroll.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
+                        ctl.Changement_Date_Fin -= new ctlDetailJourTypeScroll.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
                         ctl.Controle_Detruire();
                         flp_Controles.Controls.Remove(ctl);
                     }
@@ -551,13 +551,13 @@ namespace DirectPlanning.WinLayer
                             if (flp_Controles.Controls["Nuit"] == null)
                             {
 
-                                ctlDetailJourType ctl = new ctlDetailJourType();
+                                ctlDetailJourTypeScroll ctl = new ctlDetailJourTypeScroll();
                                 ctl.Name = "Nuit";
                                 ctl.Controle_Configurer(this._oBag, this._oPlanning, ClasseGestion.get_Details_Jour(eFaction.Nuit));
                                 flp_Controles.Controls.Add(ctl);
-                                ctl.Agencer += new ctlDetailJourType.AgencerEventHandler(f_Agencer_Control);
-                                ctl.Changement_Date_Debut += new ctlDetailJourType.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
-                                ctl.Changement_Date_Fin += new ctlDetailJourType.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
+                                ctl.Agencer += new ctlDetailJourTypeScroll.AgencerEventHandler(f_Agencer_Control);
+                                ctl.Changement_Date_Debut += new ctlDetailJourTypeScroll.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
+                                ctl.Changement_Date_Fin += new ctlDetailJourTypeScroll.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
                             flp_Controles.Controls.SetChildIndex(ctl, 3);
                                 ctl.ReadOnly = _ModeSaisie == eModeSaisie.Consultation | this.ClasseGestion.Enregistrement.FLAG_SUPPRIMABLE == false;
 
@@ -565,7 +565,7 @@ namespace DirectPlanning.WinLayer
                             else
                             {
 
-                            var ctl = (ctlDetailJourType)flp_Controles.Controls["Nuit"];
+                            var ctl = (ctlDetailJourTypeScroll)flp_Controles.Controls["Nuit"];
                             flp_Controles.Controls.SetChildIndex(ctl, 3);
                             ctl.ReadOnly = _ModeSaisie == eModeSaisie.Consultation | this.ClasseGestion.Enregistrement.FLAG_SUPPRIMABLE == false;
 
@@ -576,10 +576,10 @@ namespace DirectPlanning.WinLayer
                     {
                     if (flp_Controles.Controls["Nuit"] != null)
                     {
-                        var ctl = (ctlDetailJourType)flp_Controles.Controls["Nuit"];
-                        ctl.Agencer -= new ctlDetailJourType.AgencerEventHandler(f_Agencer_Control);
-                        ctl.Changement_Date_Debut -= new ctlDetailJourType.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
-                        ctl.Changement_Date_Fin -= new ctlDetailJourType.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
+                        var ctl = (ctlDetailJourTypeScroll)flp_Controles.Controls["Nuit"];
+                        ctl.Agencer -= new ctlDetailJourTypeScroll.AgencerEventHandler(f_Agencer_Control);
+                        ctl.Changement_Date_Debut -= new ctlDetailJourTypeScroll.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
+                        ctl.Changement_Date_Fin -= new ctlDetailJourTypeScroll.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
                         ctl.Controle_Detruire();
                         flp_Controles.Controls.Remove(ctl);
                     }
@@ -591,10 +591,10 @@ namespace DirectPlanning.WinLayer
                 {
                     if (flp_Controles.Controls["Nuit"] != null)
                     {
-                        var ctl = (ctlDetailJourType)flp_Controles.Controls["Nuit"];
-                        ctl.Agencer -= new ctlDetailJourType.AgencerEventHandler(f_Agencer_Control);
-                        ctl.Changement_Date_Debut -= new ctlDetailJourType.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
-                        ctl.Changement_Date_Fin -= new ctlDetailJourType.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
+                        var ctl = (ctlDetailJourTypeScroll)flp_Controles.Controls["Nuit"];
+                        ctl.Agencer -= new ctlDetailJourTypeScroll.AgencerEventHandler(f_Agencer_Control);
+                        ctl.Changement_Date_Debut -= new ctlDetailJourTypeScroll.Changement_Date_DebutEventHandler(f_Changement_Date_Debut);
+                        ctl.Changement_Date_Fin -= new ctlDetailJourTypeScroll.Changement_Date_FinEventHandler(f_Changement_Date_Fin);
                         ctl.Controle_Detruire();
                         flp_Controles.Controls.Remove(ctl);
                     }
@@ -635,7 +635,7 @@ namespace DirectPlanning.WinLayer
             int nControleHeigth = 0;
             foreach (Control ct in flp_Controles.Controls)
             {
-                if (ct.GetType() == typeof(ctlDetailJourType))
+                if (ct.GetType() == typeof(ctlDetailJourTypeScroll))
                 {
                     nControleHeigth = nControleHeigth + ct.Height+5;
                 }
@@ -689,9 +689,9 @@ namespace DirectPlanning.WinLayer
                 ClasseGestion.Enregistrement.LIB_JOUR_TYPE =  txt_Designation.BoxText;
                 foreach (System.Windows.Forms.Control ct in this.flp_Controles.Controls)
                 {
-                    if (ct.GetType()==typeof(ctlDetailJourType))
+                    if (ct.GetType()==typeof(ctlDetailJourTypeScroll))
                     {
-                        ((ctlDetailJourType)ct).Controle_Sauvegarde();
+                        ((ctlDetailJourTypeScroll)ct).Controle_Sauvegarde();
 
                     }
                 }
@@ -783,9 +783,9 @@ namespace DirectPlanning.WinLayer
         {
             foreach (System.Windows.Forms.Control c in this.flp_Controles.Controls)
             {
-                if (c.GetType() == typeof(ctlDetailJourType))
+                if (c.GetType() == typeof(ctlDetailJourTypeScroll))
                 {
-                    if (((ctlDetailJourType)c).Controle_Valider() == false)
+                    if (((ctlDetailJourTypeScroll)c).Controle_Valider() == false)
                     {
                         p_strMessage = _oBag.Local.GetText(Asy.Id_Res, "_#3121", "Au moins une plage horaire n'est pas valide");
                         return false;
@@ -797,8 +797,8 @@ namespace DirectPlanning.WinLayer
             {
                 if (ClasseGestion.FLAG_FACTION_APRESMIDI_ACTIVE & ClasseGestion.FLAG_FACTION_MATIN_ACTIVE == true)
                 {
-                    var ctl_AM = (ctlDetailJourType)flp_Controles.Controls["Apres_Midi"];
-                    var ctl_M = (ctlDetailJourType)flp_Controles.Controls["Matin"];
+                    var ctl_AM = (ctlDetailJourTypeScroll)flp_Controles.Controls["Apres_Midi"];
+                    var ctl_M = (ctlDetailJourTypeScroll)flp_Controles.Controls["Matin"];
 
                     if (ctl_AM != null && ctl_M != null)
                     {
@@ -814,8 +814,8 @@ namespace DirectPlanning.WinLayer
                 }
                 if (ClasseGestion.FLAG_FACTION_APRESMIDI_ACTIVE & ClasseGestion.FLAG_FACTION_NUIT_ACTIVE == true)
                 {
-                    var ctl_AM = (ctlDetailJourType)flp_Controles.Controls["Apres_Midi"];
-                    var ctl_N = (ctlDetailJourType)flp_Controles.Controls["Nuit"];
+                    var ctl_AM = (ctlDetailJourTypeScroll)flp_Controles.Controls["Apres_Midi"];
+                    var ctl_N = (ctlDetailJourTypeScroll)flp_Controles.Controls["Nuit"];
 
                     if (ctl_AM != null && ctl_N != null)
                     {
@@ -871,7 +871,7 @@ namespace DirectPlanning.WinLayer
         #region evenements
         private void f_Changement_Date_Debut(object sender, System.EventArgs e)
         {
-            ctlDetailJourType ctl = (ctlDetailJourType)sender;
+            ctlDetailJourTypeScroll ctl = (ctlDetailJourTypeScroll)sender;
             if (ctl.ClasseGestion.FACTION != eFaction.Jour)
             {
                 claAppGestionDetailJour gdj;
@@ -918,7 +918,7 @@ namespace DirectPlanning.WinLayer
 
         private void f_Changement_Date_Fin(object sender, System.EventArgs e)
         {
-            ctlDetailJourType ctl = (ctlDetailJourType)sender;
+            ctlDetailJourTypeScroll ctl = (ctlDetailJourTypeScroll)sender;
 
             if (ctl.ClasseGestion.FACTION != eFaction.Jour)
             {

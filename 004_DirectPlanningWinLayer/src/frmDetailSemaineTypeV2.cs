@@ -1635,7 +1635,7 @@ namespace DirectPlanning.WinLayer
             _oPalette = new claPaletteDP();
             _oPalette.Transforme();
             _intCategorie = 1;
-            _strTitreFenetre = _oBag.Local.GetText(claLocal.Id_Res, "_#0809", "Semaine type", Array.Empty<string>());
+            _strTitreFenetre = _oBag.Local.GetText(Asy.Id_Res, "_#0809", "Semaine type", Array.Empty<string>());
             _strNomChampCode = _oPlanning.dsCalendrier.SEMAINE_TYPE.LIB_SEMAINE_TYPEColumn.ColumnName;
             _oClassGestion = new claAppGestionSemaine(_oBag, _oPlanning);
 
@@ -1811,23 +1811,23 @@ namespace DirectPlanning.WinLayer
                         Controls["lbl_Jour" + i.ToString()].Text = _oBag.Local.DateTimeInfo.GetDayName((DayOfWeek)(i + 1));
                     }
 
-                    ((VSCheckBox)Controls["chk_JourType" + i.ToString()]).LabelText = _oBag.Local.GetText(claLocal.Id_Res, "_#1515", "Jour type :", Array.Empty<string>());
-                    ((VSCheckBox)Controls["chk_HoraireX" + i.ToString()]).LabelText = _oBag.Local.GetText(claLocal.Id_Res, "_#1516", "Horaire spécifique :", Array.Empty<string>());
+                    ((VSCheckBox)Controls["chk_JourType" + i.ToString()]).LabelText = _oBag.Local.GetText(Asy.Id_Res, "_#1515", "Jour type :", Array.Empty<string>());
+                    ((VSCheckBox)Controls["chk_HoraireX" + i.ToString()]).LabelText = _oBag.Local.GetText(Asy.Id_Res, "_#1516", "Horaire spécifique :", Array.Empty<string>());
                 }
             }
 
             // Localise les libellés généraux du formulaire
-            btn_JoursType.Text = _oBag.Local.GetText(claLocal.Id_Res, "_#1513", "Jours types...", Array.Empty<string>());
-            lin_Haut.Text = _oBag.Local.GetText(claLocal.Id_Res, "_#1511", "Jours travaillés", Array.Empty<string>());
-            txt_Libelle.LabelText = _oBag.Local.GetText(claLocal.Id_Res, "_#1524", "Désignation :", Array.Empty<string>());
-            lbl_J1.Text = _oBag.Local.GetText(claLocal.Id_Res, "_#3221", "Lun.", Array.Empty<string>());
-            lbl_J2.Text = _oBag.Local.GetText(claLocal.Id_Res, "_#3222", "Mar.", Array.Empty<string>());
-            lbl_J3.Text = _oBag.Local.GetText(claLocal.Id_Res, "_#3223", "Mer.", Array.Empty<string>());
-            lbl_J4.Text = _oBag.Local.GetText(claLocal.Id_Res, "_#3224", "Jeu.", Array.Empty<string>());
-            lbl_J5.Text = _oBag.Local.GetText(claLocal.Id_Res, "_#3225", "Ven.", Array.Empty<string>());
-            lbl_J6.Text = _oBag.Local.GetText(claLocal.Id_Res, "_#3226", "Sam.", Array.Empty<string>());
-            lbl_J7.Text = _oBag.Local.GetText(claLocal.Id_Res, "_#3227", "Dim.", Array.Empty<string>());
-            txt_Couleur.LabelText = _oBag.Local.GetText(claLocal.Id_Res, "_#0677", "Couleur", Array.Empty<string>());
+            btn_JoursType.Text = _oBag.Local.GetText(Asy.Id_Res, "_#1513", "Jours types...", Array.Empty<string>());
+            lin_Haut.Text = _oBag.Local.GetText(Asy.Id_Res, "_#1511", "Jours travaillés", Array.Empty<string>());
+            txt_Libelle.LabelText = _oBag.Local.GetText(Asy.Id_Res, "_#1524", "Désignation :", Array.Empty<string>());
+            lbl_J1.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3221", "Lun.", Array.Empty<string>());
+            lbl_J2.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3222", "Mar.", Array.Empty<string>());
+            lbl_J3.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3223", "Mer.", Array.Empty<string>());
+            lbl_J4.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3224", "Jeu.", Array.Empty<string>());
+            lbl_J5.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3225", "Ven.", Array.Empty<string>());
+            lbl_J6.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3226", "Sam.", Array.Empty<string>());
+            lbl_J7.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3227", "Dim.", Array.Empty<string>());
+            txt_Couleur.LabelText = _oBag.Local.GetText(Asy.Id_Res, "_#0677", "Couleur", Array.Empty<string>());
 
         }
 
@@ -1865,25 +1865,25 @@ namespace DirectPlanning.WinLayer
                         {
                             case eModeSaisie.Ajout:
                                 {
-                                    this.Text = _oBag.Local.GetText(claLocal.Id_Res, "_#0105", "Création : %1", _strTitreFenetre);
+                                    this.Text = _oBag.Local.GetText(Asy.Id_Res, "_#0105", "Création : %1", _strTitreFenetre);
                                     break;
                                 }
 
                             case eModeSaisie.Modification:
                                 {
-                                    this.Text = _oBag.Local.GetText(claLocal.Id_Res, "_#1521", "Modification : %1 < %2 >", _strTitreFenetre, _oClassGestion.Enregistrement["LIB_SEMAINE_TYPE"].ToString());
+                                    this.Text = _oBag.Local.GetText(Asy.Id_Res, "_#1521", "Modification : %1 < %2 >", _strTitreFenetre, _oClassGestion.Enregistrement["LIB_SEMAINE_TYPE"].ToString());
                                     break;
                                 }
 
                             case eModeSaisie.Duplication:
                                 {
-                                    this.Text = _oBag.Local.GetText(claLocal.Id_Res, "_#1522", "Duplication : %1 < %2 >", _strTitreFenetre, _oClassGestion.Code_Dupliquer);
+                                    this.Text = _oBag.Local.GetText(Asy.Id_Res, "_#1522", "Duplication : %1 < %2 >", _strTitreFenetre, _oClassGestion.Code_Dupliquer);
                                     break;
                                 }
 
                             case eModeSaisie.Consultation:
                                 {
-                                    this.Text = _oBag.Local.GetText(claLocal.Id_Res, "_#1523", "Consultation : %1 < %2 >", _strTitreFenetre, _oClassGestion.Enregistrement["LIB_SEMAINE_TYPE"].ToString());
+                                    this.Text = _oBag.Local.GetText(Asy.Id_Res, "_#1523", "Consultation : %1 < %2 >", _strTitreFenetre, _oClassGestion.Enregistrement["LIB_SEMAINE_TYPE"].ToString());
                                     break;
                                 }
 
@@ -2023,7 +2023,7 @@ namespace DirectPlanning.WinLayer
             for (int i = 1; i <= 7; i++)
             {
                 VSTextBox otxtTexte = (VSTextBox)Controls["txt_JourType" + (i - 1).ToString()];
-                otxtTexte.BoxText = _oBag.Local.GetText(claLocal.Id_Res, "_#1525", "Jour non travaillé", Array.Empty<string>());
+                otxtTexte.BoxText = _oBag.Local.GetText(Asy.Id_Res, "_#1525", "Jour non travaillé", Array.Empty<string>());
                 otxtTexte.BoxRoBackColor = SystemColors.Control;
 
                 oVSCheck = (VSCheckBox)Controls["chk_JourType" + (i - 1).ToString()];
@@ -2355,7 +2355,7 @@ namespace DirectPlanning.WinLayer
                                 // Il n'y a pas de jour travaillé
                                 oVSTexteJour = (VSTextBox)Controls["txt_JourType" + (i - 1).ToString()];
                                 oVSTexteJour.RbtnEnabled = false;
-                                oVSTexteJour.BoxText = _oBag.Local.GetText(claLocal.Id_Res, "_#1525", "Jour non travaillé", Array.Empty<string>());
+                                oVSTexteJour.BoxText = _oBag.Local.GetText(Asy.Id_Res, "_#1525", "Jour non travaillé", Array.Empty<string>());
                                 strLibelleCourant = oVSTexteJour.BoxText;
                                 oVSTexteJour.BoxRoBackColor = SystemColors.Control;
 
@@ -2375,7 +2375,7 @@ namespace DirectPlanning.WinLayer
                         {
                             oVSTexteJour = (VSTextBox)Controls["txt_JourType" + (i - 1).ToString()];
                             oVSTexteJour.RbtnEnabled = false;
-                            oVSTexteJour.BoxText = _oBag.Local.GetText(claLocal.Id_Res, "_#1525", "Jour non travaillé", Array.Empty<string>());
+                            oVSTexteJour.BoxText = _oBag.Local.GetText(Asy.Id_Res, "_#1525", "Jour non travaillé", Array.Empty<string>());
                             oVSTexteJour.BoxRoBackColor = Color.White;
                             oVSTexteJour.BoxRoForeColor = Color.DarkGray;
                             for (int j = 1; j <= 3; j++)
@@ -2400,50 +2400,50 @@ namespace DirectPlanning.WinLayer
                         }
                         else
                         {
-                            strLibelleCourant = _oBag.Local.GetText(claLocal.Id_Res, "_#1525", "Jour non travaillé", Array.Empty<string>());
+                            strLibelleCourant = _oBag.Local.GetText(Asy.Id_Res, "_#1525", "Jour non travaillé", Array.Empty<string>());
                         }
 
                         switch (i)
                         {
                             case 1:
                                 {
-                                    _toolTip.SetToolTip(pic_Coul_J1, _oBag.Local.GetText(claLocal.Id_Res, "_#0635", "Lundi", Array.Empty<string>()) + " : " + strLibelleCourant + Environment.NewLine + _oBag.Local.GetText(claLocal.Id_Res, "_#3248", "Cliquez pour appliquer cette couleur à la semaine type", Array.Empty<string>()));
+                                    _toolTip.SetToolTip(pic_Coul_J1, _oBag.Local.GetText(Asy.Id_Res, "_#0635", "Lundi", Array.Empty<string>()) + " : " + strLibelleCourant + Environment.NewLine + _oBag.Local.GetText(Asy.Id_Res, "_#3248", "Cliquez pour appliquer cette couleur à la semaine type", Array.Empty<string>()));
                                     break;
                                 }
 
                             case 2:
                                 {
-                                    _toolTip.SetToolTip(pic_Coul_J2, _oBag.Local.GetText(claLocal.Id_Res, "_#0636", "Mardi", Array.Empty<string>()) + " : " + strLibelleCourant + Environment.NewLine + _oBag.Local.GetText(claLocal.Id_Res, "_#3248", "Cliquez pour appliquer cette couleur à la semaine type", Array.Empty<string>()));
+                                    _toolTip.SetToolTip(pic_Coul_J2, _oBag.Local.GetText(Asy.Id_Res, "_#0636", "Mardi", Array.Empty<string>()) + " : " + strLibelleCourant + Environment.NewLine + _oBag.Local.GetText(Asy.Id_Res, "_#3248", "Cliquez pour appliquer cette couleur à la semaine type", Array.Empty<string>()));
                                     break;
                                 }
 
                             case 3:
                                 {
-                                    _toolTip.SetToolTip(pic_Coul_J3, _oBag.Local.GetText(claLocal.Id_Res, "_#0637", "Mercredi", Array.Empty<string>()) + " : " + strLibelleCourant + Environment.NewLine + _oBag.Local.GetText(claLocal.Id_Res, "_#3248", "Cliquez pour appliquer cette couleur à la semaine type", Array.Empty<string>()));
+                                    _toolTip.SetToolTip(pic_Coul_J3, _oBag.Local.GetText(Asy.Id_Res, "_#0637", "Mercredi", Array.Empty<string>()) + " : " + strLibelleCourant + Environment.NewLine + _oBag.Local.GetText(Asy.Id_Res, "_#3248", "Cliquez pour appliquer cette couleur à la semaine type", Array.Empty<string>()));
                                     break;
                                 }
 
                             case 4:
                                 {
-                                    _toolTip.SetToolTip(pic_Coul_J4, _oBag.Local.GetText(claLocal.Id_Res, "_#0638", "Jeudi", Array.Empty<string>()) + " : " + strLibelleCourant + Environment.NewLine + _oBag.Local.GetText(claLocal.Id_Res, "_#3248", "Cliquez pour appliquer cette couleur à la semaine type", Array.Empty<string>()));
+                                    _toolTip.SetToolTip(pic_Coul_J4, _oBag.Local.GetText(Asy.Id_Res, "_#0638", "Jeudi", Array.Empty<string>()) + " : " + strLibelleCourant + Environment.NewLine + _oBag.Local.GetText(Asy.Id_Res, "_#3248", "Cliquez pour appliquer cette couleur à la semaine type", Array.Empty<string>()));
                                     break;
                                 }
 
                             case 5:
                                 {
-                                    _toolTip.SetToolTip(pic_Coul_J5, _oBag.Local.GetText(claLocal.Id_Res, "_#0639", "Vendredi", Array.Empty<string>()) + " : " + strLibelleCourant + Environment.NewLine + _oBag.Local.GetText(claLocal.Id_Res, "_#3248", "Cliquez pour appliquer cette couleur à la semaine type", Array.Empty<string>()));
+                                    _toolTip.SetToolTip(pic_Coul_J5, _oBag.Local.GetText(Asy.Id_Res, "_#0639", "Vendredi", Array.Empty<string>()) + " : " + strLibelleCourant + Environment.NewLine + _oBag.Local.GetText(Asy.Id_Res, "_#3248", "Cliquez pour appliquer cette couleur à la semaine type", Array.Empty<string>()));
                                     break;
                                 }
 
                             case 6:
                                 {
-                                    _toolTip.SetToolTip(pic_Coul_J6, _oBag.Local.GetText(claLocal.Id_Res, "_#0640", "Samedi", Array.Empty<string>()) + " : " + strLibelleCourant + Environment.NewLine + _oBag.Local.GetText(claLocal.Id_Res, "_#3248", "Cliquez pour appliquer cette couleur à la semaine type", Array.Empty<string>()));
+                                    _toolTip.SetToolTip(pic_Coul_J6, _oBag.Local.GetText(Asy.Id_Res, "_#0640", "Samedi", Array.Empty<string>()) + " : " + strLibelleCourant + Environment.NewLine + _oBag.Local.GetText(Asy.Id_Res, "_#3248", "Cliquez pour appliquer cette couleur à la semaine type", Array.Empty<string>()));
                                     break;
                                 }
 
                             case 7:
                                 {
-                                    _toolTip.SetToolTip(pic_Coul_J7, _oBag.Local.GetText(claLocal.Id_Res, "_#0641", "Dimanche", Array.Empty<string>()) + " : " + strLibelleCourant + Environment.NewLine + _oBag.Local.GetText(claLocal.Id_Res, "_#3248", "Cliquez pour appliquer cette couleur à la semaine type", Array.Empty<string>()));
+                                    _toolTip.SetToolTip(pic_Coul_J7, _oBag.Local.GetText(Asy.Id_Res, "_#0641", "Dimanche", Array.Empty<string>()) + " : " + strLibelleCourant + Environment.NewLine + _oBag.Local.GetText(Asy.Id_Res, "_#3248", "Cliquez pour appliquer cette couleur à la semaine type", Array.Empty<string>()));
                                     break;
                                 }
                         }

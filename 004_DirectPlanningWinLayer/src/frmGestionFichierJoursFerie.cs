@@ -140,7 +140,7 @@ namespace DirectPlanning.WinLayer
 
             gri_Liste.RowHeadersVisible = false;
             gri_Liste.ReadOnly = false;
-            VSDataGridViewColumn col = gri_Liste.AddColumn(_obag.Local.GetText(Asy.Id_Res, "_#3038", "Id"), "Id", eTextBoxColumnType.Integer, 60);
+            VSDataGridViewColumn col = gri_Liste.AddColumn(_obag.Local.GetText(Asy.Id_Res, "_#3038", "Id"), "Id", eTextBoxColumnType.Integer, eDataGridViewTypeSaisie.Standard, 60);
             col.Selectable = false;
             col.Visible = false;
             col.ReadOnly = false;

@@ -6,7 +6,7 @@ using Microsoft.VisualBasic.CompilerServices;
 namespace DirectPlanning.WinLayer;
 
 [DesignerGenerated]
-public partial class frmListeCalendriers : VSCtl10.frmAdvListeRoot
+public partial class frmListeCalendriers : frmAdvListeRoot
 {
     private System.ComponentModel.IContainer components;
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DirectPlanning.AppLayer;
 using CalreVo.Kernel;
 using CalreVo.Tools;
-using VSCtl10;
 
 namespace DirectPlanning.WinLayer;
 

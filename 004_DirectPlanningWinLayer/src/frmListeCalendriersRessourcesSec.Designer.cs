@@ -42,7 +42,7 @@ namespace DirectPlanning.WinLayer
         [System.Diagnostics.DebuggerStepThrough()]
         private void InitializeComponent()
         {
-            var resources = new System.Resources.ComponentResourceManager(typeof(frmListeCalendriersRessourcesSec));
+            var resources = new System.ComponentModel.ComponentResourceManager(typeof(frmListeCalendriersRessourcesSec));
             ts_bar_Calendriers = new ToolStrip();
             ts_btn_CalendrierEchelle = new ToolStripButton();
             ts_btn_Calendrier = new ToolStripButton();

@@ -1,6 +1,7 @@
 namespace DirectPlanning.WinLayer
 {
     using DirectPlanning.WinLayer.My.Resources;
+    using DirectPlanning.AppLayer;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -528,7 +529,7 @@ namespace DirectPlanning.WinLayer
                 return;
             }
             frmDetailJourTypeV2 formulaire;
-            formulaire = new frmDetailJourTypeV2(_oBag, _oPlanning);
+            formulaire = new frmDetailJourTypeV2(_oBag, _oPlanning, this);
             if (p_Dupliquer)
             {
                 formulaire.Formulaire_Configurer(eModeSaisie.Duplication, p_Code);
@@ -573,7 +574,7 @@ namespace DirectPlanning.WinLayer
         }
         protected override void Action_Nouveau()
         {
-            frmDetailJourTypeV2 formulaire = new frmDetailJourTypeV2(_oBag, _oPlanning);
+            frmDetailJourTypeV2 formulaire = new frmDetailJourTypeV2(_oBag, _oPlanning, this);
             formulaire.Categorie = eJourType.Habituel;
             formulaire.Formulaire_Configurer(eModeSaisie.Ajout, "");
 

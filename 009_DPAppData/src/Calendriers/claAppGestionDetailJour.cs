@@ -23,6 +23,9 @@ namespace DirectPlanning
             return Charger_Cle(p_strCodeJour, (byte)p_Faction);
         }
 
+        /// <summary>Faction de l'horaire chargé.</summary>
+        public eFaction FACTION => (eFaction)Enregistrement.FACTION;
+
         public TimeSpan DP_HEURE_DEBUT_FACTION { get => f_Lire("HEURE_DEBUT_FACTION"); set => f_Ecrire("HEURE_DEBUT_FACTION", value); }
         public TimeSpan DP_HEURE_FIN_FACTION { get => f_Lire("HEURE_FIN_FACTION"); set => f_Ecrire("HEURE_FIN_FACTION", value); }
         public TimeSpan DP_HEURE_DEBUT_PAUSE_1 { get => f_Lire("HEURE_DEBUT_PAUSE_1"); set => f_Ecrire("HEURE_DEBUT_PAUSE_1", value); }

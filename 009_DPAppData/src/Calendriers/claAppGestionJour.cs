@@ -22,12 +22,68 @@ namespace DirectPlanning
 
         public string CODE_JOUR_TYPE => Enregistrement.COD_JOUR_TYPE;
 
+        /// <summary>Catégorie du jour type (eJourType : habituel, férié, horaire d'un jour...).</summary>
+        public short Categorie => Enregistrement.CATEGORIE_JOUR_TYPE;
+
         public bool FLAG_FACTION_JOUR_ACTIVE { get => Enregistrement.FLAG_FACTION_JOUR_ACTIVE; set => Enregistrement.FLAG_FACTION_JOUR_ACTIVE = value; }
         public bool FLAG_FACTION_MATIN_ACTIVE { get => Enregistrement.FLAG_FACTION_MATIN_ACTIVE; set => Enregistrement.FLAG_FACTION_MATIN_ACTIVE = value; }
         public bool FLAG_FACTION_APRESMIDI_ACTIVE { get => Enregistrement.FLAG_FACTION_APRESMIDI_ACTIVE; set => Enregistrement.FLAG_FACTION_APRESMIDI_ACTIVE = value; }
         public bool FLAG_FACTION_NUIT_ACTIVE { get => Enregistrement.FLAG_FACTION_NUIT_ACTIVE; set => Enregistrement.FLAG_FACTION_NUIT_ACTIVE = value; }
 
         public string LIB_JOUR_TYPE { get => Enregistrement.LIB_JOUR_TYPE; set => Enregistrement.LIB_JOUR_TYPE = value; }
+
+        /// <summary>
+        /// Nouveau jour type de la catégorie p_Categorie. Sans code donné, il en reçoit un libre : pour
+        /// un horaire propre à une semaine (p_strCodeSemaine), le code de la semaine suivi du jour
+        /// p_Option (une date) ; sinon « JT_ » et un numéro. Il est supprimable et se range en dernier.
+        /// </summary>
+        public bool Ajouter(string p_strCode, string p_strCodeSemaine, object p_Option, eJourType p_Categorie)
+        {
+            string w_strCode = p_strCode;
+            if (string.IsNullOrEmpty(w_strCode))
+            {
+                string w_strBase = string.IsNullOrEmpty(p_strCodeSemaine) ? "JT_" : p_strCodeSemaine + (p_Option is DateTime w_dte ? "-" + w_dte.ToString("yyyyMMdd") : string.Empty) + "-";
+                int w_intNumero = 1;
+                while (Table.Rows.Find(w_strBase + w_intNumero.ToString("000")) != null)
+                    w_intNumero++;
+                w_strCode = w_strBase + w_intNumero.ToString("000");
+            }
+            if (!Ajouter(w_strCode))
+                return false;
+            Enregistrement.CATEGORIE_JOUR_TYPE = (short)p_Categorie;
+            Enregistrement.FLAG_SUPPRIMABLE = true;
+            Enregistrement.ORDRE = (short)(Maximum("ORDRE") + 1);
+            return true;
+        }
+
+        /// <summary>
+        /// Reprend dans le jour chargé les factions de p_oSource et, avec p_blnDetails, leurs
+        /// horaires et pauses ; avec p_blnCode, aussi son libellé et sa couleur.
+        /// </summary>
+        public void Copie(ref claAppGestionJour p_oSource, bool p_blnCode, bool p_blnDetails)
+        {
+            if (p_blnCode)
+            {
+                LIB_JOUR_TYPE = p_oSource.LIB_JOUR_TYPE;
+                Enregistrement.COULEUR = p_oSource.Enregistrement.COULEUR;
+            }
+            FLAG_FACTION_JOUR_ACTIVE = p_oSource.FLAG_FACTION_JOUR_ACTIVE;
+            FLAG_FACTION_MATIN_ACTIVE = p_oSource.FLAG_FACTION_MATIN_ACTIVE;
+            FLAG_FACTION_APRESMIDI_ACTIVE = p_oSource.FLAG_FACTION_APRESMIDI_ACTIVE;
+            FLAG_FACTION_NUIT_ACTIVE = p_oSource.FLAG_FACTION_NUIT_ACTIVE;
+            if (!p_blnDetails)
+                return;
+            foreach (eFaction w_Faction in new[] { eFaction.Jour, eFaction.Matin, eFaction.ApresMidi, eFaction.Nuit })
+            {
+                claAppGestionDetailJour w_oSource = p_oSource.f_Detail(w_Faction);
+                if (!w_oSource.EstCharger)
+                    continue;
+                claAppGestionDetailJour w_oDetail = get_Details_Jour(w_Faction);
+                foreach (System.Data.DataColumn w_Colonne in _oPlanning.dsCalendrier.DETAIL_JOUR_TYPE.Columns)
+                    if (w_Colonne.ColumnName != "COD_JOUR_TYPE" && w_Colonne.ColumnName != "FACTION")
+                        w_oDetail.Enregistrement[w_Colonne] = w_oSource.Enregistrement[w_Colonne.ColumnName];
+            }
+        }
 
         /// <summary>Semaines types qui ont ce jour type sur un de leurs jours actifs.</summary>
         public dsCalendrier.SEMAINE_TYPERow[] getListeSemaineEmploi()

@@ -81,6 +81,14 @@ namespace DirectPlanning
             return (bool)Enregistrement["FLAG_J" + p_intJour + "_JOUR_TYPE_ACTIF"] && p_strCodeJour.Length > 0;
         }
 
+        /// <summary>Libellé du jour type du jour p_intJour (1 = lundi) quand il est actif ; vide sinon.</summary>
+        public string getLibelleJourType(int p_intJour)
+        {
+            string w_strCode = null;
+            bool w_blnHoraire = false;
+            return Est_Jour_Definit(p_intJour, ref w_strCode, ref w_blnHoraire) ? _oPlanning.dsCalendrier.JOUR_TYPE.FindByCOD_JOUR_TYPE(w_strCode)?.LIB_JOUR_TYPE ?? string.Empty : string.Empty;
+        }
+
         /// <summary>Active (jour type p_strCodeJour) ou désactive le jour p_intJour (1 = lundi).</summary>
         public void Definit_Jour(int p_intJour, bool p_blnActif, string p_strCodeJour)
         {

@@ -20,6 +20,8 @@ namespace DirectPlanning
 
         public string Code_Ressource => Enregistrement.COD_RESSOURCE;
         public string Libelle => Enregistrement.LIB_RESSOURCE;
+        /// <summary>Nom de la ressource dans les messages : son libellé.</summary>
+        public string Nom() => Libelle;
         public short Ordre => Enregistrement.ORDRE;
         public Color Couleur => Color.FromArgb(Enregistrement.COULEUR);
         public string Code_Section => Enregistrement.COD_GROUPE_RESSOURCE;

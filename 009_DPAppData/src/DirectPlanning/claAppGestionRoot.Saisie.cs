@@ -119,6 +119,7 @@ namespace DirectPlanning
                 return false;
             }
             DataRow w_Source = Enregistrement;
+            Code_Dupliquer = Convert.ToString(w_Source[NomChampCode]);
             DataRow w_Row = Table.NewRow();
             w_Row.ItemArray = w_Source.ItemArray;
             w_Row[NomChampCode] = string.Empty;

@@ -3,10 +3,10 @@ namespace DirectPlanning
     public enum eJourType
     {
         Exceptionnel = 0,
-        Decalage = 1,
-        Horaires = 2,
-        Ferie = 3,
-        Habituel = 4,
+        Habituel = 1,
+        Ferie = 2,
+        Horaires = 3,
+        Decalage = 4,
         HORAIRE_SPECIFIQUE = 5,
         Type = 6,
     }

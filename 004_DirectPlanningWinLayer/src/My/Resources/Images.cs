@@ -295,5 +295,15 @@ namespace DirectPlanning.WinLayer.My.Resources
         internal static Bitmap user_32 => (Bitmap)ResourceManager.GetObject("user_32", Culture);
         internal static Bitmap valider_16 => (Bitmap)ResourceManager.GetObject("valider_16", Culture);
         internal static Bitmap zoom => (Bitmap)ResourceManager.GetObject("zoom", Culture);
+        internal static Bitmap Cas_emploi_16 => (Bitmap)ResourceManager.GetObject("Cas_emploi_16", Culture);
+        internal static Bitmap calendrier_import_16 => (Bitmap)ResourceManager.GetObject("calendrier_import_16", Culture);
+        internal static Bitmap fichier_point_virgule => (Bitmap)ResourceManager.GetObject("fichier_point_virgule", Culture);
+        internal static Bitmap calendrier_export_16 => (Bitmap)ResourceManager.GetObject("calendrier_export_16", Culture);
+        internal static Bitmap calendrier_suppr_16 => (Bitmap)ResourceManager.GetObject("calendrier_suppr_16", Culture);
+        internal static Bitmap calendrier_modifier_16 => (Bitmap)ResourceManager.GetObject("calendrier_modifier_16", Culture);
+        internal static Bitmap calendrier_creer16 => (Bitmap)ResourceManager.GetObject("calendrier_creer16", Culture);
+        internal static Bitmap calendrier_modifier16 => (Bitmap)ResourceManager.GetObject("calendrier_modifier16", Culture);
+        internal static Bitmap calendrier_supprimer16 => (Bitmap)ResourceManager.GetObject("calendrier_supprimer16", Culture);
+        internal static Bitmap fleche_haut => (Bitmap)ResourceManager.GetObject("fleche_haut", Culture);
     }
 }
