@@ -36,7 +36,7 @@ namespace DirectPlanning.WinLayer
         protected bool _Btn_Escape_clic;
         /// <summary>Vrai pendant l'enregistrement demandé par le bouton OK.</summary>
         protected bool _Btn_OK_clic;
-        private bool _blnDonneesModifiees;
+        protected bool _blnDonneesModifiees;
         private claAppGestionRoot _oGestionEcoutee;
 
         protected internal Panel pan_Bas;

@@ -344,7 +344,7 @@ namespace DirectPlanning.WinLayer
         }
 
         /// <summary>(Re)lie la grille à la table listée, triée et filtrée.</summary>
-        protected virtual bool Formulaire_Charger_Grille(bool p_blnRefresh = true)
+        public virtual bool Formulaire_Charger_Grille(bool p_blnRefresh = true)
         {
             if (Table_Liste == null)
                 return false;

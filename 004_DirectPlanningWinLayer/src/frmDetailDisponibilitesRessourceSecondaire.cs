@@ -799,14 +799,14 @@ namespace DirectPlanning.WinLayer
                         // The marker is attached to the cell as TexteComplement. When min and max
                         // both equal the default it is an empty string, which clears any earlier
                         // marker.
-                        gri_Disponibilites.get_Rows(e.RowIndex).get_Cells(e.ColumnIndex).TexteComplement = _strToolbarText;
+                        gri_Disponibilites.get_Rows(e.RowIndex).Cells(e.ColumnIndex).TexteComplement = _strToolbarText;
                         _strToolbarText = _oBag.Local.GetText(Asy.Id_Res, "_#4215", "Il existe plusieurs valeurs de disponibilités dans cette plage : %/");
                         _strToolbarText += _oBag.Local.GetText(Asy.Id_Res, "_#4216", "Valeur par défaut sur cette période %1 %/", (string)gri_Disponibilites.Rows[e.RowIndex].Cells[e.ColumnIndex + 4].Value);
                         _strToolbarText += _oBag.Local.GetText(Asy.Id_Res, "_#4217", "Valeur minimale sur cette période %1 %/", (string)gri_Disponibilites.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
                         _strToolbarText += _oBag.Local.GetText(Asy.Id_Res, "_#4218", "Valeur maximale sur cette période %1 %/", (string)gri_Disponibilites.Rows[e.RowIndex].Cells[e.ColumnIndex + 3].Value);
                         gri_Disponibilites.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = _strToolbarText;
                         // on ajoute le dégradé sur la couleur de la cellule
-                        gri_Disponibilites.get_Rows(e.RowIndex).get_Cells(e.ColumnIndex).GradiantColor = PastelliserCouleur(f_getColor((int)Convert.ToDouble(gri_Disponibilites.Rows[e.RowIndex].Cells[e.ColumnIndex + 2].Value)), 0.25);
+                        gri_Disponibilites.get_Rows(e.RowIndex).Cells(e.ColumnIndex).GradiantColor = PastelliserCouleur(f_getColor((int)Convert.ToDouble(gri_Disponibilites.Rows[e.RowIndex].Cells[e.ColumnIndex + 2].Value)), 0.25);
                     }
                     else
                     {
@@ -1266,7 +1266,7 @@ namespace DirectPlanning.WinLayer
         {
             bool _ret = true;
             // Either date at or before DATE_NULLE fails the check.
-            if (p_dteDebut <= global::DirectPlanning.AppLayer.claGlobalInfo.DATE_NULLE || p_dteFin <= global::DirectPlanning.AppLayer.claGlobalInfo.DATE_NULLE)
+            if (p_dteDebut <= global::DirectPlanning.claGlobalInfo.DATE_NULLE || p_dteFin <= global::DirectPlanning.claGlobalInfo.DATE_NULLE)
             {
                 _ret = false;
             }
@@ -1389,7 +1389,7 @@ namespace DirectPlanning.WinLayer
             // value columns yields an empty range list.
             foreach (sDataGridViewPaste l_Paste in List.Liste)
             {
-                VsDataGridViewCell _Cell = gri_Disponibilites.get_Rows(l_Paste.Row).get_Cells(l_Paste.Column);
+                VsDataGridViewCell _Cell = gri_Disponibilites.get_Rows(l_Paste.Row).Cells(l_Paste.Column);
                 Dictionary<DateTime, List<PlagesRSDisponibilite>> _DicPlages = new();
                 List<PlagesRSDisponibilite> _Plages = new();
                 f_getPlage(_Cell, _DicPlages);

@@ -73,11 +73,11 @@ namespace DirectPlanning.WinLayer
         /// The management object is replaced when a record is loaded, so this cast always reads the
         /// current one.
         /// </summary>
-        public AppLayer.claAppGestionRessource ClasseGestion
+        public claAppGestionRessource ClasseGestion
         {
             get
             {
-                return (AppLayer.claAppGestionRessource)_oClassGestion;
+                return (claAppGestionRessource)_oClassGestion;
             }
         }
 
@@ -588,7 +588,7 @@ namespace DirectPlanning.WinLayer
             ctlSaisieZoneParametrable.PositionGauche = 243;
             ctlSaisieZoneParametrable.Width = txt_Lib.Width;
             ctlSaisieZoneParametrable.ContexteExecution = DirectPlanning.eContexteExecution.Saisie;
-            ctlSaisieZoneParametrable.ElementContexte = (AppLayer.claAppGestionRessource)_oClassGestion;
+            ctlSaisieZoneParametrable.ElementContexte = (claAppGestionRessource)_oClassGestion;
             ctlSaisieZoneParametrable.ElementContextePrecedent = null;
 
             // The zone type is read through claTypeParamComplexe. Calculation-method zones are 30

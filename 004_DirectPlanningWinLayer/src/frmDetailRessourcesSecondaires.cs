@@ -206,7 +206,7 @@ namespace DirectPlanning.WinLayer
 				if (_frmListeParent is object)
 				{
 					// The parent list is refreshed on the saved record's code field.
-					_ = _frmListeParent.Formulaire_Raffraichir_Liste((ClasseGestion.Enregistrement)[_strNomChampCode]);
+					_frmListeParent.Formulaire_Raffraichir_Liste((ClasseGestion.Enregistrement)[_strNomChampCode]);
 				}
 			}
 			else

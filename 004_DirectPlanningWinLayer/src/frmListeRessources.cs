@@ -9,16 +9,11 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 using System.Windows.Forms;
 using DirectPlanning.AppLayer;
-using DirectPlanning.PresLayer;
 using DirectPlanning.DataLayer;
-using DirectPlanning.DataLayer.My.Resources;
-using DirectPlanning.DataLayer.MyProject;
 using DirectPlanning.WinLayer.My.Resources;
 using Microsoft.VisualBasic.CompilerServices;
 using CalreVo.Controls;
-using CalreVo.DirectPlanning.Erp.Labo.Context;
 using CalreVo.Kernel;
-using CalreVo.Kernel.Applicatif.PlanningAvance;
 
 namespace DirectPlanning.WinLayer
 {

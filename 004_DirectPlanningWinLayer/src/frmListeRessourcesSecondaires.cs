@@ -182,7 +182,7 @@ namespace DirectPlanning.WinLayer
             }
             // The type's localised name is lowered and put in place of %1 in the title. The
             // localisation source must be numeric text for int.Parse.
-            this.Text = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#2270", "Liste des ressources '%1'", _oBag.Local.GetText(int.Parse(claEnumAcces.GetSourceLocalisation(p_TypeRS, "0")), claEnumAcces.GetCodeLocalisation(p_TypeRS), claEnumAcces.GetDescription(p_TypeRS), new string[] { }).ToLower());
+            this.Text = _oBag.Local.GetText(Asy.Id_Res, "_#2270", "Liste des ressources '%1'", _oBag.Local.GetText(int.Parse(claEnumAcces.GetSourceLocalisation(p_TypeRS, "0")), claEnumAcces.GetCodeLocalisation(p_TypeRS), claEnumAcces.GetDescription(p_TypeRS), new string[] { }).ToLower());
             _blnFormulaireCharger = true;
 
             // The permanent filter is swapped here. The two grid-building steps above ran with the
@@ -228,7 +228,7 @@ namespace DirectPlanning.WinLayer
 				oColonne.blnVisible = false;
 
                 oColonne = _tabListeColonnes.Find(_oPlanning.dsRessourceSecondaire.Ressource_Secondaire.COULEUR_RSColumn.ColumnName);
-                oColonne.strTitre = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#0677", "Couleur");
+                oColonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#0677", "Couleur");
                 oColonne.blnVisible = true;
                 oColonne.blnModifiable = false;
                 oColonne.typType = typeof(int);
@@ -240,7 +240,7 @@ namespace DirectPlanning.WinLayer
                 _tabListeColonnes.Set_Ordre_Colonne(oColonne, 0);
 
                 oColonne = _tabListeColonnes.Find(_oPlanning.dsRessourceSecondaire.Ressource_Secondaire.ID_RSColumn.ColumnName);
-                oColonne.strTitre = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#1661", "Identifiant");
+                oColonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#1661", "Identifiant");
                 oColonne.intWidth = 60;
                 oColonne.blnModifiable = false;
                 oColonne.blnAutoSize = false;
@@ -255,7 +255,7 @@ namespace DirectPlanning.WinLayer
                 oColonne.blnVisualisable = true;
 
                 oColonne = _tabListeColonnes.Find(_oPlanning.dsRessourceSecondaire.Ressource_Secondaire.ORDRE_RSColumn.ColumnName);
-                oColonne.strTitre = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#2845", "#");
+                oColonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#2845", "#");
                 oColonne.intWidth = 30;
                 oColonne.blnModifiable = false;
                 oColonne.blnAutoSize = false;
@@ -263,7 +263,7 @@ namespace DirectPlanning.WinLayer
                 oColonne.blnVisible = true;
 
                 oColonne = _tabListeColonnes.Find(_oPlanning.dsRessourceSecondaire.Ressource_Secondaire.LIB_RSColumn.ColumnName);
-                oColonne.strTitre = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#4256", "Libellé de la ressource");
+                oColonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#4256", "Libellé de la ressource");
                 oColonne.intWidth = 400;
                 oColonne.blnModifiable = false;
                 oColonne.blnAutoSize = true;
@@ -271,7 +271,7 @@ namespace DirectPlanning.WinLayer
                 oColonne.blnVisible = true;
 
                 oColonne = _tabListeColonnes.Find(_oPlanning.dsRessourceSecondaire.Ressource_Secondaire.SUP_LIB_FAMILLEColumn.ColumnName);
-                oColonne.strTitre = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#4257", "Famille de ressource");
+                oColonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#4257", "Famille de ressource");
                 oColonne.intWidth = 150;
                 oColonne.blnModifiable = false;
                 oColonne.blnAutoSize = true;
@@ -279,7 +279,7 @@ namespace DirectPlanning.WinLayer
                 oColonne.blnVisible = true;
 
                 oColonne = _tabListeColonnes.Find(_oPlanning.dsRessourceSecondaire.Ressource_Secondaire.SUP_NB_BS_AFFECTESColumn.ColumnName);
-                oColonne.strTitre = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#4258", "Nb besoins associés");
+                oColonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#4258", "Nb besoins associés");
                 oColonne.intWidth = 150;
                 oColonne.blnModifiable = false;
                 oColonne.blnAutoSize = false;
@@ -288,7 +288,7 @@ namespace DirectPlanning.WinLayer
 
                 // The shift flags and the quantities below are editable but hidden by default.
                 oColonne = _tabListeColonnes.Find(_oPlanning.dsRessourceSecondaire.Ressource_Secondaire.FLAG_FACTION_JOUR_ACTIFColumn.ColumnName);
-                oColonne.strTitre = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#2970", "Faction de jour");
+                oColonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#2970", "Faction de jour");
                 oColonne.intWidth = 40;
                 oColonne.blnModifiable = true;
                 oColonne.blnAutoSize = true;
@@ -296,7 +296,7 @@ namespace DirectPlanning.WinLayer
                 oColonne.blnVisible = false;
 
                 oColonne = _tabListeColonnes.Find(_oPlanning.dsRessourceSecondaire.Ressource_Secondaire.FLAG_FACTION_MATIN_ACTIFColumn.ColumnName);
-                oColonne.strTitre = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#2973", "Faction du matin");
+                oColonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#2973", "Faction du matin");
                 oColonne.intWidth = 40;
                 oColonne.blnModifiable = true;
                 oColonne.blnAutoSize = true;
@@ -304,7 +304,7 @@ namespace DirectPlanning.WinLayer
                 oColonne.blnVisible = false;
 
                 oColonne = _tabListeColonnes.Find(_oPlanning.dsRessourceSecondaire.Ressource_Secondaire.FLAG_FACTION_APREM_ACTIFColumn.ColumnName);
-                oColonne.strTitre = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#4137", "Faction d'après-midi");
+                oColonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#4137", "Faction d'après-midi");
                 oColonne.intWidth = 40;
                 oColonne.blnModifiable = true;
                 oColonne.blnAutoSize = true;
@@ -312,7 +312,7 @@ namespace DirectPlanning.WinLayer
                 oColonne.blnVisible = false;
 
                 oColonne = _tabListeColonnes.Find(_oPlanning.dsRessourceSecondaire.Ressource_Secondaire.FLAG_FACTION_NUIT_ACTIFColumn.ColumnName);
-                oColonne.strTitre = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#2972", "Faction de nuit");
+                oColonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#2972", "Faction de nuit");
                 oColonne.intWidth = 40;
                 oColonne.blnModifiable = true;
                 oColonne.blnAutoSize = true;
@@ -320,7 +320,7 @@ namespace DirectPlanning.WinLayer
                 oColonne.blnVisible = false;
 
                 oColonne = _tabListeColonnes.Find(_oPlanning.dsRessourceSecondaire.Ressource_Secondaire.QTE_DISPO_JOURColumn.ColumnName);
-                oColonne.strTitre = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#4159", "Quantité de jour");
+                oColonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#4159", "Quantité de jour");
                 oColonne.intWidth = 40;
                 oColonne.blnModifiable = true;
                 oColonne.blnAutoSize = true;
@@ -328,7 +328,7 @@ namespace DirectPlanning.WinLayer
                 oColonne.blnVisible = false;
 
                 oColonne = _tabListeColonnes.Find(_oPlanning.dsRessourceSecondaire.Ressource_Secondaire.QTE_DISPO_MATINColumn.ColumnName);
-                oColonne.strTitre = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#4160", "Quantité du matin");
+                oColonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#4160", "Quantité du matin");
                 oColonne.intWidth = 40;
                 oColonne.blnModifiable = true;
                 oColonne.blnAutoSize = true;
@@ -336,7 +336,7 @@ namespace DirectPlanning.WinLayer
                 oColonne.blnVisible = false;
 
                 oColonne = _tabListeColonnes.Find(_oPlanning.dsRessourceSecondaire.Ressource_Secondaire.QTE_DISPO_APREMColumn.ColumnName);
-                oColonne.strTitre = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#4161", "Quantité d'après-midi");
+                oColonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#4161", "Quantité d'après-midi");
                 oColonne.intWidth = 40;
                 oColonne.blnModifiable = true;
                 oColonne.blnAutoSize = true;
@@ -344,7 +344,7 @@ namespace DirectPlanning.WinLayer
                 oColonne.blnVisible = false;
 
                 oColonne = _tabListeColonnes.Find(_oPlanning.dsRessourceSecondaire.Ressource_Secondaire.QTE_DISPO_NUITColumn.ColumnName);
-                oColonne.strTitre = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#4162", "Quantité de nuit");
+                oColonne.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#4162", "Quantité de nuit");
                 oColonne.intWidth = 40;
                 oColonne.blnModifiable = true;
                 oColonne.blnAutoSize = true;
@@ -386,8 +386,8 @@ namespace DirectPlanning.WinLayer
 			int intCodeModif = (int)gri_Liste[Ligne_Courante(), _IdxColonneCode];
 			if (_oclaGestionRessourcesSecondaires.Action_Gestion_Couleur(intCodeModif, eTypeActionCouleur) == false)
 			{
-				string strMessage = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#2253", "Une erreur est survenue lors de la modification des couleurs");
-                string strTitre = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#2254", "Problème interne");
+				string strMessage = _oBag.Local.GetText(Asy.Id_Res, "_#2253", "Une erreur est survenue lors de la modification des couleurs");
+                string strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#2254", "Problème interne");
 				MessageBox.Show(this, strMessage, strTitre, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			else
@@ -446,11 +446,11 @@ namespace DirectPlanning.WinLayer
 
 		protected override bool Formulaire_Generer_Reference()
 		{
-            base.Formulaire_Ajoute_Reference(_oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#0810", "Disponibilités"), WinLayer.My.Resources.Images.calendrier_16, new EventHandler((System.Object _, System.EventArgs __) =>
+            base.Formulaire_Ajoute_Reference(_oBag.Local.GetText(Asy.Id_Res, "_#0810", "Disponibilités"), WinLayer.My.Resources.Images.calendrier_16, new EventHandler((System.Object _, System.EventArgs __) =>
             {
 				Action_Calendrier();
             }));
-            base.Formulaire_Ajoute_Reference(_oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#4259", "Besoins associés"), WinLayer.My.Resources.Images.besoins_16, new EventHandler((System.Object _, System.EventArgs __) =>
+            base.Formulaire_Ajoute_Reference(_oBag.Local.GetText(Asy.Id_Res, "_#4259", "Besoins associés"), WinLayer.My.Resources.Images.besoins_16, new EventHandler((System.Object _, System.EventArgs __) =>
             {
                 Action_Besoins_Associes();
             }));
@@ -473,7 +473,7 @@ namespace DirectPlanning.WinLayer
 		protected override void Action_Supprimer(object p_Code)
 		{
 			string strMessage;
-			string strTitre = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#0220", "Confirmation de suppression");
+			string strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#0220", "Confirmation de suppression");
 			
 			// The code is parsed from its text, so a boxed int or a numeric string both work; any
 			// other value throws. On success the shared management object is replaced by the one
@@ -483,7 +483,7 @@ namespace DirectPlanning.WinLayer
 				// Subscribed only for this deletion and removed below whether or not the user
 				// confirms. An exception in between would leave it attached.
 				_oclaGestionRessourcesSecondaires.Message_Court += new claAppGestionRessourceSecondaire.Message_CourtEventHandler(this._oGestionRessource_Message_Court);
-				strMessage = _oBag.Local.GetText(DirectPlanning.GlobalClass.Id_Res, "_#4269", "Etes-vous sûr de vouloir supprimer %1 ?", _oclaGestionRessourcesSecondaires.Libelle);
+				strMessage = _oBag.Local.GetText(Asy.Id_Res, "_#4269", "Etes-vous sûr de vouloir supprimer %1 ?", _oclaGestionRessourcesSecondaires.Libelle);
                 _oclaGestionRessourcesSecondaires.Active_Evenement_Message = true;
                 if (MessageBox.Show(this, strMessage, strTitre, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {

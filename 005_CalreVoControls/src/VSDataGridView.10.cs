@@ -659,7 +659,8 @@ namespace CalreVo.Controls
                     NewCol.Bascule = true;
                 NewCol.HeaderText = p_strLibelle;
                 NewCol.ReadOnly = p_blnReadOnly;
-                NewCol.Width = p_intLargeur;
+                // .NET raises a width under MinimumWidth to it; Mono throws instead.
+                NewCol.Width = Math.Max(p_intLargeur, NewCol.MinimumWidth);
                 // ColumnType is set again here after the switch already set it to the same value.
                 NewCol.ColumnType = p_eType;
                 NewCol.SortMode = DataGridViewColumnSortMode.Automatic;

@@ -261,7 +261,7 @@ namespace CalreVo.Controls
 			VsDataGridViewColumnHeaderCell col = null;
 			foreach (VsDataGridViewColumnHeaderCell c in _tabColonneHeader.Values)
 			{
-				if (c.OwningColumn.Visible && c.OwningColumn.Displayed && c.OwningColumn.DisplayIndex < intClosestIndex && c.OwningColumn.DataGridView != null)
+				if (c.OwningColumn != null && c.OwningColumn.Visible && c.OwningColumn.Displayed && c.OwningColumn.DisplayIndex < intClosestIndex && c.OwningColumn.DataGridView != null)
 				{
 					intClosestIndex = c.OwningColumn.DisplayIndex;
 					col = c;
@@ -275,7 +275,7 @@ namespace CalreVo.Controls
 			VsDataGridViewColumnHeaderCell col = null;
 			foreach (VsDataGridViewColumnHeaderCell c in _tabColonneHeader.Values)
 			{
-				if (c.OwningColumn.Visible && c.OwningColumn.Displayed && c.OwningColumn.DisplayIndex < intClosestIndex && c.OwningColumn.DataGridView != null)
+				if (c.OwningColumn != null && c.OwningColumn.Visible && c.OwningColumn.Displayed && c.OwningColumn.DisplayIndex < intClosestIndex && c.OwningColumn.DataGridView != null)
 				{
 					// Skips a column that is the first scrolling column and partly hidden, but
 					// only when the group has more than one column. This gives the caption start
@@ -302,7 +302,7 @@ namespace CalreVo.Controls
 			VsDataGridViewColumnHeaderCell col = null;
 			foreach (VsDataGridViewColumnHeaderCell c in _tabColonneHeader.Values)
 			{
-				if (c.OwningColumn.Visible && c.OwningColumn.Displayed && c.OwningColumn.DisplayIndex > intClosestIndex)
+				if (c.OwningColumn != null && c.OwningColumn.Visible && c.OwningColumn.Displayed && c.OwningColumn.DisplayIndex > intClosestIndex)
 				{
 					intClosestIndex = c.OwningColumn.DisplayIndex;
 					col = c;

@@ -12,6 +12,7 @@ namespace DirectPlanning
             Tables.Add(new BESOINDataTable());
             Tables.Add(new Famille_Ressource_SecondaireDataTable());
             Tables.Add(new Besoin_Ressource_SecondaireDataTable());
+            Tables.Add(new Disponibilite_RSDataTable());
             Relations.Add("Famille_Ressource_Secondaire_Ressource_Secondaire", Tables["Famille_Ressource_Secondaire"].Columns["ID_FAMILLE"], Tables["Ressource_Secondaire"].Columns["ID_FAMILLE"], false);
             Relations.Add("BESOIN_Besoin_Ressource_Secondaire", Tables["BESOIN"].Columns["ID_BESOIN"], Tables["Besoin_Ressource_Secondaire"].Columns["ID_BESOIN"], false);
             Relations.Add("Ressource_Secondaire_Besoin_Ressource_Secondaire", Tables["Ressource_Secondaire"].Columns["ID_RS"], Tables["Besoin_Ressource_Secondaire"].Columns["ID_RS"], false);

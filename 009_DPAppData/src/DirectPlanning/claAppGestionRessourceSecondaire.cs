@@ -36,6 +36,30 @@ namespace DirectPlanning
         public string Sup_Lib_Famille { get => Lire_Champ<string>("SUP_LIB_FAMILLE"); set => Enregistrement["SUP_LIB_FAMILLE"] = value; }
         public int Sup_Nb_Besoin_Affectes { get => Lire_Champ<int>("SUP_NB_BS_AFFECTES"); set => Enregistrement["SUP_NB_BS_AFFECTES"] = value; }
 
+        /// <summary>Active quand elle est chargée et qu'une de ses factions l'est (« True » / « False »).</summary>
+        public string Flag_Actif => (EstCharger && (FlagFactionJourActif || FlagFactionMatinActif || FlagFactionApremActif || FlagFactionNuitActif)).ToString();
+
+        private claAppDisponibiliteRS _oDisponibilite;
+
+        /// <summary>Disponibilités de la ressource chargée.</summary>
+        public claAppDisponibiliteRS Disponibilite
+        {
+            get
+            {
+                if (_oDisponibilite == null || _oDisponibilite.Identifiant != Identifiant)
+                    _oDisponibilite = new claAppDisponibiliteRS(_oPlanning, this);
+                return _oDisponibilite;
+            }
+        }
+
+        /// <summary>Les disponibilités saisies depuis le dernier enregistrement sont abandonnées avec la ressource.</summary>
+        public override void Annuler()
+        {
+            if (EstCharger)
+                Disponibilite.Annuler();
+            base.Annuler();
+        }
+
         /// <summary>Famille de la ressource, chargée ; non chargée quand la ressource n'en a pas.</summary>
         public claAppGestionFamilleRessourceSecondaire Famille
         {
