@@ -16,6 +16,11 @@ namespace DirectPlanning.WinLayer
         protected string _strTitre = string.Empty;
         protected frmAdvConfigRoot _frmFormConteneur;
 
+        public delegate void ConfirmationEventHandler(EventConfigConfirmation e);
+
+        /// <summary>La page demande une confirmation à sa fenêtre, qui met Cancel à true pour refuser.</summary>
+        public event ConfirmationEventHandler Confirmation;
+
         public ctlConfigBase()
         {
         }
@@ -34,6 +39,17 @@ namespace DirectPlanning.WinLayer
         public string Titre
         {
             get { return _strTitre; }
+        }
+
+        /// <summary>Page montrée en consultation : rien n'y est modifiable.</summary>
+        public bool ReadOnly { get; set; }
+
+        /// <summary>Vrai quand un changement de la page demande de purger l'historique du planning.</summary>
+        public virtual bool SuppressionImportante => false;
+
+        protected void f_Confirmation(EventConfigConfirmation e)
+        {
+            Confirmation?.Invoke(e);
         }
 
         /// <summary>Fenêtre de configuration qui montre la page.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Windows.Forms;
+using DirectPlanning.AppLayer;
 using Microsoft.VisualBasic;
 using System.Linq;
 using WinControl = System.Windows.Forms.Control;

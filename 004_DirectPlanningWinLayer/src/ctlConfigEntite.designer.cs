@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DirectPlanning.AppLayer;
 using WinControl = System.Windows.Forms.Control;
 
 namespace DirectPlanning.WinLayer

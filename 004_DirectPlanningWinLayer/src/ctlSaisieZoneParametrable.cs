@@ -71,6 +71,7 @@ namespace DirectPlanning.WinLayer
             set
             {
                 _eType = value;
+                NumeroDonnee = claDataZoneParametrable.GetNumDonnee((long)value);
                 _oValeur = claDataZoneParametrable.ValeurDefaut((long)value);
                 f_Creer_Saisie();
             }
@@ -80,8 +81,8 @@ namespace DirectPlanning.WinLayer
 
         public int Numero_Zone { get; set; }
 
-        /// <summary>Numéro de la donnée de référence d'une zone liste.</summary>
-        public int NumeroDonnee => claDataZoneParametrable.GetNumDonnee((long)_eType);
+        /// <summary>Numéro de la donnée de référence d'une zone liste, repris du type à chaque Type donné.</summary>
+        public int NumeroDonnee { get; set; }
 
         public string PaysTelephone { get; set; } = string.Empty;
 

@@ -149,6 +149,7 @@ namespace DirectPlanning.WinLayer
                 if (p_Controle == null)
                     return false;
                 p_Controle.Formulaire_Conteneur = this;
+                p_Controle.ReadOnly = _ModeSaisie == eModeSaisie.Consultation;
                 p_Controle.Dock = DockStyle.Fill;
                 p_Controle.Controle_Initialiser();
                 p_Controle.Controle_Charger(_oPlanning);

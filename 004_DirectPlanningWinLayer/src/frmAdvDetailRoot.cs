@@ -93,6 +93,9 @@ namespace DirectPlanning.WinLayer
         }
 
         /// <summary>Vrai quand un enregistrement a été écrit depuis cette fiche.</summary>
+        /// <summary>Sans bouton Suivant, même en création (fiche ouverte depuis une autre pour un seul élément).</summary>
+        public bool Masque_Suivant { get; set; }
+
         public bool Donnees_Modifiees
         {
             get { return _blnDonneesModifiees; }
@@ -115,7 +118,7 @@ namespace DirectPlanning.WinLayer
             _SaisieEnregistree = false;
             _Btn_Escape_clic = false;
             btn_OK.Visible = !Mode_Lecture;
-            btn_Suivant.Visible = p_Mode == eModeSaisie.Ajout || p_Mode == eModeSaisie.Duplication;
+            btn_Suivant.Visible = !Masque_Suivant && (p_Mode == eModeSaisie.Ajout || p_Mode == eModeSaisie.Duplication);
             AcceptButton = Mode_Lecture ? null : btn_OK;
             return true;
         }

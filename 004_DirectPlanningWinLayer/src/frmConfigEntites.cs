@@ -5,17 +5,9 @@ namespace DirectPlanning.WinLayer
     using System.IO;
 	using System.Collections.Generic;
     using System.Windows.Forms;
-    using VSData10;
-    using VSData10.DataSet;
-    using VSData10.DataAccess;
-    using vsctl10;
-    using vsordo3;
-    using vsordo3.Zooms;
     using Microsoft.VisualBasic.CompilerServices;
     using DirectPlanning;
     using DirectPlanning.AppLayer;
-    using DirectPlanning.AppLayer.Planning;
-    using DirectPlanning.AppLayer.Ges;
     using CalreVo.Controls;
     using CalreVo.Kernel;
 

@@ -2,17 +2,8 @@ namespace DirectPlanning.WinLayer {
     using System.Diagnostics;
     using System.Windows.Forms;
     using System.Drawing;
-    using VSData10;
-    using VSData10.DataSet;
-    using VSData10.DataAccess;
-    using vsctl10;
-    using vsordo3;
-    using vsordo3.Zooms;
     using DirectPlanning;
     using DirectPlanning.AppLayer;
-    using DirectPlanning.AppLayer.Planning;
-    using DirectPlanning.AppLayer.Ges;
-    using DirectPlanning.AppLayer.VSCommandInfo;
     using Microsoft.VisualBasic.CompilerServices;
     using CalreVo.Controls;
     using CalreVo.Kernel;

@@ -1686,7 +1686,7 @@ namespace DirectPlanning.WinLayer
 				if (vstxt != null)
 				{
 					vstxt.Validate();
-					ClasseGestion.set_Liaison(i, vstxt.BoxText);
+					ClasseGestion.set_Code_Entite_Liee(i, vstxt.BoxText);
 				}
 			}
 

@@ -8,11 +8,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DirectPlanning.AppLayer;
-using DP4SDK;
 using Microsoft.VisualBasic.CompilerServices;
 using CalreVo.Controls;
 using CalreVo.Kernel;
-using WindowsFormsApp2;
 using static DirectPlanning.WinLayer.My.Resources.Images;
 
 namespace DirectPlanning.WinLayer
@@ -446,7 +444,7 @@ namespace DirectPlanning.WinLayer
         /// <summary>
         /// Est appelé à la fin du chargement de la grille.
         /// </summary>
-        public override bool Formulaire_Charger_Grille(bool p_blnRefresh = true)
+        protected override bool Formulaire_Charger_Grille(bool p_blnRefresh = true)
         {
             var liste = new List<int>();
             // The array has 11 slots so that parameter numbers 1 to 10 index it directly. Slot 0

@@ -23,7 +23,7 @@ namespace DirectPlanning
                 Colonne("LABEL_LIB_ENTITE", typeof(string));
                 Colonnes("FLAG_LIAISON_ENTITE_{0}", 1, 10, typeof(bool));
                 Colonnes("LABEL_PARAM_{0}", 1, 10, typeof(string));
-                Colonnes("TYPE_PARAM_{0}", 1, 10, typeof(short));
+                Colonnes("TYPE_PARAM_{0}", 1, 10, typeof(long));
                 Cle("NUM_ENTITE");
             }
 
@@ -60,20 +60,20 @@ namespace DirectPlanning
             public string LABEL_PARAM_8 { get => Lire<string>("LABEL_PARAM_8"); set => Ecrire("LABEL_PARAM_8", value); }
             public string LABEL_PARAM_9 { get => Lire<string>("LABEL_PARAM_9"); set => Ecrire("LABEL_PARAM_9", value); }
             public string LABEL_PARAM_10 { get => Lire<string>("LABEL_PARAM_10"); set => Ecrire("LABEL_PARAM_10", value); }
-            public short TYPE_PARAM_1 { get => Lire<short>("TYPE_PARAM_1"); set => Ecrire("TYPE_PARAM_1", value); }
-            public short TYPE_PARAM_2 { get => Lire<short>("TYPE_PARAM_2"); set => Ecrire("TYPE_PARAM_2", value); }
-            public short TYPE_PARAM_3 { get => Lire<short>("TYPE_PARAM_3"); set => Ecrire("TYPE_PARAM_3", value); }
-            public short TYPE_PARAM_4 { get => Lire<short>("TYPE_PARAM_4"); set => Ecrire("TYPE_PARAM_4", value); }
-            public short TYPE_PARAM_5 { get => Lire<short>("TYPE_PARAM_5"); set => Ecrire("TYPE_PARAM_5", value); }
-            public short TYPE_PARAM_6 { get => Lire<short>("TYPE_PARAM_6"); set => Ecrire("TYPE_PARAM_6", value); }
-            public short TYPE_PARAM_7 { get => Lire<short>("TYPE_PARAM_7"); set => Ecrire("TYPE_PARAM_7", value); }
-            public short TYPE_PARAM_8 { get => Lire<short>("TYPE_PARAM_8"); set => Ecrire("TYPE_PARAM_8", value); }
-            public short TYPE_PARAM_9 { get => Lire<short>("TYPE_PARAM_9"); set => Ecrire("TYPE_PARAM_9", value); }
-            public short TYPE_PARAM_10 { get => Lire<short>("TYPE_PARAM_10"); set => Ecrire("TYPE_PARAM_10", value); }
+            public long TYPE_PARAM_1 { get => Lire<long>("TYPE_PARAM_1"); set => Ecrire("TYPE_PARAM_1", value); }
+            public long TYPE_PARAM_2 { get => Lire<long>("TYPE_PARAM_2"); set => Ecrire("TYPE_PARAM_2", value); }
+            public long TYPE_PARAM_3 { get => Lire<long>("TYPE_PARAM_3"); set => Ecrire("TYPE_PARAM_3", value); }
+            public long TYPE_PARAM_4 { get => Lire<long>("TYPE_PARAM_4"); set => Ecrire("TYPE_PARAM_4", value); }
+            public long TYPE_PARAM_5 { get => Lire<long>("TYPE_PARAM_5"); set => Ecrire("TYPE_PARAM_5", value); }
+            public long TYPE_PARAM_6 { get => Lire<long>("TYPE_PARAM_6"); set => Ecrire("TYPE_PARAM_6", value); }
+            public long TYPE_PARAM_7 { get => Lire<long>("TYPE_PARAM_7"); set => Ecrire("TYPE_PARAM_7", value); }
+            public long TYPE_PARAM_8 { get => Lire<long>("TYPE_PARAM_8"); set => Ecrire("TYPE_PARAM_8", value); }
+            public long TYPE_PARAM_9 { get => Lire<long>("TYPE_PARAM_9"); set => Ecrire("TYPE_PARAM_9", value); }
+            public long TYPE_PARAM_10 { get => Lire<long>("TYPE_PARAM_10"); set => Ecrire("TYPE_PARAM_10", value); }
             public string get_LABEL_PARAM(int index) => Lire<string>(Nom("LABEL_PARAM_{0}", index));
             public void set_LABEL_PARAM(int index, string value) => Ecrire(Nom("LABEL_PARAM_{0}", index), value);
-            public short get_TYPE_PARAM(int index) => Lire<short>(Nom("TYPE_PARAM_{0}", index));
-            public void set_TYPE_PARAM(int index, short value) => Ecrire(Nom("TYPE_PARAM_{0}", index), value);
+            public long get_TYPE_PARAM(int index) => Lire<long>(Nom("TYPE_PARAM_{0}", index));
+            public void set_TYPE_PARAM(int index, long value) => Ecrire(Nom("TYPE_PARAM_{0}", index), value);
             public bool get_LIAISON_ENTITE(int index) => Lire<bool>(Nom("FLAG_LIAISON_ENTITE_{0}", index));
         }
     }

@@ -59,7 +59,7 @@ namespace DirectPlanning
         public object get_Parametre(int p_intNumero)
         {
             claAppGestionConfigEntite w_Config = getConfiguration();
-            short w_Type = w_Config.EstCharger ? w_Config.Enregistrement.get_TYPE_PARAM(p_intNumero) : (short)eNumTypeZone.DEFAUT;
+            long w_Type = w_Config.EstCharger ? w_Config.Enregistrement.get_TYPE_PARAM(p_intNumero) : (long)eNumTypeZone.DEFAUT;
             return claDataZoneParametrable.Valeur(w_Type, Enregistrement.get_DONNEE_PARAM(p_intNumero));
         }
 
