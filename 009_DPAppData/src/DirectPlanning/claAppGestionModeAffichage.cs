@@ -9,7 +9,7 @@ namespace DirectPlanning
     /// Mode d'affichage (table MODE_AFFICHAGE de dsModeAffichage0) vu du ticket d'une tâche : nombre de
     /// lignes, marqueurs verticaux, fond et zones de texte et de couleur de chaque ligne.
     /// </summary>
-    public class claAppGestionModeAffichage : claAppGestionRoot
+    public partial class claAppGestionModeAffichage : claAppGestionRoot
     {
         public claAppGestionModeAffichage(claBag p_oBag, ClaAppPlanning p_oPlanning) : base(p_oBag, p_oPlanning)
         {

@@ -21,6 +21,13 @@ namespace DirectPlanning
             return w_Valeur ?? string.Empty;
         }
 
+        /// <summary>Vrai pour un type de zone dont la valeur est un code d'une liste de données de référence.</summary>
+        public static bool EstListe(eNumTypeZone p_eType)
+        {
+            return p_eType == eNumTypeZone.LISTE_DONNEE_REF || p_eType == eNumTypeZone.TYPE_ZONE_DONNEE_REFERENCE
+                || p_eType == eNumTypeZone.CHOIX_LISTE_SIMPLE || p_eType == eNumTypeZone.TZ_LIST;
+        }
+
         /// <summary>Texte rangé dans DONNEE_PARAM_n pour une valeur typée ; Valeur le relit.</summary>
         public static string Texte(object p_Valeur)
         {
