@@ -1,17 +1,18 @@
 using System;
-using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using Microsoft.VisualBasic;
+using Microsoft.CodeAnalysis;
+using Microsoft.CodeAnalysis.Emit;
+using Microsoft.CodeAnalysis.VisualBasic;
 
 namespace CalreVo.Kernel
 {
 	/// <summary>
 	/// Compilateur de scripts Visual Basic : les espaces de noms, imports, classes et fonctions
-	/// ajoutés forment un source compilé par CodeDom. Chaque fonction reçoit ses paramètres (ByRef
+	/// ajoutés forment un source compilé par Roslyn (Microsoft.CodeAnalysis.VisualBasic). Chaque fonction reçoit ses paramètres (ByRef
 	/// pour ceux marqués), exécute le code du script et rend la valeur de son paramètre
 	/// « valeur dynamique ». En mode Test, la compilation a lieu dans un domaine d'application à
 	/// part (Domain), que l'appelant décharge ensuite.
@@ -310,23 +311,59 @@ namespace CalreVo.Kernel
 	}
 
 	/// <summary>
-	/// Appel du compilateur Visual Basic de CodeDom ; créée dans le domaine où l'assemblage doit
-	/// vivre. Les erreurs sont rendues sous la forme « ligne|texte ».
+	/// Appel du compilateur Visual Basic de Roslyn (Microsoft.CodeAnalysis.VisualBasic) ; créée dans
+	/// le domaine où l'assemblage doit vivre. Les erreurs sont rendues sous la forme « ligne|texte ».
 	/// </summary>
 	internal class claCompilation : MarshalByRefObject
 	{
-		private CompilerResults f_Compiler(string p_strSource, string[] p_References, bool p_blnEnMemoire, out string[] p_Erreurs)
+		/// <summary>
+		/// Fichier d'une référence : un chemin tel quel, sinon le nom d'un assemblage du framework
+		/// (dossier du runtime, ses façades), ou d'un assemblage déjà chargé ou posé à côté du programme.
+		/// </summary>
+		private static string f_Chemin_Reference(string p_strReference)
 		{
-			CompilerParameters w_Parametres = new CompilerParameters(p_References) { GenerateInMemory = p_blnEnMemoire, GenerateExecutable = false };
-			if (!p_blnEnMemoire)
-				w_Parametres.OutputAssembly = Path.Combine(Path.GetTempPath(), "claCompilateur_" + Guid.NewGuid().ToString("N") + ".dll");
+			if (File.Exists(p_strReference))
+				return Path.GetFullPath(p_strReference);
+			string w_strNom = Path.GetFileName(p_strReference);
+			string w_strRuntime = System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory();
+			foreach (string w_strDossier in new[] { w_strRuntime, Path.Combine(w_strRuntime, "Facades"), AppDomain.CurrentDomain.BaseDirectory })
+				if (File.Exists(Path.Combine(w_strDossier, w_strNom)))
+					return Path.Combine(w_strDossier, w_strNom);
+			string w_strAssemblage = Path.GetFileNameWithoutExtension(w_strNom);
+			Assembly w_Charge = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => !a.IsDynamic && string.Equals(a.GetName().Name, w_strAssemblage, StringComparison.OrdinalIgnoreCase) && !string.IsNullOrEmpty(a.Location));
+			return w_Charge?.Location;
+		}
+
+		/// <summary>Image de l'assemblage compilé ; null en cas d'erreur, alors données dans p_Erreurs.</summary>
+		private byte[] f_Compiler(string p_strSource, string[] p_References, out string[] p_Erreurs)
+		{
 			try
 			{
-				using (VBCodeProvider w_Fournisseur = new VBCodeProvider())
+				List<MetadataReference> w_References = new List<MetadataReference>();
+				List<string> w_Manquantes = new List<string>();
+				foreach (string w_strReference in p_References.Distinct(StringComparer.OrdinalIgnoreCase))
 				{
-					CompilerResults w_Resultat = w_Fournisseur.CompileAssemblyFromSource(w_Parametres, p_strSource);
-					p_Erreurs = w_Resultat.Errors.Cast<CompilerError>().Where(e => !e.IsWarning).Select(e => e.Line + "|" + e.ErrorNumber + " " + e.ErrorText).ToArray();
-					return w_Resultat;
+					string w_strChemin = f_Chemin_Reference(w_strReference);
+					if (w_strChemin == null)
+						w_Manquantes.Add("0|" + w_strReference + " : référence introuvable");
+					else
+						w_References.Add(MetadataReference.CreateFromFile(w_strChemin));
+				}
+				// Une référence à la façade netstandard rend lisibles les assemblages qui la nomment.
+				string w_strNetStandard = f_Chemin_Reference("netstandard.dll");
+				if (w_strNetStandard != null)
+					w_References.Add(MetadataReference.CreateFromFile(w_strNetStandard));
+				VisualBasicCompilation w_Compilation = VisualBasicCompilation.Create(
+					"claCompilateur_" + Guid.NewGuid().ToString("N"),
+					new[] { VisualBasicSyntaxTree.ParseText(p_strSource) },
+					w_References,
+					new VisualBasicCompilationOptions(OutputKind.DynamicallyLinkedLibrary));
+				using (MemoryStream w_Flux = new MemoryStream())
+				{
+					EmitResult w_Resultat = w_Compilation.Emit(w_Flux);
+					p_Erreurs = w_Manquantes.Concat(w_Resultat.Diagnostics.Where(d => d.Severity == DiagnosticSeverity.Error)
+						.Select(d => (d.Location.GetLineSpan().StartLinePosition.Line + 1) + "|" + d.Id + " " + d.GetMessage())).ToArray();
+					return p_Erreurs.Length == 0 ? w_Flux.ToArray() : null;
 				}
 			}
 			catch (Exception e)
@@ -340,20 +377,20 @@ namespace CalreVo.Kernel
 		/// <summary>Compile et charge l'assemblage dans ce domaine ; null en cas d'erreur.</summary>
 		public Assembly Charger(string p_strSource, string[] p_References, out string[] p_Erreurs)
 		{
-			CompilerResults w_Resultat = f_Compiler(p_strSource, p_References, true, out p_Erreurs);
-			return p_Erreurs.Length == 0 ? w_Resultat.CompiledAssembly : null;
+			byte[] w_Image = f_Compiler(p_strSource, p_References, out p_Erreurs);
+			return w_Image == null ? null : Assembly.Load(w_Image);
 		}
 
 		/// <summary>Compile, charge l'assemblage dans ce domaine pour le vérifier et rend son image ; null en cas d'erreur.</summary>
 		public byte[] Compiler(string p_strSource, string[] p_References, out string[] p_Erreurs)
 		{
-			CompilerResults w_Resultat = f_Compiler(p_strSource, p_References, false, out p_Erreurs);
-			if (p_Erreurs.Length > 0)
+			byte[] w_Image = f_Compiler(p_strSource, p_References, out p_Erreurs);
+			if (w_Image == null)
 				return null;
 			try
 			{
-				Assembly.LoadFrom(w_Resultat.PathToAssembly);
-				return File.ReadAllBytes(w_Resultat.PathToAssembly);
+				Assembly.Load(w_Image).GetTypes();
+				return w_Image;
 			}
 			catch (Exception e)
 			{
