@@ -3,11 +3,9 @@ using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
 using CalreVo.Kernel;
-using Infragistics.Win.UltraWinGrid;
 using DirectPlanning.AppLayer;
 using System.Drawing;
 using System.Collections.Generic;
-using CalreVo.WinForm;
 using System.Linq;
 using System.Diagnostics;
 

@@ -100,6 +100,7 @@ namespace DirectPlanning.AppLayer
                 p_FileInfo.Nom_Courant = w_oFichier.Titre_Document;
             Utilisateur_Courant = f_Utilisateur_Ouverture(_oBag.LoginUser);
             ModeSaisie = eModeSaisie.Modification;
+            Charger_Compilateur();
             Est_Ouvert = true;
             _oBag.AjouterJournal("Planning ouvert : " + p_FileInfo.FilePath);
             return true;

@@ -26,6 +26,9 @@ namespace DirectPlanning
                 Colonne("SUP_FLAG_EN_ERREUR", typeof(bool));
                 Colonne("SUP_LIBELLE_CONTEXTE", typeof(string));
                 Colonne("SUP_TYPE_RETOUR", typeof(string));
+                Colonne("TYPE_RETOUR", typeof(short));
+                Colonne("CODE", typeof(string));
+                Colonne("CODE_PRECOMPILE", typeof(string));
                 Cle("ID");
             }
 
@@ -50,6 +53,10 @@ namespace DirectPlanning
             public int CONTEXTE { get => Lire<int>("CONTEXTE"); set => Ecrire("CONTEXTE", value); }
             public int ORDRE { get => Lire<int>("ORDRE"); set => Ecrire("ORDRE", value); }
             public bool FLAG_ACTIF { get => Lire<bool>("FLAG_ACTIF"); set => Ecrire("FLAG_ACTIF", value); }
+            public short TYPE { get => Lire<short>("TYPE"); set => Ecrire("TYPE", value); }
+            public short TYPE_RETOUR { get => Lire<short>("TYPE_RETOUR"); set => Ecrire("TYPE_RETOUR", value); }
+            public string CODE { get => Lire<string>("CODE"); set => Ecrire("CODE", value); }
+            public string CODE_PRECOMPILE { get => Lire<string>("CODE_PRECOMPILE"); set => Ecrire("CODE_PRECOMPILE", value); }
         }
     }
 }

@@ -1,0 +1,27 @@
+using System;
+using CalreVo.Kernel;
+
+namespace DirectPlanning.AppLayer
+{
+    public partial class ClaAppPlanning
+    {
+        public delegate void GetCompilateurEventHandler(ClaAppPlanning sender, EventArgs e);
+
+        /// <summary>Demandé à l'ouverture : le programme y donne au planning son compilateur de formules.</summary>
+        public event GetCompilateurEventHandler GetCompilateur;
+
+        private claAppGestionMethodesCalculCollection _oMethodesCalcul;
+
+        public claAppGestionMethodesCalculCollection MethodesCalculPlanning => _oMethodesCalcul ?? (_oMethodesCalcul = new claAppGestionMethodesCalculCollection(_oBag, this));
+
+        /// <summary>Compilateur des formules programmables du planning ; ses erreurs sont dans Errors.</summary>
+        public claCompilateur Compilateur { get; set; }
+
+        /// <summary>Demande le compilateur au programme et compile les formules actives du planning.</summary>
+        public void Charger_Compilateur()
+        {
+            GetCompilateur?.Invoke(this, EventArgs.Empty);
+            Compilateur?.Compile();
+        }
+    }
+}

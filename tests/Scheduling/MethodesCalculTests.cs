@@ -1,0 +1,86 @@
+using System;
+using System.Linq;
+using DirectPlanning;
+using DirectPlanning.AppLayer;
+using DirectPlanning.WinLayer;
+using Xunit;
+
+namespace Tests.Scheduling
+{
+    /// <summary>
+    /// Les formules programmables du planning, compilées par claDPCompilateur (le compilateur que le
+    /// programme donne au planning quand il le demande) et exécutées sur les tâches.
+    /// </summary>
+    public class MethodesCalculTests
+    {
+        private static ClaAppPlanning Planning()
+        {
+            var w_oPlanning = new ClaAppPlanning(new claBag(), false);
+            for (int i = 1; i <= 3; i++)
+            {
+                var w_Row = (dsTache1.TACHERow)w_oPlanning.dsTache.TACHE.NewRow();
+                w_Row.ID_TACHE = i;
+                w_Row.LIB_TACHE = "T" + i;
+                w_Row.COD_RESSOURCE = "R1";
+                w_Row.DATE_DEBUT_TACHE = new DateTime(2026, 3, 2, 8, 0, 0).AddHours(i);
+                w_Row.DATE_FIN_TACHE = w_Row.DATE_DEBUT_TACHE.AddHours(1);
+                w_Row["QTE_PREVUE"] = 10.0 * i;
+                w_oPlanning.dsTache.TACHE.Rows.Add(w_Row);
+            }
+            w_oPlanning.GetCompilateur += (p_oPlanning, e) => p_oPlanning.Compilateur = new claDPCompilateur(p_oPlanning.MethodesCalculPlanning, p_oPlanning.Bag);
+            return w_oPlanning;
+        }
+
+        private static claAppGestionMethodeCalcul Methode(ClaAppPlanning p_oPlanning, string p_strLibelle, string p_strCode)
+        {
+            var w_oMethode = new claAppGestionMethodeCalcul(p_oPlanning.Bag, p_oPlanning);
+            w_oMethode.Ajouter(eTypeMethodeCalcul.DonneeProgrammable);
+            w_oMethode.Libelle = p_strLibelle;
+            w_oMethode.Contexte = eContexteExecution.Tache;
+            w_oMethode.Type_Retour = DPTypeCode.dBDecimal;
+            w_oMethode.Code = p_strCode;
+            w_oMethode.Code_Precompiler = p_strCode;
+            int w_NumChamp = 0;
+            Assert.True(w_oMethode.Valider(ref w_NumChamp), w_oMethode.Dernier_Message);
+            Assert.True(w_oMethode.Enregistrer());
+            return w_oMethode;
+        }
+
+        [Fact]
+        public void A_VB_method_compiles_when_the_planning_asks_and_runs_on_each_task()
+        {
+            var w_oPlanning = Planning();
+            var w_oMethode = Methode(w_oPlanning, "Quantité double", "Valeur = Tache.Quantite_Prevue * 2");
+            Assert.Equal("F_Quantite_double_1", w_oMethode.ValideNomMethode());
+
+            w_oPlanning.Charger_Compilateur();
+
+            Assert.Empty(w_oPlanning.Compilateur.Errors);
+            var w_Resultats = w_oPlanning.dsTache.TACHE.Rows.Cast<dsTache1.TACHERow>().Select(r =>
+            {
+                claAppGestionTache w_oTache = null;
+                claAppGestionTache.Factory(w_oPlanning, r.ID_TACHE, ref w_oTache, true);
+                return w_oPlanning.Compilateur.ExecuteMethode(w_oMethode.Identifiant, new object[] { w_oTache, w_oTache.GetTachePrecedente(), 0m });
+            });
+            Assert.Equal(new object[] { 20m, 40m, 60m }, w_Resultats);
+            Assert.False(w_oPlanning.Compilateur.LastExecutionInError);
+        }
+
+        [Fact]
+        public void A_method_with_a_syntax_error_is_listed_with_its_error_and_an_inactive_one_is_not_compiled()
+        {
+            var w_oPlanning = Planning();
+            Methode(w_oPlanning, "Bonne", "Valeur = 1");
+            var w_oFausse = Methode(w_oPlanning, "Fausse", "Valeur = (Tache.Quantite_Prevue");
+
+            w_oPlanning.Charger_Compilateur();
+
+            Assert.Contains(w_oPlanning.Compilateur.Errors, e => e.StartsWith(w_oFausse.ValideNomMethode() + " (1) : BC"));
+
+            w_oPlanning.MethodesCalculPlanning.FindByID(w_oFausse.Identifiant).Actif = false;
+            Assert.True(w_oPlanning.MethodesCalculPlanning.FindByID(w_oFausse.Identifiant).Doit_Recompiler);
+            Assert.NotNull(w_oPlanning.Compilateur.ReCompile());
+            Assert.Equal(0m, w_oPlanning.Compilateur.ExecuteMethode(w_oFausse.Identifiant, new object[] { null, null, 0m }));
+        }
+    }
+}
