@@ -22,6 +22,7 @@ namespace DirectPlanning.WinLayer
         internal VSTextBox txt_Identifiant;
 
         internal Button btn_Ress_Quantitatives;
+        private bool _blnModification;
 
         #region "Windows Form Designer generated code "
         [DebuggerNonUserCode()]
@@ -55,27 +56,27 @@ namespace DirectPlanning.WinLayer
             this.pnl_Titre_Besoin = new System.Windows.Forms.Panel();
             this.lbl_lib_couleur = new System.Windows.Forms.Label();
             this.btn_Ress_Quantitatives = new System.Windows.Forms.Button();
-            this._pan_Bas.SuspendLayout();
+            this.pan_Bas.SuspendLayout();
             this.Panel1.SuspendLayout();
             this.pnlHaut.SuspendLayout();
             this.pnl_Titre_Besoin.SuspendLayout();
             this.SuspendLayout();
-            this._pan_Bas.Controls.Add(this.btn_Ress_Quantitatives);
-            this._pan_Bas.Location = new System.Drawing.Point(0, 544);
-            this._pan_Bas.Size = new System.Drawing.Size(837, 58);
-            this._pan_Bas.Controls.SetChildIndex(this._btn_Annuler, 0);
-            this._pan_Bas.Controls.SetChildIndex(this._btn_OK, 0);
-            this._pan_Bas.Controls.SetChildIndex(this._btn_Suivant, 0);
-            this._pan_Bas.Controls.SetChildIndex(this.btn_Ress_Quantitatives, 0);
-            this._btn_Annuler.Cursor = System.Windows.Forms.Cursors.Hand;
-            this._btn_Annuler.Location = new System.Drawing.Point(1229, 23);
-            this._btn_Annuler.TabIndex = 2;
-            this._btn_OK.Location = new System.Drawing.Point(1094, 23);
-            this._btn_OK.TabIndex = 1;
-            this._btn_OK.UseVisualStyleBackColor = true;
-            this._btn_Suivant.Location = new System.Drawing.Point(959, 23);
-            this._btn_Suivant.TabIndex = 0;
-            this._btn_Suivant.UseVisualStyleBackColor = true;
+            this.pan_Bas.Controls.Add(this.btn_Ress_Quantitatives);
+            this.pan_Bas.Location = new System.Drawing.Point(0, 544);
+            this.pan_Bas.Size = new System.Drawing.Size(837, 58);
+            this.pan_Bas.Controls.SetChildIndex(this.btn_Annuler, 0);
+            this.pan_Bas.Controls.SetChildIndex(this.btn_OK, 0);
+            this.pan_Bas.Controls.SetChildIndex(this.btn_Suivant, 0);
+            this.pan_Bas.Controls.SetChildIndex(this.btn_Ress_Quantitatives, 0);
+            this.btn_Annuler.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btn_Annuler.Location = new System.Drawing.Point(1229, 23);
+            this.btn_Annuler.TabIndex = 2;
+            this.btn_OK.Location = new System.Drawing.Point(1094, 23);
+            this.btn_OK.TabIndex = 1;
+            this.btn_OK.UseVisualStyleBackColor = true;
+            this.btn_Suivant.Location = new System.Drawing.Point(959, 23);
+            this.btn_Suivant.TabIndex = 0;
+            this.btn_Suivant.UseVisualStyleBackColor = true;
             this.Panel1.Anchor = (System.Windows.Forms.AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
             this.Panel1.Controls.Add(this.CtlListeSelection);
             this.Panel1.Controls.Add(this.pnlHaut);
@@ -200,9 +201,9 @@ namespace DirectPlanning.WinLayer
             this.Text = "Détail d\'un besoin";
             this.Closing += new System.ComponentModel.CancelEventHandler(this.frmDetailBesoins_Closing);
             this.Resize += new System.EventHandler(this.frmDetailBesoins_Resize);
-            this.Controls.SetChildIndex(this._pan_Bas, 0);
+            this.Controls.SetChildIndex(this.pan_Bas, 0);
             this.Controls.SetChildIndex(this.Panel1, 0);
-            this._pan_Bas.ResumeLayout(false);
+            this.pan_Bas.ResumeLayout(false);
             this.Panel1.ResumeLayout(false);
             this.pnlHaut.ResumeLayout(false);
             this.pnl_Titre_Besoin.ResumeLayout(false);

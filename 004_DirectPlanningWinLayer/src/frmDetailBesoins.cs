@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DirectPlanning.AppLayer;
-using DirectPlanning.AppServeur;
 using CalreVo.Kernel;
 using CalreVo.Controls;
 using DirectPlanning;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using CalreVo.Controls;
+using DirectPlanning.AppLayer;
 using DirectPlanning.WinLayer.My;
 
 namespace DirectPlanning.WinLayer

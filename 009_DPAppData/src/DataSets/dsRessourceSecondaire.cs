@@ -134,12 +134,14 @@ namespace DirectPlanning
             {
                 Colonne("ID_BESOIN", typeof(int));
                 Colonne("ID_RS", typeof(int));
+                Colonne("ORDRE", typeof(int));
                 Cle("ID_BESOIN", "ID_RS");
             }
 
             protected override Besoin_Ressource_SecondaireRow NouvelleLigne(DataRowBuilder builder) => new Besoin_Ressource_SecondaireRow(builder);
             public DataColumn ID_BESOINColumn => Columns["ID_BESOIN"];
             public DataColumn ID_RSColumn => Columns["ID_RS"];
+            public DataColumn ORDREColumn => Columns["ORDRE"];
         }
 
         public partial class Besoin_Ressource_SecondaireRow : claLigneTypee

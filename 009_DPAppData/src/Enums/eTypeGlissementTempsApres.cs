@@ -1,8 +1,9 @@
 namespace DirectPlanning
 {
+    /// <summary>Unité d'une date du calcul des besoins comptée depuis une autre (rang dans sa liste + 1).</summary>
     public enum eTypeGlissementTempsApres
     {
-        JOURS = 0,
-        SEMAINES = 1,
+        JOURS = 1,
+        SEMAINES = 2,
     }
 }
