@@ -689,14 +689,14 @@ namespace DirectPlanning.WinLayer
 				if ((eTypeGlissementTempsAvant)Enum.ToObject(typeof(eTypeGlissementTempsAvant), cbo_Rest_Avant_Periode.SelectedIndex + 1) == eTypeGlissementTempsAvant.JOURS)
 				{
 					ref DateTime reference = ref p_dteDateAvant;
-					dateTime = _oPlanning.SysRegistre.GetDateNow(p_horaire: false);
+					dateTime = _oPlanning.SysRegistre.GetDateNow(false);
 					dateTime = dateTime.Date;
 					reference = dateTime.AddDays((double)(int)vtx_AvantPeriode.Value);
 				}
 				else if ((eTypeGlissementTempsAvant)Enum.ToObject(typeof(eTypeGlissementTempsAvant), cbo_Rest_Avant_Periode.SelectedIndex + 1) == eTypeGlissementTempsAvant.SEMAINES)
 				{
 					ref DateTime reference2 = ref p_dteDateAvant;
-					dateTime = _oPlanning.SysRegistre.GetDateNow(p_horaire: false);
+					dateTime = _oPlanning.SysRegistre.GetDateNow(false);
 					dateTime = dateTime.Date;
 					// Weeks are counted as 7 days each, then snapped to the start of that week.
 					// For example, 2 weeks from today is today + 14 days, moved back to the first

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using DirectPlanning;
 using DirectPlanning.AppLayer;
+using ClosedXML.Excel;
+using DirectPlanning.WinLayer;
 using DpWpf.Classes.StatistiquesRS;
 using DpWpf.core.StatistiquesRS;
 using Xunit;
@@ -27,7 +29,14 @@ namespace Tests.Charts
             public claAppCalculBesoinsDisponibilites Calcul => _oClaCalcul;
         }
 
-        private static Statistique Calculer(out int p_IdConduite, out int p_IdReglage, out int p_IdOperateurs)
+        /// <summary>La vue Excel des statistiques, son calcul lancé par le test.</summary>
+        private class StatistiqueExcel : claAppGestionStatistiqueExcel
+        {
+            public StatistiqueExcel(claBag p_oBag) : base(p_oBag) { }
+            public void Lancer() => LancerCalcul();
+        }
+
+        private static ClaAppPlanning PlanningBesoins(out int p_IdConduite, out int p_IdReglage, out int p_IdOperateurs)
         {
             ClaAppPlanning w_oPlanning = Planning();
             p_IdOperateurs = RessourceSecondaire(w_oPlanning, "Opérateurs", 2);
@@ -41,10 +50,19 @@ namespace Tests.Charts
             BesoinTache(w_oPlanning, 2, p_IdConduite, 2);
             BesoinTache(w_oPlanning, 3, p_IdConduite, 2);
             BesoinTache(w_oPlanning, 4, p_IdReglage, 1);
+            return w_oPlanning;
+        }
 
+        private static List<claAppGestionBesoin> Conduite(ClaAppPlanning p_oPlanning)
+        {
+            return claAppGestionBesoin.getListeBesoins(p_oPlanning.Bag, p_oPlanning).Where(b => b.Libelle == "Conduite").ToList();
+        }
+
+        private static Statistique Calculer(out int p_IdConduite, out int p_IdReglage, out int p_IdOperateurs)
+        {
+            ClaAppPlanning w_oPlanning = PlanningBesoins(out p_IdConduite, out p_IdReglage, out p_IdOperateurs);
             var w_oStatistique = new Statistique(w_oPlanning.Bag);
-            var w_lstChoix = claAppGestionBesoin.getListeBesoins(w_oPlanning.Bag, w_oPlanning).Where(b => b.Libelle == "Conduite").ToList();
-            Assert.True(w_oStatistique.Initialiser(w_oPlanning.Bag, w_oPlanning, Lundi, Lundi.AddDays(2), eTypeInterval.PAR_DEMI_JOURNEE, w_lstChoix));
+            Assert.True(w_oStatistique.Initialiser(w_oPlanning.Bag, w_oPlanning, Lundi, Lundi.AddDays(2), eTypeInterval.PAR_DEMI_JOURNEE, Conduite(w_oPlanning)));
             Assert.True(w_oStatistique.f_WPF());
             return w_oStatistique;
         }
@@ -90,6 +108,29 @@ namespace Tests.Charts
             Assert.Equal(new[] { false, true, false, true }, w_colCreneaux.Values.Select(c => c.IsLastFromDate));
             Assert.Equal(new[] { 3d, 0d, 0d, 2d }, w_oLigne.Data.UtilisationsMax.Values.Select(u => u.Valeur));
             Assert.True(w_oLigne.Data.UtilisationsMax[Tuple.Create(Mardi, 720)].IsLastFromDate);
+        }
+
+        [Fact]
+        public void The_excel_view_writes_each_need_and_resource_slot_in_a_workbook()
+        {
+            ClaAppPlanning w_oPlanning = PlanningBesoins(out _, out _, out _);
+            var w_oExcel = new StatistiqueExcel(w_oPlanning.Bag);
+            Assert.False(w_oExcel.Initialiser(w_oPlanning.Bag, w_oPlanning, Lundi, Lundi.AddDays(1), eTypeInterval.SEMAINE, Conduite(w_oPlanning)));
+            Assert.True(w_oExcel.Initialiser(w_oPlanning.Bag, w_oPlanning, Lundi, Lundi.AddDays(1), eTypeInterval.Interval60, Conduite(w_oPlanning)));
+            w_oExcel.Lancer();
+            string w_strRepertoire = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+            System.IO.Directory.CreateDirectory(w_strRepertoire);
+
+            string w_strFichier = w_oExcel.Exporter(w_strRepertoire);
+
+            using (var w_Classeur = new XLWorkbook(w_strFichier))
+            {
+                var w_Lignes = w_Classeur.Worksheet(1).RowsUsed().Select(r => r.Cells(1, 6).Select(c => c.GetString()).ToArray()).ToList();
+                // Lundi 9 h - 10 h : R1 et R2 demandent 3 opérateurs, 2 sont là.
+                Assert.Contains(w_Lignes, l => l[0] == "Conduite" && l[2] == "09:00" && l[3] == "3" && l[4] == "2" && l[5] == "1");
+                Assert.Contains(w_Lignes, l => l[0] == "Opérateurs" && l[2] == "09:00" && l[3] == "2" && l[4] == "2" && l[5] == "0");
+                Assert.Equal(2 * 24 + 24 + 3, w_Lignes.Count);
+            }
         }
     }
 }
