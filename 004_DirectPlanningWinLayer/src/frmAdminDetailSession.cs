@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DirectPlanning.Outils;
-using DirectPlanning.WinLayer.Tools;
-using CalreVo.Commun.DataCustom;
 using CalreVo.Controls;
 
 namespace DirectPlanning.WinLayer

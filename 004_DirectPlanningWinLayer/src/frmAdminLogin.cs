@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
 using CalreVo.Kernel;
+using CalreVo.Controls;
 
 namespace DirectPlanning.WinLayer
 {

@@ -6,7 +6,6 @@ using CalreVo.Controls;
 using System.Drawing;
 using CalreVo.Kernel;
 using DirectPlanning.AppLayer;
-using DirectPlanning.Localization;
 using DirectPlanning;
 using Microsoft.VisualBasic.CompilerServices;
 

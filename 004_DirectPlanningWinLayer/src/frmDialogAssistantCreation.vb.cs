@@ -3,12 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using CalreVo.Kernel;
-using DirectPlanning.Tools;
-using DirectPlanning.Referentiel;
-using DirectPlanning.Automation;
 using DirectPlanning.AppLayer;
-using DirectPlanning.Compilation;
-using DirectPlanning.Ressources.My.Resources;
 
 namespace DirectPlanning.WinLayer
 {
@@ -54,7 +49,7 @@ namespace DirectPlanning.WinLayer
 					{
 						// _obag is read only here, so a bag must be supplied whenever the file is
 						// null.
-						return _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#2858", "Planning vierge - Aucun élément préconfiguré");
+						return _obag.Local.GetText(Asy.Id_Res, "_#2858", "Planning vierge - Aucun élément préconfiguré");
 					}
 					else
 					{
@@ -146,24 +141,24 @@ namespace DirectPlanning.WinLayer
 		}
 		private void Formulaire_Localiser()
 		{
-			lbl_Titre_Etape_1.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1851", "Bienvenue dans l'assistant de création d'un nouveau planning.");
-			lbl_Titre_Etape_2.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1852", "Vous avez choisi un planning préconfiguré se basant sur un modèle métier.");
-			lbl_Titre_Etape_3.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1853", "Merci de saisir une description courte pour ce planning.");
-			lbl_Titre_Etape_4.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1854", "Direct Planning dispose d'une gestion des habilitations par utilisateur.");
-			lbl_Titre_Etape_5.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1855", "La création de votre planning est en cours, merci de patienter…");
-			lbl_Selection_Etape_1.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1856", "Quel type de planning désirez-vous créer ?");
-			rdo_Option_Type_Industrie.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1857", "Un planning de type « Industrie ».");
-			rdo_Option_Type_Projet.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1858", "Un planning de type « Projet ».");
-			rdo_Option_Type_Service.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1859", "Un planning de type « Service ».");
-			lbl_Selection_Etape_2.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1860", "Veuillez sélectionner votre modèle métier :");
-			txt_Nom_Planning.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1201", "Nom du planning");
-			lbl_Etape_4_2.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1861", "Merci de définir un mot de passe pour l'administrateur de ce planning (Utilisateur « admin » ):");
-			txt_Definir_Pwd.LabelText = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1862", "Définir un mot de passe");
-			txt_Confirmer_Pwd.LabelText = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1863", "Confirmer ce mot de passe");
-			btnAnnuler.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#0681", "Annuler");
-			btnPrecedent.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#0685", "Précédent");
-			btnSuivant.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#0686", "Suivant");
-			this.Text = "DirectPlanning - " + _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1864", "Nouveau planning");
+			lbl_Titre_Etape_1.Text = _obag.Local.GetText(Asy.Id_Res, "_#1851", "Bienvenue dans l'assistant de création d'un nouveau planning.");
+			lbl_Titre_Etape_2.Text = _obag.Local.GetText(Asy.Id_Res, "_#1852", "Vous avez choisi un planning préconfiguré se basant sur un modèle métier.");
+			lbl_Titre_Etape_3.Text = _obag.Local.GetText(Asy.Id_Res, "_#1853", "Merci de saisir une description courte pour ce planning.");
+			lbl_Titre_Etape_4.Text = _obag.Local.GetText(Asy.Id_Res, "_#1854", "Direct Planning dispose d'une gestion des habilitations par utilisateur.");
+			lbl_Titre_Etape_5.Text = _obag.Local.GetText(Asy.Id_Res, "_#1855", "La création de votre planning est en cours, merci de patienter…");
+			lbl_Selection_Etape_1.Text = _obag.Local.GetText(Asy.Id_Res, "_#1856", "Quel type de planning désirez-vous créer ?");
+			rdo_Option_Type_Industrie.Text = _obag.Local.GetText(Asy.Id_Res, "_#1857", "Un planning de type « Industrie ».");
+			rdo_Option_Type_Projet.Text = _obag.Local.GetText(Asy.Id_Res, "_#1858", "Un planning de type « Projet ».");
+			rdo_Option_Type_Service.Text = _obag.Local.GetText(Asy.Id_Res, "_#1859", "Un planning de type « Service ».");
+			lbl_Selection_Etape_2.Text = _obag.Local.GetText(Asy.Id_Res, "_#1860", "Veuillez sélectionner votre modèle métier :");
+			txt_Nom_Planning.Text = _obag.Local.GetText(Asy.Id_Res, "_#1201", "Nom du planning");
+			lbl_Etape_4_2.Text = _obag.Local.GetText(Asy.Id_Res, "_#1861", "Merci de définir un mot de passe pour l'administrateur de ce planning (Utilisateur « admin » ):");
+			txt_Definir_Pwd.LabelText = _obag.Local.GetText(Asy.Id_Res, "_#1862", "Définir un mot de passe");
+			txt_Confirmer_Pwd.LabelText = _obag.Local.GetText(Asy.Id_Res, "_#1863", "Confirmer ce mot de passe");
+			btnAnnuler.Text = _obag.Local.GetText(Asy.Id_Res, "_#0681", "Annuler");
+			btnPrecedent.Text = _obag.Local.GetText(Asy.Id_Res, "_#0685", "Précédent");
+			btnSuivant.Text = _obag.Local.GetText(Asy.Id_Res, "_#0686", "Suivant");
+			this.Text = "DirectPlanning - " + _obag.Local.GetText(Asy.Id_Res, "_#1864", "Nouveau planning");
 		}
 
 		private bool f_Etape_Suivante()
@@ -252,43 +247,43 @@ namespace DirectPlanning.WinLayer
 				{
 					case 1:
 						{
-							lbl_Titre_Etape.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1865", "Sélection du type de planning");
+							lbl_Titre_Etape.Text = _obag.Local.GetText(Asy.Id_Res, "_#1865", "Sélection du type de planning");
 							break;
 						}
 					case 2:
 						{
 							if (rdo_Option_Type_Industrie.Checked)
 							{
-								lbl_Titre_Etape.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1866", "Sélection du modèle pour un planning de type « Industrie »");
+								lbl_Titre_Etape.Text = _obag.Local.GetText(Asy.Id_Res, "_#1866", "Sélection du modèle pour un planning de type « Industrie »");
 							}
 							else if (rdo_Option_Type_Projet.Checked)
 							{
-								lbl_Titre_Etape.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1867", "Sélection du modèle pour un planning de type « Projet »");
+								lbl_Titre_Etape.Text = _obag.Local.GetText(Asy.Id_Res, "_#1867", "Sélection du modèle pour un planning de type « Projet »");
 							}
 							else if (rdo_Option_Type_Service.Checked)
 							{
-								lbl_Titre_Etape.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1868", "Sélection du modèle pour un planning de type « Service »");
+								lbl_Titre_Etape.Text = _obag.Local.GetText(Asy.Id_Res, "_#1868", "Sélection du modèle pour un planning de type « Service »");
 							}
 							break;
 						}
 					case 3:
 						{
-							lbl_Titre_Etape.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1869", "Saisie du nom du planning");
+							lbl_Titre_Etape.Text = _obag.Local.GetText(Asy.Id_Res, "_#1869", "Saisie du nom du planning");
 							break;
 						}
 					case 4:
 						{
-							lbl_Titre_Etape.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1870", "Saisie du mot de passe de l'administrateur");
+							lbl_Titre_Etape.Text = _obag.Local.GetText(Asy.Id_Res, "_#1870", "Saisie du mot de passe de l'administrateur");
 							break;
 						}
 					case 5:
 						{
-							lbl_Titre_Etape.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1871", "Création du planning en cours");
+							lbl_Titre_Etape.Text = _obag.Local.GetText(Asy.Id_Res, "_#1871", "Création du planning en cours");
 							break;
 						}
 					case 6:
 						{
-							lbl_Titre_Etape.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1872", "Création terminée avec succès");
+							lbl_Titre_Etape.Text = _obag.Local.GetText(Asy.Id_Res, "_#1872", "Création terminée avec succès");
 							break;
 						}
 				}
@@ -308,12 +303,12 @@ namespace DirectPlanning.WinLayer
 			{
 				btnSuivant.Visible = false;
 				btnAnnuler.Focus();
-				btnAnnuler.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1058", "Terminer");
+				btnAnnuler.Text = _obag.Local.GetText(Asy.Id_Res, "_#1058", "Terminer");
 			}
 			else
 			{
 				btnSuivant.Visible = true;
-				btnAnnuler.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#0681", "Annuler");
+				btnAnnuler.Text = _obag.Local.GetText(Asy.Id_Res, "_#0681", "Annuler");
 			}
 		}
 		private bool f_Controle_Etape(int p_intEtape)
@@ -363,7 +358,7 @@ namespace DirectPlanning.WinLayer
 		{
 			if (lst_Etape2.SelectedItem == null)
 			{
-				MessageBox.Show(this, _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1873", "Vous devez sélectionner un modèle."), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, _obag.Local.GetText(Asy.Id_Res, "_#1873", "Vous devez sélectionner un modèle."), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
 			return true;
@@ -375,12 +370,12 @@ namespace DirectPlanning.WinLayer
 			// The trimmed name must be 1 to 250 characters long.
 			if (txt_Nom_Planning.BoxText.Trim().Length == 0)
 			{
-				MessageBox.Show(this, _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1874", "Vous devez saisir un nom pour ce planning."), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, _obag.Local.GetText(Asy.Id_Res, "_#1874", "Vous devez saisir un nom pour ce planning."), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
 			if (txt_Nom_Planning.BoxText.Trim().Length > 250)
 			{
-				MessageBox.Show(this, _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1875", "Le nom saisi est trop long."), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, _obag.Local.GetText(Asy.Id_Res, "_#1875", "Le nom saisi est trop long."), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
 			return true;
@@ -392,14 +387,14 @@ namespace DirectPlanning.WinLayer
 			// At least 3 characters. The boxes accept at most 20.
 			if (txt_Definir_Pwd.BoxText.Length < 3)
 			{
-				MessageBox.Show(this, _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1876", "Le mot de passe ne peut pas être composé de moins de 3 caractères."), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, _obag.Local.GetText(Asy.Id_Res, "_#1876", "Le mot de passe ne peut pas être composé de moins de 3 caractères."), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
 			// The two entries must match exactly, character for character, with case-sensitive
 			// ordinal comparison.
 			if (!String.Equals((txt_Definir_Pwd.BoxText ?? ""), (txt_Confirmer_Pwd.BoxText ?? ""), StringComparison.Ordinal))
 			{
-				MessageBox.Show(this, _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1877", "Les deux mots de passe saisis ne correspondent pas."), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, _obag.Local.GetText(Asy.Id_Res, "_#1877", "Les deux mots de passe saisis ne correspondent pas."), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
 			return true;
@@ -497,13 +492,13 @@ namespace DirectPlanning.WinLayer
 			// f_Positionne_Bouton_Etape has just set "Terminer" for the last step. This runs after
 			// it and puts back "Annuler" until creation succeeds, and btnAnnuler_Click reads that
 			// text.
-			btnAnnuler.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#0681", "Annuler");
+			btnAnnuler.Text = _obag.Local.GetText(Asy.Id_Res, "_#0681", "Annuler");
 			btnAnnuler.Enabled = false;
 			// Forces a repaint before the synchronous creation work blocks the UI thread.
 			Update();
 			if (!f_Creation_Base())
 			{
-				MessageBox.Show(this, _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1878", "Une erreur s'est produite lors de la création de la base : opération annulée."), _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1879", "Création d'un planning"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, _obag.Local.GetText(Asy.Id_Res, "_#1878", "Une erreur s'est produite lors de la création de la base : opération annulée."), _obag.Local.GetText(Asy.Id_Res, "_#1879", "Création d'un planning"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				btnAnnuler.Enabled = true;
 				return false;
 			}
@@ -512,9 +507,9 @@ namespace DirectPlanning.WinLayer
 			lbl_Msg_Fin_Etape.Visible = true;
 			prg_Database.Visible = false;
 			lbl_Etape_Progression_Courante.Visible = false;
-			lbl_Titre_Etape_5.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1881", "L'opération s'est déroulée avec succès.");
-			lbl_Msg_Fin_Etape.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1882", "Votre planning est maintenant initialisé en mémoire.%1Utilisez la fonction « Enregistrer » lorsque vous souhaiterez enregistrer définitivement votre planning sur disque.", new string[] { Environment.NewLine });
-			btnAnnuler.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1058", "Terminer");
+			lbl_Titre_Etape_5.Text = _obag.Local.GetText(Asy.Id_Res, "_#1881", "L'opération s'est déroulée avec succès.");
+			lbl_Msg_Fin_Etape.Text = _obag.Local.GetText(Asy.Id_Res, "_#1882", "Votre planning est maintenant initialisé en mémoire.%1Utilisez la fonction « Enregistrer » lorsque vous souhaiterez enregistrer définitivement votre planning sur disque.", new string[] { Environment.NewLine });
+			btnAnnuler.Text = _obag.Local.GetText(Asy.Id_Res, "_#1058", "Terminer");
 			prg_Database.Visible = false;
 			lbl_Etape_Progression_Courante.Visible = false;
 			return true;
@@ -540,15 +535,15 @@ namespace DirectPlanning.WinLayer
 
 			// The bar's maximum is 3, one tick per stage: planning, administrator, configuration.
 			prg_Database.Value = 1;
-			lbl_Etape_Progression_Courante.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1883", "Création du planning");
+			lbl_Etape_Progression_Courante.Text = _obag.Local.GetText(Asy.Id_Res, "_#1883", "Création du planning");
 			lbl_Etape_Progression_Courante.Update();
 			if (!f_Creation_Planning(TypePlanning))
 			{
 				System.Threading.Thread.Sleep(500);
-				MessageBox.Show(this, _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1884", "Erreur lors de la création de la base"), _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1879", "Création d'un planning"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, _obag.Local.GetText(Asy.Id_Res, "_#1884", "Erreur lors de la création de la base"), _obag.Local.GetText(Asy.Id_Res, "_#1879", "Création d'un planning"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
-			lbl_Etape_Progression_Courante.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1885", "Création de l'utilisateur <Admin>");
+			lbl_Etape_Progression_Courante.Text = _obag.Local.GetText(Asy.Id_Res, "_#1885", "Création de l'utilisateur <Admin>");
 			lbl_Etape_Progression_Courante.Update();
 			prg_Database.Value = 2;
 			if (!f_Creer_Utilisateur())
@@ -566,7 +561,7 @@ namespace DirectPlanning.WinLayer
 				}
 			}
 
-			lbl_Etape_Progression_Courante.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1886", "Configuration du planning");
+			lbl_Etape_Progression_Courante.Text = _obag.Local.GetText(Asy.Id_Res, "_#1886", "Configuration du planning");
 			lbl_Etape_Progression_Courante.Update();
 
 			prg_Database.Value = 3;
@@ -588,10 +583,10 @@ namespace DirectPlanning.WinLayer
 			switch ((int)e.Valeur)
 			{
 				case 1:
-					lbl_Etape_Progression_Courante.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1887", "Chargement du fichier principal");
+					lbl_Etape_Progression_Courante.Text = _obag.Local.GetText(Asy.Id_Res, "_#1887", "Chargement du fichier principal");
 					break;
 				case 2002:
-					lbl_Etape_Progression_Courante.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1068", "Chargement des données");
+					lbl_Etape_Progression_Courante.Text = _obag.Local.GetText(Asy.Id_Res, "_#1068", "Chargement des données");
 					break;
 				// These codes deliberately leave the current label text in place.
 				case 1000:
@@ -599,10 +594,10 @@ namespace DirectPlanning.WinLayer
 				case 1002:
 					break;
 				case 2000:
-					lbl_Etape_Progression_Courante.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1888", "Décodage des informations");
+					lbl_Etape_Progression_Courante.Text = _obag.Local.GetText(Asy.Id_Res, "_#1888", "Décodage des informations");
 					break;
 				case 2001:
-					lbl_Etape_Progression_Courante.Text = _obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#1889", "Chargement de l'entête de fichier");
+					lbl_Etape_Progression_Courante.Text = _obag.Local.GetText(Asy.Id_Res, "_#1889", "Chargement de l'entête de fichier");
 					break;
 			}
 			// Loading runs on the UI thread, so pending messages are processed to let the label
@@ -745,12 +740,12 @@ namespace DirectPlanning.WinLayer
 			// At step 1 nothing has been built, so the dialog closes without asking.
 			if (_intEtapeCourante != 1)
 			{
-				string strTitre = _obag.Local.GetText(Localization.Asy.Id_Res, "_#1890", "Confirmation annulation");
-				string strTexte = _obag.Local.GetText(Localization.Asy.Id_Res, "_#1891", "Etes-vous sûr de vouloir annuler la création du planning ?");
+				string strTitre = _obag.Local.GetText(Asy.Id_Res, "_#1890", "Confirmation annulation");
+				string strTexte = _obag.Local.GetText(Asy.Id_Res, "_#1891", "Etes-vous sûr de vouloir annuler la création du planning ?");
 				// At step 5 the button text records how creation ended. "Annuler" means creation
 				// failed, so cancelling still needs confirmation. "Terminer" means it succeeded,
 				// and the dialog closes with OK. The comparison ignores case, kana type and width.
-				if (!(_intEtapeCourante == 5) | (String.Compare((btnAnnuler.Text ?? ""), (_obag.Local.GetText(DirectPlanning.Localization.Asy.Id_Res, "_#0681", "Annuler") ?? ""), System.Globalization.CultureInfo.CurrentCulture, System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreKanaType | System.Globalization.CompareOptions.IgnoreWidth) == 0))
+				if (!(_intEtapeCourante == 5) | (String.Compare((btnAnnuler.Text ?? ""), (_obag.Local.GetText(Asy.Id_Res, "_#0681", "Annuler") ?? ""), System.Globalization.CultureInfo.CurrentCulture, System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreKanaType | System.Globalization.CompareOptions.IgnoreWidth) == 0))
 				{
 					if (MessageBox.Show(this, strTexte, strTitre, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 					{

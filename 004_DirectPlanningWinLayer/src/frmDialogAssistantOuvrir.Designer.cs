@@ -1,6 +1,5 @@
 using DirectPlanning.AppLayer;
 using DirectPlanning.DataLayer;
-using DirectPlanning.BSLayer;
 namespace DirectPlanning.WinLayer
 {
     [global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]

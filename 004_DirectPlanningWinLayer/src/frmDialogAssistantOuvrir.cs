@@ -1,6 +1,5 @@
 using System;
 
-using DirectPlanning.BSLayer;
 using DirectPlanning.AppLayer;
 using DirectPlanning.DataLayer;
 

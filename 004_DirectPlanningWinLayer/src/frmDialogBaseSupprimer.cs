@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DirectPlanning.Enums;
-using DirectPlanning.Reflex;
-using DirectPlanning.Tools;
 using CalreVo.Kernel;
 
 namespace DirectPlanning.WinLayer

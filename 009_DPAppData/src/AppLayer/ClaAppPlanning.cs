@@ -76,10 +76,12 @@ namespace DirectPlanning.AppLayer
             OuvrirSansImport = p_blnSansImport;
             DerniereErreur = string.Empty;
             CodeRetourOuverture = 0;
-            if (!p_FileInfo.Est_Fichier || p_FileInfo.IsConverted)
+            if (!p_FileInfo.Est_Fichier)
+                return f_Ouvrir_Base(p_FileInfo);
+            if (p_FileInfo.IsConverted)
             {
                 CodeRetourOuverture = -3;
-                DerniereErreur = "Ce programme n'ouvre que les fichiers de planning .dpl2 et .mdpl2 : " + p_FileInfo.FilePath;
+                DerniereErreur = "Ce programme n'ouvre pas les fichiers DirectPlanning 1.2 (.dpl) : " + p_FileInfo.FilePath;
                 return false;
             }
             if (p_Formulaire != null && _oBag.Progression.Formulaire_Principal == null)
@@ -172,11 +174,7 @@ namespace DirectPlanning.AppLayer
             CodeRetourSauvegarde = 0;
             DerniereErreur = string.Empty;
             if (!p_FileInfo.Est_Fichier)
-            {
-                CodeRetourSauvegarde = -2;
-                DerniereErreur = "Ce programme n'enregistre que des fichiers de planning .dpl2 et .mdpl2.";
-                return false;
-            }
+                return f_Enregistrer_Base(p_FileInfo);
             var w_strType = Path.GetExtension(p_FileInfo.FilePath).Equals(".mdpl2", StringComparison.OrdinalIgnoreCase) ? eDPTypeFichier.Modele : eDPTypeFichier.ExportDonnees;
             if (!f_Ecrire(p_FileInfo.FilePath, ((int)w_strType).ToString()))
                 return false;
@@ -212,6 +210,8 @@ namespace DirectPlanning.AppLayer
                 Enregistrer(true);
             foreach (var w_oPropriete in claFichierDP.Proprietes_DataSet(this))
                 ((DataSet)w_oPropriete.GetValue(this)).Clear();
+            Lock?.Termine_Session(false, string.Empty);
+            Lock = null;
             Utilisateur_Courant = null;
             FichierExport = null;
             Est_Ouvert = false;

@@ -25,6 +25,9 @@ namespace DirectPlanning
             var w_strLangue = Convert.ToString(UserGlobalSettings.Get_Valeur(eUserGlobalSettings.AppLanguage));
             if (w_strLangue.Length > 0)
                 Local.Language = w_strLangue;
+            // Le serveur des bases de plannings de ce poste, tel que le donnent les réglages.
+            CalreVo.Data.claInstanceSQLSERVER.Adresse_Locale = Convert.ToString(UserGlobalSettings.Get_Valeur(eUserGlobalSettings.Adresse_Serveur_Bases));
+            CalreVo.Data.claInstanceSQLSERVER.Port = Convert.ToInt32(UserGlobalSettings.Get_Valeur(eUserGlobalSettings.Port_Serveur_Bases));
         }
 
         public ClaLocalisation Local { get; }

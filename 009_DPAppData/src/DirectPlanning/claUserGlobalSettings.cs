@@ -39,7 +39,9 @@ namespace DirectPlanning
             { eUserGlobalSettings.Multi_Ecran, false },
             { eUserGlobalSettings.StartApp_ScreenselectedArea, Rectangle.Empty },
             { eUserGlobalSettings.USER_CONFIG_AFFICHER_MENU_DEVELOPPEMENT, false },
-            { eUserGlobalSettings.UTILISATION_AVERTIS, false }
+            { eUserGlobalSettings.UTILISATION_AVERTIS, false },
+            { eUserGlobalSettings.Adresse_Serveur_Bases, "127.0.0.1" },
+            { eUserGlobalSettings.Port_Serveur_Bases, 5432 }
         };
 
         /// <summary>Dossier des réglages : données d'application de l'utilisateur, sous l'éditeur et le produit.</summary>

@@ -23,5 +23,9 @@ namespace DirectPlanning
         OuvrirBaseRecente = 18,
         UTILISATION_AVERTIS = 19,
         _9___Valeur = 20,
+        /// <summary>Adresse du serveur des bases de plannings de ce poste.</summary>
+        Adresse_Serveur_Bases = 21,
+        /// <summary>Port du serveur des bases de plannings.</summary>
+        Port_Serveur_Bases = 22,
     }
 }
