@@ -109,7 +109,7 @@ namespace DirectPlanning.WinLayer
 			oDtgTexte.DataPropertyName = "Error";
 			oDtgTexte.AutoSizeWidth = false;
 			oDtgTexte.Visible = false;
-			oDtgTexte.Width = 0;
+			oDtgTexte.Width = oDtgTexte.MinimumWidth; // hidden column: a width below MinimumWidth is refused
 			dtgJournal.Columns.Add(oDtgTexte);
 
 			oDtgTexte = new VsDataGridViewTextBoxColumn();
@@ -117,7 +117,7 @@ namespace DirectPlanning.WinLayer
 			oDtgTexte.DataPropertyName = "Warning";
 			oDtgTexte.AutoSizeWidth = false;
 			oDtgTexte.Visible = false;
-			oDtgTexte.Width = 0;
+			oDtgTexte.Width = oDtgTexte.MinimumWidth; // hidden column: a width below MinimumWidth is refused
 			dtgJournal.Columns.Add(oDtgTexte);
 
 			oDtgTexte = new VsDataGridViewTextBoxColumn();

@@ -181,6 +181,22 @@ namespace Tests.Bases
         }
 
         [Fact]
+        public void The_open_dialog_lists_the_bases_of_the_server_typed_in_its_box()
+        {
+            var w_oBase = Enregistrer_Nouvelle_Base(Nouveau_Planning("Liste du dialogue"));
+            using (var w_Form = new frmDialogOuvrirPlanning(_oBag))
+            {
+                w_Form.Formulaire_Configurer();
+                w_Form.Show();
+                w_Form.GetType().GetMethod("txt_Serveur_RightButtonClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(w_Form, new object[] { null, EventArgs.Empty });
+                Assert.True(w_Form.cbo_ListeBases.Enabled);
+                w_Form.cbo_ListeBases.SelectedIndex = ((System.Collections.IList)w_Form.cbo_ListeBases.DataSource).Cast<claBaseSQLSERVER>().ToList().FindIndex(b => b.Nom_Base == w_oBase.FilePath);
+                Assert.Equal(w_oBase.FilePath, w_Form.Base);
+                Assert.Equal("localhost", w_Form.Serveur);
+            }
+        }
+
+        [Fact]
         public void A_lock_left_by_a_stopped_session_is_removed_by_the_administration_and_maintenance_keeps_everyone_out()
         {
             var w_oBase = Enregistrer_Nouvelle_Base(Nouveau_Planning("Maintenance"));
