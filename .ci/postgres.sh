@@ -16,7 +16,7 @@ else
 fi
 # The role the planning layer logs in with (the password is the one the program's code gives); it creates the
 # planning bases, one database each, and the roles their creation script grants.
-su postgres -s /bin/sh -c "'$PG_BIN/psql' -q -h '$PG_SOCKET' -p $PG_PORT -d postgres -v ON_ERROR_STOP=1" <<'SQL'
+su postgres -s /bin/sh -c "'$PG_BIN/psql' -q -h '$PG_SOCKET' -p $PG_PORT -d postgres -v ON_ERROR_STOP=1" <<'SQL' || echo "The role directplanning could not be created through $PG_SOCKET: the running server must have it."
 DO $$ BEGIN
   IF NOT EXISTS (SELECT FROM pg_roles WHERE rolname = 'directplanning') THEN
     CREATE ROLE directplanning LOGIN CREATEDB CREATEROLE PASSWORD '<DB_PASSWORD>';
