@@ -657,7 +657,7 @@ namespace VelneTro
 				blnFormulaire_Geler = true;
 				Formulaire_Geler_Application(true);
 			}
-			foreach (DirectPlanning.claAppGestionTache oTache in _oPlanning.Collection_Taches)
+			foreach (DirectPlanning.claAppGestionTache oTache in _oPlanning.Collection_Taches.Values)
 			{
 
 				NETRONIC.XGantt.VcDataRecord row_data = Gantt.DataTableCollection.DataTableByName("Maindata").DataRecordCollection.DataRecordByID(oTache.Identifiant);
@@ -733,11 +733,11 @@ namespace VelneTro
 								if (DirectPlanning.claAppGestionTache.Factory(_oPlanning, p_idTacheSource, ref w_oTacheSrc, true))
 									{
 
-										w_idTaches = (long[])Array.CreateInstance(typeof(long), w_oTacheSrc.Gamme.Count + 1);
+										w_idTaches = (long[])Array.CreateInstance(typeof(long), w_oTacheSrc.GammeReel.Count + 1);
 
 
 										w_i = 0;
-										foreach (DirectPlanning.sNoeud node in w_oTacheSrc.Gamme)
+										foreach (DirectPlanning.sNoeudReel node in w_oTacheSrc.GammeReel)
 										{
 											// The identifier is cast to int before being stored,
 											// so ids above int.MaxValue would wrap.

@@ -44,7 +44,7 @@ namespace VelneTro
         void Regrouper_Gamme_Ressource(string tag);
         void Lister_Taches(int p_IdListe);
         void Afficher_1_Calendrier(string w_CodeCalendrier, DateTime dATE_DEBUT_TACHE);
-        void DupliquerReporter_Taches(eTypeReport immediat, bool v1, int v2);
+        void DupliquerReporter_Taches(eTypeReport p_eReport, bool p_blnDupliquer, int p_valReport = 0);
         void Aller_UneDate();
         void SetFocus();
         void Formulaire_Geler_Application(bool v);
@@ -116,7 +116,7 @@ namespace VelneTro
         /// Receives both the old and new projection code and the old and new planned flag, so one
         /// call can describe a move between resources and between planned and unplanned states.
         /// </summary>
-        bool Configure_Deplacement(long iD, string w_codProjectionAncien, bool w_blnAPlanifierAncien, string w_codProjectionNouveau, bool w_blnAPlanifierNouveau, bool ctrlKeyDown, bool altKeyDown, long identifiant, DateTime w_newDate, int DureeAvant, int DureeApres);
+        bool Configure_Deplacement(long iD, string w_codProjectionAncien, bool w_blnAPlanifierAncien, string w_codProjectionNouveau, bool w_blnAPlanifierNouveau, bool ctrlEnfants, bool ALT, long idTacheCible, DateTime newDateDebut, int old_Type, int new_Type);
         void Deplacement_FromCopie(string pSurperGroup, string p_Groupe, DateTime w_DateCollage, bool p_blnDupliquer);
         void Deplacement_Coller(string superGroupNameCurr, string v1, DateTime w_DateCollage, bool p_blnDupliquer);
         void Deplacement_Tache(List<long> w_List, string superGroupNameCurr, string v1, DateTime w_DateCollage, bool p_blnDupliquer);

@@ -4,11 +4,9 @@ using System.Media;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using VBCompat_VelriMex;
 using NETRONIC.XGantt;
 using System.Data.Sql;
 using System.Data.SqlClient;
-using DPAppData;
 
 namespace VelneTro;
 

@@ -1,13 +1,10 @@
-using Common_Lib;
 using System;
 using Microsoft.VisualBasic;
 using System.Windows.Forms;
 using VelneTro.My;
 using DirectPlanning;
-using DirectPlanning.dsRessourcesTableAdapters;
 using NETRONIC.XGantt;
 using System.Linq;
-using static DirectPlanning.GestionDiversCOM;
 using System.Data;
 using System.Runtime.Remoting.Contexts;
 using VelneTro;

@@ -8,18 +8,13 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using DirectPlanning;
-using RapportsEtats;
-using DirectPlanning.MESSAGES;
-using RptPanel.RptPanel;
 using System.Collections.Concurrent;
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.VisualBasic;
 using CalreVo.Kernel;
 using NETRONIC.XGantt;
 using DirectPlanning.AppLayer;
-using ToolsStructure;
 using Microsoft.CSharp.RuntimeBinder;
-using DirectPlanning.My.Resources;
 namespace VelneTro
 {
 	public partial class frmGanttXGantt : frmMDIRoot
@@ -595,7 +590,7 @@ namespace VelneTro
 					// over it.
 					if (w_intAnnee != claAppGestionCalendrier.GetCalendarYear(w_dteDebutSemaine))
 					{
-						w_intAnnee = claAppGestionCalendrier.GetCalendarYear(w_dteDebutSemaine);
+						w_intAnnee = (short)claAppGestionCalendrier.GetCalendarYear(w_dteDebutSemaine);
 						Calendar.AddWorkInterval(DateTimeTools.GetFirstDayOfFirstWeek(w_intAnnee), DateTimeTools.GetFirstDayOfFirstWeek((short)(w_intAnnee + 1)).AddDays(1));
 						
 
@@ -655,7 +650,7 @@ namespace VelneTro
 					//  Semaine hebdo et exceptionnelle
 					w_semainehebdo = null;
 					w_semaineexcep = null;
-					if (claAppGestionCalendrier.Semaines.Find_Dich(w_dteTraitement))
+					if (claAppGestionCalendrier.Semaines.Find(w_dteTraitement))
 					{
 						if (claAppGestionCalendrier.Semaines.Enregistrement.FLAG_SEMAINE_TYPE_HEBDO_ACTIVE)
 						{

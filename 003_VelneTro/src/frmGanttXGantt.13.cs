@@ -1,3 +1,4 @@
+using DirectPlanning.AppLayer;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -5,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using ObvaLio;
 using NETRONIC.XGantt;
 
 namespace VelneTro

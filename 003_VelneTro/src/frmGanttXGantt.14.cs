@@ -496,7 +496,7 @@ namespace VelneTro
 				// When every visible marker cannot fit, the duration is split evenly between them.
 				// For example, 10 units over 4 markers gives 2 each, because integer division
 				// drops the remainder. A zero _Nb_MarqueursH_Visibles would throw here.
-				w_intTailleMarqueurH = p_rowTache.DUREE_TACHE_PLANIFIEE / _Nb_MarqueursH_Visibles;
+				w_intTailleMarqueurH = (int)(p_rowTache.DUREE_TACHE_PLANIFIEE / _Nb_MarqueursH_Visibles);
 			}
 			else
 			{
@@ -513,17 +513,17 @@ namespace VelneTro
 				// Markers 1 to 4 are laid end to end from the task start, at 1x, 2x, 3x and 4x the
 				// marker size. Checked arithmetic makes an overflowing multiple throw instead of
 				// wrapping round.
-				p_Node.set_DataField((short)27, (object)_oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (long)w_intTailleMarqueurH, w_strCodeCalendrier));
-				p_Node.set_DataField((short)28, (object)_oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (long)(w_intTailleMarqueurH * 2), w_strCodeCalendrier));
-				p_Node.set_DataField((short)29, (object)_oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (long)(w_intTailleMarqueurH * 3), w_strCodeCalendrier));
-				p_Node.set_DataField((short)30, (object)_oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (long)(w_intTailleMarqueurH * 4), w_strCodeCalendrier));
+				p_Node.set_DataField((short)27, (object)_oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (int)w_intTailleMarqueurH, w_strCodeCalendrier));
+				p_Node.set_DataField((short)28, (object)_oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (int)(w_intTailleMarqueurH * 2), w_strCodeCalendrier));
+				p_Node.set_DataField((short)29, (object)_oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (int)(w_intTailleMarqueurH * 3), w_strCodeCalendrier));
+				p_Node.set_DataField((short)30, (object)_oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (int)(w_intTailleMarqueurH * 4), w_strCodeCalendrier));
 				// Slot 32 keeps the uncapped start-marker size. Slot 33 keeps the capped
 				// end-marker size, so the two can differ on short tasks.
 				p_Node.set_DataField((short)32, (object)w_intTailleMarqueurH);
 				// The end marker is capped at the planned duration minus 2. For example, a 4-unit
 				// task with a marker size of 5 gets an end marker of 2 units, so it never reaches
 				// back over the start of the bar.
-				int w_intDureePlanifiee = p_rowTache.DUREE_TACHE_PLANIFIEE - 2;
+				int w_intDureePlanifiee = (int)p_rowTache.DUREE_TACHE_PLANIFIEE - 2;
 				if (w_intTailleMarqueurH > w_intDureePlanifiee)
 				{
 					w_intTailleMarqueurH = w_intDureePlanifiee;
@@ -531,7 +531,7 @@ namespace VelneTro
 				// The end marker sits just before the task end: with a marker size of 3 it starts
 				// 4 calendar units before DATE_FIN_TACHE, so one unit is always kept between the
 				// marker and the end.
-				p_Node.set_DataField((short)31, (object)_oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_FIN_TACHE, (long)(-w_intTailleMarqueurH - 1), w_strCodeCalendrier));
+				p_Node.set_DataField((short)31, (object)_oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_FIN_TACHE, (int)(-w_intTailleMarqueurH - 1), w_strCodeCalendrier));
 				p_Node.set_DataField((short)33, (object)w_intTailleMarqueurH);
 			}
 		}
@@ -541,7 +541,7 @@ namespace VelneTro
 			int w_intTailleMarqueurH = 0;
 			if (_Largeur_Ensemble_MarqueursH > p_rowTache.DUREE_TACHE_PLANIFIEE)
 			{
-				w_intTailleMarqueurH = p_rowTache.DUREE_TACHE_PLANIFIEE / _Nb_MarqueursH_Visibles;
+				w_intTailleMarqueurH = (int)(p_rowTache.DUREE_TACHE_PLANIFIEE / _Nb_MarqueursH_Visibles);
 			}
 			else
 			{
@@ -551,17 +551,17 @@ namespace VelneTro
 			w_strCodeCalendrier = ((!p_rowTache.FLAG_TACHE_A_PLANIFIER) ? p_rowTache.SUP_COD_CALENDRIER : "BaseCalendar");
 			checked
 			{
-				p_tab_Node[27] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (long)w_intTailleMarqueurH, w_strCodeCalendrier);
-				p_tab_Node[28] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (long)(w_intTailleMarqueurH * 2), w_strCodeCalendrier);
-				p_tab_Node[29] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (long)(w_intTailleMarqueurH * 3), w_strCodeCalendrier);
-				p_tab_Node[30] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (long)(w_intTailleMarqueurH * 4), w_strCodeCalendrier);
+				p_tab_Node[27] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (int)w_intTailleMarqueurH, w_strCodeCalendrier);
+				p_tab_Node[28] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (int)(w_intTailleMarqueurH * 2), w_strCodeCalendrier);
+				p_tab_Node[29] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (int)(w_intTailleMarqueurH * 3), w_strCodeCalendrier);
+				p_tab_Node[30] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (int)(w_intTailleMarqueurH * 4), w_strCodeCalendrier);
 				p_tab_Node[32] = w_intTailleMarqueurH;
-				int w_intDureePlanifiee = p_rowTache.DUREE_TACHE_PLANIFIEE - 2;
+				int w_intDureePlanifiee = (int)p_rowTache.DUREE_TACHE_PLANIFIEE - 2;
 				if (w_intTailleMarqueurH > w_intDureePlanifiee)
 				{
 					w_intTailleMarqueurH = w_intDureePlanifiee;
 				}
-				p_tab_Node[31] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_FIN_TACHE, (long)(-w_intTailleMarqueurH - 1), w_strCodeCalendrier);
+				p_tab_Node[31] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_FIN_TACHE, (int)(-w_intTailleMarqueurH - 1), w_strCodeCalendrier);
 				p_tab_Node[33] = w_intTailleMarqueurH;
 			}
 		}

@@ -70,8 +70,8 @@ namespace VelneTro
             {
                 foreach (VcNode node in col)
                 {
-                    var dtmNodeDebut = date_DataField(node, FieldsNodes.DATE_MES);
-                    var dtmNodeFin = date_DataField(node, FieldsNodes.DATE_FIN_TARD);
+                    var dtmNodeDebut = date_DataField(node, NODE_DATE_DEBUT_TACHE);
+                    var dtmNodeFin = date_DataField(node, NODE_DATE_FIN_TACHE);
                     // Only nodes lying strictly inside the range count; a node touching or
                     // crossing either bound is ignored.
                     if (dtmNodeDebut > p_DateDebutVue && dtmNodeFin < p_DateFinVue)
@@ -278,7 +278,7 @@ namespace VelneTro
     protected void Xgantt_Centrer_sur_Tache(VcNode p_Node)
     {
         // [15/03/2016][13031] Amélioration centrage sur aujourd'hui
-        var dtmDateCentrage = Xgantt_Get_DateMilieuTaches(date_DataField(p_Node, FieldsNodes.DATE_FIN_TARD), date_DataField(p_Node, FieldsNodes.DATE_FIN_TARD));
+        var dtmDateCentrage = Xgantt_Get_DateMilieuTaches(date_DataField(p_Node, NODE_DATE_FIN_TACHE), date_DataField(p_Node, NODE_DATE_FIN_TACHE));
 
         // On rafraichit la plage visible du planning, si la date voulue ne l'est pas
         if (obj_gantt.TimeScaleStart > dtmDateCentrage)
@@ -372,12 +372,12 @@ namespace VelneTro
             // [04/09/2017][3preint77.2.4] :
             // --> Si la tâche est identique à avant : pas de recalcul sur les dates limites (au plus tot et au plus tard) pour les limites du planning lors de click = gain de temps
 
-            if (ancienNode is null || ancienNode.AllData is null || long_DataField(ancienNode, FieldsNodes.ID_TACHE) == -1 || long_DataField(ancienNode, FieldsNodes.ID_TACHE) != long_DataField(p_NouveauNode, FieldsNodes.ID_TACHE))
+            if (ancienNode is null || ancienNode.AllData is null || long_DataField(ancienNode, NODE_ID) == -1 || long_DataField(ancienNode, NODE_ID) != long_DataField(p_NouveauNode, NODE_ID))
             {
                 // --> Si la tâche est identique à avant : on ne recalcule pas toutes ces dates limites pour l'affichage des limites du planning = gain de temps
                 claAppGestionTache oTache = null;
                 // Ids of zero or less skip the task lookup and leave the date lines as they were.
-                if (long_DataField(p_NouveauNode, FieldsNodes.ID_TACHE) > 0 && claAppGestionTache.Factory(_oPlanning, long_DataField(p_NouveauNode, FieldsNodes.ID_TACHE), ref oTache, true))
+                if (long_DataField(p_NouveauNode, NODE_ID) > 0 && claAppGestionTache.Factory(_oPlanning, long_DataField(p_NouveauNode, NODE_ID), ref oTache, true))
                 {
                     Xgantt_AfficherDatesLimites(oTache);
                 }
@@ -396,7 +396,7 @@ namespace VelneTro
         {
             // The task row is looked up by the node's ID_TACHE field; a missing row leaves
             // _TacheCurr null and that null is passed on to the planning.
-            _TacheCurr = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(_NodeCurr, FieldsNodes.ID_TACHE));
+            _TacheCurr = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(_NodeCurr, NODE_ID));
             _oPlanning.Selectionner_Tache(_TacheCurr);
         }
     }
@@ -565,7 +565,7 @@ namespace VelneTro
                 {
                     if (oDernierNodes is object)
                     {
-                        if (date_DataField(node, FieldsNodes.DATE_MES) > date_DataField(oDernierNodes, FieldsNodes.DATE_MES))
+                        if (date_DataField(node, NODE_DATE_DEBUT_TACHE) > date_DataField(oDernierNodes, NODE_DATE_DEBUT_TACHE))
                         {
                             oDernierNodes = node;
                         }
@@ -648,7 +648,7 @@ namespace VelneTro
             {
                 // Example: finishes at the 10th and 12th give 10th; starts at the 1st and 3rd give
                 // 3rd. Tasks that fail to load do not count.
-                dteFin = DateTimeTools.GetMinDate(dteFin, oTache.Date_Fin_Au_Plus_Tard_Reelle);
+                dteFin = DateTimeTools.GetMinDate(dteFin, oTache.Date_Fin_Plus_Tard);
                 dteDebut = DateTimeTools.GetMaxDate(dteDebut, oTache.Date_Debut_Plus_Tot);
             }
         }
@@ -898,9 +898,9 @@ namespace VelneTro
                 if ((bool)Lien_Valide(vcLinkTemp))
                 {
                     // Si le lien est visible on le masque
-                    if (int_DataField(vcLinkTemp, FieldsLinks.AFFICHAGE_LIEN) == 1)
+                    if (int_DataField(vcLinkTemp, LINK_VISIBLE) == 1)
                     {
-                        vcLinkTemp.set_DataField(FieldsLinks.AFFICHAGE_LIEN, 0);
+                        vcLinkTemp.set_DataField(LINK_VISIBLE, 0);
                         // Updates are put off and run together after the loop.
                         a_lstLinkAffecter.Add(vcLinkTemp);
                     }
@@ -1240,7 +1240,7 @@ namespace VelneTro
         {
             // object.Equals treats two null fields as equal, so two nodes with no resource group
             // may move.
-            if (object.Equals(p_ancienNode.get_DataField(FieldsNodes.GROUPE_RESSOURCE), p_nouveauNode.get_DataField(FieldsNodes.GROUPE_RESSOURCE)))
+            if (object.Equals(p_ancienNode.get_DataField(NODE_COD_GROUPEMENT), p_nouveauNode.get_DataField(NODE_COD_GROUPEMENT)))
             {
                 return true;
             }

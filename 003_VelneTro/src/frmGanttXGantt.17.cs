@@ -1,15 +1,13 @@
+using DirectPlanning.AppLayer;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using System.Windows.Forms.Ribbon;
 using DirectPlanning;
-using DPAppData;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using NETRONIC.XGantt;
-using VSCtl10.Interface;
 
 namespace VelneTro
 {
@@ -924,7 +922,7 @@ namespace VelneTro
                     }
 
                     // couleur de l'alerte prioritaire (la plus grave)
-                    oTacheAlertes.GetLibAlerte_Tache((int)oTacheAlertes.Alerte_Prioritaire, (long)oTacheAlertes.Id_Reference_Prioritaire, ref i, true, id_tache: (long)(int)p_idTache);
+                    oTacheAlertes.GetLibAlerte_Tache((int)oTacheAlertes.Alerte_Prioritaire, oTacheAlertes.Id_Reference_Prioritaire, ref i, true, p_IdTache: (long)(int)p_idTache);
                     _AlerteForcee = oTacheAlertes.Alerte_Forcee;
                     {
                         var oAlertes = oTacheAlertes;

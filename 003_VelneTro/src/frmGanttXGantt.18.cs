@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using DirectPlanning;
 using DirectPlanning.AppLayer;
 using CalreVo.Kernel;
-using DirectPlanning.Ihm.Sys;
-using DirectPlanning.ModeleLayer;
-using DirectPlanning.ModeleLayer.Sys;
 using Microsoft.VisualBasic.CompilerServices;
 using NETRONIC.XGantt;
 

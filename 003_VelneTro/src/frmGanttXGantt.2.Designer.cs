@@ -17,7 +17,7 @@ public partial class frmGanttXGantt : frmMDIRoot
         }
         else
         {
-            pop_Tache_Deplacer_Vers_Machine_Compatible.Text = _oBag.Local.GetText(0, "_#1629", "Déplacer vers '%1'", _oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.RESSOURCE, DirectPlanning.eCleSysRegistre_Ressource.LibelleRessource));
+            pop_Tache_Deplacer_Vers_Machine_Compatible.Text = _oBag.Local.GetText(0, "_#1629", "Déplacer vers '%1'", System.Convert.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(DirectPlanning.eChapitreSysRegistre.General, DirectPlanning.eSousChapitreSysRegistre_General.RESSOURCE, DirectPlanning.eCleSysRegistre_Ressource.LibelleRessource)));
         }
 
         pop_Tache_Lier.Text = _oBag.Local.GetText(0, "_#2944", "Lier les tâches sélectionnées entre-elles");
@@ -166,15 +166,15 @@ public partial class frmGanttXGantt : frmMDIRoot
         {
             foreach (VcNode nodeColMarked in _NodeColMarked)
             {
-                if (bool_DataField(nodeColMarked, (short)VcDATA.TACHE_NODE_PLANIFIE))
+                if (bool_DataField(nodeColMarked, NODE_A_PLANIFIER))
                     nbMarque += 1;
-                if (bool_DataField(nodeColMarked, (short)VcDATA.TACHE_NODE_TERMINEE))
+                if (bool_DataField(nodeColMarked, NODE_TERMINER))
                     nbSousTraitanceNonTerminee += 1;
-                if (bool_DataField(nodeColMarked, (short)VcDATA.TACHE_NODE_COMMENCEE))
+                if (bool_DataField(nodeColMarked, NODE_COMMENCER))
                     nbSousTraitanceNonCommencee += 1;
-                if (bool_DataField(nodeColMarked, (short)VcDATA.TACHE_NODE_VERROUILLEE))
+                if (bool_DataField(nodeColMarked, NODE_VERROUILLE))
                     nbHorsSelection += 1;
-                if (unAfficherMarqueur == false && date_DataField(nodeColMarked, (short)VcDATA.TACHE_NODE_FIN) >= _oPlanning.SysRegistre.Date_Debut_Aide_Planification && date_DataField(nodeColMarked, (short)VcDATA.TACHE_NODE_RESTE_A_FAIRE) <= _oPlanning.SysRegistre.Date_Fin_Aide_Planification)
+                if (unAfficherMarqueur == false && date_DataField(nodeColMarked, NODE_DATE_FIN_TACHE) >= _oPlanning.SysRegistre.Date_Debut_Aide_Planification && date_DataField(nodeColMarked, NODE_DATE_DEBUT_TACHE) <= _oPlanning.SysRegistre.Date_Fin_Aide_Planification)
                     unAfficherMarqueur = true;
             }
         }
@@ -329,7 +329,7 @@ public partial class frmGanttXGantt : frmMDIRoot
         // opération d'avancement :
         // 
         pop_Tache_Autres_Actions.Visible = false;
-        if (_oPlanning.Utilisateur_Courant.Niveau_Acces == 2)
+        if ((int)_oPlanning.Utilisateur_Courant.Niveau_Acces == 2)
         {
             f_DisableMenuItem(pop_Tache_Terminer_Liste, false);
         }

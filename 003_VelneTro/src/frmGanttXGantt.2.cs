@@ -1,5 +1,4 @@
-using ObvaLio;
-using ObvaLio.AppLayer;
+using DirectPlanning.AppLayer;
 using Microsoft.VisualBasic.CompilerServices;
 using NETRONIC.XGantt;
 using System;
@@ -123,8 +122,6 @@ namespace VelneTro
 		}
 
 		//Pour le RIGHT-CLIC
-		public delegate void ClickGanttEventHandler(long p_id_tache, enumTypeEntite p_enum_typeEntite);
-
 		public event ClickGanttEventHandler ClickGantt;
 		/// <summary>
 		/// -1 means no group level is current yet.
@@ -375,15 +372,9 @@ namespace VelneTro
 			set { _NodeModifying_cptNode2 = value; }
 		}
 
-		public delegate void Selection_Aucune_TacheEventHandler();
-
 		public event Selection_Aucune_TacheEventHandler Selection_Aucune_Tache;
 
-		public delegate void Selection_Tache_UniqueEventHandler(VcNode p_id_tache);
-
 		public event Selection_Tache_UniqueEventHandler Selection_Tache_Unique;
-
-		public delegate void Selection_Tache_MultiplesEventHandler(List<VcNode> p_lst_id_tache);
 
 		public event Selection_Tache_MultiplesEventHandler Selection_Tache_Multiples;
 
@@ -429,7 +420,7 @@ namespace VelneTro
 			}
 		}
 
-		public List<ObvaLio.ListElementsEvidence> ListEvidences
+		public List<ListElementsEvidence> ListEvidences
 		{
 			get { return _ListEvidences; }
 		}

@@ -1,3 +1,4 @@
+using DirectPlanning.AppLayer;
 using DirectPlanning;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Data;

@@ -16,7 +16,6 @@ using static CalreVo.Kernel.SqlTools;
 using VelneTro.My.Resources;
 namespace VelneTro;
 
-[global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
 public partial class frmGanttXGantt : frmMDIRoot
 {
     /// <summary>
@@ -570,7 +569,7 @@ public partial class frmGanttXGantt : frmMDIRoot
                 {
                     int intFakeId = -1;
                     ((claAppGestionRoot)oLienToDelete).Valider(ref intFakeId);
-                    oLienToDelete.Enregistrer(true);
+                    oLienToDelete.Enregistrer();
                 }
 
                 oColLienToDelete.Clear();

@@ -603,7 +603,7 @@ namespace VelneTro
 
         private void pop_Projection_Autre_Click(object sender, EventArgs e)
         {
-            DirectPlanning.frmAdvDetailRoot oFrm = null;
+            DirectPlanning.WinLayer.frmAdvDetailRoot oFrm = null;
             if (((ToolStripMenuItem)sender).Tag == null)
                 return;
             string strCode = ((DirectPlanning.dsEntite0.ENTITERow)((ToolStripMenuItem)sender).Tag).COD_ENTITE;

@@ -5,15 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using NETRONIC.XGantt;
 using CalreVo.Kernel;
-using CalreVo.MDI.DPAppComposants;
 using VcLocation = NETRONIC.XGantt.VcLocation;
 using System.Runtime.InteropServices;
 using DirectPlanning;
 using DirectPlanning.AppLayer;
-using static System.Windows.Input.Keyboard;
 using System.Windows.Input;
-using DirectPlanning.ClasseCommune;
-using RWGantt;
 
 namespace VelneTro
 {
@@ -295,7 +291,7 @@ namespace VelneTro
 				{
 					Xgantt_Clic_Tache(eventArgs.Node);
 				}
-				else if ((_NodeCurr == null) || (long_DataField(_NodeCurr, (short)Champ.colTacheId) != long_DataField(eventArgs.Node, (short)Champ.colTacheId)))
+				else if ((_NodeCurr == null) || (long_DataField(_NodeCurr, NODE_ID) != long_DataField(eventArgs.Node, NODE_ID)))
 				{
 					// changer node courant selectionné existant
 					Xgantt_Changer_Node_Courant(eventArgs.Node);
@@ -327,7 +323,7 @@ namespace VelneTro
 			}
 			catch (System.Exception ex)
 			{
-				_oBag.AjouterJournal("obj_Gantt_VcNodeRightClicking : " + ex.Message, ClaJournal.JournalSeverity.ERROR);
+				_oBag.AjouterJournal("obj_Gantt_VcNodeRightClicking : " + ex.Message, eCodeTrace.Erreur);
 			}
 		}
 
@@ -359,8 +355,8 @@ namespace VelneTro
 				e.ReturnStatus = VcReturnStatus.vcReturnStatusContinue;
 
 
-				string oldProjCode = f_getCodeProjectionbyProjectionID((string)e.OldNode.get_DataField((short)Champ.colProjectionId));
-				string newProjCode = f_getCodeProjectionbyProjectionID((string)e.Node.get_DataField((short)Champ.colProjectionId));
+				string oldProjCode = f_getCodeProjectionbyProjectionID((string)e.OldNode.get_DataField(NODE_COD_PROJECTION_ID));
+				string newProjCode = f_getCodeProjectionbyProjectionID((string)e.Node.get_DataField(NODE_COD_PROJECTION_ID));
 
 				// A projection code ending in " [*]" marks a backlog (report) row. The marker is
 				// removed before the code is used, and the flag is kept apart.
@@ -379,7 +375,7 @@ namespace VelneTro
 				// raise. When the type changes, only one event is expected.
 				int nbNodeSelect = obj_gantt.NodeCollection.SelectNodes(VcSelectionType.vcSelectionTypeAccordingToFilter);
 
-				DateTime dtDate = date_DataField(e.Node, (short)Champ.colDateDebut);
+				DateTime dtDate = date_DataField(e.Node, NODE_DATE_DEBUT_TACHE);
 				claAppGestionTache taskCible = DirectPlanning.claAppGestionRessource.Tache_A_Date(_oPlanning, newProjCode, dtDate, newIsReport);
 
 				long idTacheCible = -1;
@@ -390,7 +386,7 @@ namespace VelneTro
 
 				// Holding Ctrl asks that child tasks move as well, and Alt is passed through. The
 				// keyboard state is read when the event arrives, not when the drag started.
-				bool bool_Deplacement_Realise = _frmMain.Configure_Deplacement(long.Parse(e.Node.ID), oldProjCode, oldIsReport, newProjCode, newIsReport, ctrlEnfants: (Keyboard.Modifiers & System.Windows.Input.ModifierKeys.Control) == System.Windows.Input.ModifierKeys.Control, ALT: (Keyboard.Modifiers & System.Windows.Input.ModifierKeys.Alt) == System.Windows.Input.ModifierKeys.Alt, idTacheCible: idTacheCible, newDateDebut: dtDate, old_Type: int_DataField(e.OldNode, (short)Champ.colType), new_Type: int_DataField(e.Node, (short)Champ.colType));
+				bool bool_Deplacement_Realise = _frmMain.Configure_Deplacement(long.Parse(e.Node.ID), oldProjCode, oldIsReport, newProjCode, newIsReport, ctrlEnfants: (Control.ModifierKeys & Keys.Control) == Keys.Control, ALT: (Control.ModifierKeys & Keys.Alt) == Keys.Alt, idTacheCible: idTacheCible, newDateDebut: dtDate, old_Type: int_DataField(e.OldNode, NODE_DUREE_TACHE), new_Type: int_DataField(e.Node, NODE_DUREE_TACHE));
 
 				if (!bool_Deplacement_Realise)
 				{
@@ -399,7 +395,7 @@ namespace VelneTro
 					return;
 				}
 
-				if (int_DataField(e.OldNode, (short)Champ.colType) != int_DataField(e.Node, (short)Champ.colType))
+				if (int_DataField(e.OldNode, NODE_DUREE_TACHE) != int_DataField(e.Node, NODE_DUREE_TACHE))
 				{
 					nbNodeSelect = 1;
 				}
@@ -525,7 +521,7 @@ namespace VelneTro
 					if (_NodeCreating_cptNodeTotal == 1)
 					{
 						string strRessources = _oPlanning.dsModeAffichage.MODE_AFFICHAGE.FindByID_MODE_AFFICHAGE(intModeAffichage).ZONE_PROJECTION;
-						strProjectionID = (string)e.Node.get_DataField((short)Champ.colRessourceId);
+						strProjectionID = (string)e.Node.get_DataField(NODE_COD_PROJECTION_ID);
 						var zone = new claZoneDonnee(strRessources);
 						_oAppDonnee.GetCode_ByZone(zone, strProjectionID);
 						if (zone.TypeDonnee == "RESSOURCE")
@@ -549,7 +545,7 @@ namespace VelneTro
 						blnAPlanifier = true;
 					}
 
-					claAppGestionTache taskCreated = new claAppGestionTache();
+					claAppGestionTache taskCreated = new claAppGestionTache(_oBag, _oPlanning);
 					if (Action_Node_Ajouter(strResCode, blnAPlanifier, ref IntRetour, default(DateTime), long.Parse(e.Node.ID)))
 					{
 						e.ReturnStatus = VcReturnStatus.vcReturnStatusDone;
@@ -591,7 +587,7 @@ namespace VelneTro
 			}
 			catch (System.Exception ex)
 			{
-				_oBag.AjouterJournal("obj_gantt_VcNodeCreating : " + ex.Message, ClaJournal.JournalSeverity.ERROR);
+				_oBag.AjouterJournal("obj_gantt_VcNodeCreating : " + ex.Message, eCodeTrace.Erreur);
 			}
 		}
 
@@ -737,23 +733,23 @@ namespace VelneTro
 
 			if (_TacheCurr == null)
 			{
-				Action_SelectionnerNoeud(int.Parse(e.Link.PredecessorNode.ID));
+				Action_SelectionnerNoeud(int.Parse(e.Link.PredecessorNode.ID), false, true);
 			}
 
 			// bloquer la duplication de lien ...
-			if (_frmMain.Ajouter_Lien((eModeSaisie)2, long_DataField(link.PredecessorNode, (short)Champ.colTacheId), long_DataField(link.SuccessorNode, (short)Champ.colTacheId), 1, ref intTypeLien, ref intDelaiLien) == DialogResult.Abort)
+			if (_frmMain.Ajouter_Lien((eModeSaisie)2, long_DataField(link.PredecessorNode, NODE_ID), long_DataField(link.SuccessorNode, NODE_ID), 1, ref intTypeLien, ref intDelaiLien) == DialogResult.Abort)
 			{
 				e.ReturnStatus = VcReturnStatus.vcReturnStatusContinue;
 			}
 
 			// attribution parametres a linkage
-			link.set_DataField((short)Champ.colLinkDelai, intDelaiLien);
-			link.set_DataField((short)Champ.colLinkType, intTypeLien);
+			link.set_DataField(LINK_DUREE, intDelaiLien);
+			link.set_DataField(LINK_TYPE, intTypeLien);
 			_lngCptLien = _lngCptLien + 1;
 			// The link id comes from the predecessor and successor task ids, so the same pair of
 			// tasks always gives the same id.
-			link.set_DataField((short)Champ.colLinkId, claAppGestionLien.Identifiant_Lien(long_DataField(link.PredecessorNode, (short)Champ.colTacheId), long_DataField(link.SuccessorNode, (short)Champ.colTacheId)));
-			link.set_DataField((short)Champ.colLigrKindId, 1);
+			link.set_DataField(LINK_ID, claAppGestionLien.Identifiant_Lien(long_DataField(link.PredecessorNode, NODE_ID), long_DataField(link.SuccessorNode, NODE_ID)));
+			link.set_DataField(LINK_VISIBLE, 1);
 			link.Update();
 
 		}
@@ -765,16 +761,16 @@ namespace VelneTro
 		/// </summary>
 		private void obj_gantt_VcLinkCreated(object sender, VcLinkCreatedEventArgs e)
 		{
-			e.Link.set_DataField((short)Champ.colLigrKindId, 1);
+			e.Link.set_DataField(LINK_VISIBLE, 1);
 			e.Link.Update();
-			dsTache1.TACHERow rowTache2 = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(e.Link.SuccessorNode, (short)Champ.colTacheId));
+			dsTache1.TACHERow rowTache2 = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(e.Link.SuccessorNode, NODE_ID));
 
 			if (_oPlanning.SysRegistre.Mode_Aide_Planification)
 			{
 				claAppGestionTache rt = null;
 				List<claAppGestionTache> tabRts = new List<claAppGestionTache>();
 				bool blnAnnuler = false;
-				if (claAppGestionTache.Factory(_oPlanning, long_DataField(e.Link.PredecessorNode, (short)Champ.colTacheId), ref rt, true))
+				if (claAppGestionTache.Factory(_oPlanning, long_DataField(e.Link.PredecessorNode, NODE_ID), ref rt, true))
 				{
 					tabRts = rt.Reporter_Enfants(false);
 				}
@@ -835,8 +831,8 @@ namespace VelneTro
 			claAppGestionTache rtSucc = null;
 			// Both ends refresh their links, constraints and alerts. They are saved only when both
 			// validate, but constraints are propagated in either case.
-			if (claAppGestionTache.Factory(_oPlanning, long_DataField(e.Link.PredecessorNode, (short)Champ.colTacheId), ref rtPred, true)
-				&& claAppGestionTache.Factory(_oPlanning, long_DataField(e.Link.SuccessorNode, (short)Champ.colTacheId), ref rtSucc, true))
+			if (claAppGestionTache.Factory(_oPlanning, long_DataField(e.Link.PredecessorNode, NODE_ID), ref rtPred, true)
+				&& claAppGestionTache.Factory(_oPlanning, long_DataField(e.Link.SuccessorNode, NODE_ID), ref rtSucc, true))
 			{
 				rtPred.Actualise_LiensSortants();
 				rtSucc.Actualise_LiensEntrants();
@@ -909,9 +905,9 @@ namespace VelneTro
 
 			// pour eviter l'aspect blanc au demarrage de la creation d'un link
 			if (_TacheCurr == null)
-				Action_SelectionnerNoeud(int.Parse(e.Link.PredecessorNode.ID));
+				Action_SelectionnerNoeud(int.Parse(e.Link.PredecessorNode.ID), false, true);
 			else
-				Action_SelectionnerNoeud(_TacheCurr.ID_TACHE);
+				Action_SelectionnerNoeud(_TacheCurr.ID_TACHE, false);
 
 		}
 

@@ -349,7 +349,7 @@ namespace VelneTro
 
             obj_gantt.Update();
             System.Windows.Forms.Application.DoEvents();
-            if (SystemTools.GetScreens(this.Location).Bounds.Height < 850)
+            if (CalreVo.Controls.SystemTools.GetScreens(this.Location).Bounds.Height < 850)
             {
                 obj_gantt.Zoom(120);
             }

@@ -3,13 +3,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using CalreVo.Kernel;
-using CalreVo.Main;
 using DirectPlanning;
 using DirectPlanning.AppLayer;
 
 namespace VelneTro
 {
-    [Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
     public partial class frmGanttXGantt : frmMDIRoot
     {
         private void obj_Gantt_VcGroupRightClicking(object sender, NETRONIC.XGantt.VcGroupClickingEventArgs e)
@@ -262,7 +260,7 @@ namespace VelneTro
                                 break;
                         }
                         // prend en compte l'heure d'été.
-                        NewDate = claAppChronoDP.HeureEte_ValideDate(DateTimeExtensions.DateAdd(timeScaleBasicUnit, timeScaleBasicUnitValue * MoveValue, NewDate));
+                        NewDate = claAppChronoDP.HeureEte_ValideDate(DateAndTime.DateAdd(timeScaleBasicUnit, timeScaleBasicUnitValue * MoveValue, NewDate));
                         // The new date is aligned to the left edge, so each key press shifts the
                         // visible start by one step.
                         obj_gantt.ScrollToDate(NewDate, NETRONIC.XGantt.VcHorizontalAlignment.Left, 1);
@@ -830,7 +828,7 @@ namespace VelneTro
             {
                 // Data field 2 of the node supplies the date used to position the view. Nothing
                 // happens when no node has the given ID.
-                this.f_Positionne_Affichage(p_type, this.date_DataField(currNode, 2), currNode);
+                this.f_Positionne_Affichage(p_type, this.date_DataField(currNode, 2), ref currNode);
             }
         }
     }

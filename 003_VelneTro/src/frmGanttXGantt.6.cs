@@ -22,7 +22,7 @@ namespace VelneTro {
             bool blnAffichageAlerte;
             int intNumEchelle;
 
-            System.DateTime dtDate;
+            System.DateTime dtDate = default(System.DateTime);
 
             int intIdNodeCourant = -1;
             int intPositionAffichageCourante = 0;
@@ -63,7 +63,7 @@ namespace VelneTro {
                 obj_gantt.TimeScaleEnd = _oPlanning.SysRegistre.GetDateNow(false);
 
                 // Faisons une sauvegarde de la position d'affichage avant nettoyage.
-                intPositionAffichageCourante = f_Donne_Position_Affichage(out dtDate, nodeActif);
+                intPositionAffichageCourante = f_Donne_Position_Affichage(ref dtDate, ref nodeActif);
 
                 // En enlevant les marques, on se laisse la possibilité de les traces à la fin.
                 if (nodeActif != null)
@@ -439,7 +439,7 @@ namespace VelneTro {
                 nodeActif = obj_gantt.GetNodeByID(intIdNodeCourant);
             }
 
-            f_Positionne_Affichage(intPositionAffichageCourante, dtDateDebutPlage, nodeActif);
+            f_Positionne_Affichage(intPositionAffichageCourante, dtDateDebutPlage, ref nodeActif);
             f_rechargement_taches_selectionnes(lstSelectedNode);
 
             if (p_Id_Mode_affichage == intIdModeAffichageCourant)

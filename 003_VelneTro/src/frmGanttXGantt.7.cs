@@ -618,14 +618,14 @@ namespace VelneTro
                     // date.
                     if (_oFormStatus.Tache_Est_Visible(r) && dteDate == DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE)
                     {
-                        dteDate = date_DataField(node, (short)VcDataLink_XGANTT_DATA_ID.XGANTT_DATA_START);
+                        dteDate = date_DataField(node, NODE_DATE_DEBUT_TACHE);
                         nodeTacheSelectionnee = node;
                     }
 
                     // #357
-                    if (DateTime.Compare(date_DataField(node, (short)VcDataLink_XGANTT_DATA_ID.XGANTT_DATA_START), dteDate) < 0)
+                    if (DateTime.Compare(date_DataField(node, NODE_DATE_DEBUT_TACHE), dteDate) < 0)
                     {
-                        dteDate = date_DataField(node, (short)VcDataLink_XGANTT_DATA_ID.XGANTT_DATA_START);
+                        dteDate = date_DataField(node, NODE_DATE_DEBUT_TACHE);
                         nodeTacheSelectionnee = node;
                     }
                 }
@@ -740,11 +740,11 @@ namespace VelneTro
                 {
                     if (_NodeCurr is not null ? _NodeCurr.ID == n.ID : false)
                     {
-                        L_Selection.Insert(0, long_DataField(n, (short)VcDataLink_XGANTT_DATA_ID.XGANTT_DATA_NODE_ID));
+                        L_Selection.Insert(0, long_DataField(n, NODE_ID));
                     }
                     else
                     {
-                        L_Selection.Add(long_DataField(n, (short)VcDataLink_XGANTT_DATA_ID.XGANTT_DATA_NODE_ID));
+                        L_Selection.Add(long_DataField(n, NODE_ID));
                     }
                 }
             }
@@ -772,9 +772,9 @@ namespace VelneTro
                 L_NodeCollection.SelectNodes();
                 foreach (VcNode n in L_NodeCollection)
                 {
-                    long nodeID = long_DataField(n, (short)VcDataLink_XGANTT_DATA_ID.XGANTT_DATA_NODE_ID);
-                    DateTime dateDeb = date_DataField(n, (short)VcDataLink_XGANTT_DATA_ID.XGANTT_DATA_START);
-                    DateTime dateFin = date_DataField(n, (short)VcDataLink_XGANTT_DATA_ID.XGANTT_DATA_END);
+                    long nodeID = long_DataField(n, NODE_ID);
+                    DateTime dateDeb = date_DataField(n, NODE_DATE_DEBUT_TACHE);
+                    DateTime dateFin = date_DataField(n, NODE_DATE_FIN_TACHE);
                     // Nodes without an ID or with a null start or end date are not counted.
                     if (nodeID == 0L || dateDeb == DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE || dateFin == DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE)
                         continue;
@@ -790,9 +790,9 @@ namespace VelneTro
                 // /////We now recompute again the node.. ( #SiGA-4643)
                 foreach (VcNode n in L_NodeCollection)
                 {
-                    long nodeID = long_DataField(n, (short)VcDataLink_XGANTT_DATA_ID.XGANTT_DATA_NODE_ID);
-                    DateTime dateDeb = date_DataField(n, (short)VcDataLink_XGANTT_DATA_ID.XGANTT_DATA_START);
-                    DateTime dateFin = date_DataField(n, (short)VcDataLink_XGANTT_DATA_ID.XGANTT_DATA_END);
+                    long nodeID = long_DataField(n, NODE_ID);
+                    DateTime dateDeb = date_DataField(n, NODE_DATE_DEBUT_TACHE);
+                    DateTime dateFin = date_DataField(n, NODE_DATE_FIN_TACHE);
                     if (nodeID == 0L || dateDeb == DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE || dateFin == DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE)
                         continue;
                     // This assigns rather than adds, so the returned value comes from the last
@@ -846,7 +846,7 @@ namespace VelneTro
                         _NodeCurr = nodeTache;
                         if (nodeTache is not null)
                         {
-                            _TacheCurr = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(nodeTache, (short)VcDataLink_XGANTT_DATA_ID.XGANTT_DATA_NODE_ID));
+                            _TacheCurr = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(nodeTache, NODE_ID));
                         }
                         else
                         {
@@ -868,7 +868,7 @@ namespace VelneTro
                     if (!_NodeCurr.NodeRowInView())
                     {
                         // 03/11/23 - Pb dans le X2 avec l'affichage du lien dernier niveau fermé : SiGA-5152
-                        Positionne_Affichage(long.Parse(_NodeCurr.ID), lngAlignement: 3);
+                        Positionne_Affichage(long.Parse(_NodeCurr.ID), 3);
                     }
                 }
             }
@@ -937,7 +937,7 @@ namespace VelneTro
                     {
                         if (appInfoProcess.get_Param_Actif(i))
                         {
-                            DirectPlanning.claTypeParamComplexe paramComplexe = new DirectPlanning.claTypeParamComplexe((long)appInfoProcess.get_Type_Parametre(i));
+                            DirectPlanning.claTypeParamComplexe paramComplexe = new DirectPlanning.claTypeParamComplexe((long)appInfoProcess.get_Type_Parametre((short)i));
                             if (paramComplexe.TypeZone == DirectPlanning.eNumTypeZone.SrcTypeApplicationExterne)
                             {
                                 return true;

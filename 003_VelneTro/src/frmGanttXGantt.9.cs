@@ -60,8 +60,8 @@ namespace VelneTro
                 DateTime dPremD = DateTime.MaxValue;
                 foreach (VcNode node in _NodeColMarked)
                 {
-                    if (dPremD > date_DataField(node, (short)nouvColmnNodeXGantt.Debut))
-                        dPremD = date_DataField(node, (short)nouvColmnNodeXGantt.Debut);
+                    if (dPremD > date_DataField(node, NODE_DATE_DEBUT_TACHE))
+                        dPremD = date_DataField(node, NODE_DATE_DEBUT_TACHE);
                 }
                 // Only when at least one node is marked is dPremD set; the date is turned into
                 // whole hours after the earliest marked start, e.g. a target 2 days 6 h after it
@@ -85,7 +85,7 @@ namespace VelneTro
 
                 // Tasks already saved as pushed successors of an earlier marked task are skipped,
                 // so a task dragged along by the chain is not moved a second time.
-                if (!oListTacheCopies.Contains(long_DataField(node1, (short)nouvColmnNodeXGantt.Identifiant)))
+                if (!oListTacheCopies.Contains(long_DataField(node1, NODE_ID)))
                 {
                     // The first 80 percent of the bar covers this loop; iI counts only tasks
                     // handled, e.g. the 3rd of 10 shows 24.
@@ -96,13 +96,13 @@ namespace VelneTro
                     {
                         // Copying comes first, then the copy is shifted, so the source task keeps
                         // its dates.
-                        blnCharge = ((DirectPlanning.claAppGestionRoot)oNewTacheApp).Dupliquer((object)long_DataField(node1, (short)nouvColmnNodeXGantt.Identifiant));
+                        blnCharge = ((DirectPlanning.claAppGestionRoot)oNewTacheApp).Dupliquer((object)long_DataField(node1, NODE_ID));
                         oNewTacheApp.Commencer = false;
                         oNewTacheApp.Methode_Saisie_Temps = 0;
                     }
                     else
                     {
-                        blnCharge = DirectPlanning.claAppGestionTache.Factory(_oPlanning, long_DataField(node1, (short)nouvColmnNodeXGantt.Identifiant), ref oNewTacheApp, true);
+                        blnCharge = DirectPlanning.claAppGestionTache.Factory(_oPlanning, long_DataField(node1, NODE_ID), ref oNewTacheApp, true);
                     }
                     
                     if (blnCharge)       
@@ -205,7 +205,7 @@ namespace VelneTro
                         
                         // Maps the source ID to the copy ID, or to the same ID when shifting; a
                         // duplicate source ID would make Add throw.
-                        listeIdAncienIdDup.Add(long_DataField(node1, (short)nouvColmnNodeXGantt.Identifiant), oNewTacheApp.Identifiant);
+                        listeIdAncienIdDup.Add(long_DataField(node1, NODE_ID), oNewTacheApp.Identifiant);
 
 
                         // The widest span of the handled tasks is kept so the visible period can
@@ -238,21 +238,21 @@ namespace VelneTro
                         {
                             // A link is rebuilt only when both ends were handled; links leaving
                             // the selection are not copied.
-                            if (listeIdAncienIdDup.ContainsKey(long_DataField(vcLink.PredecessorNode,(short)nouvColmnNodeXGantt.Identifiant)) == true
-                                && listeIdAncienIdDup.ContainsKey(long_DataField(nodeVC, (short)nouvColmnNodeXGantt.Identifiant)) == true)
+                            if (listeIdAncienIdDup.ContainsKey(long_DataField(vcLink.PredecessorNode,NODE_ID)) == true
+                                && listeIdAncienIdDup.ContainsKey(long_DataField(nodeVC, NODE_ID)) == true)
                             {
                                 dsLien0.LIENRow linkRow = _oPlanning.dsLien.LIEN.FindByID_TACHE_SOURCEID_TACHE_DESTINATIONTYPE_LIEN(
-                                    listeIdAncienIdDup[long_DataField(vcLink.PredecessorNode, (short)nouvColmnNodeXGantt.Identifiant)]
-                                    ,listeIdAncienIdDup[long_DataField(nodeVC, (short)nouvColmnNodeXGantt.Identifiant)], 1);
+                                    listeIdAncienIdDup[long_DataField(vcLink.PredecessorNode, NODE_ID)]
+                                    ,listeIdAncienIdDup[long_DataField(nodeVC, NODE_ID)], 1);
                                 dsLien0.LIENRow linkFin = _oPlanning.dsLien.LIEN.FindByID_TACHE_SOURCEID_TACHE_DESTINATIONTYPE_LIEN(
-                                     long_DataField(vcLink.PredecessorNode, (short)nouvColmnNodeXGantt.Identifiant)
-                                     , long_DataField(nodeVC, (short)nouvColmnNodeXGantt.Identifiant), 1);
+                                     long_DataField(vcLink.PredecessorNode, NODE_ID)
+                                     , long_DataField(nodeVC, NODE_ID), 1);
                                 // A link seen from both ends is created once: the second pass
                                 // finds it already present.
                                 if (linkRow == null)
                                 {
-                                    linkRow = _oPlanning.dsLien.LIEN.InitNewRow(listeIdAncienIdDup[long_DataField(vcLink.PredecessorNode, (short)nouvColmnNodeXGantt.Identifiant)],
-                                        listeIdAncienIdDup[long_DataField(nodeVC, (short)nouvColmnNodeXGantt.Identifiant)], 1);
+                                    linkRow = _oPlanning.dsLien.LIEN.InitNewRow(listeIdAncienIdDup[long_DataField(vcLink.PredecessorNode, NODE_ID)],
+                                        listeIdAncienIdDup[long_DataField(nodeVC, NODE_ID)], 1);
 
                                     // The copy keeps the lag of the source link when that link is
                                     // of type 1.
@@ -277,8 +277,8 @@ namespace VelneTro
                                     // Both copies are reloaded so their link lists and ranges take
                                     // in the new link before constraints are passed on to the
                                     // successor.
-                                    if (DirectPlanning.claAppGestionTache.Factory(_oPlanning, listeIdAncienIdDup[long_DataField(vcLink.PredecessorNode, (short)nouvColmnNodeXGantt.Identifiant)], ref oApp1, true) == true
-                                        && DirectPlanning.claAppGestionTache.Factory(_oPlanning, listeIdAncienIdDup[long_DataField(nodeVC, (short)nouvColmnNodeXGantt.Identifiant)], ref oApp2, true) == true)
+                                    if (DirectPlanning.claAppGestionTache.Factory(_oPlanning, listeIdAncienIdDup[long_DataField(vcLink.PredecessorNode, NODE_ID)], ref oApp1, true) == true
+                                        && DirectPlanning.claAppGestionTache.Factory(_oPlanning, listeIdAncienIdDup[long_DataField(nodeVC, NODE_ID)], ref oApp2, true) == true)
                                     {
                                         oApp1.Actualise_LiensSortants();
                                         oApp2.Actualise_LiensEntrants();
@@ -298,19 +298,19 @@ namespace VelneTro
                     {
                         foreach (VcLink vcLink in nodeVC.OutgoingLinks)
                         {
-                            if (listeIdAncienIdDup.ContainsKey(long_DataField(vcLink.SuccessorNode, (short)nouvColmnNodeXGantt.Identifiant)) == true 
-                                && listeIdAncienIdDup.ContainsKey(long_DataField(nodeVC, (short)nouvColmnNodeXGantt.Identifiant)) == true)
+                            if (listeIdAncienIdDup.ContainsKey(long_DataField(vcLink.SuccessorNode, NODE_ID)) == true 
+                                && listeIdAncienIdDup.ContainsKey(long_DataField(nodeVC, NODE_ID)) == true)
                             {
                                 dsLien0.LIENRow linkRow = _oPlanning.dsLien.LIEN.FindByID_TACHE_SOURCEID_TACHE_DESTINATIONTYPE_LIEN(
-                                    listeIdAncienIdDup[long_DataField(nodeVC, (short)nouvColmnNodeXGantt.Identifiant)]
-                                    , listeIdAncienIdDup[long_DataField(vcLink.SuccessorNode, (short)nouvColmnNodeXGantt.Identifiant)], 1);
+                                    listeIdAncienIdDup[long_DataField(nodeVC, NODE_ID)]
+                                    , listeIdAncienIdDup[long_DataField(vcLink.SuccessorNode, NODE_ID)], 1);
                                 dsLien0.LIENRow linkDebut = _oPlanning.dsLien.LIEN.FindByID_TACHE_SOURCEID_TACHE_DESTINATIONTYPE_LIEN(
-                                     long_DataField(nodeVC, (short)nouvColmnNodeXGantt.Identifiant)
-                                     , long_DataField(vcLink.SuccessorNode, (short)nouvColmnNodeXGantt.Identifiant), 1);
+                                     long_DataField(nodeVC, NODE_ID)
+                                     , long_DataField(vcLink.SuccessorNode, NODE_ID), 1);
                                 if (linkRow == null)
                                 {
-                                    linkRow = _oPlanning.dsLien.LIEN.InitNewRow(listeIdAncienIdDup[long_DataField(nodeVC, (short)nouvColmnNodeXGantt.Identifiant)]
-                                        , listeIdAncienIdDup[long_DataField(vcLink.SuccessorNode, (short)nouvColmnNodeXGantt.Identifiant)],1);
+                                    linkRow = _oPlanning.dsLien.LIEN.InitNewRow(listeIdAncienIdDup[long_DataField(nodeVC, NODE_ID)]
+                                        , listeIdAncienIdDup[long_DataField(vcLink.SuccessorNode, NODE_ID)],1);
 
                                     if (linkDebut != null)
                                         linkRow.DUREE_LIEN = linkDebut.DUREE_LIEN;
@@ -331,8 +331,8 @@ namespace VelneTro
                                     DirectPlanning.claAppGestionTache oApp1 = null;
                                     DirectPlanning.claAppGestionTache oApp2 = null;
 
-                                    if (DirectPlanning.claAppGestionTache.Factory(_oPlanning, listeIdAncienIdDup[long_DataField(nodeVC, (short)nouvColmnNodeXGantt.Identifiant)],ref oApp1, true) == true 
-                                        && DirectPlanning.claAppGestionTache.Factory(_oPlanning, listeIdAncienIdDup[long_DataField(vcLink.SuccessorNode, (short)nouvColmnNodeXGantt.Identifiant)], ref oApp2, true) == true)
+                                    if (DirectPlanning.claAppGestionTache.Factory(_oPlanning, listeIdAncienIdDup[long_DataField(nodeVC, NODE_ID)],ref oApp1, true) == true 
+                                        && DirectPlanning.claAppGestionTache.Factory(_oPlanning, listeIdAncienIdDup[long_DataField(vcLink.SuccessorNode, NODE_ID)], ref oApp2, true) == true)
                                     {
                                         oApp1.Actualise_LiensSortants();
                                         oApp2.Actualise_LiensEntrants();
@@ -450,8 +450,9 @@ namespace VelneTro
             System.DateTime dteOrigine;
             int iPositionAffichage;
             dteOrigine = new DateTime();
-            iPositionAffichage = f_Donne_Position_Affichage(out dteOrigine, null);
-            f_Positionne_Affichage(iPositionAffichage, dteOrigine, null);
+            VcNode nodeOrigine = null;
+            iPositionAffichage = f_Donne_Position_Affichage(ref dteOrigine, ref nodeOrigine);
+            f_Positionne_Affichage(iPositionAffichage, dteOrigine, ref nodeOrigine);
         }
 
         /// <summary>
@@ -565,7 +566,7 @@ namespace VelneTro
 
             if (p_Centrer & oNodeSelect != null)
             {
-                DateTime dteMilieuNode = Xgantt_Get_DateMilieuTaches(date_DataField(oNodeSelect, (short)nouvColmnNodeXGantt.Debut), date_DataField(oNodeSelect, (short)nouvColmnNodeXGantt.Fin));
+                DateTime dteMilieuNode = Xgantt_Get_DateMilieuTaches(date_DataField(oNodeSelect, NODE_DATE_DEBUT_TACHE), date_DataField(oNodeSelect, NODE_DATE_FIN_TACHE));
 
                 //check heure débutdu planning
                 if (obj_gantt.TimeScaleStart > dteMilieuNode)
@@ -579,22 +580,22 @@ namespace VelneTro
                 }
                 if (obj_gantt.GetCurrentViewDates(ref dteDebut, ref dteFin) == true)
                 {
-                    if (dteDebut > date_DataField(oNodeSelect, (short)nouvColmnNodeXGantt.Fin))
+                    if (dteDebut > date_DataField(oNodeSelect, NODE_DATE_FIN_TACHE))
                     {
                         Xgantt_Centrer_sur_Tache(oNodeSelect);
                         blnCentrer = true;
                     }
-                    if (dteFin < date_DataField(oNodeSelect, (short)nouvColmnNodeXGantt.Fin))
+                    if (dteFin < date_DataField(oNodeSelect, NODE_DATE_FIN_TACHE))
                     {
                         Xgantt_Centrer_sur_Tache(oNodeSelect);
                         blnCentrer = true;
                     }
                 }
 
-                VcGroup oGF = Xgantt_Recherche_Groupement((string)oNodeSelect.get_DataField((short)nouvColmnNodeXGantt.Id_Groupement));
+                VcGroup oGF = Xgantt_Recherche_Groupement((string)oNodeSelect.get_DataField(NODE_COD_GROUPEMENT));
                 if (oGF != null)
                 {
-                    VcGroup oGP = Xgantt_Recherche_Projection(oGF, (string)oNodeSelect.get_DataField((short)nouvColmnNodeXGantt.Id_Projection));
+                    VcGroup oGP = Xgantt_Recherche_Projection(oGF, (string)oNodeSelect.get_DataField(NODE_COD_PROJECTION_ID));
                     // A group line is scrolled to only when the view was not already centred on
                     // the task.
                     if (oGP != null && !blnCentrer)
@@ -678,7 +679,7 @@ namespace VelneTro
 
             foreach (VcNode node in _NodeColMarked)
             {
-                oTacheRow = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(node, (short)nouvColmnNodeXGantt.Identifiant));
+                oTacheRow = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(node, NODE_ID));
                 // Each marked task brings in the whole range it belongs to; the table keys drop
                 // repeats.
                 _oPlanning.IndusTache_trouverGamme(oTacheRow, oListIDTacheMarked);
@@ -738,7 +739,7 @@ namespace VelneTro
                 {
                     foreach (VcNode node in _NodeColMarked)
                     {
-                        if (bool_DataField(node, (short)nouvColmnNodeXGantt.Verrou) == true)
+                        if (bool_DataField(node, NODE_VERROUILLE) == true)
                             return true;
                     }
                 }
@@ -758,13 +759,13 @@ namespace VelneTro
             if (p_Link == null)
                 return;
 
-            int OIDLien = _frmMain.Modifier_Lien(long_DataField(p_Link.PredecessorNode, (short)nouvColmnNodeXGantt.Identifiant), long_DataField(p_Link.SuccessorNode, (short)nouvColmnNodeXGantt.Identifiant));
+            int OIDLien = _frmMain.Modifier_Lien(long_DataField(p_Link.PredecessorNode, NODE_ID), long_DataField(p_Link.SuccessorNode, NODE_ID));
             // A positive ID means the link was saved; the chart link then takes it and is kept
             // visible.
             if (OIDLien > 0)
             {
                 //categorie lien pouvant etre changée
-                p_Link.set_DataField((short)nouvColmnLiens.IDColAppLien, OIDLien);
+                p_Link.set_DataField(LINK_ID, OIDLien);
                 _tabLinkVisibles.Add(p_Link.ID);
             }
 

@@ -328,8 +328,8 @@ namespace VelneTro
                         // The change is queued as an addition so the display picks up the new
                         // task.
                         oModifTache.Action = eTypeActionModification.Ajout;
-                        _ = oModifTache.ModifierTout();
-                        _ = _oPlanning.ColModifTache.Add(oModifTache);
+                        oModifTache.ModifierTout();
+                        _oPlanning.ColModifTache.Add(oModifTache);
 
                         // Ajouter à la liste des tâches modifiées
                         ListeTacheCible.Add(oTacheCible);

@@ -17,7 +17,7 @@ namespace VelneTro
         /// Deletes the marked tasks, or cuts them when p_Couper is true. Cutting uses the same
         /// deletion and differs only in its messages. Returns at once when nothing is marked.
         /// </summary>
-        public void Action_Nodes_Supprimer(bool p_Couper)
+        public void Action_Nodes_Supprimer(bool p_Couper = false)
         {
             VcNode xNode;
             VcLink xLink;
@@ -70,37 +70,37 @@ namespace VelneTro
 
             if (lancerAVerifier)
             {
-                msg = (_oBag.Local.GetText(eTypeSectTexte.Assistant, "_#1082", "Attention !") + Environment.NewLine);
+                msg = (_oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#1082", "Attention !") + Environment.NewLine);
                 if (p_Couper)
                 {
-                    ttl = _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#0568", "Couper");
+                    ttl = _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#0568", "Couper");
                     if (_NodeColMarked.Count == 1)
                     {
-                        msg = msg + _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#0724", "La tâche à couper est liée à une ou plusieurs tâches non sélectionnées.") + Environment.NewLine;
-                        msg = msg + _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#1083", "Cette action va supprimer les liens vers ces tâches.") + Environment.NewLine + Environment.NewLine;
-                        msg = msg + _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#1084", "Confirmez vous le 'couper' sur cette tâche ?");
+                        msg = msg + _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#0724", "La tâche à couper est liée à une ou plusieurs tâches non sélectionnées.") + Environment.NewLine;
+                        msg = msg + _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#1083", "Cette action va supprimer les liens vers ces tâches.") + Environment.NewLine + Environment.NewLine;
+                        msg = msg + _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#1084", "Confirmez vous le 'couper' sur cette tâche ?");
                     }
                     else
                     {
-                        msg = msg + _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#0567", "Les tâches à couper contiennent des liens vers des tâches extérieures à la sélection.") + Environment.NewLine;
-                        msg = msg + _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#1083", "Cette action va supprimer les liens vers ces tâches.") + Environment.NewLine + Environment.NewLine;
-                        msg = msg + _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#2747", "Confirmez vous le 'couper' de ces tâches ?");
+                        msg = msg + _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#0567", "Les tâches à couper contiennent des liens vers des tâches extérieures à la sélection.") + Environment.NewLine;
+                        msg = msg + _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#1083", "Cette action va supprimer les liens vers ces tâches.") + Environment.NewLine + Environment.NewLine;
+                        msg = msg + _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#2747", "Confirmez vous le 'couper' de ces tâches ?");
                     }
                 }
                 else
                 {
-                    ttl = _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#0570", "Suppression de tâches");
+                    ttl = _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#0570", "Suppression de tâches");
                     if (_NodeColMarked.Count == 1)
                     {
-                        msg = msg + _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#0726", "La tâche à supprimer est liée à une ou plusieurs tâches non sélectionnées.") + Environment.NewLine;
-                        msg = msg + _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#1083", "Cette action va supprimer les liens vers ces tâches.") + Environment.NewLine + Environment.NewLine;
-                        msg = msg + _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#1085", "Confirmez vous la suppression de cette tâche ?");
+                        msg = msg + _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#0726", "La tâche à supprimer est liée à une ou plusieurs tâches non sélectionnées.") + Environment.NewLine;
+                        msg = msg + _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#1083", "Cette action va supprimer les liens vers ces tâches.") + Environment.NewLine + Environment.NewLine;
+                        msg = msg + _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#1085", "Confirmez vous la suppression de cette tâche ?");
                     }
                     else
                     {
-                        msg = msg + _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#0569", "Les tâches à supprimer contiennent des liens vers des tâches extérieures à la sélection.") + Environment.NewLine;
-                        msg = msg + _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#1083", "Cette action va supprimer les liens vers ces tâches.") + Environment.NewLine + Environment.NewLine;
-                        msg = msg + _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#2748", "Confirmez vous la suppression de ces tâches ?");
+                        msg = msg + _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#0569", "Les tâches à supprimer contiennent des liens vers des tâches extérieures à la sélection.") + Environment.NewLine;
+                        msg = msg + _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#1083", "Cette action va supprimer les liens vers ces tâches.") + Environment.NewLine + Environment.NewLine;
+                        msg = msg + _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#2748", "Confirmez vous la suppression de ces tâches ?");
                     }
                 }
 
@@ -113,19 +113,19 @@ namespace VelneTro
             {
                 if (p_Couper)
                 {
-                    ttl = _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#0564", "Couper");
+                    ttl = _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#0564", "Couper");
                     if (_NodeColMarked.Count == 1)
-                        msg = _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#0720", "Couper la tâche ?");
+                        msg = _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#0720", "Couper la tâche ?");
                     else
-                        msg = _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#0563", "Couper les tâches sélectionnées ?");
+                        msg = _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#0563", "Couper les tâches sélectionnées ?");
                 }
                 else
                 {
-                    ttl = _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#0566", "Suppression de tâches");
+                    ttl = _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#0566", "Suppression de tâches");
                     if (_NodeColMarked.Count == 1)
-                        msg = _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#0722", "Confirmez-vous la suppression de cette tâche ?");
+                        msg = _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#0722", "Confirmez-vous la suppression de cette tâche ?");
                     else
-                        msg = _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#0565", "Confirmez-vous la suppression de ces tâches ?");
+                        msg = _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#0565", "Confirmez-vous la suppression de ces tâches ?");
                 }
 
                 if (MessageBox.Show(this, msg, ("DirectPlanning : " + ttl), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
@@ -145,7 +145,7 @@ namespace VelneTro
                 // Everything deleted below is recorded in one history group, so it can be undone
                 // as a single step. The group is closed after the planning pass, even if that pass
                 // reports a claException.
-                _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(eTypeSectTexte.Assistant, "_#2210", "Suppression d'une ou plusieurs tâche(s)"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee());
+                _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#2210", "Suppression d'une ou plusieurs tâche(s)"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee());
                 claAppGestionTache oPCTache = null;
                 List<long> oListeTachePrecedente = null;
                 List<long> oListeTacheSuivante = null;
@@ -275,14 +275,14 @@ namespace VelneTro
                 }
                 catch (claException ex)
                 {
-                    MessageBox.Show(this, ex.Message, ("DirectPlanning : " + _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#0184", "Erreur")), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(this, ex.Message, ("DirectPlanning : " + _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#0184", "Erreur")), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     _oPlanning.IndusTache_Desactiver_AidePlanif_et_Calage();
                     _frmMain.Configuration_Menu_Planification();
                 }
 
                 // The history group is closed with the selection as it is after deselection.
                 _oPlanning.Historique.Valider_Groupe(GetDateGauche(), GetListeTacheSelectionnee());
-                _frmMain.Desactiver_Mise_En_Evidence_Filtrage();
+                _frmMain.Desactiver_Mise_En_Evidence_Filtrage(true);
 
                 // Highlighting and filtering are reset because they may refer to tasks that no
                 // longer exist.
@@ -291,7 +291,7 @@ namespace VelneTro
                 _oFormStatus.MiseEvidence = false;
                 _oFormStatus.Filtrer = false;
                 // The progress bar is set to 90 before the grids and menus are refreshed.
-                _oBag.Progression.ModifierProgression1(90, _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#2130", "Actualisation du planning"));
+                _oBag.Progression.ModifierProgression1(90, _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#2130", "Actualisation du planning"));
                 _frmMain.MDI_Mettre_A_Jour_Taches_Modifiees(false);
                 _frmMain.Planning_rendreInvalideOrdonnancement();
                 _frmMain.Actualise_Grilles_Formulaire_Ressource();
@@ -301,7 +301,7 @@ namespace VelneTro
             catch (Exception ex)
             {
                 // Any other failure is shown to the user. The form is still unfrozen below.
-                MessageBox.Show(this, ex.Message, ("DirectPlanning : " + _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#0184", "Erreur")), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, ex.Message, ("DirectPlanning : " + _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#0184", "Erreur")), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
 
             if (blnFormulaire_Geler_Change)
@@ -323,7 +323,7 @@ namespace VelneTro
             if (f_Nodes_Lier_Possible() == false)
                 return;
 
-            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(eTypeSectTexte.Assistant, "_#2943", "Liaison de tâches entre elles"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee().ToList());
+            _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#2943", "Liaison de tâches entre elles"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee().ToList());
             List<long> Identifiant_Taches_Selectionnees;
             foreach (VcNode xNode in _NodeColMarked)
             {
@@ -383,7 +383,7 @@ namespace VelneTro
                         int oValidCompteRendu = -1;
                         if (oPCLien.Valider(ref oValidCompteRendu))
                         {
-                            oPCLien.Enregistrer(true);
+                            oPCLien.Enregistrer();
                             oHistorique.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.TypeLien, oPCLien.Enregistrement);
                             Chargement_Ajouter_1_Lien(oPCLien.Enregistrement);
                             if (_oPlanning.Historique.Ajouter_Element(oHistorique) == false)
@@ -427,7 +427,7 @@ namespace VelneTro
                 }
             }
 
-            _oBag.Progression.ModifierProgression1(90, _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#2157", "Lissage du planning."));
+            _oBag.Progression.ModifierProgression1(90, _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#2157", "Lissage du planning."));
             try
             {
                 // One scheduling pass runs after all links are created, rather than one pass per
@@ -437,7 +437,7 @@ namespace VelneTro
             }
             catch (claException ex)
             {
-                MessageBox.Show(this, ex.Message, ("DirectPlanning : " + _oBag.Local.GetText(eTypeSectTexte.Assistant, "_#0184", "Erreur")), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, ex.Message, ("DirectPlanning : " + _oBag.Local.GetText((int)eTypeSectTexte.Assistant, "_#0184", "Erreur")), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 _oPlanning.IndusTache_Desactiver_AidePlanif_et_Calage();
                 _frmMain.Configuration_Menu_Planification();
             }

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using VelneTro.My;
 using Microsoft.VisualBasic.CompilerServices;
-using VSKernel10;
 
 namespace VelneTro
 {

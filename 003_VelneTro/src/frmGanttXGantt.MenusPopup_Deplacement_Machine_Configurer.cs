@@ -29,7 +29,7 @@ public partial class frmGanttXGantt
 			}
 			if (pEditeur_Deplacer2 == null)
 			{
-				pEditeur_Deplacer2 = (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement) ?  new(_oBag.Local.GetText(0, "_#1628", "Déplacer vers machine compatible"), global::VelneTro.My.Resources.Images.move_ressource16) :  new($"{_oBag.Local.GetText(0, "_#1629", "Déplacer vers '%1'", _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Libelles, eCleSysRegistre_Ressource.Singulier))}", global::VelneTro.My.Resources.Images.move_ressource16);
+				pEditeur_Deplacer2 = (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement) ?  new(_oBag.Local.GetText(0, "_#1628", "Déplacer vers machine compatible"), global::VelneTro.My.Resources.Images.move_ressource16) :  new($"{_oBag.Local.GetText(0, "_#1629", "Déplacer vers '%1'", Convert.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Libelles, eCleSysRegistre_Ressource.Singulier)))}", global::VelneTro.My.Resources.Images.move_ressource16);
 
                 pEditeur_Deplacer2.Name = "pop_Tache_Deplacer_Vers_Machine_Compatible";
 				p_MenuAjoutDeplacer.Items.Add(pEditeur_Deplacer2);

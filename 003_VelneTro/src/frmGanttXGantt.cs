@@ -1,10 +1,7 @@
 using DirectPlanning;
-using DPAppData.claBddDirectPlanning;
 using VelneTro.AppLayer;
 using Microsoft.VisualBasic.CompilerServices;
-using NETRONIC.FormDispAdapter;
 using NETRONIC.XGantt;
-using VSCtl10;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,8 +1,4 @@
-using AppDonnee;
-using AppDonnee.XGantt;
-
-using ObvaLio;
-using ObvaLio.AppLayer;
+using DirectPlanning.AppLayer;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using NETRONIC.XGantt;

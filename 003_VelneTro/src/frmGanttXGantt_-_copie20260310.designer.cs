@@ -63,13 +63,13 @@ namespace VelneTro
                         {
                             if (withBlock1.get_Param_Actif(I))
                             {
-                                v_ParamComplexe = new DirectPlanning.claTypeParamComplexe((long)withBlock1.get_Type_Parametre(I));
+                                v_ParamComplexe = new DirectPlanning.claTypeParamComplexe((long)withBlock1.get_Type_Parametre((short)I));
                                 if (v_ParamComplexe.TypeZone == DirectPlanning.eNumTypeZone.enuFonction)
                                 {
                                     if (_oPlanning.MethodesCalculPlanning.FindByID(v_ParamComplexe.NumFonction) != null)
                                     {
-                                        var v_item = p_menu.DropDownItems.Add(withBlock1.get_Libelle_Param(I), null, Click_Lancement_Application);
-                                        v_item.Tag = new Tuple<string, DirectPlanning.eNumTypeZone>("IP", withBlock1.get_Type_Parametre(I));
+                                        var v_item = p_menu.DropDownItems.Add(withBlock1.get_Libelle_Param((short)I), null, Click_Lancement_Application);
+                                        v_item.Tag = new Tuple<string, DirectPlanning.eNumTypeZone>("IP", withBlock1.get_Type_Parametre((short)I));
                                     }
                                 }
                             }

@@ -1,3 +1,4 @@
+using DirectPlanning.AppLayer;
 using DirectPlanning;
 using VelneTro.AppLayer;
 using NETRONIC.XGantt;
@@ -171,7 +172,7 @@ namespace VelneTro
                 Node_SetMarqueurs(oNode, oTaRec);
 
                 // The Blue data field carries the completed flag as 1 or 0.
-                oNode.set_DataField(VcNodeField.Blue, (oTaRec.FLAG_TACHE_TERMINEE == true ? 1 : 0));
+                oNode.set_DataField(NODE_TERMINER, (oTaRec.FLAG_TACHE_TERMINEE == true ? 1 : 0));
 
                 oNode.Update();
             }
@@ -338,7 +339,7 @@ namespace VelneTro
                     // Stays -1 unless at least one loaded alert of the task was changed; only then
                     // is the task recorded as modified.
                     int intID_TACHE = -1;
-                    var col = DirectPlanning.claAppGestionTacheAlertesCollection.Factory(_oBag, _oPlanning, System.Convert.ToInt64(oNode.ID), null);
+                    var col = DirectPlanning.AppLayer.claAppGestionTacheAlertesCollection.Factory(_oBag, _oPlanning, System.Convert.ToInt64(oNode.ID));
 
                     if (col != null)
                     {
@@ -359,7 +360,7 @@ namespace VelneTro
                         // modified when validation fails.
                         if (col.Valider(ref intErreurLigne))
                         {
-                            col.Enregistrer(null);
+                            col.Enregistrer();
                         }
 
                         if (intID_TACHE != -1)
@@ -379,7 +380,7 @@ namespace VelneTro
                         // Rescheduling runs only if at least one task changed; on a scheduler
                         // error planning aids and pinning are turned off, and the history group is
                         // still validated.
-                        _oPlanning.IndusTache_AutomatePlanificationCollection(ref _lstTacheRec, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui
+                        _oPlanning.IndusTache_AutomatePlanificationCollection(_lstTacheRec, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui
                             , DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Non, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Non);
                     }
                     catch (claException ex)

@@ -3,13 +3,10 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.Windows.Forms;
-using VBConversions.Strings;
 using DirectPlanning;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using NETRONIC.XGantt;
-using VSKernel10;
-using static VBConversions.VBFixesAndExtensions;
 
 namespace VelneTro
 {
@@ -342,7 +339,7 @@ namespace VelneTro
 
 				// Only access levels 3 and 4 on a resource or group row get the creation modes and
 				// task creation. Every other case keeps selection mode only.
-				if (isGroupSeparate || (_oPlanning.Utilisateur_Courant.Niveau_Acces != 3 && _oPlanning.Utilisateur_Courant.Niveau_Acces != 4))
+				if (isGroupSeparate || ((int)_oPlanning.Utilisateur_Courant.Niveau_Acces != 3 && (int)_oPlanning.Utilisateur_Courant.Niveau_Acces != 4))
 				{
 
 					pop_Diagramme_ModeCreationLien.Visible = false;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using NETRONIC.XGantt;
 using CalreVo.Kernel;
-using CalreVo.Windows.Forms;
 
 namespace VelneTro;
 
@@ -80,7 +79,7 @@ public partial class frmGanttXGantt : frmMDIRoot
                 }
 
                 // Enregistrer les lien
-                if (oLien.Enregistrer(true))
+                if (oLien.Enregistrer())
                 {
                     // Ajouter l'élément à l'historique
                     if (!_oPlanning.Historique.Ajouter_Element(oElementHistorique))

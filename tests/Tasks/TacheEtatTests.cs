@@ -11,7 +11,8 @@ namespace Tests.Tasks
         {
             p_oPlanning.dsTache.TACHE.AddTACHERow(p_oPlanning.dsTache.TACHE.InitNewRow(1));
             claAppGestionTache w_oTache = null;
-            claAppGestionTache.Factory(p_oPlanning, 1, ref w_oTache, p_blnLectureSeule);
+            claAppGestionTache.Factory(p_oPlanning, 1, ref w_oTache);
+            w_oTache.Lecture_Seule = p_blnLectureSeule;
             return w_oTache;
         }
 

@@ -12,7 +12,7 @@ namespace DirectPlanning.AppLayer
     /// tâche, l'acquittement définitif survit aux nouvelles levées. Les alertes nouvelles restent
     /// hors de TACHE_ALERTES jusqu'à Enregistrer.
     /// </summary>
-    public class claAppGestionTacheAlertesCollection : IEnumerable<claAppGestionTacheAlerte>
+    public partial class claAppGestionTacheAlertesCollection : IEnumerable<claAppGestionTacheAlerte>
     {
         private const int ID_RES = 1;
         private readonly claBag _oBag;

@@ -9,7 +9,7 @@ using System.Xml.Linq;
 namespace DirectPlanning
 {
     /// <summary>Une modification d'un enregistrement dans un groupe de l'historique : ses valeurs avant et après.</summary>
-    public class claAppHistorique
+    public partial class claAppHistorique
     {
         public eTypeElementModification TypeElement { get; set; }
         public eTypeActionModification TypeAction { get; set; }
@@ -20,7 +20,7 @@ namespace DirectPlanning
     }
 
     /// <summary>Un groupe de l'historique : une action de l'utilisateur et les modifications qu'elle a faites.</summary>
-    public class claAppGroupeHistorique
+    public partial class claAppGroupeHistorique
     {
         public int Numero { get; set; }
         public string Designation { get; set; } = string.Empty;
@@ -52,7 +52,7 @@ namespace DirectPlanning
     /// TypeAction=".." Statut=".."&gt;&lt;EtatInitial&gt;&lt;Valeur Type=".."&gt;..&lt;/Valeur&gt;..&lt;/EtatInitial&gt;
     /// &lt;EtatFinal&gt;..&lt;/EtatFinal&gt;&lt;/Modification&gt;..&lt;/Groupe&gt;..&lt;/Historique&gt;
     /// </summary>
-    public class claAppGestionHistorique
+    public partial class claAppGestionHistorique
     {
         public claAppGroupeHistorique Premier_Groupe { get; private set; }
         public claAppGroupeHistorique Groupe_Courant { get; private set; }

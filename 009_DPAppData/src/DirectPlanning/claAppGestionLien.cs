@@ -7,7 +7,7 @@ namespace DirectPlanning
     /// Gestion d'un lien entre deux tâches (table LIEN de dsLien0, clé tâche source, tâche destination,
     /// type). DUREE_LIEN porte le décalage minimal (positif ou nul) ou le chevauchement maximal (négatif).
     /// </summary>
-    public class claAppGestionLien : claAppGestionRoot
+    public partial class claAppGestionLien : claAppGestionRoot
     {
         public claAppGestionLien(claBag p_oBag, ClaAppPlanning p_oPlanning) : base(p_oBag, p_oPlanning)
         {

@@ -21,15 +21,17 @@ namespace DirectPlanning
             return Charger_Cle(p_IdTache);
         }
 
-        /// <summary>Charge la tâche d'identifiant donné dans p_Tache, créée si besoin ; faux si elle n'existe pas.</summary>
-        public static bool Factory(ClaAppPlanning p_oPlanning, long p_IdTache, ref claAppGestionTache p_Tache, bool p_blnLectureSeule = false)
+        /// <summary>
+        /// Charge la tâche d'identifiant donné dans p_Tache, créée si besoin ; faux si elle n'existe pas.
+        /// p_blnRecharger : la ligne est relue même quand p_Tache la porte déjà (elle l'est à chaque appel).
+        /// </summary>
+        public static bool Factory(ClaAppPlanning p_oPlanning, long p_IdTache, ref claAppGestionTache p_Tache, bool p_blnRecharger = false)
         {
             if (p_Tache == null)
             {
                 p_Tache = new claAppGestionTache(p_oPlanning.Bag, p_oPlanning);
             }
 
-            p_Tache.Lecture_Seule = p_blnLectureSeule;
             return p_Tache.Charger(p_IdTache);
         }
 

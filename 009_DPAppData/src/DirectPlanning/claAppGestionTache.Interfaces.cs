@@ -100,7 +100,7 @@ namespace DirectPlanning
 
         public bool Est_Planifier => !Enregistrement.FLAG_TACHE_A_PLANIFIER;
 
-        public bool Verrouiller => Enregistrement.FLAG_TACHE_VERROUILLEE;
+        public bool Verrouiller { get => Enregistrement.FLAG_TACHE_VERROUILLEE; set => Enregistrement.FLAG_TACHE_VERROUILLEE = value; }
 
         public bool Reglage_Realiser_Terminer => Enregistrement.FLAG_REGLAGE_REALISE_TERMINE;
 

@@ -153,7 +153,7 @@ namespace DirectPlanning
         }
 
         /// <summary>Liens dont la tâche est la destination ; relus de la table avec p_blnActualiser, ou quand la tâche chargée a changé.</summary>
-        public List<claAppGestionLien> LiensEntrants(bool p_blnActualiser)
+        public List<claAppGestionLien> LiensEntrants(bool p_blnActualiser = false)
         {
             if (p_blnActualiser || _colLiensEntrants == null || _IdLiensEntrants != Identifiant)
                 Actualise_LiensEntrants();
@@ -161,7 +161,7 @@ namespace DirectPlanning
         }
 
         /// <summary>Liens dont la tâche est la source ; relus de la table avec p_blnActualiser, ou quand la tâche chargée a changé.</summary>
-        public List<claAppGestionLien> LiensSortants(bool p_blnActualiser)
+        public List<claAppGestionLien> LiensSortants(bool p_blnActualiser = false)
         {
             if (p_blnActualiser || _colLiensSortants == null || _IdLiensSortants != Identifiant)
                 Actualise_LiensSortants();
