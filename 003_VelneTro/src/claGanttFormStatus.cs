@@ -11,6 +11,8 @@ namespace VelneTro
         public claGanttFormStatus(ClaAppPlanning p_oPlanning)
         {
             _oPlanning = p_oPlanning;
+            // Aucun mode chargé : un affichage sans mode, dont l'enregistrement est détaché.
+            AffichageActif = new claGanttAffichage(p_oPlanning, string.Empty);
         }
 
         public claGanttAffichage AffichageActif { get; set; }

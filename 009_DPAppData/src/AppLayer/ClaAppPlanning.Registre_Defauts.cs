@@ -166,7 +166,11 @@ namespace DirectPlanning.AppLayer
             D(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.DelaiEpurationImport, 0),
             D(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.EpurationImport, false),
             D(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.ImportUtilise, false),
-            D(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.RepertoireImport, string.Empty)
+            D(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.RepertoireImport, string.Empty),
+            D(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.S_STAT, eCleSysRegistre_Taches.TACHE_XGANTT_MARQUEUR_TAILLE, 60),
+            D(eChapitreSysRegistre.SOUS_CHAPITRE_AFFICHAGE, eSousChapitreSysRegistre_General.GANTT, eCleSysRegistre_Taches.TAILLE_MARQUEUR_HORIZONTAL_EN_JOURS, 1),
+            D(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Libelles, eCleSysRegistre_Ressource.Singulier, "Ressource"),
+            D(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.InformationBase_Nom_Logiciel, "DirectPlanning 4")
         };
     }
 }

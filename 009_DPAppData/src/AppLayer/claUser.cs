@@ -116,7 +116,11 @@ namespace DirectPlanning.AppLayer
         {
             if (_dicPreferences.TryGetValue(f_Cle(p_Chapitre, p_SousChapitre, p_Cle), out var w_Valeur))
                 return w_Valeur;
-            return _oRegistre.f_Lire(f_Chapitre(p_Chapitre.ToString()), p_SousChapitre.ToString(), p_Cle.ToString());
+            w_Valeur = _oRegistre.f_Lire(f_Chapitre(p_Chapitre.ToString()), p_SousChapitre.ToString(), p_Cle.ToString());
+            // Sans date retenue, le Gantt s'ouvre sur la date du jour du planning.
+            if (w_Valeur == null && p_Cle is eCleSysRegistreUtilisateur_Preferences w_Cle && w_Cle == eCleSysRegistreUtilisateur_Preferences.ePreferencesPositionnementAuDebut)
+                return _oRegistre.GetDateNow();
+            return w_Valeur;
         }
 
         /// <summary>Donne une préférence ; elle est gardée au registre par Sauvegarder.</summary>

@@ -24,7 +24,11 @@ namespace DirectPlanning
 
         public int Id_Mode_Affichage { get; }
 
-        public dsModeAffichage0.MODE_AFFICHAGERow Enregistrement => _oPlanning.dsModeAffichage.MODE_AFFICHAGE.FindByID_MODE_AFFICHAGE(Id_Mode_Affichage);
+        private dsModeAffichage0.MODE_AFFICHAGERow _RowVide;
+
+        /// <summary>La ligne du mode ; pour un mode qui n'existe pas, une ligne vide détachée (aucun mode chargé).</summary>
+        public dsModeAffichage0.MODE_AFFICHAGERow Enregistrement => _oPlanning.dsModeAffichage.MODE_AFFICHAGE.FindByID_MODE_AFFICHAGE(Id_Mode_Affichage)
+            ?? (_RowVide ?? (_RowVide = (dsModeAffichage0.MODE_AFFICHAGERow)_oPlanning.dsModeAffichage.MODE_AFFICHAGE.NewRow()));
 
         public dsModeAffichageRessource0.MODE_AFFICHAGE_RESSOURCERow[] GetSectionsVisible()
         {
