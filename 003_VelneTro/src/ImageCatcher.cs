@@ -63,26 +63,20 @@ namespace VelneTro
                 w_bmp.Dispose();
             }
 
-            var size = Screen.PrimaryScreen.Bounds.Size;
-            var hDesk = GetDesktopWindow();
-            var hSrce = GetWindowDC(hDesk);
-            var hDest = CreateCompatibleDC(hSrce);
-            var hBmp = CreateCompatibleBitmap(hSrce, p_rect.Width, p_rect.Height);
-            var hOldBmp = SelectObject(hDest, hBmp);
             // p_rect is in screen coordinates; a 200x100 rectangle at (50,40) copies desktop
-            // pixels x 50..249, y 40..139. CaptureBlt also includes layered windows.
-            var b = BitBlt(hDest, 0, 0, p_rect.Width, p_rect.Height, hSrce, p_rect.Left, p_rect.Top, CopyPixelOperation.SourceCopy | CopyPixelOperation.CaptureBlt);
-
-            // FromHbitmap builds a separate GDI+ bitmap, which is why the GDI bitmap can be
-            // deleted right after.
-            var tmp_w_bmp = Image.FromHbitmap(hBmp);
-            // The original bitmap is put back into the memory DC before deletion, because a bitmap
-            // still selected into a DC cannot be deleted.
-            SelectObject(hDest, hOldBmp);
-            DeleteObject(hBmp);
-            DeleteDC(hDest);
-            // The window DC is released against the desktop handle it was obtained from.
-            ReleaseDC(hDesk, hSrce);
+            // pixels x 50..249, y 40..139. The copy goes through Graphics.CopyFromScreen, the
+            // framework's form of the desktop BitBlt, which also runs where gdi32/user32 do not.
+            // As with BitBlt, only the part of the rectangle that lies on the desktop is copied;
+            // the rest of the bitmap stays blank.
+            var tmp_w_bmp = new Bitmap(Math.Max(1, p_rect.Width), Math.Max(1, p_rect.Height));
+            var w_Visible = Rectangle.Intersect(p_rect, SystemInformation.VirtualScreen);
+            if (w_Visible.Width > 0 && w_Visible.Height > 0)
+            {
+                using (var w_Graphics = Graphics.FromImage(tmp_w_bmp))
+                {
+                    w_Graphics.CopyFromScreen(w_Visible.Left, w_Visible.Top, w_Visible.Left - p_rect.Left, w_Visible.Top - p_rect.Top, w_Visible.Size, CopyPixelOperation.SourceCopy);
+                }
+            }
 
             w_bmp = tmp_w_bmp;
             return w_bmp;

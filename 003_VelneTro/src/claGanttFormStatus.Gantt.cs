@@ -61,11 +61,33 @@ namespace VelneTro
             AffichageActif = w_Affichage;
             Num_Echelle_Temps = w_Row.NUM_ECHELLE_TEMPS >= 1 && w_Row.NUM_ECHELLE_TEMPS <= 5 ? w_Row.NUM_ECHELLE_TEMPS : 3;
             Echelle_Condensee = w_Row.FLAG_ECHELLE_TEMPS_CONDENSEE;
-            Echelle_TabTaille = Enumerable.Range(1, 5).Select(i => (int)(short)w_Row["COEFF_ECHELLE_" + i]).ToArray();
+            Echelle_TabTaille = f_Largeurs_Echelles(w_Row);
             AffichageExclusionAPlanifier = w_Row.FLAG_ACTIVE_EXCLUSION_A_PLANIFIER;
             AffichageLiensDirects = w_Row.FLAG_AFFICHE_LIENS_DIRECTS_SEULEMENT;
             f_Calculer_Dates_Planning();
             return w_blnChange;
+        }
+
+        /// <summary>
+        /// Largeur d'unité de chaque échelle : celle que le mode garde (COEFF_ECHELLE_n) ; pour un
+        /// mode qui ne l'a pas encore (jamais enregistré par son écran), celle que l'écran en tire :
+        /// la première échelle divisée par les rapports de zoom des suivantes (360 puis 8640 fois la
+        /// première, sur 6).
+        /// </summary>
+        private static int[] f_Largeurs_Echelles(dsModeAffichage0.MODE_AFFICHAGERow p_Row)
+        {
+            double w_dblZoom1 = p_Row.COEFF_ECHELLE_1 > 0 ? p_Row.COEFF_ECHELLE_1 : 22;
+            double w_dblRapports = 1;
+            int[] w_tab = new int[5];
+            for (int i = 1; i <= 5; i++)
+            {
+                if (i > 1)
+                    w_dblRapports *= Math.Max(1, (int)(short)p_Row["RAPPORT_ZOOM_ECHELLE_" + i]);
+                double w_dblCalcul = i == 1 ? w_dblZoom1 : (i == 2 ? 360 : 8640) * w_dblZoom1 / 6.0 / w_dblRapports;
+                short w_shtMode = (short)p_Row["COEFF_ECHELLE_" + i];
+                w_tab[i - 1] = w_shtMode > 0 ? w_shtMode : (int)Math.Round(w_dblCalcul);
+            }
+            return w_tab;
         }
 
         // L'horizon du mode quand il en a un ; sinon des tâches (et du jour) à un mois près.

@@ -193,6 +193,7 @@ namespace VelneTro
                 else
                 {
                     // Mise à jour de la nouvelle tâche
+                    oTacheCible = oGestionTachePart.Enregistrement;
                     ColTachesCopiees.Add(oGestionTachePart.Identifiant);
                     // Every copy starts as not started, with time-entry method 0, whatever the
                     // source had.

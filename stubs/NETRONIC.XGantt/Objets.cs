@@ -206,8 +206,8 @@ namespace NETRONIC.XGantt
 
         public int Count => Noeuds().Count();
 
-        /// <summary>Keeps every node (0) or the marked nodes (2) and gives their number.</summary>
-        public int SelectNodes(VcSelectionType type = 0)
+        /// <summary>Keeps every node (0) or the marked nodes (2, and without a type: the selection) and gives their number.</summary>
+        public int SelectNodes(VcSelectionType type = VcSelectionType.vcSelected)
         {
             _marquesSeulement = (int)type == 2;
             return Count;

@@ -1,5 +1,8 @@
+using System;
 using System.Linq;
-using NETRONIC.XGantt;
+using System.Windows.Forms;
+using DirectPlanning;
+using VelneTro.AppLayer;
 using Xunit;
 
 namespace Tests.Gantt
@@ -7,6 +10,34 @@ namespace Tests.Gantt
     [Collection("WinForms")]
     public class GanttEcranTests
     {
+        private static TimeSpan Vue(GanttTestHelper p_oTest)
+        {
+            DateTime w_dteDebut = default, w_dteFin = default;
+            p_oTest.Gantt.GetCurrentViewDates(ref w_dteDebut, ref w_dteFin);
+            return w_dteFin - w_dteDebut;
+        }
+
+        /// <summary>Lance p_Action en répondant p_Reponse à chaque boîte de message qu'elle ouvre ; rend leur nombre.</summary>
+        private static int Repondre(DialogResult p_Reponse, Action p_Action)
+        {
+            int w_intBoites = 0;
+            var w_Avant = Application.OpenForms.Cast<Form>().ToList();
+            using (var w_Timer = new Timer { Interval = 50 })
+            {
+                w_Timer.Tick += (s, e) =>
+                {
+                    foreach (Form w_Boite in Application.OpenForms.Cast<Form>().Where(f => !w_Avant.Contains(f) && f.Modal).ToList())
+                    {
+                        w_intBoites++;
+                        w_Boite.DialogResult = p_Reponse;
+                    }
+                };
+                w_Timer.Start();
+                p_Action();
+            }
+            return w_intBoites;
+        }
+
         [Fact]
         public void The_gantt_opens_with_one_node_per_planned_task_on_its_resource_row()
         {
@@ -15,7 +46,117 @@ namespace Tests.Gantt
                 Assert.Equal("M1", w_oTest.Ligne(1));
                 Assert.Equal("M1", w_oTest.Ligne(2));
                 Assert.Equal("M2", w_oTest.Ligne(3));
-                Assert.Equal(GanttTestHelper.LUNDI.AddHours(8), (System.DateTime)w_oTest.Noeud(1).get_DataField(2));
+                Assert.Equal(GanttTestHelper.LUNDI.AddHours(8), (DateTime)w_oTest.Noeud(1).get_DataField(2));
+                Assert.Equal(GanttTestHelper.LUNDI.AddHours(10), (DateTime)w_oTest.Noeud(1).get_DataField(5));
+            }
+        }
+
+        [Fact]
+        public void A_finer_scale_and_a_larger_zoom_show_a_shorter_span()
+        {
+            using (var w_oTest = new GanttTestHelper())
+            {
+                w_oTest.Gantt.Action_Aller_UneDate(GanttTestHelper.LUNDI);
+                w_oTest.Gantt.Action_Changer_EchelleTemps(3);
+                TimeSpan w_Jours = Vue(w_oTest);
+                w_oTest.Gantt.Action_Changer_EchelleTemps(2);
+                Assert.True(Vue(w_oTest) < w_Jours);
+                w_oTest.Gantt.Action_Changer_EchelleTemps(5);
+                Assert.True(Vue(w_oTest) > w_Jours);
+
+                TimeSpan w_Avant = Vue(w_oTest);
+                w_oTest.Gantt.ZoomFactor = 200;
+                Assert.True(Vue(w_oTest) < w_Avant);
+            }
+        }
+
+        [Fact]
+        public void Next_and_previous_select_the_following_and_preceding_task_in_date_order()
+        {
+            using (var w_oTest = new GanttTestHelper())
+            {
+                var w_oEvidence = new claAppEvidence(w_oTest.Planning, w_oTest.Planning.Bag, w_oTest.Main);
+                w_oEvidence.ContexteChange(eCleCriteresRapides.Resource);
+                w_oTest.Planning.Selectionner_Tache(1);
+                w_oEvidence.SelectionChange(1);
+
+                w_oTest.Gantt.Action_SelectionnerNoeud(w_oEvidence.Positionne_Premier_Element(), true, false);
+                Assert.Equal(new[] { 1L }, w_oTest.Gantt.GetListeTacheSelectionnee());
+                w_oTest.Gantt.Action_SelectionnerNoeud(w_oEvidence.Positionne_Element_Suivant(), true, false);
+                Assert.Equal(new[] { 2L }, w_oTest.Gantt.GetListeTacheSelectionnee());
+                w_oTest.Gantt.Action_SelectionnerNoeud(w_oEvidence.Positionne_Element_Precedent(), true, false);
+                Assert.Equal(new[] { 1L }, w_oTest.Gantt.GetListeTacheSelectionnee());
+            }
+        }
+
+        [Fact]
+        public void A_task_moved_to_the_other_resource_and_another_date_changes_row_and_dates_and_undo_puts_it_back()
+        {
+            using (var w_oTest = new GanttTestHelper())
+            {
+                DateTime w_dteNouvelle = GanttTestHelper.LUNDI.AddDays(1).AddHours(9);
+                w_oTest.Gantt.Action_SelectionnerNoeud(1, false);
+                w_oTest.Gantt.Action_Nodes_Deplacer_vers_Machine("M2");
+                w_oTest.Gantt.Action_SelectionnerNoeud(1, false);
+                w_oTest.Gantt.Action_Nodes_DupliquerReporter_Taches(eTypeReport._Date_, w_dteNouvelle, false);
+                w_oTest.Main.MDI_Mettre_A_Jour_Taches_Modifiees();
+
+                Assert.Equal("M2", w_oTest.Ligne(1));
+                Assert.Equal(w_dteNouvelle, (DateTime)w_oTest.Noeud(1).get_DataField(2));
+                Assert.Equal(w_dteNouvelle.AddHours(2), w_oTest.Planning.dsTache.TACHE.FindByID_TACHE(1).DATE_FIN_TACHE);
+
+                foreach (int w_i in new[] { 1, 2 })
+                {
+                    w_oTest.Planning.Historique.Defaire(w_oTest.Planning.Bag);
+                    w_oTest.Main.MDI_Mettre_A_Jour_Taches_Modifiees();
+                    w_oTest.Gantt.Action_Defaire();
+                }
+                Assert.Equal("M1", w_oTest.Ligne(1));
+                Assert.Equal(GanttTestHelper.LUNDI.AddHours(8), (DateTime)w_oTest.Noeud(1).get_DataField(2));
+                Assert.Equal("M1", w_oTest.Planning.dsTache.TACHE.FindByID_TACHE(1).COD_RESSOURCE);
+            }
+        }
+
+        [Fact]
+        public void Copy_and_paste_makes_a_task_with_a_new_number_and_delete_removes_it()
+        {
+            using (var w_oTest = new GanttTestHelper())
+            {
+                w_oTest.Gantt.Action_SelectionnerNoeud(1, false);
+                w_oTest.Gantt.Action_Nodes_Copier(false);
+                w_oTest.Gantt.Action_Nodes_Coller("ATELIER", "M2", GanttTestHelper.LUNDI.AddHours(16));
+                w_oTest.Main.MDI_Mettre_A_Jour_Taches_Modifiees();
+
+                var w_Copie = w_oTest.Planning.dsTache.TACHE.FindByID_TACHE(5);
+                Assert.NotNull(w_Copie);
+                Assert.Equal("M2", w_Copie.COD_RESSOURCE);
+                Assert.Equal("M2", w_oTest.Ligne(5));
+                Assert.Equal("M1", w_oTest.Planning.dsTache.TACHE.FindByID_TACHE(1).COD_RESSOURCE);
+
+                w_oTest.Gantt.Action_SelectionnerNoeud(5, false);
+                Assert.Equal(1, Repondre(DialogResult.Yes, () => w_oTest.Gantt.Action_Nodes_Supprimer()));
+                w_oTest.Main.MDI_Mettre_A_Jour_Taches_Modifiees();
+                Assert.Null(w_oTest.Planning.dsTache.TACHE.FindByID_TACHE(5));
+                Assert.Null(w_oTest.Noeud(5));
+            }
+        }
+
+        [Fact]
+        public void A_locked_task_refuses_the_move()
+        {
+            using (var w_oTest = new GanttTestHelper())
+            {
+                w_oTest.Gantt.Action_SelectionnerNoeud(1, false);
+                w_oTest.Gantt.Action_Nodes_Bascule_Verrou(true);
+                Assert.True(w_oTest.Planning.dsTache.TACHE.FindByID_TACHE(1).FLAG_TACHE_VERROUILLEE);
+
+                w_oTest.Main.ReponseAvertissement = DialogResult.OK;
+                w_oTest.Gantt.Action_SelectionnerNoeud(1, false);
+                Assert.Equal(1, Repondre(DialogResult.OK, () => w_oTest.Gantt.Action_Nodes_Deplacer_vers_Machine("M2")));
+                Assert.Equal(1, w_oTest.Main.Avertissements);
+                w_oTest.Main.MDI_Mettre_A_Jour_Taches_Modifiees();
+                Assert.Equal("M1", w_oTest.Planning.dsTache.TACHE.FindByID_TACHE(1).COD_RESSOURCE);
+                Assert.Equal("M1", w_oTest.Ligne(1));
             }
         }
     }

@@ -38,8 +38,10 @@ namespace Tests.Gantt
             w_Mode.ZONE_PROJECTION_TRI = claZoneDonnee.BuildUniqueKey("COD", "RESSOURCE", 0);
             w_Mode.ZONE_PROJECTION_AFFICHAGE = claZoneDonnee.BuildUniqueKey("LIB", "RESSOURCE", 0);
             w_Mode.NUM_ECHELLE_TEMPS = 3;
+            // Largeurs d'unité des cinq échelles, comme l'écran du mode d'affichage les garde.
+            short[] w_Largeurs = { 30, 30, 60, 16, 4 };
             for (int i = 1; i <= 5; i++)
-                w_Mode["COEFF_ECHELLE_" + i] = (short)(i == 1 ? 22 : 40);
+                w_Mode["COEFF_ECHELLE_" + i] = w_Largeurs[i - 1];
             IdModeAffichage = w_Mode.ID_MODE_AFFICHAGE;
 
             var w_Annee = Planning.dsCalendrier.CALENDRIER_ANNEE;
