@@ -7,7 +7,7 @@ namespace Tests.Calendars
     /// <summary>
     /// Planning dont la ressource R1 a le calendrier CAL1 : en 2026, semaine annuelle S5 (lundi à vendredi,
     /// jour type JN : 8 h - 12 h avec une pause 10 h - 10 h 15, puis 13 h - 17 h). Le jour type NUIT va
-    /// de 22 h à 6 h ; la semaine type REPOS n'a aucun jour.
+    /// de 22 h à 6 h ; la semaine type REPOS n'a aucun jour ; JT_FERIE est le jour type des fériés.
     /// </summary>
     internal static class CalendriersTestHelper
     {
@@ -19,6 +19,8 @@ namespace Tests.Calendars
             var ds = w_oPlanning.dsCalendrier;
             ds.JOUR_TYPE.Rows.Add(Jour("JN", true, true, false));
             ds.JOUR_TYPE.Rows.Add(Jour("NUIT", false, false, true));
+            ds.JOUR_TYPE.Rows.Add(Jour("JT_FERIE", false, false, false));
+            ds.JOUR_TYPE.FindByCOD_JOUR_TYPE("JT_FERIE").CATEGORIE_JOUR_TYPE = (short)eJourType.Ferie;
             ds.DETAIL_JOUR_TYPE.Rows.Add(Detail(ds, "JN", eFaction.Matin, 480, 720, 600, 615));
             ds.DETAIL_JOUR_TYPE.Rows.Add(Detail(ds, "JN", eFaction.ApresMidi, 780, 1020));
             ds.DETAIL_JOUR_TYPE.Rows.Add(Detail(ds, "NUIT", eFaction.Nuit, 1320, 360));
@@ -50,6 +52,7 @@ namespace Tests.Calendars
                 w_Row["FLAG_FACTION_MATIN_ACTIVE"] = p_blnMatin;
                 w_Row["FLAG_FACTION_APRESMIDI_ACTIVE"] = p_blnApresMidi;
                 w_Row["FLAG_FACTION_NUIT_ACTIVE"] = p_blnNuit;
+                w_Row["CATEGORIE_JOUR_TYPE"] = (short)eJourType.Habituel;
                 return w_Row;
             }
         }
@@ -60,6 +63,23 @@ namespace Tests.Calendars
             var w_oCal = new claAppGestionCalendrier(p_oPlanning.Bag, p_oPlanning);
             w_oCal.Charger("CAL1");
             return w_oCal;
+        }
+
+        /// <summary>Contrôleur des vues de calendriers qui écrit dans le planning.</summary>
+        public static claControleurCalendriers Controleur(ClaAppPlanning p_oPlanning)
+        {
+            return new claControleurCalendriers(p_oPlanning.Bag, p_oPlanning) { Lecture_Seule = false };
+        }
+
+        /// <summary>Ajoute au groupe G la ressource p_strCode, de calendrier p_strCalendrier.</summary>
+        public static void Ressource(ClaAppPlanning p_oPlanning, string p_strCode, string p_strCalendrier)
+        {
+            var w_Ressource = p_oPlanning.dsRessource.RESSOURCE.NewRow();
+            w_Ressource["COD_RESSOURCE"] = p_strCode;
+            w_Ressource["LIB_RESSOURCE"] = "Ressource " + p_strCode;
+            w_Ressource["COD_GROUPE_RESSOURCE"] = "G";
+            w_Ressource["COD_CALENDRIER"] = p_strCalendrier;
+            p_oPlanning.dsRessource.RESSOURCE.Rows.Add(w_Ressource);
         }
 
         private static System.Data.DataRow Detail(dsCalendrier ds, string p_strJour, eFaction p_Faction, int p_intDebut, int p_intFin, int p_intDebutPause = 0, int p_intFinPause = 0)

@@ -102,10 +102,7 @@ namespace Tests.Calendars
         {
             var w_oPlanning = Planning();
             var ds = w_oPlanning.dsCalendrier;
-            var w_Ferie = ds.JOUR_TYPE.NewRow();
-            w_Ferie["COD_JOUR_TYPE"] = "JT_FERIE";
-            w_Ferie["FLAG_FACTION_MATIN_ACTIVE"] = true;
-            ds.JOUR_TYPE.Rows.Add(w_Ferie);
+            ds.JOUR_TYPE.FindByCOD_JOUR_TYPE("JT_FERIE").FLAG_FACTION_MATIN_ACTIVE = true;
             var w_oJour = new claAppGestionJour(w_oPlanning.Bag, w_oPlanning);
             w_oJour.Charger("JT_FERIE");
             w_oJour.get_Details_Jour(eFaction.Matin).DP_HEURE_FIN_FACTION = TimeSpan.FromHours(12);

@@ -41,7 +41,7 @@ namespace DirectPlanning
         }
 
         /// <summary>Aucune modification n'est écrite en lecture seule.</summary>
-        public bool Lecture_Seule { get; set; } = true;
+        public bool Lecture_Seule { get; set; }
 
         /// <summary>Vue d'un seul calendrier (Code_Calendrier_Unique) plutôt que de toutes les ressources.</summary>
         public bool Calendrier_Unique { get; set; }

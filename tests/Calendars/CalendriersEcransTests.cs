@@ -1,0 +1,120 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CalreVo.Kernel;
+using DirectPlanning;
+using DirectPlanning.WinLayer;
+using W = Tests.WinLayer.WinLayerTestHelper;
+using Xunit;
+using static Tests.Calendars.CalendriersTestHelper;
+
+namespace Tests.Calendars
+{
+    public class CalendriersEcransTests
+    {
+        [Fact]
+        public void A_holidays_file_read_for_a_year_and_a_country_adds_its_checked_days_to_the_chosen_calendars()
+        {
+            var w_oPlanning = Planning();
+            Ressource(w_oPlanning, "R2", "CAL2");
+            Controleur(w_oPlanning).set_Semaine_Annuelle("CAL2", 2026, "S5");
+            var w_Fichier = new claXMLCalendrier();
+            w_Fichier.Add_Groupe(0, "Officiel");
+            w_Fichier.Add_Jour(1, new claXMLCalendrierJourFerie { Id = 1, Designation = "Jour de l'an", Date = new DateTime(2026, 1, 1), Checked = true });
+            w_Fichier.Add_Jour(2, new claXMLCalendrierJourFerie { Id = 2, Designation = "Lundi de Pâques", Date = new DateTime(2026, 4, 6), Checked = true });
+            w_Fichier.Add_Jour(3, new claXMLCalendrierJourFerie { Id = 3, Designation = "Non retenu", Date = new DateTime(2026, 5, 8), Checked = false });
+            // Le fichier du pays et de l'année est cherché à côté du programme (xml\Holidays\année).
+            string w_strXml = Path.Combine(Application.StartupPath, "xml");
+            bool w_blnNouveau = !Directory.Exists(w_strXml);
+            string w_strRepertoire = Path.Combine(w_strXml, "Holidays", "2026");
+            Directory.CreateDirectory(w_strRepertoire);
+            File.WriteAllText(Path.Combine(w_strRepertoire, "Holidays_FR_2026.xml"), new claXmlStream().Serialiser(w_Fichier));
+
+            try
+            {
+                using (var w_frm = new frmCalendrierJoursFeries(w_oPlanning.Bag, w_oPlanning))
+                {
+                    w_frm.Formulaire_Configurer(eModeSaisie.Modification, new DateTime(2026, 1, 1));
+                    w_frm.cbo_Pays.SelectedIndex = w_frm.cbo_Pays.Items.Cast<cboItem>().ToList().FindIndex(i => (string)i.Valeur == "FR");
+                    var w_lstMessages = W.Messages(() => W.Cliquer(w_frm.btn_Ajouter));
+
+                    Assert.Single(w_lstMessages);
+                    Assert.True(w_frm.Actualise_Planning);
+                }
+            }
+            finally
+            {
+                File.Delete(Path.Combine(w_strRepertoire, "Holidays_FR_2026.xml"));
+                if (w_blnNouveau)
+                    Directory.Delete(w_strXml, true);
+            }
+            foreach (string w_strCalendrier in new[] { "CAL1", "CAL2" })
+            {
+                Assert.Equal(0, w_oPlanning.Chrono.Calendrier_CalcDuration(new DateTime(2026, 4, 6), new DateTime(2026, 4, 7), w_strCalendrier));
+                Assert.Equal(465, w_oPlanning.Chrono.Calendrier_CalcDuration(new DateTime(2026, 5, 8), new DateTime(2026, 5, 9), w_strCalendrier));
+            }
+        }
+
+        private class frmJourType : frmDetailJourTypeV2
+        {
+            public frmJourType(DirectPlanning.AppLayer.ClaAppPlanning p_oPlanning) : base(p_oPlanning.Bag, p_oPlanning, null)
+            {
+            }
+
+            public bool Valider(out string p_strMessage)
+            {
+                string w_strMessage = string.Empty;
+                bool w_blnValide = Formulaire_Saisie_Valider(ref w_strMessage);
+                p_strMessage = w_strMessage;
+                return w_blnValide;
+            }
+        }
+
+        [Fact]
+        public void A_day_type_whose_shift_ends_before_it_starts_is_refused_with_its_message()
+        {
+            var w_oPlanning = Planning();
+            w_oPlanning.dsCalendrier.JOUR_TYPE.FindByCOD_JOUR_TYPE("JN").COULEUR = System.Drawing.Color.LightGreen.ToArgb();
+            w_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Calendrier, eSousChapitreSysRegistre_General.DP_PARAMETRAGE_DPPRO, ecleSysRegistre_Calendrier.USER_FACTIONS, true);
+            w_oPlanning.dsCalendrier.JOUR_TYPE.FindByCOD_JOUR_TYPE("JN").FLAG_SUPPRIMABLE = true;
+            using (var w_frm = new frmJourType(w_oPlanning))
+            {
+                w_frm.Formulaire_Configurer(eModeSaisie.Modification, "JN");
+                var w_ctl = (ctlDetailJourTypeScroll)w_frm.flp_Controles.Controls["Matin"];
+                w_ctl.dte_Fin_Faction.BoxDate = w_ctl.dte_Fin_Faction.MinDate.AddHours(7);
+
+                Assert.False(w_frm.Valider(out string w_strMessage));
+                Assert.Equal("Au moins une plage horaire n'est pas valide", w_strMessage);
+                Assert.Single(W.Messages(() => W.Cliquer(w_frm.btn_OK)));
+                Assert.NotEqual(DialogResult.OK, w_frm.DialogResult);
+            }
+            Assert.Equal(720, w_oPlanning.dsCalendrier.DETAIL_JOUR_TYPE.Rows.Find(new object[] { "JN", (byte)eFaction.Matin })["HEURE_FIN_FACTION"]);
+        }
+
+        [Fact]
+        public void The_machine_selection_keeps_the_ticked_resources_on_OK_and_restores_them_on_cancel()
+        {
+            var w_oPlanning = Planning();
+            Ressource(w_oPlanning, "R2", "CAL2");
+            using (var w_frm = new frmSelectionMachine(w_oPlanning.Bag, w_oPlanning) { PreSelection = false, Titre = "Copier vers" })
+            {
+                w_frm.Formulaire_Configurer();
+                Assert.Equal("Copier vers", w_frm.lbl_Titre_Machines.Text);
+                Assert.Empty(w_frm.Selection);
+                w_frm.trv_List.CheckNode(w_frm.trv_List.Nodes[0].Nodes[1]);
+                W.Cliquer(w_frm.btn_OK);
+                Assert.Equal(new[] { "R2" }, w_frm.Selection);
+                Assert.True(w_frm.FiltreActif);
+                Assert.False(w_frm.Toutes_Machines);
+
+                w_frm.chk_ToutesMachines.Checked = true;
+                W.Cliquer(w_frm.btn_Annuler);
+                Assert.Equal(DialogResult.Cancel, w_frm.DialogResult);
+                Assert.False(w_frm.chk_ToutesMachines.Checked);
+                Assert.False(w_frm.trv_List.IsNodeChecked(w_frm.trv_List.Nodes[0].Nodes[0]));
+                Assert.Equal(new[] { "R2" }, w_frm.Selection);
+            }
+        }
+    }
+}
