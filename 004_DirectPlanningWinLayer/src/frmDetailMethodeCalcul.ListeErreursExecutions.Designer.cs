@@ -80,7 +80,7 @@ namespace DirectPlanning.WinLayer {
             this.PerformLayout();
 
         }
-        public frmDetailMethodeCalcul_ListeErreursExecutions(DirectPlanning.WinLayer.claBag p_oBag, AppLayer.ClaAppPlanning p_oPlanning)
+        public frmDetailMethodeCalcul_ListeErreursExecutions(claBag p_oBag, AppLayer.ClaAppPlanning p_oPlanning)
         {
             this.InitializeComponent();
             this._oBag = p_oBag;
@@ -102,9 +102,9 @@ namespace DirectPlanning.WinLayer {
 
         private void Formulaire_Localiser()
         {
-            this.Text = this._oBag.Local.GetText(DirectPlanning.WinLayerObjet.Asy.Id_Res, "_#3996", "Liste des erreurs d'exécution pour la méthode : <%1>", new[] { this._oMethode.Libelle });
-            this.lbl_Titre.Text = this._oBag.Local.GetText(DirectPlanning.WinLayerObjet.Asy.Id_Res, "_#3997", "Liste des erreurs d'exécution:", Array.Empty<string>());
-            this.btn_OK.Text = this._oBag.Local.GetText(DirectPlanning.WinLayerObjet.Asy.Id_Res, "_#1026", "OK", Array.Empty<string>());
+            this.Text = this._oBag.Local.GetText(Asy.Id_Res, "_#3996", "Liste des erreurs d'exécution pour la méthode : <%1>", new[] { this._oMethode.Libelle });
+            this.lbl_Titre.Text = this._oBag.Local.GetText(Asy.Id_Res, "_#3997", "Liste des erreurs d'exécution:", Array.Empty<string>());
+            this.btn_OK.Text = this._oBag.Local.GetText(Asy.Id_Res, "_#1026", "OK", Array.Empty<string>());
         }
 
         /// <summary>

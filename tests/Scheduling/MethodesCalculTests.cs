@@ -82,5 +82,27 @@ namespace Tests.Scheduling
             Assert.NotNull(w_oPlanning.Compilateur.ReCompile());
             Assert.Equal(0m, w_oPlanning.Compilateur.ExecuteMethode(w_oFausse.Identifiant, new object[] { null, null, 0m }));
         }
+    
+        [Fact]
+        public void The_run_errors_of_a_method_are_listed_per_task_in_its_error_screen()
+        {
+            var w_oPlanning = Planning();
+            var w_oMethode = Methode(w_oPlanning, "Contrôle", "If Tache.Quantite_Prevue = 20 Then Throw New InvalidOperationException(\"quantité refusée\")\nValeur = 1");
+            w_oPlanning.Charger_Compilateur();
+            foreach (dsTache1.TACHERow w_Row in w_oPlanning.dsTache.TACHE.Rows)
+            {
+                claAppGestionTache w_oTache = null;
+                claAppGestionTache.Factory(w_oPlanning, w_Row.ID_TACHE, ref w_oTache, true);
+                w_oPlanning.Compilateur.ExecuteMethode(w_oMethode.Identifiant, new object[] { w_oTache, null, 0m });
+            }
+
+            Assert.True(w_oPlanning.MethodesCalculPlanning.FindByID(w_oMethode.Identifiant).EnErreur);
+            using (var w_frm = new frmDetailMethodeCalcul_ListeErreursExecutions(w_oPlanning.Bag, w_oPlanning))
+            {
+                w_frm.Formulaire_Configurer(w_oPlanning.MethodesCalculPlanning.FindByID(w_oMethode.Identifiant));
+                Assert.Equal(new[] { "Tache : 2 - ", "quantité refusée" }, w_frm.txt_Liste_Erreurs.Text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.TrimEnd('\r')));
+                Assert.Contains("Contrôle", w_frm.Text);
+            }
+        }
     }
 }
