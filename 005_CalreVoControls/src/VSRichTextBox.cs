@@ -143,7 +143,9 @@ namespace CalreVo.Controls
             // goes straight to the base.
             if (disposing)
             {
-                if (SelectionFont != null)
+                // Mono hands back the box's own font (the shared default one) as SelectionFont:
+                // that one is not disposed, or every control created afterwards fails to draw.
+                if (SelectionFont != null && !ReferenceEquals(SelectionFont, Font))
                 {
                     SelectionFont.Dispose();
                 }
