@@ -127,7 +127,7 @@ namespace DirectPlanning.WinLayer
         }
 
         /// <summary>Avec p_Actif, les pages et OK sont verrouillés.</summary>
-        protected virtual void verrouilleFormulaire(bool p_Actif)
+        public virtual void verrouilleFormulaire(bool p_Actif)
         {
             splContenu.Panel2.Enabled = !p_Actif;
             btn_OK.Enabled = !p_Actif;
@@ -149,6 +149,7 @@ namespace DirectPlanning.WinLayer
                 if (p_Controle == null)
                     return false;
                 p_Controle.Formulaire_Conteneur = this;
+                p_Controle.ReadOnly = _ModeSaisie == eModeSaisie.Consultation;
                 p_Controle.Dock = DockStyle.Fill;
                 p_Controle.Controle_Initialiser();
                 p_Controle.Controle_Charger(_oPlanning);
