@@ -12,6 +12,7 @@ namespace DirectPlanning
             Tables.Add(new BESOINDataTable());
             Tables.Add(new Famille_Ressource_SecondaireDataTable());
             Tables.Add(new Besoin_Ressource_SecondaireDataTable());
+            Tables.Add(new Disponibilite_RSDataTable());
             Relations.Add("Famille_Ressource_Secondaire_Ressource_Secondaire", Tables["Famille_Ressource_Secondaire"].Columns["ID_FAMILLE"], Tables["Ressource_Secondaire"].Columns["ID_FAMILLE"], false);
             Relations.Add("BESOIN_Besoin_Ressource_Secondaire", Tables["BESOIN"].Columns["ID_BESOIN"], Tables["Besoin_Ressource_Secondaire"].Columns["ID_BESOIN"], false);
             Relations.Add("Ressource_Secondaire_Besoin_Ressource_Secondaire", Tables["Ressource_Secondaire"].Columns["ID_RS"], Tables["Besoin_Ressource_Secondaire"].Columns["ID_RS"], false);
@@ -134,12 +135,14 @@ namespace DirectPlanning
             {
                 Colonne("ID_BESOIN", typeof(int));
                 Colonne("ID_RS", typeof(int));
+                Colonne("ORDRE", typeof(int));
                 Cle("ID_BESOIN", "ID_RS");
             }
 
             protected override Besoin_Ressource_SecondaireRow NouvelleLigne(DataRowBuilder builder) => new Besoin_Ressource_SecondaireRow(builder);
             public DataColumn ID_BESOINColumn => Columns["ID_BESOIN"];
             public DataColumn ID_RSColumn => Columns["ID_RS"];
+            public DataColumn ORDREColumn => Columns["ORDRE"];
         }
 
         public partial class Besoin_Ressource_SecondaireRow : claLigneTypee
