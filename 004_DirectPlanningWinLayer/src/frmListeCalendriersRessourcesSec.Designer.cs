@@ -157,7 +157,7 @@ namespace DirectPlanning.WinLayer
             f_Initialise_DataTable();
             _ColumnIdx_Couleur = -1;
             _IdxColonneCode = 0;
-            _NomColonneCode = p_oPlanning.dsRessourceSecondaire.Ressource_Secondaire.LIB_RSColumn.ColumnName;
+            _NomColonneCode = p_oPlanning.dsRessourceSecondaire.Ressource_Secondaire.ID_RSColumn.ColumnName;
             _strFiltre = string.Empty;
             _strNomColonneFiltre = string.Empty;
             _strTri = "ORDRE";
@@ -375,7 +375,7 @@ namespace DirectPlanning.WinLayer
                 _blnActionEnCours = true;
             }
 
-            oFComposantRess.Formulaire_Configurer(_ModeSaisie, cRsecFille);
+            oFComposantRess.Formulaire_Configurer(_ModeSaisie, cRsecFille, true, eTypeInterval.Interval60);
 
             Cursor = Cursors.Default;
             oFComposantRess.ShowDialog(this);

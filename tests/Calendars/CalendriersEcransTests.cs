@@ -116,5 +116,25 @@ namespace Tests.Calendars
                 Assert.Equal(new[] { "R2" }, w_frm.Selection);
             }
         }
+
+        [Fact]
+        public void The_list_of_secondary_resource_calendars_shows_each_resource_with_its_family()
+        {
+            var w_oPlanning = Planning();
+            var w_Famille = new claAppGestionFamilleRessourceSecondaire(w_oPlanning.Bag, w_oPlanning);
+            Assert.True(w_Famille.Ajouter("Opérateurs") && w_Famille.Enregistrer());
+            var w_Ressource = new claAppGestionRessourceSecondaire(w_oPlanning.Bag, w_oPlanning);
+            Assert.True(w_Ressource.Ajouter(eTypeRS.Ressource_Quantitative));
+            w_Ressource.Libelle = "Caristes";
+            Assert.True(w_Ressource.Enregistrer());
+            using (var w_frm = new frmListeCalendriersRessourcesSec(w_oPlanning.Bag, w_oPlanning))
+            {
+                w_frm.Formulaire_Configurer(eModeSaisie.Modification);
+
+                var w_Ligne = ((System.Data.DataView)w_frm.gri_Liste.DataSource)[0];
+                Assert.Equal((w_Ressource.Identifiant, "Caristes", "Opérateurs"), ((int)w_Ligne["ID_RS"], w_Ligne["LIB_RS"], w_Ligne["SUP_LIB_FAMILLE"]));
+                Assert.True(w_frm.ts_btn_Calendrier.Enabled);
+            }
+        }
     }
 }

@@ -181,5 +181,20 @@ namespace Tests.Calendars
 
             Assert.Equal(Lundi.AddDays(2).AddHours(17), w_Tache["DATE_FIN_TACHE"]);
         }
+
+        [Fact]
+        public void Copying_a_calendar_to_a_resource_without_one_gives_it_its_own_calendar()
+        {
+            var w_oPlanning = Planning();
+            Ressource(w_oPlanning, "R3", "");
+            claAppGestionRessource w_oRessource = null;
+            Assert.True(claAppGestionRessource.Factory(w_oPlanning, "R3", ref w_oRessource, false));
+
+            Assert.True(w_oRessource.Copie_Calendrier(Calendrier(w_oPlanning), 2026));
+
+            Assert.Equal("R3", w_oRessource.Code_Calendrier);
+            Assert.Equal("S5", Controleur(w_oPlanning).getCodeSemaineAnnuelle("R3", 2026));
+            Assert.Equal(5 * JOUR_JN, w_oPlanning.Chrono.Calendrier_CalcDuration(Lundi, Lundi.AddDays(7), "R3"));
+        }
     }
 }
