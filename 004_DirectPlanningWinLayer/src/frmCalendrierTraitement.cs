@@ -1491,7 +1491,7 @@ namespace DirectPlanning.WinLayer
 			_oPlanning = p_Planning;
 
             //' Chargement liste calendrier
-            _CollectionCalendriers = new claAppCollectionGestionCalendrier(ref _oBag, ref _oPlanning);
+            _CollectionCalendriers = new claAppCollectionGestionCalendrier(_oBag, _oPlanning);
 
 			InitializeComponent();
 
@@ -1614,7 +1614,7 @@ namespace DirectPlanning.WinLayer
 
             v_Index_SemaineType = 0;
 			//' faire formulaire de sélection de semaines type
-			semaineAnnuelle = new claAppGestionSemaine(ref _oBag, _oPlanning);
+			semaineAnnuelle = new claAppGestionSemaine(_oBag, _oPlanning);
 			if ((fm_SelectSemaineType(true))) {
 				if ((semaineAnnuelle.Charger((object)_strCodeSemaineAnnuelleSelectionner))) {
                     lbl_SemaineTypeAnnuelle.Text = semaineAnnuelle.Enregistrement.LIB_SEMAINE_TYPE;
@@ -1633,7 +1633,7 @@ namespace DirectPlanning.WinLayer
 
             v_Index_SemaineType = 1;
 			//' faire formulaire de sélection de semaines type
-			semaineHebdo = new claAppGestionSemaine(ref _oBag, _oPlanning);
+			semaineHebdo = new claAppGestionSemaine(_oBag, _oPlanning);
 			semaineHebdo.Lecture_Seule = true;
 			if ((fm_SelectSemaineType(false))) {
 				if ((semaineHebdo.Charger((object)_strCodeSemaineSelectionner))) {
@@ -1651,7 +1651,7 @@ namespace DirectPlanning.WinLayer
 		{
             claAppGestionJour gestionJours;
             //' faire formulaire de sélection de jours type
-            gestionJours = new claAppGestionJour(ref _oBag, ref _oPlanning);
+            gestionJours = new claAppGestionJour(_oBag, _oPlanning);
 			gestionJours.Lecture_Seule = true;
 			// fm_SelectJourType returns true even after Cancel, so the label is reloaded from the
 			// current code either way.
@@ -1832,7 +1832,7 @@ namespace DirectPlanning.WinLayer
 
         private void tvw_stock_DoubleClick(System.Object sender, System.EventArgs e)
         {
-            frmDetailCalendrier frm_detail = new frmDetailCalendrier(ref _oBag, ref _oPlanning, null);
+            frmDetailCalendrier frm_detail = new frmDetailCalendrier(_oBag, _oPlanning, null);
             if (tvw_stock.SelectedNode != null && tvw_stock.SelectedNode.Tag != null)
             {
                 string v_calendrier = ((Type_calendrier)tvw_stock.SelectedNode.Tag).calendrier;
@@ -1852,7 +1852,7 @@ namespace DirectPlanning.WinLayer
 
         private void tvw_ressources_DoubleClick(System.Object sender, System.EventArgs e)
         {
-            frmDetailCalendrier frm_detail = new frmDetailCalendrier(ref _oBag, ref _oPlanning, null);
+            frmDetailCalendrier frm_detail = new frmDetailCalendrier(_oBag, _oPlanning, null);
             if (tvw_ressources.SelectedNode != null && tvw_ressources.SelectedNode.Tag != null)
             {
                 string v_calendrier = ((Type_calendrier)tvw_ressources.SelectedNode.Tag).calendrier;
@@ -1869,7 +1869,7 @@ namespace DirectPlanning.WinLayer
 
         private void btn_modifier_Click(System.Object sender, System.EventArgs e)
         {
-            frmDetailCalendrier frm_detail = new frmDetailCalendrier(ref _oBag, ref _oPlanning, null);
+            frmDetailCalendrier frm_detail = new frmDetailCalendrier(_oBag, _oPlanning, null);
             if (v_lastTreeview != null && v_lastTreeview.SelectedNode != null && v_lastTreeview.SelectedNode.Tag != null)
             {
                 string v_calendrier = ((Type_calendrier)v_lastTreeview.SelectedNode.Tag).calendrier;
@@ -1897,7 +1897,7 @@ namespace DirectPlanning.WinLayer
             bool fm_SelectSemaineType = false;
             dsCalendrier.SEMAINE_TYPERow v_enregistrement = null;
             int i = 0;
-			fm = new frmListeSemainesType(ref _oBag, ref _oPlanning);
+			fm = new frmListeSemainesType(_oBag, _oPlanning);
 			fm.Formulaire_Initialiser();
 			if ((p_blnAnnuel))
 				fm.Code_Semaine_Selectionner = _strCodeSemaineAnnuelleSelectionner;
@@ -1926,11 +1926,11 @@ namespace DirectPlanning.WinLayer
 		/// </summary>
 		private bool fm_SelectJourType()
 		{
-            frmListeJoursType lstJours;
+            frmListeJoursTypeV2 lstJours;
             bool fm_SelectJourType = false;
 
 			// faire formulaire de sélection de jours type
-			lstJours = new frmListeJoursType(ref _oBag, ref _oPlanning);
+			lstJours = new frmListeJoursTypeV2(_oBag, _oPlanning);
 			lstJours.Mode_Selection = true;
 			lstJours.Formulaire_Initialiser();
 
@@ -2032,7 +2032,7 @@ namespace DirectPlanning.WinLayer
 			int v_index;
             foreach (Type_calendrier calendrier in v_collectionCalendriersImpactes)
             {
-                claAppGestionCalendrier cal = new claAppGestionCalendrier(ref _oBag, ref _oPlanning);
+                claAppGestionCalendrier cal = new claAppGestionCalendrier(_oBag, _oPlanning);
                 // Entries with an empty calendrier are group or root nodes and are skipped.
                 if (calendrier.calendrier.Trim().Length == 0)
                 {
@@ -2107,7 +2107,7 @@ namespace DirectPlanning.WinLayer
 
             foreach (Type_calendrier calendrier in v_collectionCalendriersImpactes)
             {
-                claAppGestionCalendrier cal = new claAppGestionCalendrier(ref _oBag, ref _oPlanning);
+                claAppGestionCalendrier cal = new claAppGestionCalendrier(_oBag, _oPlanning);
                 if (calendrier.calendrier.Trim().Length == 0)
                 {
                 }
@@ -2207,7 +2207,7 @@ namespace DirectPlanning.WinLayer
             int v_index;
             foreach (Type_calendrier calendrier in v_collectionCalendriersImpactes)
             {
-                claAppGestionCalendrier cal = new claAppGestionCalendrier(ref _oBag, ref _oPlanning);
+                claAppGestionCalendrier cal = new claAppGestionCalendrier(_oBag, _oPlanning);
                 if (calendrier.calendrier.Trim().Length == 0)
                 {
                 }
@@ -2285,7 +2285,7 @@ namespace DirectPlanning.WinLayer
             int v_index;
             foreach (Type_calendrier calendrier in v_collectionCalendriersImpactes)
             {
-                claAppGestionCalendrier cal = new claAppGestionCalendrier(ref _oBag, ref _oPlanning);
+                claAppGestionCalendrier cal = new claAppGestionCalendrier(_oBag, _oPlanning);
                 if (calendrier.calendrier.Trim().Length == 0)
                 {
                 }
@@ -2385,7 +2385,7 @@ namespace DirectPlanning.WinLayer
 			//' aux dates sélectionnées
             foreach (Type_calendrier calendrier in v_collectionCalendriersImpactes)
             {
-                cal = new claAppGestionCalendrier(ref _oBag, ref _oPlanning);
+                cal = new claAppGestionCalendrier(_oBag, _oPlanning);
                 if (calendrier.calendrier.Trim().Length == 0)
                 {
                 }
@@ -2441,7 +2441,7 @@ namespace DirectPlanning.WinLayer
                                 // v_anneeCourante holds from Get1stDayOfWeek.
                                 if (!cal.Semaines.Find(v_anneeCourante))
                                 {
-                                    cal_semaine = new claAppGestionSemaine(ref _oBag, _oPlanning);
+                                    cal_semaine = new claAppGestionSemaine(_oBag, _oPlanning);
 
                                     cal_semaine.Ajouter(cal_semaine.GetCodeSemaine(eSemaineType.Exceptionnel, cal.CodeCalendrier, v_anneeCourante), eSemaineType.Exceptionnel);
                                     v_index = -1;
@@ -2472,7 +2472,7 @@ namespace DirectPlanning.WinLayer
                                 {
                                     if (!cal.Semaines.Enregistrement.FLAG_SEMAINE_EXCEPTIONNELLE_ACTIVE)
                                     {
-                                        cal_semaine = new claAppGestionSemaine(ref _oBag, _oPlanning);
+                                        cal_semaine = new claAppGestionSemaine(_oBag, _oPlanning);
                                         cal_semaine.Ajouter(cal_semaine.GetCodeSemaine(eSemaineType.Exceptionnel, cal.CodeCalendrier, v_anneeCourante), eSemaineType.Exceptionnel);
                                         v_index = -1;
                                         if (!cal_semaine.Valider(ref v_index))
@@ -2525,7 +2525,7 @@ namespace DirectPlanning.WinLayer
 		/// </summary>
 		private void fm_supprimerJourType()
 		{
-            claAppGestionCalendrier cal = new claAppGestionCalendrier(ref _oBag, ref _oPlanning);
+            claAppGestionCalendrier cal = new claAppGestionCalendrier(_oBag, _oPlanning);
 			DateTime v_debutSemaine;
 			int v_codeJourSemaine;
 			int v_index;
@@ -2640,7 +2640,7 @@ namespace DirectPlanning.WinLayer
 		/// </summary>
 		private bool fm_appliquerUnJourFerie(DateTime p_date, string p_Lib_JourFerie)
 		{
-            claAppGestionCalendrier cal = new claAppGestionCalendrier(ref _oBag, ref _oPlanning);
+            claAppGestionCalendrier cal = new claAppGestionCalendrier(_oBag, _oPlanning);
             string v_strErreurIndex;
             string v_strPrefixe;
 			string v_sErreur;
@@ -2701,7 +2701,7 @@ namespace DirectPlanning.WinLayer
                         {
                             if (!cal.Semaines.Find(v_debutSemaine))
                             {
-                                cal_semaine = new claAppGestionSemaine(ref _oBag, _oPlanning);
+                                cal_semaine = new claAppGestionSemaine(_oBag, _oPlanning);
                                 if ((!cal_semaine.Ajouter(cal_semaine.GetCodeSemaine(eSemaineType.Exceptionnel, cal.CodeCalendrier, v_debutSemaine), eSemaineType.Exceptionnel)))
                                     Interaction.MsgBox("Internal Error 231 : " + cal_semaine.GetCodeSemaine(eSemaineType.Exceptionnel, cal.CodeCalendrier, v_debutSemaine), MsgBoxStyle.OkOnly, null);
                                 v_index = -1;
@@ -2747,7 +2747,7 @@ namespace DirectPlanning.WinLayer
                             {
                                 if (!cal.Semaines.Enregistrement.FLAG_SEMAINE_EXCEPTIONNELLE_ACTIVE)
                                 {
-                                    cal_semaine = new claAppGestionSemaine(ref _oBag, _oPlanning);
+                                    cal_semaine = new claAppGestionSemaine(_oBag, _oPlanning);
                                     if ((!cal_semaine.Ajouter(cal_semaine.GetCodeSemaine(eSemaineType.Exceptionnel, cal.CodeCalendrier, v_debutSemaine), eSemaineType.Exceptionnel)))
                                     {
                                         Interaction.MsgBox("Internal Error 233 : " + cal_semaine.GetCodeSemaine(eSemaineType.Exceptionnel, cal.CodeCalendrier, v_debutSemaine), MsgBoxStyle.OkOnly, null);
@@ -2825,7 +2825,7 @@ namespace DirectPlanning.WinLayer
 		/// </summary>
 		private bool fm_supprimerUnJourFerie(DateTime p_date)
 		{
-            claAppGestionCalendrier cal = new claAppGestionCalendrier(ref _oBag, ref _oPlanning);
+            claAppGestionCalendrier cal = new claAppGestionCalendrier(_oBag, _oPlanning);
 			string v_strErreurIndex;
 			string v_sErreur;
 			DateTime v_debutSemaine;
@@ -3241,7 +3241,7 @@ namespace DirectPlanning.WinLayer
 			// "ST_24H". It is saved only if Valider succeeds, but it is added to the collection
 			// either way.
 			if (_CollectionCalendriers.Count == 0 || _CollectionCalendriers["BaseCalendar"] == null) {
-                cal = new claAppGestionCalendrier(ref _oBag, ref _oPlanning);
+                cal = new claAppGestionCalendrier(_oBag, _oPlanning);
 				cal.Ajouter("BaseCalendar");
 				cal.AjouteAnnee(_oPlanning.SysRegistre.GetDateNow(false));
 				cal.Annees.Enregistrement.COD_SEMAINE_TYPE_ANNUELLE = "ST_24H";
@@ -3304,7 +3304,7 @@ namespace DirectPlanning.WinLayer
                         // and added. This lets the double-click and modify handlers find them
                         // later by code.
                         if (_CollectionCalendriers[r.COD_CALENDRIER] == null){
-                            cal = new claAppGestionCalendrier(ref _oBag, ref _oPlanning);
+                            cal = new claAppGestionCalendrier(_oBag, _oPlanning);
                             cal.Charger((object)r.COD_CALENDRIER);
                             _CollectionCalendriers.Add(cal);                            
                         }

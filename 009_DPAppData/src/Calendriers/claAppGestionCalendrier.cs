@@ -379,6 +379,25 @@ namespace DirectPlanning
                     w_oSemaine.Definit_Jour(p_intJour, p_blnActif, p_strCodeJour);
             }
 
+            /// <summary>
+            /// Vrai quand le jour p_intJour (1 = lundi) est actif et a un jour type dans la semaine
+            /// hebdomadaire de la semaine courante (p_blnHebdo) ou dans sa semaine exceptionnelle.
+            /// </summary>
+            public bool Est_Jour_Definit(int p_intJour, ref string p_strCodeJour, ref bool p_blnHoraireExceptionnel, bool p_blnHebdo)
+            {
+                claAppGestionSemaine w_oSemaine = p_blnHebdo ? f_Hebdo() : f_Exceptionnelle();
+                return w_oSemaine != null && w_oSemaine.Est_Jour_Definit(p_intJour, ref p_strCodeJour, ref p_blnHoraireExceptionnel);
+            }
+
+            private claAppGestionSemaine f_Hebdo()
+            {
+                if (Enregistrement == null || string.IsNullOrEmpty(Enregistrement.COD_SEMAINE_TYPE_HEBDO))
+                    return null;
+                claAppGestionSemaine w_oSemaine = _oCalendrier.f_Nouvelle_Semaine();
+                w_oSemaine.Active_Evenement_Message = false;
+                return w_oSemaine.Charger(Enregistrement.COD_SEMAINE_TYPE_HEBDO) ? w_oSemaine : null;
+            }
+
             /// <summary>Vrai quand la semaine courante n'a pas de semaine exceptionnelle, ou aucun jour actif dans celle-ci.</summary>
             public bool Exceptionnelle_Est_Vide()
             {
