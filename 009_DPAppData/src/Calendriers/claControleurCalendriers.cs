@@ -73,14 +73,11 @@ namespace DirectPlanning
         /// <summary>Calendrier copié (colonne) ou de la dernière semaine copiée.</summary>
         public string CurrentCopyCalendar { get; private set; } = string.Empty;
 
-        /// <summary>Repart d'une grille vide et d'une copie vide ; l'échelle des temps prend son calendrier.</summary>
+        /// <summary>Repart d'une grille vide et d'une copie vide ; la vue de l'échelle des temps prend son calendrier.</summary>
         public void Initialiser()
         {
-            if (EchelleDeTemps)
-            {
-                Calendrier_Unique = true;
+            if (EchelleDeTemps && Calendrier_Unique)
                 Code_Calendrier_Unique = CALENDRIER_ECHELLE;
-            }
             Code_Calendrier_Unique = Code_Calendrier_Unique ?? string.Empty;
             _dsSource.Tables.Clear();
             Efface_Copie_EnCours();
