@@ -14,6 +14,10 @@ namespace DirectPlanning
         private long _IdLiensSortants = -1;
 
         private claAppGestionActivite _oActivite;
+        private claAppGestionTacheMarqueursCollection _oColGestionMarqueurs;
+
+        /// <summary>Marqueurs de la tâche, un objet de gestion par numéro de marqueur.</summary>
+        public claAppGestionTacheMarqueursCollection ColGestionMarqueurs => _oColGestionMarqueurs ??= new claAppGestionTacheMarqueursCollection(this);
 
         /// <summary>Opération de la tâche, rechargée à chaque lecture ; non chargée si la tâche n'a pas d'opération connue.</summary>
         public claAppGestionActivite Activite
