@@ -79,6 +79,8 @@ namespace DirectPlanning
                 Colonne("LIB_ALERTE_MANUELLE", typeof(string));
                 Colonne("NB_UO_PRODUIRE_PAR_UO_OPERATOIRE", typeof(double));
                 Colonne("NB_UO_CADENCE_PAR_UO_OPERATOIRE", typeof(double));
+                Colonne("LIB_ALERTE_COMMENTAIRE", typeof(string));
+                Colonne("SUP_COMM_UTILISATEUR_COURANT", typeof(string));
                 Colonnes("COD_ENTITE_{0}", 1, 10, typeof(string));
                 Colonnes("COD_ELEMENT_TECHNIQUE_{0}", 1, 10, typeof(string));
                 Colonnes("DONNEE_PARAM_{0}", 1, 10, typeof(string));

@@ -60,6 +60,89 @@ namespace DirectPlanning
                 Enregistrement.DUREE_PASSAGE_PREVUE = Math.Round(Quantite_Produire_UO_Cadence * 60 / w_Cadence);
         }
 
+        private claCommentaires _oCommentaires;
+
+        /// <summary>Commentaires des utilisateurs sur la tâche, lus par Charger_Memos.</summary>
+        public claCommentaires Commentaires => _oCommentaires != null && _oCommentaires.IdTache == Identifiant ? _oCommentaires : (_oCommentaires = new claCommentaires(this));
+
+        /// <summary>Relit les commentaires de la tâche.</summary>
+        public void Charger_Memos() => Commentaires.Charger();
+
+        /// <summary>Notes de l'alerte manuelle (texte enrichi) ; vide sans note.</summary>
+        public string Lib_Alerte_Commentaire
+        {
+            get => Enregistrement.IsNull("LIB_ALERTE_COMMENTAIRE") ? string.Empty : (string)Enregistrement["LIB_ALERTE_COMMENTAIRE"];
+            set => Enregistrement["LIB_ALERTE_COMMENTAIRE"] = value ?? string.Empty;
+        }
+
+        /// <summary>Commentaire de l'utilisateur courant, montré avec la tâche.</summary>
+        public string SUP_COMM_UTILISATEUR_COURANT
+        {
+            get => Enregistrement.IsNull("SUP_COMM_UTILISATEUR_COURANT") ? string.Empty : (string)Enregistrement["SUP_COMM_UTILISATEUR_COURANT"];
+            set => Enregistrement["SUP_COMM_UTILISATEUR_COURANT"] = value ?? string.Empty;
+        }
+
+        /// <summary>Ecrit le commentaire de l'utilisateur p_IdUser, daté de maintenant ; un texte vide le retire.</summary>
+        public void Set_Commentaire_Utilisateur(int p_IdUser, string p_strTexte)
+        {
+            var w_Table = _oPlanning.dsTache.TACHE_MEMO;
+            var w_Row = w_Table.FindByID_TACHEID_USER(Identifiant, p_IdUser);
+            if (string.IsNullOrWhiteSpace(p_strTexte))
+            {
+                w_Row?.Delete();
+            }
+            else
+            {
+                if (w_Row == null)
+                {
+                    w_Row = w_Table.InitNewRow();
+                    w_Row.ID_TACHE = Identifiant;
+                    w_Row.ID_USER = p_IdUser;
+                    w_Table.AddTACHE_MEMORow(w_Row);
+                }
+                w_Row.TACHE_MEMO_USER = p_strTexte;
+                w_Row.DATE_MODIFICATION = DateTime.Now;
+            }
+            Commentaires.Charger();
+        }
+
+        /// <summary>Commentaires de la tâche par utilisateur.</summary>
+        public class claCommentaires
+        {
+            private readonly claAppGestionTache _oTache;
+
+            internal claCommentaires(claAppGestionTache p_oTache)
+            {
+                _oTache = p_oTache;
+                IdTache = p_oTache.Identifiant;
+                Charger();
+            }
+
+            internal long IdTache { get; }
+
+            public Dictionary<int, claAppGestionTacheCommentaire> Commentaires { get; } = new Dictionary<int, claAppGestionTacheCommentaire>();
+
+            internal void Charger()
+            {
+                Commentaires.Clear();
+                foreach (var w_Row in _oTache._oPlanning.dsTache.TACHE_MEMO.Where(r => r.RowState != DataRowState.Deleted && r.ID_TACHE == IdTache))
+                {
+                    var w_oCommentaire = new claAppGestionTacheCommentaire(_oTache._oBag, _oTache._oPlanning) { Lecture_Seule = _oTache.Lecture_Seule };
+                    w_oCommentaire.Charger(IdTache, w_Row.ID_USER);
+                    Commentaires.Add(w_Row.ID_USER, w_oCommentaire);
+                }
+            }
+
+            /// <summary>Commentaire de l'utilisateur p_IdUser, relu de la table avec p_blnRecharger ; null s'il n'en a pas.</summary>
+            public claAppGestionTacheCommentaire Get_Commentaire(int p_IdUser, bool p_blnRecharger)
+            {
+                if (p_blnRecharger)
+                    Charger();
+                return Commentaires.TryGetValue(p_IdUser, out var w_oCommentaire) ? w_oCommentaire : null;
+            }
+        }
+    
+
         public long Identifiant => Enregistrement.ID_TACHE;
 
         public string Code_Ressource => Enregistrement.COD_RESSOURCE;
