@@ -6,11 +6,9 @@ using System.Drawing.Printing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using DirectPlanning.AppLayer;
-using DirectPlanning.DBInterface;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using CalreVo.Controls;
-using CalreVo.CorpLibrary;
 using CalreVo.Kernel;
 
 namespace DirectPlanning.WinLayer

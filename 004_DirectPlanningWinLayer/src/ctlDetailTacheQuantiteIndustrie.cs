@@ -1,13 +1,9 @@
 using System.Diagnostics;
 using System.Windows.Forms;
 using DirectPlanning.AppLayer;
-using DirectPlanning.AppLayer.Helpers;
-using DirectPlanning.WinLayer.CoreLayer;
-using DPLib;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using CalreVo.Controls;
-using static DirectPlanning.AppLayer.ClaModule;
 
 namespace DirectPlanning.WinLayer;
 

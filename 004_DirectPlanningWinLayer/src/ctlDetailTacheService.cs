@@ -5,14 +5,11 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using DirectPlanning.AppLayer;
 using DirectPlanning.WinLayer.My.Resources;
-using Interfaces.Kernel;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using MouseEventArgs = System.Windows.Forms.MouseEventArgs;
-using CalreVo.Commun.VisualBasic;
 using CalreVo.Controls;
 using CalreVo.Kernel;
-using CalreVo.VSAPPService;
 
 namespace DirectPlanning.WinLayer
 {

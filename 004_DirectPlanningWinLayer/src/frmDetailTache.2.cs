@@ -1,6 +1,3 @@
-using DirectPlanning.BizLayer;
-using DirectPlanning.doTrace;
-using DirectPlanning.WinLayer.ctl;
 using DirectPlanning.WinLayer.My.Resources;
 using System;
 using System.ComponentModel;
@@ -9,13 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using CalreVo.Controls;
-using CalreVo.DpWinforms.VsCommon;
-using CalreVo.Events;
-using VsBizClasse.VsCommon;
-using VsBizClasse.VSData;
-using VsBizEtat.VSData;
 using static CalreVo.Controls.VSNotePad;
-using will = VsWbsInterop.WbsClasses;
 
 namespace DirectPlanning.WinLayer
 {

@@ -3,15 +3,9 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.Windows.Forms.Layout;
 using CommunityToolkit.Mvvm.Messaging.Messages;
-using DirectPlanning.WinLayer.Charging;
-using DirectPlanning.WinLayer.Process;
-using DirectPlanning.WpfLayer;
-using DirectPlanning.WpfLayer.Controles;
-using LiveCharts.Definitions.Points;
 using Microsoft.VisualBasic;
 using CalreVo.Controls;
 using CalreVo.Kernel;
-using static DirectPlanning.WinLayer.Charging.WinWpfAdapter;
 
 namespace DirectPlanning.WinLayer
 {

@@ -8,10 +8,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DirectPlanning.AppLayer;
-using DirectPlanning.BaseLayer;
-using DirectPlanning.Interfaces.Enumerations;
-using DirectPlanning.Interfaces.Rapports;
-using DirectPlanning.Localisation;
 using DirectPlanning.WinLayer.My;
 using Microsoft.VisualBasic;
 

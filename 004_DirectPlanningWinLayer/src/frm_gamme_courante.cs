@@ -7,7 +7,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using DirectPlanning.AppLayer;
-using DPAppData;
 using DpWpf.Classes;
 using VelneTro.AppLayer;
 using CalreVo.Controls;

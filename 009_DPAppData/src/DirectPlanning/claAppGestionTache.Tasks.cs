@@ -60,13 +60,8 @@ namespace DirectPlanning
                 Enregistrement.DUREE_PASSAGE_PREVUE = Math.Round(Quantite_Produire_UO_Cadence * 60 / w_Cadence);
         }
 
-        private claCommentaires _oCommentaires;
-
-        /// <summary>Commentaires des utilisateurs sur la tâche, lus par Charger_Memos.</summary>
-        public claCommentaires Commentaires => _oCommentaires != null && _oCommentaires.IdTache == Identifiant ? _oCommentaires : (_oCommentaires = new claCommentaires(this));
-
-        /// <summary>Relit les commentaires de la tâche.</summary>
-        public void Charger_Memos() => Commentaires.Charger();
+        /// <summary>Commentaires des utilisateurs sur la tâche, lus dans la table à chaque demande.</summary>
+        public claCommentaires Commentaires => new claCommentaires(this);
 
         /// <summary>Notes de l'alerte manuelle (texte enrichi) ; vide sans note.</summary>
         public string Lib_Alerte_Commentaire
@@ -103,7 +98,6 @@ namespace DirectPlanning
                 w_Row.TACHE_MEMO_USER = p_strTexte;
                 w_Row.DATE_MODIFICATION = DateTime.Now;
             }
-            Commentaires.Charger();
         }
 
         /// <summary>Commentaires de la tâche par utilisateur.</summary>
@@ -118,11 +112,11 @@ namespace DirectPlanning
                 Charger();
             }
 
-            internal long IdTache { get; }
+            private long IdTache { get; }
 
             public Dictionary<int, claAppGestionTacheCommentaire> Commentaires { get; } = new Dictionary<int, claAppGestionTacheCommentaire>();
 
-            internal void Charger()
+            private void Charger()
             {
                 Commentaires.Clear();
                 foreach (var w_Row in _oTache._oPlanning.dsTache.TACHE_MEMO.Where(r => r.RowState != DataRowState.Deleted && r.ID_TACHE == IdTache))

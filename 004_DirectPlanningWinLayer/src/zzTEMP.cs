@@ -1,0 +1,2 @@
+namespace DirectPlanning { public class claLigneSubdivision {} }
+namespace DirectPlanning.WinLayer { public class claGraphiqueTitreType {} }
