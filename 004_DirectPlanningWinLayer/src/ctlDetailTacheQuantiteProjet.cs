@@ -149,7 +149,7 @@ namespace DirectPlanning.WinLayer
 		//           Renvoi True si tout est Ok.
 		//
 		//=======================================================
-		public bool Charger(ClaAppPlanning p_oPlanning, DirectPlanning.AppLayer.claAppGestionTache p_oDetail, eModeSaisie p_ModeSaisie)
+		public bool Charger(ClaAppPlanning p_oPlanning, claAppGestionTache p_oDetail, eModeSaisie p_ModeSaisie)
 		{
 			// The whole load runs under the guard, so assigning radio buttons and dates below does
 			// not write them back into the task.

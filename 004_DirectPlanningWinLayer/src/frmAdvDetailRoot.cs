@@ -251,6 +251,18 @@ namespace DirectPlanning.WinLayer
             return DialogResult.OK;
         }
 
+        /// <summary>Enregistre la saisie sans question ; vrai quand elle est écrite.</summary>
+        protected virtual bool Formulaire_Saisie_Enregistrer()
+        {
+            return Formulaire_Saisie_Enregistrer(false) == DialogResult.OK;
+        }
+
+        /// <summary>Remontre l'enregistrement dans la fiche (les parties p_eType pour les fiches qui en ont).</summary>
+        protected virtual void Formulaire_Actualise_Affichage(eTypeActualisation p_eType = eTypeActualisation.Tous)
+        {
+            f_Positionne_Donnees_Formulaire();
+        }
+
         /// <summary>Oublie la saisie : l'enregistrement revient à son état de départ.</summary>
         protected virtual void Formulaire_Saisie_Abandonner()
         {

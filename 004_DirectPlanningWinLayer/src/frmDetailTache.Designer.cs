@@ -9,7 +9,6 @@ using CalreVo.Controls;
 
 namespace DirectPlanning.WinLayer;
 
-[DesignerGenerated]
 public partial class frmDetailTache : frmAdvDetailRoot
 {
 	[DebuggerNonUserCode]

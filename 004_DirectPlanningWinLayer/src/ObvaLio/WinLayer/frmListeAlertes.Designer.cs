@@ -1,3 +1,5 @@
+using DirectPlanning.AppLayer;
+
 namespace DirectPlanning.WinLayer
 {
 partial class frmListeAlertes

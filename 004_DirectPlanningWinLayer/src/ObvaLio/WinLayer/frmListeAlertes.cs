@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using CalreVo.Controls;
+using DirectPlanning.AppLayer;
 using Microsoft.VisualBasic;
 
 
@@ -28,7 +29,7 @@ namespace DirectPlanning.WinLayer
 
         #region Déclaration des variables
         eModeSaisie _ModeSaisie;
-        claCollectionColonnes _tabListeColonnes;
+        claListeColonnes _tabListeColonnes;
 
         System.Data.DataSet _dsSource;
         string _strMapping;

@@ -1,2 +1,0 @@
-namespace DirectPlanning { public class claLigneSubdivision {} }
-namespace DirectPlanning.WinLayer { public class claGraphiqueTitreType {} }
