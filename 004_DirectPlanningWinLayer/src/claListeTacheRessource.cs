@@ -1,5 +1,4 @@
 using DirectPlanning.AppLayer;
-using Ordonnanceur.Kernel;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -9,7 +8,6 @@ using CalreVo.Kernel;
 
 namespace DirectPlanning.WinLayer
 {
-    using static Ordonnanceur.Kernel.enumTypesDonnees;
 
     /// <summary>
     /// Défini la liste des tâches d'une ressource

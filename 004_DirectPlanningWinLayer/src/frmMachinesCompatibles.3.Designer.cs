@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using AdvTools;
 using DirectPlanning;
 using DirectPlanning.AppLayer;
 using DirectPlanning.WinLayer;

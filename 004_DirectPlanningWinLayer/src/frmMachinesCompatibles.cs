@@ -6,7 +6,6 @@ using System.Data;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using CalreVo.Kernel;
-using CalreVo.Kernel.Wpf;
 using System.Windows.Forms;
 
 namespace DirectPlanning.WinLayer

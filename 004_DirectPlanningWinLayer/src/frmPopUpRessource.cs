@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Windows.Forms;
 using DirectPlanning.WinLayer.My.Resources;
-using DirectPlanning.BagLayer;
 using DirectPlanning.AppLayer;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;

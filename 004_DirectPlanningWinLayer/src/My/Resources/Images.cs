@@ -22,6 +22,10 @@ namespace DirectPlanning.WinLayer.My.Resources
         internal static Bitmap Actualise => (Bitmap)ResourceManager.GetObject("Actualise", Culture);
         internal static Bitmap Ajout_Rond => (Bitmap)ResourceManager.GetObject("Ajout_Rond", Culture);
         internal static Bitmap Avancement_16 => (Bitmap)ResourceManager.GetObject("Avancement_16", Culture);
+        internal static Bitmap Box_Blue2_16 => (Bitmap)ResourceManager.GetObject("Box_Blue2_16", Culture);
+        internal static Bitmap Box_Red2_16 => (Bitmap)ResourceManager.GetObject("Box_Red2_16", Culture);
+        internal static Bitmap Box_Violet16 => (Bitmap)ResourceManager.GetObject("Box_Violet16", Culture);
+        internal static Bitmap Box_Yellow16 => (Bitmap)ResourceManager.GetObject("Box_Yellow16", Culture);
         internal static Bitmap Change_Couleur => (Bitmap)ResourceManager.GetObject("Change_Couleur", Culture);
         internal static Bitmap Chargement_Volume => (Bitmap)ResourceManager.GetObject("Chargement_Volume", Culture);
         internal static Bitmap Commencer_16 => (Bitmap)ResourceManager.GetObject("Commencer_16", Culture);
@@ -170,6 +174,8 @@ namespace DirectPlanning.WinLayer.My.Resources
         internal static Bitmap fleche_cercle_precedent_16 => (Bitmap)ResourceManager.GetObject("fleche_cercle_precedent_16", Culture);
         internal static Bitmap fleche_cercle_precedent_32 => (Bitmap)ResourceManager.GetObject("fleche_cercle_precedent_32", Culture);
         internal static Bitmap fleche_cercle_suivant_16 => (Bitmap)ResourceManager.GetObject("fleche_cercle_suivant_16", Culture);
+        internal static Bitmap fleche_doubledroite => (Bitmap)ResourceManager.GetObject("fleche_doubledroite", Culture);
+        internal static Bitmap fleche_doublegauche => (Bitmap)ResourceManager.GetObject("fleche_doublegauche", Culture);
         internal static Bitmap fleche_droite => (Bitmap)ResourceManager.GetObject("fleche_droite", Culture);
         internal static Bitmap fleche_droite_16 => (Bitmap)ResourceManager.GetObject("fleche_droite_16", Culture);
         internal static Bitmap fleche_droite_32 => (Bitmap)ResourceManager.GetObject("fleche_droite_32", Culture);
