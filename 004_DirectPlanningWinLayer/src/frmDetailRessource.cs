@@ -1281,8 +1281,8 @@ namespace DirectPlanning.WinLayer
 
             string sMessage = string.Empty;
 
-            claAppGestionActiviteRessource oGestActiviteRessource = new AppLayer.claAppGestionActiviteRessource(_oBag, _oPlanning);
-            claAppGestionActivite oGestActivite = new AppLayer.claAppGestionActivite(_oBag, _oPlanning);
+            claAppGestionActiviteRessource oGestActiviteRessource = new claAppGestionActiviteRessource(_oBag, _oPlanning);
+            claAppGestionActivite oGestActivite = new claAppGestionActivite(_oBag, _oPlanning);
 
             iDialog = base.Formulaire_Saisie_Enregistrer(p_Confirmer);
             if (iDialog != DialogResult.OK)
