@@ -3,7 +3,7 @@ using System.Data;
 namespace DirectPlanning.AppLayer
 {
     /// <summary>Listes paramétrables de tâches : leurs groupes (table GROUPE_LISTE_PARAMETRABLE de dsListeParametrable).</summary>
-    public class claAppListeParamTache
+    public partial class claAppListeParamTache
     {
         private const int ID_RES = 1;
         private readonly claBag _oBag;
