@@ -247,6 +247,17 @@ namespace DirectPlanning.WinLayer
             return true;
         }
 
+        /// <summary>Montre la colonne p_strNom au rang p_intOrdre, sous le titre p_strTitre ; p_intWidth 0 : elle prend la place restante.</summary>
+        protected void Montrer_Colonne(string p_strNom, string p_strTitre, int p_intWidth, int p_intOrdre)
+        {
+            Colonne w_Colonne = _tabListeColonnes.Find(p_strNom);
+            w_Colonne.strTitre = p_strTitre;
+            w_Colonne.intWidth = p_intWidth > 0 ? p_intWidth : 200;
+            w_Colonne.blnAutoSize = p_intWidth == 0;
+            w_Colonne.blnVisible = true;
+            _tabListeColonnes.Set_Ordre_Colonne(w_Colonne, p_intOrdre);
+        }
+
         /// <summary>Style de la grille d'après les colonnes montrées, dans leur ordre, puis grille chargée.</summary>
         protected virtual bool Formulaire_Initialiser_Grille()
         {

@@ -46,7 +46,7 @@ namespace DirectPlanning.WinLayer
             get { return _blnFermetureFormulaire; }
             set { _blnFermetureFormulaire = value; }
         }
-        public frmDetailListeParametrable(claBag p_oBag, DirectPlanning.AppLayer.ClaAppPlanning p_oPlanning, frmListeListesParametrables p_frmListeParent) : base(p_oBag, p_oPlanning, p_frmListeParent)
+        public frmDetailListeParametrable(claBag p_oBag, DirectPlanning.AppLayer.ClaAppPlanning p_oPlanning, frmListeListesParametrables p_frmListeParent = null) : base(p_oBag, p_oPlanning, p_frmListeParent)
         {
             _blnFermetureFormulaire = false;
             InitializeComponent();
