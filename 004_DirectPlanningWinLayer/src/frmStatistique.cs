@@ -132,7 +132,7 @@ namespace DirectPlanning.WinLayer
 			vsl_options = new VSLine();
 			ToolTip1 = new ToolTip(components);
 			btn_Calculer = new Button();
-			_pan_Bas.SuspendLayout();
+			pan_Bas.SuspendLayout();
 			pan_Date_Debut.SuspendLayout();
 			pnl_filtre.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)pic_help_selection_besoin).BeginInit();
@@ -140,22 +140,22 @@ namespace DirectPlanning.WinLayer
 			Panel2.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)pic_help_cboIntervalle).BeginInit();
 			SuspendLayout();
-			_pan_Bas.Controls.Add(btn_Calculer);
-			_pan_Bas.Location = new Point(0, 353);
-			_pan_Bas.Size = new Size(669, 36);
-			_pan_Bas.TabIndex = 2;
-			_pan_Bas.Controls.SetChildIndex(_btn_Annuler, 0);
-			_pan_Bas.Controls.SetChildIndex(_btn_OK, 0);
-			_pan_Bas.Controls.SetChildIndex(_btn_Suivant, 0);
-			_pan_Bas.Controls.SetChildIndex(btn_Calculer, 0);
-			_btn_Annuler.Font = new Font("Microsoft Sans Serif", 8.25f);
-			_btn_Annuler.Location = new Point(574, 7);
-			_btn_OK.CausesValidation = false;
-			_btn_OK.Location = new Point(491, 7);
-			_btn_OK.Size = new Size(75, 23);
-			_btn_OK.Visible = false;
-			_btn_Suivant.Location = new Point(356, 7);
-			_btn_Suivant.Visible = false;
+			pan_Bas.Controls.Add(btn_Calculer);
+			pan_Bas.Location = new Point(0, 353);
+			pan_Bas.Size = new Size(669, 36);
+			pan_Bas.TabIndex = 2;
+			pan_Bas.Controls.SetChildIndex(btn_Annuler, 0);
+			pan_Bas.Controls.SetChildIndex(btn_OK, 0);
+			pan_Bas.Controls.SetChildIndex(btn_Suivant, 0);
+			pan_Bas.Controls.SetChildIndex(btn_Calculer, 0);
+			btn_Annuler.Font = new Font("Microsoft Sans Serif", 8.25f);
+			btn_Annuler.Location = new Point(574, 7);
+			btn_OK.CausesValidation = false;
+			btn_OK.Location = new Point(491, 7);
+			btn_OK.Size = new Size(75, 23);
+			btn_OK.Visible = false;
+			btn_Suivant.Location = new Point(356, 7);
+			btn_Suivant.Visible = false;
 			pan_Date_Debut.BackColor = SystemColors.Control;
 			pan_Date_Debut.Controls.Add(Vsl_date_debut);
 			pan_Date_Debut.Controls.Add(vtx_AvantPeriode);
@@ -456,8 +456,8 @@ namespace DirectPlanning.WinLayer
 			base.Controls.SetChildIndex(pnl_filtre, 0);
 			base.Controls.SetChildIndex(Panel1, 0);
 			base.Controls.SetChildIndex(Panel2, 0);
-			base.Controls.SetChildIndex(_pan_Bas, 0);
-			_pan_Bas.ResumeLayout(false);
+			base.Controls.SetChildIndex(pan_Bas, 0);
+			pan_Bas.ResumeLayout(false);
 			pan_Date_Debut.ResumeLayout(false);
 			pan_Date_Debut.PerformLayout();
 			pnl_filtre.ResumeLayout(false);
@@ -689,14 +689,14 @@ namespace DirectPlanning.WinLayer
 				if ((eTypeGlissementTempsAvant)Enum.ToObject(typeof(eTypeGlissementTempsAvant), cbo_Rest_Avant_Periode.SelectedIndex + 1) == eTypeGlissementTempsAvant.JOURS)
 				{
 					ref DateTime reference = ref p_dteDateAvant;
-					dateTime = _oPlanning.SysRegistre.GetDateNow(p_horaire: false);
+					dateTime = _oPlanning.SysRegistre.GetDateNow(false);
 					dateTime = dateTime.Date;
 					reference = dateTime.AddDays((double)(int)vtx_AvantPeriode.Value);
 				}
 				else if ((eTypeGlissementTempsAvant)Enum.ToObject(typeof(eTypeGlissementTempsAvant), cbo_Rest_Avant_Periode.SelectedIndex + 1) == eTypeGlissementTempsAvant.SEMAINES)
 				{
 					ref DateTime reference2 = ref p_dteDateAvant;
-					dateTime = _oPlanning.SysRegistre.GetDateNow(p_horaire: false);
+					dateTime = _oPlanning.SysRegistre.GetDateNow(false);
 					dateTime = dateTime.Date;
 					// Weeks are counted as 7 days each, then snapped to the start of that week.
 					// For example, 2 weeks from today is today + 14 days, moved back to the first
