@@ -31,5 +31,36 @@ namespace Tests.Config
             Assert.Null(w_Valeurs.FindByNUM_DONNEE_REFCOD_DONNEE_REF(3, "RG"));
             Assert.NotNull(w_Valeurs.FindByNUM_DONNEE_REFCOD_DONNEE_REF(3, "BL"));
         }
+    
+        [Fact]
+        public void The_operations_list_of_a_machine_shows_only_the_operations_linked_to_it()
+        {
+            var w_oPlanning = Planning();
+            foreach (var w_Code in new[] { "TOUR", "FRAISE", "PERCE" })
+            {
+                var w_Row = w_oPlanning.dsActivite.ACTIVITE.NewRow();
+                w_Row["COD_ACTIVITE"] = w_Code;
+                w_Row["LIB_ACTIVITE"] = "Opération " + w_Code;
+                w_oPlanning.dsActivite.ACTIVITE.Rows.Add(w_Row);
+            }
+            foreach (var (w_Id, w_Activite, w_Machine) in new[] { (1, "TOUR", "M1"), (2, "PERCE", "M1"), (3, "FRAISE", "M2") })
+            {
+                var w_Famille = w_oPlanning.dsActivite_Famille_Ressource.ACTIVITE_FAMILLE_RESSOURCE.NewRow();
+                w_Famille["ID_ACTIVITE_FAMILLE_RESSOURCE"] = w_Id;
+                w_Famille["COD_ACTIVITE"] = w_Activite;
+                w_oPlanning.dsActivite_Famille_Ressource.ACTIVITE_FAMILLE_RESSOURCE.Rows.Add(w_Famille);
+                var w_Lien = w_oPlanning.dsActiviteRessource.ACTIVITE_RESSOURCE.NewRow();
+                w_Lien["ID_ACTIVITE_FAMILLE_RESSOURCE"] = w_Id;
+                w_Lien["COD_RESSOURCE"] = w_Machine;
+                w_oPlanning.dsActiviteRessource.ACTIVITE_RESSOURCE.Rows.Add(w_Lien);
+            }
+            using (var w_frm = new frmListeOperations(w_oPlanning.Bag, w_oPlanning) { Filtre_Machine = "M1" })
+            {
+                Assert.True(w_frm.Formulaire_Configurer(eModeSaisie.Modification, "PERCE"));
+                var w_Vue = (DataView)w_frm.gri_Liste.DataSource;
+                Assert.Equal(new object[] { "PERCE", "TOUR" }, new[] { w_Vue[0]["COD_ACTIVITE"], w_Vue[1]["COD_ACTIVITE"] });
+                Assert.Equal(2, w_Vue.Count);
+            }
+        }
     }
 }
