@@ -15,8 +15,8 @@ namespace Tests.Charts
     /// <summary>
     /// Le calcul des besoins sur deux jours par demi-journée : les opérateurs (2, de jour) servent la
     /// conduite avant le réglage, qui partage leur ressource et entre donc dans le calcul sans avoir été
-    /// choisi. Lundi matin, R1 (1 opérateur) et R2 (2) conduisent ; mardi après-midi, R2 conduit (2) et
-    /// R1 règle (1).
+    /// choisi. Lundi matin, R1 (1 opérateur) et R2 (2) conduisent ; mardi, où une plage saisie ne laisse
+    /// qu'un opérateur, R2 conduit l'après-midi (2) et R1 règle (1).
     /// </summary>
     public class BesoinsTests
     {
@@ -50,6 +50,9 @@ namespace Tests.Charts
             BesoinTache(w_oPlanning, 2, p_IdConduite, 2);
             BesoinTache(w_oPlanning, 3, p_IdConduite, 2);
             BesoinTache(w_oPlanning, 4, p_IdReglage, 1);
+            claAppGestionRessourceSecondaire w_Operateurs = null;
+            claAppGestionRessourceSecondaire.Factory(w_oPlanning, p_IdOperateurs, ref w_Operateurs, false);
+            w_Operateurs.Disponibilite.Modifier(new[] { new PlagesRSDisponibilite { DateDebut = Mardi, DateFin = Mardi.AddDays(1) } }, 1);
             return w_oPlanning;
         }
 
@@ -83,11 +86,11 @@ namespace Tests.Charts
             claDataTotalBesoinPeriode w_Reglage = w_oCalcul.CollectionCalculs[w_IdReglage].Totaux[w_MardiSoir];
             Assert.Equal((1d, 0d, -1d), (w_Reglage.Total, w_Reglage.Affectes, w_Reglage.Solde));
             claDataBesoins w_Operateurs = w_oCalcul.Collection_Ressources_Besoins[w_IdOperateurs].Datas[w_MardiSoir];
-            Assert.Equal((2d, 0d, 2d), (w_Operateurs.Disponible, w_Operateurs.Solde, w_Operateurs.Besoins_Affectes[w_IdConduite].Affectes));
+            Assert.Equal((1d, 0d, 1d), (w_Operateurs.Disponible, w_Operateurs.Solde, w_Operateurs.Besoins_Affectes[w_IdConduite].Affectes));
             // Par jour, chaque besoin garde son plus grand manque.
             Dictionary<DateTime, Dictionary<claBesoins, double>> w_colMiniJour = w_oStatistique.BesoinsRessourcesMiniJour;
             Assert.Equal(new[] { -1d, 0d }, w_colMiniJour[Lundi].OrderBy(b => b.Key.Ordre).Select(b => b.Value));
-            Assert.Equal(new[] { 0d, -1d }, w_colMiniJour[Mardi].OrderBy(b => b.Key.Ordre).Select(b => b.Value));
+            Assert.Equal(new[] { -1d, -1d }, w_colMiniJour[Mardi].OrderBy(b => b.Key.Ordre).Select(b => b.Value));
         }
 
         [Fact]

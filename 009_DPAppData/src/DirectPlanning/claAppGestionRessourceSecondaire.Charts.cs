@@ -1,41 +1,26 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace DirectPlanning
 {
     public partial class claAppGestionRessourceSecondaire
     {
         /// <summary>
-        /// Quantité de la ressource disponible sur [p_dteDebut, p_dteFin) : la somme des quantités de
-        /// ses factions actives dont les heures (registre du planning) recouvrent une partie de
-        /// l'intervalle. Une faction qui finit avant de commencer (la nuit) finit le lendemain.
+        /// Quantité de la ressource disponible sur [p_dteDebut, p_dteFin) : la plus grande de ses
+        /// disponibilités (Disponibilite.Quantite) sur l'intervalle, lue à son début et à chaque début ou
+        /// fin de faction ou de plage saisie qui tombe dedans.
         /// </summary>
         public double Quantite_Disponible(DateTime p_dteDebut, DateTime p_dteFin)
         {
-            AppLayer.claSysRegistre w_Registre = _oPlanning.SysRegistre;
-            double w_dblQuantite = 0;
-            if (FlagFactionJourActif && f_Recouvre(w_Registre.Heure_Debut_Faction_Ressource_Secondaire_Jour, w_Registre.Heure_Fin_Faction_Ressource_Secondaire_Jour, p_dteDebut, p_dteFin))
-                w_dblQuantite += QteDispoJour;
-            if (FlagFactionMatinActif && f_Recouvre(w_Registre.Heure_Debut_Faction_Ressource_Secondaire_Matin, w_Registre.Heure_Fin_Faction_Ressource_Secondaire_Matin, p_dteDebut, p_dteFin))
-                w_dblQuantite += QteDispoMatin;
-            if (FlagFactionApremActif && f_Recouvre(w_Registre.Heure_Debut_Faction_Ressource_Secondaire_Apres_Midi, w_Registre.Heure_Fin_Faction_Ressource_Secondaire_Apres_Midi, p_dteDebut, p_dteFin))
-                w_dblQuantite += QteDispoAprem;
-            if (FlagFactionNuitActif && f_Recouvre(w_Registre.Heure_Debut_Faction_Ressource_Secondaire_Nuit, w_Registre.Heure_Fin_Faction_Ressource_Secondaire_Nuit, p_dteDebut, p_dteFin))
-                w_dblQuantite += QteDispoNuit;
-            return w_dblQuantite;
-        }
-
-        private static bool f_Recouvre(TimeSpan p_Debut, TimeSpan p_Fin, DateTime p_dteDebut, DateTime p_dteFin)
-        {
+            claAppDisponibiliteRS w_Disponibilite = Disponibilite;
+            var w_colInstants = new List<DateTime> { p_dteDebut };
             for (DateTime w_dteJour = p_dteDebut.Date.AddDays(-1); w_dteJour < p_dteFin; w_dteJour = w_dteJour.AddDays(1))
-            {
-                DateTime w_dteDebutFaction = w_dteJour.Add(p_Debut);
-                DateTime w_dteFinFaction = w_dteJour.Add(p_Fin);
-                if (w_dteFinFaction <= w_dteDebutFaction)
-                    w_dteFinFaction = w_dteFinFaction.AddDays(1);
-                if (w_dteDebutFaction < p_dteFin && w_dteFinFaction > p_dteDebut)
-                    return true;
-            }
-            return false;
+                foreach (var w_Faction in w_Disponibilite.Factions_Actives())
+                    w_colInstants.AddRange(new[] { w_dteJour + w_Faction.Debut, w_dteJour + w_Faction.Fin });
+            foreach (var w_Plage in w_Disponibilite.Plages)
+                w_colInstants.AddRange(new[] { w_Plage.Debut, w_Plage.Fin });
+            return w_colInstants.Where(t => t >= p_dteDebut && t < p_dteFin).Max(t => w_Disponibilite.Quantite(t));
         }
     }
 }
