@@ -1,5 +1,4 @@
 using DirectPlanning.AppLayer;
-using DirectPlanning.AppLayer.DataTier;
 using System;
 using System.Collections.Generic;
 using System.Data;

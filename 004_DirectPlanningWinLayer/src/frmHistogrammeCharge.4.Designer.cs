@@ -557,21 +557,21 @@ namespace DirectPlanning.WinLayer
         {
             switch (trv_Ressource.PorteeRessource)
             {
-                case ePorteeRessource.Ressource_Groupe:
+                case ePorteeRessource.GROUPE:
                     {
                         chk_diagrammeMachine.Visible = true;
                         chk_diagrammeSection.Visible = true;
                         trv_Ressource.Height = 106;
                         break;
                     }
-                case ePorteeRessource.Ressource_Select:
+                case ePorteeRessource.Ressource:
                     {
                         chk_diagrammeMachine.Visible = true;
                         chk_diagrammeSection.Visible = false;
                         trv_Ressource.Height = 352;
                         break;
                     }
-                case ePorteeRessource.Ressource_Toutes:
+                case ePorteeRessource.AUCUNE:
                     {
                         chk_diagrammeMachine.Visible = false;
                         chk_diagrammeSection.Visible = false;
@@ -580,7 +580,7 @@ namespace DirectPlanning.WinLayer
                     }
                 default:
                     {
-                        trv_Ressource.PorteeRessource = ePorteeRessource.Ressource_Groupe;
+                        trv_Ressource.PorteeRessource = ePorteeRessource.GROUPE;
                         break;
                     }
             }

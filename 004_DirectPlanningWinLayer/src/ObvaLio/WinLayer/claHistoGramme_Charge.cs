@@ -1,16 +1,12 @@
-using ConstantesDb;
-using ConstantesGlobales;
-using ObvaLio.AppLayer;
+using DirectPlanning.AppLayer;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
-using System.Windows;
 using System.Xml.Serialization;
-using zGantt;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     /// <summary>
     /// Builds workload histogram series in hours for one resource or a resource group. Tasks are

@@ -1,4 +1,4 @@
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     using System;
     using System.Drawing.Drawing2D;

@@ -1,4 +1,4 @@
-namespace ObvaLio.WinLayer {
+namespace DirectPlanning.WinLayer {
     public partial class frmHistogrammeCharge : global::System.Windows.Forms.Form {
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace ObvaLio.WinLayer {
                             this.v_tabNode[i][this.v_tabNbNode[i]] = new TYPE_NODE();
                             this.v_tabNode[i][this.v_tabNbNode[i]].DateDebut = Row.DATE_DEBUT_TACHE;
                             this.v_tabNode[i][this.v_tabNbNode[i]].DateFin = Row.DATE_FIN_TACHE;
-                            this.v_tabNode[i][this.v_tabNbNode[i]].Duree = Row.DUREE_TACHE_PLANIFIEE;
+                            this.v_tabNode[i][this.v_tabNbNode[i]].Duree = (int)Row.DUREE_TACHE_PLANIFIEE;
                             // Stores the resource's index in the arrays, not its code.
                             this.v_tabNode[i][this.v_tabNbNode[i]].Ressource = i;
                             if (this.v_tabNode[i][this.v_tabNbNode[i]].DateFin > Max) {
@@ -80,7 +80,7 @@ namespace ObvaLio.WinLayer {
                             this.v_tabNodeAplanif[i][this.v_tabNbNodeAplanif[i]] = new TYPE_NODE();
                             this.v_tabNodeAplanif[i][this.v_tabNbNodeAplanif[i]].DateDebut = Row.DATE_DEBUT_TACHE;
                             this.v_tabNodeAplanif[i][this.v_tabNbNodeAplanif[i]].DateFin = Row.DATE_FIN_TACHE;
-                            this.v_tabNodeAplanif[i][this.v_tabNbNodeAplanif[i]].Duree = Row.DUREE_TACHE_PLANIFIEE;
+                            this.v_tabNodeAplanif[i][this.v_tabNbNodeAplanif[i]].Duree = (int)Row.DUREE_TACHE_PLANIFIEE;
                             this.v_tabNodeAplanif[i][this.v_tabNbNodeAplanif[i]].Ressource = i;
                             if (this.v_tabNodeAplanif[i][this.v_tabNbNodeAplanif[i]].DateFin > Max) {
                                 Max = this.v_tabNodeAplanif[i][this.v_tabNbNodeAplanif[i]].DateFin;

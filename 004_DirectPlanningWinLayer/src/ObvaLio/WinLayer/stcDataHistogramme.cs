@@ -1,6 +1,6 @@
-using ObvaLio.AppLayer;
+using DirectPlanning.AppLayer;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     /// <summary>
     /// Value type: reading it from a dictionary yields a copy, so changed fields must be written

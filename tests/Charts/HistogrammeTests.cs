@@ -1,0 +1,86 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DirectPlanning;
+using DirectPlanning.AppLayer;
+using DirectPlanning.WinLayer;
+using Xunit;
+using static Tests.Charts.ChartsTestHelper;
+
+namespace Tests.Charts
+{
+    /// <summary>
+    /// L'histogramme de charge de R1 et R2 sur trois semaines à partir du lundi 5 janvier 2026 : une
+    /// journée de CAL1 offre 7,75 h (8 h - 12 h moins un quart d'heure de pause, 13 h - 17 h). R1 travaille
+    /// lundi de 8 h à 12 h (3,75 h) et mardi de 13 h à 17 h (4 h) ; R2 lundi de 13 h à 15 h (2 h).
+    /// </summary>
+    public class HistogrammeTests
+    {
+        private const double Jour = 7.75;
+
+        private static ClaAppPlanning PlanningCharge()
+        {
+            ClaAppPlanning w_oPlanning = Planning();
+            Tache(w_oPlanning, 1, "R1", Lundi.AddHours(8), Lundi.AddHours(12)).DUREE_TACHE_PLANIFIEE = 225;
+            Tache(w_oPlanning, 2, "R1", Lundi.AddDays(1).AddHours(13), Lundi.AddDays(1).AddHours(17));
+            Tache(w_oPlanning, 3, "R2", Lundi.AddHours(13), Lundi.AddHours(15));
+            return w_oPlanning;
+        }
+
+        private static frmHistogrammeCharge Histogramme(ClaAppPlanning p_oPlanning)
+        {
+            var w_frm = new frmHistogrammeCharge(p_oPlanning.Bag, p_oPlanning);
+            w_frm.trv_Ressource.Ressource_SelectedList.Add("R2");
+            w_frm.Formulaire_Configurer(Lundi, Lundi.AddDays(20), (int)ePorteeRessource.Ressource, "R1");
+            return w_frm;
+        }
+
+        /// <summary>Les valeurs de la série p_strSerie du diagramme p_intDiagramme, une par point.</summary>
+        private static double[] Serie(frmHistogrammeCharge p_frm, int p_intDiagramme, string p_strSerie)
+        {
+            var w_oChart = (CtlChart)p_frm.flp_Graphique.Controls[p_intDiagramme];
+            return w_oChart.Series.First(s => s.LegendText == p_strSerie).Points.Select(p => Math.Round(p.YValues[0], 2)).ToArray();
+        }
+
+        [Fact]
+        public void The_load_of_each_resource_is_its_tasks_hours_against_its_capacity_per_day_week_and_month()
+        {
+            using (frmHistogrammeCharge w_frm = Histogramme(PlanningCharge()))
+            {
+                Assert.Equal(2, w_frm.flp_Graphique.Controls.Count);
+                double[] w_ChargeR1 = Serie(w_frm, 0, "Charge");
+                Assert.Equal(21, w_ChargeR1.Length);
+                Assert.Equal(new[] { 3.75, 4, 0, 0, 0, 0, 0 }, w_ChargeR1.Take(7));
+                Assert.Equal(new[] { Jour, Jour, Jour, Jour, Jour, 0, 0 }, Serie(w_frm, 0, "Capacité").Take(7));
+                Assert.Equal(new[] { Jour - 3.75, Jour - 4, Jour }, Serie(w_frm, 0, "Disponibilité").Take(3));
+                Assert.Equal(new[] { 2d, 0 }, Serie(w_frm, 1, "Charge").Take(2));
+
+                w_frm.opt_semaine.Checked = true;
+                w_frm.btn_actualiser.PerformClick();
+                Assert.Equal(new[] { 7.75, 0, 0 }, Serie(w_frm, 0, "Charge"));
+                Assert.Equal(new[] { 5 * Jour, 5 * Jour, 5 * Jour }, Serie(w_frm, 0, "Capacité"));
+
+                w_frm.opt_mois.Checked = true;
+                w_frm.btn_actualiser.PerformClick();
+                Assert.Equal(new[] { 7.75 }, Serie(w_frm, 0, "Charge"));
+                Assert.Equal(new[] { 22 * Jour }, Serie(w_frm, 0, "Capacité"));
+            }
+        }
+
+        [Fact]
+        public void A_task_moved_to_another_day_leaves_the_load_of_the_first_for_the_second()
+        {
+            ClaAppPlanning w_oPlanning = PlanningCharge();
+            using (frmHistogrammeCharge w_frm = Histogramme(w_oPlanning))
+            {
+                var w_Tache = w_oPlanning.dsTache.TACHE.FindByID_TACHE(3);
+                w_Tache.DATE_DEBUT_TACHE = Lundi.AddDays(3).AddHours(8);
+                w_Tache.DATE_FIN_TACHE = Lundi.AddDays(3).AddHours(10);
+                w_frm.btn_actualiser.PerformClick();
+
+                Assert.Equal(new[] { 0, 0, 0, 2d, 0 }, Serie(w_frm, 1, "Charge").Take(5));
+                Assert.Equal(new[] { Jour, Jour, Jour, Jour - 2, Jour }, Serie(w_frm, 1, "Disponibilité").Take(5));
+            }
+        }
+    }
+}
