@@ -1,7 +1,9 @@
 using System.Drawing;
+using System.Linq;
 using System.Drawing.Drawing2D;
 using DirectPlanning;
 using DirectPlanning.AppLayer;
+using DirectPlanning.WinLayer;
 using Xunit;
 using static Tests.WinLayer.WinLayerTestHelper;
 
@@ -86,6 +88,35 @@ namespace Tests.Tasks
             w_oMarqueur.Changer_Etat(2);                    // élément reçu
             w_oMarqueur.Enregistrer();
             Assert.False(w_oTache.ColGestionMarqueurs.GetEtatMarqueur(2).EnAlerte);
+        }
+        [Fact]
+        public void The_marker_detail_saves_state_and_dates_and_says_when_other_tasks_of_its_scope_changed()
+        {
+            var w_Config = Config(3, 3);
+            w_Config.LABEL_MARQUEUR = "Plaque";
+            w_Config["LABEL_ETAT_1"] = "Commandée";
+            w_Config["LABEL_ETAT_2"] = "Reçue";
+            w_Config["RECEPTION_ELEMENT_ETAT_2"] = (short)1;
+            w_Config.FLAG_PORTEE_ETENDUE = true;
+            w_Config.NUM_ENTITE_PORTEE = 1;
+            var w_oTache = Tache(1, "C1");
+            Tache(2, "C1");
+            using (var w_frm = new frmDetailMarqueur(_oPlanning.Bag, _oPlanning, null))
+            {
+                Assert.False(w_frm.Formulaire_Configurer(eModeSaisie.Modification, w_oTache, 9));
+                Assert.True(w_frm.Formulaire_Configurer(eModeSaisie.Modification, w_oTache, 3));
+                var w_chk = w_frm.Controls.OfType<System.Windows.Forms.CheckBox>().Single();
+                var w_cbo = w_frm.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
+                w_chk.Checked = true;
+                w_cbo.SelectedIndex = 1;
+                Cliquer(w_frm.btn_OK);
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, w_frm.DialogResult);
+                Assert.True(w_frm.Actualise_Planning);
+            }
+            var w_Row = _oPlanning.dsTache.TACHE_MARQUEUR.FindByID_TACHENUM_MARQUEUR(2, 3);
+            Assert.True(w_Row.FLAG_ACTIF);
+            Assert.Equal(2, w_Row.NUM_ETAT);
+            Assert.Equal(1, w_Row.RECEPTION_ELEMENT);
         }
     }
 }

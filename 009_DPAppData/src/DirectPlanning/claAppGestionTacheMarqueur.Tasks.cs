@@ -14,7 +14,7 @@ namespace DirectPlanning
     public partial class claAppGestionTacheMarqueur
     {
         /// <summary>Types de marqueur (TYPE_MARQUEUR) : simple, multi-état, multi-état avec attente de réception d'un élément.</summary>
-        internal const short MARQUEUR_SIMPLE = 1, MARQUEUR_MULTI_ETAT = 2, MARQUEUR_RECEPTION = 3;
+        public const short MARQUEUR_SIMPLE = 1, MARQUEUR_MULTI_ETAT = 2, MARQUEUR_RECEPTION = 3;
 
         /// <summary>Réception de l'élément d'un état (RECEPTION_ELEMENT) : en attente, reçu.</summary>
         internal const short RECEPTION_ATTENTE = 0;
@@ -88,6 +88,17 @@ namespace DirectPlanning
                            : NUM_ETAT >= 1 && NUM_ETAT <= 5 ? w_Cfg.get_MOTIF_ETAT(NUM_ETAT) : (short)-1;
             Color w_Couleur = w_Cfg.TYPE_MARQUEUR == MARQUEUR_SIMPLE ? Color.FromArgb(w_Cfg.COULEUR_SIMPLE) : getCouleurEtat();
             return w_Motif < 0 ? new SolidBrush(w_Couleur) : (Brush)new HatchBrush((HatchStyle)w_Motif, w_Couleur, Color.White);
+        }
+
+        /// <summary>Une tâche ne porte qu'une fois un marqueur (p_NumChamp = 1).</summary>
+        public override bool Valider(ref int p_NumChamp)
+        {
+            if (EstNouveau && Table.Rows.Find(new object[] { Enregistrement.ID_TACHE, Enregistrement.NUM_MARQUEUR }) != null)
+            {
+                p_NumChamp = 1;
+                return Refuser(Texte("La tâche porte déjà ce marqueur."));
+            }
+            return true;
         }
 
         /// <summary>Ecrit le marqueur dans sa table, puis sur les tâches de sa portée.</summary>
