@@ -386,7 +386,6 @@ namespace DirectPlanning.WinLayer
                     {
                         var argw_Tache = w_row.TACHERow;
                         var ret = FormStatus.Tache_Est_Visible(argw_Tache, w_Section, w_Ressource);
-                        w_row.TACHERow = argw_Tache;
                         return ret;
                     }
 
@@ -589,7 +588,7 @@ namespace DirectPlanning.WinLayer
         public bool EstFiltrer(long p_IdTache)
         {
 
-            bool EstFiltrer = true;
+            bool blnEstFiltrer = true;
 
             //Pas de données associés
             if (_oPlanning.dsTache == null)
@@ -599,10 +598,10 @@ namespace DirectPlanning.WinLayer
             foreach (var w_row in (dsTache1.TACHE_ALERTESRow[])(_oPlanning.dsTache.TACHE_ALERTES).Select(_oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName + " = " + p_IdTache.ToString(), "", DataViewRowState.CurrentRows))
             {
                 if (!EstFiltrer(w_row))
-                    EstFiltrer = false;
+                    blnEstFiltrer = false;
             }
 
-            return EstFiltrer;
+            return blnEstFiltrer;
         }
 
         /// <summary>
@@ -879,7 +878,7 @@ namespace DirectPlanning.WinLayer
                 // depuis l'affichage de ma boite de dialogue
                 if (FormStatus != null)
                     if (FormStatus.AffichageActif != null)
-                        if ((FormStatus.AffichageActif.Type_Restriction > eTypeRestriction.Aucunes_Restrictions) ||
+                        if ((FormStatus.AffichageActif.Type_Restriction > (int)eTypeRestriction.Aucunes_Restrictions) ||
                            (FormStatus.AffichageActif.Enregistrement.FLAG_ACTIVE_FILTRE_TEMPOREL_AVANT == true) ||
                            (FormStatus.AffichageActif.Enregistrement.FLAG_ACTIVE_FILTRE_TEMPOREL_APRES == true))
                             blnSection_Ressource = true;
@@ -919,7 +918,7 @@ namespace DirectPlanning.WinLayer
                             claAppGestionTache oclaAppTache = null;
                             if (claAppGestionTache.Factory(_oPlanning, rowAlertes.ID_TACHE, ref oclaAppTache, true))
                             {
-                                oclaAppTache.Alertes.Supprimer_Alerte((eFamille_Alerte)rowAlertes.ID_FAMILLE_ALERTE, (eClasse_Alerte)rowAlertes.ID_CLASSE_ALERTE, (eNumero_Alerte)System.Math.Round(rowAlertes.NUM_ALERTE), rowAlertes.ID_REFERENCE);
+                                oclaAppTache.Alertes.Supprimer_Alerte((eFamille_Alerte)rowAlertes.ID_FAMILLE_ALERTE, (eClasse_Alerte)rowAlertes.ID_CLASSE_ALERTE, (eNumero_Alerte)rowAlertes.NUM_ALERTE, rowAlertes.ID_REFERENCE);
 
                                 int vErreur = -1;
                                 if (oclaAppTache.Valider(ref vErreur))
@@ -1004,7 +1003,7 @@ namespace DirectPlanning.WinLayer
                             // Alerte_Prioritaire and Id_Reference_Prioritaire are read.
                             if (!_blnToutesFamilles)
                             {
-                                RowListeAlertes[_colL_ALERTE.ColumnName] = oAlertesCollection.GetLibAlerte_Tache((int)System.Math.Round(rowAlertes.NUM_ALERTE), rowAlertes.ID_REFERENCE, ref l_Couleur, true, -1, _oTacheGestion);
+                                RowListeAlertes[_colL_ALERTE.ColumnName] = oAlertesCollection.GetLibAlerte_Tache((int)rowAlertes.NUM_ALERTE, rowAlertes.ID_REFERENCE, ref l_Couleur, true, -1, _oTacheGestion);
                             }
                             else
                             {
