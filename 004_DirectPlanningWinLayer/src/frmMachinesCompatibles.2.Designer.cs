@@ -1051,7 +1051,7 @@ namespace DirectPlanning.WinLayer
             this.pnl_Top_Operation.ResumeLayout(false);
             this.pnl_Interne_Top_Operation.ResumeLayout(false);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(frmMachinesCompatibles_FormClosing);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(frmMachinesCompatibles_Closing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(frmMachinesCompatibles_FormClosing);
             this.ResumeLayout(false);
 		}
 	}

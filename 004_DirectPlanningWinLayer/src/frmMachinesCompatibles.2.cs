@@ -219,7 +219,7 @@ namespace DirectPlanning.WinLayer
                                     // After the link is deleted, every planned task on this
                                     // machine and this operation reloads its activity-resource
                                     // data. Only one code matching is not enough.
-                                    foreach (AppLayer.claAppGestionTache oclaTache in _oPlanning.Collection_Taches.Values)
+                                    foreach (claAppGestionTache oclaTache in _oPlanning.Collection_Taches.Values)
                                     {
                                         if (string.Compare(oclaTache.Code_Ressource ?? "", dRow_Ressource.COD_RESSOURCE ?? "", CultureInfo.CurrentCulture, CompareOptions.IgnoreWidth | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreCase) == 0)
                                             if (string.Compare(oclaTache.Code_Activite ?? "", _oclaActivite.Enregistrement.COD_ACTIVITE ?? "", CultureInfo.CurrentCulture, CompareOptions.IgnoreWidth | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreCase) == 0)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -49,6 +50,23 @@ namespace DirectPlanning
         public void set_Donnee_Param(int p_Numero, string p_Valeur) => Enregistrement.set_DONNEE_PARAM(p_Numero, p_Valeur);
 
         /// <summary>Une nouvelle ressource se place après les autres.</summary>
+        /// <summary>Les éléments techniques du planning que la ressource porte, dans l'ordre de leur numéro.</summary>
+        public List<dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUERow> Elements_Techniques_Actifs()
+        {
+            return f_Elements_Techniques().Where(r => Test_Element_Technique_Actif(r.NUM_ELEMENT_TECHNIQUE)).ToList();
+        }
+
+        /// <summary>Les éléments techniques du planning que la ressource ne porte pas, dans l'ordre de leur numéro.</summary>
+        public List<dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUERow> Elements_Techniques_Inactifs()
+        {
+            return f_Elements_Techniques().Where(r => !Test_Element_Technique_Actif(r.NUM_ELEMENT_TECHNIQUE)).ToList();
+        }
+
+        private IEnumerable<dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUERow> f_Elements_Techniques()
+        {
+            return _oPlanning.dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUE.Where(r => r.RowState != DataRowState.Deleted).OrderBy(r => r.NUM_ELEMENT_TECHNIQUE);
+        }
+
         protected override void Initialiser_Nouveau(DataRow p_Row)
         {
             p_Row["ORDRE"] = (short)(Maximum("ORDRE") + 1);

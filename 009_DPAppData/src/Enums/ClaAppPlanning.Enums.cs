@@ -64,21 +64,23 @@ namespace DirectPlanning.AppLayer
             FLAG_TACHE_VERROUILLEE = 2,
         }
 
+        /// <summary>Mode de cadence d'une opération sur une machine (TYPE_IMPOSITION_CADENCE) : celle de la machine, imposée, par plage de quantité, et selon un ou deux éléments techniques.</summary>
         public enum eTypeImpositionCadence
         {
-            TC_CADENCE_MODE_DOUBLE = 0,
+            TC_CADENCE_MODE_SOFT = 0,
             TC_CADENCE_MODE_FAST = 1,
             TC_CADENCE_MODE_MEDIUM = 2,
             TC_CADENCE_MODE_SIMPLE = 3,
-            TC_CADENCE_MODE_SOFT = 4,
+            TC_CADENCE_MODE_DOUBLE = 4,
         }
 
+        /// <summary>Mode de réglage d'une opération sur une machine (TYPE_IMPOSITION_DUREE_REGLAGE) : celui de la machine, imposé, et selon un ou deux éléments techniques.</summary>
         public enum eTypeImpositionDureeReglage
         {
-            TC_DUREE_REGLAGE_MODE_DOUBLE = 0,
+            TC_DUREE_REGLAGE_MODE_SOFT = 0,
             TC_DUREE_REGLAGE_MODE_FAST = 1,
             TC_DUREE_REGLAGE_MODE_SIMPLE = 2,
-            TC_DUREE_REGLAGE_MODE_SOFT = 3,
+            TC_DUREE_REGLAGE_MODE_DOUBLE = 3,
         }
 
         public enum eAlertePlanif
