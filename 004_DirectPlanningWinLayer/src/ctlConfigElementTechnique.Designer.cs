@@ -25,6 +25,11 @@ namespace DirectPlanning.WinLayer
         // Required by the Component Designer
         private IContainer components;
 
+        /// <summary>Un enregistrement ou une suppression de l'élément oblige le planning à se redessiner.</summary>
+        private bool _blnActualisePlanning;
+
+        public bool Actualise_Planning => _blnActualisePlanning;
+
         // Remarque : la procédure suivante est requise par le Concepteur de composants
         // Elle peut être modifiée en utilisant le Concepteur de composants.  
         // Ne la modifiez pas en utilisant l'éditeur de code.

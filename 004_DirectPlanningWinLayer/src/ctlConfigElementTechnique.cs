@@ -5,6 +5,7 @@ using DirectPlanning.AppLayer;
 using System.IO;
 using Microsoft.VisualBasic.CompilerServices;
 using CalreVo.Kernel;
+using CalreVo.Controls;
 
 namespace DirectPlanning.WinLayer
 {
@@ -469,7 +470,7 @@ namespace DirectPlanning.WinLayer
                 eMsgBoxResult lc_rep = frmMsgBox.ShowMsg(ls_Message, Bag.Local.GetText(Asy.Id_Res, "_#3758", "Voir le journal"), Bag.Local.GetText(Asy.Id_Res, "_#0684", "Fermer"), "", "", eMsgBoxIcon.Information, Bag.Local.GetText(Asy.Id_Res, "_#1187", "Suppression de l'élément technique %1", _intNumero.ToString()));
                 switch (lc_rep)
                 {
-                    case eMsgBoxResult.Submit:
+                    case eMsgBoxResult.Button1:
                         {
                             f_Afficher_Journal(ls_TempStr);
                             break;
@@ -498,7 +499,7 @@ namespace DirectPlanning.WinLayer
                 eMsgBoxResult lc_rep = frmMsgBox.ShowMsg(ls_Message, Bag.Local.GetText(Asy.Id_Res, "_#3760", "Annuler et voir le journal"), Bag.Local.GetText(Asy.Id_Res, "_#1169", "Supprimer"), "", "", eMsgBoxIcon.Warning, Bag.Local.GetText(Asy.Id_Res, "_#1187", "Suppression de l'élément technique %1", _intNumero.ToString()));
                 switch (lc_rep)
                 {
-                    case eMsgBoxResult.Submit:
+                    case eMsgBoxResult.Button1:
                         {
                             f_Afficher_Journal(ls_TempStr);
                             return false;
@@ -510,7 +511,7 @@ namespace DirectPlanning.WinLayer
                 }
             }
             // Reached when neither check returned text, or when the warning dialog gives neither
-            // Submit nor Close.
+            // the first button nor Close.
             return true;
         }
 

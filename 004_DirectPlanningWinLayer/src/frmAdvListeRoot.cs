@@ -81,6 +81,7 @@ namespace DirectPlanning.WinLayer
         protected internal ToolStripMenuItem ts_pop_Recherche_Taches;
         protected internal StatusStrip bar_Status;
         protected internal ToolStripStatusLabel bar_Status_pan_0;
+        protected internal ToolStripStatusLabel bar_Status_pan_1;
 
         public frmAdvListeRoot()
         {
@@ -122,6 +123,7 @@ namespace DirectPlanning.WinLayer
             ts_pop_Recherche_Taches = new ToolStripMenuItem();
             bar_Status = new StatusStrip();
             bar_Status_pan_0 = new ToolStripStatusLabel();
+            bar_Status_pan_1 = new ToolStripStatusLabel();
             ((ISupportInitialize)gri_Liste).BeginInit();
             pan_Bas.SuspendLayout();
             SuspendLayout();
@@ -131,6 +133,7 @@ namespace DirectPlanning.WinLayer
             ts_popr_Liste.Items.AddRange(new ToolStripItem[] { ts_pop_Liste_Nouveau, ts_pop_Liste_Modifier, ts_pop_Liste_Dupliquer, ts_pop_Liste_Supprimer, ts_pop_sep_taches, ts_pop_Recherche_Taches });
             gri_Liste.ContextMenuStrip = ts_popr_Liste;
             bar_Status.Items.Add(bar_Status_pan_0);
+            bar_Status.Items.Add(bar_Status_pan_1);
             bar_Status.Dock = DockStyle.Bottom;
             pnl_Filtres.Dock = DockStyle.Top;
             pnl_Filtres.Height = 30;

@@ -4,6 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using DirectPlanning.AppLayer;
 
 #endregion
 
@@ -107,6 +108,7 @@ namespace DirectPlanning.WinLayer
             if (_SaisieEnregistree)
             {
                 _oPlanning.Historique.Effacer_Tout();
+                Force_Actualisation = _olstConfigControles.Values.OfType<ctlConfigElementTechnique>().Any(c => c.Actualise_Planning);
             }
 
             return _SaisieEnregistree;

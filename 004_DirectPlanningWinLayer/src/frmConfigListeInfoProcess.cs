@@ -769,13 +769,13 @@ namespace DirectPlanning.WinLayer
                 switch (RetourMsg)
                 {
                     // Continuer la suppression
-                    case eMsgBoxResult.eAction1:
+                    case eMsgBoxResult.Button1:
                         {
                             break;
                         }
 
                     // Annuler et voir le journal
-                    case eMsgBoxResult.eAction2:
+                    case eMsgBoxResult.Button2:
                         {
                             // The journal receives strTitre, which holds the heading, a separator
                             // and the list of values to be erased, not the question text. Choosing
@@ -785,7 +785,7 @@ namespace DirectPlanning.WinLayer
                         }
 
                     // Annuler
-                    case eMsgBoxResult.eCancel:
+                    case eMsgBoxResult.Close:
                         {
                             // Any result other than eAction2 or eCancel leaves the switch and
                             // returns true, so the deletion goes on.

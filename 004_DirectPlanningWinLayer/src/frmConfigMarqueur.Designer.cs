@@ -9,15 +9,6 @@ using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using CalreVo.Kernel.UI;
-using CalreVo.Kernel.Model;
-using CalreVo.Kernel.Form;
-using CalreVo.Kernel.Static;
-using CalreVo.Kernel.Services;
-using CalreVo.Kernel.Factory;
-using CalreVo.Kernel.Controls;
-using CalreVo.Kernel.Services.CsvExporter;
-using CalreVo.Kernel.Controls.GridControl;
 
 
 namespace DirectPlanning.WinLayer
@@ -978,30 +969,30 @@ namespace DirectPlanning.WinLayer
 		protected override void Formulaire_Localiser()
 		{
 			base.Formulaire_Localiser();
-			this.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#1548", Conversions.ToString("Configuration du marqueur %1"), new string[]
+			this.Text = this._oLocal.GetText(Asy.Id_Res, "_#1548", Conversions.ToString("Configuration du marqueur %1"), new string[]
 			{_NumMarqueur.ToString()});
-			this.chk_ActiveMarqueur.LabelText = this._oLocal.GetText(this.Asy.Id_Res, "_#1549", Conversions.ToString("Activer le marqueur %1 et le nommer"), new string[]
+			this.chk_ActiveMarqueur.LabelText = this._oLocal.GetText(Asy.Id_Res, "_#1549", Conversions.ToString("Activer le marqueur %1 et le nommer"), new string[]
 			{_NumMarqueur.ToString()});
 			this.txt_Label_Marqueur.MaxLength = 100;
-			this.grp_Visuel_Indicatif_Actif.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#1550", Conversions.ToString("Visuel du marqueur indicatif actif"), Array.Empty<string>());
-			this.grp_Visuel_MultiEtat_Actif.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#2674", Conversions.ToString("Visuel du marqueur multi-état actif"), Array.Empty<string>());
-			this.grp_TypeMarqueur.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#1551", Conversions.ToString("Type de marqueur"), Array.Empty<string>());
-			this.grp_Visuel_Inactif.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#1552", Conversions.ToString("Visuel du marqueur inactif"), Array.Empty<string>());
-			this.grp_Avance.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#1546", Conversions.ToString("Options avancées"), Array.Empty<string>());
-			this.rad_TypeMarqueur_1.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#1553", Conversions.ToString("Indicatif"), Array.Empty<string>());
-			this.rad_TypeMarqueur_2.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#2675", Conversions.ToString("Multi-état"), Array.Empty<string>());
-			this.rad_TypeMarqueur_3.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#2676", Conversions.ToString("Multi-état avec attente de réception d'un élément"), Array.Empty<string>());
-			this.chk_Alerte_Element_Non_Recu.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#2677", Conversions.ToString("Générer une alerte si élément non reçu et date de réception prévue dépassée"), Array.Empty<string>());
-			this.lbl_Alerte_Couleur.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#1554", Conversions.ToString("Couleur de cette alerte"), Array.Empty<string>()) + " :";
-			this.rad_Inactif_Couleur.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#1555", Conversions.ToString("Couleur marqueur inactif"), Array.Empty<string>()) + " :";
-			this.rad_Inactif_Invisible.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#1556", Conversions.ToString("Marqueur inactif invisible"), Array.Empty<string>());
-			this.lbl_Etat_Active.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#2678", Conversions.ToString("Activer l'état et le nommer :"), Array.Empty<string>());
-			this.lbl_Etat_Couleur.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#0677", Conversions.ToString("Couleur"), Array.Empty<string>());
-			this.lbl_Etat_Motif.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#1557", Conversions.ToString("Motif"), Array.Empty<string>());
-			this.lbl_Etat_Reception.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#1675", Conversions.ToString("Réception de l'élément"), Array.Empty<string>());
-			this.btn_Portee.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#2679", Conversions.ToString("Portée du marqueur..."), Array.Empty<string>());
-			this.btn_Complement.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#2680", Conversions.ToString("Compléments multi-états..."), Array.Empty<string>());
-			this.lbl_Etat_Couleur_Indicatif.Text = this._oLocal.GetText(this.Asy.Id_Res, "_#0677", Conversions.ToString("Couleur"), Array.Empty<string>());
+			this.grp_Visuel_Indicatif_Actif.Text = this._oLocal.GetText(Asy.Id_Res, "_#1550", Conversions.ToString("Visuel du marqueur indicatif actif"), Array.Empty<string>());
+			this.grp_Visuel_MultiEtat_Actif.Text = this._oLocal.GetText(Asy.Id_Res, "_#2674", Conversions.ToString("Visuel du marqueur multi-état actif"), Array.Empty<string>());
+			this.grp_TypeMarqueur.Text = this._oLocal.GetText(Asy.Id_Res, "_#1551", Conversions.ToString("Type de marqueur"), Array.Empty<string>());
+			this.grp_Visuel_Inactif.Text = this._oLocal.GetText(Asy.Id_Res, "_#1552", Conversions.ToString("Visuel du marqueur inactif"), Array.Empty<string>());
+			this.grp_Avance.Text = this._oLocal.GetText(Asy.Id_Res, "_#1546", Conversions.ToString("Options avancées"), Array.Empty<string>());
+			this.rad_TypeMarqueur_1.Text = this._oLocal.GetText(Asy.Id_Res, "_#1553", Conversions.ToString("Indicatif"), Array.Empty<string>());
+			this.rad_TypeMarqueur_2.Text = this._oLocal.GetText(Asy.Id_Res, "_#2675", Conversions.ToString("Multi-état"), Array.Empty<string>());
+			this.rad_TypeMarqueur_3.Text = this._oLocal.GetText(Asy.Id_Res, "_#2676", Conversions.ToString("Multi-état avec attente de réception d'un élément"), Array.Empty<string>());
+			this.chk_Alerte_Element_Non_Recu.Text = this._oLocal.GetText(Asy.Id_Res, "_#2677", Conversions.ToString("Générer une alerte si élément non reçu et date de réception prévue dépassée"), Array.Empty<string>());
+			this.lbl_Alerte_Couleur.Text = this._oLocal.GetText(Asy.Id_Res, "_#1554", Conversions.ToString("Couleur de cette alerte"), Array.Empty<string>()) + " :";
+			this.rad_Inactif_Couleur.Text = this._oLocal.GetText(Asy.Id_Res, "_#1555", Conversions.ToString("Couleur marqueur inactif"), Array.Empty<string>()) + " :";
+			this.rad_Inactif_Invisible.Text = this._oLocal.GetText(Asy.Id_Res, "_#1556", Conversions.ToString("Marqueur inactif invisible"), Array.Empty<string>());
+			this.lbl_Etat_Active.Text = this._oLocal.GetText(Asy.Id_Res, "_#2678", Conversions.ToString("Activer l'état et le nommer :"), Array.Empty<string>());
+			this.lbl_Etat_Couleur.Text = this._oLocal.GetText(Asy.Id_Res, "_#0677", Conversions.ToString("Couleur"), Array.Empty<string>());
+			this.lbl_Etat_Motif.Text = this._oLocal.GetText(Asy.Id_Res, "_#1557", Conversions.ToString("Motif"), Array.Empty<string>());
+			this.lbl_Etat_Reception.Text = this._oLocal.GetText(Asy.Id_Res, "_#1675", Conversions.ToString("Réception de l'élément"), Array.Empty<string>());
+			this.btn_Portee.Text = this._oLocal.GetText(Asy.Id_Res, "_#2679", Conversions.ToString("Portée du marqueur..."), Array.Empty<string>());
+			this.btn_Complement.Text = this._oLocal.GetText(Asy.Id_Res, "_#2680", Conversions.ToString("Compléments multi-états..."), Array.Empty<string>());
+			this.lbl_Etat_Couleur_Indicatif.Text = this._oLocal.GetText(Asy.Id_Res, "_#0677", Conversions.ToString("Couleur"), Array.Empty<string>());
 		}
 
 		private void Formulaire_Charger_Valeurs_Fixes()
@@ -1011,8 +1002,8 @@ namespace DirectPlanning.WinLayer
 			{
 				this._tab_txt_Etat_Label[(int)num].BoxRoBackColor = this.BackColor;
 				this._tab_cbo_Etat_Reception[(int)num].Tag = num;
-				this._tab_cbo_Etat_Reception[(int)num].Items.Add(this._oLocal.GetText(this.Asy.Id_Res, "_#1683", Conversions.ToString("Attente de réception"), Array.Empty<string>()));
-				this._tab_cbo_Etat_Reception[(int)num].Items.Add(this._oLocal.GetText(this.Asy.Id_Res, "_#1682", Conversions.ToString("Elément reçu"), Array.Empty<string>()));
+				this._tab_cbo_Etat_Reception[(int)num].Items.Add(this._oLocal.GetText(Asy.Id_Res, "_#1683", Conversions.ToString("Attente de réception"), Array.Empty<string>()));
+				this._tab_cbo_Etat_Reception[(int)num].Items.Add(this._oLocal.GetText(Asy.Id_Res, "_#1682", Conversions.ToString("Elément reçu"), Array.Empty<string>()));
 				num += 1;
 			} while (num <= 4);
 		}
@@ -1184,7 +1175,7 @@ namespace DirectPlanning.WinLayer
 				result = true;
 				return result;
 			}
-			if (this.rad_TypeMarqueur_1.Checked && this.ClasseGestion.Enregistrement.TYPE_MARQUEUR != 1 && MessageBox.Show(this, this._oBag.Local.GetText(this.Asy.Id_Res, "_#2681", Conversions.ToString("Attention, ce changement de configuration amènera la perte de toutes les informations précédemment saisies sur ce marqueur."), Array.Empty<string>()), "DirectPlanning 4", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.Cancel)
+			if (this.rad_TypeMarqueur_1.Checked && this.ClasseGestion.Enregistrement.TYPE_MARQUEUR != 1 && MessageBox.Show(this, this._oBag.Local.GetText(Asy.Id_Res, "_#2681", Conversions.ToString("Attention, ce changement de configuration amènera la perte de toutes les informations précédemment saisies sur ce marqueur."), Array.Empty<string>()), "DirectPlanning 4", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.Cancel)
 			{
 				result = false;
 			}
@@ -1216,7 +1207,7 @@ namespace DirectPlanning.WinLayer
 					} while (num <= 5);
 					if (!(flag & flag2))
 					{
-						MessageBox.Show(this, this._oBag.Local.GetText(this.Asy.Id_Res, "_#2682", Conversions.ToString("Attention, vous devez à minima avoir un état en 'Attente de réception' et un état 'Elément reçu'."), Array.Empty<string>()), "DirectPlanning 4", MessageBoxButtons.OKCancel, MessageBoxIcon.Hand);
+						MessageBox.Show(this, this._oBag.Local.GetText(Asy.Id_Res, "_#2682", Conversions.ToString("Attention, vous devez à minima avoir un état en 'Attente de réception' et un état 'Elément reçu'."), Array.Empty<string>()), "DirectPlanning 4", MessageBoxButtons.OKCancel, MessageBoxIcon.Hand);
 						result = false;
 						return result;
 					}
@@ -1322,7 +1313,7 @@ namespace DirectPlanning.WinLayer
 							eNREGISTREMENT.set_LABEL_ETAT(num, Conversions.ToString(this._tab_txt_Etat_Label[num - 1].BoxText));
 							if (eNREGISTREMENT.get_LABEL_ETAT(num).Length == 0)
 							{
-								eNREGISTREMENT.set_LABEL_ETAT(num, this._oLocal.GetText(this.Asy.Id_Res, "_#0057", Conversions.ToString("Etat %1"), new string[]
+								eNREGISTREMENT.set_LABEL_ETAT(num, this._oLocal.GetText(Asy.Id_Res, "_#0057", Conversions.ToString("Etat %1"), new string[]
 								{num.ToString()}));
 							}
 							if (eNREGISTREMENT.get_COULEUR_ETAT(num) != this._tab_pic_Etat_Couleur[num - 1].BackColor.ToArgb() || eNREGISTREMENT.get_MOTIF_ETAT(num) != ((this._tab_pic_Etat_Motif[num - 1].Tag == null) ? -1 : Conversions.ToShort((HatchStyle)this._tab_pic_Etat_Motif[num - 1].Tag)))
@@ -1376,7 +1367,7 @@ namespace DirectPlanning.WinLayer
 				}
 				if (this.ClasseGestion.Enregistrement.LABEL_MARQUEUR.Length == 0)
 				{
-					this.ClasseGestion.Enregistrement.LABEL_MARQUEUR = this._oLocal.GetText(this.Asy.Id_Res, "_#0052", Conversions.ToString("Marqueur %1"), new string[]
+					this.ClasseGestion.Enregistrement.LABEL_MARQUEUR = this._oLocal.GetText(Asy.Id_Res, "_#0052", Conversions.ToString("Marqueur %1"), new string[]
 					{this.ClasseGestion.Enregistrement.NUM_MARQUEUR.ToString()});
 				}
 				this._SaisieEnregistree = true;
@@ -1392,11 +1383,11 @@ namespace DirectPlanning.WinLayer
 			{
 				if (this.ClasseGestion.Enregistrement.TYPE_MARQUEUR == 2)
 				{
-					text = this._oBag.Local.GetText(this.Asy.Id_Res, "_#2683", Conversions.ToString("Le passage du marqueur en multi-état avec attente de réception va le désactiver de toutes les tâches sur lesquelles il est actif.%/"), Array.Empty<string>());
+					text = this._oBag.Local.GetText(Asy.Id_Res, "_#2683", Conversions.ToString("Le passage du marqueur en multi-état avec attente de réception va le désactiver de toutes les tâches sur lesquelles il est actif.%/"), Array.Empty<string>());
 				}
 				if (this.ClasseGestion.Enregistrement.FLAG_PORTEE_ETENDUE && p_TypePrecedent != null)
 				{
-					if (MessageBox.Show(text + this._oBag.Local.GetText(this.Asy.Id_Res, "_#2684", Conversions.ToString("Le passage du marqueur en multi-état avec attente de réception d'un élément va désactiver la portée du marqueur.%/Voulez-vous continuer ?"), Array.Empty<string>()), "DirectPlanning 4", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+					if (MessageBox.Show(text + this._oBag.Local.GetText(Asy.Id_Res, "_#2684", Conversions.ToString("Le passage du marqueur en multi-état avec attente de réception d'un élément va désactiver la portée du marqueur.%/Voulez-vous continuer ?"), Array.Empty<string>()), "DirectPlanning 4", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 					{
 						p_TypePrecedent.Checked = true;
 						return;

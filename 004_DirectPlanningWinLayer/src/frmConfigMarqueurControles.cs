@@ -174,7 +174,7 @@ namespace DirectPlanning.WinLayer
                 if (!string.IsNullOrEmpty(l_zp.Text.Trim()))
                 {
                     _RowAnnexe.set_LABEL_PARAM(i, l_zp.Text);
-                    _RowAnnexe.set_TYPE_PARAM(i, (int)l_zp.TypeDeZone);
+                    _RowAnnexe.set_TYPE_PARAM(i, (short)l_zp.TypeDeZone);
                 }
                 else
                 {

@@ -1,4 +1,3 @@
-using DirectPlanning.App.AppData.AppEvent;
 using DirectPlanning.AppLayer;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
@@ -12,8 +11,6 @@ using System.Windows.Forms;
 using CalreVo.Controls;
 using CalreVo.Data;
 using CalreVo.Kernel;
-using CalreVo.Microsoft;
-using CalreVo.Troubadour;
 
 namespace DirectPlanning.WinLayer
 {
@@ -317,7 +314,7 @@ namespace DirectPlanning.WinLayer
         }
         protected override void Action_Rechercher_Taches()
         {
-            claZoneDonnee claZoneDonnee = new DirectPlanning.AppLayer.claZoneDonnee("COD", "ELEMENT_TECHNIQUE", _intNumElement);
+            claZoneDonnee claZoneDonnee = new claZoneDonnee("COD", "ELEMENT_TECHNIQUE", _intNumElement);
             string strCodeElemSelect = Grille_Get_Code_Courant();
             frmMain.DefInstance.Action_Rechercher_Taches(claZoneDonnee, strCodeElemSelect);
             // These subscriptions are removed when the search window closes, so they don't pile up
@@ -354,8 +351,8 @@ namespace DirectPlanning.WinLayer
         {
             if (p_claGestion != null)
             {
-                p_claGestion.Message_Court += new DirectPlanning.WinLayer.claAppGestionRoot.Message_CourtEventHandler(this._oclaGestionTechnique_Message_Court);
-                p_claGestion.Message += new DirectPlanning.WinLayer.claAppGestionRoot.MessageEventHandler(this._oclaGestionTechnique_Message);
+                p_claGestion.Message_Court += new claAppGestionRoot.Message_CourtEventHandler(this._oclaGestionTechnique_Message_Court);
+                p_claGestion.Message += new claAppGestionRoot.MessageEventHandler(this._oclaGestionTechnique_Message);
             }
         }
 
@@ -365,8 +362,8 @@ namespace DirectPlanning.WinLayer
             {
                 // Delegates compare equal when they have the same target and method, so a new
                 // instance removes the handler added in f_AddHandlers.
-                p_claGestion.Message_Court -= new DirectPlanning.WinLayer.claAppGestionRoot.Message_CourtEventHandler(this._oclaGestionTechnique_Message_Court);
-                p_claGestion.Message -= new DirectPlanning.WinLayer.claAppGestionRoot.MessageEventHandler(this._oclaGestionTechnique_Message);
+                p_claGestion.Message_Court -= new claAppGestionRoot.Message_CourtEventHandler(this._oclaGestionTechnique_Message_Court);
+                p_claGestion.Message -= new claAppGestionRoot.MessageEventHandler(this._oclaGestionTechnique_Message);
             }
         }
 

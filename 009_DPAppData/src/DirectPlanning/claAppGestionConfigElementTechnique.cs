@@ -3,7 +3,7 @@ using System.Data;
 namespace DirectPlanning
 {
     /// <summary>Gestion de la configuration d'un élément technique (table CONFIG_ELEMENT_TECHNIQUE) : ses libellés, par numéro.</summary>
-    public class claAppGestionConfigElementTechnique : claAppGestionRoot
+    public partial class claAppGestionConfigElementTechnique : claAppGestionRoot
     {
         public claAppGestionConfigElementTechnique(claBag p_oBag, AppLayer.ClaAppPlanning p_oPlanning) : base(p_oBag, p_oPlanning)
         {
