@@ -3,7 +3,6 @@ using Interfaces;
 using System.Windows.Forms;
 using System.Globalization;
 using DirectPlanning.AppLayer;
-using VSBase.Commun.Framework;
 
 namespace DirectPlanning.WinLayer
 {

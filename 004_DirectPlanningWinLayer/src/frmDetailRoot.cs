@@ -23,6 +23,8 @@ namespace DirectPlanning.WinLayer
         protected int _IdModif;
         protected bool _FormulaireCharge;
         protected bool _SaisieEnregistree;
+        /// <summary>Vrai quand la fiche est quittée par Annuler (ou Echap).</summary>
+        protected bool _Btn_Escape_clic;
         private bool _blnFermetureSansQuestion;
 
         protected internal Panel pan_Bas;
@@ -173,6 +175,7 @@ namespace DirectPlanning.WinLayer
 
         private void btn_Annuler_Click(object sender, EventArgs e)
         {
+            _Btn_Escape_clic = true;
             Formulaire_Saisie_Abandonner();
             DialogResult = _SaisieEnregistree ? DialogResult.OK : DialogResult.Cancel;
             Close();

@@ -7,6 +7,7 @@ using System.Management;
 using System.Windows.Forms;
 using CalreVo.Controls;
 using CalreVo.Kernel;
+using DirectPlanning.AppLayer;
 
 namespace DirectPlanning.WinLayer;
 

@@ -14,6 +14,11 @@ namespace DirectPlanning.AppLayer
 
         public claAppGestionMethodesCalculCollection MethodesCalculPlanning => _oMethodesCalcul ?? (_oMethodesCalcul = new claAppGestionMethodesCalculCollection(_oBag, this));
 
+        private claAppGestionPluginCollection _oPlugins;
+
+        /// <summary>Les plug-ins du planning (table PLUGIN), dans leur ordre.</summary>
+        public claAppGestionPluginCollection Collection_Plugins => _oPlugins ?? (_oPlugins = new claAppGestionPluginCollection(_oBag, this));
+
         /// <summary>Compilateur des formules programmables du planning ; ses erreurs sont dans Errors.</summary>
         public claCompilateur Compilateur { get; set; }
 

@@ -23,6 +23,7 @@ namespace DirectPlanning
                 Colonne("ORDRE", typeof(short));
                 Colonne("FLAG_ACTIF", typeof(bool));
                 Colonne("DATE_DERNIERE_EXE", typeof(DateTime));
+                Colonne("CONFIG", typeof(string));
                 Cle("GUID");
             }
 
@@ -33,6 +34,7 @@ namespace DirectPlanning
             public DataColumn ORDREColumn => Columns["ORDRE"];
             public DataColumn FLAG_ACTIFColumn => Columns["FLAG_ACTIF"];
             public DataColumn DATE_DERNIERE_EXEColumn => Columns["DATE_DERNIERE_EXE"];
+            public DataColumn CONFIGColumn => Columns["CONFIG"];
             public PLUGINRow FindByGUID(string GUID) => Trouver(GUID);
         }
 

@@ -2,7 +2,7 @@ namespace DirectPlanning
 {
     public enum eStatutActivationPlugin
     {
-        InstanceReussi = 0,
-        UNKNOWN = 1,
+        UNKNOWN = 0,
+        InstanceReussi = 1,
     }
 }
