@@ -185,7 +185,7 @@ namespace DirectPlanning.WinLayer
             ClasseGestion.Annuler();
             _blnActionEnCours = true;
             txtLib.Value = string.Empty;
-            _blnActionEnCours = true;
+            _blnActionEnCours = false;
             this._oClassGestion.Decharger();
             if (ClasseGestion.Ajouter())
             {
