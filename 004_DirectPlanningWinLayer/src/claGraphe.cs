@@ -1,4 +1,3 @@
-using DirectPlanning.Models.Exports.ToolTips;
 using LiveCharts;
 using LiveCharts.Definitions.Series;
 using LiveCharts.Wpf;
@@ -188,6 +187,15 @@ namespace DirectPlanning.WinLayer
         public bool AjouterSerie(ISeriesView p_Serie)
         {
             base.Series.Add(p_Serie);
+            return true;
+        }
+
+        /// <summary>Ajoute p_valeur aux valeurs de la série numéro p_numSerie (à partir de 0) ; faux sans cette série.</summary>
+        public object AjouterValeurSerie(int p_numSerie, object p_valeur)
+        {
+            if (base.Series == null || p_numSerie < 0 || p_numSerie >= base.Series.Count)
+                return false;
+            base.Series[p_numSerie].Values.Add(p_valeur);
             return true;
         }
     }

@@ -154,6 +154,12 @@ namespace DirectPlanning.WinLayer
         }
         public event IGraphe.UpdateGrapheEventHandler UpdateGraphe;
 
+        /// <summary>Une série du type donné créée par le graphique, sur des valeurs du type p_TypeDonnees ; null sans graphique.</summary>
+        public ISeriesView AjouterSerie(eTypeGraphesSeries p_eTypeSerie, string p_strTitre, [System.Runtime.InteropServices.Optional] ref Type p_TypeDonnees)
+        {
+            return _oChart?.AjouterSerie(p_eTypeSerie, p_strTitre, ref p_TypeDonnees);
+        }
+
         public ISeriesView AjouterSerie(eTypeGraphesSeries p_typeSerie, string p_strTitre, object p_Values)
         {
             ISeriesView oSerie = null;

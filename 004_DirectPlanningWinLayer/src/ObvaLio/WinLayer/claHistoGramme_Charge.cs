@@ -51,7 +51,7 @@ namespace DirectPlanning.WinLayer
             }
             init(v_NbRessource + 1, ref oRessource);
             Init_Nodes(ref oRessource);
-            if (Diagramme_Calculer_Charge_Ressource(oRessource.Enregistrement,p_dteDebut, p_dteFin, eHistogramme_echelle.Jour, axeDates, DataCharge, DataChargeAPlanifier, DataChargeOverload, DataDispo, DataCapacite, labels, p_aPlanifier))
+            if (!Diagramme_Calculer_Charge_Ressource(oRessource.Enregistrement,p_dteDebut, p_dteFin, p_Echelle, axeDates, DataCharge, DataChargeAPlanifier, DataChargeOverload, DataDispo, DataCapacite, labels, p_aPlanifier))
             {
                 return false;
             } 
@@ -71,7 +71,7 @@ namespace DirectPlanning.WinLayer
             }
             foreach (claAppGestionRessource oressource in oGroupeRessource.GetListeRessource())
             { 
-                if (Diagramme_Calculer_Charge_Ressource(oressource.Enregistrement, p_dteDebut, p_dteFin, eHistogramme_echelle.Jour, axeDates, DataCharge, DataChargeAPlanifier, DataChargeOverload, DataDispo, DataCapacite, labels, p_aPlanifier))
+                if (!Diagramme_Calculer_Charge_Ressource(oressource.Enregistrement, p_dteDebut, p_dteFin, p_Echelle, axeDates, DataCharge, DataChargeAPlanifier, DataChargeOverload, DataDispo, DataCapacite, labels, p_aPlanifier))
                 {
                     return false;
                 }
@@ -309,6 +309,14 @@ namespace DirectPlanning.WinLayer
                     }
 
                 }
+                // The arrays were resized here: the series read them from the properties.
+                axeDates = p_axeDates;
+                DataCharge = p_DataCharge;
+                DataChargeAPlanifier = p_DataChargeAPlanifier;
+                DataChargeOverload = p_DataOverload;
+                DataDispo = p_DataDispo;
+                DataCapacite = p_DataCapacite;
+                labels = p_labels;
             }
             catch { }
 
@@ -430,11 +438,11 @@ namespace DirectPlanning.WinLayer
                 Array.Resize<int>(ref v_tabNbNodeAplanif, v_NbRessource);
                 Array.Resize<string>(ref v_tabRessourceAplanif, v_NbRessource);
 
-                v_tabRessource[v_NbRessource - 1] = p_claRessource.COD_RESSOURCE;
+                v_tabRessource[v_NbRessource - 1] = p_claRessource.Code_Ressource;
                 v_tabNbNode[v_NbRessource - 1] = 0;
                 // The to-schedule entry has the same code with " [*]" appended, and the lookups
                 // rely on that suffix.
-                v_tabRessourceAplanif[v_NbRessource - 1] = p_claRessource.COD_RESSOURCE + " [*]";
+                v_tabRessourceAplanif[v_NbRessource - 1] = p_claRessource.Code_Ressource + " [*]";
                 v_tabNbNodeAplanif[v_NbRessource - 1] = 0;
             }
 
