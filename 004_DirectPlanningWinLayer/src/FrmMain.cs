@@ -1,4 +1,3 @@
-using DirectPlanning.Core;
 using DirectPlanning.WinLayer;
 using VelneTro;
 using System;

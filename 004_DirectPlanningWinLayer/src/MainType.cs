@@ -3,10 +3,7 @@ using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
 using CommunityToolkit.Mvvm.DependencyInjection;
-using DPAgenda;
-using DPAppData;
 using DpWpf;
-using VSOrdo3;
 
 namespace DirectPlanning.WinLayer;
 

@@ -5,7 +5,6 @@ using System.Management;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DirectPlanning.AppLayer;
-using DirectPlanning.Helpers;
 using VelneTro;
 using VelneTro.AppLayer;
 using CalreVo.Kernel;

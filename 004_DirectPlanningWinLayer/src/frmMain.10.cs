@@ -1,6 +1,5 @@
 using VelneTro;
 using VelneTro.AppLayer;
-using VelneTro.BagLayer;
 using DpWpf;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
@@ -14,15 +13,8 @@ using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using VSCtl10;
-using VSData10;
-using VSData10.LINQ_TO_SQL;
-using VSKernel10;
-using VSOrdo3;
 using CalreVo.Kernel;
 using CalreVo.Tools;
-using VSSWM10;
-using VSSWM10.Actions;
 
 namespace DirectPlanning.WinLayer
 {

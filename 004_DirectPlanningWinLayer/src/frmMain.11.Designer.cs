@@ -1,4 +1,3 @@
-using DirectPlanning.Helpers;
 
 namespace DirectPlanning.WinLayer
 {

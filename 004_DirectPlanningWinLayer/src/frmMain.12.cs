@@ -1,4 +1,3 @@
-using iTalk;
 using System;
 using System.Drawing;
 using System.Linq;

@@ -11,19 +11,11 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using DirectPlanning.AppLayer;
-using DirectPlanning.Entity;
-using DirectPlanning.Helpers;
-using DirectPlanning.Planning.Xgantt;
 using DirectPlanning.WinLayer.My;
 using VelneTro;
 using VelneTro.AppLayer;
-using VelneTro.Helpers;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using VSCtl;
-using VSCtl.Mvvm;
-using VSKernel;
-using VSOrdo.Entity;
 
 namespace DirectPlanning.WinLayer
 {

@@ -5,13 +5,8 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DirectPlanning.WinLayer;
 using VelneTro;
-using VSCtl;
-using VSKernel;
-using VSWinForm;
-using WpfLiveCharts.Views;
 using System.Linq;
 using DirectPlanning.AppLayer;
-using FolderSelect;
 
 namespace DirectPlanning.WinLayer
 {

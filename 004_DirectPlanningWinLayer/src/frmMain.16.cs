@@ -1,11 +1,6 @@
 using CommunityToolkit.Mvvm.Input;
 using DirectPlanning.AppLayer;
-using DirectPlanning.WinLayer.Communaute;
-using DirectPlanning.WinLayer.Supervision;
-using DirectPlanning.WinLayer.TableauDeBord;
-using DPAppData.My.Resources;
 using VelneTro;
-using Interfaces.Zalrofen;
 using IWshRuntimeLibrary;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
@@ -22,10 +17,7 @@ using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Xml.XPath;
 using System.Windows.Forms;
-using CalreVo.DirectPlanning;
 using CalreVo.Kernel;
-using DirectPlanning.WinLayer.Parametrage.Portail_d_entrée;
-using System.Windows.Controls;
 
 namespace DirectPlanning.WinLayer
 {

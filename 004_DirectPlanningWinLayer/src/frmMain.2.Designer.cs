@@ -6,21 +6,14 @@ using Microsoft.VisualBasic;
 using System.Drawing;
 using DirectPlanning.WinLayer.My;
 using DirectPlanning;
-using Callisto.Controls;
 using Microsoft.VisualBasic.FileIO;
-using DirectPlanning.DpDialogs;
 using DirectPlanning.WinLayer.My.Resources;
-using System.Windows.Forms.Classes.GDI;
-using System.Windows.Forms.Classes.Collections;
-using System.Windows.Forms.Classes.WndProc;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
-using DirectPlanning.My;
 
 namespace DirectPlanning.WinLayer;
 
-[global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated]
-public partial class frmMain : RibbonForm, IMainWindow
+public partial class frmMain : RibbonForm, VelneTro.IMainWindow
 {
     private void InitializeComponentPart3()
     {

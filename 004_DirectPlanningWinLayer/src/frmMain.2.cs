@@ -1,11 +1,5 @@
 using DirectPlanning.AppLayer;
 using DirectPlanning.DataLayer;
-using DirectPlanning.Forms;
-using DirectPlanning.Framework.Export;
-using DirectPlanning.Interfaces.Control;
-using DirectPlanning.Interfaces.Export;
-using DirectPlanning.WinLayer.Calendriers;
-using DirectPlanning.WinLayer.Creation;
 using VelneTro;
 using LiveCharts;
 using Microsoft.VisualBasic;
@@ -17,7 +11,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using CalreVo.Kernel;
 using CalreVo.Tools;
-using CalreVo.Winforms.WinTools;
 using static CalreVo.Controls.SystemTools;
 using System.Globalization;
 

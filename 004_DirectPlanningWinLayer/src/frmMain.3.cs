@@ -4,13 +4,9 @@ using System.Data;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DirectPlanning.AppLayer;
-using DirectPlanning.RessourceTools;
 using VelneTro;
 using Microsoft.VisualBasic;
-using CalreVo.DataLayer.PlanningData;
 using CalreVo.Kernel;
-using CalreVo.BagElementPersistable;
-using DirectPlanning.WpfTools;
 
 namespace DirectPlanning.WinLayer
 {

@@ -1,27 +1,13 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using DirectPlanning.AppLayer;
-using DirectPlanning.BI;
-using DirectPlanning.Common;
-using DirectPlanning.Core;
-using DirectPlanning.Data;
-using DirectPlanning.Domains;
-using DirectPlanning.Domains.Aides;
-using DirectPlanning.Domains.Database;
-using DirectPlanning.Domains.Database.Extensions;
-using DirectPlanning.Domains.Export;
-using DirectPlanning.Domains.Extensions;
-using DirectPlanning.Domains.Maintenance;
-using DirectPlanning.Domains.Process;
-using DirectPlanning.Domains.Report;
-using DirectPlanning.Domains.Velocity;
 using CommunityToolkit.Mvvm.Messaging;
 using DirectPlanning.WinLayer;
 using CalreVo.Kernel;
-using static CalreVo.DotNet.Kernel;
 
 namespace DirectPlanning.WinLayer
 {

@@ -3,11 +3,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Windows.Forms.Classes.Collections;
 using System.Windows.Forms.DataVisualization.Charting;
-using System.Windows.Forms.Ribbon;
-using VSData10.Controls;
-using VSOrdo3.VSControls;
 namespace DirectPlanning.WinLayer;
 public partial class frmMain : RibbonForm, IMainWindow
 {

@@ -1,7 +1,6 @@
 #region
 
 using DirectPlanning.AppLayer;
-using DirectPlanning.Helpers;
 using VelneTro;
 using System;
 using System.Drawing;

@@ -6,11 +6,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using DirectPlanning.WinLayer.My;
 using CalreVo.Kernel;
-using DPAppData;
 using DirectPlanning.AppLayer;
 using VelneTro;
 using System.Management;
-using DirectPlanning.DataBaseAccessLayer;
 using System.Linq;
 using VelneTro.AppLayer;
 
@@ -18,35 +16,6 @@ namespace DirectPlanning.WinLayer
 {
     public partial class frmMain : System.Windows.Forms.RibbonForm, VelneTro.IMainWindow
     {
-        private claBag _oBag;
-        private ClaLocalisation _oLocal;
-        private ClaAppPlanning _oPlanning;
-        private VelneTro.frmGanttXGantt _frmGantt;
-        /// <summary>
-        /// Must not be null while a plan is open, because AjoutDansListe trims it to decide whether
-        /// to offer the advanced-search entry. A non-blank value is appended to that entry's text
-        /// after " : ".
-        /// </summary>
-        private string _strNomListeRechercheCourante;
-        /// <summary>
-        /// The last-import entry is offered only when this set exists and holds at least one task.
-        /// </summary>
-        private SortedSet<VelneTro.AppLayer.claItemEvidence> _ListeTaches_DernierImport;
-
-        /// <summary>
-        /// True only when a plan object exists and its DefaultView is set. Several quick criteria
-        /// are offered unconditionally when this is false.
-        /// </summary>
-        public bool Planning_Ouvert
-        {
-            get
-            {
-                if ((object)_oPlanning == null)
-                    return false;
-                return _oPlanning.DefaultView != null;
-            }
-        }
-
         /// <summary>
         /// Clears one of three menus, then rebuilds it with one entry per quick criterion the
         /// current plan allows. _oPlanning must be non-null, because the plan-type filter reads it

@@ -7,14 +7,7 @@ using System.Windows.Forms;
 using DirectPlanning.WinLayer;
 using System.Drawing.Printing;
 using System.Runtime.InteropServices;
-using ilm = Interfaces.LanguageManager;
-using Winforms.Components;
 using io = System.IO;
-using DirectPlanning.PluginMenu;
-using DirectPlanning.CategoryLib;
-using DirectProject;
-using DirectPlanning.frmInfoRecherches;
-using DirectPlanning.Forms;
 
 
 namespace DirectPlanning.WinLayer

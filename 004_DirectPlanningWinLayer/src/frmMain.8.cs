@@ -9,35 +9,15 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Timers;
 using System.Windows.Forms;
-using CLOM500;
 using DirectPlanning.AppLayer;
-using DirectPlanning.CriteriaLayer;
 using DirectPlanning.DataLayer;
-using DirectPlanning.DomainLayer;
-using DirectPlanning.WinLayer.DebuggerHandler;
-using DirectPlanning.WinLayer.Digital_Twin.Scheduling_Engine;
-using DirectPlanning.WinLayer.Dp;
-using DirectPlanning.WinLayer.Extension;
-using DirectPlanning.WinLayer.Tools;
-using DPAppData;
 using VelneTro;
 using VelneTro.AppLayer;
-using VelneTro.CriteriaLayer;
-using VelneTro.DataLayer;
-using VelneTro.DomainLayer;
-using VelneTro.WinLayer;
-using VelneTro.WinLayer.Control;
-using VelneTro.WinLayer.Utilitaires;
-using Milarel.ControlsEx;
-using Milarel.VOrdo;
-using Milarel.VUtil.Const;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.Win32;
 using CalreVo;
 using CalreVo.Kernel;
-using W = Winforms.Components.Ribbon23.W;
-using CalreVo.Kernel.Security;
 
 namespace DirectPlanning.WinLayer {
     public partial class frmMain : RibbonForm, IMainWindow

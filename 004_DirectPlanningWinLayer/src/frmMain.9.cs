@@ -6,14 +6,7 @@ using System.Windows.Forms;
 using DirectPlanning.AppLayer;
 using Microsoft.VisualBasic.CompilerServices;
 using CalreVo.Kernel;
-using VSCtl10;
-using VSCtl10cs;
-using VSData10;
-using VSKernel10;
-using VSOrdo3;
 using VelneTro;
-using Weltarel;
-using VSOAlert10;
 namespace DirectPlanning.WinLayer
 {
     public partial class frmMain : RibbonForm, IMainWindow

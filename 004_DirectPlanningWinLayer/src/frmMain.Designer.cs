@@ -1,9 +1,5 @@
 using DirectPlanning;
 using DirectPlanning.AppLayer;
-using DirectPlanning.TExport;
-using DirectPlanning.TObjets;
-using DirectPlanning.TObjets.TDonnees;
-using DirectPlanning.UIControl.BagControlers;
 using DirectPlanning.WinLayer;
 using VelneTro;
 using VelneTro.AppLayer;

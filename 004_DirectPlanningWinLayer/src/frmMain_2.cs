@@ -1,4 +1,3 @@
-using DirectPlanning.AppLayer.DynDataAccess;
 
 namespace DirectPlanning.WinLayer
 {
@@ -10,17 +9,12 @@ namespace DirectPlanning.WinLayer
     using System.Windows.Forms;
     using DirectPlanning.AppLayer;
     using DirectPlanning.WinLayer.My.Resources;
-    using DPAppData;
-    using DPWpf.Channel;
     using global::VelneTro;
     using LiveCharts;
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.CompilerServices;
     using Microsoft.VisualBasic.Devices;
-    using ToolsCS;
-    using ToolsCS.IO;
     using CalreVo.Kernel;
-    using DirectPlanning.DynDataAccess;
 
     public partial class frmMain : RibbonForm, IMainWindow
     {

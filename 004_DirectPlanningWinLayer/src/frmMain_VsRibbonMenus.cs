@@ -6,16 +6,12 @@ using CalreVo.Kernel;
 using DirectPlanning;
 using DirectPlanning.WinLayer;
 using DirectPlanning.AppLayer;
-using DPAppData;
 using VelneTro;
 using DpWpf;
-using DpWpf.Planning.ViewModels;
 using Microsoft.Win32;
-using CalreVo.Kernel.Core.DataModels.Restriction_TMP;
 using DirectPlanning.WinLayer.My.Resources;
 using System.Drawing;
 using Interfaces;
-using VsWfCs;
 
 namespace DirectPlanning.WinLayer
 {

@@ -1,4 +1,3 @@
-using ObvaLio.WinLayer.My;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -9,11 +8,9 @@ using System.Runtime.InteropServices.ComTypes;
 using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
-using ObvaLio.AppLayer;
-using ObvaLio.Helpers;
 
 
-namespace ObvaLio.WinLayer { 
+namespace DirectPlanning.WinLayer { 
 public partial class frmMain : System.Windows.Forms.RibbonForm, VelneTro.IMainWindow {
 	/// <summary>
 	/// Tears down the alert window and its thread. Handlers are detached before Close, so state

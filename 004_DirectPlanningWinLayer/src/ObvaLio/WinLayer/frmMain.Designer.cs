@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
   public partial class frmMain : RibbonForm, IMainWindow
   {

@@ -4,22 +4,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using CommunityToolkit.Mvvm.Messaging;
 using CommunityToolkit.Mvvm.Messaging.Messages;
-using ObvaLio.AppLayer;
-using ObvaLio.CommonLayer;
-using ObvaLio.DataLayer;
-using ObvaLio.DpWpf;
-using ObvaLio.Helpers;
-using ObvaLio.ModelLayer;
-using ObvaLio.Views.Dialogs;
 using VelneTro;
-using VelneTro.Controls.Widgets;
-using VelneTro.Kernel;
+using DirectPlanning;
+using DirectPlanning.AppLayer;
 using Microsoft.VisualBasic;
-using static ObvaLio.CommonLayer.claSQLCopieSauvegarde;
-using Activity = Winforms.Components.ApplicationIdleData.Activity;
 using ActivityEventArgs = Winforms.Components.ApplicationIdleData.ActivityEventArgs;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     public partial class frmMain : RibbonForm, IMainWindow
     {
