@@ -81,6 +81,7 @@ namespace DirectPlanning.WinLayer
         protected internal ToolStripMenuItem ts_pop_Recherche_Taches;
         protected internal StatusStrip bar_Status;
         protected internal ToolStripStatusLabel bar_Status_pan_0;
+        protected internal ToolStripStatusLabel bar_Status_pan_1;
 
         public frmAdvListeRoot()
         {
@@ -122,6 +123,7 @@ namespace DirectPlanning.WinLayer
             ts_pop_Recherche_Taches = new ToolStripMenuItem();
             bar_Status = new StatusStrip();
             bar_Status_pan_0 = new ToolStripStatusLabel();
+            bar_Status_pan_1 = new ToolStripStatusLabel();
             ((ISupportInitialize)gri_Liste).BeginInit();
             pan_Bas.SuspendLayout();
             SuspendLayout();
@@ -131,6 +133,7 @@ namespace DirectPlanning.WinLayer
             ts_popr_Liste.Items.AddRange(new ToolStripItem[] { ts_pop_Liste_Nouveau, ts_pop_Liste_Modifier, ts_pop_Liste_Dupliquer, ts_pop_Liste_Supprimer, ts_pop_sep_taches, ts_pop_Recherche_Taches });
             gri_Liste.ContextMenuStrip = ts_popr_Liste;
             bar_Status.Items.Add(bar_Status_pan_0);
+            bar_Status.Items.Add(bar_Status_pan_1);
             bar_Status.Dock = DockStyle.Bottom;
             pnl_Filtres.Dock = DockStyle.Top;
             pnl_Filtres.Height = 30;
@@ -246,6 +249,17 @@ namespace DirectPlanning.WinLayer
                 return false;
             _tabListeColonnes = new claListeColonnes(Table_Liste);
             return true;
+        }
+
+        /// <summary>Montre la colonne p_strNom au rang p_intOrdre, sous le titre p_strTitre ; p_intWidth 0 : elle prend la place restante.</summary>
+        protected void Montrer_Colonne(string p_strNom, string p_strTitre, int p_intWidth, int p_intOrdre)
+        {
+            Colonne w_Colonne = _tabListeColonnes.Find(p_strNom);
+            w_Colonne.strTitre = p_strTitre;
+            w_Colonne.intWidth = p_intWidth > 0 ? p_intWidth : 200;
+            w_Colonne.blnAutoSize = p_intWidth == 0;
+            w_Colonne.blnVisible = true;
+            _tabListeColonnes.Set_Ordre_Colonne(w_Colonne, p_intOrdre);
         }
 
         /// <summary>Style de la grille d'après les colonnes montrées, dans leur ordre, puis grille chargée.</summary>
