@@ -22,7 +22,7 @@ namespace VelneTro
         internal CalreVo.Controls.VSDateTimeBox dat_DateDebut;
         internal CalreVo.Controls.VSDateTimeBox dat_DateFIn;
         internal System.Windows.Forms.Button btn_Configurer;
-        internal VelneTro.ctlRessourceTreeView tvw_Ressource;
+        internal global::VelneTro.ctlRessourceTreeView tvw_Ressource;
         //FIN VAR
         #endregion
 
@@ -33,7 +33,7 @@ namespace VelneTro
         /// Blocks the date checks in the Validated handlers until Formulaire_Configurer has run.
         /// </summary>
         private bool _FormulaireCharge = false;
-        private VelneTro.frmGanttXGantt _obj_Gantt;
+        private global::VelneTro.frmGanttXGantt _obj_Gantt;
         private bool _Apercu;
 
         //DEB UC13355
@@ -74,7 +74,7 @@ namespace VelneTro
             dat_DateDebut.Validated += new EventHandler(dat_DateDebut_Validated);
             dat_DateFIn = new CalreVo.Controls.VSDateTimeBox();
             dat_DateFIn.Validated += new EventHandler(dat_DateFIn_Validated);
-            tvw_Ressource = new VelneTro.ctlRessourceTreeView();
+            tvw_Ressource = new global::VelneTro.ctlRessourceTreeView();
             pan_bas.SuspendLayout();
             SuspendLayout();
             //

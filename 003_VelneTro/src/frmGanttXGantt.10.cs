@@ -12,7 +12,7 @@ using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic.CompilerServices;
 namespace VelneTro
 {
-    public partial class frmGanttXGantt : VelneTro.frmMDIRoot
+    public partial class frmGanttXGantt : global::VelneTro.frmMDIRoot
     {
 
         #region Chargement du code du calendrier d'origine

@@ -11,7 +11,7 @@ using CalreVo.Kernel;
 
 namespace VelneTro
 {
-    public partial class frmGanttXGantt : VelneTro.frmMDIRoot
+    public partial class frmGanttXGantt : global::VelneTro.frmMDIRoot
     {
         #region Méthodes 
 

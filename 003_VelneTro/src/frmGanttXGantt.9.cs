@@ -508,7 +508,7 @@ namespace VelneTro
                 foreach (VcNode node in oNodes)
                 {
                     IdNode = Int32.Parse(node.ID);
-                    if (_frmMain.MiseEnEvidenceListeEtendue().ToList<VelneTro.AppLayer.claItemEvidence>().Exists(x => x.Id_Tache == IdNode))
+                    if (_frmMain.MiseEnEvidenceListeEtendue().ToList<global::VelneTro.AppLayer.claItemEvidence>().Exists(x => x.Id_Tache == IdNode))
                         Marquer_Noeud(node, true);
                     else
                         Marquer_Noeud(node, false);
@@ -516,7 +516,7 @@ namespace VelneTro
 
                 // Every item is marked a second time by ID, so the extended list rules over the
                 // pass above it.
-                foreach (claItemEvidence o in _frmMain.MiseEnEvidenceListeEtendue().ToList<VelneTro.AppLayer.claItemEvidence>())
+                foreach (claItemEvidence o in _frmMain.MiseEnEvidenceListeEtendue().ToList<global::VelneTro.AppLayer.claItemEvidence>())
                 {
                     Marquer_Noeud(Gantt.GetNodeByID(o.Id_Tache), true);
                 }
