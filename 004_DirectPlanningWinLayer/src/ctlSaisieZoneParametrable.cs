@@ -148,10 +148,21 @@ namespace DirectPlanning.WinLayer
             return claDataZoneParametrable.Texte(Valeur) != claDataZoneParametrable.Texte(claDataZoneParametrable.Valeur((long)_eType, p_strDonnee));
         }
 
-        /// <summary>Relit la valeur rangée dans l'élément du contexte et la réaffiche.</summary>
+        /// <summary>
+        /// Réaffiche la valeur : celle que la fonction programmée de la zone calcule pour l'élément du
+        /// contexte (et, pour une tâche, sa précédente), sinon celle rangée dans l'élément.
+        /// </summary>
         public void Actualise()
         {
-            if (ElementContexte is claAppGestionRoot w_oElement && w_oElement.EstCharger && w_oElement.Enregistrement.Table.Columns.Contains(f_Colonne()))
+            var w_oType = new claTypeParamComplexe((long)_eType);
+            if (w_oType.NumFonction > 0 && !EstListe(w_oType.TypeZone) && _oPlanning?.Compilateur != null && ElementContexte != null)
+            {
+                object w_Defaut = claDataZoneParametrable.ValeurDefaut((long)_eType);
+                object[] w_Args = ElementContexte is claAppGestionTache ? new[] { ElementContexte, ElementContextePrecedent, w_Defaut } : new[] { ElementContexte, w_Defaut };
+                object w_Valeur = _oPlanning.Compilateur.ExecuteMethode(w_oType.NumFonction, w_Args);
+                Valeur = _oPlanning.Compilateur.LastExecutionInError || w_Valeur == null ? w_Defaut : w_Valeur;
+            }
+            else if (ElementContexte is claAppGestionRoot w_oElement && w_oElement.EstCharger && w_oElement.Enregistrement.Table.Columns.Contains(f_Colonne()))
             {
                 object w_Donnee = w_oElement.Enregistrement[f_Colonne()];
                 Valeur = w_Donnee == DBNull.Value ? string.Empty : (string)w_Donnee;

@@ -97,7 +97,7 @@ namespace DirectPlanning.WinLayer
         }
 
         /// <summary>Formulaire_Configurer pour l'élément d'identifiant p_IdAffichage.</summary>
-        protected virtual bool Formulaire_Configurer_Identifiant(eModeSaisie p_Mode, int p_IdAffichage)
+        public virtual bool Formulaire_Configurer_Identifiant(eModeSaisie p_Mode, int p_IdAffichage)
         {
             _IdModif = p_IdAffichage;
             return Formulaire_Configurer(p_Mode);

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using Microsoft.VisualBasic;
 using Interfaces;
 using Microsoft.VisualBasic.CompilerServices;
-using System.Windows.Forms.Integration;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.Runtime.InteropServices;
-using ToolsCS;
 using DirectPlanning.WinLayer.My;
 using CalreVo;
 using System.Windows.Forms;
@@ -18,7 +16,6 @@ using System.Runtime.CompilerServices;
 using System.Linq;
 using System.Xml.Linq;
 using System.Xml.XPath;
-using XGantt;
 
 namespace DirectPlanning.WinLayer
 {
