@@ -643,7 +643,7 @@ namespace DirectPlanning.WinLayer
                     // The forced column is saved with empty text only if the saved filters already
                     // held it, so the forced value is never persisted; if it was not there before,
                     // it is left out.
-                    if (_ZoneDonnee_Forcee is object && Operators.CompareString(fieldName, _ZoneDonnee_Forcee.ColonneFiltre, true) == 0)
+                    if (_ZoneDonnee_Forcee is object && Operators.CompareString(fieldName, _ZoneDonnee_Forcee.ColonneDonnee, true) == 0)
                     {
                         if (_Flag_ZoneDonnee_Existait_En_Filtre)
                         {
@@ -688,7 +688,7 @@ namespace DirectPlanning.WinLayer
 
                 foreach (claXMLListeParamFiltre XMLFiltre in p_Tableau_Filtres)
                 {
-                    if (Operators.CompareString(XMLFiltre.FieldName, _ZoneDonnee_Forcee.ColonneFiltre, true) == 0)
+                    if (Operators.CompareString(XMLFiltre.FieldName, _ZoneDonnee_Forcee.ColonneDonnee, true) == 0)
                     {
                         // Read by Selection_Enregistrer_Filtres to decide whether the forced
                         // column is written back with empty text or dropped.

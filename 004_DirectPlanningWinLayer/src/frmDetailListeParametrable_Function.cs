@@ -664,7 +664,7 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private void Filtres_Remplir_ZoneDonnee_Forcee()
         {
-            var oRow = _dt_ChampRef.FindByFilterColumn(_ZoneDonnee_Forcee.ColonneFiltre);
+            var oRow = _dt_ChampRef.FindByFieldName(_ZoneDonnee_Forcee.ColonneDonnee);
             if (oRow != null)
             {
                 if (oRow.FilterEnabled)

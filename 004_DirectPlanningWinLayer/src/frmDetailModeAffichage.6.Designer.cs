@@ -41,7 +41,7 @@ namespace DirectPlanning.WinLayer {
             {
                 _tab_source_Couleur_Detail_Tache[i] = new System.Collections.ArrayList();
             }
-            string v_Prefixe_Origine = System.Convert.ToString(_oLocal.GetText(claDataResource.Id_Res, "_#3655", "Info. Tâche") + " : ");
+            string v_Prefixe_Origine = System.Convert.ToString(_oLocal.GetText(Asy.Id_Res, "_#3655", "Info. Tâche") + " : ");
             string v_Nom_Param;            
 
             for (int i = 1; i <= 10; i++)
@@ -126,7 +126,7 @@ namespace DirectPlanning.WinLayer {
                 }
             }
             // Processus
-            v_Prefixe_Origine = System.Convert.ToString(_oLocal.GetText(claDataResource.Id_Res, "_#3656", "Info. Process") + " : ");
+            v_Prefixe_Origine = System.Convert.ToString(_oLocal.GetText(Asy.Id_Res, "_#3656", "Info. Process") + " : ");
             foreach (DirectPlanning.dsConfigInfoProcess.CONFIG_INFO_PROCESSRow v_Row_InfoProcess in _oPlanning.dsConfigInfoProcess.CONFIG_INFO_PROCESS.Rows)
             {
                 if (v_Row_InfoProcess.RowState != System.Data.DataRowState.Deleted & v_Row_InfoProcess.RowState != System.Data.DataRowState.Detached)
@@ -160,7 +160,7 @@ namespace DirectPlanning.WinLayer {
             }
             else
             {
-                v_Nom_Param = _oLocal.GetText(claDataResource.Id_Res, "_#0196", "Section");
+                v_Nom_Param = _oLocal.GetText(Asy.Id_Res, "_#0196", "Section");
             }
             _tab_source_Groupement.Add(Combos_NewZone_Groupe_Ressource(1, v_Nom_Param));
             _tab_source_Projection.Add(Combos_NewZone_Groupe_Ressource(1, v_Nom_Param));
@@ -181,7 +181,7 @@ namespace DirectPlanning.WinLayer {
             }
             else
             {
-                v_Nom_Param = _oLocal.GetText(claDataResource.Id_Res, "_#1327", "Machine");
+                v_Nom_Param = _oLocal.GetText(Asy.Id_Res, "_#1327", "Machine");
             }
             _tab_source_Groupement.Add(Combos_NewZone_Ressource(1, v_Nom_Param));
             _tab_source_Projection.Add(Combos_NewZone_Ressource(1, v_Nom_Param));
@@ -250,7 +250,7 @@ namespace DirectPlanning.WinLayer {
             }
 
             // Méthodes de calcul
-            v_Prefixe_Origine = System.Convert.ToString(_oLocal.GetText(claDataResource.Id_Res, "_#3657", "Couleur perso.") + " : ");
+            v_Prefixe_Origine = System.Convert.ToString(_oLocal.GetText(Asy.Id_Res, "_#3657", "Couleur perso.") + " : ");
             foreach (DirectPlanning.dsMethodesCalcul.METHODES_CALCULRow v_Row_Methode in _oPlanning.dsMethodesCalcul.METHODES_CALCUL.Select(_oPlanning.dsMethodesCalcul.METHODES_CALCUL.TYPEColumn.ColumnName + "=" + System.Convert.ToInt32(DirectPlanning.eNumTypeMethode.couleurPerso).ToString(), _oPlanning.dsMethodesCalcul.METHODES_CALCUL.ORDREColumn.ColumnName, System.Data.DataViewRowState.CurrentRows))
             {
                 if ((v_Row_Methode.RowState != System.Data.DataRowState.Deleted) & (v_Row_Methode.RowState != System.Data.DataRowState.Detached) & (v_Row_Methode.FLAG_ACTIF) & (v_Row_Methode.CONTEXTE == (int)DirectPlanning.eNumTypeContexteMethode.classique))
@@ -300,8 +300,8 @@ namespace DirectPlanning.WinLayer {
                     {
                         if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                         {
-                            p_Label_Cod = _oBag.Local.GetText(claDataResource.Id_Res, "_#0197", "Code section");
-                            p_Label_Lib = _oBag.Local.GetText(claDataResource.Id_Res, "_#0198", "Libellé section");
+                            p_Label_Cod = _oBag.Local.GetText(Asy.Id_Res, "_#0197", "Code section");
+                            p_Label_Lib = _oBag.Local.GetText(Asy.Id_Res, "_#0198", "Libellé section");
                         }
                         else
                         {
@@ -316,8 +316,8 @@ namespace DirectPlanning.WinLayer {
                     {
                         if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                         {
-                            p_Label_Cod = _oBag.Local.GetText(claDataResource.Id_Res, "_#1741", "Code machine");
-                            p_Label_Lib = _oBag.Local.GetText(claDataResource.Id_Res, "_#1742", "Libellé machine");
+                            p_Label_Cod = _oBag.Local.GetText(Asy.Id_Res, "_#1741", "Code machine");
+                            p_Label_Lib = _oBag.Local.GetText(Asy.Id_Res, "_#1742", "Libellé machine");
                         }
                         else
                         {
@@ -351,8 +351,8 @@ namespace DirectPlanning.WinLayer {
                     {
                         if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
                         {
-                            p_Label_Cod = _oBag.Local.GetText(claDataResource.Id_Res, "_#1743", "Code opération");
-                            p_Label_Lib = _oBag.Local.GetText(claDataResource.Id_Res, "_#1744", "Libellé opération");
+                            p_Label_Cod = _oBag.Local.GetText(Asy.Id_Res, "_#1743", "Code opération");
+                            p_Label_Lib = _oBag.Local.GetText(Asy.Id_Res, "_#1744", "Libellé opération");
                         }
 
                         break;
@@ -394,7 +394,7 @@ namespace DirectPlanning.WinLayer {
             if ((System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(o.TypeDonnee ?? "", "GROUPE_RESSOURCE", System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreKanaType | System.Globalization.CompareOptions.IgnoreWidth) == 0) | (System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(o.TypeDonnee ?? "", "RESSOURCE", System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreKanaType | System.Globalization.CompareOptions.IgnoreWidth) == 0) | (System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(o.TypeDonnee, "OPERATION", System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreKanaType | System.Globalization.CompareOptions.IgnoreWidth) == 0) | (System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(o.TypeDonnee ?? "", "ELEMENT_TECHNIQUE", System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreKanaType | System.Globalization.CompareOptions.IgnoreWidth) == 0))
             {
                 // Ajout du numéro d'ordre
-                v_Ordre = _oLocal.GetText(claDataResource.Id_Res, "_#1745", "Numéro d'ordre");
+                v_Ordre = _oLocal.GetText(Asy.Id_Res, "_#1745", "Numéro d'ordre");
                 var z = new claZoneDonnee("ORDRE", o.TypeDonnee, o.NumDonnee, 0, v_Ordre);
                 _tab_source_Groupement_Tri.Add(z);
             }
@@ -472,7 +472,7 @@ namespace DirectPlanning.WinLayer {
             if ((System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(o.TypeDonnee ?? "", "GROUPE_RESSOURCE", System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreKanaType | System.Globalization.CompareOptions.IgnoreWidth) == 0) | (System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(o.TypeDonnee ?? "", "RESSOURCE", System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreKanaType | System.Globalization.CompareOptions.IgnoreWidth) == 0))
             {
                 // Ajout du numéro d'ordre
-                v_Ordre = _oLocal.GetText(claDataResource.Id_Res, "_#1745", "Numéro d'ordre");
+                v_Ordre = _oLocal.GetText(Asy.Id_Res, "_#1745", "Numéro d'ordre");
                 var z = new claZoneDonnee("ORDRE", o.TypeDonnee, o.NumDonnee, 0, v_Ordre);
                 _tab_source_Projection_Tri.Add(z);
             }
