@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Asy = global::VSOrdo3.Ordo3Res;
 using DirectPlanning.AppLayer;
 using DirectPlanning.DataLayer;
 using CalreVo.Kernel;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DirectPlanning.AppLayer;
 using CalreVo.Controls;
 using CalreVo.Kernel;
-using DPPlanning;
 
 namespace DirectPlanning.WinLayer
 {

@@ -25,7 +25,7 @@ namespace DirectPlanning.WinLayer
 		{
 			long Id_DB_Tache_Relative;
 			var blnSuspendre = false;
-			var ModifierKey = System.Windows.Input.Keyboard.Modifiers;
+			var ModifierKey = Control.ModifierKeys;
 
 			blnSuspendre = f_Suspendre_Formulaire(true);
 

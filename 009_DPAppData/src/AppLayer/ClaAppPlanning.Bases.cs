@@ -116,6 +116,7 @@ namespace DirectPlanning.AppLayer
             }
             foreach (var w_oPropriete in claFichierDP.Proprietes_DataSet(this))
                 ((DataSet)w_oPropriete.GetValue(this)).AcceptChanges();
+            DateDerniereSauvegarde = DateTime.Now;
             return true;
         }
     }

@@ -14,6 +14,12 @@ namespace DirectPlanning.AppLayer
 
         public claAppGestionMethodesCalculCollection MethodesCalculPlanning => _oMethodesCalcul ?? (_oMethodesCalcul = new claAppGestionMethodesCalculCollection(_oBag, this));
 
+        /// <summary>Date du dernier enregistrement du planning (à défaut, de sa création) : la sauvegarde automatique horaire part d'elle.</summary>
+        public DateTime DateDerniereSauvegarde { get; private set; } = DateTime.Now;
+
+        /// <summary>Vrai une fois signalé que le répertoire d'import n'existe pas : le message n'est montré qu'une fois.</summary>
+        public bool ErreurDossierImport { get; set; }
+
         private claAppGestionPluginCollection _oPlugins;
 
         /// <summary>Les plug-ins du planning (table PLUGIN), dans leur ordre.</summary>

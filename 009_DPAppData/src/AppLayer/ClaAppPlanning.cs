@@ -181,6 +181,7 @@ namespace DirectPlanning.AppLayer
                 return false;
             foreach (var w_oPropriete in claFichierDP.Proprietes_DataSet(this))
                 ((DataSet)w_oPropriete.GetValue(this)).AcceptChanges();
+            DateDerniereSauvegarde = DateTime.Now;
             return true;
         }
 
