@@ -24,12 +24,16 @@ namespace DirectPlanning.WinLayer
         protected bool _FormulaireCharge;
         /// <summary>Vrai quand une action de la liste a écrit dans le planning.</summary>
         protected bool _SaisieEnregistree;
+        /// <summary>Vrai : l'échange d'ordre (monter, descendre) passe les deux lignes à Interne_ActionChangeOrdre.</summary>
+        protected bool _blnActionEchangeOrdre;
+        /// <summary>Colonne de l'identifiant passé à Interne_ActionChangeOrdre ; vide : la clé de la table.</summary>
+        protected string _strColonneID = string.Empty;
 
         protected internal Panel pan_Bas;
         protected internal VSDataGrid gri_Liste;
         protected internal VSDataGridFilterBar grf_Liste;
         protected internal Button btn_Fermer;
-        protected internal ToolStrip ts_Liste;
+        protected internal ToolStrip ts_bar_Liste;
         protected internal ToolStripButton ts_btn_Liste_Nouveau;
         protected internal ToolStripButton ts_btn_Liste_Modifier;
         protected internal ToolStripButton ts_btn_Liste_Dupliquer;
@@ -63,7 +67,7 @@ namespace DirectPlanning.WinLayer
             gri_Liste = new VSDataGrid();
             grf_Liste = new VSDataGridFilterBar();
             btn_Fermer = new Button();
-            ts_Liste = new ToolStrip();
+            ts_bar_Liste = new ToolStrip();
             ts_btn_Liste_Nouveau = new ToolStripButton(My.Resources.Images.Ajout_Rond);
             ts_btn_Liste_Modifier = new ToolStripButton();
             ts_btn_Liste_Dupliquer = new ToolStripButton();
@@ -81,9 +85,9 @@ namespace DirectPlanning.WinLayer
             ((ISupportInitialize)gri_Liste).BeginInit();
             pan_Bas.SuspendLayout();
             SuspendLayout();
-            ts_Liste.Items.AddRange(new ToolStripItem[] { ts_btn_Liste_Nouveau, ts_btn_Liste_Modifier, ts_btn_Liste_Dupliquer, ts_btn_Liste_Supprimer, ts_btn_Liste_Up, ts_btn_Liste_Down });
-            ts_Liste.Dock = DockStyle.Top;
-            ts_Liste.Name = "ts_Liste";
+            ts_bar_Liste.Items.AddRange(new ToolStripItem[] { ts_btn_Liste_Nouveau, ts_btn_Liste_Modifier, ts_btn_Liste_Dupliquer, ts_btn_Liste_Supprimer, ts_btn_Liste_Up, ts_btn_Liste_Down });
+            ts_bar_Liste.Dock = DockStyle.Top;
+            ts_bar_Liste.Name = "ts_bar_Liste";
             ts_popr_Liste.Items.AddRange(new ToolStripItem[] { ts_pop_Liste_Nouveau, ts_pop_Liste_Modifier, ts_pop_Liste_Dupliquer, ts_pop_Liste_Supprimer });
             bar_Status.Items.AddRange(new ToolStripItem[] { bar_Status_pan_0, bar_Status_pan_1 });
             bar_Status.Dock = DockStyle.Bottom;
@@ -102,7 +106,7 @@ namespace DirectPlanning.WinLayer
             pan_Bas.Controls.Add(btn_Fermer);
             Controls.Add(gri_Liste);
             Controls.Add(grf_Liste);
-            Controls.Add(ts_Liste);
+            Controls.Add(ts_bar_Liste);
             Controls.Add(pan_Bas);
             Controls.Add(bar_Status);
             CancelButton = btn_Fermer;
@@ -209,9 +213,13 @@ namespace DirectPlanning.WinLayer
             DataRow w_Row = _dv_Liste[w_Ligne].Row;
             int w_Ordre = Convert.ToInt32(w_Row["ORDRE"]);
             int w_OrdreVoisine = Convert.ToInt32(w_RowVoisine["ORDRE"]);
-            object w_Code = w_Row[_dv_Liste.Table.PrimaryKey[0]];
+            DataColumn w_ColonneID = string.IsNullOrEmpty(_strColonneID) ? _dv_Liste.Table.PrimaryKey[0] : _dv_Liste.Table.Columns[_strColonneID];
+            object w_Code = w_Row[w_ColonneID];
             Interne_ActionChangeOrdre(Convert.ToString(w_Code), w_OrdreVoisine);
-            w_RowVoisine["ORDRE"] = Convert.ChangeType(w_Ordre, w_RowVoisine.Table.Columns["ORDRE"].DataType);
+            if (_blnActionEchangeOrdre)
+                Interne_ActionChangeOrdre(Convert.ToString(w_RowVoisine[w_ColonneID]), w_Ordre);
+            else
+                w_RowVoisine["ORDRE"] = Convert.ChangeType(w_Ordre, w_RowVoisine.Table.Columns["ORDRE"].DataType);
             _SaisieEnregistree = true;
             Formulaire_Raffraichir_Liste(w_Code);
         }

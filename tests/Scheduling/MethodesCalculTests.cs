@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using DirectPlanning;
 using DirectPlanning.AppLayer;
 using DirectPlanning.WinLayer;
 using Xunit;
+using static Tests.WinLayer.WinLayerTestHelper;
 
 namespace Tests.Scheduling
 {
@@ -103,6 +106,91 @@ namespace Tests.Scheduling
                 Assert.Equal(new[] { "Tache : 2 - ", "quantité refusée" }, w_frm.txt_Liste_Erreurs.Text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.TrimEnd('\r')));
                 Assert.Contains("Contrôle", w_frm.Text);
             }
+        }
+            [Fact]
+        public void A_method_written_in_its_detail_screen_is_saved_listed_and_runs_on_the_tasks()
+        {
+            var w_oPlanning = Planning();
+            claAppGestionMethodeCalcul w_oMethode;
+            using (var w_frmListe = new frmListeMethodesCalcul(w_oPlanning.Bag, w_oPlanning))
+            using (var w_frm = new frmDetailMethodeCalcul(w_oPlanning.Bag, w_oPlanning, w_frmListe))
+            {
+                w_frmListe.Formulaire_Configurer(eModeSaisie.Modification, eTypeMethodeCalcul.DonneeProgrammable);
+                Assert.True(w_frm.Formulaire_Configurer(eModeSaisie.Ajout, eTypeMethodeCalcul.DonneeProgrammable));
+                w_frm.txt_Libelle.Text = "Triple";
+                w_frm.cbo_Type_Retour.SelectedIndex = 1;
+                w_frm.SE.Text = "Valeur = Tache.Quantite_Prevue * 3";
+                Cliquer(w_frm.btn_OK);
+
+                w_oMethode = w_frm.MethodeCalcul;
+                Assert.Equal(DPTypeCode.dBDecimal, w_oMethode.Type_Retour);
+                Assert.Contains("Quantite_Prevue * 3", w_oMethode.Code_Precompiler);
+                Assert.Equal("1 élément trouvé", w_frmListe.bar_Status_pan_0.Text);
+                Assert.Equal("Triple", w_frmListe.gri_Liste[0, 2]);
+            }
+
+            w_oPlanning.Charger_Compilateur();
+            claAppGestionTache w_oTache = null;
+            claAppGestionTache.Factory(w_oPlanning, 1, ref w_oTache, true);
+            Assert.Equal(30m, w_oPlanning.Compilateur.ExecuteMethode(w_oMethode.Identifiant, new object[] { w_oTache, null, 0m }));
+        }
+
+        [Fact]
+        public void Code_that_does_not_compile_shows_its_errors_in_the_detail_screen_and_is_kept_only_on_request()
+        {
+            var w_oPlanning = Planning();
+            using (var w_frm = new frmDetailMethodeCalcul(w_oPlanning.Bag, w_oPlanning))
+            {
+                w_frm.Formulaire_Configurer(eModeSaisie.Ajout, eTypeMethodeCalcul.DonneeProgrammable);
+                w_frm.txt_Libelle.Text = "Fausse";
+                w_frm.SE.Text = "Valeur = (Tache.Quantite_Prevue";
+
+                Assert.Single(Messages(() => Cliquer(w_frm.btn_OK)));
+
+                Assert.Contains("BC", w_frm.SE.ResultText);
+                Assert.Equal(0, w_oPlanning.dsMethodesCalcul.METHODES_CALCUL.Count);
+            }
+        }
+
+        [Fact]
+        public void A_method_taken_by_a_machine_is_to_recompile_and_its_deletion_frees_the_machine()
+        {
+            var w_oPlanning = Planning();
+            w_oPlanning.dsActivite_Famille_Ressource.ACTIVITE_FAMILLE_RESSOURCE.Rows.Add(5, "Presses", (short)1, "OP1");
+            var w_oMethode = new claAppGestionMethodeCalcul(w_oPlanning.Bag, w_oPlanning);
+            w_oMethode.Ajouter(eTypeMethodeCalcul.Cadence);
+            w_oMethode.Libelle = "Cadence presse";
+            Assert.True(w_oMethode.Enregistrer());
+            var w_oCollection = w_oPlanning.MethodesCalculPlanning;
+            w_oCollection.RecompilationEffectue();
+
+            var w_Lien = w_oPlanning.dsActiviteRessource.ACTIVITE_RESSOURCE.NewRow();
+            w_Lien["ID_ACTIVITE_FAMILLE_RESSOURCE"] = 5;
+            w_Lien["COD_RESSOURCE"] = "R1";
+            w_Lien["FLAG_MODE_EXPERT_CADENCE_ACTIF"] = true;
+            w_Lien["ID_METHODE_CALCUL_EXPERT_CADENCE"] = w_oMethode.Identifiant;
+            w_oPlanning.dsActiviteRessource.ACTIVITE_RESSOURCE.Rows.Add(w_Lien);
+            w_oCollection.ActualiseMethodes(eTypeMethodeCalcul.Cadence);
+
+            var w_oARecompiler = Assert.Single(w_oCollection.FindA_Recompiler());
+            Assert.Equal(new[] { "OP1|R1" }, w_oARecompiler.Affectations);
+            string w_strActivite = null, w_strRessource = null;
+            claAppGestionMethodeCalcul.GetActiviteRessourceFromAffectation(w_oARecompiler.Affectations[0], ref w_strActivite, ref w_strRessource);
+            Assert.Equal(("OP1", "R1"), (w_strActivite, w_strRessource));
+            w_oCollection.RecompilationEffectue();
+            Assert.Empty(w_oCollection.FindA_Recompiler());
+
+            var w_Questions = new List<string>();
+            w_oCollection.Message += (m, t, b, o, d, i, a) => { w_Questions.Add(m); a.Retour = DialogResult.Yes; };
+            int w_NumErreur = 0, w_Id = w_oMethode.Identifiant;
+            Assert.True(w_oCollection.Supprimer(w_Id));
+            Assert.True(w_oCollection.Valider(ref w_NumErreur));
+            Assert.True(w_oCollection.Enregistrer());
+
+            Assert.Single(w_Questions);
+            Assert.Null(w_oCollection.FindByID(w_Id));
+            Assert.Equal(0, w_Lien["ID_METHODE_CALCUL_EXPERT_CADENCE"]);
+            Assert.Equal(false, w_Lien["FLAG_MODE_EXPERT_CADENCE_ACTIF"]);
         }
     }
 }

@@ -17,10 +17,10 @@ namespace DirectPlanning
         {
             public METHODES_CALCULDataTable() : base("METHODES_CALCUL")
             {
-                Colonne("ID", typeof(int));
+                Colonne("ID", typeof(long));
                 Colonne("LIBELLE", typeof(string));
                 Colonne("TYPE", typeof(short));
-                Colonne("CONTEXTE", typeof(int));
+                Colonne("CONTEXTE", typeof(sbyte));
                 Colonne("ORDRE", typeof(int));
                 Colonne("FLAG_ACTIF", typeof(bool));
                 Colonne("SUP_FLAG_EN_ERREUR", typeof(bool));
@@ -41,16 +41,16 @@ namespace DirectPlanning
             public DataColumn SUP_FLAG_EN_ERREURColumn => Columns["SUP_FLAG_EN_ERREUR"];
             public DataColumn SUP_LIBELLE_CONTEXTEColumn => Columns["SUP_LIBELLE_CONTEXTE"];
             public DataColumn SUP_TYPE_RETOURColumn => Columns["SUP_TYPE_RETOUR"];
-            public METHODES_CALCULRow FindByID(int ID) => Trouver(ID);
+            public METHODES_CALCULRow FindByID(long ID) => Trouver(ID);
         }
 
         public partial class METHODES_CALCULRow : claLigneTypee
         {
             internal METHODES_CALCULRow(DataRowBuilder builder) : base(builder) { }
 
-            public int ID { get => Lire<int>("ID"); set => Ecrire("ID", value); }
+            public long ID { get => Lire<long>("ID"); set => Ecrire("ID", value); }
             public string LIBELLE { get => Lire<string>("LIBELLE"); set => Ecrire("LIBELLE", value); }
-            public int CONTEXTE { get => Lire<int>("CONTEXTE"); set => Ecrire("CONTEXTE", value); }
+            public sbyte CONTEXTE { get => Lire<sbyte>("CONTEXTE"); set => Ecrire("CONTEXTE", value); }
             public int ORDRE { get => Lire<int>("ORDRE"); set => Ecrire("ORDRE", value); }
             public bool FLAG_ACTIF { get => Lire<bool>("FLAG_ACTIF"); set => Ecrire("FLAG_ACTIF", value); }
             public short TYPE { get => Lire<short>("TYPE"); set => Ecrire("TYPE", value); }

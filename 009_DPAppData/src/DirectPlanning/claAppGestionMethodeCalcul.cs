@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using DirectPlanning.AppLayer;
@@ -30,7 +31,7 @@ namespace DirectPlanning
                 p_Methode = new claAppGestionMethodeCalcul(p_oPlanning.Bag, p_oPlanning);
             p_Methode.Lecture_Seule = p_blnLectureSeule;
             p_Methode.Active_Evenement_Message = false;
-            return p_Methode.Charger((object)(int)p_Id);
+            return p_Methode.Charger((object)p_Id);
         }
 
         /// <summary>Nouvelle formule du type donné, active, numérotée après la dernière et placée en fin de liste.</summary>
@@ -44,7 +45,17 @@ namespace DirectPlanning
             return true;
         }
 
-        public int Identifiant => Enregistrement.ID;
+        public int Identifiant => (int)Enregistrement.ID;
+
+        /// <summary>Ecrit la formule avec les libellés de son contexte et de son type rendu, que la liste des formules montre.</summary>
+        public override bool Enregistrer()
+        {
+            if (!EstCharger)
+                return false;
+            Enregistrement["SUP_LIBELLE_CONTEXTE"] = claEnumAcces.GetDescription(Contexte);
+            Enregistrement["SUP_TYPE_RETOUR"] = claEnumAcces.GetDescription(Type_Retour);
+            return base.Enregistrer();
+        }
 
         public string Libelle
         {
@@ -67,7 +78,7 @@ namespace DirectPlanning
         public eContexteExecution Contexte
         {
             get => (eContexteExecution)Enregistrement.CONTEXTE;
-            set => f_Changer(nameof(Enregistrement.CONTEXTE), (int)value);
+            set => f_Changer(nameof(Enregistrement.CONTEXTE), (sbyte)value);
         }
 
         public DPTypeCode Type_Retour
@@ -91,7 +102,7 @@ namespace DirectPlanning
         }
 
         /// <summary>Vrai quand ce qui est compilé (code, type, contexte, type rendu, activité) a changé depuis le chargement.</summary>
-        public bool Doit_Recompiler { get; private set; }
+        public bool Doit_Recompiler { get; internal set; }
 
         private void f_Changer(string p_strColonne, object p_Valeur)
         {
@@ -114,6 +125,75 @@ namespace DirectPlanning
         {
             get => Enregistrement["SUP_FLAG_EN_ERREUR"] is bool w_bln && w_bln;
             set => Enregistrement["SUP_FLAG_EN_ERREUR"] = value;
+        }
+
+        private const char SEPARATEUR_AFFECTATION = '|';
+
+        /// <summary>
+        /// Où la formule est employée, selon son type : « opération|machine » des machines compatibles
+        /// dont le réglage (TempsReglage) ou la cadence (Cadence) la suivent en mode expert ; numéro des
+        /// modes d'affichage qui en montrent une zone (Couleur, DonneeProgrammable) ; code des ressources
+        /// dont elle contrôle la compatibilité (ContraintesTechniques).
+        /// </summary>
+        public List<string> Affectations
+        {
+            get
+            {
+                long w_Id = Enregistrement.ID;
+                switch (Type)
+                {
+                    case eTypeMethodeCalcul.TempsReglage:
+                    case eTypeMethodeCalcul.Cadence:
+                        string w_strColonne = Type == eTypeMethodeCalcul.Cadence ? "ID_METHODE_CALCUL_EXPERT_CADENCE" : "ID_METHODE_CALCUL_EXPERT_REGLAGE";
+                        return (from w_Lien in _oPlanning.dsActiviteRessource.ACTIVITE_RESSOURCE.Rows.Cast<DataRow>()
+                                where w_Lien.RowState != DataRowState.Deleted && w_Lien[w_strColonne] is int w_IdLien && w_IdLien == w_Id
+                                join w_Famille in _oPlanning.dsActivite_Famille_Ressource.ACTIVITE_FAMILLE_RESSOURCE.Rows.Cast<DataRow>().Where(f => f.RowState != DataRowState.Deleted)
+                                    on w_Lien["ID_ACTIVITE_FAMILLE_RESSOURCE"] equals w_Famille["ID_ACTIVITE_FAMILLE_RESSOURCE"]
+                                select w_Famille["COD_ACTIVITE"] + SEPARATEUR_AFFECTATION.ToString() + w_Lien["COD_RESSOURCE"]).Distinct().ToList();
+                    case eTypeMethodeCalcul.Couleur:
+                    case eTypeMethodeCalcul.DonneeProgrammable:
+                        return _oPlanning.dsModeAffichage.MODE_AFFICHAGE.Rows.Cast<DataRow>()
+                            .Where(m => m.RowState != DataRowState.Deleted && Utilisee_Par(m))
+                            .Select(m => Convert.ToString(m["ID_MODE_AFFICHAGE"])).ToList();
+                    case eTypeMethodeCalcul.ContraintesTechniques:
+                        return _oPlanning.dsRessource.RESSOURCE.Rows.Cast<DataRow>()
+                            .Where(r => r.RowState != DataRowState.Deleted && r["ID_METHODE_CALCUL_EXPERT_CONTRAINTE"] is int w_IdRes && w_IdRes == w_Id)
+                            .Select(r => Convert.ToString(r["COD_RESSOURCE"])).ToList();
+                    default:
+                        return new List<string>();
+                }
+            }
+        }
+
+        /// <summary>Une zone du mode d'affichage p_Mode lit la formule (clé « ID|METHODE_CALCUL|id|0 » ou « METHODE_CALCUL_id »).</summary>
+        public bool Utilisee_Par(DataRow p_Mode)
+        {
+            long w_Id = Enregistrement.ID;
+            foreach (DataColumn w_Colonne in p_Mode.Table.Columns)
+            {
+                if (w_Colonne.DataType != typeof(string) || !(p_Mode[w_Colonne] is string w_strZone) || w_strZone.Length == 0)
+                    continue;
+                if (w_strZone == "METHODE_CALCUL_" + w_Id)
+                    return true;
+                claZoneDonnee w_Zone = new claZoneDonnee(w_strZone);
+                if (w_Zone.TypeDonnee == "METHODE_CALCUL" && w_Zone.NumDonnee == w_Id)
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>Opération et machine d'une affectation « opération|machine » (réglage, cadence).</summary>
+        public static void GetActiviteRessourceFromAffectation(string p_strAffectation, ref string p_strCodeActivite, ref string p_strCodeRessource)
+        {
+            string[] w_Parties = (p_strAffectation ?? string.Empty).Split(SEPARATEUR_AFFECTATION);
+            p_strCodeActivite = w_Parties[0];
+            p_strCodeRessource = w_Parties.Length > 1 ? w_Parties[1] : string.Empty;
+        }
+
+        /// <summary>Numéro du mode d'affichage d'une affectation (couleur, donnée programmable) ; -1 quand elle n'en est pas un.</summary>
+        public static void GetModeAffichageFromAffectation(string p_strAffectation, ref int p_intIdModeAffichage)
+        {
+            p_intIdModeAffichage = int.TryParse(p_strAffectation, out int w_Id) ? w_Id : -1;
         }
 
         /// <summary>
