@@ -535,7 +535,7 @@ public partial class frmOrdonnancementBPv3 : Form
         }
 
         //Ajout du type diagramme
-        vl_cha = _oChart.Ajouter_Diagramme(bp_3D: false);
+        vl_cha = _oChart.Ajouter_Diagramme(p_3D: false);
 
         //Ajout de l'axe des abscisses
         ls_titre = _tabTextLoc["_#2847"];
