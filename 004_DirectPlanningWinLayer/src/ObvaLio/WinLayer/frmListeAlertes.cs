@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using CalreVo.Controls;
 using DirectPlanning.AppLayer;
 using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
 
 
 namespace DirectPlanning.WinLayer
@@ -269,7 +270,7 @@ namespace DirectPlanning.WinLayer
                 // Unloading first makes sure no data from an earlier load is present before this
                 // row's task is loaded.
                 _oclaAlerte.Decharger();
-                if (_oclaAlerte.Charger(oRow.Cells[1].Value))
+                if (_oclaAlerte.Charger((long)oRow.Cells[1].Value))
                 { _oclaAlerte.AcquitterAlerte((long)oRow.Cells[0].Value, false, true); }
 
                 int iRetour = -1;
@@ -288,7 +289,7 @@ namespace DirectPlanning.WinLayer
         {
             foreach (DataGridViewRow oRow in gri_Liste.SelectedRows)
             {
-                if (_oclaAlerte.Charger(oRow.Cells[1].Value))
+                if (_oclaAlerte.Charger((long)oRow.Cells[1].Value))
                 { _oclaAlerte.AcquitterAlerte((long)oRow.Cells[0].Value, false, false); }
 
                 int iRetour = -1;
