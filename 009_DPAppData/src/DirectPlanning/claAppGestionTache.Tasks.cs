@@ -137,6 +137,25 @@ namespace DirectPlanning
         }
     
 
+        /// <summary>
+        /// Premières tâches de la gamme (sans tâche qui les précède), chacune avec vrai quand elle est en
+        /// amont de celle-ci (sur sa branche) ; celles de sa branche d'abord, puis par début.
+        /// </summary>
+        public List<Tuple<long, bool>> getListePremieresTachesGamme() => f_Extremites_Gamme(true);
+
+        /// <summary>Dernières tâches de la gamme (sans tâche qui les suit), avec vrai pour celles en aval de celle-ci.</summary>
+        public List<Tuple<long, bool>> getListeDernieresTachesGamme() => f_Extremites_Gamme(false);
+
+        private List<Tuple<long, bool>> f_Extremites_Gamme(bool p_blnPremieres)
+        {
+            List<long> w_Branche = p_blnPremieres ? getListeTachePrecedentesGamme() : getListeTacheSuivantesGamme();
+            return GammeReel.Where(n => (p_blnPremieres ? n.Entrant : n.Sortant).Count == 0 && n.lngIdentifiant != Identifiant)
+                .Select(n => Tuple.Create(n.lngIdentifiant, w_Branche.Contains(n.lngIdentifiant)))
+                .OrderByDescending(t => t.Item2)
+                .ThenBy(t => _oPlanning.dsTache.TACHE.FindByID_TACHE(t.Item1)?.DATE_DEBUT_TACHE ?? DateTime.MaxValue)
+                .ToList();
+        }
+
         public long Identifiant => Enregistrement.ID_TACHE;
 
         public string Code_Ressource => Enregistrement.COD_RESSOURCE;
