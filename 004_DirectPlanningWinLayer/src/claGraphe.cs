@@ -1,4 +1,3 @@
-using DirectPlanning.Models.Exports.ToolTips;
 using LiveCharts;
 using LiveCharts.Definitions.Series;
 using LiveCharts.Wpf;
@@ -180,6 +179,13 @@ namespace DirectPlanning.WinLayer
                 default:
                     return new ChartValues<double>();
             }
+        }
+
+        /// <summary>Ajoute p_valeur aux valeurs de la série N°p_numSerie (à partir de 0) et la rend.</summary>
+        public object AjouterValeurSerie(int p_numSerie, object p_valeur)
+        {
+            base.Series[p_numSerie].Values.Add(p_valeur);
+            return p_valeur;
         }
 
         /// <summary>
