@@ -57,7 +57,7 @@ public class ctlDetailTacheNavigationBase : UserControl
 		// 
 		// btn_Gamme_Action
 		// 
-		this.btn_Gamme_Action.Image = Resources.Images.fleche_set1_Next16;
+		this.btn_Gamme_Action.Image = My.Resources.Images.fleche_set1_Next16;
 		this.btn_Gamme_Action.Location = new System.Drawing.Point(106, 6);
 		this.btn_Gamme_Action.Name = "btn_Gamme_Action";
 		this.btn_Gamme_Action.Size = new System.Drawing.Size(42, 23);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using DirectPlanning;
 using DirectPlanning.AppLayer;
+using DirectPlanning.WinLayer;
 using Xunit;
 using static Tests.WinLayer.WinLayerTestHelper;
 
@@ -16,6 +17,10 @@ namespace Tests.Tasks
         public NavigationGammeTests()
         {
             // Gamme : 1 -> 2 -> 3 -> 5, et une autre branche 4 -> 3 ; la tâche 6 est seule.
+            var w_Ressource = _oPlanning.dsRessource.RESSOURCE.NewRow();
+            w_Ressource["COD_RESSOURCE"] = "R1";
+            w_Ressource["LIB_RESSOURCE"] = "Presse";
+            _oPlanning.dsRessource.RESSOURCE.Rows.Add(w_Ressource);
             for (long i = 1; i <= 6; i++)
             {
                 var w_Row = _oPlanning.dsTache.TACHE.InitNewRow(i);
@@ -56,6 +61,29 @@ namespace Tests.Tasks
             Assert.Empty(w_oTache.getListeTachePrecedentes());
             Assert.Empty(w_oTache.getListePremieresTachesGamme());
             Assert.Empty(w_oTache.getListeDernieresTachesGamme());
+        }
+        [Fact]
+        public void The_detail_navigation_raises_the_move_to_the_next_and_previous_task_of_the_routing()
+        {
+            var w_Mode = _oPlanning.dsModeAffichage.MODE_AFFICHAGE.InitNewRow();
+            w_Mode.LIB_MODE_AFFICHAGE = "Atelier";
+            _oPlanning.dsModeAffichage.MODE_AFFICHAGE.Rows.Add(w_Mode);
+            var w_oMode = new claAppGestionModeAffichage(_oPlanning.Bag, _oPlanning) { Lecture_Seule = true };
+            w_oMode.Charger(w_Mode.ID_MODE_AFFICHAGE);
+            var w_oTache = Tache(2);
+            var w_lstDestinations = new List<long>();
+            using (var w_ctl = new ctlDetailTacheNavigation { Bag = _oPlanning.Bag, Planning = _oPlanning })
+            {
+                w_ctl.Deplacement += (s, e) => w_lstDestinations.Add(e._lngIdTache);
+                w_ctl.SetModeAffichage(w_oMode);
+                w_oTache.Determine_Position_Gamme(true);
+                w_ctl.ClasseGestion = w_oTache;
+                w_ctl.SetGamme(w_oTache.GammeReel);
+                w_ctl.Actualise();
+                Cliquer(w_ctl.CtlDetailTacheNavigationBaseSuivant.btn_Gamme_Action);
+                Cliquer(w_ctl.CtlDetailTacheNavigationBasePrecedent.btn_Gamme_Action);
+            }
+            Assert.Equal(new List<long> { 3, 1 }, w_lstDestinations);
         }
     }
 }

@@ -156,6 +156,18 @@ namespace DirectPlanning
                 .ToList();
         }
 
+        private int _intPositionGamme = -1;
+
+        /// <summary>Retient la place de la tâche dans sa gamme réelle (GammeReel) ; p_blnRecalculer la relit.</summary>
+        public void Determine_Position_Gamme(bool p_blnRecalculer)
+        {
+            if (p_blnRecalculer || _intPositionGamme < 0)
+                _intPositionGamme = EstCharger ? GammeReel.FindIndex(n => n.lngIdentifiant == Identifiant) : -1;
+        }
+
+        /// <summary>Place de la tâche dans sa gamme réelle retenue par Determine_Position_Gamme ; -1 avant.</summary>
+        public int Position_Sur_Gamme() => _intPositionGamme;
+
         public long Identifiant => Enregistrement.ID_TACHE;
 
         public string Code_Ressource => Enregistrement.COD_RESSOURCE;

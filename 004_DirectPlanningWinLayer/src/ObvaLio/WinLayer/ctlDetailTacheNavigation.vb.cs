@@ -1,4 +1,5 @@
 using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -303,7 +304,7 @@ namespace DirectPlanning.WinLayer
                 //Informations de base
                 structInfosBaseBouton.libeleMachine = TacheBase.Ressource.Libelle;
                 structInfosBaseBouton.dateDebut = TacheBase.Date_Debut_Tache.ToString();
-                structInfosBaseBouton.couleur = _oModeAffichage.GetCouleurTacheNavigation(TacheBase);
+                structInfosBaseBouton.couleur = _oModeAffichage.GetCouleurTacheNavigation(TacheBase.Identifiant);
                 // Infos sur les couleurs de séparateurs
                 structInfosDesSeparateurs.AfficherSeparateursListe = false;
                 structInfosDesSeparateurs.LibelleAutreBranche = _oBag.Local.GetText(Asy.Id_Res, "_#4079", "Autre Branche");
