@@ -22,7 +22,7 @@ namespace VelneTro
         internal CalreVo.Controls.VSDateTimeBox dat_DateDebut;
         internal CalreVo.Controls.VSDateTimeBox dat_DateFIn;
         internal System.Windows.Forms.Button btn_Configurer;
-        internal VelneTro.ctlRessourceTreeView tvw_Ressource;
+        internal DirectPlanning.WinLayer.ctlRessourceTreeView tvw_Ressource;
         //FIN VAR
         #endregion
 
@@ -74,7 +74,7 @@ namespace VelneTro
             dat_DateDebut.Validated += new EventHandler(dat_DateDebut_Validated);
             dat_DateFIn = new CalreVo.Controls.VSDateTimeBox();
             dat_DateFIn.Validated += new EventHandler(dat_DateFIn_Validated);
-            tvw_Ressource = new VelneTro.ctlRessourceTreeView();
+            tvw_Ressource = new DirectPlanning.WinLayer.ctlRessourceTreeView();
             pan_bas.SuspendLayout();
             SuspendLayout();
             //

@@ -1,4 +1,7 @@
+using System.Linq;
+using System.Windows.Forms;
 using DirectPlanning;
+using DirectPlanning.WinLayer;
 using Xunit;
 using static Tests.WinLayer.WinLayerTestHelper;
 
@@ -42,5 +45,36 @@ namespace Tests.Resources
             Assert.Equal("Le code « M1 » existe déjà.", w_Ressource.Dernier_Message);
         }
 
+
+        [Fact]
+        public void The_resource_tree_shows_each_section_with_its_resources_in_order_and_a_ticked_resource_is_selected()
+        {
+            var w_oPlanning = Planning();
+            var w_Groupe = w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.NewRow();
+            w_Groupe["COD_GROUPE_RESSOURCE"] = "IMP";
+            w_Groupe["LIB_GROUPE_RESSOURCE"] = "Impression";
+            w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Rows.Add(w_Groupe);
+            var w_Ressource = new claAppGestionRessource(w_oPlanning.Bag, w_oPlanning) { Active_Evenement_Message = false };
+            int w_NumChamp = 0;
+            foreach (var w_strCode in new[] { "M2", "M1" })
+            {
+                Assert.True(w_Ressource.Ajouter(w_strCode));
+                w_Ressource.Enregistrement.LIB_RESSOURCE = "Machine " + w_strCode;
+                w_Ressource.Enregistrement.COD_GROUPE_RESSOURCE = "IMP";
+                Assert.True(w_Ressource.Valider(ref w_NumChamp));
+                Assert.True(w_Ressource.Enregistrer());
+            }
+
+            using (var w_Arbre = new ctlRessourceTreeView { oPlanning = w_oPlanning })
+            {
+                w_Arbre.Charger(true, false);
+                TreeNode w_Section = w_Arbre.tvw_Select.Nodes.Cast<TreeNode>().Single();
+                Assert.Equal("Impression", w_Section.Text);
+                Assert.Equal(new object[] { "M2", "M1" }, w_Section.Nodes.Cast<TreeNode>().Select(n => n.Tag).ToArray());
+
+                w_Arbre.tvw_Select.CheckNode(w_Section.Nodes[1]);
+                Assert.Equal(new object[] { "M1" }, w_Arbre.Ressource_SelectedList.ToArray());
+            }
+        }
     }
 }
