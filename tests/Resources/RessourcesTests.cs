@@ -76,5 +76,29 @@ namespace Tests.Resources
                 Assert.Equal(new object[] { "M1" }, w_Arbre.Ressource_SelectedList.ToArray());
             }
         }
+
+        [Fact]
+        public void A_resource_lists_its_planned_tasks_and_its_tasks_to_plan_each_in_date_order_as_its_task_list_is_built_from_them()
+        {
+            var w_oPlanning = Planning();
+            var w_Row = w_oPlanning.dsRessource.RESSOURCE.NewRow();
+            w_Row["COD_RESSOURCE"] = "M1";
+            w_oPlanning.dsRessource.RESSOURCE.Rows.Add(w_Row);
+            var w_Lundi = new System.DateTime(2025, 3, 3, 8, 0, 0);
+            foreach (var (w_Id, w_strRessource, w_intJour, w_blnAPlanifier) in new[] { (1L, "M1", 2, false), (2L, "M1", 0, false), (3L, "M2", 1, false), (4L, "M1", 1, true), (5L, "M1", 1, false) })
+            {
+                var w_Tache = w_oPlanning.dsTache.TACHE.InitNewRow(w_Id);
+                w_Tache.COD_RESSOURCE = w_strRessource;
+                w_Tache.DATE_DEBUT_TACHE = w_Lundi.AddDays(w_intJour);
+                w_Tache.DATE_FIN_TACHE = w_Lundi.AddDays(w_intJour).AddHours(2);
+                w_Tache.FLAG_TACHE_A_PLANIFIER = w_blnAPlanifier;
+                w_oPlanning.dsTache.TACHE.AddTACHERow(w_Tache);
+            }
+            claAppGestionRessource w_Ressource = null;
+            Assert.True(claAppGestionRessource.Factory(w_oPlanning, "M1", ref w_Ressource));
+
+            Assert.Equal(new[] { 2L, 5L, 1L }, w_Ressource.getListeTaches(false).Cast<System.Data.DataRowView>().Select(v => (long)v["ID_TACHE"]).ToArray());
+            Assert.Equal(new[] { 4L }, w_Ressource.getListeTaches(true).Cast<System.Data.DataRowView>().Select(v => (long)v["ID_TACHE"]).ToArray());
+        }
     }
 }

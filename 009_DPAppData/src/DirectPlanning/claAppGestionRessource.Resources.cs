@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using CalreVo.Kernel;
 using DirectPlanning.AppLayer;
 
 namespace DirectPlanning
@@ -65,6 +66,38 @@ namespace DirectPlanning
         private IEnumerable<dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUERow> f_Elements_Techniques()
         {
             return _oPlanning.dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUE.Where(r => r.RowState != DataRowState.Deleted).OrderBy(r => r.NUM_ELEMENT_TECHNIQUE);
+        }
+
+        /// <summary>Les tâches de la ressource, planifiées ou (p_blnAPlanifier) à planifier, dans l'ordre de leur début.</summary>
+        public DataView getListeTaches(bool p_blnAPlanifier)
+        {
+            var w_Table = _oPlanning.dsTache.TACHE;
+            return new DataView(w_Table, w_Table.COD_RESSOURCEColumn.ColumnName + " = " + SqlTools.PrepareString(Code_Ressource, true)
+                + " AND " + w_Table.FLAG_TACHE_A_PLANIFIERColumn.ColumnName + " = " + p_blnAPlanifier,
+                w_Table.DATE_DEBUT_TACHEColumn.ColumnName + ", " + w_Table.ID_TACHEColumn.ColumnName, DataViewRowState.CurrentRows);
+        }
+
+        /// <summary>
+        /// La tâche respecte les contraintes techniques de la ressource : sans formule de contraintes
+        /// active, toujours ; sinon selon la formule, qui rend aussi le message (et p_blnBloquant vaut
+        /// alors l'incompatibilité). Une formule en erreur laisse la tâche compatible, avec un
+        /// message qui le dit.
+        /// </summary>
+        public bool Est_Tache_Compatible(claAppGestionTache p_Tache, ref string p_strMessage, ref bool p_blnBloquant)
+        {
+            if (!EstCharger || !Active_Formule_Contrainte_Expert || ID_Formule_Contrainte_Expert <= 0 || _oPlanning.Compilateur == null)
+                return true;
+            object[] w_Arguments = { p_Tache, true, string.Empty };
+            _oPlanning.Compilateur.ExecuteMethode(ID_Formule_Contrainte_Expert, w_Arguments);
+            if (_oPlanning.Compilateur.LastExecutionInError)
+            {
+                p_strMessage = Texte("La formule des contraintes techniques de %1 est en erreur.", Nom());
+                return true;
+            }
+            bool w_blnCompatible = w_Arguments[1] is bool w_bln && w_bln;
+            p_strMessage = Convert.ToString(w_Arguments[2]);
+            p_blnBloquant = !w_blnCompatible;
+            return w_blnCompatible;
         }
 
         protected override void Initialiser_Nouveau(DataRow p_Row)
