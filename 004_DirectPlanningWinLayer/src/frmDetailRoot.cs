@@ -23,6 +23,8 @@ namespace DirectPlanning.WinLayer
         protected int _IdModif;
         protected bool _FormulaireCharge;
         protected bool _SaisieEnregistree;
+        /// <summary>Vrai quand la fiche est quittée par Annuler (ou Echap).</summary>
+        protected bool _Btn_Escape_clic;
         private bool _blnFermetureSansQuestion;
 
         protected internal Panel pan_Bas;
@@ -97,7 +99,7 @@ namespace DirectPlanning.WinLayer
         }
 
         /// <summary>Formulaire_Configurer pour l'élément d'identifiant p_IdAffichage.</summary>
-        protected virtual bool Formulaire_Configurer_Identifiant(eModeSaisie p_Mode, int p_IdAffichage)
+        public virtual bool Formulaire_Configurer_Identifiant(eModeSaisie p_Mode, int p_IdAffichage)
         {
             _IdModif = p_IdAffichage;
             return Formulaire_Configurer(p_Mode);
@@ -173,6 +175,7 @@ namespace DirectPlanning.WinLayer
 
         private void btn_Annuler_Click(object sender, EventArgs e)
         {
+            _Btn_Escape_clic = true;
             Formulaire_Saisie_Abandonner();
             DialogResult = _SaisieEnregistree ? DialogResult.OK : DialogResult.Cancel;
             Close();
