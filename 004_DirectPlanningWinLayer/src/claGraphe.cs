@@ -181,13 +181,6 @@ namespace DirectPlanning.WinLayer
             }
         }
 
-        /// <summary>Ajoute p_valeur aux valeurs de la série N°p_numSerie (à partir de 0) et la rend.</summary>
-        public object AjouterValeurSerie(int p_numSerie, object p_valeur)
-        {
-            base.Series[p_numSerie].Values.Add(p_valeur);
-            return p_valeur;
-        }
-
         /// <summary>
         /// Appends to the current Series collection, so earlier series stay.
         /// </summary>
