@@ -33,7 +33,7 @@ namespace VelneTro
         /// Blocks the date checks in the Validated handlers until Formulaire_Configurer has run.
         /// </summary>
         private bool _FormulaireCharge = false;
-        private VelneTro.frmGanttXGantt _obj_Gantt;
+        private global::VelneTro.frmGanttXGantt _obj_Gantt;
         private bool _Apercu;
 
         //DEB UC13355
