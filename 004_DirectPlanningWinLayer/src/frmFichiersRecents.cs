@@ -99,6 +99,12 @@ namespace DirectPlanning.WinLayer
             return true;
         }
 
+        /// <summary>Vide la liste des documents, une fois le document choisi ouvert.</summary>
+        public void FreeMemory()
+        {
+            lvw_Documents.Items.Clear();
+        }
+
         private void btn_OK_Click(object sender, EventArgs e)
         {
             if (Fichier == null)

@@ -1,4 +1,6 @@
 
+using DirectPlanning.AppLayer;
+
 namespace DirectPlanning.WinLayer
 {
 	public partial class frmMain : global::System.Windows.Forms.RibbonForm, global::VelneTro.IMainWindow

@@ -11,7 +11,7 @@ namespace DirectPlanning.WinLayer
 		{
 			try
 			{
-				sender.Compilateur = new DesignTsqlOSide.claDPCompilateur(_oPlanning.MethodesCalculPlanning, _oBag);
+				sender.Compilateur = new claDPCompilateur(_oPlanning.MethodesCalculPlanning, _oBag);
 			}
 			catch (Exception exp)
 			{
@@ -794,7 +794,7 @@ namespace DirectPlanning.WinLayer
 			tss_Message.Text = _oBag.Local.GetText(Asy.Id_Res, "_#4101", "Lancement de la procédure d'export automatique");
 			// Compilateur
 			CalreVo.Kernel.claCompilateur compil;
-			compil = new DesignTsqlOSide.claDPCompilateur(_oPlanning.MethodesCalculPlanning, _oBag);
+			compil = new claDPCompilateur(_oPlanning.MethodesCalculPlanning, _oBag);
 			_oPlanning.Lancement_Process_Export_Liste_Parametrables(CalreVo.Kernel.eModeExportAutomatique.Automatique, ref compil);
 		}
 

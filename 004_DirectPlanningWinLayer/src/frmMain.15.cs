@@ -307,8 +307,8 @@ namespace DirectPlanning.WinLayer
                 strText = _oBag.Local.GetText(Asy.Id_Res, "_#2177", "Une erreur a été rencontrée pendant l\'exécution d\'une tâche." + "%1" + "Merci de contacter votre administrateur." + "%1" + "Détail : %2", new string[] { Environment.NewLine, f_getMessageTraitement(p_strMessage, p_strComp1, p_strComp2) });
                 MessageBox.Show(this, strText, "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                // The same text is also written to the journal as a business entry.
-                _oBag.AjouterJournal(strText, VSCtl.claJournal.eGenre.Metier);
+                // The same text is also written to the journal as an error entry.
+                _oBag.AjouterJournal(strText, eCodeTrace.Erreur);
             }
         }
 

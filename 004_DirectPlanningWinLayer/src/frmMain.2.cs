@@ -11,6 +11,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using CalreVo.Kernel;
 using CalreVo.Tools;
+using CalreVo.Controls;
 using static CalreVo.Controls.SystemTools;
 using System.Globalization;
 

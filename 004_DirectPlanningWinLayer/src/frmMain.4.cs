@@ -135,7 +135,7 @@ namespace DirectPlanning.WinLayer
 			
 			// A history group is opened before the dialog. Every path must close it:
 			// Valider_Groupe after the dialog, or Annuler_Groupe when configuration fails.
-			_oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(LibEnum.Local_enu.Id_Res, "_#2214", "Modification d'un lien"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
+			_oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(Asy.Id_Res, "_#2214", "Modification d'un lien"), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, _frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
 			
 			//Ouvre le formulaire en saisie
 			if (oDetail.Formulaire_Configurer(eOperation, (int)p_IdTacheSrc, (int)p_idTacheDest, 1))
@@ -200,7 +200,7 @@ namespace DirectPlanning.WinLayer
 						{
 							_oBag.Progression.Stop();
 						}
-						MessageBox.Show(this, oErreurprocess.Message, "DirectPlanning : " + _oBag.Local.GetText(LibEnum.Local_enu.Id_Res, "_#0184", "Erreur"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+						MessageBox.Show(this, oErreurprocess.Message, "DirectPlanning : " + _oBag.Local.GetText(Asy.Id_Res, "_#0184", "Erreur"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
 						_oPlanning.IndusTache_Desactiver_AidePlanif_et_Calage();
 						
 						Configuration_Menu_Planification();
@@ -638,7 +638,7 @@ namespace DirectPlanning.WinLayer
 			}
 			catch (Exception oImpEx)
 			{
-				MessageBox.Show(_oBag.Local.GetText(LibEnum.Local_enu.Id_Res, "_#3971", "Erreur lors de l'impression du planning : %1", oImpEx.Message));
+				MessageBox.Show(_oBag.Local.GetText(Asy.Id_Res, "_#3971", "Erreur lors de l'impression du planning : %1", oImpEx.Message));
 			}
 			finally
 			{

@@ -356,7 +356,7 @@ namespace DirectPlanning.WinLayer
                         // extend-task menu.
                         if (claEnumAcces.GetAttribut_ListeSelection((Enum)Enum.ToObject(eCle.GetType(), p_value)))
                         {
-                            var defaultImage = (Image)Resources.Images.ResourceManager.GetObject(p_image);
+                            var defaultImage = (Image)My.Resources.Images.ResourceManager.GetObject(p_image);
                             _frmGantt.AddMEnu_EtendreTache(_oLocal.GetText(int.Parse(p_strSourceLocalisation), p_localisation, p_text, p_infoText), defaultImage, p_value);
                         }
                         break;
@@ -374,7 +374,7 @@ namespace DirectPlanning.WinLayer
                             // The image is cloned so each button holds its own Image instance. A
                             // non-empty name with no matching resource makes the cast result null,
                             // and Clone then throws.
-                            button.SmallImage = (Image)((Image)Resources.Images.ResourceManager.GetObject(p_image)).Clone();
+                            button.SmallImage = (Image)((Image)My.Resources.Images.ResourceManager.GetObject(p_image)).Clone();
                         }
 
                         // Affectation des actions.
@@ -428,7 +428,7 @@ namespace DirectPlanning.WinLayer
             {
                 if (claEnumAcces.GetAttribut_ListeSelection((Enum)Enum.ToObject(eCle.GetType(), p_value)))
                 {
-                    var defaultImage = (Image)((Image)Resources.Images.ResourceManager.GetObject(p_image)).Clone();
+                    var defaultImage = (Image)((Image)My.Resources.Images.ResourceManager.GetObject(p_image)).Clone();
                     _frmGantt.AddMEnu_EtendreTache(_oLocal.GetText(int.Parse(p_strSourceLocalisation), p_localisation, p_text, p_infoText), defaultImage, p_value);
                 }
 
@@ -442,7 +442,7 @@ namespace DirectPlanning.WinLayer
                 button.Text = _oLocal.GetText(int.Parse(p_strSourceLocalisation), p_localisation, p_text, p_infoText);
                 if (!string.IsNullOrEmpty(p_image))
                 {
-                    button.SmallImage = (Image)((Image)Resources.Images.ResourceManager.GetObject(p_image)).Clone();
+                    button.SmallImage = (Image)((Image)My.Resources.Images.ResourceManager.GetObject(p_image)).Clone();
                 }
 
                 // Affectation des actions.
@@ -534,7 +534,7 @@ namespace DirectPlanning.WinLayer
                                                 button2.DropDownItems.Add(button);
                                                 if (!string.IsNullOrEmpty(p_image))
                                                 {
-                                                    button2.SmallImage = (Image)((Image)Resources.Images.ResourceManager.GetObject(p_image)).Clone();
+                                                    button2.SmallImage = (Image)((Image)My.Resources.Images.ResourceManager.GetObject(p_image)).Clone();
                                                 }
 
                                                 button.Click += rbtContexte_Click;
@@ -578,7 +578,7 @@ namespace DirectPlanning.WinLayer
                                         button2.Text = _oLocal.GetText(Asy.Id_Res, "_#3662", "Informations process");
                                         if (!string.IsNullOrEmpty(p_image))
                                         {
-                                            button2.SmallImage = (Image)((Image)Resources.Images.ResourceManager.GetObject(p_image)).Clone();
+                                            button2.SmallImage = (Image)((Image)My.Resources.Images.ResourceManager.GetObject(p_image)).Clone();
                                         }
 
                                         // Recupération des configs.

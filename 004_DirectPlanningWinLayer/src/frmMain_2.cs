@@ -520,7 +520,7 @@ namespace DirectPlanning.WinLayer
 
             if (tabCriteres.Count == 0)
             {
-                zdiLigne = new claZoneDonneeItem(new claStrDonnee("AUCUN", 0, _oLocal.GetText(global::Asy.Id_Res, "_#2114", "Aucune donnée activée")));
+                zdiLigne = new claZoneDonneeItem(new claStrDonnee("AUCUN", 0, _oLocal.GetText(Asy.Id_Res, "_#2114", "Aucune donnée activée")));
                 tabCriteres.Add(zdiLigne);
             }
 

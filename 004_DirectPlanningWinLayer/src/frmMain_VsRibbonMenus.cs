@@ -96,7 +96,7 @@ namespace DirectPlanning.WinLayer
             // carry their numeric list id, both through the same click handler.
             rbt.Value = "recherche";
             rbt.Style = VSRibbonButtonStyle.SingleButton;
-            rbt.Text = _oLocal.GetText(this.Asy.Id_Res, "_#2110", "Recherche");
+            rbt.Text = _oLocal.GetText(Asy.Id_Res, "_#2110", "Recherche");
             rbt.SmallImage = Images.binoculars_16;
             rbt.Click += rbtListeParam_Click;
             rbtAccueil_Recherche_Liste.DropDownItems.Add(rbt);
@@ -203,7 +203,7 @@ namespace DirectPlanning.WinLayer
             rbt.Value = "Export";
             rbt.MinSizeMode = RibbonElementSizeMode.Large;
             rbt.Style = VSRibbonButtonStyle.SingleButton;
-            rbt.Text = _oLocal.GetText(this.Asy.Id_Res, "_#4100", "Export ponctuel des listes paramétrables");
+            rbt.Text = _oLocal.GetText(Asy.Id_Res, "_#4100", "Export ponctuel des listes paramétrables");
             rbt.SmallImage = Images.export_16;
             rbt.Click += rbtAccueil_ExportManuel_Click;
             rbtAccueil_Recherche_Liste.DropDownItems.Add(rbt);
@@ -218,7 +218,7 @@ namespace DirectPlanning.WinLayer
                     rbt.Value = "config";
                     rbt.MinSizeMode = RibbonElementSizeMode.Large;
                     rbt.Style = VSRibbonButtonStyle.SingleButton;
-                    rbt.Text = _oLocal.GetText(this.Asy.Id_Res, "_#2111", "Configurer les listes paramétrables");
+                    rbt.Text = _oLocal.GetText(Asy.Id_Res, "_#2111", "Configurer les listes paramétrables");
                     rbt.SmallImage = Images.listes_parametrables_16;
                     rbt.Click += rbtListeParam_Click;
                     rbtAccueil_Recherche_Liste.DropDownItems.Add(rbt);

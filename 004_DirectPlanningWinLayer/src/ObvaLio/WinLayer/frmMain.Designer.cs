@@ -23,7 +23,7 @@ namespace DirectPlanning.WinLayer
       this.rbgAccueil_Selectionner.MinSizeMode = RibbonElementSizeMode.Large;
       this.rbgAccueil_Selectionner.Name = "rbgAccueil_Selectionner";
       this.rbgAccueil_Selectionner.Padding = new Padding(0);
-      this.rbgAccueil_Selectionner.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbgAccueil_Selectionner.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Sous_Diagramme.CheckOnClick = true;
       this.rbtAccueil_Sous_Diagramme.Code_Localisation = "_#1593";
       this.rbtAccueil_Sous_Diagramme.Code_Localisation_ToolTip = "_#2868";
@@ -32,7 +32,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAccueil_Sous_Diagramme.MaxSizeMode = RibbonElementSizeMode.Compact;
       this.rbtAccueil_Sous_Diagramme.MinSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAccueil_Sous_Diagramme.Name = "rbtAccueil_Sous_Diagramme";
-      this.rbtAccueil_Sous_Diagramme.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAccueil_Sous_Diagramme.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Sous_Diagramme.SmallImage = (Image) My.Resources.Images.filtre_32;
       this.rbtAccueil_Sous_Diagramme.Style = VSRibbonButtonStyle.Default;
       this.rbtAccueil_Sous_Diagramme.Text = "Filtrer";
@@ -46,7 +46,7 @@ namespace DirectPlanning.WinLayer
       this.RibbonSeparator8.MaxSizeMode = RibbonElementSizeMode.Compact;
       this.RibbonSeparator8.MinSizeMode = RibbonElementSizeMode.Compact;
       this.RibbonSeparator8.Name = "RibbonSeparator8";
-      this.RibbonSeparator8.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.RibbonSeparator8.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.RibbonSeparator8.Text = "";
       this.RibbonSeparator8.Value = (object) "";
       this.rbtAccueil_Selection_Premier.Code_Localisation = "_#0000";
@@ -56,7 +56,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAccueil_Selection_Premier.MaxSizeMode = RibbonElementSizeMode.Compact;
       this.rbtAccueil_Selection_Premier.MinSizeMode = RibbonElementSizeMode.Compact;
       this.rbtAccueil_Selection_Premier.Name = "rbtAccueil_Selection_Premier";
-      this.rbtAccueil_Selection_Premier.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAccueil_Selection_Premier.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Selection_Premier.SmallImage = (Image) resources.GetObject("rbtAccueil_Selection_Premier.SmallImage");
       this.rbtAccueil_Selection_Premier.Style = VSRibbonButtonStyle.Default;
       this.rbtAccueil_Selection_Premier.ToolTip = "Première tâche correspondant au critère sélectionné. (Ctrl+Début)";
@@ -68,7 +68,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAccueil_Selectionner_Precedent.MaxSizeMode = RibbonElementSizeMode.Compact;
       this.rbtAccueil_Selectionner_Precedent.MinSizeMode = RibbonElementSizeMode.Compact;
       this.rbtAccueil_Selectionner_Precedent.Name = "rbtAccueil_Selectionner_Precedent";
-      this.rbtAccueil_Selectionner_Precedent.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAccueil_Selectionner_Precedent.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Selectionner_Precedent.SmallImage = (Image) My.Resources.Images.fleche_cercle_gauche_16;
       this.rbtAccueil_Selectionner_Precedent.Style = VSRibbonButtonStyle.Default;
       this.rbtAccueil_Selectionner_Precedent.ToolTip = "Tâche précédente correspondant au critère sélectionné. (Ctrl+Flèche gauche)";
@@ -81,7 +81,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAccueil_Selectionner_Suivant.MaxSizeMode = RibbonElementSizeMode.Compact;
       this.rbtAccueil_Selectionner_Suivant.MinSizeMode = RibbonElementSizeMode.Compact;
       this.rbtAccueil_Selectionner_Suivant.Name = "rbtAccueil_Selectionner_Suivant";
-      this.rbtAccueil_Selectionner_Suivant.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAccueil_Selectionner_Suivant.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Selectionner_Suivant.SmallImage = (Image) My.Resources.Images.fleche_cercle_droit_16;
       this.rbtAccueil_Selectionner_Suivant.Style = VSRibbonButtonStyle.Default;
       this.rbtAccueil_Selectionner_Suivant.ToolTip = "Tâche suivante correspondant au critère sélectionné. (Ctrl+Flèche droite)";
@@ -94,7 +94,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAccueil_Selectionner_Dernier.MaxSizeMode = RibbonElementSizeMode.Compact;
       this.rbtAccueil_Selectionner_Dernier.MinSizeMode = RibbonElementSizeMode.Compact;
       this.rbtAccueil_Selectionner_Dernier.Name = "rbtAccueil_Selectionner_Dernier";
-      this.rbtAccueil_Selectionner_Dernier.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAccueil_Selectionner_Dernier.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Selectionner_Dernier.SmallImage = (Image) My.Resources.Images.fleche_cercle_suivant_16;
       this.rbtAccueil_Selectionner_Dernier.Style = VSRibbonButtonStyle.Default;
       this.rbtAccueil_Selectionner_Dernier.ToolTip = "Dernière tâche correspondant au critère sélectionné. (Ctrl+Fin)";
@@ -105,7 +105,7 @@ namespace DirectPlanning.WinLayer
       this.RibbonSeparator6.MaxSizeMode = RibbonElementSizeMode.Large;
       this.RibbonSeparator6.MinSizeMode = RibbonElementSizeMode.Large;
       this.RibbonSeparator6.Name = "RibbonSeparator6";
-      this.RibbonSeparator6.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.RibbonSeparator6.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Mise_Evidence.CheckOnClick = true;
       this.rbtAccueil_Mise_Evidence.Code_Localisation = "_#3789";
       this.rbtAccueil_Mise_Evidence.Code_Localisation_ToolTip = "_#3790";
@@ -114,7 +114,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAccueil_Mise_Evidence.MaxSizeMode = RibbonElementSizeMode.Large;
       this.rbtAccueil_Mise_Evidence.MinSizeMode = RibbonElementSizeMode.Large;
       this.rbtAccueil_Mise_Evidence.Name = "rbtAccueil_Mise_Evidence";
-      this.rbtAccueil_Mise_Evidence.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAccueil_Mise_Evidence.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Mise_Evidence.SmallImage = (Image) resources.GetObject("rbtAccueil_Mise_Evidence.SmallImage");
       this.rbtAccueil_Mise_Evidence.Style = VSRibbonButtonStyle.Default;
       this.rbtAccueil_Mise_Evidence.Text = "Mise en évidence (Ctrl+M)";
@@ -148,7 +148,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAccueil_Echelle_1.MinimumSize = new Size(50, 0);
       this.rbtAccueil_Echelle_1.MinSizeMode = RibbonElementSizeMode.Large;
       this.rbtAccueil_Echelle_1.Name = "rbtAccueil_Echelle_1";
-      this.rbtAccueil_Echelle_1.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAccueil_Echelle_1.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Echelle_1.SmallImage = (Image) resources.GetObject("rbtAccueil_Echelle_1.SmallImage");
       this.rbtAccueil_Echelle_1.Style = VSRibbonButtonStyle.ToolStripItem;
       this.rbtAccueil_Echelle_1.ToolTip = "Sélectionner l\'échelle de temps 1 (Alt+1)%/Etendre l’échelle de temps : Ctrl-Shift-Molette , ou + ou - du pavé numérique ";
@@ -164,7 +164,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAccueil_Echelle_2.MinimumSize = new Size(50, 0);
       this.rbtAccueil_Echelle_2.MinSizeMode = RibbonElementSizeMode.Large;
       this.rbtAccueil_Echelle_2.Name = "rbtAccueil_Echelle_2";
-      this.rbtAccueil_Echelle_2.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAccueil_Echelle_2.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Echelle_2.SmallImage = (Image) resources.GetObject("rbtAccueil_Echelle_2.SmallImage");
       this.rbtAccueil_Echelle_2.Style = VSRibbonButtonStyle.ToolStripItem;
       this.rbtAccueil_Echelle_2.ToolTip = "Sélectionner l\'échelle de temps 2 (Alt+2)%/Etendre l’échelle de temps : Ctrl-Shift-Molette , ou + ou - du pavé numérique ";
@@ -181,7 +181,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAccueil_Echelle_3.MinimumSize = new Size(50, 0);
       this.rbtAccueil_Echelle_3.MinSizeMode = RibbonElementSizeMode.Large;
       this.rbtAccueil_Echelle_3.Name = "rbtAccueil_Echelle_3";
-      this.rbtAccueil_Echelle_3.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAccueil_Echelle_3.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Echelle_3.SmallImage = (Image) resources.GetObject("rbtAccueil_Echelle_3.SmallImage");
       this.rbtAccueil_Echelle_3.Style = VSRibbonButtonStyle.ToolStripItem;
       this.rbtAccueil_Echelle_3.ToolTip = "Sélectionner l\'échelle de temps 3 (Alt+3)%/Etendre l’échelle de temps : Ctrl-Shift-Molette , ou + ou - du pavé numérique  ";
@@ -197,7 +197,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAccueil_Echelle_4.MinimumSize = new Size(50, 0);
       this.rbtAccueil_Echelle_4.MinSizeMode = RibbonElementSizeMode.Large;
       this.rbtAccueil_Echelle_4.Name = "rbtAccueil_Echelle_4";
-      this.rbtAccueil_Echelle_4.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAccueil_Echelle_4.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Echelle_4.SmallImage = (Image) resources.GetObject("rbtAccueil_Echelle_4.SmallImage");
       this.rbtAccueil_Echelle_4.Style = VSRibbonButtonStyle.ToolStripItem;
       this.rbtAccueil_Echelle_4.ToolTip = "Sélectionner l\'échelle de temps 4 (Alt+4)%/Etendre l’échelle de temps : Ctrl-Shift-Molette , ou + ou - du pavé numérique ";
@@ -213,7 +213,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAccueil_Echelle_5.MinimumSize = new Size(50, 0);
       this.rbtAccueil_Echelle_5.MinSizeMode = RibbonElementSizeMode.Large;
       this.rbtAccueil_Echelle_5.Name = "rbtAccueil_Echelle_5";
-      this.rbtAccueil_Echelle_5.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAccueil_Echelle_5.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Echelle_5.SmallImage = (Image) resources.GetObject("rbtAccueil_Echelle_5.SmallImage");
       this.rbtAccueil_Echelle_5.Style = VSRibbonButtonStyle.ToolStripItem;
       this.rbtAccueil_Echelle_5.ToolTip = "Sélectionner l\'échelle de temps 5 (Alt+5)%/Etendre l’échelle de temps : Ctrl-Shift-Molette , ou + ou - du pavé numérique ";
@@ -223,7 +223,7 @@ namespace DirectPlanning.WinLayer
       this.RibbonSeparator7.Code_Localisation_ToolTip = "_#0000";
       this.RibbonSeparator7.MinSizeMode = RibbonElementSizeMode.Large;
       this.RibbonSeparator7.Name = "RibbonSeparator7";
-      this.RibbonSeparator7.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.RibbonSeparator7.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Zoom.Auto_Increment = true;
       this.rbtAccueil_Zoom.Code_Localisation = "_#3548";
       this.rbtAccueil_Zoom.Code_Localisation_ToolTip = "_#3549";
@@ -234,7 +234,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAccueil_Zoom.Min_Value = 0.0f;
       this.rbtAccueil_Zoom.MinSizeMode = RibbonElementSizeMode.Large;
       this.rbtAccueil_Zoom.Name = "rbtAccueil_Zoom";
-      this.rbtAccueil_Zoom.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAccueil_Zoom.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Zoom.Style = UpDownStyle.LabelTextBoxUpDown;
       this.rbtAccueil_Zoom.Text = "Zoom global";
       this.rbtAccueil_Zoom.TextBoxAlign = StringAlignment.Center;
@@ -272,7 +272,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAccueil_Aller_Debut.MinimumSize = new Size(80, 0);
       this.rbtAccueil_Aller_Debut.MinSizeMode = RibbonElementSizeMode.Large;
       this.rbtAccueil_Aller_Debut.Name = "rbtAccueil_Aller_Debut";
-      this.rbtAccueil_Aller_Debut.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAccueil_Aller_Debut.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Aller_Debut.SmallImage = (Image) resources.GetObject("rbtAccueil_Aller_Debut.SmallImage");
       this.rbtAccueil_Aller_Debut.Style = VSRibbonButtonStyle.DropDown;
       this.rbtAccueil_Aller_Debut.Text = "Début";
@@ -285,7 +285,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAller_Reculer.MaxSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Reculer.MinSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Reculer.Name = "rbtAller_Reculer";
-      this.rbtAller_Reculer.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAller_Reculer.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAller_Reculer.SmallImage = (Image) My.Resources.Images.fleche_gauche_16;
       this.rbtAller_Reculer.Style = VSRibbonButtonStyle.Default;
       this.rbtAller_Reculer.Text = "Reculer dans le planning (Flèche gauche ou ALT-Molette bas)";
@@ -298,7 +298,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAller_Debut_Planification.MaxSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Debut_Planification.MinSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Debut_Planification.Name = "rbtAller_Debut_Planification";
-      this.rbtAller_Debut_Planification.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAller_Debut_Planification.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAller_Debut_Planification.SmallImage = (Image) My.Resources.Images.fleche_gauche_cercle_16;
       this.rbtAller_Debut_Planification.Style = VSRibbonButtonStyle.Default;
       this.rbtAller_Debut_Planification.Text = "Aller à la date de début de planification (Flèche début)";
@@ -311,7 +311,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAller_Premiere_Tache.MaxSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Premiere_Tache.MinSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Premiere_Tache.Name = "rbtAller_Premiere_Tache";
-      this.rbtAller_Premiere_Tache.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAller_Premiere_Tache.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAller_Premiere_Tache.SmallImage = (Image) My.Resources.Images.fleche_gauche_barre_16;
       this.rbtAller_Premiere_Tache.Style = VSRibbonButtonStyle.Default;
       this.rbtAller_Premiere_Tache.Text = "Aller à la première tâche (ALT+début)";
@@ -327,7 +327,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAccueil_Aller_A.MinimumSize = new Size(80, 0);
       this.rbtAccueil_Aller_A.MinSizeMode = RibbonElementSizeMode.Large;
       this.rbtAccueil_Aller_A.Name = "rbtAccueil_Aller_A";
-      this.rbtAccueil_Aller_A.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAccueil_Aller_A.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Aller_A.SmallImage = (Image) resources.GetObject("rbtAccueil_Aller_A.SmallImage");
       this.rbtAccueil_Aller_A.Style = VSRibbonButtonStyle.DropDown;
       this.rbtAccueil_Aller_A.Text = "Aller";
@@ -340,7 +340,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAller_Aujourdhui.MaxSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Aujourdhui.MinSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Aujourdhui.Name = "rbtAller_Aujourdhui";
-      this.rbtAller_Aujourdhui.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAller_Aujourdhui.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAller_Aujourdhui.SmallImage = (Image) My.Resources.Images.fleche_bas_cercle_16;
       this.rbtAller_Aujourdhui.Style = VSRibbonButtonStyle.Default;
       this.rbtAller_Aujourdhui.Text = "Aller à la date du jour (Flèche bas)";
@@ -353,7 +353,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAller_Date.MaxSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Date.MinSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Date.Name = "rbtAller_Date";
-      this.rbtAller_Date.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAller_Date.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAller_Date.SmallImage = (Image) resources.GetObject("rbtAller_Date.SmallImage");
       this.rbtAller_Date.Style = VSRibbonButtonStyle.Default;
       this.rbtAller_Date.Text = "Aller à une date donnée…";
@@ -366,7 +366,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAller_Tache_Selectionnee.MaxSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Tache_Selectionnee.MinSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Tache_Selectionnee.Name = "rbtAller_Tache_Selectionnee";
-      this.rbtAller_Tache_Selectionnee.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAller_Tache_Selectionnee.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAller_Tache_Selectionnee.SmallImage = (Image) resources.GetObject("rbtAller_Tache_Selectionnee.SmallImage");
       this.rbtAller_Tache_Selectionnee.Style = VSRibbonButtonStyle.Default;
       this.rbtAller_Tache_Selectionnee.Text = "Aller à la tâche sélectionnée (ALT+flèche bas)";
@@ -382,7 +382,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAccueil_Aller_Fin.MinimumSize = new Size(80, 0);
       this.rbtAccueil_Aller_Fin.MinSizeMode = RibbonElementSizeMode.Large;
       this.rbtAccueil_Aller_Fin.Name = "rbtAccueil_Aller_Fin";
-      this.rbtAccueil_Aller_Fin.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAccueil_Aller_Fin.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Aller_Fin.SmallImage = (Image) resources.GetObject("rbtAccueil_Aller_Fin.SmallImage");
       this.rbtAccueil_Aller_Fin.Style = VSRibbonButtonStyle.DropDown;
       this.rbtAccueil_Aller_Fin.Text = "Fin";
@@ -395,7 +395,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAller_Avancer.MaxSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Avancer.MinSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Avancer.Name = "rbtAller_Avancer";
-      this.rbtAller_Avancer.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAller_Avancer.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAller_Avancer.SmallImage = (Image) My.Resources.Images.fleche_droite_16;
       this.rbtAller_Avancer.Style = VSRibbonButtonStyle.Default;
       this.rbtAller_Avancer.Text = "Avancer dans le planning (Flèche droite ou ALT-Molette haut)";
@@ -408,7 +408,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAller_Fin_Planification.MaxSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Fin_Planification.MinSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Fin_Planification.Name = "rbtAller_Fin_Planification";
-      this.rbtAller_Fin_Planification.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAller_Fin_Planification.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAller_Fin_Planification.SmallImage = (Image) My.Resources.Images.fleche_droite_cercle_16;
       this.rbtAller_Fin_Planification.Style = VSRibbonButtonStyle.Default;
       this.rbtAller_Fin_Planification.Text = "Aller à la date de fin de planification (Flèche fin)";
@@ -421,7 +421,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAller_Derniere_Tache.MaxSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Derniere_Tache.MinSizeMode = RibbonElementSizeMode.Medium;
       this.rbtAller_Derniere_Tache.Name = "rbtAller_Derniere_Tache";
-      this.rbtAller_Derniere_Tache.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAller_Derniere_Tache.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAller_Derniere_Tache.SmallImage = (Image) My.Resources.Images.fleche_droite_barre_16;
       this.rbtAller_Derniere_Tache.Style = VSRibbonButtonStyle.Default;
       this.rbtAller_Derniere_Tache.Text = "Aller à la dernière tâche (ALT+fin)";
@@ -436,7 +436,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAccueil_Navigation.MinimumSize = new Size(80, 0);
       this.rbtAccueil_Navigation.MinSizeMode = RibbonElementSizeMode.Large;
       this.rbtAccueil_Navigation.Name = "rbtAccueil_Navigation";
-      this.rbtAccueil_Navigation.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAccueil_Navigation.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAccueil_Navigation.SmallImage = (Image) resources.GetObject("rbtAccueil_Navigation.SmallImage");
       this.rbtAccueil_Navigation.Style = VSRibbonButtonStyle.DropDown;
       this.rbtAccueil_Navigation.Text = "Naviguer";
@@ -448,7 +448,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAller_navigation.Image = (Image) resources.GetObject("rbtAller_navigation.Image");
       this.rbtAller_navigation.LargeImage = (Image) resources.GetObject("rbtAller_navigation.LargeImage");
       this.rbtAller_navigation.Name = "rbtAller_navigation";
-      this.rbtAller_navigation.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAller_navigation.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAller_navigation.SmallImage = (Image) My.Resources.Images.navigation_16;
       this.rbtAller_navigation.Style = VSRibbonButtonStyle.Default;
       this.rbtAller_navigation.Text = "Naviguer dans le planning";
@@ -459,7 +459,7 @@ namespace DirectPlanning.WinLayer
       this.rbtAller_vue_globale.Image = (Image) resources.GetObject("rbtAller_vue_globale.Image");
       this.rbtAller_vue_globale.LargeImage = (Image) resources.GetObject("rbtAller_vue_globale.LargeImage");
       this.rbtAller_vue_globale.Name = "rbtAller_vue_globale";
-      this.rbtAller_vue_globale.PositionSectionMenu = ContextMenuSectionPosition.Top;
+      this.rbtAller_vue_globale.PositionSectionMenu = RibbonItem.ePositionsSectionMenu.Gauche;
       this.rbtAller_vue_globale.SmallImage = (Image) resources.GetObject("rbtAller_vue_globale.SmallImage");
       this.rbtAller_vue_globale.Style = VSRibbonButtonStyle.Default;
       this.rbtAller_vue_globale.Text = "Naviguer avec la vue globale";
