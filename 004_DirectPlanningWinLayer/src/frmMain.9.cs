@@ -108,7 +108,7 @@ namespace DirectPlanning.WinLayer
                 {
                     _oBag.Progression.ModifierProgression1(_oBag.Progression.Valeur_Courante1,
                         _oBag.Local.GetText(Asy.Id_Res, "_#4003", "Rechargement des calendriers"));
-                    _oPlanning.Calendriers.Initialise();
+                    _oPlanning.Reinitialise_Calendriers();
                 }
 
                 if (_frmGantt != null)

@@ -638,6 +638,23 @@ namespace DirectPlanning.WinLayer
             Menu_Ruban_Agencer_btn_Statut_Journal(2);
         }
 
+        /// <summary>Le planning annonce la liste qu'il exporte : son nom suit l'avancement dans la barre d'état.</summary>
+        private void f_Export_Liste_Parametrable(object sender, string p_strNomListe)
+        {
+            _strNomListeExport = p_strNomListe;
+            tss_Message.Text = _oBag.Local.GetText(Asy.Id_Res, "_#4102", "Export de la liste : %1 - %2", _strNomListeExport, "0");
+        }
+
+        /// <summary>Fin de l'export des listes : le planning n'est plus écouté et la barre d'état le dit.</summary>
+        private void f_End_Process_Export_Parametrable(object sender, EventArgs e)
+        {
+            _oPlanning.Export_Liste_Parametrable -= f_Export_Liste_Parametrable;
+            _oPlanning.Process_Export_Automatique -= f_Process_Export_Parametrable;
+            _oPlanning.End_Process_Export_Automatique -= f_End_Process_Export_Parametrable;
+            _strNomListeExport = string.Empty;
+            tss_Message.Text = _oBag.Local.GetText(Asy.Id_Res, "_#4094", "Export automatique réalisé avec succès");
+        }
+
         #endregion
     }
 }
