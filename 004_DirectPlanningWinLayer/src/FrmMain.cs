@@ -668,7 +668,7 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
         // Methode pour obtenir le statut de mise en evidence
         public VelneTro.AppLayer.eStatutEvidence MiseEnEvidenceStatut()
         {
-            return Evidence != null ? Evidence.Statut : VelneTro.AppLayer.eStatutEvidence.DESACTIVE;
+            return Evidence != null ? Evidence.Statut : VelneTro.AppLayer.eStatutEvidence.Inactif;
         }
 
         // Methode pour obtenir la liste courante de mise en evidence
@@ -779,7 +779,7 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
                     int intRet = -1;
                     if (Detail_Lien.ClasseGestion.Valider(ref intRet))
                     {
-                        Detail_Lien.ClasseGestion.Enregistrer(true);
+                        Detail_Lien.ClasseGestion.Enregistrer();
                     }
                     else
                     {

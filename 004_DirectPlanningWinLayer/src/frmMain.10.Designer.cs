@@ -496,7 +496,7 @@ namespace DirectPlanning.WinLayer
                         {
                             foreach (Form frm in Application.OpenForms)
                             {
-                                if (frm.GetType() == typeof(frmLoginUser))
+                                if (frm.GetType() == typeof(frmAdminLogin))
                                 {
                                     frm.Focus();
                                 }
@@ -956,7 +956,7 @@ namespace DirectPlanning.WinLayer
                 this.ribMain.ActiveTab = this.rtb_Accueil;
         }
 
-        public void Formulaire_Geler_Application(bool p_Geler, bool p_blnDoevents = true)
+        public void Formulaire_Geler_Application(bool p_Bln_Gel, bool p_Bln_ForceVerifInteraction = true)
         {
             if (this._oPlanning is not null && this._oPlanning.Statut == eStatutPlanning.Termine)
             {
@@ -965,7 +965,7 @@ namespace DirectPlanning.WinLayer
 
             try
             {
-                if (p_Geler)
+                if (p_Bln_Gel)
                 {
                     this._Application_Gelee = true;
                     if (this._frmGantt is not null)

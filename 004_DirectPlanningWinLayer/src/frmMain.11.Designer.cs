@@ -214,20 +214,20 @@ namespace DirectPlanning.WinLayer
 				}
 				else if (e.KeyCode == global::System.Windows.Forms.Keys.E)
 				{
-					Action_Changer_ModePointeur(VelneTro.eModeInteraction.Selection);
+					Action_Changer_ModePointeur(VelneTro.eModeInteraction.ModePointeur);
 				}
 				else if (e.KeyCode == global::System.Windows.Forms.Keys.T)
 				{
 					if (Planning.ModeSaisie != eModeSaisie.Consultation & Planning.Type_Planning != eTypePlanning.eMixte)
 					{
-						Action_Changer_ModePointeur(VelneTro.eModeInteraction.Decalage_Systeme);
+						Action_Changer_ModePointeur(VelneTro.eModeInteraction.ModeCreationTache);
 					}
 				}
 				else if (e.KeyCode == global::System.Windows.Forms.Keys.I)
 				{
 					if (!(_oPlanning.Type_Planning == eTypePlanning.Service) & Planning.ModeSaisie != eModeSaisie.Consultation)
 					{
-						Action_Changer_ModePointeur(VelneTro.eModeInteraction.Decalage_Interne);
+						Action_Changer_ModePointeur(VelneTro.eModeInteraction.ModeCreationLien);
 					}
 				}
 				else if (e.KeyCode == global::System.Windows.Forms.Keys.M)

@@ -126,14 +126,14 @@ namespace DirectPlanning.WinLayer
                     // removed from the colour and context lists.
                     for (int I = rcbAffichage_Couleur.DropDownItems.Count - 1; I >= 0; I--)
                     {
-                        if (CultureInfo.CurrentCulture.CompareInfo.Compare(rcbAffichage_Couleur.DropDownItems[I].Value, "OPERATION", (CompareOptions.IgnoreCase | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreWidth)) == 0)
+                        if (CultureInfo.CurrentCulture.CompareInfo.Compare(Convert.ToString(rcbAffichage_Couleur.DropDownItems[I].Value), "OPERATION", (CompareOptions.IgnoreCase | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreWidth)) == 0)
                         {
                             rcbAffichage_Couleur.DropDownItems.RemoveAt(I);
                         }
                     }
                     for (int I = rbcAccueil_Contexte.DropDownItems.Count - 1; I >= 0; I--)
                     {
-                        if (CultureInfo.CurrentCulture.CompareInfo.Compare(rbcAccueil_Contexte.DropDownItems[I].Value, "OPERATION", (CompareOptions.IgnoreCase | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreWidth)) == 0)
+                        if (CultureInfo.CurrentCulture.CompareInfo.Compare(Convert.ToString(rbcAccueil_Contexte.DropDownItems[I].Value), "OPERATION", (CompareOptions.IgnoreCase | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreWidth)) == 0)
                         {
                             rbcAccueil_Contexte.DropDownItems.RemoveAt(I);
                         }
@@ -679,17 +679,17 @@ namespace DirectPlanning.WinLayer
         }
         private void rbtAccueil_ModeSelection_Click(object sender, EventArgs e)
         {
-            Action_Changer_ModePointeur(VelneTro.eModeInteraction.Selection);
+            Action_Changer_ModePointeur(VelneTro.eModeInteraction.ModePointeur);
         }
         //Mode création d'une tâche
         private void rbtAccueil_ModeCreation_Tache_Click(object sender, EventArgs e)
         {
-            Action_Changer_ModePointeur(VelneTro.eModeInteraction.TraceTache);
+            Action_Changer_ModePointeur(VelneTro.eModeInteraction.ModeCreationTache);
         }
         //Mode création d'un lien
         private void rbtAccueil_ModeCreation_Lien_Click(object sender, EventArgs e)
         {
-            Action_Changer_ModePointeur(VelneTro.eModeInteraction.TraceLienConstrainte);
+            Action_Changer_ModePointeur(VelneTro.eModeInteraction.ModeCreationLien);
         }
         //Sélectionner toutes les tâches visibles
         private void rbtAccueil_Selectionner_Click(object sender, EventArgs e)

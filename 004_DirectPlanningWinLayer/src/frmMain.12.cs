@@ -820,9 +820,9 @@ namespace DirectPlanning.WinLayer
                     // Short messages from the plug-ins go to f_Gestion_Message_Court only while
                     // this run lasts. Removing a new delegate instance works because delegates
                     // compare equal by target and method.
-                    _oPlanning.Collection_Plugins.Message_Court += new AppLayer.claAppGestionRoot.Message_CourtEventHandler(f_Gestion_Message_Court);
+                    _oPlanning.Collection_Plugins.Message_Court += new claAppGestionRoot.Message_CourtEventHandler(f_Gestion_Message_Court);
                     _oPlanning.Collection_Plugins.Lancer_Traitement((string)ctrl.Value);
-                    _oPlanning.Collection_Plugins.Message_Court -= new AppLayer.claAppGestionRoot.Message_CourtEventHandler(f_Gestion_Message_Court);
+                    _oPlanning.Collection_Plugins.Message_Court -= new claAppGestionRoot.Message_CourtEventHandler(f_Gestion_Message_Court);
                     Cursor = System.Windows.Forms.Cursors.Default;
                 }
             }

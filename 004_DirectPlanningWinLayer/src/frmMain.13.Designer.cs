@@ -110,7 +110,7 @@ namespace DirectPlanning.WinLayer
 				n = true;
 			}
 			int t = AffichageActif.Id_Mode_Affichage;
-			if (_oPlanning.Utilisateur_Courant.Niveau_Acces == 2)
+			if ((int)_oPlanning.Utilisateur_Courant.Niveau_Acces == 2)
 			{
 				if (CalreVo.Kernel.DatasetTools.HasChanges(_oPlanning.dsTache) || CalreVo.Kernel.DatasetTools.HasChanges(_oPlanning.dsTache))
 				{
@@ -118,7 +118,7 @@ namespace DirectPlanning.WinLayer
 					s = true;
 				}
 			}
-			else if (_oPlanning.Utilisateur_Courant.Niveau_Acces == 3)
+			else if ((int)_oPlanning.Utilisateur_Courant.Niveau_Acces == 3)
 			{
 				if (_oPlanning.HasChanges(false))
 				{
@@ -128,7 +128,7 @@ namespace DirectPlanning.WinLayer
 					}
 				}
 			}
-			else if (_oPlanning.Utilisateur_Courant.Niveau_Acces == 4)
+			else if ((int)_oPlanning.Utilisateur_Courant.Niveau_Acces == 4)
 			{
 				// 31/07/2018 VSQ109260
 				if (_oPlanning.HasChanges(false))
@@ -156,7 +156,7 @@ namespace DirectPlanning.WinLayer
 					else if (d == DialogResult.Yes)
 					{
 						// 31/07/2018 VSQ109260
-						if (_oPlanning.Utilisateur_Courant.Niveau_Acces == 2)
+						if ((int)_oPlanning.Utilisateur_Courant.Niveau_Acces == 2)
 						{
 							Action_Signaler_Modification();
 						}

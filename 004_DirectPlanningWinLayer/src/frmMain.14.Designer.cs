@@ -148,7 +148,7 @@ namespace DirectPlanning.WinLayer
 				{
 					if (Planning_Ouvert && Planning_Consultation)
 					{
-						if (_oPlanning.Utilisateur_Courant.Niveau_Acces == (short)eNiveauAccesUtilisateur.Modification || _oPlanning.Utilisateur_Courant.Niveau_Acces == (short)eNiveauAccesUtilisateur.eNivAcces_Administrateur)
+						if (_oPlanning.Utilisateur_Courant.Niveau_Acces == eNiveauAccesUtilisateur.Modification || _oPlanning.Utilisateur_Courant.Niveau_Acces == eNiveauAccesUtilisateur.eNivAcces_Administrateur)
 						{
 							if (claGlobalInfo.ModeTrace)
 							{
@@ -465,7 +465,7 @@ namespace DirectPlanning.WinLayer
 
 							if (Evidence is object)
 							{
-								Evidence.SelectionChange(DirectPlanning.eTypeSelection.Aucune_selection);
+								Evidence.SelectionChange((int)DirectPlanning.eTypeSelection.Aucune_selection);
 							}
 
 							if (_frmGamme is object)
@@ -482,7 +482,7 @@ namespace DirectPlanning.WinLayer
 
 							if (Evidence is object)
 							{
-								Evidence.SelectionChange(DirectPlanning.eTypeSelection.Tache_Unique);
+								Evidence.SelectionChange((int)DirectPlanning.eTypeSelection.Tache_Unique);
 							}
 
 							if (_frmGamme is object)
@@ -500,7 +500,7 @@ namespace DirectPlanning.WinLayer
 
 							if (Evidence is object)
 							{
-								Evidence.SelectionChange(DirectPlanning.eTypeSelection.Taches_Multiples);
+								Evidence.SelectionChange((int)DirectPlanning.eTypeSelection.Taches_Multiples);
 							}
 
 							break;
@@ -580,7 +580,7 @@ namespace DirectPlanning.WinLayer
 
 							if (Evidence is object)
 							{
-								Evidence.SelectionChange(DirectPlanning.eTypeSelection.Aucune_selection);
+								Evidence.SelectionChange((int)DirectPlanning.eTypeSelection.Aucune_selection);
 							}
 
 							break;
@@ -592,7 +592,7 @@ namespace DirectPlanning.WinLayer
 
 							if (Evidence is object)
 							{
-								Evidence.SelectionChange(DirectPlanning.eTypeSelection.Tache_Unique);
+								Evidence.SelectionChange((int)DirectPlanning.eTypeSelection.Tache_Unique);
 							}
 
 							break;
@@ -605,7 +605,7 @@ namespace DirectPlanning.WinLayer
 
 							if (Evidence is object)
 							{
-								Evidence.SelectionChange(DirectPlanning.eTypeSelection.Taches_Multiples);
+								Evidence.SelectionChange((int)DirectPlanning.eTypeSelection.Taches_Multiples);
 							}
 
 							break;

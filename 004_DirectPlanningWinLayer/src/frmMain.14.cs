@@ -331,7 +331,7 @@ namespace DirectPlanning.WinLayer
         {
             if (Evidence is object)
             {
-                Evidence.SelectionChange(eModeEvidenceSelection.Empty);
+                Evidence.SelectionChange((int)eTypeSelection.Aucune_selection);
             }
 
             Menu_Ruban_Selection_Tache_Unique(false);
@@ -362,7 +362,7 @@ namespace DirectPlanning.WinLayer
         {
             if (Evidence is object)
             {
-                Evidence.SelectionChange(eModeEvidenceSelection.Multiple);
+                Evidence.SelectionChange((int)eTypeSelection.Taches_Multiples);
             }
 
             Menu_Ruban_Selection_Tache_Unique(false);
@@ -399,10 +399,10 @@ namespace DirectPlanning.WinLayer
         {
             // The planning's current task is set before Evidence, the menus and the linked windows
             // are updated.
-            _oPlanning.Selectionner_Tache((long)_frmGantt.getCurrent_Tache);
+            _oPlanning.Selectionner_Tache(_frmGantt.getCurrent_Tache);
             if (Evidence is object)
             {
-                Evidence.SelectionChange(eModeEvidenceSelection.Single);
+                Evidence.SelectionChange((int)eTypeSelection.Tache_Unique);
             }
 
             Menu_Ruban_Selection_Tache_Unique(true);

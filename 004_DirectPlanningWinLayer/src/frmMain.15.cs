@@ -153,7 +153,7 @@ namespace DirectPlanning.WinLayer
                         // Only users with access level 3 or more get this state. It empties the
                         // status stack, so earlier lock or modifier states are dropped. Below that
                         // level the flag stays false and nothing is shown.
-                        if (_oPlanning.Utilisateur_Courant.Niveau_Acces >= 3)
+                        if ((int)_oPlanning.Utilisateur_Courant.Niveau_Acces >= 3)
                         {
                             icon?.Dispose();
                             Bitmap bmp = DirectPlanning.WinLayer.My.Resources.Images.notification_planning_disponible_vert;

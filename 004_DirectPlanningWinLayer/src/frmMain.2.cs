@@ -503,7 +503,7 @@ namespace DirectPlanning.WinLayer
             this._oPlanning.ColModifTache.Add(oModif);
 
             // The UI stays unfrozen here; only redraw is locked while this task is replanned.
-            Formulaire_Geler_Application(bGel: false, bLockUpdate: true);
+            Formulaire_Geler_Application(p_Bln_Gel: false, p_Bln_ForceVerifInteraction: true);
             try
             {
                 ///Forcer le calcule de l'ordonnancement et de la planification
@@ -544,7 +544,7 @@ namespace DirectPlanning.WinLayer
                 if (oFormulaire.ShowDialog(this) == DialogResult.OK)
                 {
                     // Bloquer l'application
-                    Formulaire_Geler_Application(bGel: true, bLockUpdate: true);
+                    Formulaire_Geler_Application(p_Bln_Gel: true, p_Bln_ForceVerifInteraction: true);
 
                     this._frmGantt.Actualise_Dates_Planification();
     
@@ -552,7 +552,7 @@ namespace DirectPlanning.WinLayer
                     this._oPlanning.ClearColModifTache();
 
                     // Débloquer l'application
-                    Formulaire_Geler_Application(bGel: false, bLockUpdate: true);
+                    Formulaire_Geler_Application(p_Bln_Gel: false, p_Bln_ForceVerifInteraction: true);
                     Configuration_Menu_Rapide();
 
                     Configuration_Menu_Fichier();
@@ -649,14 +649,14 @@ namespace DirectPlanning.WinLayer
             {
                 Form form = this._frmRessource;
                 SystemTools.FitFormInScreen(ref form);
-                this._frmRessource = (DirectPlanning.Forms.frmOrdonnancerRessource)form;
+                this._frmRessource = (frmOrdonnancerRessource)form;
             }
 
             Form formVisible = this._frmRessource;
             // If the form is still not visible on screen, the saved position is reset and
             // reloaded.
             bool bVisibleEcran = ScreenExtension.Formulaire_Visible_Ecran(ref formVisible);
-            this._frmRessource = (DirectPlanning.Forms.frmOrdonnancerRessource)formVisible;
+            this._frmRessource = (frmOrdonnancerRessource)formVisible;
             if (!bVisibleEcran)
             {
                 this._oPlanning.Utilisateur_Courant.f_Reinitialise_Position_Fenetre_Ordonnancer();

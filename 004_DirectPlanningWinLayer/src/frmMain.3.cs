@@ -585,7 +585,7 @@ namespace DirectPlanning.WinLayer
             // refused unless the user's access level is 2.
             if (marqueur.ConfigMarqueur.Enregistrement.TYPE_MARQUEUR == 1)
             {
-                if (_oPlanning.ModeSaisie == eModeSaisie.Consultation & _oPlanning.Utilisateur_Courant.Niveau_Acces != 2)
+                if (_oPlanning.ModeSaisie == eModeSaisie.Consultation & (int)_oPlanning.Utilisateur_Courant.Niveau_Acces != 2)
                     return;
                 marqueur.Basculer_Activation_Marqueur_Simple();
             }
@@ -593,7 +593,7 @@ namespace DirectPlanning.WinLayer
             {
                 // In consultation mode, users below access level 2 may only open a marker that is
                 // active, and the dialog is then read-only.
-                if (_oPlanning.ModeSaisie == eModeSaisie.Consultation & _oPlanning.Utilisateur_Courant.Niveau_Acces != 2)
+                if (_oPlanning.ModeSaisie == eModeSaisie.Consultation & (int)_oPlanning.Utilisateur_Courant.Niveau_Acces != 2)
                 {
                     if (!marqueur.GetEtatMarqueur().Actif)
                         return;

@@ -119,7 +119,7 @@ namespace DirectPlanning.WinLayer
 		/// </summary>
 		public int Modifier_Lien(long p_IdTacheSrc, long p_idTacheDest)
 		{
-			frmDetailLien2 oDetail = new frmDetailLien2(_oBag, _oPlanning);
+			frmDetailLien2 oDetail = new frmDetailLien2(_oBag, _oPlanning, null);
 			eModeSaisie eOperation;
 			int intEstReference = 0;
 			claAppGestionTache oTache = null;
@@ -572,11 +572,11 @@ namespace DirectPlanning.WinLayer
 			
 			if (oRetour == DialogResult.Yes)
 			{
-				bool blnMAJCalendrier = oFrmAvertissement.Resultats[8];
+				bool blnMAJCalendrier = oFrmAvertissement.Resultats[8] == DialogResult.Yes;
 			}
 			else if (oRetour == DialogResult.OK)
 			{
-				bool blnMAJCalendrier = oFrmAvertissement.Resultats[8];
+				bool blnMAJCalendrier = oFrmAvertissement.Resultats[8] == DialogResult.Yes;
 			}
 			
 			return oRetour;

@@ -430,7 +430,7 @@ public partial class frmMain : RibbonForm, IMainWindow
         if (WindowState == FormWindowState.Maximized)
         {
             if (_blnAlerteVisible_State && Visible && WindowState != FormWindowState.Minimized)
-                f_Affiche_Liste_Alertes(boo_presence: false);
+                f_Affiche_Liste_Alertes(p_blnLectureRegistre: false);
             if (_blnAlerteVisible_State && _frmListeAlertes != null)
             {
                 if (WindowState == FormWindowState.Maximized && _frmListeAlertes.SurEcranPrincipal &&

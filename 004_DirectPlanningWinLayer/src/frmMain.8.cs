@@ -121,7 +121,7 @@ namespace DirectPlanning.WinLayer {
         {
             switch (p_Mode_Interaction)
             {
-                case VelneTro.eModeInteraction.Selection:
+                case VelneTro.eModeInteraction.ModePointeur:
                 {
                     rbtAccueil_ModeSelection.Checked = true;
                     rbtAccueil_ModeCreation_Tache.Checked = false;
@@ -129,7 +129,7 @@ namespace DirectPlanning.WinLayer {
                     break;
                 }
 
-                case VelneTro.eModeInteraction.Tache:
+                case VelneTro.eModeInteraction.ModeCreationTache:
                 {
                     rbtAccueil_ModeSelection.Checked = false;
                     rbtAccueil_ModeCreation_Tache.Checked = true;
@@ -137,7 +137,7 @@ namespace DirectPlanning.WinLayer {
                     break;
                 }
 
-                case VelneTro.eModeInteraction.Lien:
+                case VelneTro.eModeInteraction.ModeCreationLien:
                 {
                     rbtAccueil_ModeSelection.Checked = false;
                     rbtAccueil_ModeCreation_Tache.Checked = false;
@@ -698,7 +698,7 @@ namespace DirectPlanning.WinLayer {
                     }
                 }
                 // The pointer starts in selection mode with no task selected.
-                Configuration_Menu_ModePointeur(VelneTro.eModeInteraction.Selection);
+                Configuration_Menu_ModePointeur(VelneTro.eModeInteraction.ModePointeur);
                 _frmGantt.SetListeTacheSelectionnee(new List<long>(), true);
                 Menu_Ruban_Selection_Tache_Unique(false);
                 if (flag)

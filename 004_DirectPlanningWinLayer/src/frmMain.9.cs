@@ -294,7 +294,7 @@ namespace DirectPlanning.WinLayer
                 MDI_Raffraichir_Affichage(true);
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanification();
+                    _oPlanning.IndusTache_AutomatePlanification(null);
                 }
                 catch (claException ex)
                 {
@@ -344,7 +344,7 @@ namespace DirectPlanning.WinLayer
                 MDI_Raffraichir_Affichage(true);
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanification();
+                    _oPlanning.IndusTache_AutomatePlanification(null);
                 }
                 catch (claException ex)
                 {
@@ -401,7 +401,7 @@ namespace DirectPlanning.WinLayer
                 Application.DoEvents();
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanification();
+                    _oPlanning.IndusTache_AutomatePlanification(null);
                 }
                 catch (claException ex)
                 {
@@ -463,7 +463,7 @@ namespace DirectPlanning.WinLayer
                 MDI_Raffraichir_Affichage(true);
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanification();
+                    _oPlanning.IndusTache_AutomatePlanification(null);
                 }
                 catch (claException ex)
                 {
@@ -522,7 +522,7 @@ namespace DirectPlanning.WinLayer
                 Action_Changer_EchelleTemps(_frmGantt.FormStatus.Num_Echelle_Temps);
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanification();
+                    _oPlanning.IndusTache_AutomatePlanification(null);
                 }
                 catch (claException ex)
                 {
@@ -568,7 +568,7 @@ namespace DirectPlanning.WinLayer
                 MDI_Raffraichir_Affichage(true);
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanification();
+                    _oPlanning.IndusTache_AutomatePlanification(null);
                 }
                 catch (claException ex)
                 {
@@ -619,7 +619,7 @@ namespace DirectPlanning.WinLayer
                 MDI_Raffraichir_Affichage(true);
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanification();
+                    _oPlanning.IndusTache_AutomatePlanification(null);
                 }
                 catch (claException ex)
                 {

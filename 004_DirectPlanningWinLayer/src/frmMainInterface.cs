@@ -28,7 +28,7 @@ namespace DirectPlanning.WinLayer
                 // reopenings of the locator.
                 if (!_dteCouranteLocalisateur.HasValue)
                 {
-                    _dteCouranteLocalisateur = _oPlanning.SysRegistre.GetDateNow(blnDebutJournee: false).Date;
+                    _dteCouranteLocalisateur = _oPlanning.SysRegistre.GetDateNow().Date;
                 }
                 _frmLocaliseur.Date_Debut = _dteCouranteLocalisateur.Value;
                 _frmLocaliseur.MainForm = this;
@@ -93,8 +93,8 @@ namespace DirectPlanning.WinLayer
                     // without force, and the source is set to -1 so this happens only once.
                     if (_shtSourceFiltreSpeciale == 2)
                     {
-                        Action_Filtrer_Liste_Speciale(2, blnForce: false, null, false);
-                        Action_Mettre_En_Evidence_Liste_Speciale(2, blnForce: false, null, false);
+                        Action_Filtrer_Liste_Speciale(2, p_Actif: false, null, false);
+                        Action_Mettre_En_Evidence_Liste_Speciale(2, p_Actif: false, null, false);
                         _shtSourceFiltreSpeciale = -1;
                     }
                 }
@@ -129,8 +129,8 @@ namespace DirectPlanning.WinLayer
                     // highlight are reapplied.
                     if (_shtSourceFiltreSpeciale == 1)
                     {
-                        Action_Filtrer_Liste_Speciale(1, blnForce: false, null, false);
-                        Action_Mettre_En_Evidence_Liste_Speciale(1, blnForce: false, null, false);
+                        Action_Filtrer_Liste_Speciale(1, p_Actif: false, null, false);
+                        Action_Mettre_En_Evidence_Liste_Speciale(1, p_Actif: false, null, false);
                         _shtSourceFiltreSpeciale = -1;
                     }
                 }
@@ -508,7 +508,7 @@ namespace DirectPlanning.WinLayer
                                         // Needs are recomputed only for tasks that have not
                                         // started and that end today or later. Finished and
                                         // started tasks keep their values.
-                                        if (!tache.Commencer && tache.Date_Fin_Tache >= _oPlanning.SysRegistre.GetDateNow(blnDebutJournee: false).Date && System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(tache.Code_Ressource ?? "", ressource.Code_Ressource ?? "", System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreKanaType | System.Globalization.CompareOptions.IgnoreWidth) == 0)
+                                        if (!tache.Commencer && tache.Date_Fin_Tache >= _oPlanning.SysRegistre.GetDateNow().Date && System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(tache.Code_Ressource ?? "", ressource.Code_Ressource ?? "", System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreKanaType | System.Globalization.CompareOptions.IgnoreWidth) == 0)
                                         {
                                             tache.Calcul_Valeur_Besoins(methodeCalcul.Identifiant);
                                         }

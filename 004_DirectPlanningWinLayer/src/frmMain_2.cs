@@ -208,7 +208,7 @@ namespace DirectPlanning.WinLayer
                         // Both sides are always evaluated here. An inactive marker is disabled
                         // only in read-only mode for a user without full rights, while an active
                         // marker is always enabled.
-                        if ((_oPlanning.ModeSaisie == eModeSaisie.Consultation) & _oPlanning.Utilisateur_Courant.Niveau_Acces != eNiveau.Tous_Droits)
+                        if ((_oPlanning.ModeSaisie == eModeSaisie.Consultation) & (int)_oPlanning.Utilisateur_Courant.Niveau_Acces != (int)eNiveau.Tous_Droits)
                         {
                             rbtMenu.Enabled = false;
                         }

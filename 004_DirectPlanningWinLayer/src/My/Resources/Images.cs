@@ -22,6 +22,12 @@ namespace DirectPlanning.WinLayer.My.Resources
         internal static Bitmap Actualise => (Bitmap)ResourceManager.GetObject("Actualise", Culture);
         internal static Bitmap Ajout_Rond => (Bitmap)ResourceManager.GetObject("Ajout_Rond", Culture);
         internal static Bitmap Avancement_16 => (Bitmap)ResourceManager.GetObject("Avancement_16", Culture);
+        internal static Bitmap Box_Blue16 => (Bitmap)ResourceManager.GetObject("Box_Blue16", Culture);
+        internal static Bitmap Box_Green2_16 => (Bitmap)ResourceManager.GetObject("Box_Green2_16", Culture);
+        internal static Bitmap Box_Green2_32 => (Bitmap)ResourceManager.GetObject("Box_Green2_32", Culture);
+        internal static Bitmap Box_Grey16 => (Bitmap)ResourceManager.GetObject("Box_Grey16", Culture);
+        internal static Bitmap Box_Orange16 => (Bitmap)ResourceManager.GetObject("Box_Orange16", Culture);
+        internal static Bitmap Check_16_bleu => (Bitmap)ResourceManager.GetObject("Check_16_bleu", Culture);
         internal static Bitmap Box_Blue2_16 => (Bitmap)ResourceManager.GetObject("Box_Blue2_16", Culture);
         internal static Bitmap Box_Red2_16 => (Bitmap)ResourceManager.GetObject("Box_Red2_16", Culture);
         internal static Bitmap Box_Violet16 => (Bitmap)ResourceManager.GetObject("Box_Violet16", Culture);

@@ -636,7 +636,7 @@ public partial class frmMain : System.Windows.Forms.RibbonForm, VelneTro.IMainWi
 		if (_oPlanning == null || _oPlanning.Collection_Taches.Count == 0) {
 			return;
 		}
-		List<Interfaces.Tache> _listTaches = _oPlanning.Plugins.Get_Liste_Taches();
+		List<Interfaces.Tache> _listTaches = _oPlanning.Plugins.Get_Liste_Taches().Cast<Interfaces.Tache>().ToList();
 		foreach (Interfaces.Tache _oTachePligin in _listTaches) {
 			if (_oTachePligin.Identifiant == 7188L) {
 				_oTachePligin.Ressource.getPlageHoraireJour(_oTachePligin.Date_Debut_Tache);
