@@ -208,7 +208,7 @@ namespace DirectPlanning.WinLayer
                         // Both sides are always evaluated here. An inactive marker is disabled
                         // only in read-only mode for a user without full rights, while an active
                         // marker is always enabled.
-                        if ((_oPlanning.ModeSaisie == eModeSaisie.Consultation) & _oPlanning.Utilisateur_Courant.Niveau_Acces != eNiveau.Tous_Droits)
+                        if ((_oPlanning.ModeSaisie == eModeSaisie.Consultation) & (int)_oPlanning.Utilisateur_Courant.Niveau_Acces != (int)eNiveau.Tous_Droits)
                         {
                             rbtMenu.Enabled = false;
                         }
@@ -520,7 +520,7 @@ namespace DirectPlanning.WinLayer
 
             if (tabCriteres.Count == 0)
             {
-                zdiLigne = new claZoneDonneeItem(new claStrDonnee("AUCUN", 0, _oLocal.GetText(global::Asy.Id_Res, "_#2114", "Aucune donnée activée")));
+                zdiLigne = new claZoneDonneeItem(new claStrDonnee("AUCUN", 0, _oLocal.GetText(Asy.Id_Res, "_#2114", "Aucune donnée activée")));
                 tabCriteres.Add(zdiLigne);
             }
 
