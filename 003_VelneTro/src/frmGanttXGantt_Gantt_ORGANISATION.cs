@@ -123,6 +123,8 @@ namespace VelneTro
             {
                //Taches de regroupement
                lstTancheEnfantPere = f_Action_Nodes_Regrouper_Gamme(oclaTacheCourante, p_intTypeRegroupement, lstTachesValidees);
+               // Their resources are read now: the tasks are unloaded once saved or cancelled.
+               List<string> lstStRessources = lstTancheEnfantPere == null ? new List<string>() : lstTancheEnfantPere.Select(t => t.Code_Ressource).ToList();
 
                List<long> lstTempIDTache = new List<long>();
                // These IDs limit which shifted tasks take part in the per-resource overlap check;
@@ -211,12 +213,6 @@ namespace VelneTro
                      // dictionary is shared by all regroups in this call, so overlaps are checked
                      // across routings.
                      f_Action_Nodes_Regrouper_Gamme_Trie_Reports(dicReportRess, lstTancheEnfantPere, lstTempIDTache);
-                     List<string> lstStRessources = new List<string>();
-                     foreach (var oTache in lstTancheEnfantPere)
-                     {
-                        
-                        lstStRessources.Add(oTache.Ressource.Code_Ressource);
-                     }
                      // Removes overlaps only on the resources of the shifted tasks.
                      _oPlanning.IndusTache_NonChevauchementDesTaches(DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui
                                                              , DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Non, lstStRessources);
@@ -290,7 +286,8 @@ namespace VelneTro
          claAppGestionTache tachePrec, tacheSuiv;
 
          SortedList<DateTime, claAppGestionTache> listereport = new SortedList<DateTime, claAppGestionTache>();
-         foreach (var o in p_ListReport)
+         // Tasks already unloaded (saved or cancelled by the caller) are not placed again.
+         foreach (var o in p_ListReport.Where(t => t != null && t.EstCharger))
          {
             DateTime date = o.Date_Debut_Tache;
             while (listereport.ContainsKey(date))

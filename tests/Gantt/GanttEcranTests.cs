@@ -18,7 +18,7 @@ namespace Tests.Gantt
         }
 
         /// <summary>Lance p_Action en répondant p_Reponse à chaque boîte de message qu'elle ouvre ; rend leur nombre.</summary>
-        private static int Repondre(DialogResult p_Reponse, Action p_Action)
+        internal static int Repondre(DialogResult p_Reponse, Action p_Action)
         {
             int w_intBoites = 0;
             var w_Avant = Application.OpenForms.Cast<Form>().ToList();

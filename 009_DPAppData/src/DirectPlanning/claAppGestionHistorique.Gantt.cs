@@ -28,6 +28,26 @@ namespace DirectPlanning
             EtatInitial = p_Action == eTypeActionModification.Ajout ? null : Table.Columns.Cast<DataColumn>().Select(c => p_Row[c, w_Version]).ToArray();
         }
 
+        /// <summary>
+        /// Note l'enregistrement p_Row qu'on va écrire, avec son état d'avant la saisie
+        /// (p_EtatInitial ; null pour un enregistrement nouveau).
+        /// </summary>
+        internal void Initialiser(DataRow p_Row, object[] p_EtatInitial)
+        {
+            TypeAction = p_EtatInitial == null ? eTypeActionModification.Ajout : eTypeActionModification.ModifierValeur;
+            TypeElement = eTypeElementModification.Ligne;
+            Statut = p_Row.RowState;
+            Table = p_Row.Table;
+            Cle = Table.PrimaryKey.Select(c => p_Row[c]).ToArray();
+            EtatInitial = p_EtatInitial;
+        }
+
+        /// <summary>Vrai quand p_Autre note le même enregistrement (même table, même clé).</summary>
+        internal bool Meme_Enregistrement(claAppHistorique p_Autre)
+        {
+            return p_Autre != null && ReferenceEquals(Table, p_Autre.Table) && Cle != null && p_Autre.Cle != null && Cle.SequenceEqual(p_Autre.Cle);
+        }
+
         /// <summary>L'enregistrement tel qu'il est dans sa table ; null s'il n'y est pas (ou plus).</summary>
         internal DataRow Ligne()
         {
@@ -133,13 +153,30 @@ namespace DirectPlanning
             };
         }
 
-        /// <summary>Note un enregistrement dans le groupe ouvert ; faux (rien n'est noté) sans groupe ouvert.</summary>
+        /// <summary>
+        /// Note un enregistrement dans le groupe ouvert ; faux (rien n'est noté) sans groupe ouvert.
+        /// Un enregistrement déjà noté dans le groupe garde son premier état initial.
+        /// </summary>
         public bool Ajouter_Element(claAppHistorique p_Element)
         {
             if (_GroupeOuvert == null || p_Element == null || p_Element.Table == null)
                 return false;
-            _GroupeOuvert.Modifications.Add(_GroupeOuvert.Modifications.Count + 1, p_Element);
+            if (!_GroupeOuvert.Modifications.Values.Any(m => m.Meme_Enregistrement(p_Element)))
+                _GroupeOuvert.Modifications.Add(_GroupeOuvert.Modifications.Count + 1, p_Element);
             return true;
+        }
+
+        /// <summary>
+        /// Note dans le groupe ouvert l'enregistrement p_Row qu'une classe de gestion écrit, avec son
+        /// état d'avant la saisie (null : nouveau), quand l'action ne l'y a pas déjà noté.
+        /// </summary>
+        public void Noter_Enregistrement(DataRow p_Row, object[] p_EtatInitial)
+        {
+            if (_GroupeOuvert == null || p_Row == null)
+                return;
+            claAppHistorique w_Element = new claAppHistorique();
+            w_Element.Initialiser(p_Row, p_EtatInitial);
+            Ajouter_Element(w_Element);
         }
 
         /// <summary>

@@ -140,13 +140,18 @@ namespace DirectPlanning
         }
 
         /// <summary>
-        /// Ecrit la tâche ; une tâche marquée à supprimer est enlevée, avec ses liens et ses lignes
-        /// (alertes, marqueurs, mémos...), chacun noté dans le groupe ouvert de l'historique.
+        /// Ecrit la tâche, notée avec son état d'avant la saisie dans le groupe ouvert de
+        /// l'historique (quand l'action ne l'y a pas notée elle-même) ; une tâche marquée à supprimer
+        /// est enlevée, avec ses liens et ses lignes (alertes, marqueurs, mémos...), chacun noté.
         /// </summary>
         public override bool Enregistrer()
         {
             if (!_blnASupprimer)
+            {
+                if (EstCharger && (EstNouveau || EstModifie))
+                    _oPlanning.Historique.Noter_Enregistrement(Enregistrement, EstNouveau ? null : Tableau_Sauvegarde);
                 return base.Enregistrer();
+            }
             if (!EstCharger)
                 return false;
             long w_IdTache = Identifiant;
@@ -396,24 +401,36 @@ namespace DirectPlanning
         }
 
         /// <summary>
-        /// Pousse les tâches qui suivent celle-ci par un lien et commencent avant la fin qu'il leur
-        /// permet (fin de la tâche et durée du lien), de proche en proche ; rend les tâches
-        /// déplacées. p_intNiveau limite la profondeur (0 : sans limite).
+        /// Reporte les tâches qui suivent celle-ci par un lien, de proche en proche : une suivante
+        /// qui commence avant ce que le lien lui permet (fin de la tâche et durée du lien) y est
+        /// poussée ; avec p_blnRegrouper, elle y est mise même quand elle commence plus tard (la
+        /// gamme est regroupée). p_intNiveau limite la profondeur en liens (0 ou moins : toute la
+        /// chaîne) ; p_lstDejaTraite reçoit les tâches traitées, qui ne bougent plus. Rend les
+        /// tâches déplacées (à valider et enregistrer par l'appelant) ; null quand une tâche à
+        /// déplacer est verrouillée ou commencée : alors aucune n'a bougé.
         /// </summary>
-        public List<claAppGestionTache> Reporter_Enfants(bool p_blnVerrouillees, List<long> p_lstDejaTraite = null, int p_intNiveau = 0)
+        public List<claAppGestionTache> Reporter_Enfants(bool p_blnRegrouper = false, List<long> p_lstDejaTraite = null, int p_intNiveau = 0)
         {
-            return f_Reporter_Voisins(true, p_blnVerrouillees, p_lstDejaTraite ?? new List<long> { Identifiant }, p_intNiveau);
+            return f_Reporter_Voisins(true, p_blnRegrouper, p_lstDejaTraite ?? new List<long> { Identifiant }, p_intNiveau, DateTime.MinValue);
         }
 
-        /// <summary>Tire les tâches qui précèdent celle-ci par un lien et finissent après son début, de proche en proche ; rend les tâches déplacées.</summary>
-        public List<claAppGestionTache> Reporter_Parents(bool p_blnVerrouillees, List<long> p_lstDejaTraite = null, int p_intNiveau = 0)
+        /// <summary>
+        /// Reporte de même les tâches qui précèdent celle-ci : une précédente qui finit après ce que
+        /// le lien lui permet (début de la tâche, ou p_dteDate quand elle est donnée, moins la durée
+        /// du lien) y est tirée ; avec p_blnRegrouper, elle y est mise même quand elle finit plus tôt.
+        /// Sans p_blnTachesPrecedentes les précédentes restent où elles sont (liste vide).
+        /// </summary>
+        public List<claAppGestionTache> Reporter_Parents(bool p_blnRegrouper = false, List<long> p_lstDejaTraite = null, int p_intNiveau = 0, DateTime p_dteDate = default, bool p_blnTachesPrecedentes = true)
         {
-            return f_Reporter_Voisins(false, p_blnVerrouillees, p_lstDejaTraite ?? new List<long> { Identifiant }, p_intNiveau);
+            if (!p_blnTachesPrecedentes)
+                return new List<claAppGestionTache>();
+            return f_Reporter_Voisins(false, p_blnRegrouper, p_lstDejaTraite ?? new List<long> { Identifiant }, p_intNiveau, p_dteDate);
         }
 
-        private List<claAppGestionTache> f_Reporter_Voisins(bool p_blnSuivantes, bool p_blnVerrouillees, List<long> p_lstDejaTraite, int p_intNiveau)
+        private List<claAppGestionTache> f_Reporter_Voisins(bool p_blnSuivantes, bool p_blnRegrouper, List<long> p_lstDejaTraite, int p_intNiveau, DateTime p_dteDate)
         {
             List<claAppGestionTache> w_lstDeplacees = new List<claAppGestionTache>();
+            List<long> w_lstTraitees = new List<long>();
             Queue<Tuple<claAppGestionTache, int>> w_AVoir = new Queue<Tuple<claAppGestionTache, int>>();
             w_AVoir.Enqueue(Tuple.Create(this, 1));
             while (w_AVoir.Count > 0)
@@ -425,28 +442,41 @@ namespace DirectPlanning
                 {
                     long w_IdVoisin = p_blnSuivantes ? w_Lien.ID_TACHE_DESTINATION : w_Lien.ID_TACHE_SOURCE;
                     claAppGestionTache w_Voisin = null;
-                    if (p_lstDejaTraite.Contains(w_IdVoisin) || !Factory(_oPlanning, w_IdVoisin, ref w_Voisin) || (w_Voisin.Verrouiller && !p_blnVerrouillees) || w_Voisin.Terminer)
+                    if (p_lstDejaTraite.Contains(w_IdVoisin) || w_lstTraitees.Contains(w_IdVoisin) || !Factory(_oPlanning, w_IdVoisin, ref w_Voisin) || w_Voisin.A_Planifier)
                         continue;
+                    DateTime w_dteDebut;
                     if (p_blnSuivantes)
                     {
                         DateTime w_dteAuPlusTot = w_Tache.Date_Fin_Tache.AddMinutes(w_Lien.DUREE_LIEN);
-                        if (w_Voisin.Date_Debut_Tache >= w_dteAuPlusTot)
+                        if (w_Voisin.Date_Debut_Tache == w_dteAuPlusTot || (!p_blnRegrouper && w_Voisin.Date_Debut_Tache > w_dteAuPlusTot))
                             continue;
-                        w_Voisin.Assigne_Date_Debut_Tache(w_dteAuPlusTot, false);
+                        w_dteDebut = w_dteAuPlusTot;
                     }
                     else
                     {
-                        DateTime w_dteAuPlusTard = w_Tache.Date_Debut_Tache.AddMinutes(-w_Lien.DUREE_LIEN);
-                        if (w_Voisin.Date_Fin_Tache <= w_dteAuPlusTard)
+                        DateTime w_dteRepere = ReferenceEquals(w_Tache, this) && p_dteDate != DateTime.MinValue ? p_dteDate : w_Tache.Date_Debut_Tache;
+                        DateTime w_dteAuPlusTard = w_dteRepere.AddMinutes(-w_Lien.DUREE_LIEN);
+                        if (w_Voisin.Date_Fin_Tache == w_dteAuPlusTard || (!p_blnRegrouper && w_Voisin.Date_Fin_Tache < w_dteAuPlusTard))
                             continue;
-                        w_Voisin.Assigne_Date_Debut_Tache(w_dteAuPlusTard.AddMinutes(-w_Voisin.Enregistrement.DUREE_TACHE_PLANIFIEE), false);
+                        w_dteDebut = w_dteAuPlusTard.AddMinutes(-w_Voisin.Enregistrement.DUREE_TACHE_PLANIFIEE);
                     }
-                    p_lstDejaTraite.Add(w_IdVoisin);
+                    if (w_Voisin.Verrouiller || w_Voisin.Commencer || w_Voisin.Terminer)
+                    {
+                        foreach (claAppGestionTache w_Deplacee in w_lstDeplacees)
+                        {
+                            w_Deplacee.Annuler();
+                            w_Deplacee.Decharger();
+                        }
+                        return null;
+                    }
+                    w_Voisin.Assigne_Date_Debut_Tache(w_dteDebut, false);
+                    w_lstTraitees.Add(w_IdVoisin);
                     w_lstDeplacees.Add(w_Voisin);
-                    if (p_intNiveau == 0 || w_Courant.Item2 < p_intNiveau)
+                    if (p_intNiveau <= 0 || w_Courant.Item2 < p_intNiveau)
                         w_AVoir.Enqueue(Tuple.Create(w_Voisin, w_Courant.Item2 + 1));
                 }
             }
+            p_lstDejaTraite.AddRange(w_lstTraitees);
             return w_lstDeplacees;
         }
 
