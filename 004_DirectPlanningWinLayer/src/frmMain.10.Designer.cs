@@ -956,7 +956,7 @@ namespace DirectPlanning.WinLayer
                 this.ribMain.ActiveTab = this.rtb_Accueil;
         }
 
-        public void Formulaire_Geler_Application(bool p_Bln_Gel, bool p_Bln_ForceVerifInteraction = true)
+        public void Formulaire_Geler_Application(bool p_Bln_Gel = true, bool p_Bln_ForceVerifInteraction = true)
         {
             if (this._oPlanning is not null && this._oPlanning.Statut == eStatutPlanning.Termine)
             {
