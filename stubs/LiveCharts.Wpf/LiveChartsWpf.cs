@@ -1,5 +1,5 @@
 // Stand-in for the chart library LiveCharts (WPF part): written from the program's callers
-// (004 claGraphe.cs, ctlGraphiqueType.cs, frmGraphique.cs). Only the types and members they name.
+// (004 claGraphe.cs, claGraphePie.cs, claGrapheAngular.cs, ctlGraphiqueType.cs, frmGraphique.cs). Only the types and members they name.
 // Compile only: WPF does not run here.
 using System.Collections.Generic;
 using System.Windows;
@@ -15,6 +15,18 @@ namespace LiveCharts.Wpf
         public List<Axis> AxisX { get; } = new List<Axis>();
         public List<Axis> AxisY { get; } = new List<Axis>();
         public SeriesCollection Series { get; set; } = new SeriesCollection();
+    }
+
+    /// <summary>A pie: one slice per series.</summary>
+    public class PieChart : UserControl
+    {
+        public SeriesCollection Series { get; set; } = new SeriesCollection();
+    }
+
+    /// <summary>A dial whose needle shows one value.</summary>
+    public class AngularGauge : UserControl
+    {
+        public double Value { get; set; }
     }
 
     public class Axis : FrameworkElement

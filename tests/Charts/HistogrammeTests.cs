@@ -67,6 +67,21 @@ namespace Tests.Charts
             }
         }
 
+        /// <summary>Le calcul de l'histogramme de la fenêtre des graphiques (frmGraphique) : les mêmes chiffres, jour par jour.</summary>
+        [Fact]
+        public void The_charts_window_computes_the_same_load_capacity_and_free_time_per_day()
+        {
+            ClaAppPlanning w_oPlanning = PlanningCharge();
+            claBag w_oBag = w_oPlanning.Bag;
+            var w_Histo = new claHistoGramme_Charge(ref w_oBag, ref w_oPlanning);
+
+            Assert.True(w_Histo.Charge_Histogramme_Ressource("R1", eHistogramme_echelle.Jour, Lundi, Lundi.AddDays(6)));
+            Assert.Equal(new[] { 3.75, 4, 0, 0, 0, 0, 0 }, w_Histo.DataCharge);
+            Assert.Equal(new[] { Jour, Jour, Jour, Jour, Jour, 0, 0 }, w_Histo.DataCapacite);
+            Assert.Equal(new[] { Jour - 3.75, Jour - 4, Jour }, w_Histo.DataDispo.Take(3));
+            Assert.Equal(Lundi.AddDays(6), w_Histo.axeDates.Last());
+        }
+
         [Fact]
         public void A_task_moved_to_another_day_leaves_the_load_of_the_first_for_the_second()
         {

@@ -458,7 +458,7 @@ namespace DirectPlanning.WinLayer
             int indiceRes;
             string CodRes;
             DateTime maxDateFin = System.DateTime.MinValue;
-            DataView oDataView = p_claRessource.getListeToutesTaches();
+            DataView oDataView = p_claRessource.getListeToutesTaches(DateTime.MinValue, DateTime.MaxValue);
             // Applies the view's row filter to the underlying table again to get the typed task
             // rows.
             dsTache1.TACHERow[] oListeTaches = (dsTache1.TACHERow[])oDataView.Table.Select(oDataView.RowFilter);
