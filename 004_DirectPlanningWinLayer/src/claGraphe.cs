@@ -181,19 +181,21 @@ namespace DirectPlanning.WinLayer
             }
         }
 
-        /// <summary>Ajoute p_valeur aux valeurs de la série N°p_numSerie (à partir de 0) et la rend.</summary>
-        public object AjouterValeurSerie(int p_numSerie, object p_valeur)
-        {
-            base.Series[p_numSerie].Values.Add(p_valeur);
-            return p_valeur;
-        }
-
         /// <summary>
         /// Appends to the current Series collection, so earlier series stay.
         /// </summary>
         public bool AjouterSerie(ISeriesView p_Serie)
         {
             base.Series.Add(p_Serie);
+            return true;
+        }
+
+        /// <summary>Ajoute p_valeur aux valeurs de la série numéro p_numSerie (à partir de 0) ; faux sans cette série.</summary>
+        public object AjouterValeurSerie(int p_numSerie, object p_valeur)
+        {
+            if (base.Series == null || p_numSerie < 0 || p_numSerie >= base.Series.Count)
+                return false;
+            base.Series[p_numSerie].Values.Add(p_valeur);
             return true;
         }
     }
