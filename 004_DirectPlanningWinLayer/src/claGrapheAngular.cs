@@ -45,11 +45,11 @@ namespace DirectPlanning.WinLayer
             return null;
         }
 
-        /// <summary>L'aiguille passe à p_valeur (la jauge n'a qu'une valeur, quel que soit p_numSerie) ; rend la valeur.</summary>
+        /// <summary>L'aiguille passe à p_valeur (la jauge n'a qu'une valeur, quel que soit p_numSerie).</summary>
         public object AjouterValeurSerie(int p_numSerie, object p_valeur)
         {
             base.Value = Convert.ToDouble(p_valeur);
-            return p_valeur;
+            return true;
         }
 
         public Axis AjouterAxeX()

@@ -51,11 +51,13 @@ namespace DirectPlanning.WinLayer
             return oPart;
         }
 
-        /// <summary>Ajoute p_valeur aux valeurs de la part N°p_numSerie (à partir de 0) et la rend.</summary>
+        /// <summary>Ajoute p_valeur aux valeurs de la part N°p_numSerie (à partir de 0) ; faux sans cette part.</summary>
         public object AjouterValeurSerie(int p_numSerie, object p_valeur)
         {
+            if (p_numSerie < 0 || p_numSerie >= base.Series.Count)
+                return false;
             base.Series[p_numSerie].Values.Add(p_valeur);
-            return p_valeur;
+            return true;
         }
 
         public Axis AjouterAxeX()
