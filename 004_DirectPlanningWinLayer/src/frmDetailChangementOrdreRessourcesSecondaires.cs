@@ -118,32 +118,32 @@ namespace DirectPlanning.WinLayer
 		public bool Formulaire_Localiser()
 		{
 			// Le titre du formulaire
-			Text = _oBag.Local.GetText(claTextes.Id_Res, "_#4197", "Ordre d'affectation des ressources aux besoins");
+			Text = _oBag.Local.GetText(Asy.Id_Res, "_#4197", "Ordre d'affectation des ressources aux besoins");
 
 			// Boutons monter / descendre
-			btn_Monter.ToolTipText = _oBag.Local.GetText(claTextes.Id_Res, "_#4198", "Monter dans l'ordre d'affectation des ressources");
-			btn_Descendre.ToolTipText = _oBag.Local.GetText(claTextes.Id_Res, "_#4199", "Descendre dans l'ordre d'affectation des ressources");
+			btn_Monter.ToolTipText = _oBag.Local.GetText(Asy.Id_Res, "_#4198", "Monter dans l'ordre d'affectation des ressources");
+			btn_Descendre.ToolTipText = _oBag.Local.GetText(Asy.Id_Res, "_#4199", "Descendre dans l'ordre d'affectation des ressources");
 
 			// Valider des modifications
-			btn_OK.Text = _oBag.Local.GetText(claTextes.Id_Res, "_#3643", "Enregistrer et fermer");
+			btn_OK.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3643", "Enregistrer et fermer");
 
 			// Bouton annuler
 			if (_ModeSaisie == eModeSaisie.Consultation)
 			{
-				btn_Annuler.Text = _oBag.Local.GetText(claTextes.Id_Res, "_#0684", "Fermer");
+				btn_Annuler.Text = _oBag.Local.GetText(Asy.Id_Res, "_#0684", "Fermer");
 			}
 			else
 			{
-				btn_Annuler.Text = _oBag.Local.GetText(claTextes.Id_Res, "_#0681", "Annuler");
+				btn_Annuler.Text = _oBag.Local.GetText(Asy.Id_Res, "_#0681", "Annuler");
 			}
 
-			lbl_explication.Text = _oBag.Local.GetText(claTextes.Id_Res, "_#4200", "Choisissez l'ordre de priorité à l'utilisation des ressources dans les besoins");
+			lbl_explication.Text = _oBag.Local.GetText(Asy.Id_Res, "_#4200", "Choisissez l'ordre de priorité à l'utilisation des ressources dans les besoins");
 			// These headers replace the designer's order so that they match the subitems: subitem
 			// 1 is the need, subitem 2 the resource. Subitems 3 and 4 hold identifiers and have no
 			// column.
-			lstOrdre.Columns[2].Text = _oBag.Local.GetText(claTextes.Id_Res, "_#4201", "Ressource à utiliser en priorité");
-			lstOrdre.Columns[1].Text = _oBag.Local.GetText(claTextes.Id_Res, "_#4202", "Besoin à satisfaire en priorité");
-			lstOrdre.Columns[0].Text = _oBag.Local.GetText(claTextes.Id_Res, "_#4158", "Ordre");
+			lstOrdre.Columns[2].Text = _oBag.Local.GetText(Asy.Id_Res, "_#4201", "Ressource à utiliser en priorité");
+			lstOrdre.Columns[1].Text = _oBag.Local.GetText(Asy.Id_Res, "_#4202", "Besoin à satisfaire en priorité");
+			lstOrdre.Columns[0].Text = _oBag.Local.GetText(Asy.Id_Res, "_#4158", "Ordre");
 
 			return true;
 		}
@@ -258,6 +258,14 @@ namespace DirectPlanning.WinLayer
 		}
 
 		/// <summary>
+		/// Vrai quand un ordre de besoin en ressource a changé depuis son chargement
+		/// </summary>
+		public bool Formulaire_Controle_Modification()
+		{
+			return _oLstOrdreBesoinRessource.Any(x => x.EstModifie);
+		}
+
+		/// <summary>
 		/// Revenir sur les valeurs précédentes
 		/// </summary>
 		public bool Formulaire_Saisie_Annuler()
@@ -265,10 +273,7 @@ namespace DirectPlanning.WinLayer
 			// On passe en revue tous les ordres de besoins en ressources pour annuler les modif
 			foreach (claAppGestionBesoinRessourceSecondaire oOrdreBesoinRessource in _oLstOrdreBesoinRessource)
 			{
-				if (!oOrdreBesoinRessource.Annuler())
-				{
-					return false;
-				}
+				oOrdreBesoinRessource.Annuler();
 			}
 			return true;
 		}
