@@ -179,7 +179,7 @@ namespace DirectPlanning.WinLayer
             txt_Alerte_Manuelle.Location = new Point(3, 35);
             txt_Alerte_Manuelle.MaxLength = 200;
             txt_Alerte_Manuelle.Name = "txt_Alerte_Manuelle";
-            txt_Alerte_Manuelle.RbtnImage = Resources.Images.action_annuler16;
+            txt_Alerte_Manuelle.RbtnImage = My.Resources.Images.action_annuler16;
             txt_Alerte_Manuelle.RbtnVisible = true;
             txt_Alerte_Manuelle.Size = new Size(845, 20);
             txt_Alerte_Manuelle.TabIndex = 14;
@@ -445,7 +445,7 @@ namespace DirectPlanning.WinLayer
                 // Gestion des droit pour pouvoir acquitter ou réactiver seulement si on a les droits en planif.
                 if (oAlerte.Active & !oAlerte.Alerte_Acquittee & !oAlerte.Alerte_Acquittee_Permanent)
                 {
-                    txt_Alerte_Manuelle.RbtnImage = Resources.Images.action_annuler16;
+                    txt_Alerte_Manuelle.RbtnImage = My.Resources.Images.action_annuler16;
                     txt_Alerte_Manuelle.RbtnVisible = true;
                     txt_Alerte_Manuelle.ToolTipRButton = _oBag.Local.GetText(Asy.Id_Res, "_#3445", "Acquitter cette alerte : supprimer cette alerte du visuel de la tâche sur le planning.");
                     // The registry colour is stored as an ARGB integer.
@@ -466,9 +466,9 @@ namespace DirectPlanning.WinLayer
             // The icon is based on the plain text, so notes holding only RTF formatting or spaces
             // count as empty.
             if (txt_Com_Alerte_Manuelle.BoxText.Trim().Length > 0)
-                this.pic_NoteActive.Image = Resources.Images.avec_notes;
+                this.pic_NoteActive.Image = My.Resources.Images.avec_notes;
             else
-                this.pic_NoteActive.Image = Resources.Images.sans_notes;
+                this.pic_NoteActive.Image = My.Resources.Images.sans_notes;
         }
 
         // Méthode :
@@ -569,7 +569,7 @@ namespace DirectPlanning.WinLayer
             // one, the frames between them and the clicked frame are selected, and the earlier one
             // keeps its state. If the clicked frame comes first, only it stays selected, and the
             // frames after it up to and including the earlier one are cleared.
-            if ((System.Windows.Input.Keyboard.Modifiers & System.Windows.Input.ModifierKeys.Shift) == System.Windows.Input.ModifierKeys.Shift)
+            if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
             {
                 if (_lastAlerte is not null)
                 {
@@ -609,7 +609,7 @@ namespace DirectPlanning.WinLayer
                     }
                 }
             }
-            else if (!((System.Windows.Input.Keyboard.Modifiers & System.Windows.Input.ModifierKeys.Control) == System.Windows.Input.ModifierKeys.Control) & (!((ctlAlerteDetail)sender).Selectionner | p_blnClickGauche))
+            else if (!((Control.ModifierKeys & Keys.Control) == Keys.Control) & (!((ctlAlerteDetail)sender).Selectionner | p_blnClickGauche))
             {
                 foreach (ctlAlerteDetail oQCIBoucle in this.flp_Alertes.Controls)
                 {
@@ -696,7 +696,7 @@ namespace DirectPlanning.WinLayer
             mnsContext.Items.Clear();
             if (intActive > 0)
             {
-                var cti = new ToolStripMenuItem(_oBag.Local.GetText(Asy.Id_Res, "_#3452", "Acquitter les alertes sélectionées."), Resources.Images.action_annuler16, f_Click_MenuItem);
+                var cti = new ToolStripMenuItem(_oBag.Local.GetText(Asy.Id_Res, "_#3452", "Acquitter les alertes sélectionées."), My.Resources.Images.action_annuler16, f_Click_MenuItem);
                 cti.Name = "ACK";
                 mnsContext.Items.Add(cti);
                 cti = new ToolStripMenuItem(_oBag.Local.GetText(Asy.Id_Res, "_#3453", "Acquitter définitivement les alertes sélectionnées."), null, f_Click_MenuItem);
@@ -708,7 +708,7 @@ namespace DirectPlanning.WinLayer
                 // The separator is added only when both groups are present.
                 if (intActive > 0)
                     mnsContext.Items.Add("-");
-                var cti = new ToolStripMenuItem(_oBag.Local.GetText(Asy.Id_Res, "_#3322", "Réactiver les alertes des tâches sélectionnées"), Resources.Images.action_valider16, f_Click_MenuItem);
+                var cti = new ToolStripMenuItem(_oBag.Local.GetText(Asy.Id_Res, "_#3322", "Réactiver les alertes des tâches sélectionnées"), My.Resources.Images.action_valider16, f_Click_MenuItem);
                 cti.Name = "UNACK";
                 mnsContext.Items.Add(cti);
             }
