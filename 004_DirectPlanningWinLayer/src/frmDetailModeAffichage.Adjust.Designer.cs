@@ -91,11 +91,11 @@ namespace DirectPlanning.WinLayer
                 for (int _i1 = 1; _i1 <= 10; _i1+= 1)
                 {
                     pSys = eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1 + _i1 - 1;
-                    string _UpcaseZoneNom = Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.PARAMETRES, pSys)));
+                    string _UpcaseZoneNom = Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES, pSys)));
                     if (_UpcaseZoneNom.Trim().Length > 0)
                     {
                         eCleSysRegistre_Taches _CodeTypeParam1_Tache = eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE + _i1 - 1;
-                        if (claDataZoneParametrable.GetTypeZone(Conversions.ToLong(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.PARAMETRES, _CodeTypeParam1_Tache))) == eNumTypeZone.TZ_LIST)
+                        if (claDataZoneParametrable.GetTypeZone(Conversions.ToLong(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES, _CodeTypeParam1_Tache))) == eNumTypeZone.TZ_LIST)
                         {
                             p_Key = claZoneDonnee.BuildUniqueKey("PARAM", p_Lib, p_Num, _i1);
                             Lignes_Ajouter_1_Champ(p_Parent, p_Key, this._oLocal.GetText(Asy.Id_Res, "_#2292", "Code") + " " + _UpcaseZoneNom);
@@ -326,11 +326,11 @@ namespace DirectPlanning.WinLayer
             for (int _i1 = 1; _i1 <= 10; _i1 += 1)
             {
                 eCleSysRegistre_Ressource SourceParam1_Ressource = eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur1 + _i1 - 1;
-                string _UpcaseZoneNom = Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, SourceParam1_Ressource)));
+                string _UpcaseZoneNom = Conversions.ToString((_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, SourceParam1_Ressource)));
                 if (_UpcaseZoneNom.Trim().Length > 0)
                 {
                     eCleSysRegistre_Ressource _CodeTypeParam1_Ressource = eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur1 + _i1 - 1;
-                    if (claDataZoneParametrable.GetTypeZone(Conversions.ToLong(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.NOMS_UTILISATEURS_RESSOURCES, _CodeTypeParam1_Ressource))) == eNumTypeZone.TZ_LIST)
+                    if (claDataZoneParametrable.GetTypeZone(Conversions.ToLong(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, _CodeTypeParam1_Ressource))) == eNumTypeZone.TZ_LIST)
                     {
                         p_Key = claZoneDonnee.BuildUniqueKey("PARAM", p_Lib, p_Num, _i1);
                         Lignes_Ajouter_1_Champ(p_Lib, p_Key, this._oLocal.GetText(Asy.Id_Res, "_#2292", "Code") + " " + _UpcaseZoneNom);

@@ -25,7 +25,10 @@ namespace DirectPlanning
                 return string.Empty;
             dsTache1.TACHERow w_Tache = p_oTache.Enregistrement;
             if (p_strZone.Contains("|"))
-                return f_Texte_Zone(w_Tache, new claZoneDonnee(p_strZone));
+            {
+                var w_Zone = new claZoneDonnee(p_strZone);
+                return w_Zone.TypeDonnee == "METHODE_CALCUL" ? f_Format(f_Execute_Methode(p_oTache, w_Zone, string.Empty)) : f_Texte_Zone(w_Tache, w_Zone);
+            }
             string[] w_Parties = p_strZone.Split('_');
             if (p_strZone.StartsWith("PARAM_") && p_strZone.Contains("_INFO_PROCESS_") || p_strZone.StartsWith("DREF_") && p_strZone.Contains("_INFO_PROCESS_"))
             {
@@ -61,6 +64,12 @@ namespace DirectPlanning
                 return Color.Empty;
             dsTache1.TACHERow w_Tache = p_oTache.Enregistrement;
             var w_Zone = new claZoneDonnee(p_strZone);
+            if (w_Zone.TypeDonnee == "METHODE_CALCUL")
+            {
+                // Une couleur calculée noire ou transparente ne colore pas.
+                var w_Calculee = f_Execute_Methode(p_oTache, w_Zone, null) as Color?;
+                return w_Calculee == null || w_Calculee.Value.ToArgb() == 0 || w_Calculee.Value.ToArgb() == Color.Black.ToArgb() ? Color.Empty : w_Calculee.Value;
+            }
             DataRow w_Row = f_Ligne_Donnee(w_Tache, w_Zone);
             if (w_Zone.Prefixe == "PARAM" || w_Zone.Prefixe == "DREF")
             {
@@ -126,6 +135,18 @@ namespace DirectPlanning
         public List<string> GetTextesToolTip(claAppGestionTache p_oTache)
         {
             return Enumerable.Range(1, Math.Min((int)Nombre_Ligne_Tache, 5)).Select(i => GetTexteLigne(i, p_oTache, true)).Where(t => t.Length > 0).ToList();
+        }
+
+        /// <summary>
+        /// Valeur que la méthode de calcul n° NumDonnee de la zone donne pour la tâche et sa
+        /// précédente, par le compilateur du planning ; null sans compilateur ou en erreur.
+        /// </summary>
+        private object f_Execute_Methode(claAppGestionTache p_oTache, claZoneDonnee p_Zone, object p_Defaut)
+        {
+            if (_oPlanning.Compilateur == null)
+                return null;
+            object w_Valeur = _oPlanning.Compilateur.ExecuteMethode(p_Zone.NumDonnee, new object[] { p_oTache, p_oTache.GetTachePrecedente(), p_Defaut });
+            return _oPlanning.Compilateur.LastExecutionInError ? null : w_Valeur;
         }
 
         /// <summary>Texte d'une zone claZoneDonnee : code, libellé, identifiant, numéro de semaine, paramètre ou libellé de sa donnée de référence.</summary>
