@@ -93,7 +93,7 @@ namespace DirectPlanning.WinLayer
 
 		private string f_Affiche_Picker_Jour_Type(string p_strCode)
 		{
-			DirectPlanning.WinLayer.frmListeJoursTypeV2 frmSelection = new DirectPlanning.WinLayer.frmListeJoursTypeV2(ref _oBag, ref _oPlanning);
+			DirectPlanning.WinLayer.frmListeJoursTypeV2 frmSelection = new DirectPlanning.WinLayer.frmListeJoursTypeV2(_oBag, _oPlanning);
 
 			frmSelection.Mode_Selection = true;
 			frmSelection.Formulaire_Initialiser();
@@ -121,7 +121,7 @@ namespace DirectPlanning.WinLayer
 
 		private string f_Affiche_Picker_Semaine_Type(string p_strCode, bool p_blnPositionDroite)
 		{
-			DirectPlanning.WinLayer.frmListeSemainesType frmSelection = new DirectPlanning.WinLayer.frmListeSemainesType(ref _oBag, ref _oPlanning);
+			DirectPlanning.WinLayer.frmListeSemainesType frmSelection = new DirectPlanning.WinLayer.frmListeSemainesType(_oBag, _oPlanning);
 
 			frmSelection.Mode_Selection = true;
 			frmSelection.Formulaire_Initialiser();
@@ -153,10 +153,10 @@ namespace DirectPlanning.WinLayer
 		/// </summary>
 		private string f_Affiche_Picker_Horaire_Type(string p_strCode, bool p_blnNouveau, bool p_blnControle = false, int p_intNumJour = 0)
 		{
-            ref DirectPlanning.AppLayer.claBag Bag = ref _oBag;
-            ref DirectPlanning.AppLayer.claAppPlanning Planning = ref _oPlanning;
+            ref DirectPlanning.claBag Bag = ref _oBag;
+            ref DirectPlanning.AppLayer.ClaAppPlanning Planning = ref _oPlanning;
             frmAdvListeRoot frmMere = null;
-            var frmDetail = new DirectPlanning.WinLayer.frmDetailJourTypeV2(ref Bag, ref Planning, ref frmMere);
+            var frmDetail = new DirectPlanning.WinLayer.frmDetailJourTypeV2(Bag, Planning, frmMere);
 
 			if (p_blnNouveau == true)
 			{
@@ -167,12 +167,12 @@ namespace DirectPlanning.WinLayer
 				frmDetail.OptionAjout = ClasseGestion.Semaines.Enregistrement.DATE_DEBUT_SEMAINE.AddDays(checked(p_intNumJour - 1));
 				frmDetail.Formulaire_Configurer(eModeSaisie.Ajout, p_strCode);
 
-				VSLabel lbl_Control = null;
+				System.Windows.Forms.Label lbl_Control = null;
 				int index0 = 1;
 				do
 				{
 					// Schedule labels use 0-based names: day 3 reads lbl_Plage2_0 to lbl_Plage2_4.
-					lbl_Control = (VSLabel)(Panel_Droite.Controls["lbl_Plage" + Conversions.ToString(checked(p_intNumJour - 1)) + "_" + Conversions.ToString(checked(index0 - 1))]);
+					lbl_Control = (System.Windows.Forms.Label)(Panel_Droite.Controls["lbl_Plage" + Conversions.ToString(checked(p_intNumJour - 1)) + "_" + Conversions.ToString(checked(index0 - 1))]);
 					if (lbl_Control != null)
 					{
 						if (lbl_Control.Text.Trim().Length > 0)
@@ -270,7 +270,7 @@ namespace DirectPlanning.WinLayer
 		{
 			DateTime dtmTemp;
 			string strCodeSemaine;
-			DirectPlanning.AppLayer.claAppGestionSemaine oClasseGestion = new DirectPlanning.AppLayer.claAppGestionSemaine(ref _oBag, _oPlanning);
+			DirectPlanning.claAppGestionSemaine oClasseGestion = new DirectPlanning.claAppGestionSemaine(_oBag, _oPlanning);
 
 			if (lis_Semaines.SelectedItems.Count > 0)
 			{
@@ -335,7 +335,7 @@ namespace DirectPlanning.WinLayer
 		/// </summary>
 		private bool f_Suppression_Semaine_Exceptionnelle(string p_strCode = "")
 		{
-			DirectPlanning.AppLayer.claAppGestionSemaine oClasseGestion = new DirectPlanning.AppLayer.claAppGestionSemaine(ref _oBag, _oPlanning);
+			DirectPlanning.claAppGestionSemaine oClasseGestion = new DirectPlanning.claAppGestionSemaine(_oBag, _oPlanning);
 			// Messages are turned off so the deletion runs without prompts from the management
 			// class.
 			oClasseGestion.Active_Evenement_Message = false;
@@ -493,7 +493,7 @@ namespace DirectPlanning.WinLayer
 		{
 			bool blnSupprime;
 			bool blnControle;
-			DirectPlanning.AppLayer.claAppGestionSemaine oClasseGestion = new DirectPlanning.AppLayer.claAppGestionSemaine(ref _oBag, _oPlanning);
+			DirectPlanning.claAppGestionSemaine oClasseGestion = new DirectPlanning.claAppGestionSemaine(_oBag, _oPlanning);
 
 			blnSupprime = false;
 			blnControle = true;

@@ -166,5 +166,64 @@ namespace Tests.Calendars
             Assert.True(new claAppGestionCalendrier(w_oPlanning.Bag, w_oPlanning).Charger("CAL2"));
             Assert.True(w_oPlanning.Chrono.Calendrier_IsWorktime(Lundi.AddHours(9), "CAL2"));
         }
+
+        [Fact]
+        public void The_calendar_detail_keeps_a_weeks_imposed_day_type_and_specific_hours()
+        {
+            // Ce que fait frmDetailCalendrier : semaine exceptionnelle créée pour la semaine choisie
+            // (f_Creation_Semaine_Exceptionnelle), jour type le vendredi, horaire spécifique nouveau
+            // (frmDetailJourTypeV2) le mercredi (f_Change_Code_Jour_Type).
+            var w_oPlanning = Planning();
+            var w_oCal = Calendrier(w_oPlanning);
+            Assert.False(w_oCal.Semaines.Find(Lundi));
+            Assert.True(w_oCal.Semaines.Ajouter(w_oCal.CodeCalendrier, Lundi));
+            var w_oExc = new claAppGestionSemaine(w_oPlanning.Bag, w_oPlanning) { Active_Evenement_Message = false };
+            string w_strCode = w_oExc.GetCodeSemaine(eSemaineType.Exceptionnelle, w_oCal.CodeCalendrier, Lundi);
+            Assert.False(w_oExc.Charger(w_strCode));
+            Assert.True(w_oExc.Ajouter(w_strCode, eSemaineType.Exceptionnelle));
+            Assert.True(w_oExc.Enregistrer());
+            w_oCal.Semaines.Enregistrement.FLAG_SEMAINE_EXCEPTIONNELLE_ACTIVE = true;
+            w_oCal.Semaines.Enregistrement.COD_SEMAINE_EXCEPTIONNELLE = w_oExc.Enregistrement.COD_SEMAINE_TYPE;
+            Assert.True(w_oCal.Semaines.Enregistrer());
+
+            var w_oHoraire = new claAppGestionJour(w_oPlanning.Bag, w_oPlanning);
+            Assert.True(w_oHoraire.Ajouter("", w_strCode, Lundi.AddDays(2), eJourType.Exceptionnel));
+            w_oHoraire.FLAG_FACTION_JOUR_ACTIVE = true;
+            w_oHoraire.get_Details_Jour(eFaction.Jour).DP_HEURE_DEBUT_FACTION = TimeSpan.FromHours(6);
+            w_oHoraire.get_Details_Jour(eFaction.Jour).DP_HEURE_FIN_FACTION = TimeSpan.FromHours(14);
+            Assert.True(w_oHoraire.Enregistrer());
+            w_oCal.Semaines.Definit_Jour(5, true, "NUIT");
+            w_oCal.Semaines.Definit_Jour(3, false, w_oHoraire.CODE_JOUR_TYPE);
+            w_oPlanning.Reinitialise_Calendriers();
+
+            Assert.Equal(w_oHoraire.CODE_JOUR_TYPE, w_oCal.Jour_Impose(Lundi.AddDays(2), out bool w_blnHoraire));
+            Assert.True(w_blnHoraire);
+            Assert.Equal("NUIT", w_oCal.Jour_Impose(Lundi.AddDays(4), out w_blnHoraire));
+            Assert.False(w_blnHoraire);
+            Assert.Equal(480, w_oPlanning.Chrono.Calendrier_CalcDuration(Lundi.AddDays(2), Lundi.AddDays(3), "CAL1"));
+            Assert.Equal(465, w_oPlanning.Chrono.Calendrier_CalcDuration(Lundi.AddDays(1), Lundi.AddDays(2), "CAL1"));
+
+            // Le mercredi rendu à la semaine type reprend ses horaires.
+            w_oCal.Semaines.Definit_Jour(3, false, string.Empty);
+            w_oPlanning.Reinitialise_Calendriers();
+            Assert.Equal(465, w_oPlanning.Chrono.Calendrier_CalcDuration(Lundi.AddDays(2), Lundi.AddDays(3), "CAL1"));
+        }
+
+        [Fact]
+        public void A_week_type_created_in_its_detail_gets_a_free_code_and_is_offered_in_the_lists()
+        {
+            var w_oPlanning = Planning();
+            var w_oSemaine = new claAppGestionSemaine(w_oPlanning.Bag, w_oPlanning);
+            int w_intChamp = 0;
+            Assert.True(w_oSemaine.Ajouter(string.Empty));
+            w_oSemaine.Libelle_Semaine_Type = "Equipe du matin";
+            Assert.True(w_oSemaine.Valider(ref w_intChamp));
+            Assert.True(w_oSemaine.Enregistrer());
+
+            Assert.Equal("ST_001", w_oSemaine.Code_Semaine_Type);
+            Assert.Equal(claAppGestionSemaine.CATEGORIE_STANDARD, w_oSemaine.Enregistrement.CATEGORIE_SEMAINE_TYPE);
+            Assert.True(w_oSemaine.Ajouter(string.Empty));
+            Assert.Equal("ST_002", w_oSemaine.Code_Semaine_Type);
+        }
     }
 }

@@ -309,6 +309,9 @@ namespace DirectPlanning
 
             public dsCalendrier.CALENDRIER_SEMAINERow Enregistrement { get; private set; }
 
+            /// <summary>Vrai quand le calendrier est chargé : ses semaines peuvent être lues.</summary>
+            public bool EstCharger => _oCalendrier.EstCharger;
+
             /// <summary>Rend courante la semaine de p_dteJour ; faux quand le calendrier n'a rien pour elle.</summary>
             public bool Find(DateTime p_dteJour)
             {
@@ -371,12 +374,12 @@ namespace DirectPlanning
                 return true;
             }
 
-            /// <summary>Active (jour type p_strCodeJour) ou désactive le jour p_intJour (1 = lundi) de la semaine exceptionnelle.</summary>
-            public void Definit_Jour(int p_intJour, bool p_blnActif, string p_strCodeJour)
+            /// <summary>Jour p_intJour (1 = lundi) de la semaine exceptionnelle : jour type (p_blnJour) ou horaire spécifique p_strCodeJour ; vide : non défini.</summary>
+            public void Definit_Jour(int p_intJour, bool p_blnJour, string p_strCodeJour)
             {
                 claAppGestionSemaine w_oSemaine = f_Exceptionnelle();
                 if (w_oSemaine != null)
-                    w_oSemaine.Definit_Jour(p_intJour, p_blnActif, p_strCodeJour);
+                    w_oSemaine.Definit_Jour(p_intJour, p_blnJour, p_strCodeJour);
             }
 
             /// <summary>
@@ -432,7 +435,7 @@ namespace DirectPlanning
                 return w_oSemaine.Charger(Enregistrement.COD_SEMAINE_EXCEPTIONNELLE) ? w_oSemaine : null;
             }
 
-            internal void Decharger()
+            public void Decharger()
             {
                 Enregistrement = null;
             }

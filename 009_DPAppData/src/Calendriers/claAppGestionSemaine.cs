@@ -60,6 +60,21 @@ namespace DirectPlanning
             return p_strColonne + " = '" + Code_Semaine_Type.Replace("'", "''") + "'";
         }
 
+        /// <summary>Une nouvelle semaine type sans code en reçoit un libre (« ST_ » et un numéro) ; sans catégorie, elle est standard.</summary>
+        protected override void Initialiser_Nouveau(DataRow p_Row)
+        {
+            base.Initialiser_Nouveau(p_Row);
+            if (Convert.ToString(p_Row["COD_SEMAINE_TYPE"]).Length == 0)
+            {
+                int w_intNumero = 1;
+                while (Table.Rows.Find("ST_" + w_intNumero.ToString("000")) != null)
+                    w_intNumero++;
+                p_Row["COD_SEMAINE_TYPE"] = "ST_" + w_intNumero.ToString("000");
+            }
+            if (Convert.ToInt16(p_Row["CATEGORIE_SEMAINE_TYPE"]) == 0)
+                p_Row["CATEGORIE_SEMAINE_TYPE"] = CATEGORIE_STANDARD;
+        }
+
         /// <summary>Nouvelle semaine type de code p_strCode, sans jour défini.</summary>
         public bool Ajouter(string p_strCode, eSemaineType p_Type)
         {
@@ -89,11 +104,16 @@ namespace DirectPlanning
             return Est_Jour_Definit(p_intJour, ref w_strCode, ref w_blnHoraire) ? _oPlanning.dsCalendrier.JOUR_TYPE.FindByCOD_JOUR_TYPE(w_strCode)?.LIB_JOUR_TYPE ?? string.Empty : string.Empty;
         }
 
-        /// <summary>Active (jour type p_strCodeJour) ou désactive le jour p_intJour (1 = lundi).</summary>
-        public void Definit_Jour(int p_intJour, bool p_blnActif, string p_strCodeJour)
+        /// <summary>
+        /// Donne au jour p_intJour (1 = lundi) le jour type p_strCodeJour : un jour type (p_blnJour) ou
+        /// un horaire spécifique (sinon). Un code vide rend le jour non défini.
+        /// </summary>
+        public void Definit_Jour(int p_intJour, bool p_blnJour, string p_strCodeJour)
         {
-            Enregistrement["FLAG_J" + p_intJour + "_JOUR_TYPE_ACTIF"] = p_blnActif;
-            Enregistrement["J" + p_intJour + "_COD_JOUR_TYPE"] = p_blnActif ? p_strCodeJour ?? string.Empty : string.Empty;
+            bool w_blnActif = !string.IsNullOrEmpty(p_strCodeJour);
+            Enregistrement["FLAG_J" + p_intJour + "_JOUR_TYPE_ACTIF"] = w_blnActif;
+            Enregistrement["J" + p_intJour + "_COD_JOUR_TYPE"] = w_blnActif ? p_strCodeJour : string.Empty;
+            Enregistrement["FLAG_J" + p_intJour + "_HORAIRE_EXCEPTIONNEL_ACTIF"] = w_blnActif && !p_blnJour;
         }
 
         /// <summary>Vrai quand aucun jour de la semaine n'est actif.</summary>
