@@ -21,9 +21,10 @@ namespace DirectPlanning.WinLayer
 
         public frmDetailCalendrier(claBag p_oBag, ClaAppPlanning p_oPlanning, frmAdvListeRoot p_frmListeParent) : base(p_oBag, p_oPlanning, p_frmListeParent)
         {
-            InitializeComponent();
+            // Avant InitializeComponent : les filtres et l'année y lèvent leurs évènements.
             _oClasseGestion = new claAppGestionCalendrier(_oBag, _oPlanning);
             _oControleur = new claControleurCalendriers(_oBag, _oPlanning);
+            InitializeComponent();
             _strTitreFenetre = _oLocal.GetText(Asy.Id_Res, "_#0810", "Calendrier");
             _strSemaineFiltre = string.Empty;
             _strJourFiltre = string.Empty;
@@ -192,7 +193,11 @@ namespace DirectPlanning.WinLayer
 
         private ListViewItem f_getSelectedItem()
         {
-            return lis_Semaines.SelectedItems.Count > 0 ? lis_Semaines.SelectedItems[0] : null;
+            // Lue sur les lignes : la liste d'une fiche pas encore montrée n'a pas de sélection.
+            foreach (ListViewItem w_Item in lis_Semaines.Items)
+                if (w_Item.Selected)
+                    return w_Item;
+            return null;
         }
 
         /// <summary>L'année choisie : sa semaine type annuelle, ses semaines, et la semaine visualisée (la première sinon).</summary>
