@@ -21,5 +21,8 @@ namespace DirectPlanning.WinLayer
         public int DureeRealisee { get; set; }
 
         public eStatutTache Statut { get; set; }
+
+        /// <summary>La tâche est retenue pour la subdivision (ligne cochée).</summary>
+        public bool LigneActive { get; set; }
     }
 }

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
 using DirectPlanning.AppLayer;
-using DirectPlanning.My;
 using DpWpf;
 using DpWpf.Classes;
 using CalreVo.Kernel;

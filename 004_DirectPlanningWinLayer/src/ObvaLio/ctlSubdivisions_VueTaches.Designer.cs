@@ -10,8 +10,6 @@ using Microsoft.VisualBasic.CompilerServices;
 
 namespace DirectPlanning.WinLayer
 {
-    namespace WinLayer
-    {
         [DesignerGenerated()]
         public partial class ctlSubdivisions_VueTaches : UserControl, IVueCtlSubdivision
         {
@@ -48,7 +46,7 @@ namespace DirectPlanning.WinLayer
                 this.lbl_Titre = new System.Windows.Forms.Label();
                 this.flp_Lignes = new System.Windows.Forms.FlowLayoutPanel();
                 this.flp_Lignes.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.ctlSubdivisions_VueTaches_MouseWheel);
-                this.ctlTitre = new ObvaLio.WinLayer.ctlSubdivision_Element_Titre();
+                this.ctlTitre = new ctlSubdivision_Element_Titre();
                 this.pnl_Titre.SuspendLayout();
                 this.SuspendLayout();
                 // 
@@ -125,5 +123,4 @@ namespace DirectPlanning.WinLayer
             internal FlowLayoutPanel flp_Lignes;
             internal CheckBox chk_ToutSelectionner;
         }
-    }
 }

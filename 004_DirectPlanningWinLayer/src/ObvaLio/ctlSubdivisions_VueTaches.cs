@@ -10,8 +10,6 @@ using Microsoft.VisualBasic.CompilerServices;
 
 namespace DirectPlanning.WinLayer
 {
-    namespace WinLayer
-    {
         public partial class ctlSubdivisions_VueTaches : UserControl, IVueCtlSubdivision
         {
 
@@ -586,5 +584,4 @@ namespace DirectPlanning.WinLayer
 
 
         }
-    }
 }

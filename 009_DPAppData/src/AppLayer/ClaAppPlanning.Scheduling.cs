@@ -3,7 +3,7 @@ using CalreVo.Kernel;
 
 namespace DirectPlanning.AppLayer
 {
-    public partial class ClaAppPlanning
+    public partial class ClaAppPlanning : claAppRoot
     {
         public delegate void GetCompilateurEventHandler(ClaAppPlanning sender, EventArgs e);
 

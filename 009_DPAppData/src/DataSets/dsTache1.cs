@@ -84,6 +84,7 @@ namespace DirectPlanning
                 Colonnes("COD_ENTITE_{0}", 1, 10, typeof(string));
                 Colonnes("COD_ELEMENT_TECHNIQUE_{0}", 1, 10, typeof(string));
                 Colonnes("DONNEE_PARAM_{0}", 1, 10, typeof(string));
+                Colonne("ID_TACHE_ORIGINE", typeof(long));
                 Cle("ID_TACHE");
             }
 
