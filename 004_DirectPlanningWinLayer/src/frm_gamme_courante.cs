@@ -1661,7 +1661,7 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private long f_get_Identifiant_Tache_Grille_Row(int p_rowIndex)
         {
-            return p_rowIndex < 0 || ((DataGridView)this.gri_Gamme).RowCount < p_rowIndex ? -1L : (long)((DataGridViewCell)this.gri_Gamme.get_Rows(p_rowIndex).get_Cells(this._idColIdentifiant)).Value;
+            return p_rowIndex < 0 || ((DataGridView)this.gri_Gamme).RowCount < p_rowIndex ? -1L : (long)((DataGridViewCell)this.gri_Gamme.Rows[p_rowIndex].Cells[this._idColIdentifiant]).Value;
         }
 
         /// <summary>
@@ -2417,7 +2417,7 @@ namespace DirectPlanning.WinLayer
         {
             List<claItemEvidence> p_lst = new List<claItemEvidence>();
             foreach (VSDataGridViewRow row in (IEnumerable)this.gri_Gamme.Rows)
-                p_lst.Add(new claItemEvidence((long)((DataGridViewCell)row.get_Cells(this._idColIdentifiant)).Value, (DateTime)((DataGridViewCell)row.get_Cells(((DataGridViewBand)this._colDateDebut).Index)).Value));
+                p_lst.Add(new claItemEvidence((long)((DataGridViewCell)row.Cells(this._idColIdentifiant)).Value, (DateTime)((DataGridViewCell)row.Cells(((DataGridViewBand)this._colDateDebut).Index)).Value));
             return p_lst;
         }
 

@@ -14,5 +14,8 @@ namespace DirectPlanning
         public bool Verrouiller;
         public List<sNoeudReel> Entrant = new List<sNoeudReel>();
         public List<sNoeudReel> Sortant = new List<sNoeudReel>();
+
+        /// <summary>Durée (minutes) du lien vers chaque tâche suivante, par son identifiant.</summary>
+        public Dictionary<long, int> Durees = new Dictionary<long, int>();
     }
 }
