@@ -108,7 +108,7 @@ namespace DirectPlanning.WinLayer
                 {
                     _oBag.Progression.ModifierProgression1(_oBag.Progression.Valeur_Courante1,
                         _oBag.Local.GetText(Asy.Id_Res, "_#4003", "Rechargement des calendriers"));
-                    _oPlanning.Calendriers.Initialise();
+                    _oPlanning.Reinitialise_Calendriers();
                 }
 
                 if (_frmGantt != null)
@@ -294,7 +294,7 @@ namespace DirectPlanning.WinLayer
                 MDI_Raffraichir_Affichage(true);
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanification();
+                    _oPlanning.IndusTache_AutomatePlanification(null);
                 }
                 catch (claException ex)
                 {
@@ -344,7 +344,7 @@ namespace DirectPlanning.WinLayer
                 MDI_Raffraichir_Affichage(true);
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanification();
+                    _oPlanning.IndusTache_AutomatePlanification(null);
                 }
                 catch (claException ex)
                 {
@@ -401,7 +401,7 @@ namespace DirectPlanning.WinLayer
                 Application.DoEvents();
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanification();
+                    _oPlanning.IndusTache_AutomatePlanification(null);
                 }
                 catch (claException ex)
                 {
@@ -463,7 +463,7 @@ namespace DirectPlanning.WinLayer
                 MDI_Raffraichir_Affichage(true);
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanification();
+                    _oPlanning.IndusTache_AutomatePlanification(null);
                 }
                 catch (claException ex)
                 {
@@ -522,7 +522,7 @@ namespace DirectPlanning.WinLayer
                 Action_Changer_EchelleTemps(_frmGantt.FormStatus.Num_Echelle_Temps);
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanification();
+                    _oPlanning.IndusTache_AutomatePlanification(null);
                 }
                 catch (claException ex)
                 {
@@ -568,7 +568,7 @@ namespace DirectPlanning.WinLayer
                 MDI_Raffraichir_Affichage(true);
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanification();
+                    _oPlanning.IndusTache_AutomatePlanification(null);
                 }
                 catch (claException ex)
                 {
@@ -619,7 +619,7 @@ namespace DirectPlanning.WinLayer
                 MDI_Raffraichir_Affichage(true);
                 try
                 {
-                    _oPlanning.IndusTache_AutomatePlanification();
+                    _oPlanning.IndusTache_AutomatePlanification(null);
                 }
                 catch (claException ex)
                 {
