@@ -189,6 +189,15 @@ namespace DirectPlanning.WinLayer
             base.Series.Add(p_Serie);
             return true;
         }
+
+        /// <summary>Ajoute p_valeur aux valeurs de la série numéro p_numSerie (à partir de 0) ; faux sans cette série.</summary>
+        public object AjouterValeurSerie(int p_numSerie, object p_valeur)
+        {
+            if (base.Series == null || p_numSerie < 0 || p_numSerie >= base.Series.Count)
+                return false;
+            base.Series[p_numSerie].Values.Add(p_valeur);
+            return true;
+        }
     }
     /// <summary>
     /// Title settings. Every setter raises Update, even when the new value equals the old one, so
