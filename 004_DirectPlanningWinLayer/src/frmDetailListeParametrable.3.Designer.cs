@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;

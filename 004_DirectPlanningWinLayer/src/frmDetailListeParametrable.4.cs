@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using DirectPlanning.AppLayer;
 using System.Windows.Forms;
 using VelneTro.AppLayer;
 using CalreVo.Controls;
@@ -184,7 +185,7 @@ namespace DirectPlanning.WinLayer
             Grille_Creer_Dataset();
 
             // On charge les champs sélectionnés et les filtres
-            if (Liste_Charger_Dataset() == false)
+            if (Liste_Charger_Dataset(false, eDemandeRequeteSQL.Min) == false)
             {
                 lbl_Compteur.Text = "";
                 Cursor = Cursors.Default;

@@ -54,7 +54,7 @@ namespace DirectPlanning.WinLayer
             Formulaire_Initialiser();
             Formulaire_Grouper_Controles();
 
-            this._strNomListe = _oBag.Local.GetText(claLocal.Asy.Id_Res, "_#1950", "Défaut");   //Défaut
+            this._strNomListe = _oBag.Local.GetText(Asy.Id_Res, "_#1950", "Défaut");   //Défaut
 
         }
         public FormWindowState Last_WindowState

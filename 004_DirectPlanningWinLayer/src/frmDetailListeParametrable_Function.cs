@@ -14,6 +14,7 @@ namespace DirectPlanning.WinLayer
     using CalreVo.Tools;
 
     using DirectPlanning.AppLayer;
+    using NetworkShares;
 
     public partial class frmDetailListeParametrable : DirectPlanning.WinLayer.frmDetailRoot
     {

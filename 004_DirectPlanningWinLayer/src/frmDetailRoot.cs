@@ -155,6 +155,12 @@ namespace DirectPlanning.WinLayer
             _blnFermetureSansQuestion = true;
         }
 
+        /// <summary>Valide la zone active : ses Validating et Validated passent avant la suite ; faux si elle refuse.</summary>
+        protected bool f_ValidateActiveControl()
+        {
+            return Validate();
+        }
+
         private void btn_OK_Click(object sender, EventArgs e)
         {
             if (!Formulaire_Saisie_Enregistrer(false))

@@ -105,5 +105,25 @@ namespace Tests.Config
             Assert.True(w_oListe.Liste_Charger_Dataset(false), w_oListe.MessageRefus);
             Assert.Equal(3L, Assert.Single(w_oListe.Table_Liste.Rows.Cast<System.Data.DataRow>())["ID_TACHE"]);
         }
+
+        [Fact]
+        public void The_search_window_s_place_given_on_hiding_is_where_the_main_window_reopens_it()
+        {
+            var w_oPlanning = Planning();
+            var w_oUtilisateur = new claUser(w_oPlanning.Bag, null);
+            w_oUtilisateur.EstCourant(w_oPlanning);
+            Assert.Equal(-1, w_oUtilisateur.GetPreferenceFenetreRechercheTache(eCleSysRegistreUtilisateur_Fenetre_Recherche_Tache.X));
+
+            w_oUtilisateur.SetPreferenceFenetreRechercheTache(eCleSysRegistreUtilisateur_Fenetre_Principale.Left, 120);
+            w_oUtilisateur.SetPreferenceFenetreRechercheTache(eCleSysRegistreUtilisateur_Fenetre_Principale.Width, 640);
+            w_oUtilisateur.SetPreferenceFenetreRechercheTache(eCleSysRegistreUtilisateur_Fenetre_Principale.WindowState, System.Windows.Forms.FormWindowState.Maximized);
+
+            Assert.Equal(120, w_oUtilisateur.GetPreferenceFenetreRechercheTache(eCleSysRegistreUtilisateur_Fenetre_Recherche_Tache.X));
+            Assert.Equal(640, w_oUtilisateur.GetPreferenceFenetreRechercheTache(eCleSysRegistreUtilisateur_Fenetre_Recherche_Tache.NEW_WIDTH));
+            Assert.Equal(System.Windows.Forms.FormWindowState.Maximized, w_oUtilisateur.GetPreferenceFenetreRechercheTache(eCleSysRegistreUtilisateur_Fenetre_Recherche_Tache.STATE));
+            w_oUtilisateur.f_Reinitialise_Position_Fenetre_Recherche();
+            Assert.Equal(-1, w_oUtilisateur.GetPreferenceFenetreRechercheTache(eCleSysRegistreUtilisateur_Fenetre_Recherche_Tache.X));
+            Assert.Equal(System.Windows.Forms.FormWindowState.Maximized, w_oUtilisateur.GetPreferenceFenetreRechercheTache(eCleSysRegistreUtilisateur_Fenetre_Recherche_Tache.STATE));
+        }
     }
 }

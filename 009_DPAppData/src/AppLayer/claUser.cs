@@ -10,7 +10,7 @@ namespace DirectPlanning.AppLayer
     /// Un planning sans utilisateurs enregistrés (fichier d'export) est ouvert par son
     /// propriétaire, avec tous les droits.
     /// </summary>
-    public class claUser
+    public partial class claUser
     {
         private readonly claBag _oBag;
         private claSysRegistre _oRegistre;
