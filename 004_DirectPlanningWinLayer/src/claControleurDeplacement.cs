@@ -1108,20 +1108,20 @@ namespace DirectPlanning.WinLayer
 											// first dragged task changes planning state.
 											if (w_sRess.dicTaches.Values.ElementAtOrDefault(0).ChangePlanifier)
 											{
-												w_oTacheDrop = claAppGestionRessource.Tache_A_Date(_oPlanning, w_oRess.COD_RESSOURCE, w_dtmDateDepla, w_oTacheDrop.Est_Planifier);
+												w_oTacheDrop = claAppGestionRessource.Tache_A_Date(_oPlanning, w_oRess.Code_Ressource, w_dtmDateDepla, w_oTacheDrop.Est_Planifier);
 											}
 											else
 											{
-												w_oTacheDrop = claAppGestionRessource.Tache_A_Date(_oPlanning, w_oRess.COD_RESSOURCE, w_dtmDateDepla, !w_oTacheDrop.Est_Planifier);
+												w_oTacheDrop = claAppGestionRessource.Tache_A_Date(_oPlanning, w_oRess.Code_Ressource, w_dtmDateDepla, !w_oTacheDrop.Est_Planifier);
 											}
 										}
 										else if (w_sRess.dicTaches.Values.ElementAtOrDefault(0).ChangePlanifier)
 										{
-											w_oTacheDrop = claAppGestionRessource.Tache_A_Date(_oPlanning, w_oRess.COD_RESSOURCE, w_dtmDateDepla, true);
+											w_oTacheDrop = claAppGestionRessource.Tache_A_Date(_oPlanning, w_oRess.Code_Ressource, w_dtmDateDepla, true);
 										}
 										else
 										{
-											w_oTacheDrop = claAppGestionRessource.Tache_A_Date(_oPlanning, w_oRess.COD_RESSOURCE, w_dtmDateDepla, false);
+											w_oTacheDrop = claAppGestionRessource.Tache_A_Date(_oPlanning, w_oRess.Code_Ressource, w_dtmDateDepla, false);
 										}
 									}
 
@@ -1214,9 +1214,9 @@ namespace DirectPlanning.WinLayer
 										// In planning-aid mode a task that has not started may not
 										// begin before its earliest real start; it is then placed
 										// clear of overlapping tasks.
-										if (w_blnModeAidePlanif && w_dtmDateDepla < w_oclaTache.Date_Debut_Au_plus_Tot_Reelle && w_oclaTache.Commencer == false)
+										if (w_blnModeAidePlanif && w_dtmDateDepla < w_oclaTache.Date_Debut_Plus_Tot && w_oclaTache.Commencer == false)
 										{
-											w_dtmDateDepla = w_oclaTache.Date_Debut_Au_plus_Tot_Reelle;
+											w_dtmDateDepla = w_oclaTache.Date_Debut_Plus_Tot;
 											w_dtmDateDepla = f_Action_Deplacement_Chevauchement(w_dtmDateDepla, _blnSensAvance, w_oclaTache.Code_Ressource, w_oclaTache);
 										}
 
@@ -1246,12 +1246,12 @@ namespace DirectPlanning.WinLayer
 													w_blnMessageCA = true;
 
 													System.Windows.Forms.DialogResult w_colRes = System.Windows.Forms.DialogResult.No;
-													// Answer 5 of the warning form is passed on, or No
+													// The warning form's answer on the durations is passed on, or No
 													// when it was not answered. A failed change rolls
 													// back the move without a message.
-													if (_frmAvert.Resultats.ContainsKey(5))
+													if (_frmAvert.Resultats.ContainsKey(frmAvertissementTache.QUESTION_DUREES))
 													{
-														w_colRes = _frmAvert.Resultats[5];
+														w_colRes = _frmAvert.Resultats[frmAvertissementTache.QUESTION_DUREES];
 													}
 													if (w_oclaTache.ChangeCodeRessource(w_sRess.RessourceDest, false, w_colRes, true) == false)
 													{
@@ -2346,7 +2346,7 @@ namespace DirectPlanning.WinLayer
 							int w_intCodErr = -1;
 							if (w_oclaLien.Valider(ref w_intCodErr))
 							{
-								w_oclaLien.Enregistrer(true);
+								w_oclaLien.Enregistrer();
 								// ajout du lien à l'historique
 								_oPlanning.Historique.Ajouter_Element(w_Historique);
 							}
@@ -2377,7 +2377,7 @@ namespace DirectPlanning.WinLayer
 							int w_intCtrlErr = -1;
 							if (w_oclaLien.Valider(ref w_intCtrlErr))
 							{
-								w_oclaLien.Enregistrer(true);
+								w_oclaLien.Enregistrer();
 								// ajout du lien à l'historique
 								_oPlanning.Historique.Ajouter_Element(w_Historique);
 							}
@@ -3021,7 +3021,7 @@ namespace DirectPlanning.WinLayer
 					var w_dteDroite = _frmGantt.GetDateDroite();
 
 					if (w_dteDateDepla > w_dteDroite || w_dteDateDepla < w_dteGauche)
-						_frmGantt.Positionne_Affichage(w_lngTacheConcernee);
+						_frmGantt.Positionne_Affichage(w_lngTacheConcernee, 1);
 				}
 			}
 
@@ -3362,7 +3362,7 @@ namespace DirectPlanning.WinLayer
 							if (_ListTraiterDeplacement.Contains(lngPrecID) == true)
 							{
 								claAppGestionTache w_oclaTachePrec = p_oclaTache.getTache(lngPrecID);
-								if (w_oclaTachePrec.COD_RESSOURCE != p_oclaTache.COD_RESSOURCE)
+								if (w_oclaTachePrec.Code_Ressource != p_oclaTache.Code_Ressource)
 								{
 									if (Strings.StrComp(p_oclaTache.Ressource.Code_Ressource, w_oclaTachePrec.Ressource.Code_Ressource, CompareMethod.Text) == 0)
 									{
@@ -3387,7 +3387,7 @@ namespace DirectPlanning.WinLayer
 			if (!p_oclaTache.Commencer)
 			{
 				// Déplacement de la tâche plus loin tout en tenant compte des pause et des tâches verrouillées
-				if (!w_blnChangementFinTache && p_oclaTache.GetTachePrecedenteCommencerVerrouillee(lTaskParentId, w_dtMaxBeginTimeLocked))
+				if (!w_blnChangementFinTache && p_oclaTache.GetTachePrecedenteCommencerVerrouillee(ref lTaskParentId, ref w_dtMaxBeginTimeLocked))
 				{
 					if (w_dtMaxBeginTimeLocked > p_date) p_date = w_dtMaxBeginTimeLocked.AddSeconds(-1);
 				}
@@ -3399,7 +3399,7 @@ namespace DirectPlanning.WinLayer
 					// Déplacement rétrograde de la tâche tout en tenant compte des pauses et des tâches verrouillées
 					DateTime dtDateFin = _oPlanning.Chrono.Calendrier_AddDuration(p_date, p_oclaTache.Duree_Total_Planifie, p_oclaTache.GetCodeCalendrier());
 					w_dtMaxBeginTimeLocked = dtDateFin;
-					if (p_oclaTache.GetTacheSuivanteCommencerVerrouillee(lTaskParentId, w_dtMaxBeginTimeLocked))
+					if (p_oclaTache.GetTacheSuivanteCommencerVerrouillee(ref lTaskParentId, ref w_dtMaxBeginTimeLocked))
 					{
 						if (w_dtMaxBeginTimeLocked < dtDateFin)
 							p_date = _oPlanning.Chrono.Calendrier_AddDuration(w_dtMaxBeginTimeLocked, -p_oclaTache.Duree_Total_Planifie, p_oclaTache.GetCodeCalendrier());
@@ -3766,7 +3766,7 @@ namespace DirectPlanning.WinLayer
 				{
 					if (!p_oTache.Est_Dans_Gamme((int)w_tabDone[0].ID_TACHE))
 					{
-						if (p_oTache.GetTacheSuivanteCommencerVerrouillee(w_lngTemp, w_dteTemp2) && p_oTache.Date_Fin_Tache > w_dteTemp2)
+						if (p_oTache.GetTacheSuivanteCommencerVerrouillee(ref w_lngTemp, ref w_dteTemp2) && p_oTache.Date_Fin_Tache > w_dteTemp2)
 						{
 							p_oTache.Date_Debut_Tache = _oPlanning.Chrono.Calendrier_AddDuration(w_dteTemp2, -p_oTache.Duree_Tache, p_oTache.GetCodeCalendrier());
 						}
@@ -3802,7 +3802,7 @@ namespace DirectPlanning.WinLayer
 				{
 					if (!p_oTache.Est_Dans_Gamme((int)w_tabDone[0].ID_TACHE))
 					{
-						if (p_oTache.GetTachePrecedenteCommencerVerrouillee(w_lngTemp, w_dteTemp2) && p_oTache.Date_Debut_Tache < w_dteTemp2)
+						if (p_oTache.GetTachePrecedenteCommencerVerrouillee(ref w_lngTemp, ref w_dteTemp2) && p_oTache.Date_Debut_Tache < w_dteTemp2)
 						{
 							p_oTache.Date_Debut_Tache = w_dteTemp2;
 						}
@@ -3815,7 +3815,7 @@ namespace DirectPlanning.WinLayer
 						// Si demande a ne pas depasser la gamme reelle plus tot
 						if (_oPlanning.SysRegistre.Mode_Aide_Planification && p_oTache.Est_Planifier)
 						{
-							w_dteNewDateDepla = DateTimeTools.GetMaxDate(w_dteNewDateDepla, p_oTache.Date_Debut_Au_plus_Tot_Reelle);
+							w_dteNewDateDepla = DateTimeTools.GetMaxDate(w_dteNewDateDepla, p_oTache.Date_Debut_Plus_Tot);
 						}
 					}
 				}

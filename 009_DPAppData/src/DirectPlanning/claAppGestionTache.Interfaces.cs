@@ -55,6 +55,7 @@ namespace DirectPlanning
                         sNoeudReel w_Suivant = f_Noeud(w_Noeuds, w_Liste, w_Lien.ID_TACHE_DESTINATION, w_AVoir);
                         w_Noeud.Sortant.Add(w_Suivant);
                         w_Suivant.Entrant.Add(w_Noeud);
+                        w_Noeud.Durees[w_Suivant.lngIdentifiant] = w_Suivant.Durees[w_Noeud.lngIdentifiant] = w_Lien.DUREE_LIEN;
                     }
 
                     // Les prédécesseurs sont seulement mis à voir : leur lien vers ce noeud est posé quand ils sont vus.

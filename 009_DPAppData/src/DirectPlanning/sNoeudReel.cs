@@ -4,7 +4,8 @@ namespace DirectPlanning
 {
     /// <summary>
     /// Noeud de la gamme réelle d'une tâche : la tâche, son état, et les noeuds qui la précèdent
-    /// (Entrant) et la suivent (Sortant) par les liens du planning.
+    /// (Entrant) et la suivent (Sortant) par les liens du planning, avec la durée de chaque lien
+    /// par tâche voisine (Durees).
     /// </summary>
     public class sNoeudReel
     {
@@ -14,5 +15,6 @@ namespace DirectPlanning
         public bool Verrouiller;
         public List<sNoeudReel> Entrant = new List<sNoeudReel>();
         public List<sNoeudReel> Sortant = new List<sNoeudReel>();
+        public Dictionary<long, int> Durees = new Dictionary<long, int>();
     }
 }
