@@ -56,6 +56,7 @@ namespace DirectPlanning
                         w_Noeud.Sortant.Add(w_Suivant);
                         w_Noeud.Durees[w_Suivant.lngIdentifiant] = (int)w_Lien.DUREE_LIEN;
                         w_Suivant.Entrant.Add(w_Noeud);
+                        w_Noeud.Durees[w_Suivant.lngIdentifiant] = w_Suivant.Durees[w_Noeud.lngIdentifiant] = w_Lien.DUREE_LIEN;
                     }
 
                     // Les prédécesseurs sont seulement mis à voir : leur lien vers ce noeud est posé quand ils sont vus.
