@@ -205,7 +205,7 @@ namespace DirectPlanning.WinLayer
             claItemListeTacheRessource p_itemApres = f_getItemByIndice(p_lngIndiceApres);
             return ((bool)Insert_Item_Apres(p_ItemInsere, p_itemApres));
         }
-        public object Insert_Item_Apres(claItemListeTacheRessource p_ItemInsere, claItemListeTacheRessource p_itemApres)
+        public bool Insert_Item_Apres(claItemListeTacheRessource p_ItemInsere, claItemListeTacheRessource p_itemApres)
         {
             if ((object)p_ItemInsere == null || p_ItemInsere.EstValide() == true)
             {
@@ -309,7 +309,7 @@ namespace DirectPlanning.WinLayer
                     {
                         // The lower bound is the later of the predecessor's end and the
                         // predecessor's earliest start.
-                        l_dteDateMax = DateTimeTools.GetMaxDate(p_Item.ItemPrecedent.Tache.Date_Fin_Tache, p_Item.ItemPrecedent.Tache.GetDateDebutPlusTot());
+                        l_dteDateMax = DateTimeTools.GetMaxDate(p_Item.ItemPrecedent.Tache.Date_Fin_Tache, p_Item.ItemPrecedent.Tache.Date_Debut_Plus_Tot);
                         if (p_blnForcer == true)
                         {
                             p_Item.Tache.Reporter(false, 2, eTypeReport.Ressource, l_dteDateMax);
@@ -359,7 +359,7 @@ namespace DirectPlanning.WinLayer
                         // never wins a maximum. Example with Heure_Debut_Journee = 480 and limit
                         // 1: predecessor ends 10:30, earliest start 09:00, limit 08:00 on the
                         // task's day, so the start becomes 10:30.
-                        l_dteDateMax = DateTimeTools.GetMaxDate(p_Item.ItemPrecedent.Tache.Date_Fin_Tache, p_Item.Tache.GetDateDebutPlusTot());
+                        l_dteDateMax = DateTimeTools.GetMaxDate(p_Item.ItemPrecedent.Tache.Date_Fin_Tache, p_Item.Tache.Date_Debut_Plus_Tot);
 
                         switch(_shtTypeLimite)
                         {
@@ -397,7 +397,7 @@ namespace DirectPlanning.WinLayer
                     {
                         // Without a valid predecessor, the planning window start replaces the
                         // predecessor's end as the lower bound.
-                        l_dteDateMax = DateTimeTools.GetMaxDate(_oPlanning.SysRegistre.Date_Debut_Aide_Planification, p_Item.Tache.GetDateDebutPlusTot());
+                        l_dteDateMax = DateTimeTools.GetMaxDate(_oPlanning.SysRegistre.Date_Debut_Aide_Planification, p_Item.Tache.Date_Debut_Plus_Tot);
 
                         switch (_shtTypeLimite)
                         {
@@ -433,7 +433,7 @@ namespace DirectPlanning.WinLayer
                 case 2:
                     if (ItemSuivantExiste())
                     {
-                        l_dteDateMax = DateTimeTools.GetMinDate(p_Item.ItemSuivant.Tache.Date_Debut_Tache, p_Item.Tache.GetDateFinPlusTard());
+                        l_dteDateMax = DateTimeTools.GetMinDate(p_Item.ItemSuivant.Tache.Date_Debut_Tache, p_Item.Tache.Date_Fin_Plus_Tard);
                         switch (_shtTypeLimite)
                         {
                             case 1:
@@ -454,7 +454,7 @@ namespace DirectPlanning.WinLayer
                     }
                     else 
                     {
-                        l_dteDateMax = DateTimeTools.GetMinDate(_oPlanning.SysRegistre.Date_Fin_Aide_Planification, p_Item.ItemPrecedent.Tache.GetDateFinPlusTard());
+                        l_dteDateMax = DateTimeTools.GetMinDate(_oPlanning.SysRegistre.Date_Fin_Aide_Planification, p_Item.ItemPrecedent.Tache.Date_Fin_Plus_Tard);
                         switch (_shtTypeLimite)
                         {
                             case 1:

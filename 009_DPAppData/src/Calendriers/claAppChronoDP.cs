@@ -10,7 +10,7 @@ namespace DirectPlanning.AppLayer
     /// déborde sur le lendemain. Les durées sont en minutes de temps travaillé. Les jours calculés sont
     /// gardés jusqu'à Reinitialiser (ClaAppPlanning.Reinitialise_Calendriers).
     /// </summary>
-    public class claAppChronoDP
+    public partial class claAppChronoDP
     {
         /// <summary>Nombre de jours parcourus au plus pour trouver du temps travaillé.</summary>
         private const int NB_JOURS_RECHERCHE = 3660;

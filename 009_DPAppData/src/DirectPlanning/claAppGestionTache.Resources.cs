@@ -66,6 +66,29 @@ namespace DirectPlanning
             return _oPlanning.Chrono.Calendrier_CalculerDateDebut(p_dteFin, Duree_Tache, w_strCalendrier);
         }
 
+        /// <summary>
+        /// Contrôle de l'intervalle de la tâche commencée à p_dteDebut : sa fin est donnée par p_fnFin
+        /// (début, réglage, passage planifiés, calendrier p_strCodeCalendrier). Rend null quand
+        /// l'intervalle est sensé ; sinon le message : durée que le calendrier ne peut pas placer, ou
+        /// tâche étalée sur plus de p_dblFacteurNiveau3 (niveau 3) ou p_dblFacteurNiveau2 (niveau 2)
+        /// fois sa durée travaillée.
+        /// </summary>
+        public string Test_Asnerie_Intervalle(Func<DateTime, int, int, string, DateTime> p_fnFin, double p_dblFacteurNiveau3, double p_dblFacteurNiveau2, DateTime p_dteDebut, string p_strCodeCalendrier)
+        {
+            int w_intDuree = Duree_Reglage_Planifie + Duree_Passage_Planifie;
+            if (!EstCharger || w_intDuree <= 0)
+                return null;
+            DateTime w_dteFin = p_fnFin(p_dteDebut, Duree_Reglage_Planifie, Duree_Passage_Planifie, p_strCodeCalendrier);
+            double w_dblEtalement = (w_dteFin - p_dteDebut).TotalMinutes / w_intDuree;
+            if (w_dteFin <= p_dteDebut)
+                return Texte("Le calendrier « %1 » n'a pas de temps de travail pour la tâche %2.", p_strCodeCalendrier, Identifiant.ToString());
+            if (w_dblEtalement > p_dblFacteurNiveau3)
+                return Texte("Niveau 3 : la tâche %1 s'étale sur plus de %2 fois sa durée (fin le %3).", Identifiant.ToString(), p_dblFacteurNiveau3.ToString(), w_dteFin.ToString());
+            if (w_dblEtalement > p_dblFacteurNiveau2)
+                return Texte("Niveau 2 : la tâche %1 s'étale sur plus de %2 fois sa durée (fin le %3).", Identifiant.ToString(), p_dblFacteurNiveau2.ToString(), w_dteFin.ToString());
+            return null;
+        }
+
         #endregion
 
         #region Gamme
