@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using DirectPlanning.AppLayer;
 using CalreVo.Controls;
 using CalreVo.Kernel;
+using DirectPlanning.DataLayer;
 namespace DirectPlanning.WinLayer
 {
     [Microsoft.VisualBasic.CompilerServices.DesignerGenerated]

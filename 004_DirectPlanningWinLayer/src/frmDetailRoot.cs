@@ -25,6 +25,8 @@ namespace DirectPlanning.WinLayer
         protected bool _SaisieEnregistree;
         /// <summary>Vrai quand la fiche est quittée par Annuler (ou Echap).</summary>
         protected bool _Btn_Escape_clic;
+        /// <summary>Vrai pendant l'enregistrement demandé par OK.</summary>
+        protected bool _Btn_OK_clic;
         private bool _blnFermetureSansQuestion;
 
         protected internal Panel pan_Bas;
@@ -157,7 +159,10 @@ namespace DirectPlanning.WinLayer
 
         private void btn_OK_Click(object sender, EventArgs e)
         {
-            if (!Formulaire_Saisie_Enregistrer(false))
+            _Btn_OK_clic = true;
+            bool w_blnEnregistre = Formulaire_Saisie_Enregistrer(false);
+            _Btn_OK_clic = false;
+            if (!w_blnEnregistre)
                 return;
             _blnFermetureSansQuestion = true;
             DialogResult = DialogResult.OK;

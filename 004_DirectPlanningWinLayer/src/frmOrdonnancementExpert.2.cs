@@ -189,7 +189,7 @@ namespace DirectPlanning.WinLayer
             {
                 DataGridViewRow selectedRow = gri_Coefficient.SelectedRows[0];
                 COL_COEFF_ORDO_V3 tout = _oPlanning.SysRegistre.Get_Tous_Coefficient_Ordo_V3(_oPlanning.SysRegistre.QUALITE_RECHERCHE);
-                tout.Remove(selectedRow.DataBoundItem);
+                tout.Remove((COEFF_ORDO_V3)selectedRow.DataBoundItem);
                 _oPlanning.SysRegistre.Set_Tous_Coefficient_Ordo_V3(_oPlanning.SysRegistre.QUALITE_RECHERCHE, tout);
                 gri_Coefficient.DataSource = tout;
                 // Reselects the first row so edit and duplicate still find a selection. When the

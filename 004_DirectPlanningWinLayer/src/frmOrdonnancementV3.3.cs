@@ -30,7 +30,7 @@ namespace DirectPlanning.WinLayer
 			Diagramme_Nouveau_Projection();
 
 			// Ajouter un diagramme
-			DataVisualization.Charting.ChartArea oDiagramme = _oChart.Ajouter_Diagramme();
+			DataVisualization.Charting.ChartArea oDiagramme = _oChart.Ajouter_Diagramme(false);
 
 			// Configurer l'axe des abscisses
 			switch (p_index_axeX)
@@ -66,7 +66,7 @@ namespace DirectPlanning.WinLayer
 					strTitreAxeY = _oLocal.GetText(Asy.Id_Res, "_#1000", "Date de fin de la dernière tâche");
 					break;
 			}
-			_oChart.Configurer_Axe_Vertical(oDiagramme, strTitreAxeY);
+			_oChart.Configurer_Axe_Vertical(oDiagramme, strTitreAxeY, false);
 
 			// Construire la projection
 			if ((_param is not null) && (p_index_axeX >= 0) && (p_index_axeY >= 0))
@@ -125,7 +125,7 @@ namespace DirectPlanning.WinLayer
 				}
 
 				// Créer une série
-				var oCourbe = _oChart.Ajouter_Serie(oDiagramme, DataVisualization.Charting.SeriesChartType.Point);
+				var oCourbe = _oChart.Ajouter_Serie(oDiagramme, DataVisualization.Charting.SeriesChartType.Point, false);
 				oCourbe.Color = Color.Green;
 				oCourbe.MarkerStyle = DataVisualization.Charting.MarkerStyle.Cross;
 				oCourbe.MarkerSize = 10;
@@ -193,7 +193,7 @@ namespace DirectPlanning.WinLayer
 			Diagramme_Nouveau_Histogramme_Qualite();
 
 			// Ajouter un diagramme
-			DataVisualization.Charting.ChartArea oDiagramme = _oChart.Ajouter_Diagramme();
+			DataVisualization.Charting.ChartArea oDiagramme = _oChart.Ajouter_Diagramme(false);
 			_oChart.Ajouter_Legende(oDiagramme);
 
 			if (_param is not null && _ordreSolution is not null)
@@ -213,7 +213,7 @@ namespace DirectPlanning.WinLayer
 
 				// Configurer l'axe des ordonnées
 				strLibelle = _oLocal.GetText(Asy.Id_Res, "_#2487", "Indice");
-				_oChart.Configurer_Axe_Vertical(oDiagramme, strLibelle);
+				_oChart.Configurer_Axe_Vertical(oDiagramme, strLibelle, false);
 				oDiagramme.AxisY.Maximum = 110.0d;
 				// The quoted '%' is a literal. A bare % would multiply the already scaled
 				// percentages by 100 again.

@@ -8,6 +8,7 @@ using DirectPlanning.AppLayer;
 using CalreVo.Kernel;
 using directplanning.vsordo3;
 using DirectPlanning.WinLayer;
+using DirectPlanning.DataLayer;
 
 namespace DirectPlanning.WinLayer
 {

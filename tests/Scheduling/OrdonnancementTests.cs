@@ -234,7 +234,10 @@ namespace Tests.Scheduling
 
             var w_oInconnue = Planning();
             Tache(w_oInconnue, 1, "R9", 0, 60);
-            Assert.Equal(-1, Assert.Throws<cla_ordoException>(() => new claAppOrdonnancement(w_oInconnue.Bag, ref w_oInconnue).ordonnancer(ref w_param, ref w_blnAG)).code);
+            var w_Erreur = Assert.Throws<cla_ordoException>(() => new claAppOrdonnancement(w_oInconnue.Bag, ref w_oInconnue).ordonnancer(ref w_param, ref w_blnAG));
+            Assert.Equal(-1, w_Erreur.code);
+            Assert.Equal(1, w_Erreur.code_ope);                 // la fenêtre en fait « tâche en cause » et « ressource en cause »
+            Assert.Equal("R9", w_Erreur.code_machine);
 
             var w_oVide = Planning();
             var w_oOrdo = new claAppOrdonnancement(w_oVide.Bag, ref w_oVide);

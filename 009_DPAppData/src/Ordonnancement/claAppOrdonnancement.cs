@@ -186,7 +186,7 @@ namespace directplanning.vsordo3
                 if (w_Row.IsNull("COD_RESSOURCE") || w_Row.COD_RESSOURCE.Length == 0 || f_Booleen(w_Row, "FLAG_TACHE_A_PLANIFIER"))
                     continue;
                 if (_oPlanning.dsRessource.RESSOURCE.Rows.Find(w_Row.COD_RESSOURCE) == null)
-                    throw new cla_ordoException(-1, _oBag.Local.GetText(ID_RES, null, "La ressource %1 de la tâche #%2 n'existe pas.", w_Row.COD_RESSOURCE, w_Row.ID_TACHE.ToString()));
+                    throw new cla_ordoException(-1, _oBag.Local.GetText(ID_RES, null, "La ressource %1 de la tâche #%2 n'existe pas.", w_Row.COD_RESSOURCE, w_Row.ID_TACHE.ToString())) { code_ope = w_Row.ID_TACHE, code_machine = w_Row.COD_RESSOURCE };
                 var w_Tache = new claTacheOrdo
                 {
                     Id = w_Row.ID_TACHE,
@@ -208,7 +208,7 @@ namespace directplanning.vsordo3
             {
                 foreach (long w_Id in new[] { w_Lien.ID_TACHE_SOURCE, w_Lien.ID_TACHE_DESTINATION })
                     if (_oPlanning.dsTache.TACHE.FindByID_TACHE(w_Id) == null)
-                        throw new cla_ordoException(-2, _oBag.Local.GetText(ID_RES, null, "La tâche #%1 d'un lien n'existe pas.", w_Id.ToString()));
+                        throw new cla_ordoException(-2, _oBag.Local.GetText(ID_RES, null, "La tâche #%1 d'un lien n'existe pas.", w_Id.ToString())) { code_ope = w_Id };
                 if (!w_Index.TryGetValue(w_Lien.ID_TACHE_SOURCE, out int s) || !w_Index.TryGetValue(w_Lien.ID_TACHE_DESTINATION, out int d) || _lstTaches[d].Fixe)
                     continue;
                 _lstTaches[d].Predecesseurs.Add(new KeyValuePair<int, int>(s, w_Lien.IsNull("DUREE_LIEN") ? 0 : w_Lien.DUREE_LIEN));

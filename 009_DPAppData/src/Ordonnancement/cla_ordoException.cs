@@ -14,5 +14,11 @@ namespace directplanning.vsordo3
         }
 
         public int code { get; }
+
+        /// <summary>Identifiant de la tâche en cause (0 si aucune).</summary>
+        public long code_ope { get; set; }
+
+        /// <summary>Code de la ressource en cause (vide si aucune).</summary>
+        public string code_machine { get; set; } = string.Empty;
     }
 }

@@ -317,5 +317,6 @@ namespace DirectPlanning.WinLayer.My.Resources
         internal static Bitmap calendrier_modifier16 => (Bitmap)ResourceManager.GetObject("calendrier_modifier16", Culture);
         internal static Bitmap calendrier_supprimer16 => (Bitmap)ResourceManager.GetObject("calendrier_supprimer16", Culture);
         internal static Bitmap fleche_haut => (Bitmap)ResourceManager.GetObject("fleche_haut", Culture);
+        internal static Bitmap restore => (Bitmap)ResourceManager.GetObject("restore", Culture);
     }
 }
