@@ -478,7 +478,7 @@ namespace DirectPlanning.WinLayer
 
 					// Le mode de saisie des temps a une influence sur le fait qu'on peut ou non
 					// enpêcher l'utilisateur de cliquer sur Commencé et Fini
-					if (_oClasseGestion.Methode_Saisie_Temps != eMethode_Saisie_Temps.Standard)
+					if (_oClasseGestion.Methode_Saisie_Temps != (short)eMethode_Saisie_Temps.Standard)
 					{
 						// For a started task with non-standard time entry, normal mode blocks the
 						// started, finished and progress controls, and the other modes allow them.
@@ -490,7 +490,7 @@ namespace DirectPlanning.WinLayer
 			}
 
 			// date de fin de réalisation
-			if (_oClasseGestion.Methode_Saisie_Temps == eMethode_Saisie_Temps.Standard)
+			if (_oClasseGestion.Methode_Saisie_Temps == (short)eMethode_Saisie_Temps.Standard)
 			{
 				dte_Fin_Realise.Visible = false;
 			}
@@ -595,7 +595,7 @@ namespace DirectPlanning.WinLayer
 			{
 				if (_oClasseGestion.Commencer)
 				{
-					if (_oClasseGestion.Methode_Saisie_Temps != eMethode_Saisie_Temps.Standard)
+					if (_oClasseGestion.Methode_Saisie_Temps != (short)eMethode_Saisie_Temps.Standard)
 					{
 						chk_Commencer.ReadOnly = true;
 						chk_Terminer.ReadOnly = true;

@@ -188,7 +188,7 @@ public partial class ctlDetailTacheQuantiteIndustrie : UserControl, IDetailTache
 
 			switch (_oClasseGestion.Methode_Saisie_Temps)
 			{
-				case eMethodeSaisieTemps.X_PAS_DE_TEMPS:
+				case (short)eMethodeSaisieTemps.X_PAS_DE_TEMPS:
 					{
 						tps_Visu_Reglage_Realise.Visible = false;
 						chk_Saisie_Temps.Checked = false;
@@ -213,7 +213,7 @@ public partial class ctlDetailTacheQuantiteIndustrie : UserControl, IDetailTache
 						break;
 					}
 
-				case eMethodeSaisieTemps.X_AVEC_TEMPS_PAR_DUREE:
+				case (short)eMethodeSaisieTemps.X_AVEC_TEMPS_PAR_DUREE:
 					{
 						tps_Visu_Reglage_Realise.Visible = true;
 						pnl_Visu_Temps.Visible = true;
@@ -233,7 +233,7 @@ public partial class ctlDetailTacheQuantiteIndustrie : UserControl, IDetailTache
 						break;
 					}
 
-				case eMethodeSaisieTemps.X_AVEC_TEMPS_PAR_HEURE_FIN:
+				case (short)eMethodeSaisieTemps.X_AVEC_TEMPS_PAR_HEURE_FIN:
 					{
 						tps_Visu_Reglage_Realise.Visible = true;
 						pnl_Visu_Temps.Visible = true;
@@ -253,7 +253,7 @@ public partial class ctlDetailTacheQuantiteIndustrie : UserControl, IDetailTache
 						break;
 					}
 
-				case eMethodeSaisieTemps.X_AVEC_TEMPS_PAR_POINTAGE:
+				case (short)eMethodeSaisieTemps.X_AVEC_TEMPS_PAR_POINTAGE:
 					{
 						tps_Visu_Reglage_Realise.Visible = true;
 						pnl_Visu_Temps.Visible = false;
@@ -341,7 +341,7 @@ public partial class ctlDetailTacheQuantiteIndustrie : UserControl, IDetailTache
 				dte_Pointage.ReadOnly = true;
 			}
 
-			if (_ModeSaisie != eModeSaisie.OuvrierRestreint && _oPlanning.Utilisateur_Courant.Niveau_Acces == VSAppCadreBase.N_MODE_ACCES.XWM_JOB_OPERATOR)
+			if (_ModeSaisie != eModeSaisie.OuvrierRestreint && (int)_oPlanning.Utilisateur_Courant.Niveau_Acces == 2)
 			{
 				chk_Commencer.ReadOnly = false;
 			}
@@ -404,7 +404,7 @@ public partial class ctlDetailTacheQuantiteIndustrie : UserControl, IDetailTache
 		}
 		else
 		{
-			chk_Saisie_Temps.Enabled = _oClasseGestion.Autorise_Changement_Methode_Saisie_Temps(eMethodeSaisieTemps.X_PAS_DE_TEMPS);
+			chk_Saisie_Temps.Enabled = _oClasseGestion.Autorise_Changement_Methode_Saisie_Temps((int)eMethodeSaisieTemps.X_PAS_DE_TEMPS);
 		}
 
 		if (blnSuppOnWait)

@@ -439,7 +439,7 @@ namespace DirectPlanning.WinLayer
 			}
 			catch (Exception ex)
 			{
-				_oBag.AjouterJournalEtTrace(ex.StackTrace, e_Niveau.RECETTE_SILENCIEUX);
+				_oBag.AjouterJournalEtTrace(ex.StackTrace, eCodeTrace.RECETTE_SILENCIEUX);
 			}
 		}
 

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using CalreVo.Controls;
+using DirectPlanning.AppLayer;
 using static CalreVo.Controls.VSNotePad;
 
 namespace DirectPlanning.WinLayer

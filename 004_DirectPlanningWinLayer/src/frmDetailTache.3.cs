@@ -7,6 +7,7 @@ using System.Windows;
 using System.Windows.Forms;
 using DirectPlanning.WinLayer.My;
 using DpWpf.Core;
+using DirectPlanning.AppLayer;
 
 namespace DirectPlanning.WinLayer
 {

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
 using CalreVo.Controls;
+using DirectPlanning.AppLayer;
 
 namespace DirectPlanning.WinLayer;
 
@@ -77,11 +78,11 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		{
 		case eTypePlanning.eOrdonnancement:
 			((Control)tab_Realise).Text = _oBag.Local.GetText(Asy.Id_Res, "_#3398", "Déclaration de production", new string[0]);
-			tab_Realise.Visible = !_oPlanning.SysRegistre.Get_Valeur_Registre<eSousChapitreSysRegistre_General, eCleSysRegistre_Taches, bool>((eChapitreSysRegistre)1, (eSousChapitreSysRegistre_General)2, (eCleSysRegistre_Taches)11);
+			tab_Realise.Visible = !Convert.ToBoolean(_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (eSousChapitreSysRegistre_General)2, (eCleSysRegistre_Taches)11));
 			break;
 		case eTypePlanning.eMixte:
 			((Control)tab_Realise).Text = _oBag.Local.GetText(Asy.Id_Res, "_#1796", "Etat d'avancement", new string[0]);
-			tab_Realise.Visible = !_oPlanning.SysRegistre.Get_Valeur_Registre<eSousChapitreSysRegistre_General, eCleSysRegistre_Taches, bool>((eChapitreSysRegistre)1, (eSousChapitreSysRegistre_General)2, (eCleSysRegistre_Taches)11);
+			tab_Realise.Visible = !Convert.ToBoolean(_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (eSousChapitreSysRegistre_General)2, (eCleSysRegistre_Taches)11));
 			tab_Technique.Visible = false;
 			tab_Besoins.Visible = false;
 			break;
@@ -376,7 +377,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		{
 			if (((TabControl)ctl_Onglets).SelectedTab != null)
 			{
-				_oPlanning.Utilisateur_Courant.SetPreference<eChapitreSysRegistreUtilisateur, eSousChapitreSysRegistreUtilisateur, eCleSysRegistreUtilisateur_Fenetre_Detail_Tache, object>((eChapitreSysRegistreUtilisateur)0, (eSousChapitreSysRegistreUtilisateur)3, (eCleSysRegistreUtilisateur_Fenetre_Detail_Tache)1, ((Control)((TabControl)ctl_Onglets).SelectedTab).Tag);
+				_oPlanning.Utilisateur_Courant.SetPreference((eChapitreSysRegistreUtilisateur)0, (eSousChapitreSysRegistreUtilisateur)3, (eCleSysRegistreUtilisateur_Fenetre_Detail_Tache)1, ((Control)((TabControl)ctl_Onglets).SelectedTab).Tag);
 				if (((TabControl)ctl_Onglets).SelectedTab == tab_Notes)
 				{
 					((Control)pad_Memo).Select();
@@ -413,7 +414,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 			return;
 		}
 		DateTime date = ClasseGestion.Date_Debut_Tache.Date;
-		DateTime val = date.AddMinutes(_oPlanning.SysRegistre.Get_Valeur_Registre<eSousChapitreSysRegistre_General, eCleSysRegistre_Taches, int>((eChapitreSysRegistre)1, (eSousChapitreSysRegistre_General)2, (eCleSysRegistre_Taches)24));
+		DateTime val = date.AddMinutes(Convert.ToInt32(_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (eSousChapitreSysRegistre_General)2, (eCleSysRegistre_Taches)24)));
 		if (val > ClasseGestion.Date_Debut_Tache)
 		{
 			val = val.AddDays(-1.0);
@@ -444,7 +445,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		else
 		{
 			DateTime date = ClasseGestion.Date_Fin_Tache.Date;
-			ClasseGestion.Date_Fin_Plus_Tard_Saisie = date.AddMinutes(_oPlanning.SysRegistre.Get_Valeur_Registre<eSousChapitreSysRegistre_General, eCleSysRegistre_Taches, int>((eChapitreSysRegistre)1, (eSousChapitreSysRegistre_General)2, (eCleSysRegistre_Taches)25));
+			ClasseGestion.Date_Fin_Plus_Tard_Saisie = date.AddMinutes(Convert.ToInt32(_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (eSousChapitreSysRegistre_General)2, (eCleSysRegistre_Taches)25)));
 		}
 	}
 

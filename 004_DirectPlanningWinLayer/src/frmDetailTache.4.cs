@@ -234,8 +234,8 @@ namespace DirectPlanning.WinLayer
             // the zone number.
             for (l_index = 1; l_index <= 10; l_index++)
             {
-                l_strLabel = l_claInformationProcess.get_Libelle_Param(l_index);
-                eNumTypeZone l_eType = l_claInformationProcess.get_Type_Parametre(l_index);
+                l_strLabel = l_claInformationProcess.get_Libelle_Param((short)l_index);
+                eNumTypeZone l_eType = l_claInformationProcess.get_Type_Parametre((short)l_index);
                 if (l_strLabel.Trim().Length > 0)
                 {
                     object l_oValeur = string.Empty;
@@ -244,12 +244,12 @@ namespace DirectPlanning.WinLayer
                     l_templateInfo = ClasseGestion.InformationsProcess.get_Information(l_claInformationProcess.Numero);
                     if (l_templateInfo != null && l_templateInfo.EstCharger)
                     {
-                        l_oValeur = ClasseGestion.InformationsProcess.get_Information(l_claInformationProcess.Numero).get_Donnee_Param(l_index);
+                        l_oValeur = ClasseGestion.InformationsProcess.get_Information(l_claInformationProcess.Numero).get_Donnee_Param_Value(l_index);
                     }
                     else
                     {
                         l_templateInfo = ClasseGestion.InformationsProcess.get_NewInformation(l_claInformationProcess.Numero);
-                        l_oValeur = l_templateInfo.get_Donnee_Param(l_index);
+                        l_oValeur = l_templateInfo.get_Donnee_Param_Value(l_index);
                         // Formulas are recalculated only when a new information record is created,
                         // so they can take its values into account.
                         ClasseGestion.Actualise_Formule_Calcul();
@@ -361,7 +361,7 @@ namespace DirectPlanning.WinLayer
                 Label = p_strLabel,
                 PaysTelephone = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.CHAPITRE_IV, eSousChapitreSysRegistre_General.SOUS_CHAPITRE_I, eCleSysRegistre_General.CLE_01),
                 Type = p_eType,
-                Valeur = claDataZoneParametrable.GetData(p_eType, p_strValeur, false),
+                Valeur = claDataZoneParametrable.GetDataDefaut(p_eType, p_strValeur, false),
                 PositionGauche = 150,
                 LectureSeule = p_blnReadOnly
             };

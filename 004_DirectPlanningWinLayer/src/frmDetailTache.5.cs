@@ -144,7 +144,7 @@ namespace DirectPlanning.WinLayer
 
 							for (int iIndex = 1; iIndex <= 10; iIndex++)
 							{
-								if (new claTypeParamComplexe(oEntite.ConfigEntite.get_Type_Parametre(iIndex)).NumFonction > 0)
+								if (new claTypeParamComplexe(oEntite.getConfiguration().get_Type_Parametre(iIndex)).NumFonction > 0)
 								{
 									foreach (Control oCtlCurrent in flp_Parametres.Controls)
 									{
@@ -501,7 +501,7 @@ namespace DirectPlanning.WinLayer
 					// strLib.
 					for (int iSplit = 1, loopTo = (int)((VsCodeLibellePicker)sender).Tag - 1; iSplit <= loopTo; iSplit++)
 					{
-						if (oEntite.ConfigEntite.get_Liaison_Active(iSplit))
+						if (oEntite.getConfiguration().get_Liaison_Active(iSplit))
 						{
 							switch (iSplit)
 							{

@@ -26,6 +26,7 @@ namespace CalreVo.Controls
         string Nom_Colonne_Code { get; set; }
         string Nom_Colonne_Libelle { get; set; }
         bool Options_Visible { get; set; }
+        bool Autorise_Ajout { get; set; }
         string Titre { get; set; }
         Point Location { get; set; }
         int Height { get; set; }

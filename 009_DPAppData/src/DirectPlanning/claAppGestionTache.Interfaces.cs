@@ -90,7 +90,7 @@ namespace DirectPlanning
 
         public string Identifiant_ERP => Enregistrement.ID_TACHE_ERP;
 
-        public string Libelle => Enregistrement.LIB_TACHE;
+        public string Libelle { get => Enregistrement.LIB_TACHE; set => Enregistrement.LIB_TACHE = value; }
 
         public string Notes
         {
@@ -104,7 +104,7 @@ namespace DirectPlanning
 
         public bool Verrouiller { get => Enregistrement.FLAG_TACHE_VERROUILLEE; set => Enregistrement.FLAG_TACHE_VERROUILLEE = value; }
 
-        public bool Reglage_Realiser_Terminer => Enregistrement.FLAG_REGLAGE_REALISE_TERMINE;
+        public bool Reglage_Realiser_Terminer { get => Enregistrement.FLAG_REGLAGE_REALISE_TERMINE; set => Enregistrement.FLAG_REGLAGE_REALISE_TERMINE = value; }
 
         public bool Imposer_Duree_Reglage_Prevue => Enregistrement.FLAG_DUREE_REGLAGE_PREVUE_IMPOSEE;
 
@@ -157,17 +157,17 @@ namespace DirectPlanning
             set => Enregistrement.DATE_DEBUT_TACHE_DECLAREE = value;
         }
 
-        public DateTime Date_Fin_Declaree => f_Date("DATE_FIN_TACHE_DECLAREE");
+        public DateTime Date_Fin_Declaree { get => f_Date("DATE_FIN_TACHE_DECLAREE"); set => f_Set_Date("DATE_FIN_TACHE_DECLAREE", value); }
 
         public DateTime Date_Debut_Plus_Tot => f_Date("DATE_DEBUT_PLUS_TOT_REELLE");
 
-        public DateTime Date_Debut_Plus_Tot_Saisie => f_Date("DATE_DEBUT_PLUS_TOT_SAISIE");
+        public DateTime Date_Debut_Plus_Tot_Saisie { get => f_Date("DATE_DEBUT_PLUS_TOT_SAISIE"); set => f_Set_Date("DATE_DEBUT_PLUS_TOT_SAISIE", value); }
 
         public DateTime Date_Debut_Plus_Tot_Calculee => f_Date("DATE_DEBUT_PLUS_TOT_CALCULEE");
 
         public DateTime Date_Fin_Plus_Tard => f_Date("DATE_FIN_AU_PLUS_TARD_REELLE");
 
-        public DateTime Date_Fin_Plus_Tard_Saisie => f_Date("DATE_FIN_PLUS_TARD_SAISIE");
+        public DateTime Date_Fin_Plus_Tard_Saisie { get => f_Date("DATE_FIN_PLUS_TARD_SAISIE"); set => f_Set_Date("DATE_FIN_PLUS_TARD_SAISIE", value); }
 
         public DateTime Date_Fin_Plus_Tard_Calculee => f_Date("DATE_FIN_PLUS_TARD_CALCULEE");
 
@@ -251,9 +251,9 @@ namespace DirectPlanning
 
         public int Duree_Total_Planifie => Duree_Reglage_Planifie + Duree_Passage_Planifie;
 
-        public int Duree_Reglage_Realise => (int)Math.Round(Enregistrement.DUREE_REGLAGE_REALISEE);
+        public int Duree_Reglage_Realise { get => (int)Math.Round(Enregistrement.DUREE_REGLAGE_REALISEE); set => Enregistrement.DUREE_REGLAGE_REALISEE = value; }
 
-        public int Duree_Passage_Realise => (int)Math.Round(Enregistrement.DUREE_PASSAGE_REALISEE);
+        public int Duree_Passage_Realise { get => (int)Math.Round(Enregistrement.DUREE_PASSAGE_REALISEE); set => Enregistrement.DUREE_PASSAGE_REALISEE = value; }
 
         public int Duree_Total_Realise => Duree_Reglage_Realise + Duree_Passage_Realise;
 
@@ -441,7 +441,7 @@ namespace DirectPlanning
         }
 
         /// <summary>Informations process de la tâche (TACHE_INFO_PROCESS).</summary>
-        public class claInformationsProcess
+        public partial class claInformationsProcess
         {
             private readonly claAppGestionTache _oTache;
 

@@ -359,7 +359,7 @@ namespace DirectPlanning
             IEnumerable<dsTache1.TACHERow> w_Taches = _oPlanning.dsTache.TACHE.Rows.Cast<dsTache1.TACHERow>()
                 .Where(r => r.RowState != DataRowState.Deleted && r.ID_TACHE != w_IdTache && !r.FLAG_TACHE_A_PLANIFIER
                             && string.Equals(r.COD_RESSOURCE, w_strRessource, StringComparison.OrdinalIgnoreCase)
-                            && (p_blnAvant ? r.DATE_DEBUT_TACHE < p_Date : r.DATE_DEBUT_TACHE > p_Date));
+                            && (p_blnAvant ? r.DATE_DEBUT_TACHE < p_Date : r.DATE_DEBUT_TACHE > p_Date) && Restrictions.Accepte(r));
             dsTache1.TACHERow w_Row = p_blnAvant ? w_Taches.OrderByDescending(r => r.DATE_DEBUT_TACHE).FirstOrDefault()
                                                  : w_Taches.OrderBy(r => r.DATE_DEBUT_TACHE).FirstOrDefault();
             if (w_Row == null)
@@ -367,5 +367,282 @@ namespace DirectPlanning
             claAppGestionTache w_Tache = null;
             return Factory(_oPlanning, w_Row.ID_TACHE, ref w_Tache) ? w_Tache : null;
         }
+            #region Détail de la tâche
+
+        /// <summary>Restrictions de l'affichage courant : la navigation de la tâche vers ses voisines s'y tient.</summary>
+        public claRestrictions Restrictions { get; } = new claRestrictions();
+
+        /// <summary>Sections et ressources visibles (listes vides : toutes), tâches à planifier admises, horizon de dates.</summary>
+        public class claRestrictions
+        {
+            public List<string> ListGroupes { get; } = new List<string>();
+
+            public List<string> ListRessources { get; } = new List<string>();
+
+            public bool A_Planifier { get; set; } = true;
+
+            public DateTime DateMinimum { get; set; }
+
+            public DateTime DateMaximum { get; set; }
+
+            internal bool Accepte(dsTache1.TACHERow p_Row)
+            {
+                return (ListGroupes.Count == 0 || ListGroupes.Contains(p_Row.COD_GROUPE_RESSOURCE, StringComparer.OrdinalIgnoreCase))
+                    && (ListRessources.Count == 0 || ListRessources.Contains(p_Row.COD_RESSOURCE, StringComparer.OrdinalIgnoreCase))
+                    && (A_Planifier || !p_Row.FLAG_TACHE_A_PLANIFIER)
+                    && (DateMinimum <= claGlobalInfo.XGANTT_DATE_NULLE || p_Row.DATE_FIN_TACHE >= DateMinimum)
+                    && (DateMaximum <= claGlobalInfo.XGANTT_DATE_NULLE || p_Row.DATE_DEBUT_TACHE <= DateMaximum);
+            }
+        }
+
+        // Une date nulle (ou la date nulle du Gantt) vide la colonne.
+        private void f_Set_Date(string p_Colonne, DateTime p_Valeur)
+        {
+            Enregistrement[p_Colonne] = p_Valeur <= claGlobalInfo.XGANTT_DATE_NULLE ? (object)DBNull.Value : p_Valeur;
+        }
+
+        private object f_Date_Chargee(string p_Colonne)
+        {
+            return Enregistrement.HasVersion(DataRowVersion.Original) ? Enregistrement[p_Colonne, DataRowVersion.Original] : DBNull.Value;
+        }
+
+        /// <summary>Le début au plus tôt saisi diffère de celui du chargement de la tâche.</summary>
+        public bool Date_Debut_Au_Plus_Tot_Saisie_Modifiee => !Equals(f_Date_Chargee("DATE_DEBUT_PLUS_TOT_SAISIE"), Enregistrement["DATE_DEBUT_PLUS_TOT_SAISIE"]);
+
+        /// <summary>La fin au plus tard saisie diffère de celle du chargement de la tâche.</summary>
+        public bool Date_Fin_Au_Plus_Tard_Saisie_Modifiee => !Equals(f_Date_Chargee("DATE_FIN_PLUS_TARD_SAISIE"), Enregistrement["DATE_FIN_PLUS_TARD_SAISIE"]);
+
+        /// <summary>Début réel déclaré, et pas dans le futur.</summary>
+        public bool Date_Debut_Declaree_Valide => Date_Debut_Declaree > claGlobalInfo.XGANTT_DATE_NULLE && Date_Debut_Declaree <= _oPlanning.SysRegistre.GetDateNow();
+
+        /// <summary>Fin réelle déclarée, après le début réel et pas dans le futur.</summary>
+        public bool Date_Fin_Declaree_Valide => Date_Fin_Declaree > claGlobalInfo.XGANTT_DATE_NULLE && Date_Fin_Declaree >= Date_Debut_Declaree && Date_Fin_Declaree <= _oPlanning.SysRegistre.GetDateNow();
+
+        /// <summary>Méthode du temps restant d'une tâche commencée : 1 la cadence réelle déjà constatée, 2 la cadence prévue (0 : celle du registre).</summary>
+        public short Methode_Calcul_Duree_Restante { get; set; }
+
+        /// <summary>Pièces bonnes : la quantité réalisée moins la non conforme.</summary>
+        public int Quantite_Conforme => Math.Max(0, Quantite_Realisee - Quantite_Non_Conforme);
+
+        /// <summary>Quantité qui reste à produire (pièces bonnes manquantes).</summary>
+        public int Calcul_Quantite_Restante() => Math.Max(0, Quantite_Prevue - Quantite_Conforme);
+
+        /// <summary>Cadence réalisée en unités à produire par heure de passage hors arrêts.</summary>
+        public int Cadence_Realise_UO_Produire => (int)Math.Round(f_Cadence(Enregistrement.QTE_REALISEE, Enregistrement.DUREE_PASSAGE_REALISEE - Enregistrement.DUREE_ARRETS_REALISEE));
+
+        /// <summary>Cadence réalisée en pourcentage de la cadence prévue ; 0 sans cadence prévue.</summary>
+        public int Pourcentage_Cadence_Prevu_UO_Produire => Cadence_Prevue_UO_Produire > 0 ? (int)Math.Round(100.0 * Cadence_Realise_UO_Produire / Cadence_Prevue_UO_Produire) : 0;
+
+        /// <summary>Couleur de la cadence réalisée selon son pourcentage de la prévue : vert à 100 %, kaki dès 90, jaune dès 75, orange dès 50, rouge en dessous.</summary>
+        public OV2_Planning.ActivityAttribute.XET_INDICATEUR Indicateur_Qualite_Cadence_Realisee
+        {
+            get
+            {
+                int w_Pourcentage = Pourcentage_Cadence_Prevu_UO_Produire;
+                if (w_Pourcentage >= 100)
+                    return OV2_Planning.ActivityAttribute.XET_INDICATEUR.X_INDICATEUR_VERT;
+                if (w_Pourcentage >= 90)
+                    return OV2_Planning.ActivityAttribute.XET_INDICATEUR.X_INDICATEUR_KAKI;
+                if (w_Pourcentage >= 75)
+                    return OV2_Planning.ActivityAttribute.XET_INDICATEUR.X_INDICATEUR_JAUNE;
+                return w_Pourcentage >= 50 ? OV2_Planning.ActivityAttribute.XET_INDICATEUR.X_INDICATEUR_ORANGE : OV2_Planning.ActivityAttribute.XET_INDICATEUR.X_INDICATEUR_ROUGE;
+            }
+        }
+
+        /// <summary>
+        /// Passage qui reste à faire : la quantité restante à la cadence réelle hors arrêts
+        /// (Methode_Calcul_Duree_Restante 1) ou à la cadence prévue (2) ; sans cadence connue, le
+        /// passage planifié non réalisé.
+        /// </summary>
+        public int Calcul_Temps_Passage_Restant()
+        {
+            if (Terminer)
+                return 0;
+            double w_Cadence = Methode_Calcul_Duree_Restante == 1 ? Cadence_Realise_UO_Produire : Cadence_Prevue_UO_Produire;
+            return w_Cadence > 0 ? (int)Math.Round(Calcul_Quantite_Restante() * 60 / w_Cadence) : Duree_Restant_Evaluer;
+        }
+
+        /// <summary>Reste du réglage (sauf réglage terminé) et passage restant.</summary>
+        public int Calcul_Temps_Total_Restant()
+        {
+            if (Terminer)
+                return 0;
+            int w_Reglage = Reglage_Realiser_Terminer ? 0 : Math.Max(0, Duree_Reglage_Prevue - Duree_Reglage_Realise);
+            return w_Reglage + Calcul_Temps_Passage_Restant();
+        }
+
+        /// <summary>
+        /// Durées planifiées d'une tâche commencée : le réalisé et ce qui reste (tout le réalisé
+        /// quand elle est terminée) ; sa fin suit. Une tâche non commencée garde ses durées.
+        /// </summary>
+        public void Calcul_Temps_Actualise()
+        {
+            if (!EstCharger || !Commencer)
+                return;
+            int w_Reglage = Duree_Reglage_Realise + (Terminer || Reglage_Realiser_Terminer ? 0 : Math.Max(0, Duree_Reglage_Prevue - Duree_Reglage_Realise));
+            int w_Passage = Duree_Passage_Realise + Calcul_Temps_Passage_Restant();
+            if (w_Reglage == Duree_Reglage_Planifie && w_Passage == Duree_Passage_Planifie)
+                return;
+            Enregistrement.DUREE_REGLAGE_PLANIFIEE = w_Reglage;
+            Enregistrement.DUREE_PASSAGE_PLANIFIEE = w_Passage;
+            Assigne_Date_Debut_Tache(Date_Debut_Tache, false);
+        }
+
+        /// <summary>Minutes de travail du calendrier de la tâche entre deux dates (0 quand la fin n'est pas après le début).</summary>
+        public int Calcul_Duree(DateTime p_dteDebut, DateTime p_dteFin)
+        {
+            string w_strCalendrier = GetCodeCalendrier();
+            if (string.IsNullOrEmpty(w_strCalendrier) || _oPlanning.dsCalendrier.CALENDRIER_ANNEE.Select("COD_CALENDRIER = '" + w_strCalendrier.Replace("'", "''") + "'").Length == 0)
+                return p_dteFin > p_dteDebut ? (int)Math.Round((p_dteFin - p_dteDebut).TotalMinutes) : 0;
+            return _oPlanning.Chrono.Calendrier_CalcDuration(p_dteDebut, p_dteFin, w_strCalendrier);
+        }
+
+        /// <summary>Inactivités entre deux dates : le temps hors travail du calendrier et les arrêts p_intArrets et p_intArretsReglage.</summary>
+        public int Calcul_Duree_Pauses(DateTime p_dteDebut, DateTime p_dteFin, int p_intArrets, int p_intArretsReglage)
+        {
+            int w_Ecoule = p_dteFin > p_dteDebut ? (int)Math.Round((p_dteFin - p_dteDebut).TotalMinutes) : 0;
+            return w_Ecoule - Calcul_Duree(p_dteDebut, p_dteFin) + p_intArrets + p_intArretsReglage;
+        }
+
+        /// <summary>Inactivités de la tâche : pauses du calendrier entre son début et sa fin, et ses arrêts déclarés.</summary>
+        public int Duree_Inactivites => Calcul_Duree_Pauses(Date_Debut_Tache, Date_Fin_Tache, Duree_Arrets_Realise, Duree_Arrets_Reglage_Realise);
+
+        /// <summary>La saisie des temps peut passer à la méthode p_Methode : c'est la sienne, ou aucun temps réalisé n'est encore saisi.</summary>
+        public bool Autorise_Changement_Methode_Saisie_Temps(int p_Methode)
+        {
+            return p_Methode == Methode_Saisie_Temps || (Duree_Reglage_Realise == 0 && Duree_Passage_Realise == 0 && Duree_Arrets_Realise == 0 && Duree_Arrets_Reglage_Realise == 0);
+        }
+
+        /// <summary>
+        /// Début au plus tôt dû aux marqueurs : une tâche non commencée ni verrouillée qui commence
+        /// avant la réception prévue de ses marqueurs actifs y est reportée.
+        /// </summary>
+        public void Calcul_Date_Plus_Tot_Marqueurs()
+        {
+            if (!EstCharger || Commencer || Verrouiller)
+                return;
+            DateTime w_dteMarqueurs = Date_Debut_Plus_Tot_Marqueurs;
+            if (w_dteMarqueurs > Date_Debut_Tache)
+                Assigne_Date_Debut_Tache(w_dteMarqueurs, false);
+        }
+
+        /// <summary>La tâche ou ses alertes ont changé depuis leur chargement.</summary>
+        public bool Controle_Modifications()
+        {
+            return EstCharger && (EstModifie || (Alertes?.ForceEnregistrement ?? false));
+        }
+
+        /// <summary>
+        /// Passe la tâche sur l'opération p_Code (vide : sans opération) ; une opération inconnue
+        /// est refusée (message dans Dernier_Message). Les durées prévues et la fin suivent.
+        /// </summary>
+        public bool ChangeCodeActivite(string p_Code)
+        {
+            if (!EstCharger || !f_Modifiable())
+                return false;
+            string w_strCode = (p_Code ?? string.Empty).Trim();
+            if (w_strCode.Length > 0 && _oPlanning.dsActivite.ACTIVITE.FindByCOD_ACTIVITE(w_strCode) == null)
+                return Refuser(Texte("L'opération « %1 » n'existe pas.", w_strCode));
+            Enregistrement.COD_ACTIVITE = w_strCode;
+            Calcul_Temps_Passage_Prevue(false);
+            Calcul_Temps_Reglage_Prevu();
+            Assigne_Date_Debut_Tache(Date_Debut_Tache, false);
+            return true;
+        }
+
+        /// <summary>Code de l'entité N°p_NumEntite de la tâche (vide : aucune).</summary>
+        public void ChangeEntite(int p_NumEntite, string p_Code)
+        {
+            Enregistrement["COD_ENTITE_" + p_NumEntite] = p_Code ?? string.Empty;
+        }
+
+        /// <summary>Type configuré de la zone N°p_intNumero des tâches, avec le numéro de fonction qu'il porte.</summary>
+        public eNumTypeZone get_Type_Parametre(int p_intNumero)
+        {
+            object w_Type = _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES, (eCleSysRegistre_Taches)((int)eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE + p_intNumero - 1));
+            return (eNumTypeZone)Convert.ToInt64(w_Type ?? 0L);
+        }
+
+        /// <summary>Valeur typée de la zone N°p_intNumero de la tâche.</summary>
+        public object get_Objet_Parametre(int p_intNumero)
+        {
+            return claDataZoneParametrable.Valeur((long)get_Type_Parametre(p_intNumero), get_Donnee_Param_Value(p_intNumero) as string);
+        }
+
+        /// <summary>
+        /// Zones de la tâche calculées par une fonction programmable : chacune reçoit ce que sa
+        /// fonction rend pour la tâche et sa précédente (sans compilateur, elles restent).
+        /// </summary>
+        public void Actualise_Formule_Calcul()
+        {
+            if (!EstCharger || _oPlanning.Compilateur == null)
+                return;
+            for (int i = 1; i <= 10; i++)
+            {
+                claTypeParamComplexe w_Type = new claTypeParamComplexe((long)get_Type_Parametre(i));
+                if (w_Type.TypeZone != eNumTypeZone.PARAM || w_Type.NumFonction <= 0)
+                    continue;
+                object w_Valeur = _oPlanning.Compilateur.ExecuteMethode(w_Type.NumFonction, new object[] { this, GetTachePrecedente(), claDataZoneParametrable.ValeurDefaut((long)w_Type.TypeZone) });
+                set_Parametre(i, w_Valeur);
+            }
+        }
+
+        /// <summary>
+        /// Après le changement de la zone p_Source (de la tâche, d'une de ses entités ou
+        /// informations process) : les zones calculées sont reprises, puis les durées prévues d'une
+        /// tâche non commencée, que sa configuration donne, et sa fin.
+        /// </summary>
+        public void Lance_Recalcul_Methodes(sElementSource p_Source)
+        {
+            if (!EstCharger)
+                return;
+            Actualise_Formule_Calcul();
+            if (Commencer)
+                return;
+            Calcul_Temps_Passage_Prevue(false);
+            Calcul_Temps_Reglage_Prevu();
+            Assigne_Date_Debut_Tache(Date_Debut_Tache, false);
+        }
+
+        /// <summary>Couleur (ARGB) de l'alerte manuelle, celle du registre.</summary>
+        public int GetCouleurAlerte_Manuelle() => _oPlanning.SysRegistre.Couleur_Alerte_Manuelle;
+
+        public partial class claInformationsProcess
+        {
+            /// <summary>La tâche porte l'information process N°p_Numero.</summary>
+            public bool InformationExiste(int p_Numero)
+            {
+                return _oTache._oPlanning.dsTache.TACHE_INFO_PROCESS.FindByID_TACHENUM_INFO_PROCESS(_oTache.Identifiant, (short)p_Numero) != null;
+            }
+
+            /// <summary>L'information process N°p_Numero de la tâche ; null quand elle ne la porte pas.</summary>
+            public claAppGestionTacheInformationProcess get_Information(int p_Numero)
+            {
+                claAppGestionTacheInformationProcess w_Info = get_Information_Ou_Vide(p_Numero);
+                return w_Info.EstCharger ? w_Info : null;
+            }
+
+            /// <summary>Nouvelle information process N°p_Numero, ses zones à leur valeur vide, hors de la table jusqu'à Enregistrer.</summary>
+            public claAppGestionTacheInformationProcess get_NewInformation(int p_Numero)
+            {
+                var w_Info = new claAppGestionTacheInformationProcess(_oTache._oBag, _oTache._oPlanning);
+                w_Info.Ajouter(null);
+                w_Info.Enregistrement.ID_TACHE = _oTache.Identifiant;
+                w_Info.Enregistrement.NUM_INFO_PROCESS = (short)p_Numero;
+                return w_Info;
+            }
+
+            /// <summary>Ajoute l'information process N°p_Numero à la tâche ; faux quand elle n'est pas configurée.</summary>
+            public bool Ajouter(short p_Numero)
+            {
+                if (InformationExiste(p_Numero))
+                    return true;
+                if (_oTache._oPlanning.dsConfigInfoProcess.CONFIG_INFO_PROCESS.Rows.Find(p_Numero) == null)
+                    return false;
+                return get_NewInformation(p_Numero).Enregistrer();
+            }
+        }
+
+        #endregion
     }
 }

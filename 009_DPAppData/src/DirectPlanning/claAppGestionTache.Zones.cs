@@ -2,10 +2,13 @@ namespace DirectPlanning
 {
     public partial class claAppGestionTache
     {
-        /// <summary>Valeur texte de la zone paramétrable numéro p_intNumero de la tâche chargée.</summary>
-        public void set_Parametre(int p_intNumero, string p_strValeur)
+        /// <summary>Valeur (typée, rangée en texte) de la zone paramétrable numéro p_intNumero de la tâche chargée ; faux sans tâche modifiable.</summary>
+        public bool set_Parametre(int p_intNumero, object p_Valeur)
         {
-            Enregistrement.set_DONNEE_PARAM(p_intNumero, p_strValeur);
+            if (!EstCharger || Lecture_Seule)
+                return false;
+            Enregistrement.set_DONNEE_PARAM(p_intNumero, claDataZoneParametrable.Texte(p_Valeur));
+            return true;
         }
 
         /// <summary>

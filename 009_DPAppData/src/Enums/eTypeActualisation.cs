@@ -3,7 +3,7 @@ namespace DirectPlanning
     [System.Flags]
     public enum eTypeActualisation : long
     {
-        Action_Voir_Detail_Planification = 1L << 0,
+        Action_Voir_Detail_Planification = 1L << 31,
         prTemps = 1L << 1,
         Marqueur = 1L << 2,
         Alertes = 1L << 3,
@@ -36,7 +36,7 @@ namespace DirectPlanning
         prReload_Alerte = 1L << 28,
         prTempsAuto = 1L << 29,
         prTempsPlanifie = 1L << 30,
-        prTempsPrevisionnel = 1L << 31,
+        prTempsPrevisionnel = 1L << 0,
         eTANone = 0,
     }
 }
