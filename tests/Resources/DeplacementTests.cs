@@ -65,7 +65,7 @@ namespace Tests.Resources
         {
             ClaAppPlanning w_oPlanning = Planning_Operation(out _);
             claAppGestionTache w_Commencee = Tache(w_oPlanning, 1, "M1", 8, true);
-            claAppGestionTache w_Libre = Tache(w_oPlanning, 2, "M2", 9);
+            Tache(w_oPlanning, 2, "M2", 9);
             claAppGestionTache w_Tache = Tache(w_oPlanning, 3, "M1", 10);
             claAppGestionTache w_Autre = Tache(w_oPlanning, 4, "M1", 12);
             w_oPlanning.dsLien.LIEN.Rows.Add(1L, 3L, (short)0, 0);
@@ -79,12 +79,6 @@ namespace Tests.Resources
             DateTime w_dteLimite = DateTime.MinValue;
             Assert.True(w_Tache.GetTachePrecedenteCommencerVerrouillee(ref w_IdBloquante, ref w_dteLimite));
             Assert.Equal((1L, Lundi.AddHours(9)), (w_IdBloquante, w_dteLimite));
-
-            // Avancer la tâche à 8 h 30 : la précédente commencée bloque le report, la libre est tirée.
-            Assert.Null(w_Tache.Reporter_Parents(false, null, 0, Lundi.AddHours(8.5), true));
-            Assert.Equal(Lundi.AddHours(9), w_oPlanning.dsTache.TACHE.FindByID_TACHE(2).DATE_DEBUT_TACHE);
-            Assert.Equal(new[] { 2L }, w_Tache.Reporter_Parents(false, null, 0, Lundi.AddHours(8.5), false).ConvertAll(t => t.Identifiant));
-            Assert.Equal(Lundi.AddHours(7.5), w_oPlanning.dsTache.TACHE.FindByID_TACHE(2).DATE_DEBUT_TACHE);
 
             // Posée à 11 h 30 sur M1, elle chevauche la tâche de 12 h : elle passe après, ou finit avant.
             w_Tache.Assigne_Date_Debut_Tache(Lundi.AddHours(11.5), false);

@@ -54,7 +54,6 @@ namespace DirectPlanning
                     {
                         sNoeudReel w_Suivant = f_Noeud(w_Noeuds, w_Liste, w_Lien.ID_TACHE_DESTINATION, w_AVoir);
                         w_Noeud.Sortant.Add(w_Suivant);
-                        w_Noeud.Durees[w_Suivant.lngIdentifiant] = (int)w_Lien.DUREE_LIEN;
                         w_Suivant.Entrant.Add(w_Noeud);
                         w_Noeud.Durees[w_Suivant.lngIdentifiant] = w_Suivant.Durees[w_Noeud.lngIdentifiant] = w_Lien.DUREE_LIEN;
                     }

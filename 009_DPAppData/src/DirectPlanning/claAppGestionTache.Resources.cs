@@ -220,53 +220,6 @@ namespace DirectPlanning
             return null;
         }
 
-        /// <summary>
-        /// Tire les tâches qui précèdent celle-ci par un lien et finissent trop tard pour qu'elle
-        /// commence à p_dteDebut (son début quand la date n'est pas donnée), de proche en proche ;
-        /// p_intNiveau limite la profondeur (0 : sans limite). Une tâche terminée, commencée ou
-        /// verrouillée (sauf p_blnVerrouillees) ne bouge pas ; avec p_blnBloquer elle fait échouer le
-        /// report : rien n'est déplacé et le résultat est null. Rend les tâches déplacées.
-        /// </summary>
-        public List<claAppGestionTache> Reporter_Parents(bool p_blnVerrouillees, List<long> p_lstDejaTraite, int p_intNiveau, DateTime p_dteDebut, bool p_blnBloquer)
-        {
-            List<long> w_lstDejaTraite = p_lstDejaTraite ?? new List<long> { Identifiant };
-            DateTime w_dteDebut = p_dteDebut == default(DateTime) ? Date_Debut_Tache : p_dteDebut;
-            var w_Deplacements = new List<Tuple<claAppGestionTache, DateTime>>();
-            var w_AVoir = new Queue<Tuple<long, DateTime, int>>();
-            var w_lstVues = new List<long>(w_lstDejaTraite);
-            w_AVoir.Enqueue(Tuple.Create(Identifiant, w_dteDebut, 1));
-            while (w_AVoir.Count > 0)
-            {
-                var w_Courant = w_AVoir.Dequeue();
-                foreach (dsLien0.LIENRow w_Lien in _oPlanning.dsLien.LIEN.FindByID_TACHE_DESTINATION(w_Courant.Item1))
-                {
-                    claAppGestionTache w_Parent = null;
-                    if (w_lstVues.Contains(w_Lien.ID_TACHE_SOURCE) || !Factory(_oPlanning, w_Lien.ID_TACHE_SOURCE, ref w_Parent))
-                        continue;
-                    DateTime w_dteFinPermise = w_Courant.Item2.AddMinutes(-w_Lien.DUREE_LIEN);
-                    if (w_Parent.Date_Fin_Tache <= w_dteFinPermise)
-                        continue;
-                    if (w_Parent.Terminer || w_Parent.Commencer || (w_Parent.Verrouiller && !p_blnVerrouillees))
-                    {
-                        if (p_blnBloquer)
-                            return null;
-                        continue;
-                    }
-                    DateTime w_dteNouveauDebut = w_Parent.get_Calcul_Date_Debut(w_dteFinPermise);
-                    w_lstVues.Add(w_Parent.Identifiant);
-                    w_Deplacements.Add(Tuple.Create(w_Parent, w_dteNouveauDebut));
-                    if (p_intNiveau == 0 || w_Courant.Item3 < p_intNiveau)
-                        w_AVoir.Enqueue(Tuple.Create(w_Parent.Identifiant, w_dteNouveauDebut, w_Courant.Item3 + 1));
-                }
-            }
-            foreach (var w_Deplacement in w_Deplacements)
-            {
-                w_Deplacement.Item1.Assigne_Date_Debut_Tache(w_Deplacement.Item2, false);
-                w_lstDejaTraite.Add(w_Deplacement.Item1.Identifiant);
-            }
-            return w_Deplacements.Select(d => d.Item1).ToList();
-        }
-
         #endregion
 
         #region Chevauchements sur la ressource

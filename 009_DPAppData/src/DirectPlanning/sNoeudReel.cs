@@ -16,7 +16,7 @@ namespace DirectPlanning
         public List<sNoeudReel> Entrant = new List<sNoeudReel>();
         public List<sNoeudReel> Sortant = new List<sNoeudReel>();
 
-        /// <summary>Durée (minutes) du lien vers chaque tâche suivante, par son identifiant.</summary>
+        /// <summary>Durée (minutes) du lien avec chaque tâche voisine (suivante ou précédente), par son identifiant.</summary>
         public Dictionary<long, int> Durees = new Dictionary<long, int>();
     }
 }
