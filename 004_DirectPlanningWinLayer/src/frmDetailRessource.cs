@@ -833,9 +833,8 @@ namespace DirectPlanning.WinLayer
                 if (ctl.GetType() == typeof(VSCheckBox))
                 {
                     chk = (VSCheckBox)ctl;
-                    // Tag holds NUM_INFO_PROCESS and is unboxed as an int here, while the save
-                    // converts it with Convert.ToInt16.
-                    chk.Checked = ClasseGestion.Est_Information_Process_Active_Sur_Ressource((int)chk.Tag);
+                    // Tag holds NUM_INFO_PROCESS, converted with Convert.ToInt16 as the save does.
+                    chk.Checked = ClasseGestion.Est_Information_Process_Active_Sur_Ressource(Convert.ToInt16(chk.Tag));
                 }
             }
         }
@@ -968,7 +967,7 @@ namespace DirectPlanning.WinLayer
                 if (ctl.GetType() == typeof(VSCheckBox))
                 {
                     chk = (VSCheckBox)ctl;
-                    if (chk.Checked != ClasseGestion.Est_Information_Process_Active_Sur_Ressource((int)chk.Tag))
+                    if (chk.Checked != ClasseGestion.Est_Information_Process_Active_Sur_Ressource(Convert.ToInt16(chk.Tag)))
                     {
                         return true;
                     }
@@ -1419,7 +1418,7 @@ namespace DirectPlanning.WinLayer
                                         // In mode 2 a non-imposed setup duration takes the
                                         // machine's DUREE_REGLAGE, replacing the value computed
                                         // above.
-                                        oTache.Duree_Reglage_Prevue = ClasseGestion.Enregistrement.DUREE_REGLAGE;
+                                        oTache.Duree_Reglage_Prevue = (int)ClasseGestion.Enregistrement.DUREE_REGLAGE;
                                     }
 
                                     // durée de passage : on teste si l'utilisateur a changé la cadence.
@@ -2044,7 +2043,7 @@ namespace DirectPlanning.WinLayer
         private void f_Affiche_Detail_Methode_Calcul(int p_idMethode)
         {
             // Ouvre le formulaire pour affichage de la formule en lecture seulement
-            AppLayer.Client.frmDetailMethodeCalcul frm = new AppLayer.Client.frmDetailMethodeCalcul(this._oBag, this._oPlanning, (frmListeRoot)null);
+            frmDetailMethodeCalcul frm = new frmDetailMethodeCalcul(this._oBag, this._oPlanning, (frmListeRoot)null);
             frm.Formulaire_Configurer(DirectPlanning.eModeSaisie.Consultation, DirectPlanning.eTypeMethodeCalcul.undefined, (long)p_idMethode, DirectPlanning.eContexteExecution.Client);
             frm.ShowDialog(this);
 

@@ -13,6 +13,8 @@ namespace DirectPlanning
             Tables.Add(new UNITE_OEUVREDataTable());
             Tables.Add(new ACTIVITEDataTable());
             Tables.Add(new RESSOURCE_ELEMENT_TECHNIQUEDataTable());
+            Tables.Add(new RESSOURCE_BESOINDataTable());
+            Tables.Add(new RESSOURCE_INFO_PROCESSDataTable());
             Relations.Add("GROUPE_RESSOURCE_RESSOURCE", Tables["GROUPE_RESSOURCE"].Columns["COD_GROUPE_RESSOURCE"], Tables["RESSOURCE"].Columns["COD_GROUPE_RESSOURCE"], false);
             Relations.Add("UNITE_OEUVRE_RESSOURCE", Tables["UNITE_OEUVRE"].Columns["COD_UNITE_OEUVRE"], Tables["RESSOURCE"].Columns["COD_UNITE_OEUVRE"], false);
             Relations.Add("RESSOURCE_RESSOURCE_ELEMENT_TECHNIQUE", Tables["RESSOURCE"].Columns["COD_RESSOURCE"], Tables["RESSOURCE_ELEMENT_TECHNIQUE"].Columns["COD_RESSOURCE"], false);

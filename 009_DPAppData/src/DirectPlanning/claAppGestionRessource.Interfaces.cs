@@ -5,12 +5,13 @@ namespace DirectPlanning
         private claAppGestionCalendrier _oCalendrier;
 
         /// <summary>
-        /// L'information process N°p_NumInfoProcess est active sur la ressource : le modèle ne restreint
-        /// pas une information process à certaines ressources, elle l'est dès qu'elle est configurée.
+        /// L'information process N°p_NumInfoProcess est active sur la ressource : configurée dans le
+        /// planning et choisie pour la ressource (Maj_Info_Process).
         /// </summary>
         public bool Est_Information_Process_Active_Sur_Ressource(short p_NumInfoProcess)
         {
-            return EstCharger && _oPlanning.dsConfigInfoProcess.CONFIG_INFO_PROCESS.Rows.Find(p_NumInfoProcess) != null;
+            return EstCharger && _oPlanning.dsConfigInfoProcess.CONFIG_INFO_PROCESS.Rows.Find(p_NumInfoProcess) != null
+                && _oPlanning.dsRessource.RESSOURCE_INFO_PROCESS.Rows.Find(new object[] { Code_Ressource, p_NumInfoProcess }) != null;
         }
 
         /// <summary>Calendrier de la ressource (COD_CALENDRIER), rechargé à chaque lecture ; non chargé s'il n'existe pas.</summary>

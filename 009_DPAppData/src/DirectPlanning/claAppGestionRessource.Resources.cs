@@ -34,7 +34,7 @@ namespace DirectPlanning
         public string Code_Activite_Defaut { get => Lire_Champ<string>("COD_ACTIVITE_DEFAUT"); set => f_Ecrire("COD_ACTIVITE_DEFAUT", value); }
         public int Cadence_Moyenne_Defaut { get => Lire_Champ<int>("CADENCE_MOYENNE"); set => f_Ecrire("CADENCE_MOYENNE", value); }
         public double Reglage_Defaut { get => Lire_Champ<double>("DUREE_REGLAGE"); set => f_Ecrire("DUREE_REGLAGE", value); }
-        public double Pourcentage_Gache_Variable { get => Lire_Champ<double>("POURC_GACHE_VARIABLE"); set => f_Ecrire("POURC_GACHE_VARIABLE", value); }
+        public decimal Pourcentage_Gache_Variable { get => (decimal)Lire_Champ<double>("POURC_GACHE_VARIABLE"); set => f_Ecrire("POURC_GACHE_VARIABLE", (double)value); }
         public bool Calcul_Automatique { get => Lire_Champ<bool>("FLAG_CALCUL_AUTOMATIQUE"); set => f_Ecrire("FLAG_CALCUL_AUTOMATIQUE", value); }
         public bool Active_Formule_Contrainte_Expert { get => Lire_Champ<bool>("FLAG_MODE_EXPERT_CONTRAINTE_ACTIF"); set => f_Ecrire("FLAG_MODE_EXPERT_CONTRAINTE_ACTIF", value); }
         public int ID_Formule_Contrainte_Expert { get => Lire_Champ<int>("ID_METHODE_CALCUL_EXPERT_CONTRAINTE"); set => f_Ecrire("ID_METHODE_CALCUL_EXPERT_CONTRAINTE", value); }
@@ -48,7 +48,7 @@ namespace DirectPlanning
         /// <summary>Valeur de la zone paramétrable n° p_Numero (1 à 10).</summary>
         public string get_Donnee_Param(int p_Numero) => Enregistrement.get_DONNEE_PARAM(p_Numero);
 
-        public void set_Donnee_Param(int p_Numero, string p_Valeur) => Enregistrement.set_DONNEE_PARAM(p_Numero, p_Valeur);
+        public void set_Donnee_Param(int p_Numero, object p_Valeur) => Enregistrement.set_DONNEE_PARAM(p_Numero, p_Valeur == null ? null : Convert.ToString(p_Valeur));
 
         /// <summary>Une nouvelle ressource se place après les autres.</summary>
         /// <summary>Les éléments techniques du planning que la ressource porte, dans l'ordre de leur numéro.</summary>
@@ -99,6 +99,101 @@ namespace DirectPlanning
             p_blnBloquant = !w_blnCompatible;
             return w_blnCompatible;
         }
+
+        #region Besoins, informations process et éléments techniques de la machine
+
+        /// <summary>Les besoins associés à la machine, chacun chargé, par identifiant de besoin (relus à chaque lecture).</summary>
+        public Dictionary<int, claAppGestionRessourceBesoin> Ressource_Besoin
+        {
+            get
+            {
+                var w_dicBesoins = new Dictionary<int, claAppGestionRessourceBesoin>();
+                foreach (dsRessource0.RESSOURCE_BESOINRow w_Row in f_Lignes_Besoins())
+                {
+                    var w_Besoin = new claAppGestionRessourceBesoin(_oBag, _oPlanning) { Lecture_Seule = Lecture_Seule };
+                    if (w_Besoin.Charger(w_Row.COD_RESSOURCE, w_Row.ID_BESOIN))
+                        w_dicBesoins[w_Row.ID_BESOIN] = w_Besoin;
+                }
+                return w_dicBesoins;
+            }
+        }
+
+        /// <summary>Les besoins du planning associés à la machine, dans leur rang sur la machine.</summary>
+        public List<claAppGestionBesoin> Liste_Besoins_Associes()
+        {
+            List<int> w_lstIds = f_Lignes_Besoins().OrderBy(r => r.ORDRE).Select(r => r.ID_BESOIN).ToList();
+            return claAppGestionBesoin.getListeBesoins(_oBag, _oPlanning).Where(b => w_lstIds.Contains(b.Identifiant)).OrderBy(b => w_lstIds.IndexOf(b.Identifiant)).ToList();
+        }
+
+        /// <summary>Les besoins du planning que la machine n'a pas, dans l'ordre des besoins.</summary>
+        public List<claAppGestionBesoin> Liste_Besoins_Disponible()
+        {
+            List<int> w_lstIds = f_Lignes_Besoins().Select(r => r.ID_BESOIN).ToList();
+            return claAppGestionBesoin.getListeBesoins(_oBag, _oPlanning).Where(b => !w_lstIds.Contains(b.Identifiant)).ToList();
+        }
+
+        /// <summary>Echange le rang du besoin p_IdBesoin de la machine avec celui du suivant (p_blnDescendre) ou du précédent ; faux sans voisin.</summary>
+        public bool Change_Ordre_Besoin(int p_IdBesoin, bool p_blnDescendre)
+        {
+            List<dsRessource0.RESSOURCE_BESOINRow> w_lstLignes = f_Lignes_Besoins().OrderBy(r => r.ORDRE).ToList();
+            int w_intIndex = w_lstLignes.FindIndex(r => r.ID_BESOIN == p_IdBesoin);
+            int w_intVoisin = p_blnDescendre ? w_intIndex + 1 : w_intIndex - 1;
+            if (w_intIndex < 0 || w_intVoisin < 0 || w_intVoisin >= w_lstLignes.Count || !f_Modifiable())
+                return false;
+            int w_intRang = w_lstLignes[w_intIndex].ORDRE;
+            w_lstLignes[w_intIndex].ORDRE = w_lstLignes[w_intVoisin].ORDRE;
+            w_lstLignes[w_intVoisin].ORDRE = w_intRang;
+            return true;
+        }
+
+        private IEnumerable<dsRessource0.RESSOURCE_BESOINRow> f_Lignes_Besoins()
+        {
+            string w_strCode = EstCharger ? Code_Ressource : null;
+            return _oPlanning.dsRessource.RESSOURCE_BESOIN.Where(r => r.RowState != DataRowState.Deleted && w_strCode != null && r.COD_RESSOURCE == w_strCode).ToList();
+        }
+
+        /// <summary>Montre (p_blnActive) ou cache l'information process N°p_NumInfoProcess sur les tâches de la machine.</summary>
+        public void Maj_Info_Process(short p_NumInfoProcess, bool p_blnActive)
+        {
+            if (!EstCharger || !f_Modifiable())
+                return;
+            var w_Table = _oPlanning.dsRessource.RESSOURCE_INFO_PROCESS;
+            DataRow w_Row = w_Table.Rows.Find(new object[] { Code_Ressource, p_NumInfoProcess });
+            if (p_blnActive && w_Row == null)
+                w_Table.Rows.Add(Code_Ressource, p_NumInfoProcess);
+            else if (!p_blnActive && w_Row != null)
+                w_Row.Delete();
+        }
+
+        /// <summary>
+        /// La machine porte (p_blnActif) ou ne porte plus l'élément technique N°p_NumElement. Refusé
+        /// (faux, message) quand la cadence ou le réglage d'une opération sur la machine en dépend.
+        /// </summary>
+        public bool Controle_Element_Technique_Change(int p_NumElement, bool p_blnActif)
+        {
+            if (!EstCharger || !f_Modifiable())
+                return false;
+            var w_Table = _oPlanning.dsRessource.RESSOURCE_ELEMENT_TECHNIQUE;
+            List<DataRow> w_Lignes = Enregistrement.GetRESSOURCE_ELEMENT_TECHNIQUERows().Where(r => r.NUM_ELEMENT_TECHNIQUE == p_NumElement).Cast<DataRow>().ToList();
+            if (p_blnActif)
+            {
+                if (w_Lignes.Count == 0)
+                    w_Table.Rows.Add(Code_Ressource, (short)p_NumElement, string.Empty);
+                return true;
+            }
+            dsActiviteRessource0.ACTIVITE_RESSOURCERow w_Lien = _oPlanning.dsActiviteRessource.ACTIVITE_RESSOURCE
+                .FirstOrDefault(r => r.RowState != DataRowState.Deleted && r.COD_RESSOURCE == Code_Ressource
+                    && new[] { r.NUM_ELEMENT_TECHNIQUE_PASSAGE_1, r.NUM_ELEMENT_TECHNIQUE_PASSAGE_2, r.NUM_ELEMENT_TECHNIQUE_REGLAGE_1, r.NUM_ELEMENT_TECHNIQUE_REGLAGE_2 }.Contains((short)p_NumElement));
+            if (w_Lien != null)
+            {
+                string w_strActivite = _oPlanning.dsActivite_Famille_Ressource.ACTIVITE_FAMILLE_RESSOURCE.FindByID_ACTIVITE_FAMILLE_RESSOURCE(w_Lien.ID_ACTIVITE_FAMILLE_RESSOURCE)?.COD_ACTIVITE;
+                return Refuser(Texte("La cadence ou le réglage de l'opération « %1 » sur %2 dépend de cet élément technique.", w_strActivite ?? string.Empty, Nom()));
+            }
+            w_Lignes.ForEach(r => r.Delete());
+            return true;
+        }
+
+        #endregion
 
         protected override void Initialiser_Nouveau(DataRow p_Row)
         {

@@ -105,9 +105,9 @@ namespace DirectPlanning
 
         public bool Reglage_Realiser_Terminer => Enregistrement.FLAG_REGLAGE_REALISE_TERMINE;
 
-        public bool Imposer_Duree_Reglage_Prevue => Enregistrement.FLAG_DUREE_REGLAGE_PREVUE_IMPOSEE;
+        public bool Imposer_Duree_Reglage_Prevue { get => Enregistrement.FLAG_DUREE_REGLAGE_PREVUE_IMPOSEE; set => Enregistrement.FLAG_DUREE_REGLAGE_PREVUE_IMPOSEE = value; }
 
-        public bool Imposer_Duree_Passage_Prevue => Enregistrement.FLAG_IMPOSE_DUREE_PASSAGE_PREVUE;
+        public bool Imposer_Duree_Passage_Prevue { get => Enregistrement.FLAG_IMPOSE_DUREE_PASSAGE_PREVUE; set => Enregistrement.FLAG_IMPOSE_DUREE_PASSAGE_PREVUE = value; }
 
         /// <summary>Degré d'avancement de la tâche (pourcentage).</summary>
         public short Etat_Avancement

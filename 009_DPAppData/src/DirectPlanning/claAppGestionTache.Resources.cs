@@ -24,6 +24,42 @@ namespace DirectPlanning
         #region Durées
 
         /// <summary>
+        /// D'où viennent les durées prévues de la tâche : 1 imposées sur la tâche ; 2 de la machine
+        /// (réglage et cadence par défaut), son opération n'y étant pas déclarée ; 3 réalisées (tâche
+        /// commencée ou terminée) ; 4 de l'opération déclarée sur la machine.
+        /// </summary>
+        public int Mode
+        {
+            get
+            {
+                if (Commencer || Terminer)
+                    return 3;
+                if (Imposer_Duree_Reglage_Prevue && Imposer_Duree_Passage_Prevue)
+                    return 1;
+                claAppGestionActiviteRessource w_oLien = null;
+                return !string.IsNullOrEmpty(Code_Activite) && claAppGestionActiviteRessource.Factory(_oPlanning, Code_Activite, Code_Ressource, ref w_oLien, false) ? 4 : 2;
+            }
+        }
+
+        /// <summary>
+        /// Relit la machine de la tâche telle qu'elle est enregistrée (sa section et son calendrier
+        /// passent sur la tâche) ; avec p_blnDurees, les durées prévues en sont recalculées.
+        /// </summary>
+        public void Recharger_Ressource(bool p_blnDurees)
+        {
+            _oRessource = null;
+            if (!EstCharger || !Ressource.EstCharger)
+                return;
+            Enregistrement.COD_GROUPE_RESSOURCE = Ressource.Code_Section;
+            Enregistrement.SUP_COD_CALENDRIER = Ressource.Code_Calendrier;
+            if (p_blnDurees)
+            {
+                Calcul_Temps_Passage_Prevue(false);
+                Calcul_Temps_Reglage_Prevu();
+            }
+        }
+
+        /// <summary>
         /// Durée de réglage que la tâche prendrait derrière la tâche p_IdTachePrecedente (sans elle,
         /// derrière la tâche qui la précède sur sa ressource) : nulle derrière la même opération,
         /// sinon celle de l'opération sur la ressource, ou celle de la ressource. La tâche n'est pas modifiée.
