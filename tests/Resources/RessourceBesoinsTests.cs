@@ -48,6 +48,8 @@ namespace Tests.Resources
             Assert.Equal(new[] { "Réglage", "Conduite" }, w_oRessource.Liste_Besoins_Associes().Select(b => b.Libelle));
             Assert.Equal(new[] { "Contrôle" }, w_oRessource.Liste_Besoins_Disponible().Select(b => b.Libelle));
             Assert.Equal(2.5, w_oRessource.Ressource_Besoin[w_Besoins[1]].Quantite_Defaut);
+            Assert.Equal(2, w_oPlanning.dsRessource.RESSOURCE.FindByCOD_RESSOURCE("R1")["SUP_NB_BESOINS_AFFECTES"]);
+            Assert.Equal(1, w_oPlanning.dsRessourceSecondaire.BESOIN.Rows.Find(w_Besoins[1])["SUP_NB_MACHINE_ASSOCIEES"]);
 
             Tests.WinLayer.WinLayerTestHelper.Cliquer(w_Controles[0].btn_Monter);
             Assert.Equal(new[] { "Conduite", "Réglage" }, w_oRessource.Liste_Besoins_Associes().Select(b => b.Libelle));
@@ -57,6 +59,7 @@ namespace Tests.Resources
             Assert.True(w_Controles[1].Controle_Enregistrer());
             Assert.Equal(new[] { "Conduite" }, w_oRessource.Liste_Besoins_Associes().Select(b => b.Libelle));
             Assert.Single(w_oRessource.Ressource_Besoin);
+            Assert.Equal(0, w_oPlanning.dsRessourceSecondaire.BESOIN.Rows.Find(w_Besoins[1])["SUP_NB_MACHINE_ASSOCIEES"]);
         }
 
         [Fact]

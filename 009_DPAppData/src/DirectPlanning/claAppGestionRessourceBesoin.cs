@@ -65,12 +65,40 @@ namespace DirectPlanning
             set => Enregistrement["ID_METHODE_CALCUL"] = value;
         }
 
-        /// <summary>Une nouvelle association est écrite après les besoins déjà associés à la machine.</summary>
+        /// <summary>
+        /// Une nouvelle association est écrite après les besoins déjà associés à la machine ; la
+        /// machine et le besoin recomptent leurs associations (SUP_NB_BESOINS_AFFECTES, SUP_NB_MACHINE_ASSOCIEES).
+        /// </summary>
         public override bool Enregistrer()
         {
             if (EstNouveau && EstCharger)
                 Ordre = f_Rang_Suivant();
-            return base.Enregistrer();
+            if (!base.Enregistrer())
+                return false;
+            f_Compter(Code_Ressource, Identifiant_Besoin);
+            return true;
+        }
+
+        /// <summary>Retire le besoin de la machine ; la machine et le besoin recomptent leurs associations.</summary>
+        public override bool Supprimer()
+        {
+            string w_strRessource = EstCharger ? Code_Ressource : null;
+            int w_IdBesoin = EstCharger ? Identifiant_Besoin : 0;
+            if (!base.Supprimer())
+                return false;
+            f_Compter(w_strRessource, w_IdBesoin);
+            return true;
+        }
+
+        private void f_Compter(string p_strRessource, int p_IdBesoin)
+        {
+            var w_Lignes = _oPlanning.dsRessource.RESSOURCE_BESOIN.Where(r => r.RowState != DataRowState.Deleted).ToList();
+            DataRow w_Ressource = _oPlanning.dsRessource.RESSOURCE.FindByCOD_RESSOURCE(p_strRessource);
+            if (w_Ressource != null)
+                w_Ressource["SUP_NB_BESOINS_AFFECTES"] = w_Lignes.Count(r => r.COD_RESSOURCE == p_strRessource);
+            DataRow w_Besoin = _oPlanning.dsRessourceSecondaire.BESOIN.Rows.Find(p_IdBesoin);
+            if (w_Besoin != null)
+                w_Besoin["SUP_NB_MACHINE_ASSOCIEES"] = w_Lignes.Count(r => r.ID_BESOIN == p_IdBesoin);
         }
 
         /// <summary>Avec la méthode de calcul active, une méthode doit être choisie (p_NumChamp = 2).</summary>
