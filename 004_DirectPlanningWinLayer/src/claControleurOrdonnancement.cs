@@ -351,8 +351,8 @@ namespace DirectPlanning.WinLayer
                 if (w_blnDeplanificationContrainte)
                 {
                     string w_strTmp = string.Empty;
-                    w_strTmp = _oBag.Local.GetText(WindowsResources.Id_Res, "_#3828");
-                    w_strTmp += Environment.NewLine + _oBag.Local.GetText(WindowsResources.Id_Res, "_#3604");
+                    w_strTmp = _oBag.Local.GetText(Asy.Id_Res, "_#3828");
+                    w_strTmp += Environment.NewLine + _oBag.Local.GetText(Asy.Id_Res, "_#3604");
                     DialogResult w_DialResult = MessageBox.Show(_octrlDeplacement.Formulaire_Appelant, w_strTmp, "DirectPlanning 4", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                     if (w_DialResult == DialogResult.No) return false;
                 }
@@ -554,7 +554,7 @@ namespace DirectPlanning.WinLayer
                             }
                             else
                             {
-                                return _lstTachesResource.Insert_Item_Apres(w_oTacheBasculer, w_item);
+                                return (bool)_lstTachesResource.Insert_Item_Apres(w_oTacheBasculer, w_item);
                             }
                         }
                         else
@@ -576,7 +576,7 @@ namespace DirectPlanning.WinLayer
                             }
                             else
                             {
-                                return _lstTachesResourceAPlanifier.Insert_Item_Apres(w_oTacheBasculer, w_item);
+                                return (bool)_lstTachesResourceAPlanifier.Insert_Item_Apres(w_oTacheBasculer, w_item);
                             }
                         }
                         else

@@ -34,5 +34,11 @@ namespace DirectPlanning.AppLayer
             GetCompilateur?.Invoke(this, EventArgs.Empty);
             Compilateur?.Compile();
         }
+
+        /// <summary>Charge la tâche p_IdTache du planning dans p_Tache (créée si besoin) ; faux si elle n'existe pas.</summary>
+        public bool Factory_Tache(long p_IdTache, ref claAppGestionTache p_Tache, bool p_blnRecharger)
+        {
+            return claAppGestionTache.Factory(this, p_IdTache, ref p_Tache, p_blnRecharger);
+        }
     }
 }
