@@ -357,10 +357,10 @@ public class frmPickerCouleur_Ligne_Ordonnancement : Form
 			// their labels come from the matching RES_TACHE_PRJ_PARAM key.
 			keyRegistreTache = (eCleSysRegistre_Taches)(eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE + (i - 1));
 			// On affiche le param seulement si il est de type couleur
-			if (claDataZoneParametrable.GetTypeZone((long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ZONES_TACHES, keyRegistreTache)) == eNumTypeZone.PERSO_COULEUR)
+			if (claDataZoneParametrable.GetTypeZone((long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES, keyRegistreTache)) == eNumTypeZone.PERSO_COULEUR)
 			{
 				keyRegistreTache = (eCleSysRegistre_Taches)(eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1 + (i - 1));
-				strLib = strResgistre + " > " + _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ZONES_TACHES, keyRegistreTache).ToString();
+				strLib = strResgistre + " > " + _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES, keyRegistreTache).ToString();
 				_tab_source_Couleur_Tache.Add(Combos_NewZone_Tache_Param(i, strLib));
 			}
 		}
@@ -452,10 +452,10 @@ public class frmPickerCouleur_Ligne_Ordonnancement : Form
 			// RES_RESS_PRJ_PARAM_1.
 			keyRegistre_Ressource = (eCleSysRegistre_Ressource)(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur1 + (p - 1));
 			// On affiche le param seulement si il est de type couleur
-			if (claDataZoneParametrable.GetTypeZone((long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, keyRegistre_Ressource)) == eNumTypeZone.PERSO_COULEUR)
+			if (claDataZoneParametrable.GetTypeZone((long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, keyRegistre_Ressource)) == eNumTypeZone.PERSO_COULEUR)
 			{
 				keyRegistre_Ressource = (eCleSysRegistre_Ressource)(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur1 + (p - 1));
-				strLib = strResgistre + " > " + _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, keyRegistre_Ressource).ToString();
+				strLib = strResgistre + " > " + _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, keyRegistre_Ressource).ToString();
 				_tab_source_Couleur_Tache.Add(Combos_NewZone_Ressource_Param(1, p, strLib));
 			}
 		}
