@@ -603,6 +603,62 @@ namespace DirectPlanning.WinLayer
             Configuration_Menu_Parcourir();
         }
 
+        /// <summary>
+        /// Importe les nouveaux éléments des fichiers du répertoire d'import (ClaAppPlanning.Importer_Nouveaux_Elements),
+        /// avec la fenêtre de progression ; les tâches importées deviennent la liste « dernier import » et le
+        /// Gantt les montre. p_blnMessage : le bilan est montré (sauf si l'utilisateur ne le veut plus), avec le
+        /// journal à la demande quand il y a des erreurs ; p_blnOuverture : import lancé à l'ouverture du planning.
+        /// </summary>
+        public void Action_Importer_Nouveau_Elements(bool p_blnMessage, bool p_blnOuverture)
+        {
+            if (!Planning_Ouvert || Planning_Consultation)
+                return;
+            claResultatImport w_Resultat;
+            _oBag.Progression.Titre = _oLocal.GetText(Asy.Id_Res, null, "Import de nouveaux éléments");
+            _oBag.Progression.Start();
+            Formulaire_Geler_Application(true, false);
+            try
+            {
+                w_Resultat = _oPlanning.Importer_Nouveaux_Elements((p, f) => _oBag.Progression.ModifierProgression1(p, f));
+            }
+            finally
+            {
+                Formulaire_Geler_Application(false, false);
+                _oBag.Progression.Stop();
+            }
+            rbt_Statut_Importer.HighLight = false;
+            if (w_Resultat == null)
+            {
+                if (p_blnMessage)
+                    MessageBox.Show(this, _oPlanning.DerniereErreur, "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            if (w_Resultat.Fichiers == 0)
+            {
+                if (p_blnMessage && !p_blnOuverture)
+                    MessageBox.Show(this, _oLocal.GetText(Asy.Id_Res, null, "Aucun fichier à importer."), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            Set_New_ListeTaches_DernierImport(w_Resultat.Taches);
+            MDI_Raffraichir_Affichage(true);
+            MDI_Mettre_A_Jour_Taches_Modifiees(true);
+            Menu_Ruban_Agencer_btn_Statut_Journal(1);
+            Configuration_Menu_Fichier();
+            Configuration_Menu_Rapide();
+            tss_Message.Text = _oLocal.GetText(Asy.Id_Res, null, "Import : %1 création(s), %2 mise(s) à jour, %3 suppression(s)", w_Resultat.Creations.ToString(), w_Resultat.Mises_A_Jour.ToString(), w_Resultat.Suppressions.ToString());
+            if (!p_blnMessage || Convert.ToBoolean(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.MessageNePasAfficher)))
+                return;
+            string w_strBilan = tss_Message.Text;
+            if (w_Resultat.Erreurs > 0 || w_Resultat.Avertissements > 0)
+            {
+                w_strBilan += Environment.NewLine + _oLocal.GetText(Asy.Id_Res, null, "%1 erreur(s) et %2 avertissement(s) : voir le journal de l'import ?", w_Resultat.Erreurs.ToString(), w_Resultat.Avertissements.ToString());
+                if (MessageBox.Show(this, w_strBilan, "DirectPlanning 4", MessageBoxButtons.YesNo, w_Resultat.Erreurs > 0 ? MessageBoxIcon.Error : MessageBoxIcon.Warning) == DialogResult.Yes)
+                    Action_Visualiser_Journal_Import();
+            }
+            else
+                MessageBox.Show(this, w_strBilan, "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
         /// <summary>Le dernier journal d'import, dans la fenêtre des journaux.</summary>
         public void Action_Visualiser_Journal_Import()
         {

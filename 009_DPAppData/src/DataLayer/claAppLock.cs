@@ -20,7 +20,7 @@ namespace DirectPlanning.AppLayer
     /// base en modification. Un second utilisateur ne l'obtient pas tant que la session qui le tient
     /// n'est pas terminée, et ouvre donc le planning en consultation.
     /// </summary>
-    public class claAppLock
+    public partial class claAppLock
     {
         public const string TABLE_LOCK = "SYS_LOCK";
         public const string TABLE_SESSION = "SYS_SESSION";
