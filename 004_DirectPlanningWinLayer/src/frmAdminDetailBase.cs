@@ -622,7 +622,7 @@ namespace DirectPlanning.WinLayer
 
             // An empty end date means up to today. The designer caps the id box at 1 000 000 000,
             // which still fits in an int.
-            _oBaseAdmin.Fill_Liste_Session(ds_ListeSession, (int)txt_FiltreSessionId.Value, dteDebut, dteFin);
+            _oBaseAdmin.Fill_Liste_Session(ds_ListeSession, Convert.ToInt32(txt_FiltreSessionId.Value), dteDebut, dteFin);
 
             // A new view is built on each load. Session_Filtrer_Liste then reapplies the error
             // filter, so the checkbox state survives a reload or a purge.
