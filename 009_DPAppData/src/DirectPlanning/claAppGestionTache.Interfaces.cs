@@ -54,7 +54,6 @@ namespace DirectPlanning
                     {
                         sNoeudReel w_Suivant = f_Noeud(w_Noeuds, w_Liste, w_Lien.ID_TACHE_DESTINATION, w_AVoir);
                         w_Noeud.Sortant.Add(w_Suivant);
-                        w_Noeud.Durees[w_Suivant.lngIdentifiant] = (int)w_Lien.DUREE_LIEN;
                         w_Suivant.Entrant.Add(w_Noeud);
                         w_Noeud.Durees[w_Suivant.lngIdentifiant] = w_Suivant.Durees[w_Noeud.lngIdentifiant] = w_Lien.DUREE_LIEN;
                     }
@@ -106,9 +105,9 @@ namespace DirectPlanning
 
         public bool Reglage_Realiser_Terminer { get => Enregistrement.FLAG_REGLAGE_REALISE_TERMINE; set => Enregistrement.FLAG_REGLAGE_REALISE_TERMINE = value; }
 
-        public bool Imposer_Duree_Reglage_Prevue => Enregistrement.FLAG_DUREE_REGLAGE_PREVUE_IMPOSEE;
+        public bool Imposer_Duree_Reglage_Prevue { get => Enregistrement.FLAG_DUREE_REGLAGE_PREVUE_IMPOSEE; set => Enregistrement.FLAG_DUREE_REGLAGE_PREVUE_IMPOSEE = value; }
 
-        public bool Imposer_Duree_Passage_Prevue => Enregistrement.FLAG_IMPOSE_DUREE_PASSAGE_PREVUE;
+        public bool Imposer_Duree_Passage_Prevue { get => Enregistrement.FLAG_IMPOSE_DUREE_PASSAGE_PREVUE; set => Enregistrement.FLAG_IMPOSE_DUREE_PASSAGE_PREVUE = value; }
 
         /// <summary>Degré d'avancement de la tâche (pourcentage).</summary>
         public short Etat_Avancement
