@@ -102,7 +102,7 @@ namespace DirectPlanning.WinLayer
             {
                 // The current user gets a tab outside Simulation mode, and in every mode at access
                 // level 2. OriginalIndex 0 keeps it first.
-                if (_oPlanning.(int)Utilisateur_Courant.Niveau_Acces == 2 || _ModeSaisie != eModeSaisie.Simulation)
+                if ((int)_oPlanning.Utilisateur_Courant.Niveau_Acces == 2 || _ModeSaisie != eModeSaisie.Simulation)
                 {
                     claUser _UserCourant = _oPlanning.Collection_Utilisateur.Find(_oPlanning.Utilisateur_Courant.Identifiant);
                     _Onglet_Commentaire = f_Ajoute_Onglet_Commentaire(_oPlanning.Utilisateur_Courant.Identifiant, _UserCourant.Nom);
@@ -124,7 +124,7 @@ namespace DirectPlanning.WinLayer
                     }
                     f_Set_Commentaire_Onglet(_Onglet_Commentaire, _Comment_Courant);
                     // At access level 2, Simulation mode uses the same rule as the other modes.
-                    if (_ModeSaisie == eModeSaisie.Simulation && _oPlanning.(int)Utilisateur_Courant.Niveau_Acces != 2)
+                    if (_ModeSaisie == eModeSaisie.Simulation && (int)_oPlanning.Utilisateur_Courant.Niveau_Acces != 2)
                     {
                         // En mode Simulation afficher les commentaires existants en R/O quel que soit l'utilisateur
                         f_Set_Commentaire_LectureSeule(_Onglet_Commentaire, _Comment_Courant.Alerter, true);
@@ -138,7 +138,7 @@ namespace DirectPlanning.WinLayer
                     // The acknowledge box is offered only for an existing alert, outside
                     // Simulation and at access level 3 or above. An alert already acknowledged,
                     // temporarily or permanently, is shown but cannot be acknowledged again.
-                    if ((_Alerte == null) || _ModeSaisie == eModeSaisie.Simulation || _oPlanning.(int)Utilisateur_Courant.Niveau_Acces < 3)
+                    if ((_Alerte == null) || _ModeSaisie == eModeSaisie.Simulation || (int)_oPlanning.Utilisateur_Courant.Niveau_Acces < 3)
                     {
                         f_Set_Commentaire_Acquittable(_Onglet_Commentaire, false, false);
                     }

@@ -371,7 +371,7 @@ namespace DirectPlanning.WinLayer
 				this.pnl_Visu_Temps.Visible = false;
                 // Access level 2 can always tick Commencer on a task not yet started, whatever the
                 // read-only rule gives.
-                if ( this._oPlanning.(int)Utilisateur_Courant.Niveau_Acces == 2 )
+                if ( (int)this._oPlanning.Utilisateur_Courant.Niveau_Acces == 2 )
                     this.chk_Commencer.ReadOnly = false;
                 else
                     this.chk_Commencer.ReadOnly = _blnReadOnly;
@@ -949,7 +949,7 @@ namespace DirectPlanning.WinLayer
 			VSCustomTabPage oTabPageCommentaire = this.f_RechercheOnglet_Commentaire(this._oPlanning.Utilisateur_Courant.Identifiant);
             if (oTabPageCommentaire == null)
 			{
-                if ( this._oPlanning.(int)Utilisateur_Courant.Niveau_Acces == 2 || this._ModeSaisie != eModeSaisie.ModificationSansPlanification) {
+                if ( (int)this._oPlanning.Utilisateur_Courant.Niveau_Acces == 2 || this._ModeSaisie != eModeSaisie.ModificationSansPlanification) {
                     claUser oUtilisateur = this._oPlanning.Collection_Utilisateur.Find(this._oPlanning.Utilisateur_Courant.Identifiant);
                     oTabPageCommentaire = this.f_Ajoute_Onglet_Commentaire(this._oPlanning.Utilisateur_Courant.Identifiant, oUtilisateur.Nom);
                     oTabPageCommentaire.OriginalIndex = 0;
@@ -971,7 +971,7 @@ namespace DirectPlanning.WinLayer
 					this.f_Set_Commentaire_Onglet(oTabPageCommentaire, oCommentaire);
                     // In ModificationSansPlanification only access level 2 can edit. Otherwise
                     // each user can edit only their own comment.
-                    if ( this._ModeSaisie == eModeSaisie.ModificationSansPlanification && this._oPlanning.(int)Utilisateur_Courant.Niveau_Acces != 2) {
+                    if ( this._ModeSaisie == eModeSaisie.ModificationSansPlanification && (int)this._oPlanning.Utilisateur_Courant.Niveau_Acces != 2) {
                         this.f_Set_Commentaire_LectureSeule(oTabPageCommentaire, oCommentaire.Alerter, true);
                     }
                     else
@@ -983,7 +983,7 @@ namespace DirectPlanning.WinLayer
                     claAppGestionTacheAlerte oAlerte = this._oClasseGestion.Alertes.getAlerteUtilisateur(oCommentaire.ID_USER);
                     // Acknowledgement is offered only when the writer has an alert, the mode is
                     // not ModificationSansPlanification and the current access level is 3 or more.
-                    if ((oAlerte == null | this._ModeSaisie == eModeSaisie.ModificationSansPlanification | this._oPlanning.(int)Utilisateur_Courant.Niveau_Acces < 3))
+                    if ((oAlerte == null | this._ModeSaisie == eModeSaisie.ModificationSansPlanification | (int)this._oPlanning.Utilisateur_Courant.Niveau_Acces < 3))
                     {
                         this.f_Set_Commentaire_Acquittable(oTabPageCommentaire, false, false);
                     }

@@ -59,7 +59,7 @@ namespace DirectPlanning.WinLayer
 						// number above zero are recomputed and refreshed.
 						for (int iIndex = 1; iIndex <= 10; iIndex++)
 						{
-							if (new claTypeParamComplexe(ClasseGestion.get_Type_Parametre(iIndex)).NumFonction > 0)
+							if (new claTypeParamComplexe((long)ClasseGestion.get_Type_Parametre(iIndex)).NumFonction > 0)
 							{
 								foreach (Control oCtlCurrent in flp_Parametres.Controls)
 								{
@@ -144,7 +144,7 @@ namespace DirectPlanning.WinLayer
 
 							for (int iIndex = 1; iIndex <= 10; iIndex++)
 							{
-								if (new claTypeParamComplexe(oEntite.getConfiguration().get_Type_Parametre(iIndex)).NumFonction > 0)
+								if (new claTypeParamComplexe((long)oEntite.getConfiguration().get_Type_Parametre(iIndex)).NumFonction > 0)
 								{
 									foreach (Control oCtlCurrent in flp_Parametres.Controls)
 									{
@@ -217,7 +217,7 @@ namespace DirectPlanning.WinLayer
 
 				for (int iIndex = 1; iIndex <= 10; iIndex++)
 				{
-					if (new claTypeParamComplexe(oProcess.get_Type_Parametre(iIndex)).NumFonction > 0)
+					if (new claTypeParamComplexe((long)oProcess.get_Type_Parametre(iIndex)).NumFonction > 0)
 					{
 						foreach (Control oCtlCurrent in flp_Parametres.Controls)
 						{

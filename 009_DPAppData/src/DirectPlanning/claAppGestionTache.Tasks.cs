@@ -556,6 +556,28 @@ namespace DirectPlanning
             Enregistrement["COD_ENTITE_" + p_NumEntite] = p_Code ?? string.Empty;
         }
 
+        /// <summary>
+        /// Code de l'élément technique N°p_NumElement de la tâche (vide : aucun) ; un code inconnu
+        /// est refusé. La cadence et le réglage en dépendent : les durées prévues d'une tâche non
+        /// commencée et sa fin suivent.
+        /// </summary>
+        public bool ChangeElementTechnique(int p_NumElement, string p_Code)
+        {
+            if (!EstCharger || !f_Modifiable())
+                return false;
+            string w_strCode = (p_Code ?? string.Empty).Trim();
+            if (w_strCode.Length > 0 && _oPlanning.dsElementTechnique.ELEMENT_TECHNIQUE.FindByNUM_ELEMENT_TECHNIQUECOD_ELEMENT_TECHNIQUE((short)p_NumElement, w_strCode) == null)
+                return Refuser(Texte("L'élément technique « %1 » n'existe pas.", w_strCode));
+            Enregistrement["COD_ELEMENT_TECHNIQUE_" + p_NumElement] = w_strCode;
+            if (!Commencer)
+            {
+                Calcul_Temps_Passage_Prevue(false);
+                Calcul_Temps_Reglage_Prevu();
+                Assigne_Date_Debut_Tache(Date_Debut_Tache, false);
+            }
+            return true;
+        }
+
         /// <summary>Type configuré de la zone N°p_intNumero des tâches, avec le numéro de fonction qu'il porte.</summary>
         public eNumTypeZone get_Type_Parametre(int p_intNumero)
         {
