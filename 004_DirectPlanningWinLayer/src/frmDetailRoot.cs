@@ -157,6 +157,12 @@ namespace DirectPlanning.WinLayer
             _blnFermetureSansQuestion = true;
         }
 
+        /// <summary>Valide la zone active : ses Validating et Validated passent avant la suite ; faux si elle refuse.</summary>
+        protected bool f_ValidateActiveControl()
+        {
+            return Validate();
+        }
+
         private void btn_OK_Click(object sender, EventArgs e)
         {
             _Btn_OK_clic = true;

@@ -15,6 +15,8 @@ namespace DirectPlanning
         public bool Verrouiller;
         public List<sNoeudReel> Entrant = new List<sNoeudReel>();
         public List<sNoeudReel> Sortant = new List<sNoeudReel>();
+
+        /// <summary>Durée (minutes) du lien avec chaque tâche voisine (suivante ou précédente), par son identifiant.</summary>
         public Dictionary<long, int> Durees = new Dictionary<long, int>();
     }
 }
