@@ -165,7 +165,7 @@ namespace DirectPlanning.WinLayer
 						oTache.Actualise_LiensSortants();
 						List<long> lstListeTacheIdActives = new List<long>();
 						oTache.Actualise_Gamme(lstListeTacheIdActives);
-						oTache.Recalcul_Date_Au_PlusTard();
+						oTache.Recalcul_Dates_Contraintes(true);
 						oTache.PropagerContraintes(false);
 					}
 					claAppGestionTache oTacheEnfant = null;
@@ -174,7 +174,7 @@ namespace DirectPlanning.WinLayer
 						oTacheEnfant.Actualise_LiensEntrants();
 						List<long> lstListeTacheIdActives = new List<long>();
 						oTacheEnfant.Actualise_Gamme(lstListeTacheIdActives);
-						oTacheEnfant.Recalcul_Date_Au_PlusTot();
+						oTacheEnfant.Recalcul_Dates_Contraintes(true);
 						oTacheEnfant.PropagerContraintes(false);
 						// If the new link makes the child start before its earliest allowed date,
 						// the child is postponed to that date.
@@ -584,7 +584,7 @@ namespace DirectPlanning.WinLayer
 		
 		public void IMW_Action_Imprimer(bool p_Apercu)
 		{
-			frmDialogImpGantt oFrmAff = default(frmDialogImpGantt);
+			VelneTro.frmDialogImpGantt oFrmAff = default(VelneTro.frmDialogImpGantt);
 			
 			DateTime dteDebutEvidence = default(DateTime);
 			DateTime dteFinEvidence = default(DateTime);
@@ -598,7 +598,7 @@ namespace DirectPlanning.WinLayer
 			
 			Font oFont = null;
 			
-			oFrmAff = new frmDialogImpGantt(_oBag, ref _oPlanning, ref _frmGantt, p_Apercu);
+			oFrmAff = new VelneTro.frmDialogImpGantt(_oBag, ref _oPlanning, ref _frmGantt, p_Apercu);
 			oFrmAff.DateDebut = dteDebutEvidence;
 			oFrmAff.DateFin = dteFinEvidence;
 			oFrmAff.Formulaire_Configurer();

@@ -150,13 +150,13 @@ namespace DirectPlanning.WinLayer
             }
         }
 
-        /// <summary>Redessine le Gantt quand l'un des modes d'affichage modifiés est celui qu'il montre.</summary>
-        public void MDI_Raffraichir_Affichage(List<int> p_lstModesModifies)
+        /// <summary>Redessine le Gantt quand l'un des modes d'affichage modifiés (leurs clés) est celui qu'il montre.</summary>
+        public void MDI_Raffraichir_Affichage(List<string> p_lstModesModifies)
         {
             if (_frmGantt == null)
                 return;
-            int? w_IdActif = _frmGantt.FormStatus.AffichageActif?.Enregistrement?.ID_MODE_AFFICHAGE;
-            MDI_Raffraichir_Affichage(p_lstModesModifies == null || w_IdActif == null || p_lstModesModifies.Contains(w_IdActif.Value));
+            string w_strActif = _frmGantt.FormStatus.AffichageActif?.Cle;
+            MDI_Raffraichir_Affichage(p_lstModesModifies == null || w_strActif == null || p_lstModesModifies.Contains(w_strActif));
         }
 
         /// <summary>
@@ -529,6 +529,97 @@ namespace DirectPlanning.WinLayer
             _frmGantt.Action_Node_Ajouter(_frmGantt.Get_Ressource_Selectionnee(), false, ref w_intRetour);
             Configuration_Menu_Rapide();
             Configuration_Menu_Fichier();
+        }
+
+        /// <summary>Les tâches de p_Liste deviennent la sélection du Gantt (listes de tâches, gamme).</summary>
+        public void Action_Selectionner_Taches(List<long> p_Liste)
+        {
+            if (_frmGantt == null || p_Liste == null)
+                return;
+            _frmGantt.Action_Node_Selection_Tache_From_Liste(p_Liste);
+            Configuration_Menu_Rapide();
+        }
+
+        /// <summary>La tâche p_IdTache devient la tâche sélectionnée du Gantt, centrée avec p_Centrer.</summary>
+        public void Action_Selectionner_Tache(long p_IdTache, bool p_Centrer, Form p_FormParent = null)
+        {
+            if (_frmGantt == null)
+                return;
+            _frmGantt.Action_SelectionnerNoeud(p_IdTache, p_Centrer);
+            Configuration_Menu_Rapide();
+        }
+
+        /// <summary>Met en évidence (p_blnMettreEnEvidence) et filtre (p_blnFiltrer) le Gantt sur la liste de la recherche courante.</summary>
+        public void Action_Mettre_En_Evidence_Recherche(bool p_blnMettreEnEvidence, bool p_blnFiltrer)
+        {
+            if (Evidence == null)
+                return;
+            // Le critère de la recherche courante est celui dont la liste tenue à part est la 1.
+            eCleCriteresRapides w_Critere = Enum.GetValues(typeof(eCleCriteresRapides)).Cast<eCleCriteresRapides>().First(c => claEnumAcces.GetAttribut_Special(c) == 1);
+            Evidence.Efface_Liste_Courante();
+            Evidence.Actif = p_blnMettreEnEvidence;
+            Evidence.Filter = p_blnFiltrer;
+            Evidence.ContexteChange(w_Critere);
+            MDI_Mettre_En_Evidence();
+        }
+
+        /// <summary>La recherche courante ne met plus en évidence ni ne filtre le Gantt.</summary>
+        public void Action_Annuler_Mise_En_Evidence_Recherche()
+        {
+            Action_Desactiver_Mise_En_Evidence_Filtrage(true);
+        }
+
+        /// <summary>Acquitte les alertes des tâches sélectionnées (p_blnPermanent : pour de bon) ; p_blnAcquitter faux les rend actives.</summary>
+        public void Action_Acquitter_Alertes_Selection(bool p_blnPermanent, bool p_blnAcquitter)
+        {
+            if (_frmGantt == null || Planning_Consultation)
+                return;
+            _frmGantt.Action_Acquitter_Alertes_Selection(p_blnPermanent, ref p_blnAcquitter);
+            Configuration_Menu_Rapide();
+        }
+
+        /// <summary>Sort du planning (p_Aplanifier) ou y remet les tâches sélectionnées.</summary>
+        public void Action_Nodes_Basculer_Aplanifier(bool p_Aplanifier)
+        {
+            if (_frmGantt == null || Planning_Consultation)
+                return;
+            _frmGantt.Action_Nodes_Bascule_APlanifier(p_Aplanifier);
+            Configuration_Menu_Rapide();
+        }
+
+        /// <summary>Termine (p_Termine) ou rouvre les tâches sélectionnées.</summary>
+        public void Action_Nodes_Basculer_Termine(bool p_Termine)
+        {
+            if (_frmGantt == null || Planning_Consultation)
+                return;
+            _frmGantt.Action_Nodes_Bascule_Termine(p_Termine);
+            Configuration_Menu_Rapide();
+        }
+
+        /// <summary>Change l'état du marqueur p_NumMarqueur de la tâche courante du Gantt.</summary>
+        public void Action_Nodes_Modifier_Marqueur(short p_NumMarqueur, ref Form p_FormParent)
+        {
+            if (_frmGantt == null || Planning_Consultation)
+                return;
+            _frmGantt.Action_Nodes_Modifier_Marqueur(p_NumMarqueur, p_FormParent);
+        }
+
+        /// <summary>Déplace les tâches sélectionnées sur la machine compatible p_Code.</summary>
+        public void Action_Deplacer_Machine_Compatible(string p_Code)
+        {
+            if (_frmGantt == null || Planning_Consultation)
+                return;
+            _frmGantt.Action_Nodes_Deplacer_vers_Machine(p_Code);
+            Configuration_Menu_Rapide();
+        }
+
+        /// <summary>Drapeaux de SetWindowPos que les fenêtres flottantes passent pour se remettre au premier plan sans bouger.</summary>
+        [Flags]
+        public enum tagSetWindowPosFlags : uint
+        {
+            SWP_NOSIZE = 0x0001,
+            SWP_NOMOVE = 0x0002,
+            SWP_NOACTIVATE = 0x0010,
         }
 
         public void Action_Configurer_Impression()

@@ -527,7 +527,7 @@ namespace DirectPlanning.WinLayer
             foreach (claZoneDonneeItem zdItem in tabCriteres)
             {
                 zdiLigne = zdItem;
-                var vbtMenu = new VSRibbonButton(zdiLigne.ZoneDonnee.Label);
+                var vbtMenu = new VSRibbonButton(zdiLigne.ZoneDonnee.Libelle);
                 vbtMenu.Value = zdiLigne.ZoneDonnee.Key;
 
                 // Titre Principal
@@ -659,7 +659,7 @@ namespace DirectPlanning.WinLayer
 
             foreach (claZoneDonneeItem oZoneItem in p_Item.SubItems)
             {
-                vbtSousMenu = new VSRibbonButton(oZoneItem.ZoneDonnee.Label);
+                vbtSousMenu = new VSRibbonButton(oZoneItem.ZoneDonnee.Libelle);
                 vbtSousMenu.Value = oZoneItem.ZoneDonnee.Key;
                 vbtSousMenu.Style = VSRibbonButtonStyle.Normal;
 
