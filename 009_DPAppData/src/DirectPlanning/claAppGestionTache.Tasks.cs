@@ -513,19 +513,6 @@ namespace DirectPlanning
             return p_Methode == Methode_Saisie_Temps || (Duree_Reglage_Realise == 0 && Duree_Passage_Realise == 0 && Duree_Arrets_Realise == 0 && Duree_Arrets_Reglage_Realise == 0);
         }
 
-        /// <summary>
-        /// Début au plus tôt dû aux marqueurs : une tâche non commencée ni verrouillée qui commence
-        /// avant la réception prévue de ses marqueurs actifs y est reportée.
-        /// </summary>
-        public void Calcul_Date_Plus_Tot_Marqueurs()
-        {
-            if (!EstCharger || Commencer || Verrouiller)
-                return;
-            DateTime w_dteMarqueurs = Date_Debut_Plus_Tot_Marqueurs;
-            if (w_dteMarqueurs > Date_Debut_Tache)
-                Assigne_Date_Debut_Tache(w_dteMarqueurs, false);
-        }
-
         /// <summary>La tâche ou ses alertes ont changé depuis leur chargement.</summary>
         public bool Controle_Modifications()
         {
