@@ -1,5 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using Xunit;
+using Xunit.Sdk;
 
 // The tests build forms and point the application-data folder elsewhere; Mono's drawing
 // (libgdiplus) and the process environment are shared, so the test classes run one after another.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: Tests.FenetresDuTest]
+
+namespace Tests
+{
+    /// <summary>
+    /// Around every test. An exception that a window procedure lets out (a paint, a click, a timer's tick) goes to
+    /// Application.ThreadException; with no handler there, Mono prints it and calls Application.Exit, which closes
+    /// every open form and leaves a WM_QUIT in the queue of the thread: the next modal box shown on that thread, often
+    /// in a later test, then returns at once, before any helper's timer sees it. Here the exception is kept and fails
+    /// the test that raised it. The tests run on the thread pool's threads, so the culture that a test sets is put
+    /// back after it.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Assembly)]
+    public sealed class FenetresDuTestAttribute : BeforeAfterTestAttribute
+    {
+        private static readonly List<Exception> s_lstErreurs = new List<Exception>();
+        private CultureInfo _Culture;
+
+        static FenetresDuTestAttribute()
+        {
+            Application.ThreadException += (s, e) => { lock (s_lstErreurs) s_lstErreurs.Add(e.Exception); };
+        }
+
+        public override void Before(MethodInfo p_Methode)
+        {
+            _Culture = Thread.CurrentThread.CurrentCulture;
+            lock (s_lstErreurs)
+                s_lstErreurs.Clear();
+        }
+
+        public override void After(MethodInfo p_Methode)
+        {
+            Thread.CurrentThread.CurrentCulture = _Culture;
+            Exception[] w_Erreurs;
+            lock (s_lstErreurs)
+            {
+                w_Erreurs = s_lstErreurs.ToArray();
+                s_lstErreurs.Clear();
+            }
+            if (w_Erreurs.Length > 0)
+                throw new AggregateException("A window procedure let an exception out during the test.", w_Erreurs);
+        }
+    }
+}

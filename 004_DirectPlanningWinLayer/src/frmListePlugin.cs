@@ -465,8 +465,9 @@ public partial class frmListePlugin : frmListeRoot
     private void Grille_FormatterCellules(object sender, VSFormatCellEventArgs e)
     {
         gri_Liste.SetRowBrushes(e);
-        // Any status other than 1 is drawn in gray, including 0 for rows with no matching plugin.
-        if ((byte)gri_Liste[e.Row, _IdxColStatut] != 1)
+        // Any status other than 1 is drawn in gray, including 0 for rows with no matching plugin
+        // and the empty status of a row painted while the refresh merges and refills the list.
+        if (!(gri_Liste[e.Row, _IdxColStatut] is byte w_Statut) || w_Statut != 1)
         {
             e.ForeBrush = new SolidBrush(Color.Gray);
         }
