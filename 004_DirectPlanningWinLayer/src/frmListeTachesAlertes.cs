@@ -176,7 +176,7 @@ public partial class frmListeTachesAlertes : Form
 
 	private long _IdlastAlerte;
 
-	public bool Visible { get; set; }
+	public new bool Visible { get => base.Visible; set => base.Visible = value; }
 
 	[System.Diagnostics.DebuggerNonUserCode]
 	protected override void Dispose(bool disposing)
