@@ -52,5 +52,18 @@ namespace Tests.Tasks
             Assert.Equal("Contrôler la première pièce", w_oTacheRelue.Commentaires.Get_Commentaire(7, false).Commentaire);
             Assert.True(w_oTacheRelue.ColGestionMarqueurs.GetEtatMarqueur(1).Actif);
         }
+
+        [Fact]
+        public void The_machine_is_mandatory_in_the_task_detail_an_empty_one_is_refused_with_its_message()
+        {
+            var w_oPlanning = Tests.Layer.FichierDPTests.Planning_Exemple();
+            claAppGestionTache w_oTache = null;
+            Assert.True(claAppGestionTache.Factory(w_oPlanning, 2, ref w_oTache));
+            string w_strMachine = w_oTache.Code_Ressource;
+
+            Assert.False(w_oTache.ChangeCodeRessource(string.Empty, false, System.Windows.Forms.DialogResult.No, true));
+            Assert.Contains("ressource", w_oTache.Dernier_Message);
+            Assert.Equal(w_strMachine, w_oTache.Code_Ressource);
+        }
     }
 }

@@ -140,6 +140,21 @@ namespace DirectPlanning
                 ActiviteReglage.Charger(Code_Activite, Enregistrement.COD_RESSOURCE);
         }
 
+        /// <summary>
+        /// Valeur par défaut des modes experts actifs du lien : la cadence (mode expert de cadence) et
+        /// la durée de réglage (mode expert de réglage) que le lien garde à la place de celles que
+        /// sa formule donne. -1 les marque inconnues, après une recompilation des formules.
+        /// </summary>
+        public void Change_Valeur_Defaut(double p_Valeur)
+        {
+            if (!EstCharger)
+                return;
+            if (Mode_Expert_Actif_Cadence)
+                Enregistrement.CADENCE = p_Valeur;
+            if (Mode_Expert_Actif_Reglage)
+                Enregistrement.DUREE_REGLAGE = p_Valeur;
+        }
+
         /// <summary>Change le mode de cadence ; les coefficients de l'ancien mode sont effacés.</summary>
         public void Change_Imposition_Cadence(int p_Mode)
         {
