@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -20,13 +21,15 @@ namespace Tests
     /// every open form and leaves a WM_QUIT in the queue of the thread: the next modal box shown on that thread, often
     /// in a later test, then returns at once, before any helper's timer sees it. Here the exception is kept and fails
     /// the test that raised it. The tests run on the thread pool's threads, so the culture that a test sets is put
-    /// back after it.
+    /// back after it. A window a test leaves open is closed after it: background work posts to the first open form
+    /// (claTraitement's Application.OpenForms[0]), which must be the window of the test that runs.
     /// </summary>
     [AttributeUsage(AttributeTargets.Assembly)]
     public sealed class FenetresDuTestAttribute : BeforeAfterTestAttribute
     {
         private static readonly List<Exception> s_lstErreurs = new List<Exception>();
         private CultureInfo _Culture;
+        private List<Form> _lstFormesAvant;
 
         static FenetresDuTestAttribute()
         {
@@ -36,6 +39,7 @@ namespace Tests
         public override void Before(MethodInfo p_Methode)
         {
             _Culture = Thread.CurrentThread.CurrentCulture;
+            _lstFormesAvant = new List<Form>(Application.OpenForms.Cast<Form>());
             lock (s_lstErreurs)
                 s_lstErreurs.Clear();
         }
@@ -43,6 +47,8 @@ namespace Tests
         public override void After(MethodInfo p_Methode)
         {
             Thread.CurrentThread.CurrentCulture = _Culture;
+            foreach (Form w_Forme in Application.OpenForms.Cast<Form>().Except(_lstFormesAvant).ToList())
+                w_Forme.Dispose();
             Exception[] w_Erreurs;
             lock (s_lstErreurs)
             {
