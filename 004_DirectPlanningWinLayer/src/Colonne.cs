@@ -27,6 +27,12 @@ namespace DirectPlanning.WinLayer
         /// <summary>Faux : la barre de filtre n'offre pas de case pour la colonne.</summary>
         public bool blnFiltreVisible = true;
         public eTextBoxZero ZeroValue = eTextBoxZero.ZeroYes;
+        /// <summary>Format d'affichage des valeurs (« #,##0 », « d »...) ; vide : celui du type.</summary>
+        public string StringFormat = string.Empty;
+        /// <summary>La colonne montre, par la relation strNomRelation, la colonne datColonneRelation de la ligne parente.</summary>
+        public bool blnColonneRelation;
+        public DataColumn datColonneRelation;
+        public string strNomRelation = string.Empty;
     }
 
     /// <summary>Colonnes d'une liste (frmAdvListeRoot), rangées par intOrdre.</summary>

@@ -15,7 +15,7 @@ namespace DirectPlanning.WinLayer
     /// Les listes filles ouvrent leurs fiches dans Action_Nouveau / Action_Modifier et suppriment
     /// dans Action_Supprimer ; la liste se recharge ensuite sur le code touché.
     /// </summary>
-    public abstract class frmAdvListeRoot : Form
+    public abstract partial class frmAdvListeRoot : Form
     {
         protected claBag _oBag;
         protected CalreVo.Kernel.ClaLocalisation _oLocal;
@@ -283,7 +283,8 @@ namespace DirectPlanning.WinLayer
                     ValueVisible = w_Colonne.blnValeurVisible,
                     FilterVisible = w_Colonne.blnFiltreVisible,
                     Autosize = w_Colonne.blnAutoSize,
-                    ReadOnly = !w_Colonne.blnModifiable
+                    ReadOnly = !w_Colonne.blnModifiable,
+                    Format = w_Colonne.StringFormat
                 };
                 w_Style_Colonne.CellFormat += Grille_FormatterCellules;
                 w_Style.GridColumnStyles.Add(w_Style_Colonne);
@@ -367,8 +368,9 @@ namespace DirectPlanning.WinLayer
         {
             if (Table_Liste == null)
                 return false;
+            f_Remplir_Colonnes_Relation();
             string w_strFiltre = _strFiltrePermanent;
-            SqlTools.addAnd(ref w_strFiltre, _strFiltre);
+            SqlTools.addAnd(ref w_strFiltre, f_Filtre());
             if (!grf_Liste.SyntaxError)
                 SqlTools.addAnd(ref w_strFiltre, grf_Liste.Filter);
             _dv_Liste = new DataView(Table_Liste, w_strFiltre, _strTri, DataViewRowState.CurrentRows);
