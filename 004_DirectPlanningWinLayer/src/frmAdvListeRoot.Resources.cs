@@ -35,7 +35,7 @@ namespace DirectPlanning.WinLayer
             return "[" + w_Colonne.ColumnName + "] = " + w_strValeur;
         }
 
-        // Les colonnes de relation prennent la valeur de la colonne parente, ligne par ligne.
+        // Les colonnes de relation prennent la valeur de la colonne parente, ligne par ligne (une ligne sans parent dans la source garde la sienne).
         private void f_Remplir_Colonnes_Relation()
         {
             if (_tabListeColonnes == null || Table_Liste == null)
@@ -48,7 +48,8 @@ namespace DirectPlanning.WinLayer
                 foreach (DataRow w_Row in Table_Liste.Select(string.Empty, string.Empty, DataViewRowState.CurrentRows))
                 {
                     DataRow w_Parent = w_Row.GetParentRow(w_Relation);
-                    w_Row[w_Colonne.strMapping] = w_Parent == null ? DBNull.Value : w_Parent[w_Colonne.datColonneRelation.ColumnName];
+                    if (w_Parent != null)
+                        w_Row[w_Colonne.strMapping] = w_Parent[w_Colonne.datColonneRelation.ColumnName];
                 }
             }
         }
