@@ -118,5 +118,26 @@ namespace Tests.Tasks
             Assert.Equal(400, _oLien.Enregistrement.QUANTITE_2);
             Assert.Equal(120, Duree());                     // 500 au-delà de 400 : 250/h
         }
+
+        [Fact]
+        public void In_expert_mode_the_machine_formula_gives_the_cadence_from_the_configured_one_unless_it_is_disabled()
+        {
+            _oPlanning.GetCompilateur += (p_oPlanning, e) => p_oPlanning.Compilateur = new claDPCompilateur(p_oPlanning.MethodesCalculPlanning, p_oPlanning.Bag);
+            var w_oMethode = new claAppGestionMethodeCalcul(_oPlanning.Bag, _oPlanning);
+            w_oMethode.Ajouter(eTypeMethodeCalcul.Cadence);
+            w_oMethode.Libelle = "Cadence double";
+            w_oMethode.Code = w_oMethode.Code_Precompiler = "Cadence = Cadence * 2";
+            Assert.True(w_oMethode.Enregistrer());
+            _oPlanning.Charger_Compilateur();
+            Assert.Empty(_oPlanning.Compilateur.Errors);
+            _oLien.Change_Imposition_Cadence(1);
+            _oLien.Enregistrement.CADENCE = 250;
+            _oLien.Mode_Expert_Actif_Cadence = true;
+            _oLien.Identifiant_Methode_Calcul_Cadence = w_oMethode.Identifiant;
+            Assert.Equal(60, Duree());                      // 500 à 2 x 250/h
+
+            w_oMethode.Actif = false;                       // une formule désactivée rend -1
+            Assert.Equal(120, Duree());
+        }
     }
 }

@@ -141,6 +141,20 @@ namespace DirectPlanning
         }
 
         /// <summary>
+        /// Cadence du mode expert de cadence : celle que la formule du lien calcule pour la tâche
+        /// p_oTache à partir de p_Cadence (la cadence du mode de cadence). Sans mode expert actif ou
+        /// sans compilateur, ou quand la formule ne rend pas de cadence (formule désactivée : -1),
+        /// p_Cadence reste.
+        /// </summary>
+        public double Cadence_Expert(claAppGestionTache p_oTache, double p_Cadence)
+        {
+            if (!Mode_Expert_Actif_Cadence || Identifiant_Methode_Calcul_Cadence <= 0 || _oPlanning.Compilateur == null)
+                return p_Cadence;
+            double w_Cadence = Convert.ToDouble(_oPlanning.Compilateur.ExecuteMethode(Identifiant_Methode_Calcul_Cadence, new object[] { p_oTache, (decimal)p_Cadence }) ?? -1m);
+            return w_Cadence > 0 ? w_Cadence : p_Cadence;
+        }
+
+        /// <summary>
         /// Valeur par défaut des modes experts actifs du lien : la cadence (mode expert de cadence) et
         /// la durée de réglage (mode expert de réglage) que le lien garde à la place de celles que
         /// sa formule donne. -1 les marque inconnues, après une recompilation des formules.

@@ -34,14 +34,14 @@ namespace DirectPlanning
 
         /// <summary>
         /// Cadence de la tâche (unités de cadence par heure) : celle de son opération sur sa machine
-        /// (claAppGestionActiviteRessource.Cadence), ou la cadence moyenne de la machine quand l'opération
-        /// n'y est pas déclarée compatible.
+        /// (claAppGestionActiviteRessource.Cadence, puis sa formule en mode expert), ou la cadence moyenne
+        /// de la machine quand l'opération n'y est pas déclarée compatible.
         /// </summary>
         public double Cadence_Configuree()
         {
             claAppGestionActiviteRessource w_oLien = null;
             if (claAppGestionActiviteRessource.Factory(_oPlanning, Code_Activite, Code_Ressource, ref w_oLien, true))
-                return w_oLien.Cadence(Quantite_Prevue, n => get_Code_Element_Technique(n));
+                return w_oLien.Cadence_Expert(this, w_oLien.Cadence(Quantite_Prevue, n => get_Code_Element_Technique(n)));
             return Ressource.EstCharger ? Ressource.Cadence_Moyenne_Defaut : 0;
         }
 
