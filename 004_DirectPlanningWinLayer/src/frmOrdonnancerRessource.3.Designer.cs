@@ -315,13 +315,13 @@ namespace DirectPlanning.WinLayer
 
 		private void btn_ts_Annuler_Click(object sender, EventArgs e)
 		{
-			Action_Annuler();
+			Action_Annuler(true);
 			this.gri_Liste1.Focus();
 		}
 
 		private void btn_ts_Refaire_Click(object sender, EventArgs e)
 		{
-			Action_Refaire();
+			Action_Refaire(true);
 			this.gri_Liste1.Focus();
 		}
 
@@ -380,9 +380,9 @@ namespace DirectPlanning.WinLayer
 					Action_Changer_Groupe_Ressource(w_strNewCode);
 					w_strCodeSelectedButton = claAppGestionGroupeRessource.GetFisrtRessource(this._oPlanning, w_strNewCode);
 					barre_Ressources_2.Select_Button(w_strCodeSelectedButton);
-					Action_Changer_Ressource(2, w_strCodeSelectedButton);
+					Action_Changer_Ressource(2, w_strCodeSelectedButton, false);
 					barre_Ressources_1.Select_Button(w_strCodeSelectedButton);
-					Action_Changer_Ressource(1, w_strCodeSelectedButton);
+					Action_Changer_Ressource(1, w_strCodeSelectedButton, false);
 					this._FormulaireCharge = true;
 				}
 
@@ -455,7 +455,7 @@ namespace DirectPlanning.WinLayer
 		}
 		private void dat_Depuis_DateChanged(object sender, EventArgs e)
 		{
-			this._Date_Filtre_Temporel_Apres = dat_Depuis.BoxDate;
+			_Date_Filtre_Temporel_Apres = dat_Depuis.BoxDate;
 			Grille_Charger();
 		}
 
@@ -531,7 +531,7 @@ namespace DirectPlanning.WinLayer
 			object w_Val = null;
 			Type w_type = default(Type);
 			w_type = p_Grille.Columns.Columns[p_colIndex].ValueType;
-			w_Val = p_Grille.get_Rows(p_rowIndex).get_Cells(p_colIndex).Value;
+			w_Val = p_Grille.get_Rows(p_rowIndex).Cells(p_colIndex).Value;
 
 			if (w_Val is null || w_Val is DBNull)
 				w_Val = f_getValeurDefaut(w_type);
@@ -606,7 +606,7 @@ namespace DirectPlanning.WinLayer
 				}
 				else if (e.ColumnIndex == _ctColumnHeureFin || e.ColumnIndex == _ctColumnVerrou || e.ColumnIndex == _ctColumnImage)
 				{
-					if ((bool)grille.get_Rows(e.RowIndex).get_Cells(_ctColumnFiltre).Value == true)
+					if ((bool)grille.get_Rows(e.RowIndex).Cells(_ctColumnFiltre).Value == true)
 					{
 						e.CellStyle.BackColor = _ctColorFiltre;
 					}
@@ -618,24 +618,24 @@ namespace DirectPlanning.WinLayer
 					// si on est pas en mode couleur sépciale, on teste les colorisation des lignes sauf pour l'icone de tache
 					if (_intChamp_Colorisation == -1 && !string.IsNullOrWhiteSpace(this._oXML_Origine.cle_Colorisation) && e.ColumnIndex != _ctColumnImage)
 					{
-						if (!(grille.get_Rows(e.RowIndex).get_Cells(_ctColumnCouleur).Value is DBNull) && (int)grille.get_Rows(e.RowIndex).get_Cells(_ctColumnCouleur).Value != -99999999)
+						if (!(grille.get_Rows(e.RowIndex).Cells(_ctColumnCouleur).Value is DBNull) && (int)grille.get_Rows(e.RowIndex).Cells(_ctColumnCouleur).Value != -99999999)
 						{
-							e.CellStyle.BackColor = Color.FromArgb((int)grille.get_Rows(e.RowIndex).get_Cells(_ctColumnCouleur).Value);
+							e.CellStyle.BackColor = Color.FromArgb((int)grille.get_Rows(e.RowIndex).Cells(_ctColumnCouleur).Value);
 						}
 					}
 				}
 				// gestion couleur du champs spécial , c'est la meme couleur que la ligne
 				else if (_intChamp_Colorisation > -1 && e.ColumnIndex == _intChamp_Colorisation)
 				{
-					if (!(grille.get_Rows(e.RowIndex).get_Cells(_ctColumnCouleur).Value is DBNull) && (int)grille.get_Rows(e.RowIndex).get_Cells(_ctColumnCouleur).Value != -99999999)
+					if (!(grille.get_Rows(e.RowIndex).Cells(_ctColumnCouleur).Value is DBNull) && (int)grille.get_Rows(e.RowIndex).Cells(_ctColumnCouleur).Value != -99999999)
 					{
-						e.CellStyle.BackColor = Color.FromArgb((int)grille.get_Rows(e.RowIndex).get_Cells(_ctColumnCouleur).Value);
+						e.CellStyle.BackColor = Color.FromArgb((int)grille.get_Rows(e.RowIndex).Cells(_ctColumnCouleur).Value);
 					}
 				}
 				else
 				{
 					//Filtre montrer 
-					if ((bool)grille.get_Rows(e.RowIndex).get_Cells(_ctColumnFiltre).Value == true)
+					if ((bool)grille.get_Rows(e.RowIndex).Cells(_ctColumnFiltre).Value == true)
 					{
 						e.CellStyle.BackColor = _ctColorFiltre;
 					}
@@ -682,7 +682,7 @@ namespace DirectPlanning.WinLayer
 			Color w_color = default(Color);
 			w_color = f_get_Couleur_Alternee_Ligne((short)p_grille.Tag, e.RowIndex);
 			e.CellStyle.BackColor = w_color;
-			p_grille.get_Rows(e.RowIndex).get_Cells(e.ColumnIndex).Style.BackColor = e.CellStyle.BackColor;
+			p_grille.get_Rows(e.RowIndex).Cells(e.ColumnIndex).Style.BackColor = e.CellStyle.BackColor;
 		}
 
 		private Color f_get_Couleur_Alternee_Ligne(short p_idGrid, int p_numLigne)

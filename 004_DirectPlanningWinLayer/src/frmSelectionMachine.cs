@@ -74,8 +74,22 @@ namespace DirectPlanning.WinLayer
         /// <summary>Texte au-dessus de l'arbre ; vide : le texte par défaut.</summary>
         public string Titre { get; set; } = string.Empty;
 
-        /// <summary>Remplit l'arbre, coché selon PreSelection ; à appeler une fois, avant le premier affichage.</summary>
-        public void Formulaire_Configurer()
+        /// <summary>Vrai : l'arbre offre les groupes de ressources (sections), pas les ressources.</summary>
+        public bool SelectionGroupes { get; set; }
+
+        private readonly List<string> _lstMachineExclue = new List<string>();
+
+        /// <summary>Le code (ressource, ou groupe avec SelectionGroupes) n'est pas offert dans l'arbre.</summary>
+        public void AddMachineExclue(string p_strCode)
+        {
+            _lstMachineExclue.Add(p_strCode);
+        }
+
+        /// <summary>
+        /// Remplit l'arbre, coché selon PreSelection ; à appeler une fois, avant le premier affichage.
+        /// Faux quand il n'offre rien à choisir.
+        /// </summary>
+        public bool Formulaire_Configurer()
         {
             _blnActionEnCours = true;
             Remplit_TreeView_Machine();
@@ -86,6 +100,10 @@ namespace DirectPlanning.WinLayer
             if (Titre.Length > 0)
                 lbl_Titre_Machines.Text = Titre;
             f_Enregistre_Selection();
+            foreach (TreeNode w_Groupe in trv_List.Nodes)
+                if (w_Groupe.Nodes.Count > 0)
+                    return true;
+            return false;
         }
 
         private void Formulaire_Localiser()
@@ -166,12 +184,24 @@ namespace DirectPlanning.WinLayer
         private void Remplit_TreeView_Machine()
         {
             trv_List.Nodes.Clear();
+            if (SelectionGroupes)
+            {
+                // Une seule branche : les groupes en feuilles (Tag : le code du groupe).
+                TreeNode w_NoeudRacine = new TreeNode(Text);
+                trv_List.Nodes.Add(w_NoeudRacine);
+                foreach (dsRessource0.GROUPE_RESSOURCERow w_Groupe in _oPlanning.dsRessource.GROUPE_RESSOURCE.Select("", "ORDRE ASC", DataViewRowState.CurrentRows))
+                    if (!_lstMachineExclue.Contains(w_Groupe.COD_GROUPE_RESSOURCE))
+                        w_NoeudRacine.Nodes.Add(new TreeNode(w_Groupe.LIB_GROUPE_RESSOURCE + "   [" + w_Groupe.COD_GROUPE_RESSOURCE + "]") { Tag = w_Groupe.COD_GROUPE_RESSOURCE });
+                trv_List.ExpandAll();
+                return;
+            }
             foreach (dsRessource0.GROUPE_RESSOURCERow w_Groupe in _oPlanning.dsRessource.GROUPE_RESSOURCE.Select("", "ORDRE ASC", DataViewRowState.CurrentRows))
             {
                 TreeNode w_NoeudGroupe = new TreeNode(w_Groupe.LIB_GROUPE_RESSOURCE);
                 trv_List.Nodes.Add(w_NoeudGroupe);
                 foreach (dsRessource0.RESSOURCERow w_Ressource in _oPlanning.dsRessource.RESSOURCE.Select("COD_GROUPE_RESSOURCE = " + SqlTools.PrepareString(w_Groupe.COD_GROUPE_RESSOURCE, true), "ORDRE ASC", DataViewRowState.CurrentRows))
-                    w_NoeudGroupe.Nodes.Add(new TreeNode(w_Ressource.LIB_RESSOURCE + "   [" + w_Ressource.COD_RESSOURCE + "]") { Tag = w_Ressource.COD_RESSOURCE });
+                    if (!_lstMachineExclue.Contains(w_Ressource.COD_RESSOURCE))
+                        w_NoeudGroupe.Nodes.Add(new TreeNode(w_Ressource.LIB_RESSOURCE + "   [" + w_Ressource.COD_RESSOURCE + "]") { Tag = w_Ressource.COD_RESSOURCE });
             }
             trv_List.ExpandAll();
         }

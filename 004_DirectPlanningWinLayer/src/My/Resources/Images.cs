@@ -320,5 +320,11 @@ namespace DirectPlanning.WinLayer.My.Resources
         internal static Bitmap restore => (Bitmap)ResourceManager.GetObject("restore", Culture);
         internal static Bitmap avec_notes => (Bitmap)ResourceManager.GetObject("avec_notes", Culture);
         internal static Bitmap sans_notes => (Bitmap)ResourceManager.GetObject("sans_notes", Culture);
+        internal static Bitmap coller_tache_16 => VelneTro.My.Resources.Images.coller_tache_16;
+        internal static Bitmap regrouper_tache_16 => VelneTro.My.Resources.Images.regrouper_tache_16;
+        internal static Bitmap monter_tache_16 => VelneTro.My.Resources.Images.monter_tache_16;
+        internal static Bitmap descendre_tache_16 => VelneTro.My.Resources.Images.descendre_tache_16;
+        internal static Bitmap deplanifier_16 => VelneTro.My.Resources.Images.deplanifier_16;
+        internal static Bitmap planifier_16 => VelneTro.My.Resources.Images.planifier_16;
     }
 }
