@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using CalreVo.Kernel;
 using DirectPlanning;
@@ -86,27 +87,43 @@ namespace Tests.Scheduling
         }
 
         [Fact]
-        public void A_saved_list_comes_back_from_the_planning_registry_with_its_columns_and_colouring()
+        public void A_saved_list_and_the_list_options_come_back_when_the_planning_is_reopened()
         {
             var w_oPlanning = Planning();
             var w_oListe = new claAppListeParamOrdonnancerRessource(w_oPlanning.Bag, ref w_oPlanning);
             w_oListe.Initialiser("G");
             Assert.All(w_oListe.Liste_Champs_Perm, c => Assert.False(w_oListe.dsListeConfig.dtListeChamp.IsGridEnabled(c.FieldName)));
+            // Comme Formulaire_Saisie_Enregistrer et la fenêtre d'options de frmOrdonnancerRessource.
             claXMLListeParamOrdonnancerRessource w_oXML = w_oListe.Get_New_ListeParam();
             w_oXML.Tableau_Champs[0].Width = 240;
             w_oXML.cle_Colorisation = "COD_ACTIVITE";
             w_oXML.Champ_Colorisation = "LIB_TACHE";
             string w_Clef = "serialize_" + w_oListe.Code_Groupe_Ressource;
             w_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordonnancement_Ressource, w_Clef, new claXmlStream().Serialiser(w_oXML));
+            w_oPlanning.SysRegistre.Nb_Semaines_Planification_Liste = 4;
+            w_oPlanning.SysRegistre.Inclure_Terminees_Planification_Liste = true;
+            string w_strFichier = Path.Combine(Path.GetTempPath(), "dp-liste-" + Guid.NewGuid().ToString("N") + ".dpl2");
+            try
+            {
+                Assert.True(w_oPlanning.EnregistrerSous(new claFileInfo { Est_Fichier = true, FilePath = w_strFichier }), w_oPlanning.DerniereErreur);
+                var w_oRelu = new ClaAppPlanning(new claBag(), false);
+                Assert.True(w_oRelu.Ouvrir(new claFileInfo { Est_Fichier = true, FilePath = w_strFichier }, null, false));
 
-            object w_object = new claXMLListeParamOrdonnancerRessource();
-            new claXmlStream().Deserialiser((string)w_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordonnancement_Ressource, w_Clef), ref w_object);
-            var w_oRelu = (claXMLListeParamOrdonnancerRessource)w_object;
-
-            Assert.Equal(w_oXML.Tableau_Champs.Select(c => c.FieldName), w_oRelu.Tableau_Champs.Select(c => c.FieldName));
-            Assert.Equal(240, w_oRelu.Tableau_Champs[0].Width);
-            Assert.Equal(("COD_ACTIVITE", "LIB_TACHE"), (w_oRelu.cle_Colorisation, w_oRelu.Champ_Colorisation));
-            Assert.NotNull(w_oRelu.Options);
+                // Comme f_Recharger_XML.
+                object w_object = new claXMLListeParamOrdonnancerRessource();
+                new claXmlStream().Deserialiser((string)w_oRelu.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordonnancement_Ressource, w_Clef), ref w_object);
+                var w_oRelue = (claXMLListeParamOrdonnancerRessource)w_object;
+                Assert.Equal(w_oXML.Tableau_Champs.Select(c => c.FieldName), w_oRelue.Tableau_Champs.Select(c => c.FieldName));
+                Assert.Equal(240, w_oRelue.Tableau_Champs[0].Width);
+                Assert.Equal(("COD_ACTIVITE", "LIB_TACHE"), (w_oRelue.cle_Colorisation, w_oRelue.Champ_Colorisation));
+                Assert.NotNull(w_oRelue.Options);
+                Assert.Equal(4, w_oRelu.SysRegistre.Nb_Semaines_Planification_Liste);
+                Assert.True(w_oRelu.SysRegistre.Inclure_Terminees_Planification_Liste);
+            }
+            finally
+            {
+                File.Delete(w_strFichier);
+            }
         }
     }
 }
