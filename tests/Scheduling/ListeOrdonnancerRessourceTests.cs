@@ -45,13 +45,14 @@ namespace Tests.Scheduling
         }
 
         /// <summary>Comme Liste_Charger_Dataset : le groupe de la liste, la fenêtre de dates, les tâches à planifier.</summary>
-        private static DataTable Lire(ClaAppPlanning p_oPlanning, claAppListeParamOrdonnancerRessource p_oListe, bool p_blnNonPlanifiees)
+        private static DataTable Lire(ClaAppPlanning p_oPlanning, claAppListeParamOrdonnancerRessource p_oListe, bool p_blnNonPlanifiees, DateTime? p_dteDebut = null)
         {
+            DateTime w_dteDebut = p_dteDebut ?? T0;
             var w_ds = new DataSet();
             w_ds.Tables.Add(new DataTable("dt_liste"));
             p_oListe.Liste_Groupes_Ressource.Add(p_oListe.Code_Groupe_Ressource);
-            p_oListe.Restriction_Date_Debut = T0;
-            p_oListe.Restriction_Date_Fin = T0.AddDays(7);
+            p_oListe.Restriction_Date_Debut = w_dteDebut;
+            p_oListe.Restriction_Date_Fin = w_dteDebut.AddDays(7);
             p_oListe.Flag_Inclure_Non_Planifie = p_blnNonPlanifiees;
             p_oListe.Fill_Liste(w_ds, p_oListe.dsListeConfig.dtListeChamp);
             return w_ds.Tables[0];
@@ -84,6 +85,54 @@ namespace Tests.Scheduling
             var w_oSansAPlanifier = new claAppListeParamOrdonnancerRessource(w_oPlanning.Bag, ref w_oPlanning);
             w_oSansAPlanifier.Initialiser("G");
             Assert.Equal(new long[] { 2, 1 }, Lire(w_oPlanning, w_oSansAPlanifier, false).Rows.Cast<DataRow>().Select(r => (long)r["ID_TACHE"]));
+        }
+
+        /// <summary>
+        /// Comme le bouton « planifier » de frmOrdonnancerRessource : les tâches à planifier prises dans
+        /// l'ordre de la liste (f_getListeTacheByOrdre), puis claControleurOrdonnancement.Deplacement_Bascule_Tache_Apres
+        /// sans tâche de destination, qui les place l'une après l'autre depuis le plus tôt de leurs débuts
+        /// (claControleurDeplacement : Planifier, Assigne_Date_Debut_Tache sur le calendrier de la ressource).
+        /// </summary>
+        [Fact]
+        public void Planning_a_resource_from_its_list_places_the_tasks_in_the_list_order_one_after_another_on_its_calendar()
+        {
+            var w_oPlanning = Tests.Calendars.CalendriersTestHelper.Planning();
+            DateTime w_dteLundi = Tests.Calendars.CalendriersTestHelper.Lundi;
+            foreach (var (w_Id, w_intMinute, w_intDuree) in new[] { (1L, 480, 90), (2L, 540, 120), (3L, 510, 60) })
+            {
+                var w_Row = (dsTache1.TACHERow)w_oPlanning.dsTache.TACHE.NewRow();
+                w_Row.ID_TACHE = w_Id;
+                w_Row.LIB_TACHE = "T" + w_Id;
+                w_Row.COD_RESSOURCE = "R1";
+                w_Row.DATE_DEBUT_TACHE = w_dteLundi.AddMinutes(w_intMinute);
+                w_Row.DATE_FIN_TACHE = w_Row.DATE_DEBUT_TACHE.AddMinutes(w_intDuree);
+                w_Row.DUREE_PASSAGE_PREVUE = w_intDuree;
+                w_Row.FLAG_TACHE_A_PLANIFIER = true;
+                w_oPlanning.dsTache.TACHE.Rows.Add(w_Row);
+            }
+            var w_oListe = new claAppListeParamOrdonnancerRessource(w_oPlanning.Bag, ref w_oPlanning);
+            w_oListe.Initialiser("G");
+            long[] w_Ordre = Lire(w_oPlanning, w_oListe, true, w_dteLundi).Rows.Cast<DataRow>().Select(r => (long)r["ID_TACHE"]).ToArray();
+            Assert.Equal(new long[] { 1, 3, 2 }, w_Ordre);
+
+            DateTime w_dteSuivante = w_dteLundi.AddHours(8);
+            foreach (long w_Id in w_Ordre)
+            {
+                claAppGestionTache w_Tache = null;
+                Assert.True(w_oPlanning.Factory_Tache(w_Id, ref w_Tache, true));
+                Assert.True(w_Tache.Planifier());
+                w_Tache.Assigne_Date_Debut_Tache(w_dteSuivante, true);
+                w_dteSuivante = w_Tache.Date_Fin_Tache;
+            }
+
+            // 90 min de 8 h ; 60 min de 9 h 30 par la pause de 10 h ; 120 min de 10 h 45 par le repas.
+            var w_Taches = w_oPlanning.dsTache.TACHE;
+            Assert.Equal(w_dteLundi.AddMinutes(570), w_Taches.FindByID_TACHE(1).DATE_FIN_TACHE);
+            Assert.Equal((w_dteLundi.AddMinutes(570), w_dteLundi.AddMinutes(645)), (w_Taches.FindByID_TACHE(3).DATE_DEBUT_TACHE, w_Taches.FindByID_TACHE(3).DATE_FIN_TACHE));
+            Assert.Equal((w_dteLundi.AddMinutes(645), w_dteLundi.AddMinutes(825)), (w_Taches.FindByID_TACHE(2).DATE_DEBUT_TACHE, w_Taches.FindByID_TACHE(2).DATE_FIN_TACHE));
+            var w_oPlanifiees = new claAppListeParamOrdonnancerRessource(w_oPlanning.Bag, ref w_oPlanning);
+            w_oPlanifiees.Initialiser("G");
+            Assert.Equal(w_Ordre, Lire(w_oPlanning, w_oPlanifiees, false, w_dteLundi).Rows.Cast<DataRow>().Select(r => (long)r["ID_TACHE"]));
         }
 
         [Fact]
