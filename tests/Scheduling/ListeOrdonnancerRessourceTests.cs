@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using CalreVo.Kernel;
 using DirectPlanning;
 using DirectPlanning.AppLayer;
@@ -172,6 +173,32 @@ namespace Tests.Scheduling
             finally
             {
                 File.Delete(w_strFichier);
+            }
+        }
+
+        /// <summary>Comme Action_Copier_Configuration : les autres sections du planning, la section de la liste écartée.</summary>
+        [Fact]
+        public void Copying_a_list_offers_the_other_sections_only_and_refuses_when_there_is_none()
+        {
+            var w_oPlanning = Tests.Calendars.CalendriersTestHelper.Planning();
+            using (var w_frm = new DirectPlanning.WinLayer.frmSelectionMachine(w_oPlanning.Bag, w_oPlanning) { PreSelection = false, SelectionGroupes = true })
+            {
+                w_frm.AddMachineExclue("G");
+                Assert.False(w_frm.Formulaire_Configurer());
+            }
+            var w_Groupe = w_oPlanning.dsRessource.GROUPE_RESSOURCE.NewRow();
+            w_Groupe["COD_GROUPE_RESSOURCE"] = "H";
+            w_Groupe["LIB_GROUPE_RESSOURCE"] = "Finition";
+            w_oPlanning.dsRessource.GROUPE_RESSOURCE.Rows.Add(w_Groupe);
+            using (var w_frm = new DirectPlanning.WinLayer.frmSelectionMachine(w_oPlanning.Bag, w_oPlanning) { PreSelection = false, SelectionGroupes = true })
+            {
+                w_frm.AddMachineExclue("G");
+                Assert.True(w_frm.Formulaire_Configurer());
+                TreeNode w_Noeud = Assert.Single(w_frm.trv_List.Nodes[0].Nodes.Cast<TreeNode>());
+                Assert.Equal("H", w_Noeud.Tag);
+                w_frm.trv_List.CheckNode(w_Noeud);
+                Tests.WinLayer.WinLayerTestHelper.Cliquer(w_frm.btn_OK);
+                Assert.Equal(new[] { "H" }, w_frm.Selection);
             }
         }
     }
