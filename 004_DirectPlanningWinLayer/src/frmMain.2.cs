@@ -287,7 +287,7 @@ namespace DirectPlanning.WinLayer
 
                 if (dtDateFinTampon != oFrm.ClasseGestion.Date_Fin_Tache)
                 {
-                    oGestPost = oFrm.ClasseGestion.Reporter_Enfants(false, null, -1, default);
+                    oGestPost = oFrm.ClasseGestion.Reporter_Enfants(false, null, -1);
                     if (oGestPost != null)
                     {
                         foreach (claAppGestionTache oGestion in oGestPost)

@@ -11,7 +11,7 @@ namespace DirectPlanning
     /// famille de l'opération, avec la façon d'y obtenir la cadence (TYPE_IMPOSITION_CADENCE) et la durée
     /// de réglage (TYPE_IMPOSITION_DUREE_REGLAGE).
     /// </summary>
-    public class claAppGestionActiviteRessource : claAppGestionRoot
+    public partial class claAppGestionActiviteRessource : claAppGestionRoot
     {
         /// <summary>Modes de cadence : celle de la machine, imposée, par plages de quantités, par un ou deux éléments techniques.</summary>
         internal const short CADENCE_MACHINE = 0, CADENCE_IMPOSEE = 1, CADENCE_PLAGES = 2, CADENCE_UN_ELEMENT = 3, CADENCE_DEUX_ELEMENTS = 4;
