@@ -16,7 +16,7 @@ namespace VelneTro
         #region [Action_Nodes_Coller]
 
         /// <summary>
-        /// Paste requested from the Gantt itself. It works only in Planning or PlanningGantt mode
+        /// Paste requested from the Gantt itself. It works only on a planning in modification
         /// and on a RESSOURCE projection, and hands over to the main form's copy handling.
         /// </summary>
         public void Action_Nodes_Coller()
@@ -25,7 +25,7 @@ namespace VelneTro
             string strResCode = string.Empty;
             string strGroupName = string.Empty;
 
-            if (_oPlanning.ModeSaisie != eModeSaisie.Planning && _oPlanning.ModeSaisie != eModeSaisie.PlanningGantt)
+            if (_oPlanning.ModeSaisie != eModeSaisie.Modification)
                 return;
 
             if (_oFormStatus.AffichageActif.ZoneProjection.TypeDonnee != "RESSOURCE") // Pas de Drag & Drop sur une classification autre que RESSOURCE
@@ -50,8 +50,8 @@ namespace VelneTro
         #region [Action_Nodes_Coller]
         /// <summary>
         /// Pastes the copied tasks onto the group row p_GroupName, under p_SuperGroupName, at
-        /// p_DateClic. DateTime.MinValue means no date was clicked. The paste runs only in
-        /// PlanningGantt mode on a RESSOURCE projection.
+        /// p_DateClic. DateTime.MinValue means no date was clicked. The paste runs only on a
+        /// planning in modification on a RESSOURCE projection.
         /// </summary>
         public void Action_Nodes_Coller(string p_SuperGroupName, string p_GroupName, DateTime p_DateClic)
         {
@@ -79,9 +79,9 @@ namespace VelneTro
             }
 
             // Vérification du mode de saisie
-            if (_oPlanning.ModeSaisie != eModeSaisie.PlanningGantt)
+            if (_oPlanning.ModeSaisie != eModeSaisie.Modification)
             {
-                // Uniquement en mode PlanningGantt
+                // Uniquement sur un planning en modification
                 return;
             }
 

@@ -28,7 +28,7 @@ namespace Tests.Gantt
             Planning.Creation_Enregistrements_Base();
             Planning.Creation_Enregistrement_base_calendriers();
             Planning.Initialisation_Memoire();
-            Planning.ModeSaisie = eModeSaisie.PlanningGantt;
+            Planning.ModeSaisie = eModeSaisie.Modification;
 
             var w_Mode = Planning.dsModeAffichage.MODE_AFFICHAGE.Rows.Cast<dsModeAffichage0.MODE_AFFICHAGERow>().First();
             w_Mode.ZONE_GROUPEMENT = claZoneDonnee.BuildUniqueKey("COD", "GROUPE_RESSOURCE", 0);
