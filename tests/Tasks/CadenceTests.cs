@@ -139,5 +139,27 @@ namespace Tests.Tasks
             w_oMethode.Actif = false;                       // une formule désactivée rend -1
             Assert.Equal(120, Duree());
         }
+
+        [Fact]
+        public void In_expert_mode_the_machine_setup_formula_gives_the_setup_time_unless_it_is_disabled()
+        {
+            _oPlanning.GetCompilateur += (p_oPlanning, e) => p_oPlanning.Compilateur = new claDPCompilateur(p_oPlanning.MethodesCalculPlanning, p_oPlanning.Bag);
+            var w_oMethode = new claAppGestionMethodeCalcul(_oPlanning.Bag, _oPlanning);
+            w_oMethode.Ajouter(eTypeMethodeCalcul.TempsReglage);
+            w_oMethode.Libelle = "Réglage plus un quart d'heure";
+            w_oMethode.Code = w_oMethode.Code_Precompiler = "TempsReglage = TempsReglage + 15";
+            Assert.True(w_oMethode.Enregistrer());
+            _oPlanning.Charger_Compilateur();
+            Assert.Empty(_oPlanning.Compilateur.Errors);
+            _oLien.Enregistrement.DUREE_REGLAGE = 30;
+            _oLien.Mode_Expert_Actif_Reglage = true;
+            _oLien.Identifiant_Methode_Calcul_Reglage = w_oMethode.Identifiant;
+            _oTache.Calcul_Temps_Reglage_Prevu();
+            Assert.Equal(45, _oTache.Enregistrement.DUREE_REGLAGE_PREVUE);
+
+            w_oMethode.Actif = false;                       // une formule désactivée rend -1 : la durée du lien reste
+            _oTache.Calcul_Temps_Reglage_Prevu();
+            Assert.Equal(30, _oTache.Enregistrement.DUREE_REGLAGE_PREVUE);
+        }
     }
 }

@@ -155,6 +155,20 @@ namespace DirectPlanning
         }
 
         /// <summary>
+        /// Durée de réglage du mode expert de réglage : celle que la formule du lien calcule pour la tâche
+        /// p_oTache, derrière p_oPrecedente (nulle : aucune), à partir de p_Reglage (la durée du lien).
+        /// Sans mode expert actif ou sans compilateur, ou quand la formule ne rend pas de durée (formule
+        /// désactivée : -1), p_Reglage reste.
+        /// </summary>
+        public int Reglage_Expert(claAppGestionTache p_oTache, claAppGestionTache p_oPrecedente, int p_Reglage)
+        {
+            if (!Mode_Expert_Actif_Reglage || Identifiant_Methode_Calcul_Reglage <= 0 || _oPlanning.Compilateur == null)
+                return p_Reglage;
+            int w_Reglage = Convert.ToInt32(_oPlanning.Compilateur.ExecuteMethode(Identifiant_Methode_Calcul_Reglage, new object[] { p_oTache, p_oPrecedente, p_Reglage }) ?? -1);
+            return w_Reglage >= 0 ? w_Reglage : p_Reglage;
+        }
+
+        /// <summary>
         /// Valeur par défaut des modes experts actifs du lien : la cadence (mode expert de cadence) et
         /// la durée de réglage (mode expert de réglage) que le lien garde à la place de celles que
         /// sa formule donne. -1 les marque inconnues, après une recompilation des formules.

@@ -257,8 +257,8 @@ namespace DirectPlanning
 
         /// <summary>
         /// Durée de réglage prévue : celle de l'opération sur la ressource (ou celle de la ressource),
-        /// nulle quand la tâche précédente de la ressource fait la même opération. Une durée imposée
-        /// reste, sauf p_blnForcer.
+        /// ou celle que donne la formule de son mode expert de réglage, nulle quand la tâche précédente
+        /// de la ressource fait la même opération. Une durée imposée reste, sauf p_blnForcer.
         /// </summary>
         public void Calcul_Temps_Reglage_Prevu(bool p_blnForcer = false, int p_intReglage = -1, long p_IdTachePrecedente = 0L)
         {
@@ -280,7 +280,7 @@ namespace DirectPlanning
                 {
                     claAppGestionActiviteRessource w_oLien = null;
                     if (!string.IsNullOrEmpty(Code_Activite) && claAppGestionActiviteRessource.Factory(_oPlanning, Code_Activite, Code_Ressource, ref w_oLien, false))
-                        w_dblReglage = w_oLien.Enregistrement.DUREE_REGLAGE;
+                        w_dblReglage = w_oLien.Reglage_Expert(this, w_Precedente, (int)w_oLien.Enregistrement.DUREE_REGLAGE);
                     else
                         w_dblReglage = Ressource.EstCharger ? Ressource.Reglage_Defaut : 0;
                 }
