@@ -444,7 +444,7 @@ namespace DirectPlanning.WinLayer
         /// <summary>
         /// Est appelé à la fin du chargement de la grille.
         /// </summary>
-        protected override bool Formulaire_Charger_Grille(bool p_blnRefresh = true)
+        public override bool Formulaire_Charger_Grille(bool p_blnRefresh = true)
         {
             var liste = new List<int>();
             // The array has 11 slots so that parameter numbers 1 to 10 index it directly. Slot 0

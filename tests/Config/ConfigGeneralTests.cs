@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using DirectPlanning;
 using DirectPlanning.AppLayer;
 using DirectPlanning.WinLayer;
@@ -83,6 +84,66 @@ namespace Tests.Config
             w_Row["DEGRE_AVANCEMENT"] = 50.0;
             Assert.True(w_oPlanning.Controle_Changement_Type(eTypePlanning.eMixte));
             Assert.False(w_oPlanning.Controle_Changement_Type(eTypePlanning.Service));
+        }
+
+        [Fact]
+        public void The_backup_and_task_pages_of_the_general_configuration_write_their_keys()
+        {
+            var w_oPlanning = Planning();
+            w_oPlanning.Initialiser_Registre();
+            string w_strRepertoire = Path.GetTempPath();
+            using (var w_Sauvegarde = new ctlConfigSauvegarde(w_oPlanning.Bag))
+            using (var w_Taches = new ctlConfigTaches(w_oPlanning.Bag))
+            {
+                w_Sauvegarde.Controle_Initialiser();
+                Assert.True(w_Sauvegarde.Controle_Charger(w_oPlanning));
+                Assert.False(w_Sauvegarde.txt_Repertoire_Backup.Enabled);
+                w_Sauvegarde.chk_Backup_Utilise.Checked = true;
+                w_Sauvegarde.txt_Repertoire_Backup.BoxText = w_strRepertoire;
+                w_Sauvegarde.chk_Epuration_Backup.Checked = true;
+                w_Sauvegarde.nud_Delai_Epuration.Value = 30;
+                Assert.True(w_Sauvegarde.Controle_Valider(w_oPlanning));
+                Assert.True(w_Sauvegarde.Controle_Sauvegarder(w_oPlanning));
+                w_Taches.Controle_Initialiser();
+                Assert.True(w_Taches.Controle_Charger(w_oPlanning));
+                w_Taches.nud_Pas_Deplacement.Value = 15;
+                w_Taches.chk_Desactivation_Realise.Checked = true;
+                Assert.True(w_Taches.Controle_Sauvegarder(w_oPlanning));
+            }
+
+            Assert.True((bool)w_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Backup, eCleSysRegistre_Backup.BackupUtilise));
+            Assert.Equal(w_strRepertoire, w_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Backup, eCleSysRegistre_Backup.RepertoireBackup));
+            Assert.Equal(30, w_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Backup, eCleSysRegistre_Backup.DelaiEpuration));
+            Assert.Equal(15, w_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.AffectationCasGenerals, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.Temps_DragNDrop));
+            Assert.True((bool)w_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.Desactivation_Quantite_Realisees));
+        }
+
+        [Fact]
+        public void A_marker_whose_type_changes_is_taken_off_the_tasks_when_its_configuration_is_saved()
+        {
+            var w_oPlanning = Planning();
+            foreach (short w_Num in new short[] { 1, 2 })
+            {
+                var w_oConfig = new claAppgestionConfigMarqueur(w_oPlanning.Bag, w_oPlanning);
+                Assert.True(w_oConfig.Ajouter(w_Num.ToString()));
+                w_oConfig.Enregistrement.TYPE_MARQUEUR = 2;
+                w_oConfig.Enregistrement.FLAG_ACTIF = true;
+                Assert.True(w_oConfig.Enregistrer());
+                var w_Row = w_oPlanning.dsTache.TACHE_MARQUEUR.NewRow();
+                w_Row["ID_TACHE"] = 7L;
+                w_Row["NUM_MARQUEUR"] = w_Num;
+                w_oPlanning.dsTache.TACHE_MARQUEUR.Rows.Add(w_Row);
+            }
+            var w_oMarqueur = new claAppgestionConfigMarqueur(w_oPlanning.Bag, w_oPlanning);
+            Assert.True(w_oMarqueur.Charger(1));
+            w_oMarqueur.Enregistrement.TYPE_MARQUEUR = 1;
+            w_oMarqueur.ChangementType = true;
+            Assert.True(w_oMarqueur.Enregistrer());
+
+            Assert.Null(w_oPlanning.dsTache.TACHE_MARQUEUR.FindByID_TACHENUM_MARQUEUR(7, 1));
+            Assert.NotNull(w_oPlanning.dsTache.TACHE_MARQUEUR.FindByID_TACHENUM_MARQUEUR(7, 2));
+            w_oMarqueur.Desactive();
+            Assert.False(w_oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.FindByNUM_MARQUEUR(1).FLAG_ACTIF);
         }
     }
 }
