@@ -4,7 +4,8 @@ namespace DirectPlanning
 {
     /// <summary>
     /// Noeud de la gamme réelle d'une tâche : la tâche, son état, et les noeuds qui la précèdent
-    /// (Entrant) et la suivent (Sortant) par les liens du planning.
+    /// (Entrant) et la suivent (Sortant) par les liens du planning, avec la durée de chaque lien
+    /// par tâche voisine (Durees).
     /// </summary>
     public class sNoeudReel
     {
@@ -15,7 +16,7 @@ namespace DirectPlanning
         public List<sNoeudReel> Entrant = new List<sNoeudReel>();
         public List<sNoeudReel> Sortant = new List<sNoeudReel>();
 
-        /// <summary>Durée (minutes) du lien vers chaque tâche suivante, par son identifiant.</summary>
+        /// <summary>Durée (minutes) du lien avec chaque tâche voisine (suivante ou précédente), par son identifiant.</summary>
         public Dictionary<long, int> Durees = new Dictionary<long, int>();
     }
 }
