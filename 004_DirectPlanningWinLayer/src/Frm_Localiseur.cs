@@ -16,7 +16,7 @@ namespace DirectPlanning.WinLayer;
 
 public partial class frm_Localiseur : Form
 {
-    private readonly short w_shtDim = -1;
+    private short w_shtDim = -1;
 
     private Point _lastCursorPos = Point.Empty;
 

@@ -75,7 +75,7 @@ public partial class frm_Localiseur : Form
 
         foreach (VSDataGridViewRow w_rowGrille in gri_Liste.Rows)
         {
-            VelneTro.AppLayer.claItemEvidence t_EltEvidence = new((long)w_rowGrille.Cells[_idColIdentifiant].Value, (DateTime)w_rowGrille.Cells[w_idxColDateDebut].Value);
+            VelneTro.AppLayer.claItemEvidence t_EltEvidence = new((long)w_rowGrille.Cells(_idColIdentifiant).Value, (DateTime)w_rowGrille.Cells(w_idxColDateDebut).Value);
             t_colListeEvidence.Add(t_EltEvidence);
         }
 
