@@ -5,6 +5,27 @@ namespace DirectPlanning.AppLayer
 {
     public partial class ClaAppPlanning
     {
+        /// <summary>
+        /// Oublie les collections lues des tables du planning (ressources, méthodes de calcul,
+        /// plugins) : après une reprise des tables, elles se relisent.
+        /// </summary>
+        public void Dechargement_Collections()
+        {
+            _oCollectionRessources = null;
+            _oMethodesCalcul = null;
+            _oPlugins = null;
+        }
+
+        /// <summary>Relit les collections du planning ; p_blnForcer : même celles déjà lues.</summary>
+        public void Chargement_Collections(bool p_blnForcer)
+        {
+            if (p_blnForcer)
+                Dechargement_Collections();
+            _ = Collection_Ressources;
+            _ = MethodesCalculPlanning;
+            _ = Collection_Plugins;
+        }
+
         /// <summary>Retire de la tâche l'alerte (famille, classe, numéro, référence), rangée aussitôt si p_blnEnregistrer ; faux si elle n'existait pas.</summary>
         public bool Supprime_AlerteTache(dsTache1.TACHERow p_RowTache, eFamille_Alerte p_Famille, eClasse_Alerte p_Classe, eNumero_Alerte p_Numero, int p_IdReference, bool p_blnEnregistrer)
         {
