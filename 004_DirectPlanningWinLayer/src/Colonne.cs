@@ -55,6 +55,18 @@ namespace DirectPlanning.WinLayer
             _lstColonnes.Add(p_Colonne);
         }
 
+        /// <summary>Nombre de colonnes ; p_blnVisiblesSeulement : celles montrées seulement.</summary>
+        public int Count(bool p_blnVisiblesSeulement)
+        {
+            return p_blnVisiblesSeulement ? _lstColonnes.Count(c => c.blnVisible) : _lstColonnes.Count;
+        }
+
+        /// <summary>La colonne de rang p_intIndex (dans l'ordre des colonnes).</summary>
+        public Colonne Item(int p_intIndex)
+        {
+            return _lstColonnes.OrderBy(c => c.intOrdre).ElementAt(p_intIndex);
+        }
+
         /// <summary>La colonne de nom p_strNom, null quand la liste ne l'a pas.</summary>
         public Colonne Find(string p_strNom)
         {

@@ -105,7 +105,7 @@ namespace DirectPlanning.WinLayer
         /// <summary>
         /// This is replaced by the factory in Formulaire_Configurer.
         /// </summary>
-        private claAppGestionConfigEntite _oclaConfigEntite = new claAppGestionConfigEntite();
+        private claAppGestionConfigEntite _oclaConfigEntite = null;
         private claAppGestionEntite _oclaGestionEntite;
         private bool _blnActualisePlanning;
         /// <summary>

@@ -6,12 +6,12 @@ namespace DirectPlanning
     public static partial class claDataZoneParametrable
     {
         /// <summary>
-        /// Valeur typée de la zone (Valeur) ; p_blnTexte la donne comme texte affiché : date courte,
+        /// Valeur typée de la zone (Valeur pour un texte rangé, p_Donnee si elle est déjà typée) ; p_blnTexte la donne comme texte affiché : date courte,
         /// entier avec séparateur des milliers, vide pour une zone vide.
         /// </summary>
-        public static object GetDataDefaut(eNumTypeZone p_eType, string p_strDonnee, bool p_blnTexte = false)
+        public static object GetDataDefaut(eNumTypeZone p_eType, object p_Donnee, bool p_blnTexte = false)
         {
-            object w_Valeur = Valeur((long)p_eType, p_strDonnee);
+            object w_Valeur = p_Donnee == null || p_Donnee is string ? Valeur((long)p_eType, (string)p_Donnee) : p_Donnee;
             if (!p_blnTexte)
                 return w_Valeur;
             if (w_Valeur is DateTime w_dte)
@@ -26,6 +26,12 @@ namespace DirectPlanning
         {
             return p_eType == eNumTypeZone.LISTE_DONNEE_REF || p_eType == eNumTypeZone.TYPE_ZONE_DONNEE_REFERENCE
                 || p_eType == eNumTypeZone.CHOIX_LISTE_SIMPLE || p_eType == eNumTypeZone.TZ_LIST;
+        }
+
+        /// <summary>Texte rangé dans DONNEE_PARAM_n pour la valeur p_Valeur d'une zone de type p_eType (un texte est d'abord lu dans ce type).</summary>
+        public static string SetData(eNumTypeZone p_eType, object p_Valeur)
+        {
+            return Texte(p_Valeur is string w_strValeur ? Valeur((long)p_eType, w_strValeur) : p_Valeur);
         }
 
         /// <summary>Texte rangé dans DONNEE_PARAM_n pour une valeur typée ; Valeur le relit.</summary>
