@@ -107,7 +107,9 @@ public partial class frmDetailTache : frmAdvDetailRoot
 
 	internal VSCustomTabPage tab_Gamme;
 
-	internal System.Windows.Forms.Integration.ElementHost HostWpf_Gamme;
+	// Held as a plain Control / object: a field of a WPF type would stop the class from loading under Mono, and with it every caller.
+	internal System.Windows.Forms.Integration.ElementHost HostWpf_Gamme { get => (System.Windows.Forms.Integration.ElementHost)_ctlHostWpf_Gamme; set => _ctlHostWpf_Gamme = value; }
+	private Control _ctlHostWpf_Gamme;
 
 	internal VSCustomTabPage tab_Besoins;
 
@@ -165,7 +167,8 @@ public partial class frmDetailTache : frmAdvDetailRoot
 
 	private System.Data.DataTable _oDataAlertes;
 
-	private DpWpf.Core.GammeView _WpfChild;
+	private DpWpf.Core.GammeView _WpfChild { get => (DpWpf.Core.GammeView)_objWpfChild; set => _objWpfChild = value; }
+	private object _objWpfChild;
 
 	private Delegate _delClickWpf;
 

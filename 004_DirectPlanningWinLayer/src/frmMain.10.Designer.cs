@@ -529,7 +529,7 @@ namespace DirectPlanning.WinLayer
                         }
                     }
 
-                    if (!IsIconic(this.Handle))
+                    if (WindowState != FormWindowState.Minimized)
                     {
                         // si la forme principale n'est pas minimisée verifier la position de la fenêtre
                         if (this._frmListeAlertes is not null && !this._blnresize && this._blnAlerteVisible_State && !this._blnListeAlertesSuspended && !w_blngetLibelleAlerte)
@@ -596,6 +596,10 @@ namespace DirectPlanning.WinLayer
         {
             Microsoft.Win32.SystemEvents.UserPreferenceChanged += this.UserPreferenceChanged;
             Microsoft.Win32.SystemEvents.PowerModeChanged += this.SystemEvents_PowerModeChanged;
+
+            // WMI (the power events' watcher) is Windows': elsewhere, power events are not followed.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
 
             _eventWatcher = new ManagementEventWatcher();
             var query = new WqlEventQuery("Win32_PowerManagementEvent");
@@ -748,8 +752,14 @@ namespace DirectPlanning.WinLayer
             // Gestion des evenements de mise en réssources issus de power manager
             this.f_init_Management();
 
-            // register Window to monitor non application window
-            RegisterShellHookWindow(this.Handle);
+            // register Window to monitor non application window (a Windows shell hook: elsewhere, no hook)
+            try
+            {
+                RegisterShellHookWindow(this.Handle);
+            }
+            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
+            {
+            }
 
             // gestion du positionnement du localisateur
             this._dteCouranteLocalisateur = null;

@@ -395,7 +395,9 @@ namespace DirectPlanning.WinLayer
             { }
             finally
             {
-                DestroyIcon(hHandle);
+                // The handle is a Windows icon only on Windows; elsewhere GetHicon's handle is the bitmap's own.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    DestroyIcon(hHandle);
             }
 
             return null;

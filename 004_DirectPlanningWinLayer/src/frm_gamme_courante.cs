@@ -47,7 +47,9 @@ namespace DirectPlanning.WinLayer
         internal Button btn_Close_Window;
         internal ImageList _ImageListe;
         internal Panel pnl_Grille;
-        internal System.Windows.Forms.Integration.ElementHost HostWpf_Gamme;
+        // Held as a plain Control / object: a field of a WPF type would stop the class from loading under Mono, and with it every caller.
+        internal System.Windows.Forms.Integration.ElementHost HostWpf_Gamme { get => (System.Windows.Forms.Integration.ElementHost)_ctlHostWpf_Gamme; set => _ctlHostWpf_Gamme = value; }
+        private Control _ctlHostWpf_Gamme;
         internal Label lbl_Titre_Bascule;
         internal PictureBox pic_Titre_Bascule;
         internal VSLine VsLine1;
@@ -104,7 +106,8 @@ namespace DirectPlanning.WinLayer
         private dsListeConfig.dtListeChampDataTable _dt_ChampRef;
         private claAppGestionModeAffichage _oclaModeAffichage;
         private ToolTip _toolTip;
-        private DpWpf.Core.GammeView _WpfChild;
+        private DpWpf.Core.GammeView _WpfChild { get => (DpWpf.Core.GammeView)_objWpfChild; set => _objWpfChild = value; }
+        private object _objWpfChild;
         /// <summary>
         /// Kept as fields so the same delegate instances can later be removed from the WPF view; a
         /// fresh lambda would not match and would not unsubscribe.

@@ -391,7 +391,8 @@ namespace System.Windows.Forms
             var ligne = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
             if (!string.IsNullOrEmpty(texte.Text)) ligne.Controls.Add(new Label { Text = texte.Text, AutoSize = true });
             var boite = new TextBox { Text = texte.TextBoxText, Width = texte.TextBoxWidth, ReadOnly = !texte.AllowTextEdit };
-            boite.Validated += (s, e) => texte.ValiderSaisie(boite.Text);
+            // Leaving the box validates what the user typed there, not a box left untouched (a form's closing validates every box).
+            boite.Validated += (s, e) => { if (boite.Modified) { boite.Modified = false; texte.ValiderSaisie(boite.Text); } };
             boite.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) texte.ValiderSaisie(boite.Text); };
             ligne.Controls.Add(boite);
             return ligne;
