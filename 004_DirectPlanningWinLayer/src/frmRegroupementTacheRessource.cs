@@ -1,192 +1,159 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using CalreVo.Kernel;
 using DirectPlanning.AppLayer;
 
 namespace DirectPlanning.WinLayer
 {
     /// <summary>
-    /// Regroupement global des gammes d'une ressource : pour chaque tâche planifiée et non commencée
-    /// de la ressource, dans l'ordre de leurs débuts, les tâches de sa gamme (en amont seulement,
-    /// toutes, ou en aval seulement) sont ramenées contre elle, comme le regroupement d'une gamme
-    /// du Gantt. Les tâches enregistrées sont dans ColTacheModifiees ; Actualise_Affichage dit à
-    /// l'appelant qu'il a à replanifier et à actualiser le Gantt.
+    /// Regroupement global : les gammes des tâches planifiées des machines cochées sont regroupées,
+    /// tâche par tâche dans l'ordre des débuts, comme le regroupement d'une gamme du Gantt : vers
+    /// l'amont (les précédentes sont tirées contre la tâche), en entier (les suivantes puis les
+    /// précédentes) ou vers l'aval (les suivantes sont poussées contre elle). Une gamme dont une
+    /// tâche à déplacer est verrouillée, commencée ou refusée reste où elle est. ColTacheModifiees
+    /// donne les tâches déplacées, que la fenêtre principale replanifie (Actualise_Affichage).
     /// </summary>
     public class frmRegroupementTacheRessource : Form
     {
-        /// <summary>Types de regroupement, comme ceux du menu de gamme du Gantt.</summary>
-        public const int REGROUPER_AMONT = 0, REGROUPER_TOUTES = 1, REGROUPER_AVAL = 2;
-
         private readonly claBag _oBag;
-        private readonly ClaLocalisation _oLocal;
         private readonly ClaAppPlanning _oPlanning;
-        private string _strCodeRessource = string.Empty;
-
-        internal Label lbl_Ressource;
-        internal RadioButton opt_Amont;
-        internal RadioButton opt_Toutes;
-        internal RadioButton opt_Aval;
-        internal Button btn_OK;
-        internal Button btn_Annuler;
+        internal readonly CheckedListBox lst_Ressources = new CheckedListBox { CheckOnClick = true, Location = new Point(12, 30), Size = new Size(300, 200) };
+        internal readonly RadioButton rdo_Amont = new RadioButton { AutoSize = true, Tag = 0 };
+        internal readonly RadioButton rdo_Tout = new RadioButton { AutoSize = true, Tag = 1 };
+        internal readonly RadioButton rdo_Aval = new RadioButton { AutoSize = true, Tag = 2 };
+        internal readonly Button btn_OK = new Button { Size = new Size(90, 25) };
+        private readonly Button btn_Annuler = new Button { Size = new Size(90, 25), DialogResult = DialogResult.Cancel };
+        private readonly Label lbl_Ressources = new Label { AutoSize = true, Location = new Point(12, 10) };
 
         public frmRegroupementTacheRessource(claBag p_oBag, ClaAppPlanning p_oPlanning)
         {
             _oBag = p_oBag;
-            _oLocal = p_oBag.Local;
             _oPlanning = p_oPlanning;
-            InitializeComponent();
-            Formulaire_Localiser();
-        }
-
-        private void InitializeComponent()
-        {
-            lbl_Ressource = new Label { Location = new Point(12, 12), Size = new Size(360, 20), Name = "lbl_Ressource" };
-            opt_Amont = new RadioButton { Location = new Point(24, 40), Size = new Size(340, 20), Name = "opt_Amont" };
-            opt_Toutes = new RadioButton { Location = new Point(24, 64), Size = new Size(340, 20), Name = "opt_Toutes", Checked = true };
-            opt_Aval = new RadioButton { Location = new Point(24, 88), Size = new Size(340, 20), Name = "opt_Aval" };
-            btn_OK = new Button { Location = new Point(216, 122), Size = new Size(75, 23), Name = "btn_OK" };
-            btn_Annuler = new Button { Location = new Point(297, 122), Size = new Size(75, 23), Name = "btn_Annuler", DialogResult = DialogResult.Cancel };
-            btn_OK.Click += btn_OK_Click;
-            SuspendLayout();
-            Controls.AddRange(new Control[] { lbl_Ressource, opt_Amont, opt_Toutes, opt_Aval, btn_OK, btn_Annuler });
-            AcceptButton = btn_OK;
-            CancelButton = btn_Annuler;
-            ClientSize = new Size(384, 157);
             FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = false;
             MinimizeBox = false;
             ShowInTaskbar = false;
-            Name = "frmRegroupementTacheRessource";
-            ResumeLayout(false);
+            ClientSize = new Size(500, 280);
+            Text = "DirectPlanning : " + f_Texte("Regroupement de tâches");
+            lbl_Ressources.Text = f_Texte("Machines dont les gammes sont regroupées :");
+            rdo_Amont.Text = f_Texte("Amont uniquement");
+            rdo_Tout.Text = f_Texte("Toute la gamme");
+            rdo_Aval.Text = f_Texte("Aval uniquement");
+            int w_Y = 30;
+            foreach (RadioButton w_rdo in new[] { rdo_Amont, rdo_Tout, rdo_Aval })
+            {
+                w_rdo.Location = new Point(330, w_Y);
+                Controls.Add(w_rdo);
+                w_Y += 26;
+            }
+            btn_OK.Text = f_Texte("OK");
+            btn_Annuler.Text = f_Texte("Annuler");
+            btn_OK.Location = new Point(ClientSize.Width - 200, ClientSize.Height - 36);
+            btn_Annuler.Location = new Point(ClientSize.Width - 102, ClientSize.Height - 36);
+            btn_OK.Click += btn_OK_Click;
+            Controls.AddRange(new Control[] { lbl_Ressources, lst_Ressources, btn_OK, btn_Annuler });
+            AcceptButton = btn_OK;
+            CancelButton = btn_Annuler;
         }
 
-        /// <summary>Lignes des tâches que le regroupement a enregistrées.</summary>
+        /// <summary>Les tâches déplacées par le regroupement, enregistrées.</summary>
         public List<dsTache1.TACHERow> ColTacheModifiees { get; } = new List<dsTache1.TACHERow>();
 
-        /// <summary>Vrai quand au moins une tâche a été déplacée.</summary>
+        /// <summary>Des tâches ont été déplacées : la fenêtre principale replanifie et réaffiche.</summary>
         public bool Actualise_Affichage { get; private set; }
 
-        /// <summary>Le type de regroupement choisi (REGROUPER_AMONT, REGROUPER_TOUTES, REGROUPER_AVAL).</summary>
-        public int Type_Regroupement
+        /// <summary>Liste les machines, p_Code_Ressource cochée (vide : aucune), et part du mode de regroupement des déplacements.</summary>
+        public void Formulaire_Configurer(string p_Code_Ressource)
         {
-            get { return opt_Amont.Checked ? REGROUPER_AMONT : opt_Aval.Checked ? REGROUPER_AVAL : REGROUPER_TOUTES; }
-            set
-            {
-                opt_Amont.Checked = value == REGROUPER_AMONT;
-                opt_Toutes.Checked = value == REGROUPER_TOUTES;
-                opt_Aval.Checked = value == REGROUPER_AVAL;
-            }
+            lst_Ressources.Items.Clear();
+            foreach (dsRessource0.RESSOURCERow w_Row in _oPlanning.dsRessource.RESSOURCE.Where(r => r.RowState != DataRowState.Deleted).OrderBy(r => r.COD_RESSOURCE))
+                lst_Ressources.Items.Add(w_Row.COD_RESSOURCE, string.Equals(w_Row.COD_RESSOURCE, p_Code_Ressource, StringComparison.OrdinalIgnoreCase));
+            int w_Mode = _oPlanning.SysRegistre.Mode_Deplacement_Grouper;
+            (w_Mode == 0 ? rdo_Amont : w_Mode == 2 ? rdo_Aval : rdo_Tout).Checked = true;
         }
 
-        private void Formulaire_Localiser()
-        {
-            Text = _oLocal.GetText(Asy.Id_Res, "_#3568", "Regroupement de tâches");
-            opt_Amont.Text = _oLocal.GetText(Asy.Id_Res, null, "Regrouper les tâches de la gamme en amont uniquement");
-            opt_Toutes.Text = _oLocal.GetText(Asy.Id_Res, null, "Regrouper toutes les tâches de la gamme");
-            opt_Aval.Text = _oLocal.GetText(Asy.Id_Res, null, "Regrouper les tâches de la gamme en aval uniquement");
-            btn_OK.Text = _oLocal.GetText(Asy.Id_Res, "_#0680", "OK");
-            btn_Annuler.Text = _oLocal.GetText(Asy.Id_Res, "_#0681", "Annuler");
-        }
-
-        /// <summary>Prépare le regroupement des tâches de la ressource p_strCodeRessource.</summary>
-        public bool Formulaire_Configurer(string p_strCodeRessource)
-        {
-            _strCodeRessource = p_strCodeRessource ?? string.Empty;
-            claAppGestionRessource w_Ressource = (claAppGestionRessource)_oPlanning.Collection_Ressources[(object)_strCodeRessource];
-            lbl_Ressource.Text = w_Ressource == null ? _strCodeRessource : _strCodeRessource + " - " + w_Ressource.Libelle;
-            ColTacheModifiees.Clear();
-            Actualise_Affichage = false;
-            return true;
-        }
+        private int Type_Regroupement => rdo_Amont.Checked ? 0 : rdo_Aval.Checked ? 2 : 1;
 
         private void btn_OK_Click(object sender, EventArgs e)
         {
+            if (lst_Ressources.CheckedItems.Count == 0)
+            {
+                MessageBox.Show(this, f_Texte("Cochez au moins une machine."), Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
             Cursor = Cursors.WaitCursor;
-            int w_NbRefus;
             try
             {
-                w_NbRefus = Regrouper(Type_Regroupement);
+                f_Regrouper(lst_Ressources.CheckedItems.Cast<string>().ToList());
             }
             finally
             {
                 Cursor = Cursors.Default;
             }
-            if (w_NbRefus > 0)
-                MessageBox.Show(this, _oLocal.GetText(Asy.Id_Res, "_#3527", "Le regroupement n'est pas possible, une tâche commencée ou verrouillée ne permet pas d'effectuer cette action."), "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             DialogResult = DialogResult.OK;
-            Close();
         }
 
-        /// <summary>
-        /// Regroupe les gammes des tâches de la ressource ; une gamme dont une tâche à déplacer est
-        /// commencée ou verrouillée, ou ne se valide pas, reste où elle est. Rend le nombre de ces refus.
-        /// </summary>
-        public int Regrouper(int p_intType)
+        // Chaque tâche planifiée des machines, dans l'ordre des débuts ; une tâche déjà atteinte par la gamme d'une autre ne repart pas.
+        private void f_Regrouper(List<string> p_lstRessources)
         {
-            var w_lstTaches = new List<claAppGestionTache>();
-            claAppGestionTache w_oTache = null;
-            foreach (dsTache1.TACHERow w_Row in _oPlanning.dsTache.TACHE.Rows.Cast<dsTache1.TACHERow>().Where(r => r.RowState != System.Data.DataRowState.Deleted && string.Equals(r.COD_RESSOURCE, _strCodeRessource, StringComparison.OrdinalIgnoreCase)).ToList())
+            List<long> w_lstTraitees = new List<long>();
+            var w_Taches = _oPlanning.dsTache.TACHE
+                .Where(t => t.RowState != DataRowState.Deleted && !t.FLAG_TACHE_A_PLANIFIER && p_lstRessources.Contains(t.COD_RESSOURCE, StringComparer.OrdinalIgnoreCase))
+                .OrderBy(t => t.DATE_DEBUT_TACHE).Select(t => t.ID_TACHE).ToList();
+            foreach (long w_IdTache in w_Taches)
             {
-                if (claAppGestionTache.Factory(_oPlanning, w_Row.ID_TACHE, ref w_oTache, true) && !w_oTache.A_Planifier && !w_oTache.Commencer)
-                    w_lstTaches.Add(w_oTache);
-                w_oTache = null;
-            }
-            int w_NbRefus = 0;
-            var w_lstTraitees = new List<long>();
-            foreach (claAppGestionTache w_Tache in w_lstTaches.OrderBy(t => t.Date_Debut_Tache))
-            {
-                if (w_lstTraitees.Contains(w_Tache.Identifiant))
+                claAppGestionTache w_oTache = null;
+                if (w_lstTraitees.Contains(w_IdTache) || !claAppGestionTache.Factory(_oPlanning, w_IdTache, ref w_oTache))
                     continue;
-                List<claAppGestionTache> w_lstDeplacees = f_Regrouper_Gamme(w_Tache, p_intType, w_lstTraitees);
-                if (w_lstDeplacees == null)
+                w_lstTraitees.Add(w_IdTache);
+                List<claAppGestionTache> w_Deplacees = f_Regrouper_Gamme(w_oTache, w_lstTraitees);
+                if (w_Deplacees == null || w_Deplacees.Count == 0)
+                    continue;
+                int w_intChamp = -1;
+                if (w_Deplacees.All(t => t.Valider(ref w_intChamp)))
                 {
-                    w_NbRefus++;
-                    continue;
+                    foreach (claAppGestionTache w_Deplacee in w_Deplacees)
+                    {
+                        w_Deplacee.Enregistrer();
+                        ColTacheModifiees.Add(_oPlanning.dsTache.TACHE.FindByID_TACHE(w_Deplacee.Identifiant));
+                    }
                 }
-                int w_intErreur = -1;
-                if (!w_lstDeplacees.All(t => t.Valider(ref w_intErreur)))
+                else
                 {
-                    foreach (claAppGestionTache w_Deplacee in w_lstDeplacees)
+                    foreach (claAppGestionTache w_Deplacee in w_Deplacees)
                         w_Deplacee.Annuler();
-                    w_NbRefus++;
-                    continue;
-                }
-                foreach (claAppGestionTache w_Deplacee in w_lstDeplacees)
-                {
-                    w_Deplacee.Calcul_Alertes();
-                    w_Deplacee.Enregistrer();
-                    if (!ColTacheModifiees.Contains(w_Deplacee.Enregistrement))
-                        ColTacheModifiees.Add(w_Deplacee.Enregistrement);
                 }
             }
             Actualise_Affichage = ColTacheModifiees.Count > 0;
-            return w_NbRefus;
         }
 
-        // Les tâches de la gamme de p_Tache ramenées contre elle (amont : les précédentes ; toutes :
-        // les suivantes puis les précédentes ; aval : les suivantes), la tâche et les précédentes
-        // comptées comme traitées ; null quand une tâche à déplacer est commencée ou verrouillée.
-        private static List<claAppGestionTache> f_Regrouper_Gamme(claAppGestionTache p_Tache, int p_intType, List<long> p_lstTraitees)
+        // Les tâches de la gamme déplacées selon le type (0 amont, 1 toute la gamme, 2 aval) ; null quand l'une ne peut pas bouger.
+        private List<claAppGestionTache> f_Regrouper_Gamme(claAppGestionTache p_oTache, List<long> p_lstTraitees)
         {
-            p_lstTraitees.Add(p_Tache.Identifiant);
-            switch (p_intType)
+            switch (Type_Regroupement)
             {
-                case REGROUPER_AMONT:
-                    return p_Tache.Reporter_Parents(true, p_lstTraitees, 1);
-                case REGROUPER_AVAL:
-                    p_lstTraitees.AddRange(p_Tache.getListeTachePrecedentes());
-                    return p_Tache.Reporter_Enfants(true, p_lstTraitees, 2);
+                case 0:
+                    return p_oTache.Reporter_Parents(true, p_lstTraitees);
+                case 2:
+                    return p_oTache.Reporter_Enfants(true, p_lstTraitees);
                 default:
-                    List<claAppGestionTache> w_lstTaches = p_Tache.Reporter_Enfants(true, p_lstTraitees, 0);
-                    List<claAppGestionTache> w_lstParents = w_lstTaches == null ? null : p_Tache.Reporter_Parents(true, p_lstTraitees, 0);
-                    if (w_lstParents == null)
+                    List<claAppGestionTache> w_Suivantes = p_oTache.Reporter_Enfants(true, p_lstTraitees);
+                    if (w_Suivantes == null)
                         return null;
-                    w_lstTaches.AddRange(w_lstParents);
-                    return w_lstTaches;
+                    List<claAppGestionTache> w_Precedentes = p_oTache.Reporter_Parents(true, p_lstTraitees);
+                    if (w_Precedentes == null)
+                    {
+                        w_Suivantes.ForEach(t => t.Annuler());
+                        return null;
+                    }
+                    return w_Suivantes.Concat(w_Precedentes).ToList();
             }
         }
+
+        private string f_Texte(string p_strDefaut) => _oBag.Local.GetText(Asy.Id_Res, null, p_strDefaut);
     }
 }

@@ -15,7 +15,8 @@ namespace DirectPlanning
             if (w_dteMarqueurs > Date_Debut_Tache)
                 Assigne_Date_Debut_Tache(w_dteMarqueurs, false);
         }
-            /// <summary>
+
+        /// <summary>
         /// Recalcule les quantités des besoins de la tâche que sa machine donne par la formule
         /// p_IdMethode (QuantiteRS) : chaque besoin non imposé de la tâche dont le besoin machine a
         /// cette formule active reçoit ce qu'elle rend pour la tâche, sa machine et la quantité par défaut.
