@@ -523,8 +523,8 @@ namespace DirectPlanning.WinLayer
                 tsb_Evidence.BackgroundImage = null;
                 tsb_Filtrer.Checked = false;
                 tsb_Filtrer.BackgroundImage = null;
-                _frmMain.Action_Mettre_En_Evidence_Liste_Speciale((int)eSchemaCategorieOnglet.LISTE_TACHES, bln_Afficher: false);
-                _frmMain.Action_Filtrer_Liste_Speciale((int)eSchemaCategorieOnglet.LISTE_TACHES, bln_Afficher: false);
+                _frmMain.Action_Mettre_En_Evidence_Liste_Speciale(1, false, null, false);
+                _frmMain.Action_Filtrer_Liste_Speciale(1, false, null, false);
             }
 
             f_Agencer_Bouton_Evidence(true);
