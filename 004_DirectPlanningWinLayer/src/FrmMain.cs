@@ -373,7 +373,7 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
                 int n_Pas, J, i;
                 int p_DureePas = 0;
                 // n_Pas is the scheduling step in minutes. A stored value of 0 falls back to 30.
-                n_Pas = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.Ressources_Pas_Chargement);
+                n_Pas = Convert.ToInt32(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.Ressources_Pas_Chargement));
 
                 if (n_Pas == 0)
                 {
@@ -431,7 +431,7 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
                 Detail_Tache.ClasseGestion.Date_Debut_Tache = p_Date;
 
                 // Definir la duree prevue
-                Detail_Tache.ClasseGestion.Duree_Passage_Prevue = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.DPTaches_DureePassage_Defaut);
+                Detail_Tache.ClasseGestion.Duree_Passage_Prevue = Convert.ToInt32(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.DPTaches_DureePassage_Defaut));
             }
 
             // Definir la ressource

@@ -357,8 +357,8 @@ namespace DirectPlanning.WinLayer
                     // and only then narrowed to short, because unboxing straight to short would
                     // throw InvalidCastException. The step is written only when it differs from
                     // the chart's current value.
-                    if (_frmGantt.TimeUnitsPerStep != (short)(int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_General.TacheDefaut, eCleSysRegistre_Taches.PasEditionDuree))
-                        _frmGantt.TimeUnitsPerStep = (short)(int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_General.TacheDefaut, eCleSysRegistre_Taches.PasEditionDuree);   // Unité de base pour la durée de la tâche.
+                    if (_frmGantt.TimeUnitsPerStep != (short)Convert.ToInt32(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_General.TacheDefaut, eCleSysRegistre_Taches.PasEditionDuree)))
+                        _frmGantt.TimeUnitsPerStep = (short)Convert.ToInt32(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_General.TacheDefaut, eCleSysRegistre_Taches.PasEditionDuree));   // Unité de base pour la durée de la tâche.
                 }
 
                 if (_frmGantt is object)

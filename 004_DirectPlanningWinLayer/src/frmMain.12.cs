@@ -641,8 +641,8 @@ namespace DirectPlanning.WinLayer
                     // only the low 16 bits.
                     if (_oPlanning.Type_Planning != eTypePlanning.Service)
                     {
-                        if (_frmGantt.TimeUnitsPerStep != (short)(int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Fonctionnement, eSousChapitreSysRegistre_General.Divers, eCleSysRegistre_Taches.nb_unite_par_jour))
-                            _frmGantt.TimeUnitsPerStep = (short)(int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Fonctionnement, eSousChapitreSysRegistre_General.Divers, eCleSysRegistre_Taches.nb_unite_par_jour);
+                        if (_frmGantt.TimeUnitsPerStep != (short)Convert.ToInt32(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Fonctionnement, eSousChapitreSysRegistre_General.Divers, eCleSysRegistre_Taches.nb_unite_par_jour)))
+                            _frmGantt.TimeUnitsPerStep = (short)Convert.ToInt32(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Fonctionnement, eSousChapitreSysRegistre_General.Divers, eCleSysRegistre_Taches.nb_unite_par_jour));
                     }
 
                 }

@@ -276,7 +276,7 @@ namespace DirectPlanning.WinLayer
                                     // automatic-agreement edit mode, read-write access, the
                                     // LASTIMPORT_ACTIF registry flag, and a non-empty last-import
                                     // list.
-                                    if (modeEdition && _oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Modification) && (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.LASTIMPORT_ACTIF) && _ListeTaches_DernierImport is object && _ListeTaches_DernierImport.Count > 0)
+                                    if (modeEdition && _oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Modification) && Convert.ToBoolean(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.LASTIMPORT_ACTIF)) && _ListeTaches_DernierImport is object && _ListeTaches_DernierImport.Count > 0)
                                     {
                                         CreationBoutonList(localisation, value, "", imageCritere, p_type, iCle, value2);
                                     }

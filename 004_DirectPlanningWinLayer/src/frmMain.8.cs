@@ -573,7 +573,7 @@ namespace DirectPlanning.WinLayer {
                 // Automatic import runs only for a database plan that is not Projet_Live, is open
                 // multi-user, has the registry import flag set, and was not opened with
                 // OuvrirSansImport. Progress is started again afterwards.
-                if (!_oPlanning.FileInfo.Est_Fichier && _oPlanning.Type_Planning != eTypePlanning.Projet_Live && _oPlanning.ModeSaisie == eModeSaisie.Mode_Multiuser && (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ConversionCategorie, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.Stop) && !_oPlanning.OuvrirSansImport)
+                if (!_oPlanning.FileInfo.Est_Fichier && _oPlanning.Type_Planning != eTypePlanning.Projet_Live && _oPlanning.ModeSaisie == eModeSaisie.Mode_Multiuser && Convert.ToBoolean(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ConversionCategorie, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.Stop)) && !_oPlanning.OuvrirSansImport)
                 {
                     Action_Importer_Nouveau_Elements(true, true);
                     _oBag.Progression.Start();
@@ -596,13 +596,13 @@ namespace DirectPlanning.WinLayer {
 
                 // A demonstration plan or an active anchor flag shows the whole plan. Otherwise
                 // the stored date is used only when it is later than the null date.
-                if ((bool)_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Affichage, eCleSysRegistreUtilisateur_Preferences.DateAncrageActive) || _oPlanning.SysRegistre.Planning_Demonstration)
+                if (Convert.ToBoolean(_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Affichage, eCleSysRegistreUtilisateur_Preferences.DateAncrageActive)) || _oPlanning.SysRegistre.Planning_Demonstration)
                 {
                     Action_Aller(eNavigationXgantt.AfficherTout);
                 }
                 else
                 {
-                    DateTime startDate = (DateTime)_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Affichage, eCleSysRegistreUtilisateur_Preferences.DateAncrageDate);
+                    DateTime startDate = Convert.ToDateTime(_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Affichage, eCleSysRegistreUtilisateur_Preferences.DateAncrageDate));
                     if (startDate > claGlobalInfo.XGANTT_DATE_NULLE)
                     {
                         _frmGantt.Action_Aller_UneDate(startDate);

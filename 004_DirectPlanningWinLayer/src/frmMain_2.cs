@@ -276,11 +276,11 @@ namespace DirectPlanning.WinLayer
                 var cleSysRegistre = (eCleSysRegistre_Ressource)(16 + intIndex - 1);
                 if (claDataZoneParametrable.GetTypeZone
                     (
-                        (long)_oPlanning.SysRegistre.Get_Valeur_Registre(
+                        Convert.ToInt64(_oPlanning.SysRegistre.Get_Valeur_Registre(
                             eChapitreSysRegistre.General,
                             eSousChapitreSysRegistre_General.RESSOURCE,
                             cleSysRegistre
-                        )) ==
+                        ))) ==
                     eNumTypeZone.CHOIX_LISTE_SIMPLE)
                 {
                     // The first list-type parameter creates a "Fiche" parent entry whose first
@@ -432,7 +432,7 @@ namespace DirectPlanning.WinLayer
                 // 22 and label keys are 0 to 9, so parameter 1 reads type 13 and label 0.
                 eCleSysRegistre_Taches intIndexTache = (eCleSysRegistre_Taches)(13 + intIndex - 1); // 13 - 22
                 if (claDataZoneParametrable.GetTypeZone(
-                        (long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, intIndexTache)) ==
+                        Convert.ToInt64(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, intIndexTache))) ==
                     eNumTypeZone.CHOIX_LISTE_SIMPLE)
                 {
                     if (!blnTacheDefinie)
