@@ -1,0 +1,170 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DirectPlanning;
+using DirectPlanning.AppLayer;
+using DirectPlanning.WinLayer;
+using Xunit;
+
+namespace Tests.Start
+{
+    /// <summary>
+    /// La fenêtre principale telle que Main la bâtit après le contrôle de licence : claBag,
+    /// claWinMain (Initialiser_Application), frmMain (Formulaire_Initialiser, Show). Le dossier des
+    /// données d'application (XDG_CONFIG_HOME sous Mono) pointe sur un dossier temporaire.
+    /// </summary>
+    public class FenetrePrincipaleTests : IDisposable
+    {
+        private readonly string _strAncien = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        private readonly string _strDossier = Path.Combine(Path.GetTempPath(), "dp-main-" + Guid.NewGuid().ToString("N"));
+
+        public FenetrePrincipaleTests()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strDossier);
+            Directory.CreateDirectory(_strDossier);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strAncien);
+            if (Directory.Exists(_strDossier))
+                Directory.Delete(_strDossier, true);
+        }
+
+        /// <summary>Ce que Main fait après « Licence initialisée » et son contrôle, jusqu'à l'affichage de frmMain.</summary>
+        internal static frmMain Demarrer(claBag p_oBag)
+        {
+            var w_WinMain = new claWinMain(p_oBag);
+            Assert.True(w_WinMain.Initialiser_Application());
+            // Les notes de mise à jour, qui s'ouvrent au premier affichage d'une version, sont déjà vues.
+            p_oBag.UserGlobalSettings.Dernier_Affichage_Nouveautees = new Version(9999, 0);
+            var w_frmMain = new frmMain(p_oBag);
+            w_frmMain.WinMain = w_WinMain;
+            w_frmMain.Hide();
+            w_frmMain.Formulaire_Initialiser();
+            p_oBag.Progression.Formulaire_Principal = w_frmMain;
+            w_frmMain.Show();
+            Application.DoEvents();
+            return w_frmMain;
+        }
+
+        [Fact]
+        public void The_main_window_opens_with_its_ribbon_tabs()
+        {
+            var w_oBag = new claBag();
+            frmMain w_frm = Demarrer(w_oBag);
+            try
+            {
+                Assert.True(w_frm.Visible);
+                var w_Onglets = w_frm.ribMain.Tabs.Cast<RibbonTab>().Where(t => t.Visible).Select(t => t.Text).ToList();
+                Assert.Equal(new[] { "Accueil", "Edition", "Affichage" }, w_Onglets.Take(3));
+            }
+            finally
+            {
+                w_frm.Close();
+                w_frm.Dispose();
+            }
+        }
+
+        /// <summary>Un planning fait par la couche (comme l'assistant de création), enregistré dans un fichier.</summary>
+        private string Planning_Fichier(claBag p_oBag)
+        {
+            var w_oPlanning = new ClaAppPlanning(p_oBag, false);
+            w_oPlanning.Nouveau(eTypePlanning.eOrdonnancement);
+            w_oPlanning.Creation_Enregistrements_Base();
+            w_oPlanning.Creation_Enregistrement_base_calendriers();
+            var w_Ressource = w_oPlanning.dsRessource.RESSOURCE.NewRow();
+            w_Ressource["COD_RESSOURCE"] = "M1";
+            w_Ressource["LIB_RESSOURCE"] = "Machine M1";
+            w_oPlanning.dsRessource.RESSOURCE.Rows.Add(w_Ressource);
+            string w_strFichier = Path.Combine(_strDossier, "atelier.dpl2");
+            Assert.True(w_oPlanning.EnregistrerSous(new claFileInfo { Est_Fichier = true, FilePath = w_strFichier, Nom_Courant = "Atelier" }), w_oPlanning.DerniereErreur);
+            // L'assistant de création met le nouveau planning dans les documents récents.
+            p_oBag.UserGlobalSettings.AddDocRecent(w_oPlanning.FileInfo);
+            return w_strFichier;
+        }
+
+        /// <summary>Lance p_Action ; chaque fenêtre modale qu'elle ouvre est passée à p_Reponse. Rend leurs types.</summary>
+        internal static System.Collections.Generic.List<Type> Fenetres(Action<Form> p_Reponse, Action p_Action)
+        {
+            var w_lstTypes = new System.Collections.Generic.List<Type>();
+            var w_Avant = Application.OpenForms.Cast<Form>().ToList();
+            using (var w_Timer = new Timer { Interval = 50 })
+            {
+                w_Timer.Tick += (s, e) =>
+                {
+                    foreach (Form w_Fenetre in Application.OpenForms.Cast<Form>().Where(f => !w_Avant.Contains(f) && f.Modal && f.Visible).ToList())
+                    {
+                        w_Avant.Add(w_Fenetre);
+                        w_lstTypes.Add(w_Fenetre.GetType());
+                        p_Reponse(w_Fenetre);
+                    }
+                };
+                w_Timer.Start();
+                p_Action();
+            }
+            return w_lstTypes;
+        }
+
+        private static object Appeler(frmMain p_frm, string p_strMethode, params object[] p_Arguments)
+        {
+            return typeof(frmMain).GetMethod(p_strMethode, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).Invoke(p_frm, p_Arguments);
+        }
+
+        private static global::VelneTro.frmGanttXGantt Gantt(frmMain p_frm)
+        {
+            return (global::VelneTro.frmGanttXGantt)typeof(frmMain).GetField("_frmGantt", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(p_frm);
+        }
+
+        [Fact]
+        public void A_planning_saved_with_its_new_tasks_and_reopened_through_the_recent_files_shows_the_same_tasks_in_the_gantt()
+        {
+            var w_oBag = new claBag();
+            string w_strFichier = Planning_Fichier(w_oBag);
+            frmMain w_frm = Demarrer(w_oBag);
+            try
+            {
+                var w_Fichier = new claFileInfo { Est_Fichier = true, FilePath = w_strFichier, Nom_Courant = "Atelier" };
+                // Sans licence, le planning s'ouvre après le message qui le dit.
+                Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frm.Fichier_Ouvrir_DocumentRecent(w_Fichier));
+                Assert.NotNull(w_frm.Planning);
+                Assert.NotNull(Gantt(w_frm));
+
+                foreach (long w_Id in new long[] { 1, 2 })
+                {
+                    var w_Tache = w_frm.Planning.dsTache.TACHE.InitNewRow(w_Id);
+                    w_Tache.LIB_TACHE = "Tâche " + w_Id;
+                    w_Tache.COD_RESSOURCE = "M1";
+                    w_Tache.DATE_DEBUT_TACHE = new DateTime(2024, 3, 4, 6 + 2 * (int)w_Id, 0, 0);
+                    w_Tache.DATE_FIN_TACHE = w_Tache.DATE_DEBUT_TACHE.AddHours(2);
+                    w_Tache.DUREE_TACHE_PLANIFIEE = 120;
+                    w_frm.Planning.dsTache.TACHE.AddTACHERow(w_Tache);
+                }
+                Appeler(w_frm, "Action_Sauvegarder");
+                Assert.False(w_frm.Planning.HasChanges(false));
+                Assert.True(w_frm.Planning_Fermer(true, false));
+
+                // Rouvert par les documents récents, le planning montre ses deux tâches dans le Gantt.
+                Fenetres(f =>
+                {
+                    if (f is frmFichiersRecents w_Recents)
+                    {
+                        w_Recents.lvw_Documents.Items[0].Selected = true;
+                        Tests.WinLayer.WinLayerTestHelper.Cliquer(w_Recents.btn_OK);
+                    }
+                    else
+                        f.DialogResult = DialogResult.OK;
+                }, () => Appeler(w_frm, "Action_Ouvrir_Recents"));
+                Assert.Equal(new long[] { 1, 2 }, w_frm.Planning.dsTache.TACHE.Select(t => t.ID_TACHE).OrderBy(i => i));
+                Assert.NotNull(Gantt(w_frm).Gantt.GetNodeByID("1"));
+                Assert.NotNull(Gantt(w_frm).Gantt.GetNodeByID("2"));
+            }
+            finally
+            {
+                w_frm.Close();
+                w_frm.Dispose();
+            }
+        }
+    }
+}
