@@ -27,6 +27,12 @@ namespace DirectPlanning.WinLayer
         /// <summary>Faux : la barre de filtre n'offre pas de case pour la colonne.</summary>
         public bool blnFiltreVisible = true;
         public eTextBoxZero ZeroValue = eTextBoxZero.ZeroYes;
+        /// <summary>Format d'affichage des valeurs (« #,##0 », « d »...) ; vide : celui du type.</summary>
+        public string StringFormat = string.Empty;
+        /// <summary>La colonne montre, par la relation strNomRelation, la colonne datColonneRelation de la ligne parente.</summary>
+        public bool blnColonneRelation;
+        public DataColumn datColonneRelation;
+        public string strNomRelation = string.Empty;
     }
 
     /// <summary>Colonnes d'une liste (frmAdvListeRoot), rangées par intOrdre.</summary>
@@ -47,6 +53,18 @@ namespace DirectPlanning.WinLayer
         public void Add(ref Colonne p_Colonne)
         {
             _lstColonnes.Add(p_Colonne);
+        }
+
+        /// <summary>Nombre de colonnes ; p_blnVisiblesSeulement : celles montrées seulement.</summary>
+        public int Count(bool p_blnVisiblesSeulement)
+        {
+            return p_blnVisiblesSeulement ? _lstColonnes.Count(c => c.blnVisible) : _lstColonnes.Count;
+        }
+
+        /// <summary>La colonne de rang p_intIndex (dans l'ordre des colonnes).</summary>
+        public Colonne Item(int p_intIndex)
+        {
+            return _lstColonnes.OrderBy(c => c.intOrdre).ElementAt(p_intIndex);
         }
 
         /// <summary>La colonne de nom p_strNom, null quand la liste ne l'a pas.</summary>

@@ -105,7 +105,7 @@ namespace DirectPlanning.WinLayer
         /// <summary>
         /// This is replaced by the factory in Formulaire_Configurer.
         /// </summary>
-        private claAppGestionConfigEntite _oclaConfigEntite = new claAppGestionConfigEntite();
+        private claAppGestionConfigEntite _oclaConfigEntite = null;
         private claAppGestionEntite _oclaGestionEntite;
         private bool _blnActualisePlanning;
         /// <summary>
@@ -444,7 +444,7 @@ namespace DirectPlanning.WinLayer
         /// <summary>
         /// Est appelé à la fin du chargement de la grille.
         /// </summary>
-        protected override bool Formulaire_Charger_Grille(bool p_blnRefresh = true)
+        public override bool Formulaire_Charger_Grille(bool p_blnRefresh = true)
         {
             var liste = new List<int>();
             // The array has 11 slots so that parameter numbers 1 to 10 index it directly. Slot 0

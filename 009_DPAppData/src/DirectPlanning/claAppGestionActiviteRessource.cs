@@ -140,6 +140,49 @@ namespace DirectPlanning
                 ActiviteReglage.Charger(Code_Activite, Enregistrement.COD_RESSOURCE);
         }
 
+        /// <summary>
+        /// Cadence du mode expert de cadence : celle que la formule du lien calcule pour la tâche
+        /// p_oTache à partir de p_Cadence (la cadence du mode de cadence). Sans mode expert actif ou
+        /// sans compilateur, ou quand la formule ne rend pas de cadence (formule désactivée : -1),
+        /// p_Cadence reste.
+        /// </summary>
+        public double Cadence_Expert(claAppGestionTache p_oTache, double p_Cadence)
+        {
+            if (!Mode_Expert_Actif_Cadence || Identifiant_Methode_Calcul_Cadence <= 0 || _oPlanning.Compilateur == null)
+                return p_Cadence;
+            double w_Cadence = Convert.ToDouble(_oPlanning.Compilateur.ExecuteMethode(Identifiant_Methode_Calcul_Cadence, new object[] { p_oTache, (decimal)p_Cadence }) ?? -1m);
+            return w_Cadence > 0 ? w_Cadence : p_Cadence;
+        }
+
+        /// <summary>
+        /// Durée de réglage du mode expert de réglage : celle que la formule du lien calcule pour la tâche
+        /// p_oTache, derrière p_oPrecedente (nulle : aucune), à partir de p_Reglage (la durée du lien).
+        /// Sans mode expert actif ou sans compilateur, ou quand la formule ne rend pas de durée (formule
+        /// désactivée : -1), p_Reglage reste.
+        /// </summary>
+        public int Reglage_Expert(claAppGestionTache p_oTache, claAppGestionTache p_oPrecedente, int p_Reglage)
+        {
+            if (!Mode_Expert_Actif_Reglage || Identifiant_Methode_Calcul_Reglage <= 0 || _oPlanning.Compilateur == null)
+                return p_Reglage;
+            int w_Reglage = Convert.ToInt32(_oPlanning.Compilateur.ExecuteMethode(Identifiant_Methode_Calcul_Reglage, new object[] { p_oTache, p_oPrecedente, p_Reglage }) ?? -1);
+            return w_Reglage >= 0 ? w_Reglage : p_Reglage;
+        }
+
+        /// <summary>
+        /// Valeur par défaut des modes experts actifs du lien : la cadence (mode expert de cadence) et
+        /// la durée de réglage (mode expert de réglage) que le lien garde à la place de celles que
+        /// sa formule donne. -1 les marque inconnues, après une recompilation des formules.
+        /// </summary>
+        public void Change_Valeur_Defaut(double p_Valeur)
+        {
+            if (!EstCharger)
+                return;
+            if (Mode_Expert_Actif_Cadence)
+                Enregistrement.CADENCE = p_Valeur;
+            if (Mode_Expert_Actif_Reglage)
+                Enregistrement.DUREE_REGLAGE = p_Valeur;
+        }
+
         /// <summary>Change le mode de cadence ; les coefficients de l'ancien mode sont effacés.</summary>
         public void Change_Imposition_Cadence(int p_Mode)
         {

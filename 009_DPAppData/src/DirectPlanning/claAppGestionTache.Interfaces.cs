@@ -55,6 +55,7 @@ namespace DirectPlanning
                         sNoeudReel w_Suivant = f_Noeud(w_Noeuds, w_Liste, w_Lien.ID_TACHE_DESTINATION, w_AVoir);
                         w_Noeud.Sortant.Add(w_Suivant);
                         w_Suivant.Entrant.Add(w_Noeud);
+                        w_Noeud.Durees[w_Suivant.lngIdentifiant] = w_Suivant.Durees[w_Noeud.lngIdentifiant] = w_Lien.DUREE_LIEN;
                     }
 
                     // Les prédécesseurs sont seulement mis à voir : leur lien vers ce noeud est posé quand ils sont vus.
@@ -88,7 +89,7 @@ namespace DirectPlanning
 
         public string Identifiant_ERP => Enregistrement.ID_TACHE_ERP;
 
-        public string Libelle => Enregistrement.LIB_TACHE;
+        public string Libelle { get => Enregistrement.LIB_TACHE; set => Enregistrement.LIB_TACHE = value; }
 
         public string Notes
         {
@@ -102,11 +103,11 @@ namespace DirectPlanning
 
         public bool Verrouiller { get => Enregistrement.FLAG_TACHE_VERROUILLEE; set => Enregistrement.FLAG_TACHE_VERROUILLEE = value; }
 
-        public bool Reglage_Realiser_Terminer => Enregistrement.FLAG_REGLAGE_REALISE_TERMINE;
+        public bool Reglage_Realiser_Terminer { get => Enregistrement.FLAG_REGLAGE_REALISE_TERMINE; set => Enregistrement.FLAG_REGLAGE_REALISE_TERMINE = value; }
 
-        public bool Imposer_Duree_Reglage_Prevue => Enregistrement.FLAG_DUREE_REGLAGE_PREVUE_IMPOSEE;
+        public bool Imposer_Duree_Reglage_Prevue { get => Enregistrement.FLAG_DUREE_REGLAGE_PREVUE_IMPOSEE; set => Enregistrement.FLAG_DUREE_REGLAGE_PREVUE_IMPOSEE = value; }
 
-        public bool Imposer_Duree_Passage_Prevue => Enregistrement.FLAG_IMPOSE_DUREE_PASSAGE_PREVUE;
+        public bool Imposer_Duree_Passage_Prevue { get => Enregistrement.FLAG_IMPOSE_DUREE_PASSAGE_PREVUE; set => Enregistrement.FLAG_IMPOSE_DUREE_PASSAGE_PREVUE = value; }
 
         /// <summary>Degré d'avancement de la tâche (pourcentage).</summary>
         public short Etat_Avancement
@@ -155,17 +156,17 @@ namespace DirectPlanning
             set => Enregistrement.DATE_DEBUT_TACHE_DECLAREE = value;
         }
 
-        public DateTime Date_Fin_Declaree => f_Date("DATE_FIN_TACHE_DECLAREE");
+        public DateTime Date_Fin_Declaree { get => f_Date("DATE_FIN_TACHE_DECLAREE"); set => f_Set_Date("DATE_FIN_TACHE_DECLAREE", value); }
 
         public DateTime Date_Debut_Plus_Tot => f_Date("DATE_DEBUT_PLUS_TOT_REELLE");
 
-        public DateTime Date_Debut_Plus_Tot_Saisie => f_Date("DATE_DEBUT_PLUS_TOT_SAISIE");
+        public DateTime Date_Debut_Plus_Tot_Saisie { get => f_Date("DATE_DEBUT_PLUS_TOT_SAISIE"); set => f_Set_Date("DATE_DEBUT_PLUS_TOT_SAISIE", value); }
 
         public DateTime Date_Debut_Plus_Tot_Calculee => f_Date("DATE_DEBUT_PLUS_TOT_CALCULEE");
 
         public DateTime Date_Fin_Plus_Tard => f_Date("DATE_FIN_AU_PLUS_TARD_REELLE");
 
-        public DateTime Date_Fin_Plus_Tard_Saisie => f_Date("DATE_FIN_PLUS_TARD_SAISIE");
+        public DateTime Date_Fin_Plus_Tard_Saisie { get => f_Date("DATE_FIN_PLUS_TARD_SAISIE"); set => f_Set_Date("DATE_FIN_PLUS_TARD_SAISIE", value); }
 
         public DateTime Date_Fin_Plus_Tard_Calculee => f_Date("DATE_FIN_PLUS_TARD_CALCULEE");
 
@@ -249,9 +250,9 @@ namespace DirectPlanning
 
         public int Duree_Total_Planifie => Duree_Reglage_Planifie + Duree_Passage_Planifie;
 
-        public int Duree_Reglage_Realise => (int)Math.Round(Enregistrement.DUREE_REGLAGE_REALISEE);
+        public int Duree_Reglage_Realise { get => (int)Math.Round(Enregistrement.DUREE_REGLAGE_REALISEE); set => Enregistrement.DUREE_REGLAGE_REALISEE = value; }
 
-        public int Duree_Passage_Realise => (int)Math.Round(Enregistrement.DUREE_PASSAGE_REALISEE);
+        public int Duree_Passage_Realise { get => (int)Math.Round(Enregistrement.DUREE_PASSAGE_REALISEE); set => Enregistrement.DUREE_PASSAGE_REALISEE = value; }
 
         public int Duree_Total_Realise => Duree_Reglage_Realise + Duree_Passage_Realise;
 
@@ -439,7 +440,7 @@ namespace DirectPlanning
         }
 
         /// <summary>Informations process de la tâche (TACHE_INFO_PROCESS).</summary>
-        public class claInformationsProcess
+        public partial class claInformationsProcess
         {
             private readonly claAppGestionTache _oTache;
 

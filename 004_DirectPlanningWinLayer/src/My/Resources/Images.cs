@@ -317,7 +317,14 @@ namespace DirectPlanning.WinLayer.My.Resources
         internal static Bitmap calendrier_modifier16 => (Bitmap)ResourceManager.GetObject("calendrier_modifier16", Culture);
         internal static Bitmap calendrier_supprimer16 => (Bitmap)ResourceManager.GetObject("calendrier_supprimer16", Culture);
         internal static Bitmap fleche_haut => (Bitmap)ResourceManager.GetObject("fleche_haut", Culture);
+        internal static Bitmap restore => (Bitmap)ResourceManager.GetObject("restore", Culture);
         internal static Bitmap avec_notes => (Bitmap)ResourceManager.GetObject("avec_notes", Culture);
         internal static Bitmap sans_notes => (Bitmap)ResourceManager.GetObject("sans_notes", Culture);
+        internal static Bitmap coller_tache_16 => VelneTro.My.Resources.Images.coller_tache_16;
+        internal static Bitmap regrouper_tache_16 => VelneTro.My.Resources.Images.regrouper_tache_16;
+        internal static Bitmap monter_tache_16 => VelneTro.My.Resources.Images.monter_tache_16;
+        internal static Bitmap descendre_tache_16 => VelneTro.My.Resources.Images.descendre_tache_16;
+        internal static Bitmap deplanifier_16 => VelneTro.My.Resources.Images.deplanifier_16;
+        internal static Bitmap planifier_16 => VelneTro.My.Resources.Images.planifier_16;
     }
 }
