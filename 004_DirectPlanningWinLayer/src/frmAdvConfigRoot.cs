@@ -46,13 +46,15 @@ namespace DirectPlanning.WinLayer
             splContenu.SuspendLayout();
             SuspendLayout();
             _oMenuListe.Dock = DockStyle.Fill;
-            pnlListe.Dock = DockStyle.Fill;
+            // Le menu des pages est un enfant de la fenêtre, à gauche (les écrans le placent par SetChildIndex).
+            pnlListe.Dock = DockStyle.Left;
+            pnlListe.Width = 200;
             pnlListe.Name = "pnlListe";
             pnlListe.Controls.Add(_oMenuListe);
             splContenu.Dock = DockStyle.Fill;
             splContenu.FixedPanel = FixedPanel.Panel1;
             splContenu.Name = "splContenu";
-            splContenu.Panel1.Controls.Add(pnlListe);
+            splContenu.Panel1Collapsed = true;
             lbl_Titre.Dock = DockStyle.Top;
             lbl_Titre.Height = 24;
             lbl_Titre.Font = new Font(Font, FontStyle.Bold);
@@ -75,6 +77,7 @@ namespace DirectPlanning.WinLayer
             btn_OK.Name = "btn_OK";
             btn_Annuler.Name = "btn_Annuler";
             Controls.Add(splContenu);
+            Controls.Add(pnlListe);
             Controls.Add(pan_Bas);
             AcceptButton = btn_OK;
             CancelButton = btn_Annuler;

@@ -373,7 +373,8 @@ namespace DirectPlanning.WinLayer
             SqlTools.addAnd(ref w_strFiltre, f_Filtre());
             if (!grf_Liste.SyntaxError)
                 SqlTools.addAnd(ref w_strFiltre, grf_Liste.Filter);
-            _dv_Liste = new DataView(Table_Liste, w_strFiltre, _strTri, DataViewRowState.CurrentRows);
+            // La grille est en lecture seule : la vue n'offre pas de ligne à ajouter (Mono édite sinon une ligne absente d'une liste vide).
+            _dv_Liste = new DataView(Table_Liste, w_strFiltre, _strTri, DataViewRowState.CurrentRows) { AllowNew = false };
             gri_Liste.DataSource = _dv_Liste;
             if (p_blnRefresh)
                 gri_Liste.Refresh();

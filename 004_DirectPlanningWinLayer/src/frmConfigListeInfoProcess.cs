@@ -484,6 +484,8 @@ namespace DirectPlanning.WinLayer
             // Charger
             _dv_Liste = new System.Data.DataView();
             _dv_Liste.Table = _oPlanning.dsConfigInfoProcess.CONFIG_INFO_PROCESS;
+            // La liste se modifie par son écran de détail, pas dans la grille.
+            _dv_Liste.AllowNew = false;
             // The default order is by process number. Header clicks can re-sort because
             // AllowSorting is on.
             _dv_Liste.Sort = _oPlanning.dsConfigInfoProcess.CONFIG_INFO_PROCESS.NUM_INFO_PROCESSColumn.ColumnName;

@@ -34,6 +34,8 @@ namespace DirectPlanning
                 Colonne("FLAG_ACTIF", typeof(bool));
                 Colonne("ID_MODE_AFFICHAGE_DEFAUT", typeof(int));
                 Colonne("SUP_LIB_MOD_AFFICHAGE_DEFAUT", typeof(string));
+                // Le libellé du niveau d'accès que la liste des utilisateurs montre (les niveaux de frmDetailUtilisateur).
+                Columns.Add("SUP_NIVEAU_ACCES_PLANNING", typeof(string), "IIF(NIVEAU_ACCES_PLANNING = 4, 'Super - utilisateur', IIF(NIVEAU_ACCES_PLANNING = 3, 'Accès en modification', IIF(NIVEAU_ACCES_PLANNING = 2, 'Accès en modification restreinte', 'Accès en consultation')))");
                 Cle("ID_USER");
             }
 
