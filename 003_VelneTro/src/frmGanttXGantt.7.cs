@@ -778,7 +778,7 @@ namespace VelneTro
                     // Nodes without an ID or with a null start or end date are not counted.
                     if (nodeID == 0L || dateDeb == DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE || dateFin == DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE)
                         continue;
-                    string report = "check and compute task " + nodeID + " dateStart " + dateDeb + " dateEnd " + dateFin + " " + Assembly.GetEntryAssembly().FullName;
+                    string report = "check and compute task " + nodeID + " dateStart " + dateDeb + " dateEnd " + dateFin + " " + Assembly.GetEntryAssembly()?.FullName;
                     DirectPlanning.claConsoleManager.AddLine(report);
                     lRetour += (long)_oPlanning.ParseNodeDetail(n, false);
                 }

@@ -101,6 +101,8 @@ namespace DirectPlanning.AppLayer
             if (string.IsNullOrEmpty(p_FileInfo.Nom_Courant))
                 p_FileInfo.Nom_Courant = w_oFichier.Titre_Document;
             Utilisateur_Courant = f_Utilisateur_Ouverture(_oBag.LoginUser);
+            // Un fichier n'a pas de session : son verrou n'en tient aucune.
+            Lock = new claAppLock(this);
             ModeSaisie = eModeSaisie.Modification;
             Charger_Compilateur();
             Est_Ouvert = true;
