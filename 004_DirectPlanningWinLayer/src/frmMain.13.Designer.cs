@@ -167,7 +167,7 @@ namespace DirectPlanning.WinLayer
 					}
 				}
 			}
-			else if (!p_blnForcer && _oPlanning.Lock.Date_Sauvegarde == Convert.ToDateTime(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Date_Dernier_Enregistrement)))
+			else if (!p_blnForcer && _oPlanning.Lock?.Date_Sauvegarde == Convert.ToDateTime(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Date_Dernier_Enregistrement)))
 			{
 				m = _oBag.Local.GetText(Asy.Id_Res, "_#2129", "Le planning n'a pas besoin d'être actualisé, il n'a pas été modifié.%/%/Voulez-vous malgré tout recharger le planning (vos modifications encore en attente n'apparaitront pas) ?");
 				d = MessageBox.Show(this, m, "DirectPlanning 4", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);

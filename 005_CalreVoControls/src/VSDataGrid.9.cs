@@ -344,7 +344,9 @@ namespace CalreVo.Controls
 
     protected override void OnEnter(EventArgs e)
     {
-      base.OnEnter(e);
+      try { base.OnEnter(e); }
+      // Mono's grid edits its current cell on entry, before it has laid out its rows (or with none): no cell to edit yet.
+      catch (IndexOutOfRangeException) { }
       // Entering the grid clears the key-search column so typing before a click does not search a
       // column chosen earlier.
       this._KeySearchColumn = -1;

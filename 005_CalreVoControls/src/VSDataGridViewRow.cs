@@ -41,7 +41,7 @@ namespace CalreVo.Controls
         public void Dispose()
         {
             HeaderCell.Dispose();
-            HeaderCell = null;
+            // Mono's row takes no null header cell: the disposed one stays with the row.
             if (VsDataGridView != null)
             {
                 for (int f_intColumn = 0, loopTo = VsDataGridView.Columns.Count - 1; f_intColumn <= loopTo; f_intColumn++)

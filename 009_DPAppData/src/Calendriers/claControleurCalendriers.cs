@@ -38,6 +38,7 @@ namespace DirectPlanning
         {
             _oBag = p_oBag;
             _oPlanning = p_oPlanning;
+            _dsSource.Tables.Add("Calendriers");
         }
 
         /// <summary>Aucune modification n'est écrite en lecture seule.</summary>
@@ -80,6 +81,8 @@ namespace DirectPlanning
                 Code_Calendrier_Unique = CALENDRIER_ECHELLE;
             Code_Calendrier_Unique = Code_Calendrier_Unique ?? string.Empty;
             _dsSource.Tables.Clear();
+            // La grille se lie à la table « Calendriers » avant son premier chargement.
+            _dsSource.Tables.Add("Calendriers");
             Efface_Copie_EnCours();
         }
 
@@ -116,6 +119,7 @@ namespace DirectPlanning
         {
             if (p_Annee < 1 || p_Annee > 9998)
                 return false;
+            // Une table neuve : la grille, liée de nouveau après le chargement, relit ses colonnes.
             _dsSource.Tables.Clear();
             DataTable w_Table = _dsSource.Tables.Add("Calendriers");
             w_Table.Columns.Add("Date", typeof(DateTime));

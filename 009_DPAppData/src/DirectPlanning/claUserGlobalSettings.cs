@@ -28,8 +28,8 @@ namespace DirectPlanning
         {
             { eUserGlobalSettings.DefaultSpreadsheet, 0 },
             { eUserGlobalSettings.CHOIX_TABLEUR, 0 },
-            { eUserGlobalSettings.PREFERENCE_TABLEURAUTO, true },
-            { eUserGlobalSettings.AXE_OpenOfficeUtilise, false },
+            { eUserGlobalSettings.PREFERENCE_TABLEURAUTO, 0 },
+            { eUserGlobalSettings.AXE_OpenOfficeUtilise, 0 },
             { eUserGlobalSettings.SpreadsheetDateDefaultFormat, "dd/MM/yyyy" },
             { eUserGlobalSettings.OpenOfficeDateDefaultFormat, "dd/MM/yyyy" },
             { eUserGlobalSettings.AppLanguage, "fr" },
