@@ -143,14 +143,14 @@ namespace CalreVo.Controls
         }
 
         /// <summary>
-        /// Releases the header cell and the cell template and sets them to null. After this call,
+        /// Releases the header cell and the cell template and sets the template to null. After this call,
         /// properties that read CellTemplate will fail.
         /// </summary>
         public void Dispose()
         {
             if (this.HeaderCell != null) {
                 this.HeaderCell.Dispose();
-                this.HeaderCell = null;
+                // Mono's column takes no null header cell: the disposed one stays with the column.
             }
             if (CellTemplate != null) {
                 CellTemplate.Dispose();

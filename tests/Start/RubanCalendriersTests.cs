@@ -11,11 +11,13 @@ namespace Tests.Start
         {
             using (var w_oTest = new RubanTestHelper())
             {
-                var w_dicFenetres = w_oTest.Cliquer_Tout("Calendriers", "rbtCalendriers_Calendrier_Generale", "rbtCalendriers_Echelle_Temps");
+                var w_dicFenetres = w_oTest.Cliquer_Tout("Calendriers");
 
                 Assert.Equal(new Dictionary<string, string>
                 {
+                    { "rbtCalendriers_Calendrier_Generale", "frmCalendrierRessouces" },
                     { "rbtCalendriers_Calendrier_Detail", "frmListeCalendriers" },
+                    { "rbtCalendriers_Echelle_Temps", "frmCalendrierUnique" },
                     { "rbtCalendriers_Jour_Type", "frmListeJoursTypeV2" },
                     { "rbtCalendriers_Semaines_Type", "frmListeSemainesType" },
                     { "rbtCalendriers_JF", "frmCalendrierJoursFeries" },
