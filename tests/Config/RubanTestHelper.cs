@@ -73,7 +73,8 @@ namespace Tests.Config
 
         public void Dispose()
         {
-            Fenetre.Close();
+            // Le planning modifié est enregistré en quittant.
+            FenetrePrincipaleTests.Fenetres(f => f.DialogResult = DialogResult.Yes, () => Fenetre.Close());
             Fenetre.Dispose();
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strAncien);
             if (Directory.Exists(_strDossier))
