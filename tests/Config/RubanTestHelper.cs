@@ -13,7 +13,7 @@ namespace Tests.Config
 {
     /// <summary>
     /// La fenêtre principale ouverte comme Main l'ouvre (FenetrePrincipaleTests.Demarrer), sur un planning
-    /// d'une machine et d'une tâche enregistré dans un fichier puis ouvert par les documents récents.
+    /// d'une machine et de deux tâches enregistré dans un fichier puis ouvert par les documents récents.
     /// </summary>
     internal sealed class RubanTestHelper : IDisposable
     {
@@ -34,13 +34,16 @@ namespace Tests.Config
             w_Ressource["COD_RESSOURCE"] = "M1";
             w_Ressource["LIB_RESSOURCE"] = "Machine M1";
             w_oPlanning.dsRessource.RESSOURCE.Rows.Add(w_Ressource);
-            var w_Tache = w_oPlanning.dsTache.TACHE.InitNewRow(1);
-            w_Tache.LIB_TACHE = "Tâche 1";
-            w_Tache.COD_RESSOURCE = "M1";
-            w_Tache.DATE_DEBUT_TACHE = new DateTime(2024, 3, 4, 8, 0, 0);
-            w_Tache.DATE_FIN_TACHE = w_Tache.DATE_DEBUT_TACHE.AddHours(2);
-            w_Tache.DUREE_TACHE_PLANIFIEE = 120;
-            w_oPlanning.dsTache.TACHE.AddTACHERow(w_Tache);
+            foreach (long w_Id in new long[] { 1, 2 })
+            {
+                var w_Tache = w_oPlanning.dsTache.TACHE.InitNewRow(w_Id);
+                w_Tache.LIB_TACHE = "Tâche " + w_Id;
+                w_Tache.COD_RESSOURCE = "M1";
+                w_Tache.DATE_DEBUT_TACHE = new DateTime(2024, 3, 4, 6 + 2 * (int)w_Id, 0, 0);
+                w_Tache.DATE_FIN_TACHE = w_Tache.DATE_DEBUT_TACHE.AddHours(2);
+                w_Tache.DUREE_TACHE_PLANIFIEE = 120;
+                w_oPlanning.dsTache.TACHE.AddTACHERow(w_Tache);
+            }
             var w_Fichier = new claFileInfo { Est_Fichier = true, FilePath = Path.Combine(_strDossier, "atelier.dpl2"), Nom_Courant = "Atelier" };
             Assert.True(w_oPlanning.EnregistrerSous(w_Fichier), w_oPlanning.DerniereErreur);
             Fenetre = FenetrePrincipaleTests.Demarrer(Bag);

@@ -1,0 +1,56 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CalreVo.Kernel;
+using DirectPlanning;
+using DirectPlanning.AppLayer;
+using DirectPlanning.WinLayer;
+using Xunit;
+
+namespace Tests.Config
+{
+    /// <summary>Le localiseur (Accueil ▸ Localiseur, Ctrl+L) ouvert depuis la fenêtre principale.</summary>
+    public class LocaliseurTests
+    {
+        [Fact]
+        public void The_localiser_finds_a_task_by_its_code_and_selects_it_in_the_main_window()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                // Ouvert puis fermé une première fois, le localiseur garde sa configuration dans les préférences de l'utilisateur.
+                w_frm.rbtAccueil_Localiseur.PerformClick();
+                w_frm.rbtAccueil_Localiseur.PerformClick();
+                claUser w_oUser = w_frm.Planning.Utilisateur_Courant;
+                object w_oConfig = new claXMLListeParamTache();
+                new claXmlStream().Deserialiser((string)w_oUser.GetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Localiseur_XML), ref w_oConfig);
+                // Son premier critère : le code (identifiant) de la tâche 2.
+                var w_oListe = (claXMLListeParamTache)w_oConfig;
+                w_oListe.Tableau_Filtres.Clear();
+                w_oListe.Tableau_Filtres.Add(new claXMLListeParamFiltre { FieldName = "ID_TACHE", FilterText = "2" });
+                w_oListe.set_Option("Filtre_Actif_1", true);
+                w_oUser.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Localiseur_XML, new claXmlStream().Serialiser(w_oListe));
+
+                w_frm.rbtAccueil_Localiseur.PerformClick();
+                frm_Localiseur w_Localiseur = Application.OpenForms.OfType<frm_Localiseur>().Single();
+                Assert.True(w_frm.rbtAccueil_Localiseur.Checked);
+                w_Localiseur.tsb_Affiche_Liste.PerformClick();
+                Assert.Equal(new[] { 2L }, ((System.Data.DataView)w_Localiseur.gri_Liste.Datasource).Cast<System.Data.DataRowView>().Select(r => System.Convert.ToInt64(r["ID_TACHE"])));
+
+                // Le double-clic sur la ligne sélectionne la tâche dans le Gantt de la fenêtre principale.
+                try
+                {
+                    typeof(frm_Localiseur).GetMethod("gri_Gamme_CellMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(w_Localiseur, new object[] { w_Localiseur.gri_Liste, new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)) });
+                }
+                catch (TargetInvocationException w_Ex) when (w_Ex.InnerException is System.AggregateException && w_Ex.InnerException.InnerException is System.NullReferenceException && Assembly.GetEntryAssembly() == null)
+                {
+                    // La charge de la sélection que la barre d'état montre (GetDuree_ListeTacheSelectionnee) lit
+                    // Assembly.GetEntryAssembly(), le programme lancé ; il n'y en a pas dans le domaine des tests.
+                }
+                var w_Gantt = (global::VelneTro.frmGanttXGantt)typeof(frmMain).GetField("_frmGantt", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(w_frm);
+                Assert.Equal(new long[] { 2 }, w_Gantt.GetListeTacheSelectionnee());
+            }
+        }
+    }
+}
