@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -89,15 +90,23 @@ namespace Tests.Scheduling
         }
 
         /// <summary>
-        /// Comme le bouton « planifier » de frmOrdonnancerRessource : les tâches à planifier prises dans
-        /// l'ordre de la liste (f_getListeTacheByOrdre), puis claControleurOrdonnancement.Deplacement_Bascule_Tache_Apres
-        /// sans tâche de destination, qui les place l'une après l'autre depuis le plus tôt de leurs débuts
-        /// (claControleurDeplacement : Planifier, Assigne_Date_Debut_Tache sur le calendrier de la ressource).
+        /// Le bouton « planifier la sélection » de frmOrdonnancerRessource, ouvert par frmMain
+        /// (IMW_Action_Ordonnancer_Ressource) : les tâches à planifier sélectionnées, prises dans l'ordre de
+        /// la liste, vont par claControleurOrdonnancement.Deplacement_Bascule_Tache_Apres(-1, ...) dans
+        /// claControleurDeplacement.Action_Deplacement, qui les pose au plus tôt de leurs débuts, dans
+        /// l'ordre de la liste (une seconde d'écart), chacune pour sa durée sur le calendrier de la ressource.
         /// </summary>
         [Fact]
-        public void Planning_a_resource_from_its_list_places_the_tasks_in_the_list_order_one_after_another_on_its_calendar()
+        public void Planning_a_resource_from_its_list_through_its_window_places_the_tasks_in_the_list_order_at_the_earliest_start_on_its_calendar()
         {
-            var w_oPlanning = Tests.Calendars.CalendriersTestHelper.Planning();
+            // Un planning neuf comme l'assistant le crée, avec la ressource R1 et son calendrier.
+            var w_oPlanning = new ClaAppPlanning(new claBag(), false);
+            w_oPlanning.Nouveau(eTypePlanning.eOrdonnancement);
+            w_oPlanning.Creation_Enregistrements_Base();
+            w_oPlanning.Creation_Enregistrement_base_calendriers();
+            var w_oCalendrier = Tests.Calendars.CalendriersTestHelper.Planning();
+            w_oPlanning.dsCalendrier.Merge(w_oCalendrier.dsCalendrier);
+            w_oPlanning.dsRessource.Merge(w_oCalendrier.dsRessource);
             DateTime w_dteLundi = Tests.Calendars.CalendriersTestHelper.Lundi;
             foreach (var (w_Id, w_intMinute, w_intDuree) in new[] { (1L, 480, 90), (2L, 540, 120), (3L, 510, 60) })
             {
@@ -111,29 +120,42 @@ namespace Tests.Scheduling
                 w_Row.FLAG_TACHE_A_PLANIFIER = true;
                 w_oPlanning.dsTache.TACHE.Rows.Add(w_Row);
             }
-            var w_oListe = new claAppListeParamOrdonnancerRessource(w_oPlanning.Bag, ref w_oPlanning);
-            w_oListe.Initialiser("G");
-            long[] w_Ordre = Lire(w_oPlanning, w_oListe, true, w_dteLundi).Rows.Cast<DataRow>().Select(r => (long)r["ID_TACHE"]).ToArray();
-            Assert.Equal(new long[] { 1, 3, 2 }, w_Ordre);
-
-            DateTime w_dteSuivante = w_dteLundi.AddHours(8);
-            foreach (long w_Id in w_Ordre)
+            string w_strDossier = Path.Combine(Path.GetTempPath(), "dp-ord-" + Guid.NewGuid().ToString("N"));
+            string w_strAncien = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", w_strDossier);
+            Directory.CreateDirectory(w_strDossier);
+            var w_Fichier = new claFileInfo { Est_Fichier = true, FilePath = Path.Combine(w_strDossier, "presse.dpl2"), Nom_Courant = "Presse" };
+            Assert.True(w_oPlanning.EnregistrerSous(w_Fichier), w_oPlanning.DerniereErreur);
+            var w_oBag = new claBag();
+            DirectPlanning.WinLayer.frmMain w_frmMain = Tests.Start.FenetrePrincipaleTests.Demarrer(w_oBag);
+            try
             {
-                claAppGestionTache w_Tache = null;
-                Assert.True(w_oPlanning.Factory_Tache(w_Id, ref w_Tache, true));
-                Assert.True(w_Tache.Planifier());
-                w_Tache.Assigne_Date_Debut_Tache(w_dteSuivante, true);
-                w_dteSuivante = w_Tache.Date_Fin_Tache;
-            }
+                Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frmMain.Fichier_Ouvrir_DocumentRecent(w_Fichier));
+                w_frmMain.IMW_Action_Ordonnancer_Ressource("R1");
+                var w_frm = Application.OpenForms.OfType<DirectPlanning.WinLayer.frmOrdonnancerRessource>().Single();
+                w_frm.Changement_Selection(new List<long> { 1, 2, 3 });
+                // Sans mode d'aide à la planification, aucune question n'est posée.
+                Assert.Empty(Tests.Start.FenetrePrincipaleTests.Fenetres(f => f.Close(), () => Tests.WinLayer.WinLayerTestHelper.Cliquer(w_frm.btn_Deplacer_Selection_Planifier)));
 
-            // 90 min de 8 h ; 60 min de 9 h 30 par la pause de 10 h ; 120 min de 10 h 45 par le repas.
-            var w_Taches = w_oPlanning.dsTache.TACHE;
-            Assert.Equal(w_dteLundi.AddMinutes(570), w_Taches.FindByID_TACHE(1).DATE_FIN_TACHE);
-            Assert.Equal((w_dteLundi.AddMinutes(570), w_dteLundi.AddMinutes(645)), (w_Taches.FindByID_TACHE(3).DATE_DEBUT_TACHE, w_Taches.FindByID_TACHE(3).DATE_FIN_TACHE));
-            Assert.Equal((w_dteLundi.AddMinutes(645), w_dteLundi.AddMinutes(825)), (w_Taches.FindByID_TACHE(2).DATE_DEBUT_TACHE, w_Taches.FindByID_TACHE(2).DATE_FIN_TACHE));
-            var w_oPlanifiees = new claAppListeParamOrdonnancerRessource(w_oPlanning.Bag, ref w_oPlanning);
-            w_oPlanifiees.Initialiser("G");
-            Assert.Equal(w_Ordre, Lire(w_oPlanning, w_oPlanifiees, false, w_dteLundi).Rows.Cast<DataRow>().Select(r => (long)r["ID_TACHE"]));
+                // Posées dans l'ordre de la liste au plus tôt de leurs débuts (8 h), une seconde d'écart
+                // gardant cet ordre ; chacune finit au bout de sa durée sur le calendrier de la ressource.
+                var w_Taches = w_frmMain.Planning.dsTache.TACHE;
+                Assert.Equal((w_dteLundi.AddMinutes(480).AddSeconds(-3), w_dteLundi.AddMinutes(570)), (w_Taches.FindByID_TACHE(1).DATE_DEBUT_TACHE, w_Taches.FindByID_TACHE(1).DATE_FIN_TACHE));
+                Assert.Equal((w_dteLundi.AddMinutes(480).AddSeconds(-2), w_dteLundi.AddMinutes(540)), (w_Taches.FindByID_TACHE(3).DATE_DEBUT_TACHE, w_Taches.FindByID_TACHE(3).DATE_FIN_TACHE));
+                Assert.Equal((w_dteLundi.AddMinutes(480).AddSeconds(-1), w_dteLundi.AddMinutes(600)), (w_Taches.FindByID_TACHE(2).DATE_DEBUT_TACHE, w_Taches.FindByID_TACHE(2).DATE_FIN_TACHE));
+                Assert.All(w_Taches, t => Assert.False(t.FLAG_TACHE_A_PLANIFIER));
+                ClaAppPlanning w_oOuvert = w_frmMain.Planning;
+                var w_oPlanifiees = new claAppListeParamOrdonnancerRessource(w_oOuvert.Bag, ref w_oOuvert);
+                w_oPlanifiees.Initialiser("G");
+                Assert.Equal(new long[] { 1, 3, 2 }, Lire(w_frmMain.Planning, w_oPlanifiees, false, w_dteLundi).Rows.Cast<DataRow>().Select(r => (long)r["ID_TACHE"]));
+            }
+            finally
+            {
+                Tests.Gantt.GanttEcranTests.Repondre(DialogResult.Yes, () => w_frmMain.Close());
+                w_frmMain.Dispose();
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", w_strAncien);
+                Directory.Delete(w_strDossier, true);
+            }
         }
 
         [Fact]
