@@ -67,10 +67,10 @@ namespace DirectPlanning.WinLayer
             return _lstColonnes.OrderBy(c => c.intOrdre).ElementAt(p_intIndex);
         }
 
-        /// <summary>La colonne de nom p_strNom, null quand la liste ne l'a pas.</summary>
+        /// <summary>La colonne de nom p_strNom (sans égard à la casse, comme une clé de collection), null quand la liste ne l'a pas.</summary>
         public Colonne Find(string p_strNom)
         {
-            return _lstColonnes.FirstOrDefault(c => c.strNom == p_strNom);
+            return _lstColonnes.FirstOrDefault(c => string.Equals(c.strNom, p_strNom, StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>Place p_Colonne au rang p_intOrdre ; les colonnes suivantes reculent d'un rang.</summary>

@@ -34,6 +34,7 @@ namespace DirectPlanning
                 Colonne("FLAG_ACTIF", typeof(bool));
                 Colonne("ID_MODE_AFFICHAGE_DEFAUT", typeof(int));
                 Colonne("SUP_LIB_MOD_AFFICHAGE_DEFAUT", typeof(string));
+                Colonne("SUP_NIVEAU_ACCES_PLANNING", typeof(string));
                 Cle("ID_USER");
             }
 
