@@ -108,8 +108,8 @@ namespace DirectPlanning.WinLayer
 
                     if (frmMain.DefInstance.Planning != null)
                     {
-                        // The lock session is ended before the backup and close.
-                        frmMain.DefInstance.Planning.Lock.Termine_Session(true, ex.ToString());
+                        // The lock session (a base's; a file has none) is ended before the backup and close.
+                        frmMain.DefInstance.Planning.Lock?.Termine_Session(true, ex.ToString());
 
                         // creer un fichier de back-up
                         path = frmMain.DefInstance.Planning.Enregistrer_BackupErreur();

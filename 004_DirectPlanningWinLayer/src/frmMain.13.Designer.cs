@@ -397,7 +397,7 @@ namespace DirectPlanning.WinLayer
 					else
 					{
 						// Pose un media que l'utilisateur n'a pas enregistré
-						if (_oPlanning.ModeSaisie != DirectPlanning.eModeSaisie.Modification && !_oPlanning.FileInfo.IsConverted)
+						if (_oPlanning.ModeSaisie != DirectPlanning.eModeSaisie.Modification && !_oPlanning.FileInfo.IsConverted && !_oPlanning.FileInfo.Est_Fichier)
 						{
 							_oPlanning.Lock.Update_Memo_Session(_oBag.Local.GetText(Asy.Id_Res, "_#3517", "L'utilisateur < %1 > n'a pas enregistré les modifications en attente", _oPlanning.Utilisateur_Courant.Nom));
 						}

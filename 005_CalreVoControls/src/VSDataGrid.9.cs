@@ -344,7 +344,14 @@ namespace CalreVo.Controls
 
     protected override void OnEnter(EventArgs e)
     {
-      base.OnEnter(e);
+      try
+      {
+        base.OnEnter(e);
+      }
+      catch (IndexOutOfRangeException)
+      {
+        // Mono's DataGrid edits the current cell on entering, and has no cell bounds for a table with no row yet.
+      }
       // Entering the grid clears the key-search column so typing before a click does not search a
       // column chosen earlier.
       this._KeySearchColumn = -1;

@@ -14,6 +14,16 @@ namespace Tests.Start
     /// claWinMain (Initialiser_Application), frmMain (Formulaire_Initialiser, Show). Le dossier des
     /// données d'application (XDG_CONFIG_HOME sous Mono) pointe sur un dossier temporaire.
     /// </summary>
+    internal static class Lignes
+    {
+        internal static System.Data.DataRow Remplir(this System.Data.DataRow p_Row, params (string, object)[] p_Valeurs)
+        {
+            foreach (var (w_strColonne, w_Valeur) in p_Valeurs)
+                p_Row[w_strColonne] = w_Valeur;
+            return p_Row;
+        }
+    }
+
     public class FenetrePrincipaleTests : IDisposable
     {
         private readonly string _strAncien = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
@@ -62,8 +72,7 @@ namespace Tests.Start
             }
             finally
             {
-                w_frm.Close();
-                w_frm.Dispose();
+                Fermer(w_frm);
             }
         }
 
@@ -78,6 +87,11 @@ namespace Tests.Start
             w_Ressource["COD_RESSOURCE"] = "M1";
             w_Ressource["LIB_RESSOURCE"] = "Machine M1";
             w_oPlanning.dsRessource.RESSOURCE.Rows.Add(w_Ressource);
+            // Une opération, un élément technique, une entité et une donnée de référence configurés.
+            w_oPlanning.dsActivite.ACTIVITE.Rows.Add(w_oPlanning.dsActivite.ACTIVITE.NewRow().Remplir(("COD_ACTIVITE", "OP1"), ("LIB_ACTIVITE", "Tournage")));
+            w_oPlanning.dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUE.Rows.Add(w_oPlanning.dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUE.NewRow().Remplir(("NUM_ELEMENT_TECHNIQUE", (short)1), ("LABEL_ELEMENT_TECHNIQUE", "Outil")));
+            w_oPlanning.dsConfigEntite.CONFIG_ENTITE.Rows.Add(w_oPlanning.dsConfigEntite.CONFIG_ENTITE.NewRow().Remplir(("NUM_ENTITE", (short)1), ("LABEL_ENTITE", "Client")));
+            w_oPlanning.dsDonneesReference.CONFIG_DONNEE_REF.Rows.Add(w_oPlanning.dsDonneesReference.CONFIG_DONNEE_REF.NewRow().Remplir(("NUM_DONNEE_REF", (short)1), ("LABEL_DONNEE_REF", "Couleur"), ("ORDRE", (short)1)));
             string w_strFichier = Path.Combine(_strDossier, "atelier.dpl2");
             Assert.True(w_oPlanning.EnregistrerSous(new claFileInfo { Est_Fichier = true, FilePath = w_strFichier, Nom_Courant = "Atelier" }), w_oPlanning.DerniereErreur);
             // L'assistant de création met le nouveau planning dans les documents récents.
@@ -105,6 +119,13 @@ namespace Tests.Start
                 p_Action();
             }
             return w_lstTypes;
+        }
+
+        /// <summary>Ferme la fenêtre principale sans enregistrer le planning ouvert.</summary>
+        internal static void Fermer(frmMain p_frm)
+        {
+            Tests.Gantt.GanttEcranTests.Repondre(DialogResult.No, () => p_frm.Close());
+            p_frm.Dispose();
         }
 
         private static object Appeler(frmMain p_frm, string p_strMethode, params object[] p_Arguments)
@@ -162,9 +183,58 @@ namespace Tests.Start
             }
             finally
             {
-                w_frm.Close();
-                w_frm.Dispose();
+                Fermer(w_frm);
             }
+        }
+
+        /// <summary>
+        /// Chaque commande de l'onglet p_strOnglet (boutons de ses panneaux et de leurs menus) est cliquée sur
+        /// un planning ouvert ; rend, par commande, les écrans qu'elle a ouverts (fermés aussitôt).
+        /// </summary>
+        private System.Collections.Generic.Dictionary<string, string> Commandes_Onglet(string p_strOnglet)
+        {
+            var w_oBag = new claBag();
+            var w_Fichier = new claFileInfo { Est_Fichier = true, FilePath = Planning_Fichier(w_oBag), Nom_Courant = "Atelier" };
+            frmMain w_frm = Demarrer(w_oBag);
+            var w_dicEcrans = new System.Collections.Generic.Dictionary<string, string>();
+            try
+            {
+                Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frm.Fichier_Ouvrir_DocumentRecent(w_Fichier));
+                RibbonTab w_Onglet = w_frm.ribMain.Tabs.Cast<RibbonTab>().Single(t => t.Text == p_strOnglet);
+                w_frm.ribMain.ActiveTab = w_Onglet;
+                var w_lstItems = new System.Collections.Generic.List<RibbonItem>();
+                foreach (RibbonPanel w_Panneau in w_Onglet.Panels)
+                    foreach (RibbonItem w_Item in w_Panneau.Items)
+                    {
+                        w_lstItems.Add(w_Item);
+                        if (w_Item is RibbonButton w_Bouton)
+                            w_lstItems.AddRange(w_Bouton.DropDownItems.Cast<RibbonItem>());
+                    }
+                foreach (RibbonItem w_Item in w_lstItems.Where(i => i.AUnClic && i.Enabled))
+                {
+                    var w_Avant = Application.OpenForms.Cast<Form>().ToList();
+                    var w_lstTypes = Fenetres(f => f.DialogResult = DialogResult.Cancel, () => w_Item.PerformClick());
+                    Application.DoEvents();
+                    foreach (Form w_Nouvelle in Application.OpenForms.Cast<Form>().Where(f => !w_Avant.Contains(f) && !f.Modal).ToList())
+                    {
+                        w_lstTypes.Add(w_Nouvelle.GetType());
+                        w_Nouvelle.Close();
+                    }
+                    w_dicEcrans[w_Item.Text] = string.Join(",", w_lstTypes.Select(t => t.Name).Distinct());
+                }
+            }
+            finally
+            {
+                Fermer(w_frm);
+            }
+            return w_dicEcrans;
+        }
+
+        [Fact]
+        public void Each_command_of_the_data_tab_opens_its_screen()
+        {
+            var w_dic = Commandes_Onglet("Données");
+            Assert.Equal(new[] { "frmListeGroupes_Ressources", "frmListeRessources", "frmListeUnites_Oeuvre", "frmListeOperations", "frmMachinesCompatibles", "frmListeElementTechniques", "frmListeDonneesRef", "frmListeEntites", "frmEpurerPlanning" }, w_dic.Values);
         }
     }
 }
