@@ -99,14 +99,6 @@ namespace Tests.Config
         }
 
         [Fact]
-        public void The_localiser_list_finds_a_task_by_its_code()
-        {
-            var w_oListe = Liste(Planning(), "ID_TACHE_ERP", "OF-103");
-            Assert.True(w_oListe.Liste_Charger_Dataset(false), w_oListe.MessageRefus);
-            Assert.Equal(3L, Assert.Single(w_oListe.Table_Liste.Rows.Cast<System.Data.DataRow>())["ID_TACHE"]);
-        }
-
-        [Fact]
         public void The_search_window_s_place_given_on_hiding_is_where_the_main_window_reopens_it()
         {
             var w_oPlanning = Planning();

@@ -24,10 +24,10 @@ namespace Tests.Config
                 claUser w_oUser = w_frm.Planning.Utilisateur_Courant;
                 object w_oConfig = new claXMLListeParamTache();
                 new claXmlStream().Deserialiser((string)w_oUser.GetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Localiseur_XML), ref w_oConfig);
-                // Son premier critère : le code (identifiant) de la tâche 2.
+                // Son premier critère : le code de la tâche 2.
                 var w_oListe = (claXMLListeParamTache)w_oConfig;
                 w_oListe.Tableau_Filtres.Clear();
-                w_oListe.Tableau_Filtres.Add(new claXMLListeParamFiltre { FieldName = "ID_TACHE", FilterText = "2" });
+                w_oListe.Tableau_Filtres.Add(new claXMLListeParamFiltre { FieldName = "ID_TACHE_ERP", FilterText = "OF-2" });
                 w_oListe.set_Option("Filtre_Actif_1", true);
                 w_oUser.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Localiseur_XML, new claXmlStream().Serialiser(w_oListe));
 

@@ -38,6 +38,7 @@ namespace Tests.Config
             {
                 var w_Tache = w_oPlanning.dsTache.TACHE.InitNewRow(w_Id);
                 w_Tache.LIB_TACHE = "Tâche " + w_Id;
+                w_Tache["ID_TACHE_ERP"] = "OF-" + w_Id;
                 w_Tache.COD_RESSOURCE = "M1";
                 w_Tache.DATE_DEBUT_TACHE = new DateTime(2024, 3, 4, 6 + 2 * (int)w_Id, 0, 0);
                 w_Tache.DATE_FIN_TACHE = w_Tache.DATE_DEBUT_TACHE.AddHours(2);
