@@ -91,13 +91,11 @@ namespace Tests.Scheduling
 
         /// <summary>
         /// Le bouton « planifier la sélection » de frmOrdonnancerRessource, ouvert par frmMain
-        /// (IMW_Action_Ordonnancer_Ressource) : les tâches à planifier sélectionnées, prises dans l'ordre de
-        /// la liste, vont par claControleurOrdonnancement.Deplacement_Bascule_Tache_Apres(-1, ...) dans
-        /// claControleurDeplacement.Action_Deplacement, qui les pose au plus tôt de leurs débuts, dans
-        /// l'ordre de la liste (une seconde d'écart), chacune pour sa durée sur le calendrier de la ressource.
+        /// (IMW_Action_Ordonnancer_Ressource) : les tâches 1, 2, 3 à planifier de R1 (débuts lundi 8 h, 9 h,
+        /// 8 h 30 ; durées 90, 120, 60 min), sélectionnées, vont par claControleurOrdonnancement.Deplacement_Bascule_Tache_Apres(-1, ...)
+        /// dans claControleurDeplacement.Action_Deplacement ; p_Reglage règle le registre avant l'enregistrement.
         /// </summary>
-        [Fact]
-        public void Planning_a_resource_from_its_list_through_its_window_places_the_tasks_in_the_list_order_at_the_earliest_start_on_its_calendar()
+        private static void Planifier_Selection(Action<ClaAppPlanning> p_Reglage, Action<DirectPlanning.WinLayer.frmMain, DateTime> p_Verifier)
         {
             // Un planning neuf comme l'assistant le crée, avec la ressource R1 et son calendrier.
             var w_oPlanning = new ClaAppPlanning(new claBag(), false);
@@ -120,6 +118,7 @@ namespace Tests.Scheduling
                 w_Row.FLAG_TACHE_A_PLANIFIER = true;
                 w_oPlanning.dsTache.TACHE.Rows.Add(w_Row);
             }
+            p_Reglage(w_oPlanning);
             string w_strDossier = Path.Combine(Path.GetTempPath(), "dp-ord-" + Guid.NewGuid().ToString("N"));
             string w_strAncien = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", w_strDossier);
@@ -134,20 +133,10 @@ namespace Tests.Scheduling
                 w_frmMain.IMW_Action_Ordonnancer_Ressource("R1");
                 var w_frm = Application.OpenForms.OfType<DirectPlanning.WinLayer.frmOrdonnancerRessource>().Single();
                 w_frm.Changement_Selection(new List<long> { 1, 2, 3 });
-                // Sans mode d'aide à la planification, aucune question n'est posée.
+                // Aucune question n'est posée.
                 Assert.Empty(Tests.Start.FenetrePrincipaleTests.Fenetres(f => f.Close(), () => Tests.WinLayer.WinLayerTestHelper.Cliquer(w_frm.btn_Deplacer_Selection_Planifier)));
-
-                // Posées dans l'ordre de la liste au plus tôt de leurs débuts (8 h), une seconde d'écart
-                // gardant cet ordre ; chacune finit au bout de sa durée sur le calendrier de la ressource.
-                var w_Taches = w_frmMain.Planning.dsTache.TACHE;
-                Assert.Equal((w_dteLundi.AddMinutes(480).AddSeconds(-3), w_dteLundi.AddMinutes(570)), (w_Taches.FindByID_TACHE(1).DATE_DEBUT_TACHE, w_Taches.FindByID_TACHE(1).DATE_FIN_TACHE));
-                Assert.Equal((w_dteLundi.AddMinutes(480).AddSeconds(-2), w_dteLundi.AddMinutes(540)), (w_Taches.FindByID_TACHE(3).DATE_DEBUT_TACHE, w_Taches.FindByID_TACHE(3).DATE_FIN_TACHE));
-                Assert.Equal((w_dteLundi.AddMinutes(480).AddSeconds(-1), w_dteLundi.AddMinutes(600)), (w_Taches.FindByID_TACHE(2).DATE_DEBUT_TACHE, w_Taches.FindByID_TACHE(2).DATE_FIN_TACHE));
-                Assert.All(w_Taches, t => Assert.False(t.FLAG_TACHE_A_PLANIFIER));
-                ClaAppPlanning w_oOuvert = w_frmMain.Planning;
-                var w_oPlanifiees = new claAppListeParamOrdonnancerRessource(w_oOuvert.Bag, ref w_oOuvert);
-                w_oPlanifiees.Initialiser("G");
-                Assert.Equal(new long[] { 1, 3, 2 }, Lire(w_frmMain.Planning, w_oPlanifiees, false, w_dteLundi).Rows.Cast<DataRow>().Select(r => (long)r["ID_TACHE"]));
+                Assert.All(w_frmMain.Planning.dsTache.TACHE, t => Assert.False(t.FLAG_TACHE_A_PLANIFIER));
+                p_Verifier(w_frmMain, w_dteLundi);
             }
             finally
             {
@@ -156,6 +145,46 @@ namespace Tests.Scheduling
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", w_strAncien);
                 Directory.Delete(w_strDossier, true);
             }
+        }
+
+        private static (DateTime, DateTime) Dates(DirectPlanning.WinLayer.frmMain p_frmMain, long p_Id)
+        {
+            var w_Tache = p_frmMain.Planning.dsTache.TACHE.FindByID_TACHE(p_Id);
+            return (w_Tache.DATE_DEBUT_TACHE, w_Tache.DATE_FIN_TACHE);
+        }
+
+        /// <summary>
+        /// Sans mode d'aide à la planification : posées dans l'ordre de la liste au plus tôt de leurs débuts,
+        /// une seconde d'écart gardant cet ordre, chacune pour sa durée sur le calendrier de la ressource.
+        /// </summary>
+        [Fact]
+        public void Planning_a_resource_from_its_list_through_its_window_places_the_tasks_in_the_list_order_at_the_earliest_start_on_its_calendar()
+        {
+            Planifier_Selection(p => { }, (w_frmMain, w_dteLundi) =>
+            {
+                // Posées dans l'ordre de la liste au plus tôt de leurs débuts (8 h), une seconde d'écart
+                // gardant cet ordre ; chacune finit au bout de sa durée sur le calendrier de la ressource.
+                Assert.Equal((w_dteLundi.AddMinutes(480).AddSeconds(-3), w_dteLundi.AddMinutes(570)), Dates(w_frmMain, 1));
+                Assert.Equal((w_dteLundi.AddMinutes(480).AddSeconds(-2), w_dteLundi.AddMinutes(540)), Dates(w_frmMain, 3));
+                Assert.Equal((w_dteLundi.AddMinutes(480).AddSeconds(-1), w_dteLundi.AddMinutes(600)), Dates(w_frmMain, 2));
+                ClaAppPlanning w_oOuvert = w_frmMain.Planning;
+                var w_oPlanifiees = new claAppListeParamOrdonnancerRessource(w_oOuvert.Bag, ref w_oOuvert);
+                w_oPlanifiees.Initialiser("G");
+                Assert.Equal(new long[] { 1, 3, 2 }, Lire(w_frmMain.Planning, w_oPlanifiees, false, w_dteLundi).Rows.Cast<DataRow>().Select(r => (long)r["ID_TACHE"]));
+            });
+        }
+
+        /// <summary>En mode d'aide à la planification calé à gauche : l'une après l'autre dès le plus tôt, sur le calendrier de R1.</summary>
+        [Fact]
+        public void In_planning_help_mode_with_left_snapping_the_selected_tasks_are_placed_one_after_another_from_the_earliest_start()
+        {
+            Planifier_Selection(p => { p.SysRegistre.Mode_Aide_Planification = true; p.SysRegistre.Mode_Calage_Gauche = true; }, (w_frmMain, w_dteLundi) =>
+            {
+                // Sans période d'aide donnée, la première garde son début ; la pause de 10 h à 10 h 15 compte.
+                Assert.Equal((w_dteLundi.AddMinutes(480).AddSeconds(-3), w_dteLundi.AddMinutes(570)), Dates(w_frmMain, 1));
+                Assert.Equal((w_dteLundi.AddMinutes(570), w_dteLundi.AddMinutes(645)), Dates(w_frmMain, 3));
+                Assert.Equal((w_dteLundi.AddMinutes(645), w_dteLundi.AddMinutes(825)), Dates(w_frmMain, 2));
+            });
         }
 
         [Fact]

@@ -105,7 +105,7 @@ namespace DirectPlanning.AppLayer
         /// <summary>
         /// Quand l'aide à la planification est active : sur chaque ressource de p_Ressources, les
         /// tâches planifiées de la période de l'aide qui se chevauchent sont mises bout à bout, dans
-        /// l'ordre de leur début (le calage à gauche les ramène au début de la période ou à la fin de
+        /// l'ordre de leur début (le calage à gauche les ramène au début de la période, s'il est donné, ou à la fin de
         /// la précédente). Les tâches commencées, terminées ou verrouillées (sauf
         /// p_Verrouillees = TOUTES_LES_TACHES) ne bougent pas et les suivantes passent après elles.
         /// Chaque tâche déplacée est notée pour les écrans, et dans l'historique ouvert sauf
@@ -120,13 +120,14 @@ namespace DirectPlanning.AppLayer
             claAppGestionTache w_oTache = null;
             foreach (string w_strRessource in p_Ressources.Where(r => !string.IsNullOrEmpty(r)).Distinct(StringComparer.OrdinalIgnoreCase))
             {
-                DateTime w_dteLibre = w_dteDebutAide;
+                // Sans début de période (date vide), la première tâche garde son début.
+                DateTime w_dteLibre = w_dteDebutAide > claGlobalInfo.XGANTT_DATE_NULLE ? w_dteDebutAide : DateTime.MinValue;
                 foreach (dsTache1.TACHERow w_Row in dsTache.TACHE.Select(string.Empty, "DATE_DEBUT_TACHE", DataViewRowState.CurrentRows).Cast<dsTache1.TACHERow>()
                              .Where(r => !r.FLAG_TACHE_A_PLANIFIER && string.Equals(r.COD_RESSOURCE, w_strRessource, StringComparison.OrdinalIgnoreCase)
                                          && r.DATE_FIN_TACHE > w_dteDebutAide && r.DATE_DEBUT_TACHE < w_dteFinAide).ToList())
                 {
                     bool w_blnFixe = w_Row.FLAG_TACHE_COMMENCEE || w_Row.FLAG_TACHE_TERMINEE || (w_Row.FLAG_TACHE_VERROUILLEE && p_Verrouillees != ePlanif_VerifVerrouillees.TOUTES_LES_TACHES);
-                    DateTime w_dteDebut = SysRegistre.Mode_Calage_Gauche ? w_dteLibre : DateTimeTools.GetMaxDate(w_dteLibre, w_Row.DATE_DEBUT_TACHE);
+                    DateTime w_dteDebut = SysRegistre.Mode_Calage_Gauche && w_dteLibre > DateTime.MinValue ? w_dteLibre : DateTimeTools.GetMaxDate(w_dteLibre, w_Row.DATE_DEBUT_TACHE);
                     if (!w_blnFixe && w_dteDebut != w_Row.DATE_DEBUT_TACHE && claAppGestionTache.Factory(this, w_Row.ID_TACHE, ref w_oTache))
                     {
                         claAppHistorique w_Element = new claAppHistorique();
