@@ -231,6 +231,21 @@ namespace Tests.Start
         }
 
         [Fact]
+        public void Closing_the_window_on_a_modified_file_planning_and_answering_no_closes_it_without_saving()
+        {
+            var w_oBag = new claBag();
+            string w_strFichier = Planning_Fichier(w_oBag);
+            byte[] w_Avant = File.ReadAllBytes(w_strFichier);
+            frmMain w_frm = Demarrer(w_oBag);
+            Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frm.Fichier_Ouvrir_DocumentRecent(new claFileInfo { Est_Fichier = true, FilePath = w_strFichier, Nom_Courant = "Atelier" }));
+            w_frm.Planning.dsRessource.RESSOURCE.Rows.Add(w_frm.Planning.dsRessource.RESSOURCE.NewRow().Remplir(("COD_RESSOURCE", "M2"), ("LIB_RESSOURCE", "Machine M2")));
+            Assert.True(w_frm.Planning.HasChanges(false));
+            Fermer(w_frm);
+            Assert.False(w_frm.Visible);
+            Assert.Equal(w_Avant, File.ReadAllBytes(w_strFichier));
+        }
+
+        [Fact]
         public void Each_command_of_the_data_tab_opens_its_screen()
         {
             var w_dic = Commandes_Onglet("Données");
