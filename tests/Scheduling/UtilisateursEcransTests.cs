@@ -34,6 +34,35 @@ namespace Tests.Scheduling
                 Assert.Equal(w_oPlanning.dsSysUser.SYS_USER.Count, w_dv.Count);
                 var w_Ligne = Assert.Single(w_dv.Cast<System.Data.DataRowView>(), r => "dupont".Equals(r["LOGIN"]));
                 Assert.Equal("Accès en modification restreinte", w_Ligne["SUP_NIVEAU_ACCES_PLANNING"]);
+
+                // Un utilisateur créé par le détail (Nouveau) : login, nom, niveau d'accès, un droit, OK.
+                w_frm.Show();
+                object w_Droit = null;
+                var w_lstTypes = Tests.Start.FenetrePrincipaleTests.Fenetres(f =>
+                {
+                    if (!(f is frmDetailUtilisateur w_Detail))
+                    {
+                        f.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                    w_Detail.txt_Login.BoxText = "martin";
+                    w_Detail.txt_Nom.BoxText = "Martin";
+                    w_Detail.txt_Password_Nouveau.BoxText = "secret";
+                    w_Detail.txt_Password_Confirme.BoxText = "secret";
+                    w_Detail.rdo_Niveau_1.Checked = true;
+                    foreach (var w_Case in new[] { w_Detail.chk_Privilege_2, w_Detail.chk_Privilege_3, w_Detail.chk_Privilege_4, w_Detail.chk_Privilege_5 })
+                        w_Case.Checked = false;
+                    w_Detail.chk_Privilege_1.Checked = true;
+                    w_Droit = w_Detail.chk_Privilege_1.Tag;
+                    w_Detail.btn_OK.PerformClick();
+                    if (w_Detail.Visible)
+                        w_Detail.Close();
+                }, () => typeof(frmListeUtilisateur).GetMethod("Action_Nouveau", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(w_frm, null));
+                Assert.Contains(typeof(frmDetailUtilisateur), w_lstTypes);
+                var w_Martin = Assert.Single(w_oPlanning.dsSysUser.SYS_USER, u => u.LOGIN == "martin");
+                Assert.Equal("Martin", w_Martin.NOM);
+                Assert.Equal(System.Convert.ToInt64(w_Droit), w_Martin.PRIVILEGES);
+                Assert.Single(w_dv.Cast<System.Data.DataRowView>(), r => "martin".Equals(r["LOGIN"]));
             }
         }
     }
