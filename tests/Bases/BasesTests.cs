@@ -35,10 +35,10 @@ namespace Tests.Bases
             Directory.Delete(_strDossier, true);
         }
 
-        private readonly System.Collections.Generic.List<string> _colBases = new System.Collections.Generic.List<string>();
+        internal readonly System.Collections.Generic.List<string> _colBases = new System.Collections.Generic.List<string>();
 
         /// <summary>Le nouveau planning tel que le fait l'assistant de création : vierge, de son type, en mémoire.</summary>
-        private ClaAppPlanning Nouveau_Planning(string p_strDescription)
+        internal static ClaAppPlanning Nouveau_Planning(string p_strDescription)
         {
             var w_oPlanning = new ClaAppPlanning(new claBag(), false);
             w_oPlanning.Nouveau(eTypePlanning.Service);
@@ -55,7 +55,7 @@ namespace Tests.Bases
         }
 
         /// <summary>Enregistrer sous, vers une nouvelle base, comme le fait l'assistant d'enregistrement.</summary>
-        private claFileInfo Enregistrer_Nouvelle_Base(ClaAppPlanning p_oPlanning)
+        internal claFileInfo Enregistrer_Nouvelle_Base(ClaAppPlanning p_oPlanning)
         {
             var w_oScript = new claDataScriptDP(_oBag);
             w_oScript.setNomUtilisateur("directplanning", "<DB_PASSWORD>");

@@ -27,11 +27,15 @@ namespace DirectPlanning.AppLayer
             return _oPlanning.dsSysUser.SYS_USER.FirstOrDefault(u => u.RowState != DataRowState.Deleted && string.Equals(u.LOGIN, p_strCode, StringComparison.OrdinalIgnoreCase));
         }
 
-        /// <summary>Un nouvel utilisateur prend l'identifiant suivant ; il est actif.</summary>
+        /// <summary>
+        /// Un nouvel utilisateur prend l'identifiant suivant ; il est actif, en consultation (niveau 1, le
+        /// choix que la fiche coche d'office) et sans privilège.
+        /// </summary>
         protected override void Initialiser_Nouveau(DataRow p_Row)
         {
             p_Row["ID_USER"] = Maximum("ID_USER") + 1;
             p_Row["FLAG_ACTIF"] = true;
+            p_Row["NIVEAU_ACCES_PLANNING"] = (short)1;
         }
 
         /// <summary>Désactive l'utilisateur chargé ; la ligne reste, écrite par Enregistrer.</summary>
