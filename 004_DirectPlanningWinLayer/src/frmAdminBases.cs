@@ -749,7 +749,8 @@ namespace DirectPlanning.WinLayer
 			frmDialogBaseSupprimer oFrm = new frmDialogBaseSupprimer(_oBag);
 			oFrm.Formulaire_Configurer(NomBase);
 			
-			if (oFrm.ShowDialog(this) != DialogResult.OK)
+			// The dialog answers Yes when its destroy button is clicked, No otherwise.
+			if (oFrm.ShowDialog(this) != DialogResult.Yes)
 			{
 				((Component) oFrm).Dispose();
 			    return;

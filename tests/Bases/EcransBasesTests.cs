@@ -159,5 +159,76 @@ namespace Tests.Bases
                 Assert.Equal(0L, w_Lecteur.PRIVILEGES);
             }
         }
+            [Fact]
+        public void The_administration_from_the_main_window_chooses_this_computer_logs_in_shows_a_base_its_sessions_and_deletes_it()
+        {
+            var w_oMaster = new claAppBaseMaster(new claBag(), Environment.MachineName);
+            Assert.True(w_oMaster.Connexion(true), w_oMaster.ErrorMsg);
+            Assert.True(w_oMaster.Sauver_Admin_Password("secret"), w_oMaster.ErrorMsg);
+            w_oMaster.Terminer();
+            var w_oBase = _oBases.Enregistrer_Nouvelle_Base(BasesTests.Nouveau_Planning("Administration"));
+            var w_oSession = new ClaAppPlanning(new claBag(), false);
+            Assert.True(w_oSession.Ouvrir(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath }, null), w_oSession.DerniereErreur);
+            w_oSession.Fermer(false);
+            string w_strAffiche = "[" + w_oBase.FilePath.Substring(DirectPlanning.DataLayer.claDataBasePlanning.PREFIXE_BASES.Length) + "] Administration";
+
+            frmMain w_frm = FenetrePrincipaleTests.Demarrer(new claBag());
+            try
+            {
+                string w_strDescription = null, w_strUtilisateurSession = null;
+                int w_intSessions = -1;
+                bool w_blnListeeAvant = false, w_blnListeeApres = true;
+                var w_lstFenetres = Fenetres(f =>
+                {
+                    switch (f)
+                    {
+                        case frmAdminSelectionServeur w_Serveur:
+                            w_Serveur.rdo_Serveur_Local.Checked = true;
+                            w_Serveur.btn_OK.PerformClick();
+                            break;
+                        case frmAdminLogin w_Login:
+                            w_Login.txt_Password.BoxText = "secret";
+                            w_Login.txt_Confirm.BoxText = "secret";
+                            w_Login.btn_Ok.PerformClick();
+                            break;
+                        case frmAdminBases w_Bases:
+                            w_blnListeeAvant = w_Bases.lst_BasesLocales.Items.Contains(w_strAffiche);
+                            w_Bases.lst_BasesLocales.SelectedItem = w_strAffiche;
+                            w_strDescription = w_Bases.txt_DescriptionBase.BoxText;
+                            w_Bases.btn_AdminBase.PerformClick();
+                            w_Bases.chk_Supprimer.Checked = true;
+                            w_Bases.btn_SupprimerBase.PerformClick();
+                            w_blnListeeApres = w_Bases.lst_BasesLocales.Items.Contains(w_strAffiche);
+                            w_Bases.btn_Fermer.PerformClick();
+                            break;
+                        case frmAdminDetailBase w_Detail:
+                            w_intSessions = ((System.Data.DataView)w_Detail.gri_ListeSession.DataSource).Count;
+                            w_Detail.pop_ts_ModifierSession.PerformClick();
+                            w_Detail.btn_Fermer.PerformClick();
+                            break;
+                        case frmAdminDetailSession w_Session:
+                            w_strUtilisateurSession = w_Session.txt_nom_machine.BoxText;
+                            w_Session.btn_OK.PerformClick();
+                            break;
+                        case frmDialogBaseSupprimer w_Suppression:
+                            w_Suppression.btn_DropBase.PerformClick();
+                            break;
+                        default:
+                            f.DialogResult = DialogResult.Yes;
+                            break;
+                    }
+                }, () => Appeler(w_frm, "rbtMenu_Administrer_Click"));
+                Assert.Equal(new[] { "frmAdminSelectionServeur", "frmAdminLogin", "frmAdminBases", "frmAdminDetailBase", "frmAdminDetailSession", "frmDialogBaseSupprimer" }, w_lstFenetres.Where(n => n.StartsWith("frm")));
+                Assert.True(w_blnListeeAvant);
+                Assert.Equal("Administration", w_strDescription);
+                Assert.Equal(1, w_intSessions);
+                Assert.Equal(Environment.MachineName, w_strUtilisateurSession);
+                Assert.False(w_blnListeeApres);
+            }
+            finally
+            {
+                FenetrePrincipaleTests.Fermer(w_frm);
+            }
+        }
     }
 }
