@@ -80,7 +80,7 @@ namespace Tests.Bases
             return w_oDestination;
         }
 
-        private static void Egaux(ClaAppPlanning p_oAttendu, ClaAppPlanning p_oLu)
+        internal static void Egaux(ClaAppPlanning p_oAttendu, ClaAppPlanning p_oLu)
         {
             foreach (var w_oPropriete in claFichierDP.Proprietes_DataSet(p_oAttendu))
             {

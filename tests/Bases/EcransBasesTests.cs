@@ -230,5 +230,119 @@ namespace Tests.Bases
                 FenetrePrincipaleTests.Fermer(w_frm);
             }
         }
+            /// <summary>L'assistant d'enregistrement tel que « Enregistrer sous » l'ouvre ; p_Etapes le remplit. Rend sa réponse.</summary>
+        private static DialogResult Enregistrer_Sous(frmMain p_frm, ClaAppPlanning p_oPlanning, Action<frmDialogAssistantEnregistrer> p_Etapes)
+        {
+            var w_frm = new frmDialogAssistantEnregistrer(p_oPlanning.Bag, p_oPlanning);
+            w_frm.Fomulaire_Configurer();
+            DialogResult w_Reponse = DialogResult.None;
+            Fenetres(f =>
+            {
+                if (f == w_frm)
+                {
+                    p_Etapes(w_frm);
+                    w_frm.btnAnnuler.PerformClick();
+                }
+                else
+                    f.DialogResult = DialogResult.OK;
+            }, () => w_Reponse = w_frm.ShowDialog(p_frm));
+            w_frm.Dispose();
+            return w_Reponse;
+        }
+
+        [Fact]
+        public void The_new_planning_wizard_makes_a_planning_that_the_save_as_wizard_saves_to_a_new_base_reopened_equal()
+        {
+            var w_oBag = new claBag();
+            frmMain w_frm = FenetrePrincipaleTests.Demarrer(w_oBag);
+            try
+            {
+                // Sans licence, « Nouveau planning » le dit et n'ouvre pas l'assistant.
+                Assert.Equal(new[] { "MessageBoxForm" }, Fenetres(f => f.DialogResult = DialogResult.OK, () => Appeler(w_frm, "rbtMenu_Nouveau_Click")));
+
+                // L'assistant comme Nouveau l'ouvre : type « Service », planning vierge, son nom, le mot de passe d'admin.
+                var w_frmCreation = new frmDialogAssistantCreation(ref w_oBag);
+                w_frmCreation.Fomulaire_Configurer();
+                DialogResult w_Reponse = DialogResult.None;
+                Fenetres(f =>
+                {
+                    if (f != w_frmCreation)
+                    {
+                        f.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                    w_frmCreation.rdo_Option_Type_Service.Checked = true;
+                    w_frmCreation.btnSuivant.PerformClick();
+                    w_frmCreation.btnSuivant.PerformClick();
+                    w_frmCreation.txt_Nom_Planning.BoxText = "Atelier neuf";
+                    w_frmCreation.btnSuivant.PerformClick();
+                    w_frmCreation.txt_Definir_Pwd.BoxText = "secret";
+                    w_frmCreation.txt_Confirmer_Pwd.BoxText = "secret";
+                    w_frmCreation.btnSuivant.PerformClick();
+                    w_frmCreation.btnAnnuler.PerformClick();
+                }, () => w_Reponse = w_frmCreation.ShowDialog(w_frm));
+                Assert.Equal(DialogResult.OK, w_Reponse);
+                var w_oPlanning = w_frmCreation.Planning;
+                Assert.Equal(eTypePlanning.Service, w_oPlanning.Type_Planning);
+                Assert.Equal("Atelier neuf", w_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.eSys_Base_NomBase));
+                Assert.Equal(4, w_oPlanning.dsSysUser.SYS_USER.FindByID_USER(0).NIVEAU_ACCES_PLANNING);
+                w_oBag.LoginUser = "Admin";
+                w_oPlanning.Initialisation_Memoire();
+                w_oPlanning.ModeSaisie = eModeSaisie.Revision;
+
+                // Enregistrer sous : une base, sur cet ordinateur, nouvelle, son nom, le mot de passe de l'administrateur.
+                Assert.Equal(DialogResult.OK, Enregistrer_Sous(w_frm, w_oPlanning, a =>
+                {
+                    a.rdo_Option_Base.Checked = true;
+                    a.btnSuivant.PerformClick();
+                    a.rdo_local.Checked = true;
+                    a.btnSuivant.PerformClick();
+                    a.rdo_Base_Nouvelle.Checked = true;
+                    a.btnSuivant.PerformClick();
+                    a.txt_Nom_Planning.BoxText = "Atelier neuf";
+                    a.btnSuivant.PerformClick();
+                    a.txt_Definir_Pwd.BoxText = "secret";
+                    a.txt_Confirmer_Pwd.BoxText = "secret";
+                    a.btnSuivant.PerformClick();
+                    a.btnSuivant.PerformClick();
+                }));
+                Assert.False(w_oPlanning.FileInfo.Est_Fichier);
+                _oBases._colBases.Add(w_oPlanning.FileInfo.FilePath);
+                var w_oRelu = new ClaAppPlanning(new claBag(), false);
+                Assert.True(w_oRelu.Ouvrir(new claFileInfo { HostName = w_oPlanning.FileInfo.HostName, FilePath = w_oPlanning.FileInfo.FilePath }, null), w_oRelu.DerniereErreur);
+                Assert.Equal("Atelier neuf", w_oRelu.FileInfo.Nom_Courant);
+                BasesTests.Egaux(w_oPlanning, w_oRelu);
+                w_oRelu.Fermer(false);
+            }
+            finally
+            {
+                FenetrePrincipaleTests.Fermer(w_frm);
+            }
+        }
+
+        [Fact]
+        public void The_save_as_wizard_writes_a_planning_file_that_opens_equal()
+        {
+            var w_oPlanning = BasesTests.Nouveau_Planning("Export");
+            string w_strFichier = Path.Combine(_strDossier, "export.dpl2");
+            frmMain w_frm = FenetrePrincipaleTests.Demarrer(w_oPlanning.Bag);
+            try
+            {
+                Assert.Equal(DialogResult.OK, Enregistrer_Sous(w_frm, w_oPlanning, a =>
+                {
+                    a.rdo_Option_Export_DPL.Checked = true;
+                    a.btnSuivant.PerformClick();
+                    a.txt_Fichier_Export_Etape_2.BoxText = w_strFichier;
+                    a.btnSuivant.PerformClick();
+                }));
+                var w_oRelu = new ClaAppPlanning(new claBag(), false);
+                Assert.True(w_oRelu.Ouvrir(new claFileInfo { Est_Fichier = true, FilePath = w_strFichier }, null), w_oRelu.DerniereErreur);
+                BasesTests.Egaux(w_oPlanning, w_oRelu);
+            }
+            finally
+            {
+                FenetrePrincipaleTests.Fermer(w_frm);
+            }
+        }
     }
 }
