@@ -60,6 +60,12 @@ namespace Tests.Bases
             return FenetrePrincipaleTests.Fenetres(f => f.BeginInvoke((Action)(() => p_Reponse(f))), p_Action).Select(t => t.Name).ToList();
         }
 
+        /// <summary>Le texte d'une boîte de message (MessageBox de Mono le garde dans son champ msgbox_text).</summary>
+        private static string Message(Form p_Boite)
+        {
+            return (string)p_Boite.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(p_Boite);
+        }
+
         private static void Appeler(frmMain p_frm, string p_strMethode)
         {
             typeof(frmMain).GetMethod(p_strMethode, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(p_frm, new object[] { null, EventArgs.Empty });
@@ -93,13 +99,19 @@ namespace Tests.Bases
                 Assert.Equal(w_strFichier, w_frm.Planning.FileInfo.FilePath);
                 Assert.Equal(3, w_frm.Planning.dsTache.TACHE.Count);
 
-                // Une base de cet ordinateur : la liste des bases du serveur, celle du planning choisie, Ouvrir.
+                // Une base : un serveur inconnu est refusé avec son message ; sur cet ordinateur, la liste des
+                // bases du serveur, celle du planning choisie, Ouvrir.
+                var w_lstMessages = new List<string>();
                 w_lstFenetres = Fenetres(f =>
                 {
                     if (f is frmDialogAssistantOuvrir w_Assistant)
                     {
                         w_Assistant.rdo_Ouvrir_Planning.Checked = true;
                         w_Assistant.btnSuivant.PerformClick();
+                        w_Assistant.rdo_choix.Checked = true;
+                        w_Assistant.cbo_ListeServeur.Text = "serveur-inexistant.invalid";
+                        w_Assistant.btnSuivant.PerformClick();
+                        Assert.False(w_Assistant.btnOuvrir.Visible);
                         w_Assistant.rdo_local.Checked = true;
                         w_Assistant.btnSuivant.PerformClick();
                         var w_lstBases = ((IEnumerable<CalreVo.Data.claBaseSQLSERVER>)w_Assistant.cbo_ListeBases.DataSource).ToList();
@@ -107,20 +119,36 @@ namespace Tests.Bases
                         w_Assistant.btnOuvrir.PerformClick();
                     }
                     else
+                    {
+                        w_lstMessages.Add(Message(f));
                         f.DialogResult = DialogResult.OK;
+                    }
                 }, () => Appeler(w_frm, "rbtMenu_Ouvrir_Click"));
                 Assert.Equal("frmDialogAssistantOuvrir", w_lstFenetres[0]);
+                Assert.StartsWith("La connexion au serveur a échoué." + Environment.NewLine, w_lstMessages[0]);
+                Assert.True(w_lstMessages[0].Length > 35);
                 Assert.False(w_frm.Planning.FileInfo.Est_Fichier);
                 Assert.Equal(w_oBase.FilePath, w_frm.Planning.FileInfo.FilePath);
                 Assert.Equal(eModeSaisie.Modification, w_frm.Planning.ModeSaisie);
                 Assert.Equal(3, w_frm.Planning.dsTache.TACHE.Count);
+
+                // Ouverte ailleurs pendant ce temps, la base vient en consultation ; fermée ici, son verrou s'en va.
+                var w_oAilleurs = new ClaAppPlanning(new claBag(), false);
+                Assert.True(w_oAilleurs.Ouvrir(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath }, null), w_oAilleurs.DerniereErreur);
+                Assert.Equal(eModeSaisie.Consultation, w_oAilleurs.ModeSaisie);
+                FenetrePrincipaleTests.Fermer(w_frm);
+                Assert.True(w_oAilleurs.Lock.Get_Lock());
+                Assert.Equal(eTypeLock.Libre, w_oAilleurs.Lock.Lock_Courant.Type_Lock);
+                w_oAilleurs.Fermer(false);
             }
             finally
             {
-                FenetrePrincipaleTests.Fermer(w_frm);
+                if (!w_frm.IsDisposed)
+                    FenetrePrincipaleTests.Fermer(w_frm);
             }
         }
-            [Fact]
+
+        [Fact]
         public void A_user_created_from_the_main_window_starts_at_the_consultation_level_with_no_right()
         {
             using (var w_oTest = new Tests.Config.RubanTestHelper())
@@ -159,7 +187,8 @@ namespace Tests.Bases
                 Assert.Equal(0L, w_Lecteur.PRIVILEGES);
             }
         }
-            [Fact]
+
+        [Fact]
         public void The_administration_from_the_main_window_chooses_this_computer_logs_in_shows_a_base_its_sessions_and_deletes_it()
         {
             var w_oMaster = new claAppBaseMaster(new claBag(), Environment.MachineName);
@@ -178,6 +207,7 @@ namespace Tests.Bases
                 string w_strDescription = null, w_strUtilisateurSession = null;
                 int w_intSessions = -1;
                 bool w_blnListeeAvant = false, w_blnListeeApres = true;
+                var w_lstMessages = new List<string>();
                 var w_lstFenetres = Fenetres(f =>
                 {
                     switch (f)
@@ -187,8 +217,8 @@ namespace Tests.Bases
                             w_Serveur.btn_OK.PerformClick();
                             break;
                         case frmAdminLogin w_Login:
-                            w_Login.txt_Password.BoxText = "secret";
-                            w_Login.txt_Confirm.BoxText = "secret";
+                            // Un mauvais mot de passe d'abord : refusé avec son message, la fenêtre revient.
+                            w_Login.txt_Password.BoxText = w_Login.txt_Confirm.BoxText = w_lstMessages.Count == 0 ? "faux" : "secret";
                             w_Login.btn_Ok.PerformClick();
                             break;
                         case frmAdminBases w_Bases:
@@ -214,11 +244,13 @@ namespace Tests.Bases
                             w_Suppression.btn_DropBase.PerformClick();
                             break;
                         default:
+                            w_lstMessages.Add(Message(f));
                             f.DialogResult = DialogResult.Yes;
                             break;
                     }
                 }, () => Appeler(w_frm, "rbtMenu_Administrer_Click"));
-                Assert.Equal(new[] { "frmAdminSelectionServeur", "frmAdminLogin", "frmAdminBases", "frmAdminDetailBase", "frmAdminDetailSession", "frmDialogBaseSupprimer" }, w_lstFenetres.Where(n => n.StartsWith("frm")));
+                Assert.Equal("Le mot de passe saisi est incorrect.", w_lstMessages[0]);
+                Assert.Equal(new[] { "frmAdminSelectionServeur", "frmAdminLogin", "frmAdminLogin", "frmAdminBases", "frmAdminDetailBase", "frmAdminDetailSession", "frmDialogBaseSupprimer" }, w_lstFenetres.Where(n => n.StartsWith("frm")));
                 Assert.True(w_blnListeeAvant);
                 Assert.Equal("Administration", w_strDescription);
                 Assert.Equal(1, w_intSessions);
