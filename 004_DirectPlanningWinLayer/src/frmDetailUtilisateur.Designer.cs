@@ -716,7 +716,7 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 		{
 			functionReturnValue = DialogResult.Cancel;
 		}
-		if (_Btn_OK_clic && !_blnAvertissement && rdo_Niveau_3.Checked && !Conversions.ToBoolean(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Parametre, eSousChapitreSysRegistre_General._17_Param_generaux_Config_et_perso, eCleSysRegistre_Import.FLAG_ACTIF_IMPORT)))
+		if (_Btn_OK_clic && !_blnAvertissement && rdo_Niveau_3.Checked && !Conversions.ToBoolean(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.ImportUtilise)))
 		{
 			MessageBox.Show(Strings.Replace(_oLocal.GetText(Asy.Id_Res, "_#1843", "La connexion en mode modification restreinte nécessite l'activation de l'import automatique.%1L'activation se fait dans la configuration générale du planning / Import Export automatique."), "%1", Environment.NewLine), _oLocal.GetText(Asy.Id_Res, "_#2840", "L'import automatique n'est pas activé"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			_blnAvertissement = true;

@@ -149,18 +149,31 @@ namespace Tests.Bases
         }
 
         [Fact]
-        public void A_user_created_from_the_main_window_starts_at_the_consultation_level_with_no_right()
+        public void A_user_created_from_the_main_window_starts_at_the_consultation_level_with_no_right_and_a_restricted_one_is_not_warned_once_the_automatic_import_is_on()
         {
             using (var w_oTest = new Tests.Config.RubanTestHelper())
             {
+                // L'import automatique activé comme le fait la configuration générale (Import Export automatique).
+                w_oTest.Fenetre.Planning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.ImportUtilise, true);
                 var w_lstMessages = new List<string>();
                 bool w_blnConsultation = false, w_blnUnDroit = true;
+                int w_intDetails = 0;
                 var w_lstFenetres = Fenetres(f =>
                 {
                     if (f is frmListeUtilisateur w_Liste)
                     {
-                        typeof(frmListeUtilisateur).GetMethod("Action_Nouveau", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(w_Liste, null);
+                        foreach (var w_i in new[] { 1, 2 })
+                            typeof(frmListeUtilisateur).GetMethod("Action_Nouveau", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(w_Liste, null);
                         w_Liste.Close();
+                    }
+                    else if (f is frmDetailUtilisateur w_Second && ++w_intDetails == 2)
+                    {
+                        // Le second : en modification restreinte.
+                        w_Second.txt_Login.BoxText = "atelier";
+                        w_Second.txt_Nom.BoxText = "Atelier";
+                        w_Second.txt_Password_Nouveau.BoxText = w_Second.txt_Password_Confirme.BoxText = "secret";
+                        w_Second.rdo_Niveau_3.Checked = true;
+                        w_Second.btn_OK.PerformClick();
                     }
                     else if (f is frmDetailUtilisateur w_Detail)
                     {
@@ -174,17 +187,18 @@ namespace Tests.Bases
                     }
                     else
                     {
-                        w_lstMessages.Add(string.Join(" ", Controles(f).Select(c => c.Text)));
+                        w_lstMessages.Add(Message(f));
                         f.DialogResult = DialogResult.OK;
                     }
                 }, () => Appeler(w_oTest.Fenetre, "rbtConfiguration_Utilisateurs_Click"));
-                Assert.Equal(new[] { "frmListeUtilisateur", "frmDetailUtilisateur" }, w_lstFenetres.Where(n => n.StartsWith("frm")));
+                Assert.Equal(new[] { "frmListeUtilisateur", "frmDetailUtilisateur", "frmDetailUtilisateur" }, w_lstFenetres.Where(n => n.StartsWith("frm")));
                 Assert.Empty(w_lstMessages);
                 Assert.True(w_blnConsultation);
                 Assert.False(w_blnUnDroit);
                 var w_Lecteur = Assert.Single(w_oTest.Fenetre.Planning.dsSysUser.SYS_USER, u => u.LOGIN == "lecteur");
                 Assert.Equal(1, w_Lecteur.NIVEAU_ACCES_PLANNING);
                 Assert.Equal(0L, w_Lecteur.PRIVILEGES);
+                Assert.Equal(2, Assert.Single(w_oTest.Fenetre.Planning.dsSysUser.SYS_USER, u => u.LOGIN == "atelier").NIVEAU_ACCES_PLANNING);
             }
         }
 
