@@ -203,7 +203,7 @@ namespace Tests.Bases
         }
 
         [Fact]
-        public void The_administration_from_the_main_window_chooses_this_computer_logs_in_shows_a_base_its_sessions_and_deletes_it()
+        public void The_administration_from_the_main_window_chooses_this_computer_logs_in_shows_a_base_its_sessions_and_maintenance_and_deletes_it()
         {
             var w_oMaster = new claAppBaseMaster(new claBag(), Environment.MachineName);
             Assert.True(w_oMaster.Connexion(true), w_oMaster.ErrorMsg);
@@ -248,6 +248,13 @@ namespace Tests.Bases
                         case frmAdminDetailBase w_Detail:
                             w_intSessions = ((System.Data.DataView)w_Detail.gri_ListeSession.DataSource).Count;
                             w_Detail.pop_ts_ModifierSession.PerformClick();
+                            // La maintenance (son onglet), possible sans verrou, mise puis levée.
+                            w_Detail.Ongr_Admin.SelectedTab = w_Detail.ong_maintenance;
+                            foreach (var w_i in new[] { 1, 2 })
+                            {
+                                w_Detail.chk_Maintenance.Checked = true;
+                                w_Detail.btn_Maintenance.PerformClick();
+                            }
                             w_Detail.btn_Fermer.PerformClick();
                             break;
                         case frmAdminDetailSession w_Session:
@@ -264,6 +271,7 @@ namespace Tests.Bases
                     }
                 }, () => Appeler(w_frm, "rbtMenu_Administrer_Click"));
                 Assert.Equal("Le mot de passe saisi est incorrect.", w_lstMessages[0]);
+                Assert.Equal(new[] { "La base de données a été mise en maintenance.", "La base de données est maintenant en service." }, w_lstMessages.Skip(1).Take(2));
                 Assert.Equal(new[] { "frmAdminSelectionServeur", "frmAdminLogin", "frmAdminLogin", "frmAdminBases", "frmAdminDetailBase", "frmAdminDetailSession", "frmDialogBaseSupprimer" }, w_lstFenetres.Where(n => n.StartsWith("frm")));
                 Assert.True(w_blnListeeAvant);
                 Assert.Equal("Administration", w_strDescription);
