@@ -571,9 +571,10 @@ namespace DirectPlanning.WinLayer
 				return false;
 			}
 
-			// The name entered at step 3 is written after the import, so it is the last value
-			// stored for the base name.
-			_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.eSys_Base_NomBase, txt_Nom_Planning.BoxText);
+			// The short description entered at step 3 is written after the import, so it is the
+			// last value stored for the planning's description (its title, which the save-as
+			// wizard proposes as the planning's name).
+			_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Description, txt_Nom_Planning.BoxText);
 			_oPlanning.Recopie_Datasets();
 			return true;
 		}

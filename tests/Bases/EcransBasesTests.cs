@@ -284,12 +284,13 @@ namespace Tests.Bases
                 FenetrePrincipaleTests.Fermer(w_frm);
             }
         }
-            /// <summary>L'assistant d'enregistrement tel que « Enregistrer sous » l'ouvre ; p_Etapes le remplit. Rend sa réponse.</summary>
-        private static DialogResult Enregistrer_Sous(frmMain p_frm, ClaAppPlanning p_oPlanning, Action<frmDialogAssistantEnregistrer> p_Etapes)
+            /// <summary>L'assistant d'enregistrement tel que « Enregistrer sous » l'ouvre ; p_Etapes le remplit, « Terminer » le ferme sur OK, sans message.</summary>
+        private static void Enregistrer_Sous(frmMain p_frm, ClaAppPlanning p_oPlanning, Action<frmDialogAssistantEnregistrer> p_Etapes)
         {
             var w_frm = new frmDialogAssistantEnregistrer(p_oPlanning.Bag, p_oPlanning);
             w_frm.Fomulaire_Configurer();
             DialogResult w_Reponse = DialogResult.None;
+            var w_lstMessages = new List<string>();
             Fenetres(f =>
             {
                 if (f == w_frm)
@@ -298,10 +299,13 @@ namespace Tests.Bases
                     w_frm.btnAnnuler.PerformClick();
                 }
                 else
+                {
+                    w_lstMessages.Add(Message(f));
                     f.DialogResult = DialogResult.OK;
+                }
             }, () => w_Reponse = w_frm.ShowDialog(p_frm));
             w_frm.Dispose();
-            return w_Reponse;
+            Assert.True(w_Reponse == DialogResult.OK && w_lstMessages.Count == 0, w_Reponse + " " + string.Join(" | ", w_lstMessages));
         }
 
         [Fact]
@@ -338,14 +342,15 @@ namespace Tests.Bases
                 Assert.Equal(DialogResult.OK, w_Reponse);
                 var w_oPlanning = w_frmCreation.Planning;
                 Assert.Equal(eTypePlanning.Service, w_oPlanning.Type_Planning);
-                Assert.Equal("Atelier neuf", w_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.eSys_Base_NomBase));
+                Assert.Equal("Atelier neuf", w_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Description));
                 Assert.Equal(4, w_oPlanning.dsSysUser.SYS_USER.FindByID_USER(0).NIVEAU_ACCES_PLANNING);
                 w_oBag.LoginUser = "Admin";
                 w_oPlanning.Initialisation_Memoire();
                 w_oPlanning.ModeSaisie = eModeSaisie.Revision;
+                string w_strPropose = null;
 
-                // Enregistrer sous : une base, sur cet ordinateur, nouvelle, son nom, le mot de passe de l'administrateur.
-                Assert.Equal(DialogResult.OK, Enregistrer_Sous(w_frm, w_oPlanning, a =>
+                // Enregistrer sous : une base, sur cet ordinateur, nouvelle, le nom qu'il propose, le mot de passe de l'administrateur.
+                Enregistrer_Sous(w_frm, w_oPlanning, a =>
                 {
                     a.rdo_Option_Base.Checked = true;
                     a.btnSuivant.PerformClick();
@@ -353,13 +358,14 @@ namespace Tests.Bases
                     a.btnSuivant.PerformClick();
                     a.rdo_Base_Nouvelle.Checked = true;
                     a.btnSuivant.PerformClick();
-                    a.txt_Nom_Planning.BoxText = "Atelier neuf";
+                    w_strPropose = a.txt_Nom_Planning.BoxText;
                     a.btnSuivant.PerformClick();
                     a.txt_Definir_Pwd.BoxText = "secret";
                     a.txt_Confirmer_Pwd.BoxText = "secret";
                     a.btnSuivant.PerformClick();
                     a.btnSuivant.PerformClick();
-                }));
+                });
+                Assert.Equal("Atelier neuf", w_strPropose);
                 Assert.False(w_oPlanning.FileInfo.Est_Fichier);
                 _oBases._colBases.Add(w_oPlanning.FileInfo.FilePath);
                 var w_oRelu = new ClaAppPlanning(new claBag(), false);
@@ -382,13 +388,13 @@ namespace Tests.Bases
             frmMain w_frm = FenetrePrincipaleTests.Demarrer(w_oPlanning.Bag);
             try
             {
-                Assert.Equal(DialogResult.OK, Enregistrer_Sous(w_frm, w_oPlanning, a =>
+                Enregistrer_Sous(w_frm, w_oPlanning, a =>
                 {
                     a.rdo_Option_Export_DPL.Checked = true;
                     a.btnSuivant.PerformClick();
                     a.txt_Fichier_Export_Etape_2.BoxText = w_strFichier;
                     a.btnSuivant.PerformClick();
-                }));
+                });
                 var w_oRelu = new ClaAppPlanning(new claBag(), false);
                 Assert.True(w_oRelu.Ouvrir(new claFileInfo { Est_Fichier = true, FilePath = w_strFichier }, null), w_oRelu.DerniereErreur);
                 BasesTests.Egaux(w_oPlanning, w_oRelu);
