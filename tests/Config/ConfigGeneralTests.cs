@@ -97,10 +97,10 @@ namespace Tests.Config
             {
                 w_Sauvegarde.Controle_Initialiser();
                 Assert.True(w_Sauvegarde.Controle_Charger(w_oPlanning));
-                Assert.False(w_Sauvegarde.txt_Repertoire_Backup.Enabled);
-                w_Sauvegarde.chk_Backup_Utilise.Checked = true;
-                w_Sauvegarde.txt_Repertoire_Backup.BoxText = w_strRepertoire;
-                w_Sauvegarde.chk_Epuration_Backup.Checked = true;
+                Assert.False(w_Sauvegarde.txt_Repertoire.Enabled);
+                w_Sauvegarde.chk_Utilise.Checked = true;
+                w_Sauvegarde.txt_Repertoire.BoxText = w_strRepertoire;
+                w_Sauvegarde.chk_Epuration.Checked = true;
                 w_Sauvegarde.nud_Delai_Epuration.Value = 30;
                 Assert.True(w_Sauvegarde.Controle_Valider(w_oPlanning));
                 Assert.True(w_Sauvegarde.Controle_Sauvegarder(w_oPlanning));
