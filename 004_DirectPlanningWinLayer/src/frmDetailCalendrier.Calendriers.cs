@@ -47,22 +47,22 @@ namespace DirectPlanning.WinLayer
 
         #region Contrôles
 
-        internal virtual Label lbl_Titre_Horaire_0 { get => _lbl_Titre_Horaire_0; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_0 = f_Lier(_lbl_Titre_Horaire_0, value, lbl_Titre_Horaire_0_Click); }
-        internal virtual Label lbl_Titre_Horaire_1 { get => _lbl_Titre_Horaire_1; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_1 = f_Lier(_lbl_Titre_Horaire_1, value, lbl_Titre_Horaire_0_Click); }
-        internal virtual Label lbl_Titre_Horaire_2 { get => _lbl_Titre_Horaire_2; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_2 = f_Lier(_lbl_Titre_Horaire_2, value, lbl_Titre_Horaire_0_Click); }
-        internal virtual Label lbl_Titre_Horaire_3 { get => _lbl_Titre_Horaire_3; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_3 = f_Lier(_lbl_Titre_Horaire_3, value, lbl_Titre_Horaire_0_Click); }
-        internal virtual Label lbl_Titre_Horaire_4 { get => _lbl_Titre_Horaire_4; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_4 = f_Lier(_lbl_Titre_Horaire_4, value, lbl_Titre_Horaire_0_Click); }
-        internal virtual Label lbl_Titre_Horaire_5 { get => _lbl_Titre_Horaire_5; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_5 = f_Lier(_lbl_Titre_Horaire_5, value, lbl_Titre_Horaire_0_Click); }
-        internal virtual Label lbl_Titre_Horaire_6 { get => _lbl_Titre_Horaire_6; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_6 = f_Lier(_lbl_Titre_Horaire_6, value, lbl_Titre_Horaire_0_Click); }
-        internal virtual Label lbl_Titre_JourType_0 { get => _lbl_Titre_JourType_0; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_0 = f_Lier(_lbl_Titre_JourType_0, value, lbl_Titre_JourType_0_Click); }
-        internal virtual Label lbl_Titre_JourType_1 { get => _lbl_Titre_JourType_1; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_1 = f_Lier(_lbl_Titre_JourType_1, value, lbl_Titre_JourType_0_Click); }
-        internal virtual Label lbl_Titre_JourType_2 { get => _lbl_Titre_JourType_2; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_2 = f_Lier(_lbl_Titre_JourType_2, value, lbl_Titre_JourType_0_Click); }
-        internal virtual Label lbl_Titre_JourType_3 { get => _lbl_Titre_JourType_3; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_3 = f_Lier(_lbl_Titre_JourType_3, value, lbl_Titre_JourType_0_Click); }
-        internal virtual Label lbl_Titre_JourType_4 { get => _lbl_Titre_JourType_4; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_4 = f_Lier(_lbl_Titre_JourType_4, value, lbl_Titre_JourType_0_Click); }
-        internal virtual Label lbl_Titre_JourType_5 { get => _lbl_Titre_JourType_5; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_5 = f_Lier(_lbl_Titre_JourType_5, value, lbl_Titre_JourType_0_Click); }
-        internal virtual Label lbl_Titre_JourType_6 { get => _lbl_Titre_JourType_6; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_6 = f_Lier(_lbl_Titre_JourType_6, value, lbl_Titre_JourType_0_Click); }
-        internal virtual Label lbl_Semaine_Type1 { get => _lbl_Semaine_Type1; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Semaine_Type1 = f_Lier(_lbl_Semaine_Type1, value, lbl_Semaine_Type1_Click); }
-        internal virtual Label lbl_Type_Semaine { get => _lbl_Type_Semaine; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Type_Semaine = f_Lier(_lbl_Type_Semaine, value, lbl_Type_Semaine_Click); }
+        internal virtual Label lbl_Titre_Horaire_0 { get => _lbl_Titre_Horaire_0; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_0 = claGrilleJours.Lier(_lbl_Titre_Horaire_0, value, lbl_Titre_Horaire_0_Click); }
+        internal virtual Label lbl_Titre_Horaire_1 { get => _lbl_Titre_Horaire_1; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_1 = claGrilleJours.Lier(_lbl_Titre_Horaire_1, value, lbl_Titre_Horaire_0_Click); }
+        internal virtual Label lbl_Titre_Horaire_2 { get => _lbl_Titre_Horaire_2; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_2 = claGrilleJours.Lier(_lbl_Titre_Horaire_2, value, lbl_Titre_Horaire_0_Click); }
+        internal virtual Label lbl_Titre_Horaire_3 { get => _lbl_Titre_Horaire_3; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_3 = claGrilleJours.Lier(_lbl_Titre_Horaire_3, value, lbl_Titre_Horaire_0_Click); }
+        internal virtual Label lbl_Titre_Horaire_4 { get => _lbl_Titre_Horaire_4; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_4 = claGrilleJours.Lier(_lbl_Titre_Horaire_4, value, lbl_Titre_Horaire_0_Click); }
+        internal virtual Label lbl_Titre_Horaire_5 { get => _lbl_Titre_Horaire_5; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_5 = claGrilleJours.Lier(_lbl_Titre_Horaire_5, value, lbl_Titre_Horaire_0_Click); }
+        internal virtual Label lbl_Titre_Horaire_6 { get => _lbl_Titre_Horaire_6; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_6 = claGrilleJours.Lier(_lbl_Titre_Horaire_6, value, lbl_Titre_Horaire_0_Click); }
+        internal virtual Label lbl_Titre_JourType_0 { get => _lbl_Titre_JourType_0; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_0 = claGrilleJours.Lier(_lbl_Titre_JourType_0, value, lbl_Titre_JourType_0_Click); }
+        internal virtual Label lbl_Titre_JourType_1 { get => _lbl_Titre_JourType_1; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_1 = claGrilleJours.Lier(_lbl_Titre_JourType_1, value, lbl_Titre_JourType_0_Click); }
+        internal virtual Label lbl_Titre_JourType_2 { get => _lbl_Titre_JourType_2; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_2 = claGrilleJours.Lier(_lbl_Titre_JourType_2, value, lbl_Titre_JourType_0_Click); }
+        internal virtual Label lbl_Titre_JourType_3 { get => _lbl_Titre_JourType_3; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_3 = claGrilleJours.Lier(_lbl_Titre_JourType_3, value, lbl_Titre_JourType_0_Click); }
+        internal virtual Label lbl_Titre_JourType_4 { get => _lbl_Titre_JourType_4; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_4 = claGrilleJours.Lier(_lbl_Titre_JourType_4, value, lbl_Titre_JourType_0_Click); }
+        internal virtual Label lbl_Titre_JourType_5 { get => _lbl_Titre_JourType_5; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_5 = claGrilleJours.Lier(_lbl_Titre_JourType_5, value, lbl_Titre_JourType_0_Click); }
+        internal virtual Label lbl_Titre_JourType_6 { get => _lbl_Titre_JourType_6; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_6 = claGrilleJours.Lier(_lbl_Titre_JourType_6, value, lbl_Titre_JourType_0_Click); }
+        internal virtual Label lbl_Semaine_Type1 { get => _lbl_Semaine_Type1; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Semaine_Type1 = claGrilleJours.Lier(_lbl_Semaine_Type1, value, lbl_Semaine_Type1_Click); }
+        internal virtual Label lbl_Type_Semaine { get => _lbl_Type_Semaine; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Type_Semaine = claGrilleJours.Lier(_lbl_Type_Semaine, value, lbl_Type_Semaine_Click); }
         internal virtual VSTextBox txt_Libelle { get => _txt_Libelle; [MethodImpl(MethodImplOptions.Synchronized)] set => _txt_Libelle = value; }
 
         internal virtual CheckBox chk_SemaineType_Annuelle
@@ -77,16 +77,6 @@ namespace DirectPlanning.WinLayer
                 if (_chk_SemaineType_Annuelle != null)
                     _chk_SemaineType_Annuelle.CheckedChanged += chk_SemaineType_Annuelle_CheckedChanged;
             }
-        }
-
-        // Le Click de p_Ancien passe au contrôle p_Nouveau.
-        private static Label f_Lier(Label p_Ancien, Label p_Nouveau, EventHandler p_Click)
-        {
-            if (p_Ancien != null)
-                p_Ancien.Click -= p_Click;
-            if (p_Nouveau != null)
-                p_Nouveau.Click += p_Click;
-            return p_Nouveau;
         }
 
         #endregion
@@ -307,41 +297,11 @@ namespace DirectPlanning.WinLayer
                 DateTime w_dteJour = _DateVisualisee.AddDays(i - 1);
                 string w_strCode = f_Code_Jour(w_dteJour, out bool w_blnImpose);
                 _oClasseGestion.Jour_Impose(w_dteJour, out bool w_blnHoraire);
-                CheckBox w_chkJour = (CheckBox)Panel_Droite.Controls["chk_JourType" + (i - 1)];
-                CheckBox w_chkHoraire = (CheckBox)Panel_Droite.Controls["chk_HoraireX" + (i - 1)];
-                w_chkJour.Checked = w_blnImpose && !w_blnHoraire;
-                w_chkHoraire.Checked = w_blnImpose && w_blnHoraire;
                 f_Active_Jour_Horaire(i, w_blnImpose && w_blnHoraire);
                 f_Active_Jour_Type(i, w_blnImpose && !w_blnHoraire);
-                w_chkJour.Enabled = w_blnSaisie;
-                w_chkHoraire.Enabled = w_blnSaisie;
-                Panel_Droite.Controls["lbl_Titre_JourType_" + (i - 1)].Enabled = w_blnSaisie;
-                Panel_Droite.Controls["lbl_Titre_Horaire_" + (i - 1)].Enabled = w_blnSaisie;
-                Panel_Droite.Controls["btn_Action" + (i - 1)].Visible = w_blnSaisie && w_chkJour.Checked;
-                Panel_Droite.Controls["btn_HoraireX" + (i - 1)].Visible = w_blnSaisie && w_chkHoraire.Checked;
-
-                Label w_lblJour = (Label)Panel_Droite.Controls["lbl_JourType" + (i - 1)];
-                w_lblJour.Text = w_strCode.Length > 0 ? _oControleur.get_Libelle_Jour(w_strCode) : _oLocal.GetText(Asy.Id_Res, null, "Non travaillé");
-                w_lblJour.BackColor = w_blnImpose ? Color.White : SystemColors.Control;
-                f_Charger_Plages(i, _oControleur.getJourType(w_strCode));
-            }
-        }
-
-        // Plages du jour p_intJour : la journée seule, sinon matin, après-midi et nuit.
-        private void f_Charger_Plages(int p_intJour, claAppGestionJour p_oJour)
-        {
-            string[] w_tabPlages = new string[3];
-            if (p_oJour != null)
-            {
-                string w_strJournee = p_oJour.GetPlageHoraire(eFaction.Jour);
-                w_tabPlages = w_strJournee.Length > 0 ? new[] { w_strJournee, string.Empty, string.Empty }
-                    : new[] { p_oJour.GetPlageHoraire(eFaction.Matin), p_oJour.GetPlageHoraire(eFaction.ApresMidi), p_oJour.GetPlageHoraire(eFaction.Nuit) };
-            }
-            for (int i = 0; i < 3; i++)
-            {
-                Control w_lblPlage = Panel_Droite.Controls["lbl_Plage" + (p_intJour - 1) + "_" + i];
-                w_lblPlage.Text = w_tabPlages[i] ?? string.Empty;
-                w_lblPlage.Visible = w_lblPlage.Text.Length > 0;
+                claGrilleJours.Afficher_Jour(Panel_Droite, i, w_blnImpose, w_blnHoraire, w_blnSaisie,
+                    w_strCode.Length > 0 ? _oControleur.get_Libelle_Jour(w_strCode) : _oLocal.GetText(Asy.Id_Res, null, "Non travaillé"),
+                    w_blnImpose ? Color.White : SystemColors.Control, _oControleur.getJourType(w_strCode));
             }
         }
 

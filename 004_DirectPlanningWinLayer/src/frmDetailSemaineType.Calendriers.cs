@@ -73,20 +73,20 @@ namespace DirectPlanning.WinLayer
         internal virtual CheckBox chk_HoraireX5 { get => _chk_HoraireX5; [MethodImpl(MethodImplOptions.Synchronized)] set => _chk_HoraireX5 = f_Lier(_chk_HoraireX5, value, false); }
         internal virtual CheckBox chk_HoraireX6 { get => _chk_HoraireX6; [MethodImpl(MethodImplOptions.Synchronized)] set => _chk_HoraireX6 = f_Lier(_chk_HoraireX6, value, false); }
 
-        internal virtual Label lbl_Titre_JourType_0 { get => _lbl_Titre_JourType_0; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_0 = f_Lier(_lbl_Titre_JourType_0, value, lbl_Titre_JourType_0_Click); }
-        internal virtual Label lbl_Titre_JourType_1 { get => _lbl_Titre_JourType_1; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_1 = f_Lier(_lbl_Titre_JourType_1, value, lbl_Titre_JourType_0_Click); }
-        internal virtual Label lbl_Titre_JourType_2 { get => _lbl_Titre_JourType_2; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_2 = f_Lier(_lbl_Titre_JourType_2, value, lbl_Titre_JourType_0_Click); }
-        internal virtual Label lbl_Titre_JourType_3 { get => _lbl_Titre_JourType_3; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_3 = f_Lier(_lbl_Titre_JourType_3, value, lbl_Titre_JourType_0_Click); }
-        internal virtual Label lbl_Titre_JourType_4 { get => _lbl_Titre_JourType_4; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_4 = f_Lier(_lbl_Titre_JourType_4, value, lbl_Titre_JourType_0_Click); }
-        internal virtual Label lbl_Titre_JourType_5 { get => _lbl_Titre_JourType_5; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_5 = f_Lier(_lbl_Titre_JourType_5, value, lbl_Titre_JourType_0_Click); }
-        internal virtual Label lbl_Titre_JourType_6 { get => _lbl_Titre_JourType_6; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_6 = f_Lier(_lbl_Titre_JourType_6, value, lbl_Titre_JourType_0_Click); }
-        internal virtual Label lbl_Titre_Horaire_0 { get => _lbl_Titre_Horaire_0; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_0 = f_Lier(_lbl_Titre_Horaire_0, value, lbl_Titre_Horaire_0_Click); }
-        internal virtual Label lbl_Titre_Horaire_1 { get => _lbl_Titre_Horaire_1; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_1 = f_Lier(_lbl_Titre_Horaire_1, value, lbl_Titre_Horaire_0_Click); }
-        internal virtual Label lbl_Titre_Horaire_2 { get => _lbl_Titre_Horaire_2; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_2 = f_Lier(_lbl_Titre_Horaire_2, value, lbl_Titre_Horaire_0_Click); }
-        internal virtual Label lbl_Titre_Horaire_3 { get => _lbl_Titre_Horaire_3; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_3 = f_Lier(_lbl_Titre_Horaire_3, value, lbl_Titre_Horaire_0_Click); }
-        internal virtual Label lbl_Titre_Horaire_4 { get => _lbl_Titre_Horaire_4; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_4 = f_Lier(_lbl_Titre_Horaire_4, value, lbl_Titre_Horaire_0_Click); }
-        internal virtual Label lbl_Titre_Horaire_5 { get => _lbl_Titre_Horaire_5; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_5 = f_Lier(_lbl_Titre_Horaire_5, value, lbl_Titre_Horaire_0_Click); }
-        internal virtual Label lbl_Titre_Horaire_6 { get => _lbl_Titre_Horaire_6; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_6 = f_Lier(_lbl_Titre_Horaire_6, value, lbl_Titre_Horaire_0_Click); }
+        internal virtual Label lbl_Titre_JourType_0 { get => _lbl_Titre_JourType_0; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_0 = claGrilleJours.Lier(_lbl_Titre_JourType_0, value, lbl_Titre_JourType_0_Click); }
+        internal virtual Label lbl_Titre_JourType_1 { get => _lbl_Titre_JourType_1; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_1 = claGrilleJours.Lier(_lbl_Titre_JourType_1, value, lbl_Titre_JourType_0_Click); }
+        internal virtual Label lbl_Titre_JourType_2 { get => _lbl_Titre_JourType_2; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_2 = claGrilleJours.Lier(_lbl_Titre_JourType_2, value, lbl_Titre_JourType_0_Click); }
+        internal virtual Label lbl_Titre_JourType_3 { get => _lbl_Titre_JourType_3; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_3 = claGrilleJours.Lier(_lbl_Titre_JourType_3, value, lbl_Titre_JourType_0_Click); }
+        internal virtual Label lbl_Titre_JourType_4 { get => _lbl_Titre_JourType_4; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_4 = claGrilleJours.Lier(_lbl_Titre_JourType_4, value, lbl_Titre_JourType_0_Click); }
+        internal virtual Label lbl_Titre_JourType_5 { get => _lbl_Titre_JourType_5; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_5 = claGrilleJours.Lier(_lbl_Titre_JourType_5, value, lbl_Titre_JourType_0_Click); }
+        internal virtual Label lbl_Titre_JourType_6 { get => _lbl_Titre_JourType_6; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_JourType_6 = claGrilleJours.Lier(_lbl_Titre_JourType_6, value, lbl_Titre_JourType_0_Click); }
+        internal virtual Label lbl_Titre_Horaire_0 { get => _lbl_Titre_Horaire_0; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_0 = claGrilleJours.Lier(_lbl_Titre_Horaire_0, value, lbl_Titre_Horaire_0_Click); }
+        internal virtual Label lbl_Titre_Horaire_1 { get => _lbl_Titre_Horaire_1; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_1 = claGrilleJours.Lier(_lbl_Titre_Horaire_1, value, lbl_Titre_Horaire_0_Click); }
+        internal virtual Label lbl_Titre_Horaire_2 { get => _lbl_Titre_Horaire_2; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_2 = claGrilleJours.Lier(_lbl_Titre_Horaire_2, value, lbl_Titre_Horaire_0_Click); }
+        internal virtual Label lbl_Titre_Horaire_3 { get => _lbl_Titre_Horaire_3; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_3 = claGrilleJours.Lier(_lbl_Titre_Horaire_3, value, lbl_Titre_Horaire_0_Click); }
+        internal virtual Label lbl_Titre_Horaire_4 { get => _lbl_Titre_Horaire_4; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_4 = claGrilleJours.Lier(_lbl_Titre_Horaire_4, value, lbl_Titre_Horaire_0_Click); }
+        internal virtual Label lbl_Titre_Horaire_5 { get => _lbl_Titre_Horaire_5; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_5 = claGrilleJours.Lier(_lbl_Titre_Horaire_5, value, lbl_Titre_Horaire_0_Click); }
+        internal virtual Label lbl_Titre_Horaire_6 { get => _lbl_Titre_Horaire_6; [MethodImpl(MethodImplOptions.Synchronized)] set => _lbl_Titre_Horaire_6 = claGrilleJours.Lier(_lbl_Titre_Horaire_6, value, lbl_Titre_Horaire_0_Click); }
 
         // Les évènements de p_Ancien passent à p_Nouveau : ceux du jour type (p_blnJour) ou de l'horaire, comme chk_HoraireX0.
         private CheckBox f_Lier(CheckBox p_Ancien, CheckBox p_Nouveau, bool p_blnJour)
@@ -103,15 +103,6 @@ namespace DirectPlanning.WinLayer
                 p_Nouveau.MouseUp += w_MouseUp;
                 p_Nouveau.CheckedChanged += w_CheckedChanged;
             }
-            return p_Nouveau;
-        }
-
-        private static Label f_Lier(Label p_Ancien, Label p_Nouveau, EventHandler p_Click)
-        {
-            if (p_Ancien != null)
-                p_Ancien.Click -= p_Click;
-            if (p_Nouveau != null)
-                p_Nouveau.Click += p_Click;
             return p_Nouveau;
         }
 
@@ -226,40 +217,10 @@ namespace DirectPlanning.WinLayer
                 string w_strCode = string.Empty;
                 bool w_blnHoraire = false;
                 bool w_blnDefini = ClasseGestion.EstCharger && ClasseGestion.Est_Jour_Definit(i, ref w_strCode, ref w_blnHoraire);
-                CheckBox w_chkJour = (CheckBox)Controls["chk_JourType" + (i - 1)];
-                CheckBox w_chkHoraire = (CheckBox)Controls["chk_HoraireX" + (i - 1)];
-                w_chkJour.Checked = w_blnDefini && !w_blnHoraire;
-                w_chkHoraire.Checked = w_blnDefini && w_blnHoraire;
-                w_chkJour.Enabled = !Mode_Lecture;
-                w_chkHoraire.Enabled = !Mode_Lecture;
-                Controls["btn_Action" + (i - 1)].Visible = w_chkJour.Checked && !Mode_Lecture;
-                Controls["btn_HoraireX" + (i - 1)].Visible = w_chkHoraire.Checked && !Mode_Lecture;
-
-                Label w_lblJour = (Label)Controls["lbl_JourType" + (i - 1)];
                 bool w_blnCharge = w_blnDefini && w_oJour.Charger(w_strCode);
-                w_lblJour.Text = w_blnCharge ? w_oJour.LIB_JOUR_TYPE : _oLocal.GetText(Asy.Id_Res, "_#1525", "Jour non travaillé");
-                w_lblJour.BackColor = !w_blnDefini ? SystemColors.Control : w_blnHoraire ? Color.FromArgb(255, 230, 230) : Color.LemonChiffon;
-
-                // La journée seule, sinon matin, après-midi et nuit.
-                string[] w_tabPlages = new string[5];
-                if (w_blnCharge)
-                {
-                    string w_strJournee = w_oJour.GetPlageHoraire(eFaction.Jour);
-                    if (w_strJournee.Length > 0)
-                        w_tabPlages[0] = w_strJournee;
-                    else
-                    {
-                        w_tabPlages[0] = w_oJour.GetPlageHoraire(eFaction.Matin);
-                        w_tabPlages[1] = w_oJour.GetPlageHoraire(eFaction.ApresMidi);
-                        w_tabPlages[2] = w_oJour.GetPlageHoraire(eFaction.Nuit);
-                    }
-                }
-                for (int j = 0; j < 5; j++)
-                {
-                    Control w_lblPlage = Controls["lbl_Plage" + (i - 1) + "_" + j];
-                    w_lblPlage.Text = w_tabPlages[j] ?? string.Empty;
-                    w_lblPlage.Visible = w_lblPlage.Text.Length > 0;
-                }
+                claGrilleJours.Afficher_Jour(this, i, w_blnDefini, w_blnHoraire, !Mode_Lecture,
+                    w_blnCharge ? w_oJour.LIB_JOUR_TYPE : _oLocal.GetText(Asy.Id_Res, "_#1525", "Jour non travaillé"),
+                    !w_blnDefini ? SystemColors.Control : w_blnHoraire ? Color.FromArgb(255, 230, 230) : Color.LemonChiffon, w_blnCharge ? w_oJour : null);
             }
             if (w_blnAModifie)
                 _blnCheckEnCours = false;
