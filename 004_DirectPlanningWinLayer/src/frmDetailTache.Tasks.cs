@@ -41,33 +41,10 @@ namespace DirectPlanning.WinLayer
             switch (p_strPanneau)
             {
                 case "Element_Technique":
-                    foreach (Control w_Ctl in flp_Elements_Technique.Controls)
-                    {
-                        if (w_Ctl is VsCodeLibellePicker w_Picker)
-                        {
-                            w_Picker.Affiche_Code -= f_Affiche_Code_Element_Technique;
-                            w_Picker.GotFocus -= f_Element_Technique_GotFocus;
-                            w_Picker.Changement_Code -= f_Changement_Code_Element_Technique;
-                            w_Picker.Selection -= f_Selection_Element_Technique;
-                            w_Picker.NouveauCodeLibellePicker -= f_Nouveau_Picker;
-                            f_Detache_Picker(w_Picker);
-                        }
-                    }
+                    f_Detache_Pickers(flp_Elements_Technique, f_Affiche_Code_Element_Technique, f_Element_Technique_GotFocus, f_Changement_Code_Element_Technique, f_Selection_Element_Technique, null);
                     break;
                 case "Entite":
-                    foreach (Control w_Ctl in flp_Entites.Controls)
-                    {
-                        if (w_Ctl is VsCodeLibellePicker w_Picker)
-                        {
-                            w_Picker.Affiche_Code -= f_Affiche_Code_Entite;
-                            w_Picker.GotFocus -= f_Entite_GotFocus;
-                            w_Picker.Changement_Code -= f_Changement_Code_Entite;
-                            w_Picker.Demande_Filtrage -= f_Demande_Filtrage_Entite;
-                            w_Picker.Selection -= f_Selection_Entite;
-                            w_Picker.NouveauCodeLibellePicker -= f_Nouveau_Picker;
-                            f_Detache_Picker(w_Picker);
-                        }
-                    }
+                    f_Detache_Pickers(flp_Entites, f_Affiche_Code_Entite, f_Entite_GotFocus, f_Changement_Code_Entite, f_Selection_Entite, f_Demande_Filtrage_Entite);
                     break;
                 case "Marqueur":
                     foreach (Control w_Ctl in flp_Marqueurs.Controls)
@@ -94,12 +71,25 @@ namespace DirectPlanning.WinLayer
             }
         }
 
-        private void f_Detache_Picker(VsCodeLibellePicker p_Picker)
+        // Détache des sélecteurs de p_Panneau les gestionnaires donnés (le filtrage : les entités seules) et ceux de leur liste.
+        private void f_Detache_Pickers(Control p_Panneau, VsCodeLibellePicker.Affiche_CodeEventHandler p_Affiche_Code, EventHandler p_GotFocus, VsCodeLibellePicker.Changement_CodeEventHandler p_Changement_Code, VsCodeLibellePicker.SelectionEventHandler p_Selection, VsCodeLibellePicker.Demande_FiltrageEventHandler p_Demande_Filtrage)
         {
-            if (p_Picker.Picker == null)
-                return;
-            p_Picker.Picker.Ajoute_Element -= f_Ajoute_Element_Picker;
-            p_Picker.Picker.Duplique_Element -= f_Duplique_Element_Picker;
+            foreach (Control w_Ctl in p_Panneau.Controls)
+            {
+                if (!(w_Ctl is VsCodeLibellePicker w_Picker))
+                    continue;
+                w_Picker.Affiche_Code -= p_Affiche_Code;
+                w_Picker.GotFocus -= p_GotFocus;
+                w_Picker.Changement_Code -= p_Changement_Code;
+                w_Picker.Demande_Filtrage -= p_Demande_Filtrage;
+                w_Picker.Selection -= p_Selection;
+                w_Picker.NouveauCodeLibellePicker -= f_Nouveau_Picker;
+                if (w_Picker.Picker != null)
+                {
+                    w_Picker.Picker.Ajoute_Element -= f_Ajoute_Element_Picker;
+                    w_Picker.Picker.Duplique_Element -= f_Duplique_Element_Picker;
+                }
+            }
         }
 
         #region Navigation
