@@ -38,16 +38,8 @@ namespace Tests.Config
                 Assert.Equal(new[] { 2L }, ((System.Data.DataView)w_Localiseur.gri_Liste.Datasource).Cast<System.Data.DataRowView>().Select(r => System.Convert.ToInt64(r["ID_TACHE"])));
 
                 // Le double-clic sur la ligne sélectionne la tâche dans le Gantt de la fenêtre principale.
-                try
-                {
-                    typeof(frm_Localiseur).GetMethod("gri_Gamme_CellMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(w_Localiseur, new object[] { w_Localiseur.gri_Liste, new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)) });
-                }
-                catch (TargetInvocationException w_Ex) when (w_Ex.InnerException is System.AggregateException && w_Ex.InnerException.InnerException is System.NullReferenceException && Assembly.GetEntryAssembly() == null)
-                {
-                    // La charge de la sélection que la barre d'état montre (GetDuree_ListeTacheSelectionnee) lit
-                    // Assembly.GetEntryAssembly(), le programme lancé ; il n'y en a pas dans le domaine des tests.
-                }
+                typeof(frm_Localiseur).GetMethod("gri_Gamme_CellMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(w_Localiseur, new object[] { w_Localiseur.gri_Liste, new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)) });
                 var w_Gantt = (global::VelneTro.frmGanttXGantt)typeof(frmMain).GetField("_frmGantt", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(w_frm);
                 Assert.Equal(new long[] { 2 }, w_Gantt.GetListeTacheSelectionnee());
             }
