@@ -598,27 +598,24 @@ namespace DirectPlanning.WinLayer
         private void btn_SemainesType_Click(object sender, EventArgs e)
         {
             using (frmListeSemainesType w_frm = new frmListeSemainesType(_oBag, _oPlanning))
-            {
-                w_frm.Mode_Selection = false;
-                w_frm.Formulaire_Initialiser();
-                w_frm.Formulaire_Configurer(Mode_Lecture ? eModeSaisie.Consultation : eModeSaisie.Modification);
-                w_frm.ShowDialog(this);
-                _blnActualisePlanning |= w_frm.Actualise_Planning;
-            }
-            // Les libellés et les jours des semaines types ont pu changer.
-            f_Charger_Annee();
+                f_Gerer_Liste(w_frm, () => w_frm.Actualise_Planning);
         }
 
         private void btn_JoursType_Click(object sender, EventArgs e)
         {
             using (frmListeJoursTypeV2 w_frm = new frmListeJoursTypeV2(_oBag, _oPlanning))
-            {
-                w_frm.Mode_Selection = false;
-                w_frm.Formulaire_Initialiser();
-                w_frm.Formulaire_Configurer(Mode_Lecture ? eModeSaisie.Consultation : eModeSaisie.Modification);
-                w_frm.ShowDialog(this);
-                _blnActualisePlanning |= w_frm.Actualise_Planning;
-            }
+                f_Gerer_Liste(w_frm, () => w_frm.Actualise_Planning);
+        }
+
+        // La liste p_frm (semaines ou jours types) ouverte en gestion ; p_Actualise dit, une fois
+        // fermée, si elle a modifié des calendriers. Libellés et jours des types ont pu changer.
+        private void f_Gerer_Liste(frmAdvListeRoot p_frm, Func<bool> p_Actualise)
+        {
+            p_frm.Mode_Selection = false;
+            p_frm.Formulaire_Initialiser();
+            p_frm.Formulaire_Configurer(Mode_Lecture ? eModeSaisie.Consultation : eModeSaisie.Modification);
+            p_frm.ShowDialog(this);
+            _blnActualisePlanning |= p_Actualise();
             f_Charger_Annee();
         }
 

@@ -198,6 +198,11 @@ namespace CalreVo.Controls
         // Left, Right, Home and End move the caret in the box; the other keys go to the grid.
         public bool EditingControlWantsInputKey(Keys key, bool dataGridViewWantsInputKey)
         {
+            return WantsInputKey(key, dataGridViewWantsInputKey);
+        }
+
+        internal static bool WantsInputKey(Keys key, bool dataGridViewWantsInputKey)
+        {
             switch (key & Keys.KeyCode)
             {
                 case Keys.Left:
@@ -275,18 +280,10 @@ namespace CalreVo.Controls
             EditingControlDataGridView?.NotifyCurrentCellDirty(true);
         }
 
+        // Like the text box: the caret keys stay in the box.
         public bool EditingControlWantsInputKey(Keys key, bool dataGridViewWantsInputKey)
         {
-            switch (key & Keys.KeyCode)
-            {
-                case Keys.Left:
-                case Keys.Right:
-                case Keys.Home:
-                case Keys.End:
-                    return true;
-                default:
-                    return !dataGridViewWantsInputKey;
-            }
+            return VsDataGridViewTextBoxEditingControl.WantsInputKey(key, dataGridViewWantsInputKey);
         }
 
         public void PrepareEditingControlForEdit(bool selectAll)
