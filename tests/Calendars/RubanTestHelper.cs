@@ -15,14 +15,19 @@ namespace Tests.Calendars
     /// Un planning d'atelier (une machine, un calendrier) ouvert dans la fenêtre principale comme l'utilisateur l'ouvre
     /// par les documents récents, et les commandes d'un onglet du ruban cliquées une à une.
     /// </summary>
-    internal sealed class RubanTestHelper : IDisposable
+    internal class RubanTestHelper : IDisposable
     {
         private readonly string _strAncien = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         private readonly string _strDossier = Path.Combine(Path.GetTempPath(), "dp-ruban-" + Guid.NewGuid().ToString("N"));
         public readonly claBag Bag = new claBag();
         public readonly frmMain Fenetre;
 
-        public RubanTestHelper()
+        public RubanTestHelper() : this(null)
+        {
+        }
+
+        /// <summary>Le planning d'atelier, rempli de plus par p_Remplir avant d'être enregistré.</summary>
+        protected RubanTestHelper(Action<ClaAppPlanning> p_Remplir)
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strDossier);
             Directory.CreateDirectory(_strDossier);
@@ -34,6 +39,7 @@ namespace Tests.Calendars
             w_Ressource["COD_RESSOURCE"] = "M1";
             w_Ressource["LIB_RESSOURCE"] = "Machine M1";
             w_oPlanning.dsRessource.RESSOURCE.Rows.Add(w_Ressource);
+            p_Remplir?.Invoke(w_oPlanning);
             var w_Fichier = new claFileInfo { Est_Fichier = true, FilePath = Path.Combine(_strDossier, "atelier.dpl2"), Nom_Courant = "Atelier" };
             Assert.True(w_oPlanning.EnregistrerSous(w_Fichier), w_oPlanning.DerniereErreur);
             Fenetre = FenetrePrincipaleTests.Demarrer(Bag);
@@ -89,7 +95,8 @@ namespace Tests.Calendars
 
         public void Dispose()
         {
-            Fenetre.Close();
+            // Le planning modifié est enregistré en quittant.
+            FenetrePrincipaleTests.Fenetres(f => f.DialogResult = DialogResult.Yes, () => Fenetre.Close());
             Fenetre.Dispose();
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strAncien);
             if (Directory.Exists(_strDossier))
