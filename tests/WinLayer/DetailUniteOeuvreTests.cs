@@ -8,6 +8,16 @@ namespace Tests.WinLayer
 {
     public class DetailUniteOeuvreTests
     {
+        // L'unité « H » (Heure) du planning.
+        private static dsUniteOeuvre.UNITE_OEUVRERow Heure(DirectPlanning.AppLayer.ClaAppPlanning p_oPlanning)
+        {
+            var w_Row = p_oPlanning.dsUniteOeuvre.UNITE_OEUVRE.InitNewRow("H");
+            w_Row.LIB_UNITE_OEUVRE = "Heure";
+            w_Row.COULEUR = System.Drawing.Color.Silver.ToArgb();
+            p_oPlanning.dsUniteOeuvre.UNITE_OEUVRE.AddUNITE_OEUVRERow(w_Row);
+            return w_Row;
+        }
+
         [Fact]
         public void OK_in_creation_adds_the_unit_to_the_planning()
         {
@@ -31,9 +41,7 @@ namespace Tests.WinLayer
         {
             var w_oPlanning = Planning();
             var w_Table = w_oPlanning.dsUniteOeuvre.UNITE_OEUVRE;
-            var w_Existant = w_Table.InitNewRow("H");
-            w_Existant.LIB_UNITE_OEUVRE = "Heure";
-            w_Table.AddUNITE_OEUVRERow(w_Existant);
+            var w_Existant = Heure(w_oPlanning);
             using (var w_frm = new frmDetailUnite_Oeuvre(w_oPlanning.Bag, w_oPlanning, null, null))
             {
                 w_frm.Formulaire_Configurer(eModeSaisie.Ajout);
@@ -55,11 +63,7 @@ namespace Tests.WinLayer
         public void Modification_keeps_the_code_and_consultation_locks_the_label()
         {
             var w_oPlanning = Planning();
-            var w_Table = w_oPlanning.dsUniteOeuvre.UNITE_OEUVRE;
-            var w_Row = w_Table.InitNewRow("H");
-            w_Row.LIB_UNITE_OEUVRE = "Heure";
-            w_Row.COULEUR = System.Drawing.Color.Silver.ToArgb();
-            w_Table.AddUNITE_OEUVRERow(w_Row);
+            var w_Row = Heure(w_oPlanning);
             using (var w_frm = new frmDetailUnite_Oeuvre(w_oPlanning.Bag, w_oPlanning, null, null))
             {
                 w_frm.Formulaire_Configurer(eModeSaisie.Modification, "H");
@@ -82,11 +86,7 @@ namespace Tests.WinLayer
         public void Closing_with_an_unsaved_change_asks_first_and_cancel_keeps_the_form_open()
         {
             var w_oPlanning = Planning();
-            var w_Table = w_oPlanning.dsUniteOeuvre.UNITE_OEUVRE;
-            var w_Row = w_Table.InitNewRow("H");
-            w_Row.LIB_UNITE_OEUVRE = "Heure";
-            w_Row.COULEUR = System.Drawing.Color.Silver.ToArgb();
-            w_Table.AddUNITE_OEUVRERow(w_Row);
+            var w_Row = Heure(w_oPlanning);
             using (var w_frm = new frmDetailUnite_Oeuvre(w_oPlanning.Bag, w_oPlanning, null, null))
             {
                 w_frm.Formulaire_Configurer(eModeSaisie.Modification, "H");
