@@ -30,6 +30,7 @@ namespace DirectPlanning
             { eUserGlobalSettings.CHOIX_TABLEUR, 0 },
             { eUserGlobalSettings.PREFERENCE_TABLEURAUTO, 0 },
             { eUserGlobalSettings.AXE_OpenOfficeUtilise, 0 },
+            { eUserGlobalSettings._9___Valeur, 0 },
             { eUserGlobalSettings.SpreadsheetDateDefaultFormat, "dd/MM/yyyy" },
             { eUserGlobalSettings.OpenOfficeDateDefaultFormat, "dd/MM/yyyy" },
             { eUserGlobalSettings.AppLanguage, "fr" },
