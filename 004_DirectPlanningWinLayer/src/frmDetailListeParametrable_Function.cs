@@ -35,7 +35,7 @@ namespace DirectPlanning.WinLayer
                 p_ExportAutomatique.Type = (eTypeExportFichier)((cboItem)cbo_Export_Type.SelectedItem).Valeur;
             }
 
-            p_ExportAutomatique.Nb_Jour_Conserver = (int)txt_Export_Nb_jours.Value;
+            p_ExportAutomatique.Nb_Jour_Conserver = Convert.ToInt32(txt_Export_Nb_jours.Value);
             p_ExportAutomatique.Horodage = chk_Export_Horodatage.Checked;
 
             // On remplace le nom par celui par défaut uniquement si le nom d'export n'est pas le nom de la liste ET que la case est cochée
