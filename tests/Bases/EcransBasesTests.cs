@@ -315,10 +315,7 @@ namespace Tests.Bases
             frmMain w_frm = FenetrePrincipaleTests.Demarrer(w_oBag);
             try
             {
-                // Sans licence, « Nouveau planning » le dit et n'ouvre pas l'assistant.
-                Assert.Equal(new[] { "MessageBoxForm" }, Fenetres(f => f.DialogResult = DialogResult.OK, () => Appeler(w_frm, "rbtMenu_Nouveau_Click")));
-
-                // L'assistant comme Nouveau l'ouvre : type « Service », planning vierge, son nom, le mot de passe d'admin.
+                // L'assistant comme Nouveau l'ouvre (sans licence, Nouveau s'arrête avant : RubanOrbeTests) : type « Service », planning vierge, son nom, le mot de passe d'admin.
                 var w_frmCreation = new frmDialogAssistantCreation(ref w_oBag);
                 w_frmCreation.Fomulaire_Configurer();
                 DialogResult w_Reponse = DialogResult.None;
