@@ -149,7 +149,7 @@ namespace Tests.Bases
         }
 
         [Fact]
-        public void A_user_created_from_the_main_window_starts_at_the_consultation_level_with_no_right_and_a_restricted_one_is_not_warned_once_the_automatic_import_is_on()
+        public void Users_created_modified_and_deactivated_from_the_main_window_a_new_one_in_consultation_with_no_right_a_restricted_one_not_warned_once_the_automatic_import_is_on()
         {
             using (var w_oTest = new Tests.Config.RubanTestHelper())
             {
@@ -162,43 +162,56 @@ namespace Tests.Bases
                 {
                     if (f is frmListeUtilisateur w_Liste)
                     {
-                        foreach (var w_i in new[] { 1, 2 })
-                            typeof(frmListeUtilisateur).GetMethod("Action_Nouveau", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(w_Liste, null);
+                        Action<string, object[]> w_Action = (n, a) => typeof(frmListeUtilisateur).GetMethod(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(w_Liste, a);
+                        w_Action("Action_Nouveau", null);
+                        w_Action("Action_Nouveau", null);
+                        // La ligne courante est la première : « lecteur », modifié puis désactivé.
+                        w_Action("Action_Modifier", new object[] { false, null });
+                        w_Action("Action_Supprimer", new object[] { null });
                         w_Liste.Close();
-                    }
-                    else if (f is frmDetailUtilisateur w_Second && ++w_intDetails == 2)
-                    {
-                        // Le second : en modification restreinte.
-                        w_Second.txt_Login.BoxText = "atelier";
-                        w_Second.txt_Nom.BoxText = "Atelier";
-                        w_Second.txt_Password_Nouveau.BoxText = w_Second.txt_Password_Confirme.BoxText = "secret";
-                        w_Second.rdo_Niveau_3.Checked = true;
-                        w_Second.btn_OK.PerformClick();
                     }
                     else if (f is frmDetailUtilisateur w_Detail)
                     {
-                        w_blnConsultation = w_Detail.rdo_Niveau_4.Checked;
-                        w_blnUnDroit = new[] { w_Detail.chk_Privilege_1, w_Detail.chk_Privilege_2, w_Detail.chk_Privilege_3, w_Detail.chk_Privilege_4, w_Detail.chk_Privilege_5 }.Any(c => c.Checked);
-                        w_Detail.txt_Login.BoxText = "lecteur";
-                        w_Detail.txt_Nom.BoxText = "Lecteur";
-                        w_Detail.txt_Password_Nouveau.BoxText = "secret";
-                        w_Detail.txt_Password_Confirme.BoxText = "secret";
+                        switch (++w_intDetails)
+                        {
+                            case 1:
+                                w_blnConsultation = w_Detail.rdo_Niveau_4.Checked;
+                                w_blnUnDroit = new[] { w_Detail.chk_Privilege_1, w_Detail.chk_Privilege_2, w_Detail.chk_Privilege_3, w_Detail.chk_Privilege_4, w_Detail.chk_Privilege_5 }.Any(c => c.Checked);
+                                w_Detail.txt_Login.BoxText = "lecteur";
+                                w_Detail.txt_Nom.BoxText = "Lecteur";
+                                break;
+                            case 2:
+                                // En modification restreinte.
+                                w_Detail.txt_Login.BoxText = "atelier";
+                                w_Detail.txt_Nom.BoxText = "Atelier";
+                                w_Detail.rdo_Niveau_3.Checked = true;
+                                break;
+                            default:
+                                w_Detail.txt_Nom.BoxText = "Lecteur du planning";
+                                break;
+                        }
+                        if (w_intDetails < 3)
+                            w_Detail.txt_Password_Nouveau.BoxText = w_Detail.txt_Password_Confirme.BoxText = "secret";
                         w_Detail.btn_OK.PerformClick();
                     }
                     else
                     {
                         w_lstMessages.Add(Message(f));
-                        f.DialogResult = DialogResult.OK;
+                        f.DialogResult = DialogResult.Yes;
                     }
                 }, () => Appeler(w_oTest.Fenetre, "rbtConfiguration_Utilisateurs_Click"));
-                Assert.Equal(new[] { "frmListeUtilisateur", "frmDetailUtilisateur", "frmDetailUtilisateur" }, w_lstFenetres.Where(n => n.StartsWith("frm")));
-                Assert.Empty(w_lstMessages);
+                Assert.Equal(new[] { "frmListeUtilisateur", "frmDetailUtilisateur", "frmDetailUtilisateur", "frmDetailUtilisateur" }, w_lstFenetres.Where(n => n.StartsWith("frm")));
+                Assert.Equal(new[] { "Etes-vous sûr de vouloir désactiver cet utilisateur ?" }, w_lstMessages);
                 Assert.True(w_blnConsultation);
                 Assert.False(w_blnUnDroit);
                 var w_Lecteur = Assert.Single(w_oTest.Fenetre.Planning.dsSysUser.SYS_USER, u => u.LOGIN == "lecteur");
                 Assert.Equal(1, w_Lecteur.NIVEAU_ACCES_PLANNING);
                 Assert.Equal(0L, w_Lecteur.PRIVILEGES);
-                Assert.Equal(2, Assert.Single(w_oTest.Fenetre.Planning.dsSysUser.SYS_USER, u => u.LOGIN == "atelier").NIVEAU_ACCES_PLANNING);
+                Assert.Equal("Lecteur du planning", w_Lecteur.NOM);
+                Assert.False(w_Lecteur.FLAG_ACTIF);
+                var w_Atelier = Assert.Single(w_oTest.Fenetre.Planning.dsSysUser.SYS_USER, u => u.LOGIN == "atelier");
+                Assert.Equal(2, w_Atelier.NIVEAU_ACCES_PLANNING);
+                Assert.True(w_Atelier.FLAG_ACTIF);
             }
         }
 
