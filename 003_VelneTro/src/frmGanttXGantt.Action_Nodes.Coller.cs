@@ -25,7 +25,7 @@ namespace VelneTro
             string strResCode = string.Empty;
             string strGroupName = string.Empty;
 
-            if (_oPlanning.ModeSaisie != eModeSaisie.Modification)
+            if (_oPlanning.ModeSaisie == eModeSaisie.Consultation)
                 return;
 
             if (_oFormStatus.AffichageActif.ZoneProjection.TypeDonnee != "RESSOURCE") // Pas de Drag & Drop sur une classification autre que RESSOURCE
@@ -79,7 +79,7 @@ namespace VelneTro
             }
 
             // Vérification du mode de saisie
-            if (_oPlanning.ModeSaisie != eModeSaisie.Modification)
+            if (_oPlanning.ModeSaisie == eModeSaisie.Consultation)
             {
                 // Uniquement sur un planning en modification
                 return;

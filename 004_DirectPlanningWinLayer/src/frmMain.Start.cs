@@ -74,7 +74,10 @@ namespace DirectPlanning.WinLayer
         {
             if (_frmGantt == null)
                 return;
-            int w_IdMode = _frmGantt.FormStatus.AffichageActif?.Enregistrement?.ID_MODE_AFFICHAGE ?? GetModeAffichage_Defaut();
+            // Un Gantt sans mode (à l'ouverture) prend le mode par défaut de l'utilisateur.
+            int w_IdMode = _frmGantt.FormStatus.AffichageActif?.Id_Mode_Affichage ?? 0;
+            if (_oPlanning.dsModeAffichage.MODE_AFFICHAGE.FindByID_MODE_AFFICHAGE(w_IdMode) == null)
+                w_IdMode = GetModeAffichage_Defaut();
             _frmGantt.ActualisationPlanning(w_IdMode);
             _frmGantt.Action_Changer_Affichage(w_IdMode, false, true, true);
             if (p_blnMettreAJourTaches)

@@ -150,10 +150,9 @@ namespace Tests.Gantt
                 w_oTest.Gantt.Action_Nodes_Bascule_Verrou(true);
                 Assert.True(w_oTest.Planning.dsTache.TACHE.FindByID_TACHE(1).FLAG_TACHE_VERROUILLEE);
 
-                w_oTest.Main.ReponseAvertissement = DialogResult.OK;
                 w_oTest.Gantt.Action_SelectionnerNoeud(1, false);
-                Assert.Equal(1, Repondre(DialogResult.OK, () => w_oTest.Gantt.Action_Nodes_Deplacer_vers_Machine("M2")));
-                Assert.Equal(1, w_oTest.Main.Avertissements);
+                var w_lstBoites = Tests.Start.FenetrePrincipaleTests.Fenetres(f => f.DialogResult = DialogResult.OK, () => w_oTest.Gantt.Action_Nodes_Deplacer_vers_Machine("M2"));
+                Assert.Contains(typeof(DirectPlanning.WinLayer.frmAvertissementTache), w_lstBoites);
                 w_oTest.Main.MDI_Mettre_A_Jour_Taches_Modifiees();
                 Assert.Equal("M1", w_oTest.Planning.dsTache.TACHE.FindByID_TACHE(1).COD_RESSOURCE);
                 Assert.Equal("M1", w_oTest.Ligne(1));

@@ -9,32 +9,16 @@ namespace Tests.Start
 {
     /// <summary>L'onglet « Affichage » du ruban, sur un planning de deux machines ouvert dans la fenêtre principale.</summary>
     [Collection("WinForms")]
-    public class RubanAffichageTests : IDisposable
+    public class RubanAffichageTests
     {
-        private readonly string _strAncien = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        private readonly string _strDossier = Path.Combine(Path.GetTempPath(), "dp-ruban-" + Guid.NewGuid().ToString("N"));
-
-        public RubanAffichageTests()
-        {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strDossier);
-            Directory.CreateDirectory(_strDossier);
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strAncien);
-            if (Directory.Exists(_strDossier))
-                Directory.Delete(_strDossier, true);
-        }
-
         [Fact]
         public void Each_command_of_the_tab_changes_the_gantt_s_display_or_opens_its_screen()
         {
             const string ONGLET = "Affichage";
-            frmMain w_frm = RubanAidePlanificationTests.Ouvrir_Planning(_strDossier);
-            try
+            using (var w_oTest = new Tests.Gantt.GanttTestHelper())
             {
-                var w_Gantt = (global::VelneTro.frmGanttXGantt)typeof(frmMain).GetField("_frmGantt", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(w_frm);
+                frmMain w_frm = w_oTest.Main;
+                var w_Gantt = w_oTest.Gantt;
                 var w_Commandes = RubanAidePlanificationTests.Commandes(w_frm, ONGLET);
 
                 var w_Affichage = (RibbonComboBox)w_Commandes.Single(i => i.Text == "Affichage :");
@@ -63,10 +47,6 @@ namespace Tests.Start
                 Assert.Equal(new[] { typeof(frmReconstruireAlertes) }, RubanAidePlanificationTests.Cliquer(w_frm, ONGLET, "Reconstruire les alertes ..."));
                 Assert.Equal(new[] { typeof(frmAcquitterAlertes) }, RubanAidePlanificationTests.Cliquer(w_frm, ONGLET, "Acquitter les alertes ..."));
                 Assert.Equal(new[] { typeof(frmListeAlertes) }, RubanAidePlanificationTests.Cliquer(w_frm, ONGLET, "Fenêtre de liste des alertes de maintenance"));
-            }
-            finally
-            {
-                RubanAidePlanificationTests.Fermer(w_frm);
             }
         }
     }

@@ -11,32 +11,16 @@ namespace Tests.Start
 {
     /// <summary>L'onglet « Edition » du ruban, sur un planning de deux machines ouvert dans la fenêtre principale.</summary>
     [Collection("WinForms")]
-    public class RubanEditionTests : IDisposable
+    public class RubanEditionTests
     {
-        private readonly string _strAncien = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        private readonly string _strDossier = Path.Combine(Path.GetTempPath(), "dp-ruban-" + Guid.NewGuid().ToString("N"));
-
-        public RubanEditionTests()
-        {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strDossier);
-            Directory.CreateDirectory(_strDossier);
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strAncien);
-            if (Directory.Exists(_strDossier))
-                Directory.Delete(_strDossier, true);
-        }
-
         [Fact]
         public void Each_command_of_the_tab_acts_on_the_selected_task_or_opens_its_screen()
         {
             const string ONGLET = "Edition";
-            frmMain w_frm = RubanAidePlanificationTests.Ouvrir_Planning(_strDossier);
-            try
+            using (var w_oTest = new Tests.Gantt.GanttTestHelper())
             {
-                var w_Gantt = (global::VelneTro.frmGanttXGantt)typeof(frmMain).GetField("_frmGantt", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(w_frm);
+                frmMain w_frm = w_oTest.Main;
+                var w_Gantt = w_oTest.Gantt;
                 dsTache1.TACHERow Tache() => w_frm.Planning.dsTache.TACHE.FindByID_TACHE(1);
                 List<Type> Cliquer(string p_strTexte, DialogResult p_Reponse = DialogResult.Cancel)
                 {
@@ -84,10 +68,6 @@ namespace Tests.Start
 
                 Cliquer("Supprimer", DialogResult.Yes);
                 Assert.Null(Tache());
-            }
-            finally
-            {
-                RubanAidePlanificationTests.Fermer(w_frm);
             }
         }
     }
