@@ -83,6 +83,8 @@ namespace DirectPlanning.WinLayer
             btn_Annuler.Click += btn_Annuler_Click;
             Controls.Add(pan_Bas);
             CancelButton = btn_Annuler;
+            // Annuler ferme par son Click : sous Mono, le DialogResult que CancelButton lui donne fermerait la fiche avant, avec la question d'enregistrer.
+            btn_Annuler.DialogResult = DialogResult.None;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
@@ -362,7 +364,9 @@ namespace DirectPlanning.WinLayer
         {
             _Btn_Escape_clic = true;
             DialogResult = DialogResult.Cancel;
-            Close();
+            // Une fiche modale se ferme par son DialogResult ; Close() la validerait encore, saisie abandonnée.
+            if (!Modal)
+                Close();
         }
 
         /// <summary>

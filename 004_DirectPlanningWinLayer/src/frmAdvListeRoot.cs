@@ -382,10 +382,10 @@ namespace DirectPlanning.WinLayer
             return true;
         }
 
-        /// <summary>Recharge la liste et se place sur la ligne de code p_Code quand il est donné.</summary>
+        /// <summary>Relie de nouveau la grille (sans le rechargement complet, que Formulaire_Charger_Grille(true) d'une liste fille peut demander d'ici) et se place sur la ligne de code p_Code quand il est donné.</summary>
         public virtual void Formulaire_Raffraichir_Liste(object p_Code = null)
         {
-            Formulaire_Charger_Grille(true);
+            Formulaire_Charger_Grille(false);
             if (p_Code == null || _dv_Liste == null || string.IsNullOrEmpty(_NomColonneCode))
                 return;
             for (int w_Index = 0; w_Index < _dv_Liste.Count; w_Index++)

@@ -266,9 +266,9 @@ namespace DirectPlanning.WinLayer
             // Affiche les libellés des contrôles
             this.Formulaire_Localiser();
 
-            // Modif starts a blank record, Dupliquer copies the given code, and other modes load
+            // Ajout starts a blank record, Duplication copies the given code, and other modes load
             // the record with that code.
-            if (p_Mode == eModeSaisie.Modification)
+            if (p_Mode == eModeSaisie.Ajout)
             {
                 Formulaire_Saisie_Initialiser_Ouverture();
             }
@@ -385,8 +385,8 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         protected override void Formulaire_Agencer()
         {
-            // The code can only be typed in Modif and Dupliquer mode.
-            txt_Cod.ReadOnly = (_ModeSaisie != eModeSaisie.Modification) && (_ModeSaisie != eModeSaisie.Duplication);
+            // The code can only be typed in Ajout and Duplication mode.
+            txt_Cod.ReadOnly = (_ModeSaisie != eModeSaisie.Ajout) && (_ModeSaisie != eModeSaisie.Duplication);
             if (_ModeSaisie == eModeSaisie.Consultation)
             {
                 txt_Lib.ReadOnly = true;
@@ -1588,7 +1588,7 @@ namespace DirectPlanning.WinLayer
             vsNotePadRessource.Dispose();
 
             // Compare les couleurs dans le cas d'une modification
-            if (_ModeSaisie == eModeSaisie.Modification || _ModeSaisie == eModeSaisie.Duplication)
+            if (_ModeSaisie == eModeSaisie.Ajout || _ModeSaisie == eModeSaisie.Duplication)
             {
                 // dans le cas où aucun contenu, ce n'est pas une modification si la couleur n'a pas été changée
                 if (txt_Cod.BoxText.Trim().Length == 0 && txt_Lib.BoxText.Trim().Length == 0)

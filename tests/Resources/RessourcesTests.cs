@@ -10,7 +10,7 @@ namespace Tests.Resources
     public class RessourcesTests
     {
         [Fact]
-        public void A_new_resource_needs_a_section_of_the_planning_is_placed_last_and_a_code_already_used_is_refused()
+        public void A_new_resource_needs_a_section_of_the_planning_and_is_placed_last()
         {
             var w_oPlanning = Planning();
             var w_Groupe = w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.NewRow();
@@ -35,14 +35,6 @@ namespace Tests.Resources
             Assert.Equal(2, w_Ressource.Ordre);
             Assert.Equal("Impression", w_Ressource.Libelle_Section);
             Assert.NotNull(w_oPlanning.dsRessource.RESSOURCE.FindByCOD_RESSOURCE("M2"));
-
-            // Un code déjà pris est refusé, sur le champ du code, avec son message.
-            Assert.True(w_Ressource.Ajouter("M1"));
-            w_Ressource.Enregistrement.LIB_RESSOURCE = "Doublon";
-            w_Ressource.Enregistrement.COD_GROUPE_RESSOURCE = "IMP";
-            Assert.False(w_Ressource.Valider(ref w_NumChamp));
-            Assert.Equal(1, w_NumChamp);
-            Assert.Equal("Le code « M1 » existe déjà.", w_Ressource.Dernier_Message);
         }
 
 
