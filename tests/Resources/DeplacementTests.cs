@@ -89,5 +89,57 @@ namespace Tests.Resources
             Assert.False(w_Tache.Est_Dans_Gamme(w_Autre.Identifiant));
             Assert.True(w_Tache.Est_Dans_Gamme(w_Commencee.Identifiant));
         }
+
+
+        /// <summary>
+        /// Ce que fait le Gantt quand une tâche est lâchée sur une autre machine (f_Timer_Deplacement) :
+        /// le contrôleur de la fenêtre principale reçoit la ressource et la tâche, contrôle, déplace.
+        /// </summary>
+        private static System.Collections.Generic.List<Type> Lacher(DirectPlanning.WinLayer.frmMain p_frm, string p_strVers, DateTime p_dteDate, Action<Form> p_Reponse)
+        {
+            DirectPlanning.WinLayer.claControleurDeplacement w_oControleur = p_frm.Controleur_Deplacement;
+            var w_Tache = p_frm.Planning.dsTache.TACHE.FindByID_TACHE(1);
+            var w_sRessource = w_oControleur.Ajout_Ressource_Deplacement(w_Tache.COD_RESSOURCE, p_strVers);
+            w_oControleur.Ajout_Tache_Ressource(w_sRessource, p_dteDate, 1, -1, false, w_Tache.DATE_DEBUT_TACHE);
+            w_oControleur.ActiveMAJTachesXGantt = true;
+            Assert.True(w_oControleur.Controle_Taches_Ressource());
+            var w_lstFenetres = Tests.Start.FenetrePrincipaleTests.Fenetres(p_Reponse, () => w_oControleur.Action_Deplacement(true, null, false, 1, false, false));
+            w_oControleur.tabRessourcesDeplacement.Clear();
+            return w_lstFenetres;
+        }
+
+        [Fact]
+        public void The_main_window_s_move_controller_moves_a_task_to_a_compatible_machine_and_an_incompatible_one_is_refused_after_its_warning()
+        {
+            string w_strAncien = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            string w_strDossier = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dp-depl-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", w_strDossier);
+            System.IO.Directory.CreateDirectory(w_strDossier);
+            DirectPlanning.WinLayer.frmMain w_frm = Tests.Start.RubanAidePlanificationTests.Ouvrir_Planning(w_strDossier);
+            try
+            {
+                // M1 et M2 compatibles avec l'opération OP1 de la tâche 1 (sur M1), M3 non.
+                Planning_Operation(out claAppGestionActivite w_oActivite, w_frm.Planning);
+                Rendre_Compatible(w_frm.Planning, w_oActivite, "M2");
+                var w_M3 = w_frm.Planning.dsRessource.RESSOURCE.NewRow();
+                w_M3["COD_RESSOURCE"] = "M3";
+                w_frm.Planning.dsRessource.RESSOURCE.Rows.Add(w_M3);
+                w_frm.Planning.dsTache.TACHE.FindByID_TACHE(1).COD_ACTIVITE = "OP1";
+                DateTime w_dteMidi = new DateTime(2024, 3, 4, 12, 0, 0);
+
+                Assert.Empty(Lacher(w_frm, "M2", w_dteMidi, f => f.DialogResult = DialogResult.Cancel));
+                Assert.Equal("M2", w_frm.Planning.dsTache.TACHE.FindByID_TACHE(1).COD_RESSOURCE);
+
+                // Vers M3 : l'avertissement s'ouvre ; Annuler laisse la tâche sur M2.
+                Assert.Equal(new[] { typeof(DirectPlanning.WinLayer.frmAvertissementTache) }, Lacher(w_frm, "M3", w_dteMidi, f => f.DialogResult = DialogResult.Cancel));
+                Assert.Equal("M2", w_frm.Planning.dsTache.TACHE.FindByID_TACHE(1).COD_RESSOURCE);
+            }
+            finally
+            {
+                Tests.Start.RubanAidePlanificationTests.Fermer(w_frm);
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", w_strAncien);
+                System.IO.Directory.Delete(w_strDossier, true);
+            }
+        }
     }
 }
