@@ -14,6 +14,7 @@ namespace Tests.Start
     /// Un planning d'une base (le serveur PostgreSQL des tests) : l'import y compte dans la session, et
     /// l'administration de la base s'ouvre avec les images de ses boutons et cette session.
     /// </summary>
+    [Collection("WinForms")]
     public class AdminDetailBaseTests : IDisposable
     {
         private readonly string _strDossier = Path.Combine(Path.GetTempPath(), "dp-admin-" + Guid.NewGuid().ToString("N"));
@@ -30,39 +31,49 @@ namespace Tests.Start
         }
 
         // Un nouveau planning enregistré dans une nouvelle base, comme le font les assistants de création et d'enregistrement.
-        private claFileInfo Nouvelle_Base()
+        internal static claFileInfo Nouvelle_Base(claBag p_oBag)
         {
             var w_oPlanning = new ClaAppPlanning(new claBag(), false);
             w_oPlanning.Nouveau(eTypePlanning.Service);
             Assert.True(w_oPlanning.Creation_Enregistrements_Base());
             foreach (DataRow w_oLigne in Tests.Layer.FichierDPTests.Planning_Exemple().dsRessource.RESSOURCE.Rows)
                 w_oPlanning.dsRessource.RESSOURCE.ImportRow(w_oLigne);
+            // L'administrateur que l'assistant d'enregistrement crée dans une base.
+            var w_Admin = w_oPlanning.dsSysUser.SYS_USER.NewSYS_USERRow();
+            w_Admin.ID_USER = 0;
+            w_Admin.LOGIN = "admin";
+            w_Admin.NOM = "Administrateur";
+            w_Admin.FLAG_ACTIF = true;
+            w_Admin.PRIVILEGES = 31;
+            w_Admin.NIVEAU_ACCES_PLANNING = (short)eNiveauAccesUtilisateur.eNivAcces_Administrateur;
+            w_oPlanning.dsSysUser.SYS_USER.AddSYS_USERRow(w_Admin);
             w_oPlanning.Recopie_Datasets();
             w_oPlanning.Initialisation_Memoire();
 
-            var w_oScript = new claDataScriptDP(_oBag);
+            var w_oScript = new claDataScriptDP(p_oBag);
             w_oScript.setNomUtilisateur("directplanning", "<DB_PASSWORD>");
-            _strBase = w_oScript.Get_Nom_Prochaine_Base(_strServeur);
-            var w_oFichier = new claFileInfo { HostName = _strServeur + "\\SQLEXPRESS_VSW", FilePath = "Master" };
+            string w_strBase = w_oScript.Get_Nom_Prochaine_Base(Environment.MachineName);
+            var w_oFichier = new claFileInfo { HostName = Environment.MachineName + "\\SQLEXPRESS_VSW", FilePath = "Master" };
             var w_oMaster = new claDataBasePlanning(w_oFichier);
             Assert.True(w_oMaster.Open(false), w_oMaster.ErrorMsg);
             w_oScript.DataConnection = w_oMaster.DataConnection;
-            Assert.True(w_oScript.Creation_Base(_strBase), w_oScript.LastError);
+            Assert.True(w_oScript.Creation_Base(w_strBase), w_oScript.LastError);
             w_oMaster.Close();
-            var w_oBase = new claDataBasePlanning(new claFileInfo { HostName = w_oFichier.HostName, FilePath = _strBase });
+            var w_oBase = new claDataBasePlanning(new claFileInfo { HostName = w_oFichier.HostName, FilePath = w_strBase });
             Assert.True(w_oBase.Open(false), w_oBase.ErrorMsg);
             w_oScript.DataConnection = w_oBase.DataConnection;
             Assert.True(w_oScript.Creation_Structure(false), w_oScript.LastError);
             w_oBase.Close();
-            var w_oDestination = new claFileInfo { HostName = w_oFichier.HostName, FilePath = _strBase };
+            var w_oDestination = new claFileInfo { HostName = w_oFichier.HostName, FilePath = w_strBase };
             Assert.True(w_oPlanning.EnregistrerSous(w_oDestination), w_oPlanning.DerniereErreur);
-            return new claFileInfo { HostName = w_oFichier.HostName, FilePath = _strBase };
+            return new claFileInfo { HostName = w_oFichier.HostName, FilePath = w_strBase };
         }
 
         [Fact]
         public void An_import_into_a_base_planning_counts_in_its_session_that_the_administration_window_shows_with_its_button_images()
         {
-            var w_oFichierBase = Nouvelle_Base();
+            var w_oFichierBase = Nouvelle_Base(_oBag);
+            _strBase = w_oFichierBase.FilePath;
             var w_oPlanning = new ClaAppPlanning(new claBag(), false);
             Assert.True(w_oPlanning.Ouvrir(w_oFichierBase, null), w_oPlanning.DerniereErreur);
             Directory.CreateDirectory(_strDossier);

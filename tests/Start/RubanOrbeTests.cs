@@ -157,5 +157,53 @@ namespace Tests.Start
                 RubanAidePlanificationTests.Fermer(w_frm);
             }
         }
+
+        [Fact]
+        public void On_a_base_planning_the_menu_switches_to_consultation_refreshes_it_switches_back_and_imports()
+        {
+            var w_oBase = AdminDetailBaseTests.Nouvelle_Base(new claBag());
+            // L'utilisateur de la base, comme l'assistant d'ouverture le donne.
+            frmMain w_frm = FenetrePrincipaleTests.Demarrer(new claBag { LoginUser = "admin" });
+            try
+            {
+                Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frm.Fichier_Ouvrir_DocumentRecent(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath }));
+                Assert.Equal(eModeSaisie.Modification, w_frm.Planning.ModeSaisie);
+                var w_Menu = w_frm.ribMain.OrbDropDown.MenuItems.Cast<RibbonItem>().Where(i => i.AUnClic).ToDictionary(i => i.Name);
+                // Signaler ne vaut que pour un accès restreint ; importer, que si l'import est utilisé.
+                Assert.False(w_Menu["rbtMenu_Signaler"].Enabled);
+                Assert.False(w_Menu["rbtMenu_Importer"].Enabled);
+
+                Cliquer(w_Menu["rbtMenu_Basculer"]);
+                Assert.Equal(eModeSaisie.Consultation, w_frm.Planning.ModeSaisie);
+                // Une autre session modifie la base ; actualiser la relit.
+                var w_oAutre = new ClaAppPlanning(new claBag(), false);
+                Assert.True(w_oAutre.Ouvrir(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath }, null), w_oAutre.DerniereErreur);
+                Assert.Equal(eModeSaisie.Modification, w_oAutre.ModeSaisie);
+                w_oAutre.dsRessource.RESSOURCE.Rows[0]["LIB_RESSOURCE"] = "Presse relue";
+                Assert.True(w_oAutre.Enregistrer(false), w_oAutre.DerniereErreur);
+                w_oAutre.Fermer(false);
+                Cliquer(w_Menu["rbtMenu_Actualiser"]);
+                Assert.Equal("Presse relue", w_frm.Planning.dsRessource.RESSOURCE.Rows[0]["LIB_RESSOURCE"]);
+                // Relu, il reste en consultation sans garder le verrou de modification.
+                Assert.Equal(eModeSaisie.Consultation, w_frm.Planning.ModeSaisie);
+                Assert.False(w_frm.Planning.Lock.Lock_Obtenu);
+
+                Cliquer(w_Menu["rbtMenu_Basculer"]);
+                Assert.Equal(eModeSaisie.Modification, w_frm.Planning.ModeSaisie);
+
+                // L'import utilisé, le fichier du répertoire d'import crée sa tâche.
+                w_frm.Planning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.ImportUtilise, true);
+                w_frm.Planning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.RepertoireImport, _strDossier);
+                File.WriteAllText(Path.Combine(_strDossier, "import_1.csv"), "TASK;4;C;OF-301;Tournage;TOUR;;05/03/2024 08:00\n");
+                w_frm.Configuration_Menu_Fichier();
+                Cliquer(w_Menu["rbtMenu_Importer"]);
+                Assert.Equal("OF-301", w_frm.Planning.dsTache.TACHE.Single()["ID_TACHE_ERP"]);
+            }
+            finally
+            {
+                RubanAidePlanificationTests.Fermer(w_frm);
+                new claAppAdminBase(new claBag()) { Serveur = Environment.MachineName }.Supprimer_Base(w_oBase.FilePath);
+            }
+        }
     }
 }

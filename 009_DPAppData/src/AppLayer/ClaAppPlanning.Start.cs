@@ -101,6 +101,8 @@ namespace DirectPlanning.AppLayer
         public bool Actualiser()
         {
             var w_Mode = ModeSaisie;
+            // La relecture remplace les lignes des utilisateurs : leurs objets sont refaits.
+            _oCollectionUtilisateur = null;
             try
             {
                 if (!Ouvrir(FileInfo, null, true))
@@ -112,6 +114,9 @@ namespace DirectPlanning.AppLayer
                 Afficher_Message(ex.Message, "DirectPlanning 4", MessageBoxIcon.Error, MessageBoxButtons.OK, ex);
                 return false;
             }
+            // Relu en consultation, le planning d'une base rend le verrou que la réouverture a pris.
+            if (w_Mode == eModeSaisie.Consultation && !FileInfo.Est_Fichier && Lock.Lock_Obtenu)
+                Lock.Pose_Lock(eTypeLock.Libre);
             ModeSaisie = w_Mode;
             ClearColModifTache();
             ColModifLiens.Clear();
