@@ -30,7 +30,7 @@ namespace Tests.Scheduling
             w_oUser.FLAG_ACTIF = true;
             w_oPlanning.dsSysUser.SYS_USER.AddSYS_USERRow(w_oUser);
             w_oPlanning.Initialisation_Memoire();
-            w_oPlanning.ModeSaisie = eModeSaisie.Maitre;
+            w_oPlanning.ModeSaisie = eModeSaisie.Modification;
             w_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.ImportUtilise, true);
             w_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.RepertoireImport, p_strRepertoire);
             return w_oPlanning;

@@ -87,7 +87,8 @@ namespace DirectPlanning.WinLayer
 
         private static SqliteConnection f_Connexion(string p_strFichier, SqliteOpenMode p_Mode)
         {
-            var w_oBuilder = new SqliteConnectionStringBuilder { DataSource = p_strFichier, Mode = p_Mode, Pooling = false };
+            // SQLite ouvre le chemin lui-même : les « \ » d'un chemin Windows (MONO_IOMAP ne vaut que pour le code managé) deviennent le séparateur d'ici.
+            var w_oBuilder = new SqliteConnectionStringBuilder { DataSource = p_strFichier.Replace('\\', Path.DirectorySeparatorChar), Mode = p_Mode, Pooling = false };
             var w_oConnexion = new SqliteConnection(w_oBuilder.ToString());
             w_oConnexion.Open();
             return w_oConnexion;

@@ -14,7 +14,6 @@ namespace DirectPlanning
         Planification = 9,
         ModificationSansPlanification = 10,
         SELECTION = 11,
-        Maitre = 12,
         ModeChoix = 13,
         ModeDemo = 14,
         OuvrierRestreint = 15,

@@ -3,7 +3,6 @@ namespace DirectPlanning
     public enum eStatutPlanning
     {
         Aucun = 0,
-        AucunChangement = 1,
         En_cours = 2,
         InconnuIP = 3,
         NonValide = 4,
