@@ -115,7 +115,7 @@ namespace Tests.Resources
             string w_strDossier = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dp-depl-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", w_strDossier);
             System.IO.Directory.CreateDirectory(w_strDossier);
-            DirectPlanning.WinLayer.frmMain w_frm = Tests.Start.RubanAidePlanificationTests.Ouvrir_Planning(w_strDossier);
+            DirectPlanning.WinLayer.frmMain w_frm = Tests.Gantt.GanttTestHelper.Ouvrir_Planning(w_strDossier);
             try
             {
                 // M1 et M2 compatibles avec l'opération OP1 de la tâche 1 (sur M1), M3 non.
@@ -136,7 +136,7 @@ namespace Tests.Resources
             }
             finally
             {
-                Tests.Start.RubanAidePlanificationTests.Fermer(w_frm);
+                Tests.Gantt.GanttTestHelper.Fermer(w_frm);
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", w_strAncien);
                 System.IO.Directory.Delete(w_strDossier, true);
             }

@@ -60,7 +60,7 @@ namespace Tests.Resources
         [Fact]
         public void A_resource_created_from_the_resources_list_gets_its_code_and_shows_in_the_list_and_the_tree_and_a_code_already_used_is_refused()
         {
-            frmMain w_frm = RubanAidePlanificationTests.Ouvrir_Planning(_strDossier);
+            frmMain w_frm = Tests.Gantt.GanttTestHelper.Ouvrir_Planning(_strDossier);
             try
             {
                 var w_Groupe = w_frm.Planning.dsGroupeRessource.GROUPE_RESSOURCE.NewRow();
@@ -104,7 +104,7 @@ namespace Tests.Resources
             }
             finally
             {
-                RubanAidePlanificationTests.Fermer(w_frm);
+                Tests.Gantt.GanttTestHelper.Fermer(w_frm);
             }
         }
     }
