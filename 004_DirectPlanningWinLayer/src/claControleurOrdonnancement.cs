@@ -816,6 +816,8 @@ namespace DirectPlanning.WinLayer
                 _dvTaches = _oclaRessource.getListeTaches(false);
                 foreach (DataRowView w_lnkRow in _dvTaches)
                 {
+                    // Factory recharge l'objet qu'on lui passe : chaque tâche de la liste en prend un nouveau.
+                    oTache = null;
                     if (claAppGestionTache.Factory(_oPlanning, (long)(w_lnkRow[_oPlanning.dsTache.TACHE.ID_TACHEColumn.ColumnName]), ref oTache, true))
                     {
                         w_arrTaches.Add(oTache);
@@ -824,6 +826,8 @@ namespace DirectPlanning.WinLayer
                 _dvTaches = _oclaRessource.getListeTaches(true);
                 foreach (DataRowView w_lnkRow in _dvTaches)
                 {
+                    // Factory recharge l'objet qu'on lui passe : chaque tâche de la liste en prend un nouveau.
+                    oTache = null;
                     if (claAppGestionTache.Factory(_oPlanning, (long)(w_lnkRow[_oPlanning.dsTache.TACHE.ID_TACHEColumn.ColumnName]), ref oTache, true))
                     {
                         w_arrTaches.Add(oTache);

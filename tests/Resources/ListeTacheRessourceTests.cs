@@ -1,5 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using DirectPlanning;
 using DirectPlanning.AppLayer;
+using DirectPlanning.WinLayer;
 using Xunit;
 using static Tests.Charts.ChartsTestHelper;
 
@@ -28,6 +34,88 @@ namespace Tests.Resources
             Assert.StartsWith("Niveau 3", w_Tache.Test_Asnerie_Intervalle(w_fnFin, w_dblNiveau3, w_dblNiveau2, Lundi.AddDays(4).AddHours(16.5), "CAL1"));
             // Un calendrier sans temps de travail ne place pas la tâche.
             Assert.Contains("AUCUN", w_Tache.Test_Asnerie_Intervalle(w_fnFin, w_dblNiveau3, w_dblNiveau2, Lundi.AddHours(9), "AUCUN"));
+        }
+
+
+        /// <summary>
+        /// La fenêtre d'ordonnancement de la ressource R1 (calendrier CAL1), ouverte par la fenêtre principale
+        /// sur les tâches planifiées 1 (9 h), 2 (8 h), 3 (11 h), d'une heure chacune ; p_Action la reçoit.
+        /// </summary>
+        private static void Ordonnancer_R1(Action<frmMain, frmOrdonnancerRessource> p_Action)
+        {
+            var w_oPlanning = new ClaAppPlanning(new claBag(), false);
+            w_oPlanning.Nouveau(eTypePlanning.eOrdonnancement);
+            w_oPlanning.Creation_Enregistrements_Base();
+            w_oPlanning.Creation_Enregistrement_base_calendriers();
+            var w_oCalendrier = Tests.Calendars.CalendriersTestHelper.Planning();
+            w_oPlanning.dsCalendrier.Merge(w_oCalendrier.dsCalendrier);
+            w_oPlanning.dsRessource.Merge(w_oCalendrier.dsRessource);
+            // La fenêtre montre les tâches à venir : lundi prochain, sur l'année de CAL1 qui le porte.
+            DateTime w_dteLundi = DateTime.Today.AddDays(7 - ((int)DateTime.Today.DayOfWeek + 6) % 7);
+            if (w_oPlanning.dsCalendrier.CALENDRIER_ANNEE.Rows.Find(new object[] { "CAL1", (short)w_dteLundi.Year }) == null)
+                w_oPlanning.dsCalendrier.CALENDRIER_ANNEE.Rows.Add(w_oPlanning.dsCalendrier.CALENDRIER_ANNEE.Rows[0].ItemArray.Select((v, i) => i == w_oPlanning.dsCalendrier.CALENDRIER_ANNEE.Columns["ANNEE"].Ordinal ? (object)(short)w_dteLundi.Year : v).ToArray());
+            foreach (var (w_Id, w_intHeure) in new[] { (1L, 9), (2L, 8), (3L, 11) })
+            {
+                var w_Row = (dsTache1.TACHERow)w_oPlanning.dsTache.TACHE.NewRow();
+                w_Row.ID_TACHE = w_Id;
+                w_Row.LIB_TACHE = "T" + w_Id;
+                w_Row.COD_RESSOURCE = "R1";
+                w_Row.DATE_DEBUT_TACHE = w_dteLundi.AddHours(w_intHeure);
+                w_Row.DATE_FIN_TACHE = w_Row.DATE_DEBUT_TACHE.AddHours(1);
+                w_Row.DUREE_PASSAGE_PREVUE = 60;
+                w_Row.DUREE_TACHE_PLANIFIEE = 60;
+                w_oPlanning.dsTache.TACHE.Rows.Add(w_Row);
+            }
+            string w_strDossier = Path.Combine(Path.GetTempPath(), "dp-ltr-" + Guid.NewGuid().ToString("N"));
+            string w_strAncien = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", w_strDossier);
+            Directory.CreateDirectory(w_strDossier);
+            var w_Fichier = new claFileInfo { Est_Fichier = true, FilePath = Path.Combine(w_strDossier, "presse.dpl2"), Nom_Courant = "Presse" };
+            Assert.True(w_oPlanning.EnregistrerSous(w_Fichier), w_oPlanning.DerniereErreur);
+            frmMain w_frmMain = Tests.Start.FenetrePrincipaleTests.Demarrer(new claBag());
+            try
+            {
+                Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frmMain.Fichier_Ouvrir_DocumentRecent(w_Fichier));
+                w_frmMain.IMW_Action_Ordonnancer_Ressource("R1");
+                p_Action(w_frmMain, Application.OpenForms.OfType<frmOrdonnancerRessource>().Single());
+            }
+            finally
+            {
+                Tests.Start.RubanAidePlanificationTests.Fermer(w_frmMain);
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", w_strAncien);
+                Directory.Delete(w_strDossier, true);
+            }
+        }
+
+        /// <summary>Les tâches de R1 dans l'ordre de leurs débuts (sans aide à la planification, elles peuvent se chevaucher).</summary>
+        private static long[] Ordre(frmMain p_frmMain)
+        {
+            return p_frmMain.Planning.dsTache.TACHE.Where(t => t.COD_RESSOURCE == "R1").OrderBy(t => t.DATE_DEBUT_TACHE).Select(t => t.ID_TACHE).ToArray();
+        }
+
+        [Fact]
+        public void The_resource_window_lists_the_resource_s_tasks_in_date_order_and_its_up_and_down_buttons_move_the_selected_task_one_place()
+        {
+            Ordonnancer_R1((w_frmMain, w_frm) =>
+            {
+                // La liste des tâches de R1 que le contrôleur de la fenêtre bâtit (Changer_Ressource), dans l'ordre des dates.
+                var w_oControleur = (claControleurOrdonnancement)typeof(frmOrdonnancerRessource).GetField("_oControleur", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(w_frm);
+                w_oControleur.Clear();
+                w_oControleur.Changer_Ressource("R1");
+                var w_lstIds = new List<long>();
+                for (var w_Item = w_oControleur.ListeTaches.Premier; w_Item != null; w_Item = w_Item.ItemSuivant)
+                    w_lstIds.Add(w_Item.Tache.Identifiant);
+                Assert.Equal(new long[] { 2, 1, 3 }, w_lstIds);
+
+                // Monter la 3 (la dernière) la passe avant la 1 ; la descendre la repasse après.
+                w_frm.Changement_Selection(new List<long> { 3 });
+                Assert.Empty(Tests.Start.FenetrePrincipaleTests.Fenetres(f => f.Close(), () => w_frm.btn_Monter_Selection.PerformClick()));
+                Assert.Equal(new long[] { 2, 3, 1 }, Ordre(w_frmMain));
+
+                w_frm.Changement_Selection(new List<long> { 3 });
+                Assert.Empty(Tests.Start.FenetrePrincipaleTests.Fenetres(f => f.Close(), () => w_frm.btn_Descendre_Selection.PerformClick()));
+                Assert.Equal(new long[] { 2, 1, 3 }, Ordre(w_frmMain));
+            });
         }
     }
 }
