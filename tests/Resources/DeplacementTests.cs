@@ -111,13 +111,9 @@ namespace Tests.Resources
         [Fact]
         public void The_main_window_s_move_controller_moves_a_task_to_a_compatible_machine_and_an_incompatible_one_is_refused_after_its_warning()
         {
-            string w_strAncien = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            string w_strDossier = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dp-depl-" + Guid.NewGuid().ToString("N"));
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", w_strDossier);
-            System.IO.Directory.CreateDirectory(w_strDossier);
-            DirectPlanning.WinLayer.frmMain w_frm = Tests.Start.RubanAidePlanificationTests.Ouvrir_Planning(w_strDossier);
-            try
+            using (var w_oTest = new Tests.Gantt.GanttTestHelper())
             {
+                DirectPlanning.WinLayer.frmMain w_frm = w_oTest.Main;
                 // M1 et M2 compatibles avec l'opération OP1 de la tâche 1 (sur M1), M3 non.
                 Planning_Operation(out claAppGestionActivite w_oActivite, w_frm.Planning);
                 Rendre_Compatible(w_frm.Planning, w_oActivite, "M2");
@@ -133,12 +129,6 @@ namespace Tests.Resources
                 // Vers M3 : l'avertissement s'ouvre ; Annuler laisse la tâche sur M2.
                 Assert.Equal(new[] { typeof(DirectPlanning.WinLayer.frmAvertissementTache) }, Lacher(w_frm, "M3", w_dteMidi, f => f.DialogResult = DialogResult.Cancel));
                 Assert.Equal("M2", w_frm.Planning.dsTache.TACHE.FindByID_TACHE(1).COD_RESSOURCE);
-            }
-            finally
-            {
-                Tests.Start.RubanAidePlanificationTests.Fermer(w_frm);
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", w_strAncien);
-                System.IO.Directory.Delete(w_strDossier, true);
             }
         }
     }

@@ -81,7 +81,7 @@ namespace Tests.Resources
             }
             finally
             {
-                Tests.Start.RubanAidePlanificationTests.Fermer(w_frmMain);
+                Tests.Gantt.GanttTestHelper.Fermer(w_frmMain);
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", w_strAncien);
                 Directory.Delete(w_strDossier, true);
             }

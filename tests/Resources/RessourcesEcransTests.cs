@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DirectPlanning.WinLayer;
@@ -9,24 +8,8 @@ using Xunit;
 namespace Tests.Resources
 {
     /// <summary>Les écrans des ressources tels que la fenêtre principale les ouvre, sur un planning de deux machines.</summary>
-    public class RessourcesEcransTests : IDisposable
+    public class RessourcesEcransTests
     {
-        private readonly string _strAncien = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        private readonly string _strDossier = Path.Combine(Path.GetTempPath(), "dp-res-" + Guid.NewGuid().ToString("N"));
-
-        public RessourcesEcransTests()
-        {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strDossier);
-            Directory.CreateDirectory(_strDossier);
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strAncien);
-            if (Directory.Exists(_strDossier))
-                Directory.Delete(_strDossier, true);
-        }
-
         /// <summary>Le texte d'une boîte de message de Mono.</summary>
         private static string Texte_Message(Form p_Boite)
         {
@@ -45,7 +28,7 @@ namespace Tests.Resources
                 var w_Fiche = Assert.IsType<frmDetailRessource>(f);
                 w_Fiche.txt_Cod.BoxText = p_strCode;
                 w_Fiche.txt_Lib.BoxText = "Machine " + p_strCode;
-                w_Fiche.txt_Section.SetCode("IMP");
+                w_Fiche.txt_Section.SetCode("ATELIER");
                 FenetrePrincipaleTests.Fenetres(b =>
                 {
                     w_lstMessages.Add(Texte_Message(b));
@@ -60,13 +43,9 @@ namespace Tests.Resources
         [Fact]
         public void A_resource_created_from_the_resources_list_gets_its_code_and_shows_in_the_list_and_the_tree_and_a_code_already_used_is_refused()
         {
-            frmMain w_frm = RubanAidePlanificationTests.Ouvrir_Planning(_strDossier);
-            try
+            using (var w_oTest = new Tests.Gantt.GanttTestHelper())
             {
-                var w_Groupe = w_frm.Planning.dsGroupeRessource.GROUPE_RESSOURCE.NewRow();
-                w_Groupe["COD_GROUPE_RESSOURCE"] = "IMP";
-                w_Groupe["LIB_GROUPE_RESSOURCE"] = "Impression";
-                w_frm.Planning.dsGroupeRessource.GROUPE_RESSOURCE.Rows.Add(w_Groupe);
+                frmMain w_frm = w_oTest.Main;
                 var w_lstCodesListe = new System.Collections.Generic.List<string>();
                 System.Collections.Generic.List<string> w_lstNouveau = null, w_lstDoublon = null;
 
@@ -82,7 +61,7 @@ namespace Tests.Resources
                 }, () => w_frm.rbtDonnees_Ressources.PerformClick());
 
                 Assert.Empty(w_lstNouveau);
-                Assert.Equal("IMP", w_frm.Planning.dsRessource.RESSOURCE.FindByCOD_RESSOURCE("M3").COD_GROUPE_RESSOURCE);
+                Assert.Equal("ATELIER", w_frm.Planning.dsRessource.RESSOURCE.FindByCOD_RESSOURCE("M3").COD_GROUPE_RESSOURCE);
                 Assert.Equal(new[] { "M1", "M2", "M3" }, w_lstCodesListe.OrderBy(c => c));
                 // Le code déjà pris est refusé par son message ; aucune ressource n'est ajoutée.
                 Assert.Equal(new[] { "Le code « M1 » existe déjà." }, w_lstDoublon);
@@ -96,15 +75,11 @@ namespace Tests.Resources
                     {
                         // Ouvert par le ruban sur les sections ; l'option des machines les montre dans leurs sections.
                         w_Histo.trv_Ressource.opt_Ressource.PerformClick();
-                        w_Arbre = w_Histo.trv_Ressource.tvw_Select.Nodes.Cast<TreeNode>().Where(n => n.Text == "Impression").SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => Convert.ToString(n.Tag)).ToArray();
+                        w_Arbre = w_Histo.trv_Ressource.tvw_Select.Nodes.Cast<TreeNode>().Where(n => n.Text == "Atelier").SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => Convert.ToString(n.Tag)).ToArray();
                     }
                     f.DialogResult = DialogResult.Cancel;
                 }, () => w_frm.rbtPlanification_Histogramme.PerformClick());
-                Assert.Equal(new[] { "M3" }, w_Arbre);
-            }
-            finally
-            {
-                RubanAidePlanificationTests.Fermer(w_frm);
+                Assert.Equal(new[] { "M1", "M2", "M3" }, w_Arbre);
             }
         }
     }

@@ -103,7 +103,7 @@ namespace Tests.Scheduling
         [Fact]
         public void After_an_exit_in_error_the_next_start_opens_the_backup_it_wrote()
         {
-            frmMain w_frm = RubanAidePlanificationTests.Ouvrir_Planning(_strDossier);
+            frmMain w_frm = Tests.Gantt.GanttTestHelper.Ouvrir_Planning(_strDossier);
             claBag w_oBag = w_frm.Bag;
             // Les étapes de OnApplicationError : la copie, la fermeture forcée, l'état noté pour le démarrage suivant.
             string w_strCopie = w_frm.Planning.Enregistrer_BackupErreur();
@@ -112,7 +112,7 @@ namespace Tests.Scheduling
             w_oBag.UserGlobalSettings.Last_Exit_In_Error = true;
             w_oBag.UserGlobalSettings.Last_Backup_In_Error = w_strCopie;
             w_oBag.UserGlobalSettings.Save();
-            RubanAidePlanificationTests.Fermer(w_frm);
+            Tests.Gantt.GanttTestHelper.Fermer(w_frm);
 
             // Le démarrage suivant (Main) : les réglages lus disent la sortie en erreur et sa copie, que « Oui » ouvre.
             var w_oSuivant = new claBag();
@@ -123,7 +123,7 @@ namespace Tests.Scheduling
             {
                 Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frm.Fichier_Ouvrir_DocumentRecent(w_Fichier));
                 Assert.Equal(w_strCopie, w_frm.Planning.FileInfo.FilePath);
-                Assert.Equal(new[] { "M1", "M2" }, w_frm.Planning.dsTache.TACHE.Select(t => t.COD_RESSOURCE).OrderBy(c => c));
+                Assert.Equal(new[] { "M1", "M1", "M2", "M2" }, w_frm.Planning.dsTache.TACHE.Select(t => t.COD_RESSOURCE).OrderBy(c => c));
             }
             finally
             {

@@ -31,7 +31,7 @@ namespace Tests.Start
         [Fact]
         public void Each_command_of_the_help_tab_opens_its_screen_or_says_why_not()
         {
-            frmMain w_frm = RubanAidePlanificationTests.Ouvrir_Planning(_strDossier);
+            frmMain w_frm = Tests.Gantt.GanttTestHelper.Ouvrir_Planning(_strDossier);
             try
             {
                 var w_Commandes = RubanAidePlanificationTests.Commandes(w_frm, "?").Where(i => i.AUnClic).ToDictionary(i => i.Name);
@@ -68,7 +68,7 @@ namespace Tests.Start
             }
             finally
             {
-                RubanAidePlanificationTests.Fermer(w_frm);
+                Tests.Gantt.GanttTestHelper.Fermer(w_frm);
             }
         }
     }

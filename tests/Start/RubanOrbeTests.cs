@@ -60,7 +60,7 @@ namespace Tests.Start
         [Fact]
         public void Each_command_of_the_application_menu_opens_its_screen_or_acts_on_the_planning()
         {
-            frmMain w_frm = RubanAidePlanificationTests.Ouvrir_Planning(_strDossier);
+            frmMain w_frm = Tests.Gantt.GanttTestHelper.Ouvrir_Planning(_strDossier);
             try
             {
                 var w_Menu = w_frm.ribMain.OrbDropDown.MenuItems.Cast<RibbonItem>().Where(i => i.AUnClic).ToDictionary(i => i.Name);
@@ -113,14 +113,14 @@ namespace Tests.Start
             }
             finally
             {
-                RubanAidePlanificationTests.Fermer(w_frm);
+                Tests.Gantt.GanttTestHelper.Fermer(w_frm);
             }
         }
 
         [Fact]
         public void Each_command_of_the_quick_access_bar_opens_its_screen_or_acts_on_the_planning()
         {
-            frmMain w_frm = RubanAidePlanificationTests.Ouvrir_Planning(_strDossier);
+            frmMain w_frm = Tests.Gantt.GanttTestHelper.Ouvrir_Planning(_strDossier);
             try
             {
                 var w_Barre = w_frm.ribMain.QuickAccessToolbar.Items.Cast<RibbonItem>().ToDictionary(i => i.Name);
@@ -154,7 +154,7 @@ namespace Tests.Start
             }
             finally
             {
-                RubanAidePlanificationTests.Fermer(w_frm);
+                Tests.Gantt.GanttTestHelper.Fermer(w_frm);
             }
         }
 
@@ -201,7 +201,7 @@ namespace Tests.Start
             }
             finally
             {
-                RubanAidePlanificationTests.Fermer(w_frm);
+                Tests.Gantt.GanttTestHelper.Fermer(w_frm);
                 new claAppAdminBase(new claBag()) { Serveur = Environment.MachineName }.Supprimer_Base(w_oBase.FilePath);
             }
         }
