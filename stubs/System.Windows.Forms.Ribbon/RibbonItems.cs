@@ -312,11 +312,12 @@ namespace System.Windows.Forms
             }
         }
 
-        /// <summary>The user picked an item: it becomes the selection and the program is told.</summary>
+        /// <summary>The user picked an item: it becomes the selection and the program is told, by the combo and by the item's own click.</summary>
         internal void SelectionnerParUtilisateur(RibbonItem item)
         {
             SelectedItem = item;
             DropDownItemClicked?.Invoke(this, new RibbonItemEventArgs(item));
+            item.PerformClick();
         }
     }
 

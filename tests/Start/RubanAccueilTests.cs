@@ -38,12 +38,13 @@ namespace Tests.Start
                 var w_Commandes = RubanAidePlanificationTests.Commandes(w_frm, "Accueil").Where(i => i.AUnClic).ToDictionary(i => i.Name.Length > 0 ? i.Name : i.Text);
                 List<string> Cliquer(string p_strCommande) => Ouvrir(w_frm, w_Commandes[p_strCommande]);
                 long[] Selection() => w_Gantt.GetListeTacheSelectionnee().ToArray();
-                bool Vue_Contient(DateTime p_dte)
+                (DateTime Debut, DateTime Fin) Vue()
                 {
                     DateTime w_dteDebut = default, w_dteFin = default;
                     w_Gantt.Gantt.GetCurrentViewDates(ref w_dteDebut, ref w_dteFin);
-                    return w_dteDebut <= p_dte && p_dte <= w_dteFin;
+                    return (w_dteDebut, w_dteFin);
                 }
+                bool Vue_Contient(DateTime p_dte) => Vue().Debut <= p_dte && p_dte <= Vue().Fin;
 
                 // Recherche et listes.
                 Assert.Equal(new[] { "frmDetailListeParametrable" }, Cliquer("rbtAccueil_Recherche_Liste"));
@@ -66,9 +67,13 @@ namespace Tests.Start
                 Assert.True(w_frm.Evidence.Actif);
                 Cliquer("rbtAccueil_Mise_Evidence");
                 Assert.False(w_frm.Evidence.Actif);
+                // Le critère se choisit dans la liste « Identification de tâches selon un critère ».
                 w_Gantt.Action_SelectionnerNoeud(1, false);
-                w_frm.Evidence.ContexteChange(eCleCriteresRapides.Resource);
-                w_frm.Configuration_Menu_Parcourir(false);
+                var w_Criteres = w_frm.rbcAccueil_Contexte.DropDownItems.Cast<RibbonItem>().ToList();
+                Assert.Equal(new[] { "Même ressource", "Même ressource après la tâche courante", "Les tâches de la recherche courante : Défaut" }, w_Criteres.Select(i => i.Text));
+                w_frm.rbcAccueil_Contexte.SelectionnerParUtilisateur(w_Criteres[1]);
+                Assert.Equal((int)eCleCriteresRapides.CrVi_DenutionRessourceMemeApres, w_frm.Evidence.ContexteCourant);
+                w_frm.rbcAccueil_Contexte.SelectionnerParUtilisateur(w_Criteres[0]);
                 Cliquer("rbtAccueil_Selectionner_Dernier");
                 Assert.Equal(new long[] { 2 }, Selection());
                 Cliquer("rbtAccueil_Selectionner_Precedent");
@@ -105,9 +110,18 @@ namespace Tests.Start
                     Assert.False(Vue_Contient(w_dteJour), w_strAutre);
                 }
                 Assert.Equal(new[] { "frmPickerDate" }, Cliquer("rbtAller_Date"));
-                // Début, reculer, première tâche, fin et avancer demandent au Gantt une navigation qu'il ne connaît pas (DebutDonnees,
-                // Premiere_tache, FinDonnees) : rien ne s'ouvre.
-                Assert.All(new[] { "rbtAccueil_Aller_Debut", "rbtAller_Reculer", "rbtAller_Premiere_Tache", "rbtAccueil_Aller_Fin", "rbtAller_Avancer" }, c => Assert.Empty(Cliquer(c)));
+                // Début et reculer montrent l'écran d'avant (sa fin est l'ancien début), fin et avancer celui d'après ; la première tâche se montre.
+                foreach (string w_strBouton in new[] { "rbtAccueil_Aller_Debut", "rbtAller_Reculer", "rbtAccueil_Aller_Fin", "rbtAller_Avancer" })
+                {
+                    var w_Avant = Vue();
+                    Cliquer(w_strBouton);
+                    TimeSpan w_Ecart = w_strBouton.EndsWith("Debut") || w_strBouton.EndsWith("Reculer") ? Vue().Fin - w_Avant.Debut : Vue().Debut - w_Avant.Fin;
+                    Assert.True(Math.Abs(w_Ecart.TotalMinutes) < 5, w_strBouton + " " + w_Ecart);
+                }
+                Cliquer("rbtAller_Aujourdhui");
+                Assert.False(Vue_Contient(w_dteTache));
+                Cliquer("rbtAller_Premiere_Tache");
+                Assert.True(Vue_Contient(w_dteTache));
 
                 // Naviguer : le curseur va au centre de l'écran de la fenêtre, où le Gantt reçoit un clic du milieu.
                 foreach (string w_strNaviguer in new[] { "rbtAccueil_Navigation", "rbtAller_navigation" })

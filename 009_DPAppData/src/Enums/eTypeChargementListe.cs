@@ -5,7 +5,7 @@ namespace DirectPlanning
         Selection = 0,
         Contextuel = 1,
         SelectionGantt = 2,
-        CriteresRapides = 3,
+        CriteresRapides = Contextuel,
         Visibilite = 4,
     }
 }

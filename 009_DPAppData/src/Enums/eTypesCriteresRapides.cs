@@ -10,11 +10,11 @@ namespace DirectPlanning
         TravailRealiseFrise = 5,
         AUCUN = 6,
         Charge_Reference = 7,
-        DataSet = 8,
+        DataSet = Sectioning,
         Direct = 9,
         Entite = 10,
         LibreEnfant = 11,
-        NumerotationRessourceMemeApres = 12,
+        NumerotationRessourceMemeApres = ConfiguratedSearch,
         Sectioning = 13,
         UserControlLine = 14,
     }
