@@ -594,14 +594,15 @@ namespace VelneTro
             lngIDTacheFenetre = -1;
             if (MsgAffiche == true)
             {
-                // If the user confirms, the first marked task is remembered so its detail window
-                // opens at the end. If the user cancels, the method leaves before any task is
-                // changed.
-                if (_frmMain.Affiche_Avertissement(_NodeColMarked.Count > 1, Valeurs, Message) == DialogResult.OK)
+                // « Continuer » (Yes) goes on; « Continuer et ouvrir le détail » (OK) also remembers
+                // the first marked task so its detail window opens at the end. If the user cancels,
+                // the method leaves before any task is changed.
+                DialogResult w_Choix = _frmMain.Affiche_Avertissement(_NodeColMarked.Count > 1, Valeurs, Message);
+                if (w_Choix == DialogResult.OK)
                 {
                     lngIDTacheFenetre = long_DataField(_NodeColMarked.FirstNode(), 0);
                 }
-                else
+                else if (w_Choix != DialogResult.Yes)
                 {
                     if (blnPlanifier == true)
                         Formulaire_Geler_Application(false);

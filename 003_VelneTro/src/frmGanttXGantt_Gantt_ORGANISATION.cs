@@ -31,9 +31,16 @@ namespace VelneTro
             case 1:
                p_lstDejaTraite.Add(p_oclaTache.Identifiant);
                oTaches = p_oclaTache.Reporter_Enfants(true, p_lstDejaTraite, 0);
-               // The parents are appended only when the children call gave a list.
-               if (oTaches != null)
-                  oTaches.AddRange(p_oclaTache.Reporter_Parents(true, p_lstDejaTraite, 0));
+               // The parents are appended only when the children call gave a list; a refused
+               // parent (null) refuses the whole routing and the children are put back.
+               List<claAppGestionTache> oParents = oTaches != null ? p_oclaTache.Reporter_Parents(true, p_lstDejaTraite, 0) : null;
+               if (oParents != null)
+                  oTaches.AddRange(oParents);
+               else if (oTaches != null)
+               {
+                  oTaches.ForEach(t => { t.Annuler(); t.Decharger(); });
+                  oTaches = null;
+               }
                break;
             case 2:
                p_lstDejaTraite.Add(p_oclaTache.Identifiant);

@@ -119,6 +119,12 @@ namespace Tests.Gantt
                 w_oTest.Planning.dsLien.LIEN.Rows.Add(1L, 2L, (short)0, 0);
                 w_oTest.Planning.dsLien.LIEN.AcceptChanges();
 
+                // Toute la gamme depuis 2 : la tâche 1 verrouillée refuse d'être amenée contre 2.
+                Tache(w_oTest, 1).FLAG_TACHE_VERROUILLEE = true;
+                Assert.Equal(1, GanttEcranTests.Repondre(DialogResult.OK, () => w_oTest.Gantt.Action_nodes_Regrouper_Gamme_Tache_Liste(1, new List<long> { 2 })));
+                Assert.Equal(GanttTestHelper.LUNDI.AddHours(8), Tache(w_oTest, 1).DATE_DEBUT_TACHE);
+                Tache(w_oTest, 1).FLAG_TACHE_VERROUILLEE = false;
+
                 Tache(w_oTest, 2).FLAG_TACHE_VERROUILLEE = true;
                 Assert.Equal(1, GanttEcranTests.Repondre(DialogResult.OK, () => w_oTest.Gantt.Action_nodes_Regrouper_Gamme_Tache_Liste(2, new List<long> { 1 })));
                 Assert.Equal(GanttTestHelper.LUNDI.AddHours(12), Tache(w_oTest, 2).DATE_DEBUT_TACHE);

@@ -45,11 +45,16 @@ namespace Tests.Gantt
             w_Mode.ZONE_PROJECTION = w_Mode.ZONE_PROJECTION_TRI = claZoneDonnee.BuildUniqueKey("COD", "RESSOURCE", 0);
             w_Mode.ZONE_PROJECTION_AFFICHAGE = claZoneDonnee.BuildUniqueKey("LIB", "RESSOURCE", 0);
             w_Mode.NUM_ECHELLE_TEMPS = 3;
+            // Un marqueur simple, que le mode montre.
+            w_oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.Rows.Add(w_oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.NewRow().Remplir(("NUM_MARQUEUR", (short)1), ("LABEL_MARQUEUR", "Urgent"), ("TYPE_MARQUEUR", (short)1), ("FLAG_ACTIF", true)));
+            w_Mode.FLAG_AFFICHE_MARQUEUR_1 = true;
 
             var w_Annee = w_oPlanning.dsCalendrier.CALENDRIER_ANNEE;
             foreach (short w_shtAnnee in new short[] { 2023, 2024, 2025 })
                 w_Annee.Rows.Add(w_Annee.NewRow().Remplir(("COD_CALENDRIER", "CAL"), ("ANNEE", w_shtAnnee), ("COD_SEMAINE_TYPE_ANNUELLE", "ST_24H")));
             w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Rows.Add(w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.NewRow().Remplir(("COD_GROUPE_RESSOURCE", "ATELIER"), ("LIB_GROUPE_RESSOURCE", "Atelier")));
+            // La liste des sections recopie ses sections dans celles des ressources, où les choisit le sélecteur de machines.
+            w_oPlanning.dsRessource.GROUPE_RESSOURCE.Merge(w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE);
             short w_shtOrdre = 0;
             foreach (string w_strCode in new[] { "M1", "M2" })
                 w_oPlanning.dsRessource.RESSOURCE.Rows.Add(w_oPlanning.dsRessource.RESSOURCE.NewRow().Remplir(("COD_RESSOURCE", w_strCode), ("LIB_RESSOURCE", "Machine " + w_strCode),

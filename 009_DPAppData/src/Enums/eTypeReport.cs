@@ -2,13 +2,14 @@ namespace DirectPlanning
 {
     public enum eTypeReport
     {
-        _Date_ = 0,
+        _Date_ = 6,
         Rp_Heure = 1,
         Type_Semaines = 2,
         Type_Jours = 3,
         Ressource = 4,
         _Decalage_ = 5,
-        Aucun = 6,
+        // Sans valeur de report, frmMain demande la valeur de tout type autre que 0 (Action_DupliquerReporter_Taches).
+        Aucun = 0,
         Nombre = 7,
         Type_Immediat = 8,
         _DateCalendrier_ = 9,
