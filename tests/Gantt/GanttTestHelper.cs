@@ -23,15 +23,16 @@ namespace Tests.Gantt
         private readonly string _strAncien = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         private readonly string _strDossier = Path.Combine(Path.GetTempPath(), "dp-gantt-" + Guid.NewGuid().ToString("N"));
 
-        public GanttTestHelper()
+        /// <summary>p_blnModeConfigure : le mode d'affichage du planning montre les sections et une ligne par machine ; sinon il reste celui d'un nouveau planning.</summary>
+        public GanttTestHelper(bool p_blnModeConfigure = true)
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strDossier);
             Directory.CreateDirectory(_strDossier);
-            Main = Ouvrir_Planning(_strDossier);
+            Main = Ouvrir_Planning(_strDossier, p_blnModeConfigure);
         }
 
         /// <summary>Le planning de test enregistré dans p_strDossier, puis ouvert par ses documents récents dans la fenêtre principale.</summary>
-        internal static frmMain Ouvrir_Planning(string p_strDossier)
+        internal static frmMain Ouvrir_Planning(string p_strDossier, bool p_blnModeConfigure = true)
         {
             var w_oPlanning = new ClaAppPlanning(new claBag(), false);
             w_oPlanning.Nouveau(eTypePlanning.eOrdonnancement);
@@ -40,11 +41,14 @@ namespace Tests.Gantt
 
             // Le mode d'affichage montre les sections, une ligne par machine, à l'échelle des jours.
             var w_Mode = w_oPlanning.dsModeAffichage.MODE_AFFICHAGE.Single();
-            w_Mode.ZONE_GROUPEMENT = w_Mode.ZONE_GROUPEMENT_TRI = claZoneDonnee.BuildUniqueKey("COD", "GROUPE_RESSOURCE", 0);
-            w_Mode.ZONE_GROUPEMENT_AFFICHAGE = claZoneDonnee.BuildUniqueKey("LIB", "GROUPE_RESSOURCE", 0);
-            w_Mode.ZONE_PROJECTION = w_Mode.ZONE_PROJECTION_TRI = claZoneDonnee.BuildUniqueKey("COD", "RESSOURCE", 0);
-            w_Mode.ZONE_PROJECTION_AFFICHAGE = claZoneDonnee.BuildUniqueKey("LIB", "RESSOURCE", 0);
-            w_Mode.NUM_ECHELLE_TEMPS = 3;
+            if (p_blnModeConfigure)
+            {
+                w_Mode.ZONE_GROUPEMENT = w_Mode.ZONE_GROUPEMENT_TRI = claZoneDonnee.BuildUniqueKey("COD", "GROUPE_RESSOURCE", 0);
+                w_Mode.ZONE_GROUPEMENT_AFFICHAGE = claZoneDonnee.BuildUniqueKey("LIB", "GROUPE_RESSOURCE", 0);
+                w_Mode.ZONE_PROJECTION = w_Mode.ZONE_PROJECTION_TRI = claZoneDonnee.BuildUniqueKey("COD", "RESSOURCE", 0);
+                w_Mode.ZONE_PROJECTION_AFFICHAGE = claZoneDonnee.BuildUniqueKey("LIB", "RESSOURCE", 0);
+                w_Mode.NUM_ECHELLE_TEMPS = 3;
+            }
             // Un marqueur simple, que le mode montre.
             w_oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.Rows.Add(w_oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.NewRow().Remplir(("NUM_MARQUEUR", (short)1), ("LABEL_MARQUEUR", "Urgent"), ("TYPE_MARQUEUR", (short)1), ("FLAG_ACTIF", true)));
             w_Mode.FLAG_AFFICHE_MARQUEUR_1 = true;
