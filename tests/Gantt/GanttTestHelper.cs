@@ -103,16 +103,9 @@ namespace Tests.Gantt
         /// <summary>Code de la ressource (la ligne) que le noeud de la tâche occupe.</summary>
         public string Ligne(long p_Id) => Convert.ToString(Noeud(p_Id).get_DataField(9));
 
-        /// <summary>Ferme la fenêtre principale sans enregistrer le planning changé.</summary>
-        internal static void Fermer(frmMain p_frm)
-        {
-            FenetrePrincipaleTests.Fenetres(f => f.DialogResult = DialogResult.No, () => p_frm.Close());
-            p_frm.Dispose();
-        }
-
         public void Dispose()
         {
-            Fermer(Main);
+            RubanAidePlanificationTests.Fermer(Main);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strAncien);
             if (Directory.Exists(_strDossier))
                 Directory.Delete(_strDossier, true);
