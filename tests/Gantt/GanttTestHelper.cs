@@ -32,7 +32,7 @@ namespace Tests.Gantt
         }
 
         /// <summary>Le planning de test enregistré dans p_strDossier, puis ouvert par ses documents récents dans la fenêtre principale.</summary>
-        internal static frmMain Ouvrir_Planning(string p_strDossier, bool p_blnModeConfigure = true)
+        private static frmMain Ouvrir_Planning(string p_strDossier, bool p_blnModeConfigure)
         {
             var w_oPlanning = new ClaAppPlanning(new claBag(), false);
             w_oPlanning.Nouveau(eTypePlanning.eOrdonnancement);
