@@ -32,7 +32,7 @@ namespace Tests.Gantt
         }
 
         /// <summary>Le planning de test enregistré dans p_strDossier, puis ouvert par ses documents récents dans la fenêtre principale.</summary>
-        private static frmMain Ouvrir_Planning(string p_strDossier, bool p_blnModeConfigure)
+        internal static frmMain Ouvrir_Planning(string p_strDossier, bool p_blnModeConfigure = true)
         {
             var w_oPlanning = new ClaAppPlanning(new claBag(), false);
             w_oPlanning.Nouveau(eTypePlanning.eOrdonnancement);
@@ -103,9 +103,16 @@ namespace Tests.Gantt
         /// <summary>Code de la ressource (la ligne) que le noeud de la tâche occupe.</summary>
         public string Ligne(long p_Id) => Convert.ToString(Noeud(p_Id).get_DataField(9));
 
+        /// <summary>Ferme la fenêtre principale sans enregistrer le planning changé.</summary>
+        internal static void Fermer(frmMain p_frm)
+        {
+            FenetrePrincipaleTests.Fenetres(f => f.DialogResult = DialogResult.No, () => p_frm.Close());
+            p_frm.Dispose();
+        }
+
         public void Dispose()
         {
-            RubanAidePlanificationTests.Fermer(Main);
+            Fermer(Main);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strAncien);
             if (Directory.Exists(_strDossier))
                 Directory.Delete(_strDossier, true);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DirectPlanning;
@@ -14,44 +13,6 @@ namespace Tests.Start
     [Collection("WinForms")]
     public class RubanAidePlanificationTests
     {
-        /// <summary>Un planning de deux machines, une tâche sur chacune, enregistré puis ouvert dans la fenêtre principale.</summary>
-        internal static frmMain Ouvrir_Planning(string p_strDossier)
-        {
-            var w_oPlanning = new ClaAppPlanning(new claBag(), false);
-            w_oPlanning.Nouveau(eTypePlanning.eOrdonnancement);
-            w_oPlanning.Creation_Enregistrements_Base();
-            w_oPlanning.Creation_Enregistrement_base_calendriers();
-            long w_Id = 0;
-            foreach (string w_strCode in new[] { "M1", "M2" })
-            {
-                var w_Ressource = w_oPlanning.dsRessource.RESSOURCE.NewRow();
-                w_Ressource["COD_RESSOURCE"] = w_strCode;
-                w_Ressource["LIB_RESSOURCE"] = "Machine " + w_strCode;
-                w_oPlanning.dsRessource.RESSOURCE.Rows.Add(w_Ressource);
-                var w_Tache = w_oPlanning.dsTache.TACHE.InitNewRow(++w_Id);
-                w_Tache.LIB_TACHE = "Tâche " + w_Id;
-                w_Tache.COD_RESSOURCE = w_strCode;
-                w_Tache.DATE_DEBUT_TACHE = new DateTime(2024, 3, 4, 8, 0, 0);
-                w_Tache.DATE_FIN_TACHE = w_Tache.DATE_DEBUT_TACHE.AddHours(2);
-                w_Tache.DUREE_TACHE_PLANIFIEE = 120;
-                w_oPlanning.dsTache.TACHE.AddTACHERow(w_Tache);
-            }
-            var w_Fichier = new claFileInfo { Est_Fichier = true, FilePath = Path.Combine(p_strDossier, "atelier.dpl2"), Nom_Courant = "Atelier" };
-            Assert.True(w_oPlanning.EnregistrerSous(w_Fichier), w_oPlanning.DerniereErreur);
-            frmMain w_frm = FenetrePrincipaleTests.Demarrer(new claBag());
-            // Sans licence, le planning s'ouvre après le message qui le dit.
-            Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frm.Fichier_Ouvrir_DocumentRecent(w_Fichier));
-            Assert.NotNull(w_frm.Planning);
-            return w_frm;
-        }
-
-        /// <summary>Ferme la fenêtre principale sans enregistrer le planning changé.</summary>
-        internal static void Fermer(frmMain p_frm)
-        {
-            Tests.Gantt.GanttEcranTests.Repondre(DialogResult.No, () => p_frm.Close());
-            p_frm.Dispose();
-        }
-
         /// <summary>Les boutons d'un onglet (et ceux de leurs listes), par texte.</summary>
         internal static List<RibbonItem> Commandes(frmMain p_frm, string p_strOnglet)
         {
