@@ -23,15 +23,16 @@ namespace Tests.Gantt
         private readonly string _strAncien = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         private readonly string _strDossier = Path.Combine(Path.GetTempPath(), "dp-gantt-" + Guid.NewGuid().ToString("N"));
 
-        public GanttTestHelper()
+        /// <summary>p_blnModeConfigure : le mode d'affichage du planning montre les sections et une ligne par machine ; sinon il reste celui d'un nouveau planning.</summary>
+        public GanttTestHelper(bool p_blnModeConfigure = true)
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strDossier);
             Directory.CreateDirectory(_strDossier);
-            Main = Ouvrir_Planning(_strDossier);
+            Main = Ouvrir_Planning(_strDossier, p_blnModeConfigure);
         }
 
         /// <summary>Le planning de test enregistré dans p_strDossier, puis ouvert par ses documents récents dans la fenêtre principale.</summary>
-        internal static frmMain Ouvrir_Planning(string p_strDossier)
+        internal static frmMain Ouvrir_Planning(string p_strDossier, bool p_blnModeConfigure = true)
         {
             var w_oPlanning = new ClaAppPlanning(new claBag(), false);
             w_oPlanning.Nouveau(eTypePlanning.eOrdonnancement);
@@ -40,16 +41,24 @@ namespace Tests.Gantt
 
             // Le mode d'affichage montre les sections, une ligne par machine, à l'échelle des jours.
             var w_Mode = w_oPlanning.dsModeAffichage.MODE_AFFICHAGE.Single();
-            w_Mode.ZONE_GROUPEMENT = w_Mode.ZONE_GROUPEMENT_TRI = claZoneDonnee.BuildUniqueKey("COD", "GROUPE_RESSOURCE", 0);
-            w_Mode.ZONE_GROUPEMENT_AFFICHAGE = claZoneDonnee.BuildUniqueKey("LIB", "GROUPE_RESSOURCE", 0);
-            w_Mode.ZONE_PROJECTION = w_Mode.ZONE_PROJECTION_TRI = claZoneDonnee.BuildUniqueKey("COD", "RESSOURCE", 0);
-            w_Mode.ZONE_PROJECTION_AFFICHAGE = claZoneDonnee.BuildUniqueKey("LIB", "RESSOURCE", 0);
-            w_Mode.NUM_ECHELLE_TEMPS = 3;
+            if (p_blnModeConfigure)
+            {
+                w_Mode.ZONE_GROUPEMENT = w_Mode.ZONE_GROUPEMENT_TRI = claZoneDonnee.BuildUniqueKey("COD", "GROUPE_RESSOURCE", 0);
+                w_Mode.ZONE_GROUPEMENT_AFFICHAGE = claZoneDonnee.BuildUniqueKey("LIB", "GROUPE_RESSOURCE", 0);
+                w_Mode.ZONE_PROJECTION = w_Mode.ZONE_PROJECTION_TRI = claZoneDonnee.BuildUniqueKey("COD", "RESSOURCE", 0);
+                w_Mode.ZONE_PROJECTION_AFFICHAGE = claZoneDonnee.BuildUniqueKey("LIB", "RESSOURCE", 0);
+                w_Mode.NUM_ECHELLE_TEMPS = 3;
+            }
+            // Un marqueur simple, que le mode montre.
+            w_oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.Rows.Add(w_oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.NewRow().Remplir(("NUM_MARQUEUR", (short)1), ("LABEL_MARQUEUR", "Urgent"), ("TYPE_MARQUEUR", (short)1), ("FLAG_ACTIF", true)));
+            w_Mode.FLAG_AFFICHE_MARQUEUR_1 = true;
 
             var w_Annee = w_oPlanning.dsCalendrier.CALENDRIER_ANNEE;
             foreach (short w_shtAnnee in new short[] { 2023, 2024, 2025 })
                 w_Annee.Rows.Add(w_Annee.NewRow().Remplir(("COD_CALENDRIER", "CAL"), ("ANNEE", w_shtAnnee), ("COD_SEMAINE_TYPE_ANNUELLE", "ST_24H")));
             w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Rows.Add(w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.NewRow().Remplir(("COD_GROUPE_RESSOURCE", "ATELIER"), ("LIB_GROUPE_RESSOURCE", "Atelier")));
+            // La liste des sections recopie ses sections dans celles des ressources, où les choisit le sélecteur de machines.
+            w_oPlanning.dsRessource.GROUPE_RESSOURCE.Merge(w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE);
             short w_shtOrdre = 0;
             foreach (string w_strCode in new[] { "M1", "M2" })
                 w_oPlanning.dsRessource.RESSOURCE.Rows.Add(w_oPlanning.dsRessource.RESSOURCE.NewRow().Remplir(("COD_RESSOURCE", w_strCode), ("LIB_RESSOURCE", "Machine " + w_strCode),
