@@ -8,7 +8,6 @@ namespace DirectPlanning
         NonValide = 4,
         Termine = 5,
         Ferme = 6,
-        Normal = 7,
         OrganisationEnCours = 8,
         Planning_Inconnu = 9,
     }

@@ -278,22 +278,22 @@ namespace DirectPlanning.WinLayer
                 eSousChapitreSysRegistre_Ordonnancement.PARAMETRES_V3,
                 eCleSysRegistre_Ordonnancement_V3.AFFECTATION_AUTOMATIQUE_MACHINE);
 
-            _alphasUtilisateur[0] = (Double)_oPlanning.SysRegistre.Get_Valeur_Registre(
+            _alphasUtilisateur[0] = Convert.ToDouble(_oPlanning.SysRegistre.Get_Valeur_Registre(
                 eChapitreSysRegistre.ORDONNANCEMENT,
                 eSousChapitreSysRegistre_Ordonnancement.PARAMETRES_V3,
-                eCleSysRegistre_Ordonnancement_V3.ALPHA_LMAX);
-            _alphasUtilisateur[1] = (Double)_oPlanning.SysRegistre.Get_Valeur_Registre(
+                eCleSysRegistre_Ordonnancement_V3.ALPHA_LMAX));
+            _alphasUtilisateur[1] = Convert.ToDouble(_oPlanning.SysRegistre.Get_Valeur_Registre(
                 eChapitreSysRegistre.ORDONNANCEMENT,
                 eSousChapitreSysRegistre_Ordonnancement.PARAMETRES_V3,
-                eCleSysRegistre_Ordonnancement_V3.ALPHA_CMAX);
-            _alphasUtilisateur[2] = (Double)_oPlanning.SysRegistre.Get_Valeur_Registre(
+                eCleSysRegistre_Ordonnancement_V3.ALPHA_CMAX));
+            _alphasUtilisateur[2] = Convert.ToDouble(_oPlanning.SysRegistre.Get_Valeur_Registre(
                 eChapitreSysRegistre.ORDONNANCEMENT,
                 eSousChapitreSysRegistre_Ordonnancement.PARAMETRES_V3,
-                eCleSysRegistre_Ordonnancement_V3.ALPHA_ETI);
-            _alphasUtilisateur[3] = (Double)_oPlanning.SysRegistre.Get_Valeur_Registre(
+                eCleSysRegistre_Ordonnancement_V3.ALPHA_ETI));
+            _alphasUtilisateur[3] = Convert.ToDouble(_oPlanning.SysRegistre.Get_Valeur_Registre(
                 eChapitreSysRegistre.ORDONNANCEMENT,
                 eSousChapitreSysRegistre_Ordonnancement.PARAMETRES_V3,
-                eCleSysRegistre_Ordonnancement_V3.ALPHA_EUI);
+                eCleSysRegistre_Ordonnancement_V3.ALPHA_EUI));
 
             // _batch stays true while the controls are filled from saved values. It is cleared
             // just before the quality handler is called directly, and that call passes null for
