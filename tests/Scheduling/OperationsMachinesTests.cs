@@ -38,6 +38,8 @@ namespace Tests.Scheduling
             {
                 w_frm.Planning.dsActivite.ACTIVITE.Rows.Add(w_frm.Planning.dsActivite.ACTIVITE.NewRow().Remplir(("COD_ACTIVITE", "OP1"), ("LIB_ACTIVITE", "Tournage")));
                 w_frm.Planning.dsActivite.ACTIVITE.Rows.Add(w_frm.Planning.dsActivite.ACTIVITE.NewRow().Remplir(("COD_ACTIVITE", "OP2"), ("LIB_ACTIVITE", "Fraisage")));
+                foreach (var w_Tache in w_frm.Planning.dsTache.TACHE)
+                    w_Tache.COD_ACTIVITE = "OP1";
                 var w_Types = FenetrePrincipaleTests.Fenetres(f =>
                 {
                     if (f is frmMachinesCompatibles w_frmMachines)
