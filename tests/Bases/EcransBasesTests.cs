@@ -1,0 +1,405 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DirectPlanning;
+using DirectPlanning.AppLayer;
+using DirectPlanning.WinLayer;
+using Tests.Start;
+using Xunit;
+
+namespace Tests.Bases
+{
+    /// <summary>
+    /// Les assistants et l'administration des bases comme la fenêtre principale les ouvre (Main après le
+    /// contrôle de licence), sur le serveur de bases des tests.
+    /// </summary>
+    public class EcransBasesTests : IDisposable
+    {
+        private readonly string _strAncien = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        private readonly string _strDossier = Path.Combine(Path.GetTempPath(), "dp-ecrans-bases-" + Guid.NewGuid().ToString("N"));
+        private readonly BasesTests _oBases = new BasesTests();
+
+        public EcransBasesTests()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strDossier);
+            Directory.CreateDirectory(_strDossier);
+        }
+
+        public void Dispose()
+        {
+            _oBases.Dispose();
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strAncien);
+            Directory.Delete(_strDossier, true);
+        }
+
+        private static IEnumerable<Control> Controles(Control p_Parent)
+        {
+            foreach (Control w_Enfant in p_Parent.Controls)
+            {
+                yield return w_Enfant;
+                foreach (Control w_Petit in Controles(w_Enfant))
+                    yield return w_Petit;
+            }
+        }
+
+        /// <summary>Le choix d'un fichier dans la boîte d'ouverture de fichiers (celle de Mono) : son nom, puis Ouvrir.</summary>
+        private static void Choisir_Fichier(Form p_Boite, string p_strFichier)
+        {
+            Controles(p_Boite).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = p_strFichier;
+            ((Button)p_Boite.AcceptButton).PerformClick();
+        }
+
+        /// <summary>
+        /// Lance p_Action ; chaque fenêtre modale est passée à p_Reponse, après la fin du tic qui l'a trouvée
+        /// (une fenêtre qu'elle ouvre à son tour est ainsi trouvée aussi). Rend les noms de leurs types.
+        /// </summary>
+        internal static List<string> Fenetres(Action<Form> p_Reponse, Action p_Action)
+        {
+            return FenetrePrincipaleTests.Fenetres(f => f.BeginInvoke((Action)(() => p_Reponse(f))), p_Action).Select(t => t.Name).ToList();
+        }
+
+        /// <summary>Le texte d'une boîte de message (MessageBox de Mono le garde dans son champ msgbox_text).</summary>
+        private static string Message(Form p_Boite)
+        {
+            return (string)p_Boite.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(p_Boite);
+        }
+
+        private static void Appeler(frmMain p_frm, string p_strMethode)
+        {
+            typeof(frmMain).GetMethod(p_strMethode, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(p_frm, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void The_open_wizard_of_the_main_window_opens_a_planning_file_then_a_base_of_this_computer()
+        {
+            var w_oPlanning = BasesTests.Nouveau_Planning("Ouverture");
+            string w_strFichier = Path.Combine(_strDossier, "ouverture.dpl2");
+            Assert.True(w_oPlanning.EnregistrerSous(new claFileInfo { Est_Fichier = true, FilePath = w_strFichier }), w_oPlanning.DerniereErreur);
+            var w_oBase = _oBases.Enregistrer_Nouvelle_Base(BasesTests.Nouveau_Planning("Ouverture d'une base"));
+
+            frmMain w_frm = FenetrePrincipaleTests.Demarrer(new claBag());
+            try
+            {
+                // Un fichier DirectPlanning 4 : le choix du fichier, puis le message de l'absence de licence.
+                var w_lstFenetres = Fenetres(f =>
+                {
+                    if (f is frmDialogAssistantOuvrir w_Assistant)
+                    {
+                        w_Assistant.rdo_Ouvrir_Export.Checked = true;
+                        w_Assistant.btnSuivant.PerformClick();
+                    }
+                    else if (f.GetType().Namespace == "System.Windows.Forms" && f.AcceptButton != null && Controles(f).OfType<ComboBox>().Any())
+                        Choisir_Fichier(f, w_strFichier);
+                    else
+                        f.DialogResult = DialogResult.OK;
+                }, () => Appeler(w_frm, "rbtMenu_Ouvrir_Click"));
+                Assert.Equal("frmDialogAssistantOuvrir", w_lstFenetres[0]);
+                Assert.Equal(w_strFichier, w_frm.Planning.FileInfo.FilePath);
+                Assert.Equal(3, w_frm.Planning.dsTache.TACHE.Count);
+
+                // Une base : un serveur inconnu est refusé avec son message ; sur cet ordinateur, la liste des
+                // bases du serveur, celle du planning choisie, Ouvrir.
+                var w_lstMessages = new List<string>();
+                w_lstFenetres = Fenetres(f =>
+                {
+                    if (f is frmDialogAssistantOuvrir w_Assistant)
+                    {
+                        w_Assistant.rdo_Ouvrir_Planning.Checked = true;
+                        w_Assistant.btnSuivant.PerformClick();
+                        w_Assistant.rdo_choix.Checked = true;
+                        w_Assistant.cbo_ListeServeur.Text = "serveur-inexistant.invalid";
+                        w_Assistant.btnSuivant.PerformClick();
+                        Assert.False(w_Assistant.btnOuvrir.Visible);
+                        w_Assistant.rdo_local.Checked = true;
+                        w_Assistant.btnSuivant.PerformClick();
+                        var w_lstBases = ((IEnumerable<CalreVo.Data.claBaseSQLSERVER>)w_Assistant.cbo_ListeBases.DataSource).ToList();
+                        w_Assistant.cbo_ListeBases.SelectedIndex = w_lstBases.FindIndex(b => b.Nom_Base == w_oBase.FilePath);
+                        w_Assistant.btnOuvrir.PerformClick();
+                    }
+                    else
+                    {
+                        w_lstMessages.Add(Message(f));
+                        f.DialogResult = DialogResult.OK;
+                    }
+                }, () => Appeler(w_frm, "rbtMenu_Ouvrir_Click"));
+                Assert.Equal("frmDialogAssistantOuvrir", w_lstFenetres[0]);
+                Assert.StartsWith("La connexion au serveur a échoué." + Environment.NewLine, w_lstMessages[0]);
+                Assert.True(w_lstMessages[0].Length > 35);
+                Assert.False(w_frm.Planning.FileInfo.Est_Fichier);
+                Assert.Equal(w_oBase.FilePath, w_frm.Planning.FileInfo.FilePath);
+                Assert.Equal(eModeSaisie.Modification, w_frm.Planning.ModeSaisie);
+                Assert.Equal(3, w_frm.Planning.dsTache.TACHE.Count);
+
+                // Ouverte ailleurs pendant ce temps, la base vient en consultation ; fermée ici, son verrou s'en va.
+                var w_oAilleurs = new ClaAppPlanning(new claBag(), false);
+                Assert.True(w_oAilleurs.Ouvrir(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath }, null), w_oAilleurs.DerniereErreur);
+                Assert.Equal(eModeSaisie.Consultation, w_oAilleurs.ModeSaisie);
+                FenetrePrincipaleTests.Fermer(w_frm);
+                Assert.True(w_oAilleurs.Lock.Get_Lock());
+                Assert.Equal(eTypeLock.Libre, w_oAilleurs.Lock.Lock_Courant.Type_Lock);
+                w_oAilleurs.Fermer(false);
+            }
+            finally
+            {
+                if (!w_frm.IsDisposed)
+                    FenetrePrincipaleTests.Fermer(w_frm);
+            }
+        }
+
+        [Fact]
+        public void A_user_created_from_the_main_window_starts_at_the_consultation_level_with_no_right_and_a_restricted_one_is_not_warned_once_the_automatic_import_is_on()
+        {
+            using (var w_oTest = new Tests.Config.RubanTestHelper())
+            {
+                // L'import automatique activé comme le fait la configuration générale (Import Export automatique).
+                w_oTest.Fenetre.Planning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.ImportUtilise, true);
+                var w_lstMessages = new List<string>();
+                bool w_blnConsultation = false, w_blnUnDroit = true;
+                int w_intDetails = 0;
+                var w_lstFenetres = Fenetres(f =>
+                {
+                    if (f is frmListeUtilisateur w_Liste)
+                    {
+                        foreach (var w_i in new[] { 1, 2 })
+                            typeof(frmListeUtilisateur).GetMethod("Action_Nouveau", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(w_Liste, null);
+                        w_Liste.Close();
+                    }
+                    else if (f is frmDetailUtilisateur w_Second && ++w_intDetails == 2)
+                    {
+                        // Le second : en modification restreinte.
+                        w_Second.txt_Login.BoxText = "atelier";
+                        w_Second.txt_Nom.BoxText = "Atelier";
+                        w_Second.txt_Password_Nouveau.BoxText = w_Second.txt_Password_Confirme.BoxText = "secret";
+                        w_Second.rdo_Niveau_3.Checked = true;
+                        w_Second.btn_OK.PerformClick();
+                    }
+                    else if (f is frmDetailUtilisateur w_Detail)
+                    {
+                        w_blnConsultation = w_Detail.rdo_Niveau_4.Checked;
+                        w_blnUnDroit = new[] { w_Detail.chk_Privilege_1, w_Detail.chk_Privilege_2, w_Detail.chk_Privilege_3, w_Detail.chk_Privilege_4, w_Detail.chk_Privilege_5 }.Any(c => c.Checked);
+                        w_Detail.txt_Login.BoxText = "lecteur";
+                        w_Detail.txt_Nom.BoxText = "Lecteur";
+                        w_Detail.txt_Password_Nouveau.BoxText = "secret";
+                        w_Detail.txt_Password_Confirme.BoxText = "secret";
+                        w_Detail.btn_OK.PerformClick();
+                    }
+                    else
+                    {
+                        w_lstMessages.Add(Message(f));
+                        f.DialogResult = DialogResult.OK;
+                    }
+                }, () => Appeler(w_oTest.Fenetre, "rbtConfiguration_Utilisateurs_Click"));
+                Assert.Equal(new[] { "frmListeUtilisateur", "frmDetailUtilisateur", "frmDetailUtilisateur" }, w_lstFenetres.Where(n => n.StartsWith("frm")));
+                Assert.Empty(w_lstMessages);
+                Assert.True(w_blnConsultation);
+                Assert.False(w_blnUnDroit);
+                var w_Lecteur = Assert.Single(w_oTest.Fenetre.Planning.dsSysUser.SYS_USER, u => u.LOGIN == "lecteur");
+                Assert.Equal(1, w_Lecteur.NIVEAU_ACCES_PLANNING);
+                Assert.Equal(0L, w_Lecteur.PRIVILEGES);
+                Assert.Equal(2, Assert.Single(w_oTest.Fenetre.Planning.dsSysUser.SYS_USER, u => u.LOGIN == "atelier").NIVEAU_ACCES_PLANNING);
+            }
+        }
+
+        [Fact]
+        public void The_administration_from_the_main_window_chooses_this_computer_logs_in_shows_a_base_its_sessions_and_maintenance_and_deletes_it()
+        {
+            var w_oMaster = new claAppBaseMaster(new claBag(), Environment.MachineName);
+            Assert.True(w_oMaster.Connexion(true), w_oMaster.ErrorMsg);
+            Assert.True(w_oMaster.Sauver_Admin_Password("secret"), w_oMaster.ErrorMsg);
+            w_oMaster.Terminer();
+            var w_oBase = _oBases.Enregistrer_Nouvelle_Base(BasesTests.Nouveau_Planning("Administration"));
+            var w_oSession = new ClaAppPlanning(new claBag(), false);
+            Assert.True(w_oSession.Ouvrir(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath }, null), w_oSession.DerniereErreur);
+            w_oSession.Fermer(false);
+            string w_strAffiche = "[" + w_oBase.FilePath.Substring(DirectPlanning.DataLayer.claDataBasePlanning.PREFIXE_BASES.Length) + "] Administration";
+
+            frmMain w_frm = FenetrePrincipaleTests.Demarrer(new claBag());
+            try
+            {
+                string w_strDescription = null, w_strUtilisateurSession = null;
+                int w_intSessions = -1;
+                bool w_blnListeeAvant = false, w_blnListeeApres = true;
+                var w_lstMessages = new List<string>();
+                var w_lstFenetres = Fenetres(f =>
+                {
+                    switch (f)
+                    {
+                        case frmAdminSelectionServeur w_Serveur:
+                            w_Serveur.rdo_Serveur_Local.Checked = true;
+                            w_Serveur.btn_OK.PerformClick();
+                            break;
+                        case frmAdminLogin w_Login:
+                            // Un mauvais mot de passe d'abord : refusé avec son message, la fenêtre revient.
+                            w_Login.txt_Password.BoxText = w_Login.txt_Confirm.BoxText = w_lstMessages.Count == 0 ? "faux" : "secret";
+                            w_Login.btn_Ok.PerformClick();
+                            break;
+                        case frmAdminBases w_Bases:
+                            w_blnListeeAvant = w_Bases.lst_BasesLocales.Items.Contains(w_strAffiche);
+                            w_Bases.lst_BasesLocales.SelectedItem = w_strAffiche;
+                            w_strDescription = w_Bases.txt_DescriptionBase.BoxText;
+                            w_Bases.btn_AdminBase.PerformClick();
+                            w_Bases.chk_Supprimer.Checked = true;
+                            w_Bases.btn_SupprimerBase.PerformClick();
+                            w_blnListeeApres = w_Bases.lst_BasesLocales.Items.Contains(w_strAffiche);
+                            w_Bases.btn_Fermer.PerformClick();
+                            break;
+                        case frmAdminDetailBase w_Detail:
+                            w_intSessions = ((System.Data.DataView)w_Detail.gri_ListeSession.DataSource).Count;
+                            w_Detail.pop_ts_ModifierSession.PerformClick();
+                            // La maintenance (son onglet), possible sans verrou, mise puis levée.
+                            w_Detail.Ongr_Admin.SelectedTab = w_Detail.ong_maintenance;
+                            foreach (var w_i in new[] { 1, 2 })
+                            {
+                                w_Detail.chk_Maintenance.Checked = true;
+                                w_Detail.btn_Maintenance.PerformClick();
+                            }
+                            w_Detail.btn_Fermer.PerformClick();
+                            break;
+                        case frmAdminDetailSession w_Session:
+                            w_strUtilisateurSession = w_Session.txt_nom_machine.BoxText;
+                            w_Session.btn_OK.PerformClick();
+                            break;
+                        case frmDialogBaseSupprimer w_Suppression:
+                            w_Suppression.btn_DropBase.PerformClick();
+                            break;
+                        default:
+                            w_lstMessages.Add(Message(f));
+                            f.DialogResult = DialogResult.Yes;
+                            break;
+                    }
+                }, () => Appeler(w_frm, "rbtMenu_Administrer_Click"));
+                Assert.Equal("Le mot de passe saisi est incorrect.", w_lstMessages[0]);
+                Assert.Equal(new[] { "La base de données a été mise en maintenance.", "La base de données est maintenant en service." }, w_lstMessages.Skip(1).Take(2));
+                Assert.Equal(new[] { "frmAdminSelectionServeur", "frmAdminLogin", "frmAdminLogin", "frmAdminBases", "frmAdminDetailBase", "frmAdminDetailSession", "frmDialogBaseSupprimer" }, w_lstFenetres.Where(n => n.StartsWith("frm")));
+                Assert.True(w_blnListeeAvant);
+                Assert.Equal("Administration", w_strDescription);
+                Assert.Equal(1, w_intSessions);
+                Assert.Equal(Environment.MachineName, w_strUtilisateurSession);
+                Assert.False(w_blnListeeApres);
+            }
+            finally
+            {
+                FenetrePrincipaleTests.Fermer(w_frm);
+            }
+        }
+            /// <summary>L'assistant d'enregistrement tel que « Enregistrer sous » l'ouvre ; p_Etapes le remplit, « Terminer » le ferme sur OK, sans message.</summary>
+        private static void Enregistrer_Sous(frmMain p_frm, ClaAppPlanning p_oPlanning, Action<frmDialogAssistantEnregistrer> p_Etapes)
+        {
+            var w_frm = new frmDialogAssistantEnregistrer(p_oPlanning.Bag, p_oPlanning);
+            w_frm.Fomulaire_Configurer();
+            DialogResult w_Reponse = DialogResult.None;
+            var w_lstMessages = new List<string>();
+            Fenetres(f =>
+            {
+                if (f == w_frm)
+                {
+                    p_Etapes(w_frm);
+                    w_frm.btnAnnuler.PerformClick();
+                }
+                else
+                {
+                    w_lstMessages.Add(Message(f));
+                    f.DialogResult = DialogResult.OK;
+                }
+            }, () => w_Reponse = w_frm.ShowDialog(p_frm));
+            w_frm.Dispose();
+            Assert.True(w_Reponse == DialogResult.OK && w_lstMessages.Count == 0, w_Reponse + " " + string.Join(" | ", w_lstMessages));
+        }
+
+        [Fact]
+        public void The_new_planning_wizard_makes_a_planning_that_the_save_as_wizard_saves_to_a_new_base_reopened_equal()
+        {
+            var w_oBag = new claBag();
+            frmMain w_frm = FenetrePrincipaleTests.Demarrer(w_oBag);
+            try
+            {
+                // L'assistant comme Nouveau l'ouvre (sans licence, Nouveau s'arrête avant : RubanOrbeTests) : type « Service », planning vierge, son nom, le mot de passe d'admin.
+                var w_frmCreation = new frmDialogAssistantCreation(ref w_oBag);
+                w_frmCreation.Fomulaire_Configurer();
+                DialogResult w_Reponse = DialogResult.None;
+                Fenetres(f =>
+                {
+                    if (f != w_frmCreation)
+                    {
+                        f.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                    w_frmCreation.rdo_Option_Type_Service.Checked = true;
+                    w_frmCreation.btnSuivant.PerformClick();
+                    w_frmCreation.btnSuivant.PerformClick();
+                    w_frmCreation.txt_Nom_Planning.BoxText = "Atelier neuf";
+                    w_frmCreation.btnSuivant.PerformClick();
+                    w_frmCreation.txt_Definir_Pwd.BoxText = "secret";
+                    w_frmCreation.txt_Confirmer_Pwd.BoxText = "secret";
+                    w_frmCreation.btnSuivant.PerformClick();
+                    w_frmCreation.btnAnnuler.PerformClick();
+                }, () => w_Reponse = w_frmCreation.ShowDialog(w_frm));
+                Assert.Equal(DialogResult.OK, w_Reponse);
+                var w_oPlanning = w_frmCreation.Planning;
+                Assert.Equal(eTypePlanning.Service, w_oPlanning.Type_Planning);
+                Assert.Equal("Atelier neuf", w_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Description));
+                Assert.Equal(4, w_oPlanning.dsSysUser.SYS_USER.FindByID_USER(0).NIVEAU_ACCES_PLANNING);
+                w_oBag.LoginUser = "Admin";
+                w_oPlanning.Initialisation_Memoire();
+                w_oPlanning.ModeSaisie = eModeSaisie.Revision;
+                string w_strPropose = null;
+
+                // Enregistrer sous : une base, sur cet ordinateur, nouvelle, le nom qu'il propose, le mot de passe de l'administrateur.
+                Enregistrer_Sous(w_frm, w_oPlanning, a =>
+                {
+                    a.rdo_Option_Base.Checked = true;
+                    a.btnSuivant.PerformClick();
+                    a.rdo_local.Checked = true;
+                    a.btnSuivant.PerformClick();
+                    a.rdo_Base_Nouvelle.Checked = true;
+                    a.btnSuivant.PerformClick();
+                    w_strPropose = a.txt_Nom_Planning.BoxText;
+                    a.btnSuivant.PerformClick();
+                    a.txt_Definir_Pwd.BoxText = "secret";
+                    a.txt_Confirmer_Pwd.BoxText = "secret";
+                    a.btnSuivant.PerformClick();
+                    a.btnSuivant.PerformClick();
+                });
+                Assert.Equal("Atelier neuf", w_strPropose);
+                Assert.False(w_oPlanning.FileInfo.Est_Fichier);
+                _oBases._colBases.Add(w_oPlanning.FileInfo.FilePath);
+                var w_oRelu = new ClaAppPlanning(new claBag(), false);
+                Assert.True(w_oRelu.Ouvrir(new claFileInfo { HostName = w_oPlanning.FileInfo.HostName, FilePath = w_oPlanning.FileInfo.FilePath }, null), w_oRelu.DerniereErreur);
+                Assert.Equal("Atelier neuf", w_oRelu.FileInfo.Nom_Courant);
+                BasesTests.Egaux(w_oPlanning, w_oRelu);
+                w_oRelu.Fermer(false);
+            }
+            finally
+            {
+                FenetrePrincipaleTests.Fermer(w_frm);
+            }
+        }
+
+        [Fact]
+        public void The_save_as_wizard_writes_a_planning_file_that_opens_equal()
+        {
+            var w_oPlanning = BasesTests.Nouveau_Planning("Export");
+            string w_strFichier = Path.Combine(_strDossier, "export.dpl2");
+            frmMain w_frm = FenetrePrincipaleTests.Demarrer(w_oPlanning.Bag);
+            try
+            {
+                Enregistrer_Sous(w_frm, w_oPlanning, a =>
+                {
+                    a.rdo_Option_Export_DPL.Checked = true;
+                    a.btnSuivant.PerformClick();
+                    a.txt_Fichier_Export_Etape_2.BoxText = w_strFichier;
+                    a.btnSuivant.PerformClick();
+                });
+                var w_oRelu = new ClaAppPlanning(new claBag(), false);
+                Assert.True(w_oRelu.Ouvrir(new claFileInfo { Est_Fichier = true, FilePath = w_strFichier }, null), w_oRelu.DerniereErreur);
+                BasesTests.Egaux(w_oPlanning, w_oRelu);
+            }
+            finally
+            {
+                FenetrePrincipaleTests.Fermer(w_frm);
+            }
+        }
+    }
+}
