@@ -33,7 +33,7 @@ namespace Tests.Scheduling
         [Fact]
         public void After_the_operations_and_machines_screen_closes_the_main_window_is_given_back()
         {
-            frmMain w_frm = RubanAidePlanificationTests.Ouvrir_Planning(_strDossier);
+            frmMain w_frm = Tests.Gantt.GanttTestHelper.Ouvrir_Planning(_strDossier);
             try
             {
                 w_frm.Planning.dsActivite.ACTIVITE.Rows.Add(w_frm.Planning.dsActivite.ACTIVITE.NewRow().Remplir(("COD_ACTIVITE", "OP1"), ("LIB_ACTIVITE", "Tournage")));
@@ -53,7 +53,7 @@ namespace Tests.Scheduling
             }
             finally
             {
-                RubanAidePlanificationTests.Fermer(w_frm);
+                Tests.Gantt.GanttTestHelper.Fermer(w_frm);
             }
         }
     }

@@ -33,7 +33,7 @@ namespace Tests.Scheduling
         [Fact]
         public void The_command_opens_the_scheduling_screen_on_a_new_planning_with_the_default_search_settings()
         {
-            frmMain w_frm = RubanAidePlanificationTests.Ouvrir_Planning(_strDossier);
+            frmMain w_frm = Tests.Gantt.GanttTestHelper.Ouvrir_Planning(_strDossier);
             try
             {
                 Assert.Empty(RubanAidePlanificationTests.Cliquer(w_frm, "Aide à la planification", "Ordonnancement"));
@@ -48,7 +48,7 @@ namespace Tests.Scheduling
             }
             finally
             {
-                RubanAidePlanificationTests.Fermer(w_frm);
+                Tests.Gantt.GanttTestHelper.Fermer(w_frm);
             }
         }
     }
