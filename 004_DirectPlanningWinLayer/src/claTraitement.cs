@@ -527,7 +527,7 @@ namespace DirectPlanning.WinLayer
             {
                 // The single | evaluates both access checks. A check runs only in master mode for
                 // an administrator or a secondary-level user.
-                if (_oPlanning.ModeSaisie == eModeSaisie.Modification
+                if (_oPlanning.ModeSaisie == eModeSaisie.Maitre
                     && (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur)
                     | _oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Modification)))
                 {
@@ -626,7 +626,7 @@ namespace DirectPlanning.WinLayer
 
             try
             {
-                if (_oPlanning.ModeSaisie == eModeSaisie.Modification)
+                if (_oPlanning.ModeSaisie == eModeSaisie.Maitre)
                 {
                     // A lost lock is reported when Get_Lock succeeds but Lock_Obtenu is false.
                     // Nothing is reported while the system is flagged as suspended.
@@ -748,7 +748,7 @@ namespace DirectPlanning.WinLayer
 
             try
             {
-                if (_oPlanning.ModeSaisie == eModeSaisie.Modification)
+                if (_oPlanning.ModeSaisie == eModeSaisie.Maitre)
                 {
                     if (_oPlanning.Lock.Get_Lock() && !_oPlanning.Lock.Lock_Obtenu && !_blnSystemeSupendu)
                     {
@@ -870,7 +870,7 @@ namespace DirectPlanning.WinLayer
                 DateTime w_dteLocale = (DateTime)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.DerniereActualisation);
 
                 // Mode maître
-                if (_oPlanning.ModeSaisie == eModeSaisie.Modification)
+                if (_oPlanning.ModeSaisie == eModeSaisie.Maitre)
                 {
                     // All three conditions are evaluated (non-short-circuit &) and must hold: more
                     // than 1 hour since the first check, more than 1 hour since the last refresh,
@@ -978,7 +978,7 @@ namespace DirectPlanning.WinLayer
             try
             {
                 // Epurations et sauvegardes
-                if ((_oPlanning.ModeSaisie == eModeSaisie.Modification) && (_oPlanning.Statut == eStatutPlanning.Aucun) && (_oPlanning.Lock != null))
+                if ((_oPlanning.ModeSaisie == eModeSaisie.Maitre) && (_oPlanning.Statut == eStatutPlanning.Aucun) && (_oPlanning.Lock != null))
                 {
                     if (_oPlanning.Lock.Lock_Obtenu)
                     {

@@ -584,13 +584,13 @@ namespace DirectPlanning.WinLayer {
                 _oBag.Progression.ModifierProgression1(100, _oBag.Local.GetText(Asy.Id_Res, "_#2125", "Actualisation de l'affichage."));
                 MDI_Finir_Chargement_Planning();
                 ribMain.Enabled = true;
-                _oPlanning.Statut = eStatutPlanning.Aucun;
+                _oPlanning.Statut = eStatutPlanning.AucunChangement;
                 Configuration_Menu();
                 _oBag.Progression.Stop();
                 f_StartProcessusTraitement();
                 // The status is reset again after processing starts, so the plan opens with no
                 // recorded change.
-                _oPlanning.Statut = eStatutPlanning.Aucun;
+                _oPlanning.Statut = eStatutPlanning.AucunChangement;
                 _frmGantt.Enabled = true;
                 _frmGantt.Focus();
 

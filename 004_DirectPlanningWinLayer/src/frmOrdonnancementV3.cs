@@ -233,7 +233,7 @@ namespace DirectPlanning.WinLayer
 			this.TopMost = false;
 			this.BringToFront();
 			_batch = false;
-			_oPlanning.Statut = eStatutPlanning.Aucun;
+			_oPlanning.Statut = eStatutPlanning.Normal;
 		}
 		
 		/// <summary>

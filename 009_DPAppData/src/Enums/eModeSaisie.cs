@@ -14,6 +14,8 @@ namespace DirectPlanning
         Planification = 9,
         ModificationSansPlanification = 10,
         SELECTION = 11,
+        // The background processes' "master mode": a planning held for modification.
+        Maitre = Modification,
         ModeChoix = 13,
         ModeDemo = 14,
         OuvrierRestreint = 15,
