@@ -108,15 +108,18 @@ namespace Tests.Start
                 Assert.Equal(new DateTime(2024, 3, 11, 5, 0, 0), w_Taches.OrderBy(t => t.ID_TACHE).Last().DATE_DEBUT_TACHE);
 
                 // Copier puis coller fait une tâche d'un nouveau numéro ; couper puis coller déplace la tâche.
+                // Sans point de collage, elle se place à la fin de la tâche copiée, moins deux secondes qui
+                // gardent l'ordre des tâches collées (la clé de la tâche et le décalage de son groupe).
                 w_intTaches = w_Taches.Count;
                 Cliquer("Copier");
                 Cliquer("Coller");
                 Assert.Equal(w_intTaches + 1, w_Taches.Count);
-                DateTime w_dteTache3 = Tache(3).DATE_DEBUT_TACHE;
+                Assert.Equal(Tache().DATE_FIN_TACHE.AddSeconds(-2), w_Taches.OrderBy(t => t.ID_TACHE).Last().DATE_DEBUT_TACHE);
+                DateTime w_dteFinTache3 = Tache(3).DATE_FIN_TACHE;
                 Cliquer("Couper", p_Id: 3);
                 Cliquer("Coller", p_Id: 3);
                 Assert.Equal(w_intTaches + 1, w_Taches.Count);
-                Assert.NotEqual(w_dteTache3, Tache(3).DATE_DEBUT_TACHE);
+                Assert.Equal(w_dteFinTache3.AddSeconds(-2), Tache(3).DATE_DEBUT_TACHE);
 
                 // Le sélecteur offre les machines par section ; M2 choisie, la tâche y passe.
                 Assert.Equal(new[] { typeof(frmPickerRessource), typeof(frmAvertissementTache) }, Cliquer("Déplacer vers machine", f =>
