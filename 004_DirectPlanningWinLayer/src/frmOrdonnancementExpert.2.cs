@@ -564,15 +564,16 @@ namespace DirectPlanning.WinLayer
         }
 
         /// <summary>
-        /// The AG criteria are read from the Ordo_V3_PlusGrosFacteur sub-chapter, not from the
-        /// per-quality parameters.
+        /// The AG criteria are read from the current quality's parameters, where fm_enregistrerSession
+        /// saves them.
         /// </summary>
         public void restoreChkAg()
         {
-            chk_Cmax.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_PlusGrosFacteur, eCleSysRegistre_Ordonnancement_V3.Critere_Cmax);
-            chk_Lmax.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_PlusGrosFacteur, eCleSysRegistre_Ordonnancement_V3.Critere_Lmax);
-            chk_ETi.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_PlusGrosFacteur, eCleSysRegistre_Ordonnancement_V3.Critere_ETI);
-            chk_EUi.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_PlusGrosFacteur, eCleSysRegistre_Ordonnancement_V3.Critere_EUi);
+            var w_Niveau = eSousChapitreSysRegistre_Ordonnancement.V3_Niveau_Recherche1 + (_oPlanning.SysRegistre.QUALITE_RECHERCHE - 1);
+            chk_Cmax.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, w_Niveau, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_Cmax);
+            chk_Lmax.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, w_Niveau, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_Lmax);
+            chk_ETi.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, w_Niveau, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_ETI);
+            chk_EUi.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, w_Niveau, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_EUi);
         }
 
         #region Events

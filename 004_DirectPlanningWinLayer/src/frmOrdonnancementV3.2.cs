@@ -34,10 +34,10 @@ internal partial class frmOrdonnancementV3 : Form
 			value = eSousChapitreSysRegistre_Ordonnancement.RECHERCHE_5_TRES_LENTE;
 			break;
 		}
-		// Each cast has to match the type stored for that key: string for the iteration counts,
-		// bool for flags, decimal for numbers. A mismatch throws InvalidCastException.
-		_frmConfigExpert.upd_nbIterMax.Text = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, value, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.NB_MAX_ITERATIONS);
-		_frmConfigExpert.upd_nbIterSansAmelMax.Text = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, value, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.NB_MAX_ITERATIONS_SANS_AMELIORATION);
+		// Each cast has to match the type stored for that key (fm_enregistrerSession): bool for
+		// flags, decimal for numbers. A mismatch throws InvalidCastException.
+		_frmConfigExpert.upd_nbIterMax.Value = (decimal)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, value, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.NB_MAX_ITERATIONS);
+		_frmConfigExpert.upd_nbIterSansAmelMax.Value = (decimal)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, value, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.NB_MAX_ITERATIONS_SANS_AMELIORATION);
 		_frmConfigExpert.chk_grandVoisinage.Checked = (bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, value, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.LARGE_EXPLORATION_VOLON);
 		_frmConfigExpert.upd_taillePopulation.Value = (decimal)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, value, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.POPULATION_INITIALE);
 		_frmConfigExpert.upd_genMax.Value = (decimal)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, value, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.GENERATIONS_MAX);

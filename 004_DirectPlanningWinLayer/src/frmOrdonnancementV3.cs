@@ -525,13 +525,13 @@ namespace DirectPlanning.WinLayer
 		{
 			eSousChapitreSysRegistre_Ordonnancement eso = 0;
 			claSysRegistre oSysReg = _oPlanning.SysRegistre;
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eSousChapitreSysRegistre_Ordonnancement.V3, eCleSysRegistre_Ordonnancement_V3.Affectation_Flexible, chk_affectation.Checked);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eSousChapitreSysRegistre_Ordonnancement.V3, eCleSysRegistre_Ordonnancement_V3.Limiter_Solutions, chk_limiterSolutions.Checked);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eSousChapitreSysRegistre_Ordonnancement.V3, eCleSysRegistre_Ordonnancement_V3.Poids_Cmax, trb_Cmax.Value);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eSousChapitreSysRegistre_Ordonnancement.V3, eCleSysRegistre_Ordonnancement_V3.Poids_ETi, trb_ETi.Value);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eSousChapitreSysRegistre_Ordonnancement.V3, eCleSysRegistre_Ordonnancement_V3.Poids_EUi, trb_EUi.Value);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eSousChapitreSysRegistre_Ordonnancement.V3, eCleSysRegistre_Ordonnancement_V3.Poids_Lmax, trb_Lmax.Value);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eSousChapitreSysRegistre_Ordonnancement.V3, eCleSysRegistre_Ordonnancement_V3.Nombre_Solutions, upd_nombreSolutions.Value);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.V3, eCleSysRegistre_Ordonnancement_V3.Affectation_Flexible, chk_affectation.Checked);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.V3, eCleSysRegistre_Ordonnancement_V3.Limiter_Solutions, chk_limiterSolutions.Checked);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.V3, eCleSysRegistre_Ordonnancement_V3.Poids_Cmax, trb_Cmax.Value);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.V3, eCleSysRegistre_Ordonnancement_V3.Poids_ETi, trb_ETi.Value);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.V3, eCleSysRegistre_Ordonnancement_V3.Poids_EUi, trb_EUi.Value);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.V3, eCleSysRegistre_Ordonnancement_V3.Poids_Lmax, trb_Lmax.Value);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.V3, eCleSysRegistre_Ordonnancement_V3.Nombre_Solutions, (int)upd_nombreSolutions.Value);
 			
 			
 			// 1-based; Action_Ordonnancer reads it back to choose the coefficient set.
@@ -554,22 +554,22 @@ namespace DirectPlanning.WinLayer
 					eso = eSousChapitreSysRegistre_Ordonnancement.V3_Niveau_Recherche5;
 					break;
 			}
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Activer_Ag, chk_activerAG.Checked);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Prend_Cmax, _frmConfigExpert.chk_Cmax.Checked);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Prend_ETi, _frmConfigExpert.chk_ETi.Checked);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Prend_EUi, _frmConfigExpert.chk_EUi.Checked);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Prend_Lmax, _frmConfigExpert.chk_Lmax.Checked);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Gen_Max, _frmConfigExpert.upd_genMax.Value);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Gen_Sans_Amelioration, _frmConfigExpert.upd_genSansAmel.Value);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Taille_Population, _frmConfigExpert.upd_taillePopulation.Value);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.PROBABILITE_MUTATION, _frmConfigExpert.upd_mutation.Value);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Mode_Diversification, _frmConfigExpert.chk_grandVoisinage.Checked);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Option_Reboot, _frmConfigExpert.chk_reprise.Checked);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Nb_Iterations_Max, _frmConfigExpert.upd_nbIterMax.Value);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Nb_Iterations_Sans_Amelioration_Max, _frmConfigExpert.upd_nbIterSansAmelMax.Value);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Taille_Liste_Tabou, -1);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Calibrage_Coeff, _frmConfigExpert.chk_choisirCoeff.Checked);
-			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.Parametre, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Calibrage_AG, _frmConfigExpert.chk_choisirAG.Checked);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.PARAMETRES_V3_AVANCE, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Activer_Ag, chk_activerAG.Checked);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Prend_Cmax, _frmConfigExpert.chk_Cmax.Checked);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Prend_ETi, _frmConfigExpert.chk_ETi.Checked);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Prend_EUi, _frmConfigExpert.chk_EUi.Checked);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Prend_Lmax, _frmConfigExpert.chk_Lmax.Checked);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Gen_Max, _frmConfigExpert.upd_genMax.Value);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Gen_Sans_Amelioration, _frmConfigExpert.upd_genSansAmel.Value);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Taille_Population, _frmConfigExpert.upd_taillePopulation.Value);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.PROBABILITE_MUTATION, _frmConfigExpert.upd_mutation.Value);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Mode_Diversification, _frmConfigExpert.chk_grandVoisinage.Checked);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Option_Reboot, _frmConfigExpert.chk_reprise.Checked);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Nb_Iterations_Max, _frmConfigExpert.upd_nbIterMax.Value);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Nb_Iterations_Sans_Amelioration_Max, _frmConfigExpert.upd_nbIterSansAmelMax.Value);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Taille_Liste_Tabou, -1);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Calibrage_Coeff, _frmConfigExpert.chk_choisirCoeff.Checked);
+			oSysReg.Set_Valeur_Registre(eChapitreSysRegistre.ORDONNANCEMENT, eso, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Calibrage_AG, _frmConfigExpert.chk_choisirAG.Checked);
 		}
 		#endregion
 	}

@@ -41,7 +41,7 @@ namespace Tests.Scheduling
                 frmOrdonnancementV3 w_frmOrdo = frmOrdonnancementV3.DefInstance;
                 Assert.True(w_frmOrdo.Visible);
                 // Les réglages de la qualité 1 (« Faible ») et ses huit lignes de poids, par défaut d'un nouveau planning.
-                var w_frmExpert = (frmOrdonnancementExpert)typeof(frmOrdonnancementV3).GetField("_frmConfigExpert", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(w_frmOrdo);
+                var w_frmExpert = Expert(w_frmOrdo);
                 Assert.Equal(new[] { "100", "100" }, new[] { w_frmExpert.upd_nbIterMax.Text, w_frmExpert.upd_nbIterSansAmelMax.Text });
                 Assert.Equal(0.5m, w_frmExpert.upd_mutation.Value);
                 Assert.Equal(8, w_frmExpert.gri_Coefficient.Rows.Count);
@@ -63,6 +63,58 @@ namespace Tests.Scheduling
             {
                 Tests.Gantt.GanttTestHelper.Fermer(w_frm);
             }
+        }
+
+        [Fact]
+        public void Settings_changed_on_the_scheduling_screen_are_those_it_shows_when_reopened()
+        {
+            frmMain w_frm = Tests.Gantt.GanttTestHelper.Ouvrir_Planning(_strDossier);
+            try
+            {
+                Assert.Empty(RubanAidePlanificationTests.Cliquer(w_frm, "Aide à la planification", "Ordonnancement"));
+                frmOrdonnancementV3 w_frmOrdo = frmOrdonnancementV3.DefInstance;
+                frmOrdonnancementExpert w_frmExpert = Expert(w_frmOrdo);
+                // Qualité « Intermédiaire » (3), puis ses réglages experts : générations, reprise, critères de l'AG choisis (sans Cmax).
+                w_frmOrdo.trb_qualite.Value = 2;
+                w_frmExpert.chk_reprise.Checked = true;
+                w_frmExpert.upd_genMax.Value = 777;
+                w_frmExpert.chk_choisirAG.Checked = true;
+                w_frmExpert.chk_Cmax.Checked = false;
+                // Les options de l'écran : affectation flexible, solutions limitées à 25, AG, poids de Cmax glissé à 3.
+                w_frmOrdo.chk_affectation.Checked = true;
+                w_frmOrdo.chk_limiterSolutions.Checked = true;
+                w_frmOrdo.upd_nombreSolutions.Value = 25;
+                w_frmOrdo.chk_activerAG.Checked = !w_frmOrdo.chk_activerAG.Checked;
+                bool w_blnAG = w_frmOrdo.chk_activerAG.Checked;
+                w_frmOrdo.trb_Cmax.Value = 3;
+                typeof(TrackBar).GetMethod("OnScroll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(w_frmOrdo.trb_Cmax, new object[] { EventArgs.Empty });
+                w_frmOrdo.Close();
+
+                Assert.Empty(RubanAidePlanificationTests.Cliquer(w_frm, "Aide à la planification", "Ordonnancement"));
+                w_frmOrdo = frmOrdonnancementV3.DefInstance;
+                Assert.Equal(new object[] { 2, true, true, 25m, w_blnAG, 3 },
+                    new object[] { w_frmOrdo.trb_qualite.Value, w_frmOrdo.chk_affectation.Checked, w_frmOrdo.chk_limiterSolutions.Checked, w_frmOrdo.upd_nombreSolutions.Value, w_frmOrdo.chk_activerAG.Checked, w_frmOrdo.trb_Cmax.Value });
+                // Les réglages experts, tels que leur fenêtre les relit à son ouverture (« Configuration … »).
+                object[] w_Experts = null;
+                w_frmOrdo.Tab_Resultats.SelectedTab = w_frmOrdo.tab_parametre;
+                FenetrePrincipaleTests.Fenetres(f =>
+                {
+                    var x = (frmOrdonnancementExpert)f;
+                    w_Experts = new object[] { x.upd_genMax.Value, x.chk_reprise.Checked, x.chk_choisirAG.Checked, x.chk_Cmax.Checked, x.chk_Lmax.Checked, x.upd_nbIterMax.Value };
+                    x.Hide();
+                }, () => w_frmOrdo.btn_configuration.PerformClick());
+                Assert.Equal(new object[] { 777m, true, true, false, true, 300m }, w_Experts);
+                w_frmOrdo.Close();
+            }
+            finally
+            {
+                Tests.Gantt.GanttTestHelper.Fermer(w_frm);
+            }
+        }
+
+        private static frmOrdonnancementExpert Expert(frmOrdonnancementV3 p_frmOrdo)
+        {
+            return (frmOrdonnancementExpert)typeof(frmOrdonnancementV3).GetField("_frmConfigExpert", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(p_frmOrdo);
         }
     }
 }

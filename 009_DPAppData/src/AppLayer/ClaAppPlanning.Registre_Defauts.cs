@@ -143,10 +143,6 @@ namespace DirectPlanning.AppLayer
             D(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Description, string.Empty),
             D(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Nom_Planning, string.Empty),
             D(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Version_Base, claGlobalInfo.VersionBase),
-            D(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_PlusGrosFacteur, eCleSysRegistre_Ordonnancement_V3.Critere_Cmax, false),
-            D(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_PlusGrosFacteur, eCleSysRegistre_Ordonnancement_V3.Critere_ETI, false),
-            D(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_PlusGrosFacteur, eCleSysRegistre_Ordonnancement_V3.Critere_EUi, false),
-            D(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_PlusGrosFacteur, eCleSysRegistre_Ordonnancement_V3.Critere_Lmax, false),
             D(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.PARAMETRES_V3, eCleSysRegistre_Ordonnancement_V3.AFFECTATION_AUTOMATIQUE_MACHINE, false),
             D(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.PARAMETRES_V3, eCleSysRegistre_Ordonnancement_V3.LIMITER_NOMBRE_SOLUTION, false),
             D(eChapitreSysRegistre.ORDONNANCEMENT, eSousChapitreSysRegistre_Ordonnancement.PARAMETRES_V3, eCleSysRegistre_Ordonnancement_V3.NOMBRE_SOLUTION, 0),
@@ -180,53 +176,37 @@ namespace DirectPlanning.AppLayer
         }.Concat(f_Defauts_Ordo_V3()).ToArray();
 
         /// <summary>
-        /// Les réglages de la recherche de chaque qualité (1 à 5), que lisent l'écran de l'ordonnancement V3
-        /// (sous-chapitres RECHERCHE_n) et ses réglages experts (Ordo_V3_Parametre_*) : les valeurs de
-        /// « Valeurs par défaut » (frmOrdonnancementExpert.Action_RestoreParametres), tous les critères
-        /// pris comme sur l'écran, ni coefficients ni critères choisis à la main, sans reprise à chaud,
+        /// Les réglages de la recherche de chaque qualité (1 à 5), qu'enregistre et relit l'écran de l'ordonnancement V3
+        /// et que lisent ses réglages experts : les valeurs de « Valeurs par défaut » (frmOrdonnancementExpert.Action_RestoreParametres),
+        /// tous les critères pris comme sur l'écran, ni coefficients ni critères choisis à la main, sans reprise à chaud,
         /// et les lignes de poids de ce bouton.
         /// </summary>
         private static Tuple<eChapitreSysRegistre, Enum, Enum, object>[] f_Defauts_Ordo_V3()
         {
             var w_lst = new System.Collections.Generic.List<Tuple<eChapitreSysRegistre, Enum, Enum, object>>();
-            var w_Recherches = new[] { eSousChapitreSysRegistre_Ordonnancement.RECHERCHE_1_TRES_RAPIDE, eSousChapitreSysRegistre_Ordonnancement.RECHERCHE_2_RAPIDE, eSousChapitreSysRegistre_Ordonnancement.RECHERCHE_3_STANDARD, eSousChapitreSysRegistre_Ordonnancement.RECHERCHE_4_LENTE, eSousChapitreSysRegistre_Ordonnancement.RECHERCHE_5_TRES_LENTE };
-            var w_Experts = new[] { eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_Parametre_Moyen, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_Parametre_Intermediaire, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_Parametre_Bon, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_Parametre_Excellent, eSousChapitreSysRegistre_Ordonnancement.Ordo_V3_Parametre_Meilleur };
             // Itérations, itérations sans amélioration, grand voisinage, population, générations, générations sans amélioration.
             var w_Valeurs = new[] { new[] { 100, 100, 0, 50, 50, 50 }, new[] { 100, 100, 1, 50, 50, 50 }, new[] { 300, 100, 1, 100, 500, 100 }, new[] { 1000, 500, 1, 150, 1000, 200 }, new[] { 2000, 1000, 1, 200, 2000, 500 } };
             for (int i = 0; i < 5; i++)
             {
                 var v = w_Valeurs[i];
-                var r = w_Recherches[i];
-                var x = w_Experts[i];
                 var l = eSousChapitreSysRegistre_Ordonnancement.V3_Niveau_Recherche1 + i;
                 const eChapitreSysRegistre C = eChapitreSysRegistre.ORDONNANCEMENT;
                 w_lst.AddRange(new[]
                 {
-                    D(C, r, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.NB_MAX_ITERATIONS, v[0].ToString()),
-                    D(C, r, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.NB_MAX_ITERATIONS_SANS_AMELIORATION, v[1].ToString()),
-                    D(C, r, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.LARGE_EXPLORATION_VOLON, v[2] == 1),
-                    D(C, r, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.POPULATION_INITIALE, (decimal)v[3]),
-                    D(C, r, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.GENERATIONS_MAX, (decimal)v[4]),
-                    D(C, r, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.GENERATIONS_SANS_AMELIORATION_MAX, (decimal)v[5]),
-                    D(C, r, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.PROBABILITE_MUTATION, 0.5m),
-                    D(C, r, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.AG_CRITERES_CMAX, true),
-                    D(C, r, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.AG_CRITERES_LMAX, true),
-                    D(C, r, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.AG_CRITERES_ETI, true),
-                    D(C, r, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.AG_CRITERES_EUI, true),
-                    D(C, r, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.CHOISIR_ALPHAS, false),
-                    D(C, r, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.AG_CHOISIR, false),
-                    D(C, x, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_NbIterMax, (decimal)v[0]),
-                    D(C, x, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_NbIterSansAmelMax, (decimal)v[1]),
-                    D(C, x, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_GrandVoisinage, v[2] == 1),
-                    D(C, x, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_RepriseAChaud, false),
-                    D(C, x, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_NbCoupleMax, (decimal)v[3]),
-                    D(C, x, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_NbGenerationMax, (decimal)v[4]),
-                    D(C, x, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_NbGenerationSansAmelMax, (decimal)v[5]),
-                    D(C, x, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_TauxMutationMax, 0.5m),
-                    D(C, x, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_Cmax, true),
-                    D(C, x, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_Lmax, true),
-                    D(C, x, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_ETI, true),
-                    D(C, x, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_EUi, true),
+                    D(C, l, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Nb_Iterations_Max, (decimal)v[0]),
+                    D(C, l, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Nb_Iterations_Sans_Amelioration_Max, (decimal)v[1]),
+                    D(C, l, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Mode_Diversification, v[2] == 1),
+                    D(C, l, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Option_Reboot, false),
+                    D(C, l, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Taille_Population, (decimal)v[3]),
+                    D(C, l, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Gen_Max, (decimal)v[4]),
+                    D(C, l, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Gen_Sans_Amelioration, (decimal)v[5]),
+                    D(C, l, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.PROBABILITE_MUTATION, 0.5m),
+                    D(C, l, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Prend_Cmax, true),
+                    D(C, l, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Prend_Lmax, true),
+                    D(C, l, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Prend_ETi, true),
+                    D(C, l, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Prend_EUi, true),
+                    D(C, l, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Calibrage_Coeff, false),
+                    D(C, l, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Calibrage_AG, false),
                     // Les lignes de poids (claSysRegistre.Get_Tous_Coefficient_Ordo_V3) : celles de frmOrdonnancementV3.Action_Coefficient_Par_Defaut.
                     D(eChapitreSysRegistre.Parametre, l, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_Cmax, "0.25;0.33;0.7;0.3;1;0;0;0"),
                     D(eChapitreSysRegistre.Parametre, l, eCleSysRegistre_Ordonnancement_V3_Niveau_Recherche.Ordo_V3_Argument_Lmax, "0.25;0.1;0.1;0;0;0;0;1"),
