@@ -245,11 +245,11 @@ namespace DirectPlanning.WinLayer
 			this.SuspendLayout();
 			for (int i = 0; i <= 4; i++)
 			{
-				_frmConfigExpert.Action_RestoreParametres(i);
-				Action_Coefficient_Par_Defaut(i + 1);
 				// Setting the slider raises ValueChanged only when the value actually changes.
 				// That handler is skipped while _batch is set.
 				trb_qualite.Value = i;
+				_frmConfigExpert.Action_RestoreParametres(i + 1);
+				Action_Coefficient_Par_Defaut(i + 1);
 				fm_enregistrerSession();
 			}
 			

@@ -112,6 +112,38 @@ namespace Tests.Scheduling
             }
         }
 
+        [Fact]
+        public void The_reset_button_gives_every_quality_its_preset_back()
+        {
+            frmMain w_frm = Tests.Gantt.GanttTestHelper.Ouvrir_Planning(_strDossier);
+            try
+            {
+                Assert.Empty(RubanAidePlanificationTests.Cliquer(w_frm, "Aide à la planification", "Ordonnancement"));
+                frmOrdonnancementV3 w_frmOrdo = frmOrdonnancementV3.DefInstance;
+                frmOrdonnancementExpert w_frmExpert = Expert(w_frmOrdo);
+                // Les qualités « Faible » et « Très élevée » changées, la qualité « Intermédiaire » choisie.
+                foreach (int w_intQualite in new[] { 0, 4, 2 })
+                {
+                    w_frmOrdo.trb_qualite.Value = w_intQualite;
+                    w_frmExpert.upd_genMax.Value = 777;
+                }
+                w_frmOrdo.Tab_Resultats.SelectedTab = w_frmOrdo.tab_parametre;
+                w_frmOrdo.btn_RAZ_Configuration.PerformClick();
+
+                // Chaque qualité choisie montre les valeurs de son préréglage (frmOrdonnancementExpert.Action_RestoreParametres).
+                w_frmOrdo.trb_qualite.Value = 4;
+                Assert.Equal(new[] { 2000m, 1000m, 200m, 2000m, 500m }, new[] { w_frmExpert.upd_nbIterMax.Value, w_frmExpert.upd_nbIterSansAmelMax.Value, w_frmExpert.upd_taillePopulation.Value, w_frmExpert.upd_genMax.Value, w_frmExpert.upd_genSansAmel.Value });
+                w_frmOrdo.trb_qualite.Value = 0;
+                Assert.Equal(new[] { 100m, 50m }, new[] { w_frmExpert.upd_nbIterMax.Value, w_frmExpert.upd_genMax.Value });
+                Assert.False(w_frmExpert.chk_grandVoisinage.Checked);
+                w_frmOrdo.Close();
+            }
+            finally
+            {
+                Tests.Gantt.GanttTestHelper.Fermer(w_frm);
+            }
+        }
+
         private static frmOrdonnancementExpert Expert(frmOrdonnancementV3 p_frmOrdo)
         {
             return (frmOrdonnancementExpert)typeof(frmOrdonnancementV3).GetField("_frmConfigExpert", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(p_frmOrdo);
