@@ -278,6 +278,7 @@ namespace DirectPlanning.WinLayer
             Configuration_Menu_Charger_Elements_Techniques();
             Configuration_Menu_Charger_Marqueurs();
             Configuration_Menu_Charger_Criteres_Rapides();
+            Configuration_Menu_Charger_Selection();
             Configuration_Menu_Charger_Liste_Planification();
             Configuration_Menu_Charger_Plugins();
         }

@@ -8,6 +8,8 @@ namespace DirectPlanning
         ChVue_CModeAff = 2,
         ChVue_Filtrer = 3,
         ChVue_Trier = 4,
+        // The criteria relative to the current task also extend a selection (« Etendre la sélection »).
+        [claEnumAcces.ListeSelection]
         [claEnumAcces.TypeCritere(eTypesCriteresRapides.Sectioning), claEnumAcces.Source("COD_RESSOURCE"), claEnumAcces.Recherche("COD_RESSOURCE = '%1' AND DATE_DEBUT_TACHE >= '%2'")]
         [claEnumAcces.CouleurDS(typeof(dsRessource0), "RESSOURCE", "COD_RESSOURCE = '%1'"), claEnumAcces.DataSelect(typeof(dsRessource0), "RESSOURCE", "", "", "", "")]
         CrVi_DenutionRessourceMemeApres = 44,
@@ -18,6 +20,7 @@ namespace DirectPlanning
         [claEnumAcces.Special(1), claEnumAcces.Bouton, claEnumAcces.TypeCritere(eTypesCriteresRapides.ConfiguratedSearch)]
         [claEnumAcces.Description("Les tâches de la recherche courante"), claEnumAcces.CodeLocalisation("_#2553")]
         NumerotationRessourceMemeApres = 113,
+        [claEnumAcces.ListeSelection]
         [claEnumAcces.TypeCritere(eTypesCriteresRapides.Sectioning), claEnumAcces.Source("COD_RESSOURCE"), claEnumAcces.Recherche("COD_RESSOURCE = '%1'")]
         [claEnumAcces.CouleurDS(typeof(dsRessource0), "RESSOURCE", "COD_RESSOURCE = '%1'"), claEnumAcces.DataSelect(typeof(dsRessource0), "RESSOURCE", "", "", "", "")]
         [claEnumAcces.Description("Même ressource"), claEnumAcces.CodeLocalisation("_#2551")]

@@ -6,6 +6,7 @@ namespace DirectPlanning
         Contextuel = 1,
         SelectionGantt = 2,
         CriteresRapides = Contextuel,
-        Visibilite = 4,
+        // Loaded with the selection once a Gantt window exists: the Gantt's extend-selection menu.
+        Visibilite = SelectionGantt,
     }
 }
