@@ -1013,7 +1013,7 @@ namespace DirectPlanning.WinLayer
                                         _delAfficheMessage?.Invoke(ID_MESSAGE_CREATE_COPY);
                                     }));
 
-                                    w_strFichier = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Planning);
+                                    w_strFichier = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Description);
                                     // Every occurrence of "directplanning" in the file path
                                     // becomes ".", and the result is appended to the planning name
                                     // to form the backup name.
@@ -1036,10 +1036,10 @@ namespace DirectPlanning.WinLayer
                                     claFichierDP _oclaExport = new claFichierDP(_oPlanning, false)
                                     {
                                         Type_Fichier = ((int)eTypeFichierDP.Sauvegarde).ToString(),
-                                        Titre_Document = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Planning),
+                                        Titre_Document = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Description),
                                         Base_Origine = _oPlanning.FileInfo.DataBaseName,
                                         Machine_Origine = _oPlanning.FileInfo.HostName,
-                                        Version_Base = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Version),
+                                        Version_Base = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Version_Base),
                                         Version_Logicielle = GetProductVersion(),
                                         Description = string.Empty,
                                         Date_Creation_Fichier = DateTime.Now.ToString("dd/MM/yyyy HH:mm")
@@ -1074,7 +1074,7 @@ namespace DirectPlanning.WinLayer
                                             _delAfficheMessage?.Invoke(ID_MESSAGE_SAVE_COPY);
                                         }));
 
-                                        string w_strFichierSave = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Planning);
+                                        string w_strFichierSave = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Description);
                                         string w_strRepertoireBackup = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Backup, eCleSysRegistre_Backup.RepertoireBackup);
                                         w_strFichierSave += _oPlanning.FileInfo.FilePath.Replace("directplanning", ".");
                                         // The server time is formatted as yyyy.MM.dd-HH.mm.ss,

@@ -155,8 +155,6 @@ namespace DirectPlanning.AppLayer
             D(eChapitreSysRegistre.Parametre, eSousChapitreSysRegistre_General.PARAMETRES_DIVERS, eCleSysRegistre_Taches.DUREE_OPERATION_COURTE_HM, 0),
             D(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_General.TacheDefaut, eCleSysRegistre_Taches.PasEditionDuree, 0),
             D(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.DerniereActualisation, claGlobalInfo.XGANTT_DATE_NULLE),
-            D(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Planning, string.Empty),
-            D(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Version, string.Empty),
             D(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.Saisie, eCleSysRegistre_Ressource.LIB_RESSOURCE1, string.Empty),
             D(eChapitreSysRegistre.RESSOURCE, eSousChapitreSysRegistre_General.Saisie, eCleSysRegistre_Ressource.LIB_RESSOURCE2, string.Empty),
             D(eChapitreSysRegistre.SyncParam, eSousChapitreSysRegistre_General.ImportExport, eCleSysRegistre_Import.DossierMontage, string.Empty),

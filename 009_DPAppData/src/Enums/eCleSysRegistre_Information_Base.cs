@@ -3,7 +3,6 @@ namespace DirectPlanning
     public enum eCleSysRegistre_Information_Base
     {
         Description = 0,
-        Planning = 1,
         Version_Base = 2,
         Nom_Planning = 3,
         Date_Creation = 4,
@@ -14,7 +13,6 @@ namespace DirectPlanning
         Nb_Fois_Ouvert = 9,
         Num_Dossier = 10,
         User_Dernier_Propietaire = 11,
-        Version = 12,
         Version_Produit = 13,
         eSys_Base_NomBase = 16,
     }
