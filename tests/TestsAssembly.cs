@@ -39,15 +39,25 @@ namespace Tests
         public override void Before(MethodInfo p_Methode)
         {
             _Culture = Thread.CurrentThread.CurrentCulture;
-            _lstFormesAvant = new List<Form>(Application.OpenForms.Cast<Form>());
+            _lstFormesAvant = Ouvertes();
             lock (s_lstErreurs)
                 s_lstErreurs.Clear();
+        }
+
+        /// <summary>
+        /// The open forms, read under the lock that Mono's Application takes when a form opens or closes: a window
+        /// that runs on its own thread (the scheduling's progress bar) changes the list while the test's thread reads it.
+        /// </summary>
+        internal static List<Form> Ouvertes()
+        {
+            lock (Application.OpenForms)
+                return Application.OpenForms.Cast<Form>().ToList();
         }
 
         public override void After(MethodInfo p_Methode)
         {
             Thread.CurrentThread.CurrentCulture = _Culture;
-            foreach (Form w_Forme in Application.OpenForms.Cast<Form>().Except(_lstFormesAvant).ToList())
+            foreach (Form w_Forme in Ouvertes().Except(_lstFormesAvant))
                 w_Forme.Dispose();
             Exception[] w_Erreurs;
             lock (s_lstErreurs)

@@ -466,13 +466,16 @@ public partial class frm_Localiseur : Form
         for (int w_shtcptFiltre = 1; w_shtcptFiltre <= _ctMaxFiltres; w_shtcptFiltre++) {
             Filtres_Supprime_Slot(w_shtcptFiltre);
         }
-        //' Ferme le formulaire, on se fait le plaisir de le faire dans un thread
-        var th = new Thread(Fermer_Formulaire);
-        th.Start();
+        //' Ferme le formulaire, on se fait le plaisir de le faire après sa fermeture, sur le fil de la fenêtre principale
+        //' (un autre fil y changeait le localiseur et le ruban pendant qu'un nouveau localiseur s'ouvrait)
+        if (_frmMain != null && _frmMain.IsHandleCreated) {
+            _frmMain.BeginInvoke(new Action(Fermer_Formulaire));
+        }
     }
 
     private void Fermer_Formulaire() {
-        if (_frmMain != null) {
+        // Only the locator that the main window still holds is forgotten there; it may have opened a new one meanwhile.
+        if (_frmMain != null && _frmMain.frmLocalisateur == this) {
             _frmMain.Action_Fermer_Localiseur(false);
         }
     }

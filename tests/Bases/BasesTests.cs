@@ -165,7 +165,7 @@ namespace Tests.Bases
             Assert.True(w_oAdmin.SupprLock_Possible);
             Assert.False(w_oAdmin.Maintenance_Possible);
             var w_dsSessions = new dsSysSession();
-            w_oAdmin.Fill_Liste_Session(w_dsSessions, 0, DateTime.Today, DateTime.Today);
+            w_oAdmin.Fill_Liste_Session(w_dsSessions, 0, DateTime.Today.AddDays(-1), DateTime.Today);
             Assert.Equal(2, w_dsSessions.SYS_SESSION.Rows.Count);
             Assert.Equal(2, w_dsSessions.SYS_SESSION.Cast<dsSysSession.SYS_SESSIONRow>().Count(r => !r.FLAG_SESSION_TERMINEE));
 

@@ -19,7 +19,7 @@ namespace Tests.Calendars
     {
         private readonly string _strAncien = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         private readonly string _strDossier = Path.Combine(Path.GetTempPath(), "dp-ruban-" + Guid.NewGuid().ToString("N"));
-        public readonly claBag Bag = new claBag();
+        public readonly claBag Bag;
         public readonly frmMain Fenetre;
 
         public RubanTestHelper() : this(null)
@@ -31,6 +31,8 @@ namespace Tests.Calendars
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strDossier);
             Directory.CreateDirectory(_strDossier);
+            // Ses réglages (UserGlobalSettings) se lisent et s'enregistrent dans ce dossier, pas dans ceux de l'utilisateur.
+            Bag = new claBag();
             var w_oPlanning = new ClaAppPlanning(Bag, false);
             w_oPlanning.Nouveau(eTypePlanning.eOrdonnancement);
             w_oPlanning.Creation_Enregistrements_Base();

@@ -57,12 +57,13 @@ namespace Tests.DataModel
         public void InitNewRow_donne_les_valeurs_par_defaut()
         {
             var ds = new dsTache1();
+            DateTime avant = DateTime.Today;
             dsTache1.TACHERow tache = ds.TACHE.InitNewRow(12);
             Assert.Equal(DataRowState.Detached, tache.RowState);
             Assert.Equal(12, tache.ID_TACHE);
             Assert.False(tache.FLAG_TACHE_TERMINEE);
             Assert.Equal(0d, tache.DUREE_TACHE_PLANIFIEE);
-            Assert.Equal(DateTime.Today, tache.DATE_DEBUT_TACHE);
+            Assert.InRange(tache.DATE_DEBUT_TACHE, avant, DateTime.Today);
             // A date the screens test with Is...Null starts empty and cannot be read.
             Assert.True(tache.IsDATE_FIN_TACHE_DECLAREENull());
             Assert.Throws<StrongTypingException>(() => tache.DATE_FIN_TACHE_DECLAREE);

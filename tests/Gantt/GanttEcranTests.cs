@@ -21,12 +21,12 @@ namespace Tests.Gantt
         internal static int Repondre(DialogResult p_Reponse, Action p_Action)
         {
             int w_intBoites = 0;
-            var w_Avant = Application.OpenForms.Cast<Form>().ToList();
+            var w_Avant = FenetresDuTestAttribute.Ouvertes();
             using (var w_Timer = new Timer { Interval = 50 })
             {
                 w_Timer.Tick += (s, e) =>
                 {
-                    foreach (Form w_Boite in Application.OpenForms.Cast<Form>().Where(f => !w_Avant.Contains(f) && f.Modal).ToList())
+                    foreach (Form w_Boite in FenetresDuTestAttribute.Ouvertes().Where(f => !w_Avant.Contains(f) && f.Modal).ToList())
                     {
                         w_intBoites++;
                         w_Boite.DialogResult = p_Reponse;

@@ -46,14 +46,15 @@ namespace Tests.Scheduling
                 Assert.Equal(0.5m, w_frmExpert.upd_mutation.Value);
                 Assert.Equal(8, w_frmExpert.gri_Coefficient.Rows.Count);
 
-                // Lancé : un message (erreur, aucun critère) serait fermé ; la barre de progression, sur son propre fil (la liste des fenêtres ouvertes y change : on lit sa visibilité),
-                // se ferme seule une fois la recherche finie (son fil la relève toutes les 500 ms).
+                // Lancé : un message (erreur, aucun critère) serait fermé ; la barre de progression, sur son propre fil (qui la retire
+                // des fenêtres ouvertes), se ferme seule une fois la recherche finie (son fil la relève toutes les 500 ms).
                 var w_lstBoites = new System.Collections.Generic.List<Type>();
                 FenetrePrincipaleTests.Fenetres(f => { if (!(f is frmOrdonnancementBPv3)) { w_lstBoites.Add(f.GetType()); f.Close(); } }, () => w_frmOrdo.btn_ordonnancer.PerformClick());
                 var w_frmBP = (Form)typeof(frmOrdonnancementV3).GetField("_frmBP", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(w_frmOrdo);
                 var w_Chrono = System.Diagnostics.Stopwatch.StartNew();
-                while (w_frmBP.Visible && w_Chrono.Elapsed < TimeSpan.FromSeconds(10))
+                while (FenetresDuTestAttribute.Ouvertes().Contains(w_frmBP) && w_Chrono.Elapsed < TimeSpan.FromSeconds(60))
                     Application.DoEvents();
+                Assert.DoesNotContain(w_frmBP, FenetresDuTestAttribute.Ouvertes());
                 Assert.Empty(w_lstBoites);
                 Assert.False(w_frmOrdo.estInvalide);
                 Assert.Equal(DirectPlanning.eStatutPlanning.Aucun, w_frm.Planning.Statut);

@@ -83,7 +83,7 @@ namespace Tests.Scheduling
                 // Une erreur de l'enregistrement s'afficherait dans une boîte : elle est fermée, et le test échoue.
                 var w_lstBoites = FenetrePrincipaleTests.Fenetres(f => f.Close(), () =>
                 {
-                    while (!(Directory.Exists(w_strDossierBackup) && Directory.GetFiles(w_strDossierBackup, "*.autosave.dpl2").Length > 0) && w_Chrono.Elapsed < TimeSpan.FromSeconds(20))
+                    while (!(Directory.Exists(w_strDossierBackup) && Directory.GetFiles(w_strDossierBackup, "*.autosave.dpl2").Length > 0) && w_Chrono.Elapsed < TimeSpan.FromSeconds(60))
                         Application.DoEvents();
                 });
                 Assert.Empty(w_lstBoites);

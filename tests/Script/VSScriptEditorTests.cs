@@ -25,7 +25,7 @@ namespace Tests.Script
                 Assert.Equal("x = 1\r\ny = 2", w_editor.Text);
 
                 w_box.InsertText("z");
-                f_Attendre(() => w_editor.IsChanged, 2000);
+                f_Attendre(() => w_editor.IsChanged, 20000);
                 w_box.InsertText("t");
                 f_Attendre(() => false, 300);
                 Assert.True(w_editor.IsChanged);

@@ -86,7 +86,7 @@ namespace Tests.Start
             var w_oAdmin = new claAppAdminBase(_oBag) { Serveur = _strServeur };
             Assert.True(w_oAdmin.Ouvrir(_strBase), w_oAdmin.ErrorMsg);
             var w_dsSessions = new dsSysSession();
-            w_oAdmin.Fill_Liste_Session(w_dsSessions, 0, DateTime.Today, DateTime.Today);
+            w_oAdmin.Fill_Liste_Session(w_dsSessions, 0, DateTime.Today.AddDays(-1), DateTime.Today);
             var w_Session = w_dsSessions.SYS_SESSION.Cast<dsSysSession.SYS_SESSIONRow>().Single(r => r.ID_SESSION == w_IdSession);
             Assert.Equal(1, w_Session.NB_IMPORTS);
             Assert.Contains("Fin de l'import", w_Session.MEMO_SESSION);

@@ -103,12 +103,12 @@ namespace Tests.Start
         internal static System.Collections.Generic.List<Type> Fenetres(Action<Form> p_Reponse, Action p_Action)
         {
             var w_lstTypes = new System.Collections.Generic.List<Type>();
-            var w_Avant = Application.OpenForms.Cast<Form>().ToList();
+            var w_Avant = FenetresDuTestAttribute.Ouvertes();
             using (var w_Timer = new Timer { Interval = 50 })
             {
                 w_Timer.Tick += (s, e) =>
                 {
-                    foreach (Form w_Fenetre in Application.OpenForms.Cast<Form>().Where(f => !w_Avant.Contains(f) && f.Modal && f.Visible).ToList())
+                    foreach (Form w_Fenetre in FenetresDuTestAttribute.Ouvertes().Where(f => !w_Avant.Contains(f) && f.Modal && f.Visible).ToList())
                     {
                         w_Avant.Add(w_Fenetre);
                         w_lstTypes.Add(w_Fenetre.GetType());

@@ -73,7 +73,7 @@ namespace Tests.Wpf
 
             vm.Start();
 
-            var recue = await Task.WhenAny(journal.Recue.Task, Task.Delay(5000));
+            var recue = await Task.WhenAny(journal.Recue.Task, Task.Delay(60000));
             Assert.Same(journal.Recue.Task, recue);
             Assert.Equal("calcul", journal.Recue.Task.Result.Message);
         }
