@@ -379,8 +379,11 @@ namespace DirectPlanning.WinLayer
                     // Attendre l'arrêt avec timeout
                     var delayTask = Task.Delay(TimeSpan.FromSeconds(10));
                     // On timeout the task is left running; only the fields are cleared in the
-                    // finally block.
-                    var completedTask = await Task.WhenAny(threadLocal, delayTask);
+                    // finally block. The rest of this method runs on the pool, not on the caller's
+                    // thread: StopProcessusTraitement blocks the UI thread in Wait, so a continuation
+                    // posted there ran only after the 10 s, and its late clean-up cleared the fields
+                    // of a loop started again in between.
+                    var completedTask = await Task.WhenAny(threadLocal, delayTask).ConfigureAwait(false);
 
                     if (completedTask == threadLocal)
                     {
@@ -388,7 +391,7 @@ namespace DirectPlanning.WinLayer
                         {
                             // Awaiting the finished task surfaces any exception it ended with, so
                             // the catch below can log it.
-                            await threadLocal;
+                            await threadLocal.ConfigureAwait(false);
                         }
                         catch (OperationCanceledException)
                         {
