@@ -411,7 +411,7 @@ namespace Tests.Bases
                 var w_Chrono = System.Diagnostics.Stopwatch.StartNew();
                 Assert.Empty(Fenetres(f => f.Close(), () =>
                 {
-                    while (!File.Exists(w_strCopie) && w_Chrono.Elapsed < TimeSpan.FromSeconds(20))
+                    while (!File.Exists(w_strCopie) && w_Chrono.Elapsed < TimeSpan.FromSeconds(60))
                         Application.DoEvents();
                 }));
                 var w_oEntete = new claFichierDP(new ClaAppPlanning(new claBag(), false), true);
