@@ -577,7 +577,7 @@ namespace DirectPlanning.WinLayer
 
             ctlSaisieZoneParametrable.Name = "ctlSaisieZoneParametrable_" + p_NumParam.ToString();
 
-            ctlSaisieZoneParametrable.PaysTelephone = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Chap_Pays, eSousChapitreSysRegistre_General.SC_General_Defaut, eCleSysRegistre_General.Pays_Telephone);
+            ctlSaisieZoneParametrable.PaysTelephone = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Saisie, eCleSysRegistre_General.Pays_Telephone);
             ctlSaisieZoneParametrable.Type = p_typeZone;
             ctlSaisieZoneParametrable.Numero_Zone = p_NumParam;
             ctlSaisieZoneParametrable.Top = p_NumPanel * 26;

@@ -2,7 +2,7 @@ namespace DirectPlanning
 {
     public enum eSousChapitreSysRegistreUtilisateur
     {
-        DPDetailsTacheInfo = 0,
+        DPDetailsTacheInfo = 3,
         Preferences_Global = 1,
         Affichage = 2,
         Standard = 4,
