@@ -512,25 +512,25 @@ namespace DirectPlanning.WinLayer
         {
             base.Controle_Sauvegarder(_oPlanning);
 
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionDebutNuit, f_ToTimeSpan(dte_Debut_Faction_Nuit.BoxDate).TotalMinutes);
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionDebutMatin, f_ToTimeSpan(dte_Debut_Faction_Matin.BoxDate).TotalMinutes);
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionDebutAprèsMidi, f_ToTimeSpan(dte_Debut_Faction_Apres_Midi.BoxDate).TotalMinutes);
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionDebutJournee, f_ToTimeSpan(dte_Debut_Faction_Jour.BoxDate).TotalMinutes);
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionDebutNuit, (int)f_ToTimeSpan(dte_Debut_Faction_Nuit.BoxDate).TotalMinutes);
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionDebutMatin, (int)f_ToTimeSpan(dte_Debut_Faction_Matin.BoxDate).TotalMinutes);
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionDebutAprèsMidi, (int)f_ToTimeSpan(dte_Debut_Faction_Apres_Midi.BoxDate).TotalMinutes);
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionDebutJournee, (int)f_ToTimeSpan(dte_Debut_Faction_Jour.BoxDate).TotalMinutes);
 
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionFinNuit, f_ToTimeSpan(dte_Fin_Faction_Nuit.BoxDate).TotalMinutes);
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionFinMatin, f_ToTimeSpan(dte_Fin_Faction_Matin.BoxDate).TotalMinutes);
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionFinAprèsMidi, f_ToTimeSpan(dte_Fin_Faction_Apres_Midi.BoxDate).TotalMinutes);
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionFinJournee, f_ToTimeSpan(dte_Fin_Faction_Jour.BoxDate).TotalMinutes);
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionFinNuit, (int)f_ToTimeSpan(dte_Fin_Faction_Nuit.BoxDate).TotalMinutes);
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionFinMatin, (int)f_ToTimeSpan(dte_Fin_Faction_Matin.BoxDate).TotalMinutes);
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionFinAprèsMidi, (int)f_ToTimeSpan(dte_Fin_Faction_Apres_Midi.BoxDate).TotalMinutes);
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionFinJournee, (int)f_ToTimeSpan(dte_Fin_Faction_Jour.BoxDate).TotalMinutes);
 
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.PauseDebutNuit, f_ToTimeSpan(dte_Debut_Pause_Nuit.BoxDate).TotalMinutes);
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.PauseDebutMatin, f_ToTimeSpan(dte_Debut_Pause_Matin.BoxDate).TotalMinutes);
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.PauseDebutAprèsMidi, f_ToTimeSpan(dte_Debut_Pause_Apres_Midi.BoxDate).TotalMinutes);
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.PauseDebutJournee, f_ToTimeSpan(dte_Debut_Pause_Jour.BoxDate).TotalMinutes);
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.PauseDebutNuit, (int)f_ToTimeSpan(dte_Debut_Pause_Nuit.BoxDate).TotalMinutes);
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.PauseDebutMatin, (int)f_ToTimeSpan(dte_Debut_Pause_Matin.BoxDate).TotalMinutes);
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.PauseDebutAprèsMidi, (int)f_ToTimeSpan(dte_Debut_Pause_Apres_Midi.BoxDate).TotalMinutes);
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.PauseDebutJournee, (int)f_ToTimeSpan(dte_Debut_Pause_Jour.BoxDate).TotalMinutes);
 
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.PauseFinNuit, f_ToTimeSpan(dte_Fin_Pause_Nuit.BoxDate).TotalMinutes);
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.PauseFinMatin, f_ToTimeSpan(dte_Fin_Pause_Matin.BoxDate).TotalMinutes);
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.PauseFinAprèsMidi, f_ToTimeSpan(dte_Fin_Pause_Apres_Midi.BoxDate).TotalMinutes);
-            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.PauseFinJournee, f_ToTimeSpan(dte_Fin_Pause_Jour.BoxDate).TotalMinutes);
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.PauseFinNuit, (int)f_ToTimeSpan(dte_Fin_Pause_Nuit.BoxDate).TotalMinutes);
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.PauseFinMatin, (int)f_ToTimeSpan(dte_Fin_Pause_Matin.BoxDate).TotalMinutes);
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.PauseFinAprèsMidi, (int)f_ToTimeSpan(dte_Fin_Pause_Apres_Midi.BoxDate).TotalMinutes);
+            _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.PauseFinJournee, (int)f_ToTimeSpan(dte_Fin_Pause_Jour.BoxDate).TotalMinutes);
 
             _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.VariationDebutFactionFin, txt_Variation.Valeur);
             _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionActivées, chk_Active_Faction.Checked);

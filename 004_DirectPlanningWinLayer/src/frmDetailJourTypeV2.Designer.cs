@@ -294,7 +294,7 @@ namespace DirectPlanning.WinLayer
             int nTotalheight=0;
             this.Controle_Suspend(true);
 
-            if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Calendrier, eSousChapitreSysRegistre_General.DP_PARAMETRAGE_DPPRO, ecleSysRegistre_Calendrier.USER_FACTIONS) == false)
+            if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionActivées) == false)
             {
                 nTotalheight = 158;
                 this.grp_Factions.Visible = false;
@@ -342,7 +342,7 @@ namespace DirectPlanning.WinLayer
 
             int nFormHeight=0;
 
-            if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Calendrier, eSousChapitreSysRegistre_General.DP_PARAMETRAGE_DPPRO, ecleSysRegistre_Calendrier.USER_FACTIONS) == false)
+            if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionActivées) == false)
             {
                 nFormHeight = 158;
                 this.grp_Factions.Visible = false;

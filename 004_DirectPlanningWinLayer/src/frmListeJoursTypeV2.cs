@@ -346,7 +346,7 @@ namespace DirectPlanning.WinLayer
 
             // The four shift flag columns, in positions 4 to 7, appear only when this registry
             // setting is true. Otherwise they are hidden.
-            if (Convert.ToBoolean(_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre.Planning), eSousChapitreSysRegistre_General.Planning, ecleSysRegistre_Calendrier.Calendrier_Semaine_Faction)))
+            if (Convert.ToBoolean(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.FactionActivées)))
             {
                 col = _with1.Find(_oPlanning.dsCalendrier.JOUR_TYPE.FLAG_FACTION_MATIN_ACTIVEColumn.ColumnName);
                 col.strTitre = _oBag.Local.GetText(Asy.Id_Res, "_#3118", "Matin");

@@ -71,12 +71,50 @@ namespace Tests.Calendars
             }
         }
 
+        /// <summary>Coche (ou décoche) « Activer la gestion des factions » sur la page de configuration des calendriers et l'enregistre.</summary>
+        private static void Gestion_Factions(DirectPlanning.AppLayer.ClaAppPlanning p_oPlanning, bool p_blnActive)
+        {
+            p_oPlanning.Initialiser_Registre();
+            var w_oBag = p_oPlanning.Bag;
+            using (var w_ctl = new ctlConfigCalendrier(ref w_oBag))
+            {
+                w_ctl.Controle_Initialiser();
+                Assert.True(w_ctl.Controle_Charger(p_oPlanning));
+                w_ctl.chk_Active_Faction.Checked = p_blnActive;
+                Assert.True(w_ctl.Controle_Sauvegarder(p_oPlanning));
+            }
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void The_shifts_switch_of_the_calendar_configuration_shows_the_shift_group_of_a_day_type_and_the_shift_columns_of_the_list(bool p_blnActive)
+        {
+            var w_oPlanning = Planning();
+            w_oPlanning.dsCalendrier.JOUR_TYPE.FindByCOD_JOUR_TYPE("JN").COULEUR = System.Drawing.Color.LightGreen.ToArgb();
+            Gestion_Factions(w_oPlanning, !p_blnActive);
+            Gestion_Factions(w_oPlanning, p_blnActive);
+            using (var w_frm = new frmJourType(w_oPlanning))
+            {
+                w_frm.Formulaire_Configurer(eModeSaisie.Consultation, "JN");
+                Assert.Equal(p_blnActive ? 76 : 38, w_frm.grp_Jour.Top);
+            }
+            using (var w_frm = new frmListeJoursTypeV2(w_oPlanning.Bag, w_oPlanning))
+            {
+                Assert.True(w_frm.Formulaire_Initialiser());
+                w_frm.Formulaire_Configurer(eModeSaisie.Consultation);
+                var w_lstColonnes = w_frm.gri_Liste.TableStyles[0].GridColumnStyles.Cast<DataGridColumnStyle>().Select(c => c.MappingName).ToList();
+                Assert.Equal(p_blnActive, w_lstColonnes.Contains("FLAG_FACTION_MATIN_ACTIVE"));
+                Assert.Equal(p_blnActive, w_lstColonnes.Contains("FLAG_FACTION_NUIT_ACTIVE"));
+            }
+        }
+
         [Fact]
         public void A_day_type_whose_shift_ends_before_it_starts_is_refused_with_its_message()
         {
             var w_oPlanning = Planning();
             w_oPlanning.dsCalendrier.JOUR_TYPE.FindByCOD_JOUR_TYPE("JN").COULEUR = System.Drawing.Color.LightGreen.ToArgb();
-            w_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Calendrier, eSousChapitreSysRegistre_General.DP_PARAMETRAGE_DPPRO, ecleSysRegistre_Calendrier.USER_FACTIONS, true);
+            Gestion_Factions(w_oPlanning, true);
             w_oPlanning.dsCalendrier.JOUR_TYPE.FindByCOD_JOUR_TYPE("JN").FLAG_SUPPRIMABLE = true;
             using (var w_frm = new frmJourType(w_oPlanning))
             {

@@ -24,7 +24,6 @@ namespace DirectPlanning.AppLayer
             D(eChapitreSysRegistre.ALERTES, eSousChapitreSysRegistre_Alertes.GENERALES, eCleSysRegistre_AlertesOptions.SUPPRIMEES_EXCLUES, false),
             D(eChapitreSysRegistre.AffectationCasGenerals, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.Temps_DragNDrop, 0),
             D(eChapitreSysRegistre.CHAPITRE_IV, eSousChapitreSysRegistre_General.SOUS_CHAPITRE_I, eCleSysRegistre_General.CLE_01, string.Empty),
-            D(eChapitreSysRegistre.Calendrier, eSousChapitreSysRegistre_General.DP_PARAMETRAGE_DPPRO, ecleSysRegistre_Calendrier.USER_FACTIONS, false),
             D(eChapitreSysRegistre.Chap_Pays, eSousChapitreSysRegistre_General.SC_General_Defaut, eCleSysRegistre_General.Pays_Telephone, string.Empty),
             D(eChapitreSysRegistre.Chapitre1, eSousChapitreSysRegistre_General.SousChapitre1, eCleSysRegistre_Alertes.Cle25, false),
             D(eChapitreSysRegistre.Chapitre1, eSousChapitreSysRegistre_General.SousChapitre1, eCleSysRegistre_Alertes.Cle26, false),
