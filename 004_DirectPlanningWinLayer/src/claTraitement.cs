@@ -907,7 +907,7 @@ namespace DirectPlanning.WinLayer
                         // the user, depending on the ActualiserAuto preference.
                         if (w_dteLocale < _oPlanning.Lock.Date_Sauvegarde)
                         {
-                            if ((bool)_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.Standard, eSousChapitreSysRegistreUtilisateur.Standard, eCleSysRegistreUtilisateur_Preferences.ActualiserAuto))
+                            if ((bool)_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.ActualiserAuto))
                             {
                                 ExecuteOnUIThread(mainForm, new Action(() =>
                                 {
@@ -940,7 +940,7 @@ namespace DirectPlanning.WinLayer
 
                             }
                         }
-                        else if ((bool)_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.Standard, eSousChapitreSysRegistreUtilisateur.Standard, eCleSysRegistreUtilisateur_Preferences.ActualiserAuto))
+                        else if ((bool)_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.ActualiserAuto))
                         {
                             ExecuteOnUIThread(mainForm, new Action(() =>
                             {
@@ -948,7 +948,7 @@ namespace DirectPlanning.WinLayer
                             }));
                         }
                     }
-                    else if ((bool)_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.Standard, eSousChapitreSysRegistreUtilisateur.Standard, eCleSysRegistreUtilisateur_Preferences.ActualiserAuto))
+                    else if ((bool)_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.ActualiserAuto))
                     {
                         ExecuteOnUIThread(mainForm, new Action(() =>
                         {

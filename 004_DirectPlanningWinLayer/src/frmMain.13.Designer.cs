@@ -208,7 +208,7 @@ namespace DirectPlanning.WinLayer
 			if (_frmGantt != null)
 			{
 				_frmGantt.ActualisationPlanning(t);
-				_dteDerniereActualisation = (DateTime?)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Calendrier, eSousChapitreSysRegistre_General.Calendrier, ecleSysRegistre_Calendrier.InformationSupplementaire);
+				_dteDerniereActualisation = (DateTime?)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.DerniereActualisation);
 			}
 
 			MDI_Raffraichir_Affichage(true);

@@ -746,7 +746,7 @@ namespace DirectPlanning.WinLayer
             // Automatic refresh runs only when idle, not minimized, enabled in the preferences and
             // with no other window open. A restricted consultation planning also needs to have no
             // pending changes.
-            if (_blnIdle && WindowState != FormWindowState.Minimized && Convert.ToBoolean(_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.App, eSousChapitreSysRegistreUtilisateur.Applicatif, eCleSysRegistreUtilisateur_Preferences.ActualiserAuto)) && !Fenetre_Ouverte)
+            if (_blnIdle && WindowState != FormWindowState.Minimized && Convert.ToBoolean(_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.ActualiserAuto)) && !Fenetre_Ouverte)
             {
                 if (Planning_Consultation & !Planning_Restreint || Planning_Consultation & Planning_Restreint & !_oPlanning.HasChanges(false))
                 {
@@ -757,7 +757,7 @@ namespace DirectPlanning.WinLayer
                     }
 
                     // Scrolling to the current date happens even when no refresh was requested.
-                    if (Convert.ToBoolean(_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.App, eSousChapitreSysRegistreUtilisateur.Applicatif, eCleSysRegistreUtilisateur_Preferences.Scroll_Auto_Date_Courante)))
+                    if (Convert.ToBoolean(_oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.Position_Jour_Actualisation)))
                     {
                         // on repositionne la date courante quand elle est
                         // en dehors de la plage visible de l'écran

@@ -717,7 +717,7 @@ namespace DirectPlanning.WinLayer {
                     }
                 }
                 // The last refresh date is read as nullable, so a missing value stays null.
-                _dteDerniereActualisation = (DateTime?)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_General.Planning, ecleSysRegistre_Calendrier.DerniereActualisation);
+                _dteDerniereActualisation = (DateTime?)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.DerniereActualisation);
                 if (claGlobalInfo.ModeTrace)
                 {
                     _oBag.Trace.StopChrono("frmMain  : Fin  du chargement et de l'affichage");

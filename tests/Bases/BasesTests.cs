@@ -94,7 +94,12 @@ namespace Tests.Bases
                     var w_colLues = new DataView(w_oTableLue) { Sort = w_strTri };
                     Assert.Equal(w_colAttendues.Count, w_colLues.Count);
                     for (var i = 0; i < w_colAttendues.Count; i++)
+                    {
+                        // Sauf l'heure de la dernière lecture de la base, que son ouverture écrit.
+                        if (w_oTable.TableName == "SYS_REGISTRE" && w_colAttendues[i].Row.ItemArray.Contains("DerniereActualisation"))
+                            continue;
                         Assert.Equal(w_colAttendues[i].Row.ItemArray, w_colLues[i].Row.ItemArray);
+                    }
                 }
             }
         }

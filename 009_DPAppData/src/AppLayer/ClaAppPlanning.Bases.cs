@@ -75,6 +75,9 @@ namespace DirectPlanning.AppLayer
             Est_Modele = false;
             Utilisateur_Courant = f_Utilisateur_Ouverture(_oBag.LoginUser);
             Lock = new claAppLock(this);
+            // L'heure de cette lecture, que le traitement de fond compare à la date du dernier enregistrement de la base.
+            SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.DerniereActualisation, Lock.Date_Serveur());
+            dsSysRegistre.AcceptChanges();
             Lock.Demarrage_Session(eTypeSession.Demarrage_Normal);
             ModeSaisie = Lock.Pose_Lock(eTypeLock.AccessBy) ? eModeSaisie.Modification : eModeSaisie.Consultation;
             Lock.Get_Lock();

@@ -62,8 +62,9 @@ namespace DirectPlanning
 
         public void Stop()
         {
+            // Fermée, elle n'est plus une fenêtre ouverte du formulaire principal (frmMain.Fenetre_Ouverte).
             if (_frmProgression != null && !_frmProgression.IsDisposed)
-                _frmProgression.Hide();
+                _frmProgression.Close();
         }
     }
 

@@ -12,7 +12,6 @@ namespace DirectPlanning
         DateVueGauche = 7,
         Gantt_Date_Visibilite_Taches_Debut = 8,
         Index_Contexte_Courant = 9,
-        Scroll_Auto_Date_Courante = 10,
         eMemoriserDateFinAffichage = 11,
         ePreferencesPositionnementAuDebut = 12,
     }

@@ -24,7 +24,5 @@ namespace DirectPlanning
         VariationDebutFactionFin = 19,
         COEF_JOURNALIER_PONDERE = 20,
         Calendrier_Semaine_Faction = 21,
-        DerniereActualisation = 22,
-        InformationSupplementaire = 23,
     }
 }
