@@ -391,40 +391,6 @@ namespace Tests.Bases
         }
 
         [Fact]
-        public void The_autosave_of_a_base_planning_is_named_and_titled_from_the_planning_s_description()
-        {
-            var w_oPlanning = BasesTests.Nouveau_Planning("Atelier de montage");
-            var w_oBase = _oBases.Enregistrer_Nouvelle_Base(w_oPlanning);
-            w_oPlanning.Fermer(false);
-            frmMain w_frm = FenetrePrincipaleTests.Demarrer(new claBag());
-            try
-            {
-                Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frm.Fichier_Ouvrir_DocumentRecent(w_oBase));
-                Assert.Equal(eModeSaisie.Modification, w_frm.Planning.ModeSaisie);
-                // Rien d'enregistré depuis deux heures, ni par l'utilisateur ni par claTraitement.
-                typeof(ClaAppPlanning).GetProperty("DateDerniereSauvegarde").SetValue(w_frm.Planning, DateTime.Now.AddHours(-2));
-                var w_oTraitement = typeof(frmMain).GetField("_claTraitement", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(w_frm);
-                typeof(claTraitement).GetField("_f_ProcessusTraitement_Epurations_dteDerniereSauvegardeLocale", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(w_oTraitement, DateTime.Now.AddHours(-2));
-
-                // Le nom de la copie : la description du planning, puis le nom de sa base où « directplanning » devient « . ».
-                string w_strCopie = Path.Combine(_strDossier, "Sample Vendor", "DirectPlanning 4", "Backup", "Atelier de montage" + w_oBase.FilePath.Replace("directplanning", ".") + ".autosave.dpl2");
-                var w_Chrono = System.Diagnostics.Stopwatch.StartNew();
-                Assert.Empty(Fenetres(f => f.Close(), () =>
-                {
-                    while (!File.Exists(w_strCopie) && w_Chrono.Elapsed < TimeSpan.FromSeconds(60))
-                        Application.DoEvents();
-                }));
-                var w_oEntete = new claFichierDP(new ClaAppPlanning(new claBag(), false), true);
-                Assert.True(w_oEntete.Chargement(w_strCopie), w_oEntete.Message_Erreur);
-                Assert.Equal(("Atelier de montage", claGlobalInfo.VersionBase), (w_oEntete.Titre_Document, w_oEntete.Version_Base));
-            }
-            finally
-            {
-                FenetrePrincipaleTests.Fermer(w_frm);
-            }
-        }
-
-        [Fact]
         public void The_save_as_wizard_writes_a_planning_file_that_opens_equal()
         {
             var w_oPlanning = BasesTests.Nouveau_Planning("Export");

@@ -46,6 +46,7 @@ namespace Tests.Scheduling
             w_oPlanning.Nouveau(eTypePlanning.eOrdonnancement);
             w_oPlanning.Creation_Enregistrements_Base();
             w_oPlanning.dsRessource.RESSOURCE.Rows.Add(w_oPlanning.dsRessource.RESSOURCE.NewRow().Remplir(("COD_RESSOURCE", "M1"), ("LIB_RESSOURCE", "Machine M1")));
+            w_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Description, "Atelier de montage");
             var w_oScript = new claDataScriptDP(w_oPlanning.Bag);
             w_oScript.setNomUtilisateur("directplanning", "<DB_PASSWORD>");
             _strBase = w_oScript.Get_Nom_Prochaine_Base(Environment.MachineName);
@@ -88,6 +89,11 @@ namespace Tests.Scheduling
                 });
                 Assert.Empty(w_lstBoites);
                 string w_strCopie = Assert.Single(Directory.GetFiles(w_strDossierBackup, "*.autosave.dpl2"));
+                // Son nom : la description du planning, puis le nom de sa base où « directplanning » devient « . » ; son titre et sa version, ceux du planning.
+                Assert.Equal("Atelier de montage" + w_oBase.FilePath.Replace("directplanning", ".") + ".autosave.dpl2", Path.GetFileName(w_strCopie));
+                var w_oEntete = new claFichierDP(new ClaAppPlanning(new claBag(), false), true);
+                Assert.True(w_oEntete.Chargement(w_strCopie), w_oEntete.Message_Erreur);
+                Assert.Equal(("Atelier de montage", claGlobalInfo.VersionBase), (w_oEntete.Titre_Document, w_oEntete.Version_Base));
 
                 var w_oCopie = new ClaAppPlanning(new claBag(), false);
                 Assert.True(w_oCopie.Ouvrir(new claFileInfo { Est_Fichier = true, FilePath = w_strCopie }, null), w_oCopie.DerniereErreur);
