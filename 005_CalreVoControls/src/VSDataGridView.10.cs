@@ -868,6 +868,11 @@ namespace CalreVo.Controls
         #region Inits
         protected override void OnPaint(PaintEventArgs e)
         {
+            // Mono's grid does not size its header row in AutoSize mode by itself, as .NET does: the row
+            // kept the 30 pixels set at construction, and under a group's 30-pixel band each header cell
+            // was 0 high. The row takes the header cells' preferred height (the band included).
+            if (ColumnHeadersHeightSizeMode == DataGridViewColumnHeadersHeightSizeMode.AutoSize)
+                AutoResizeColumnHeadersHeight();
             base.OnPaint(e);
         }
 
