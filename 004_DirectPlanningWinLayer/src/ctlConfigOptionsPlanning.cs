@@ -248,8 +248,8 @@ namespace DirectPlanning.WinLayer
             // still applies.
             if (_claUSer != null)
             {
-                // These unboxing casts throw if a preference comes back null or as anything other
-                // than a boxed bool.
+                // These unboxing casts need a boxed bool; a preference never written reads false,
+                // the default its key declares.
                 chk_Position_Jour_Chargement.Checked = (bool)p_claUSer.GetPreference
                     (eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.Position_Jour_Chargement);
                 chk_Actualisation_Automatique.Checked = (bool)p_claUSer.GetPreference

@@ -356,7 +356,7 @@ namespace DirectPlanning.WinLayer
 				d1 = default(DateTime);
 				d2 = default(DateTime);
 				_frmGantt.GetCurrentViewDates(ref d1, ref d2);
-				_oPlanning.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Calendrier, eCleSysRegistreUtilisateur_Preferences.Gantt_Date_Visibilite_Taches_Debut, d1);
+				_oPlanning.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.DateVueGauche, d1);
 			}
 			System.Text.StringBuilder builder = null;
 			DialogResult b;

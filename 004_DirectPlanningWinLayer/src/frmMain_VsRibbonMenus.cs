@@ -240,7 +240,7 @@ namespace DirectPlanning.WinLayer
         {
 
             AjoutDansListe(eTypeChargementListe.CriteresRapides);
-            Object obj = _oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.ChTri_Derniere);
+            Object obj = _oPlanning.Utilisateur_Courant.GetPreference(eChapitreSysRegistreUtilisateur.App, eSousChapitreSysRegistreUtilisateur.Accueil, eCleSysRegistreUtilisateur_Preferences.Index_Contexte_Courant);
             int intDernierCriteresRapides;
             // The stored preference is either a numeric string, which is selected as an int ("12"
             // gives 12), or another key, which is selected as the string itself.

@@ -44,10 +44,11 @@ namespace Tests.Start
             frmMain w_frm = null;
             try
             {
-                // L'option de l'administrateur, enregistrée sous la clé où la page des options l'écrit.
+                // L'option de l'administrateur, enregistrée sous la clé où la page des options l'écrit ; jamais écrite, elle vaut non.
                 var w_oAutre = new ClaAppPlanning(new claBag { LoginUser = "admin" }, false);
                 Assert.True(w_oAutre.Ouvrir(w_oFichier, null), w_oAutre.DerniereErreur);
-                w_oAutre.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.ActualiserAuto, p_blnOption);
+                if (p_blnOption)
+                    w_oAutre.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.ActualiserAuto, p_blnOption);
                 w_oAutre.Utilisateur_Courant.Sauvegarder(w_oAutre.Utilisateur_Courant.ClasseGestion.Enregistrement, w_oAutre.dsSysUser);
                 Assert.True(w_oAutre.Enregistrer(false), w_oAutre.DerniereErreur);
                 w_oAutre.Fermer(false);

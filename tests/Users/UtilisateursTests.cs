@@ -83,13 +83,13 @@ namespace Tests.Users
 
             var w_oAutre = new claUser(w_oPlanning.Bag, w_oPlanning.dsSysUser.SYS_USER.FindByID_USER(0));
             w_oAutre.EstCourant(w_oPlanning);
-            Assert.Null(w_oAutre.GetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.ActualiserAuto));
+            Assert.Equal(false, w_oAutre.GetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.ActualiserAuto));
             w_oUser.Sauvegarder(w_oUser.ClasseGestion.Enregistrement, w_oPlanning.dsSysUser);
             Assert.Equal(true, w_oAutre.GetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.ActualiserAuto));
             Assert.Equal(2, w_oAutre.GetPreference(eChapitreSysRegistreUtilisateur.Fenêtres, eSousChapitreSysRegistreUtilisateur.DPDetailsTacheInfo, eCleSysRegistreUtilisateur_Fenetre_Detail_Tache.Page_Ouverture));
 
             w_oAutre.Reinitialise_Positions_Fenetres();
-            Assert.Null(w_oAutre.GetPreference(eChapitreSysRegistreUtilisateur.Fenêtres, eSousChapitreSysRegistreUtilisateur.DPDetailsTacheInfo, eCleSysRegistreUtilisateur_Fenetre_Detail_Tache.Page_Ouverture));
+            Assert.Equal(0, w_oAutre.GetPreference(eChapitreSysRegistreUtilisateur.Fenêtres, eSousChapitreSysRegistreUtilisateur.DPDetailsTacheInfo, eCleSysRegistreUtilisateur_Fenetre_Detail_Tache.Page_Ouverture));
             Assert.Equal(true, w_oAutre.GetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.ActualiserAuto));
         }
     }

@@ -176,6 +176,8 @@ namespace DirectPlanning.AppLayer
         {
             CodeRetourSauvegarde = 0;
             DerniereErreur = string.Empty;
+            // Les préférences données à l'utilisateur (la date de la vue, le critère rapide...) sont écrites avec le planning.
+            EnregistrerPreferencesUtilisateur();
             if (!p_FileInfo.Est_Fichier)
                 return f_Enregistrer_Base(p_FileInfo);
             var w_strType = Path.GetExtension(p_FileInfo.FilePath).Equals(".mdpl2", StringComparison.OrdinalIgnoreCase) ? eDPTypeFichier.Modele : eDPTypeFichier.ExportDonnees;

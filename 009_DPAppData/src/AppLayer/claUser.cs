@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace DirectPlanning.AppLayer
@@ -111,16 +113,17 @@ namespace DirectPlanning.AppLayer
             return "U" + Identifiant + "." + p_strChapitre;
         }
 
-        /// <summary>Préférence de l'utilisateur, dans son type ; null si elle n'a jamais été enregistrée.</summary>
+        /// <summary>Préférence de l'utilisateur, dans son type ; jamais enregistrée, la valeur par défaut (DefaultValue) de sa clé.</summary>
         public object GetPreference(eChapitreSysRegistreUtilisateur p_Chapitre, eSousChapitreSysRegistreUtilisateur p_SousChapitre, Enum p_Cle)
         {
+            // La date où s'ouvre la vue (le Gantt, puis la fenêtre principale) : la date du jour avec l'option Position_Jour_Chargement,
+            // sinon celle où la vue a été laissée (DateVueGauche) ; sans elle, le Gantt prend la date du jour et la fenêtre principale montre tout.
+            if (p_Cle is eCleSysRegistreUtilisateur_Preferences.ePreferencesPositionnementAuDebut or eCleSysRegistreUtilisateur_Preferences.DateAncrageDate)
+                return (bool)GetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.Position_Jour_Chargement) ? _oRegistre.GetDateNow()
+                    : GetPreference(eChapitreSysRegistreUtilisateur.Preferences, eSousChapitreSysRegistreUtilisateur.Preferences_Global, eCleSysRegistreUtilisateur_Preferences.DateVueGauche) ?? (p_Cle is eCleSysRegistreUtilisateur_Preferences.DateAncrageDate ? claGlobalInfo.XGANTT_DATE_NULLE : _oRegistre.GetDateNow());
             if (_dicPreferences.TryGetValue(f_Cle(p_Chapitre, p_SousChapitre, p_Cle), out var w_Valeur))
                 return w_Valeur;
-            w_Valeur = _oRegistre.f_Lire(f_Chapitre(p_Chapitre.ToString()), p_SousChapitre.ToString(), p_Cle.ToString());
-            // Sans date retenue, le Gantt s'ouvre sur la date du jour du planning.
-            if (w_Valeur == null && p_Cle is eCleSysRegistreUtilisateur_Preferences w_Cle && w_Cle == eCleSysRegistreUtilisateur_Preferences.ePreferencesPositionnementAuDebut)
-                return _oRegistre.GetDateNow();
-            return w_Valeur;
+            return _oRegistre.f_Lire(f_Chapitre(p_Chapitre.ToString()), p_SousChapitre.ToString(), p_Cle.ToString()) ?? p_Cle.GetType().GetField(p_Cle.ToString())?.GetCustomAttribute<DefaultValueAttribute>()?.Value;
         }
 
         /// <summary>Donne une préférence ; elle est gardée au registre par Sauvegarder.</summary>
