@@ -308,6 +308,8 @@ namespace DirectPlanning.WinLayer
 
 		public override bool Controle_Charger(ClaAppPlanning p_oPlanning)
 		{
+			// Annuler (Controle_Annuler) recharge la page avec le planning que la base garde.
+			base.Controle_Charger(p_oPlanning);
 			// While this flag is set, the type radio handler skips locking the container form.
 			// Checking radios during load therefore counts as no user change.
 			this._blnChargement = true;

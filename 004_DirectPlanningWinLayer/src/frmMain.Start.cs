@@ -771,7 +771,7 @@ namespace DirectPlanning.WinLayer
         {
             if (!Planning_Ouvert)
                 return;
-            string w_strDossier = Convert.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.SyncParam, eSousChapitreSysRegistre_General.ImportExport, eCleSysRegistre_Import.DossierMontage));
+            string w_strDossier = _oPlanning.Dossier_Journaux_Import;
             string w_strHisto = Path.Combine(w_strDossier, "Histo");
             if (!Directory.Exists(w_strDossier))
             {

@@ -76,7 +76,7 @@ namespace DirectPlanning.WinLayer
 			// Only folders named as four digits, dot, two digits, dot, two digits, dash, two
 			// digits, dot, two digits are listed.
 			Regex rxpJournal = new Regex("^([0-9]{4})\\.[0-9]{2}\\.[0-9]{2}\\-[0-9]{2}\\.[0-9]{2}$");
-			string strDossierImport = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.SyncParam, eSousChapitreSysRegistre_General.ImportExport, eCleSysRegistre_Import.DossierMontage);
+			string strDossierImport = _oPlanning.Dossier_Journaux_Import;
 			if (Directory.Exists(strDossierImport))
 			{
 				var arrDossiers = Directory.GetDirectories(Path.Combine(strDossierImport, "Histo"));

@@ -29,7 +29,6 @@ namespace Tests.Start
             Directory.CreateDirectory(_strDossier);
             var w_oPlanning = Tests.Layer.FichierDPTests.Planning_Exemple();
             w_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.RepertoireImport, _strDossier);
-            w_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.SyncParam, eSousChapitreSysRegistre_General.ImportExport, eCleSysRegistre_Import.DossierMontage, _strDossier);
             return w_oPlanning;
         }
 

@@ -198,6 +198,11 @@ namespace Tests.Start
                 w_frm.Configuration_Menu_Fichier();
                 Cliquer(w_Menu["rbtMenu_Importer"]);
                 Assert.Equal("OF-301", w_frm.Planning.dsTache.TACHE.Single()["ID_TACHE_ERP"]);
+                // « Voir le dernier journal d'import » montre le journal de cet import, que l'import écrit sous son répertoire.
+                Cliquer(RubanAidePlanificationTests.Commandes(w_frm, "Statut").Single(i => i.Name == "rbt_Import_Journal"));
+                var w_Journal = Application.OpenForms.OfType<frmVisualisationJournal>().Single();
+                Assert.Single(w_Journal.cbo_Liste_Imports.Items);
+                Assert.Equal("Import réalisé avec succès", w_Journal.txt_Erreurs.Text);
             }
             finally
             {
