@@ -360,8 +360,10 @@ namespace DirectPlanning.WinLayer
 
             w_oTacheDestination = null;
 
-            // -1 means there is no destination task: each task is queued at its own start. The
-            // anchor is the earliest start.
+            // -1 means there is no destination task: each task is queued at its own start taken to
+            // the minute (07:59:59, where a move left a task of 08:00, is 08:00), the anchor being the
+            // earliest. Action_Deplacement places a group N..1 seconds before its anchor, so a start
+            // that kept those seconds lost more at each move.
             if (p_idTacheDest == -1)
             {
                 // On a la destination, On boucle sur les élément à déplacer
@@ -370,8 +372,9 @@ namespace DirectPlanning.WinLayer
                     // Recupération de la tâche de destination                    
                     if (_oPlanning.Factory_Tache(w_lngIdTache, ref w_oTacheDestination, true))
                     {
-                        Add_Tache_Deplacement(w_oTacheDestination.Date_Debut_Tache, w_lngIdTache, true, p_strRessourceDest);
-                        w_dtDestination = DateTimeTools.GetMinDate(w_dtDestination, w_oTacheDestination.Date_Debut_Tache);
+                        DateTime w_dteDebut = w_oTacheDestination.Date_Debut_Tache.AddSeconds((60 - w_oTacheDestination.Date_Debut_Tache.Second) % 60);
+                        Add_Tache_Deplacement(w_dteDebut, w_lngIdTache, true, p_strRessourceDest);
+                        w_dtDestination = DateTimeTools.GetMinDate(w_dtDestination, w_dteDebut);
 
                     }
                 }

@@ -155,16 +155,16 @@ namespace DirectPlanning.WinLayer
 		private List<long> f_getListeTacheByOrdre(List<long> p_lstListe)
 		{
 			List<long> w_newListe = new List<long>();
-			SortedDictionary<DateTime, long> w_dicTacheOrdreTri = new SortedDictionary<DateTime, long>();
+			SortedDictionary<(DateTime, long), long> w_dicTacheOrdreTri = new SortedDictionary<(DateTime, long), long>();
 			claAppGestionTache w_objTache = null;
 
 			foreach (long w_id_Tache in p_lstListe)
 			{
 				if (claAppGestionTache.Factory(this._oPlanning, w_id_Tache, ref w_objTache, true))
 				{
-					if (w_dicTacheOrdreTri.ContainsKey(w_objTache.Date_Debut_Tache) == false)
+					if (w_dicTacheOrdreTri.ContainsKey((w_objTache.Date_Debut_Tache, w_id_Tache)) == false)
 					{
-						w_dicTacheOrdreTri.Add(w_objTache.Date_Debut_Tache, w_id_Tache);
+						w_dicTacheOrdreTri.Add((w_objTache.Date_Debut_Tache, w_id_Tache), w_id_Tache);
 					}
 				}
 			}

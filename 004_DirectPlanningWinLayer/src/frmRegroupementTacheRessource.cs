@@ -10,8 +10,8 @@ namespace DirectPlanning.WinLayer
 {
     /// <summary>
     /// Regroupement global : les gammes des tâches planifiées des machines cochées sont regroupées,
-    /// tâche par tâche dans l'ordre des débuts, comme le regroupement d'une gamme du Gantt : vers
-    /// l'amont (les précédentes sont tirées contre la tâche), en entier (les suivantes puis les
+    /// tâche par tâche dans l'ordre des débuts (à rebours vers l'amont), comme le regroupement
+    /// d'une gamme du Gantt : vers l'amont (les précédentes sont tirées contre la tâche), en entier (les suivantes puis les
     /// précédentes) ou vers l'aval (les suivantes sont poussées contre elle). Une gamme dont une
     /// tâche à déplacer est verrouillée, commencée ou refusée reste où elle est. ColTacheModifiees
     /// donne les tâches déplacées, que la fenêtre principale replanifie (Actualise_Affichage).
@@ -97,13 +97,14 @@ namespace DirectPlanning.WinLayer
             DialogResult = DialogResult.OK;
         }
 
-        // Chaque tâche planifiée des machines, dans l'ordre des débuts ; une tâche déjà atteinte par la gamme d'une autre ne repart pas.
+        // Chaque tâche planifiée des machines, dans l'ordre des débuts (vers l'amont, de la plus tardive, dont les précédentes
+        // sont tirées avant d'être atteintes) ; une tâche déjà atteinte par la gamme d'une autre ne repart pas.
         private void f_Regrouper(List<string> p_lstRessources)
         {
             List<long> w_lstTraitees = new List<long>();
             var w_Taches = _oPlanning.dsTache.TACHE
                 .Where(t => t.RowState != DataRowState.Deleted && !t.FLAG_TACHE_A_PLANIFIER && p_lstRessources.Contains(t.COD_RESSOURCE, StringComparer.OrdinalIgnoreCase))
-                .OrderBy(t => t.DATE_DEBUT_TACHE).Select(t => t.ID_TACHE).ToList();
+                .OrderBy(t => Type_Regroupement == 0 ? -t.DATE_DEBUT_TACHE.Ticks : t.DATE_DEBUT_TACHE.Ticks).Select(t => t.ID_TACHE).ToList();
             foreach (long w_IdTache in w_Taches)
             {
                 claAppGestionTache w_oTache = null;

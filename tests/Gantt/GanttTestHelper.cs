@@ -23,16 +23,16 @@ namespace Tests.Gantt
         private readonly string _strAncien = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         private readonly string _strDossier = Path.Combine(Path.GetTempPath(), "dp-gantt-" + Guid.NewGuid().ToString("N"));
 
-        /// <summary>p_blnModeConfigure : le mode d'affichage du planning montre les sections et une ligne par machine ; sinon il reste celui d'un nouveau planning.</summary>
-        public GanttTestHelper(bool p_blnModeConfigure = true)
+        /// <summary>p_blnModeConfigure : le mode d'affichage du planning montre les sections et une ligne par machine ; sinon il reste celui d'un nouveau planning. p_Completer change le planning avant son enregistrement.</summary>
+        public GanttTestHelper(bool p_blnModeConfigure = true, Action<ClaAppPlanning> p_Completer = null)
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strDossier);
             Directory.CreateDirectory(_strDossier);
-            Main = Ouvrir_Planning(_strDossier, p_blnModeConfigure);
+            Main = Ouvrir_Planning(_strDossier, p_blnModeConfigure, p_Completer);
         }
 
         /// <summary>Le planning de test enregistré dans p_strDossier, puis ouvert par ses documents récents dans la fenêtre principale.</summary>
-        internal static frmMain Ouvrir_Planning(string p_strDossier, bool p_blnModeConfigure = true)
+        internal static frmMain Ouvrir_Planning(string p_strDossier, bool p_blnModeConfigure = true, Action<ClaAppPlanning> p_Completer = null)
         {
             var w_oPlanning = new ClaAppPlanning(new claBag(), false);
             w_oPlanning.Nouveau(eTypePlanning.eOrdonnancement);
@@ -81,6 +81,7 @@ namespace Tests.Gantt
                 w_oPlanning.dsTache.TACHE.AddTACHERow(w_Tache);
             }
             w_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.eTachesResolutionTemps, 1);
+            p_Completer?.Invoke(w_oPlanning);
 
             var w_Fichier = new claFileInfo { Est_Fichier = true, FilePath = Path.Combine(p_strDossier, "atelier.dpl2"), Nom_Courant = "Atelier" };
             Xunit.Assert.True(w_oPlanning.EnregistrerSous(w_Fichier), w_oPlanning.DerniereErreur);

@@ -105,42 +105,72 @@ namespace DirectPlanning.AppLayer
         /// <summary>
         /// Quand l'aide à la planification est active : sur chaque ressource de p_Ressources, les
         /// tâches planifiées de la période de l'aide qui se chevauchent sont mises bout à bout, dans
-        /// l'ordre de leur début (le calage à gauche les ramène au début de la période, s'il est donné, ou à la fin de
-        /// la précédente). Les tâches commencées, terminées ou verrouillées (sauf
-        /// p_Verrouillees = TOUTES_LES_TACHES) ne bougent pas et les suivantes passent après elles.
+        /// l'ordre de leur début, et aucune ne commence avant la fin de ses précédentes dans la gamme
+        /// plus la durée du lien (DateFin_TachePrecedentes), chacune placée après elles. Le calage à
+        /// gauche les ramène au début de la période, s'il est donné, ou à la fin de la précédente ;
+        /// le calage à droite les place à rebours, de la dernière fin à la première, pour finir contre
+        /// la suivante sur la ressource, le début de leurs suivantes moins la durée du lien, leur fin
+        /// au plus tard saisie ou la fin de la période. Les tâches commencées, terminées ou verrouillées (sauf
+        /// p_Verrouillees = TOUTES_LES_TACHES) ne bougent pas et les autres se placent contre elles.
         /// Chaque tâche déplacée est notée pour les écrans, et dans l'historique ouvert sauf
-        /// p_Historisation = Non.
+        /// p_Historisation = Non ; sauf p_MajAlertes = PlanifSans, les alertes des tâches vues et
+        /// des suivantes des tâches déplacées sont recalculées.
         /// </summary>
         public void IndusTache_NonChevauchementDesTaches(ePlanif_MajAlertes p_MajAlertes, ePlanif_Historisation p_Historisation, ePlanif_ActivationManuelle p_Activation, ePlanif_VerifVerrouillees p_Verrouillees, List<string> p_Ressources)
         {
             if (!SysRegistre.Mode_Aide_Planification || p_Ressources == null)
                 return;
+            bool w_blnDroite = SysRegistre.Mode_Calage_Droite;
             DateTime w_dteDebutAide = SysRegistre.Date_Debut_Aide_Planification;
             DateTime w_dteFinAide = SysRegistre.Date_Fin_Aide_Planification > claGlobalInfo.XGANTT_DATE_NULLE ? SysRegistre.Date_Fin_Aide_Planification : DateTime.MaxValue;
+            // Sans début de période (date vide), la première tâche garde son début ; à droite, sans fin, la dernière garde sa fin.
+            DateTime w_dteBorne = w_blnDroite ? w_dteFinAide : w_dteDebutAide > claGlobalInfo.XGANTT_DATE_NULLE ? w_dteDebutAide : DateTime.MinValue;
+            List<dsTache1.TACHERow> w_Taches = dsTache.TACHE.Select(string.Empty, w_blnDroite ? "DATE_FIN_TACHE DESC" : "DATE_DEBUT_TACHE", DataViewRowState.CurrentRows).Cast<dsTache1.TACHERow>()
+                .Where(r => !r.FLAG_TACHE_A_PLANIFIER && p_Ressources.Contains(r.COD_RESSOURCE, StringComparer.OrdinalIgnoreCase)
+                            && r.DATE_FIN_TACHE > w_dteDebutAide && r.DATE_DEBUT_TACHE < w_dteFinAide).ToList();
+            HashSet<long> w_AVoir = new HashSet<long>(w_Taches.Select(r => r.ID_TACHE));
+            List<long> w_lstVues = new List<long>(w_AVoir);
+            Dictionary<string, DateTime> w_Libre = new Dictionary<string, DateTime>(StringComparer.OrdinalIgnoreCase);
             claAppGestionTache w_oTache = null;
-            foreach (string w_strRessource in p_Ressources.Where(r => !string.IsNullOrEmpty(r)).Distinct(StringComparer.OrdinalIgnoreCase))
+            while (w_Taches.Count > 0)
             {
-                // Sans début de période (date vide), la première tâche garde son début.
-                DateTime w_dteLibre = w_dteDebutAide > claGlobalInfo.XGANTT_DATE_NULLE ? w_dteDebutAide : DateTime.MinValue;
-                foreach (dsTache1.TACHERow w_Row in dsTache.TACHE.Select(string.Empty, "DATE_DEBUT_TACHE", DataViewRowState.CurrentRows).Cast<dsTache1.TACHERow>()
-                             .Where(r => !r.FLAG_TACHE_A_PLANIFIER && string.Equals(r.COD_RESSOURCE, w_strRessource, StringComparison.OrdinalIgnoreCase)
-                                         && r.DATE_FIN_TACHE > w_dteDebutAide && r.DATE_DEBUT_TACHE < w_dteFinAide).ToList())
+                // La première dont aucune précédente (à droite : suivante) de la gamme ne reste à placer.
+                dsTache1.TACHERow w_Row = w_Taches.FirstOrDefault(r => !(w_blnDroite ? dsLien.LIEN.FindByID_TACHE_SOURCE(r.ID_TACHE).Select(l => l.ID_TACHE_DESTINATION)
+                                                                                        : dsLien.LIEN.FindByID_TACHE_DESTINATION(r.ID_TACHE).Select(l => l.ID_TACHE_SOURCE)).Any(w_AVoir.Contains)) ?? w_Taches[0];
+                w_Taches.Remove(w_Row);
+                w_AVoir.Remove(w_Row.ID_TACHE);
+                if (!claAppGestionTache.Factory(this, w_Row.ID_TACHE, ref w_oTache))
+                    continue;
+                DateTime w_dteLibre = w_Libre.TryGetValue(w_Row.COD_RESSOURCE, out DateTime w_dte) ? w_dte : w_dteBorne;
+                DateTime w_dteDebut;
+                if (w_blnDroite)
                 {
-                    bool w_blnFixe = w_Row.FLAG_TACHE_COMMENCEE || w_Row.FLAG_TACHE_TERMINEE || (w_Row.FLAG_TACHE_VERROUILLEE && p_Verrouillees != ePlanif_VerifVerrouillees.TOUTES_LES_TACHES);
-                    DateTime w_dteDebut = SysRegistre.Mode_Calage_Gauche && w_dteLibre > DateTime.MinValue ? w_dteLibre : DateTimeTools.GetMaxDate(w_dteLibre, w_Row.DATE_DEBUT_TACHE);
-                    if (!w_blnFixe && w_dteDebut != w_Row.DATE_DEBUT_TACHE && claAppGestionTache.Factory(this, w_Row.ID_TACHE, ref w_oTache))
-                    {
-                        claAppHistorique w_Element = new claAppHistorique();
-                        w_Element.Initialiser(eTypeActionModification.Modification, eTypeElementModification.Tache, w_Row);
-                        if (p_Historisation == ePlanif_Historisation.Non || !Historique.Ajouter_Element(w_Element))
-                            w_Element.Dispose();
-                        w_oTache.Assigne_Date_Debut_Tache(w_dteDebut, false);
-                        claModifTache w_Modif = new claModifTache(w_Row.ID_TACHE) { ModifDates = true, ModifAlerte = p_MajAlertes != ePlanif_MajAlertes.PlanifSans };
-                        ColModifTache.Add(w_Modif);
-                    }
-                    w_dteLibre = DateTimeTools.GetMaxDate(w_dteLibre, w_Row.DATE_FIN_TACHE);
+                    DateTime w_dteFin = dsLien.LIEN.FindByID_TACHE_SOURCE(w_Row.ID_TACHE).Select(l => dsTache.TACHE.FindByID_TACHE(l.ID_TACHE_DESTINATION)?.DATE_DEBUT_TACHE.AddMinutes(-l.DUREE_LIEN) ?? DateTime.MaxValue)
+                        .Concat(new[] { w_dteLibre, w_oTache.Date_Fin_Plus_Tard_Saisie > DateTime.MinValue ? w_oTache.Date_Fin_Plus_Tard_Saisie : DateTime.MaxValue }).Min();
+                    w_dteDebut = w_dteFin < DateTime.MaxValue ? w_oTache.get_Calcul_Date_Debut(w_dteFin) : w_Row.DATE_DEBUT_TACHE;
                 }
+                else
+                {
+                    DateTime w_dtePlusTot = DateTimeTools.GetMaxDate(w_dteLibre, w_oTache.DateFin_TachePrecedentes());
+                    w_dteDebut = SysRegistre.Mode_Calage_Gauche && w_dtePlusTot > DateTime.MinValue ? w_dtePlusTot : DateTimeTools.GetMaxDate(w_dtePlusTot, w_Row.DATE_DEBUT_TACHE);
+                }
+                bool w_blnFixe = w_Row.FLAG_TACHE_COMMENCEE || w_Row.FLAG_TACHE_TERMINEE || (w_Row.FLAG_TACHE_VERROUILLEE && p_Verrouillees != ePlanif_VerifVerrouillees.TOUTES_LES_TACHES);
+                if (!w_blnFixe && w_dteDebut != w_Row.DATE_DEBUT_TACHE)
+                {
+                    claAppHistorique w_Element = new claAppHistorique();
+                    w_Element.Initialiser(eTypeActionModification.Modification, eTypeElementModification.Tache, w_Row);
+                    if (p_Historisation == ePlanif_Historisation.Non || !Historique.Ajouter_Element(w_Element))
+                        w_Element.Dispose();
+                    w_oTache.Assigne_Date_Debut_Tache(w_dteDebut, false);
+                    claModifTache w_Modif = new claModifTache(w_Row.ID_TACHE) { ModifDates = true, ModifAlerte = p_MajAlertes != ePlanif_MajAlertes.PlanifSans };
+                    ColModifTache.Add(w_Modif);
+                    w_lstVues.AddRange(w_oTache.getListeTacheSuivantes());
+                }
+                w_Libre[w_Row.COD_RESSOURCE] = w_blnDroite ? DateTimeTools.GetMinDate(w_dteLibre, w_Row.DATE_DEBUT_TACHE) : DateTimeTools.GetMaxDate(w_dteLibre, w_Row.DATE_FIN_TACHE);
             }
+            if (p_MajAlertes != ePlanif_MajAlertes.PlanifSans)
+                foreach (long w_IdTache in w_lstVues.Distinct())
+                    RecalculAlerte_Tache(w_IdTache);
         }
 
         /// <summary>Durée de la tâche p_Tache passée de la ressource p_Source à la ressource p_Cible : sa durée prévue (réglage et passage) sur la cible.</summary>

@@ -212,15 +212,18 @@ namespace DirectPlanning.AppLayer
         }
 
         /// <summary>
-        /// Recalcul des tâches : les méthodes de calcul sont recompilées ; dans un planning industriel,
-        /// chaque tâche non terminée reprend la durée prévue sur sa ressource (réglage et passage).
-        /// Toutes les tâches sont à redessiner.
+        /// Recalcul des tâches : les méthodes de calcul sont recompilées et chaque tâche reprend ses zones
+        /// calculées ; dans un planning industriel, chaque tâche non terminée reprend la durée prévue sur
+        /// sa ressource (réglage et passage). Toutes les tâches sont à redessiner.
         /// </summary>
         public void Relance_Calcul_Complet()
         {
             Charger_Compilateur();
+            claAppGestionTache w_oTache = null;
             foreach (dsTache1.TACHERow w_Tache in dsTache.TACHE.Select(string.Empty, string.Empty, DataViewRowState.CurrentRows))
             {
+                if (claAppGestionTache.Factory(this, w_Tache.ID_TACHE, ref w_oTache))
+                    w_oTache.Actualise_Formule_Calcul();
                 if (Type_Planning == eTypePlanning.eOrdonnancement && !w_Tache.FLAG_TACHE_TERMINEE && !string.IsNullOrEmpty(w_Tache.COD_RESSOURCE))
                 {
                     var w_Ressource = dsRessource.RESSOURCE.FindByCOD_RESSOURCE(w_Tache.COD_RESSOURCE);

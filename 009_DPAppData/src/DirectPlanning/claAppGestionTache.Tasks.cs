@@ -580,7 +580,8 @@ namespace DirectPlanning
 
         /// <summary>
         /// Zones de la tâche calculées par une fonction programmable : chacune reçoit ce que sa
-        /// fonction rend pour la tâche et sa précédente (sans compilateur, elles restent).
+        /// fonction rend pour la tâche, sa précédente et la valeur par défaut de son type de retour
+        /// (sans compilateur, elles restent).
         /// </summary>
         public void Actualise_Formule_Calcul()
         {
@@ -591,7 +592,7 @@ namespace DirectPlanning
                 claTypeParamComplexe w_Type = new claTypeParamComplexe((long)get_Type_Parametre(i));
                 if (w_Type.TypeZone != eNumTypeZone.PARAM || w_Type.NumFonction <= 0)
                     continue;
-                object w_Valeur = _oPlanning.Compilateur.ExecuteMethode(w_Type.NumFonction, new object[] { this, GetTachePrecedente(), claDataZoneParametrable.ValeurDefaut((long)w_Type.TypeZone) });
+                object w_Valeur = _oPlanning.Compilateur.ExecuteMethode(w_Type.NumFonction, new object[] { this, GetTachePrecedente(), _oPlanning.Compilateur.GetValeurDefaultRetour(w_Type.NumFonction) });
                 set_Parametre(i, w_Valeur);
             }
         }

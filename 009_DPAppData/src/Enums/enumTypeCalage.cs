@@ -2,8 +2,8 @@ namespace DirectPlanning
 {
     public enum enumTypeCalage
     {
-        DROITE = 0,
+        DROITE = 2,
         GAUCHE = 1,
-        RIEN = 2,
+        RIEN = 0,
     }
 }
