@@ -603,11 +603,13 @@ internal partial class frmOrdonnancementV3 : Form
 
 	/// <summary>
 	/// All grids share this handler. _batch stops the selections made here from firing it again and
-	/// looping.
+	/// looping. While the window is disposed nothing is matched: Mono's DataGridView clears its
+	/// selection as it is disposed (Windows raises nothing then), and the grids disposed before it
+	/// have no rows left.
 	/// </summary>
 	private void gri_qualite_SelectionChanged(object sender, EventArgs e)
 	{
-		if (!_batch)
+		if (!_batch && !Disposing)
 		{
 			_batch = true;
 			if (((DataGridView)sender).SelectedRows.Count > 0)
