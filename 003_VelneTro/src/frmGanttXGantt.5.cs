@@ -291,8 +291,9 @@ namespace VelneTro
             int left = 0;
             int width = 0;
             int height = 0;
-            // The logo is sized to the diagram area less a one-pixel margin on each side, so it
-            // covers the diagram when it is brought to the front.
+            // The call gives the diagram's width, height, then its offset: the last two refs, named
+            // width and height here, are the corner left of the time scale and above the row table,
+            // which the logo fills less a one-pixel margin on each side.
             obj_gantt.GetViewComponentSize(NETRONIC.XGantt.VcComponentType.Diagram, ref left, ref top, ref width, ref height);
             pic_logo.Left = 1;
             pic_logo.Top = 1;

@@ -85,8 +85,8 @@ namespace NETRONIC.XGantt
             return true;
         }
 
-        /// <summary>Where a part of the chart is: left, top, width and height in pixels.</summary>
-        public void GetViewComponentSize(VcComponentType composant, ref int gauche, ref int haut, ref int largeur, ref int hauteur)
+        /// <summary>The size of a part of the chart and where it starts: width, height, offset X and offset Y in pixels.</summary>
+        public void GetViewComponentSize(VcComponentType composant, ref int largeur, ref int hauteur, ref int gauche, ref int haut)
         {
             Rectangle r;
             switch (composant)

@@ -52,15 +52,6 @@ namespace Tests.Gantt
         }
 
         [Fact]
-        public void The_display_mode_of_a_new_planning_groups_the_tasks_by_machine()
-        {
-            using (var w_oTest = new GanttTestHelper(false))
-            {
-                Assert.Equal(new[] { "M1", "M1", "M2" }, new long[] { 1, 2, 3 }.Select(i => Convert.ToString(w_oTest.Noeud(i).get_DataField(7))));
-            }
-        }
-
-        [Fact]
         public void A_finer_scale_and_a_larger_zoom_show_a_shorter_span()
         {
             using (var w_oTest = new GanttTestHelper())

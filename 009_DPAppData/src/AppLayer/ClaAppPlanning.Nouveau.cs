@@ -54,7 +54,13 @@ namespace DirectPlanning.AppLayer
             w_drMode.FLAG_TRI_ASC_PROJECTION = true;
             w_drMode.FLAG_AFFICHE_LIENS_DIRECTS_SEULEMENT = true;
             w_drMode.ZONE_LAYER_1_A = "LIB_TACHE";
-            w_drMode.ZONE_GROUPEMENT = "RESSOURCE_1";
+            // Une ligne par machine sous sa section, chacune à son rang et sous son libellé ; les tâches de la couleur de leur machine.
+            w_drMode.ZONE_GROUPEMENT = claZoneDonnee.BuildUniqueKey("COD", "GROUPE_RESSOURCE", 1);
+            w_drMode.ZONE_GROUPEMENT_TRI = claZoneDonnee.BuildUniqueKey("ORDRE", "GROUPE_RESSOURCE", 1);
+            w_drMode.ZONE_GROUPEMENT_AFFICHAGE = claZoneDonnee.BuildUniqueKey("LIB", "GROUPE_RESSOURCE", 1);
+            w_drMode.ZONE_PROJECTION = w_drMode.ZONE_COULEUR_TACHE = claZoneDonnee.BuildUniqueKey("COD", "RESSOURCE", 1);
+            w_drMode.ZONE_PROJECTION_TRI = claZoneDonnee.BuildUniqueKey("ORDRE", "RESSOURCE", 1);
+            w_drMode.ZONE_PROJECTION_AFFICHAGE = claZoneDonnee.BuildUniqueKey("LIB", "RESSOURCE", 1);
             dsModeAffichage.MODE_AFFICHAGE.Rows.Add(w_drMode);
             return true;
         }

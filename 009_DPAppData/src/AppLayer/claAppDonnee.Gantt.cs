@@ -6,8 +6,8 @@ namespace DirectPlanning.AppLayer
 {
     /// <summary>
     /// Lecture, pour une tâche, des zones de données qu'un mode d'affichage nomme : une clé de zone
-    /// (claZoneDonnee, « LIB|RESSOURCE|0|0 »), sa forme courte (« RESSOURCE_1 ») ou le nom d'une colonne
-    /// de la tâche (« COD_ENTITE_3 »).
+    /// (claZoneDonnee, « LIB_RESSOURCE », « RESSOURCE_1 » sans préfixe : son code), qui est le nom d'une
+    /// colonne de la tâche quand elle en a une (« COD_ENTITE_3 »).
     /// Le préfixe dit ce qui est lu de la donnée : COD son code, LIB son libellé, ORDRE son ordre,
     /// PARAM un de ses paramètres, DREF le libellé de la donnée de référence de ce paramètre.
     /// </summary>
@@ -21,15 +21,8 @@ namespace DirectPlanning.AppLayer
         {
             if (p_Tache == null || string.IsNullOrEmpty(p_strCle))
                 return string.Empty;
-            if (!p_strCle.Contains("|"))
-            {
-                if (p_Tache.Table.Columns.Contains(p_strCle))
-                    return Convert.ToString(p_Tache[p_strCle], CultureInfo.CurrentCulture);
-                // Forme courte d'une zone (« RESSOURCE_1 » des modes par défaut, « LIB_ENTITE_2 ») : sans préfixe, son code.
-                claStrDonnee w_Donnee = new claStrDonnee(p_strCle);
-                p_strCle = claZoneDonnee.BuildUniqueKey(w_Donnee.Prefix.Length > 0 ? w_Donnee.Prefix : "COD", w_Donnee.TypeDonnee, w_Donnee.NumDonnee);
-            }
-
+            if (p_Tache.Table.Columns.Contains(p_strCle))
+                return Convert.ToString(p_Tache[p_strCle], CultureInfo.CurrentCulture);
             claZoneDonnee w_Zone = new claZoneDonnee(p_strCle);
             string w_strCode = f_Code(p_Tache, w_Zone);
             DataRow w_Row = f_Ligne(w_Zone, w_strCode);

@@ -34,7 +34,8 @@ namespace DirectPlanning
 
         public string Code_Groupe_Ressource => Enregistrement.COD_GROUPE_RESSOURCE;
         public string Libelle => Enregistrement.LIB_GROUPE_RESSOURCE;
-        public short Ordre => Enregistrement.ORDRE;
+        /// <summary>Rang de la section ; 0 pour la section absente d'une tâche qui n'en a pas, que le Gantt groupe sous « # ».</summary>
+        public short Ordre => EstCharger ? Enregistrement.ORDRE : (short)0;
 
         /// <summary>Les groupes du planning dans leur ordre, chacun chargé (en lecture seule avec p_blnLectureSeule).</summary>
         public static List<claAppGestionGroupeRessource> GetListe(claBag p_oBag, ClaAppPlanning p_oPlanning, bool p_blnLectureSeule)

@@ -165,7 +165,7 @@ namespace DirectPlanning
             }
         }
 
-        /// <summary>Une zone du mode d'affichage p_Mode lit la formule (clé « ID|METHODE_CALCUL|id|0 » ou « METHODE_CALCUL_id »).</summary>
+        /// <summary>Une zone du mode d'affichage p_Mode lit la formule (clé « METHODE_CALCUL_id » ou « ID_METHODE_CALCUL_id »).</summary>
         public bool Utilisee_Par(DataRow p_Mode)
         {
             long w_Id = Enregistrement.ID;
@@ -173,8 +173,6 @@ namespace DirectPlanning
             {
                 if (w_Colonne.DataType != typeof(string) || !(p_Mode[w_Colonne] is string w_strZone) || w_strZone.Length == 0)
                     continue;
-                if (w_strZone == "METHODE_CALCUL_" + w_Id)
-                    return true;
                 claZoneDonnee w_Zone = new claZoneDonnee(w_strZone);
                 if (w_Zone.TypeDonnee == "METHODE_CALCUL" && w_Zone.NumDonnee == w_Id)
                     return true;

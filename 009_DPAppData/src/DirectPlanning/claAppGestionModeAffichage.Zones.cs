@@ -9,14 +9,17 @@ using DirectPlanning.AppLayer;
 namespace DirectPlanning
 {
     /// <summary>
-    /// Zones d'un mode d'affichage évaluées sur une tâche : une zone de texte est une clé
-    /// « préfixe|donnée|numéro|paramètre » (claZoneDonnee) ou un champ de la liste des champs
-    /// (« QTE_PREVUE_TACHE », « PARAM_2_INFO_PROCESS_1 », « DTE_PREVUE_MARQUEUR_3 »...) ; une
-    /// zone de couleur est une clé claZoneDonnee dont la donnée porte une couleur.
+    /// Zones d'un mode d'affichage évaluées sur une tâche : une zone de texte est une clé de zone
+    /// (claZoneDonnee : « LIB_TACHE », « COD_ENTITE_1 », « PARAM_2_INFO_PROCESS_1 »...) ou un champ de
+    /// la liste des champs (« QTE_PREVUE_TACHE », « DTE_PREVUE_MARQUEUR_3 »...) ; une zone de couleur
+    /// est une clé claZoneDonnee dont la donnée porte une couleur.
     /// </summary>
     public partial class claAppGestionModeAffichage
     {
         private const string SEPARATEUR_ZONES = " ";
+
+        /// <summary>Les données que lit une clé de zone ; les autres clés sont des champs de la liste des champs.</summary>
+        private static readonly string[] s_DonneesZones = { "TACHE", "RESSOURCE", "GROUPE_RESSOURCE", "ENTITE", "ELEMENT_TECHNIQUE", "INFO_PROCESS", "UNITE_OEUVRE", "ACTIVITE_TACHE", "ACTIVITE", "OPERATION" };
 
         /// <summary>Texte de la zone p_strZone pour la tâche ; vide quand la zone ne donne rien.</summary>
         public string getTexte(claAppGestionTache p_oTache, string p_strZone)
@@ -24,25 +27,12 @@ namespace DirectPlanning
             if (p_oTache == null || !p_oTache.EstCharger || string.IsNullOrWhiteSpace(p_strZone) || p_strZone == "?")
                 return string.Empty;
             dsTache1.TACHERow w_Tache = p_oTache.Enregistrement;
-            if (p_strZone.Contains("|"))
-            {
-                var w_Zone = new claZoneDonnee(p_strZone);
-                return w_Zone.TypeDonnee == "METHODE_CALCUL" ? f_Format(f_Execute_Methode(p_oTache, w_Zone, string.Empty)) : f_Texte_Zone(w_Tache, w_Zone);
-            }
+            var w_Zone = new claZoneDonnee(p_strZone);
+            if (w_Zone.TypeDonnee == "METHODE_CALCUL")
+                return f_Format(f_Execute_Methode(p_oTache, w_Zone, string.Empty));
+            if (s_DonneesZones.Contains(w_Zone.TypeDonnee))
+                return f_Texte_Zone(w_Tache, w_Zone);
             string[] w_Parties = p_strZone.Split('_');
-            if (p_strZone.StartsWith("PARAM_") && p_strZone.Contains("_INFO_PROCESS_") || p_strZone.StartsWith("DREF_") && p_strZone.Contains("_INFO_PROCESS_"))
-            {
-                int w_NumParam = int.Parse(w_Parties[1]);
-                short w_NumInfo = short.Parse(w_Parties[w_Parties.Length - 1]);
-                var w_Row = _oPlanning.dsTache.TACHE_INFO_PROCESS.FindByID_TACHENUM_INFO_PROCESS(w_Tache.ID_TACHE, w_NumInfo);
-                if (w_Row == null)
-                    return string.Empty;
-                string w_strCode = w_Row.get_DONNEE_PARAM(w_NumParam) ?? string.Empty;
-                if (w_Parties[0] == "PARAM")
-                    return w_strCode;
-                var w_Config = _oPlanning.dsConfigInfoProcess.CONFIG_INFO_PROCESS.FindByNUM_INFO_PROCESS(w_NumInfo);
-                return w_Config == null ? string.Empty : f_Libelle_DonneeRef(w_Config.get_TYPE_PARAM(w_NumParam), w_strCode);
-            }
             if (p_strZone.Contains("_MARQUEUR_"))
             {
                 var w_Marqueur = _oPlanning.dsTache.TACHE_MARQUEUR.Rows.Find(new object[] { w_Tache.ID_TACHE, short.Parse(w_Parties[w_Parties.Length - 1]) });
@@ -60,7 +50,7 @@ namespace DirectPlanning
         /// <summary>Couleur de la zone p_strZone pour la tâche (un Color) ; Color.Empty quand la zone n'en donne pas.</summary>
         public object GetCouleur(claAppGestionTache p_oTache, string p_strZone)
         {
-            if (p_oTache == null || !p_oTache.EstCharger || string.IsNullOrWhiteSpace(p_strZone) || !p_strZone.Contains("|"))
+            if (p_oTache == null || !p_oTache.EstCharger || string.IsNullOrWhiteSpace(p_strZone))
                 return Color.Empty;
             dsTache1.TACHERow w_Tache = p_oTache.Enregistrement;
             var w_Zone = new claZoneDonnee(p_strZone);
