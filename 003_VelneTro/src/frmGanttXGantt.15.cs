@@ -55,8 +55,8 @@ namespace VelneTro
         {
             if (blnVisible)
             {
-                // SelectNodes reshapes the shared collection in place, so col only holds the
-                // selected nodes for this pass.
+                // SelectNodes narrows col in place, so col only holds the selected nodes for
+                // this pass.
                 col.SelectNodes(VcSelectionType.eVcSelected);
                 blnVisible = false;
             }
@@ -351,7 +351,8 @@ namespace VelneTro
         VcNode ancienNode;
         ancienNode = _NodeCurr;
         Xgantt_Changer_Node_Courant(p_NouveauNode);
-        // After this call the shared node collection holds only the selected nodes.
+        // After this call _NodeColMarked holds only the selected nodes; the chart's other node
+        // collections keep every node.
         _NodeColMarked = obj_gantt.NodeCollection;
         _NodeColMarked.SelectNodes(VcSelectionType.eVcSelected);
         if (_oPlanning.Type_Planning != eTypePlanning.Service)

@@ -76,6 +76,7 @@ namespace DirectPlanning.WinLayer
 								MessageBox.Show(this, _oBag.Local.GetText(Asy.Id_Res, "_#2154", "Vous ne pouvez pas reporter une tâche dans plus de 365 jours"), "DirectPlanning : " + _oBag.Local.GetText(Asy.Id_Res, "_#2155", "Impossible de reporter la tâche"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 							}
 
+							_oPlanning.Historique.Annuler_Groupe();
 							return;
 						}
 
@@ -92,6 +93,7 @@ namespace DirectPlanning.WinLayer
 				else
 				{
 					frm.Dispose();
+					_oPlanning.Historique.Annuler_Groupe();
 					return;
 				}
 				frm = null;

@@ -103,13 +103,18 @@ namespace NETRONIC.XGantt
         public int Count => _layers.Count;
         public VcLayer LayerByIndex(int index) => _layers[index];
 
-        /// <summary>The layer of that name; the chart makes it when its configuration has none yet.</summary>
+        /// <summary>The layer of that name; the chart makes it when its configuration has none yet, with the colour the configuration binds it to.</summary>
         public VcLayer LayerByName(string nom)
         {
             VcLayer layer = _layers.FirstOrDefault(l => l.Name == nom);
             if (layer == null)
             {
                 layer = new VcLayer(_gantt, nom);
+                if (_gantt.ConfigurationEffective.CouleursCouches.TryGetValue(nom, out Tuple<int, string> couleur))
+                {
+                    layer.BackgroundColorDataFieldIndex = couleur.Item1;
+                    layer.BackgroundColorMapName = couleur.Item2;
+                }
                 _layers.Add(layer);
             }
             return layer;
@@ -136,7 +141,6 @@ namespace NETRONIC.XGantt
         }
 
         internal IEnumerable<VcLayer> Layers => _layers;
-        internal void Vider() => _layers.Clear();
     }
 
     public class VcMapEntry
@@ -189,8 +193,6 @@ namespace NETRONIC.XGantt
 
         /// <summary>The number of maps of that type.</summary>
         public int SelectMaps(VcMapType type) => _maps.Count(m => m.Type == type);
-
-        internal void Vider() => _maps.Clear();
     }
 
     public class VcDateLine

@@ -52,6 +52,8 @@ namespace NETRONIC.XGantt
         public int ChampSuccesseur = 2;
         public int ChampTypeLien = 3;
         public List<NiveauGroupement> Groupements = new List<NiveauGroupement>();
+        /// <summary>The layers bound to a colour: the node field, and the map that turns its value into the colour of the bars.</summary>
+        public Dictionary<string, Tuple<int, string>> CouleursCouches = new Dictionary<string, Tuple<int, string>>();
         public List<Echelle> Echelles = new List<Echelle>();
         public string EchelleActive = "Days";
 
@@ -64,6 +66,7 @@ namespace NETRONIC.XGantt
             c.Tables.Add(new DefinitionTable { Nom = "Projections", ChampCle = 6, NomsChamps = new[] { "KEY", "NAME", "ORDER", "GROUP", "CALENDAR", "REPORT", "ID" }, ChampLibelle = 1, ChampOrdre = 2, ChampParent = 3 });
             c.Groupements.Add(new NiveauGroupement { ChampNoeud = 7, Table = "Groupes" });
             c.Groupements.Add(new NiveauGroupement { ChampNoeud = 63, Table = "Projections" });
+            c.CouleursCouches["Tache"] = Tuple.Create(16, "Map Couleur");
             c.Echelles.Add(new Echelle { Nom = "Minutes", MinutesParUnite = 15, LargeurUnite = 30 });
             c.Echelles.Add(new Echelle { Nom = "Hours", MinutesParUnite = 60, LargeurUnite = 30 });
             c.Echelles.Add(new Echelle { Nom = "Days", MinutesParUnite = 1440, LargeurUnite = 60 });

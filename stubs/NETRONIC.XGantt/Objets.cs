@@ -43,8 +43,11 @@ namespace NETRONIC.XGantt
         public object get_DataField(string nomChamp) => Record.get_DataField(nomChamp);
         public void set_DataField(int index, object valeur) => Record.set_DataField(index, valeur);
 
-        /// <summary>The deepest group (row) that holds the node.</summary>
-        public VcGroup SuperGroup => Gantt.GroupeDuNoeud(this);
+        /// <summary>The row clicked for a node being created, which no group holds yet.</summary>
+        internal VcGroup LigneCreation { get; set; }
+
+        /// <summary>The deepest group (row) that holds the node; for a node being created, the row clicked.</summary>
+        public VcGroup SuperGroup => LigneCreation ?? Gantt.GroupeDuNoeud(this);
 
         public VcLinkCollection IncomingLinks => new VcLinkCollection(Gantt.Liens().Where(l => l.SuccessorNode == this));
         public VcLinkCollection OutgoingLinks => new VcLinkCollection(Gantt.Liens().Where(l => l.PredecessorNode == this));
@@ -194,7 +197,7 @@ namespace NETRONIC.XGantt
         public IEnumerator GetEnumerator() => Groupes().ToList().GetEnumerator();
     }
 
-    /// <summary>The nodes of the chart, narrowed by SelectNodes; the same list for every caller.</summary>
+    /// <summary>The nodes of the chart, narrowed by SelectNodes.</summary>
     public class VcNodeCollection : IEnumerable
     {
         private readonly VcGantt _gantt;

@@ -333,7 +333,7 @@ namespace NETRONIC.XGantt
             valeurs[table.Definition.ChampCle] = numero.ToString();
             valeurs[_configuration.ChampDebut] = debut;
             valeurs[_configuration.ChampFin] = debut.AddDays(1);
-            var nouveau = new VcNode(this, new VcDataRecord(table, valeurs));
+            var nouveau = new VcNode(this, new VcDataRecord(table, valeurs)) { LigneCreation = GroupeA(y) };
             Dictionary<int, string> champs = ChampsDeLigne(y);
             if (champs != null) foreach (KeyValuePair<int, string> c in champs) nouveau.set_DataField(c.Key, c.Value);
             var args = new VcNodeCreatingEventArgs(nouveau);

@@ -104,7 +104,6 @@ namespace NETRONIC.XGantt
             LayerCollection = new VcLayerCollection(this);
             DateLineCollection = new VcDateLineCollection(this);
             TimeScaleCollection = new VcTimeScaleCollection(this);
-            NodeCollection = new VcNodeCollection(this);
             WorldView = new VcWorldView(this);
             InitialiserCalendriers();
             TimeScaleCollection.Charger(_configuration);
@@ -138,7 +137,8 @@ namespace NETRONIC.XGantt
         public VcDateLineCollection DateLineCollection { get; }
         public VcTimeScaleCollection TimeScaleCollection { get; }
         public VcFilterCollection FilterCollection { get; } = new VcFilterCollection();
-        public VcNodeCollection NodeCollection { get; }
+        /// <summary>A new list of every node at each call, that its SelectNodes narrows alone.</summary>
+        public VcNodeCollection NodeCollection => new VcNodeCollection(this);
         public VcBorderArea BorderArea { get; } = new VcBorderArea();
         public VcPrinter Printer { get; } = new VcPrinter();
         public VcWorldView WorldView { get; }
@@ -267,7 +267,7 @@ namespace NETRONIC.XGantt
             return true;
         }
 
-        /// <summary>Clears what the action names: data and settings (0), the data only (1), or the texts asked of the program (2).</summary>
+        /// <summary>Clears what the action names: data and settings but the maps and layers (0), the data only (1), or the texts asked of the program (2).</summary>
         public void Reset(VcResetAction action)
         {
             switch ((int)action)
@@ -275,8 +275,6 @@ namespace NETRONIC.XGantt
                 case 0:
                     DataTableCollection.Vider();
                     InitialiserCalendriers();
-                    MapCollection.Vider();
-                    LayerCollection.Vider();
                     TimeScaleCollection.Charger(_configuration);
                     _activeNodeFilter = null;
                     _textes.Clear();

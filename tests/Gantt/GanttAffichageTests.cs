@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -21,6 +22,13 @@ namespace Tests.Gantt
             return new Point(w_X, w_Y);
         }
 
+        /// <summary>Un clic gauche de la souris au point p_Point du Gantt.</summary>
+        private static void Cliquer(VcGantt p_Gantt, Point p_Point)
+        {
+            foreach (string w_strMethode in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(w_strMethode, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p_Gantt, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p_Point.X, p_Point.Y, 0) });
+        }
+
         [Fact]
         public void A_new_planning_shows_its_tasks_as_bars_on_the_labelled_rows_of_their_machines_without_colour_warning()
         {
@@ -35,6 +43,81 @@ namespace Tests.Gantt
                     Assert.False(w_Logo.Visible && w_Logo.Bounds.Contains(Barre(w_oTest, w_Id) + new Size(1, 12)));
                 }
                 Assert.Equal("Machine M2 [*]", w_oTest.Noeud(4).SuperGroup.Name);
+            }
+        }
+
+        [Fact]
+        public void Colour_by_machine_after_a_click_on_a_bar_gives_every_bar_the_colour_of_its_machine()
+        {
+            using (var w_oTest = new GanttTestHelper())
+            {
+                Cliquer(w_oTest.Gantt.Gantt, Barre(w_oTest, 1) + new Size(1, 12));
+                Assert.Equal(new[] { 1L }, w_oTest.Gantt.GetListeTacheSelectionnee());
+                var w_Couleur = w_oTest.Main.rcbAffichage_Couleur;
+                foreach (string w_strZone in new[] { "COD_GROUPE_RESSOURCE", "COD_RESSOURCE" })
+                {
+                    w_Couleur.SelectionnerParUtilisateur(w_Couleur.DropDownItems.Cast<RibbonItem>().Single(i => (string)i.Value == w_strZone));
+                    foreach (long w_Id in new long[] { 1, 2, 3 })
+                    {
+                        var w_Tache = w_oTest.Planning.dsTache.TACHE.FindByID_TACHE(w_Id);
+                        int w_intAttendue = w_strZone == "COD_RESSOURCE" ? w_oTest.Planning.dsRessource.RESSOURCE.FindByCOD_RESSOURCE(w_Tache.COD_RESSOURCE).COULEUR
+                            : w_oTest.Planning.dsGroupeRessource.GROUPE_RESSOURCE.FindByCOD_GROUPE_RESSOURCE(w_Tache.COD_GROUPE_RESSOURCE).COULEUR;
+                        Assert.Equal(w_intAttendue, Convert.ToInt32(w_oTest.Noeud(w_Id).get_DataField(16)));
+                    }
+                }
+
+                // La barre de la tâche 3 est dessinée de la couleur de M2.
+                VcGantt w_Gantt = w_oTest.Gantt.Gantt;
+                using (var w_Image = new Bitmap(w_Gantt.Width, w_Gantt.Height))
+                {
+                    using (var w_Graphique = Graphics.FromImage(w_Image))
+                        w_Gantt.Dessiner(w_Graphique, w_Gantt.ClientRectangle);
+                    Point w_Point = Barre(w_oTest, 3) + new Size(2, 6);
+                    Assert.Equal(w_oTest.Planning.dsRessource.RESSOURCE.FindByCOD_RESSOURCE("M2").COULEUR, w_Image.GetPixel(w_Point.X, w_Point.Y).ToArgb());
+                }
+            }
+        }
+
+        [Fact]
+        public void A_click_in_creation_mode_on_a_machine_row_goes_to_the_new_task_of_that_row()
+        {
+            using (var w_oTest = new GanttTestHelper())
+            {
+                w_oTest.Main.rbtAccueil_ModeCreation_Tache.PerformClick();
+                var w_lstMessages = new System.Collections.Generic.List<string>();
+                FenetrePrincipaleTests.Fenetres(f =>
+                {
+                    w_lstMessages.Add(f.Text + " : " + f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f));
+                    f.DialogResult = DialogResult.OK;
+                }, () => Cliquer(w_oTest.Gantt.Gantt, Barre(w_oTest, 3) + new Size(60, 12)));
+
+                // Le clic va jusqu'à la fiche de la nouvelle tâche, qui tient une vue WPF que Mono ne charge pas.
+                Assert.StartsWith("Erreur création de tâche : Could not load file or assembly 'WindowsFormsIntegration", w_lstMessages.Single());
+                string w_strJournal = File.Exists(w_oTest.Planning.Bag.Fichier_Journal) ? File.ReadAllText(w_oTest.Planning.Bag.Fichier_Journal) : string.Empty;
+                Assert.DoesNotContain("obj_gantt_VcNodeCreating", w_strJournal);
+            }
+        }
+
+        [Fact]
+        public void After_a_cancelled_postpone_a_move_is_undone_and_redone()
+        {
+            using (var w_oTest = new GanttTestHelper())
+            {
+                w_oTest.Gantt.Action_SelectionnerNoeud(1, false);
+                Assert.Equal(new[] { typeof(DirectPlanning.WinLayer.frmDialogReporterTache) },
+                    FenetrePrincipaleTests.Fenetres(f => f.DialogResult = DialogResult.Cancel, () => w_oTest.Gantt.pop_Tache_Reporter_Date.PerformClick()));
+
+                w_oTest.Gantt.Action_SelectionnerNoeud(1, false);
+                w_oTest.Gantt.Action_Nodes_Deplacer_vers_Machine("M2");
+                w_oTest.Main.MDI_Mettre_A_Jour_Taches_Modifiees();
+                Assert.Equal("M2", w_oTest.Ligne(1));
+                foreach (var (w_Bouton, w_strMachine) in new[] { (w_oTest.Main.rbtQuick_Annuler, "M1"), (w_oTest.Main.rbtQuick_Retablir, "M2") })
+                {
+                    Assert.True(w_Bouton.Enabled);
+                    w_Bouton.PerformClick();
+                    Assert.Equal(w_strMachine, w_oTest.Planning.dsTache.TACHE.FindByID_TACHE(1).COD_RESSOURCE);
+                    Assert.Equal(w_strMachine, w_oTest.Ligne(1));
+                }
             }
         }
     }

@@ -56,13 +56,15 @@ namespace Tests.Gantt
             var w_Annee = w_oPlanning.dsCalendrier.CALENDRIER_ANNEE;
             foreach (short w_shtAnnee in new short[] { 2023, 2024, 2025 })
                 w_Annee.Rows.Add(w_Annee.NewRow().Remplir(("COD_CALENDRIER", "CAL"), ("ANNEE", w_shtAnnee), ("COD_SEMAINE_TYPE_ANNUELLE", "ST_24H")));
-            w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Rows.Add(w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.NewRow().Remplir(("COD_GROUPE_RESSOURCE", "ATELIER"), ("LIB_GROUPE_RESSOURCE", "Atelier")));
+            // La section et chaque machine ont une couleur de la palette.
+            var w_Palette = new CalreVo.Kernel.claPaletteDP();
+            w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Rows.Add(w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.NewRow().Remplir(("COD_GROUPE_RESSOURCE", "ATELIER"), ("LIB_GROUPE_RESSOURCE", "Atelier"), ("COULEUR", w_Palette.GetCouleur(20).ToArgb())));
             // La liste des sections recopie ses sections dans celles des ressources, où les choisit le sélecteur de machines.
             w_oPlanning.dsRessource.GROUPE_RESSOURCE.Merge(w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE);
             short w_shtOrdre = 0;
             foreach (string w_strCode in new[] { "M1", "M2" })
                 w_oPlanning.dsRessource.RESSOURCE.Rows.Add(w_oPlanning.dsRessource.RESSOURCE.NewRow().Remplir(("COD_RESSOURCE", w_strCode), ("LIB_RESSOURCE", "Machine " + w_strCode),
-                    ("COD_GROUPE_RESSOURCE", "ATELIER"), ("COD_CALENDRIER", "CAL"), ("ORDRE", ++w_shtOrdre)));
+                    ("COD_GROUPE_RESSOURCE", "ATELIER"), ("COD_CALENDRIER", "CAL"), ("ORDRE", ++w_shtOrdre), ("COULEUR", w_Palette.GetCouleur(10 + 4 * w_shtOrdre).ToArgb())));
 
             long w_Id = 0;
             foreach (var (w_strRessource, w_intHeure, w_blnAPlanifier) in new[] { ("M1", 8, false), ("M1", 12, false), ("M2", 10, false), ("M2", 14, true) })
