@@ -293,6 +293,7 @@ namespace NETRONIC.XGantt
         private readonly VcCalendarGrid[] _grilles;
         private readonly VcDateLineGrid[] _lignes = { new VcDateLineGrid(), new VcDateLineGrid() };
         private int _unitWidth;
+        private bool _nonWorkIntervalsCollapsed;
 
         internal VcTimeScaleSection(VcGantt gantt, VcConfigurationStorage.Echelle echelle)
         {
@@ -306,7 +307,12 @@ namespace NETRONIC.XGantt
         internal VcGantt Gantt { get; }
         internal double MinutesParUnite { get; }
         public VcTimeUnit TimeUnit { get; set; }
-        public bool NonWorkIntervalsCollapsed { get; set; }
+        /// <summary>The calendar's non-working time is left out of the scale.</summary>
+        public bool NonWorkIntervalsCollapsed
+        {
+            get => _nonWorkIntervalsCollapsed;
+            set { _nonWorkIntervalsCollapsed = value; Gantt.Invalidate(); }
+        }
 
         /// <summary>The width in pixels of one unit of the scale.</summary>
         public int UnitWidth

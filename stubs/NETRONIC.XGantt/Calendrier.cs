@@ -296,6 +296,21 @@ namespace NETRONIC.XGantt
             return (int)Math.Round(minutes);
         }
 
+        /// <summary>The instant some working minutes after t, non-working time skipped.</summary>
+        internal DateTime AjouterTravail(DateTime t, double minutes)
+        {
+            DateTime courant = t;
+            for (int pas = 0; pas < MaxPas; pas++)
+            {
+                courant = GetStartOfNextWorktime(courant);
+                DateTime suivant = FrontiereSuivante(courant);
+                if (suivant == DateTime.MaxValue || (suivant - courant).TotalMinutes >= minutes) return VcGantt.Decaler(courant, minutes);
+                minutes -= (suivant - courant).TotalMinutes;
+                courant = suivant;
+            }
+            return courant;
+        }
+
         /// <summary>The times of day at which some typical day of the calendar changes state, midnight included.</summary>
         private List<TimeSpan> HeuresFrontieres()
         {

@@ -42,7 +42,10 @@ namespace NETRONIC.XGantt
             }
         }
 
-        private DateTime FinVue => Decaler(_debutVue, ZoneDiagramme.Width / PixelsParMinute);
+        private DateTime FinVue => GetDate(ZoneDiagramme.Right);
+
+        /// <summary>The calendar whose non-working time the active scale leaves out, when the scale is condensed.</summary>
+        private VcCalendar CalendrierCondense => TimeScaleCollection.Active?.get_Section(0).NonWorkIntervalsCollapsed == true ? CalendrierEchelle : null;
 
         /// <summary>The date some minutes away, held within the dates a DateTime can take.</summary>
         internal static DateTime Decaler(DateTime date, double minutes)
@@ -51,16 +54,21 @@ namespace NETRONIC.XGantt
             return date.AddMinutes(Math.Max(min, Math.Min(max, minutes)));
         }
 
+        /// <summary>Where the date is: its minutes from the view's start, the working ones alone after it on a condensed scale.</summary>
         internal int XDeDate(DateTime date)
         {
-            double x = LargeurTable + (date - _debutVue).TotalMinutes * PixelsParMinute;
+            VcCalendar condense = CalendrierCondense;
+            double minutes = condense != null && date > _debutVue ? condense.CalcDuration(_debutVue, date) : (date - _debutVue).TotalMinutes;
+            double x = LargeurTable + minutes * PixelsParMinute;
             return (int)Math.Max(-100000, Math.Min(100000, x));
         }
 
         /// <summary>The date under the point x of the control.</summary>
         public DateTime GetDate(int x)
         {
-            return Decaler(_debutVue, (x - LargeurTable) / PixelsParMinute);
+            double minutes = (x - LargeurTable) / PixelsParMinute;
+            VcCalendar condense = CalendrierCondense;
+            return condense != null && minutes > 0 ? condense.AjouterTravail(_debutVue, minutes) : Decaler(_debutVue, minutes);
         }
 
         private int YDeLigne(int ligne) => HauteurEchelle + (ligne - _premiereLigne) * HauteurLigne;
@@ -339,7 +347,8 @@ namespace NETRONIC.XGantt
         private void DessinerNonTravail(Graphics g, Rectangle diagramme)
         {
             VcCalendar calendrier = CalendrierEchelle;
-            if (calendrier == null || calendrier.IntervalCollection.Count == 0) return;
+            // A condensed scale shows no non-working time.
+            if (calendrier == null || calendrier.IntervalCollection.Count == 0 || CalendrierCondense != null) return;
             VcCalendarGrid grille = TimeScaleCollection.Active?.get_Section(0).get_CalendarGrid(0);
             Color couleur = grille != null && !grille.BackgroundColor.IsEmpty ? Color.FromArgb(90, grille.BackgroundColor) : Color.FromArgb(60, Color.Gray);
             using (var pinceau = new SolidBrush(couleur))
@@ -399,7 +408,7 @@ namespace NETRONIC.XGantt
                 string texte = pasMinutes == 60 ? t.ToString("HH", CultureInfo.CurrentCulture)
                     : pasMinutes == 1440 ? Texte(Jours[(int)t.DayOfWeek], JoursAutre[(int)t.DayOfWeek], format.GetAbbreviatedDayName(t.DayOfWeek)).Substring(0, 1) + t.Day
                     : Texte(VcTextEntryIndex.VcTxtMenuChart_Days, VcTextEntryIndex.VcTXT_DATE_WK1, "S") + CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(t, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
-                if (pasMinutes * PixelsParMinute >= 14) g.DrawString(texte, police, Brushes.Black, x + 1, HauteurEchelle / 2 + 2);
+                if (XDeDate(t.AddMinutes(pasMinutes)) - x >= 14) g.DrawString(texte, police, Brushes.Black, x + 1, HauteurEchelle / 2 + 2);
             }
             g.ResetClip();
             g.DrawLine(Pens.Gray, 0, HauteurEchelle - 1, ClientSize.Width, HauteurEchelle - 1);

@@ -339,11 +339,17 @@ namespace System.Windows.Forms
         public StringAlignment TextBoxAlign { get; set; }
         public int UpDownSize { get; set; }
 
-        /// <summary>The number shown in the box.</summary>
+        private double? _valeur;
+
+        /// <summary>The number shown in the box; text that is no number leaves the last value set (at first Min_Value).</summary>
         public new double Value
         {
-            get => double.TryParse(TextBoxText, out double n) ? n : Min_Value;
-            set => TextBoxText = value.ToString();
+            get => double.TryParse(TextBoxText, out double n) ? n : _valeur ?? Min_Value;
+            set
+            {
+                _valeur = value;
+                TextBoxText = value.ToString();
+            }
         }
 
         internal void ClicHaut()

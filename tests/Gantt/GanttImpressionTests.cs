@@ -42,6 +42,8 @@ namespace Tests.Gantt
                     w_Dialogue.DateDebut = GanttTestHelper.LUNDI;
                     w_Dialogue.DateFin = GanttTestHelper.LUNDI.AddDays(1);
                     w_Dialogue.Formulaire_Configurer();
+                    var w_Choix = w_Dialogue.tvw_Ressource;
+                    Assert.Equal(new[] { "Global", "Section", "Machine" }, new[] { w_Choix.opt_Global.Text, w_Choix.opt_GroupeRessource.Text, w_Choix.opt_Ressource.Text });
                     w_Dialogue.tvw_Ressource.PorteeRessource = ePorteeRessource.Ressource;
                     var w_Tree = w_Dialogue.tvw_Ressource.tvw_Select;
                     w_Tree.CheckNode(Noeuds(w_Tree.Nodes).First(n => "M1".Equals(n.Tag)));
