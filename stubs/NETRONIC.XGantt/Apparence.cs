@@ -103,13 +103,18 @@ namespace NETRONIC.XGantt
         public int Count => _layers.Count;
         public VcLayer LayerByIndex(int index) => _layers[index];
 
-        /// <summary>The layer of that name; the chart makes it when its configuration has none yet.</summary>
+        /// <summary>The layer of that name; the chart makes it when its configuration has none yet, with the colour the configuration binds it to.</summary>
         public VcLayer LayerByName(string nom)
         {
             VcLayer layer = _layers.FirstOrDefault(l => l.Name == nom);
             if (layer == null)
             {
                 layer = new VcLayer(_gantt, nom);
+                if (_gantt.ConfigurationEffective.CouleursCouches.TryGetValue(nom, out Tuple<int, string> couleur))
+                {
+                    layer.BackgroundColorDataFieldIndex = couleur.Item1;
+                    layer.BackgroundColorMapName = couleur.Item2;
+                }
                 _layers.Add(layer);
             }
             return layer;
@@ -136,7 +141,6 @@ namespace NETRONIC.XGantt
         }
 
         internal IEnumerable<VcLayer> Layers => _layers;
-        internal void Vider() => _layers.Clear();
     }
 
     public class VcMapEntry
@@ -189,8 +193,6 @@ namespace NETRONIC.XGantt
 
         /// <summary>The number of maps of that type.</summary>
         public int SelectMaps(VcMapType type) => _maps.Count(m => m.Type == type);
-
-        internal void Vider() => _maps.Clear();
     }
 
     public class VcDateLine
@@ -291,6 +293,7 @@ namespace NETRONIC.XGantt
         private readonly VcCalendarGrid[] _grilles;
         private readonly VcDateLineGrid[] _lignes = { new VcDateLineGrid(), new VcDateLineGrid() };
         private int _unitWidth;
+        private bool _nonWorkIntervalsCollapsed;
 
         internal VcTimeScaleSection(VcGantt gantt, VcConfigurationStorage.Echelle echelle)
         {
@@ -304,7 +307,12 @@ namespace NETRONIC.XGantt
         internal VcGantt Gantt { get; }
         internal double MinutesParUnite { get; }
         public VcTimeUnit TimeUnit { get; set; }
-        public bool NonWorkIntervalsCollapsed { get; set; }
+        /// <summary>The calendar's non-working time is left out of the scale.</summary>
+        public bool NonWorkIntervalsCollapsed
+        {
+            get => _nonWorkIntervalsCollapsed;
+            set { _nonWorkIntervalsCollapsed = value; Gantt.Invalidate(); }
+        }
 
         /// <summary>The width in pixels of one unit of the scale.</summary>
         public int UnitWidth
