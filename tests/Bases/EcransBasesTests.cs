@@ -148,6 +148,68 @@ namespace Tests.Bases
             }
         }
 
+        /// <summary>Clique la commande p_strNom du menu du fichier ; chaque fenêtre modale qu'elle ouvre reçoit Oui (OK pour un message seul).</summary>
+        private static void Commande_Fichier(frmMain p_frm, string p_strNom)
+        {
+            Fenetres(f => f.DialogResult = DialogResult.Yes, () => p_frm.ribMain.OrbDropDown.MenuItems.Cast<RibbonItem>().Single(i => i.Name == p_strNom).PerformClick());
+        }
+
+        [Fact]
+        public void On_two_main_windows_the_owner_switches_a_base_to_modification_and_back_a_restricted_user_opens_it_in_consultation_and_every_session_ends()
+        {
+            // Un utilisateur en modification restreinte (niveau 2) ; celui qui ouvre sans login (l'assistant d'ouverture n'en demande pas) est le propriétaire.
+            var w_oPlanning = BasesTests.Nouveau_Planning("Deux fenêtres");
+            var w_Atelier = w_oPlanning.dsSysUser.SYS_USER.NewSYS_USERRow();
+            w_Atelier.ID_USER = 1;
+            w_Atelier.LOGIN = "atelier";
+            w_Atelier.NOM = "Atelier";
+            w_Atelier.FLAG_ACTIF = true;
+            w_Atelier.NIVEAU_ACCES_PLANNING = 2;
+            w_oPlanning.dsSysUser.SYS_USER.AddSYS_USERRow(w_Atelier);
+            var w_oBase = _oBases.Enregistrer_Nouvelle_Base(w_oPlanning);
+            frmMain w_frmAtelier = FenetrePrincipaleTests.Demarrer(new claBag { LoginUser = "atelier" });
+            frmMain w_frmProprietaire = FenetrePrincipaleTests.Demarrer(new claBag());
+            try
+            {
+                // La base est libre : l'utilisateur restreint l'ouvre en consultation, « Signaler les modifications » lui est offert.
+                Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frmAtelier.Fichier_Ouvrir_DocumentRecent(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath }));
+                Assert.Equal(eModeSaisie.Consultation, w_frmAtelier.Planning.ModeSaisie);
+                Assert.True(w_frmAtelier.rbtMenu_Signaler.Enabled);
+
+                Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frmProprietaire.Fichier_Ouvrir_DocumentRecent(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath }));
+                Assert.Equal(eModeSaisie.Modification, w_frmProprietaire.Planning.ModeSaisie);
+                foreach (var w_Mode in new[] { eModeSaisie.Consultation, eModeSaisie.Modification })
+                {
+                    Commande_Fichier(w_frmProprietaire, "rbtMenu_Basculer");
+                    Assert.Equal(w_Mode, w_frmProprietaire.Planning.ModeSaisie);
+                }
+                // L'administration dit qui tient le verrou : le propriétaire, sans ligne d'utilisateur, par son poste.
+                var w_oAdmin = new claAppAdminBase(new claBag()) { Serveur = Environment.MachineName };
+                Assert.True(w_oAdmin.Ouvrir(w_oBase.FilePath), w_oAdmin.ErrorMsg);
+                Assert.Equal(Environment.MachineName, w_oAdmin.User_Lock);
+
+                // Deux actualisations relisent le planning dans la session de son ouverture.
+                foreach (var w_i in new[] { 1, 2 })
+                {
+                    var w_oLue = w_frmAtelier.Planning.dsTache.TACHE.Rows[0];
+                    Commande_Fichier(w_frmAtelier, "rbtMenu_Actualiser");
+                    Assert.NotSame(w_oLue, w_frmAtelier.Planning.dsTache.TACHE.Rows[0]);
+                    Assert.Equal(eModeSaisie.Consultation, w_frmAtelier.Planning.ModeSaisie);
+                }
+                FenetrePrincipaleTests.Fermer(w_frmAtelier);
+                FenetrePrincipaleTests.Fermer(w_frmProprietaire);
+                var w_dsSessions = new dsSysSession();
+                w_oAdmin.Fill_Liste_Session(w_dsSessions, 0, DateTime.Today.AddDays(-1), DateTime.Today);
+                Assert.Equal(2, w_dsSessions.SYS_SESSION.Count);
+                Assert.All(w_dsSessions.SYS_SESSION, r => Assert.False(r.IsDATE_FINNull()));
+            }
+            finally
+            {
+                foreach (var w_frm in new[] { w_frmAtelier, w_frmProprietaire }.Where(f => !f.IsDisposed))
+                    FenetrePrincipaleTests.Fermer(w_frm);
+            }
+        }
+
         [Fact]
         public void Users_created_modified_and_deactivated_from_the_main_window_a_new_one_in_consultation_with_no_right_a_restricted_one_not_warned_once_the_automatic_import_is_on()
         {

@@ -74,12 +74,19 @@ namespace DirectPlanning.AppLayer
             FichierExport = null;
             Est_Modele = false;
             Utilisateur_Courant = f_Utilisateur_Ouverture(_oBag.LoginUser);
-            Lock = new claAppLock(this);
+            // Relu par Actualiser, le planning garde la session et le verrou de son ouverture.
+            var w_blnRelecture = Lock != null && Lock.Id_Session != 0;
+            if (!w_blnRelecture)
+                Lock = new claAppLock(this);
             // L'heure de cette lecture, que le traitement de fond compare à la date du dernier enregistrement de la base.
             SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Planning, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.DerniereActualisation, Lock.Date_Serveur());
             dsSysRegistre.AcceptChanges();
-            Lock.Demarrage_Session(eTypeSession.Demarrage_Normal);
-            ModeSaisie = Lock.Pose_Lock(eTypeLock.AccessBy) ? eModeSaisie.Modification : eModeSaisie.Consultation;
+            if (!w_blnRelecture)
+            {
+                Lock.Demarrage_Session(eTypeSession.Demarrage_Normal);
+                // Sous le niveau modification, l'utilisateur ouvre en consultation.
+                ModeSaisie = Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Modification) && Lock.Pose_Lock(eTypeLock.AccessBy) ? eModeSaisie.Modification : eModeSaisie.Consultation;
+            }
             Lock.Get_Lock();
             Est_Ouvert = true;
             _oBag.AjouterJournal("Planning ouvert : " + FileInfo.HostName + " " + FileInfo.FilePath + (ModeSaisie == eModeSaisie.Consultation ? " (consultation)" : string.Empty));

@@ -114,9 +114,6 @@ namespace DirectPlanning.AppLayer
                 Afficher_Message(ex.Message, "DirectPlanning 4", MessageBoxIcon.Error, MessageBoxButtons.OK, ex);
                 return false;
             }
-            // Relu en consultation, le planning d'une base rend le verrou que la réouverture a pris.
-            if (w_Mode == eModeSaisie.Consultation && !FileInfo.Est_Fichier && Lock.Lock_Obtenu)
-                Lock.Pose_Lock(eTypeLock.Libre);
             ModeSaisie = w_Mode;
             ClearColModifTache();
             ColModifLiens.Clear();

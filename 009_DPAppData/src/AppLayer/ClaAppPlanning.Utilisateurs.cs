@@ -6,10 +6,13 @@ namespace DirectPlanning.AppLayer
 
         public claAppCollectionUtilisateur Collection_Utilisateur => _oCollectionUtilisateur ?? (_oCollectionUtilisateur = new claAppCollectionUtilisateur(this));
 
-        /// <summary>L'utilisateur de ce login, ou le propriétaire d'un planning sans utilisateurs, rattaché au planning.</summary>
+        /// <summary>
+        /// L'utilisateur de ce login (sans login, l'administrateur « admin » que créent les assistants),
+        /// sinon un utilisateur sans ligne (le propriétaire, s'il n'a pas donné de login) ; rattaché au planning.
+        /// </summary>
         private claUser f_Utilisateur_Ouverture(string p_strLogin)
         {
-            var w_oUtilisateur = Collection_Utilisateur.Find(p_strLogin) ?? new claUser(_oBag, null);
+            var w_oUtilisateur = Collection_Utilisateur.Find(string.IsNullOrEmpty(p_strLogin) ? "admin" : p_strLogin) ?? new claUser(_oBag, null);
             w_oUtilisateur.EstCourant(this);
             return w_oUtilisateur;
         }

@@ -106,14 +106,17 @@ namespace DirectPlanning.AppLayer
         {
             _oLock = new claLockCourant();
             User_Lock = string.Empty;
-            using (var w_oCommande = p_oBase.Commande("SELECT \"TYPE_LOCK\", \"ID_USER\", \"DATE_LOCK\" FROM \"" + claAppLock.TABLE_LOCK + "\""))
+            using (var w_oCommande = p_oBase.Commande("SELECT \"TYPE_LOCK\", \"ID_USER\", \"DATE_LOCK\", \"MACHINE_NAME\" FROM \"" + claAppLock.TABLE_LOCK + "\""))
             using (var w_oLecteur = w_oCommande.ExecuteReader())
             {
                 if (w_oLecteur.Read())
-                    _oLock = new claLockCourant { Type_Lock = (eTypeLock)w_oLecteur.GetInt16(0), Id_User = w_oLecteur.GetInt32(1), Date_Lock = w_oLecteur.IsDBNull(2) ? DateTime.MinValue : w_oLecteur.GetDateTime(2) };
+                    _oLock = new claLockCourant { Type_Lock = (eTypeLock)w_oLecteur.GetInt16(0), Id_User = w_oLecteur.GetInt32(1), Date_Lock = w_oLecteur.IsDBNull(2) ? DateTime.MinValue : w_oLecteur.GetDateTime(2), Machine = w_oLecteur.IsDBNull(3) ? string.Empty : w_oLecteur.GetString(3) };
             }
             if (_oLock.Type_Lock != eTypeLock.Libre && _oLock.Type_Lock != eTypeLock.Maintenance && p_oBase.Existe_Table(ClaAppPlanning.TABLE_UTILISATEURS))
                 User_Lock = Convert.ToString(p_oBase.Lire_Valeur("SELECT trim(concat(\"NOM\", ' ', \"PRENOM\")) FROM \"" + ClaAppPlanning.TABLE_UTILISATEURS + "\" WHERE \"ID_USER\" = @p0", _oLock.Id_User)) ?? string.Empty;
+            // Le propriétaire du planning, qui n'en est pas un utilisateur enregistré, est désigné par son poste.
+            if (User_Lock.Length == 0 && _oLock.Type_Lock != eTypeLock.Libre && _oLock.Type_Lock != eTypeLock.Maintenance)
+                User_Lock = _oLock.Machine;
         }
 
         public void Fermer()

@@ -24,10 +24,10 @@ namespace DirectPlanning.AppLayer
             _dicUtilisateurs[p_oUtilisateur.Identifiant] = p_oUtilisateur;
         }
 
-        /// <summary>L'utilisateur d'identifiant donné ; null s'il n'est pas dans le planning.</summary>
+        /// <summary>L'utilisateur d'identifiant donné (l'utilisateur courant, même sans ligne) ; null s'il n'est pas dans le planning.</summary>
         public claUser Find(int p_IdUtilisateur)
         {
-            return f_Utilisateur(_oPlanning.dsSysUser.SYS_USER.FindByID_USER(p_IdUtilisateur));
+            return f_Utilisateur(_oPlanning.dsSysUser.SYS_USER.FindByID_USER(p_IdUtilisateur)) ?? (_oPlanning.Utilisateur_Courant?.Identifiant == p_IdUtilisateur ? _oPlanning.Utilisateur_Courant : null);
         }
 
         /// <summary>L'utilisateur de ce login (sans tenir compte de la casse) ; null s'il n'est pas dans le planning.</summary>

@@ -7,8 +7,8 @@ namespace DirectPlanning.AppLayer
     /// <summary>
     /// L'utilisateur qui a ouvert le planning (ligne SYS_USER de son identifiant de connexion) :
     /// ses droits et ses préférences, gardées au registre du planning sous son identifiant.
-    /// Un planning sans utilisateurs enregistrés (fichier d'export) est ouvert par son
-    /// propriétaire, avec tous les droits.
+    /// Celui qui l'ouvre sans identifiant (l'assistant d'ouverture n'en demande pas), ou tout
+    /// utilisateur d'un planning sans utilisateurs enregistrés, en est le propriétaire, avec tous les droits.
     /// </summary>
     public partial class claUser
     {
@@ -45,7 +45,7 @@ namespace DirectPlanning.AppLayer
         {
             _oPlanning = p_oPlanning;
             _oRegistre = p_oPlanning.SysRegistre;
-            Proprietaire = p_oPlanning.dsSysUser.SYS_USER.Count == 0;
+            Proprietaire = _oUtilisateur == null && (p_oPlanning.dsSysUser.SYS_USER.Count == 0 || string.IsNullOrEmpty(_oBag.LoginUser));
             ClasseGestion = new claAppGestionUtilisateur(_oBag, p_oPlanning);
             if (_oUtilisateur != null)
                 ClasseGestion.Charger(_oUtilisateur.ID_USER);
@@ -67,7 +67,7 @@ namespace DirectPlanning.AppLayer
                 p_dsUtilisateurs.SYS_USER.ImportRow(p_oUtilisateur);
         }
 
-        /// <summary>Vrai quand le planning n'a pas d'utilisateurs : celui qui l'ouvre en est le propriétaire.</summary>
+        /// <summary>Vrai pour le propriétaire : ouvert sans identifiant, ou planning sans utilisateurs.</summary>
         public bool Proprietaire { get; private set; }
 
         public int Identifiant => _oUtilisateur?.ID_USER ?? 0;
@@ -81,7 +81,7 @@ namespace DirectPlanning.AppLayer
             set => _oUtilisateur.PASSWORD = value;
         }
 
-        public eNiveauAccesUtilisateur Niveau_Acces => (eNiveauAccesUtilisateur)(_oUtilisateur?.NIVEAU_ACCES_PLANNING ?? 0);
+        public eNiveauAccesUtilisateur Niveau_Acces => Proprietaire ? eNiveauAccesUtilisateur.eNivAcces_Administrateur : (eNiveauAccesUtilisateur)(_oUtilisateur?.NIVEAU_ACCES_PLANNING ?? 0);
 
         private bool Actif => _oUtilisateur != null && _oUtilisateur.FLAG_ACTIF;
 
