@@ -510,7 +510,7 @@ namespace DirectPlanning.WinLayer
 			}
 			// The same fixed instance name is used when listing servers and when opening, so all
 			// three places must match.
-			oServeurSQL.NomInstance = "SQLEXPRESS_PELVATO";
+			oServeurSQL.NomInstance = "SQLEXPRESS_VSW";
 			oServeurSQL.Id = 0;
 			// Connects to the Master database to prove the server answers before its plannings are
 			// listed.
@@ -815,7 +815,7 @@ namespace DirectPlanning.WinLayer
 					_obag.UserGlobalSettings.Set_Valeur(eUserGlobalSettings.usetHost, cbo_ListeServeur.SelectedValue);
 				}
 			}
-			oServeur.NomInstance = "SQLEXPRESS_PELVATO";
+			oServeur.NomInstance = "SQLEXPRESS_VSW";
 			oServeur.Id = 0;
 
 
@@ -1159,7 +1159,7 @@ namespace DirectPlanning.WinLayer
 			{
 				// Keeps only the instance this application opens and skips this machine, which the
 				// local option already covers. Names compare case-insensitively.
-				if (string.Compare(serv.NomInstance, "SQLEXPRESS_PELVATO", true) == 0)
+				if (string.Compare(serv.NomInstance, "SQLEXPRESS_VSW", true) == 0)
 				{
 					if (string.Compare(serv.NomServeur, System.Environment.MachineName, true) != 0)
 					{

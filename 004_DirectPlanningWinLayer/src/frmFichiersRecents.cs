@@ -86,8 +86,8 @@ namespace DirectPlanning.WinLayer
             {
                 string w_strNom = w_Document.Nom_Courant;
                 if (string.IsNullOrEmpty(w_strNom))
-                    w_strNom = w_Document.Est_Fichier ? Path.GetFileNameWithoutExtension(w_Document.FilePath) : w_Document.DataBaseName;
-                string w_strEmplacement = w_Document.Est_Fichier ? w_Document.FilePath : w_Document.HostName + "\\" + w_Document.DataBaseName;
+                    w_strNom = w_Document.Est_Fichier ? Path.GetFileNameWithoutExtension(w_Document.FilePath) : w_Document.FileName;
+                string w_strEmplacement = w_Document.Est_Fichier ? w_Document.FilePath : w_Document.HostName + "\\" + w_Document.FileName;
                 var w_Item = new ListViewItem(new[] { w_strNom, w_strEmplacement }) { Tag = w_Document };
                 if (w_Document.Est_Fichier && !File.Exists(w_Document.FilePath))
                     w_Item.ForeColor = SystemColors.GrayText;

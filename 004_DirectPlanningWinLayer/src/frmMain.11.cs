@@ -473,6 +473,7 @@ namespace DirectPlanning.WinLayer
                 _oBag.PasswordUser = frm.Password;
                 if (Planning_Ouvrir(Fichier, ref Erreur))
                 {
+                    _oBag.UserGlobalSettings.AddDocRecent(_oPlanning.FileInfo);
                     MDI_Mettre_A_Jour_Titre();
                 }
             }

@@ -79,7 +79,8 @@ namespace Tests.Bases
             Assert.True(w_oPlanning.EnregistrerSous(new claFileInfo { Est_Fichier = true, FilePath = w_strFichier }), w_oPlanning.DerniereErreur);
             var w_oBase = _oBases.Enregistrer_Nouvelle_Base(BasesTests.Nouveau_Planning("Ouverture d'une base"));
 
-            frmMain w_frm = FenetrePrincipaleTests.Demarrer(new claBag());
+            var w_oBag = new claBag();
+            frmMain w_frm = FenetrePrincipaleTests.Demarrer(w_oBag);
             try
             {
                 // Un fichier DirectPlanning 4 : le choix du fichier, puis le message de l'absence de licence.
@@ -131,6 +132,9 @@ namespace Tests.Bases
                 Assert.Equal(w_oBase.FilePath, w_frm.Planning.FileInfo.FilePath);
                 Assert.Equal(eModeSaisie.Modification, w_frm.Planning.ModeSaisie);
                 Assert.Equal(3, w_frm.Planning.dsTache.TACHE.Count);
+                // Le fichier puis la base vont dans les documents récents, la base sous sa description.
+                Assert.Equal(new[] { w_oBase.FilePath, w_strFichier }, w_oBag.UserGlobalSettings.BasesRecentes.Select(d => d.FilePath));
+                Assert.Equal("Ouverture d'une base", w_oBag.UserGlobalSettings.BasesRecentes[0].Nom_Courant);
 
                 // Ouverte ailleurs pendant ce temps, la base vient en consultation ; fermée ici, son verrou s'en va.
                 var w_oAilleurs = new ClaAppPlanning(new claBag(), false);
@@ -384,7 +388,7 @@ namespace Tests.Bases
         }
 
         [Fact]
-        public void The_new_planning_wizard_makes_a_planning_that_the_save_as_wizard_saves_to_a_new_base_reopened_equal()
+        public void The_new_planning_wizard_makes_a_planning_that_the_save_as_wizard_saves_to_a_new_base_reopened_equal_then_once_in_the_recent_documents_after_the_open_wizard()
         {
             var w_oBag = new claBag();
             frmMain w_frm = FenetrePrincipaleTests.Demarrer(w_oBag);
@@ -445,6 +449,41 @@ namespace Tests.Bases
                 Assert.Equal("Atelier neuf", w_oRelu.FileInfo.Nom_Courant);
                 BasesTests.Egaux(w_oPlanning, w_oRelu);
                 w_oRelu.Fermer(false);
+
+                // Ouverte ensuite par l'assistant d'ouverture, la base est une fois dans « Récents », sous sa description, et s'y rouvre.
+                string w_strBase = w_oPlanning.FileInfo.FilePath;
+                Fenetres(f =>
+                {
+                    if (f is frmDialogAssistantOuvrir w_Assistant)
+                    {
+                        w_Assistant.rdo_Ouvrir_Planning.Checked = true;
+                        w_Assistant.btnSuivant.PerformClick();
+                        w_Assistant.rdo_local.Checked = true;
+                        w_Assistant.btnSuivant.PerformClick();
+                        w_Assistant.cbo_ListeBases.SelectedIndex = ((IEnumerable<CalreVo.Data.claBaseSQLSERVER>)w_Assistant.cbo_ListeBases.DataSource).ToList().FindIndex(b => b.Nom_Base == w_strBase);
+                        w_Assistant.btnOuvrir.PerformClick();
+                    }
+                    else
+                        f.DialogResult = DialogResult.OK;
+                }, () => Appeler(w_frm, "rbtMenu_Ouvrir_Click"));
+                var w_oOuvert = w_frm.Planning;
+                Assert.Equal(w_strBase, w_oOuvert.FileInfo.FilePath);
+                var w_lstRecents = new List<string>();
+                Fenetres(f =>
+                {
+                    if (f is frmFichiersRecents w_Recents)
+                    {
+                        w_lstRecents.AddRange(w_Recents.lvw_Documents.Items.Cast<ListViewItem>().Select(l => l.Text + " | " + l.SubItems[1].Text));
+                        w_Recents.lvw_Documents.Items[0].Selected = true;
+                        Tests.WinLayer.WinLayerTestHelper.Cliquer(w_Recents.btn_OK);
+                    }
+                    else
+                        f.DialogResult = DialogResult.No;
+                }, () => Appeler(w_frm, "rbtMenu_Recents_Click"));
+                Assert.Equal(new[] { "Atelier neuf | " + Environment.MachineName + "\\SQLEXPRESS_VSW\\" + w_strBase }, w_lstRecents);
+                Assert.NotSame(w_oOuvert, w_frm.Planning);
+                Assert.Equal(w_strBase, w_frm.Planning.FileInfo.FilePath);
+                Assert.Equal(eModeSaisie.Modification, w_frm.Planning.ModeSaisie);
             }
             finally
             {
