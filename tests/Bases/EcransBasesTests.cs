@@ -79,7 +79,8 @@ namespace Tests.Bases
             Assert.True(w_oPlanning.EnregistrerSous(new claFileInfo { Est_Fichier = true, FilePath = w_strFichier }), w_oPlanning.DerniereErreur);
             var w_oBase = _oBases.Enregistrer_Nouvelle_Base(BasesTests.Nouveau_Planning("Ouverture d'une base"));
 
-            frmMain w_frm = FenetrePrincipaleTests.Demarrer(new claBag());
+            var w_oBag = new claBag();
+            frmMain w_frm = FenetrePrincipaleTests.Demarrer(w_oBag);
             try
             {
                 // Un fichier DirectPlanning 4 : le choix du fichier, puis le message de l'absence de licence.
@@ -131,6 +132,9 @@ namespace Tests.Bases
                 Assert.Equal(w_oBase.FilePath, w_frm.Planning.FileInfo.FilePath);
                 Assert.Equal(eModeSaisie.Modification, w_frm.Planning.ModeSaisie);
                 Assert.Equal(3, w_frm.Planning.dsTache.TACHE.Count);
+                // Le fichier puis la base vont dans les documents récents, la base sous sa description.
+                Assert.Equal(new[] { w_oBase.FilePath, w_strFichier }, w_oBag.UserGlobalSettings.BasesRecentes.Select(d => d.FilePath));
+                Assert.Equal("Ouverture d'une base", w_oBag.UserGlobalSettings.BasesRecentes[0].Nom_Courant);
 
                 // Ouverte ailleurs pendant ce temps, la base vient en consultation ; fermée ici, son verrou s'en va.
                 var w_oAilleurs = new ClaAppPlanning(new claBag(), false);
@@ -144,6 +148,68 @@ namespace Tests.Bases
             finally
             {
                 if (!w_frm.IsDisposed)
+                    FenetrePrincipaleTests.Fermer(w_frm);
+            }
+        }
+
+        /// <summary>Clique la commande p_strNom du menu du fichier ; chaque fenêtre modale qu'elle ouvre reçoit Oui (OK pour un message seul).</summary>
+        private static void Commande_Fichier(frmMain p_frm, string p_strNom)
+        {
+            Fenetres(f => f.DialogResult = DialogResult.Yes, () => p_frm.ribMain.OrbDropDown.MenuItems.Cast<RibbonItem>().Single(i => i.Name == p_strNom).PerformClick());
+        }
+
+        [Fact]
+        public void On_two_main_windows_the_owner_switches_a_base_to_modification_and_back_a_restricted_user_opens_it_in_consultation_and_every_session_ends()
+        {
+            // Un utilisateur en modification restreinte (niveau 2) ; celui qui ouvre sans login (l'assistant d'ouverture n'en demande pas) est le propriétaire.
+            var w_oPlanning = BasesTests.Nouveau_Planning("Deux fenêtres");
+            var w_Atelier = w_oPlanning.dsSysUser.SYS_USER.NewSYS_USERRow();
+            w_Atelier.ID_USER = 1;
+            w_Atelier.LOGIN = "atelier";
+            w_Atelier.NOM = "Atelier";
+            w_Atelier.FLAG_ACTIF = true;
+            w_Atelier.NIVEAU_ACCES_PLANNING = 2;
+            w_oPlanning.dsSysUser.SYS_USER.AddSYS_USERRow(w_Atelier);
+            var w_oBase = _oBases.Enregistrer_Nouvelle_Base(w_oPlanning);
+            frmMain w_frmAtelier = FenetrePrincipaleTests.Demarrer(new claBag { LoginUser = "atelier" });
+            frmMain w_frmProprietaire = FenetrePrincipaleTests.Demarrer(new claBag());
+            try
+            {
+                // La base est libre : l'utilisateur restreint l'ouvre en consultation, « Signaler les modifications » lui est offert.
+                Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frmAtelier.Fichier_Ouvrir_DocumentRecent(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath }));
+                Assert.Equal(eModeSaisie.Consultation, w_frmAtelier.Planning.ModeSaisie);
+                Assert.True(w_frmAtelier.rbtMenu_Signaler.Enabled);
+
+                Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frmProprietaire.Fichier_Ouvrir_DocumentRecent(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath }));
+                Assert.Equal(eModeSaisie.Modification, w_frmProprietaire.Planning.ModeSaisie);
+                foreach (var w_Mode in new[] { eModeSaisie.Consultation, eModeSaisie.Modification })
+                {
+                    Commande_Fichier(w_frmProprietaire, "rbtMenu_Basculer");
+                    Assert.Equal(w_Mode, w_frmProprietaire.Planning.ModeSaisie);
+                }
+                // L'administration dit qui tient le verrou : le propriétaire, sans ligne d'utilisateur, par son poste.
+                var w_oAdmin = new claAppAdminBase(new claBag()) { Serveur = Environment.MachineName };
+                Assert.True(w_oAdmin.Ouvrir(w_oBase.FilePath), w_oAdmin.ErrorMsg);
+                Assert.Equal(Environment.MachineName, w_oAdmin.User_Lock);
+
+                // Deux actualisations relisent le planning dans la session de son ouverture.
+                foreach (var w_i in new[] { 1, 2 })
+                {
+                    var w_oLue = w_frmAtelier.Planning.dsTache.TACHE.Rows[0];
+                    Commande_Fichier(w_frmAtelier, "rbtMenu_Actualiser");
+                    Assert.NotSame(w_oLue, w_frmAtelier.Planning.dsTache.TACHE.Rows[0]);
+                    Assert.Equal(eModeSaisie.Consultation, w_frmAtelier.Planning.ModeSaisie);
+                }
+                FenetrePrincipaleTests.Fermer(w_frmAtelier);
+                FenetrePrincipaleTests.Fermer(w_frmProprietaire);
+                var w_dsSessions = new dsSysSession();
+                w_oAdmin.Fill_Liste_Session(w_dsSessions, 0, DateTime.Today.AddDays(-1), DateTime.Today);
+                Assert.Equal(2, w_dsSessions.SYS_SESSION.Count);
+                Assert.All(w_dsSessions.SYS_SESSION, r => Assert.False(r.IsDATE_FINNull()));
+            }
+            finally
+            {
+                foreach (var w_frm in new[] { w_frmAtelier, w_frmProprietaire }.Where(f => !f.IsDisposed))
                     FenetrePrincipaleTests.Fermer(w_frm);
             }
         }
@@ -322,7 +388,7 @@ namespace Tests.Bases
         }
 
         [Fact]
-        public void The_new_planning_wizard_makes_a_planning_that_the_save_as_wizard_saves_to_a_new_base_reopened_equal()
+        public void The_new_planning_wizard_makes_a_planning_that_the_save_as_wizard_saves_to_a_new_base_reopened_equal_then_once_in_the_recent_documents_after_the_open_wizard()
         {
             var w_oBag = new claBag();
             frmMain w_frm = FenetrePrincipaleTests.Demarrer(w_oBag);
@@ -383,6 +449,41 @@ namespace Tests.Bases
                 Assert.Equal("Atelier neuf", w_oRelu.FileInfo.Nom_Courant);
                 BasesTests.Egaux(w_oPlanning, w_oRelu);
                 w_oRelu.Fermer(false);
+
+                // Ouverte ensuite par l'assistant d'ouverture, la base est une fois dans « Récents », sous sa description, et s'y rouvre.
+                string w_strBase = w_oPlanning.FileInfo.FilePath;
+                Fenetres(f =>
+                {
+                    if (f is frmDialogAssistantOuvrir w_Assistant)
+                    {
+                        w_Assistant.rdo_Ouvrir_Planning.Checked = true;
+                        w_Assistant.btnSuivant.PerformClick();
+                        w_Assistant.rdo_local.Checked = true;
+                        w_Assistant.btnSuivant.PerformClick();
+                        w_Assistant.cbo_ListeBases.SelectedIndex = ((IEnumerable<CalreVo.Data.claBaseSQLSERVER>)w_Assistant.cbo_ListeBases.DataSource).ToList().FindIndex(b => b.Nom_Base == w_strBase);
+                        w_Assistant.btnOuvrir.PerformClick();
+                    }
+                    else
+                        f.DialogResult = DialogResult.OK;
+                }, () => Appeler(w_frm, "rbtMenu_Ouvrir_Click"));
+                var w_oOuvert = w_frm.Planning;
+                Assert.Equal(w_strBase, w_oOuvert.FileInfo.FilePath);
+                var w_lstRecents = new List<string>();
+                Fenetres(f =>
+                {
+                    if (f is frmFichiersRecents w_Recents)
+                    {
+                        w_lstRecents.AddRange(w_Recents.lvw_Documents.Items.Cast<ListViewItem>().Select(l => l.Text + " | " + l.SubItems[1].Text));
+                        w_Recents.lvw_Documents.Items[0].Selected = true;
+                        Tests.WinLayer.WinLayerTestHelper.Cliquer(w_Recents.btn_OK);
+                    }
+                    else
+                        f.DialogResult = DialogResult.No;
+                }, () => Appeler(w_frm, "rbtMenu_Recents_Click"));
+                Assert.Equal(new[] { "Atelier neuf | " + Environment.MachineName + "\\SQLEXPRESS_VSW\\" + w_strBase }, w_lstRecents);
+                Assert.NotSame(w_oOuvert, w_frm.Planning);
+                Assert.Equal(w_strBase, w_frm.Planning.FileInfo.FilePath);
+                Assert.Equal(eModeSaisie.Modification, w_frm.Planning.ModeSaisie);
             }
             finally
             {
