@@ -129,7 +129,7 @@ namespace Tests.Calendars
         }
 
         [Fact]
-        public void A_shift_switched_on_gets_its_hours_row_and_its_pauses_can_be_cleared()
+        public void A_shift_switched_on_gets_its_hours_row_once_the_day_is_saved_and_its_pauses_can_be_cleared()
         {
             var w_oPlanning = Planning();
             var w_oJour = new claAppGestionJour(w_oPlanning.Bag, w_oPlanning);
@@ -139,6 +139,7 @@ namespace Tests.Calendars
 
             w_oJour.FLAG_FACTION_NUIT_ACTIVE = true;
             w_oJour.get_Details_Jour(eFaction.Nuit).DP_HEURE_DEBUT_FACTION = TimeSpan.FromHours(22);
+            Assert.True(w_oJour.Enregistrer());
             Assert.True(w_oJour.getHeureFaction(eFaction.Nuit, ref w_intDebut, ref w_intFin));
             Assert.Equal(1320, w_intDebut);
 

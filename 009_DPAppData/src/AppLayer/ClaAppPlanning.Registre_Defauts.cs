@@ -116,6 +116,7 @@ namespace DirectPlanning.AppLayer
             D(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.L7_ETIQ_CLE_SYSREG_TACHE_SAISIE_TPS_PREALABLE, false),
             D(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.Ressources_Pas_Chargement, 0),
             D(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.eTachesResolutionTemps, (short)0),
+            D(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.TYPE_TRAVAIL, ecleSysRegistre_Calendrier.COEF_JOURNALIER_PONDERE, false),
             D(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General._10___Cartouche, eCleSysRegistre_Ressource._3__Nom_ressource, string.Empty),
             D(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.eParametrageDesLibelles, eCleSysRegistre_Ressource.eResource, string.Empty),
             D(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.eParametrageDesLibelles, eCleSysRegistre_Ressource.eUnit, string.Empty),

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 
 namespace DirectPlanning
@@ -120,22 +121,47 @@ namespace DirectPlanning
             return w_oDetail.DP_HEURE_DEBUT_FACTION.ToString("hh\\:mm") + " - " + w_oDetail.DP_HEURE_FIN_FACTION.ToString("hh\\:mm");
         }
 
+        // Horaires du jour chargé rendus par get_Details_Jour, un par faction : les mêmes jusqu'à
+        // Enregistrer, qui les écrit avec le jour, ou Annuler, qui les remet dans leur état de départ.
+        private readonly Dictionary<eFaction, claAppGestionDetailJour> _dicDetails = new Dictionary<eFaction, claAppGestionDetailJour>();
+
         /// <summary>
-        /// Horaire de la faction p_Faction du jour chargé, créé (vide) quand le jour n'en a pas encore et
-        /// n'est pas en lecture seule ; en lecture seule, non chargé dans ce cas.
+        /// Horaire de la faction p_Faction du jour chargé, créé (vide, hors de la table jusqu'à
+        /// Enregistrer) quand le jour n'en a pas encore et n'est pas en lecture seule ; en lecture seule,
+        /// non chargé dans ce cas.
         /// </summary>
         public claAppGestionDetailJour get_Details_Jour(eFaction p_Faction)
         {
-            claAppGestionDetailJour w_oDetail = new claAppGestionDetailJour(_oBag, _oPlanning) { Lecture_Seule = Lecture_Seule };
+            if (_dicDetails.TryGetValue(p_Faction, out claAppGestionDetailJour w_oDetail) && w_oDetail.EstCharger && w_oDetail.Enregistrement.COD_JOUR_TYPE == Enregistrement.COD_JOUR_TYPE)
+                return w_oDetail;
+            w_oDetail = new claAppGestionDetailJour(_oBag, _oPlanning) { Lecture_Seule = Lecture_Seule };
             if (!w_oDetail.Charger(Enregistrement.COD_JOUR_TYPE, p_Faction) && !Lecture_Seule)
             {
-                dsCalendrier.DETAIL_JOUR_TYPERow w_Row = (dsCalendrier.DETAIL_JOUR_TYPERow)_oPlanning.dsCalendrier.DETAIL_JOUR_TYPE.NewRow();
-                w_Row.COD_JOUR_TYPE = Enregistrement.COD_JOUR_TYPE;
-                w_Row.FACTION = (byte)p_Faction;
-                _oPlanning.dsCalendrier.DETAIL_JOUR_TYPE.Rows.Add(w_Row);
-                w_oDetail.Charger(Enregistrement.COD_JOUR_TYPE, p_Faction);
+                w_oDetail.Ajouter(Enregistrement.COD_JOUR_TYPE);
+                w_oDetail.Enregistrement.FACTION = (byte)p_Faction;
             }
+            _dicDetails[p_Faction] = w_oDetail;
             return w_oDetail;
+        }
+
+        /// <summary>Ecrit le jour puis les horaires de ses factions rendus par get_Details_Jour.</summary>
+        public override bool Enregistrer()
+        {
+            if (!base.Enregistrer())
+                return false;
+            foreach (claAppGestionDetailJour w_oDetail in _dicDetails.Values)
+                if (w_oDetail.EstCharger && w_oDetail.Enregistrement.COD_JOUR_TYPE == CODE_JOUR_TYPE)
+                    w_oDetail.Enregistrer();
+            return true;
+        }
+
+        /// <summary>Remet le jour et les horaires rendus par get_Details_Jour dans leur état de départ.</summary>
+        public override void Annuler()
+        {
+            foreach (claAppGestionDetailJour w_oDetail in _dicDetails.Values)
+                w_oDetail.Annuler();
+            _dicDetails.Clear();
+            base.Annuler();
         }
 
         /// <summary>Début et fin (minutes depuis minuit) de la faction p_Faction ; faux quand le jour ne l'a pas.</summary>
