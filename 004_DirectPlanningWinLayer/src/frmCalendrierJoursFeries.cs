@@ -927,6 +927,9 @@ namespace DirectPlanning.WinLayer
             uncolumn = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3041", "Id Groupe"), _colId_Groupe.ColumnName, eTextBoxColumnType.Integer, eDataGridViewTypeSaisie.Standard, 70, true);
             uncolumn.Visible = false;
             uncolumn = gri_Liste.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#3042", "Groupe"), _colGroupe.ColumnName, eTextBoxColumnType.String, eDataGridViewTypeSaisie.Standard, 70, true);
+            // AddColumn names a column by its caption; this screen reads the cells by the field they show.
+            foreach (VSDataGridViewColumn w_Colonne in gri_Liste.Columns)
+                w_Colonne.Name = w_Colonne.DataPropertyName;
             gri_Liste.AllowGridManageCopyPasteCut = true;            
         }
 

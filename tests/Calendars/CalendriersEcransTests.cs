@@ -1,8 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using CalreVo.Kernel;
 using DirectPlanning;
 using DirectPlanning.WinLayer;
 using W = Tests.WinLayer.WinLayerTestHelper;
@@ -13,49 +11,6 @@ namespace Tests.Calendars
 {
     public class CalendriersEcransTests
     {
-        [Fact]
-        public void A_holidays_file_read_for_a_year_and_a_country_adds_its_checked_days_to_the_chosen_calendars()
-        {
-            var w_oPlanning = Planning();
-            Ressource(w_oPlanning, "R2", "CAL2");
-            Controleur(w_oPlanning).set_Semaine_Annuelle("CAL2", 2026, "S5");
-            var w_Fichier = new claXMLCalendrier();
-            w_Fichier.Add_Groupe(0, "Officiel");
-            w_Fichier.Add_Jour(1, new claXMLCalendrierJourFerie { Id = 1, Designation = "Jour de l'an", Date = new DateTime(2026, 1, 1), Checked = true });
-            w_Fichier.Add_Jour(2, new claXMLCalendrierJourFerie { Id = 2, Designation = "Lundi de Pâques", Date = new DateTime(2026, 4, 6), Checked = true });
-            w_Fichier.Add_Jour(3, new claXMLCalendrierJourFerie { Id = 3, Designation = "Non retenu", Date = new DateTime(2026, 5, 8), Checked = false });
-            // Le fichier du pays et de l'année est cherché à côté du programme (xml\Holidays\année).
-            string w_strXml = Path.Combine(Application.StartupPath, "xml");
-            bool w_blnNouveau = !Directory.Exists(w_strXml);
-            string w_strRepertoire = Path.Combine(w_strXml, "Holidays", "2026");
-            Directory.CreateDirectory(w_strRepertoire);
-            File.WriteAllText(Path.Combine(w_strRepertoire, "Holidays_FR_2026.xml"), new claXmlStream().Serialiser(w_Fichier));
-
-            try
-            {
-                using (var w_frm = new frmCalendrierJoursFeries(w_oPlanning.Bag, w_oPlanning))
-                {
-                    w_frm.Formulaire_Configurer(eModeSaisie.Modification, new DateTime(2026, 1, 1));
-                    w_frm.cbo_Pays.SelectedIndex = w_frm.cbo_Pays.Items.Cast<cboItem>().ToList().FindIndex(i => (string)i.Valeur == "FR");
-                    var w_lstMessages = W.Messages(() => W.Cliquer(w_frm.btn_Ajouter));
-
-                    Assert.Single(w_lstMessages);
-                    Assert.True(w_frm.Actualise_Planning);
-                }
-            }
-            finally
-            {
-                File.Delete(Path.Combine(w_strRepertoire, "Holidays_FR_2026.xml"));
-                if (w_blnNouveau)
-                    Directory.Delete(w_strXml, true);
-            }
-            foreach (string w_strCalendrier in new[] { "CAL1", "CAL2" })
-            {
-                Assert.Equal(0, w_oPlanning.Chrono.Calendrier_CalcDuration(new DateTime(2026, 4, 6), new DateTime(2026, 4, 7), w_strCalendrier));
-                Assert.Equal(465, w_oPlanning.Chrono.Calendrier_CalcDuration(new DateTime(2026, 5, 8), new DateTime(2026, 5, 9), w_strCalendrier));
-            }
-        }
-
         private class frmJourType : frmDetailJourTypeV2
         {
             public frmJourType(DirectPlanning.AppLayer.ClaAppPlanning p_oPlanning) : base(p_oPlanning.Bag, p_oPlanning, null)

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using CalreVo.Kernel;
 using DirectPlanning.WinLayer;
 using Tests.Start;
 using Xunit;
@@ -61,6 +63,28 @@ namespace Tests.Calendars
             FenetrePrincipaleTests.Fenetres(p_Reponse, p_Action);
         }
 
+        /// <summary>Le texte d'une boîte de message de Mono, fermée par OK.</summary>
+        private static Action<Form> Message(List<string> p_lstTextes)
+        {
+            return b =>
+            {
+                p_lstTextes.Add((string)b.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(b));
+                b.DialogResult = DialogResult.OK;
+            };
+        }
+
+        /// <summary>Les jours fériés que la grille de l'écran montre, dans son ordre.</summary>
+        private static IEnumerable<DataRowView> Lignes(frmCalendrierJoursFeries p_frm)
+        {
+            return p_frm.gri_Liste.Rows.Cast<DataGridViewRow>().Select(r => (DataRowView)r.DataBoundItem);
+        }
+
+        /// <summary>La ligne de la semaine du lundi p_dteLundi dans la grille du calendrier ouvert.</summary>
+        private static DataRow Semaine(frmCalendrierUnique p_frm, DateTime p_dteLundi)
+        {
+            return ((DataSet)p_frm.gri_Calendrier.Datasource).Tables["Calendriers"].Rows.Cast<DataRow>().Single(r => (DateTime)r["Date"] == p_dteLundi);
+        }
+
         [Fact]
         public void A_whole_day_day_type_is_made_from_its_list_a_cancelled_one_leaves_no_shift_and_a_calendar_shows_its_whole_day_shift_from_the_list_and_the_time_scale_view()
         {
@@ -95,6 +119,73 @@ namespace Tests.Calendars
                 }, () => w_Liste.ts_btn_Liste_Modifier.PerformClick()));
                 w_oTest.Ouvrir<frmCalendrierUnique>("rbtCalendriers_Echelle_Temps", f => Faction(f.pan_Detail_Jours));
                 Assert.Equal(Enumerable.Repeat("Plage horaire", 4), w_lstFactions);
+            }
+        }
+
+        [Fact]
+        public void The_french_holidays_shipped_beside_the_program_are_listed_those_ticked_are_stored_for_the_chosen_machine_and_a_custom_one_is_added()
+        {
+            // L'écran lit xml\Holidays\<année>\Holidays_<pays>_<année>.xml dans le dossier du programme lancé, ici celui
+            // de l'hôte des tests : le fichier que la construction livre à côté du programme y est copié.
+            string w_strXml = Path.Combine(Application.StartupPath, "xml");
+            string w_strFichier = Path.Combine(w_strXml, "Holidays", "2026", "Holidays_FR_2026.xml");
+            bool w_blnNouveau = !Directory.Exists(w_strXml), w_blnCopie = !File.Exists(w_strFichier);
+            Directory.CreateDirectory(Path.GetDirectoryName(w_strFichier));
+            if (w_blnCopie)
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Xml", "Holidays", "2026", "Holidays_FR_2026.xml"), w_strFichier);
+            try
+            {
+                using (var w_oTest = new Atelier())
+                {
+                    var w_lstMessages = new List<string>();
+                    w_oTest.Ouvrir<frmCalendrierJoursFeries>("rbtCalendriers_JF", w_frm =>
+                    {
+                        Assert.Equal("FR", ((cboItem)w_frm.cbo_Pays.SelectedItem).Valeur);
+                        var w_lstJours = Lignes(w_frm).Select(r => ((DateTime)r["Date"], (string)r["Libelle"], (bool)r["Select"])).ToList();
+                        Assert.Equal(11, w_lstJours.Count);
+                        Assert.Equal((new DateTime(2026, 1, 1), "Jour de l'an", true), w_lstJours[0]);
+                        Assert.Equal((new DateTime(2026, 5, 25), "Lundi de Pentecôte", false), w_lstJours[5]);
+
+                        // Pour M1 seule.
+                        w_frm.trv_List.UncheckNode(w_frm.trv_List.Nodes[0].Nodes[1]);
+                        Modale(Message(w_lstMessages), () => w_frm.btn_Ajouter.PerformClick());
+
+                        // Une liste personnalisée : un jour de plus, montré (sa couleur lit son groupe), puis enregistrée.
+                        w_frm.tsb_Personaliser.PerformClick();
+                        Modale(f =>
+                        {
+                            var w_Jour = (frm_DetailJourFerie)f;
+                            w_Jour.Libelle = "Fête locale";
+                            w_Jour.Date = new DateTime(2026, 6, 20);
+                            w_Jour.btn_OK.PerformClick();
+                        }, () => w_frm.tsb_Ajouter.PerformClick());
+                        w_frm.gri_Liste.Refresh();
+                        Assert.Contains(Lignes(w_frm), r => "Fête locale".Equals(r["Libelle"]));
+                        w_frm.btn_Enregistrer.PerformClick();
+                        Assert.Equal("2026-FR", ((cboItem)w_frm.cbo_Pays.SelectedItem).Valeur);
+                        Assert.Equal(12, w_frm.gri_Liste.Rows.Count);
+                    });
+                    Assert.Equal(new[] { "Traitement terminé" }, w_lstMessages);
+
+                    // Le 1er mai est férié dans le calendrier de M1, pas le lundi de Pentecôte (décoché) ; M2 n'a rien.
+                    DataRow w_Mai = null;
+                    w_oTest.Ouvrir<frmListeCalendriers>("rbtCalendriers_Calendrier_Detail", w_Liste => Modale(f =>
+                    {
+                        w_Mai = Semaine((frmCalendrierUnique)f, new DateTime(2026, 4, 27));
+                        Assert.Equal("JT_STD", Semaine((frmCalendrierUnique)f, new DateTime(2026, 5, 25))["J1"]);
+                        f.DialogResult = DialogResult.Cancel;
+                    }, () => w_Liste.ts_btn_Liste_Modifier.PerformClick()));
+                    Assert.Equal(("JT_FERIE", "F"), (w_Mai["J5"], w_Mai["J5_TYP"]));
+                    var w_oChrono = w_oTest.Fenetre.Planning.Chrono;
+                    Assert.Equal(new[] { 0L, 480L }, new[] { "M1", "M2" }.Select(c => (long)w_oChrono.Calendrier_CalcDuration(new DateTime(2026, 5, 1), new DateTime(2026, 5, 2), c)));
+                }
+            }
+            finally
+            {
+                if (w_blnCopie)
+                    File.Delete(w_strFichier);
+                if (w_blnNouveau)
+                    Directory.Delete(w_strXml, true);
             }
         }
     }

@@ -243,7 +243,7 @@ namespace DirectPlanning.AppLayer
         /// <summary>
         /// Les jours et semaines types de base que les calendriers supposent, ajoutés quand ils
         /// manquent : JT_NT (non travaillé), JT_24H (24 heures sur 24), JT_STD (8 h à 17 h, pause de
-        /// 12 h à 13 h) ; ST_NT, ST_24H (tous les jours de ces types) et ST_STD (JT_STD du lundi au
+        /// 12 h à 13 h), JT_FERIE (jour férié, que les calendriers imposent aux fériés) ; ST_NT, ST_24H (tous les jours de ces types) et ST_STD (JT_STD du lundi au
         /// vendredi, JT_NT le week-end).
         /// </summary>
         public void Creation_Enregistrement_base_calendriers()
@@ -251,6 +251,7 @@ namespace DirectPlanning.AppLayer
             f_Jour_Base("JT_NT", "Non travaillé", -1, -1);
             f_Jour_Base("JT_24H", "24 heures", 0, 1440);
             f_Jour_Base("JT_STD", "Standard", 480, 1020);
+            f_Jour_Base("JT_FERIE", "Jour férié", -1, -1);
             f_Semaine_Base("ST_NT", "Non travaillée", j => "JT_NT");
             f_Semaine_Base("ST_24H", "24 heures sur 24", j => "JT_24H");
             f_Semaine_Base("ST_STD", "Standard", j => j <= 5 ? "JT_STD" : "JT_NT");
@@ -263,7 +264,7 @@ namespace DirectPlanning.AppLayer
             var w_Jour = (dsCalendrier.JOUR_TYPERow)dsCalendrier.JOUR_TYPE.NewRow();
             w_Jour.COD_JOUR_TYPE = p_strCode;
             w_Jour.LIB_JOUR_TYPE = _oBag.Local.GetText(1, null, p_strLibelle);
-            w_Jour["CATEGORIE_JOUR_TYPE"] = (short)1;
+            w_Jour["CATEGORIE_JOUR_TYPE"] = (short)(p_strCode == "JT_FERIE" ? eJourType.Ferie : eJourType.Habituel);
             w_Jour.FLAG_FACTION_JOUR_ACTIVE = p_intDebut >= 0;
             dsCalendrier.JOUR_TYPE.Rows.Add(w_Jour);
             if (p_intDebut < 0)
