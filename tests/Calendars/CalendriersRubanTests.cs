@@ -188,5 +188,36 @@ namespace Tests.Calendars
                     Directory.Delete(w_strXml, true);
             }
         }
+
+        [Fact]
+        public void A_week_type_with_no_label_is_refused_with_its_message_and_the_overview_shows_the_weeks_of_each_machine()
+        {
+            using (var w_oTest = new Atelier())
+            {
+                var w_lstMessages = new List<string>();
+                bool w_blnOuverte = false;
+                w_oTest.Ouvrir<frmListeSemainesType>("rbtCalendriers_Semaines_Type", w_Liste => Modale(f =>
+                {
+                    var w_Semaine = (frmDetailSemaineTypeV2)f;
+                    Assert.Equal(string.Empty, w_Semaine.txt_Libelle.BoxText);
+                    Modale(Message(w_lstMessages), () => w_Semaine.btn_OK.PerformClick());
+                    w_blnOuverte = w_Semaine.Visible;
+                    w_Semaine.btn_Annuler.PerformClick();
+                }, () => w_Liste.ts_btn_Liste_Nouveau.PerformClick()));
+                Assert.Equal(new[] { "Le libellé de la semaine type doit être saisi." }, w_lstMessages);
+                Assert.True(w_blnOuverte);
+                Assert.Null(w_oTest.Fenetre.Planning.dsCalendrier.SEMAINE_TYPE.FindByCOD_SEMAINE_TYPE("ST_001"));
+
+                // La vue générale peinte : une bande par machine au-dessus de sa colonne, ses 53 semaines.
+                w_oTest.Ouvrir<frmCalendrierRessouces>("rbtCalendriers_Calendrier_Generale", w_frm =>
+                {
+                    w_frm.gri_Calendrier.Refresh();
+                    Assert.Equal(new[] { "Machine M1", "Machine M2" }, w_frm.gri_Calendrier.Groupes.Values.Select(g => g.Libelle));
+                    var w_Semaines = ((DataSet)w_frm.gri_Calendrier.Datasource).Tables["Calendriers"].Rows.Cast<DataRow>().ToList();
+                    Assert.Equal(53, w_Semaines.Count);
+                    Assert.Equal(new object[] { "Standard" }, w_Semaines.SelectMany(r => new[] { r["M1"], r["M2"] }).Distinct());
+                });
+            }
+        }
     }
 }

@@ -24,6 +24,7 @@ namespace DirectPlanning
         public new dsCalendrier.SEMAINE_TYPERow Enregistrement => (dsCalendrier.SEMAINE_TYPERow)base.Enregistrement;
 
         protected override DataTable Table => _oPlanning.dsCalendrier.SEMAINE_TYPE;
+        protected override string NomChampLibelle => "LIB_SEMAINE_TYPE";
         protected override string NomChampCouleur => "COULEUR";
         protected override string NomElement => Texte("la semaine type");
 
@@ -127,7 +128,7 @@ namespace DirectPlanning
             return true;
         }
 
-        /// <summary>Code, puis chaque jour actif qui doit désigner un jour type existant (p_NumChamp = 2 + n° du jour).</summary>
+        /// <summary>Code, libellé, puis chaque jour actif qui doit désigner un jour type existant (p_NumChamp = 2 + n° du jour).</summary>
         public override bool Valider(ref int p_NumChamp)
         {
             if (!base.Valider(ref p_NumChamp))
