@@ -12,7 +12,7 @@ namespace Tests.Charts
     public class EcransBesoinsTests
     {
         /// <summary>Glisse l'élément p_strLibelle de la liste des disponibles et le dépose dans celle des associés.</summary>
-        private static void Deposer(ctlListeSelection p_ctl, string p_strLibelle)
+        internal static void Deposer(ctlListeSelection p_ctl, string p_strLibelle)
         {
             ListViewItem w_Item = p_ctl.lvw_Disponible.Items.Cast<ListViewItem>().Single(i => i.Text == p_strLibelle);
             ControlTestHelper.Raise(p_ctl.lvw_Associe, "OnDragDrop", new DragEventArgs(new DataObject(w_Item), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));

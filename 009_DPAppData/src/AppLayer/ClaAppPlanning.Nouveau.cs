@@ -32,11 +32,14 @@ namespace DirectPlanning.AppLayer
         }
 
         /// <summary>
-        /// Les enregistrements de base d'un planning vierge : le mode d'affichage par défaut, s'il
-        /// n'y en a aucun.
+        /// Les enregistrements de base d'un planning vierge : la famille de ressources secondaires
+        /// (la fiche d'une ressource secondaire choisit la première) et le mode d'affichage par
+        /// défaut, s'il n'y en a aucun.
         /// </summary>
         public bool Creation_Enregistrements_Base()
         {
+            if (dsRessourceSecondaire.Famille_Ressource_Secondaire.Rows.Count == 0)
+                dsRessourceSecondaire.Famille_Ressource_Secondaire.Rows.Add(1, _oBag.Local.GetText(1, "_#1950", "Défaut"), 1);
             if (dsModeAffichage.MODE_AFFICHAGE.Rows.Count > 0)
                 return true;
             var w_drMode = dsModeAffichage.MODE_AFFICHAGE.InitNewRow();

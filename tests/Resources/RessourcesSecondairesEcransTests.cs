@@ -1,0 +1,119 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DirectPlanning;
+using DirectPlanning.WinLayer;
+using Tests.Start;
+using Xunit;
+
+namespace Tests.Resources
+{
+    /// <summary>
+    /// L'onglet « Ressources secondaires » sur un nouveau planning (une machine M1, une tâche le lundi de 9 h à 11 h),
+    /// l'option de la licence mise dans ce processus de test.
+    /// </summary>
+    public class RessourcesSecondairesEcransTests
+    {
+        private static readonly DateTime LUNDI = new DateTime(2024, 3, 4);
+
+        private sealed class Planning : Tests.Calendars.RubanTestHelper
+        {
+            public Planning() : base(p =>
+            {
+                typeof(claLicence).GetProperty(nameof(claLicence.OptionRessourceSecondaire)).SetValue(p.Bag.Licence, true);
+                var w_Tache = p.dsTache.TACHE.InitNewRow(1);
+                w_Tache.LIB_TACHE = "Tâche 1";
+                w_Tache.COD_RESSOURCE = "M1";
+                w_Tache.DATE_DEBUT_TACHE = LUNDI.AddHours(9);
+                w_Tache.DATE_FIN_TACHE = LUNDI.AddHours(11);
+                w_Tache.DUREE_TACHE_PLANIFIEE = 120;
+                p.dsTache.TACHE.AddTACHERow(w_Tache);
+            })
+            {
+            }
+
+            /// <summary>« Ressources quantitatives » › Nouveau : la fiche reçoit le libellé, la quantité de jour et la saisie par heure, puis OK.</summary>
+            public void Nouvelle_Ressource(string p_strLibelle, int p_intQuantite)
+            {
+                FenetrePrincipaleTests.Fenetres(f =>
+                {
+                    var w_Liste = Assert.IsType<frmListeRessourcesSecondaires>(f);
+                    FenetrePrincipaleTests.Fenetres(g =>
+                    {
+                        var w_Fiche = Assert.IsType<frmDetailRessourcesSecondaires>(g);
+                        w_Fiche.txt_Lib.BoxText = p_strLibelle;
+                        w_Fiche.txt_journee.Value = p_intQuantite;
+                        w_Fiche.cbo_interval.SelectedIndex = 0;
+                        w_Fiche.btn_OK.PerformClick();
+                    }, () => w_Liste.ts_btn_Liste_Nouveau.PerformClick());
+                    w_Liste.btn_Fermer.PerformClick();
+                }, () => Fenetre.rbt_res_sec_qte.PerformClick());
+            }
+        }
+
+        [Fact]
+        public void Two_secondary_resources_are_made_on_a_new_planning_in_its_first_family()
+        {
+            using (var w_oTest = new Planning())
+            {
+                Assert.True(w_oTest.Fenetre.rtb_res_secondaire.Visible);
+                w_oTest.Nouvelle_Ressource("Opérateurs", 1);
+                w_oTest.Nouvelle_Ressource("Régleurs", 3);
+
+                var w_Ressources = w_oTest.Fenetre.Planning.Collection_Ressources_Secondaires.Values.Cast<claAppGestionRessourceSecondaire>().OrderBy(r => r.Ordre).ToList();
+                Assert.Equal(new[] { "Opérateurs", "Régleurs" }, w_Ressources.Select(r => r.Libelle));
+                Assert.Equal(new[] { 1d, 3d }, w_Ressources.Select(r => r.QteDispoJour));
+                Assert.All(w_Ressources, r => Assert.Equal("Défaut", r.Famille.Libelle));
+            }
+        }
+
+        [Fact]
+        public void The_needs_calculation_opened_from_the_ribbon_gives_a_shortfall_of_one_on_each_hour_a_task_needs_two_where_one_is_there()
+        {
+            using (var w_oTest = new Planning())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                w_oTest.Nouvelle_Ressource("Opérateurs", 1);
+                w_oTest.Nouvelle_Ressource("Régleurs", 3);
+                FenetrePrincipaleTests.Fenetres(f =>
+                {
+                    var w_Liste = Assert.IsType<frmListeBesoins>(f);
+                    FenetrePrincipaleTests.Fenetres(g =>
+                    {
+                        var w_Fiche = Assert.IsType<frmDetailBesoins>(g);
+                        w_Fiche.txtLib.BoxText = "Conduite";
+                        Tests.Charts.EcransBesoinsTests.Deposer(w_Fiche.CtlListeSelection, "Opérateurs");
+                        w_Fiche.btn_OK.PerformClick();
+                    }, () => w_Liste.ts_btn_Liste_Nouveau.PerformClick());
+                    w_Liste.btn_Fermer.PerformClick();
+                }, () => w_frm.rbt_res_sec_besoins.PerformClick());
+                claAppGestionBesoin w_Besoin = claAppGestionBesoin.getListeBesoins(w_frm.Planning.Bag, w_frm.Planning).Single();
+                Tests.Charts.ChartsTestHelper.BesoinTache(w_frm.Planning, 1, w_Besoin.Identifiant, 2);
+
+                FenetrePrincipaleTests.Fenetres(f =>
+                {
+                    var w_Ecran = Assert.IsType<frmStatistique>(f);
+                    w_Ecran.dat_Rest_Avant.BoxDate = w_Ecran.dat_Rest_Apres.BoxDate = LUNDI;
+                    Assert.Equal(new[] { "Par heure", "Par demi-journée" }, w_Ecran.cbo_IntervalTemps.Items.Cast<string>());
+                    w_Ecran.cbo_IntervalTemps.SelectedIndex = 0;
+                    // Le calcul mène à la fenêtre WPF des résultats, que Mono ne peut pas ouvrir.
+                    Assert.Throws<System.IO.FileNotFoundException>(() => w_Ecran.btn_Calculer.PerformClick());
+                    w_Ecran.btn_Annuler.PerformClick();
+                }, () => w_frm.rbt_res_sec_calcul.PerformClick());
+
+                // Le calcul que l'écran a lancé, sur sa période, son intervalle et ses besoins.
+                var w_oStatistique = (DpWpf.Classes.StatistiquesRS.claAppGestionStatistiqueWPF)w_frm.ListeFenetresStatistiques.Last();
+                Assert.True(w_oStatistique.f_WPF());
+                var w_oCalcul = (claAppCalculBesoinsDisponibilites)typeof(claAppGestionStatistique).GetField("_oClaCalcul", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(w_oStatistique);
+                var w_Totaux = w_oCalcul.CollectionCalculs[w_Besoin.Identifiant].Totaux;
+                Assert.Equal(24, w_Totaux.Count);
+                foreach (int w_intHeure in new[] { 9, 10 })
+                {
+                    claDataTotalBesoinPeriode w_Total = w_Totaux[Tuple.Create(LUNDI, 60 * w_intHeure)];
+                    Assert.Equal((2d, 1d, -1d), (w_Total.Total, w_Total.Affectes, w_Total.Solde));
+                }
+                Assert.Equal(0d, w_Totaux[Tuple.Create(LUNDI, 60 * 11)].Total);
+            }
+        }
+    }
+}
