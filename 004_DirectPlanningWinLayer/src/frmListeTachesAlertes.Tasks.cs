@@ -25,7 +25,6 @@ namespace DirectPlanning.WinLayer
 
         public frmListeTachesAlertes(claBag p_oBag, ClaAppPlanning p_oPlanning, frmMain p_FrmMain)
         {
-            InitializeComponent();
             _oBag = p_oBag;
             _oPlanning = p_oPlanning;
             _FrmMain = p_FrmMain;
@@ -34,6 +33,8 @@ namespace DirectPlanning.WinLayer
             _lstModification = new Dictionary<long, bool[]>();
             _lstQueue = new Queue<long>();
             _lstTachesSelectionner = new List<long>();
+            // Les lignes existent avant InitializeComponent, dont le Resize les parcourt.
+            InitializeComponent();
             _ModeSaisie = p_oPlanning.ModeSaisie;
             _blnAncrer = true;
             _tmrUpdate = new System.Windows.Forms.Timer { Interval = 1000 };
@@ -561,6 +562,8 @@ namespace DirectPlanning.WinLayer
         private void frmListeTachesAlertes_Shown(object sender, EventArgs e)
         {
             _blnFirstAction = true;
+            // Montrée, la fenêtre est configurée et chargée par la fenêtre principale, qui prépare ses textes.
+            _FrmMain?.FormAlerte_Initialise();
             f_Localiser();
         }
 

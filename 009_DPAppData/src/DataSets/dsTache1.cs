@@ -183,6 +183,8 @@ namespace DirectPlanning
                 Colonne("ID_USER_ACQUITTEMENT", typeof(int));
                 Colonne("DATE_DEBUT_TACHE", typeof(DateTime), false);
                 Colonne("DATE_FIN_TACHE", typeof(DateTime), false);
+                // La colonne du libellé de l'alerte dans la liste des alertes de maintenance (frmListeAlertes), qui l'y écrit.
+                Colonne("Temp", typeof(string));
                 Cle("ID_ALERTE");
             }
 
