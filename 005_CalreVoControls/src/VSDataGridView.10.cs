@@ -870,8 +870,9 @@ namespace CalreVo.Controls
         {
             // Mono's grid does not size its header row in AutoSize mode by itself, as .NET does: the row
             // kept the 30 pixels set at construction, and under a group's 30-pixel band each header cell
-            // was 0 high. The row takes the header cells' preferred height (the band included).
-            if (ColumnHeadersHeightSizeMode == DataGridViewColumnHeadersHeightSizeMode.AutoSize)
+            // was 0 high. The row takes the header cells' preferred height (the band included); a grid
+            // with no column yet keeps its own (Mono would compute 0 and refuse a height under 4).
+            if (ColumnHeadersHeightSizeMode == DataGridViewColumnHeadersHeightSizeMode.AutoSize && ColumnCount > 0)
                 AutoResizeColumnHeadersHeight();
             base.OnPaint(e);
         }
