@@ -695,6 +695,17 @@ namespace CalreVo.Controls
 
 		#region Fonctions héritées
 
+		/// <summary>
+		/// Les cellules éditent dans le contrôle de leur EditType. DataGridViewTextBoxCell de .NET ne prépare le
+		/// contrôle d'édition de la grille que si c'est une TextBox ; celle de Mono met sa propre TextBox à sa place,
+		/// que les cellules dérivées ne peuvent plus lire comme leur contrôle : elle n'y est appelée que pour une TextBox.
+		/// </summary>
+		public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+		{
+			if (DataGridView.EditingControl is TextBox)
+				base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+		}
+
 		protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter,
 			TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
 		{

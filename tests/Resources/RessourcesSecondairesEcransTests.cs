@@ -115,5 +115,42 @@ namespace Tests.Resources
                 Assert.Equal(0d, w_Totaux[Tuple.Create(LUNDI, 60 * 11)].Total);
             }
         }
+        [Fact]
+        public void An_availability_typed_for_two_days_in_the_availability_calendar_is_kept()
+        {
+            using (var w_oTest = new Planning())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                w_oTest.Nouvelle_Ressource("Opérateurs", 1);
+                // Le calendrier s'ouvre sur le mois du jour, par heure de la faction de jour.
+                DateTime w_dteJour = w_frm.Planning.SysRegistre.GetDateNow(false).Date;
+                w_dteJour = w_dteJour.AddDays(1 - w_dteJour.Day);
+                FenetrePrincipaleTests.Fenetres(f =>
+                {
+                    var w_Liste = Assert.IsType<frmListeCalendriersRessourcesSec>(f);
+                    FenetrePrincipaleTests.Fenetres(g =>
+                    {
+                        var w_Fiche = Assert.IsType<frmDetailDisponibilitesRessourceSecondaire>(g);
+                        CalreVo.Controls.VSDataGridView w_Grille = w_Fiche.gri_Disponibilites;
+                        Application.DoEvents();
+                        Assert.True(w_Grille.Visible);
+                        // 9 h - 10 h des deux premiers jours (colonnes 4 et 9), puis 3 tapé.
+                        int w_intLigne = Enumerable.Range(0, w_Grille.Rows.Count).Single(i => Convert.ToInt32(w_Grille.Rows[i].Cells["De"].Value) == 9 * 60);
+                        w_Grille.ClearSelection();
+                        w_Grille.CellSelectionAdd(w_intLigne, 4);
+                        w_Grille.CellSelectionAdd(w_intLigne, 9);
+                        Tests.Controls.ControlTestHelper.Raise(w_Grille, "OnKeyDown", new KeyEventArgs(Keys.D3));
+                        w_Grille.EndEdit();
+                        w_Fiche.btn_OK.PerformClick();
+                    }, () => w_Liste.ts_btn_Liste_Modifier.PerformClick());
+                    w_Liste.btn_Fermer.PerformClick();
+                }, () => w_frm.rbt_res_sec_calendriers.PerformClick());
+
+                claAppGestionRessourceSecondaire w_Ressource = null;
+                Assert.True(claAppGestionRessourceSecondaire.Factory(w_frm.Planning, 1, ref w_Ressource, true));
+                Assert.Equal(new[] { 3d, 3d, 1d }, new[] { 0, 1, 2 }.Select(j => w_Ressource.Disponibilite.Quantite(w_dteJour.AddDays(j).AddHours(9.5))));
+                Assert.Equal(1d, w_Ressource.Disponibilite.Quantite(w_dteJour.AddHours(10.5)));
+            }
+        }
     }
 }
