@@ -1086,6 +1086,8 @@ namespace CalreVo.Controls
             set
             {
                 _oCurrentDatasource = value;
+                // The columns take the types of the data they show (minutes of a MinTimeSpan column, as int).
+                this.f_AppliqueAllDataColumType();
                 // Setting the source always reapplies the filter, so the bar filter, when present,
                 // is kept across a source change.
                 if (_oFilterBar != null)

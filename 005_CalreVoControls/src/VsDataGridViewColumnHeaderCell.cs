@@ -599,10 +599,11 @@ namespace CalreVo.Controls
 
 					using(StringFormat format= new StringFormat(StringFormatFlags.NoWrap)){
 					using(SolidBrush brush= new SolidBrush(cellStyle.ForeColor) ){
-					    // The text is centred vertically in the clip area below the group band.
-					    // Example: a clip height of 55, a band of 30 and text 15 high give Y = 30
+					    // The text is centred vertically in the header row below the group band (.NET
+					    // passes that row as clipBounds, Mono the whole paint area: the text fell under the rows).
+					    // Example: a header 55 high, a band of 30 and text 15 high give Y = 30
 					    // + (55 - 45) / 2 = 35.
-					    graphics.DrawString(value.ToString(), cellStyle.Font, brush, new Rectangle(cellBounds.Left + 3, Convert.ToInt32(Math.Round(miOffsetHeaderRow + (clipBounds.Height - (miOffsetHeaderRow + fsize.Height)) / 2.0f)), cellBounds.Width - 1, cellBounds.Height - 1),
+					    graphics.DrawString(value.ToString(), cellStyle.Font, brush, new Rectangle(cellBounds.Left + 3, Convert.ToInt32(Math.Round(miOffsetHeaderRow + (DataGridView.ColumnHeadersHeight - (miOffsetHeaderRow + fsize.Height)) / 2.0f)), cellBounds.Width - 1, cellBounds.Height - 1),
 					       format );
 					}
 					}

@@ -134,6 +134,15 @@ namespace Tests.Resources
                         CalreVo.Controls.VSDataGridView w_Grille = w_Fiche.gri_Disponibilites;
                         Application.DoEvents();
                         Assert.True(w_Grille.Visible);
+                        // Les heures De et A de la première ligne, le jour (dd/MM) de la première colonne s'écrivent.
+                        using (var w_Image = new System.Drawing.Bitmap(w_Grille.Width, w_Grille.Height))
+                        {
+                            w_Grille.DrawToBitmap(w_Image, new System.Drawing.Rectangle(System.Drawing.Point.Empty, w_Image.Size));
+                            Func<System.Drawing.Rectangle, bool> w_Ecrit = r => Enumerable.Range(r.Left, r.Width).Any(x => Enumerable.Range(r.Top, r.Height).Any(y => w_Image.GetPixel(x, y).GetBrightness() < 0.3));
+                            System.Drawing.Rectangle w_Entete = w_Grille.GetCellDisplayRectangle(-1, 0, false), w_Jour = w_Grille.GetCellDisplayRectangle(4, -1, false);
+                            Assert.All(new[] { 70, 150 }, x => Assert.True(w_Ecrit(new System.Drawing.Rectangle(w_Entete.X + x, w_Entete.Y, 80, w_Entete.Height))));
+                            Assert.True(w_Ecrit(new System.Drawing.Rectangle(w_Jour.X, w_Jour.Y + 30, w_Jour.Width, w_Jour.Height - 30)));
+                        }
                         // 9 h - 10 h des deux premiers jours (colonnes 4 et 9), puis 3 tapé.
                         int w_intLigne = Enumerable.Range(0, w_Grille.Rows.Count).Single(i => Convert.ToInt32(w_Grille.Rows[i].Cells["De"].Value) == 9 * 60);
                         w_Grille.ClearSelection();
