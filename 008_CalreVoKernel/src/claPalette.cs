@@ -58,11 +58,13 @@ namespace CalreVo.Kernel
 
 		/// <summary>
 		/// Couleur de la palette la plus éloignée des couleurs sélectionnées ; elle est ajoutée à la
-		/// sélection, de sorte que des appels suivis rendent des couleurs bien distinctes.
+		/// sélection, de sorte que des appels suivis rendent des couleurs bien distinctes. Les gris
+		/// restent au choix de l'utilisateur : le blanc, le plus éloigné d'un rouge sombre, est la
+		/// couleur par défaut que les écrans lisent comme « aucune couleur ».
 		/// </summary>
 		public claCouleur GetCouleurEloignee()
 		{
-			claCouleur w_Couleur = Couleurs.Values
+			claCouleur w_Couleur = Couleurs.Values.Where(c => c.Color.GetSaturation() > 0)
 				.OrderByDescending(c => _Selection.Count == 0 ? 0 : _Selection.Min(s => c.Distance(Color.FromArgb(s))))
 				.First();
 			_Selection.Add(w_Couleur.ARGB);

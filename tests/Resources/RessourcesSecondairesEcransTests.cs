@@ -64,6 +64,8 @@ namespace Tests.Resources
                 Assert.Equal(new[] { "Opérateurs", "Régleurs" }, w_Ressources.Select(r => r.Libelle));
                 Assert.Equal(new[] { 1d, 3d }, w_Ressources.Select(r => r.QteDispoJour));
                 Assert.All(w_Ressources, r => Assert.Equal("Défaut", r.Famille.Libelle));
+                // Chacune sa couleur, aucune blanche (la couleur par défaut, lue comme « aucune couleur »).
+                Assert.Equal(2, w_Ressources.Select(r => r.Couleur.ToArgb()).Distinct().Except(new[] { System.Drawing.Color.White.ToArgb() }).Count());
             }
         }
 
