@@ -296,7 +296,7 @@ namespace DirectPlanning.WinLayer
 			// The window is prefilled with the last entered password, even a rejected one, so a
 			// retry keeps what was typed.
 			oFrm.Password = _SaisieLogin_Password;
-			oFrm.Formulaire_Configurer(eModeSaisie.Modification);
+			oFrm.Formulaire_Configurer(eModeSaisie.Connexion);
 			
 			oRetDialogBox = oFrm.ShowDialog(this);
 			

@@ -28,14 +28,14 @@ namespace DirectPlanning.WinLayer
             // With C# precedence this reads as (not consultation and not restricted) && (access
             // level Modification/Administration, or one of the listed roles). The full
             // Formulaire_Configurer() is used only when both halves hold. Otherwise the form is
-            // configured with eModeSaisie.Modification.
+            // configured with eModeSaisie.Saisie.
             if (!Planning_Consultation & !Planning_Restreint && _oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.Modification | eNiveauAccesUtilisateur.eNivAcces_Administrateur) | _oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.Administrateur | ePrivilegesUtilisateur.Consultation | ePrivilegesUtilisateur.Gestionnaire | ePrivilegesUtilisateur.Modification))
             {
                 frm.Formulaire_Configurer();
             }
             else
             {
-                frm.Formulaire_Configurer(eModeSaisie.Modification);
+                frm.Formulaire_Configurer(eModeSaisie.Saisie);
             }
             this.Cursor = Cursors.Default;
             // The data is refreshed only when the dialog is confirmed and the plan is not
@@ -91,7 +91,7 @@ namespace DirectPlanning.WinLayer
             }
             else
             {
-                frmGestion.Formulaire_Configurer(eModeSaisie.Modification);
+                frmGestion.Formulaire_Configurer(eModeSaisie.Saisie);
             }
             this.Cursor = Cursors.Default;
             frmGestion.ShowDialog((IWin32Window)this);

@@ -95,7 +95,7 @@ namespace DirectPlanning.WinLayer
 			s = false;
 			m = string.Empty;
 			n = false;
-			if (_oPlanning.ModeSaisie == DirectPlanning.eModeSaisie.Modification)
+			if (_oPlanning.ModeSaisie == DirectPlanning.eModeSaisie.Saisie)
 			{
 				return;
 			}
@@ -193,6 +193,8 @@ namespace DirectPlanning.WinLayer
 			if (Evidence != null)
 				Evidence.Recharge_Affichage();
 
+			// Le traitement de fond, qui lit le planning, est arrêté pendant sa relecture.
+			f_StopProcessusTraitement();
 			if (!_oPlanning.Actualiser())
 			{
 				if (x)
@@ -204,6 +206,7 @@ namespace DirectPlanning.WinLayer
 				_oBag.Progression.Stop();
 				return;
 			}
+			f_StartProcessusTraitement();
 
 			if (_frmGantt != null)
 			{
@@ -364,7 +367,7 @@ namespace DirectPlanning.WinLayer
 			string s;
 			if (!p_Forcer & !Planning_Consultation & !Planning_Restreint)
 			{
-				if (_oPlanning.ModeSaisie == DirectPlanning.eModeSaisie.Modification || _oPlanning.FileInfo.IsConverted || _oPlanning.HasChanges(false))
+				if (_oPlanning.ModeSaisie == DirectPlanning.eModeSaisie.Saisie || _oPlanning.FileInfo.IsConverted || _oPlanning.HasChanges(false))
 				{
 					_frmGantt.FormBorderStyle = FormBorderStyle.None;
 
@@ -381,7 +384,7 @@ namespace DirectPlanning.WinLayer
 
 					if (b == DialogResult.Yes)
 					{
-						if (_oPlanning.ModeSaisie == DirectPlanning.eModeSaisie.Modification || _oPlanning.FileInfo.IsConverted)
+						if (_oPlanning.ModeSaisie == DirectPlanning.eModeSaisie.Saisie || _oPlanning.FileInfo.IsConverted)
 						{
 							x = Planning_EnregistrerSous();
 						}
@@ -397,7 +400,7 @@ namespace DirectPlanning.WinLayer
 					else
 					{
 						// Pose un media que l'utilisateur n'a pas enregistré
-						if (_oPlanning.ModeSaisie != DirectPlanning.eModeSaisie.Modification && !_oPlanning.FileInfo.IsConverted && !_oPlanning.FileInfo.Est_Fichier)
+						if (_oPlanning.ModeSaisie != DirectPlanning.eModeSaisie.Saisie && !_oPlanning.FileInfo.IsConverted && !_oPlanning.FileInfo.Est_Fichier)
 						{
 							_oPlanning.Lock.Update_Memo_Session(_oBag.Local.GetText(Asy.Id_Res, "_#3517", "L'utilisateur < %1 > n'a pas enregistré les modifications en attente", _oPlanning.Utilisateur_Courant.Nom));
 						}
@@ -450,7 +453,7 @@ namespace DirectPlanning.WinLayer
 
 			_oPlanning.FinSauvegarde();
 
-			if (_oPlanning.ModeSaisie != DirectPlanning.eModeSaisie.Modification && !_oPlanning.FileInfo.IsConverted && !_oPlanning.FileInfo.Est_Fichier)
+			if (_oPlanning.ModeSaisie != DirectPlanning.eModeSaisie.Saisie && !_oPlanning.FileInfo.IsConverted && !_oPlanning.FileInfo.Est_Fichier)
 			{
 				_oPlanning.Lock.Update_Memo_Session(_oBag.Local.GetText(Asy.Id_Res, "_#3519", "Fermeture normale du planning"));
 			}

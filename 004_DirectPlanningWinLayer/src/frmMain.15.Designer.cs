@@ -397,7 +397,7 @@ namespace DirectPlanning.WinLayer
 
         private void Action_Sauvegarder()
         {
-            if (_oPlanning.ModeSaisie == eModeSaisie.Ajout || _oPlanning.FileInfo.IsConverted)
+            if (_oPlanning.ModeSaisie == eModeSaisie.Saisie || _oPlanning.FileInfo.IsConverted)
             {
                 if (Planning_EnregistrerSous())
                     Configuration_Menu();
@@ -480,7 +480,7 @@ namespace DirectPlanning.WinLayer
                 vResponse = MessageBox.Show(_frmGantt, _oLocal.GetText(Asy.Id_Res, "_#0572", "Voulez-vous enregistrer les modifications apportées au planning courant ?"), "DirectPlanning 4", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (vResponse == DialogResult.Yes) // 'enregistre les chages
                 {
-                    if (_oPlanning.ModeSaisie == eModeSaisie.Ajout || _oPlanning.FileInfo.IsConverted)
+                    if (_oPlanning.ModeSaisie == eModeSaisie.Saisie || _oPlanning.FileInfo.IsConverted)
                         blnSortieOk = Planning_EnregistrerSous();
                     else
                         blnSortieOk = Planning_Enregistrer(false);

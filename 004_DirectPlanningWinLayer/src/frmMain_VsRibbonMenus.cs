@@ -303,7 +303,7 @@ namespace DirectPlanning.WinLayer
             {
                 // Plugin buttons are built only in Saisie mode. In any other mode the panel stays
                 // empty and the tab is hidden.
-                if (_oPlanning.ModeSaisie == eModeSaisie.Modification)
+                if (_oPlanning.ModeSaisie == eModeSaisie.Saisie)
                 {
                     // TRI PAR ORDRE
                     foreach (claAppGestionPlugin count in _oPlanning.Collection_Plugins)

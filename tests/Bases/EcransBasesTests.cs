@@ -246,6 +246,8 @@ namespace Tests.Bases
                         case frmAdminLogin w_Login:
                             // Un mauvais mot de passe d'abord : refusé avec son message, la fenêtre revient.
                             w_Login.txt_Password.BoxText = w_Login.txt_Confirm.BoxText = w_lstMessages.Count == 0 ? "faux" : "secret";
+                            // Le mot de passe existant est demandé une fois, sans confirmation.
+                            w_lstMessages.Add(w_Login.Text + (w_Login.txt_Confirm.Visible ? " + confirmation" : string.Empty));
                             w_Login.btn_Ok.PerformClick();
                             break;
                         case frmAdminBases w_Bases:
@@ -283,8 +285,8 @@ namespace Tests.Bases
                             break;
                     }
                 }, () => Appeler(w_frm, "rbtMenu_Administrer_Click"));
-                Assert.Equal("Le mot de passe saisi est incorrect.", w_lstMessages[0]);
-                Assert.Equal(new[] { "La base de données a été mise en maintenance.", "La base de données est maintenant en service." }, w_lstMessages.Skip(1).Take(2));
+                Assert.Equal(new[] { "Contrôle d'accès", "Le mot de passe saisi est incorrect.", "Contrôle d'accès" }, w_lstMessages.Take(3));
+                Assert.Equal(new[] { "La base de données a été mise en maintenance.", "La base de données est maintenant en service." }, w_lstMessages.Skip(3).Take(2));
                 Assert.Equal(new[] { "frmAdminSelectionServeur", "frmAdminLogin", "frmAdminLogin", "frmAdminBases", "frmAdminDetailBase", "frmAdminDetailSession", "frmDialogBaseSupprimer" }, w_lstFenetres.Where(n => n.StartsWith("frm")));
                 Assert.True(w_blnListeeAvant);
                 Assert.Equal("Administration", w_strDescription);

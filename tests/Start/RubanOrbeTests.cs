@@ -189,7 +189,9 @@ namespace Tests.Start
                 Assert.False(w_frm.Planning.Lock.Lock_Obtenu);
 
                 Cliquer(w_Menu["rbtMenu_Basculer"]);
+                // Repassé en modification, il est relu de la base et garde le verrou de modification.
                 Assert.Equal(eModeSaisie.Modification, w_frm.Planning.ModeSaisie);
+                Assert.True(w_frm.Planning.Lock.Lock_Obtenu);
 
                 // L'import utilisé, le fichier du répertoire d'import crée sa tâche.
                 w_frm.Planning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER, eSousChapitreSysRegistre_General.Import, eCleSysRegistre_Import.ImportUtilise, true);

@@ -62,8 +62,8 @@ public class PluginCompte : IDirectPlanningPlugin
                     Assert.Equal(new[] { typeof(frmListePlugin) }, w_oTest.Cliquer(w_frm.rbtConfiguration_Plugin, f => f.DialogResult = DialogResult.OK));
 
                     Assert.True(w_oPlanning.Collection_Plugins.FindByGUID("{C0A7E}").Actif);
-                    // Les boutons des plug-ins ne sont bâtis qu'en saisie (un planning d'une base ouvert en
-                    // modification) : un planning fichier (Mode_Fichier) n'en a aucun et l'onglet reste caché.
+                    // Les boutons des plug-ins ne sont bâtis qu'en saisie (un nouveau planning, pas encore
+                    // enregistré) : un planning fichier (Mode_Fichier) n'en a aucun et l'onglet reste caché.
                     Assert.Equal(eModeSaisie.Mode_Fichier, w_oPlanning.ModeSaisie);
                     Assert.Empty(RubanTestHelper.Boutons(w_frm.rtb_Plugin));
                     Assert.False(w_frm.rtb_Plugin.Visible);

@@ -78,6 +78,8 @@ namespace DirectPlanning.AppLayer
         {
             Initialiser_Registre();
             Utilisateur_Courant = f_Utilisateur_Ouverture(string.IsNullOrEmpty(_oBag.LoginUser) ? "admin" : _oBag.LoginUser);
+            // Sans base, le planning n'a pas de session : son verrou n'en tient aucune.
+            Lock = new claAppLock(this);
             ModeSaisie = eModeSaisie.Modification;
             Est_Ouvert = true;
         }

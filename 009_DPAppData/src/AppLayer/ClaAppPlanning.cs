@@ -160,6 +160,9 @@ namespace DirectPlanning.AppLayer
             if (!f_Enregistrer_Fichier(p_FileInfo))
                 return false;
             FileInfo = p_FileInfo;
+            // Un nouveau planning (Saisie) a désormais sa source : il y est en modification.
+            if (ModeSaisie == eModeSaisie.Saisie)
+                ModeSaisie = eModeSaisie.Modification;
             return true;
         }
 

@@ -38,7 +38,10 @@ namespace DirectPlanning
         OrdoRessource = 32,
         OrdoRessourceStrict = 33,
         PlanningGantt = 34,
-        Revision = 35,
+        // A planning made by « Nouveau », which has no source yet: « Enregistrer » and its closing go
+        // through « Enregistrer sous ». The new planning is set to it as Revision, « Enregistrer » reads it as Application.
+        Saisie = 35,
+        Revision = Saisie,
         SaisieOrdonnancement = 36,
         Simple = 37,
         defaut = 38,
@@ -46,7 +49,7 @@ namespace DirectPlanning
         eSaisie_Supprimer = 40,
         AccesInitial = 41,
         Action = 42,
-        Application = 43,
+        Application = Saisie,
         ConfigurerAffectation = 44,
         ConsultationDeplacable = 45,
         ConsultationFixe = 46,
