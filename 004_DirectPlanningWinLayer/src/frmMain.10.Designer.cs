@@ -904,6 +904,8 @@ namespace DirectPlanning.WinLayer
                     this.tss_Affichage.Text = this._oBag.Local.GetText(Asy.Id_Res, "_#2945", "Vue : ") + this._frmGantt.FormStatus.AffichageActif.Enregistrement.LIB_MODE_AFFICHAGE;
                 }
             }
+            // Le statut « Votre mode d'accès » montre le mode de la barre d'état.
+            this.rtxt_Statut_Acces.TextBoxText = this.tss_Mode.Text;
 
             // Si flag trace activé sur show journal, sinon suppression du texte dans label
             if (claGlobalInfo.ModeTrace || this._blnActiveFonctionCachee_lvl2)

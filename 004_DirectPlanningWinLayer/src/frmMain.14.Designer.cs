@@ -233,6 +233,8 @@ namespace DirectPlanning.WinLayer
 				_strNotifications = string.Empty;
 				rtxt_Statut_Notification.TextBoxText = string.Empty;
 				rtb_Statut.Etat = 0;
+				// L'onglet Statut, que la bascule montre, et la barre d'état disent le nouveau mode d'accès.
+				Formulaire_Mettre_A_Jour_Infos_Barre_Status();
 			}
 		}
 

@@ -307,7 +307,8 @@ namespace DirectPlanning.WinLayer
         {
             bool w_blnOuvert = Planning_Ouvert;
             bool w_blnModification = w_blnOuvert && !Planning_Consultation;
-            bool w_blnBase = w_blnOuvert && !_oPlanning.FileInfo.Est_Fichier;
+            // Un planning d'une base : ni un fichier, ni un nouveau planning (Saisie), qui n'a pas encore de source.
+            bool w_blnBase = w_blnOuvert && !_oPlanning.FileInfo.Est_Fichier && _oPlanning.ModeSaisie != eModeSaisie.Saisie;
             rbtMenu_Enregistrer.Enabled = w_blnModification || w_blnOuvert && _oPlanning.FileInfo.Est_Fichier;
             rbtMenu_Enregistrer_Sous.Enabled = w_blnOuvert;
             rbtMenu_Fermer.Enabled = w_blnOuvert;
@@ -323,6 +324,8 @@ namespace DirectPlanning.WinLayer
             rbt_Statut_Importer.Enabled = rbtMenu_Importer.Enabled;
             rbt_Statut_Signaler.Enabled = rbtMenu_Signaler.Enabled;
             rbt_Statut_Basculer.Enabled = rbtMenu_Basculer.Enabled;
+            // Basculer nomme le mode où il fait passer.
+            rbtMenu_Basculer.Text = rbt_Statut_Basculer.Text = Planning_Consultation ? _oLocal.GetText(Asy.Id_Res, "_#2656", "Basculer en modification") : _oLocal.GetText(Asy.Id_Res, "_#2640", "Basculer en consultation");
             rbt_Statut_Journal.Enabled = w_blnOuvert && f_Import_Actif();
         }
 

@@ -173,8 +173,11 @@ namespace Tests.Start
                 Assert.False(w_Menu["rbtMenu_Signaler"].Enabled);
                 Assert.False(w_Menu["rbtMenu_Importer"].Enabled);
 
+                Assert.Equal("Basculer en consultation", w_Menu["rbtMenu_Basculer"].Text);
                 Cliquer(w_Menu["rbtMenu_Basculer"]);
                 Assert.Equal(eModeSaisie.Consultation, w_frm.Planning.ModeSaisie);
+                Assert.Equal("Basculer en modification", w_Menu["rbtMenu_Basculer"].Text);
+                Assert.Equal("Accès en consultation", w_frm.rtxt_Statut_Acces.TextBoxText);
                 // Une autre session modifie la base ; actualiser la relit.
                 var w_oAutre = new ClaAppPlanning(new claBag(), false);
                 Assert.True(w_oAutre.Ouvrir(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath }, null), w_oAutre.DerniereErreur);
