@@ -103,8 +103,6 @@ namespace DirectPlanning.AppLayer
             var w_Mode = ModeSaisie;
             // La relecture remplace les lignes des utilisateurs : leurs objets sont refaits.
             _oCollectionUtilisateur = null;
-            // La réouverture est une nouvelle session : celle-ci se termine et rend son verrou, que la nouvelle reprend en modification.
-            Lock?.Termine_Session(false, string.Empty);
             try
             {
                 if (!Ouvrir(FileInfo, null, true))

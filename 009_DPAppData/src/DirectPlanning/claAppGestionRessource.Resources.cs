@@ -24,7 +24,8 @@ namespace DirectPlanning
         public string Libelle => Enregistrement.LIB_RESSOURCE;
         /// <summary>Nom de la ressource dans les messages : son libellé.</summary>
         public string Nom() => Libelle;
-        public short Ordre => Enregistrement.ORDRE;
+        /// <summary>Rang de la ressource ; 0 pour la ressource absente d'une tâche qui n'en a pas, que le Gantt range sous « # ».</summary>
+        public short Ordre => EstCharger ? Enregistrement.ORDRE : (short)0;
         public Color Couleur => Color.FromArgb(Enregistrement.COULEUR);
         public string Code_Section => Enregistrement.COD_GROUPE_RESSOURCE;
         public string Code_Calendrier => Enregistrement.COD_CALENDRIER;
