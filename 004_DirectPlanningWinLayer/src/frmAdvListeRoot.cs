@@ -480,9 +480,19 @@ namespace DirectPlanning.WinLayer
             Formulaire_Raffraichir_Liste(w_Code);
         }
 
+        /// <summary>
+        /// Lance p_Action puis rafraîchit la liste. Une liste vide est déliée de sa grille le temps de l'action : la grille de Mono
+        /// place sa ligne courante sur la première ligne ajoutée avant d'avoir bâti ses lignes, et l'erreur qu'elle y lève (que
+        /// la vue avale) la laisse ensuite figée sur la ligne 0.
+        /// </summary>
         private void f_Action(Action p_Action)
         {
+            bool w_blnVide = _dv_Liste?.Count == 0;
+            if (w_blnVide)
+                gri_Liste.DataSource = null;
             p_Action();
+            if (w_blnVide)
+                gri_Liste.DataSource = _dv_Liste;
             Formulaire_Raffraichir_Liste(null);
         }
 

@@ -67,14 +67,14 @@ namespace DirectPlanning.WinLayer
 		{
 			// The checkbox Tag is the zero-based marker index, while marker rows are numbered from
 			// 1, so Tag 0 looks up NUM_MARQUEUR 1.
-			dsConfigMarqueur0.CONFIG_MARQUEURRow config_MARQUEURRow = this._oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.FindByNUM_MARQUEUR(Conversions.ToShort(Operators.AddObject(((CheckBox)sender).Tag, 1)));
+			dsConfigMarqueur0.CONFIG_MARQUEURRow config_MARQUEURRow = this._oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.FindByNUM_MARQUEUR(Conversions.ToShort(Operators.AddObject(((VSCheckBox)sender).Tag, 1)));
 			if (config_MARQUEURRow != null)
 			{
-				this.Ctl_SchemaTache.set_MarqueurBrush(Conversions.ToInteger(((CheckBox)sender).Tag), new SolidBrush(Color.FromArgb((int)config_MARQUEURRow.COULEUR_ETAT)));
+				this.Ctl_SchemaTache.set_MarqueurBrush(Conversions.ToInteger(((VSCheckBox)sender).Tag), new SolidBrush(Color.FromArgb((int)config_MARQUEURRow.COULEUR_ETAT)));
 			}
 			// The active flag is set even when no config row was found; in that case the brush is
 			// left as it was.
-			this.Ctl_SchemaTache.set_MarqueurActif(Conversions.ToInteger(((CheckBox)sender).Tag), ((CheckBox)sender).Checked);
+			this.Ctl_SchemaTache.set_MarqueurActif(Conversions.ToInteger(((VSCheckBox)sender).Tag), ((VSCheckBox)sender).Checked);
 		}
 
 		private void Ctl_SchemaTache_Click(object sender, ctlSchemaTacheClicEventArgs e)

@@ -83,7 +83,10 @@ namespace CalreVo.Controls
                 _txt_Texte.Click -= TextBox1_Click;
                 _txt_Texte.TextChanged -= TextBox1_TextChanged;
 
-                _txt_Texte?.Font.Dispose();
+                // The layout gives the box the control's own font (w_txt.Font = Font), which is shared (the form's, or
+                // Control.DefaultFont): only the font the box was created with is disposed.
+                if (!ReferenceEquals(_txt_Texte.Font, Font) && !ReferenceEquals(_txt_Texte.Font, DefaultFont))
+                    _txt_Texte.Font.Dispose();
             }
             if (_LabelFormat != null)
             {

@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using DirectPlanning.WinLayer;
+using Tests.Start;
+using Xunit;
+
+namespace Tests.Config
+{
+    /// <summary>
+    /// Les listes et écrans de configuration des onglets « Données », « Configuration » et « Accueil » de la fenêtre
+    /// principale, sur le planning d'atelier de RubanTestHelper (aucune section, entité, information process ni liste).
+    /// </summary>
+    public class EcransListesTests
+    {
+        /// <summary>Clique p_Bouton ; la fenêtre de type T qu'il ouvre est passée à p_Action, les autres sont annulées.</summary>
+        private static void Ouvrir<T>(RibbonItem p_Bouton, Action<T> p_Action) where T : Form
+        {
+            FenetrePrincipaleTests.Fenetres(f =>
+            {
+                if (f is T w_Fenetre)
+                    p_Action(w_Fenetre);
+                else
+                    f.DialogResult = DialogResult.Cancel;
+            }, () => p_Bouton.PerformClick());
+        }
+
+        /// <summary>Lance p_Action ; la fiche de type T qu'elle ouvre est passée à p_Fiche, chaque question reçoit Oui.</summary>
+        private static void Fiche<T>(Action p_Action, Action<T> p_Fiche) where T : Form
+        {
+            FenetrePrincipaleTests.Fenetres(f =>
+            {
+                if (f is T w_Fiche)
+                    p_Fiche(w_Fiche);
+                else
+                    f.DialogResult = DialogResult.Yes;
+            }, p_Action);
+        }
+
+        [Fact]
+        public void In_the_sections_list_two_sections_are_added_the_second_modified_and_the_first_deleted_in_one_visit()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                Ouvrir<frmListeGroupes_Ressources>(w_frm.rbtDonnees_GroupeRessource, w_Liste =>
+                {
+                    foreach (string w_strCode in new[] { "TOUR", "FRAISE" })
+                        Fiche<frmDetailGroupe_Ressource>(() => w_Liste.ts_btn_Liste_Nouveau.PerformClick(), d =>
+                        {
+                            d.txt_Cod.BoxText = w_strCode;
+                            d.txt_Lib.BoxText = "Section " + w_strCode;
+                            d.btn_OK.PerformClick();
+                        });
+                    w_Liste.gri_Liste.CurrentRowIndex = 1;
+                    Fiche<frmDetailGroupe_Ressource>(() => w_Liste.ts_btn_Liste_Modifier.PerformClick(), d =>
+                    {
+                        d.txt_Lib.BoxText = "Fraisage";
+                        d.btn_OK.PerformClick();
+                    });
+                    w_Liste.gri_Liste.CurrentRowIndex = 0;
+                    Fiche<Form>(() => w_Liste.ts_btn_Liste_Supprimer.PerformClick(), d => d.DialogResult = DialogResult.Yes);
+                    w_Liste.btn_Fermer.PerformClick();
+                });
+                Assert.Equal(new[] { "FRAISE Fraisage" }, w_frm.Planning.dsGroupeRessource.GROUPE_RESSOURCE.Select(r => r.COD_GROUPE_RESSOURCE + " " + r.LIB_GROUPE_RESSOURCE));
+            }
+        }
+    }
+}
