@@ -656,7 +656,7 @@ namespace DirectPlanning.WinLayer
             var row = _RowModif;
 
             row.LIB_LISTE_PARAMETRABLE = txt_Nom_liste.BoxText;
-            row.ID_GROUPE = (short)cbo_Groupe.SelectedKey;
+            row.ID_GROUPE = Conversions.ToShort(cbo_Groupe.SelectedKey);
             if ( row.GROUPE_LISTE_PARAMETRABLERow is not null)
             {
                 row.SUP_LIBELLE_GROUPE = row.GROUPE_LISTE_PARAMETRABLERow.LIB_GROUPE;

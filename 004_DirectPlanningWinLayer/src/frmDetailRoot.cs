@@ -201,9 +201,10 @@ namespace DirectPlanning.WinLayer
                     e.Cancel = true;
                     return;
                 }
-                if (_SaisieEnregistree)
-                    DialogResult = DialogResult.OK;
             }
+            // Une fiche enregistrée (par OK, Suivant, sa propre commande Enregistrer ou la question ci-dessus) se ferme sur OK, quelle que soit la façon de la fermer.
+            if (_SaisieEnregistree)
+                DialogResult = DialogResult.OK;
             base.OnFormClosing(e);
         }
     }

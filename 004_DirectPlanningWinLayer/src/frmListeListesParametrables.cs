@@ -104,12 +104,5 @@ namespace DirectPlanning.WinLayer
             }
             Formulaire_Raffraichir_Liste(p_Id);
         }
-
-        protected override void OnFormClosing(FormClosingEventArgs e)
-        {
-            if (_SaisieEnregistree)
-                DialogResult = DialogResult.OK;
-            base.OnFormClosing(e);
-        }
     }
 }

@@ -182,6 +182,14 @@ namespace DirectPlanning.WinLayer
             base.OnLoad(e);
         }
 
+        /// <summary>La liste se ferme sur OK quand une de ses actions a écrit dans le planning : l'appelant recharge alors ce qui en dépend.</summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (_SaisieEnregistree)
+                DialogResult = DialogResult.OK;
+            base.OnFormClosing(e);
+        }
+
         private bool f_Redefinie(string p_strNom)
         {
             return GetType().GetMethod(p_strNom, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null).DeclaringType != typeof(frmListeRoot);

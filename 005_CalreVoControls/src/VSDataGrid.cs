@@ -254,7 +254,8 @@ namespace CalreVo.Controls
         {
             get
             {
-                return base.CurrentRowIndex;
+                // An empty list has no current row (-1), as on Windows; Mono's grid gives row 0.
+                return ListManager?.Count == 0 ? -1 : base.CurrentRowIndex;
             }
             // Setting CurrentRowIndex goes through Select, so it also marks the row in the
             // multi-selection and raises SelectionChanged.

@@ -67,5 +67,67 @@ namespace Tests.Config
                 Assert.Equal(new[] { "FRAISE Fraisage" }, w_frm.Planning.dsGroupeRessource.GROUPE_RESSOURCE.Select(r => r.COD_GROUPE_RESSOURCE + " " + r.LIB_GROUPE_RESSOURCE));
             }
         }
+
+        [Fact]
+        public void A_display_mode_and_a_reference_datum_created_in_Configuration_are_offered_at_once_by_the_ribbon()
+        {
+            // Le planning du Gantt, dont les machines sont dans une section, comme la fiche machine le demande.
+            using (var w_oTest = new Tests.Gantt.GanttTestHelper())
+            {
+                frmMain w_frm = w_oTest.Main;
+                Ouvrir<frmListeModesAffichage>(w_frm.rbtConfiguration_Affichage, w_Liste =>
+                {
+                    Fiche<frmDetailModeAffichage>(() => w_Liste.ts_btn_Liste_Nouveau.PerformClick(), d =>
+                    {
+                        d.txt_Lib.BoxText = "Par client";
+                        d.btn_OK.PerformClick();
+                    });
+                    w_Liste.btn_Fermer.PerformClick();
+                });
+                RibbonItem w_Mode = w_frm.rcbAffichage_Affichage.DropDownItems.Cast<RibbonItem>().Single(i => i.Text == "Par client");
+                w_frm.rcbAffichage_Affichage.SelectionnerParUtilisateur(w_Mode);
+                Assert.Equal("Par client", w_oTest.Gantt.FormStatus.AffichageActif.Enregistrement.LIB_MODE_AFFICHAGE);
+
+                Ouvrir<frmConfigListeDonneesRef>(w_frm.rbtConfiguration_DonneesRef, w_Liste =>
+                {
+                    Fiche<frmConfigDonneeRef>(() => w_Liste.ts_btn_Liste_Nouveau.PerformClick(), d =>
+                    {
+                        d.txt_Lib.BoxText = "Couleurs";
+                        d.btn_OK.PerformClick();
+                    });
+                    w_Liste.btn_Fermer.PerformClick();
+                });
+                Assert.True(w_frm.rbtEntites_DonneesRef.Visible);
+                Assert.Equal(new[] { "Couleurs" }, w_frm.rbtEntites_DonneesRef.DropDownItems.Cast<RibbonItem>().Select(i => i.Text));
+            }
+        }
+
+        [Fact]
+        public void A_list_saved_with_no_group_in_its_own_window_is_in_the_Accueil_menu_at_once()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                // La liste vide des groupes n'a pas de ligne courante : Modifier n'y ouvre rien.
+                Ouvrir<frmListeGroupesParametrables>(w_frm.rbt_ListeParam_Groupe, w_Groupes =>
+                {
+                    w_Groupes.ts_btn_Liste_Modifier.PerformClick();
+                    w_Groupes.btn_Fermer.PerformClick();
+                });
+                RibbonItem w_Configurer = w_frm.rbtAccueil_Recherche_Liste.DropDownItems.Cast<RibbonItem>().Single(i => Equals((i as VSRibbonButton)?.Value, "config"));
+                Ouvrir<frmListeListesParametrables>(w_Configurer, w_Liste =>
+                {
+                    Fiche<frmDetailListeParametrable>(() => w_Liste.ts_btn_Liste_Nouveau.PerformClick(), d =>
+                    {
+                        d.txt_Nom_liste.BoxText = "Tour du jour";
+                        FenetrePrincipaleTests.Fenetres(b => b.DialogResult = DialogResult.OK, () => d.btn_ts_Actions_Enregistrer.PerformClick());
+                        // Fermée par sa fenêtre, après son propre « Enregistrer ».
+                        d.Close();
+                    });
+                    w_Liste.btn_Fermer.PerformClick();
+                });
+                Assert.Contains("Tour du jour", w_frm.rbtAccueil_Recherche_Liste.DropDownItems.Cast<RibbonItem>().Select(i => i.Text));
+            }
+        }
     }
 }
