@@ -308,6 +308,7 @@ namespace DirectPlanning.WinLayer
 
 		public override bool Controle_Charger(ClaAppPlanning p_oPlanning)
 		{
+			base.Controle_Charger(p_oPlanning);
 			// While this flag is set, the type radio handler skips locking the container form.
 			// Checking radios during load therefore counts as no user change.
 			this._blnChargement = true;

@@ -47,10 +47,6 @@ namespace DirectPlanning.WinLayer
             // button's Right detects.
             flp_Buttons.WrapContents = false;
         }
-        ~ctlFlowPanelBoutons()
-        {
-            this.Clear();
-        }
         public void Clear()
         {
             //Enlever les handlers clic

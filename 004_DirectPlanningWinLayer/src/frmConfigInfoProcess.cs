@@ -425,7 +425,7 @@ namespace DirectPlanning.WinLayer
             txt_Lib.MaxLength = 100;
         }
 
-        public bool Formulaire_Configurer(eModeSaisie p_Mode, int p_Num_Info_Process)
+        public bool Formulaire_Configurer(eModeSaisie p_Mode, int p_Num_Info_Process = 0)
         {
             // Order: labels and limits are set first, then the zones get their context, then the
             // data is loaded, and the layout is applied last.

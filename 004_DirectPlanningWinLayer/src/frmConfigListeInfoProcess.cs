@@ -640,9 +640,8 @@ namespace DirectPlanning.WinLayer
             }
 
             var row = _dv_Liste[gri_Liste.CurrentRowIndex];
-            // p_Code must be a boxed int. A null or any other numeric type throws
-            // InvalidCastException on unboxing.
-            var id = (int)p_Code;
+            // The list hands the code of the current row as text.
+            var id = Conversions.ToInteger(p_Code);
 
             // Ouverture en mode sélection
             if (_ModeSaisie == eModeSaisie.SELECTION)
@@ -690,7 +689,7 @@ namespace DirectPlanning.WinLayer
             }
 
             // Supprimer l'élément courant
-            var NumInfo = (int)p_Code;
+            var NumInfo = Conversions.ToInteger(p_Code);
 
             // Décharger le programme
             if (_oclaGestion is object)

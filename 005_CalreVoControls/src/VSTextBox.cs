@@ -3338,6 +3338,20 @@ namespace CalreVo.Controls
             }
         }
 
+        /// <summary>
+        /// Validates the entry of the inner box once it has had the focus, as ContainerControl.Validate does on Windows
+        /// (Mono's does nothing): Validating, then, when accepted, Validated, which writes it to BoxText.
+        /// </summary>
+        public new bool Validate()
+        {
+            var w_Args = new CancelEventArgs();
+            if (ActiveControl == TextBox1)
+                TextBox1_Validating(TextBox1, w_Args);
+            if (ActiveControl == TextBox1 && !w_Args.Cancel)
+                TextBox1_Validated(TextBox1, EventArgs.Empty);
+            return !w_Args.Cancel;
+        }
+
         private void TextBox1_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
             object Value = null;

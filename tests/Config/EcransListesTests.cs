@@ -129,5 +129,50 @@ namespace Tests.Config
                 Assert.Contains("Tour du jour", w_frm.rbtAccueil_Recherche_Liste.DropDownItems.Cast<RibbonItem>().Select(i => i.Text));
             }
         }
+
+        [Fact]
+        public void A_process_information_and_an_entity_are_created_in_Configuration_and_the_entity_is_listed_under_Donnees()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                Ouvrir<frmConfigListeInfoProcess>(w_frm.rbtConfiguration_InfoProcess, w_Liste =>
+                {
+                    Fiche<frmConfigInfoProcess>(() => w_Liste.ts_btn_Liste_Nouveau.PerformClick(), d =>
+                    {
+                        Assert.Equal("Numéro de process", d.txt_Num.LabelText);
+                        d.txt_Lib.BoxText = "Outil";
+                        // Le numéro tapé en dernier, la fiche validée par Entrée.
+                        d.txt_Num.TextBox1.Focus();
+                        d.txt_Num.TextBox1.Text = "5";
+                        ((Button)d.AcceptButton).PerformClick();
+                    });
+                    Fiche<frmConfigInfoProcess>(() => w_Liste.ts_btn_Liste_Modifier.PerformClick(), d =>
+                    {
+                        d.txt_Lib.BoxText = "Outillage";
+                        d.btn_OK.PerformClick();
+                    });
+                    w_Liste.btn_Fermer.PerformClick();
+                });
+                Assert.Equal(new object[] { (short)5, "Outillage" }, w_frm.Planning.dsConfigInfoProcess.CONFIG_INFO_PROCESS.Rows.Cast<DataRow>().Single().ItemArray.Take(2));
+
+                Ouvrir<frmConfigEntites>(w_frm.rbtConfiguration_Entites, w_Config =>
+                {
+                    ctlConfigEntite w_Page = Descendants(w_Config).OfType<ctlConfigEntite>().Single(c => c.Visible);
+                    w_Page.chk_Actif.Checked = true;
+                    w_Page.txt_Nom.TextBox1.Text = "Client";
+                    Tests.Controls.ControlTestHelper.Raise(w_Page.txt_Nom.TextBox1, "OnValidated", EventArgs.Empty);
+                    Fiche<Form>(() => w_Config.btn_OK.PerformClick(), d => d.DialogResult = DialogResult.Yes);
+                });
+                RibbonItem w_Client = w_frm.rbtEntites_Entites.DropDownItems.Cast<RibbonItem>().Single();
+                Assert.Equal("Client (Ctrl+1)", w_Client.Text);
+                Assert.Equal(new[] { typeof(frmListeEntites) }, FenetrePrincipaleTests.Fenetres(f => f.DialogResult = DialogResult.Cancel, () => w_Client.PerformClick()));
+            }
+        }
+
+        private static IEnumerable<Control> Descendants(Control p_Control)
+        {
+            return p_Control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
     }
 }

@@ -38,6 +38,7 @@ namespace DirectPlanning.AppLayer
             D(eChapitreSysRegistre.Fonctionnement, eSousChapitreSysRegistre_General.Divers, eCleSysRegistre_Taches.nb_unite_par_jour, 0),
             D(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.APPLI_RESSOURCE, eCleSysRegistre_Ressource.LIB_GROUPE_RESSOURCE, string.Empty),
             D(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.APPLI_RESSOURCE, eCleSysRegistre_Ressource.LIB_RESSOURCE, string.Empty),
+            D(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO, eCleSysRegistre_AttibutionCouleur.ParEntité, new bool[11]),
             D(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Avance, ecleSysRegistre_Avance.AutoriseMemoNom, false),
             D(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Avance, ecleSysRegistre_Avance.AutoriseMemoPassword, false),
             D(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Base_de_donnees, eCleSysRegistre_Ressource.Nom_Base_De_Donnee, string.Empty),

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 
 namespace DirectPlanning.AppLayer
 {
@@ -64,6 +65,16 @@ namespace DirectPlanning.AppLayer
             if (w_oLigne == null || w_oLigne.IsNull("VALEUR"))
                 return null;
             var w_Type = Type.GetType((string)w_oLigne["TYPE_VALEUR"]) ?? typeof(string);
+            if (w_Type.IsArray)
+            {
+                // Un tableau (les cases « couleur automatique » des entités, ...) est rangé case par case, séparées par des ';'.
+                string w_strValeur = (string)w_oLigne["VALEUR"];
+                string[] w_tabTextes = w_strValeur.Length == 0 ? new string[0] : w_strValeur.Split(';');
+                var w_Tableau = Array.CreateInstance(w_Type.GetElementType(), w_tabTextes.Length);
+                for (int i = 0; i < w_tabTextes.Length; i++)
+                    w_Tableau.SetValue(TypeDescriptor.GetConverter(w_Type.GetElementType()).ConvertFromInvariantString(w_tabTextes[i]), i);
+                return w_Tableau;
+            }
             return w_Type == typeof(string) ? w_oLigne["VALEUR"] : TypeDescriptor.GetConverter(w_Type).ConvertFromInvariantString((string)w_oLigne["VALEUR"]);
         }
 
@@ -87,7 +98,9 @@ namespace DirectPlanning.AppLayer
             }
             var w_Type = p_Valeur.GetType();
             w_oLigne["TYPE_VALEUR"] = w_Type == typeof(string) ? "System.String" : w_Type.AssemblyQualifiedName;
-            w_oLigne["VALEUR"] = w_Type == typeof(string) ? (string)p_Valeur : TypeDescriptor.GetConverter(w_Type).ConvertToInvariantString(p_Valeur);
+            w_oLigne["VALEUR"] = w_Type == typeof(string) ? (string)p_Valeur
+                : p_Valeur is Array w_Tableau ? string.Join(";", w_Tableau.Cast<object>().Select(TypeDescriptor.GetConverter(w_Type.GetElementType()).ConvertToInvariantString))
+                : TypeDescriptor.GetConverter(w_Type).ConvertToInvariantString(p_Valeur);
         }
 
         private T f_Lire_Propriete<T>(string p_strCle, T p_Defaut)
