@@ -1,0 +1,178 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using DirectPlanning.WinLayer;
+using Tests.Start;
+using Xunit;
+
+namespace Tests.Config
+{
+    /// <summary>
+    /// Les listes et écrans de configuration des onglets « Données », « Configuration » et « Accueil » de la fenêtre
+    /// principale, sur le planning d'atelier de RubanTestHelper (aucune section, entité, information process ni liste).
+    /// </summary>
+    public class EcransListesTests
+    {
+        /// <summary>Clique p_Bouton ; la fenêtre de type T qu'il ouvre est passée à p_Action, les autres sont annulées.</summary>
+        private static void Ouvrir<T>(RibbonItem p_Bouton, Action<T> p_Action) where T : Form
+        {
+            FenetrePrincipaleTests.Fenetres(f =>
+            {
+                if (f is T w_Fenetre)
+                    p_Action(w_Fenetre);
+                else
+                    f.DialogResult = DialogResult.Cancel;
+            }, () => p_Bouton.PerformClick());
+        }
+
+        /// <summary>Lance p_Action ; la fiche de type T qu'elle ouvre est passée à p_Fiche, chaque question reçoit Oui.</summary>
+        private static void Fiche<T>(Action p_Action, Action<T> p_Fiche) where T : Form
+        {
+            FenetrePrincipaleTests.Fenetres(f =>
+            {
+                if (f is T w_Fiche)
+                    p_Fiche(w_Fiche);
+                else
+                    f.DialogResult = DialogResult.Yes;
+            }, p_Action);
+        }
+
+        [Fact]
+        public void In_the_sections_list_two_sections_are_added_the_second_modified_and_the_first_deleted_in_one_visit()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                Ouvrir<frmListeGroupes_Ressources>(w_frm.rbtDonnees_GroupeRessource, w_Liste =>
+                {
+                    foreach (string w_strCode in new[] { "TOUR", "FRAISE" })
+                        Fiche<frmDetailGroupe_Ressource>(() => w_Liste.ts_btn_Liste_Nouveau.PerformClick(), d =>
+                        {
+                            d.txt_Cod.BoxText = w_strCode;
+                            d.txt_Lib.BoxText = "Section " + w_strCode;
+                            d.btn_OK.PerformClick();
+                        });
+                    w_Liste.gri_Liste.CurrentRowIndex = 1;
+                    Fiche<frmDetailGroupe_Ressource>(() => w_Liste.ts_btn_Liste_Modifier.PerformClick(), d =>
+                    {
+                        d.txt_Lib.BoxText = "Fraisage";
+                        d.btn_OK.PerformClick();
+                    });
+                    w_Liste.gri_Liste.CurrentRowIndex = 0;
+                    Fiche<Form>(() => w_Liste.ts_btn_Liste_Supprimer.PerformClick(), d => d.DialogResult = DialogResult.Yes);
+                    w_Liste.btn_Fermer.PerformClick();
+                });
+                Assert.Equal(new[] { "FRAISE Fraisage" }, w_frm.Planning.dsGroupeRessource.GROUPE_RESSOURCE.Select(r => r.COD_GROUPE_RESSOURCE + " " + r.LIB_GROUPE_RESSOURCE));
+            }
+        }
+
+        [Fact]
+        public void A_display_mode_and_a_reference_datum_created_in_Configuration_are_offered_at_once_by_the_ribbon()
+        {
+            // Le planning du Gantt, dont les machines sont dans une section, comme la fiche machine le demande.
+            using (var w_oTest = new Tests.Gantt.GanttTestHelper())
+            {
+                frmMain w_frm = w_oTest.Main;
+                Ouvrir<frmListeModesAffichage>(w_frm.rbtConfiguration_Affichage, w_Liste =>
+                {
+                    Fiche<frmDetailModeAffichage>(() => w_Liste.ts_btn_Liste_Nouveau.PerformClick(), d =>
+                    {
+                        d.txt_Lib.BoxText = "Par client";
+                        d.btn_OK.PerformClick();
+                    });
+                    w_Liste.btn_Fermer.PerformClick();
+                });
+                RibbonItem w_Mode = w_frm.rcbAffichage_Affichage.DropDownItems.Cast<RibbonItem>().Single(i => i.Text == "Par client");
+                w_frm.rcbAffichage_Affichage.SelectionnerParUtilisateur(w_Mode);
+                Assert.Equal("Par client", w_oTest.Gantt.FormStatus.AffichageActif.Enregistrement.LIB_MODE_AFFICHAGE);
+
+                Ouvrir<frmConfigListeDonneesRef>(w_frm.rbtConfiguration_DonneesRef, w_Liste =>
+                {
+                    Fiche<frmConfigDonneeRef>(() => w_Liste.ts_btn_Liste_Nouveau.PerformClick(), d =>
+                    {
+                        d.txt_Lib.BoxText = "Couleurs";
+                        d.btn_OK.PerformClick();
+                    });
+                    w_Liste.btn_Fermer.PerformClick();
+                });
+                Assert.True(w_frm.rbtEntites_DonneesRef.Visible);
+                Assert.Equal(new[] { "Couleurs" }, w_frm.rbtEntites_DonneesRef.DropDownItems.Cast<RibbonItem>().Select(i => i.Text));
+            }
+        }
+
+        [Fact]
+        public void A_list_saved_with_no_group_in_its_own_window_is_in_the_Accueil_menu_at_once()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                // La liste vide des groupes n'a pas de ligne courante : Modifier n'y ouvre rien.
+                Ouvrir<frmListeGroupesParametrables>(w_frm.rbt_ListeParam_Groupe, w_Groupes =>
+                {
+                    w_Groupes.ts_btn_Liste_Modifier.PerformClick();
+                    w_Groupes.btn_Fermer.PerformClick();
+                });
+                RibbonItem w_Configurer = w_frm.rbtAccueil_Recherche_Liste.DropDownItems.Cast<RibbonItem>().Single(i => Equals((i as VSRibbonButton)?.Value, "config"));
+                Ouvrir<frmListeListesParametrables>(w_Configurer, w_Liste =>
+                {
+                    Fiche<frmDetailListeParametrable>(() => w_Liste.ts_btn_Liste_Nouveau.PerformClick(), d =>
+                    {
+                        d.txt_Nom_liste.BoxText = "Tour du jour";
+                        FenetrePrincipaleTests.Fenetres(b => b.DialogResult = DialogResult.OK, () => d.btn_ts_Actions_Enregistrer.PerformClick());
+                        // Fermée par sa fenêtre, après son propre « Enregistrer ».
+                        d.Close();
+                    });
+                    w_Liste.btn_Fermer.PerformClick();
+                });
+                Assert.Contains("Tour du jour", w_frm.rbtAccueil_Recherche_Liste.DropDownItems.Cast<RibbonItem>().Select(i => i.Text));
+            }
+        }
+
+        [Fact]
+        public void A_process_information_and_an_entity_are_created_in_Configuration_and_the_entity_is_listed_under_Donnees()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                Ouvrir<frmConfigListeInfoProcess>(w_frm.rbtConfiguration_InfoProcess, w_Liste =>
+                {
+                    Fiche<frmConfigInfoProcess>(() => w_Liste.ts_btn_Liste_Nouveau.PerformClick(), d =>
+                    {
+                        Assert.Equal("Numéro de process", d.txt_Num.LabelText);
+                        d.txt_Lib.BoxText = "Outil";
+                        // Le numéro tapé en dernier, la fiche validée par Entrée.
+                        d.txt_Num.TextBox1.Focus();
+                        d.txt_Num.TextBox1.Text = "5";
+                        ((Button)d.AcceptButton).PerformClick();
+                    });
+                    Fiche<frmConfigInfoProcess>(() => w_Liste.ts_btn_Liste_Modifier.PerformClick(), d =>
+                    {
+                        d.txt_Lib.BoxText = "Outillage";
+                        d.btn_OK.PerformClick();
+                    });
+                    w_Liste.btn_Fermer.PerformClick();
+                });
+                Assert.Equal(new object[] { (short)5, "Outillage" }, w_frm.Planning.dsConfigInfoProcess.CONFIG_INFO_PROCESS.Rows.Cast<DataRow>().Single().ItemArray.Take(2));
+
+                Ouvrir<frmConfigEntites>(w_frm.rbtConfiguration_Entites, w_Config =>
+                {
+                    ctlConfigEntite w_Page = Descendants(w_Config).OfType<ctlConfigEntite>().Single(c => c.Visible);
+                    w_Page.chk_Actif.Checked = true;
+                    w_Page.txt_Nom.TextBox1.Text = "Client";
+                    Tests.Controls.ControlTestHelper.Raise(w_Page.txt_Nom.TextBox1, "OnValidated", EventArgs.Empty);
+                    Fiche<Form>(() => w_Config.btn_OK.PerformClick(), d => d.DialogResult = DialogResult.Yes);
+                });
+                RibbonItem w_Client = w_frm.rbtEntites_Entites.DropDownItems.Cast<RibbonItem>().Single();
+                Assert.Equal("Client (Ctrl+1)", w_Client.Text);
+                Assert.Equal(new[] { typeof(frmListeEntites) }, FenetrePrincipaleTests.Fenetres(f => f.DialogResult = DialogResult.Cancel, () => w_Client.PerformClick()));
+            }
+        }
+
+        private static IEnumerable<Control> Descendants(Control p_Control)
+        {
+            return p_Control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+    }
+}
