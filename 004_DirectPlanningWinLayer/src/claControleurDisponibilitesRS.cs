@@ -120,13 +120,13 @@ namespace DirectPlanning.WinLayer
             switch (p_Faction)
             {
                 case eFaction.Matin:
-                    return _oBag.Local.GetText(Asy.Id_Res, "_#2973", "Faction du matin");
+                    return _oBag.Local.GetText(Asy.Id_Res, "_#3118", "Matin");
                 case eFaction.ApresMidi:
-                    return _oBag.Local.GetText(Asy.Id_Res, "_#4137", "Faction d'après-midi");
+                    return _oBag.Local.GetText(Asy.Id_Res, "_#3119", "Après-midi");
                 case eFaction.Nuit:
-                    return _oBag.Local.GetText(Asy.Id_Res, "_#2972", "Faction de nuit");
+                    return _oBag.Local.GetText(Asy.Id_Res, "_#3120", "Nuit");
                 default:
-                    return _oBag.Local.GetText(Asy.Id_Res, "_#2970", "Faction de jour");
+                    return _oBag.Local.GetText(Asy.Id_Res, "_#0649", "Jour");
             }
         }
 

@@ -96,9 +96,9 @@ namespace CalreVo.Controls
             // CellTemplate or HeaderCell.
             CellTemplate = new VsDataGridViewCell();
             // Alignment setters change this StringFormat object directly.
-            // StringFormat.GenericDefault returns a new instance, so the change does not affect
-            // other columns.
-            _StringFormat = StringFormat.GenericDefault;
+            // StringFormat.GenericDefault wraps the one shared default format (the one a DrawString
+            // with no format uses under Mono), so each column changes its own copy.
+            _StringFormat = (StringFormat)StringFormat.GenericDefault.Clone();
             this.HeaderCell = new VsDataGridViewColumnHeaderCell();
 
             _oList = null;

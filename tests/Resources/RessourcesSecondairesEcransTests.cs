@@ -144,6 +144,9 @@ namespace Tests.Resources
                             System.Drawing.Rectangle w_Entete = w_Grille.GetCellDisplayRectangle(-1, 0, false), w_Jour = w_Grille.GetCellDisplayRectangle(4, -1, false);
                             Assert.All(new[] { 70, 150 }, x => Assert.True(w_Ecrit(new System.Drawing.Rectangle(w_Entete.X + x, w_Entete.Y, 80, w_Entete.Height))));
                             Assert.True(w_Ecrit(new System.Drawing.Rectangle(w_Jour.X, w_Jour.Y + 30, w_Jour.Width, w_Jour.Height - 30)));
+                            // Le libellé de la faction (seconde ligne, sans flèche) s'écrit dans sa colonne de 70 : rien à sa gauche ni au-delà.
+                            System.Drawing.Rectangle w_Faction = w_Grille.GetCellDisplayRectangle(-1, 1, false);
+                            Assert.Equal(new[] { false, true, false }, new[] { (0, 15), (15, 70), (85, 3) }.Select(r => w_Ecrit(new System.Drawing.Rectangle(w_Faction.X + r.Item1, w_Faction.Y, r.Item2, w_Faction.Height))));
                         }
                         // 9 h - 10 h des deux premiers jours (colonnes 4 et 9), puis 3 tapé.
                         int w_intLigne = Enumerable.Range(0, w_Grille.Rows.Count).Single(i => Convert.ToInt32(w_Grille.Rows[i].Cells["De"].Value) == 9 * 60);
