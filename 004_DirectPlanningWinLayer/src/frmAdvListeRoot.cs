@@ -483,7 +483,8 @@ namespace DirectPlanning.WinLayer
         /// <summary>
         /// Lance p_Action puis rafraîchit la liste. Une liste vide est déliée de sa grille le temps de l'action : la grille de Mono
         /// place sa ligne courante sur la première ligne ajoutée avant d'avoir bâti ses lignes, et l'erreur qu'elle y lève (que
-        /// la vue avale) la laisse ensuite figée sur la ligne 0.
+        /// la vue avale) la laisse ensuite figée sur la ligne 0. Seule y est sujette une grille sans ligne d'ajout (vue AllowNew = false
+        /// ou grille ReadOnly, comme ici) : celle des listes de frmListeRoot a sa ligne d'ajout, où elle se place sans erreur.
         /// </summary>
         private void f_Action(Action p_Action)
         {

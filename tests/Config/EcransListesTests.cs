@@ -40,7 +40,7 @@ namespace Tests.Config
         }
 
         [Fact]
-        public void In_the_sections_list_two_sections_are_added_the_second_modified_and_the_first_deleted_in_one_visit()
+        public void In_the_sections_and_the_list_groups_two_rows_are_added_the_second_modified_and_the_first_deleted_in_one_visit()
         {
             using (var w_oTest = new RubanTestHelper())
             {
@@ -65,6 +65,27 @@ namespace Tests.Config
                     w_Liste.btn_Fermer.PerformClick();
                 });
                 Assert.Equal(new[] { "FRAISE Fraisage" }, w_frm.Planning.dsGroupeRessource.GROUPE_RESSOURCE.Select(r => r.COD_GROUPE_RESSOURCE + " " + r.LIB_GROUPE_RESSOURCE));
+
+                // Une liste de frmListeRoot : les groupes de listes paramétrables, nommés dans une saisie unique.
+                Ouvrir<frmListeGroupesParametrables>(w_frm.rbt_ListeParam_Groupe, w_Liste =>
+                {
+                    foreach (string w_strGroupe in new[] { "Atelier", "Bureau" })
+                        Fiche<frmSaisieUnique>(() => w_Liste.ts_btn_Liste_Nouveau.PerformClick(), d =>
+                        {
+                            d.Valeur = w_strGroupe;
+                            d.DialogResult = DialogResult.OK;
+                        });
+                    w_Liste.gri_Liste.CurrentRowIndex = 1;
+                    Fiche<frmSaisieUnique>(() => w_Liste.ts_btn_Liste_Modifier.PerformClick(), d =>
+                    {
+                        d.Valeur = "Bureaux";
+                        d.DialogResult = DialogResult.OK;
+                    });
+                    w_Liste.gri_Liste.CurrentRowIndex = 0;
+                    Fiche<Form>(() => w_Liste.ts_btn_Liste_Supprimer.PerformClick(), d => d.DialogResult = DialogResult.Yes);
+                    w_Liste.btn_Fermer.PerformClick();
+                });
+                Assert.Equal(new[] { "Bureaux" }, w_frm.Planning.dsListeParametrable.GROUPE_LISTE_PARAMETRABLE.Where(r => r.ID_GROUPE > 0).Select(r => r.LIB_GROUPE));
             }
         }
 
