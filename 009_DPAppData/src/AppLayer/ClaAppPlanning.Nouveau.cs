@@ -86,7 +86,7 @@ namespace DirectPlanning.AppLayer
         public void Initialisation_Memoire()
         {
             Initialiser_Registre();
-            Utilisateur_Courant = f_Utilisateur_Ouverture(string.IsNullOrEmpty(_oBag.LoginUser) ? "admin" : _oBag.LoginUser);
+            Utilisateur_Courant = f_Utilisateur_Ouverture(_oBag.LoginUser);
             // Sans base, le planning n'a pas de session : son verrou n'en tient aucune.
             Lock = new claAppLock(this);
             ModeSaisie = eModeSaisie.Modification;
