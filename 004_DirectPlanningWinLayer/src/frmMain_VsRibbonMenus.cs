@@ -301,9 +301,9 @@ namespace DirectPlanning.WinLayer
 
             if (Planning_Ouvert == true)
             {
-                // Plugin buttons are built only in Saisie mode. In any other mode the panel stays
-                // empty and the tab is hidden.
-                if (_oPlanning.ModeSaisie == eModeSaisie.Saisie)
+                // Plugin buttons are built only in Modification mode, the only mode in which their
+                // click runs the plugin. In any other mode the panel stays empty and the tab is hidden.
+                if (_oPlanning.ModeSaisie == eModeSaisie.Modification)
                 {
                     // TRI PAR ORDRE
                     foreach (claAppGestionPlugin count in _oPlanning.Collection_Plugins)

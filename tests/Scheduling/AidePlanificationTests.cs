@@ -95,9 +95,32 @@ namespace Tests.Scheduling
         }
 
         [Fact]
-        public void Two_tasks_with_one_start_are_both_planned_from_the_list_and_keep_their_starts_when_moved_out_and_back()
+        public void After_the_planning_help_only_the_task_ending_after_its_due_date_carries_an_alert()
         {
-            using (var w_oTest = new GanttTestHelper(true, Atelier))
+            using (var w_oTest = new GanttTestHelper(true, p =>
+            {
+                Atelier(p);
+                // T4 planifiée sur M2 de 16 h à 18 h, à finir à 17 h ; les contraintes de chacune calculées comme ses liens et son détail les laissent.
+                p.dsTache.TACHE.FindByID_TACHE(4).FLAG_TACHE_A_PLANIFIER = false;
+                p.dsTache.TACHE.FindByID_TACHE(4)["DATE_FIN_PLUS_TARD_SAISIE"] = LUNDI.AddHours(17);
+                claAppGestionTache w_oTache = null;
+                foreach (long w_Id in new long[] { 1, 2, 3, 4 })
+                    if (claAppGestionTache.Factory(p, w_Id, ref w_oTache))
+                        w_oTache.Recalcul_Dates_Contraintes(true);
+            }))
+            {
+                frmMain w_frm = w_oTest.Main;
+                // L'aide allumée, T2 et T3 suivent T1 et T2 : T1 et T2 finissent avant leurs suivantes, seule T4 est en retard.
+                Cliquer(w_frm, ONGLET, ONGLET);
+                Assert.Equal(new long[] { 4 }, w_frm.Planning.dsTache.TACHE_ALERTES.Where(a => a.RowState != System.Data.DataRowState.Deleted && a.FLAG_ACTIVE).Select(a => a.ID_TACHE).Distinct());
+            }
+        }
+
+        [Fact]
+        public void Two_tasks_with_one_start_one_without_section_are_both_planned_from_the_list_and_keep_their_starts_when_moved_out_and_back()
+        {
+            // T5 n'a pas de section.
+            using (var w_oTest = new GanttTestHelper(true, p => { Atelier(p); p.dsTache.TACHE.FindByID_TACHE(5)["COD_GROUPE_RESSOURCE"] = DBNull.Value; }))
             {
                 frmMain w_frm = w_oTest.Main;
                 // « Planifier via une liste » ▸ Atelier ▸ M2.

@@ -113,7 +113,7 @@ namespace DirectPlanning.AppLayer
         /// au plus tard saisie ou la fin de la période. Les tâches commencées, terminées ou verrouillées (sauf
         /// p_Verrouillees = TOUTES_LES_TACHES) ne bougent pas et les autres se placent contre elles.
         /// Chaque tâche déplacée est notée pour les écrans, et dans l'historique ouvert sauf
-        /// p_Historisation = Non ; sauf p_MajAlertes = PlanifSans, les alertes des tâches vues et
+        /// p_Historisation = Non, et les contraintes de sa gamme sont recalculées ; sauf p_MajAlertes = PlanifSans, les alertes des tâches vues et
         /// des suivantes des tâches déplacées sont recalculées.
         /// </summary>
         public void IndusTache_NonChevauchementDesTaches(ePlanif_MajAlertes p_MajAlertes, ePlanif_Historisation p_Historisation, ePlanif_ActivationManuelle p_Activation, ePlanif_VerifVerrouillees p_Verrouillees, List<string> p_Ressources)
@@ -162,6 +162,7 @@ namespace DirectPlanning.AppLayer
                     if (p_Historisation == ePlanif_Historisation.Non || !Historique.Ajouter_Element(w_Element))
                         w_Element.Dispose();
                     w_oTache.Assigne_Date_Debut_Tache(w_dteDebut, false);
+                    w_oTache.PropagerContraintes(true);
                     claModifTache w_Modif = new claModifTache(w_Row.ID_TACHE) { ModifDates = true, ModifAlerte = p_MajAlertes != ePlanif_MajAlertes.PlanifSans };
                     ColModifTache.Add(w_Modif);
                     w_lstVues.AddRange(w_oTache.getListeTacheSuivantes());

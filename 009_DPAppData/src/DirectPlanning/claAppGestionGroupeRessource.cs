@@ -32,7 +32,8 @@ namespace DirectPlanning
             return p_Groupe.Charger((object)p_CodeGroupe);
         }
 
-        public string Code_Groupe_Ressource => Enregistrement.COD_GROUPE_RESSOURCE;
+        /// <summary>Code de la section ; vide pour la section absente d'une tâche qui n'en a pas.</summary>
+        public string Code_Groupe_Ressource => EstCharger ? Enregistrement.COD_GROUPE_RESSOURCE : string.Empty;
         public string Libelle => Enregistrement.LIB_GROUPE_RESSOURCE;
         /// <summary>Rang de la section ; 0 pour la section absente d'une tâche qui n'en a pas, que le Gantt groupe sous « # ».</summary>
         public short Ordre => EstCharger ? Enregistrement.ORDRE : (short)0;
