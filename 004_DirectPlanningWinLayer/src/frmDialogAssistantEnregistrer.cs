@@ -34,7 +34,7 @@ namespace DirectPlanning.WinLayer
         private bool _blnEcraserBase;
         private bool _blnActionChoixOrdinateur;
         private bool _blnListeOrdinateursChargee;
-        private claFileInfo _oclainfo = new claFileInfo();
+        private claFileInfo _oclainfo;
         private bool _blnExiste_Admin_Password;
         private DirectPlanning.AppLayer.claAppBaseMaster _oAppBaseMaster;
         private bool _LoginPasswordValide;
@@ -1140,6 +1140,8 @@ namespace DirectPlanning.WinLayer
                 MessageBox.Show(this, _obag.Local.GetText(Asy.Id_Res, "_#1944", "Erreur lors de la création de la structure de la base") + Environment.NewLine + _oScript.LastError, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
+            // Restée ouverte, la connexion à la nouvelle base en empêcherait la suppression.
+            odlg_Database.Close();
             if (_blnEcraserBase)
             {
                 // pas de création de User ni de paramêtre utilisée à l'écrasement
@@ -1669,6 +1671,7 @@ namespace DirectPlanning.WinLayer
             var oFileInfo = new claFileInfo();
             oFileInfo.HostName = _strNomServeur + "\\SQLEXPRESS_VSW";
             oFileInfo.FilePath = _strNomBase;
+            oFileInfo.DataBaseName = _strNomBase;
             // Si la base est écrasée alors on la renomme pour la conserver jusqu'à la fin du processus d'écrasement
             if (_blnEcraserBase == true)
             {
@@ -1737,6 +1740,7 @@ namespace DirectPlanning.WinLayer
 
             // Sauvegarde l'emplacement du nouveau document dans le registre
             _obag.UserGlobalSettings.AddDocRecent(oFileInfo);
+            _oclainfo = oFileInfo;
             // Si la base est écrasée alors on la supprimer l'ancienne base _BKP
             if (_blnEcraserBase == true)
             {

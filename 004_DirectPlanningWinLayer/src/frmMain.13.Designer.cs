@@ -453,9 +453,10 @@ namespace DirectPlanning.WinLayer
 
 			_oPlanning.FinSauvegarde();
 
+			// Un planning dont l'ouverture a échoué n'a pas de verrou.
 			if (_oPlanning.ModeSaisie != DirectPlanning.eModeSaisie.Saisie && !_oPlanning.FileInfo.IsConverted && !_oPlanning.FileInfo.Est_Fichier)
 			{
-				_oPlanning.Lock.Update_Memo_Session(_oBag.Local.GetText(Asy.Id_Res, "_#3519", "Fermeture normale du planning"));
+				_oPlanning.Lock?.Update_Memo_Session(_oBag.Local.GetText(Asy.Id_Res, "_#3519", "Fermeture normale du planning"));
 			}
 
 			// Ferme le processus de traitement
@@ -747,6 +748,10 @@ namespace DirectPlanning.WinLayer
 			if (x)
 			{
 				f_Efface_Statut_Notification("_#1150");
+			}
+			else
+			{
+				MessageBox.Show(this, _oPlanning.DerniereErreur, "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			if (claGlobalInfo.ModeTrace)
 			{

@@ -285,10 +285,13 @@ namespace DirectPlanning.WinLayer {
                     ribMain.Enabled = false;
                     blnRetour = _oPlanning.Ouvrir(p_FileInfo, this);
                     // The return code is copied before the consistency check. If Ouvrir throws,
-                    // the caller's value is left unchanged.
+                    // the caller's value is left unchanged. A base that could not be read is shown
+                    // as the error of a file is.
                     p_intRetour = _oPlanning.CodeRetourOuverture;
                     if (blnRetour)
                         blnRetour = Planning_Controle_Ouverture();
+                    else
+                        throw new claException(_oPlanning.DerniereErreur, "ClaAppPlanning.Ouvrir");
                 }
                 catch (claException e)
                 {

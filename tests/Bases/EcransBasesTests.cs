@@ -289,17 +289,18 @@ namespace Tests.Bases
             Assert.True(w_oMaster.Sauver_Admin_Password("secret"), w_oMaster.ErrorMsg);
             w_oMaster.Terminer();
             var w_oBase = _oBases.Enregistrer_Nouvelle_Base(BasesTests.Nouveau_Planning("Administration"));
-            var w_oSession = new ClaAppPlanning(new claBag(), false);
-            Assert.True(w_oSession.Ouvrir(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath }, null), w_oSession.DerniereErreur);
-            w_oSession.Fermer(false);
             string w_strAffiche = "[" + w_oBase.FilePath.Substring(DirectPlanning.DataLayer.claDataBasePlanning.PREFIXE_BASES.Length) + "] Administration";
+            // Une autre fenêtre tient la base en modification.
+            frmMain w_frmAutre = FenetrePrincipaleTests.Demarrer(new claBag());
+            Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frmAutre.Fichier_Ouvrir_DocumentRecent(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath }));
+            Assert.Equal(eModeSaisie.Modification, w_frmAutre.Planning.ModeSaisie);
 
             frmMain w_frm = FenetrePrincipaleTests.Demarrer(new claBag());
             try
             {
                 string w_strDescription = null, w_strUtilisateurSession = null;
                 int w_intSessions = -1;
-                bool w_blnListeeAvant = false, w_blnListeeApres = true;
+                bool w_blnListeeAvant = false, w_blnListeePendant = false, w_blnListeeApres = true;
                 var w_lstMessages = new List<string>();
                 var w_lstFenetres = Fenetres(f =>
                 {
@@ -320,6 +321,13 @@ namespace Tests.Bases
                             w_blnListeeAvant = w_Bases.lst_BasesLocales.Items.Contains(w_strAffiche);
                             w_Bases.lst_BasesLocales.SelectedItem = w_strAffiche;
                             w_strDescription = w_Bases.txt_DescriptionBase.BoxText;
+                            // Tant que l'autre fenêtre la tient, la suppression est refusée ; son planning fermé, la base est choisie de nouveau.
+                            w_Bases.chk_Supprimer.Checked = true;
+                            w_Bases.btn_SupprimerBase.PerformClick();
+                            w_blnListeePendant = w_Bases.lst_BasesLocales.Items.Contains(w_strAffiche);
+                            Commande_Fichier(w_frmAutre, "rbtMenu_Fermer");
+                            w_Bases.lst_BasesLocales.SelectedIndex = -1;
+                            w_Bases.lst_BasesLocales.SelectedItem = w_strAffiche;
                             w_Bases.btn_AdminBase.PerformClick();
                             w_Bases.chk_Supprimer.Checked = true;
                             w_Bases.btn_SupprimerBase.PerformClick();
@@ -352,9 +360,11 @@ namespace Tests.Bases
                     }
                 }, () => Appeler(w_frm, "rbtMenu_Administrer_Click"));
                 Assert.Equal(new[] { "Contrôle d'accès", "Le mot de passe saisi est incorrect.", "Contrôle d'accès" }, w_lstMessages.Take(3));
-                Assert.Equal(new[] { "La base de données a été mise en maintenance.", "La base de données est maintenant en service." }, w_lstMessages.Skip(3).Take(2));
-                Assert.Equal(new[] { "frmAdminSelectionServeur", "frmAdminLogin", "frmAdminLogin", "frmAdminBases", "frmAdminDetailBase", "frmAdminDetailSession", "frmDialogBaseSupprimer" }, w_lstFenetres.Where(n => n.StartsWith("frm")));
+                Assert.Equal(new[] { "La base de données est en cours d'utilisation : Modification par " + Environment.MachineName }, w_lstMessages.Skip(4).Take(1));
+                Assert.Equal(new[] { "La base de données a été mise en maintenance.", "La base de données est maintenant en service." }, w_lstMessages.Skip(5).Take(2));
+                Assert.Equal(new[] { "frmAdminSelectionServeur", "frmAdminLogin", "frmAdminLogin", "frmAdminBases", "frmDialogBaseSupprimer", "frmAdminDetailBase", "frmAdminDetailSession", "frmDialogBaseSupprimer" }, w_lstFenetres.Where(n => n.StartsWith("frm")));
                 Assert.True(w_blnListeeAvant);
+                Assert.True(w_blnListeePendant);
                 Assert.Equal("Administration", w_strDescription);
                 Assert.Equal(1, w_intSessions);
                 Assert.Equal(Environment.MachineName, w_strUtilisateurSession);
@@ -363,85 +373,73 @@ namespace Tests.Bases
             finally
             {
                 FenetrePrincipaleTests.Fermer(w_frm);
+                if (!w_frmAutre.IsDisposed)
+                    FenetrePrincipaleTests.Fermer(w_frmAutre);
             }
         }
-            /// <summary>L'assistant d'enregistrement tel que « Enregistrer sous » l'ouvre ; p_Etapes le remplit, « Terminer » le ferme sur OK, sans message.</summary>
-        private static void Enregistrer_Sous(frmMain p_frm, ClaAppPlanning p_oPlanning, Action<frmDialogAssistantEnregistrer> p_Etapes)
+
+        private static RibbonItem Menu(frmMain p_frm, string p_strNom)
         {
-            var w_frm = new frmDialogAssistantEnregistrer(p_oPlanning.Bag, p_oPlanning);
-            w_frm.Fomulaire_Configurer();
+            return p_frm.ribMain.OrbDropDown.MenuItems.Cast<RibbonItem>().Single(i => i.Name == p_strNom);
+        }
+
+        /// <summary>« Enregistrer sous » du menu du fichier : p_Etapes remplit l'assistant, « Terminer » le ferme sur OK, sans message.</summary>
+        private static void Enregistrer_Sous(frmMain p_frm, Action<frmDialogAssistantEnregistrer> p_Etapes)
+        {
             DialogResult w_Reponse = DialogResult.None;
             var w_lstMessages = new List<string>();
             Fenetres(f =>
             {
-                if (f == w_frm)
+                if (f is frmDialogAssistantEnregistrer w_Assistant)
                 {
-                    p_Etapes(w_frm);
-                    w_frm.btnAnnuler.PerformClick();
+                    p_Etapes(w_Assistant);
+                    w_Assistant.btnAnnuler.PerformClick();
+                    w_Reponse = w_Assistant.DialogResult;
                 }
                 else
                 {
                     w_lstMessages.Add(Message(f));
                     f.DialogResult = DialogResult.OK;
                 }
-            }, () => w_Reponse = w_frm.ShowDialog(p_frm));
-            w_frm.Dispose();
+            }, () => Menu(p_frm, "rbtMenu_Enregistrer_Sous").PerformClick());
             Assert.True(w_Reponse == DialogResult.OK && w_lstMessages.Count == 0, w_Reponse + " " + string.Join(" | ", w_lstMessages));
+        }
+
+        /// <summary>Les étapes vers une nouvelle base de cet ordinateur, sous le nom proposé, avec le mot de passe de l'administrateur.</summary>
+        private static void Nouvelle_Base(frmDialogAssistantEnregistrer p_Assistant)
+        {
+            p_Assistant.rdo_Option_Base.Checked = true;
+            p_Assistant.btnSuivant.PerformClick();
+            p_Assistant.rdo_local.Checked = true;
+            p_Assistant.btnSuivant.PerformClick();
+            p_Assistant.rdo_Base_Nouvelle.Checked = true;
+            p_Assistant.btnSuivant.PerformClick();
+            p_Assistant.btnSuivant.PerformClick();
+            p_Assistant.txt_Definir_Pwd.BoxText = "secret";
+            p_Assistant.txt_Confirmer_Pwd.BoxText = "secret";
+            p_Assistant.btnSuivant.PerformClick();
+            p_Assistant.btnSuivant.PerformClick();
         }
 
         [Fact]
         public void The_new_planning_wizard_makes_a_planning_that_the_save_as_wizard_saves_to_a_new_base_reopened_equal_then_once_in_the_recent_documents_after_the_open_wizard()
         {
-            var w_oBag = new claBag();
-            frmMain w_frm = FenetrePrincipaleTests.Demarrer(w_oBag);
+            frmMain w_frm = NouveauPlanningTests.Demarrer_Derriere_Licence();
             try
             {
-                // L'assistant comme Nouveau l'ouvre (sans licence, Nouveau s'arrête avant : RubanOrbeTests) : type « Service », planning vierge, son nom, le mot de passe d'admin.
-                var w_frmCreation = new frmDialogAssistantCreation(ref w_oBag);
-                w_frmCreation.Fomulaire_Configurer();
-                DialogResult w_Reponse = DialogResult.None;
-                Fenetres(f =>
-                {
-                    if (f != w_frmCreation)
-                    {
-                        f.DialogResult = DialogResult.OK;
-                        return;
-                    }
-                    w_frmCreation.rdo_Option_Type_Service.Checked = true;
-                    w_frmCreation.btnSuivant.PerformClick();
-                    w_frmCreation.btnSuivant.PerformClick();
-                    w_frmCreation.txt_Nom_Planning.BoxText = "Atelier neuf";
-                    w_frmCreation.btnSuivant.PerformClick();
-                    w_frmCreation.txt_Definir_Pwd.BoxText = "secret";
-                    w_frmCreation.txt_Confirmer_Pwd.BoxText = "secret";
-                    w_frmCreation.btnSuivant.PerformClick();
-                    w_frmCreation.btnAnnuler.PerformClick();
-                }, () => w_Reponse = w_frmCreation.ShowDialog(w_frm));
-                Assert.Equal(DialogResult.OK, w_Reponse);
-                var w_oPlanning = w_frmCreation.Planning;
+                // « Nouveau » : l'assistant de création, type « Service », planning vierge, son nom, le mot de passe d'admin.
+                NouveauPlanningTests.Nouveau(Menu(w_frm, "rbtMenu_Nouveau"));
+                var w_oPlanning = w_frm.Planning;
                 Assert.Equal(eTypePlanning.Service, w_oPlanning.Type_Planning);
                 Assert.Equal("Atelier neuf", w_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Description));
                 Assert.Equal(4, w_oPlanning.dsSysUser.SYS_USER.FindByID_USER(0).NIVEAU_ACCES_PLANNING);
-                w_oBag.LoginUser = "Admin";
-                w_oPlanning.Initialisation_Memoire();
-                w_oPlanning.ModeSaisie = eModeSaisie.Revision;
                 string w_strPropose = null;
 
                 // Enregistrer sous : une base, sur cet ordinateur, nouvelle, le nom qu'il propose, le mot de passe de l'administrateur.
-                Enregistrer_Sous(w_frm, w_oPlanning, a =>
+                Enregistrer_Sous(w_frm, a =>
                 {
-                    a.rdo_Option_Base.Checked = true;
-                    a.btnSuivant.PerformClick();
-                    a.rdo_local.Checked = true;
-                    a.btnSuivant.PerformClick();
-                    a.rdo_Base_Nouvelle.Checked = true;
-                    a.btnSuivant.PerformClick();
+                    Nouvelle_Base(a);
                     w_strPropose = a.txt_Nom_Planning.BoxText;
-                    a.btnSuivant.PerformClick();
-                    a.txt_Definir_Pwd.BoxText = "secret";
-                    a.txt_Confirmer_Pwd.BoxText = "secret";
-                    a.btnSuivant.PerformClick();
-                    a.btnSuivant.PerformClick();
                 });
                 Assert.Equal("Atelier neuf", w_strPropose);
                 Assert.False(w_oPlanning.FileInfo.Est_Fichier);
@@ -493,24 +491,128 @@ namespace Tests.Bases
             }
         }
 
+        /// <summary>
+        /// La base p_strBase vue de l'administration : son verrou libre, ses sessions toutes terminées, puis, nulle
+        /// connexion n'y restant, supprimée ; rend le nombre de ses sessions.
+        /// </summary>
+        private static int Sessions_Terminees(string p_strBase)
+        {
+            var w_oAdmin = new claAppAdminBase(new claBag()) { Serveur = Environment.MachineName };
+            Assert.True(w_oAdmin.Ouvrir(p_strBase), w_oAdmin.ErrorMsg);
+            Assert.Equal("Aucun verrou", w_oAdmin.Lib_Lock);
+            var w_dsSessions = new dsSysSession();
+            w_oAdmin.Fill_Liste_Session(w_dsSessions, 0, DateTime.Today.AddDays(-1), DateTime.Today);
+            Assert.All(w_dsSessions.SYS_SESSION, r => Assert.True(r.FLAG_SESSION_TERMINEE));
+            Assert.True(w_oAdmin.Supprimer_Base(p_strBase), w_oAdmin.ErrorMsg);
+            return w_dsSessions.SYS_SESSION.Count;
+        }
+
         [Fact]
-        public void The_save_as_wizard_writes_a_planning_file_that_opens_equal()
+        public void The_save_as_wizard_of_the_main_window_moves_a_file_planning_to_a_base_in_modification_exports_it_to_a_file_that_opens_equal_then_moves_it_to_another_base_and_every_session_ends()
         {
             var w_oPlanning = BasesTests.Nouveau_Planning("Export");
-            string w_strFichier = Path.Combine(_strDossier, "export.dpl2");
-            frmMain w_frm = FenetrePrincipaleTests.Demarrer(w_oPlanning.Bag);
+            string w_strSource = Path.Combine(_strDossier, "source.dpl2"), w_strFichier = Path.Combine(_strDossier, "export.dpl2");
+            Assert.True(w_oPlanning.EnregistrerSous(new claFileInfo { Est_Fichier = true, FilePath = w_strSource }), w_oPlanning.DerniereErreur);
+            frmMain w_frm = NouveauPlanningTests.Demarrer_Derriere_Licence();
             try
             {
-                Enregistrer_Sous(w_frm, w_oPlanning, a =>
+                Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frm.Fichier_Ouvrir_DocumentRecent(new claFileInfo { Est_Fichier = true, FilePath = w_strSource }));
+                // Le planning du fichier, enregistré dans une nouvelle base, y est en modification : la barre d'état le dit, le titre du Gantt nomme la base.
+                Enregistrer_Sous(w_frm, Nouvelle_Base);
+                string w_strPremiere = w_frm.Planning.FileInfo.FilePath;
+                _oBases._colBases.Add(w_strPremiere);
+                Assert.Equal(eModeSaisie.Modification, w_frm.Planning.ModeSaisie);
+                Assert.Equal("Accès en modification", w_frm.rtxt_Statut_Acces.TextBoxText);
+                Assert.Equal(w_strPremiere, w_frm.MdiChildren.Single().Text);
+                Assert.True(w_frm.Planning.Lock.Lock_Obtenu);
+
+                // Exporté dans un fichier, qui s'ouvre égal, il reste dans sa base et dans sa session.
+                int w_intSession = w_frm.Planning.Lock.Id_Session;
+                Enregistrer_Sous(w_frm, a =>
                 {
                     a.rdo_Option_Export_DPL.Checked = true;
                     a.btnSuivant.PerformClick();
                     a.txt_Fichier_Export_Etape_2.BoxText = w_strFichier;
                     a.btnSuivant.PerformClick();
                 });
+                Assert.Equal(w_intSession, w_frm.Planning.Lock.Id_Session);
                 var w_oRelu = new ClaAppPlanning(new claBag(), false);
                 Assert.True(w_oRelu.Ouvrir(new claFileInfo { Est_Fichier = true, FilePath = w_strFichier }, null), w_oRelu.DerniereErreur);
-                BasesTests.Egaux(w_oPlanning, w_oRelu);
+                BasesTests.Egaux(w_frm.Planning, w_oRelu);
+
+                // Enregistré dans une autre base, il quitte la première ; la fenêtre fermée, chacune a sa seule session terminée, son verrou libre.
+                Enregistrer_Sous(w_frm, Nouvelle_Base);
+                string w_strSeconde = w_frm.Planning.FileInfo.FilePath;
+                _oBases._colBases.Add(w_strSeconde);
+                FenetrePrincipaleTests.Fermer(w_frm);
+                Assert.Equal(1, Sessions_Terminees(w_strPremiere));
+                Assert.Equal(1, Sessions_Terminees(w_strSeconde));
+            }
+            finally
+            {
+                if (!w_frm.IsDisposed)
+                    FenetrePrincipaleTests.Fermer(w_frm);
+            }
+        }
+
+        [Fact]
+        public void Recent_on_a_deleted_base_shows_the_open_error_closes_the_progress_window_and_offers_to_drop_it_from_the_list()
+        {
+            var w_oBase = _oBases.Enregistrer_Nouvelle_Base(BasesTests.Nouveau_Planning("Supprimée"));
+            var w_oBag = new claBag();
+            frmMain w_frm = FenetrePrincipaleTests.Demarrer(w_oBag);
+            try
+            {
+                // La base, dans les documents récents, est supprimée par l'administration.
+                w_oBag.UserGlobalSettings.AddDocRecent(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath, Nom_Courant = "Supprimée" });
+                var w_oAdmin = new claAppAdminBase(new claBag()) { Serveur = Environment.MachineName };
+                Assert.True(w_oAdmin.Supprimer_Base(w_oBase.FilePath), w_oAdmin.ErrorMsg);
+                var w_lstMessages = new List<string>();
+                var w_lstFenetres = Fenetres(f =>
+                {
+                    if (f is frmFichiersRecents w_Recents)
+                    {
+                        w_Recents.lvw_Documents.Items[0].Selected = true;
+                        Tests.WinLayer.WinLayerTestHelper.Cliquer(w_Recents.btn_OK);
+                        return;
+                    }
+                    w_lstMessages.Add(Message(f) ?? f.Controls.OfType<Label>().First().Text);
+                    f.DialogResult = DialogResult.Yes;
+                }, () => Menu(w_frm, "rbtMenu_Recents").PerformClick());
+                Assert.Equal(new[] { "frmFichiersRecents", "frmErreurSimple", "MessageBoxForm" }, w_lstFenetres);
+                Assert.Contains(w_oBase.FilePath, w_lstMessages[0]);
+                Assert.Equal("Désirez-vous supprimer le document 'Supprimée' de la liste des documents récents ?", w_lstMessages[1]);
+                Assert.Empty(w_oBag.UserGlobalSettings.BasesRecentes);
+                Assert.False(w_oBag.Progression.Visible);
+                Assert.Null(w_frm.Planning);
+                Assert.True(w_frm.ribMain.Enabled);
+            }
+            finally
+            {
+                FenetrePrincipaleTests.Fermer(w_frm);
+            }
+        }
+
+        [Fact]
+        public void Save_to_a_base_deleted_underneath_shows_the_error_of_the_save()
+        {
+            var w_oBase = _oBases.Enregistrer_Nouvelle_Base(BasesTests.Nouveau_Planning("Enregistrement"));
+            frmMain w_frm = FenetrePrincipaleTests.Demarrer(new claBag());
+            try
+            {
+                Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frm.Fichier_Ouvrir_DocumentRecent(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath }));
+                // L'administration lève son verrou et supprime la base ; une tâche modifiée est enregistrée.
+                var w_oAdmin = new claAppAdminBase(new claBag()) { Serveur = Environment.MachineName };
+                Assert.True(w_oAdmin.Ouvrir(w_oBase.FilePath) && w_oAdmin.Supprimer_Verrou() && w_oAdmin.Supprimer_Base(w_oBase.FilePath), w_oAdmin.ErrorMsg);
+                w_frm.Planning.dsTache.TACHE.Rows[0]["LIB_TACHE"] = "OF modifié";
+                var w_lstMessages = new List<string>();
+                Fenetres(f =>
+                {
+                    w_lstMessages.Add(Message(f));
+                    f.DialogResult = DialogResult.OK;
+                }, () => Menu(w_frm, "rbtMenu_Enregistrer").PerformClick());
+                Assert.Equal(new[] { w_frm.Planning.DerniereErreur }, w_lstMessages);
+                Assert.Contains(w_oBase.FilePath, w_lstMessages[0]);
             }
             finally
             {

@@ -37,7 +37,7 @@ namespace Tests.Start
         /// La fenêtre principale derrière le contrôle de licence : la licence telle qu'une session accordée la laisse
         /// (valide, en mode sauvegarde, l'offre de base) ; le serveur de licences des tests n'en accorde aucune.
         /// </summary>
-        private static frmMain Demarrer_Derriere_Licence()
+        internal static frmMain Demarrer_Derriere_Licence()
         {
             var w_oBag = new claBag();
             frmMain w_frm = FenetrePrincipaleTests.Demarrer(w_oBag);
@@ -47,7 +47,7 @@ namespace Tests.Start
         }
 
         /// <summary>« Nouveau » : l'assistant de création, un planning « Service » vierge, son nom, le mot de passe d'admin.</summary>
-        private static void Nouveau(RibbonItem p_Item)
+        internal static void Nouveau(RibbonItem p_Item)
         {
             Assert.Contains("frmDialogAssistantCreation", EcransBasesTests.Fenetres(f =>
             {

@@ -159,9 +159,12 @@ namespace DirectPlanning.AppLayer
         {
             if (!f_Enregistrer_Fichier(p_FileInfo))
                 return false;
+            // La base quittée n'est plus la sienne : sa session se termine et rend son verrou.
+            if (!FileInfo.Meme_Document(p_FileInfo))
+                Lock?.Termine_Session(false, string.Empty);
             FileInfo = p_FileInfo;
-            // Un nouveau planning (Saisie) a désormais sa source : il y est en modification.
-            if (ModeSaisie == eModeSaisie.Saisie)
+            // Un nouveau planning (Saisie) a désormais sa source, celui d'un fichier sa base : il y est en modification.
+            if (ModeSaisie == eModeSaisie.Saisie || ModeSaisie == eModeSaisie.Mode_Fichier && !p_FileInfo.Est_Fichier)
                 ModeSaisie = eModeSaisie.Modification;
             return true;
         }
