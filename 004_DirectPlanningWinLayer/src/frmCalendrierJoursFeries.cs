@@ -476,11 +476,11 @@ namespace DirectPlanning.WinLayer
 
         /// <summary>
         /// Example: year 2024 and code "FR" give
-        /// StartupPath\xml\Holidays\2024\Holidays_FR_2024.xml.
+        /// StartupPath\Xml\Holidays\2024\Holidays_FR_2024.xml.
         /// </summary>
         private string f_getNomFichier(string p_strCodePays, int p_intAnnee)
         {
-            return Application.StartupPath + @"\xml\Holidays\"  + p_intAnnee.ToString() + @"\Holidays_" + p_strCodePays + @"_" + p_intAnnee + @".xml";
+            return Application.StartupPath + @"\Xml\Holidays\"  + p_intAnnee.ToString() + @"\Holidays_" + p_strCodePays + @"_" + p_intAnnee + @".xml";
         }
 
         /// <summary>

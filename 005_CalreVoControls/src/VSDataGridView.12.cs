@@ -47,6 +47,9 @@ namespace CalreVo.Controls
             // Si on est en train de saisir une case
             if (this.IsCurrentCellInEditMode)
             {
+                // Mono's grid ends the edit in its OnMouseDown, before OnCellMouseDown would
+                // commit it: it is committed here first.
+                this.EndEdit(true);
                 base.OnMouseDown(e);
                 // In CellSelect mode a column flagged EditOnSelect reopens the editor right away,
                 // unless the grid already opens one on enter.

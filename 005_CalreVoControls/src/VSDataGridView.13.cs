@@ -85,6 +85,14 @@ namespace CalreVo.Controls
         /// <remarks></remarks>
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            // Mono gives Return to the grid as a key, not to ProcessDialogKey as the editor does
+            // under .NET, and the base grid would end the edit without DataModified: it commits
+            // here as ProcessDialogKey does, its key press suppressed.
+            if (e.KeyData == Keys.Return && IsCurrentCellInEditMode && ProcessDialogKey(Keys.Return))
+            {
+                e.SuppressKeyPress = true;
+                return;
+            }
             base.OnKeyDown(e);
 
             //raccourcis clavier

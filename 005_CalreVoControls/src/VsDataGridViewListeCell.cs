@@ -107,9 +107,9 @@ namespace CalreVo.Controls
                 base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, "", "", errorText, cellStyle, advancedBorderStyle, paintParts);
                 foreach (VSDataGridViewItemDataSource ds in OwningColumn.List)
                 {
-                    // Same reference equality as in InitializeEditingControl. A code with no match
-                    // leaves the cell blank.
-                    if (ds.Code == value)
+                    // The codes are compared by value: a cell's code is another instance than
+                    // the list's (read from the planning). A code with no match leaves the cell blank.
+                    if (Equals(ds.Code, value))
                     {
                         f_DrawText(graphics, cellBounds, cellStyle, Left, ds.Libelle);
                     }

@@ -125,14 +125,16 @@ namespace Tests.Calendars
         [Fact]
         public void The_french_holidays_shipped_beside_the_program_are_listed_those_ticked_are_stored_for_the_chosen_machine_and_a_custom_one_is_added()
         {
-            // L'écran lit xml\Holidays\<année>\Holidays_<pays>_<année>.xml dans le dossier du programme lancé, ici celui
-            // de l'hôte des tests : le fichier que la construction livre à côté du programme y est copié.
-            string w_strXml = Path.Combine(Application.StartupPath, "xml");
-            string w_strFichier = Path.Combine(w_strXml, "Holidays", "2026", "Holidays_FR_2026.xml");
-            bool w_blnNouveau = !Directory.Exists(w_strXml), w_blnCopie = !File.Exists(w_strFichier);
-            Directory.CreateDirectory(Path.GetDirectoryName(w_strFichier));
+            // L'écran lit Xml\Holidays\<année>\Holidays_<pays>_<année>.xml dans le dossier du programme lancé, ici celui
+            // de l'hôte des tests : le dossier Xml que la construction livre à côté du programme y est mis tel quel.
+            string w_strXml = Path.Combine(Application.StartupPath, "Xml"), w_strLivre = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Xml");
+            bool w_blnCopie = !Directory.Exists(w_strXml);
             if (w_blnCopie)
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Xml", "Holidays", "2026", "Holidays_FR_2026.xml"), w_strFichier);
+                foreach (string w_strFichier in Directory.GetFiles(w_strLivre, "*", SearchOption.AllDirectories))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(w_strXml + w_strFichier.Substring(w_strLivre.Length)));
+                    File.Copy(w_strFichier, w_strXml + w_strFichier.Substring(w_strLivre.Length));
+                }
             try
             {
                 using (var w_oTest = new Atelier())
@@ -183,9 +185,36 @@ namespace Tests.Calendars
             finally
             {
                 if (w_blnCopie)
-                    File.Delete(w_strFichier);
-                if (w_blnNouveau)
                     Directory.Delete(w_strXml, true);
+            }
+        }
+
+        [Fact]
+        public void The_base_week_and_day_types_are_painted_in_their_colours_under_readable_labels_in_the_overview_and_a_machine_calendar()
+        {
+            using (var w_oTest = new Atelier())
+            {
+                var ds = w_oTest.Fenetre.Planning.dsCalendrier;
+                // Peinte, la cellule de la deuxième ligne de la colonne du champ p_strChamp a pour fond (un coin) la
+                // couleur du type, et un libellé plus sombre s'y écrit.
+                void Peinte(CalreVo.Controls.VSDataGridView p_Grille, string p_strChamp, int p_intCouleur)
+                {
+                    using (var w_Image = new System.Drawing.Bitmap(p_Grille.Width, p_Grille.Height))
+                    {
+                        p_Grille.DrawToBitmap(w_Image, new System.Drawing.Rectangle(System.Drawing.Point.Empty, w_Image.Size));
+                        var r = p_Grille.GetCellDisplayRectangle(p_Grille.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == p_strChamp).Index, 1, false);
+                        var w_Fond = w_Image.GetPixel(r.Right - 4, r.Bottom - 4);
+                        Assert.Equal(p_intCouleur, w_Fond.ToArgb());
+                        Assert.Contains(Enumerable.Range(r.X + 2, r.Width / 2).SelectMany(x => Enumerable.Range(r.Y + 3, r.Height - 6).Select(y => w_Image.GetPixel(x, y))), c => c.GetBrightness() < w_Fond.GetBrightness() - 0.2);
+                    }
+                }
+                w_oTest.Ouvrir<frmCalendrierRessouces>("rbtCalendriers_Calendrier_Generale", f => Peinte(f.gri_Calendrier, "M1_SEM", ds.SEMAINE_TYPE.FindByCOD_SEMAINE_TYPE("ST_STD").COULEUR));
+                w_oTest.Ouvrir<frmListeCalendriers>("rbtCalendriers_Calendrier_Detail", w_Liste => Modale(f =>
+                {
+                    Peinte(((frmCalendrierUnique)f).gri_Calendrier, "J5_LIB", ds.JOUR_TYPE.FindByCOD_JOUR_TYPE("JT_STD").COULEUR);
+                    Peinte(((frmCalendrierUnique)f).gri_Calendrier, "J6_LIB", ds.JOUR_TYPE.FindByCOD_JOUR_TYPE("JT_NT").COULEUR);
+                    f.DialogResult = DialogResult.Cancel;
+                }, () => w_Liste.ts_btn_Liste_Modifier.PerformClick()));
             }
         }
 

@@ -118,15 +118,13 @@ namespace Tests.Resources
             }
         }
         [Fact]
-        public void An_availability_typed_for_two_days_in_the_availability_calendar_is_kept()
+        public void An_availability_typed_then_entered_on_two_days_and_clicked_away_from_on_a_third_is_kept_after_saving_and_reopening()
         {
             using (var w_oTest = new Planning())
             {
                 frmMain w_frm = w_oTest.Fenetre;
                 w_oTest.Nouvelle_Ressource("Opérateurs", 1);
                 // Le calendrier s'ouvre sur le mois du jour, par heure de la faction de jour.
-                DateTime w_dteJour = w_frm.Planning.SysRegistre.GetDateNow(false).Date;
-                w_dteJour = w_dteJour.AddDays(1 - w_dteJour.Day);
                 FenetrePrincipaleTests.Fenetres(f =>
                 {
                     var w_Liste = Assert.IsType<frmListeCalendriersRessourcesSec>(f);
@@ -148,22 +146,37 @@ namespace Tests.Resources
                             System.Drawing.Rectangle w_Faction = w_Grille.GetCellDisplayRectangle(-1, 1, false);
                             Assert.Equal(new[] { false, true, false }, new[] { (0, 15), (15, 70), (85, 3) }.Select(r => w_Ecrit(new System.Drawing.Rectangle(w_Faction.X + r.Item1, w_Faction.Y, r.Item2, w_Faction.Height))));
                         }
-                        // 9 h - 10 h des deux premiers jours (colonnes 4 et 9), puis 3 tapé.
+                        // Au clavier et à la souris : 3 puis Entrée sur 9 h - 10 h des deux premiers jours (colonnes 4 et 9),
+                        // 2 sur le troisième (colonne 14) puis un clic sur sa ligne de 10 h.
                         int w_intLigne = Enumerable.Range(0, w_Grille.Rows.Count).Single(i => Convert.ToInt32(w_Grille.Rows[i].Cells["De"].Value) == 9 * 60);
-                        w_Grille.ClearSelection();
-                        w_Grille.CellSelectionAdd(w_intLigne, 4);
-                        w_Grille.CellSelectionAdd(w_intLigne, 9);
-                        Tests.Controls.ControlTestHelper.Raise(w_Grille, "OnKeyDown", new KeyEventArgs(Keys.D3));
-                        w_Grille.EndEdit();
+                        System.Drawing.Point Centre(int p_intLigne, int p_intColonne)
+                        {
+                            System.Drawing.Rectangle w_Cellule = w_Grille.GetCellDisplayRectangle(p_intColonne, p_intLigne, false);
+                            return new System.Drawing.Point(w_Cellule.X + w_Cellule.Width / 2, w_Cellule.Y + w_Cellule.Height / 2);
+                        }
+                        foreach (var (w_intColonne, w_Touche, w_chrTouche) in new[] { (4, Keys.D3, '3'), (9, Keys.D3, '3'), (14, Keys.D2, '2') })
+                        {
+                            Tests.Controls.ControlTestHelper.Clic(w_Grille, Centre(w_intLigne, w_intColonne));
+                            Tests.Controls.ControlTestHelper.Touche(w_Grille, w_Touche, w_chrTouche);
+                            if (w_intColonne < 14)
+                                Tests.Controls.ControlTestHelper.Touche(w_Grille, Keys.Return, '\r');
+                        }
+                        Tests.Controls.ControlTestHelper.Clic(w_Grille, Centre(w_intLigne + 1, 14));
                         w_Fiche.btn_OK.PerformClick();
+                    }, () => w_Liste.ts_btn_Liste_Modifier.PerformClick());
+                    // Rouvert, le calendrier montre ce qui a été saisi.
+                    FenetrePrincipaleTests.Fenetres(g =>
+                    {
+                        var w_Grille = ((frmDetailDisponibilitesRessourceSecondaire)g).gri_Disponibilites;
+                        int w_intLigne = Enumerable.Range(0, w_Grille.Rows.Count).Single(i => Convert.ToInt32(w_Grille.Rows[i].Cells["De"].Value) == 9 * 60);
+                        Assert.Equal(new[] { 3d, 3d, 2d, 1d }, new[] { 4, 9, 14, 19 }.Select(c => Convert.ToDouble(w_Grille.Rows[w_intLigne].Cells[c].Value)));
+                        Assert.Equal(1d, Convert.ToDouble(w_Grille.Rows[w_intLigne + 1].Cells[14].Value));
+                        ((frmDetailDisponibilitesRessourceSecondaire)g).btn_Annuler.PerformClick();
                     }, () => w_Liste.ts_btn_Liste_Modifier.PerformClick());
                     w_Liste.btn_Fermer.PerformClick();
                 }, () => w_frm.rbt_res_sec_calendriers.PerformClick());
 
-                claAppGestionRessourceSecondaire w_Ressource = null;
-                Assert.True(claAppGestionRessourceSecondaire.Factory(w_frm.Planning, 1, ref w_Ressource, true));
-                Assert.Equal(new[] { 3d, 3d, 1d }, new[] { 0, 1, 2 }.Select(j => w_Ressource.Disponibilite.Quantite(w_dteJour.AddDays(j).AddHours(9.5))));
-                Assert.Equal(1d, w_Ressource.Disponibilite.Quantite(w_dteJour.AddHours(10.5)));
+                Assert.Equal(3, w_frm.Planning.dsRessourceSecondaire.Disponibilite_RS.Rows.Count);
             }
         }
     }

@@ -274,20 +274,21 @@ namespace DirectPlanning.AppLayer
         /// Les jours et semaines types de base que les calendriers supposent, ajoutés quand ils
         /// manquent : JT_NT (non travaillé), JT_24H (24 heures sur 24), JT_STD (8 h à 17 h, pause de
         /// 12 h à 13 h), JT_FERIE (jour férié, que les calendriers imposent aux fériés) ; ST_NT, ST_24H (tous les jours de ces types) et ST_STD (JT_STD du lundi au
-        /// vendredi, JT_NT le week-end).
+        /// vendredi, JT_NT le week-end). Chacun a sa couleur n° p_intCouleur de la palette où les écrans
+        /// de ces types prennent la leur, un ton clair sous les libellés : gris, bleu, vert, rouge.
         /// </summary>
         public void Creation_Enregistrement_base_calendriers()
         {
-            f_Jour_Base("JT_NT", "Non travaillé", -1, -1);
-            f_Jour_Base("JT_24H", "24 heures", 0, 1440);
-            f_Jour_Base("JT_STD", "Standard", 480, 1020);
-            f_Jour_Base("JT_FERIE", "Jour férié", -1, -1);
-            f_Semaine_Base("ST_NT", "Non travaillée", j => "JT_NT");
-            f_Semaine_Base("ST_24H", "24 heures sur 24", j => "JT_24H");
-            f_Semaine_Base("ST_STD", "Standard", j => j <= 5 ? "JT_STD" : "JT_NT");
+            f_Jour_Base("JT_NT", "Non travaillé", -1, -1, 58);
+            f_Jour_Base("JT_24H", "24 heures", 0, 1440, 43);
+            f_Jour_Base("JT_STD", "Standard", 480, 1020, 40);
+            f_Jour_Base("JT_FERIE", "Jour férié", -1, -1, 36);
+            f_Semaine_Base("ST_NT", "Non travaillée", j => "JT_NT", 58);
+            f_Semaine_Base("ST_24H", "24 heures sur 24", j => "JT_24H", 43);
+            f_Semaine_Base("ST_STD", "Standard", j => j <= 5 ? "JT_STD" : "JT_NT", 40);
         }
 
-        private void f_Jour_Base(string p_strCode, string p_strLibelle, int p_intDebut, int p_intFin)
+        private void f_Jour_Base(string p_strCode, string p_strLibelle, int p_intDebut, int p_intFin, int p_intCouleur)
         {
             if (dsCalendrier.JOUR_TYPE.FindByCOD_JOUR_TYPE(p_strCode) != null)
                 return;
@@ -296,6 +297,7 @@ namespace DirectPlanning.AppLayer
             w_Jour.LIB_JOUR_TYPE = _oBag.Local.GetText(1, null, p_strLibelle);
             w_Jour["CATEGORIE_JOUR_TYPE"] = (short)(p_strCode == "JT_FERIE" ? eJourType.Ferie : eJourType.Habituel);
             w_Jour.FLAG_FACTION_JOUR_ACTIVE = p_intDebut >= 0;
+            w_Jour.COULEUR = new claPaletteDP().GetCouleur(p_intCouleur).ToArgb();
             dsCalendrier.JOUR_TYPE.Rows.Add(w_Jour);
             if (p_intDebut < 0)
                 return;
@@ -313,7 +315,7 @@ namespace DirectPlanning.AppLayer
             dsCalendrier.DETAIL_JOUR_TYPE.Rows.Add(w_Detail);
         }
 
-        private void f_Semaine_Base(string p_strCode, string p_strLibelle, Func<int, string> p_JourType)
+        private void f_Semaine_Base(string p_strCode, string p_strLibelle, Func<int, string> p_JourType, int p_intCouleur)
         {
             if (dsCalendrier.SEMAINE_TYPE.FindByCOD_SEMAINE_TYPE(p_strCode) != null)
                 return;
@@ -321,6 +323,7 @@ namespace DirectPlanning.AppLayer
             w_Semaine.COD_SEMAINE_TYPE = p_strCode;
             w_Semaine.LIB_SEMAINE_TYPE = _oBag.Local.GetText(1, null, p_strLibelle);
             w_Semaine["CATEGORIE_SEMAINE_TYPE"] = claAppGestionSemaine.CATEGORIE_STANDARD;
+            w_Semaine.COULEUR = new claPaletteDP().GetCouleur(p_intCouleur).ToArgb();
             for (int j = 1; j <= 7; j++)
             {
                 w_Semaine["J" + j + "_COD_JOUR_TYPE"] = p_JourType(j);
