@@ -320,7 +320,8 @@ namespace VelneTro
                     if (p_blnPermanent == true)
                     {
                         // The history group is opened before any alert changes so that all of them
-                        // are undone as one step; it is closed after rescheduling.
+                        // are undone as one step; it is closed after rescheduling, or dropped when no
+                        // alert changed.
                         _oPlanning.Historique.Ajouter_Groupe(_oBag.Local.GetText(0, "_#3493", "Acquitter les alertes des tâches sélectionnées."), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, GetDateGauche(), GetListeTacheSelectionnee());
                     }
                     else
@@ -407,6 +408,8 @@ namespace VelneTro
                     _frmMain.Configuration_Menu_Rapide();
                     _frmMain.Configuration_Menu_Fichier();
                 }
+                else
+                    _oPlanning.Historique.Annuler_Groupe();
 
                 if (blnLock)
                 {

@@ -168,8 +168,10 @@ namespace NETRONIC.XGantt
             if (i >= 0) _intervalles.RemoveAt(i);
         }
 
+        /// <summary>Adds the interval last; an earlier one alike, which it hides for good, goes (a calendar loaded again does not grow).</summary>
         internal VcInterval Ajouter(VcInterval intervalle)
         {
+            _intervalles.RemoveAll(x => !x.Vide && x.Debut == intervalle.Debut && x.Fin == intervalle.Fin && x.Travail == intervalle.Travail && x.Jour == intervalle.Jour && x.Semaine == intervalle.Semaine);
             _intervalles.Add(intervalle);
             return intervalle;
         }

@@ -21,6 +21,8 @@ namespace NETRONIC.XGantt
         private VScrollBar _barreV;
         private ToolTip _infoBulle;
         private PrintDocument _document;
+        /// <summary>While a page is drawn, the minutes of the time scale that the diagram's width shows (0: the view's).</summary>
+        private double _minutesPage;
 
         private int HauteurBarreH => _barreH?.Height ?? 0;
         private int LargeurBarreV => _barreV?.Width ?? 0;
@@ -36,6 +38,7 @@ namespace NETRONIC.XGantt
         {
             get
             {
+                if (_minutesPage > 0) return ZoneDiagramme.Width / _minutesPage;
                 VcTimeScaleSection section = TimeScaleCollection.Active?.get_Section(0);
                 double largeur = section?.UnitWidth ?? 60, minutes = section?.MinutesParUnite ?? 1440;
                 return largeur / minutes * _zoomFactor / 100.0;

@@ -538,7 +538,7 @@ namespace NETRONIC.XGantt
             return _document;
         }
 
-        /// <summary>One page: the header boxes' lines, then the chart as shown, fitted to the page.</summary>
+        /// <summary>One page: the header boxes' lines, then the chart as shown from the time scale's start to its end, fitted to the page.</summary>
         private void ImprimerPage(object sender, PrintPageEventArgs e)
         {
             Rectangle marges = e.MarginBounds;
@@ -550,9 +550,14 @@ namespace NETRONIC.XGantt
                     e.Graphics.DrawString(ligne.Value, police, Brushes.Black, marges.Left, y);
                     y += police.GetHeight(e.Graphics);
                 }
+            DateTime debutVue = _debutVue;
+            _debutVue = _timeScaleStart;
+            _minutesPage = CalendrierCondense?.CalcDuration(_timeScaleStart, _timeScaleEnd) ?? (_timeScaleEnd - _timeScaleStart).TotalMinutes;
             using (var image = new Bitmap(Math.Max(1, ClientSize.Width), Math.Max(1, ClientSize.Height)))
             {
                 using (Graphics g = Graphics.FromImage(image)) Dessiner(g, new Rectangle(Point.Empty, ClientSize));
+                _minutesPage = 0;
+                _debutVue = debutVue;
                 float echelle = Math.Min(marges.Width / (float)image.Width, (marges.Bottom - y) / image.Height);
                 e.Graphics.DrawImage(image, marges.Left, y, image.Width * echelle, image.Height * echelle);
             }

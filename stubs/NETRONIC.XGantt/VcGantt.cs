@@ -267,14 +267,13 @@ namespace NETRONIC.XGantt
             return true;
         }
 
-        /// <summary>Clears what the action names: data and settings but the maps and layers (0), the data only (1), or the texts asked of the program (2).</summary>
+        /// <summary>Clears what the action names: data and settings but the maps, layers and calendars (0), the data only (1), or the texts asked of the program (2).</summary>
         public void Reset(VcResetAction action)
         {
             switch ((int)action)
             {
                 case 0:
                     DataTableCollection.Vider();
-                    InitialiserCalendriers();
                     TimeScaleCollection.Charger(_configuration);
                     _activeNodeFilter = null;
                     _textes.Clear();

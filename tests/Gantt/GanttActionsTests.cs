@@ -50,6 +50,22 @@ namespace Tests.Gantt
         }
 
         [Fact]
+        public void After_acknowledging_the_alerts_of_a_task_that_has_none_undo_takes_back_a_postpone()
+        {
+            using (var w_oTest = new GanttTestHelper())
+            {
+                GanttAffichageTests.Cliquer(w_oTest.Gantt.Gantt, GanttAffichageTests.Barre(w_oTest, 1) + new System.Drawing.Size(1, 12));
+                Tests.Start.RubanAidePlanificationTests.Cliquer(w_oTest.Main, "Edition", "Acquitter toutes les alertes");
+                Tests.Start.RubanAidePlanificationTests.Cliquer(w_oTest.Main, "Edition", "Reporter dans 24h00");
+                Assert.Equal(GanttTestHelper.LUNDI.AddHours(32), Tache(w_oTest, 1).DATE_DEBUT_TACHE);
+
+                Assert.True(w_oTest.Main.rbtQuick_Annuler.Enabled);
+                w_oTest.Main.rbtQuick_Annuler.PerformClick();
+                Assert.Equal(GanttTestHelper.LUNDI.AddHours(8), Tache(w_oTest, 1).DATE_DEBUT_TACHE);
+            }
+        }
+
+        [Fact]
         public void Redo_replays_an_undone_move_and_a_new_change_after_an_undo_drops_the_redo()
         {
             using (var w_oTest = new GanttTestHelper())

@@ -15,7 +15,7 @@ namespace Tests.Gantt
     public class GanttAffichageTests
     {
         /// <summary>Le coin haut gauche de la barre de la tâche p_Id, dans le Gantt.</summary>
-        private static Point Barre(GanttTestHelper p_oTest, long p_Id)
+        internal static Point Barre(GanttTestHelper p_oTest, long p_Id)
         {
             int w_X = 0, w_Y = 0;
             p_oTest.Noeud(p_Id).GetPositionInView(VcViewReferencePoint.eVcLeft, VcNodeReferencePoint.eVcLeft, ref w_X, ref w_Y);
@@ -23,7 +23,7 @@ namespace Tests.Gantt
         }
 
         /// <summary>Un clic gauche de la souris au point p_Point du Gantt.</summary>
-        private static void Cliquer(VcGantt p_Gantt, Point p_Point)
+        internal static void Cliquer(VcGantt p_Gantt, Point p_Point)
         {
             foreach (string w_strMethode in new[] { "OnMouseDown", "OnMouseUp" })
                 typeof(Control).GetMethod(w_strMethode, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p_Gantt, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p_Point.X, p_Point.Y, 0) });
@@ -79,6 +79,40 @@ namespace Tests.Gantt
         }
 
         [Fact]
+        public void After_picking_another_display_mode_non_working_time_is_shaded_and_condense_collapses_the_weekend()
+        {
+            // Un second mode, « Sections » ; l'échelle des temps travaille de 8 h à 17 h en semaine.
+            using (var w_oTest = new GanttTestHelper(true, p =>
+            {
+                var w_Modes = p.dsModeAffichage.MODE_AFFICHAGE;
+                var w_Sections = w_Modes.NewRow();
+                w_Sections.ItemArray = w_Modes.Single().ItemArray;
+                w_Modes.Rows.Add(w_Sections.Remplir(("ID_MODE_AFFICHAGE", 2), ("LIB_MODE_AFFICHAGE", "Sections")));
+                foreach (short w_shtAnnee in new short[] { 2023, 2024, 2025 })
+                    p.dsCalendrier.CALENDRIER_ANNEE.Rows.Add(p.dsCalendrier.CALENDRIER_ANNEE.NewRow().Remplir(("COD_CALENDRIER", "BaseCalendar"), ("ANNEE", w_shtAnnee), ("COD_SEMAINE_TYPE_ANNUELLE", "ST_STD")));
+            }))
+            {
+                var w_Commandes = RubanAidePlanificationTests.Commandes(w_oTest.Main, "Affichage");
+                var w_Affichage = (RibbonComboBox)w_Commandes.Single(i => i.Text == "Affichage :");
+                w_Affichage.SelectionnerParUtilisateur(w_Affichage.DropDownItems.Single(i => i.Text == "Sections"));
+
+                // Le lundi avant 8 h est grisé sous les lignes, pas après.
+                VcGantt w_Gantt = w_oTest.Gantt.Gantt;
+                using (var w_Image = new Bitmap(w_Gantt.Width, w_Gantt.Height))
+                {
+                    w_Gantt.DrawToBitmap(w_Image, w_Gantt.ClientRectangle);
+                    int w_Y = w_Gantt.ZoneDiagramme.Bottom - 4;
+                    Assert.NotEqual(Color.White.ToArgb(), w_Image.GetPixel(w_Gantt.XDeDate(GanttTestHelper.LUNDI.AddHours(7.5)), w_Y).ToArgb());
+                    Assert.Equal(Color.White.ToArgb(), w_Image.GetPixel(w_Gantt.XDeDate(GanttTestHelper.LUNDI.AddHours(9)), w_Y).ToArgb());
+                }
+
+                // Condensée, l'échelle passe du vendredi 17 h au lundi 8 h.
+                ((RibbonCheckBox)w_Commandes.Single(i => i.Text == "Condenser l'échelle des temps")).Checked = true;
+                Assert.Equal(w_Gantt.XDeDate(GanttTestHelper.LUNDI.AddDays(4).AddHours(17)), w_Gantt.XDeDate(GanttTestHelper.LUNDI.AddDays(7).AddHours(8)));
+            }
+        }
+
+        [Fact]
         public void A_click_in_creation_mode_on_a_machine_row_goes_to_the_new_task_of_that_row()
         {
             using (var w_oTest = new GanttTestHelper())
@@ -89,7 +123,7 @@ namespace Tests.Gantt
                 {
                     w_lstMessages.Add(f.Text + " : " + f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f));
                     f.DialogResult = DialogResult.OK;
-                }, () => Cliquer(w_oTest.Gantt.Gantt, Barre(w_oTest, 3) + new Size(60, 12)));
+                }, () => Cliquer(w_oTest.Gantt.Gantt, Barre(w_oTest, 3) + new Size(-60, 12)));
 
                 // Le clic va jusqu'à la fiche de la nouvelle tâche, qui tient une vue WPF que Mono ne charge pas.
                 Assert.StartsWith("Erreur création de tâche : Could not load file or assembly 'WindowsFormsIntegration", w_lstMessages.Single());

@@ -71,6 +71,20 @@ namespace Tests.Gantt
         }
 
         [Fact]
+        public void On_opening_the_zoom_box_shows_the_chart_s_zoom_and_plus_enlarges_it()
+        {
+            using (var w_oTest = new GanttTestHelper())
+            {
+                var w_Zoom = w_oTest.Main.rbtAccueil_Zoom;
+                Assert.Equal(w_oTest.Gantt.ZoomFactor, w_Zoom.Value);
+                TimeSpan w_Avant = Vue(w_oTest);
+                w_Zoom.ClicHaut();
+                Assert.Equal(w_oTest.Gantt.ZoomFactor, w_Zoom.Value);
+                Assert.True(Vue(w_oTest) < w_Avant);
+            }
+        }
+
+        [Fact]
         public void Next_and_previous_select_the_following_and_preceding_task_in_date_order()
         {
             using (var w_oTest = new GanttTestHelper())

@@ -5,8 +5,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DirectPlanning;
-using DirectPlanning.AppLayer;
 using NETRONIC.XGantt;
+using Tests.Start;
 using Tests.WinLayer;
 using VelneTro;
 using Xunit;
@@ -27,62 +27,55 @@ namespace Tests.Gantt
         }
 
         /// <summary>
-        /// Ce que la fenêtre principale fait pour imprimer : la boîte d'impression sur la période
-        /// vue, une ressource choisie, OK, la page préparée, l'aperçu (dont les pages sont relevées).
+        /// L'aperçu de la barre d'accès rapide : la boîte d'impression, du lundi au mercredi inclus, les tâches
+        /// de M1, OK ; puis la page que l'aperçu montre (relevée : Mono n'en prépare pas sans imprimante).
         /// </summary>
         [Fact]
-        public void The_print_dialog_keeps_the_chosen_resource_tasks_and_the_preview_prints_the_chart_under_its_header()
+        public void The_preview_prints_the_chosen_days_and_the_chosen_resource_tasks_under_its_header()
         {
             using (var w_oTest = new GanttTestHelper())
             {
-                frmGanttXGantt w_Gantt = w_oTest.Gantt;
-                ClaAppPlanning w_oPlanning = w_oTest.Planning;
-                using (var w_Dialogue = new frmDialogImpGantt(w_oPlanning.Bag, ref w_oPlanning, ref w_Gantt, true))
+                var w_lstChoix = new List<string>();
+                bool w_blnPageSuivante = true;
+                using (var w_Page = new Bitmap(850, 1100))
                 {
-                    w_Dialogue.DateDebut = GanttTestHelper.LUNDI;
-                    w_Dialogue.DateFin = GanttTestHelper.LUNDI.AddDays(1);
-                    w_Dialogue.Formulaire_Configurer();
-                    var w_Choix = w_Dialogue.tvw_Ressource;
-                    Assert.Equal(new[] { "Global", "Section", "Machine" }, new[] { w_Choix.opt_Global.Text, w_Choix.opt_GroupeRessource.Text, w_Choix.opt_Ressource.Text });
-                    w_Dialogue.tvw_Ressource.PorteeRessource = ePorteeRessource.Ressource;
-                    var w_Tree = w_Dialogue.tvw_Ressource.tvw_Select;
-                    w_Tree.CheckNode(Noeuds(w_Tree.Nodes).First(n => "M1".Equals(n.Tag)));
-                    WinLayerTestHelper.Cliquer(w_Dialogue.btn_OK);
-                    Assert.Equal(DialogResult.OK, w_Dialogue.DialogResult);
-                }
-
-                Assert.Same(w_Gantt.Gantt.FilterCollection.MarkedNodesFilter, w_Gantt.Gantt.ActiveNodeFilter);
-                Assert.Equal(new[] { 1L, 2L }, w_Gantt.GetListeTacheSelectionnee().OrderBy(i => i));
-
-                w_Gantt.Prepare_Impression();
-                // Sans imprimante (Mono n'en prépare pas d'aperçu), la page que l'aperçu montre est
-                // rendue par le document qu'il reçoit, sur une page de 850 x 1100 points.
-                var w_Pages = new List<bool>();
-                using (var w_Timer = new Timer { Interval = 50 })
-                {
-                    w_Timer.Tick += (s, e) =>
+                    FenetrePrincipaleTests.Fenetres(f =>
                     {
-                        var w_Apercu = Application.OpenForms.OfType<PrintPreviewDialog>().FirstOrDefault();
-                        if (w_Apercu == null)
+                        if (f is frmDialogImpGantt w_Dialogue)
+                        {
+                            w_Dialogue.DateDebut = GanttTestHelper.LUNDI;
+                            w_Dialogue.DateFin = GanttTestHelper.LUNDI.AddDays(3);
+                            var w_Choix = w_Dialogue.tvw_Ressource;
+                            w_lstChoix.AddRange(new[] { w_Choix.opt_Global.Text, w_Choix.opt_GroupeRessource.Text, w_Choix.opt_Ressource.Text });
+                            w_Choix.PorteeRessource = ePorteeRessource.Ressource;
+                            w_Choix.tvw_Select.CheckNode(Noeuds(w_Choix.tvw_Select.Nodes).First(n => "M1".Equals(n.Tag)));
+                            WinLayerTestHelper.Cliquer(w_Dialogue.btn_OK);
                             return;
-                        w_Timer.Stop();
-                        using (var w_Page = new Bitmap(850, 1100))
+                        }
+                        // La page que l'aperçu montre est rendue par le document qu'il reçoit, sur une page de 850 x 1100 points.
                         using (var w_Graphics = Graphics.FromImage(w_Page))
                         {
                             w_Graphics.Clear(Color.White);
                             var w_Args = new PrintPageEventArgs(w_Graphics, new Rectangle(50, 50, 750, 1000), new Rectangle(0, 0, 850, 1100), null);
-                            typeof(PrintDocument).GetMethod("OnPrintPage", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(w_Apercu.Document, new object[] { w_Args });
-                            w_Pages.Add(w_Args.HasMorePages);
-                            w_Pages.Add(Enumerable.Range(0, 700).Any(x => w_Page.GetPixel(60 + x, 300).ToArgb() != Color.White.ToArgb()));
+                            typeof(PrintDocument).GetMethod("OnPrintPage", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(((PrintPreviewDialog)f).Document, new object[] { w_Args });
+                            w_blnPageSuivante = w_Args.HasMorePages;
                         }
-                        w_Apercu.Close();
-                    };
-                    w_Timer.Start();
-                    w_Gantt.ShowPrintPreviewDialog();
+                        f.Close();
+                    }, () => w_oTest.Main.rbtQuick_Apercu.PerformClick());
+
+                    Assert.Equal(new[] { "Global", "Section", "Machine" }, w_lstChoix);
+                    Assert.False(w_blnPageSuivante);
+                    Assert.Equal("DirectPlanning 4 - Défaut", w_oTest.Gantt.Gantt.BorderArea.BorderBox(VcBorderBoxPosition.VcLeft).Lignes.First().Value);
+
+                    // Le diagramme (la bande de l'échelle) va du lundi 0 h au jeudi 0 h ; la tâche 1 de M1 y commence à 8 h, aucune tâche de M2 n'y est.
+                    int w_Y = Enumerable.Range(50, 1000).First(y => w_Page.GetPixel(425, y).ToArgb() == Color.Lavender.ToArgb()) + 1;
+                    var w_lstX = Enumerable.Range(50, 750).Where(x => w_Page.GetPixel(x, w_Y).ToArgb() != Color.White.ToArgb()).ToList();
+                    var w_Ressources = w_oTest.Planning.dsRessource.RESSOURCE;
+                    var w_Points = (from y in Enumerable.Range(w_Y, 1050 - w_Y) from x in Enumerable.Range(50, 750) select new Point(x, y)).ToLookup(p => w_Page.GetPixel(p.X, p.Y).ToArgb());
+                    Assert.Empty(w_Points[w_Ressources.FindByCOD_RESSOURCE("M2").COULEUR]);
+                    int w_XTache = w_Points[w_Ressources.FindByCOD_RESSOURCE("M1").COULEUR].Min(p => p.X);
+                    Assert.InRange((w_XTache - w_lstX.First()) / (double)(w_lstX.Last() - w_lstX.First()), 8 / 72.0 - 0.01, 8 / 72.0 + 0.01);
                 }
-                Assert.Equal(new[] { false, true }, w_Pages);
-                var w_Entete = w_Gantt.Gantt.BorderArea.BorderBox(VcBorderBoxPosition.VcLeft).Lignes.ToList();
-                Assert.Equal("DirectPlanning 4 - Défaut", w_Entete[0].Value);
             }
         }
     }

@@ -46,6 +46,7 @@ namespace DirectPlanning.AppLayer
             w_drMode.LIB_MODE_AFFICHAGE = _oBag.Local.GetText(1, "_#1950", "Défaut");
             w_drMode.NB_LIGNE_PAR_TACHE = 3;
             w_drMode.NUM_ECHELLE_TEMPS = 1;
+            w_drMode.ZOOM_AFFICHAGE = 100;
             w_drMode.COEFF_ECHELLE_1 = 22;
             w_drMode.RAPPORT_ZOOM_ECHELLE_2 = 2;
             w_drMode.RAPPORT_ZOOM_ECHELLE_3 = 3;
