@@ -370,6 +370,18 @@ namespace DirectPlanning.WinLayer
         }
 
         /// <summary>
+        /// Les boutons se rangent à droite du panneau du bas, quelle que soit la position que la fiche
+        /// fille leur donne : Annuler à 12 px du bord, OK puis Suivant chacun 7 px plus à gauche.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            btn_Annuler.Left = pan_Bas.Width - btn_Annuler.Width - 12;
+            btn_OK.Left = btn_Annuler.Left - btn_OK.Width - 7;
+            btn_Suivant.Left = btn_OK.Left - btn_Suivant.Width - 7;
+            base.OnLoad(e);
+        }
+
+        /// <summary>
         /// A la fermeture, une saisie non enregistrée fait poser la question d'enregistrer, sauf après
         /// Annuler ; Annuler à la question laisse la fiche ouverte. Ce qui n'est pas enregistré est abandonné.
         /// </summary>

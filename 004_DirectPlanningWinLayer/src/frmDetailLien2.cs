@@ -32,6 +32,7 @@ namespace DirectPlanning.WinLayer
 
 		protected override void Formulaire_Localiser()
 		{
+			base.Formulaire_Localiser();
 			// Any language other than French, compared ignoring case and width, gets the English
 			// diagrams.
 			if (System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(_oBag.Local.Language.ToUpper(), "FR", System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreWidth | System.Globalization.CompareOptions.IgnoreKanaType) != 0)
