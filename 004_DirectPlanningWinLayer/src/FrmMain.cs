@@ -629,9 +629,11 @@ namespace DirectPlanning.WinLayer  // Espace de nommage pour les formulaires Win
         }
 
         // Methode pour obtenir le mode d'affichage
+        // Un Gantt sans mode (à son ouverture) prend le mode par défaut de l'utilisateur.
         public int GetModeAffichage()
         {
-            return FormStatus.AffichageActif.Id_Mode_Affichage;
+            int w_IdMode = FormStatus.AffichageActif?.Id_Mode_Affichage ?? 0;
+            return _oPlanning.dsModeAffichage.MODE_AFFICHAGE.FindByID_MODE_AFFICHAGE(w_IdMode) == null ? GetModeAffichage_Defaut() : w_IdMode;
         }
 
         // Methode pour verifier si la mise en evidence est activee

@@ -74,20 +74,18 @@ namespace DirectPlanning.WinLayer
         {
             if (_frmGantt == null)
                 return;
-            // Un Gantt sans mode (à l'ouverture) prend le mode par défaut de l'utilisateur.
-            int w_IdMode = _frmGantt.FormStatus.AffichageActif?.Id_Mode_Affichage ?? 0;
-            if (_oPlanning.dsModeAffichage.MODE_AFFICHAGE.FindByID_MODE_AFFICHAGE(w_IdMode) == null)
-                w_IdMode = GetModeAffichage_Defaut();
+            int w_IdMode = GetModeAffichage();
             _frmGantt.ActualisationPlanning(w_IdMode);
             _frmGantt.Action_Changer_Affichage(w_IdMode, false, true, true);
             if (p_blnMettreAJourTaches)
                 MDI_Mettre_A_Jour_Taches_Modifiees(false, true, true);
         }
 
+        // Sans défaut qui soit un mode du planning (l'administrateur qu'écrit l'assistant d'enregistrement n'en a pas), le mode Gantt (1), comme à la bascule.
         private int GetModeAffichage_Defaut()
         {
             var w_Utilisateur = _oPlanning.Utilisateur_Courant?.ClasseGestion?.Enregistrement;
-            return w_Utilisateur == null ? 1 : w_Utilisateur.ID_MODE_AFFICHAGE_DEFAUT;
+            return w_Utilisateur == null || _oPlanning.dsModeAffichage.MODE_AFFICHAGE.FindByID_MODE_AFFICHAGE(w_Utilisateur.ID_MODE_AFFICHAGE_DEFAUT) == null ? 1 : w_Utilisateur.ID_MODE_AFFICHAGE_DEFAUT;
         }
 
         /// <summary>Le Gantt devient la fenêtre fille active.</summary>

@@ -133,7 +133,7 @@ namespace Tests.Start
             return typeof(frmMain).GetMethod(p_strMethode, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).Invoke(p_frm, p_Arguments);
         }
 
-        private static global::VelneTro.frmGanttXGantt Gantt(frmMain p_frm)
+        internal static global::VelneTro.frmGanttXGantt Gantt(frmMain p_frm)
         {
             return (global::VelneTro.frmGanttXGantt)typeof(frmMain).GetField("_frmGantt", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(p_frm);
         }
@@ -166,7 +166,9 @@ namespace Tests.Start
                 Assert.False(w_frm.Planning.HasChanges(false));
                 Assert.True(w_frm.Planning_Fermer(true, false));
 
-                // Rouvert par les documents récents, le planning montre ses deux tâches dans le Gantt.
+                // Rouvert par les documents récents, le planning montre ses deux tâches dans le Gantt, dans son mode d'affichage,
+                // sans autre message que celui de la licence (pas d'avertissement de couleur).
+                var w_lstTitres = new System.Collections.Generic.List<string>();
                 Fenetres(f =>
                 {
                     if (f is frmFichiersRecents w_Recents)
@@ -175,9 +177,14 @@ namespace Tests.Start
                         Tests.WinLayer.WinLayerTestHelper.Cliquer(w_Recents.btn_OK);
                     }
                     else
+                    {
+                        w_lstTitres.Add(f.Text);
                         f.DialogResult = DialogResult.OK;
+                    }
                 }, () => Appeler(w_frm, "Action_Ouvrir_Recents"));
+                Assert.Equal(new[] { "DirectPlanning 4" }, w_lstTitres);
                 Assert.Equal(new long[] { 1, 2 }, w_frm.Planning.dsTache.TACHE.Select(t => t.ID_TACHE).OrderBy(i => i));
+                Assert.Equal("Vue : Défaut", w_frm.tss_Affichage.Text);
                 Assert.NotNull(Gantt(w_frm).Gantt.GetNodeByID("1"));
                 Assert.NotNull(Gantt(w_frm).Gantt.GetNodeByID("2"));
             }
