@@ -623,9 +623,9 @@ namespace Tests.Bases
         [Fact]
         public void A_base_saved_by_the_save_as_wizard_opens_first_thing_in_its_display_mode_each_task_on_its_machine_s_row_without_colour_warning()
         {
-            // Un planning d'une machine d'une section, une tâche ; l'assistant d'enregistrement écrit son administrateur, sans mode d'affichage par défaut.
+            // Un planning d'une machine d'une section, une tâche, de type Service (un planning d'ordonnancement met en œuvre les temps de transition, que seule une licence intégrale enregistre) ; l'assistant d'enregistrement écrit son administrateur, sans mode d'affichage par défaut.
             var w_oPlanning = new ClaAppPlanning(new claBag(), false);
-            w_oPlanning.Nouveau(eTypePlanning.eOrdonnancement);
+            w_oPlanning.Nouveau(eTypePlanning.Service);
             w_oPlanning.Creation_Enregistrements_Base();
             w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Rows.Add(w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.NewRow().Remplir(("COD_GROUPE_RESSOURCE", "ATELIER"), ("LIB_GROUPE_RESSOURCE", "Atelier")));
             w_oPlanning.dsRessource.GROUPE_RESSOURCE.Merge(w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE);
@@ -637,32 +637,38 @@ namespace Tests.Bases
             w_Tache.DATE_FIN_TACHE = w_Tache.DATE_DEBUT_TACHE.AddHours(2);
             w_oPlanning.dsTache.TACHE.AddTACHERow(w_Tache);
             w_oPlanning.Initialisation_Memoire();
+            // Ouvert d'un fichier dans une première fenêtre, il y est enregistré dans une nouvelle base ; la fenêtre est fermée.
+            string w_strSource = Path.Combine(_strDossier, "atelier.dpl2");
+            Assert.True(w_oPlanning.EnregistrerSous(new claFileInfo { Est_Fichier = true, FilePath = w_strSource }), w_oPlanning.DerniereErreur);
+            frmMain w_frmSource = NouveauPlanningTests.Demarrer_Derriere_Licence();
+            Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frmSource.Fichier_Ouvrir_DocumentRecent(new claFileInfo { Est_Fichier = true, FilePath = w_strSource }));
+            Enregistrer_Sous(w_frmSource, a =>
+            {
+                a.rdo_Option_Base.Checked = true;
+                a.btnSuivant.PerformClick();
+                a.rdo_local.Checked = true;
+                a.btnSuivant.PerformClick();
+                a.rdo_Base_Nouvelle.Checked = true;
+                a.btnSuivant.PerformClick();
+                a.txt_Nom_Planning.BoxText = "Atelier";
+                a.btnSuivant.PerformClick();
+                a.txt_Definir_Pwd.BoxText = a.txt_Confirmer_Pwd.BoxText = "secret";
+                a.btnSuivant.PerformClick();
+                a.btnSuivant.PerformClick();
+            });
+            claFileInfo w_oBase = w_frmSource.Planning.FileInfo;
+            _oBases._colBases.Add(w_oBase.FilePath);
+            FenetrePrincipaleTests.Fermer(w_frmSource);
             frmMain w_frm = FenetrePrincipaleTests.Demarrer(new claBag());
             try
             {
-                Enregistrer_Sous(w_frm, w_oPlanning, a =>
-                {
-                    a.rdo_Option_Base.Checked = true;
-                    a.btnSuivant.PerformClick();
-                    a.rdo_local.Checked = true;
-                    a.btnSuivant.PerformClick();
-                    a.rdo_Base_Nouvelle.Checked = true;
-                    a.btnSuivant.PerformClick();
-                    a.txt_Nom_Planning.BoxText = "Atelier";
-                    a.btnSuivant.PerformClick();
-                    a.txt_Definir_Pwd.BoxText = a.txt_Confirmer_Pwd.BoxText = "secret";
-                    a.btnSuivant.PerformClick();
-                    a.btnSuivant.PerformClick();
-                });
-                _oBases._colBases.Add(w_oPlanning.FileInfo.FilePath);
-
                 // Premier planning ouvert de la fenêtre : le seul message est celui de la licence.
                 var w_lstTitres = new List<string>();
                 Fenetres(f =>
                 {
                     w_lstTitres.Add(f.Text);
                     f.DialogResult = DialogResult.OK;
-                }, () => w_frm.Fichier_Ouvrir_DocumentRecent(new claFileInfo { HostName = w_oPlanning.FileInfo.HostName, FilePath = w_oPlanning.FileInfo.FilePath }));
+                }, () => w_frm.Fichier_Ouvrir_DocumentRecent(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath }));
                 Assert.Equal(new[] { "DirectPlanning 4" }, w_lstTitres);
                 Assert.Equal("Vue : Défaut", w_frm.tss_Affichage.Text);
                 Assert.Equal("Machine M1", FenetrePrincipaleTests.Gantt(w_frm).Gantt.GetNodeByID("1").SuperGroup.Name);
