@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CalreVo.Controls;
 using DirectPlanning.AppLayer;
@@ -515,7 +516,10 @@ namespace DirectPlanning.WinLayer
             string w_strCode = Grille_Get_Code_Courant();
             if (_blnModeConsultation || w_strCode.Length == 0)
                 return;
-            if (MessageBox.Show(this, _oLocal.GetText(Asy.Id_Res, "_#1169", "Supprimer") + " « " + w_strCode + " » ?", _oLocal.GetText(Asy.Id_Res, "_#0300", "Confirmation de suppression"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            // La ligne est nommée par la première colonne de texte de la grille : son code, ou son libellé quand sa clé est un numéro.
+            int w_Ligne = Ligne_Courante();
+            object w_Nom = Enumerable.Range(0, gri_Liste.TableStyles[0].GridColumnStyles.Count).Select(c => gri_Liste[w_Ligne, c]).FirstOrDefault(v => v is string) ?? w_strCode;
+            if (MessageBox.Show(this, _oLocal.GetText(Asy.Id_Res, "_#1169", "Supprimer") + " « " + w_Nom + " » ?", _oLocal.GetText(Asy.Id_Res, "_#0300", "Confirmation de suppression"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
             _blnSuppression = false;
             Action_Supprimer(w_strCode);

@@ -742,7 +742,7 @@ namespace DirectPlanning.WinLayer
             }
 
             // Groupe :
-            if ( _RowModif.ID_GROUPE != (short)cbo_Groupe.SelectedKey )
+            if ( _RowModif.ID_GROUPE != Conversions.ToShort(cbo_Groupe.SelectedKey) )
             {
                 return true;
             }

@@ -294,8 +294,6 @@ namespace DirectPlanning.WinLayer
 
             Left = p_oFenetre.Left;
             Top = p_oFenetre.Top;
-            Width = p_oFenetre.Width;
-            Height = p_oFenetre.Height;
 
             // Vérifier que les coordonnées se trouvent dans les limites de la taille de l'écran.
             // Sinon, restituer la valeur par défaut de cette méthode.
@@ -303,13 +301,15 @@ namespace DirectPlanning.WinLayer
 
             if (Left == -1)
             {
-                // A Left of -1 means no saved position; the window is centred.
+                // A Left of -1 means no saved place; the window is centred at its form's size.
                 Left = 0;
                 Top = 0;
                 StartPosition = FormStartPosition.CenterScreen;
             }
             else
             {
+                Width = p_oFenetre.Width;
+                Height = p_oFenetre.Height;
                 bool ok = false;
 
                 foreach (Screen aScreen in Screen.AllScreens)

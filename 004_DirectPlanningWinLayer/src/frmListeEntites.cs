@@ -807,6 +807,7 @@ namespace DirectPlanning.WinLayer
                     // existing row is updated instead of a second one being added.
                     if (removedRows.Length == 0)
                     {
+                        gri_Liste.DataSource = null; // comme dans Action_Nouvelle_Entite
                         newRow = _dsSource.Tables[_strMapping].Rows.Add(ofrmDetail.ClasseGestion.Enregistrement.ItemArray);
                     }
                     else
@@ -859,6 +860,9 @@ namespace DirectPlanning.WinLayer
                 return;
             }
 
+            // La grille est déliée pour l'ajout, la fin de l'action la relie (frmAdvListeRoot.f_Action) : la fiche, en enregistrant,
+            // l'a reliée à la liste encore sans cette ligne, et la grille de Mono resterait figée sur la ligne 0 après l'ajout.
+            gri_Liste.DataSource = null;
             var row = _dsSource.Tables[_strMapping].Rows.Add(e.ItemArray);
 
             // Mise à jour des Parametres COD_ENTITE_LIEE_<i> et SUP_LIB_ENTITE_<i>

@@ -152,7 +152,63 @@ namespace Tests.Config
         }
 
         [Fact]
-        public void A_process_information_and_an_entity_are_created_in_Configuration_and_the_entity_is_listed_under_Donnees()
+        public void A_new_list_opens_at_its_form_s_size_and_saved_with_two_columns_lists_its_rows_from_the_Accueil_menu_and_exports_them_to_Excel()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                System.Drawing.Size w_Taille;
+                using (var w_Formulaire = new frmDetailListeParametrable(w_oTest.Bag, w_frm.Planning))
+                    w_Taille = w_Formulaire.Size;
+                Ouvrir<frmListeListesParametrables>(w_frm.rbt_ListeParam_Liste, w_Liste =>
+                {
+                    Fiche<frmDetailListeParametrable>(() => w_Liste.ts_btn_Liste_Nouveau.PerformClick(), d =>
+                    {
+                        Assert.Equal(w_Taille, d.Size);
+                        d.txt_Nom_liste.BoxText = "Tour du jour";
+                        d.btn_ts_Actions_Calculer.PerformClick();
+                        d.ongr_Liste.SelectedTab = d.ong_Resultat;
+                        // Les dates de début et de fin décochées dans le sélecteur de champs, ouvert d'un clic droit sur les titres.
+                        Fiche<frmPickerChampListe>(() => Cliquer_Titre(d.gri_Liste), p =>
+                        {
+                            foreach (string w_strChamp in new[] { "DATE_DEBUT_TACHE", "DATE_FIN_TACHE" })
+                            {
+                                p.tvw_Champs.SelectedNode = p.tvw_Champs.Nodes.Find(w_strChamp, true).Single();
+                                Tests.Controls.ControlTestHelper.Raise(p.tvw_Champs, "OnKeyDown", new KeyEventArgs(Keys.Space));
+                            }
+                            p.btn_OK.PerformClick();
+                        });
+                        FenetrePrincipaleTests.Fenetres(b => b.DialogResult = DialogResult.OK, () => d.btn_ts_Actions_Enregistrer.PerformClick());
+                        d.Close();
+                    });
+                    w_Liste.btn_Fermer.PerformClick();
+                });
+
+                w_frm.rbtAccueil_Recherche_Liste.DropDownItems.Cast<RibbonItem>().Single(i => i.Text == "Tour du jour").PerformClick();
+                frmDetailListeParametrable w_Ouverte = Application.OpenForms.OfType<frmDetailListeParametrable>().Single();
+                Assert.Equal(w_Taille, w_Ouverte.Size);
+                Assert.Equal(new[] { "LIB_TACHE", "LIB_RESSOURCE" }, w_Ouverte.gri_Liste.TableStyles[0].GridColumnStyles.Cast<DataGridColumnStyle>().Select(c => c.MappingName));
+                Assert.Equal(new[] { "Tâche 1", "Tâche 2" }, ((DataView)w_Ouverte.gri_Liste.DataSource).Cast<DataRowView>().Select(r => r["LIB_TACHE"]));
+
+                string w_strDossier = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                var w_Avant = System.IO.Directory.GetFiles(w_strDossier, "Tour*.xlsx");
+                w_Ouverte.btn_ts_Actions_Export.PerformButtonClick();
+                string w_strFichier = System.IO.Directory.GetFiles(w_strDossier, "Tour*.xlsx").Except(w_Avant).Single();
+                try
+                {
+                    using (var w_Classeur = new ClosedXML.Excel.XLWorkbook(w_strFichier))
+                        Assert.Equal(new[] { "Tâche 1 Machine M1", "Tâche 2 Machine M1" }, w_Classeur.Worksheet(1).RowsUsed().Select(r => r.Cell(1).GetString() + " " + r.Cell(2).GetString()).Where(l => l.StartsWith("Tâche ")));
+                }
+                finally
+                {
+                    System.IO.File.Delete(w_strFichier);
+                }
+                w_Ouverte.Close();
+            }
+        }
+
+        [Fact]
+        public void A_process_information_and_an_entity_are_created_in_Configuration_and_in_its_list_under_Donnees_two_are_added_the_second_modified_and_the_first_deleted()
         {
             using (var w_oTest = new RubanTestHelper())
             {
@@ -187,8 +243,46 @@ namespace Tests.Config
                 });
                 RibbonItem w_Client = w_frm.rbtEntites_Entites.DropDownItems.Cast<RibbonItem>().Single();
                 Assert.Equal("Client (Ctrl+1)", w_Client.Text);
-                Assert.Equal(new[] { typeof(frmListeEntites) }, FenetrePrincipaleTests.Fenetres(f => f.DialogResult = DialogResult.Cancel, () => w_Client.PerformClick()));
+                // Sans zone configurée : deux clients ajoutés, le second cliqué et modifié, le premier cliqué et supprimé.
+                Ouvrir<frmListeEntites>(w_Client, w_Liste =>
+                {
+                    foreach (string w_strCode in new[] { "C1", "C2" })
+                        Fiche<frmDetailEntite>(() => w_Liste.ts_btn_Liste_Nouveau.PerformClick(), d =>
+                        {
+                            d.txt_Cod.BoxText = w_strCode;
+                            d.txt_Lib.BoxText = "Client " + w_strCode;
+                            d.btn_OK.PerformClick();
+                        });
+                    Cliquer_Ligne(w_Liste.gri_Liste, 1);
+                    Fiche<frmDetailEntite>(() => w_Liste.ts_btn_Liste_Modifier.PerformClick(), d =>
+                    {
+                        Assert.Equal("C2", d.txt_Cod.BoxText);
+                        d.txt_Lib.BoxText = "Martin";
+                        d.btn_OK.PerformClick();
+                    });
+                    Cliquer_Ligne(w_Liste.gri_Liste, 0);
+                    Fiche<Form>(() => w_Liste.ts_btn_Liste_Supprimer.PerformClick(), d => d.DialogResult = DialogResult.Yes);
+                    w_Liste.btn_Fermer.PerformClick();
+                });
+                Assert.Equal(new[] { "C2 Martin" }, w_frm.Planning.dsEntite.ENTITE.Select(r => r.COD_ENTITE + " " + r.LIB_ENTITE));
             }
+        }
+
+        /// <summary>Clique du bouton droit de la souris le titre de la première colonne de la grille.</summary>
+        private static void Cliquer_Titre(DataGrid p_Grille)
+        {
+            int w_Y = Enumerable.Range(0, p_Grille.Height).First(y => p_Grille.HitTest(10, y).Type == DataGrid.HitTestType.ColumnHeader);
+            foreach (string w_strMethode in new[] { "OnMouseDown", "OnMouseUp" })
+                Tests.Controls.ControlTestHelper.Raise(p_Grille, w_strMethode, new MouseEventArgs(MouseButtons.Right, 1, 10, w_Y, 0));
+        }
+
+        /// <summary>Clique de la souris la ligne p_Ligne de la grille.</summary>
+        private static void Cliquer_Ligne(DataGrid p_Grille, int p_Ligne)
+        {
+            System.Drawing.Rectangle w_Cellule = p_Grille.GetCellBounds(p_Ligne, 0);
+            var w_Clic = new MouseEventArgs(MouseButtons.Left, 1, w_Cellule.X + w_Cellule.Width / 2, w_Cellule.Y + w_Cellule.Height / 2, 0);
+            foreach (string w_strMethode in new[] { "OnMouseDown", "OnMouseUp" })
+                Tests.Controls.ControlTestHelper.Raise(p_Grille, w_strMethode, w_Clic);
         }
 
         private static IEnumerable<Control> Descendants(Control p_Control)

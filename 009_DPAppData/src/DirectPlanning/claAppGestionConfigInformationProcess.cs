@@ -13,6 +13,7 @@ namespace DirectPlanning
         }
 
         protected override DataTable Table => _oPlanning.dsConfigInfoProcess.CONFIG_INFO_PROCESS;
+        protected override string NomElement => Texte("l'information process");
 
         public new dsConfigInfoProcess.CONFIG_INFO_PROCESSRow Enregistrement => (dsConfigInfoProcess.CONFIG_INFO_PROCESSRow)base.Enregistrement;
 

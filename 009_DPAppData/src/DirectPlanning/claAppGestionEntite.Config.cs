@@ -10,10 +10,11 @@ namespace DirectPlanning
         protected override string NomChampCouleur => "COULEUR";
         protected override string NomElement => Texte("l'entité");
 
-        /// <summary>Ecrit la valeur typée p_Valeur dans la zone paramétrable N°p_intNumero.</summary>
+        /// <summary>Ecrit la valeur typée p_Valeur dans la zone paramétrable N°p_intNumero (1 à 10 ; un autre numéro, celui d'une zone non configurée, est ignoré).</summary>
         public void set_Parametre(int p_intNumero, object p_Valeur)
         {
-            Enregistrement.set_DONNEE_PARAM(p_intNumero, claDataZoneParametrable.Texte(p_Valeur));
+            if (p_intNumero >= 1 && p_intNumero <= 10)
+                Enregistrement.set_DONNEE_PARAM(p_intNumero, claDataZoneParametrable.Texte(p_Valeur));
         }
 
         /// <summary>Type configuré de la zone N°p_intNumero (avec le numéro de fonction ou de donnée qu'il porte).</summary>

@@ -18,7 +18,7 @@ namespace DirectPlanning
         protected override string NomChampCode => "COD_GROUPE_RESSOURCE";
         protected override string NomChampLibelle => "LIB_GROUPE_RESSOURCE";
         protected override string NomChampCouleur => "COULEUR";
-        protected override string NomElement => Texte("le groupe de ressources");
+        protected override string NomElement => Texte("la section");
 
         /// <summary>
         /// Charge le groupe de code donné dans p_Groupe, créé si besoin ; faux si le code n'est pas

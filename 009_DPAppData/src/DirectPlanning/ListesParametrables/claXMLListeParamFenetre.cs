@@ -1,6 +1,6 @@
 namespace DirectPlanning
 {
-    /// <summary>Place de la fenêtre de la liste ; Left à -1 : pas de place gardée, la fenêtre est centrée.</summary>
+    /// <summary>Place de la fenêtre de la liste ; Left à -1 : pas de place gardée, la fenêtre est centrée, à la taille de son formulaire.</summary>
     public class claXMLListeParamFenetre
     {
         public int WindowState { get; set; }
