@@ -223,10 +223,10 @@ namespace DirectPlanning
             return w_Max is DBNull ? 0 : Convert.ToInt32(w_Max);
         }
 
-        /// <summary>Texte de la couche (jeu ID_RES), sans code propre : le texte par défaut et ses paramètres.</summary>
+        /// <summary>Texte de la couche (jeu ID_RES), sans code propre : le texte par défaut et ses paramètres ; « de le » d'un élément nommé au masculin s'y contracte en « du ».</summary>
         protected string Texte(string p_strDefaut, params string[] p_Args)
         {
-            return _oBag.Local.GetText(ID_RES, null, p_strDefaut, p_Args);
+            return _oBag.Local.GetText(ID_RES, null, p_strDefaut, p_Args).Replace(" de le ", " du ");
         }
 
         private object[] _ValeursInitiales;
