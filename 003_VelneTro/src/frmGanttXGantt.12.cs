@@ -600,6 +600,7 @@ namespace VelneTro
             if (string.IsNullOrWhiteSpace((string)p_tabNode[7]))
             {
                 p_tabNode[7] = "#";
+                p_tabNode[8] = _oBag.Local.GetText(0, "_#3919", "Aucun(e)");
             }
 
             if (string.IsNullOrWhiteSpace((string)p_tabNode[9]))
@@ -611,8 +612,8 @@ namespace VelneTro
             // so both must be final, including " [*]" and "#", before this line.
             p_tabNode[63] = f_getCodeIdProjection((string)p_tabNode[7], (string)p_tabNode[9]);
 
-            // Projections si non chargées au démarrage
-            if (_blnProjectionsChargees == false)
+            // Projections si non chargées au démarrage ; les listes par section n'ont pas les lignes hors groupement ("#")
+            if (_blnProjectionsChargees == false || (string)p_tabNode[7] == "#")
             {
                 XGantt_Ajoute_Groupement((string)p_tabNode[7], (string)p_tabNode[8], f_getOrdreProjectionGroupement((string)p_tabNode[7]), true);
                 w_intOrdreGroupement = f_getOrdreProjectionProjection(p_tabNode[9].ToString().Replace(" [*]", ""));

@@ -47,6 +47,22 @@ namespace Tests.Gantt
         }
 
         [Fact]
+        public void A_machine_without_section_shows_its_label_on_its_row_under_none()
+        {
+            // M1 et ses tâches n'ont pas de section.
+            using (var w_oTest = new GanttTestHelper(false, p =>
+            {
+                p.dsRessource.RESSOURCE.FindByCOD_RESSOURCE("M1")["COD_GROUPE_RESSOURCE"] = DBNull.Value;
+                foreach (var w_Tache in p.dsTache.TACHE.Where(t => t.COD_RESSOURCE == "M1"))
+                    w_Tache["COD_GROUPE_RESSOURCE"] = DBNull.Value;
+            }))
+            {
+                Assert.Equal("Machine M1", w_oTest.Noeud(1).SuperGroup.Name);
+                Assert.Equal("Aucun(e)", w_oTest.Noeud(1).SuperGroup.SuperGroup.Name);
+            }
+        }
+
+        [Fact]
         public void Colour_by_machine_after_a_click_on_a_bar_gives_every_bar_the_colour_of_its_machine()
         {
             using (var w_oTest = new GanttTestHelper())
