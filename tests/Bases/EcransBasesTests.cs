@@ -636,26 +636,14 @@ namespace Tests.Bases
             w_Tache.DATE_DEBUT_TACHE = new DateTime(2024, 3, 4, 8, 0, 0);
             w_Tache.DATE_FIN_TACHE = w_Tache.DATE_DEBUT_TACHE.AddHours(2);
             w_oPlanning.dsTache.TACHE.AddTACHERow(w_Tache);
+            w_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Description, "Atelier");
             w_oPlanning.Initialisation_Memoire();
             // Ouvert d'un fichier dans une première fenêtre, il y est enregistré dans une nouvelle base ; la fenêtre est fermée.
             string w_strSource = Path.Combine(_strDossier, "atelier.dpl2");
             Assert.True(w_oPlanning.EnregistrerSous(new claFileInfo { Est_Fichier = true, FilePath = w_strSource }), w_oPlanning.DerniereErreur);
             frmMain w_frmSource = NouveauPlanningTests.Demarrer_Derriere_Licence();
             Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frmSource.Fichier_Ouvrir_DocumentRecent(new claFileInfo { Est_Fichier = true, FilePath = w_strSource }));
-            Enregistrer_Sous(w_frmSource, a =>
-            {
-                a.rdo_Option_Base.Checked = true;
-                a.btnSuivant.PerformClick();
-                a.rdo_local.Checked = true;
-                a.btnSuivant.PerformClick();
-                a.rdo_Base_Nouvelle.Checked = true;
-                a.btnSuivant.PerformClick();
-                a.txt_Nom_Planning.BoxText = "Atelier";
-                a.btnSuivant.PerformClick();
-                a.txt_Definir_Pwd.BoxText = a.txt_Confirmer_Pwd.BoxText = "secret";
-                a.btnSuivant.PerformClick();
-                a.btnSuivant.PerformClick();
-            });
+            Enregistrer_Sous(w_frmSource, Nouvelle_Base);
             claFileInfo w_oBase = w_frmSource.Planning.FileInfo;
             _oBases._colBases.Add(w_oBase.FilePath);
             FenetrePrincipaleTests.Fermer(w_frmSource);
