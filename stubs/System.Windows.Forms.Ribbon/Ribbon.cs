@@ -204,12 +204,12 @@ namespace System.Windows.Forms
             _barrePanneaux.Controls.Clear();
             _barreOnglets.Controls.Add(_boutonOrb);
             foreach (RibbonItem item in QuickAccessToolbar.Items)
-                if (item.Visible) _barreOnglets.Controls.Add(CreerControle(item));
+                if (item.Visible) _barreOnglets.Controls.Add(CreerControle(item, true));
             RibbonTab active = ActiveTab;
             foreach (RibbonTab tab in Tabs)
             {
                 if (!tab.Visible) continue;
-                var onglet = new Button { Text = tab.Text, AutoSize = true, Enabled = tab.Enabled, FlatStyle = FlatStyle.Flat };
+                var onglet = new Button { Text = tab.Text, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Enabled = tab.Enabled, FlatStyle = FlatStyle.Flat };
                 if (tab == active) onglet.Font = new Font(Font, FontStyle.Bold);
                 if (tab.Etat == eTabEtat.Information) onglet.ForeColor = Color.Blue;
                 else if (tab.Etat == eTabEtat.Alerte) onglet.ForeColor = Color.Red;
@@ -251,14 +251,14 @@ namespace System.Windows.Forms
             return cadre;
         }
 
-        /// <summary>The plain control that shows one item and passes the user's actions to it.</summary>
-        private Control CreerControle(RibbonItem item)
+        /// <summary>The plain control that shows one item and passes the user's actions to it; a quick access button (icone) shows its image only, at an icon button's size.</summary>
+        private Control CreerControle(RibbonItem item, bool icone = false)
         {
             Control controle;
             switch (item)
             {
                 case RibbonButton bouton:
-                    controle = CreerBouton(bouton);
+                    controle = CreerBouton(bouton, icone);
                     break;
                 case RibbonCheckBox caseACocher:
                 {
@@ -310,10 +310,10 @@ namespace System.Windows.Forms
             return controle;
         }
 
-        private Control CreerBouton(RibbonButton bouton)
+        private Control CreerBouton(RibbonButton bouton, bool icone)
         {
             var ligne = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = Padding.Empty };
-            var b = new Button { Text = bouton.Text, AutoSize = true, FlatStyle = FlatStyle.Flat, TextImageRelation = TextImageRelation.ImageBeforeText };
+            var b = new Button { Text = icone ? "" : bouton.Text, AutoSize = !icone, Size = icone ? new Size(24, 24) : new Size(75, 23), FlatStyle = FlatStyle.Flat, TextImageRelation = TextImageRelation.ImageBeforeText };
             Image image = bouton.SmallImage ?? bouton.Image;
             if (image != null && image.Width <= 32) b.Image = image;
             if (bouton.Checked || bouton.HighLight) b.BackColor = SystemColors.Highlight;

@@ -76,6 +76,33 @@ namespace Tests.Start
             }
         }
 
+        [Fact]
+        public void At_1366_pixels_each_ribbon_tab_lies_in_the_window_and_opens_with_a_click_after_the_quick_access_icons()
+        {
+            using (var w_oTest = new Tests.Gantt.GanttTestHelper())
+            {
+                frmMain w_frm = w_oTest.Main;
+                w_frm.WindowState = FormWindowState.Normal;
+                w_frm.Bounds = new System.Drawing.Rectangle(0, 0, 1366, 768);
+                Application.DoEvents();
+                Control Rangee() => w_frm.ribMain.Controls.Cast<Control>().Single(c => c.Dock == DockStyle.Top);
+                var w_Rapides = Rangee().Controls.OfType<FlowLayoutPanel>().Select(p => p.Controls[0]).ToList();
+                Assert.Equal(10, w_Rapides.Count);
+                Assert.All(w_Rapides, b => Assert.InRange(b.Width, 16, 32));
+                var w_Onglets = w_frm.ribMain.Tabs.Cast<RibbonTab>().Where(t => t.Visible).ToList();
+                Assert.Contains(w_Onglets, t => t.Text == "?");
+                foreach (RibbonTab w_Onglet in w_Onglets)
+                {
+                    Button w_Bouton = Rangee().Controls.OfType<Button>().Single(b => b.Text == w_Onglet.Text);
+                    var w_Place = w_frm.RectangleToClient(w_Bouton.RectangleToScreen(w_Bouton.ClientRectangle));
+                    Assert.True(w_frm.ClientRectangle.Contains(w_Place), w_Onglet.Text + " " + w_Place);
+                    Tests.Controls.ControlTestHelper.Clic(w_Bouton, new System.Drawing.Point(w_Bouton.Width / 2, w_Bouton.Height / 2));
+                    Application.DoEvents();
+                    Assert.Same(w_Onglet, w_frm.ribMain.ActiveTab);
+                }
+            }
+        }
+
         /// <summary>Un planning fait par la couche (comme l'assistant de création), enregistré dans un fichier.</summary>
         private string Planning_Fichier(claBag p_oBag)
         {
