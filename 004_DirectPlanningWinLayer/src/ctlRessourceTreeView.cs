@@ -126,11 +126,12 @@ namespace DirectPlanning.WinLayer
             set
             {
                 // Checking a radio button runs its CheckedChanged handler, which reloads the tree
-                // and raises OptionChanged. Values other than these three leave the options
-                // unchanged.
+                // and raises OptionChanged. The global option answers AUCUNE and Global (the print
+                // dialog's); other values leave the options unchanged.
                 switch (value)
                 {
                     case ePorteeRessource.AUCUNE:
+                    case ePorteeRessource.Global:
                         opt_Global.Checked = true;
                         break;
 

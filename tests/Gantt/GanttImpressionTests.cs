@@ -26,6 +26,30 @@ namespace Tests.Gantt
             }
         }
 
+        /// <summary>La boîte de l'aperçu s'ouvre sur « Global », et l'aperçu confirmé montre toutes les tâches (aucun filtre de noeuds).</summary>
+        [Fact]
+        public void The_preview_dialog_opens_on_global_and_previews_every_task()
+        {
+            using (var w_oTest = new GanttTestHelper())
+            {
+                bool w_blnGlobal = false;
+                object w_Filtre = "";
+                FenetrePrincipaleTests.Fenetres(f =>
+                {
+                    if (f is frmDialogImpGantt w_Dialogue)
+                    {
+                        w_blnGlobal = w_Dialogue.tvw_Ressource.opt_Global.Checked;
+                        WinLayerTestHelper.Cliquer(w_Dialogue.btn_OK);
+                        return;
+                    }
+                    w_Filtre = w_oTest.Gantt.Gantt.ActiveNodeFilter;
+                    f.Close();
+                }, () => w_oTest.Main.rbtQuick_Apercu.PerformClick());
+                Assert.True(w_blnGlobal);
+                Assert.Null(w_Filtre);
+            }
+        }
+
         /// <summary>
         /// L'aperçu de la barre d'accès rapide : la boîte d'impression, du lundi au mercredi inclus, les tâches
         /// de M1, OK ; puis la page que l'aperçu montre (relevée : Mono n'en prépare pas sans imprimante).
