@@ -153,6 +153,11 @@ namespace DirectPlanning.WinLayer
                     return false;
                 p_Controle.Formulaire_Conteneur = this;
                 p_Controle.ReadOnly = _ModeSaisie == eModeSaisie.Consultation;
+                // La fenêtre s'agrandit pour que la page y tienne à sa taille, à droite du menu, sous le titre, au-dessus des boutons.
+                ClientSize = new Size(Math.Max(ClientSize.Width, pnlListe.Width + p_Controle.Width), Math.Max(ClientSize.Height, lbl_Titre.Height + p_Controle.Height + pan_Bas.Height));
+                // Agrandie déjà montrée, elle reste dans l'écran.
+                Rectangle w_Ecran = Screen.GetWorkingArea(Bounds);
+                Location = new Point(Math.Max(w_Ecran.Left, Math.Min(Left, w_Ecran.Right - Width)), Math.Max(w_Ecran.Top, Math.Min(Top, w_Ecran.Bottom - Height)));
                 p_Controle.Dock = DockStyle.Fill;
                 p_Controle.Controle_Initialiser();
                 p_Controle.Controle_Charger(_oPlanning);
