@@ -49,5 +49,26 @@ namespace Tests.Start
                 Assert.True(w_frm.Enabled);
             }
         }
+
+        [Fact]
+        public void The_formula_lists_and_a_new_formula_are_titled_by_the_ribbon_s_names()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                foreach (RibbonButton w_Bouton in new[] { w_frm.rbtConfiguration_MethodeCalcul_1, w_frm.rbtConfiguration_MethodeCalcul_4, w_frm.rbtConfiguration_MethodeCalcul_5 })
+                {
+                    var w_Titres = new List<string>();
+                    FenetrePrincipaleTests.Fenetres(f =>
+                    {
+                        w_Titres.Add(f.Text);
+                        if (f is frmListeMethodesCalcul w_Liste)
+                            FenetrePrincipaleTests.Fenetres(d => { w_Titres.Add(d.Text); d.DialogResult = DialogResult.Cancel; }, () => w_Liste.ts_btn_Liste_Nouveau.PerformClick());
+                        f.DialogResult = DialogResult.Cancel;
+                    }, () => w_Bouton.PerformClick());
+                    Assert.Equal(new[] { "Formules programmables : " + w_Bouton.Text, "Formules programmables : " + w_Bouton.Text }, w_Titres);
+                }
+            }
+        }
     }
 }
