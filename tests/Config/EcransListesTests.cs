@@ -268,6 +268,46 @@ namespace Tests.Config
             }
         }
 
+        /// <summary>
+        /// La recherche de l'Accueil calculée ; sa fenêtre et son sélecteur de champs (clic droit sur les titres) passés à
+        /// p_Action, dont l'échec, levé dans la boucle des fenêtres, est relevé ici.
+        /// </summary>
+        private static void Selecteur_Recherche(frmMain p_frm, Action<frmDetailListeParametrable, frmPickerChampListe> p_Action)
+        {
+            Exception w_Erreur = new InvalidOperationException("Le sélecteur de champs ne s'est pas ouvert.");
+            p_frm.rbtAccueil_Recherche_Liste.PerformClick();
+            frmDetailListeParametrable d = Application.OpenForms.OfType<frmDetailListeParametrable>().Single();
+            d.btn_ts_Actions_Calculer.PerformClick();
+            d.ongr_Liste.SelectedTab = d.ong_Resultat;
+            Fiche<frmPickerChampListe>(() => Cliquer_Titre(d.gri_Liste), p =>
+            {
+                try
+                {
+                    p_Action(d, p);
+                    w_Erreur = null;
+                }
+                catch (Exception ex)
+                {
+                    w_Erreur = ex;
+                }
+                p.btn_Annuler.PerformClick();
+            });
+            d.Close();
+            if (w_Erreur != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(w_Erreur).Throw();
+        }
+
+        [Fact]
+        public void The_search_s_columns_and_its_field_picker_name_the_task_fields_by_the_program_s_labels()
+        {
+            using (var w_oTest = new RubanTestHelper())
+                Selecteur_Recherche(w_oTest.Fenetre, (d, p) =>
+                {
+                    Assert.Equal(new[] { "Descriptif de la tâche", "Libellé de la ressource", "Début", "Fin" }, d.gri_Liste.TableStyles[0].GridColumnStyles.Cast<DataGridColumnStyle>().Select(c => c.HeaderText));
+                    Assert.Equal(new[] { "Durée", "Date de début au plus tôt imposée" }, new[] { "DUREE_TACHE_PLANIFIEE", "DATE_DEBUT_PLUS_TOT_SAISIE" }.Select(c => p.tvw_Champs.Nodes.Find(c, true).Single().Text));
+                });
+        }
+
         /// <summary>Clique du bouton droit de la souris le titre de la première colonne de la grille.</summary>
         private static void Cliquer_Titre(DataGrid p_Grille)
         {

@@ -20,6 +20,56 @@ namespace DirectPlanning.AppLayer
         /// <summary>Champs que la lecture donne toujours.</summary>
         private static readonly string[] s_ChampsTechniques = { "ID_TACHE", "COD_RESSOURCE", "FLAG_TACHE_A_PLANIFIER" };
 
+        /// <summary>
+        /// Libellés des colonnes des tâches : les textes que le programme leur donne ailleurs (code dans les textes de
+        /// la fenêtre principale, jeu 0 ; sans code, celui de la bibliothèque de script). Une colonne absente n'est pas offerte.
+        /// </summary>
+        private static readonly Dictionary<string, (string Code, string Texte)> s_LibellesTache = new Dictionary<string, (string Code, string Texte)>
+        {
+            ["ID_TACHE"] = ("_#0331", "N° de la tâche"),
+            ["ID_TACHE_ERP"] = ("_#1748", "Identifiant ERP de la tâche"),
+            ["LIB_TACHE"] = ("_#1329", "Descriptif de la tâche"),
+            ["MEMO_TACHE"] = ("_#1378", "Notes"),
+            ["COD_ACTIVITE"] = ("_#1743", "Code opération"),
+            ["COD_RESSOURCE"] = ("_#1741", "Code machine"),
+            ["COD_GROUPE_RESSOURCE"] = ("_#0197", "Code section"),
+            ["SUP_COD_CALENDRIER"] = ("_#0810", "Calendrier"),
+            ["DATE_DEBUT_TACHE"] = ("_#0644", "Début"),
+            ["DATE_FIN_TACHE"] = ("_#0645", "Fin"),
+            ["DATE_DEBUT_TACHE_DECLAREE"] = ("_#3498", "Date de début réelle de la tâche"),
+            ["DATE_FIN_TACHE_DECLAREE"] = ("_#3950", "Date de fin réelle de la tâche"),
+            ["DATE_DEBUT_PLUS_TOT_CALCULEE"] = (null, "Date de début au plus tôt imposée par les tâches en amont"),
+            ["DATE_DEBUT_PLUS_TOT_SAISIE"] = ("_#1750", "Date de début au plus tôt imposée"),
+            ["DATE_DEBUT_PLUS_TOT_REELLE"] = ("_#3279", "Date de début au plus tôt réelle"),
+            ["DATE_FIN_PLUS_TARD_CALCULEE"] = (null, "Date de fin au plus tard imposée par les tâches en aval"),
+            ["DATE_FIN_PLUS_TARD_SAISIE"] = ("_#1751", "Date de fin au plus tard imposée"),
+            ["DATE_FIN_AU_PLUS_TARD_REELLE"] = ("_#3280", "Date de fin au plus tard réelle"),
+            ["DEGRE_AVANCEMENT"] = ("_#1796", "Etat d'avancement"),
+            ["QTE_PREVUE"] = ("_#1343", "Quantité prévue"),
+            ["QTE_REALISEE"] = ("_#1351", "Quantité réalisée"),
+            ["QTE_NON_CONFORME"] = (null, "Quantité non conforme"),
+            ["DUREE_TACHE_PLANIFIEE"] = ("_#0650", "Durée"),
+            ["DUREE_PASSAGE_PREVUE"] = ("_#1346", "Passage prévu"),
+            ["DUREE_PASSAGE_PLANIFIEE"] = ("_#1583", "Durée de passage"),
+            ["DUREE_PASSAGE_REALISEE"] = ("_#1356", "Passage réalisé"),
+            ["DUREE_REGLAGE_PREVUE"] = (null, "Durée de réglage prévue de la tâche"),
+            ["DUREE_REGLAGE_PLANIFIEE"] = ("_#1582", "Durée de réglage"),
+            ["DUREE_REGLAGE_REALISEE"] = ("_#1354", "Réglage réalisé"),
+            ["DUREE_ARRETS_REALISEE"] = (null, "Durée des arrêts de passage réalisés"),
+            ["DUREE_ARRETS_REGLAGE_REALISEE"] = (null, "Durée des arrêts de réglage réalisés"),
+            ["FLAG_TACHE_A_PLANIFIER"] = ("_#1331", "Tâche à planifier"),
+            ["FLAG_TACHE_COMMENCEE"] = ("_#3342", "Tâche commencée"),
+            ["FLAG_TACHE_TERMINEE"] = ("_#1373", "Tâche terminée"),
+            ["FLAG_TACHE_VERROUILLEE"] = ("_#1332", "Tâche verrouillée"),
+            ["FLAG_DUREE_REGLAGE_PREVUE_IMPOSEE"] = ("_#1388", "Temps de réglage imposé"),
+            ["FLAG_IMPOSE_DUREE_PASSAGE_PREVUE"] = (null, "Indique si la durée de passage prévue est imposée"),
+            ["FLAG_REGLAGE_REALISE_TERMINE"] = ("_#1355", "Réglage terminé"),
+            ["LIB_ALERTE_MANUELLE"] = ("_#1749", "Libellé Alerte manuelle"),
+            ["LIB_ALERTE_COMMENTAIRE"] = ("_#0509", "Commentaires"),
+            ["NB_UO_PRODUIRE_PAR_UO_OPERATOIRE"] = (null, "Nombre d'unités à produire par unité opératoire"),
+            ["NB_UO_CADENCE_PAR_UO_OPERATOIRE"] = (null, "Nombre d'unité d'oeuvre de cadence par unité opératoire"),
+        };
+
         /// <summary>Colonnes d'une liste neuve, dans leur ordre.</summary>
         private static readonly string[] s_ChampsDefaut = { "LIB_TACHE", "LIB_RESSOURCE", "DATE_DEBUT_TACHE", "DATE_FIN_TACHE" };
 
@@ -76,7 +126,7 @@ namespace DirectPlanning.AppLayer
                 f_Ajouter_Champ("TACHE", "LIB_ENTITE_" + w_Entite.NUM_ENTITE, w_Entite.LABEL_LIB_ENTITE, typeof(string), "ENTITE", w_Entite.NUM_ENTITE);
         }
 
-        /// <summary>Libellé d'une colonne des tâches dans la liste des champs ; null pour une zone ou une entité non configurée.</summary>
+        /// <summary>Libellé d'une colonne des tâches dans la liste des champs ; null pour une zone ou une entité non configurée, ou une colonne sans libellé.</summary>
         private string f_Libelle_Colonne_Tache(string p_strColonne)
         {
             int w_Num = int.TryParse(p_strColonne.Substring(p_strColonne.LastIndexOf('_') + 1), out int w_n) ? w_n : 0;
@@ -89,7 +139,7 @@ namespace DirectPlanning.AppLayer
                 return _oPlanning.dsConfigEntite.CONFIG_ENTITE.FindByNUM_ENTITE((short)w_Num)?.LABEL_COD_ENTITE;
             if (p_strColonne.StartsWith("COD_ELEMENT_TECHNIQUE_"))
                 return _oPlanning.dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUE.Rows.Find((short)w_Num)?["LABEL_COD_ELEMENT_TECHNIQUE"] as string;
-            return p_strColonne;
+            return s_LibellesTache.TryGetValue(p_strColonne, out (string Code, string Texte) w_Libelle) ? _oBag.Local.GetText(0, w_Libelle.Code, w_Libelle.Texte).Trim(' ', ':') : null;
         }
 
         private void f_Ajouter_Groupe(string p_strGroupe, string p_strLibelle)
