@@ -14,45 +14,6 @@ namespace CalreVo.Controls
     /// </summary>
     public class VSTriStateTreeview : TreeView
     {
-        #region Win32 API
-        [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
-        private static extern int SendMessage(IntPtr hWnd, eTreeViewMessages msg, int wParam, ref sTreeViewHitTestInfo lParam);
-
-        /// <summary>
-        /// Mirrors TVHITTESTINFO; the flags are read after TVM_HITTEST to tell whether the click
-        /// hit the check image.
-        /// </summary>
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
-        private struct sTreeViewHitTestInfo
-        {
-            public Point pt;
-            public eTreeViewHit flags;
-            public IntPtr hItem;
-        }
-
-        [Flags]
-        private enum eTreeViewHit : int
-        {
-            NoWhere = 1,
-            OnItemIcon = 0x0002,
-            OnItemLabel = 0x0004,
-            OnItemIndent = 0x0008,
-            OnItemButton = 0x0010,
-            OnItemRight = 0x0020,
-            OnItemStateIcon = 0x0040,
-            OnItem = OnItemIcon | OnItemLabel | OnItemStateIcon,
-            Above = 0x0100,
-            Below = 0x0200,
-            ToRight = 0x0400,
-            ToLeft = 0x0800
-        }
-        private enum eTreeViewMessages : int
-        {
-            TV_FIRST = 0x1100,
-            TVM_HITTEST = TV_FIRST + 9
-        }
-        #endregion
-
         /// <summary>
         /// Values are image indexes: 0 partly checked, 1 unchecked, 2 checked. Combining states
         /// with bitwise AND depends on these numbers.
@@ -105,14 +66,12 @@ namespace CalreVo.Controls
         {
             base.OnClick(e);
 
-            sTreeViewHitTestInfo wHitTest = new sTreeViewHitTestInfo();
             // The hit test uses the mouse position at the moment the click is handled.
-            wHitTest.pt = PointToClient(Control.MousePosition);
-            SendMessage(Handle, eTreeViewMessages.TVM_HITTEST, 0, ref wHitTest);
+            TreeViewHitTestInfo wHitTest = HitTest(PointToClient(Control.MousePosition));
 
-            if ((wHitTest.flags & eTreeViewHit.OnItemIcon) == eTreeViewHit.OnItemIcon)
+            if (wHitTest.Location == TreeViewHitTestLocations.Image)
             {
-                TreeNode tNode = this.GetNodeAt(wHitTest.pt);
+                TreeNode tNode = wHitTest.Node;
                 if (tNode != null)
                 {
                     f_SwitchNodeState(tNode, TreeViewAction.ByMouse);

@@ -308,6 +308,34 @@ namespace Tests.Config
                 });
         }
 
+        [Fact]
+        public void In_the_field_picker_a_mouse_click_on_a_box_toggles_it_and_its_fields_and_a_click_on_the_text_does_not()
+        {
+            using (var w_oTest = new RubanTestHelper())
+                Selecteur_Recherche(w_oTest.Fenetre, (d, p) =>
+                {
+                    CalreVo.Controls.VSTriStateTreeview w_Arbre = p.tvw_Champs;
+                    TreeNode w_Champ = w_Arbre.Nodes.Find("QTE_PREVUE", true).Single();
+                    // Un vrai clic : le pointeur sur le point, puis les messages du bouton gauche.
+                    void Cliquer(TreeNode p_Noeud, int p_X)
+                    {
+                        p_Noeud.EnsureVisible();
+                        var w_Point = new System.Drawing.Point(p_Noeud.Bounds.Left + p_X, p_Noeud.Bounds.Top + p_Noeud.Bounds.Height / 2);
+                        Cursor.Position = w_Arbre.PointToScreen(w_Point);
+                        Tests.Controls.ControlTestHelper.Clic(w_Arbre, w_Point);
+                    }
+                    Cliquer(w_Champ, 5);
+                    Assert.False(w_Arbre.IsNodeChecked(w_Champ));
+                    Cliquer(w_Champ, -8);
+                    Assert.True(w_Arbre.IsNodeChecked(w_Champ));
+                    // Le groupe « Tâche », en partie coché, décoché puis coché avec tous ses champs.
+                    Cliquer(w_Champ.Parent, -8);
+                    Assert.Equal(0, w_Champ.Parent.Nodes.Cast<TreeNode>().Count(w_Arbre.IsNodeChecked));
+                    Cliquer(w_Champ.Parent, -8);
+                    Assert.All(w_Champ.Parent.Nodes.Cast<TreeNode>(), n => Assert.True(w_Arbre.IsNodeChecked(n)));
+                });
+        }
+
         /// <summary>Clique du bouton droit de la souris le titre de la première colonne de la grille.</summary>
         private static void Cliquer_Titre(DataGrid p_Grille)
         {
