@@ -268,6 +268,74 @@ namespace Tests.Config
             }
         }
 
+        /// <summary>
+        /// La recherche de l'Accueil calculée ; sa fenêtre et son sélecteur de champs (clic droit sur les titres) passés à
+        /// p_Action, dont l'échec, levé dans la boucle des fenêtres, est relevé ici.
+        /// </summary>
+        private static void Selecteur_Recherche(frmMain p_frm, Action<frmDetailListeParametrable, frmPickerChampListe> p_Action)
+        {
+            Exception w_Erreur = new InvalidOperationException("Le sélecteur de champs ne s'est pas ouvert.");
+            p_frm.rbtAccueil_Recherche_Liste.PerformClick();
+            frmDetailListeParametrable d = Application.OpenForms.OfType<frmDetailListeParametrable>().Single();
+            d.btn_ts_Actions_Calculer.PerformClick();
+            d.ongr_Liste.SelectedTab = d.ong_Resultat;
+            Fiche<frmPickerChampListe>(() => Cliquer_Titre(d.gri_Liste), p =>
+            {
+                try
+                {
+                    p_Action(d, p);
+                    w_Erreur = null;
+                }
+                catch (Exception ex)
+                {
+                    w_Erreur = ex;
+                }
+                p.btn_Annuler.PerformClick();
+            });
+            d.Close();
+            if (w_Erreur != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(w_Erreur).Throw();
+        }
+
+        [Fact]
+        public void The_search_s_columns_and_its_field_picker_name_the_task_fields_by_the_program_s_labels()
+        {
+            using (var w_oTest = new RubanTestHelper())
+                Selecteur_Recherche(w_oTest.Fenetre, (d, p) =>
+                {
+                    Assert.Equal(new[] { "Descriptif de la tâche", "Libellé de la ressource", "Début", "Fin" }, d.gri_Liste.TableStyles[0].GridColumnStyles.Cast<DataGridColumnStyle>().Select(c => c.HeaderText));
+                    Assert.Equal(new[] { "Durée", "Date de début au plus tôt imposée" }, new[] { "DUREE_TACHE_PLANIFIEE", "DATE_DEBUT_PLUS_TOT_SAISIE" }.Select(c => p.tvw_Champs.Nodes.Find(c, true).Single().Text));
+                });
+        }
+
+        [Fact]
+        public void In_the_field_picker_a_mouse_click_on_a_box_toggles_it_and_its_fields_and_a_click_on_the_text_does_not()
+        {
+            using (var w_oTest = new RubanTestHelper())
+                Selecteur_Recherche(w_oTest.Fenetre, (d, p) =>
+                {
+                    CalreVo.Controls.VSTriStateTreeview w_Arbre = p.tvw_Champs;
+                    TreeNode w_Champ = w_Arbre.Nodes.Find("QTE_PREVUE", true).Single();
+                    // Un vrai clic : le pointeur sur le point, puis les messages du bouton gauche.
+                    void Cliquer(TreeNode p_Noeud, int p_X)
+                    {
+                        p_Noeud.EnsureVisible();
+                        var w_Point = new System.Drawing.Point(p_Noeud.Bounds.Left + p_X, p_Noeud.Bounds.Top + p_Noeud.Bounds.Height / 2);
+                        Cursor.Position = w_Arbre.PointToScreen(w_Point);
+                        Tests.Controls.ControlTestHelper.Clic(w_Arbre, w_Point);
+                    }
+                    Cliquer(w_Champ, 5);
+                    Assert.False(w_Arbre.IsNodeChecked(w_Champ));
+                    Cliquer(w_Champ, -8);
+                    Assert.True(w_Arbre.IsNodeChecked(w_Champ));
+                    // Le groupe « Tâche », en partie coché, décoché puis coché avec tous ses champs.
+                    Cliquer(w_Champ.Parent, -8);
+                    Assert.Equal(0, w_Champ.Parent.Nodes.Cast<TreeNode>().Count(w_Arbre.IsNodeChecked));
+                    Cliquer(w_Champ.Parent, -8);
+                    Assert.All(w_Champ.Parent.Nodes.Cast<TreeNode>(), n => Assert.True(w_Arbre.IsNodeChecked(n)));
+                });
+        }
+
         /// <summary>Clique du bouton droit de la souris le titre de la première colonne de la grille.</summary>
         private static void Cliquer_Titre(DataGrid p_Grille)
         {
