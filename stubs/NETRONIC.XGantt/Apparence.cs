@@ -314,7 +314,7 @@ namespace NETRONIC.XGantt
             set { _nonWorkIntervalsCollapsed = value; Gantt.Invalidate(); }
         }
 
-        /// <summary>The width in pixels of one unit of the scale.</summary>
+        /// <summary>The width of one unit of the scale, in hundredths of a millimetre.</summary>
         public int UnitWidth
         {
             get => _unitWidth;

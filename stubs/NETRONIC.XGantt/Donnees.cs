@@ -40,6 +40,7 @@ namespace NETRONIC.XGantt
         {
             public string Nom;
             public double MinutesParUnite;
+            /// <summary>The width of one unit, in hundredths of a millimetre.</summary>
             public int LargeurUnite;
         }
 
@@ -67,11 +68,11 @@ namespace NETRONIC.XGantt
             c.Groupements.Add(new NiveauGroupement { ChampNoeud = 7, Table = "Groupes" });
             c.Groupements.Add(new NiveauGroupement { ChampNoeud = 63, Table = "Projections" });
             c.CouleursCouches["Tache"] = Tuple.Create(16, "Map Couleur");
-            c.Echelles.Add(new Echelle { Nom = "Minutes", MinutesParUnite = 15, LargeurUnite = 30 });
-            c.Echelles.Add(new Echelle { Nom = "Hours", MinutesParUnite = 60, LargeurUnite = 30 });
-            c.Echelles.Add(new Echelle { Nom = "Days", MinutesParUnite = 1440, LargeurUnite = 60 });
-            c.Echelles.Add(new Echelle { Nom = "Weeks", MinutesParUnite = 1440, LargeurUnite = 16 });
-            c.Echelles.Add(new Echelle { Nom = "Months", MinutesParUnite = 1440, LargeurUnite = 4 });
+            c.Echelles.Add(new Echelle { Nom = "Minutes", MinutesParUnite = 1, LargeurUnite = 22 });
+            c.Echelles.Add(new Echelle { Nom = "Hours", MinutesParUnite = 60, LargeurUnite = 660 });
+            c.Echelles.Add(new Echelle { Nom = "Days", MinutesParUnite = 1440, LargeurUnite = 5280 });
+            c.Echelles.Add(new Echelle { Nom = "Weeks", MinutesParUnite = 1440, LargeurUnite = 2640 });
+            c.Echelles.Add(new Echelle { Nom = "Months", MinutesParUnite = 1440, LargeurUnite = 1320 });
             return c;
         }
 

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace NETRONIC.XGantt
@@ -33,15 +34,15 @@ namespace NETRONIC.XGantt
 
         private int LignesVisibles => Math.Max(1, ZoneDiagramme.Height / HauteurLigne);
 
-        /// <summary>Pixels for one minute, from the active scale's unit width and the zoom.</summary>
+        /// <summary>Pixels for one minute, from the active scale's unit width (hundredths of a millimetre, at 96 pixels an inch) and the zoom.</summary>
         private double PixelsParMinute
         {
             get
             {
                 if (_minutesPage > 0) return ZoneDiagramme.Width / _minutesPage;
                 VcTimeScaleSection section = TimeScaleCollection.Active?.get_Section(0);
-                double largeur = section?.UnitWidth ?? 60, minutes = section?.MinutesParUnite ?? 1440;
-                return largeur / minutes * _zoomFactor / 100.0;
+                double largeur = section?.UnitWidth ?? 5280, minutes = section?.MinutesParUnite ?? 1440;
+                return largeur * 96 / 2540 / minutes * _zoomFactor / 100.0;
             }
         }
 
@@ -387,19 +388,37 @@ namespace NETRONIC.XGantt
             VcTextEntryIndex.VcTXT_DATE_JEUDI, VcTextEntryIndex.VcTXT_DATE_VENDREDI, VcTextEntryIndex.VcTXT_DATE_SAMEDI
         };
 
-        /// <summary>The scale: months on the upper band; hours, days or weeks on the lower one, after the zoom.</summary>
+        /// <summary>The unit of the upper band that holds the date, its end and its text: the day, written in the format of the active scale's upper ribbon when it has one, else the month.</summary>
+        internal (DateTime Debut, DateTime Fin, string Texte) UniteBandeHaute(DateTime date)
+        {
+            string jour = TimeScaleCollection.Active?.get_Ribbon(0, 0).DateOutputFormat;
+            if (!string.IsNullOrEmpty(jour)) return (date.Date, date.Date.AddDays(1), DateFormatee(date, jour));
+            var mois = new DateTime(date.Year, date.Month, 1);
+            return (mois, mois.AddMonths(1), Texte(Mois[date.Month - 1], MoisAutre[date.Month - 1], CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(date.Month)) + " " + date.Year);
+        }
+
+        /// <summary>The date in the chart's date codes: TD the day's name, TW the week's, WW the week's number, DD, MM, YYYY (YY) the day, month and year.</summary>
+        private string DateFormatee(DateTime date, string format)
+        {
+            return Regex.Replace(format, "TD|TW|WW|DD|MM|YYYY|YY", c =>
+                c.Value == "TD" ? Texte(Jours[(int)date.DayOfWeek], JoursAutre[(int)date.DayOfWeek], CultureInfo.CurrentCulture.DateTimeFormat.GetDayName(date.DayOfWeek))
+                : c.Value == "TW" ? Texte(VcTextEntryIndex.VcTxtMenuChart_Days, VcTextEntryIndex.VcTXT_DATE_WK1, "S")
+                : c.Value == "WW" ? CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(date, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday).ToString("00")
+                : date.ToString(c.Value == "DD" ? "dd" : c.Value == "MM" ? "MM" : c.Value == "YYYY" ? "yyyy" : "yy", CultureInfo.InvariantCulture));
+        }
+
+        /// <summary>The scale: days or months on the upper band; hours, days or weeks on the lower one, after the zoom.</summary>
         private void DessinerEchelle(Graphics g, Rectangle diagramme, Font police)
         {
             g.FillRectangle(Brushes.Lavender, diagramme.Left, 0, diagramme.Width, HauteurEchelle);
             g.SetClip(new Rectangle(diagramme.Left, 0, diagramme.Width, HauteurEchelle));
             DateTimeFormatInfo format = CultureInfo.CurrentCulture.DateTimeFormat;
             DateTime fin = FinVue;
-            for (DateTime m = new DateTime(_debutVue.Year, _debutVue.Month, 1); m < fin; m = m.AddMonths(1))
+            for (var u = UniteBandeHaute(_debutVue); u.Debut < fin; u = UniteBandeHaute(u.Fin))
             {
-                int x = XDeDate(m);
+                int x = XDeDate(u.Debut), gauche = Math.Max(x, diagramme.Left) + 2;
                 g.DrawLine(Pens.Gray, x, 0, x, HauteurEchelle);
-                string nom = Texte(Mois[m.Month - 1], MoisAutre[m.Month - 1], format.GetMonthName(m.Month)) + " " + m.Year;
-                g.DrawString(nom, police, Brushes.Black, Math.Max(x, diagramme.Left) + 2, 2);
+                g.DrawString(u.Texte, police, Brushes.Black, new RectangleF(gauche, 2, Math.Max(1, XDeDate(u.Fin) - gauche), HauteurEchelle / 2 - 2));
             }
             double pixelsParJour = PixelsParMinute * 1440;
             double pasMinutes = pixelsParJour >= 480 ? 60 : pixelsParJour >= 24 ? 1440 : 10080;

@@ -172,5 +172,30 @@ namespace Tests.Gantt
                 Assert.Equal("M1", w_oTest.Ligne(1));
             }
         }
+
+        [Fact]
+        public void At_zoom_100_each_scale_button_shows_about_the_span_the_display_mode_announces_and_scales_1_and_2_name_the_day()
+        {
+            using (var w_oTest = new GanttTestHelper(false))
+            {
+                // Le mode d'un nouveau planning (coefficient 22, rapports 2, 3, 2 et 2) annonce 535,5 / 22 heures à l'échelle 1, puis chaque rapport de plus.
+                var w_frm = w_oTest.Main;
+                double w_dblAnnonce = 535.5 / 22;
+                TimeSpan w_Avant = TimeSpan.Zero;
+                int w_i = 0;
+                foreach (var w_Bouton in new[] { w_frm.rbtAccueil_Echelle_1, w_frm.rbtAccueil_Echelle_2, w_frm.rbtAccueil_Echelle_3, w_frm.rbtAccueil_Echelle_4, w_frm.rbtAccueil_Echelle_5 })
+                {
+                    w_dblAnnonce *= new[] { 1, 2, 3, 2, 2 }[w_i++];
+                    w_Bouton.PerformClick();
+                    Assert.InRange(Vue(w_oTest).TotalHours, 0.9 * w_dblAnnonce, 1.1 * w_dblAnnonce);
+                    Assert.True(Vue(w_oTest) > w_Avant);
+                    w_Avant = Vue(w_oTest);
+                    Assert.Matches(w_i <= 2 ? "^Lundi (04/03|03/04)/2024 - S10$" : "^Mars 2024$", w_oTest.Gantt.Gantt.UniteBandeHaute(GanttTestHelper.LUNDI.AddHours(8)).Texte);
+                }
+                w_frm.rbtAccueil_Zoom.ValiderSaisie("200");
+                Assert.InRange(Vue(w_oTest).TotalHours, 0.45 * w_dblAnnonce, 0.55 * w_dblAnnonce);
+            }
+        }
+
     }
 }
