@@ -788,6 +788,7 @@ namespace VelneTro
                 Application.DoEvents();
 
                 // /////We now recompute again the node.. ( #SiGA-4643)
+                lRetour = 0L;
                 foreach (VcNode n in L_NodeCollection)
                 {
                     long nodeID = long_DataField(n, NODE_ID);
@@ -795,9 +796,7 @@ namespace VelneTro
                     DateTime dateFin = date_DataField(n, NODE_DATE_FIN_TACHE);
                     if (nodeID == 0L || dateDeb == DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE || dateFin == DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE)
                         continue;
-                    // This assigns rather than adds, so the returned value comes from the last
-                    // node that qualified in this pass.
-                    lRetour = (long)_oPlanning.ParseNodeDetail(n, false);
+                    lRetour += (long)_oPlanning.ParseNodeDetail(n, false);
                 }
 
                 return lRetour;

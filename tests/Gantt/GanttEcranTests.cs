@@ -197,5 +197,17 @@ namespace Tests.Gantt
             }
         }
 
+        [Fact]
+        public void Two_selected_tasks_of_2_h_and_3_h_read_a_load_of_5_h_in_the_status_bar()
+        {
+            // La tâche 2 de M1 dure 3 h.
+            using (var w_oTest = new GanttTestHelper(true, p => p.dsTache.TACHE.FindByID_TACHE(2).DATE_FIN_TACHE = GanttTestHelper.LUNDI.AddHours(15)))
+            {
+                GanttAffichageTests.Cliquer(w_oTest.Gantt.Gantt, GanttAffichageTests.Barre(w_oTest, 1) + new System.Drawing.Size(1, 12));
+                w_oTest.Main.rbtEdition_Etendre_selection.DropDownItems.Cast<RibbonItem>().Single(i => i.Text == "Même ressource").PerformClick();
+                Assert.Equal(new long[] { 1, 2 }, w_oTest.Gantt.GetListeTacheSelectionnee().OrderBy(i => i));
+                Assert.EndsWith(" 5 h 00", w_oTest.Main.tss_Message.Text);
+            }
+        }
     }
 }
