@@ -259,7 +259,8 @@ namespace DirectPlanning.WinLayer
         {
             if (_ctlSaisie == null)
                 return;
-            _ctlSaisie.Dock = DockStyle.Fill;
+            // En haut et non remplie : la boîte prend la hauteur qu'elle se donne en se dessinant (remplie, elle se redisposait sans fin).
+            _ctlSaisie.Dock = DockStyle.Top;
             switch (_ctlSaisie)
             {
                 case VSTextBox w_txt:

@@ -361,7 +361,20 @@ namespace DirectPlanning.WinLayer
             ts_btn_Liste_Modifier.Text = ts_pop_Liste_Modifier.Text = _oLocal.GetText(Asy.Id_Res, "_#1401", "Modifier");
             ts_btn_Liste_Dupliquer.Text = ts_pop_Liste_Dupliquer.Text = _oLocal.GetText(Asy.Id_Res, "_#1640", "Dupliquer");
             ts_btn_Liste_Supprimer.Text = ts_pop_Liste_Supprimer.Text = _oLocal.GetText(Asy.Id_Res, "_#1169", "Supprimer");
-            Text = _strNomClairTable;
+            // Les listes sans nom de table (entités, éléments techniques) gardent le titre qu'elles se donnent.
+            if (_strNomClairTable.Length > 0)
+                Text = _strNomClairTable;
+        }
+
+        /// <summary>
+        /// Les boutons se rangent à droite du panneau du bas, quelle que soit la position que la liste
+        /// fille leur donne : Fermer à 12 px du bord, Sélectionner 7 px plus à gauche.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            btn_Fermer.Left = pan_Bas.Width - btn_Fermer.Width - 12;
+            btn_Selectionner.Left = btn_Fermer.Left - btn_Selectionner.Width - 7;
+            base.OnLoad(e);
         }
 
         /// <summary>(Re)lie la grille à la table listée, triée et filtrée.</summary>

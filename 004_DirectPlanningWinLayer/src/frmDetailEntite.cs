@@ -1011,7 +1011,6 @@ namespace DirectPlanning.WinLayer
 			// 
 			AutoScaleDimensions = new SizeF(6f, 13f);
 			AutoScaleMode = AutoScaleMode.Font;
-			AutoSize = true;
 			ClientSize = new Size(624, 706);
 			Controls.Add(ongr_Ressource);
 			Icon = (Icon)resources.GetObject("$this.Icon");

@@ -1142,6 +1142,8 @@ namespace DirectPlanning.WinLayer
 
             // Réagencement du formulaire suivant le contexte
             Formulaire_Agencer();
+            // Le titre nomme le code chargé (« Modification : Machine < R4 > »).
+            Formulaire_Gestion_Titre();
 
             // Kept so the save can tell whether the cadence changed.
             _intOldCadence = ClasseGestion.Enregistrement.CADENCE_MOYENNE;

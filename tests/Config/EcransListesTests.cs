@@ -233,15 +233,7 @@ namespace Tests.Config
                 });
                 Assert.Equal(new object[] { (short)5, "Outillage" }, w_frm.Planning.dsConfigInfoProcess.CONFIG_INFO_PROCESS.Rows.Cast<DataRow>().Single().ItemArray.Take(2));
 
-                Ouvrir<frmConfigEntites>(w_frm.rbtConfiguration_Entites, w_Config =>
-                {
-                    ctlConfigEntite w_Page = Descendants(w_Config).OfType<ctlConfigEntite>().Single(c => c.Visible);
-                    w_Page.chk_Actif.Checked = true;
-                    w_Page.txt_Nom.TextBox1.Text = "Client";
-                    Tests.Controls.ControlTestHelper.Raise(w_Page.txt_Nom.TextBox1, "OnValidated", EventArgs.Empty);
-                    Fiche<Form>(() => w_Config.btn_OK.PerformClick(), d => d.DialogResult = DialogResult.Yes);
-                });
-                RibbonItem w_Client = w_frm.rbtEntites_Entites.DropDownItems.Cast<RibbonItem>().Single();
+                RibbonItem w_Client = Client(w_frm, string.Empty);
                 Assert.Equal("Client (Ctrl+1)", w_Client.Text);
                 // Sans zone configurée : deux clients ajoutés, le second cliqué et modifié, le premier cliqué et supprimé.
                 Ouvrir<frmListeEntites>(w_Client, w_Liste =>
@@ -249,6 +241,7 @@ namespace Tests.Config
                     foreach (string w_strCode in new[] { "C1", "C2" })
                         Fiche<frmDetailEntite>(() => w_Liste.ts_btn_Liste_Nouveau.PerformClick(), d =>
                         {
+                            Assert.Equal(new[] { "OK", "Annuler" }, Boutons_Montres(d));
                             d.txt_Cod.BoxText = w_strCode;
                             d.txt_Lib.BoxText = "Client " + w_strCode;
                             d.btn_OK.PerformClick();
@@ -257,6 +250,7 @@ namespace Tests.Config
                     Fiche<frmDetailEntite>(() => w_Liste.ts_btn_Liste_Modifier.PerformClick(), d =>
                     {
                         Assert.Equal("C2", d.txt_Cod.BoxText);
+                        Assert.Equal(new[] { "OK", "Annuler" }, Boutons_Montres(d));
                         d.txt_Lib.BoxText = "Martin";
                         d.btn_OK.PerformClick();
                     });
@@ -266,6 +260,56 @@ namespace Tests.Config
                 });
                 Assert.Equal(new[] { "C2 Martin" }, w_frm.Planning.dsEntite.ENTITE.Select(r => r.COD_ENTITE + " " + r.LIB_ENTITE));
             }
+        }
+
+        [Fact]
+        public void A_client_detail_with_a_contact_zone_is_drawn_once_then_sits_idle_and_OK_saves_the_client_with_its_contact_into_the_list()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                Ouvrir<frmListeEntites>(Client(w_frm, "Contact"), w_Liste =>
+                {
+                    int w_Dispositions = -1;
+                    Fiche<frmDetailEntite>(() => w_Liste.ts_btn_Liste_Nouveau.PerformClick(), d =>
+                    {
+                        // Dessinée une fois, la boîte de la zone redessinée ne redispose plus la zone.
+                        var w_Boite = (CalreVo.Controls.VSTextBox)d.ctl_Zp_1.Controls[0];
+                        w_Boite.Refresh();
+                        w_Dispositions = 0;
+                        d.ctl_Zp_1.Layout += (s, e) => w_Dispositions++;
+                        w_Boite.Refresh();
+                        d.txt_Cod.BoxText = "C1";
+                        d.txt_Lib.BoxText = "Martin";
+                        w_Boite.BoxText = "M. Dupont";
+                        d.btn_OK.PerformClick();
+                    });
+                    Assert.Equal(0, w_Dispositions);
+                    Assert.Equal(new[] { "C1 Martin M. Dupont" }, ((DataView)w_Liste.gri_Liste.DataSource).Cast<DataRowView>().Select(r => r["COD_ENTITE"] + " " + r["LIB_ENTITE"] + " " + r["DONNEE_PARAM_1"]));
+                    w_Liste.btn_Fermer.PerformClick();
+                });
+            }
+        }
+
+        /// <summary>Active l'entité 1 sous le nom « Client » (avec la zone 1 nommée p_strZone quand il est donné) dans Configuration › Entités ; rend sa commande de Données › Entités.</summary>
+        private static RibbonItem Client(frmMain p_frm, string p_strZone)
+        {
+            Ouvrir<frmConfigEntites>(p_frm.rbtConfiguration_Entites, w_Config =>
+            {
+                ctlConfigEntite w_Page = Descendants(w_Config).OfType<ctlConfigEntite>().Single(c => c.Visible);
+                w_Page.chk_Actif.Checked = true;
+                w_Page.txt_Nom.TextBox1.Text = "Client";
+                Tests.Controls.ControlTestHelper.Raise(w_Page.txt_Nom.TextBox1, "OnValidated", EventArgs.Empty);
+                w_Page.Zp_1.Text = p_strZone;
+                Fiche<Form>(() => w_Config.btn_OK.PerformClick(), d => d.DialogResult = DialogResult.Yes);
+            });
+            return p_frm.rbtEntites_Entites.DropDownItems.Cast<RibbonItem>().Single();
+        }
+
+        /// <summary>Textes des boutons OK et Annuler que la fiche montre, tout entiers dans son panneau du bas, lui-même dans la fiche.</summary>
+        private static IEnumerable<string> Boutons_Montres(frmAdvDetailRoot p_Fiche)
+        {
+            return new[] { p_Fiche.btn_OK, p_Fiche.btn_Annuler }.Where(b => b.Visible && p_Fiche.pan_Bas.ClientRectangle.Contains(b.Bounds) && p_Fiche.ClientRectangle.Contains(p_Fiche.pan_Bas.Bounds)).Select(b => b.Text);
         }
 
         /// <summary>Clique du bouton droit de la souris le titre de la première colonne de la grille.</summary>

@@ -196,9 +196,9 @@ namespace Tests.Start
 
         /// <summary>
         /// Chaque commande de l'onglet p_strOnglet (boutons de ses panneaux et de leurs menus) est cliquée sur
-        /// un planning ouvert ; rend, par commande, les écrans qu'elle a ouverts (fermés aussitôt).
+        /// un planning ouvert ; rend, par commande, les écrans qu'elle a ouverts (fermés aussitôt, ou passés à p_Reponse).
         /// </summary>
-        private System.Collections.Generic.Dictionary<string, string> Commandes_Onglet(string p_strOnglet)
+        private System.Collections.Generic.Dictionary<string, string> Commandes_Onglet(string p_strOnglet, Action<Form> p_Reponse = null)
         {
             var w_oBag = new claBag();
             var w_Fichier = new claFileInfo { Est_Fichier = true, FilePath = Planning_Fichier(w_oBag), Nom_Courant = "Atelier" };
@@ -220,7 +220,7 @@ namespace Tests.Start
                 foreach (RibbonItem w_Item in w_lstItems.Where(i => i.AUnClic && i.Enabled))
                 {
                     var w_Avant = Application.OpenForms.Cast<Form>().ToList();
-                    var w_lstTypes = Fenetres(f => f.DialogResult = DialogResult.Cancel, () => w_Item.PerformClick());
+                    var w_lstTypes = Fenetres(p_Reponse ?? (f => f.DialogResult = DialogResult.Cancel), () => w_Item.PerformClick());
                     Application.DoEvents();
                     foreach (Form w_Nouvelle in Application.OpenForms.Cast<Form>().Where(f => !w_Avant.Contains(f) && !f.Modal).ToList())
                     {
@@ -253,10 +253,23 @@ namespace Tests.Start
         }
 
         [Fact]
-        public void Each_command_of_the_data_tab_opens_its_screen()
+        public void Each_command_of_the_data_tab_opens_its_screen_and_each_list_under_its_title_is_closed_by_its_Fermer_shown_whole_in_its_panel()
         {
-            var w_dic = Commandes_Onglet("Données");
+            var w_lstListes = new System.Collections.Generic.List<string>();
+            var w_dic = Commandes_Onglet("Données", f =>
+            {
+                // Une liste est fermée par son « Fermer » quand il est tout entier dans le panneau du bas ; son titre est relevé.
+                if (f is frmAdvListeRoot w_Liste && w_Liste.pan_Bas.ClientRectangle.Contains(w_Liste.btn_Fermer.Bounds))
+                {
+                    w_Liste.btn_Fermer.PerformClick();
+                    if (!w_Liste.Visible)
+                        w_lstListes.Add(w_Liste.Text);
+                }
+                if (f.Visible)
+                    f.DialogResult = DialogResult.Cancel;
+            });
             Assert.Equal(new[] { "frmListeGroupes_Ressources", "frmListeRessources", "frmListeUnites_Oeuvre", "frmListeOperations", "frmMachinesCompatibles", "frmListeElementTechniques", "frmListeDonneesRef", "frmListeEntites", "frmEpurerPlanning" }, w_dic.Values);
+            Assert.Equal(new[] { "Liste des sections", "Liste des machines", "Unités d'œuvre", "Opérations", "Liste des éléments techniques 'Outil' ", "Couleur", "Liste des entités 'Client'" }, w_lstListes);
         }
     }
 }
