@@ -1675,6 +1675,13 @@ namespace DirectPlanning.WinLayer
             // Si la base est écrasée alors on la renomme pour la conserver jusqu'à la fin du processus d'écrasement
             if (_blnEcraserBase == true)
             {
+                // Le serveur renomme une base qu'une autre fenêtre modifie (elle n'y garde pas de connexion) : son verrou le dit.
+                var oAdminBase = new DirectPlanning.AppLayer.claAppAdminBase(_obag) { Serveur = _strNomServeur };
+                if (oAdminBase.En_Cours_Utilisation(_strNomBase, _oPlanning.FileInfo.Meme_Document(oFileInfo) ? _oPlanning.Lock.Id_Session : 0))
+                {
+                    MessageBox.Show(this, _obag.Local.GetText(Asy.Id_Res, "_#3146", "Erreur lors de la modification la base de données") + Environment.NewLine + oAdminBase.ErrorMsg, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
+                }
                 if (this.f_Renommer_Base(_strNomBase, _strNomBase + "_BKP") == false)
                 {
                     return false;

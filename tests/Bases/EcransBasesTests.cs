@@ -383,11 +383,14 @@ namespace Tests.Bases
             return p_frm.ribMain.OrbDropDown.MenuItems.Cast<RibbonItem>().Single(i => i.Name == p_strNom);
         }
 
-        /// <summary>« Enregistrer sous » du menu du fichier : p_Etapes remplit l'assistant, « Terminer » le ferme sur OK, sans message.</summary>
-        private static void Enregistrer_Sous(frmMain p_frm, Action<frmDialogAssistantEnregistrer> p_Etapes)
+        /// <summary>
+        /// « Enregistrer sous » du menu du fichier : p_Etapes remplit l'assistant, « Terminer » le ferme sur OK ; sans
+        /// message, hors ceux gardés dans p_lstMessages (le mot de passe d'administration des bases, demandé, est « secret »).
+        /// </summary>
+        private static void Enregistrer_Sous(frmMain p_frm, Action<frmDialogAssistantEnregistrer> p_Etapes, List<string> p_lstMessages = null)
         {
             DialogResult w_Reponse = DialogResult.None;
-            var w_lstMessages = new List<string>();
+            var w_lstMessages = p_lstMessages ?? new List<string>();
             Fenetres(f =>
             {
                 if (f is frmDialogAssistantEnregistrer w_Assistant)
@@ -396,13 +399,78 @@ namespace Tests.Bases
                     w_Assistant.btnAnnuler.PerformClick();
                     w_Reponse = w_Assistant.DialogResult;
                 }
+                else if (f is frmAdminLogin w_Login)
+                {
+                    w_Login.txt_Password.BoxText = w_Login.txt_Confirm.BoxText = "secret";
+                    w_Login.btn_Ok.PerformClick();
+                }
                 else
                 {
                     w_lstMessages.Add(Message(f));
                     f.DialogResult = DialogResult.OK;
                 }
             }, () => Menu(p_frm, "rbtMenu_Enregistrer_Sous").PerformClick());
-            Assert.True(w_Reponse == DialogResult.OK && w_lstMessages.Count == 0, w_Reponse + " " + string.Join(" | ", w_lstMessages));
+            Assert.True(w_Reponse == DialogResult.OK && (p_lstMessages != null || w_lstMessages.Count == 0), w_Reponse + " " + string.Join(" | ", w_lstMessages));
+        }
+
+        /// <summary>Les étapes qui écrasent la base p_strBase de cet ordinateur, confirmé.</summary>
+        private static void Ecraser_Base(frmDialogAssistantEnregistrer p_Assistant, string p_strBase)
+        {
+            p_Assistant.rdo_Option_Base.Checked = true;
+            p_Assistant.btnSuivant.PerformClick();
+            p_Assistant.rdo_local.Checked = true;
+            p_Assistant.btnSuivant.PerformClick();
+            p_Assistant.rdo_Base_Ecraser.Checked = true;
+            p_Assistant.btnSuivant.PerformClick();
+            p_Assistant.cbo_ListeBases.SelectedIndex = ((IEnumerable<CalreVo.Data.claBaseSQLSERVER>)p_Assistant.cbo_ListeBases.DataSource).ToList().FindIndex(b => b.Nom_Base == p_strBase);
+            p_Assistant.btnSuivant.PerformClick();
+            p_Assistant.btnSuivant.PerformClick();
+        }
+
+        [Fact]
+        public void The_save_as_wizard_refuses_to_overwrite_a_base_another_window_edits_naming_its_holder_and_overwrites_it_in_modification_once_that_window_is_closed()
+        {
+            var w_oMaster = new claAppBaseMaster(new claBag(), Environment.MachineName);
+            Assert.True(w_oMaster.Connexion(true) && w_oMaster.Sauver_Admin_Password("secret"), w_oMaster.ErrorMsg);
+            var w_oBase = _oBases.Enregistrer_Nouvelle_Base(BasesTests.Nouveau_Planning("Ecrasée"));
+            var w_oPlanning = BasesTests.Nouveau_Planning("Ecrasante");
+            string w_strSource = Path.Combine(_strDossier, "ecrasante.dpl2");
+            Assert.True(w_oPlanning.EnregistrerSous(new claFileInfo { Est_Fichier = true, FilePath = w_strSource }), w_oPlanning.DerniereErreur);
+            // Une fenêtre tient la base en modification ; une autre ouvre le fichier.
+            frmMain w_frmTenante = FenetrePrincipaleTests.Demarrer(new claBag());
+            frmMain w_frm = NouveauPlanningTests.Demarrer_Derriere_Licence();
+            try
+            {
+                Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frmTenante.Fichier_Ouvrir_DocumentRecent(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath }));
+                Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frm.Fichier_Ouvrir_DocumentRecent(new claFileInfo { Est_Fichier = true, FilePath = w_strSource }));
+                var w_oAdmin = new claAppAdminBase(new claBag()) { Serveur = Environment.MachineName };
+
+                // L'écrasement est refusé, son message nomme qui tient la base : elle et la fenêtre qui la tient n'ont pas bougé.
+                var w_lstMessages = new List<string>();
+                Enregistrer_Sous(w_frm, a => Ecraser_Base(a, w_oBase.FilePath), w_lstMessages);
+                Assert.Equal("Erreur lors de la modification la base de données" + Environment.NewLine + "La base de données est en cours d'utilisation : Modification par " + Environment.MachineName, w_lstMessages.Last());
+                Assert.True(w_frm.Planning.FileInfo.Est_Fichier);
+                Assert.True(w_oAdmin.Ouvrir(w_oBase.FilePath), w_oAdmin.ErrorMsg);
+                Assert.Equal("Ecrasée", w_oAdmin.FileInfo.Nom_Courant);
+                Assert.Equal(eModeSaisie.Modification, w_frmTenante.Planning.ModeSaisie);
+                Assert.True(w_frmTenante.Planning.Lock.Get_Lock() && w_frmTenante.Planning.Lock.Lock_Obtenu);
+
+                // Cette fenêtre fermée, l'écrasement se fait : la fenêtre qui l'a fait y est en modification, avec le verrou.
+                FenetrePrincipaleTests.Fermer(w_frmTenante);
+                w_lstMessages.Clear();
+                Enregistrer_Sous(w_frm, a => Ecraser_Base(a, w_oBase.FilePath), w_lstMessages);
+                Assert.Single(w_lstMessages);
+                Assert.Equal(w_oBase.FilePath, w_frm.Planning.FileInfo.FilePath);
+                Assert.Equal(eModeSaisie.Modification, w_frm.Planning.ModeSaisie);
+                Assert.True(w_frm.Planning.Lock.Get_Lock() && w_frm.Planning.Lock.Lock_Obtenu);
+                Assert.True(w_oAdmin.Ouvrir(w_oBase.FilePath), w_oAdmin.ErrorMsg);
+                Assert.Equal("Ecrasante", w_oAdmin.FileInfo.Nom_Courant);
+            }
+            finally
+            {
+                foreach (var w_frmFenetre in new[] { w_frmTenante, w_frm }.Where(f => !f.IsDisposed))
+                    FenetrePrincipaleTests.Fermer(w_frmFenetre);
+            }
         }
 
         /// <summary>Les étapes vers une nouvelle base de cet ordinateur, sous le nom proposé, avec le mot de passe de l'administrateur.</summary>
@@ -419,6 +487,45 @@ namespace Tests.Bases
             p_Assistant.txt_Confirmer_Pwd.BoxText = "secret";
             p_Assistant.btnSuivant.PerformClick();
             p_Assistant.btnSuivant.PerformClick();
+        }
+
+        [Fact]
+        public void A_window_in_consultation_is_told_by_Switch_the_machine_of_the_holder_then_saved_to_a_new_base_is_in_modification_there_with_its_lock()
+        {
+            var w_oBase = _oBases.Enregistrer_Nouvelle_Base(BasesTests.Nouveau_Planning("Consultée"));
+            // Une fenêtre tient la base en modification (le propriétaire, sans ligne d'utilisateur) ; une autre l'ouvre en consultation.
+            frmMain w_frmTenante = FenetrePrincipaleTests.Demarrer(new claBag());
+            frmMain w_frm = NouveauPlanningTests.Demarrer_Derriere_Licence();
+            try
+            {
+                foreach (var w_frmFenetre in new[] { w_frmTenante, w_frm })
+                    Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frmFenetre.Fichier_Ouvrir_DocumentRecent(new claFileInfo { HostName = w_oBase.HostName, FilePath = w_oBase.FilePath }));
+                Assert.Equal(eModeSaisie.Consultation, w_frm.Planning.ModeSaisie);
+
+                // « Basculer » nomme le détenteur par son poste, comme l'administration.
+                var w_lstMessages = new List<string>();
+                Fenetres(f =>
+                {
+                    w_lstMessages.Add(Message(f));
+                    f.DialogResult = DialogResult.OK;
+                }, () => Menu(w_frm, "rbtMenu_Basculer").PerformClick());
+                Assert.Equal(new[] { "Le planning est en cours de modification par " + Environment.MachineName + " (" + Environment.MachineName + ") : il reste en consultation." }, w_lstMessages);
+                Assert.Equal(eModeSaisie.Consultation, w_frm.Planning.ModeSaisie);
+
+                // Enregistré dans une nouvelle base, le planning y est en modification, avec son verrou et « Enregistrer ».
+                Enregistrer_Sous(w_frm, Nouvelle_Base);
+                _oBases._colBases.Add(w_frm.Planning.FileInfo.FilePath);
+                Assert.NotEqual(w_oBase.FilePath, w_frm.Planning.FileInfo.FilePath);
+                Assert.Equal(eModeSaisie.Modification, w_frm.Planning.ModeSaisie);
+                Assert.Equal("Accès en modification", w_frm.rtxt_Statut_Acces.TextBoxText);
+                Assert.True(w_frm.Planning.Lock.Get_Lock() && w_frm.Planning.Lock.Lock_Obtenu);
+                Assert.True(Menu(w_frm, "rbtMenu_Enregistrer").Enabled);
+            }
+            finally
+            {
+                foreach (var w_frmFenetre in new[] { w_frmTenante, w_frm }.Where(f => !f.IsDisposed))
+                    FenetrePrincipaleTests.Fermer(w_frmFenetre);
+            }
         }
 
         [Fact]

@@ -142,8 +142,9 @@ namespace DirectPlanning.AppLayer
             else
             {
                 Lock.Get_Lock();
-                var w_Proprietaire = Collection_Utilisateur.Find(Lock.Lock_Courant.Id_User);
-                Afficher_Message("Le planning est en cours de modification par " + (w_Proprietaire == null ? Lock.Lock_Courant.Id_User.ToString() : w_Proprietaire.Login)
+                // Comme l'administration : le propriétaire du planning, qui n'en est pas un utilisateur enregistré, est désigné par son poste.
+                var w_Proprietaire = dsSysUser.SYS_USER.FindByID_USER(Lock.Lock_Courant.Id_User);
+                Afficher_Message("Le planning est en cours de modification par " + (w_Proprietaire == null ? Lock.Lock_Courant.Machine : w_Proprietaire.LOGIN)
                     + " (" + Lock.Lock_Courant.Machine + ") : il reste en consultation.", "DirectPlanning 4", MessageBoxIcon.Information, MessageBoxButtons.OK);
             }
             return true;

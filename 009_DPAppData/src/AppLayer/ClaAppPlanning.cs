@@ -163,8 +163,8 @@ namespace DirectPlanning.AppLayer
             if (!FileInfo.Meme_Document(p_FileInfo))
                 Lock?.Termine_Session(false, string.Empty);
             FileInfo = p_FileInfo;
-            // Un nouveau planning (Saisie) a désormais sa source, celui d'un fichier sa base : il y est en modification.
-            if (ModeSaisie == eModeSaisie.Saisie || ModeSaisie == eModeSaisie.Mode_Fichier && !p_FileInfo.Est_Fichier)
+            // Un nouveau planning (Saisie) a désormais sa source, celui d'un fichier ou consulté sa base : il y est en modification.
+            if (ModeSaisie == eModeSaisie.Saisie || (ModeSaisie == eModeSaisie.Mode_Fichier || ModeSaisie == eModeSaisie.Consultation) && !p_FileInfo.Est_Fichier)
                 ModeSaisie = eModeSaisie.Modification;
             return true;
         }

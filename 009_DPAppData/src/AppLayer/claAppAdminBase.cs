@@ -285,19 +285,27 @@ namespace DirectPlanning.AppLayer
             }, false);
         }
 
+        /// <summary>
+        /// Vrai, avec ErrorMsg qui nomme son détenteur, si la base est en cours d'utilisation : son verrou est tenu
+        /// par une session qui n'est pas terminée, autre que p_intIdSession.
+        /// </summary>
+        public bool En_Cours_Utilisation(string p_strNomBase, int p_intIdSession = 0)
+        {
+            if (!f_Base(p_strNomBase, b =>
+            {
+                f_Lire_Lock(b);
+                return SupprLock_Possible && Convert.ToBoolean(b.Lire_Valeur("SELECT NOT \"FLAG_SESSION_TERMINEE\" FROM \"" + claAppLock.TABLE_SESSION + "\" JOIN \"" + claAppLock.TABLE_LOCK + "\" USING (\"ID_SESSION\") WHERE \"ID_SESSION\" <> @p0", p_intIdSession) ?? false);
+            }, false))
+                return false;
+            ErrorMsg = _oBag.Local.GetText(1, null, "La base de données est en cours d'utilisation : %1", Lib_Lock);
+            return true;
+        }
+
         /// <summary>Supprime la base du serveur ; faux avec ErrorMsg si elle est en cours d'utilisation ou si le serveur refuse.</summary>
         public bool Supprimer_Base(string p_strNomBase)
         {
-            // En cours d'utilisation : son verrou est tenu par une session qui n'est pas terminée.
-            if (f_Base(p_strNomBase, b =>
-            {
-                f_Lire_Lock(b);
-                return SupprLock_Possible && Convert.ToBoolean(b.Lire_Valeur("SELECT NOT \"FLAG_SESSION_TERMINEE\" FROM \"" + claAppLock.TABLE_SESSION + "\" JOIN \"" + claAppLock.TABLE_LOCK + "\" USING (\"ID_SESSION\")") ?? false);
-            }, false))
-            {
-                ErrorMsg = _oBag.Local.GetText(1, null, "La base de données est en cours d'utilisation : %1", Lib_Lock);
+            if (En_Cours_Utilisation(p_strNomBase))
                 return false;
-            }
             return f_Master(b =>
             {
                 b.Executer_Format("DROP DATABASE %I", p_strNomBase);
