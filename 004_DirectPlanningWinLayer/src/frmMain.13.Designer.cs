@@ -511,7 +511,7 @@ namespace DirectPlanning.WinLayer
 			{
 				Form x_ = this;
 				_oPlanning.Utilisateur_Courant.SetPreferenceFenetrePrincipale(ref x_);
-				_oPlanning.EnregistrerPreferencesUtilisateur();
+				_oPlanning.EnregistrerPreferencesUtilisateur(x && !_oPlanning.HasChanges(false));
 			}
 
 			if (x || _oPlanning.ForcerFermeture)

@@ -1,3 +1,9 @@
+using System;
+using System.Data;
+using System.Linq;
+using DirectPlanning.DataLayer;
+using DirectPlanning.WinLayer;
+
 namespace DirectPlanning.AppLayer
 {
     public partial class ClaAppPlanning
@@ -17,10 +23,38 @@ namespace DirectPlanning.AppLayer
             return w_oUtilisateur;
         }
 
-        /// <summary>Ecrit au registre du planning les préférences de l'utilisateur courant.</summary>
-        public void EnregistrerPreferencesUtilisateur()
+        /// <summary>
+        /// Ecrit au registre du planning les préférences de l'utilisateur courant ; à la fermeture d'un planning sans
+        /// modification en attente (p_blnSource), aussi dans son fichier ou sa base, seules.
+        /// </summary>
+        public void EnregistrerPreferencesUtilisateur(bool p_blnSource = false)
         {
             Utilisateur_Courant?.Sauvegarder(Utilisateur_Courant.ClasseGestion.Enregistrement, dsSysUser);
+            if (!p_blnSource || Utilisateur_Courant == null || string.IsNullOrEmpty(FileInfo.FilePath) || FileInfo.IsConverted)
+                return;
+            var w_strChapitre = Utilisateur_Courant.Chapitre_Preferences;
+            if (FileInfo.Est_Fichier)
+            {
+                var w_oFichier = new claFichierDP(this, true);
+                if (!w_oFichier.Remplacer_Lignes(FileInfo.FilePath, TABLE_REGISTRE, dsSysRegistre.SYS_REGISTRE, "CHAPITRE", w_strChapitre))
+                    _oBag.AjouterJournal("Préférences de l'utilisateur non enregistrées : " + w_oFichier.Message_Erreur, eCodeTrace.Erreur);
+                return;
+            }
+            using (var w_oBase = new claDataBasePlanning(FileInfo, _oBag))
+            {
+                if (!w_oBase.Open(true))
+                    return;
+                try
+                {
+                    w_oBase.Executer("DELETE FROM \"" + TABLE_REGISTRE + "\" WHERE substr(\"CHAPITRE\", 1, length(@p0)) = @p0", w_strChapitre);
+                    w_oBase.Ajouter_Lignes(TABLE_REGISTRE, dsSysRegistre.SYS_REGISTRE.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted && ((string)r["CHAPITRE"]).StartsWith(w_strChapitre, StringComparison.Ordinal)));
+                    w_oBase.Commit();
+                }
+                catch (Exception ex) when (claDataBasePlanning.Est_Erreur_Serveur(ex))
+                {
+                    _oBag.AjouterJournal("Préférences de l'utilisateur non enregistrées : " + ex.Message, eCodeTrace.Erreur);
+                }
+            }
         }
     }
 }

@@ -108,6 +108,9 @@ namespace DirectPlanning.AppLayer
             return !Proprietaire && Actif && Niveau_Acces == (eNiveauAccesUtilisateur)2;
         }
 
+        /// <summary>Le début des chapitres du registre où sont gardées ses préférences.</summary>
+        public string Chapitre_Preferences => f_Chapitre(string.Empty);
+
         private string f_Chapitre(string p_strChapitre)
         {
             return "U" + Identifiant + "." + p_strChapitre;

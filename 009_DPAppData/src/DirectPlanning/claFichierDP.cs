@@ -170,18 +170,51 @@ namespace DirectPlanning.WinLayer
             f_Executer(p_oConnexion, "CREATE TABLE " + p_strTable + " (" + w_strColonnes + ")");
             if (w_colColonnes.Count == 0)
                 return;
+            f_Ajouter_Lignes(p_oConnexion, p_strTable, w_colColonnes, p_oTable.Rows.Cast<DataRow>());
+        }
 
+        /// <summary>
+        /// Remplace, dans le fichier déjà écrit, les lignes de la table p_strTable (« DataSet.table ») dont la colonne
+        /// p_strColonne commence par p_strDebut par celles de p_oTable ; faux avec Message_Erreur en cas d'échec.
+        /// </summary>
+        public bool Remplacer_Lignes(string p_strFichier, string p_strTable, DataTable p_oTable, string p_strColonne, string p_strDebut)
+        {
+            Message_Erreur = string.Empty;
+            try
+            {
+                using (var w_oConnexion = f_Connexion(p_strFichier, SqliteOpenMode.ReadWrite))
+                using (var w_oTransaction = w_oConnexion.BeginTransaction())
+                using (var w_oCommande = w_oConnexion.CreateCommand())
+                {
+                    w_oCommande.CommandText = "DELETE FROM \"" + p_strTable + "\" WHERE substr(\"" + p_strColonne + "\", 1, length($debut)) = $debut";
+                    w_oCommande.Parameters.AddWithValue("$debut", p_strDebut);
+                    w_oCommande.ExecuteNonQuery();
+                    f_Ajouter_Lignes(w_oConnexion, "\"" + p_strTable + "\"", p_oTable.Columns.Cast<DataColumn>().Where(c => c.Expression.Length == 0).ToList(),
+                        p_oTable.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted && Convert.ToString(r[p_strColonne]).StartsWith(p_strDebut, StringComparison.Ordinal)));
+                    w_oTransaction.Commit();
+                }
+                return true;
+            }
+            catch (Exception ex) when (ex is SqliteException || ex is InvalidCastException || ex is NotSupportedException)
+            {
+                Message_Erreur = ex.Message;
+                return false;
+            }
+        }
+
+        private static void f_Ajouter_Lignes(SqliteConnection p_oConnexion, string p_strTable, List<DataColumn> p_colColonnes, IEnumerable<DataRow> p_colLignes)
+        {
             using (var w_oCommande = p_oConnexion.CreateCommand())
             {
-                w_oCommande.CommandText = "INSERT INTO " + p_strTable + " (" + string.Join(", ", w_colColonnes.Select(c => "\"" + c.ColumnName + "\""))
-                    + ") VALUES (" + string.Join(", ", w_colColonnes.Select((c, i) => "$p" + i)) + ")";
-                var w_colParametres = w_colColonnes.Select((c, i) => w_oCommande.Parameters.Add(new SqliteParameter("$p" + i, null))).ToList();
-                foreach (DataRow w_oLigne in p_oTable.Rows)
+                w_oCommande.CommandText = "INSERT INTO " + p_strTable + " (" + string.Join(", ", p_colColonnes.Select(c => "\"" + c.ColumnName + "\""))
+                    + ") VALUES (" + string.Join(", ", p_colColonnes.Select((c, i) => "$p" + i)) + ")";
+                var w_colParametres = p_colColonnes.Select((c, i) => w_oCommande.Parameters.Add(new SqliteParameter("$p" + i, null))).ToList();
+                foreach (DataRow w_oLigne in p_colLignes)
                 {
                     if (w_oLigne.RowState == DataRowState.Deleted)
                         continue;
-                    for (var i = 0; i < w_colColonnes.Count; i++)
-                        w_colParametres[i].Value = f_Vers_Sql(w_oLigne[w_colColonnes[i]]);
+                    for (var i = 0; i < p_colColonnes.Count; i++)
+                        w_colParametres[i].Value = f_Vers_Sql(w_oLigne[p_colColonnes[i]]);
                     w_oCommande.ExecuteNonQuery();
                 }
             }
