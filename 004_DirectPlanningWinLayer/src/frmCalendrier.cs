@@ -43,7 +43,10 @@ namespace DirectPlanning.WinLayer
 		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
 		{
 			// The table and its relations live in the shared calendar dataset, so they are removed
-			// on closing to let the next opening add them again.
+			// on closing to let the next opening add them again; the grid lets go of the table first,
+			// as the window can still be painted before it hides (Mono dispatches a pending paint
+			// after a closing raised from a timer's tick) and its cells read their colours from it.
+			Grille_Semaine.Datasource = null;
 			f_remove_DataTable_Liste_Semaine();
 			base.OnClosing(e);
 		}
