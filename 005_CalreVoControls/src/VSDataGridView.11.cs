@@ -496,8 +496,9 @@ namespace CalreVo.Controls
 
         protected override bool ProcessDialogKey(System.Windows.Forms.Keys keyData)
         {
-            // Return and Tab commit the editor the same way the arrow keys do. Afterwards, editing
-            // restarts on the new current cell when its column has EditOnSelect set.
+            // Return and Tab commit the editor the same way the arrow keys do. Tab then goes on to
+            // the base grid, which moves to the next cell; after Return, editing restarts on the
+            // current cell when its column has EditOnSelect set.
             if (keyData == System.Windows.Forms.Keys.Return || keyData == System.Windows.Forms.Keys.Tab)
             {
                 int l_ColumnIndex = -1;
@@ -525,6 +526,10 @@ namespace CalreVo.Controls
                             if (this.Columns[l_ColumnIndex].SumVisible == true)
                             {
                                 this.Calculate?.Invoke(this, new System.EventArgs());
+                            }
+                            if (keyData == System.Windows.Forms.Keys.Tab)
+                            {
+                                return base.ProcessDialogKey(keyData);
                             }
                             if (this.Columns[this.CurrentCell.ColumnIndex].EditOnSelect)
                             {

@@ -86,9 +86,10 @@ namespace CalreVo.Controls
         protected override void OnKeyDown(KeyEventArgs e)
         {
             // Mono gives Return to the grid as a key, not to ProcessDialogKey as the editor does
-            // under .NET, and the base grid would end the edit without DataModified: it commits
-            // here as ProcessDialogKey does, its key press suppressed.
-            if (e.KeyData == Keys.Return && IsCurrentCellInEditMode && ProcessDialogKey(Keys.Return))
+            // under .NET (and Tab too when its key is not pre-processed, as Application.DoEvents
+            // passes it, the grid keeping the focus while editing), and the base grid would end the
+            // edit without DataModified: it commits here as ProcessDialogKey does, its key press suppressed.
+            if ((e.KeyData == Keys.Return || e.KeyData == Keys.Tab) && IsCurrentCellInEditMode && ProcessDialogKey(e.KeyData))
             {
                 e.SuppressKeyPress = true;
                 return;

@@ -26,12 +26,13 @@ namespace Tests.Controls
         /// <summary>
         /// La touche p_Touche frappée sur le contrôle qui a le focus, comme la boucle de messages la passe : d'abord
         /// PreProcessControlMessage (touches de dialogue), puis, si elle n'y est pas traitée, WM_KEYDOWN et le WM_CHAR
-        /// p_Caractere que TranslateMessage en tire.
+        /// p_Caractere que TranslateMessage en tire. Sans p_blnPretraitee, comme Application.DoEvents de Mono la passe :
+        /// WM_KEYDOWN et WM_CHAR seulement.
         /// </summary>
-        public static void Touche(Control p_Control, Keys p_Touche, char p_Caractere)
+        public static void Touche(Control p_Control, Keys p_Touche, char p_Caractere, bool p_blnPretraitee = true)
         {
             Message m = Message.Create(p_Control.Handle, 0x100, (IntPtr)p_Touche, IntPtr.Zero);
-            if (p_Control.PreProcessControlMessage(ref m) == PreProcessControlState.MessageProcessed)
+            if (p_blnPretraitee && p_Control.PreProcessControlMessage(ref m) == PreProcessControlState.MessageProcessed)
                 return;
             Envoyer(p_Control, m);
             Envoyer(p_Control, Message.Create(p_Control.Handle, 0x102, (IntPtr)p_Caractere, IntPtr.Zero));

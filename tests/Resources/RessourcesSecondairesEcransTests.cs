@@ -118,7 +118,7 @@ namespace Tests.Resources
             }
         }
         [Fact]
-        public void An_availability_typed_then_entered_on_two_days_and_clicked_away_from_on_a_third_is_kept_after_saving_and_reopening()
+        public void An_availability_typed_then_entered_on_a_day_tabbed_on_two_and_clicked_away_from_on_a_fourth_is_kept_after_saving_and_reopening()
         {
             using (var w_oTest = new Planning())
             {
@@ -146,22 +146,25 @@ namespace Tests.Resources
                             System.Drawing.Rectangle w_Faction = w_Grille.GetCellDisplayRectangle(-1, 1, false);
                             Assert.Equal(new[] { false, true, false }, new[] { (0, 15), (15, 70), (85, 3) }.Select(r => w_Ecrit(new System.Drawing.Rectangle(w_Faction.X + r.Item1, w_Faction.Y, r.Item2, w_Faction.Height))));
                         }
-                        // Au clavier et à la souris : 3 puis Entrée sur 9 h - 10 h des deux premiers jours (colonnes 4 et 9),
-                        // 2 sur le troisième (colonne 14) puis un clic sur sa ligne de 10 h.
+                        // Au clavier et à la souris : 3 puis Entrée sur 9 h - 10 h du premier jour (colonne 4), 3 puis Tab, qui
+                        // passe au jour suivant, sur les deux suivants (la touche passée par la boucle de messages, puis comme
+                        // Application.DoEvents la passe), 2 sur le quatrième (colonne 19) puis un clic sur sa ligne de 10 h.
                         int w_intLigne = Enumerable.Range(0, w_Grille.Rows.Count).Single(i => Convert.ToInt32(w_Grille.Rows[i].Cells["De"].Value) == 9 * 60);
                         System.Drawing.Point Centre(int p_intLigne, int p_intColonne)
                         {
                             System.Drawing.Rectangle w_Cellule = w_Grille.GetCellDisplayRectangle(p_intColonne, p_intLigne, false);
                             return new System.Drawing.Point(w_Cellule.X + w_Cellule.Width / 2, w_Cellule.Y + w_Cellule.Height / 2);
                         }
-                        foreach (var (w_intColonne, w_Touche, w_chrTouche) in new[] { (4, Keys.D3, '3'), (9, Keys.D3, '3'), (14, Keys.D2, '2') })
+                        foreach (var (w_intColonne, w_chrTouche, w_Fin, w_blnPretraitee) in new[] { (4, '3', Keys.Return, true), (9, '3', Keys.Tab, true), (14, '3', Keys.Tab, false), (19, '2', Keys.None, true) })
                         {
                             Tests.Controls.ControlTestHelper.Clic(w_Grille, Centre(w_intLigne, w_intColonne));
-                            Tests.Controls.ControlTestHelper.Touche(w_Grille, w_Touche, w_chrTouche);
-                            if (w_intColonne < 14)
-                                Tests.Controls.ControlTestHelper.Touche(w_Grille, Keys.Return, '\r');
+                            Tests.Controls.ControlTestHelper.Touche(w_Grille, Keys.D0 + (w_chrTouche - '0'), w_chrTouche);
+                            if (w_Fin != Keys.None)
+                                Tests.Controls.ControlTestHelper.Touche(w_Grille, w_Fin, w_Fin == Keys.Tab ? '\t' : '\r', w_blnPretraitee);
+                            if (w_Fin == Keys.Tab)
+                                Assert.Equal((w_intLigne, w_intColonne + 5), (w_Grille.CurrentCell.RowIndex, w_Grille.CurrentCell.ColumnIndex));
                         }
-                        Tests.Controls.ControlTestHelper.Clic(w_Grille, Centre(w_intLigne + 1, 14));
+                        Tests.Controls.ControlTestHelper.Clic(w_Grille, Centre(w_intLigne + 1, 19));
                         w_Fiche.btn_OK.PerformClick();
                     }, () => w_Liste.ts_btn_Liste_Modifier.PerformClick());
                     // Rouvert, le calendrier montre ce qui a été saisi.
@@ -169,14 +172,14 @@ namespace Tests.Resources
                     {
                         var w_Grille = ((frmDetailDisponibilitesRessourceSecondaire)g).gri_Disponibilites;
                         int w_intLigne = Enumerable.Range(0, w_Grille.Rows.Count).Single(i => Convert.ToInt32(w_Grille.Rows[i].Cells["De"].Value) == 9 * 60);
-                        Assert.Equal(new[] { 3d, 3d, 2d, 1d }, new[] { 4, 9, 14, 19 }.Select(c => Convert.ToDouble(w_Grille.Rows[w_intLigne].Cells[c].Value)));
-                        Assert.Equal(1d, Convert.ToDouble(w_Grille.Rows[w_intLigne + 1].Cells[14].Value));
+                        Assert.Equal(new[] { 3d, 3d, 3d, 2d, 1d }, new[] { 4, 9, 14, 19, 24 }.Select(c => Convert.ToDouble(w_Grille.Rows[w_intLigne].Cells[c].Value)));
+                        Assert.Equal(1d, Convert.ToDouble(w_Grille.Rows[w_intLigne + 1].Cells[19].Value));
                         ((frmDetailDisponibilitesRessourceSecondaire)g).btn_Annuler.PerformClick();
                     }, () => w_Liste.ts_btn_Liste_Modifier.PerformClick());
                     w_Liste.btn_Fermer.PerformClick();
                 }, () => w_frm.rbt_res_sec_calendriers.PerformClick());
 
-                Assert.Equal(3, w_frm.Planning.dsRessourceSecondaire.Disponibilite_RS.Rows.Count);
+                Assert.Equal(4, w_frm.Planning.dsRessourceSecondaire.Disponibilite_RS.Rows.Count);
             }
         }
     }
