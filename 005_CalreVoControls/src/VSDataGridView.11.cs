@@ -837,6 +837,17 @@ namespace CalreVo.Controls
 
         protected override void OnScroll(System.Windows.Forms.ScrollEventArgs e)
         {
+            // Mono's grid counts its hidden columns (and those drawn in the row headers) in the widths it
+            // scrolls by, so a cell made current could scroll it although all its shown columns fit, leaving
+            // the first ones out: it goes back to its start then (OnResize sets the columns from the bar's value;
+            // its vertical scroll comes here too, so the offset goes to 0 first).
+            if (this.HorizontalScrollingOffset > 0 && (this.RowHeadersVisible ? this.RowHeadersWidth : 0) + base.Columns.GetColumnsWidth(System.Windows.Forms.DataGridViewElementStates.Visible) <= this.ClientSize.Width - (this.VerticalScrollBar.Visible ? this.VerticalScrollBar.Width : 0))
+            {
+                this.HorizontalScrollingOffset = 0;
+                this.HorizontalScrollBar.Value = 0;
+                this.OnResize(System.EventArgs.Empty);
+                return;
+            }
             // While a keyboard selection change is pending, scroll events are swallowed and groups
             // are not redrawn.
             if (this._blnSelectionChange)

@@ -190,7 +190,7 @@ namespace Tests.Calendars
         }
 
         [Fact]
-        public void The_base_week_and_day_types_are_painted_in_their_colours_under_readable_labels_in_the_overview_and_a_machine_calendar()
+        public void The_base_week_and_day_types_are_painted_in_their_colours_under_readable_labels_in_the_overview_and_a_machine_calendar_that_shows_its_seven_days()
         {
             using (var w_oTest = new Atelier())
             {
@@ -211,6 +211,10 @@ namespace Tests.Calendars
                 w_oTest.Ouvrir<frmCalendrierRessouces>("rbtCalendriers_Calendrier_Generale", f => Peinte(f.gri_Calendrier, "M1_SEM", ds.SEMAINE_TYPE.FindByCOD_SEMAINE_TYPE("ST_STD").COULEUR));
                 w_oTest.Ouvrir<frmListeCalendriers>("rbtCalendriers_Calendrier_Detail", w_Liste => Modale(f =>
                 {
+                    // Ouvert sur le 1er janvier, un jeudi, il montre ses sept jours, de lundi à dimanche.
+                    Application.DoEvents();
+                    var w_Grille = ((frmCalendrierUnique)f).gri_Calendrier;
+                    Assert.All(Enumerable.Range(1, 7), j => Assert.True(w_Grille.GetCellDisplayRectangle(w_Grille.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == "J" + j + "_LIB").Index, 0, false).Width > 0, "J" + j));
                     Peinte(((frmCalendrierUnique)f).gri_Calendrier, "J5_LIB", ds.JOUR_TYPE.FindByCOD_JOUR_TYPE("JT_STD").COULEUR);
                     Peinte(((frmCalendrierUnique)f).gri_Calendrier, "J6_LIB", ds.JOUR_TYPE.FindByCOD_JOUR_TYPE("JT_NT").COULEUR);
                     f.DialogResult = DialogResult.Cancel;
