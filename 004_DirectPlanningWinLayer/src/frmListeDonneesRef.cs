@@ -15,6 +15,7 @@ namespace DirectPlanning.WinLayer
             _NomColonneCode = "COD_DONNEE_REF";
             _strTri = "COD_DONNEE_REF";
             _ColumnIdx_Couleur = 2;
+            ClientSize = new System.Drawing.Size(634, 612);
         }
 
         /// <summary>Liste les valeurs de la donnée de référence p_NumDonneeRef, sous son nom.</summary>

@@ -19,6 +19,7 @@ namespace DirectPlanning.WinLayer
             _strTri = "COD_ACTIVITE";
             _ColumnIdx_Couleur = 2;
             _strNomClairTable = _oLocal.GetText(Asy.Id_Res, "_#1328", "Opérations");
+            ClientSize = new System.Drawing.Size(634, 612);
         }
 
         /// <summary>Machine dont seules les opérations compatibles sont listées ; vide : toutes.</summary>

@@ -12,6 +12,7 @@ namespace DirectPlanning.WinLayer
             _NomColonneCode = "COD_UNITE_OEUVRE";
             _strTri = "COD_UNITE_OEUVRE";
             _strNomClairTable = _oLocal.GetText(Asy.Id_Res, "_#1382", "Unités d'œuvre");
+            ClientSize = new System.Drawing.Size(634, 612);
             Formulaire_Initialiser();
         }
 

@@ -1,7 +1,11 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
 using DirectPlanning;
 using DirectPlanning.WinLayer;
+using Tests.Start;
 using Xunit;
 using static Tests.WinLayer.WinLayerTestHelper;
 
@@ -60,6 +64,37 @@ namespace Tests.Config
                 var w_Vue = (DataView)w_frm.gri_Liste.DataSource;
                 Assert.Equal(new object[] { "PERCE", "TOUR" }, new[] { w_Vue[0]["COD_ACTIVITE"], w_Vue[1]["COD_ACTIVITE"] });
                 Assert.Equal(2, w_Vue.Count);
+            }
+        }
+
+        [Fact]
+        public void The_units_operations_and_reference_data_lists_open_from_the_ribbon_with_their_whole_toolbar_every_column_and_Fermer_in_view()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                // La donnée de référence « Couleurs », créée par Configuration › Données de référence.
+                w_oTest.Cliquer(w_frm.rbtConfiguration_DonneesRef, f =>
+                {
+                    var w_Config = (frmConfigListeDonneesRef)f;
+                    FenetrePrincipaleTests.Fenetres(d =>
+                    {
+                        ((frmConfigDonneeRef)d).txt_Lib.BoxText = "Couleurs";
+                        ((frmConfigDonneeRef)d).btn_OK.PerformClick();
+                    }, () => w_Config.ts_btn_Liste_Nouveau.PerformClick());
+                    w_Config.btn_Fermer.PerformClick();
+                });
+                var w_lstVues = new List<string>();
+                foreach (RibbonItem w_Bouton in new[] { w_frm.rbtDonnees_UniteOeuvres, w_frm.rbtDonnees_Operations, w_frm.rbtEntites_DonneesRef.DropDownItems[0] })
+                    w_oTest.Cliquer(w_Bouton, f =>
+                    {
+                        var w_Liste = (frmAdvListeRoot)f;
+                        var w_Colonnes = w_Liste.gri_Liste.TableStyles[0].GridColumnStyles.Cast<DataGridColumnStyle>();
+                        w_lstVues.Add(w_Liste.Text + ": " + string.Join(" ", new[] { w_Liste.ts_btn_Liste_Nouveau, w_Liste.ts_btn_Liste_Modifier, w_Liste.ts_btn_Liste_Dupliquer, w_Liste.ts_btn_Liste_Supprimer }.Select(b => b.Placement))
+                            + " " + (w_Colonnes.Sum(c => c.Width) <= w_Liste.gri_Liste.ClientSize.Width) + " " + w_Liste.pan_Bas.ClientRectangle.Contains(w_Liste.btn_Fermer.Bounds));
+                        w_Liste.btn_Fermer.PerformClick();
+                    });
+                Assert.Equal(new[] { "Unités d'œuvre", "Opérations", "Couleurs" }.Select(t => t + ": Main Main Main Main True True"), w_lstVues);
             }
         }
     }
