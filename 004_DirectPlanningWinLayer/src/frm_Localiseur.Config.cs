@@ -326,8 +326,10 @@ public partial class frm_Localiseur
             w_Picker.dt_Champ = _dt_ChampRef;
             w_Picker.dt_Groupe = _dt_Groupe;
             w_Picker.Flag_Picker_Filtre = true;
+            // Sous le critère, au-dessus sans place dessous ; Formulaire_Configurer le garde ensuite dans l'écran.
+            Rectangle w_Ecran = Screen.GetWorkingArea(w_Zone);
+            w_Picker.Location = new Point(w_Zone.X, w_Zone.Bottom + w_Picker.Height <= w_Ecran.Bottom ? w_Zone.Bottom : Math.Max(w_Ecran.Top, w_Zone.Top - w_Picker.Height));
             w_Picker.Formulaire_Configurer(_oPlanning.Type_Planning);
-            w_Picker.Location = new Point(w_Zone.X, w_Zone.Bottom);
             if (w_Picker.ShowDialog(this) == DialogResult.OK && string.Compare(w_Picker.Code_Choisi, "?", true) != 0
                 && f_Remplir_Critere(w_ctl, w_Picker.Code_Choisi, string.Empty))
             {
@@ -385,8 +387,9 @@ public partial class frm_Localiseur
                 w_Picker.SelectionMultiplePermise = true;
             }
             Rectangle w_Zone = w_ctl.RectangleToScreen(w_ctl.ClientRectangle);
+            Rectangle w_Ecran = Screen.GetWorkingArea(w_Zone);
+            w_Picker.Location = new Point(Math.Max(0, w_Zone.Right - w_Picker.Width), w_Zone.Bottom + w_Picker.Height <= w_Ecran.Bottom ? w_Zone.Bottom : Math.Max(w_Ecran.Top, w_Zone.Top - w_Picker.Height));
             w_Picker.Formulaire_Configurer();
-            w_Picker.Location = new Point(Math.Max(0, w_Zone.Right - w_Picker.Width), w_Zone.Bottom);
             if (w_Picker.ShowDialog(this) == DialogResult.OK)
                 f_Signale_Changement_Filtre();
         }

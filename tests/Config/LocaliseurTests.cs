@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -42,6 +43,33 @@ namespace Tests.Config
                     .Invoke(w_Localiseur, new object[] { w_Localiseur.gri_Liste, new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)) });
                 var w_Gantt = (global::VelneTro.frmGanttXGantt)typeof(frmMain).GetField("_frmGantt", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(w_frm);
                 Assert.Equal(new long[] { 2 }, w_Gantt.GetListeTacheSelectionnee());
+            }
+        }
+
+        [Fact]
+        public void The_field_picker_of_a_criterion_opens_whole_on_the_screen_and_the_field_picked_finds_its_task()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                w_frm.rbtAccueil_Localiseur.PerformClick();
+                frm_Localiseur w_Localiseur = Application.OpenForms.OfType<frm_Localiseur>().Single();
+                // Le critère vide, à « Ajouter » : son clic ouvre la liste des données sous lui, ou au-dessus sans place dessous.
+                ctlCritere_Localisateur w_ctl = w_Localiseur.flp_Criteres.Controls.OfType<ctlCritere_Localisateur>().Last(c => !c.Actif);
+                Rectangle w_Picker = Rectangle.Empty;
+                Tests.Start.FenetrePrincipaleTests.Fenetres(f =>
+                {
+                    var w_Liste = (frmPickerTreeView)f;
+                    w_Picker = f.Bounds;
+                    w_Liste.tvw_ListeCodes.SelectedNode = w_Liste.tvw_ListeCodes.Nodes.Find("ID_TACHE_ERP", true).Single();
+                    w_Liste.btn_OK.PerformClick();
+                }, () => Tests.Controls.ControlTestHelper.Raise(w_ctl.lbl_Ajouter, "OnClick", System.EventArgs.Empty));
+                Assert.True(Screen.GetWorkingArea(w_Picker).Contains(w_Picker), w_Picker.ToString());
+                Assert.Equal("ID_TACHE_ERP", w_ctl.Tag);
+
+                w_ctl.Valeur = "OF-2";
+                w_Localiseur.tsb_Affiche_Liste.PerformClick();
+                Assert.Equal(new[] { 2L }, ((System.Data.DataView)w_Localiseur.gri_Liste.Datasource).Cast<System.Data.DataRowView>().Select(r => System.Convert.ToInt64(r["ID_TACHE"])));
             }
         }
     }
