@@ -174,9 +174,10 @@ namespace DirectPlanning.WinLayer
         {
         }
 
-        /// <summary>Les actions que la liste fille ne redéfinit pas ne sont pas offertes.</summary>
+        /// <summary>Les actions que la liste fille ne redéfinit pas ne sont pas offertes ; Fermer se range à droite du panneau du bas (12 px du bord), quelle que soit la position que la liste fille lui donne.</summary>
         protected override void OnLoad(EventArgs e)
         {
+            btn_Fermer.Left = pan_Bas.Width - btn_Fermer.Width - 12;
             ts_btn_Liste_Nouveau.Available = ts_pop_Liste_Nouveau.Available = f_Redefinie(nameof(Action_Nouveau));
             ts_btn_Liste_Supprimer.Available = ts_pop_Liste_Supprimer.Available = f_Redefinie(nameof(Action_Supprimer));
             base.OnLoad(e);

@@ -153,6 +153,26 @@ namespace Tests.Scheduling
         }
 
         [Fact]
+        public void The_formula_lists_and_the_plugins_list_opened_from_the_ribbon_are_closed_by_their_Fermer_whole_at_the_right_of_their_bottom_panel()
+        {
+            using (var w_oTest = new Tests.Config.RubanTestHelper())
+            {
+                var w_lstFermees = new List<Type>();
+                foreach (RibbonButton w_Bouton in new[] { w_oTest.Fenetre.rbtConfiguration_MethodeCalcul_1, w_oTest.Fenetre.rbtConfiguration_MethodeCalcul_4, w_oTest.Fenetre.rbtConfiguration_Plugin })
+                    w_oTest.Cliquer(w_Bouton, f =>
+                    {
+                        var w_Liste = (frmListeRoot)f;
+                        if (w_Liste.pan_Bas.ClientRectangle.Contains(w_Liste.btn_Fermer.Bounds) && w_Liste.btn_Fermer.Right == w_Liste.pan_Bas.Width - 12)
+                            w_Liste.btn_Fermer.PerformClick();
+                        if (!w_Liste.Visible)
+                            w_lstFermees.Add(f.GetType());
+                        f.DialogResult = DialogResult.Cancel;
+                    });
+                Assert.Equal(new[] { typeof(frmListeMethodesCalcul), typeof(frmListeMethodesCalcul), typeof(frmListePlugin) }, w_lstFermees);
+            }
+        }
+
+        [Fact]
         public void A_method_taken_by_a_machine_is_to_recompile_and_its_deletion_frees_the_machine()
         {
             var w_oPlanning = Planning();
