@@ -90,12 +90,27 @@ namespace Tests.Scheduling
         }
 
         /// <summary>
-        /// Le bouton « planifier la sélection » de frmOrdonnancerRessource, ouvert par frmMain
-        /// (IMW_Action_Ordonnancer_Ressource) : les tâches 1, 2, 3 à planifier de R1 (débuts lundi 8 h, 9 h,
-        /// 8 h 30 ; durées 90, 120, 60 min), sélectionnées, vont par claControleurOrdonnancement.Deplacement_Bascule_Tache_Apres(-1, ...)
-        /// dans claControleurDeplacement.Action_Deplacement ; p_Reglage règle le registre avant l'enregistrement.
+        /// Le bouton « planifier la sélection » de frmOrdonnancerRessource : les tâches 1, 2, 3 à planifier de R1,
+        /// sélectionnées, vont par claControleurOrdonnancement.Deplacement_Bascule_Tache_Apres(-1, ...)
+        /// dans claControleurDeplacement.Action_Deplacement.
         /// </summary>
         private static void Planifier_Selection(Action<ClaAppPlanning> p_Reglage, Action<DirectPlanning.WinLayer.frmMain, DateTime> p_Verifier)
+        {
+            Ouvrir(p_Reglage, (w_frmMain, w_frm, w_dteLundi) =>
+            {
+                w_frm.Changement_Selection(new List<long> { 1, 2, 3 });
+                // Aucune question n'est posée.
+                Assert.Empty(Tests.Start.FenetrePrincipaleTests.Fenetres(f => f.Close(), () => Tests.WinLayer.WinLayerTestHelper.Cliquer(w_frm.btn_Deplacer_Selection_Planifier)));
+                Assert.All(w_frmMain.Planning.dsTache.TACHE, t => Assert.False(t.FLAG_TACHE_A_PLANIFIER));
+                p_Verifier(w_frmMain, w_dteLundi);
+            });
+        }
+
+        /// <summary>
+        /// frmOrdonnancerRessource ouvert par frmMain (IMW_Action_Ordonnancer_Ressource) sur R1 et ses tâches 1, 2, 3
+        /// à planifier (débuts lundi 8 h, 9 h, 8 h 30 ; durées 90, 120, 60 min) ; p_Reglage règle le registre avant l'enregistrement.
+        /// </summary>
+        private static void Ouvrir(Action<ClaAppPlanning> p_Reglage, Action<DirectPlanning.WinLayer.frmMain, DirectPlanning.WinLayer.frmOrdonnancerRessource, DateTime> p_Verifier)
         {
             // Un planning neuf comme l'assistant le crée, avec la ressource R1 et son calendrier.
             var w_oPlanning = new ClaAppPlanning(new claBag(), false);
@@ -131,12 +146,7 @@ namespace Tests.Scheduling
             {
                 Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frmMain.Fichier_Ouvrir_DocumentRecent(w_Fichier));
                 w_frmMain.IMW_Action_Ordonnancer_Ressource("R1");
-                var w_frm = Application.OpenForms.OfType<DirectPlanning.WinLayer.frmOrdonnancerRessource>().Single();
-                w_frm.Changement_Selection(new List<long> { 1, 2, 3 });
-                // Aucune question n'est posée.
-                Assert.Empty(Tests.Start.FenetrePrincipaleTests.Fenetres(f => f.Close(), () => Tests.WinLayer.WinLayerTestHelper.Cliquer(w_frm.btn_Deplacer_Selection_Planifier)));
-                Assert.All(w_frmMain.Planning.dsTache.TACHE, t => Assert.False(t.FLAG_TACHE_A_PLANIFIER));
-                p_Verifier(w_frmMain, w_dteLundi);
+                p_Verifier(w_frmMain, Application.OpenForms.OfType<DirectPlanning.WinLayer.frmOrdonnancerRessource>().Single(), w_dteLundi);
             }
             finally
             {
@@ -184,6 +194,33 @@ namespace Tests.Scheduling
                 Assert.Equal((w_dteLundi.AddMinutes(480).AddSeconds(-3), w_dteLundi.AddMinutes(570)), Dates(w_frmMain, 1));
                 Assert.Equal((w_dteLundi.AddMinutes(570), w_dteLundi.AddMinutes(645)), Dates(w_frmMain, 3));
                 Assert.Equal((w_dteLundi.AddMinutes(645), w_dteLundi.AddMinutes(825)), Dates(w_frmMain, 2));
+            });
+        }
+
+        /// <summary>Les titres des deux grilles et du choix des champs (clic droit sur un titre) : les textes des listes paramétrables.</summary>
+        [Fact]
+        public void The_list_planning_of_a_resource_titles_its_grids_and_its_field_choice_with_the_program_s_texts()
+        {
+            Ouvrir(p => { }, (w_frmMain, w_frm, w_dteLundi) =>
+            {
+                foreach (CalreVo.Controls.VSDataGridView w_Grille in new[] { w_frm.gri_Liste1, w_frm.gri_Liste2 })
+                    Assert.Equal(new[] { "Descriptif de la tâche", "Durée", "Code opération", "Quantité prévue", "Statut" },
+                        w_Grille.Columns.Cast<DataGridViewColumn>().Where(c => !c.Frozen).OrderBy(c => c.DisplayIndex).Select(c => c.HeaderText));
+                var w_Noeuds = new List<TreeNode>();
+                Tests.Start.FenetrePrincipaleTests.Fenetres(f =>
+                {
+                    var w_Choix = (DirectPlanning.WinLayer.frmPickerChampListe)f;
+                    w_Noeuds.AddRange(w_Choix.tvw_Champs.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()));
+                    w_Choix.btn_Annuler.PerformClick();
+                }, () =>
+                {
+                    System.Drawing.Rectangle w_Titre = w_frm.gri_Liste1.GetCellDisplayRectangle(w_frm.gri_Liste1.Columns["LIB_TACHE"].Index, -1, true);
+                    foreach (string w_strMethode in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                        Tests.Controls.ControlTestHelper.Raise(w_frm.gri_Liste1, w_strMethode, new MouseEventArgs(MouseButtons.Right, 1, w_Titre.X + 10, w_Titre.Y + 5, 0));
+                });
+                Assert.Contains(w_Noeuds, n => n.Name == "QTE_PREVUE" && n.Text == "Quantité prévue");
+                Assert.Contains(w_Noeuds, n => n.Name == "LIB_AVANCEMENT_TACHE" && n.Text == "Statut");
+                Assert.DoesNotContain(w_Noeuds, n => n.Text == n.Name);
             });
         }
 

@@ -68,12 +68,16 @@ namespace DirectPlanning.AppLayer
             w_Groupe.LongName = _oBag.Local.GetText(1, null, "Tâche");
             dsListeConfig.dtListeGroupe.Rows.Add(w_Groupe);
 
+            // Les libellés des listes paramétrables ; une colonne qu'elles n'offrent pas ne l'est pas ici.
+            claAppListeParamTache w_oListeTache = new claAppListeParamTache(_oBag, _oPlanning);
             foreach (DataColumn w_Col in _oPlanning.dsTache.TACHE.Columns)
-                Ajouter_Champ(w_Col.ColumnName, w_Col.DataType);
-            Ajouter_Champ("DATE_DEBUT_TACHE_NS", typeof(int));
-            Ajouter_Champ("LIB_FIN_TACHE", typeof(string));
-            Ajouter_Champ("LIB_AVANCEMENT_TACHE", typeof(string));
-            Ajouter_Champ("FLAG_FILTRE", typeof(bool));
+                if (w_oListeTache.f_Libelle_Colonne_Tache(w_Col.ColumnName) is string w_strLibelle)
+                    Ajouter_Champ(w_Col.ColumnName, w_strLibelle, w_Col.DataType);
+            // Les champs calculés : les textes de leurs colonnes dans frmOrdonnancerRessource et frm_gamme_courante.
+            Ajouter_Champ("DATE_DEBUT_TACHE_NS", _oBag.Local.GetText(0, "_#0083", "Sem"), typeof(int));
+            Ajouter_Champ("LIB_FIN_TACHE", _oBag.Local.GetText(0, "_#0645", "Fin"), typeof(string));
+            Ajouter_Champ("LIB_AVANCEMENT_TACHE", _oBag.Local.GetText(0, "_#1677", "Statut"), typeof(string));
+            Ajouter_Champ("FLAG_FILTRE", string.Empty, typeof(bool));
 
             foreach (string w_Champ in s_ChampsPermanents)
             {
@@ -83,12 +87,12 @@ namespace DirectPlanning.AppLayer
             }
         }
 
-        private void Ajouter_Champ(string p_FieldName, Type p_Type)
+        private void Ajouter_Champ(string p_FieldName, string p_strLibelle, Type p_Type)
         {
             dsListeConfig.dtListeChampRow w_Row = (dsListeConfig.dtListeChampRow)dsListeConfig.dtListeChamp.NewRow();
             w_Row.FieldName = p_FieldName;
-            w_Row.LongName = p_FieldName;
-            w_Row.HeaderText = p_FieldName;
+            w_Row.LongName = p_strLibelle;
+            w_Row.HeaderText = p_strLibelle;
             w_Row["GroupName"] = _oPlanning.dsTache.TACHE.TableName;
             w_Row.GridEnabled = true;
             w_Row.Visible = true;

@@ -127,7 +127,7 @@ namespace DirectPlanning.AppLayer
         }
 
         /// <summary>Libellé d'une colonne des tâches dans la liste des champs ; null pour une zone ou une entité non configurée, ou une colonne sans libellé.</summary>
-        private string f_Libelle_Colonne_Tache(string p_strColonne)
+        internal string f_Libelle_Colonne_Tache(string p_strColonne)
         {
             int w_Num = int.TryParse(p_strColonne.Substring(p_strColonne.LastIndexOf('_') + 1), out int w_n) ? w_n : 0;
             if (p_strColonne.StartsWith("DONNEE_PARAM_"))
