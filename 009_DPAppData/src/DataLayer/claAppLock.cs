@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Runtime.CompilerServices;
 using DirectPlanning.DataLayer;
 
 namespace DirectPlanning.AppLayer
@@ -86,7 +87,9 @@ namespace DirectPlanning.AppLayer
             get { return _oPlanning.Utilisateur_Courant?.Identifiant ?? 0; }
         }
 
-        /// <summary>Lit le verrou de la base ; faux si la base ne répond pas.</summary>
+        /// <summary>Lit le verrou de la base ; faux si la base ne répond pas. Le traitement de fond le relit pendant que la
+        /// fenêtre pose le verrou et ouvre sa session : les trois ne se croisent pas.</summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool Get_Lock()
         {
             return f_Base(b =>
@@ -116,6 +119,7 @@ namespace DirectPlanning.AppLayer
         /// à elle, ou si la session qui le tenait est terminée ; Libre le rend s'il est à elle.
         /// Rend vrai quand le verrou est obtenu (ou rendu).
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool Pose_Lock(eTypeLock p_Type)
         {
             var w_blnRetour = f_Base(b =>
@@ -132,6 +136,7 @@ namespace DirectPlanning.AppLayer
         }
 
         /// <summary>Ouvre la session de cette ouverture ; un verrou déjà obtenu lui est rattaché.</summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool Demarrage_Session(eTypeSession p_Type)
         {
             var w_Id = f_Base(b => Convert.ToInt32(b.Lire_Valeur("INSERT INTO \"" + TABLE_SESSION + "\" (\"ID_SESSION\", \"ID_USER\", \"ID_TYPE_SESSION\", \"MACHINE_NAME\", \"DATE_DEBUT\", \"NB_SAUVEGARDES\", \"NB_IMPORTS\", "
