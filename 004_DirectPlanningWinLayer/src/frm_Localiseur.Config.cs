@@ -326,9 +326,7 @@ public partial class frm_Localiseur
             w_Picker.dt_Champ = _dt_ChampRef;
             w_Picker.dt_Groupe = _dt_Groupe;
             w_Picker.Flag_Picker_Filtre = true;
-            // Sous le critère, au-dessus sans place dessous ; Formulaire_Configurer le garde ensuite dans l'écran.
-            Rectangle w_Ecran = Screen.GetWorkingArea(w_Zone);
-            w_Picker.Location = new Point(w_Zone.X, w_Zone.Bottom + w_Picker.Height <= w_Ecran.Bottom ? w_Zone.Bottom : Math.Max(w_Ecran.Top, w_Zone.Top - w_Picker.Height));
+            w_Picker.Location = new Point(w_Zone.X, f_Haut_Picker(w_Zone, w_Picker.Height));
             w_Picker.Formulaire_Configurer(_oPlanning.Type_Planning);
             if (w_Picker.ShowDialog(this) == DialogResult.OK && string.Compare(w_Picker.Code_Choisi, "?", true) != 0
                 && f_Remplir_Critere(w_ctl, w_Picker.Code_Choisi, string.Empty))
@@ -340,6 +338,16 @@ public partial class frm_Localiseur
                 w_ctl.Actif = false;
         }
         f_Signale_Changement_Filtre();
+    }
+
+    /// <summary>
+    /// Le haut d'un picker de p_Hauteur ouvert pour le critère p_Zone : sous lui, au-dessus sans place dessous ;
+    /// le Formulaire_Configurer du picker, appelé ensuite, le garde dans l'écran.
+    /// </summary>
+    private static int f_Haut_Picker(Rectangle p_Zone, int p_Hauteur)
+    {
+        Rectangle w_Ecran = Screen.GetWorkingArea(p_Zone);
+        return p_Zone.Bottom + p_Hauteur <= w_Ecran.Bottom ? p_Zone.Bottom : Math.Max(w_Ecran.Top, p_Zone.Top - p_Hauteur);
     }
 
     /// <summary>Choix de la valeur d'un critère dans la liste des codes de son champ (oui / non pour un booléen).</summary>
@@ -387,8 +395,7 @@ public partial class frm_Localiseur
                 w_Picker.SelectionMultiplePermise = true;
             }
             Rectangle w_Zone = w_ctl.RectangleToScreen(w_ctl.ClientRectangle);
-            Rectangle w_Ecran = Screen.GetWorkingArea(w_Zone);
-            w_Picker.Location = new Point(Math.Max(0, w_Zone.Right - w_Picker.Width), w_Zone.Bottom + w_Picker.Height <= w_Ecran.Bottom ? w_Zone.Bottom : Math.Max(w_Ecran.Top, w_Zone.Top - w_Picker.Height));
+            w_Picker.Location = new Point(Math.Max(0, w_Zone.Right - w_Picker.Width), f_Haut_Picker(w_Zone, w_Picker.Height));
             w_Picker.Formulaire_Configurer();
             if (w_Picker.ShowDialog(this) == DialogResult.OK)
                 f_Signale_Changement_Filtre();
