@@ -506,7 +506,7 @@ namespace DirectPlanning.WinLayer
         /// Filter counterpart of Convert_IdStyle_to_ColumnType. Time, list, duration, priority and
         /// unit styles give Real, and MULTI_DATE gives Text.
         /// </summary>
-        public eFilterTextBoxColumnType Convert_IdStyle_to_FilterColumnType(eSchemaStyleChampListe p_Id_Style)
+        public static eFilterTextBoxColumnType Convert_IdStyle_to_FilterColumnType(eSchemaStyleChampListe p_Id_Style)
         {
             switch (p_Id_Style)
             {
@@ -771,7 +771,7 @@ namespace DirectPlanning.WinLayer
                     oSlot.SQLDateFormat = "";
                     oSlot.LbtnVisible = true;
                     oSlot.RbtnVisible = false;
-                    oSlot.ColumnType = this.Convert_IdStyle_to_FilterColumnType((eSchemaStyleChampListe)oRow.id_Style);
+                    oSlot.ColumnType = Convert_IdStyle_to_FilterColumnType((eSchemaStyleChampListe)oRow.id_Style);
                     oSlot.LabelText = oRow.LongName;
 
                     switch ((eSchemaStyleChampListe)oRow.id_Style)

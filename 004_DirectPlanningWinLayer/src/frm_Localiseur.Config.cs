@@ -274,7 +274,7 @@ public partial class frm_Localiseur
         p_ctl.FilterBox.Engine = eFilterTextBoxEngine.Dataset;
         p_ctl.FilterBox.ColumnName = p_FieldName;
         p_ctl.FilterBox.DefaultOperatorIsEqual = true;
-        p_ctl.ColumnType = Convert_IdStyle_to_FilterColumnType((eSchemaStyleChampListe)w_Row.id_Style);
+        p_ctl.ColumnType = frmDetailListeParametrable.Convert_IdStyle_to_FilterColumnType((eSchemaStyleChampListe)w_Row.id_Style);
         p_ctl.RbtnVisible = (eSchemaStyleChampListe)w_Row.id_Style == eSchemaStyleChampListe.BOOLEAN_ONLY || (!string.IsNullOrEmpty(w_Row.JoinTable) && w_Row.PickerEnabled);
         p_ctl.Valeur = p_New_Filter;
         p_ctl.Actif = true;

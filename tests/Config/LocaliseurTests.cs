@@ -72,5 +72,67 @@ namespace Tests.Config
                 Assert.Equal(new[] { 2L }, ((System.Data.DataView)w_Localiseur.gri_Liste.Datasource).Cast<System.Data.DataRowView>().Select(r => System.Convert.ToInt64(r["ID_TACHE"])));
             }
         }
+
+        [Fact]
+        public void A_date_criterion_finds_the_tasks_of_its_day_and_a_yes_no_criterion_the_locked_task_or_the_others()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                // La tâche 1 commence le lendemain, verrouillée ; la tâche 2 reste le 04/03/2024 à 10 h.
+                var w_Tache = w_frm.Planning.dsTache.TACHE.FindByID_TACHE(1);
+                w_Tache.DATE_DEBUT_TACHE = w_Tache.DATE_DEBUT_TACHE.AddDays(1);
+                w_Tache.DATE_FIN_TACHE = w_Tache.DATE_FIN_TACHE.AddDays(1);
+                w_Tache.FLAG_TACHE_VERROUILLEE = true;
+                frm_Localiseur w_Localiseur = null;
+                // Une liste par ouverture du localiseur, qui garde ses critères d'une ouverture à l'autre.
+                long[] Lister(System.Action p_Criteres)
+                {
+                    w_frm.rbtAccueil_Localiseur.PerformClick();
+                    w_Localiseur = Application.OpenForms.OfType<frm_Localiseur>().Single();
+                    p_Criteres();
+                    var w_Messages = new System.Collections.Generic.List<string>();
+                    Tests.Start.FenetrePrincipaleTests.Fenetres(f => { w_Messages.Add(Tests.Start.RubanOrbeTests.Texte(f)); f.DialogResult = DialogResult.Cancel; }, () => w_Localiseur.tsb_Affiche_Liste.PerformClick());
+                    Assert.Empty(w_Messages);
+                    long[] w_Taches = ((System.Data.DataView)w_Localiseur.gri_Liste.Datasource).Cast<System.Data.DataRowView>().Select(r => System.Convert.ToInt64(r["ID_TACHE"])).ToArray();
+                    w_frm.rbtAccueil_Localiseur.PerformClick();
+                    return w_Taches;
+                }
+                // Le critère du champ (choisi dans la liste des données au besoin), son texte tapé.
+                ctlCritere_Localisateur Critere(string p_Champ, string p_Texte)
+                {
+                    var w_Criteres = w_Localiseur.flp_Criteres.Controls.OfType<ctlCritere_Localisateur>();
+                    ctlCritere_Localisateur w_ctl = w_Criteres.SingleOrDefault(c => (string)c.Tag == p_Champ) ?? w_Criteres.Last(c => !c.Actif);
+                    if (!w_ctl.Actif)
+                        Tests.Start.FenetrePrincipaleTests.Fenetres(f =>
+                        {
+                            var w_Liste = (frmPickerTreeView)f;
+                            w_Liste.tvw_ListeCodes.SelectedNode = w_Liste.tvw_ListeCodes.Nodes.Find(p_Champ, true).Single();
+                            w_Liste.btn_OK.PerformClick();
+                        }, () => Tests.Controls.ControlTestHelper.Raise(w_ctl.lbl_Ajouter, "OnClick", System.EventArgs.Empty));
+                    if (p_Texte != null)
+                    {
+                        w_ctl.FilterBox.TextBox1.Text = p_Texte;
+                        Tests.Controls.ControlTestHelper.Raise(w_ctl.FilterBox.TextBox1, "OnValidated", System.EventArgs.Empty);
+                    }
+                    return w_ctl;
+                }
+
+                Assert.Equal(new[] { 2L }, Lister(() => Critere("DATE_DEBUT_TACHE", new System.DateTime(2024, 3, 4).ToShortDateString())));
+                // « OUI » choisi dans la liste des valeurs (F7) du critère « Tâche verrouillée », le critère « Début » vidé.
+                Assert.Equal(new[] { 1L }, Lister(() =>
+                {
+                    Critere("DATE_DEBUT_TACHE", string.Empty);
+                    ctlCritere_Localisateur w_Verrou = Critere("FLAG_TACHE_VERROUILLEE", null);
+                    Tests.Start.FenetrePrincipaleTests.Fenetres(f =>
+                    {
+                        var w_Valeurs = (frmPickerFiltreListeParam)f;
+                        w_Valeurs.ds_ListeCodes.Tables[0].Select("LIBELLE = 'OUI'").Single()["select"] = true;
+                        w_Valeurs.btn_OK.PerformClick();
+                    }, () => Tests.Controls.ControlTestHelper.Touche(w_Verrou.FilterBox.TextBox1, Keys.F7, '\0'));
+                }));
+                Assert.Equal(new[] { 2L }, Lister(() => Critere("FLAG_TACHE_VERROUILLEE", "non")));
+            }
+        }
     }
 }
