@@ -380,6 +380,47 @@ namespace Tests.Config
             return new[] { p_Fiche.btn_OK, p_Fiche.btn_Annuler }.Where(b => b.Visible && p_Fiche.pan_Bas.ClientRectangle.Contains(b.Bounds) && p_Fiche.ClientRectangle.Contains(p_Fiche.pan_Bas.Bounds)).Select(b => b.Text);
         }
 
+        [Fact]
+        public void In_the_search_s_advanced_criteria_a_start_day_or_a_range_of_days_lists_the_tasks_starting_then_and_text_and_yes_no_filters_still_list_theirs()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                // La tâche 2 (le 4 mars 2024 à 10 h, comme la tâche 1 à 8 h) déplacée au lendemain.
+                var w_Tache = w_frm.Planning.dsTache.TACHE.FindByID_TACHE(2);
+                w_Tache.DATE_DEBUT_TACHE = w_Tache.DATE_DEBUT_TACHE.AddDays(1);
+                w_Tache.DATE_FIN_TACHE = w_Tache.DATE_FIN_TACHE.AddDays(1);
+                string Jour(int p_Jour) => new DateTime(2024, 3, p_Jour).ToString("d");
+                w_frm.rbtAccueil_Recherche_Liste.PerformClick();
+                frmDetailListeParametrable d = Application.OpenForms.OfType<frmDetailListeParametrable>().Single();
+                var w_Messages = new List<string>();
+                // Aux critères avancés, le champ choisi d'un clic sur le bouton gauche de la première zone, le filtre tapé, la liste affichée.
+                long[] Taches(string p_strChamp, string p_strFiltre)
+                {
+                    d.ongr_Liste.SelectedTab = d.ong_CriteresAvances;
+                    Application.DoEvents();
+                    CalreVo.Controls.VSFilterTextBox w_Zone = d.txt_Filtre0;
+                    w_Zone.TextBox1.Focus();
+                    Fiche<frmPickerTreeView>(() => Tests.Controls.ControlTestHelper.Clic(w_Zone, new System.Drawing.Point(w_Zone.TextBox1.Left - 10, w_Zone.Height / 2)), p =>
+                    {
+                        p.tvw_ListeCodes.SelectedNode = p.tvw_ListeCodes.Nodes.Find(p_strChamp, true).Single();
+                        p.btn_OK.PerformClick();
+                    });
+                    w_Zone.BoxText = p_strFiltre;
+                    FenetrePrincipaleTests.Fenetres(f => { w_Messages.Add(f.Text); f.DialogResult = DialogResult.OK; }, () => d.btn_ts_Actions_Calculer.PerformClick());
+                    Assert.Empty(w_Messages);
+                    return ((DataView)d.gri_Liste.DataSource).Cast<DataRowView>().Select(r => Convert.ToInt64(r["ID_TACHE"])).ToArray();
+                }
+                Assert.Equal(new long[] { 1 }, Taches("DATE_DEBUT_TACHE", Jour(4)));
+                Assert.Equal(new long[] { 2 }, Taches("DATE_DEBUT_TACHE", Jour(5) + ":" + Jour(6)));
+                Assert.Equal(new long[] { 1, 2 }, Taches("DATE_DEBUT_TACHE", Jour(3) + ":" + Jour(5)));
+                Assert.Equal(new long[] { 2 }, Taches("LIB_TACHE", "Tâche 2"));
+                Assert.Equal(new long[] { 1, 2 }, Taches("FLAG_TACHE_VERROUILLEE", "NON"));
+                Assert.Empty(Taches("FLAG_TACHE_VERROUILLEE", "OUI"));
+                d.Close();
+            }
+        }
+
         /// <summary>Clique du bouton droit de la souris le titre de la première colonne de la grille.</summary>
         private static void Cliquer_Titre(DataGrid p_Grille)
         {

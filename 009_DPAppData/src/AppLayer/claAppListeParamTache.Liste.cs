@@ -251,9 +251,14 @@ namespace DirectPlanning.AppLayer
             w_dt.AcceptChanges();
         }
 
+        /// <summary>
+        /// Filtres joints par ET ; les dates qu'y écrit la recherche (zones de filtre en syntaxe SQL Server :
+        /// CONVERT(datetime,'yyyyMMdd',112) ou 'yyyy-MM-dd HH:mm:ss.fff',121) lues comme des dates de DataTable (#MM/dd/yyyy ...#).
+        /// </summary>
         private string f_Filtre()
         {
-            return string.Join(" AND ", new[] { Filtre_Primaire, Filtre_Secondaire }.Where(f => !string.IsNullOrWhiteSpace(f)).Select(f => "(" + f + ")"));
+            string w_strFiltre = string.Join(" AND ", new[] { Filtre_Primaire, Filtre_Secondaire }.Where(f => !string.IsNullOrWhiteSpace(f)).Select(f => "(" + f + ")"));
+            return System.Text.RegularExpressions.Regex.Replace(w_strFiltre, @"CONVERT\(datetime,'(\d{4})-?(\d\d)-?(\d\d)([^']*)',1(12|21)\)", "#$2/$3/$1$4#");
         }
 
         private Type f_Type_Champ(string p_Champ)
