@@ -72,5 +72,45 @@ namespace Tests.Config
                 Assert.Equal(new[] { 2L }, ((System.Data.DataView)w_Localiseur.gri_Liste.Datasource).Cast<System.Data.DataRowView>().Select(r => System.Convert.ToInt64(r["ID_TACHE"])));
             }
         }
+
+        [Fact]
+        public void The_localisers_highlight_and_filter_each_on_then_off_give_a_new_user_the_Gantt_back()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                w_frm.rbtAccueil_Localiseur.PerformClick();
+                frm_Localiseur w_Localiseur = Application.OpenForms.OfType<frm_Localiseur>().Single();
+                ctlCritere_Localisateur w_ctl = w_Localiseur.flp_Criteres.Controls.OfType<ctlCritere_Localisateur>().Last(c => !c.Actif);
+                Tests.Start.FenetrePrincipaleTests.Fenetres(f =>
+                {
+                    var w_Liste = (frmPickerTreeView)f;
+                    w_Liste.tvw_ListeCodes.SelectedNode = w_Liste.tvw_ListeCodes.Nodes.Find("ID_TACHE_ERP", true).Single();
+                    w_Liste.btn_OK.PerformClick();
+                }, () => Tests.Controls.ControlTestHelper.Raise(w_ctl.lbl_Ajouter, "OnClick", System.EventArgs.Empty));
+                w_ctl.Valeur = "OF-2";
+                w_Localiseur.tsb_Affiche_Liste.PerformClick();
+                var w_Gantt = Tests.Start.FenetrePrincipaleTests.Gantt(w_frm).Gantt;
+                const int INACTIF = global::VelneTro.AppLayer.claAppEvidence.INACTIF;
+                // Accueil ▸ « Recherche et listes » ouvre sa fenêtre, mise en évidence ou filtre du localiseur actif puis arrêté.
+                void Rechercher()
+                {
+                    w_frm.rbtAccueil_Recherche_Liste.PerformClick();
+                    Application.OpenForms.OfType<frmDetailListeParametrable>().Single(f => f.Visible).Close();
+                }
+                // La tâche 1, hors du résultat, est grisée par la mise en évidence, cachée par le filtre ; rendue ensuite.
+                foreach (ToolStripButton w_Bouton in new[] { w_Localiseur.tsb_Evidence, w_Localiseur.tsb_Filtrer })
+                {
+                    w_Bouton.PerformClick();
+                    Assert.True(w_frm.Evidence.Actif ? System.Convert.ToInt32(w_Gantt.GetNodeByID("1").get_DataField(16)) == INACTIF : w_frm.Evidence.Filter);
+                    Rechercher();
+                    w_Bouton.PerformClick();
+                    Assert.False(w_frm.Evidence.Actif || w_frm.Evidence.Filter);
+                    Assert.NotEqual(INACTIF, System.Convert.ToInt32(w_Gantt.GetNodeByID("1").get_DataField(16)));
+                    Assert.True(w_frm.rpl_Accueil_Criteres_Rapides.Enabled);
+                }
+                Rechercher();
+            }
+        }
     }
 }

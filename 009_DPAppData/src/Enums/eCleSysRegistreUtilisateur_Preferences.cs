@@ -12,7 +12,8 @@ namespace DirectPlanning
         [DefaultValue(false)] DateAncrageActive = 5,
         DateAncrageDate = 6,
         DateVueGauche = 7,
-        [DefaultValue("")] Index_Contexte_Courant = 9,
+        // « Même ressource » (eCleCriteresRapides.Resource), le contexte où la fenêtre principale démarre.
+        [DefaultValue("10")] Index_Contexte_Courant = 9,
         eMemoriserDateFinAffichage = 11,
         ePreferencesPositionnementAuDebut = 12,
     }
