@@ -943,9 +943,7 @@ namespace DirectPlanning.WinLayer
                 frmPickerFiltreListeParam.NumDonnee = p_ChampRef.NumDonnee;
 
                 frmPickerFiltreListeParam.SelectionMultiplePermise = true;
-                // Selection is by label only when the field name, lowercased, does not start with
-                // "cod", "id" or "num_", and the join table is not DONNEE_REF (case ignored).
-                frmPickerFiltreListeParam.SelectionLibelle = !p_ChampRef.FieldName.ToLower().StartsWith("cod") && !p_ChampRef.FieldName.ToLower().StartsWith("id") && !p_ChampRef.FieldName.ToLower().StartsWith("num_") && String.Compare(p_ChampRef.JoinTable, "DONNEE_REF", true) != 0;
+                frmPickerFiltreListeParam.SelectionLibelle = Selection_Par_Libelle(p_ChampRef);
             }
 
             if (p_ChampRef.FieldName.ToLower().StartsWith("id"))
@@ -981,6 +979,15 @@ namespace DirectPlanning.WinLayer
             frmPickerFiltreListeParam.Dispose();
             // Recalculation is requested whether or not a value was chosen.
             this.Formulaire_Demande_Recalcul();
+        }
+
+        /// <summary>
+        /// Selection is by label only when the field name, lowercased, does not start with
+        /// "cod", "id" or "num_", and the join table is not DONNEE_REF (case ignored).
+        /// </summary>
+        internal static bool Selection_Par_Libelle(dsListeConfig.dtListeChampRow p_ChampRef)
+        {
+            return !p_ChampRef.FieldName.ToLower().StartsWith("cod") && !p_ChampRef.FieldName.ToLower().StartsWith("id") && !p_ChampRef.FieldName.ToLower().StartsWith("num_") && String.Compare(p_ChampRef.JoinTable, "DONNEE_REF", true) != 0;
         }
 
         #endregion

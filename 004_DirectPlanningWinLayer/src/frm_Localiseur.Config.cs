@@ -178,11 +178,10 @@ public partial class frm_Localiseur
             w_Filtres.Add("(" + w_ctl.FilterBox.Filter + ")");
         }
         _oListeParam.Filtre_Secondaire = string.Join(" AND ", w_Filtres);
-        if (_ds_Liste == null)
-        {
-            _ds_Liste = new DataSet();
-            _ds_Liste.Tables.Add(new DataTable("dt_liste"));
-        }
+        // Un DataSet neuf à chaque lecture, comme la recherche (Grille_Creer_Dataset) : la vue triée
+        // de la lecture précédente (_dv_Liste) reste sur l'ancienne table, dont Fill_Liste refait les colonnes.
+        _ds_Liste = new DataSet();
+        _ds_Liste.Tables.Add(new DataTable("dt_liste"));
         try
         {
             _oListeParam.Fill_Liste(_ds_Liste, _dt_ChampRef, p_Demande_Requete);
@@ -393,6 +392,7 @@ public partial class frm_Localiseur
                 w_Picker.Nom_Colonne_Libelle = w_Row.JoinDataColumn;
                 w_Picker.NumDonnee = w_Row.NumDonnee;
                 w_Picker.SelectionMultiplePermise = true;
+                w_Picker.SelectionLibelle = frmDetailListeParametrable.Selection_Par_Libelle(w_Row);
             }
             Rectangle w_Zone = w_ctl.RectangleToScreen(w_ctl.ClientRectangle);
             w_Picker.Location = new Point(Math.Max(0, w_Zone.Right - w_Picker.Width), f_Haut_Picker(w_Zone, w_Picker.Height));

@@ -6,6 +6,7 @@ using CalreVo.Kernel;
 using DirectPlanning;
 using DirectPlanning.AppLayer;
 using DirectPlanning.WinLayer;
+using Tests.Start;
 using Xunit;
 
 namespace Tests.Config
@@ -71,6 +72,71 @@ namespace Tests.Config
                 w_Localiseur.tsb_Affiche_Liste.PerformClick();
                 Assert.Equal(new[] { 2L }, ((System.Data.DataView)w_Localiseur.gri_Liste.Datasource).Cast<System.Data.DataRowView>().Select(r => System.Convert.ToInt64(r["ID_TACHE"])));
             }
+        }
+
+        [Fact]
+        public void The_value_list_of_a_label_criterion_writes_the_labels_ticked_and_the_search_finds_their_tasks()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                // Une machine M2, où passe la tâche 2.
+                w_frm.Planning.dsRessource.RESSOURCE.Rows.Add(w_frm.Planning.dsRessource.RESSOURCE.NewRow().Remplir(("COD_RESSOURCE", "M2"), ("LIB_RESSOURCE", "Machine M2")));
+                w_frm.Planning.dsTache.TACHE.FindByID_TACHE(2).COD_RESSOURCE = "M2";
+                w_frm.rbtAccueil_Localiseur.PerformClick();
+                frm_Localiseur w_Localiseur = Application.OpenForms.OfType<frm_Localiseur>().Single();
+                ctlCritere_Localisateur w_ctl = Critere(w_Localiseur, "LIB_RESSOURCE");
+                // Sa liste de valeurs (bouton de droite, F7) : « Machine M2 » cochée, « Finir la sélection ».
+                FenetrePrincipaleTests.Fenetres(f =>
+                {
+                    var w_Liste = (frmPickerFiltreListeParam)f;
+                    var w_dv = (System.Data.DataView)w_Liste.gri_ListeCodes.DataSource;
+                    Rectangle w_Cellule = w_Liste.gri_ListeCodes.GetCellBounds(w_dv.Cast<System.Data.DataRowView>().ToList().FindIndex(r => (string)r["COD_RESSOURCE"] == "M2"), 1);
+                    var w_Clic = new MouseEventArgs(MouseButtons.Left, 1, w_Cellule.X + w_Cellule.Width / 2, w_Cellule.Y + w_Cellule.Height / 2, 0);
+                    foreach (string w_strMethode in new[] { "OnMouseDown", "OnMouseUp" })
+                        Tests.Controls.ControlTestHelper.Raise(w_Liste.gri_ListeCodes, w_strMethode, w_Clic);
+                    w_Liste.btn_OK.PerformClick();
+                }, () => Tests.Controls.ControlTestHelper.Raise(w_ctl.FilterBox.TextBox1, "OnKeyDown", new KeyEventArgs(Keys.F7)));
+                Assert.Equal("Machine M2", w_ctl.FilterBox.BoxText);
+                Assert.Equal(new[] { 2L }, Liste(w_Localiseur));
+            }
+        }
+
+        [Fact]
+        public void The_localiser_lists_again_after_each_change_of_its_criteria()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                w_oTest.Fenetre.rbtAccueil_Localiseur.PerformClick();
+                frm_Localiseur w_Localiseur = Application.OpenForms.OfType<frm_Localiseur>().Single();
+                Assert.Equal(new[] { 1L, 2L }, Liste(w_Localiseur));
+                w_Localiseur.tsb_Criteres.PerformClick();
+                Critere(w_Localiseur, "ID_TACHE_ERP").Valeur = "OF-2";
+                Assert.Equal(new[] { 2L }, Liste(w_Localiseur));
+                w_Localiseur.tsb_Criteres.PerformClick();
+                w_Localiseur.chk_Planifier.Checked = false;
+                Assert.Empty(Liste(w_Localiseur));
+            }
+        }
+
+        /// <summary>Le champ p_strChamp choisi, par sa liste des données, dans le critère vide (« Ajouter ») du localiseur.</summary>
+        private static ctlCritere_Localisateur Critere(frm_Localiseur p_Localiseur, string p_strChamp)
+        {
+            ctlCritere_Localisateur w_ctl = p_Localiseur.flp_Criteres.Controls.OfType<ctlCritere_Localisateur>().Last(c => !c.Actif);
+            FenetrePrincipaleTests.Fenetres(f =>
+            {
+                var w_Liste = (frmPickerTreeView)f;
+                w_Liste.tvw_ListeCodes.SelectedNode = w_Liste.tvw_ListeCodes.Nodes.Find(p_strChamp, true).Single();
+                w_Liste.btn_OK.PerformClick();
+            }, () => Tests.Controls.ControlTestHelper.Raise(w_ctl.lbl_Ajouter, "OnClick", System.EventArgs.Empty));
+            return w_ctl;
+        }
+
+        /// <summary>Les tâches que « Afficher la liste » montre, sans message (« Echec de la lecture des données »).</summary>
+        private static long[] Liste(frm_Localiseur p_Localiseur)
+        {
+            Assert.Empty(Tests.WinLayer.WinLayerTestHelper.Messages(() => p_Localiseur.tsb_Affiche_Liste.PerformClick()));
+            return ((System.Data.DataView)p_Localiseur.gri_Liste.Datasource).Cast<System.Data.DataRowView>().Select(r => System.Convert.ToInt64(r["ID_TACHE"])).ToArray();
         }
     }
 }

@@ -222,8 +222,8 @@ namespace DirectPlanning.AppLayer
         {
             DataTable w_dt = p_ds.Tables[0];
             w_dt.Clear();
-            w_dt.Columns.Clear();
             w_dt.PrimaryKey = null;
+            w_dt.Columns.Clear();
             List<string> w_Champs = s_ChampsTechniques.ToList();
             foreach (dsListeConfig.dtListeChampRow w_Row in p_dtChamps)
                 if ((w_Row.Checked || w_Row.Required) && !w_Champs.Contains(w_Row.FieldName))
