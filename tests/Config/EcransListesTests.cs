@@ -359,6 +359,52 @@ namespace Tests.Config
             }
         }
 
+        [Fact]
+        public void An_automatic_export_of_a_new_list_never_shown_writes_its_ticked_fields_and_every_task_and_fails_in_a_folder_that_cannot_be_made()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                string w_strDossier = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N"));
+                string w_strFichier = System.IO.Path.GetTempFileName();
+                try
+                {
+                    Ouvrir<frmListeListesParametrables>(w_oTest.Fenetre.rbt_ListeParam_Liste, w_Liste =>
+                    {
+                        Fiche<frmDetailListeParametrable>(() => w_Liste.ts_btn_Liste_Nouveau.PerformClick(), d =>
+                        {
+                            d.txt_Nom_liste.BoxText = "Tour du jour";
+                            d.ongr_Liste.SelectedTab = d.ong_Export;
+                            d.chk_Export_Active.Checked = true;
+                            d.cbo_Export_Mode.SelectedIndex = d.cbo_Export_Mode.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "Manuel");
+                            d.cbo_Export_Type.SelectedIndex = d.cbo_Export_Type.Items.Cast<object>().ToList().FindIndex(i => i.ToString().StartsWith("Fichier CSV, séparateur point-virgule"));
+                            // Un dossier à créer, puis un dossier sous un fichier, qui ne peut l'être.
+                            var w_lstMessages = new List<string>();
+                            foreach (string w_strRepertoire in new[] { w_strDossier, System.IO.Path.Combine(w_strFichier, "x") })
+                            {
+                                d.txt_Export_Repertoire.Value = w_strRepertoire;
+                                FenetrePrincipaleTests.Fenetres(b => { w_lstMessages.Add(RubanOrbeTests.Texte(b)); b.DialogResult = DialogResult.OK; }, () => d.btn_ts_Action_Export_Auto.PerformClick());
+                            }
+                            string[] w_Lignes = System.IO.File.ReadAllLines(System.IO.Directory.GetFiles(w_strDossier).Single());
+                            Assert.Equal("Descriptif de la tâche;Libellé de la ressource;Début;Fin", w_Lignes.FirstOrDefault());
+                            Assert.Equal(new[] { "Tâche 1;Machine M1", "Tâche 2;Machine M1" }, w_Lignes.Skip(1).Select(l => string.Join(";", l.Split(';').Take(2))));
+                            Assert.Equal(new[] { "Export automatique réalisé avec succès", "Export automatique en échec" }, w_lstMessages);
+                            // Montrée ensuite, la liste a les mêmes colonnes.
+                            d.btn_ts_Actions_Calculer.PerformClick();
+                            Assert.Equal(new[] { "LIB_TACHE", "LIB_RESSOURCE", "DATE_DEBUT_TACHE", "DATE_FIN_TACHE" }, d.gri_Liste.TableStyles[0].GridColumnStyles.Cast<DataGridColumnStyle>().Select(c => c.MappingName));
+                            FenetrePrincipaleTests.Fenetres(b => b.DialogResult = DialogResult.No, () => d.Close());
+                        });
+                        w_Liste.btn_Fermer.PerformClick();
+                    });
+                }
+                finally
+                {
+                    if (System.IO.Directory.Exists(w_strDossier))
+                        System.IO.Directory.Delete(w_strDossier, true);
+                    System.IO.File.Delete(w_strFichier);
+                }
+            }
+        }
+
         /// <summary>Active l'entité 1 sous le nom « Client » (avec la zone 1 nommée p_strZone quand il est donné) dans Configuration › Entités ; rend sa commande de Données › Entités.</summary>
         private static RibbonItem Client(frmMain p_frm, string p_strZone)
         {

@@ -106,9 +106,13 @@ namespace DirectPlanning.AppLayer
         /// <summary>Tâches lues par Liste_Charger_Dataset, dans l'ordre du tri de la liste.</summary>
         public DataTable Table_Liste { get; private set; } = new DataTable("dt_liste");
 
-        /// <summary>Remplit la liste des champs : ceux des tâches, ceux de leur ressource, section et opération, et ceux des entités configurées.</summary>
+        /// <summary>
+        /// Remplit la liste des champs : ceux des tâches, ceux de leur ressource, section et opération, et ceux des entités configurées.
+        /// Relue, elle garde les coches, places, largeurs et filtres que la fenêtre qui la montre y a mis.
+        /// </summary>
         public void Initialiser()
         {
+            var w_Etats = dsListeConfig.dtListeChamp.Select().ToDictionary(r => (string)r["FieldName"], r => (r["Checked"], r["Order"], r["Width"], r["FilterText"]));
             dsListeConfig.Clear();
             f_Ajouter_Groupe("TACHE", Texte("Tâche"));
             f_Ajouter_Groupe("RESSOURCE", Texte("Ressource"));
@@ -124,6 +128,9 @@ namespace DirectPlanning.AppLayer
             f_Ajouter_Champ("TACHE", "LIB_ACTIVITE", Texte("Libellé de l'opération"), typeof(string), "ACTIVITE", 0);
             foreach (dsConfigEntite0.CONFIG_ENTITERow w_Entite in _oPlanning.dsConfigEntite.CONFIG_ENTITE.Select(string.Empty, "NUM_ENTITE", DataViewRowState.CurrentRows))
                 f_Ajouter_Champ("TACHE", "LIB_ENTITE_" + w_Entite.NUM_ENTITE, w_Entite.LABEL_LIB_ENTITE, typeof(string), "ENTITE", w_Entite.NUM_ENTITE);
+            foreach (dsListeConfig.dtListeChampRow w_Row in dsListeConfig.dtListeChamp)
+                if (w_Etats.TryGetValue(w_Row.FieldName, out var w_Etat))
+                    (w_Row["Checked"], w_Row["Order"], w_Row["Width"], w_Row["FilterText"]) = w_Etat;
         }
 
         /// <summary>Libellé d'une colonne des tâches dans la liste des champs ; null pour une zone ou une entité non configurée, ou une colonne sans libellé.</summary>
@@ -386,7 +393,6 @@ namespace DirectPlanning.AppLayer
             foreach (dsListeConfig.dtListeChampRow w_Row in w_dtChamps)
             {
                 w_Row.Checked = false;
-                w_Row.Order = -1;
             }
             w_dtChamps.ClearRequired();
             foreach (claXMLListeParamChamp w_Champ in Origine.Tableau_Champs)
@@ -395,7 +401,6 @@ namespace DirectPlanning.AppLayer
                 if (w_Row == null)
                     continue;
                 w_Row.Checked = true;
-                w_Row.Order = (short)w_Champ.Position;
                 if (w_Champ.Width > 0)
                     w_Row.Width = (short)w_Champ.Width;
             }
