@@ -445,7 +445,7 @@ namespace DirectPlanning.WinLayer
         /// Maps a field style to a text-box column type. Any style not listed falls back to
         /// AlphaNum.
         /// </summary>
-        public eTextBoxColumnType Convert_IdStyle_to_ColumnType(eSchemaStyleChampListe p_Id_Style)
+        public static eTextBoxColumnType Convert_IdStyle_to_ColumnType(eSchemaStyleChampListe p_Id_Style)
         {
             switch (p_Id_Style)
             {

@@ -206,7 +206,7 @@ public partial class frm_Localiseur
         {
             if (!w_dt.Columns.Contains(w_Champ.FieldName) || w_Champ.FieldName == "ID_TACHE")
                 continue;
-            VSDataGridViewColumn w_Col = gri_Liste.AddColumn(w_Champ.HeaderText, w_Champ.FieldName, Convert_IdStyle_to_ColumnType((eSchemaStyleChampListe)w_Champ.id_Style), w_Champ.Width, true, null);
+            VSDataGridViewColumn w_Col = gri_Liste.AddColumn(w_Champ.HeaderText, w_Champ.FieldName, frmDetailListeParametrable.Convert_IdStyle_to_ColumnType((eSchemaStyleChampListe)w_Champ.id_Style), w_Champ.Width, true, null);
             if (w_dt.Columns[w_Champ.FieldName].DataType == typeof(DateTime))
                 w_Col.Format = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Replace("yyyy", "yy") + " " + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
         }

@@ -20,19 +20,13 @@ namespace Tests.Config
             using (var w_oTest = new RubanTestHelper())
             {
                 frmMain w_frm = w_oTest.Fenetre;
-                // Ouvert puis fermé une première fois, le localiseur garde sa configuration dans les préférences de l'utilisateur.
-                w_frm.rbtAccueil_Localiseur.PerformClick();
-                w_frm.rbtAccueil_Localiseur.PerformClick();
-                claUser w_oUser = w_frm.Planning.Utilisateur_Courant;
-                object w_oConfig = new claXMLListeParamTache();
-                new claXmlStream().Deserialiser((string)w_oUser.GetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Localiseur_XML), ref w_oConfig);
                 // Son premier critère : le code de la tâche 2.
-                var w_oListe = (claXMLListeParamTache)w_oConfig;
-                w_oListe.Tableau_Filtres.Clear();
-                w_oListe.Tableau_Filtres.Add(new claXMLListeParamFiltre { FieldName = "ID_TACHE_ERP", FilterText = "OF-2" });
-                w_oListe.set_Option("Filtre_Actif_1", true);
-                w_oUser.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Localiseur_XML, new claXmlStream().Serialiser(w_oListe));
-
+                Configurer(w_frm, w_oListe =>
+                {
+                    w_oListe.Tableau_Filtres.Clear();
+                    w_oListe.Tableau_Filtres.Add(new claXMLListeParamFiltre { FieldName = "ID_TACHE_ERP", FilterText = "OF-2" });
+                    w_oListe.set_Option("Filtre_Actif_1", true);
+                });
                 w_frm.rbtAccueil_Localiseur.PerformClick();
                 frm_Localiseur w_Localiseur = Application.OpenForms.OfType<frm_Localiseur>().Single();
                 Assert.True(w_frm.rbtAccueil_Localiseur.Checked);
@@ -189,6 +183,41 @@ namespace Tests.Config
                 w_Localiseur.chk_Planifier.Checked = false;
                 Assert.Empty(Liste(w_Localiseur));
             }
+        }
+
+        [Fact]
+        public void The_localisers_yes_no_column_shows_tick_boxes_and_its_dates_the_format_of_their_column()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                // La tâche 2 à planifier ; la colonne « Tâche à planifier » ajoutée au résultat du localiseur.
+                var w_Tache = w_frm.Planning.dsTache.TACHE.FindByID_TACHE(2);
+                w_Tache.FLAG_TACHE_A_PLANIFIER = true;
+                Configurer(w_frm, w_oListe => w_oListe.Tableau_Champs.Add(new claXMLListeParamChamp { FieldName = "FLAG_TACHE_A_PLANIFIER", Width = 80 }));
+                w_frm.rbtAccueil_Localiseur.PerformClick();
+                frm_Localiseur w_Localiseur = Application.OpenForms.OfType<frm_Localiseur>().Single();
+                Assert.Equal(new[] { 1L, 2L }, Liste(w_Localiseur));
+                var w_Colonnes = w_Localiseur.gri_Liste.Columns.Cast<DataGridViewColumn>().ToDictionary(c => c.DataPropertyName);
+                Assert.IsType<CalreVo.Controls.VsDataGridViewCheckBoxColumn>(w_Colonnes["FLAG_TACHE_A_PLANIFIER"]);
+                DataGridViewCellCollection w_Ligne(long p_idTache) => w_Localiseur.gri_Liste.Rows.Cast<DataGridViewRow>().Single(r => System.Convert.ToInt64(r.Cells[w_Colonnes["ID_TACHE"].Index].Value) == p_idTache).Cells;
+                Assert.Equal(new object[] { false, true }, new[] { 1L, 2L }.Select(i => w_Ligne(i)[w_Colonnes["FLAG_TACHE_A_PLANIFIER"].Index].FormattedValue));
+                // La date au format que le localiseur donne à ses colonnes de dates (jour, heure).
+                var w_Format = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
+                Assert.Equal(w_Tache.DATE_DEBUT_TACHE.ToString(w_Format.ShortDatePattern.Replace("yyyy", "yy") + " " + w_Format.ShortTimePattern), w_Ligne(2)[w_Colonnes["DATE_DEBUT_TACHE"].Index].FormattedValue);
+            }
+        }
+
+        /// <summary>Le localiseur ouvert puis fermé une première fois, sa configuration (préférences de l'utilisateur) changée par p_Changer.</summary>
+        private static void Configurer(frmMain p_frm, System.Action<claXMLListeParamTache> p_Changer)
+        {
+            p_frm.rbtAccueil_Localiseur.PerformClick();
+            p_frm.rbtAccueil_Localiseur.PerformClick();
+            claUser w_oUser = p_frm.Planning.Utilisateur_Courant;
+            object w_oConfig = new claXMLListeParamTache();
+            new claXmlStream().Deserialiser((string)w_oUser.GetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Localiseur_XML), ref w_oConfig);
+            p_Changer((claXMLListeParamTache)w_oConfig);
+            w_oUser.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Localiseur_XML, new claXmlStream().Serialiser(w_oConfig));
         }
 
         /// <summary>Le champ p_strChamp choisi, par sa liste des données, dans le critère vide (« Ajouter ») du localiseur.</summary>
