@@ -124,7 +124,8 @@ namespace CalreVo.Controls
         
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
         {
-            base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
+            // The text cell draws only a string: a bool value gives no text under .NET, and Mono would write True / False.
+            base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue as string, errorText, cellStyle, advancedBorderStyle, paintParts);
             System.Windows.Forms.VisualStyles.CheckBoxState checkBoxState;
             // -2 means no image list, so a check box is drawn. -1 means the images exist but no
             // item matches, so nothing is drawn. 0 or more is an image index.
