@@ -439,30 +439,68 @@ namespace Tests.Config
                 string Jour(int p_Jour) => new DateTime(2024, 3, p_Jour).ToString("d");
                 w_frm.rbtAccueil_Recherche_Liste.PerformClick();
                 frmDetailListeParametrable d = Application.OpenForms.OfType<frmDetailListeParametrable>().Single();
-                var w_Messages = new List<string>();
-                // Aux critères avancés, le champ choisi d'un clic sur le bouton gauche de la première zone, le filtre tapé, la liste affichée.
-                long[] Taches(string p_strChamp, string p_strFiltre)
+                Assert.Equal(new long[] { 1 }, Taches_Recherche(d, "DATE_DEBUT_TACHE", Jour(4)));
+                Assert.Equal(new long[] { 2 }, Taches_Recherche(d, "DATE_DEBUT_TACHE", Jour(5) + ":" + Jour(6)));
+                Assert.Equal(new long[] { 1, 2 }, Taches_Recherche(d, "DATE_DEBUT_TACHE", Jour(3) + ":" + Jour(5)));
+                Assert.Equal(new long[] { 2 }, Taches_Recherche(d, "LIB_TACHE", "Tâche 2"));
+                Assert.Equal(new long[] { 1, 2 }, Taches_Recherche(d, "FLAG_TACHE_VERROUILLEE", "NON"));
+                Assert.Empty(Taches_Recherche(d, "FLAG_TACHE_VERROUILLEE", "OUI"));
+                d.Close();
+            }
+        }
+
+        /// <summary>Aux critères avancés de la recherche, le champ choisi d'un clic sur le bouton gauche de la première zone, le filtre tapé, la liste affichée sans message : ses tâches.</summary>
+        private static long[] Taches_Recherche(frmDetailListeParametrable d, string p_strChamp, string p_strFiltre)
+        {
+            d.ongr_Liste.SelectedTab = d.ong_CriteresAvances;
+            Application.DoEvents();
+            CalreVo.Controls.VSFilterTextBox w_Zone = d.txt_Filtre0;
+            w_Zone.TextBox1.Focus();
+            Fiche<frmPickerTreeView>(() => Tests.Controls.ControlTestHelper.Clic(w_Zone, new System.Drawing.Point(w_Zone.TextBox1.Left - 10, w_Zone.Height / 2)), p =>
+            {
+                p.tvw_ListeCodes.SelectedNode = p.tvw_ListeCodes.Nodes.Find(p_strChamp, true).Single();
+                p.btn_OK.PerformClick();
+            });
+            w_Zone.BoxText = p_strFiltre;
+            var w_Messages = new List<string>();
+            FenetrePrincipaleTests.Fenetres(f => { w_Messages.Add(f.Text); f.DialogResult = DialogResult.OK; }, () => d.btn_ts_Actions_Calculer.PerformClick());
+            Assert.Empty(w_Messages);
+            return ((DataView)d.gri_Liste.DataSource).Cast<DataRowView>().Select(r => Convert.ToInt64(r["ID_TACHE"])).ToArray();
+        }
+
+        [Fact]
+        public void In_the_search_s_advanced_criteria_a_star_or_a_percent_alone_lists_the_tasks_whose_field_is_filled()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                w_frm.Planning.dsTache.TACHE.FindByID_TACHE(1)["MEMO_TACHE"] = "Outil à changer";
+                w_frm.rbtAccueil_Recherche_Liste.PerformClick();
+                frmDetailListeParametrable d = Application.OpenForms.OfType<frmDetailListeParametrable>().Single();
+                Assert.Equal(new long[] { 1 }, Taches_Recherche(d, "MEMO_TACHE", "*"));
+                Assert.Equal(new long[] { 1 }, Taches_Recherche(d, "MEMO_TACHE", "%"));
+                Assert.Equal(new long[] { 1, 2 }, Taches_Recherche(d, "LIB_TACHE", "*"));
+                d.Close();
+            }
+        }
+
+        [Fact]
+        public void In_the_search_s_advanced_criteria_a_year_a_quarter_or_a_month_of_the_start_lists_the_tasks_starting_then()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                // La tâche 1 le 16 décembre 2026, la tâche 2 le 5 janvier 2027.
+                foreach (var (w_Id, w_Debut) in new[] { (1L, new DateTime(2026, 12, 16, 8, 0, 0)), (2L, new DateTime(2027, 1, 5, 8, 0, 0)) })
                 {
-                    d.ongr_Liste.SelectedTab = d.ong_CriteresAvances;
-                    Application.DoEvents();
-                    CalreVo.Controls.VSFilterTextBox w_Zone = d.txt_Filtre0;
-                    w_Zone.TextBox1.Focus();
-                    Fiche<frmPickerTreeView>(() => Tests.Controls.ControlTestHelper.Clic(w_Zone, new System.Drawing.Point(w_Zone.TextBox1.Left - 10, w_Zone.Height / 2)), p =>
-                    {
-                        p.tvw_ListeCodes.SelectedNode = p.tvw_ListeCodes.Nodes.Find(p_strChamp, true).Single();
-                        p.btn_OK.PerformClick();
-                    });
-                    w_Zone.BoxText = p_strFiltre;
-                    FenetrePrincipaleTests.Fenetres(f => { w_Messages.Add(f.Text); f.DialogResult = DialogResult.OK; }, () => d.btn_ts_Actions_Calculer.PerformClick());
-                    Assert.Empty(w_Messages);
-                    return ((DataView)d.gri_Liste.DataSource).Cast<DataRowView>().Select(r => Convert.ToInt64(r["ID_TACHE"])).ToArray();
+                    var w_Tache = w_frm.Planning.dsTache.TACHE.FindByID_TACHE(w_Id);
+                    w_Tache.DATE_DEBUT_TACHE = w_Debut;
+                    w_Tache.DATE_FIN_TACHE = w_Debut.AddHours(2);
                 }
-                Assert.Equal(new long[] { 1 }, Taches("DATE_DEBUT_TACHE", Jour(4)));
-                Assert.Equal(new long[] { 2 }, Taches("DATE_DEBUT_TACHE", Jour(5) + ":" + Jour(6)));
-                Assert.Equal(new long[] { 1, 2 }, Taches("DATE_DEBUT_TACHE", Jour(3) + ":" + Jour(5)));
-                Assert.Equal(new long[] { 2 }, Taches("LIB_TACHE", "Tâche 2"));
-                Assert.Equal(new long[] { 1, 2 }, Taches("FLAG_TACHE_VERROUILLEE", "NON"));
-                Assert.Empty(Taches("FLAG_TACHE_VERROUILLEE", "OUI"));
+                w_frm.rbtAccueil_Recherche_Liste.PerformClick();
+                frmDetailListeParametrable d = Application.OpenForms.OfType<frmDetailListeParametrable>().Single();
+                foreach (var (w_strFiltre, w_Id) in new[] { ("A2026", 1L), (">=A2027", 2L), ("M12", 1L), ("T4", 1L), ("<>T4", 2L), ("M1", 2L), (new DateTime(2027, 1, 5).ToString("d"), 2L) })
+                    Assert.Equal(new[] { w_Id }, Taches_Recherche(d, "DATE_DEBUT_TACHE", w_strFiltre));
                 d.Close();
             }
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using CalreVo.Controls;
 using CalreVo.Kernel;
@@ -251,7 +252,7 @@ namespace DirectPlanning.AppLayer
             string w_strFiltre = f_Filtre();
             if (w_strFiltre.Length > 0)
             {
-                var w_Gardees = new HashSet<DataRow>(w_dt.Select(w_strFiltre));
+                var w_Gardees = new HashSet<DataRow>(f_Selectionner(w_dt, w_strFiltre));
                 foreach (DataRow w_Ligne in w_dt.Rows.Cast<DataRow>().Where(r => !w_Gardees.Contains(r)).ToList())
                     w_dt.Rows.Remove(w_Ligne);
             }
@@ -259,13 +260,40 @@ namespace DirectPlanning.AppLayer
         }
 
         /// <summary>
-        /// Filtres joints par ET ; les dates qu'y écrit la recherche (zones de filtre en syntaxe SQL Server :
-        /// CONVERT(datetime,'yyyyMMdd',112) ou 'yyyy-MM-dd HH:mm:ss.fff',121) lues comme des dates de DataTable (#MM/dd/yyyy ...#).
+        /// Filtres joints par ET, ce qu'y écrit la recherche (zones de filtre en syntaxe SQL Server) lu par DataTable : les dates
+        /// CONVERT(datetime,'yyyyMMdd',112) ou 'yyyy-MM-dd HH:mm:ss.fff',121) comme #MM/dd/yyyy ...#, LEN(RTRIM(x)) comme LEN(TRIM(x)),
+        /// year([col]) et month([col]) comme les colonnes [year(col)] et [month(col)] que f_Selectionner ajoute.
         /// </summary>
         private string f_Filtre()
         {
             string w_strFiltre = string.Join(" AND ", new[] { Filtre_Primaire, Filtre_Secondaire }.Where(f => !string.IsNullOrWhiteSpace(f)).Select(f => "(" + f + ")"));
-            return System.Text.RegularExpressions.Regex.Replace(w_strFiltre, @"CONVERT\(datetime,'(\d{4})-?(\d\d)-?(\d\d)([^']*)',1(12|21)\)", "#$2/$3/$1$4#");
+            w_strFiltre = Regex.Replace(w_strFiltre.Replace("LEN(RTRIM(", "LEN(TRIM("), @"\b(year|month)\(\[([^\]]+)\]\)", "[$1($2)]");
+            return Regex.Replace(w_strFiltre, @"CONVERT\(datetime,'(\d{4})-?(\d\d)-?(\d\d)([^']*)',1(12|21)\)", "#$2/$3/$1$4#");
+        }
+
+        /// <summary>Lignes de p_dt qui passent le filtre p_strFiltre (f_Filtre), ses colonnes [year(col)] et [month(col)] ajoutées le temps de la sélection, remplies de l'année ou du mois de la date col.</summary>
+        private static DataRow[] f_Selectionner(DataTable p_dt, string p_strFiltre)
+        {
+            var w_Provisoires = new List<DataColumn>();
+            foreach (Match w_Partie in Regex.Matches(p_strFiltre, @"\[((year|month)\(([^)\]]+)\))\]"))
+            {
+                if (p_dt.Columns.Contains(w_Partie.Groups[1].Value))
+                    continue;
+                DataColumn w_Col = p_dt.Columns.Add(w_Partie.Groups[1].Value, typeof(int));
+                w_Provisoires.Add(w_Col);
+                foreach (DataRow w_Ligne in p_dt.Rows)
+                    if (w_Ligne[w_Partie.Groups[3].Value] is DateTime w_Date)
+                        w_Ligne[w_Col] = w_Partie.Groups[2].Value == "year" ? w_Date.Year : w_Date.Month;
+            }
+            try
+            {
+                return p_dt.Select(p_strFiltre);
+            }
+            finally
+            {
+                foreach (DataColumn w_Col in w_Provisoires)
+                    p_dt.Columns.Remove(w_Col);
+            }
         }
 
         private Type f_Type_Champ(string p_Champ)
@@ -350,7 +378,7 @@ namespace DirectPlanning.AppLayer
             DataRow w_Ligne = w_dt.NewRow();
             f_Remplir(w_Ligne, w_Tache);
             w_dt.Rows.Add(w_Ligne);
-            return w_dt.Select(w_strFiltre).Length == 1;
+            return f_Selectionner(w_dt, w_strFiltre).Length == 1;
         }
 
         /// <summary>Codes et libellés que le filtre d'un champ joint propose : ressources, sections, opérations, valeurs de l'entité p_NumDonnee.</summary>
