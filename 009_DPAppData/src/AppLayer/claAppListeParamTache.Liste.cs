@@ -232,12 +232,7 @@ namespace DirectPlanning.AppLayer
             w_dt.Clear();
             w_dt.PrimaryKey = null;
             w_dt.Columns.Clear();
-            List<string> w_Champs = s_ChampsTechniques.ToList();
-            foreach (dsListeConfig.dtListeChampRow w_Row in p_dtChamps)
-                if ((w_Row.Checked || w_Row.Required) && !w_Champs.Contains(w_Row.FieldName))
-                    w_Champs.Add(w_Row.FieldName);
-            foreach (string w_Champ in w_Champs)
-                w_dt.Columns.Add(w_Champ, f_Type_Champ(w_Champ));
+            f_Ajouter_Colonnes(w_dt, p_dtChamps);
             w_dt.PrimaryKey = new[] { w_dt.Columns["ID_TACHE"] };
 
             foreach (dsTache1.TACHERow w_Tache in _oPlanning.dsTache.TACHE.Select(string.Empty, "ID_TACHE", DataViewRowState.CurrentRows))
@@ -294,6 +289,17 @@ namespace DirectPlanning.AppLayer
                 foreach (DataColumn w_Col in w_Provisoires)
                     p_dt.Columns.Remove(w_Col);
             }
+        }
+
+        /// <summary>Colonnes de la liste ajoutées à p_dt : les champs techniques, puis chaque champ coché ou obligatoire (trié, filtré) de p_dtChamps, du type de sa colonne.</summary>
+        private void f_Ajouter_Colonnes(DataTable p_dt, dsListeConfig.dtListeChampDataTable p_dtChamps)
+        {
+            List<string> w_Champs = s_ChampsTechniques.ToList();
+            foreach (dsListeConfig.dtListeChampRow w_Row in p_dtChamps)
+                if ((w_Row.Checked || w_Row.Required) && !w_Champs.Contains(w_Row.FieldName))
+                    w_Champs.Add(w_Row.FieldName);
+            foreach (string w_Champ in w_Champs)
+                p_dt.Columns.Add(w_Champ, f_Type_Champ(w_Champ));
         }
 
         private Type f_Type_Champ(string p_Champ)
@@ -372,9 +378,9 @@ namespace DirectPlanning.AppLayer
             string w_strFiltre = f_Filtre();
             if (w_strFiltre.Length == 0)
                 return true;
-            DataTable w_dt = Table_Liste.Clone();
-            foreach (DataColumn w_Col in w_dt.Columns)
-                w_Col.ReadOnly = false;
+            // Les colonnes que Fill_Liste donne à la liste, lue par la fenêtre (Table_Liste n'a alors aucune colonne) ou par Liste_Charger_Dataset.
+            var w_dt = new DataTable();
+            f_Ajouter_Colonnes(w_dt, dsListeConfig.dtListeChamp);
             DataRow w_Ligne = w_dt.NewRow();
             f_Remplir(w_Ligne, w_Tache);
             w_dt.Rows.Add(w_Ligne);
