@@ -122,13 +122,17 @@ namespace DirectPlanning.WinLayer
             _MDIType_Actif = string.Empty;
         }
 
-        /// <summary>Les tâches et les liens modifiés (ColModifTache, ColModifLiens) sont redessinés ; les alertes de la liste suivent si p_MajAlertes.</summary>
+        /// <summary>Les tâches et les liens modifiés (ColModifTache, ColModifLiens) sont redessinés au Gantt et les tâches mises à jour dans la recherche et la liste de tâches ouvertes ; les alertes de la liste suivent si p_MajAlertes.</summary>
         public void MDI_Mettre_A_Jour_Taches_Modifiees(bool p_MajAlertes = false, bool p_AfficheLien = true, bool p_GestionMiseEnEvidence = true)
         {
             if (_frmGantt == null)
                 return;
             _frmGantt.Formulaire_Mettre_A_Jour_Taches_Modifiees(p_GestionMiseEnEvidence);
             _frmGantt.Formulaire_Mettre_A_Jour_Liens_Modifiees(p_AfficheLien);
+            // La recherche fermée par l'utilisateur n'est que cachée et ne filtre plus sa grille (frmDetailListeParametrable_FormClosing, Grille_Filtrer_Liste) : elle n'est pas mise à jour.
+            foreach (frmDetailListeParametrable w_frmListe in new[] { _frmRechercheTaches, _frmListeTaches })
+                if (w_frmListe is object && !w_frmListe.IsDisposed && w_frmListe.Visible)
+                    w_frmListe.Formulaire_Mettre_A_Jour_Taches_Modifiees();
             if (p_MajAlertes && _frmListeAlertes != null && _blnAlerteVisible_State)
                 f_Afficher_Alerte();
             Configuration_Menu_Rapide();

@@ -511,24 +511,22 @@ namespace Tests.Config
             using (var w_oTest = new RubanTestHelper())
             {
                 frmMain w_frm = w_oTest.Fenetre;
-                // La tâche p_Id choisie au Gantt, « Edition » › « Reporter à une date… » au p_Jour mars 2024.
-                void Reporter(long p_Id, int p_Jour)
+                // La tâche 2 choisie au Gantt, « Edition » › « Reporter à une date… » au p_Jour mars 2024 : les messages montrés.
+                List<string> Reporter(int p_Jour)
                 {
-                    FenetrePrincipaleTests.Gantt(w_frm).Action_SelectionnerNoeud(p_Id, false);
+                    var w_Messages = new List<string>();
+                    FenetrePrincipaleTests.Gantt(w_frm).Action_SelectionnerNoeud(2, false);
                     RibbonItem w_Item = RubanAidePlanificationTests.Commandes(w_frm, "Edition").Single(i => i.Text == "Reporter à une date…");
-                    FenetrePrincipaleTests.Fenetres(f => { ((frmDialogReporterTache)f).dte_Report.Value = new DateTime(2024, 3, p_Jour); f.DialogResult = DialogResult.OK; }, () => w_Item.PerformClick());
+                    FenetrePrincipaleTests.Fenetres(f => { if (f is frmDialogReporterTache w_Dlg) w_Dlg.dte_Report.Value = new DateTime(2024, 3, p_Jour); else w_Messages.Add(f.Text); f.DialogResult = DialogResult.OK; }, () => w_Item.PerformClick());
+                    return w_Messages;
                 }
-                Reporter(2, 12);
                 w_frm.rbtAccueil_Recherche_Liste.PerformClick();
                 frmDetailListeParametrable d = Application.OpenForms.OfType<frmDetailListeParametrable>().Single();
+                Assert.Empty(Reporter(12));
                 Assert.Equal(new long[] { 1 }, Taches_Recherche(d, "DATE_DEBUT_TACHE", new DateTime(2024, 3, 4).ToString("d")));
-                // Rien n'appelle encore la mise à jour de la recherche après un changement (MDI_Mettre_A_Jour_Taches_Modifiees ne met à jour que le Gantt) : le test l'appelle.
                 foreach (var (w_Jour, w_Taches) in new[] { (13, new long[] { 1 }), (4, new long[] { 1, 2 }) })
                 {
-                    Reporter(2, w_Jour);
-                    var w_Messages = new List<string>();
-                    FenetrePrincipaleTests.Fenetres(f => { w_Messages.Add(f.Text); f.DialogResult = DialogResult.OK; }, () => d.Formulaire_Mettre_A_Jour_Taches_Modifiees());
-                    Assert.Empty(w_Messages);
+                    Assert.Empty(Reporter(w_Jour));
                     Assert.Equal(w_Taches, ((DataView)d.gri_Liste.DataSource).Cast<DataRowView>().Select(r => Convert.ToInt64(r["ID_TACHE"])).OrderBy(i => i));
                 }
                 d.Close();
