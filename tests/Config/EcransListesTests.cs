@@ -505,6 +505,34 @@ namespace Tests.Config
             }
         }
 
+        [Fact]
+        public void A_task_moved_from_the_main_window_into_the_day_a_search_filters_on_joins_its_list_and_one_moved_elsewhere_does_not()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                // La tâche 2 choisie au Gantt, « Edition » › « Reporter à une date… » au p_Jour mars 2024 : les messages montrés.
+                List<string> Reporter(int p_Jour)
+                {
+                    var w_Messages = new List<string>();
+                    FenetrePrincipaleTests.Gantt(w_frm).Action_SelectionnerNoeud(2, false);
+                    RibbonItem w_Item = RubanAidePlanificationTests.Commandes(w_frm, "Edition").Single(i => i.Text == "Reporter à une date…");
+                    FenetrePrincipaleTests.Fenetres(f => { if (f is frmDialogReporterTache w_Dlg) w_Dlg.dte_Report.Value = new DateTime(2024, 3, p_Jour); else w_Messages.Add(f.Text); f.DialogResult = DialogResult.OK; }, () => w_Item.PerformClick());
+                    return w_Messages;
+                }
+                w_frm.rbtAccueil_Recherche_Liste.PerformClick();
+                frmDetailListeParametrable d = Application.OpenForms.OfType<frmDetailListeParametrable>().Single();
+                Assert.Empty(Reporter(12));
+                Assert.Equal(new long[] { 1 }, Taches_Recherche(d, "DATE_DEBUT_TACHE", new DateTime(2024, 3, 4).ToString("d")));
+                foreach (var (w_Jour, w_Taches) in new[] { (13, new long[] { 1 }), (4, new long[] { 1, 2 }) })
+                {
+                    Assert.Empty(Reporter(w_Jour));
+                    Assert.Equal(w_Taches, ((DataView)d.gri_Liste.DataSource).Cast<DataRowView>().Select(r => Convert.ToInt64(r["ID_TACHE"])).OrderBy(i => i));
+                }
+                d.Close();
+            }
+        }
+
         /// <summary>Clique du bouton droit de la souris le titre de la première colonne de la grille.</summary>
         private static void Cliquer_Titre(DataGrid p_Grille)
         {
