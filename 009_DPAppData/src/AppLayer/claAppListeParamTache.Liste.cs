@@ -256,33 +256,38 @@ namespace DirectPlanning.AppLayer
 
         /// <summary>
         /// Filtres joints par ET, ce qu'y écrit la recherche (zones de filtre en syntaxe SQL Server) lu par DataTable : les dates
-        /// CONVERT(datetime,'yyyyMMdd',112) ou 'yyyy-MM-dd HH:mm:ss.fff',121) comme #MM/dd/yyyy ...#, LEN(RTRIM(x)) comme LEN(TRIM(x)),
-        /// year([col]) et month([col]) comme les colonnes [year(col)] et [month(col)] que f_Selectionner ajoute.
+        /// CONVERT(datetime,'yyyyMMdd',112) ou 'yyyy-MM-dd HH:mm:ss.fff',121) comme #MM/dd/yyyy ...#, LEN(RTRIM(x)) comme LEN(TRIM(x)) ;
+        /// year([col]) et month([col]) sont lus par f_Selectionner.
         /// </summary>
         private string f_Filtre()
         {
             string w_strFiltre = string.Join(" AND ", new[] { Filtre_Primaire, Filtre_Secondaire }.Where(f => !string.IsNullOrWhiteSpace(f)).Select(f => "(" + f + ")"));
-            w_strFiltre = Regex.Replace(w_strFiltre.Replace("LEN(RTRIM(", "LEN(TRIM("), @"\b(year|month)\(\[([^\]]+)\]\)", "[$1($2)]");
-            return Regex.Replace(w_strFiltre, @"CONVERT\(datetime,'(\d{4})-?(\d\d)-?(\d\d)([^']*)',1(12|21)\)", "#$2/$3/$1$4#");
+            return Regex.Replace(w_strFiltre.Replace("LEN(RTRIM(", "LEN(TRIM("), @"CONVERT\(datetime,'(\d{4})-?(\d\d)-?(\d\d)([^']*)',1(12|21)\)", "#$2/$3/$1$4#");
         }
 
-        /// <summary>Lignes de p_dt qui passent le filtre p_strFiltre (f_Filtre), ses colonnes [year(col)] et [month(col)] ajoutées le temps de la sélection, remplies de l'année ou du mois de la date col.</summary>
+        /// <summary>
+        /// Lignes de p_dt qui passent le filtre p_strFiltre (f_Filtre) ; year([col]) et month([col]), que DataTable ne connaît pas,
+        /// y lisent une colonne [year(col)] ou [month(col)] ajoutée le temps de la sélection, remplie de l'année ou du mois de la date col.
+        /// </summary>
         private static DataRow[] f_Selectionner(DataTable p_dt, string p_strFiltre)
         {
             var w_Provisoires = new List<DataColumn>();
-            foreach (Match w_Partie in Regex.Matches(p_strFiltre, @"\[((year|month)\(([^)\]]+)\))\]"))
+            string w_strFiltre = Regex.Replace(p_strFiltre, @"\b(year|month)\(\[([^\]]+)\]\)", w_Partie =>
             {
-                if (p_dt.Columns.Contains(w_Partie.Groups[1].Value))
-                    continue;
-                DataColumn w_Col = p_dt.Columns.Add(w_Partie.Groups[1].Value, typeof(int));
-                w_Provisoires.Add(w_Col);
-                foreach (DataRow w_Ligne in p_dt.Rows)
-                    if (w_Ligne[w_Partie.Groups[3].Value] is DateTime w_Date)
-                        w_Ligne[w_Col] = w_Partie.Groups[2].Value == "year" ? w_Date.Year : w_Date.Month;
-            }
+                string w_Nom = w_Partie.Groups[1].Value + "(" + w_Partie.Groups[2].Value + ")";
+                if (!p_dt.Columns.Contains(w_Nom))
+                {
+                    DataColumn w_Col = p_dt.Columns.Add(w_Nom, typeof(int));
+                    w_Provisoires.Add(w_Col);
+                    foreach (DataRow w_Ligne in p_dt.Rows)
+                        if (w_Ligne[w_Partie.Groups[2].Value] is DateTime w_Date)
+                            w_Ligne[w_Col] = w_Partie.Groups[1].Value == "year" ? w_Date.Year : w_Date.Month;
+                }
+                return "[" + w_Nom + "]";
+            });
             try
             {
-                return p_dt.Select(p_strFiltre);
+                return p_dt.Select(w_strFiltre);
             }
             finally
             {
