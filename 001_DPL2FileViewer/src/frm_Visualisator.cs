@@ -285,8 +285,11 @@ namespace DPL2_File_Viewer
 
                             // Runs once per DataSet, while the load flag is false, so the
                             // selection-changed handler does nothing here.
-                            cbo_Table.SelectedIndex = 0;
-                            _ListTabPages.Values.ElementAtOrDefault(0).Visible = true;
+                            if (_ListTabPages.Count > 0)
+                            {
+                                cbo_Table.SelectedIndex = 0;
+                                _ListTabPages.Values.ElementAtOrDefault(0).Visible = true;
+                            }
                         }
                     }
                 }
