@@ -203,6 +203,7 @@ namespace Calrevo.Controls
 		{
 			_Library = new VSScriptLibrary(_ScriptType);
 			_Filters = new Dictionary<string, object>();
+			_AutoCompleteItems.Clear();
 			f_InitExplorer();
 		}
 
