@@ -20,6 +20,9 @@ namespace Calrevo.Controls
         private int _ScriptType;
         private Dictionary<String, Object> _Filters;
 
+        // Sub-class names currently being expanded along the current path.
+        private HashSet<String> _ExpandingClasses = new HashSet<String>();
+
         #endregion
 
         #region Constructeur
@@ -864,9 +867,10 @@ namespace Calrevo.Controls
             foreach (VSScriptObject w_item in p_list_items.Where(a => a.Element == eVSScriptElement.eMethod))
             {
                 // Sub-classes are resolved by name against all loaded classes; the first match
-                // wins and unknown names are left unexpanded.
+                // wins and unknown names are left unexpanded. Items already expanded, or whose
+                // class is already being expanded along the current path, are left as they are.
                 VSScriptObject w_class = _Objects.FirstOrDefault(a => a.Name == w_item.SubClassName);
-                if (w_class != null)
+                if (w_class != null && w_item.SubItems.Count == 0 && _ExpandingClasses.Add(w_item.SubClassName))
                 {
                     foreach (VSScriptObject w_member in w_class.SubItems)
                     {
@@ -875,6 +879,7 @@ namespace Calrevo.Controls
                         w_item.SubItems.Add(w_member.Clone());
                     }
                     f_ExpandClass(w_item);
+                    _ExpandingClasses.Remove(w_item.SubClassName);
                 }
             }
         }
