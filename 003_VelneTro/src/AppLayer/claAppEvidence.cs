@@ -113,10 +113,9 @@ namespace VelneTro.AppLayer
         public bool PositionDebut => _intPositionCourante == -1 || _intPositionCourante > 0;
 
         /// <summary>
-        /// False when the list is null? No: this reads _lstCourante.Count, so it throws when the
-        /// list has been cleared and the position is 0 or more.
+        /// False when the list has been cleared, whatever the position.
         /// </summary>
-        public bool PositionSuivante => _intPositionCourante >= 0 && _intPositionCourante < _lstCourante.Count - 1;
+        public bool PositionSuivante => _intPositionCourante >= 0 && _lstCourante != null && _intPositionCourante < _lstCourante.Count - 1;
 
         public bool PositionPrecedente => _intPositionCourante > 0;
 
