@@ -67,10 +67,10 @@ namespace VelneTro.AppLayer
 
             iId = Id_Tache.CompareTo(other.Id_Tache);
 
-            // A MaxValue date on either side counts as equal to any date, so ordering falls back
-            // to the identifier. Example: task 5 with an unknown date against task 3 dated today
-            // gives 1.
-            if (Date_Debut == DateTime.MaxValue | other.Date_Debut == DateTime.MaxValue)
+            // A MaxValue date sorts after every known date; two MaxValue dates tie, so ordering
+            // falls back to the identifier. Example: task 5 with an unknown date against task 3
+            // dated today gives 1.
+            if (Date_Debut == DateTime.MaxValue & other.Date_Debut == DateTime.MaxValue)
                 idteDebut = 0;
             else
                 idteDebut = Date_Debut.CompareTo(other.Date_Debut);
@@ -118,8 +118,8 @@ namespace VelneTro.AppLayer
             
             iId = x.Id_Tache.CompareTo(y.Id_Tache);
 
-            // An unknown date on either side compares equal, as in claItemEvidence.CompareTo.
-            if (x.Date_Debut == DateTime.MaxValue | y.Date_Debut == DateTime.MaxValue)
+            // Two unknown dates compare equal, as in claItemEvidence.CompareTo.
+            if (x.Date_Debut == DateTime.MaxValue & y.Date_Debut == DateTime.MaxValue)
                 idteDebut = 0;
             else
                 idteDebut = x.Date_Debut.CompareTo(y.Date_Debut);
