@@ -629,7 +629,7 @@ namespace VelneTro
 						}
 				}
 
-				// Unfreezing happens only on success; after an exception the form stays frozen if
+				// Unfreezing happens here on success; the catch below also unfreezes the form if
 				// this call froze it.
 				if (blnFormulaire_Geler)
 				{
@@ -640,6 +640,10 @@ namespace VelneTro
 			}
 			catch
 			{
+				if (blnFormulaire_Geler)
+				{
+					Formulaire_Geler_Application(false);
+				}
 				MessageBox.Show(this, "Internal error : Fatal error while updating Tasks (Formulaire_Mettre_A_jour_Ensemble_Taches)", "DirectPlanning 4");
 			}
 		}
@@ -793,6 +797,11 @@ namespace VelneTro
 			}
 			catch
 			{
+				if (blnFormulaire_Geler && _blnFormulaire_Geler)
+				{
+					Formulaire_Geler_Application(false);
+				}
+				MessageBox.Show(this, "Internal error : Fatal error while updating Tasks (Formulaire_Actualise_Affichage_Tache)", "DirectPlanning 4");
 			}
 		}
 
