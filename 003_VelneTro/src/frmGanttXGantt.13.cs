@@ -54,29 +54,29 @@ namespace VelneTro
             SortedDictionary<object, claAppGestionGroupeRessource> sortGroupe = new SortedDictionary<object, claAppGestionGroupeRessource>();
             Dictionary<object, claAppGestionGroupeRessource> sortGroupeFinal = new Dictionary<object, claAppGestionGroupeRessource>();
             Dictionary<object, claAppGestionRessource> sortRessourceFinal = new Dictionary<object, claAppGestionRessource>();
-            // SortedDictionary.Add throws on a duplicate key. Unlike the resource loop below,
-            // nothing catches it here, so two groups sharing a code, label or order stop the whole
-            // build.
+            // SortedDictionary.Add throws on a duplicate key, so each key pairs the sort value with
+            // the insertion position. Groups sharing a code, label or order keep their list order
+            // among themselves.
             switch (FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_TRI ?? "")
             {
                 case "COD_GROUPE_RESSOURCE":
                     {
                         foreach (claAppGestionGroupeRessource oGroupe in lstAppGroupe)
-                            sortGroupe.Add(oGroupe.Code_Groupe_Ressource, oGroupe);
+                            sortGroupe.Add(Tuple.Create(oGroupe.Code_Groupe_Ressource, sortGroupe.Count), oGroupe);
                         break;
                     }
 
                 case "LIB_GROUPE_RESSOURCE":
                     {
                         foreach (claAppGestionGroupeRessource oGroupe in lstAppGroupe)
-                            sortGroupe.Add(oGroupe.Libelle, oGroupe);
+                            sortGroupe.Add(Tuple.Create(oGroupe.Libelle, sortGroupe.Count), oGroupe);
                         break;
                     }
 
                 default:
                     {
                         foreach (claAppGestionGroupeRessource oGroupe in lstAppGroupe)
-                            sortGroupe.Add(oGroupe.Ordre, oGroupe);
+                            sortGroupe.Add(Tuple.Create(oGroupe.Ordre, sortGroupe.Count), oGroupe);
                         break;
                     }
             }
@@ -145,12 +145,11 @@ namespace VelneTro
                         {
                             foreach (claAppGestionRessource oRes in lstAppressource)
                             {
-                                // A resource whose sort key is already present is silently
-                                // dropped. Only the first one with a given code, label or order
-                                // gets a row.
+                                // Each key pairs the sort value with the insertion position, so
+                                // resources sharing a code, label or order each get a row.
                                 try
                                 {
-                                    sortRessource.Add(oRes.Code_Ressource, oRes);
+                                    sortRessource.Add(Tuple.Create(oRes.Code_Ressource, sortRessource.Count), oRes);
                                 }
                                 catch
                                 {
@@ -168,7 +167,7 @@ namespace VelneTro
                                     // Every key in a section carries the same section-code prefix,
                                     // so resources still sort by label. For example, "S1-Lathe"
                                     // comes before "S1-Press".
-                                    sortRessource.Add(aValeur[0] + "-" + oRes.Libelle, oRes);
+                                    sortRessource.Add(Tuple.Create(aValeur[0] + "-" + oRes.Libelle, sortRessource.Count), oRes);
                                 }
                                 catch
                                 {
@@ -183,7 +182,7 @@ namespace VelneTro
                             {
                                 try
                                 {
-                                    sortRessource.Add(oRes.Ordre, oRes);
+                                    sortRessource.Add(Tuple.Create(oRes.Ordre, sortRessource.Count), oRes);
                                 }
                                 catch
                                 {
