@@ -33,7 +33,7 @@ namespace VelneTro
 			}
 			if (_donneeTri != null || _donneeProTri != null)
 			{
-				if (!_donneeTri.Key.Contains("GROUPE_RESSOURCE") || !_donneeProTri.Key.Contains("RESSOURCE"))
+				if ((_donneeTri != null && !_donneeTri.Key.Contains("GROUPE_RESSOURCE")) || (_donneeProTri != null && !_donneeProTri.Key.Contains("RESSOURCE")))
 				{
 					return false;
 				}
