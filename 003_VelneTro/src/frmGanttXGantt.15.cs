@@ -893,9 +893,10 @@ namespace VelneTro
                     // [16/06/2017][Bug11347] : Suppression de la liste si elle n'existe plus
                     // Ex : Suppression du lien via XGantt
                     _tabLinkVisibles.RemoveAt(cpt);
+                    continue;
                 }
-                // A link removed in the catch leaves vcLinkTemp null and reaches this branch too,
-                // which removes a second entry at the same index.
+                // A link removed in the catch goes straight on to the next entry, so its entry is
+                // removed only once.
                 if ((bool)Lien_Valide(vcLinkTemp))
                 {
                     // Si le lien est visible on le masque
