@@ -155,7 +155,7 @@ namespace VelneTro
                 if (!string.IsNullOrEmpty(retValue))
                     retValue += " AND ";
 
-                retValue += "FLAG_TACHE_A_PLANIFIER = 0";
+                retValue += "FLAG_TACHE_A_PLANIFIER = false";
             }
 
             // Filtrage temporel
