@@ -551,7 +551,7 @@ public partial class frmGanttXGantt : frmMDIRoot
     private void obj_gantt_VcComponentScrolling(object sender, VcComponentScrollingEventArgs e)
     {
         // With Alt or Ctrl held, the chart's own scrolling is cancelled.
-        if (Control.ModifierKeys == Keys.Alt || Control.ModifierKeys == Keys.ControlKey)
+        if (Control.ModifierKeys == Keys.Alt || Control.ModifierKeys == Keys.Control)
         {
             e.ReturnStatus = VcReturnStatus.vcRetStatFalse;
         }
