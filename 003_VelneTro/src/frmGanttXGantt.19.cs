@@ -89,7 +89,7 @@ namespace VelneTro
                     }
                 }
             }
-            else if (date_DataField(_NodeAjouter, 2) > DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE)
+            else if (!(_NodeAjouter.get_DataField(2) is System.DBNull) && date_DataField(_NodeAjouter, 2) > DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE)
             {
                 DateTime dtmTmp = date_DataField(_NodeAjouter, 2);
                 if (dtmTmp.Year >= DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE.Year)
@@ -135,22 +135,22 @@ namespace VelneTro
                     if (withBlock.Minute <= 15)
                     {
                         withBlock = p_Tache.Date_Debut_Tache;
-                        withBlock.AddMinutes(-p_Tache.Date_Debut_Tache.Minute);
+                        p_Tache.Date_Debut_Tache = withBlock.AddMinutes(-p_Tache.Date_Debut_Tache.Minute);
                     }
                     else if (p_Tache.Date_Debut_Tache.Minute > 15 && p_Tache.Date_Debut_Tache.Minute < 30)
                     {
                         withBlock = p_Tache.Date_Debut_Tache;
-                        withBlock.AddMinutes(30 - p_Tache.Date_Debut_Tache.Minute);
+                        p_Tache.Date_Debut_Tache = withBlock.AddMinutes(30 - p_Tache.Date_Debut_Tache.Minute);
                     }
                     else if (p_Tache.Date_Debut_Tache.Minute > 30 && p_Tache.Date_Debut_Tache.Minute < 45)
                     {
                         withBlock = p_Tache.Date_Debut_Tache;
-                        withBlock.AddMinutes(30 - p_Tache.Date_Debut_Tache.Minute);
+                        p_Tache.Date_Debut_Tache = withBlock.AddMinutes(30 - p_Tache.Date_Debut_Tache.Minute);
                     }
                     else if (p_Tache.Date_Debut_Tache.Minute >= 45)
                     {
                         withBlock = p_Tache.Date_Debut_Tache;
-                        withBlock.AddMinutes(60 - p_Tache.Date_Debut_Tache.Minute);
+                        p_Tache.Date_Debut_Tache = withBlock.AddMinutes(60 - p_Tache.Date_Debut_Tache.Minute);
                     }
                 }
             }
