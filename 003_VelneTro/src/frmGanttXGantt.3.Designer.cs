@@ -283,7 +283,7 @@ namespace VelneTro
             // On ne peut pas definir le calendrier (ou tout autre commande) sur plusieurs lignes 
             pop_Tache_Calendrier.Visible = blnMemeRessource & blnZoneRessource;
             pop_Tache_Sep_2.Visible = blnMemeRessource & blnZoneRessource;
-            pop_Tache_Regrouper_Selection.Visible = blnMemeRessource & _NodeColMarked.Count > 1 & blnZoneRessource;
+            pop_Tache_Regrouper_Selection.Visible = blnMemeRessource & (_NodeColMarked != null && _NodeColMarked.Count > 1) & blnZoneRessource;
 
             // -------------------------------------------------------------------
             // Menu alertes
