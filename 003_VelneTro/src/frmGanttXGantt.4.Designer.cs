@@ -193,6 +193,8 @@ namespace VelneTro
             if ((oZoneD.TypeDonnee ?? "") != "RESSOURCE" || oZoneD.NumDonnee != 1)
                 return;
             DirectPlanning.dsRessource0.RESSOURCERow rRessource = DirectPlanning.claAppGestionRessource.getRecord(_oPlanning, (string)_GroupCurr.get_DataField((short)0));
+            if (rRessource is null)
+                return;
             bool blnCoupleOF = false;
             if (((string)_GroupCurr.get_DataField((short)0)).EndsWith(" [*]"))
                 blnCoupleOF = true;
@@ -613,10 +615,13 @@ namespace VelneTro
                 _frmMain.Affiche_Formulaire_Detail_Entite(nNum, strCode);
             else if (oType == typeof(DirectPlanning.dsElementTechnique0.ELEMENT_TECHNIQUERow))
                 _frmMain.Affiche_Formulaire_Detail_ElementTechnique(nNum, strCode);
-            oFrm.ShowDialog(this.ParentForm);
-            if (oFrm.Donnees_Modifiees)
-                Action_Changer_Affichage(_frmMain.GetModeAffichage(), false, false, true);
-            oFrm.Dispose();
+            if (oFrm is object)
+            {
+                oFrm.ShowDialog(this.ParentForm);
+                if (oFrm.Donnees_Modifiees)
+                    Action_Changer_Affichage(_frmMain.GetModeAffichage(), false, false, true);
+                oFrm.Dispose();
+            }
             _frmMain.Configuration_Menu_Charger_Criteres_Rapides();
         }
 
