@@ -97,7 +97,7 @@ namespace VelneTro
 
             if (_oPlanning.Type_Planning != eTypePlanning.CellulaireMultiposte)
             {
-                if (int_DataField(p_Node, 3) > -1)
+                if (int_DataField(p_Node, 3) > -1 || Convert.ToString(p_Node.get_DataField((short) 4)).Trim().Length > 0)
                 {
                     // - Quand xgantt envoie -1 pour la durée planifiée, il faut prendre la durée prévue qui est envoyé pour mettre à jour 
                     if (int_DataField(p_Node, 3) > -1)
@@ -399,7 +399,6 @@ namespace VelneTro
 
                 _CalendrierEchelle = null;
                 _NodeColMarked = null;
-                _frmMain = null;
                 _NodeCurr = null;
                 // - Libération mémoire ? Car la fermeture est brutale en ce qui concerne pour _NodeOrder
                 if (_NodeOrder is not null)
@@ -464,6 +463,7 @@ namespace VelneTro
                 {
                     _frmMain.Fermer_Formulaire_Ressource();
                 }
+                _frmMain = null;
 
                 obj_gantt.Click -= obj_gantt_Click;
                 obj_gantt.KeyDown -= obj_gantt_KeyDown;
