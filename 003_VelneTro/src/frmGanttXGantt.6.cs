@@ -150,6 +150,11 @@ namespace VelneTro {
                 }
                 catch
                 {
+                    if (blnGelerApres)
+                    {
+                        Formulaire_Geler_Application(false);
+                        _oBag.Progression.Stop();
+                    }
                     System.Windows.Forms.MessageBox.Show("Internal error while Updating Schedule (Xgantt error)");
                     return;
                 }
@@ -464,7 +469,7 @@ namespace VelneTro {
         {
             // Format de la date dans le planning
             string strFormat = "";
-            var rgx = new System.Text.RegularExpressions.Regex("(.*)" + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator + "(.*)" + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator + "(.*)");
+            var rgx = new System.Text.RegularExpressions.Regex("(.*)" + System.Text.RegularExpressions.Regex.Escape(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator) + "(.*)" + System.Text.RegularExpressions.Regex.Escape(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator) + "(.*)");
             var match = rgx.Match(p_strFormat);
             if (match.Success)
             {
