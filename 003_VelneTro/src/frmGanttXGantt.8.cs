@@ -604,6 +604,7 @@ namespace VelneTro
                 }
                 else if (w_Choix != DialogResult.Yes)
                 {
+                    _oPlanning.Historique.Valider_Groupe(GetDateGauche(), GetListeTacheSelectionnee().ToList());
                     if (blnPlanifier == true)
                         Formulaire_Geler_Application(false);
 
@@ -676,6 +677,8 @@ namespace VelneTro
                         }
 
                         oApp.Decharger();
+                        if (blnPlanifier == true)
+                            Formulaire_Geler_Application(false);
                         return;
                     }
 
