@@ -137,10 +137,11 @@ namespace VelneTro
                             oListNewTacheAppPrec.AddRange(oListNewTacheAppSucc);
 
                         Int32 iValider = -1;
-                        // When the task fails validation it and the linked tasks gathered so far
-                        // are cancelled and the whole loop stops, so later marked tasks are
-                        // neither moved nor copied.
-                        if (((DirectPlanning.claAppGestionRoot)oNewTacheApp).Valider(ref iValider) == false)
+                        // When the task or one of its linked tasks fails validation it and the
+                        // linked tasks gathered so far are cancelled and the whole loop stops, so
+                        // later marked tasks are neither moved nor copied.
+                        if (((DirectPlanning.claAppGestionRoot)oNewTacheApp).Valider(ref iValider) == false
+                            || oListNewTacheAppPrec.Any(appGestion => { Int32 iValider1 = -1; return appGestion != null && ((DirectPlanning.claAppGestionRoot)appGestion).Valider(ref iValider1) == false; }))
                         {
                             ((DirectPlanning.claAppGestionRoot)oNewTacheApp).Annuler();
                             ((DirectPlanning.claAppGestionRoot)oNewTacheApp).Decharger();
@@ -152,18 +153,6 @@ namespace VelneTro
                                 }
                             }
                             break;
-                        }
-
-                        // The first linked task that fails validation stops validating the rest,
-                        // yet all of them are still saved below.
-                        foreach (claAppGestionTache appGestion in oListNewTacheAppPrec)
-                        {
-                            if (appGestion != null)
-                            {
-                                Int32 iValider1 = -1;
-                                if (((DirectPlanning.claAppGestionRoot)appGestion).Valider(ref iValider1) == false)
-                                    break;
-                            }
                         }
 
 
@@ -648,13 +637,13 @@ namespace VelneTro
                 }
                 // Changes are accepted only when they were signalled, so a failed signal leaves
                 // them pending.
-                if (DatasetTools.HasChanges(_oPlanning.dsTache) || DatasetTools.HasChanges(_oPlanning.dsTache))
+                if (DatasetTools.HasChanges(_oPlanning.dsTache) || DatasetTools.HasChanges(_oPlanning.dsLien))
                 {
                     Cursor = Cursors.WaitCursor;
                     if (_oPlanning.Signaler_Modifications())
                     {
                         _oPlanning.dsTache.AcceptChanges();
-                        _oPlanning.dsTache.AcceptChanges();
+                        _oPlanning.dsLien.AcceptChanges();
                     }
                     Cursor = Cursors.Default;
                 }
