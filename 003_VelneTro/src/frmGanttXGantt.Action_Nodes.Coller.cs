@@ -34,7 +34,7 @@ namespace VelneTro
             // Recherche des informations concernant la ressource cible
             if (Node_Valide(_NodeCurr))
             {
-                date_DataField(_NodeCurr, 5);
+                dtmPlanif = Conversions.ToDate(_NodeCurr.get_DataField(5));
                 strResCode = (string)_NodeCurr.get_DataField(7);
                 strGroupName = (string)_NodeCurr.get_DataField(9);
             }
@@ -44,7 +44,7 @@ namespace VelneTro
             // With no valid node under the cursor and no move in progress, the resource code and
             // group name are passed empty. The last argument is true when this is a copy rather
             // than a move.
-            _frmMain.Deplacement_FromCopie(strResCode, strGroupName, DateTime.MinValue, !_blnDeplacementTache);
+            _frmMain.Deplacement_FromCopie(strResCode, strGroupName, dtmPlanif, !_blnDeplacementTache);
         }
         #endregion
         #region [Action_Nodes_Coller]
@@ -85,12 +85,14 @@ namespace VelneTro
                 return;
             }
 
-            // The form is frozen only if it is not already frozen.
-            if (_blnFormulaire_Geler == false)
-                Formulaire_Geler_Application(true);
-
             if (_oFormStatus.AffichageActif.ZoneProjection.TypeDonnee != "RESSOURCE") // Pas de collage dans une classification autre que RESSOURCE
                 return;
+
+            // The form is frozen only if it is not already frozen, and unfrozen at the end only
+            // by the call that froze it.
+            bool blnGeler = _blnFormulaire_Geler == false;
+            if (blnGeler)
+                Formulaire_Geler_Application(true);
 
             // Dupliquer le dataset des liens pour pouvoir faire des substitutions d'identifiants
             dsCopieLien = (dsLien0)_oPlanning.dsCopieLien.Copy();
@@ -374,6 +376,8 @@ namespace VelneTro
             // Libérer le tableau de déplacement
             _frmMain.Deplacement_Efface_Tableau()
                 ;
+            if (blnGeler)
+                Formulaire_Geler_Application(false);
         }
         #endregion
     }
