@@ -38,6 +38,7 @@ public partial class frmGanttXGantt
 			// The submenu is found by name and reused on each opening, so its old entries are
 			// cleared first or they would pile up.
 			pEditeur_Deplacer2.DropDownItems.Clear();
+			pEditeur_Deplacer2.Enabled = true;
 
 			claAppGestionTache ClasseGestion = null;
 
