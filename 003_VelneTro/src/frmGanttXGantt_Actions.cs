@@ -679,9 +679,12 @@ namespace VelneTro
             foreach (long P in p_List)
             {
                 objHistorique = new claAppHistorique();
-                // The Factory result is ignored. If loading fails, objTacheTravail keeps the
-                // previous task or null, and the next line dereferences it.
-                claAppGestionTache.Factory(_oPlanning, P, ref objTacheTravail, true);
+                // If loading fails, the task is skipped.
+                if (!claAppGestionTache.Factory(_oPlanning, P, ref objTacheTravail, true))
+                {
+                    objHistorique.Dispose();
+                    continue;
+                }
                 objHistorique.Initialiser(eTypeActionModification.ModifierValeur, eTypeElementModification.Ligne, objTacheTravail.Enregistrement);
                 if (!_oPlanning.Historique.Ajouter_Element(objHistorique))
                 {
@@ -695,8 +698,7 @@ namespace VelneTro
                     objTacheTravail.Commencer = p_Commencer;
                     // validation des données avant enregistrement.
                     int errornum9 = -1;
-                    // If validation fails, the task is still marked modified and sent to planning
-                    // aid, with its unsaved change.
+                    // If validation fails, the change is rolled back and the task is skipped.
                     if (objTacheTravail.Valider(ref errornum9))
                     {
 
@@ -706,6 +708,11 @@ namespace VelneTro
                             objTacheTravail.Decharger();
                             continue;
                         }
+                    }
+                    else
+                    {
+                        objTacheTravail.Annuler();
+                        continue;
                     }
                     objTacheModif = new claModifTache(objTacheTravail.Identifiant);
                     objTacheModif.ModifierTout();
