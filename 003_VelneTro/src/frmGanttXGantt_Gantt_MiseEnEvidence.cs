@@ -33,7 +33,8 @@ namespace VelneTro
                 oListeDepart = new SortedSet<claItemEvidence>(new OrderItemEvidence());
                 // The set starts empty, so the symmetric difference copies the previously
                 // highlighted tasks into it.
-                oListeDepart.SymmetricExceptWith(_lstMiseEnEvidenceCourante);
+                if (_lstMiseEnEvidenceCourante != null)
+                    oListeDepart.SymmetricExceptWith(_lstMiseEnEvidenceCourante);
 
                 if (_frmMain.MiseEnEvidenceListe() != null && _frmMain.MiseEnEvidenceListe().Count > 0 && GetListeTacheSelectionnee().Count > 0 )
                 {
