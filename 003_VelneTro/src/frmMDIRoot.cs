@@ -28,6 +28,12 @@ namespace VelneTro
                 components.Dispose();
             }
 
+            if (disposing && _oAppDonnee is object)
+            {
+                _oAppDonnee.Dispose();
+                _oAppDonnee = null;
+            }
+
             base.Dispose(disposing);
         }
 
@@ -115,8 +121,8 @@ namespace VelneTro
         }
 
         /// <summary>
-        /// The data layer is disposed from the finalizer, so its release happens when the GC
-        /// collects the form, not when the form closes.
+        /// The data layer is disposed with the form; the finalizer releases it only if the form
+        /// was never disposed.
         /// </summary>
         ~frmMDIRoot()
         {
