@@ -285,12 +285,13 @@ namespace DirectPlanning.WinLayer
         {
             Title oTitre;
             oTitre = new Title();
-            // Areas, legends and series are cleared but titles are not. Each call appends one more
-            // title, and Titre_General always reads and writes Titles[0], the first one in the
+            // Areas, legends, series and titles are cleared. Each call adds one general title, and
+            // Titre_General always reads and writes Titles[0], the first one in the
             // collection.
             ChartAreas.Clear();
             Legends.Clear();
             Series.Clear();
+            Titles.Clear();
             Titles.Add(oTitre);
 
 
@@ -881,6 +882,7 @@ namespace DirectPlanning.WinLayer
             // stream. The stream must stay open while the bitmap is used.
             var oStream = new MemoryStream();
             SaveImage(oStream, ImageFormat.Png);
+            oStream.Position = 0;
             // SetDataObject without the copy flag keeps the image on the clipboard only while this
             // application runs.
             Clipboard.SetDataObject(new Bitmap(oStream));
@@ -941,6 +943,7 @@ namespace DirectPlanning.WinLayer
             // Image.Save(string) writes the bitmap in the format it was decoded from. The
             // SaveImage branch chosen above is therefore what sets the file's format, not the file
             // name alone.
+            Graphic_Image.Position = 0;
             Bitmap oFlux = new Bitmap(Graphic_Image);
             try
             {
