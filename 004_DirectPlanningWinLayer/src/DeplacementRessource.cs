@@ -32,7 +32,7 @@ namespace DirectPlanning.WinLayer
             DateDebutCalcul = p_copie.DateDebutCalcul;
 
             dicTaches = new SortedDictionary<DateTime, sTacheDeplacement>();
-            DateMinSuiv = DateTime.MaxValue;
+            DateMinSuiv = p_copie.DateMinSuiv;
             Enfants = false;
 
             // Without p_blnCopieEnfants the copy has no tasks and Enfants stays false.
