@@ -51,7 +51,7 @@ namespace DirectPlanning
 						foreach (int I in gri_Calendrier.CurrentSelectionColumns.Values)
 						{
 							nTagColumn = f_getColonneTag(I);
-							if (blnLectureSeule == true)
+							if (blnLectureSeule == false)
 							{
 								break;
 							}
@@ -611,6 +611,7 @@ namespace DirectPlanning
 				}
 				else if (p_strCodeSem.Trim().Length == 0)
 				{
+					Formulaire_Suspendre(false);
 					return;
 				}
 
