@@ -264,9 +264,9 @@ namespace DirectPlanning.WinLayer
                 if (idElement2 == -1) // pas de data tables correspondant aux paramêtres recus de la composition du Datagrid
                 {
                     // Falls back to the source after element 1, so the two elements differ.
-                    idElement1 = idElement1 + 1;
-                    _strTypeElementTechnique_2 = _oclaActiviteRessource.Type_SourceByID(idElement1);
-                    _intNumElementTechnique_2 = _oclaActiviteRessource.Num_SourceByID(idElement1);
+                    idElement2 = idElement1 + 1;
+                    _strTypeElementTechnique_2 = _oclaActiviteRessource.Type_SourceByID(idElement2);
+                    _intNumElementTechnique_2 = _oclaActiviteRessource.Num_SourceByID(idElement2);
 
                     if (!f_Effacer_Tout(true))
                     {
@@ -1408,7 +1408,7 @@ namespace DirectPlanning.WinLayer
             CalreVo.Controls.VSTextBox txt_Plage = (CalreVo.Controls.VSTextBox)sender;
 
             // A range of 0 is shown blank, which the lock chain then reads as no range.
-            if (txt_Plage.BoxText.Trim().Length > 0 && int.Parse(txt_Plage.BoxText) == 0)
+            if (txt_Plage.BoxText.Trim().Length > 0 && decimal.TryParse(txt_Plage.BoxText.Replace(" ", ""), out decimal decPlage) && decPlage == 0)
             {
                 txt_Plage.BoxText = string.Empty;
             }
