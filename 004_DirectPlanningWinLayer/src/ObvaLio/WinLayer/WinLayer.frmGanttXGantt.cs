@@ -170,6 +170,11 @@ namespace ObvaLio.WinLayer
 				catch (Exception ex)
 				{
 					MessageBox.Show("Internal error while Updating Schedule (Xgantt error)");
+					if (blnChangeFormulaireGeler)
+					{
+						Formulaire_Geler_Application(false);
+						_oBag.Progression.Stop();
+					}
 					return;
 				}
 
@@ -425,7 +430,7 @@ namespace ObvaLio.WinLayer
 		private object f_getFormatDateXgantt(string p_strFormat)
 		{
 			var strDateFormat = string.Empty;
-			var search_regex = new Regex("(.*)" + CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator + "(.*)" + CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator + "(.*)");
+			var search_regex = new Regex("(.*)" + Regex.Escape(CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator) + "(.*)" + Regex.Escape(CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator) + "(.*)");
 			var aResulat = search_regex.Match(p_strFormat);
 			if (aResulat.Success)
 			{
