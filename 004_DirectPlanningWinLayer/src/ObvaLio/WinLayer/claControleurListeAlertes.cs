@@ -377,7 +377,7 @@ namespace DirectPlanning.WinLayer
                 if (w_row == null)
                     continue;
                 // A failure on one alert row is swallowed and only skips that row. The previous
-                // task ID may already have moved on by then.
+                // task ID is not updated for that row.
                 try
                 {
                     // The task row is passed through a local and assigned back to the alert row
@@ -395,14 +395,12 @@ namespace DirectPlanning.WinLayer
                         continue;
                     #region Comptage
                     // Rows arrive sorted by ID_TACHE, so all alerts of one task are adjacent. A
-                    // task is counted at most once, on its first alert that is not acknowledged.
-                    // The previous ID is stored before the filters run, so when that first alert
-                    // is filtered out, the task's later alerts are not examined. Example: task 7
-                    // with alert A acknowledged, B filtered and C passing is not counted.
+                    // task is counted at most once, on its first alert that passes every filter.
+                    // The previous ID is stored only when an alert passes, so when an alert
+                    // is filtered out, the task's later alerts are still examined. Example: task 7
+                    // with alert A acknowledged, B filtered and C passing is counted.
                     if ((Acc_IdTachePrec != w_row.ID_TACHE) && (!(w_row.RowState == DataRowState.Deleted || w_row.RowState == DataRowState.Detached)))
                     {
-                        Acc_IdTachePrec = w_row.ID_TACHE;
-
                         //traitement des tâches supprimées
                         if ((l_SupprimeeExclue == true) && (w_row.TACHERow.FLAG_TACHE_TERMINEE))
                             continue;
@@ -426,6 +424,7 @@ namespace DirectPlanning.WinLayer
                                 continue;
                         }
 
+                        Acc_IdTachePrec = w_row.ID_TACHE;
                         Acc_Nb_TachesEnAlerte++;
                     }
                     #endregion
@@ -641,14 +640,17 @@ namespace DirectPlanning.WinLayer
             //visibilité des familles
             if (!_blnToutesFamilles)
             {
+                bool blnFamilleVisible = false;
                 foreach (eFamille_Alerte eFamille in _eFamilleVisible)
                 {
-                    if (p_Row.ID_FAMILLE_ALERTE != (int)eFamille)
+                    if (p_Row.ID_FAMILLE_ALERTE == (int)eFamille)
                     {
-                        EstFiltrer = false;
+                        blnFamilleVisible = true;
                         break;
                     }
                 }
+                if (!blnFamilleVisible)
+                    EstFiltrer = true;
             }
 
             //Filtre de l'état de l'alerte
