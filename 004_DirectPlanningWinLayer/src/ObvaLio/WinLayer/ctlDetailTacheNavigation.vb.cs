@@ -70,7 +70,7 @@ namespace DirectPlanning.WinLayer
             this.SuspendLayout();
             // Forwards a child's own move as NEUTRE without touching _oIntPosition.
             Deplacement?.Invoke(this, new DeplacementEventArgs(eDeplacementType.TACHE, eDeplacementDestination.NEUTRE, Tacheid, false));
-            this.ResumeLayout();
+            this.ResumeLayout(true);
         }
 
         /// <summary>
