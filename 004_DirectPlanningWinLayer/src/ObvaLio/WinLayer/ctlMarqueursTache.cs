@@ -581,20 +581,19 @@ namespace DirectPlanning.WinLayer
             // blank instead of propagating out of the Paint handler.
             try
             {
-                // Si le marqueur est inactif ou absent, on ne l'affiche pas
-                if (!_MarqueurActif[p_Idx_Marqueur] || _MarqueurBrush[p_Idx_Marqueur] is null)
+                // Si le marqueur est inactif masqué ou absent, on ne l'affiche pas
+                if (_MarqueurActif[p_Idx_Marqueur] ? _MarqueurBrush[p_Idx_Marqueur] is null : !_MarqueurInactifVisible[p_Idx_Marqueur])
                 {
                     // Ajustement du Backcolor avec rendu Transparent pour assurer un affichage OK
                     get_Marqueur(p_Idx_Marqueur).BackColor = Color.Transparent;
 
-                    // From here the slot holds the transparent brush, which get_MarqueurBrush
-                    // returns until a new brush is assigned.
-                    _MarqueurBrush[p_Idx_Marqueur] = _InactiveBrush;
-                    g.FillRectangle(_MarqueurBrush[p_Idx_Marqueur], get_Marqueur(p_Idx_Marqueur).ClientRectangle);
+                    // The slot keeps its assigned brush; the box is filled with the transparent
+                    // brush instead.
+                    g.FillRectangle(_InactiveBrush, get_Marqueur(p_Idx_Marqueur).ClientRectangle);
                 }
 
                 // Si le marqueur est inactif mais visible
-                else if (!_MarqueurInactifVisible[p_Idx_Marqueur])
+                else if (!_MarqueurActif[p_Idx_Marqueur])
                 {
 
                     // Le rectangle délimitant le marqueur
