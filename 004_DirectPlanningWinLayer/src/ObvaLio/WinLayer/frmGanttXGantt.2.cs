@@ -208,7 +208,7 @@ namespace ObvaLio.WinLayer
 
             // The last argument is the negated move flag, so it is true when tasks are duplicated
             // rather than moved.
-            if (_octrlDeplacement.Action_Deplacement_Genere_From_Copie(sRessourcePlacement, sFamilleRessPlacement, System.DateTime.MinValue, !_blnDeplacementTache))
+            if (_octrlDeplacement.Action_Deplacement_Genere_From_Copie(sRessourcePlacement, sFamilleRessPlacement, oDate0, !_blnDeplacementTache))
             {
                 // This flag is set before Action_Deplacement so the move also updates the XGantt
                 // tasks.
@@ -271,7 +271,11 @@ namespace ObvaLio.WinLayer
             // Vérifier que la projection est 'Ressource'
             var thisObject = _oFormStatus.AffichageActif.ZoneProjection;
             if (Operators.CompareString(thisObject.TypeDonnee, "RESSOURCE", true) != 0)
+            {
+                if (blnFormulaire_Gelee_By_Routine)
+                    Formulaire_Geler_Application(false);
                 return;
+            }
 
             // Copier les liens des tâches à copier
             dsLien_Copie = (dsLien0)_oPlanning.dsCopieLien.Copy();
@@ -370,6 +374,7 @@ namespace ObvaLio.WinLayer
                     // The new task's ID is kept, and the duplicate is set to not started with
                     // planned time entry.
                     lstTacheRes.Add(oGestTache.Identifiant);
+                    TACHERow_Dest = _oPlanning.dsTache.TACHE.FindByID_TACHE(Conversions.ToInteger(oGestTache.Identifiant));
                     oGestTache.Commencer = false;
                     oGestTache.Methode_Saisie_Temps = (short)eMethodeSaisieTemps.Prevu;
 
@@ -530,6 +535,8 @@ namespace ObvaLio.WinLayer
             lstSelection = GetListeTacheSelectionnee();
             _oPlanning.Historique.Valider_Groupe(GetDateGauche(), ref lstSelection);
             _octrlDeplacement.tabRessourcesDeplacement.Clear();
+            if (blnFormulaire_Gelee_By_Routine)
+                Formulaire_Geler_Application(false);
 
         }
     }
