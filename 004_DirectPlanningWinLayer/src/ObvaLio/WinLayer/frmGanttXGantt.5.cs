@@ -412,7 +412,7 @@ namespace ObvaLio.WinLayer
                 return false;
 
             if ((_donneeTri != null) || (_donneeProTri != null))
-                if (!(_donneeTri.Key.Contains("GROUPE_RESSOURCE") && _donneeProTri.Key.Contains("RESSOURCE")))
+                if ((_donneeTri != null && !_donneeTri.Key.Contains("GROUPE_RESSOURCE")) || (_donneeProTri != null && !_donneeProTri.Key.Contains("RESSOURCE")))
                     return false;
 
             tabRessource = _oFormStatus.AffichageActif.GetSectionsVisible();
