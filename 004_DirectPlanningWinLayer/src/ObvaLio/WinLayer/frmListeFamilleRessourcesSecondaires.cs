@@ -360,10 +360,11 @@ namespace DirectPlanning.WinLayer
 				return;
 			}
 
-			f_AddHandlers_GestionFamille();
+			f_RemoveHadlers_GestionFamille();
 
 			if (claAppGestionFamilleRessourceSecondaire.Factory(_oPlanning, p_IdFamille, ref _oclaGestionFamilleRS, false))
 			{
+				f_AddHandlers_GestionFamille();
 				_oclaGestionFamilleRS.Supprimer();
 
 				int intErreur = -1;
