@@ -2073,6 +2073,10 @@ namespace DirectPlanning.WinLayer
 					w_blnReturn = true;
 					if (p_DateClic == DateTime.MinValue)
 					{
+						if (!w_dteDateFinTacheRessource.ContainsKey(w_oTache.Code_Ressource))
+						{
+							w_dteDateFinTacheRessource.Add(w_oTache.Code_Ressource, f_Action_Deplacement_DateFinRessource(p_Liste, w_oTache.Code_Ressource));
+						}
 						w_dteDateFinTacheGroupe = w_dteDateFinTacheRessource[w_oTache.Code_Ressource];
 					}
 					else
@@ -2150,6 +2154,21 @@ namespace DirectPlanning.WinLayer
 				}
 			}
 			return w_blnReturn;
+		}
+
+		// Latest end among the listed tasks of one resource
+		private DateTime f_Action_Deplacement_DateFinRessource(List<long> p_Liste, string p_strCodeRessource)
+		{
+			DateTime w_dteRetour = DateTime.MinValue;
+			claAppGestionTache w_oTache = null;
+			foreach (long lngIDTache in p_Liste)
+			{
+				if (claAppGestionTache.Factory(_oPlanning, lngIDTache, ref w_oTache, true) && w_oTache.Code_Ressource == p_strCodeRessource)
+				{
+					w_dteRetour = DateTimeTools.GetMaxDate(w_dteRetour, w_oTache.Date_Fin_Tache);
+				}
+			}
+			return w_dteRetour;
 		}
 
 		/// <summary>
@@ -2936,11 +2955,11 @@ namespace DirectPlanning.WinLayer
 
 			// Rafraichissement des tâches modifiées
 			bool w_blnAlert = true;
-			// && binds tighter than ||, so Evidence.Filter alone also turns the alert refresh off.
+			// Evidence.Filter alone also turns the alert refresh off.
 			if (_frmMain is not null
 				&& _frmMain.Evidence is not null
-				&& _frmMain.Evidence.getCategorieCourante() == 0
-				|| _frmMain.Evidence.Filter)
+				&& (_frmMain.Evidence.getCategorieCourante() == 0
+				|| _frmMain.Evidence.Filter))
 			{
 				w_blnAlert = false;
 			}
