@@ -252,6 +252,10 @@ namespace DirectPlanning.WinLayer
 
                 // Set again after the move, so the flag is on whatever state the move left it in.
                 _octrlDeplacement.ActiveMAJTachesXGantt = true;
+                foreach (claModifTache lstModifTask in _oPlanning.ColModifTache.Values)
+                {
+                    _lstTachesModifiees.Add(lstModifTask.Id_Tache);
+                }
 
                 // Records all queued moves as one history group, using the Gantt's current left
                 // date and selection. The list of resources in the move is cleared only
@@ -548,7 +552,7 @@ namespace DirectPlanning.WinLayer
                         bool w_ReturnPostion = false;
                         // With no destination, the position is taken from the task's start date.
                         // If no item matches, the task goes first.
-                        claItemListeTacheRessource w_item = f_Find_Item_byDate(_lstTachesResourceAPlanifier, w_oTacheBasculer.Tache.Date_Debut_Tache, w_ReturnPostion);
+                        claItemListeTacheRessource w_item = f_Find_Item_byDate(_lstTachesResource, w_oTacheBasculer.Tache.Date_Debut_Tache, ref w_ReturnPostion);
                         if (w_item != null)
                         {
                             if (w_ReturnPostion)
@@ -570,7 +574,7 @@ namespace DirectPlanning.WinLayer
                         _lstTachesResourceAPlanifier.Add(w_oTacheBasculer);
                         _lstTachesResource.Remove(w_oTacheBasculer);
                         bool w_ReturnPostion = false;
-                        claItemListeTacheRessource w_item = f_Find_Item_byDate(_lstTachesResourceAPlanifier, w_oTacheBasculer.Tache.Date_Debut_Tache, w_ReturnPostion);
+                        claItemListeTacheRessource w_item = f_Find_Item_byDate(_lstTachesResourceAPlanifier, w_oTacheBasculer.Tache.Date_Debut_Tache, ref w_ReturnPostion);
                         if (w_item != null)
                         {
                             if (w_ReturnPostion)
@@ -602,7 +606,7 @@ namespace DirectPlanning.WinLayer
         /// <param name="p_dteDate">La date</param>
         /// <param name="p_blnReturnInFollow">Si p_blnReturnInFollow est a true c'est que l'on a pas trouvé une tâche dans laquelle insérer cette tâche, on renvoit donc la premiere tâche qui suit</param>
         /// <returns></returns>
-        private claItemListeTacheRessource f_Find_Item_byDate(claListeTacheRessource p_lstSource, DateTime p_dteDate, bool p_blnReturnInFollow)
+        private claItemListeTacheRessource f_Find_Item_byDate(claListeTacheRessource p_lstSource, DateTime p_dteDate, ref bool p_blnReturnInFollow)
         {
             claItemListeTacheRessource w_item = null;
             // The loop stops at the first item that matches either test, so the list order decides
@@ -610,7 +614,7 @@ namespace DirectPlanning.WinLayer
             p_blnReturnInFollow = false;
             foreach (claItemListeTacheRessource w_current in p_lstSource)
             {
-                if (w_current.Tache.Date_Debut_Tache >= p_dteDate && w_current.Tache.Date_Fin_Tache <= p_dteDate)
+                if (w_current.Tache.Date_Debut_Tache <= p_dteDate && w_current.Tache.Date_Fin_Tache >= p_dteDate)
                 {
                     w_item = w_current;
                     p_blnReturnInFollow = true;
