@@ -675,7 +675,7 @@ namespace DirectPlanning.WinLayer
                         this._oLastExecutionInErrorByIDMethodes[p_Id] = true;
                     }
 
-                    var l_Id_tache = p_oArray[0].GetType() == typeof(claAppGestionTache) ? ((claAppGestionTache)p_oArray[0]).Identifiant : ((Interfaces.Tache)p_oArray[0]).Identifiant;
+                    var l_Id_tache = p_oArray[0].GetType() == typeof(claAppGestionTache) ? ((claAppGestionTache)p_oArray[0]).Identifiant : p_oArray[0] is Interfaces.Tache ? ((Interfaces.Tache)p_oArray[0]).Identifiant : default(long);
                     // A failure is counted only when this method's last run is marked in error,
                     // which the lines above have just set, and the task identifier is not already
                     // in the method's task list. Slot 0 may hold either the raw task or its
