@@ -57,7 +57,7 @@ namespace DirectPlanning.WinLayer
             }
             catch (Exception ex)
             {
-                MessageBox.Show(Application.OpenForms[0], "Unhandled Exception Catch Failed : " + ex.ToString(), "DirectPlanning : Fatal error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                MessageBox.Show(Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null, "Unhandled Exception Catch Failed : " + ex.ToString(), "DirectPlanning : Fatal error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
         }
 
@@ -146,14 +146,14 @@ namespace DirectPlanning.WinLayer
                 }
                 else
                 {
-                    MessageBox.Show(Application.OpenForms[0], "Application Fatal error : (3) " + ex.ToString(), "DirectPlanning : Fatal error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    MessageBox.Show(Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null, "Application Fatal error : (3) " + ex.ToString(), "DirectPlanning : Fatal error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
             }
             catch (Exception ex2)
             {
                 try
                 {
-                    MessageBox.Show(Application.OpenForms[0], "Application Fatal error : (2) " + ex2.ToString() + Environment.NewLine + "(1) " + ex.ToString(), "DirectPlanning : Fatal error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    MessageBox.Show(Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null, "Application Fatal error : (2) " + ex2.ToString() + Environment.NewLine + "(1) " + ex.ToString(), "DirectPlanning : Fatal error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
                 finally
                 {
