@@ -266,6 +266,9 @@ namespace DirectPlanning.WinLayer
                 if (l_sAlerte.IdAlerte == p_IdAlerte)
                 {
                     _lstAlertes.Remove(l_sAlerte);
+                    Height -= HAUTEUR_ALERTE + 6;
+                    Nombre_Alertes -= 1;
+                    Invalidate();
                     return;
                 }
             }
@@ -643,6 +646,7 @@ namespace DirectPlanning.WinLayer
         {
             Popup -= OnPopup;
             Draw -= OnDraw;
+            base.Dispose();
         }
 
         private void OnPopup(object sender, PopupEventArgs e)
