@@ -55,6 +55,7 @@ public partial class ctlAlerteDetail
     Date_Prise_En_Compte = claGlobalInfo.XGANTT_DATE_NULLE;
     Modifiable = false;
     _toolTip.Popup += OnToolTipPopup;
+    Disposed += ctlAlerte_Disposed;
     MouseClick += ctlAlerte_MouseClick;
     MouseDoubleClick += ctlAlerte_MouseDoubleClick;
   }
@@ -73,6 +74,7 @@ public partial class ctlAlerteDetail
       _toolTip.Popup -= OnToolTipPopup;
       _toolTip.RemoveAll();
       _toolTip.Dispose();
+      _toolTip = null;
     }
 
     // Declared with new, so this runs only through a ctlAlerteDetail-typed reference; disposal
@@ -239,13 +241,13 @@ public partial class ctlAlerteDetail
       // On a le curseur au dessus du bouton
       if (Prise_En_Compte) // forcément on va réactiver
       {
-        _strToolTip = Bag.Local.GetText(Asy.Id_Res, "_#3444", "Réactiver cette alerte : replacer cette alerte sur le visuel du planning.");
+        _strToolTip = Bag?.Local.GetText(Asy.Id_Res, "_#3444", "Réactiver cette alerte : replacer cette alerte sur le visuel du planning.") ?? "Réactiver cette alerte : replacer cette alerte sur le visuel du planning.";
         _toolTip.Text = _strToolTip;
       }
       else
       {
         // Pas encore prise en compte, on passe à l'état supérieur
-        _strToolTip = Bag.Local.GetText(Asy.Id_Res, "_#3445", "Acquitter cette alerte : supprimer cette alerte du visuel de la tâche sur le planning.");
+        _strToolTip = Bag?.Local.GetText(Asy.Id_Res, "_#3445", "Acquitter cette alerte : supprimer cette alerte du visuel de la tâche sur le planning.") ?? "Acquitter cette alerte : supprimer cette alerte du visuel de la tâche sur le planning.";
         _toolTip.Text = _strToolTip;
       }
     }
@@ -275,7 +277,8 @@ public partial class ctlAlerteDetail
     // Keeps a 24 px column on the right for the button, which is drawn at Width - 22.
     int iWidth = Width - 24;
     // Settings the graphics object
-    _graphics = CreateGraphics();
+    bool blnCreee = _graphics is null;
+    _graphics ??= CreateGraphics();
     // Fond du rectangle, si la couleur spécifiée n' est pas clair on prend du clair
     if (Couleurs_Degradees)
     {
@@ -359,7 +362,8 @@ public partial class ctlAlerteDetail
       _graphics.DrawEllipse(Pens.Black, new Rectangle(4, (int)Math.Round(Height / 2d - 4d), 8, 8));
     }
 
-    _graphics.Dispose();
+    if (blnCreee)
+      _graphics.Dispose();
   }
 
   private void ctlAlerte_MouseClick(object sender, MouseEventArgs e)
@@ -397,5 +401,15 @@ public partial class ctlAlerteDetail
   private void ctlAlerte_MouseDoubleClick(object sender, MouseEventArgs e)
   {
     DoubleClickAlerte?.Invoke(this, EventArgs.Empty);
+  }
+
+  private void ctlAlerte_Disposed(object sender, EventArgs e)
+  {
+    if (_toolTip is not null)
+    {
+      _toolTip.Popup -= OnToolTipPopup;
+      _toolTip.Dispose();
+      _toolTip = null;
+    }
   }
 }
