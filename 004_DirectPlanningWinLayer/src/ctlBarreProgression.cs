@@ -26,6 +26,7 @@ namespace DirectPlanning.WinLayer
         public void Dispose()
         {
             prgProgression.Dispose();
+            base.Dispose();
         }
 
         public delegate void Etat_Avancement_ChangeEventHandler(object sender, EventArgs e);
