@@ -80,6 +80,17 @@ namespace DirectPlanning.WinLayer
             dte_Fin_Faction_Jour = new CalreVo.Controls.VSDateTimeBox();
             dte_Debut_Faction_Jour = new CalreVo.Controls.VSDateTimeBox();
             txt_Variation = new CalreVo.Controls.VSUniteTextBox();
+            dte_Debut_Faction_Nuit.ValidatingValue += dte_Debut_Faction_Nuit_ValidatingValue;
+            dte_Debut_Faction_Matin.ValidatingValue += dte_Debut_Faction_Matin_ValidatingValue;
+            dte_Debut_Faction_Apres_Midi.ValidatingValue += dte_Debut_Faction_Apres_Midi_ValidatingValue;
+            dte_Debut_Pause_Nuit.ValidatingValue += dte_Debut_Pause_Nuit_ValidatingValue;
+            dte_Debut_Pause_Matin.ValidatingValue += dte_Debut_Pause_Matin_ValidatingValue;
+            dte_Debut_Pause_Apres_Midi.ValidatingValue += dte_Debut_Pause_Apres_Midi_ValidatingValue;
+            dte_Debut_Pause_Jour.ValidatingValue += dte_Debut_Pause_Jour_ValidatingValue;
+            dte_Fin_Pause_Nuit.ValidatingValue += dte_Fin_Pause_Nuit_ValidatingValue;
+            dte_Fin_Pause_Matin.ValidatingValue += dte_Fin_Pause_Matin_ValidatingValue;
+            dte_Fin_Pause_Apres_Midi.ValidatingValue += dte_Fin_Pause_Apres_Midi_ValidatingValue;
+            dte_Fin_Pause_Jour.ValidatingValue += dte_Fin_Pause_Jour_ValidatingValue;
             pnl_Haut.SuspendLayout();
             pnl_Factions.SuspendLayout();
             Panel1.SuspendLayout();
