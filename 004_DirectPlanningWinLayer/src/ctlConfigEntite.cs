@@ -247,6 +247,7 @@ namespace DirectPlanning.WinLayer
                 // half-created entity stays in memory.
                 if (!_oclaGestionEntite.Valider(ref num))
                 {
+                    blnRetour = false;
                     if (blnAjouter)
                     {
                         _oclaGestionEntite.Decharger();
@@ -339,10 +340,11 @@ namespace DirectPlanning.WinLayer
             }
 
             // Actif
-            row = _oclaGestionEntite.Enregistrement;
+            row = _oclaGestionEntite?.Enregistrement;
             // The current number is always written, so an entity moved by a shift is saved at its
             // new position.
-            row.NUM_ENTITE = _intNumero;
+            if (row is object)
+                row.NUM_ENTITE = _intNumero;
             if (row is object && chk_Actif.Checked)
             {
                 ClasseGestion.Active = true;
@@ -542,8 +544,8 @@ namespace DirectPlanning.WinLayer
         // Active l'entité p_NumEnt si p_blnActive = True
         public void ActiveEntite(int p_NumEntite, bool p_blnActive)
         {
-            // Links exist only for entities 1 to 9, and an entity has no link to itself.
-            if (p_NumEntite > 9 || p_NumEntite == _intNumero)
+            // Links exist only for entities 1 to 9, and only to entities with a lower number.
+            if (p_NumEntite > 9 || p_NumEntite >= _intNumero)
             {
                 return;
             }
@@ -731,7 +733,7 @@ namespace DirectPlanning.WinLayer
             }
 
             // Si réactivation
-            if (!chk_Actif.Checked && _oclaGestionEntite.Active == true)
+            if (!chk_Actif.Checked && _oclaGestionEntite != null && _oclaGestionEntite.Active == true)
             {
                 // The management object's Active flag wins over the box, so an entity activated
                 // from elsewhere shows as active with its colour flag reloaded.
@@ -811,8 +813,8 @@ namespace DirectPlanning.WinLayer
             txt_Designation.ReadOnly = ReadOnly;
             txt_Identifiant.ReadOnly = ReadOnly;
             chk_Couleur_Auto.ReadOnly = ReadOnly;
-            btn_DecalerGauche.Enabled = !ReadOnly;
-            btn_DecalerDroite.Enabled = !ReadOnly;
+            btn_DecalerGauche.Enabled = !ReadOnly && chk_Actif.Checked && _intNumero > 1;
+            btn_DecalerDroite.Enabled = !ReadOnly && chk_Actif.Checked && _intNumero < _MAXENTITE;
             for (i = 1, loopTo = _intNumero - 1; i <= loopTo; i++)
             {
                 GetCheckControl(i).ReadOnly = ReadOnly;
