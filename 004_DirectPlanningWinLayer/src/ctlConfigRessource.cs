@@ -657,7 +657,7 @@ namespace DirectPlanning.WinLayer
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.NOM));
       // Baseline for f_Controle_Nom_Modifier. Loading the stored name must not count as a change
       // that would overwrite the stored identifier and designation.
-      this._strNomCourant = this.txt_Nom_Ressource.BoxText.ToUpper();
+      this._strNomCourant = this.txt_Nom_Ressource.BoxText.Trim().ToUpper();
       this.txt_Identifiant_Ressource.BoxText = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.IDENTIFIANT));
@@ -668,7 +668,7 @@ namespace DirectPlanning.WinLayer
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_SECTION_NOM));
       // Baseline for f_Controle_Famille_Modifier, set for the same reason as the resource name.
-      this._strFamilleCourant = this.txt_Nom_Famille.BoxText.ToUpper();
+      this._strFamilleCourant = this.txt_Nom_Famille.BoxText.Trim().ToUpper();
       this.txt_Identifiant_Famille.BoxText = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
         (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
         (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_SECTION_IDENTIFIANT));
