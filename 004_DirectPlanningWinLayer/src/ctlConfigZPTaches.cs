@@ -181,6 +181,7 @@ namespace DirectPlanning.WinLayer
                                                     eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_7_TYPEDEZONE));
                         ZP_7.Text = nomZone;
                         ZP_7.TypeDeZone = (eNumTypeZone)typeDeZoneAncien;
+                        ZP_7.Valeur_Initiale = nomZone;
                         break;
                     case 8:
                         nomZone = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
