@@ -176,9 +176,8 @@ namespace DirectPlanning.WinLayer
 
         private object f_get_Valeur()
         {
-            // FilterBox.Value must hold a string or null; any other type makes this cast throw
-            // InvalidCastException.
-            return (string)FilterBox.Value;
+            // FilterBox.Value is returned as stored, whatever its type.
+            return FilterBox.Value;
         }
 
         private void f_set_Valeur(object p_oValue)
