@@ -567,8 +567,8 @@ namespace DirectPlanning.WinLayer
         }
 
         /// <summary>
-        /// Writes the shift times, then each checked pause's flag and times. This method never sets
-        /// a flag to false, so an unchecked pause keeps whatever the record held.
+        /// Writes the shift times, then each pause's flag from its checkbox and each checked pause's
+        /// times. An unchecked pause keeps whatever times the record held.
         /// </summary>
         public void Controle_Sauvegarde()
         {
@@ -576,30 +576,30 @@ namespace DirectPlanning.WinLayer
             _claGestionDetail.DP_HEURE_DEBUT_FACTION = f_ToTimeSpan(dte_Debut_Faction.BoxDate);
             _claGestionDetail.DP_HEURE_FIN_FACTION = f_ToTimeSpan(dte_Fin_Faction.BoxDate);
 
+            _claGestionDetail.Enregistrement.FLAG_PAUSE_1_ACTIVE = chk_Pause_1.Checked;
             if (chk_Pause_1.Checked)
             {
-                _claGestionDetail.Enregistrement.FLAG_PAUSE_1_ACTIVE = true;
                 _claGestionDetail.DP_HEURE_DEBUT_PAUSE_1 = f_ToTimeSpan(dte_Pause_Debut_1.BoxDate);
                 _claGestionDetail.DP_HEURE_FIN_PAUSE_1 = f_ToTimeSpan(dte_Pause_Fin_1.BoxDate);
             }
 
+            _claGestionDetail.Enregistrement.FLAG_PAUSE_2_ACTIVE = chk_Pause_2.Checked;
             if (chk_Pause_2.Checked)
             {
-                _claGestionDetail.Enregistrement.FLAG_PAUSE_2_ACTIVE = true;
                 _claGestionDetail.DP_HEURE_DEBUT_PAUSE_2 = f_ToTimeSpan(dte_Pause_Debut_2.BoxDate);
                 _claGestionDetail.DP_HEURE_FIN_PAUSE_2 = f_ToTimeSpan(dte_Pause_Fin_2.BoxDate);
             }
 
+            _claGestionDetail.Enregistrement.FLAG_PAUSE_3_ACTIVE = chk_Pause_3.Checked;
             if (chk_Pause_3.Checked)
             {
-                _claGestionDetail.Enregistrement.FLAG_PAUSE_3_ACTIVE = true;
                 _claGestionDetail.DP_HEURE_DEBUT_PAUSE_3 = f_ToTimeSpan(dte_Pause_Debut_3.BoxDate);
                 _claGestionDetail.DP_HEURE_FIN_PAUSE_3 = f_ToTimeSpan(dte_Pause_Fin_3.BoxDate);
             }
 
+            _claGestionDetail.Enregistrement.FLAG_PAUSE_4_ACTIVE = chk_Pause_4.Checked;
             if (chk_Pause_4.Checked)
             {
-                _claGestionDetail.Enregistrement.FLAG_PAUSE_4_ACTIVE = true;
                 _claGestionDetail.DP_HEURE_DEBUT_PAUSE_4 = f_ToTimeSpan(dte_Pause_Debut_4.BoxDate);
                 _claGestionDetail.DP_HEURE_FIN_PAUSE_4 = f_ToTimeSpan(dte_Pause_Fin_4.BoxDate);
             }
