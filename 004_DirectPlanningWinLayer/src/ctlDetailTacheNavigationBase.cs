@@ -23,6 +23,19 @@ public class ctlDetailTacheNavigationBase : UserControl
 			{
 				components.Dispose();
 			}
+			if (disposing)
+			{
+				if (_oPopupListeTaches is not null)
+				{
+					_oPopupListeTaches.eventClick -= f_ClickItem;
+					_oPopupListeTaches.Dispose();
+				}
+				if (_timerClic is not null)
+				{
+					_timerClic.Tick -= TimerClic_Tick;
+					_timerClic.Dispose();
+				}
+			}
 		}
 		finally
 		{
@@ -435,6 +448,10 @@ public class ctlDetailTacheNavigationBase : UserControl
 					{
 						CtrlEtatAvancement.FixerEtat(EtatTache.NonCommencee, 0);
 					}
+				}
+				else
+				{
+					CtrlEtatAvancement.FixerEtat(EtatTache.NonCommencee, 0);
 				}
 
 				ToolTip1.SetToolTip(this.Panel1, f_GetToolTipInfos(etatnoncommence, etatencours, etatterminee));
