@@ -496,7 +496,7 @@ public partial class ctlDetailTacheQuantiteIndustrie : UserControl, IDetailTache
 		prg_Realiser.Enabled = !blnVerrou;
 		dte_Debut_Reelle.ReadOnly = blnVerrou;
 		dte_Fin_Reelle.ReadOnly = blnVerrou;
-		tab_Commentaires.Enabled = blnVerrou;
+		tab_Commentaires.Enabled = !blnVerrou;
 
 		if (_oClasseGestion.Terminer)
 		{
