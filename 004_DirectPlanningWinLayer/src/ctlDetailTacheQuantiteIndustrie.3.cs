@@ -491,6 +491,7 @@ namespace DirectPlanning.WinLayer
             _blnActionEnCours = true;
 
             _oClasseGestion = p_oDetail;
+            _oPlanning = p_oPlanning;
 
             val_Quantite_Prevue.Valeur = p_oDetail.Quantite_Prevue;
             val_Visu_Quantite_Prevue.Valeur = p_oDetail.Quantite_Prevue;
