@@ -280,8 +280,8 @@ namespace DirectPlanning.WinLayer
 			{
 				var location = e.Location;
 				// Percentage from the pointer position: a width of 200 and X of 50 give 25. A
-				// pointer dragged past either edge gives a value below 0 or above 100.
-				int intAvancement = (int)Math.Round(location.X / (double)prg_Realiser.Width * 100d);
+				// pointer dragged past either edge is held to 0 or 100.
+				int intAvancement = Math.Max(0, Math.Min(100, (int)Math.Round(location.X / (double)prg_Realiser.Width * 100d)));
 				_oClasseGestion.Etat_Avancement = (short)intAvancement;
 			}
 			_blnActionEnCours = false;
@@ -294,7 +294,7 @@ namespace DirectPlanning.WinLayer
 			{
 				return;
 			}
-			int intAvancement = (int)Math.Round(location.X / (double)prg_Realiser.Width * 100d);
+			int intAvancement = Math.Max(0, Math.Min(100, (int)Math.Round(location.X / (double)prg_Realiser.Width * 100d)));
 			_oClasseGestion.Etat_Avancement = (short)intAvancement;
 		}
 
