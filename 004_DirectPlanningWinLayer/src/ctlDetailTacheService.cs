@@ -618,8 +618,10 @@ namespace DirectPlanning.WinLayer
 			}
 			if (p_oDetail.Ressource.EstCharger)
 			{
+				_blnActionEncours = true;
 				ctl_Ressource.SetCode(p_oDetail.Ressource.Enregistrement.COD_RESSOURCE);
 				ctl_Ressource.SetLibelle(p_oDetail.Ressource.Enregistrement.LIB_RESSOURCE);
+				_blnActionEncours = false;
 			}
 			txt_NomTache.BoxText = p_oDetail.Enregistrement.LIB_TACHE;
 			ctl_GroupeRessource.Label_Texte = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (eSousChapitreSysRegistre_General)10, (eCleSysRegistre_Ressource)0);
@@ -849,7 +851,14 @@ namespace DirectPlanning.WinLayer
 			if (!_blnActionEncours)
 			{
 				_blnActionEncours = true;
-				_oClasseDetail.Duree_Passage_Prevue = (int)tps_Passage.Valeur;
+				if (tps_Passage.Valeur != null)
+				{
+					_oClasseDetail.Duree_Passage_Prevue = (int)tps_Passage.Valeur;
+				}
+				else
+				{
+					tps_Passage.Valeur = _oClasseDetail.Duree_Passage_Prevue;
+				}
 				_blnActionEncours = false;
 			}
 		}
