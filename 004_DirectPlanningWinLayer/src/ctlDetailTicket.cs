@@ -169,6 +169,8 @@ namespace DirectPlanning.WinLayer
 			ctl_Marqueurs_V.Dispose();
 
 			_oclaModeAffichage = null;
+
+			base.Dispose();
 		}
 
 		private void f_Actualise_Affichage()
@@ -523,6 +525,11 @@ namespace DirectPlanning.WinLayer
 		private void pnl_Ticket_Fond_Paint(object sender, PaintEventArgs e)
 		{
 			int intlignes = 0;
+
+			if (_oclaModeAffichage is null || (!_oclaModeAffichage.EstCharger) || _oTache is null || !_oTache.EstCharger)
+			{
+				return;
+			}
 
 			// Background is painted first so the line bands and text are drawn over it.
 			f_Dessine_Fond(e.Graphics, e.ClipRectangle);
