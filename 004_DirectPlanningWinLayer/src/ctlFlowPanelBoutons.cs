@@ -205,6 +205,7 @@ namespace DirectPlanning.WinLayer
             // target is 6-4=2, clamped at 0.
             indice -= tot + 1;
             if (indice < 0) indice = 0;
+            if (indice > this._IndexMax) indice = this._IndexMax;
             flp_Buttons.ScrollControlIntoView(flp_Buttons.Controls[indice]);
         }
 
@@ -217,6 +218,7 @@ namespace DirectPlanning.WinLayer
             // clamped at _IndexMax.
             tot += ecart + 1;
             if (tot > this._IndexMax) tot = this._IndexMax;
+            if (tot < 0) tot = 0;
             flp_Buttons.ScrollControlIntoView(flp_Buttons.Controls[tot]);
         }
         #endregion
