@@ -169,10 +169,10 @@ namespace DirectPlanning.WinLayer
                 return null;
             }
 
-            // Only generic collections are accepted; any other value, including arrays and
-            // ArrayList, returns null before a series is built. A null p_Values throws here rather
-            // than returning null, because GetType is called on it.
-            if (string.Compare(p_Values.GetType().Namespace, "System.Collections.Generic", CultureInfo.CurrentCulture, CompareOptions.IgnoreCase | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreWidth) != 0)
+            // Only generic collections that implement IList are accepted; any other value, including
+            // arrays and ArrayList, returns null before a series is built. A null p_Values throws
+            // here rather than returning null, because GetType is called on it.
+            if (string.Compare(p_Values.GetType().Namespace, "System.Collections.Generic", CultureInfo.CurrentCulture, CompareOptions.IgnoreCase | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreWidth) != 0 || !(p_Values is IList))
             {
                 return null;
             }
@@ -252,10 +252,9 @@ namespace DirectPlanning.WinLayer
                             break;
                         case eTypeGraphesSeries.StackedRowSeries:
                             {
-                                // StackedRowSeries is built as a StackedColumnSeries without a
-                                // StackMode setting, so it differs from StackedColumnSeries only
-                                // by the default stack mode.
-                                StackedColumnSeries oStackedReSerie = new StackedColumnSeries();
+                                // StackedRowSeries is built without a StackMode setting, so it
+                                // uses the default stack mode.
+                                StackedRowSeries oStackedReSerie = new StackedRowSeries();
                                 oStackedReSerie.Values = f_getSerie((IList)p_Values);
                                 oStackedReSerie.DataLabels = true;
                                 oStackedReSerie.Title = p_strTitre;
@@ -267,10 +266,17 @@ namespace DirectPlanning.WinLayer
                     }
                     break;
                 case eGraphesTypes.PieChart:
-                     // For a pie chart this replaces _oChart with a new instance that is never
-                     // given to HoteWPF.Child, and no series is created. oSerie stays null, so the
-                     // call returns null.
-                     _oChart = new claGraphePie();
+                     // For a pie chart only a PieSeries is built from the values and added to
+                     // the hosted chart; any other series type gives null.
+                     if (p_typeSerie == eTypeGraphesSeries.PieSeries)
+                     {
+                         PieSeries oPieSerie = new PieSeries();
+                         oPieSerie.Values = f_getSerie((IList)p_Values);
+                         oPieSerie.DataLabels = true;
+                         oPieSerie.Title = p_strTitre;
+
+                         oSerie = (oPieSerie);
+                     }
                     break;
                 case eGraphesTypes.AngularGauge:
                     break;
