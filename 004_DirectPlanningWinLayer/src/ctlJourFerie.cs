@@ -100,6 +100,7 @@ namespace DirectPlanning.WinLayer
 			// values.
 			_strLibelle = txt_Libelle.BoxText;
 			_dteDate = dte_Jour.BoxDate;
+			_blnValid = true;
 			return true;
 		}
 
