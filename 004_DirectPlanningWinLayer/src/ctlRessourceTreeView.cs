@@ -381,12 +381,21 @@ namespace DirectPlanning.WinLayer
                         if (objTreeNode_Groupe.Nodes.Count == 0)
                         {
                             tvw_Select.Nodes.Remove(objTreeNode_Groupe);
+                            if (objTreeNode_Init == objTreeNode_Groupe)
+                            {
+                                objTreeNode_Init = null;
+                            }
                         }
                     }
                     else
                     {
                         if (_Avec_Liste_Reduite && !_Groupe_ReducedList.Contains(objGroupeRessource_Row.COD_GROUPE_RESSOURCE))
                         {
+                            tvw_Select.Nodes.Remove(objTreeNode_Groupe);
+                            if (objTreeNode_Init == objTreeNode_Groupe)
+                            {
+                                objTreeNode_Init = null;
+                            }
                             continue;
                         }
 
