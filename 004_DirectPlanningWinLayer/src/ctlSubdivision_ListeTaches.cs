@@ -599,7 +599,7 @@ namespace DirectPlanning.WinLayer
         {
             foreach (int p_numLigne in ctlTaches.Lignes.Keys)
             {
-                ctlTaches.setLigneActive(p_numLigne, false);
+                ctlTaches.setLigneActive(p_numLigne, true);
                 foreach (ctlSubdivision_VueSubdivision item in _oclaSubdivision.Subdivisions.Values)
                 {
                     item.ActiveLigne(p_numLigne, true);
