@@ -69,8 +69,11 @@ public partial class frmAcquitterAlertes : Form
         if (MessageBox.Show(this, this._oBag.Local.GetText(Asy.Id_Res, "_#3732", "Toutes les alertes correspondant au critère vont être acquittées.%/Etes-vous sûr de vouloir continuer ?"), "DirectPlanning : " + this._oBag.Local.GetText(Asy.Id_Res, "_#2193", "Attention"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
         {
             Action_Acquitter_Toutes_Alertes();
-            this.DialogResult = DialogResult.OK;
-            this.Hide();
+            if (_blnActualise)
+            {
+                this.DialogResult = DialogResult.OK;
+                this.Hide();
+            }
         }
     }
 
@@ -85,8 +88,9 @@ public partial class frmAcquitterAlertes : Form
             // when acknowledging throws.
             _blnActualise = true;
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            MessageBox.Show(this, ex.Message, "DirectPlanning 4", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
         // Reached whether or not the call throws, so the wait cursor is always cleared.
         this.Cursor = Cursors.Default;
