@@ -287,9 +287,10 @@ namespace DirectPlanning.WinLayer
             {
                 if (e.KeyCode == Keys.Enter)
                 {
-                    if (_oAnneeCourante != int.Parse(txt_Annee.Text))
+                    int intAnnee;
+                    if (int.TryParse(txt_Annee.Text, out intAnnee) && _oAnneeCourante != intAnnee)
                     {
-                        f_Visualiser_Annee(int.Parse(txt_Annee.Text));
+                        f_Visualiser_Annee(intAnnee);
                     }
                 }
                 else if (e.KeyCode != Keys.Back && e.KeyCode != Keys.Left && e.KeyCode != Keys.Right)
