@@ -274,9 +274,9 @@ public partial class frmCalendrierRessouces : Form
 			if (e.KeyCode == Keys.Return)
 			{
 				// The grid is reloaded only when the year actually changes.
-				if (_oAnneeCourante != short.Parse(txt_Annee.Text))
+				if (short.TryParse(txt_Annee.Text, out var anneeSaisie) && _oAnneeCourante != anneeSaisie)
 				{
-					f_Visualiser_Annee(short.Parse(txt_Annee.Text));
+					f_Visualiser_Annee(anneeSaisie);
 				}
 			}
 			else if (e.KeyCode != Keys.Back && e.KeyCode != Keys.Left && e.KeyCode != Keys.Right)
