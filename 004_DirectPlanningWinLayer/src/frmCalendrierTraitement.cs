@@ -2860,7 +2860,7 @@ namespace DirectPlanning.WinLayer
                         if (cal.Semaines.Est_Jour_Definit(v_codeJourSemaine, ref v_sJourType, ref v_blnAnnule, false))
                         {
                             if (Strings.StrComp(v_sJourType, "JT_FERIE", CompareMethod.Text) == 0)
-                                cal.Semaines.Definit_Jour(v_codeJourSemaine, true, "");
+                                cal.Semaines.Definit_Jour(v_codeJourSemaine, false, "");
                         }
 
                         if (!cal.Semaines.Est_Vide())
