@@ -643,11 +643,11 @@ namespace DirectPlanning.WinLayer
                 btn_Execute.Text = _oBag.Local.GetText(Asy.Id_Res, "_#1447", "Appliquer cette modification", Array.Empty<string>());
                 // Loading the saved week range back in keeps the period the user last chose for
                 // weekly actions.
+                _blnSelectionSemaineType = true;
                 dat_debut.BoxDate = _dteDebutSem;
                 dat_fin.BoxDate = _dteFinSem;
                 pnl_Periode.Visible = true;
                 lbl_Selection.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3089", "Sélectionner la semaine type hebdomadaire à appliquer", Array.Empty<string>());
-                _blnSelectionSemaineType = true;
                 pnl_Selection.Visible = true;
                 btn_Execute.Enabled = false;
             }
@@ -655,11 +655,11 @@ namespace DirectPlanning.WinLayer
             {
                 lbl_Information_Argument.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3090", "Vous avez choisi d'imposer un jour type à la sélection de calendriers.%/Les jours fériés ne sont pas affectés.", Array.Empty<string>());
                 btn_Execute.Text = _oBag.Local.GetText(Asy.Id_Res, "_#1447", "Appliquer cette modification", Array.Empty<string>());
+                _blnSelectionSemaineType = false;
                 dat_debut.BoxDate = _dteDebutJour;
                 dat_fin.BoxDate = _dteFinJour;
                 pnl_Periode.Visible = true;
                 lbl_Selection.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3091", "Sélectionner le jour type à appliquer", Array.Empty<string>());
-                _blnSelectionSemaineType = false;
                 pnl_Selection.Visible = true;
                 btn_Execute.Enabled = false;
             }
@@ -675,11 +675,11 @@ namespace DirectPlanning.WinLayer
             {
                 lbl_Information_Argument.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3094", "Vous avez choisi de supprimer les semaines type hebdomadaires sur la sélection de calendriers.", Array.Empty<string>());
                 btn_Execute.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3093", "Appliquer cette suppression", Array.Empty<string>());
+                _blnSelectionSemaineType = true;
                 dat_debut.BoxDate = _dteDebutSem;
                 dat_fin.BoxDate = _dteFinSem;
                 pnl_Periode.Visible = true;
                 pnl_Selection.Visible = false;
-                _blnSelectionSemaineType = true;
                 btn_Execute.Enabled = true;
             }
             else if (rdo_Action_Supprime_Jour_Type.Checked)
@@ -687,10 +687,10 @@ namespace DirectPlanning.WinLayer
                 lbl_Information_Argument.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3095", "Vous avez choisi de supprimer les jours type et les horaires exceptionnels sur la sélection de calendriers.%/Les jours fériés ne sont pas affectés.", Array.Empty<string>());
                 btn_Execute.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3093", "Appliquer cette suppression", Array.Empty<string>());
                 pnl_Periode.Visible = true;
+                _blnSelectionSemaineType = false;
                 dat_debut.BoxDate = _dteDebutJour;
                 dat_fin.BoxDate = _dteFinJour;
                 pnl_Selection.Visible = false;
-                _blnSelectionSemaineType = false;
                 btn_Execute.Enabled = true;
             }
 
@@ -1068,9 +1068,9 @@ namespace DirectPlanning.WinLayer
 
         /// <summary>
         /// This is a cursor over the selected resources. A true p_blnStart records the current tree
-        /// selection and restarts at index 0; otherwise the index advances. It returns true only
-        /// when the resource at _intPosCur resolves to a non-blank calendar code through
-        /// claAppGestionRessource.Factory.
+        /// selection and restarts at index 0; otherwise the index advances. Resources with no
+        /// calendar code through claAppGestionRessource.Factory are skipped, and it returns true
+        /// when the resource at _intPosCur resolves to a non-blank calendar code.
         /// </summary>
         private bool f_GetCalendrierSuivant(ref string p_strCodeCalendrier, bool p_blnStart)
         {
@@ -1101,7 +1101,7 @@ namespace DirectPlanning.WinLayer
 
             if (p_strCodeCalendrier.Trim().Length == 0)
             {
-                return false;
+                return f_GetCalendrierSuivant(ref p_strCodeCalendrier, false);
             }
             return true;
         }
