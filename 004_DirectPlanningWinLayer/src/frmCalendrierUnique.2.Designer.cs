@@ -129,10 +129,13 @@ namespace DirectPlanning.WinLayer
      if (value.Trim().Length > 0)
      {
       dsCalendrier.SEMAINE_TYPERow sEMAINE_TYPERow = this._oPlanning.dsCalendrier.SEMAINE_TYPE.FindByCOD_SEMAINE_TYPE(value);
-      e.CellStyle.BackColor = global::System.Drawing.Color.FromArgb(sEMAINE_TYPERow.COULEUR);
-      if (e.CellStyle.BackColor.A == 0)
+      if (sEMAINE_TYPERow != null)
       {
-       e.CellStyle.BackColor = global::System.Drawing.Color.FromArgb(255, e.CellStyle.BackColor);
+       e.CellStyle.BackColor = global::System.Drawing.Color.FromArgb(sEMAINE_TYPERow.COULEUR);
+       if (e.CellStyle.BackColor.A == 0)
+       {
+        e.CellStyle.BackColor = global::System.Drawing.Color.FromArgb(255, e.CellStyle.BackColor);
+       }
       }
      }
     }
@@ -164,7 +167,7 @@ namespace DirectPlanning.WinLayer
    {
     if (this.gri_Calendrier.RowCount > e.RowIndex && this.gri_Calendrier.ColumnCount > e.ColumnIndex + 2)
     {
-     string value = this.gri_Calendrier.Rows[e.RowIndex].Cells[e.ColumnIndex + 1].Value.ToString();
+     string value = global::System.Convert.ToString(this.gri_Calendrier.Rows[e.RowIndex].Cells[e.ColumnIndex + 1].Value);
      if (this.gri_Calendrier.Rows[e.RowIndex].Cells[e.ColumnIndex + 2].Value != null)
      {
       string value2 = this.gri_Calendrier.Rows[e.RowIndex].Cells[e.ColumnIndex + 2].Value.ToString();
