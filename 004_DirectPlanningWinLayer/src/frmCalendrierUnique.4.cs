@@ -208,6 +208,8 @@ namespace DirectPlanning.WinLayer
                         if (intCol >= 6 && (intCol - 6) % 3 == 0)
                         {
                             shtNumJour = (int)Math.Round((intCol - 6) / 3.0 + 1d);
+                            if (Strings.StrComp(strCodeHeure, "SUPP", Constants.vbTextCompare) == 0)
+                                strCodeHeure = string.Empty;
                             // Every row of the column gets the code first, and the column is then
                             // refreshed once rather than row by row.
                             for (int intRow = 0, loopTo = gri_Calendrier.RowCount - 1; intRow <= loopTo; intRow++)
@@ -333,6 +335,8 @@ namespace DirectPlanning.WinLayer
             foreach (CalreVo.Controls.sDataGridViewCellCoordinate oSelection in gri_Calendrier.CurrentSelectionCells.Values)
             {
                 int intColonneCourante = oSelection.Column;
+                if (intColonneCourante < 6 || (intColonneCourante - 6) % 3 != 0)
+                    continue;
                 int intLigneCourante = oSelection.Row;
                 DateTime dteDateDestination = f_getDateLigne(intLigneCourante);
                 int intNumJourSource = (int)Math.Round((intColonneOrigine - 6) / 3.0 + 1d);
@@ -586,7 +590,7 @@ namespace DirectPlanning.WinLayer
                         {
                             // Only day label columns are collected, each with its row date and its
                             // day number, computed as in f_Actualise_Cellule.
-                            if ((oSelection.Column - 6) % 3 == 0)
+                            if (oSelection.Column >= 6 && (oSelection.Column - 6) % 3 == 0)
                             {
                                 var oCopieJourLocale = default(sCopieSemaine);
                                 oCopieJourLocale.dteDateSemaine = f_getDateLigne(oSelection.Row);
