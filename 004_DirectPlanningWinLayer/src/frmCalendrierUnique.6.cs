@@ -49,8 +49,11 @@ namespace DirectPlanning.WinLayer
 			f_Actualise_Cellule((p_IntNumJour - 1) * 3 + 6, f_getLigneDate(_sDetailSemaineCourante.dteDateDebut));
 			_sDetailSemaineCourante.strCodeJour = strCodeJour;
 			_sDetailSemaineCourante.strTypeJour = "IH";
-			((claAppGestionRoot)_sDetailSemaineCourante.claJour).Decharger();
-			_sDetailSemaineCourante.claJour.Charger(strCodeJour);
+			if (_sDetailSemaineCourante.claJour != null)
+			{
+				((claAppGestionRoot)_sDetailSemaineCourante.claJour).Decharger();
+				_sDetailSemaineCourante.claJour.Charger(strCodeJour);
+			}
 			f_Rafraichir_Detail();
 			return true;
 		}
@@ -331,7 +334,7 @@ namespace DirectPlanning.WinLayer
 										DateTime dteDateDebut2 = f_getDateLigne(value4.Row);
 										// This inverts the day-to-column mapping: column 6 gives
 										// day 1, column 9 gives day 2 and column 24 gives day 7.
-										int intNumJour = (int)Math.Round((double)(value4.Column - 6) / 3.0 + 1.0);
+										int intNumJour = (int)Math.Floor((double)(value4.Column - 6) / 3.0 + 1.0);
 										blnValeurRetour = _oCtrlCalendriers.Copie_Jour(_oCtrlCalendriers.Code_Calendrier_Unique, dteDateDebut2, intNumJour, pRes.Enregistrement.COD_CALENDRIER, dteDateDebut2, intNumJour, poOptions);
 										if (resultat != DataGridViewTriState.NotSet)
 										{
@@ -392,7 +395,7 @@ namespace DirectPlanning.WinLayer
 									DateTime dteDateDebut4 = f_getDateLigne(value3.Row);
 									// Same column-to-day mapping as for a single destination:
 									// column 6 gives day 1 and column 24 gives day 7.
-									int intNumJour2 = (int)Math.Round((double)(value3.Column - 6) / 3.0 + 1.0);
+									int intNumJour2 = (int)Math.Floor((double)(value3.Column - 6) / 3.0 + 1.0);
 									blnValeurRetour = _oCtrlCalendriers.Copie_Jour(_oCtrlCalendriers.Code_Calendrier_Unique, dteDateDebut4, intNumJour2, ((dsRessource0.RESSOURCERow)item2).COD_CALENDRIER, dteDateDebut4, intNumJour2, poOptions);
 									if (resultat != DataGridViewTriState.NotSet)
 									{
