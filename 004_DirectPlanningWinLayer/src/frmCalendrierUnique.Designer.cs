@@ -191,13 +191,13 @@ namespace DirectPlanning.WinLayer
             }
 
             if (pan_Detail_Jours.Controls.ContainsKey("Jour"))
-                pan_Detail_Jours.Controls.RemoveByKey("Jour");
+                pan_Detail_Jours.Controls["Jour"].Dispose();
             if (pan_Detail_Jours.Controls.ContainsKey("Matin"))
-                pan_Detail_Jours.Controls.RemoveByKey("Matin");
+                pan_Detail_Jours.Controls["Matin"].Dispose();
             if (pan_Detail_Jours.Controls.ContainsKey("ApresMidi"))
-                pan_Detail_Jours.Controls.RemoveByKey("ApresMidi");
+                pan_Detail_Jours.Controls["ApresMidi"].Dispose();
             if (pan_Detail_Jours.Controls.ContainsKey("Nuit"))
-                pan_Detail_Jours.Controls.RemoveByKey("Nuit");
+                pan_Detail_Jours.Controls["Nuit"].Dispose();
 
             lbl_JourNonTravaille.Visible = false;
             if (_sDetailSemaineCourante.claJour != null && _sDetailSemaineCourante.claJour.EstCharger)
