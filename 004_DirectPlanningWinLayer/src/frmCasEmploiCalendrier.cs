@@ -206,7 +206,7 @@ public partial class frmCasEmploiCalendrier
                         // Recherche du noeud du calendrier
                         var stuNoeud = f_RechercheNoeudCalendrier(stType.COD_SEMAINE_TYPE);
                         // Recherche de l'année
-                        if (f_RechercheNoeudAnnee(stuNoeud, stType.COD_SEMAINE_TYPE) == null)
+                        if (stuNoeud == null || f_RechercheNoeudAnnee(stuNoeud, stType.COD_SEMAINE_TYPE) == null)
                         {
                             return;
                         }
@@ -230,7 +230,7 @@ public partial class frmCasEmploiCalendrier
             // Recherche du noeud du calendrier
             ndCalendrier = f_RechercheNoeudCalendrierSemaine(varROw.COD_CALENDRIER);
             // Recherche du noeud de l'année
-            if (f_RechercheNoeudAnnee(ndCalendrier, (int)varROw.ANNEE) == null)
+            if (ndCalendrier == null || f_RechercheNoeudAnnee(ndCalendrier, (int)varROw.ANNEE) == null)
             {
                 return;
             }
@@ -246,7 +246,7 @@ public partial class frmCasEmploiCalendrier
                 // Recherche du noeud du calendrier
                 ndCalendrier = f_RechercheNoeudCalendrierSemaine(varRow.COD_CALENDRIER);
                 // Recherche du noeud de l'année
-                if (f_RechercheNoeudAnnee(ndCalendrier, varRow.DATE_DEBUT_SEMAINE.Year) == null)
+                if (ndCalendrier == null || f_RechercheNoeudAnnee(ndCalendrier, varRow.DATE_DEBUT_SEMAINE.Year) == null)
                 {
                     return;
                 }
