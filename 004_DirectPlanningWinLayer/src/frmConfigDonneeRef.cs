@@ -98,7 +98,10 @@ public partial class frmConfigDonneeRef
         _oclassGestion.Annuler();
         _oclassGestion.Decharger();
         if (!ClasseGestion.Ajouter())
+        {
             Close();
+            return;
+        }
         txt_Num.BoxText = ClasseGestion.Enregistrement.NUM_DONNEE_REF.ToString();
         txt_Lib.BoxText = "";
 
