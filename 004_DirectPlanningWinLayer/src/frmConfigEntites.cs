@@ -264,11 +264,11 @@ namespace DirectPlanning.WinLayer
 
 
 			// Vérification de l'unicité des entités uniquement sur entité active
-			for(int i=1;i<=_olstConfigControles.Values.Count-1;i++)
+			for(int i=1;i<=_olstConfigControles.Values.Count;i++)
 			{
 			    oControleSource = (ctlConfigEntite)_olstConfigControles[i];
             
-			    for (int j = 1; j <= _olstConfigControles.Values.Count-1; j++)
+			    for (int j = 1; j <= _olstConfigControles.Values.Count; j++)
 			    {
 			        var oControleDest = (ctlConfigEntite)_olstConfigControles[j];
                     if (oControleDest.Controle_Valider(_oPlanning) && oControleDest.ClasseGestion.Active)
@@ -757,7 +757,7 @@ namespace DirectPlanning.WinLayer
 			//on sauvegarde la dest
 			if (!((claAppGestionRoot)oControleSource.ClasseGestion).EstCharger)
 			{
-				oControleSource.ClasseGestion.Ajouter(oControleDest.Numero);
+				oControleSource.ClasseGestion.Ajouter(oControleSource.Numero);
 			}
 			oControleSource.ClasseGestion.Coller();
 
