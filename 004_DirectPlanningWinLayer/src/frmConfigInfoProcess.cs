@@ -491,7 +491,7 @@ namespace DirectPlanning.WinLayer
             //--- Remplissage des données.
             _oClassGestion.Annuler();
             // Any pending edit is cancelled before a new record is created.
-            if (!ClasseGestion.Ajouter()) Close();
+            if (!ClasseGestion.Ajouter()) { Close(); return; }
 
             // The number is prefilled from the new record. Because of that, the add-mode change
             // check in InfoProcess_Row_Modifie finds a non-blank number whenever this number's
