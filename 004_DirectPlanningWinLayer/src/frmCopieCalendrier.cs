@@ -344,6 +344,10 @@ namespace DirectPlanning.WinLayer
 					}
 				}
 			}
+			if (_oclaAppRessource == null)
+			{
+				return;
+			}
 			if (strRapport.Trim().Length > 0)
 			{
 				if (MessageBox.Show(_oBag.Local.GetText(Asy.Id_Res, "_#1500", "Il existe au moins un élément possédant déjà un calendrier pour l\'année concernée.") + Environment.NewLine + strRapport + Environment.NewLine + _oBag.Local.GetText(Asy.Id_Res, "_#1501", "Désirez-vous remplacer les informations existantes ?"), "DirectPlanning 4", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
