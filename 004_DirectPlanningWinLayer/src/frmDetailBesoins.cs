@@ -46,7 +46,7 @@ namespace DirectPlanning.WinLayer
 
             // Base configuration has already run, so a non-integer identifier leaves it applied
             // but returns false before the mode is stored.
-            if (p_intNumBesoin.GetType() != typeof(long) && p_intNumBesoin.GetType() != typeof(int))
+            if (p_intNumBesoin != null && p_intNumBesoin.GetType() != typeof(long) && p_intNumBesoin.GetType() != typeof(int))
             {
                 return false;
             }
