@@ -87,14 +87,12 @@ namespace DirectPlanning.WinLayer
 			_lstSelectedItem.Clear();
 			foreach (ListViewItem olVI in lstOrdre.SelectedItems)
 			{
-				var li_i = olVI.Index;
-
-				// The target index is taken from each selected row in turn, and every call moves
+				// The target index is taken from the first selected row, and one call moves
 				// the whole selection.
-				f_Retire_Insere_Item(li_i - 1);
 				_lstSelectedItem.Add(olVI);
 
 			}
+			if (_lstSelectedItem.Count > 0) f_Retire_Insere_Item(_lstSelectedItem.Min(x => x.Index) - 1);
 			f_trier_Ordre();
 		}
 
@@ -103,11 +101,9 @@ namespace DirectPlanning.WinLayer
 			_lstSelectedItem.Clear();
 			foreach (ListViewItem olVI in lstOrdre.SelectedItems)
 			{
-				var li_i = olVI.Index;
-
-				f_Retire_Insere_Item(li_i + 1);
 				_lstSelectedItem.Add(olVI);
 			}
+			if (_lstSelectedItem.Count > 0) f_Retire_Insere_Item(_lstSelectedItem.Min(x => x.Index) + 1);
 			f_trier_Ordre();
 		}
 
@@ -347,8 +343,9 @@ namespace DirectPlanning.WinLayer
 
 		/// <summary>
 		/// Moves every selected row, sorted by f_Tri_Ordre_selectedItem, so the rows sit one after
-		/// another starting at p_index. nb shifts each later insert by one. A negative p_index
-		/// leaves the rows where they are, which is what stops the first row from moving up.
+		/// another starting at p_index, counted once they are all taken out. nb shifts each later
+		/// insert by one. A negative p_index leaves the rows where they are, which is what stops
+		/// the first row from moving up.
 		/// </summary>
 		private void f_Retire_Insere_Item(int p_index)
 		{
@@ -357,8 +354,12 @@ namespace DirectPlanning.WinLayer
 			foreach (ListViewItem olVI in lsti)
 			{
 				if (p_index >= 0)
-				{
 					lstOrdre.Items.Remove(olVI);
+			}
+			foreach (ListViewItem olVI in lsti)
+			{
+				if (p_index >= 0)
+				{
 					if (lstOrdre.Items.Count > p_index)
 					{
 						lstOrdre.Items.Insert(p_index + nb, olVI);
@@ -395,7 +396,7 @@ namespace DirectPlanning.WinLayer
 			{
 				lst.Add(olVI);
 			}
-			foreach (ListViewItem olVI in lst.OrderBy(x => x.Text))
+			foreach (ListViewItem olVI in lst.OrderBy(x => x.Index))
 			{
 				result.Add(olVI);
 			}
