@@ -1303,7 +1303,7 @@ namespace DirectPlanning.WinLayer
         {
             var blnFound = false;
             // voir si la cellueUne case de la colonne sélectionnée est en lecture seule
-            if (!gri_Disponibilites.SelectedCells.Contains(gri_Disponibilites.CurrentCell))
+            if (gri_Disponibilites.CurrentCell != null && !gri_Disponibilites.SelectedCells.Contains(gri_Disponibilites.CurrentCell))
                 gri_Disponibilites.CellSelectionAdd(gri_Disponibilites.CurrentCell.RowIndex, gri_Disponibilites.CurrentCell.ColumnIndex);
             // The current cell is added to the selection first so it is always counted. Each
             // selected cell's next column is read as its -Mod flag, which holds only for day value
