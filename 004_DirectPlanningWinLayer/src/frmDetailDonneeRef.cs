@@ -126,6 +126,7 @@ public partial class frmDetailDonneeRef : frmAdvDetailRoot
 		else
 		{
 			Close();
+			return;
 		}
 		f_Addhandlers();
 		txt_Couleur.BoxRoBackColor = Color.FromArgb(ClasseGestion.Enregistrement.COULEUR);
