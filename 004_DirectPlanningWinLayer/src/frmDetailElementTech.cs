@@ -41,7 +41,6 @@ namespace DirectPlanning.WinLayer
             txt_Couleur = new CalreVo.Controls.VSTextBox();
             txt_Couleur.RightButtonClick += new EventHandler(txt_Couleur_RightButtonClick);
             txt_Couleur.RightButton2Click += new EventHandler(txt_Couleur_RightButton2Click);
-            txt_Couleur.RightButton2Click += new EventHandler(txt_Couleur_RightButton2Click);
             txt_Cod = new CalreVo.Controls.VSTextBox();
             txt_Lib = new CalreVo.Controls.VSTextBox();
             pan_Bas.SuspendLayout();
@@ -287,6 +286,7 @@ namespace DirectPlanning.WinLayer
             else
             {
                 Close();
+                return;
             }
 
             f_Addhandlers();
