@@ -33,7 +33,6 @@ namespace DirectPlanning.WinLayer
             this.txt_Couleur = new CalreVo.Controls.VSTextBox();
             this.txt_Couleur.RightButtonClick += txt_Couleur_RightButtonClick;
             this.txt_Couleur.RightButton2Click += txt_Couleur_RightButton2Click;
-            this.txt_Couleur.RightButton2Click += txt_Couleur_RightButton2Click;
             base.pan_Bas.SuspendLayout();
             base.SuspendLayout();
             // 
