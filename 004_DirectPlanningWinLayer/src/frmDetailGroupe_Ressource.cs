@@ -147,6 +147,7 @@ namespace DirectPlanning.WinLayer
             {
                 //erreur
                 this.Close();
+                return;
             }
             this.f_Addhandlers();
             _SaisieEnregistree = false;
@@ -204,7 +205,11 @@ namespace DirectPlanning.WinLayer
                 }
                 else
                 {
-                    if (txt_Cod.BoxText.Trim().Length > 0 || txt_Lib.BoxText.Trim().Length > 0)
+                    if ((string.Compare(txt_Cod.BoxText ?? "", ClasseGestion.Enregistrement.COD_GROUPE_RESSOURCE ?? "", global::System.Globalization.CultureInfo.CurrentCulture, global::System.Globalization.CompareOptions.IgnoreKanaType | global::System.Globalization.CompareOptions.IgnoreWidth | global::System.Globalization.CompareOptions.IgnoreCase)) != 0)
+                        return true;
+                    if ((string.Compare(txt_Lib.BoxText ?? "", ClasseGestion.Enregistrement.LIB_GROUPE_RESSOURCE ?? "", global::System.Globalization.CultureInfo.CurrentCulture, global::System.Globalization.CompareOptions.IgnoreKanaType | global::System.Globalization.CompareOptions.IgnoreWidth | global::System.Globalization.CompareOptions.IgnoreCase)) != 0)
+                        return true;
+                    if (txt_Couleur.BoxRoBackColor != Color.FromArgb(ClasseGestion.Enregistrement.COULEUR))
                         return true;
                 }
             }
