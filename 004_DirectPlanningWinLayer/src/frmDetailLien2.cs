@@ -75,10 +75,10 @@ namespace DirectPlanning.WinLayer
 
 		protected override void Formulaire_Gestion_Titre()
 		{
-			string strDescription = _oBag.Local.GetText(Asy.Id_Res, "_#2838", "Tâche #%1 vers tâche #%2", _oClassGestion.Enregistrement[_oPlanning.dsLien.LIEN.ID_TACHE_SOURCEColumn.ColumnName].ToString(), _oClassGestion.Enregistrement[_oPlanning.dsLien.LIEN.ID_TACHE_DESTINATIONColumn.ColumnName].ToString());
-
 			if ((_oClassGestion != null) && (_oClassGestion.EstCharger))
 			{
+				string strDescription = _oBag.Local.GetText(Asy.Id_Res, "_#2838", "Tâche #%1 vers tâche #%2", _oClassGestion.Enregistrement[_oPlanning.dsLien.LIEN.ID_TACHE_SOURCEColumn.ColumnName].ToString(), _oClassGestion.Enregistrement[_oPlanning.dsLien.LIEN.ID_TACHE_DESTINATIONColumn.ColumnName].ToString());
+
 				switch (_ModeSaisie)
 				{
 					case eModeSaisie.Consultation: {
@@ -403,7 +403,7 @@ namespace DirectPlanning.WinLayer
 		{
 			// The reverse of the Max_Chevauchement handler: run time 100 and minimum start 60 give
 			// an overlap of 40.
-			txt_Duree_Max_Chevauchement.Valeur = (int) txt_Duree_Passage.Valeur - (int) txt_Duree_Min_Debut_Chevauchement.Valeur;
+			txt_Duree_Max_Chevauchement.Valeur = Math.Max((int) txt_Duree_Passage.Valeur - (int) txt_Duree_Min_Debut_Chevauchement.Valeur, 0);
 		}
 
 		private void txt_Duree_Max_Chevauchement_Validating(System.Object sender, CalreVo.Controls.VSCancelEventArgs e)
