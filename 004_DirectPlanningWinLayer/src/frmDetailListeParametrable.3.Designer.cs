@@ -94,7 +94,7 @@ namespace DirectPlanning.WinLayer
                     }
                 }
 
-            if ( _oPlanning.ModeSaisie == eModeSaisie.Consultation )
+            if ( p_ModeConsultationForce || _oPlanning.ModeSaisie == eModeSaisie.Consultation )
             {
                 _Flag_ModeConsultation = true;
             }
