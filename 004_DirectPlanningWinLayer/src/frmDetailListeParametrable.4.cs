@@ -569,7 +569,7 @@ namespace DirectPlanning.WinLayer
                         b_DeVerrouiller = b_DeVerrouiller & (oTache.Verrouiller == false);
                     }
 
-                    if (b_Planif == false & b_DePlanif == true & b_Planif == false & b_Terminer == false & b_Verrouiller == false & b_DeVerrouiller == false)
+                    if (b_Planif == false & b_DePlanif == false & b_Commencer == false & b_NonCommencer == false & b_Terminer == false & b_Verrouiller == false & b_DeVerrouiller == false)
                         break;
                 }
             }
