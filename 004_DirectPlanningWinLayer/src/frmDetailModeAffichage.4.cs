@@ -133,7 +133,7 @@ public partial class frmDetailModeAffichage : frmDetailRoot
         // Navigation settings are saved whether or not the detail ticket is shown.
         _RowModif.FLAG_NAVIGATION_COULEUR_DIFFERENTE = chk_Navigation_Couleur.Checked;
         _RowModif.FLAG_NAVIGATION_TEXTE_DIFFERENT = chk_Navigation_Texte.Checked;
-        if (chk_Navigation_Couleur.Checked)
+        if (chk_Navigation_Couleur.Checked && txt_Navigation_Couleur.SelectedValue != null)
         {
             _RowModif.ZONE_COULEUR_NAVIGATION = (string)txt_Navigation_Couleur.SelectedValue;
         }
