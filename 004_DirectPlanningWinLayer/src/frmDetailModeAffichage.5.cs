@@ -437,9 +437,9 @@ namespace DirectPlanning.WinLayer
 			if (!_FormulaireCharge)
 				return;
 
-			// Tags have two characters: "CT" for the task colour, "C" plus a line index for a line
-			// colour, or a line and field pair for a text zone.
-			if (p_Tag.Length != 2)
+			// Colour tags have two characters: "CT" for the task colour, "C" plus a line index for a line
+			// colour; a text zone's tag is its line and field, "line;field".
+			if (p_Tag.Length != 2 && p_Tag.Length != 3)
 				return;
 
 			//le p_Tag peut soit être = '?' soit avoir une longueur b= p_Tag.length == 2
@@ -466,8 +466,8 @@ namespace DirectPlanning.WinLayer
 			else
 			{
 				//Méthode de calcul d'une couleur, d'un tooltip ou d'un texte
-				lIdx_Ligne = p_Tag[0];
-				lIdx_Champ = p_Tag[1];
+				if (!f_getIndice_Tag_txt_Zone_Layer(p_Tag, out lIdx_Ligne, out lIdx_Champ))
+					return;
 				lStr = _tab_key_zone_Layer[lIdx_Ligne, lIdx_Champ];
 				lType = DirectPlanning.eTypeMethodeCalcul.DonneeProgrammable;
 			}
