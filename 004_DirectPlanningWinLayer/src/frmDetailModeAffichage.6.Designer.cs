@@ -459,7 +459,7 @@ namespace DirectPlanning.WinLayer {
                 {
                     if (System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(item.ColonneDonnee ?? "", _RowModif.ZONE_PROJECTION ?? "", System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreKanaType | System.Globalization.CompareOptions.IgnoreWidth) == 0)
                     {
-                        cbo_Donnee_Projection.SelectedValue = item;
+                        cbo_Donnee_Projection.SelectedIndex = cbo_Donnee_Projection.Items.IndexOf(item);
                         break;
                     }
                 }
