@@ -31,6 +31,7 @@ namespace DirectPlanning.WinLayer
             _frmOrdo = p_frmOrdov3;
             InitializeComponent();
             Formulaire_Localiser();
+            this._valNulle = "0" + System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalSeparator + "00";
         }
 
         private void Formulaire_Grouper_Controles()
