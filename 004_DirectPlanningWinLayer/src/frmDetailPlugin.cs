@@ -215,8 +215,10 @@ namespace DirectPlanning.WinLayer
 					catch (System.Exception ex)
 					{
 						// If the first Initialiser call throws, iPlugInstance stays null. The
-						// activation error fields then keep their previous values.
+						// activation error fields then record that failure.
 						iPlugInstance = null;
+						_AppPlugin.EnErreurInitialisation = true;
+						_AppPlugin.Message_Erreur_Activation = ex.Message;
 					}
 				}
 				if (iPlugInstance != null)
