@@ -222,11 +222,11 @@ namespace DirectPlanning.WinLayer
 			// Message events stay off while the availability controller and the record are
 			// validated. They are turned back on only when validation succeeds.
 			_oClassGestion.Active_Evenement_Message = false;
-			// Availabilities are saved through their own controller before the record itself is
-			// validated.
-			if (_oCtrlDisponibiliteRS.Valider())
+			// Availabilities are validated through their own controller before the record itself,
+			// and saved only once both are valid.
+			if (!_oCtrlDisponibiliteRS.Valider())
 			{
-				_oCtrlDisponibiliteRS.Enregistrer();
+				return false;
 			}
 			int codeErreur = -1;
 			if (!_oClassGestion.Valider(ref codeErreur))
@@ -234,6 +234,7 @@ namespace DirectPlanning.WinLayer
 				p_strMessage = _oClassGestion.Dernier_Message;
 				return false;
 			}
+			_oCtrlDisponibiliteRS.Enregistrer();
 			_oClassGestion.Active_Evenement_Message = true;
 			txt_Lib.Focus();
 			return true;
