@@ -57,7 +57,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		{
 			_ctlDetailTache.Control_Agencer();
 		}
-		int num = (int)Math.Round(450f * _YScaleFactor + (float)((Control)(UserControl)_ctlDetailTache).Height);
+		int num = (int)Math.Round(450f * _YScaleFactor + (float)((_ctlDetailTache != null) ? ((Control)(UserControl)_ctlDetailTache).Height : 0));
 		if (_ctlTicketTache != null)
 		{
 			if (!_ctlTicketTache.ModeAffichage.Affiche_Ticket_Detail_Tache)
@@ -272,7 +272,10 @@ public partial class frmDetailTache : frmAdvDetailRoot
 			_ctlDetailTache.Actualise_Affichage(unchecked((eTypeActualisation)(-2)));
 			_ctlDetailTache.Actualise_Affichage(unchecked((eTypeActualisation)(-1)));
 		}
-		_ctlTicketTache.Actualise_Affichage();
+		if (_ctlTicketTache != null)
+		{
+			_ctlTicketTache.Actualise_Affichage();
+		}
 	}
 
 	private void Change_Code_Activite(object? sender, VsCodeLibellePicker.eventCancelCodeLibelle e)
