@@ -630,7 +630,7 @@ namespace DirectPlanning.WinLayer
 			{
 				_etypeActualisation |= eType;
 
-				base.ResumeLayout(true);
+				this.ResumeLayout();
 				return;
 			}
 
@@ -710,7 +710,7 @@ namespace DirectPlanning.WinLayer
 				f_Positionne_Donnes_Formulaire_Gamme();
 			}
 			_blnActionEnCours = false;
-			base.ResumeLayout(true);
+			this.ResumeLayout();
 		}
 
 		private void Formulaire_Affiche_Titre()
