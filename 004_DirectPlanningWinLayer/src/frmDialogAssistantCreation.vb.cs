@@ -782,7 +782,7 @@ namespace DirectPlanning.WinLayer
 				{
 					SelectNextControl(ActiveControl, true, false, true, false);
 				}
-				else
+				else if (_intEtapeCourante < _ctEtapeMaximum)
 				{
 					f_Etape_Suivante();
 					f_Etape_Active_Controle(_intEtapeCourante);
