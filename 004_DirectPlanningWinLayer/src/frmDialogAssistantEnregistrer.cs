@@ -38,6 +38,7 @@ namespace DirectPlanning.WinLayer
         private bool _blnExiste_Admin_Password;
         private DirectPlanning.AppLayer.claAppBaseMaster _oAppBaseMaster;
         private bool _LoginPasswordValide;
+        private bool _blnEnregistrementReussi;
         private claCollectionBasesSQLSERVER _Bases;
         private claDataScriptDP _oScript;
         private DirectPlanning.AppLayer.ClaAppPlanning _oPlanning;
@@ -975,7 +976,7 @@ namespace DirectPlanning.WinLayer
                 btnSuivant.Visible = false;
                 btnPrecedent.Visible = false;
             }
-            else
+            else if (!string.IsNullOrWhiteSpace(_strNomBase))
             {
                 lbl_Titre_Etape_4.Text = strTitre;
                 txt_Nom_Planning.BoxText = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Description);
@@ -983,7 +984,7 @@ namespace DirectPlanning.WinLayer
 
             this.Cursor = System.Windows.Forms.Cursors.Default;
 
-            txt_Nom_Planning.Visible = true;
+            txt_Nom_Planning.Visible = !string.IsNullOrWhiteSpace(_strNomBase);
             Application.DoEvents();
 
             return blnResultat;
@@ -1091,6 +1092,7 @@ namespace DirectPlanning.WinLayer
                 lbl_Titre_Etape.Text = _obag.Local.GetText(Asy.Id_Res, "_#1937", "Impossible d'enregistrer le planning, suite à une erreur interne");
                 btnPrecedent.Visible = true;
             }
+            _blnEnregistrementReussi = blnResultat;
             return blnResultat;
 
         }
@@ -1532,8 +1534,8 @@ namespace DirectPlanning.WinLayer
                 }
                 else
                 {
-                    // Le plaining a été correctement enregistré
-                    this.DialogResult = System.Windows.Forms.DialogResult.OK;
+                    // Le résultat dépend de l'issue de l'enregistrement du planning
+                    this.DialogResult = _blnEnregistrementReussi ? System.Windows.Forms.DialogResult.OK : System.Windows.Forms.DialogResult.Cancel;
                 }
             }
 
@@ -1610,6 +1612,9 @@ namespace DirectPlanning.WinLayer
         {
 
             var odlgFileInfo = new claFileInfo();
+            dsSysUser.SYS_USERRow oAdminRow = _oPlanning.dsSysUser.SYS_USER.FindByID_USER(0);
+            string strPasswordAdmin = oAdminRow != null ? oAdminRow.PASSWORD : null;
+            string strSaisiePwd = txt_Definir_Pwd.BoxText;
             txt_Definir_Pwd.BoxText = "admin";
             this.f_Creer_Utilisateur();
 
@@ -1621,7 +1626,10 @@ namespace DirectPlanning.WinLayer
             _oclaExport.Version_Logicielle = Application.ProductVersion;
             _oclaExport.Description = "";
             _oclaExport.Date_Creation_Fichier = DateTime.Now.ToString("dd/MM/yyyy HH:mm");
-            if (_oclaExport.Sauvegarde(txt_Fichier_Export_Etape_3.BoxText) == false)
+            bool blnSauvegarde = _oclaExport.Sauvegarde(txt_Fichier_Export_Etape_3.BoxText);
+            txt_Definir_Pwd.BoxText = strSaisiePwd;
+            this.f_Restaurer_Mot_Passe_Admin(strPasswordAdmin);
+            if (blnSauvegarde == false)
             {
                 MessageBox.Show(this, _obag.Local.GetText(Asy.Id_Res, "_#2939", "La sauvegarde a échouée : %1", _oclaExport.Message_Erreur), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
@@ -1636,6 +1644,21 @@ namespace DirectPlanning.WinLayer
             return true;
 
         }
+        private void f_Restaurer_Mot_Passe_Admin(string p_strPassword)
+        {
+            dsSysUser.SYS_USERRow ouserRow = _oPlanning.dsSysUser.SYS_USER.FindByID_USER(0);
+            if (ouserRow == null || p_strPassword == null)
+            {
+                return;
+            }
+            ouserRow.PASSWORD = p_strPassword;
+            ouserRow.EndEdit();
+            if (_oPlanning.Collection_Utilisateur.Find(ouserRow.ID_USER) != null)
+            {
+                _oPlanning.Collection_Utilisateur.Find(ouserRow.ID_USER).Password = p_strPassword;
+            }
+        }
+
         private bool f_Export_Fichier_DP2()
         {
 
@@ -1695,7 +1718,10 @@ namespace DirectPlanning.WinLayer
                 _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Description, txt_Nom_Planning.BoxText);
                 _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Date_Creation, DateTime.Now);
                 _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Date_Derniere_Modification, DateTime.Now);
-                _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.User_Dernier_Propietaire, _oPlanning.Utilisateur_Courant.Identifiant);
+                if (_oPlanning.Utilisateur_Courant != null)
+                {
+                    _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.User_Dernier_Propietaire, _oPlanning.Utilisateur_Courant.Identifiant);
+                }
                 _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Version_Produit, claGlobalInfo.Version_Produit);
             }
             _oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.Information, eSousChapitreSysRegistre_Information.Base, eCleSysRegistre_Information_Base.Version_Base, "4.2.0");
