@@ -386,7 +386,7 @@ namespace DirectPlanning.WinLayer
 			}
 			else
 			{
-				this.btnSuivant.Visible = true;
+				this.btnSuivant.Visible = !this.btnOuvrir.Visible;
 				this.btnAnnuler.Text = _obag.Local.GetText(Asy.Id_Res, "_#0681", "Annuler");
 			}
 		}
@@ -1128,6 +1128,7 @@ namespace DirectPlanning.WinLayer
 				// the form. Example: pressed at (30, 10) and moved to (45, 12), the form shifts 15
 				// right and 2 down.
 				this.Location = this.lbl_Titre_Etape.PointToScreen(new System.Drawing.Point(e.X - _lastPoint.X, e.Y - _lastPoint.Y));
+				this.ResumeLayout();
 			}
 		}
 
