@@ -77,7 +77,10 @@ namespace DirectPlanning.WinLayer
         /// <summary>Avant d'afficher la boîte de dialogue, appeler cette routine pour passer les paramètres nécessaires.</summary>
         public void Formulaire_Configurer(string p_Nom_Base)
         {
-            Formulaire_Localiser();
+            if (_oLocal != null)
+            {
+                Formulaire_Localiser();
+            }
             this.Text = "";
             lbl_NomBase.Text = p_Nom_Base;
             btn_Annuler.Focus();
