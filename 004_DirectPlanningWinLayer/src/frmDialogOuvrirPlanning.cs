@@ -42,9 +42,12 @@ namespace DirectPlanning.WinLayer
             get
             {
                 txt_Serveur.Validate();
-                // Any instance typed after the backslash is ignored, and every lookup uses this
-                // fixed name.
-                const string v_Instance = "SQLExpress2008_DP2";
+                // The instance typed after the backslash is used. Without one, this fixed name is
+                // used.
+                string v_Instance = "SQLExpress2008_DP2";
+                string[] wServeur = txt_Serveur.BoxText.Split('\\');
+                if (wServeur.Length > 1 && !string.IsNullOrEmpty(wServeur[1]))
+                    v_Instance = wServeur[1];
                 return v_Instance;
             }
         }
@@ -67,7 +70,7 @@ namespace DirectPlanning.WinLayer
         public void Formulaire_Configurer()
         {
             Formulaire_Localiser();
-            // Serveur reads only "localhost" from this default. The instance part is dropped.
+            // Serveur reads only "localhost" from this default. The instance part is read by Instance.
             txt_Serveur.BoxText = "localhost" + "\\" + "SQLEXPRESS_VSW";
         }
         private void Formulaire_Localiser()
