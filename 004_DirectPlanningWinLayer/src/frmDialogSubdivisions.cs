@@ -329,7 +329,8 @@ namespace DirectPlanning.WinLayer
         {
             _WpfChild.setSelected(taskId);
             int v_numLigne = _oclaControleurSubdivision.GetNumLigneID_Tache(taskId);
-            _oclaControleurSubdivision.SetLigneActive(v_numLigne, !_oclaControleurSubdivision.LigneActive(v_numLigne), false);
+            if (v_numLigne > -1)
+                _oclaControleurSubdivision.SetLigneActive(v_numLigne, !_oclaControleurSubdivision.LigneActive(v_numLigne), false);
         }
 
         /// <summary>
@@ -359,6 +360,8 @@ namespace DirectPlanning.WinLayer
                         p_Visible = false;
                         return;
                     }
+
+                    p_Visible = true;
                 }
                 else if (idMenu == 2)
                 {
@@ -373,6 +376,8 @@ namespace DirectPlanning.WinLayer
                         p_Visible = false;
                         return;
                     }
+
+                    p_Visible = true;
                 }
                 else if (idMenu == 3 || idMenu == 4)
                 {
