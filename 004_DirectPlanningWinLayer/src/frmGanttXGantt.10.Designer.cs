@@ -96,7 +96,8 @@ namespace DirectPlanning.WinLayer
 
                     // --- On prend comme enregistrement de départ de la planif 
                     // l'enregistrement de la première tache.
-                    enrTache = oTachePhaseSource.Enregistrement;
+                    if (enrTache == null && claAppGestionTache.Factory(ref this._oPlanning, claAppLien.Identifiant_Source, ref oTachePhaseSource, true))
+                        enrTache = oTachePhaseSource.Enregistrement;
                 }
 
                 claAppLien.Decharger();
