@@ -222,7 +222,7 @@ namespace DirectPlanning.WinLayer
 			
 			Action_Nodes_Bascule_Termine_List(objListeTacheSelect, true);
 			
-			_frmMain.Evidence.Actualise_Evidence(true);
+			_frmMain.Evidence?.Actualise_Evidence(true);
 				
 			if (blnGele)
 				Formulaire_Geler_Application(false);
@@ -479,7 +479,11 @@ namespace DirectPlanning.WinLayer
 				// In simple input mode, a user whose access level is not 2 cannot toggle a simple
 				// marker.
 				if ((_oPlanning.ModeSaisie == eModeSaisie.Simple) & (_oPlanning.Utilisateur_Courant.Niveau_Acces != 2))
+				{
+					histoGroupe.Valider_Groupe(GetDateGauche(), ref lstSelection);
+					objGestionTache.Decharger();
 					return;
+				}
 				objMarqueur.Basculer_Activation_Marqueur_Simple();
 			}
 			// Modification du marqueur étendu
@@ -491,7 +495,11 @@ namespace DirectPlanning.WinLayer
 				{
 					objMarqueurEtat = objMarqueur.GetEtatMarqueur();
 					if (!objMarqueurEtat.Actif)
+					{
+						histoGroupe.Valider_Groupe(GetDateGauche(), ref lstSelection);
+						objGestionTache.Decharger();
 						return;
+					}
 					enumModeSaisie = eModeSaisie.Consultation;
 				}
 				else
