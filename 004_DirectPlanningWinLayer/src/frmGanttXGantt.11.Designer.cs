@@ -54,13 +54,13 @@ namespace DirectPlanning.WinLayer
                         blnFormulaireGele = true;
                     }
                     //Signale les modifs
-                    if (DatasetTools.HasChanges(_oPlanning.dsTache) || DatasetTools.HasChanges(_oPlanning.dsTache))
+                    if (DatasetTools.HasChanges(_oPlanning.dsTache) || DatasetTools.HasChanges(_oPlanning.dsLien))
                     {
                         Cursor = Cursors.WaitCursor;
                         if (_oPlanning.Signaler_Modifications())
                         {
                             _oPlanning.dsTache.AcceptChanges();
-                            _oPlanning.dsTache.AcceptChanges();
+                            _oPlanning.dsLien.AcceptChanges();
                         }
                         Cursor = Cursors.Default;
                     }
@@ -232,7 +232,7 @@ namespace DirectPlanning.WinLayer
                         _frmMain.Configuration_Menu_Planification();
                     }
 
-                    TachePred.Decharger();
+                    if (TachePred != null) { TachePred.Decharger(); }
                     _frmMain.MDI_Mettre_A_Jour_Taches_Modifiees(p_blnMajDockWindow: false);
                     _frmMain.Planning_rendreInvalideOrdonnancement();
                 }
@@ -393,7 +393,7 @@ namespace DirectPlanning.WinLayer
                     }
                 }
                 _frmMain.MDI_Mettre_A_Jour_Taches_Modifiees(p_blnMajDockWindow: false);
-                if (_NodeColMarked.Count > 0)
+                if (_NodeColMarked != null && _NodeColMarked.Count > 0)
                 {
                     Repositionne_Affichage();
                 }
