@@ -190,6 +190,7 @@ namespace DirectPlanning.WinLayer
 
 						//Vérifier l'ensemble des reports
 						nIndexErreur = -1;
+						bool blnReportInvalide = false;
 						// On failure, this task and every task its report moved are cancelled, and
 						// the loop stops. Tasks already saved for earlier nodes stay saved, and
 						// the steps after the loop still run.
@@ -217,10 +218,24 @@ namespace DirectPlanning.WinLayer
 									nIndexErreur = -1;
 									if (!withBlock1.Valider(ref nIndexErreur))
 									{
+										blnReportInvalide = true;
 										break;
 									}
 								}
 							}
+						}
+
+						if (blnReportInvalide)
+						{
+							// Tout annuler
+							oTacheMod.Annuler();
+							oTacheMod.Decharger();
+							foreach (var tacheMod in oListeReport)
+							{
+								if (tacheMod != null)
+									tacheMod.Annuler();
+							}
+							break;
 						}
 
 						// Enregistrer la nouvelle tâche
