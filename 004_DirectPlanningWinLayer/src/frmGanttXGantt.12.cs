@@ -474,7 +474,8 @@ namespace DirectPlanning.WinLayer
                 // stays null.
                 if (rowCalendrierSemaine.FLAG_SEMAINE_TYPE_HEBDO_ACTIVE) rowSemaineControle = _oPlanning.dsCalendrier.SEMAINE_TYPE.FindByCOD_SEMAINE_TYPE(rowCalendrierSemaine.COD_SEMAINE_TYPE_HEBDO);
 
-                if (!rowCalendrierSemaine.FLAG_SEMAINE_EXCEPTIONNELLE_ACTIVE)
+                if (!rowCalendrierSemaine.FLAG_SEMAINE_EXCEPTIONNELLE_ACTIVE
+                    || _oPlanning.dsCalendrier.SEMAINE_TYPE.FindByCOD_SEMAINE_TYPE(rowCalendrierSemaine.COD_SEMAINE_EXCEPTIONNELLE) == null)
                 {
                     // A normal week without an active weekly template adds nothing here, leaving
                     // only what the year loop gave those dates.
