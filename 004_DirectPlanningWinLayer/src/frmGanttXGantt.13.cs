@@ -231,6 +231,11 @@ namespace DirectPlanning.WinLayer
                                                         w_oIC = new claAppIntervalCalendrier(false, w_intDebut, (int)Math.Round(1d * 24 * 60));
                                                         w_oCIC_Jour.AddInterval(ref w_oIC);
                                                         w_oIC = new claAppIntervalCalendrier(false, 0, w_intFin);
+                                                        if (w_oCIC_JourSuivant1 == null && !w_SortedListIPC_DAY.TryGetValue(p_dateKey.AddDays(1d), out w_oCIC_JourSuivant1))
+                                                        {
+                                                            w_oCIC_JourSuivant1 = new claAppCollectionIntervalCalendrier(p_dateKey.AddDays(1d));
+                                                            w_SortedListIPC_DAY.Add(p_dateKey.AddDays(1d), w_oCIC_JourSuivant1);
+                                                        }
                                                         w_oCIC_JourSuivant1.AddInterval(ref w_oIC);
                                                     }
                                                 }
@@ -239,6 +244,11 @@ namespace DirectPlanning.WinLayer
                                                     // An early-morning pause such as 02:00–02:30 keeps
                                                     // its 120–150 offsets on the next date.
                                                     w_oIC = new claAppIntervalCalendrier(false, w_intDebut, w_intFin);
+                                                    if (w_oCIC_JourSuivant1 == null && !w_SortedListIPC_DAY.TryGetValue(p_dateKey.AddDays(1d), out w_oCIC_JourSuivant1))
+                                                    {
+                                                        w_oCIC_JourSuivant1 = new claAppCollectionIntervalCalendrier(p_dateKey.AddDays(1d));
+                                                        w_SortedListIPC_DAY.Add(p_dateKey.AddDays(1d), w_oCIC_JourSuivant1);
+                                                    }
                                                     w_oCIC_JourSuivant1.AddInterval(ref w_oIC);
                                                 }
                                                 w_intNumInterval += 1;
