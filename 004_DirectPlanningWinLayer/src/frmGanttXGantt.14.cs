@@ -75,21 +75,21 @@ namespace DirectPlanning.WinLayer
             // their order.
             if (Operators.CompareString(strGroupementTri, "COD_GROUPE_RESSOURCE", true) == 0)
             {
-                // Section keys are not guarded. A second section with the same sort key makes Add
-                // throw, and the whole list build stops.
+                // Section codes are unique. Labels and orders are paired with the section code
+                // below, so equal values stay distinct keys.
                 foreach (var oSection in lstSections)
                     tri_section.Add(oSection.Code_Groupe_Ressource, oSection);
             }
             else if (Operators.CompareString(strGroupementTri, "LIB_GROUPE_RESSOURCE", true) == 0)
             {
                 foreach (var oSection in lstSections)
-                    tri_section.Add(oSection.Libelle, oSection);
+                    tri_section.Add(Tuple.Create(oSection.Libelle, oSection.Code_Groupe_Ressource), oSection);
             }
             else
             {
                 // Le reste =============================
                 foreach (var oSection in lstSections)
-                    tri_section.Add(oSection.Ordre, oSection);
+                    tri_section.Add(Tuple.Create(oSection.Ordre, oSection.Code_Groupe_Ressource), oSection);
             }
 
             if (!FormStatus.AffichageActif.Enregistrement.FLAG_TRI_ASC_GROUPEMENT)
@@ -250,9 +250,9 @@ namespace DirectPlanning.WinLayer
                     pvntPro[2] = pvntGrp[0];
                     pvntPro[3] = oRessourceRef.Code_Calendrier;
                     pvntPro[4] = ordreRes;
-                    // The row ID is the group order plus the resource code. A group order of 3 and
-                    // code "R1" give "3-R1".
-                    pvntPro[5] = pvntGrp[2] + "-" + pvntPro[0];
+                    // The row ID is the group code plus the resource code, joined by the standard
+                    // separator.
+                    pvntPro[5] = f_getCodeIdProjection(Conversions.ToString(pvntGrp[0]), Conversions.ToString(pvntPro[0]));
                     ordreRes = ordreRes + 1;
                     // Ajout ressource à la liste
                     p_lstProjections.Add(pvntPro);
@@ -281,10 +281,9 @@ namespace DirectPlanning.WinLayer
                             // calendar.
                             pvntProAdd[3] = "BaseCalendar";
                             pvntProAdd[4] = ordreRes;
-                            // This ID is built from the group code, not the group order used by
-                            // the main row. The code in slot 0 already ends with " [*]", so
-                            // section "S01" and resource "R1" give "S01-R1 [*] [*]".
-                            pvntProAdd[5] = pvntProAdd[2] + "-" + pvntProAdd[0] + " [*]";
+                            // This ID is built like the main row's, from the group code and the
+                            // code in slot 0, which already ends with " [*]".
+                            pvntProAdd[5] = f_getCodeIdProjection(Conversions.ToString(pvntProAdd[2]), Conversions.ToString(pvntProAdd[0]));
                             // Ajout ressource à la liste
                             p_lstProjections.Add(pvntProAdd);
                         }
