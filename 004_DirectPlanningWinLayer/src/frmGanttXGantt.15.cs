@@ -249,10 +249,10 @@ namespace DirectPlanning.WinLayer
             // Couleur construite à partir du DrvCouleur et du GpeCouleur
             // (si les évidences ne sont pas actives)
             string strCouleur = Conversions.ToString(p_Node.get_DataField(16));
-            // The bar colour is recomputed only when an Evidence object exists and its status is
-            // not Afficher. Otherwise field 16 keeps its current value.
-            if (_frmMain.Evidence is not null
-                && _frmMain.Evidence.Statut != AppLayer.eStatutEvidence.Afficher)
+            // The bar colour is recomputed when no Evidence object exists or its status is not
+            // Afficher. Otherwise field 16 keeps its current value.
+            if (_frmMain.Evidence is null
+                || _frmMain.Evidence.Statut != AppLayer.eStatutEvidence.Afficher)
             {
                 claZoneDonnee oZoneDonneeDrvCouLigne = new claZoneDonnee(_frmMain.rcbAffichage_Couleur.SelectedValue);
                 strCouleur = fa_Tache_GetCouleur(ref p_rowTache, oZoneDonneeDrvCouLigne);
