@@ -237,6 +237,7 @@ namespace DirectPlanning.WinLayer
                             // si le lien n'existe plus, virer l'identifiant de la collection
                             this._tabLinkVisibles.RemoveAt(i);
                             ProjectData.ClearProjectError();
+                            continue;
                         }
 
                         if (Conversions.ToBoolean(this.Lien_Valide(ref l_oLink)))
@@ -383,7 +384,7 @@ namespace DirectPlanning.WinLayer
                     }
 
                     // tache source et destinataire visibles, créer le lien (faux)
-                    lnkUpd = Chargement_Ajouter_1_Lien(checked((int)l_oSuivantNoeud.lngIdentifiant), checked((int)l_oNoeudCourant.lngIdentifiant), 1, Conversions.ToDouble(l_oNoeudCourant.Durees[l_oSuivantNoeud.lngIdentifiant]));
+                    lnkUpd = Chargement_Ajouter_1_Lien(checked((int)l_oSuivantNoeud.lngIdentifiant), checked((int)l_oNoeudCourant.lngIdentifiant), 1, Conversions.ToDouble(l_oSuivantNoeud.Durees[l_oNoeudCourant.lngIdentifiant]));
                 }
 
                 lnkUpd.set_DataField(c_LNK_TEXT, p_intEtatGamme);
@@ -738,7 +739,7 @@ namespace DirectPlanning.WinLayer
                         sFiltre += " AND ";
 
                     // When exclusion is on, tasks to plan are hidden.
-                    sFiltre += "FLAG_TACHE_A_PLANIFIER = 0";
+                    sFiltre += "FLAG_TACHE_A_PLANIFIER = false";
                 }
 
                 // si filtre temporel
