@@ -625,6 +625,10 @@ namespace DirectPlanning.WinLayer
 
             // Get the resource code
             var enrgTmpResspouce = claAppGestionRessource.getRecord(ref _oPlanning, Conversions.ToString(_GroupCurr.get_DataField(0)));
+            if (enrgTmpResspouce is null)
+            {
+                return;
+            }
             bool blnRessourceFictive = false;
             // A first data field ending in " [*]" marks a fictive resource. The call is late
             // bound, so it runs on whatever object the field holds.
