@@ -398,6 +398,11 @@ namespace DirectPlanning.WinLayer
                         obj6.Visible = false;
                         if (obj6.SuperGroup != null) obj6.SuperGroup.Visible = false;
                     }
+                    if (blnHistoriqueDemarre)
+                    {
+                        listeTaches = GetListeTacheSelectionnee();
+                        _oPlanning.Historique.Valider_Groupe(GetDateGauche(), ref listeTaches);
+                    }
                     return;
                 }
 
@@ -409,6 +414,11 @@ namespace DirectPlanning.WinLayer
                     {
                         superGroup.Visible = false;
                         if (superGroup.SuperGroup != null) superGroup.SuperGroup.Visible = false;
+                    }
+                    if (blnHistoriqueDemarre)
+                    {
+                        listeTaches = GetListeTacheSelectionnee();
+                        _oPlanning.Historique.Valider_Groupe(GetDateGauche(), ref listeTaches);
                     }
                     return;
                 }
@@ -630,7 +640,7 @@ namespace DirectPlanning.WinLayer
                 if (GestionTacheSuivante is { EstCharger: true })
                 {
                     claAppHistorique p_AppHistoTache1 = new claAppHistorique();
-                    enregistrement = detailTache.ClasseGestion.Enregistrement;
+                    enregistrement = GestionTacheSuivante.Enregistrement;
                     p_AppHistoTache1.Initialiser(eTypeActionModification.Modification, eTypeElementModification.Tache,
                         ref enregistrement);
                     if (!_oPlanning.Historique.Ajouter_Element(ref p_AppHistoTache1))
