@@ -264,7 +264,7 @@ namespace DirectPlanning.WinLayer
 					}
 					else
 					{
-						if (Strings.Trim(Conversions.ToString(p_Node.get_DataField(4))).Length > 0)
+						if ( ! Information.IsDBNull(RuntimeHelpers.GetObjectValue(p_Node.get_DataField(4))) && Strings.Trim(Conversions.ToString(p_Node.get_DataField(4))).Length > 0)
 						{
 							p_Tache.Duree_Passage_Prevue = Conversions.ToInteger(p_Node.get_DataField(4));
 						}
@@ -282,19 +282,19 @@ namespace DirectPlanning.WinLayer
 				}
 				if (p_Tache.Date_Debut_Tache.Minute <= 15)
 				{
-					p_Tache.Date_Debut_Tache.AddMinutes(0 - p_Tache.Date_Debut_Tache.Minute);
+					p_Tache.Date_Debut_Tache = p_Tache.Date_Debut_Tache.AddMinutes(0 - p_Tache.Date_Debut_Tache.Minute);
 				}
 				else if (p_Tache.Date_Debut_Tache.Minute > 15 && p_Tache.Date_Debut_Tache.Minute < 30)
 				{
-					p_Tache.Date_Debut_Tache.AddMinutes(30 - p_Tache.Date_Debut_Tache.Minute);
+					p_Tache.Date_Debut_Tache = p_Tache.Date_Debut_Tache.AddMinutes(30 - p_Tache.Date_Debut_Tache.Minute);
 				}
 				else if (p_Tache.Date_Debut_Tache.Minute > 30 && p_Tache.Date_Debut_Tache.Minute < 45)
 				{
-					p_Tache.Date_Debut_Tache.AddMinutes(30 - p_Tache.Date_Debut_Tache.Minute);
+					p_Tache.Date_Debut_Tache = p_Tache.Date_Debut_Tache.AddMinutes(30 - p_Tache.Date_Debut_Tache.Minute);
 				}
 				else if (p_Tache.Date_Debut_Tache.Minute >= 45)
 				{
-					p_Tache.Date_Debut_Tache.AddMinutes(60 - p_Tache.Date_Debut_Tache.Minute);
+					p_Tache.Date_Debut_Tache = p_Tache.Date_Debut_Tache.AddMinutes(60 - p_Tache.Date_Debut_Tache.Minute);
 				}
 			}
 			return true;
