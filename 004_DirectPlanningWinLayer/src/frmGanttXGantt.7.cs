@@ -288,7 +288,7 @@ namespace DirectPlanning.WinLayer
       DirectPlanning.AppLayer.claAppGestionRessource oRessource = null;
       var withBlock = this._obj_gantt;
       withBlock.GetCurrentViewDates(ref dteDebutCourant, ref dteFinCourant);
-      intCompteurTemps = this._CalendrierEchelle.CalcDuration(dteDebutCourant, dteFinCourant);
+      intCompteurTemps = this._CalendrierEchelle is object ? this._CalendrierEchelle.CalcDuration(dteDebutCourant, dteFinCourant) : 0;
       VcNodeCollection = this._obj_gantt.NodeCollection;
       VcNodeCollection.SelectNodes(NETRONIC.XGantt.VcSelectionType.count_selected_date_and_selected_gantt);
       if (VcNodeCollection.Count > 0)
@@ -412,7 +412,7 @@ namespace DirectPlanning.WinLayer
         currentNode = this.Gantt.GetNodeByID(IDTache);
         if (currentNode is object)
         {
-          Aller_Positionne_Ecran(dateToAller, dateToAller.AddMinutes(-intCompteurTemps * 0.2), intCompteurTemps);
+          Aller_Positionne_Ecran(dteDebutCourant, dateToAller.AddMinutes(-intCompteurTemps * 0.2), intCompteurTemps);
           this._obj_gantt.ScrollToNode(currentNode, NETRONIC.XGantt.VcVerticalAlignment.vc_v_align_center);
         }
       }
