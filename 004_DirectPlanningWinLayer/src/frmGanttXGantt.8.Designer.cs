@@ -519,6 +519,8 @@ namespace DirectPlanning.WinLayer
                 var projectError = ex;
 
                 MessageBox.Show(this, "Internal error : Fatal error while updating Tasks (Formulaire_Mettre_A_jour_Ensemble_Taches)", "DirectPlanning 4");
+                if (flag)
+                    Formulaire_Geler_Application(false);
             }
         }
 
@@ -638,6 +640,8 @@ namespace DirectPlanning.WinLayer
             {
                 var projectError = ex;
                 string strMessage = projectError.Message;
+                if (blnGele)
+                    Formulaire_Geler_Application(false);
             }
         }
     }
