@@ -54,6 +54,8 @@ namespace DirectPlanning.WinLayer
                 }
                 else
                 {
+                    v_liste_taches = GetListeTacheSelectionnee();
+                    _oPlanning.Historique.Valider_Groupe(GetDateGauche(), ref v_liste_taches);
                     if (v_blnFormulaire_Geler_update)
                         Formulaire_Geler_Application(false);
                     return;
@@ -92,10 +94,16 @@ namespace DirectPlanning.WinLayer
                         if (_oPlanning.Historique.Valider_Groupe(GetDateGauche(), ref v_liste_taches))
                             _oPlanning.Historique.Defaire(ref _oBag);
                         v_app_tache.Decharger();
+                        if (v_blnFormulaire_Geler_update)
+                            Formulaire_Geler_Application(false);
                         return;
                     }
 
                     v_col_enregistrements.Add(v_app_tache.Enregistrement);
+                }
+                else
+                {
+                    continue;
                 }
 
                 int v_code_erreur = -1;
