@@ -201,6 +201,8 @@ namespace DirectPlanning.WinLayer {
                         frm.Close();
                         frm.Dispose();
                         frm = null;
+                        if (!blnGroupeEnCours)
+                            this._oPlanning.Historique.Annuler_Groupe();
                         this._frmMain.Focus();
                         this.Gantt.Focus();
                         return;
@@ -214,6 +216,8 @@ namespace DirectPlanning.WinLayer {
                     Formulaire_Actualise_Affichage_Tache((int)frm.ClasseGestion.Identifiant, frm.Actualise_Raison, frm.Actualise_Reference);
                 frm.Dispose();
                 frm = null;
+                if (!blnGroupeEnCours)
+                    this._oPlanning.Historique.Annuler_Groupe();
                 this._frmMain.Focus();
                 this.Gantt.Focus();
                 return;
