@@ -304,9 +304,9 @@ namespace DirectPlanning.WinLayer
 			// Visibilité des actions
 			pop_Tache_Calendrier.Visible = blnCodeRessourceUnique & blnNiveauRessource;
 			pop_Tache_Sep_2.Visible = blnCodeRessourceUnique & blnNiveauRessource;
-			// Relational operators bind tighter than &, so this reads as unique code && ((Count >
-			// 1) & resource level).
-			pop_Tache_Regrouper_Selection.Visible = blnCodeRessourceUnique && _NodeColMarked.Count > 1 & blnNiveauRessource;
+			// Relational operators bind tighter than &, so this reads as unique code && marked
+			// collection present && ((Count > 1) & resource level).
+			pop_Tache_Regrouper_Selection.Visible = blnCodeRessourceUnique && _NodeColMarked != null && _NodeColMarked.Count > 1 & blnNiveauRessource;
 
 			// Controle alerte
 			if (blnAlerteExiste == true)
