@@ -266,7 +266,8 @@ namespace DirectPlanning.WinLayer
             Action_Nodes_Bascule_APlanifier_List(p_Aplanifier, listOfEvidencesId, true);
 
             // Refresh de l'affichage
-            _frmMain.Evidence.Actualise_Evidence();
+            if (_frmMain.Evidence != null)
+                _frmMain.Evidence.Actualise_Evidence();
             if (Formulaire_Geler_bis)
                 Formulaire_Geler_Application(false);
         }
