@@ -222,6 +222,7 @@ namespace DirectPlanning.WinLayer
                 else
                 {
                     e.ReturnStatus = VcReturnStatus.vcRetStatFalse;
+                    _oPlanning.Historique.Annuler_Groupe();
                 }
             }
             else
@@ -379,6 +380,13 @@ namespace DirectPlanning.WinLayer
                 MessageBox.Show(this, ex.Message, "DirectPlanning : " + _oBag.Local.GetText(Convert.ToInt32(My.Resources.Resources.ID_RES), "_#0184", "Erreur"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 _oPlanning.IndusTache_Desactiver_AidePlanif_et_Calage();
                 _frmMain.Configuration_Menu_Planification();
+                List<long> lstTachesSelectionneesErr = this.GetListeTacheSelectionnee();
+                _oPlanning.Historique.Valider_Groupe(this.GetDateGauche(), ref lstTachesSelectionneesErr);
+                _tabLinkVisibles.Add(e.Link.ID);
+                if (_TacheCurr == null)
+                    Action_SelectionnerNoeud(Convert.ToInt32(e.Link.PredecessorNode.ID), false, true);
+                else
+                    Action_SelectionnerNoeud(_TacheCurr.ID_TACHE, false, false);
                 return;
             }
 
