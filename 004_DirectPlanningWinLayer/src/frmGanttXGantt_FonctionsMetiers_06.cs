@@ -330,10 +330,10 @@ namespace DirectPlanning.WinLayer
                     // that machine. The code comparison here is case-sensitive.
                     m_List = m_ListTriee.FindAll(e => localp_Entree.Cod_Ressource == e.Cod_Ressource);
                     // `&` binds tighter than `|`, so an entry is kept when its resource occurs
-                    // once per marked node, or exactly once in single-node mode. With three marked
-                    // tasks, a machine listed three times is compatible with all of them and is
-                    // kept. One listed twice is dropped.
-                    if (m_List.Count == _NodeColMarked.Count | m_List.Count == 1 & !p_PlusieursNoeuds)
+                    // once per marked node, or exactly once in single-node mode or outside module
+                    // mode. With three marked tasks, a machine listed three times is compatible
+                    // with all of them and is kept. One listed twice is dropped.
+                    if (m_List.Count == _NodeColMarked.Count | m_List.Count == 1 & (!p_PlusieursNoeuds | _oPlanning.Type_Planning != eTypePlanning.eOrdonnancement))
                     {
                         // localp_Entree is a copy of the struct, so Position is set only on the
                         // entry added to m_ValeursMachines and m_ListTriee keeps its own values.
@@ -547,6 +547,8 @@ namespace DirectPlanning.WinLayer
                             m_ParentItem.Enabled = false;
                             return;
                         }
+
+                        m_ParentItem.Enabled = true;
 
                         m_Valeurs = p_MachinesCompatibles.Find(e => e.Cod_Ressource == m_oTache.Code_Ressource);
                         if (m_Valeurs.Cod_Ressource != null)
