@@ -122,7 +122,7 @@ namespace DirectPlanning.WinLayer
             c = new cboItem(_obag.Local.GetText(Asy.Id_Res, "_#3036", "Espagne"), "Spain");
             cbo_Pays.Items.Add(c);
 
-            cbo_Pays.SelectedValue = "France";
+            cbo_Pays.SelectedIndex = 0;
         }
 
         private void f_Configurer_Grille()
@@ -177,8 +177,8 @@ namespace DirectPlanning.WinLayer
             if (_strFichier is null || _strFichier.Trim().Length == 0)
             {
                 // A new file goes to StartupPath\Xml\Holidays\<year>\Holidays_<Valeur>.xml, for
-                // example Holidays_French.xml. The year folder is not created here, so it must
-                // already exist for Save to succeed.
+                // example Holidays_French.xml. The year folder is created before saving if it
+                // does not exist yet.
                 strFichier = Application.StartupPath + "\\Xml\\Holidays\\" + txt_Annee.BoxText + @"\Holidays_" + ((cboItem)cbo_Pays.SelectedItem).Valeur + ".xml";
                 bNouveauFichier = true;
             }
@@ -237,10 +237,15 @@ namespace DirectPlanning.WinLayer
                 {
                     strAttributeName = "x_" + strAttributeName;
                 }
+                if (d["date"] is DBNull)
+                {
+                    continue;
+                }
                 f_Add_Jour(ref _xmlDoc, ref noeudHoliday, strAttributeName, d["Libelle"].ToString(), (DateTime)d["date"]);
             }
 
             // Met à jour le fichier
+            Directory.CreateDirectory(Path.GetDirectoryName(strFichier));
             _xmlDoc.Save(strFichier);
             // DialogResult is OK only after the file has been written.
             DialogResult = DialogResult.OK;
@@ -492,8 +497,11 @@ namespace DirectPlanning.WinLayer
             {
                 return;
             }
-            // CurrentCell.RowIndex is used directly as the index into the table's rows.
-            _dtSource.Rows[gri_Liste.CurrentCell.RowIndex].Delete();
+            // The row bound to the current grid line is deleted from the table.
+            if (gri_Liste.Rows[gri_Liste.CurrentCell.RowIndex].DataBoundItem is DataRowView drv)
+            {
+                drv.Row.Delete();
+            }
         }
 
         private void gri_Liste_ContextMenuShow(object sender, VSDataGridViewContextMenuEventArg e)
