@@ -512,7 +512,7 @@ namespace DirectPlanning.WinLayer
                     {
                         // A result of exactly 0 lands here too. Overload is then 0 and the load to
                         // schedule keeps its value.
-                        YSurchargeAplanif[wParam] = p_YchargeAplanif[wParam] - p_Ydispo[wParam];
+                        YSurchargeAplanif[wParam] = p_YchargeAplanif[wParam] - Math.Max(0, p_Ydispo[wParam]);
                         p_YchargeAplanif[wParam] = p_YchargeAplanif[wParam] - YSurchargeAplanif[wParam];
                         p_Ydispo[wParam] = 0;
                     }
