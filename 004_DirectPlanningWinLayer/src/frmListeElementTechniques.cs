@@ -274,10 +274,10 @@ namespace DirectPlanning.WinLayer
             {
                 f.Formulaire_Configurer(eModeSaisie.Modification, _intNumElement, (string)p_Code);
             }
-            // Only an OK result updates the flag, and it takes the dialog's value as is.
+            // Only an OK result updates the flag, and it keeps any earlier request to refresh.
             if (f.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
-                _blnActualisePlanning = f.ActualiseAffichage;
+                _blnActualisePlanning = _blnActualisePlanning || f.ActualiseAffichage;
             }
 
             gri_Liste.Refresh();
