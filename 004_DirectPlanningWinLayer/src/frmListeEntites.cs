@@ -1004,7 +1004,7 @@ namespace DirectPlanning.WinLayer
 
                 nLast = ((DataTable)_oPlanning.dsEntite.ENTITE).Rows.Count - 1;
                 nRow = 0;
-                for (nRow = 0; nRow <= nLast; nRow++)
+                for (nRow = nLast; nRow >= 0; nRow--)
                 {
                     dsEntite0.ENTITERow curRow = (dsEntite0.ENTITERow)_oPlanning.dsEntite.ENTITE.Rows[nRow];
                     if (curRow.ItemArray[0] is DBNull)
