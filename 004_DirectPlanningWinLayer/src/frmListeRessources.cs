@@ -37,6 +37,8 @@ namespace DirectPlanning.WinLayer
 
 		private bool _blnActualiseCalendrier;
 
+		private bool _blnLargeurReduite;
+
 		/// <summary>
 		/// Holds the calendar codes of resources saved from the detail form, read by the caller
 		/// through GetListeCalendrierModifies.
@@ -341,7 +343,11 @@ namespace DirectPlanning.WinLayer
 					colonne.blnVisualisable = false;
 					// The 270 pixels equal the 120 of the unit code column plus the 150 of its
 					// label column, both of which are left out in service mode.
-					this.Width -= 270;
+					if (!_blnLargeurReduite)
+					{
+						this.Width -= 270;
+						_blnLargeurReduite = true;
+					}
 				}
 				else
 				{
