@@ -421,8 +421,8 @@ namespace DirectPlanning.WinLayer
             Cursor.Current = Cursors.Default;
             if (frm.ShowDialog(this) == DialogResult.OK)
             {
-                // Only an OK close updates the refresh flag. The dialog decides its value.
-                _blnActualisePlanning = frm.ActualiseAffichage;
+                // Only an OK close can set the refresh flag. The dialog decides whether it is set.
+                _blnActualisePlanning = _blnActualisePlanning || frm.ActualiseAffichage;
             }
             // Labels and counts are recomputed whatever the dialog result, and before the refresh,
             // so the grid shows current values.
