@@ -221,8 +221,10 @@ namespace DirectPlanning.WinLayer
                     if (!oGestionUtilisateur.Supprimer())
                     {
                         strMsg = _oBag.Local.GetText(Asy.Id_Res, "_#2300", "Une erreur est survenue lors de la suppression.");
+                        MessageBox.Show(strMsg, strTitre, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
-                    oGestionUtilisateur.Enregistrer();
+                    else
+                        oGestionUtilisateur.Enregistrer();
                 }
             }
             // The list is refreshed on every path, including a refused code or a "No" answer.
