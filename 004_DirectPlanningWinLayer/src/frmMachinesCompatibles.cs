@@ -379,7 +379,7 @@ namespace DirectPlanning.WinLayer
             this.rdo_Reglage_Imposer.Enabled = this._blnDroitModification;
             this.rdo_Reglage_1_Tech.Enabled = this._blnDroitModification;
             this.rdo_Reglage_2_Tech.Enabled = this._blnDroitModification;
-            this.txt_Reglage_Impose.Enabled = !this._blnDroitModification;
+            this.txt_Reglage_Impose.Enabled = this._blnDroitModification;
             this.txt_Expert_Reglage.ReadOnly = !this._blnDroitModification;
             // The programmable formula controls are shown only when calculation methods are
             // enabled in the system registry.
@@ -395,7 +395,7 @@ namespace DirectPlanning.WinLayer
             this.rdo_Cadence_Plage.Enabled = this._blnDroitModification;
             this.rdo_Cadence_Plage_1_Tech.Enabled = this._blnDroitModification;
             this.rdo_Cadence_Plage_2_Tech.Enabled = this._blnDroitModification;
-            this.txt_Cadence_Impose.Enabled = !this._blnDroitModification;
+            this.txt_Cadence_Impose.Enabled = this._blnDroitModification;
             this.txt_Expert_Cadence.ReadOnly = !this._blnDroitModification;
             this.chk_Expert_Cadence.Visible = this._oPlanning.SysRegistre.Active_Methodes_Calcul;
             this.txt_Expert_Cadence.Visible = this._oPlanning.SysRegistre.Active_Methodes_Calcul;
