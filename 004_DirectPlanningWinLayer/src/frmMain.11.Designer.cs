@@ -580,26 +580,6 @@ namespace DirectPlanning.WinLayer
 							break;
 						}
 
-					case global::System.Windows.Forms.Keys.Left:
-						{
-							if (Planning_Ouvert)
-							{
-								Action_Aller(eNavigationXgantt.Poche_Arriere);
-							}
-
-							break;
-						}
-
-					case global::System.Windows.Forms.Keys.Right:
-						{
-							if (Planning_Ouvert)
-							{
-								Action_Aller(eNavigationXgantt.Poche_Avant);
-							}
-
-							break;
-						}
-
 					case global::System.Windows.Forms.Keys.Home:
 						{
 							if (Planning_Ouvert)
@@ -692,38 +672,18 @@ namespace DirectPlanning.WinLayer
 				}
 				else if (e.KeyCode == global::System.Windows.Forms.Keys.Up)
 				{
-					if (_oPlanning is not null)
-					{
-						Action_Aller(eNavigationXgantt.Liste_Suivant);
-					}
-
 					e.Handled = true;
 				}
 				else if (e.KeyCode == global::System.Windows.Forms.Keys.Down)
 				{
-					if (_oPlanning is not null)
-					{
-						Action_Aller(eNavigationXgantt.Liste_Suivant);
-					}
-
 					e.Handled = true;
 				}
 				else if (e.KeyCode == global::System.Windows.Forms.Keys.Left)
 				{
-					if (_oPlanning is not null)
-					{
-						Action_Aller(eNavigationXgantt.Scroll_Precedent);
-					}
-
 					e.Handled = true;
 				}
 				else if (e.KeyCode == global::System.Windows.Forms.Keys.Right)
 				{
-					if (_oPlanning is not null)
-					{
-						Action_Aller(eNavigationXgantt.Scroll_Suivant);
-					}
-
 					e.Handled = true;
 				}
 			}
