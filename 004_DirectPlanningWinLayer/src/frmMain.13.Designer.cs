@@ -20,11 +20,8 @@ namespace DirectPlanning.WinLayer
 
 				// Sauvegarde les erreurs de compilation
 				System.Text.StringBuilder builder = new System.Text.StringBuilder();
-				foreach (string item in _oPlanning.Compilateur.Errors)
-				{
-					builder.Append(item);
-					builder.Append(Environment.NewLine);
-				}
+				builder.Append(exp.ToString());
+				builder.Append(Environment.NewLine);
 
 				txtrapport.Write(builder.ToString());
 				txtrapport.Flush();
@@ -112,7 +109,7 @@ namespace DirectPlanning.WinLayer
 			int t = AffichageActif.Id_Mode_Affichage;
 			if ((int)_oPlanning.Utilisateur_Courant.Niveau_Acces == 2)
 			{
-				if (CalreVo.Kernel.DatasetTools.HasChanges(_oPlanning.dsTache) || CalreVo.Kernel.DatasetTools.HasChanges(_oPlanning.dsTache))
+				if (CalreVo.Kernel.DatasetTools.HasChanges(_oPlanning.dsTache) || CalreVo.Kernel.DatasetTools.HasChanges(_oPlanning.dsLien))
 				{
 					m = _oBag.Local.GetText(Asy.Id_Res, "_#2127", "Voulez-vous signaler les modifications avant d'effectuer l'actualisation ?%/%/Toute modification non signalée sera perdue.");
 					s = true;
@@ -414,7 +411,7 @@ namespace DirectPlanning.WinLayer
 			}
 			else if (!p_Forcer & Planning_Consultation & Planning_Restreint && !_oPlanning.FileInfo.Est_Fichier)
 			{
-				if (CalreVo.Kernel.DatasetTools.HasChanges(_oPlanning.dsTache) || CalreVo.Kernel.DatasetTools.HasChanges(_oPlanning.dsTache))
+				if (CalreVo.Kernel.DatasetTools.HasChanges(_oPlanning.dsTache) || CalreVo.Kernel.DatasetTools.HasChanges(_oPlanning.dsLien))
 				{
 					s = _oLocal.GetText(Asy.Id_Res, "_#1116", "Voulez-vous signaler les modifications apportées au planning courant ?");
 
