@@ -115,6 +115,7 @@ namespace DirectPlanning.WinLayer
             {
                 if (p_lstEvidence is null)
                 {
+                    Formulaire_Geler_Application(false, true);
                     return;
                 }
 
@@ -207,6 +208,7 @@ namespace DirectPlanning.WinLayer
                 w_lstSelectionFiltre = _frmGantt.GetListeTacheSelectionnee();
                 if (p_lstEvidence is null)
                 {
+                    Formulaire_Geler_Application(false, true);
                     return;
                 }
 
