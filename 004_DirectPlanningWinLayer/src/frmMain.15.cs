@@ -38,9 +38,15 @@ namespace DirectPlanning.WinLayer
                             }
 
                             _lstStatusNofication.RemoveAt(i);
+                            // The previous state is taken off the stack so the once-only rule lets
+                            // it be shown again, then put back if the replay did not add it.
+                            string strPrecedent = _lstStatusNofication[_lstStatusNofication.Count - 1];
+                            _lstStatusNofication.RemoveAt(_lstStatusNofication.Count - 1);
                             // Passing false replays the previous state without adding it to the
                             // notification history again.
-                            f_Statut_Notification(_lstStatusNofication[_lstStatusNofication.Count - 1], "", "", false);
+                            f_Statut_Notification(strPrecedent, "", "", false);
+                            if (!_lstStatusNofication.Contains(strPrecedent))
+                                _lstStatusNofication.Add(strPrecedent);
                         }
 
                     }
