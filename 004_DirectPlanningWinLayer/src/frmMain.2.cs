@@ -55,7 +55,8 @@ namespace DirectPlanning.WinLayer
             }
 
             // Opens one undo group for the whole edit; every element added below lands in it until
-            // Valider_Groupe near the end closes it, so each early return leaves that group open.
+            // Valider_Groupe near the end or on the cancel path closes it, and Annuler_Groupe
+            // drops it when the form cannot be configured.
             this._oPlanning.Historique.Ajouter_Groupe(
                 this._oBag.Local.GetText(Asy.Id_Res, "_#2736", "Modification d'une tâche", new string[] { }), eTypeGroupeHistorique.GroupStandard, eTypeActionGroupeHistorique.Aucune, this._frmGantt.GetDateGauche(), this._frmGantt.GetListeTacheSelectionnee());
 
@@ -233,6 +234,7 @@ namespace DirectPlanning.WinLayer
                         oFrm.Close();
                         oFrm.Dispose();
                         oFrm = null;
+                        this._oPlanning.Historique.Valider_Groupe(this._frmGantt.GetDateGauche(), this._frmGantt.GetListeTacheSelectionnee());
                         this.Focus();
                         this._frmGantt.setFocus();
                         return;
@@ -247,6 +249,7 @@ namespace DirectPlanning.WinLayer
                 {
                     this._frmGantt.Formulaire_Actualise_Affichage_Tache((int)oFrm.ClasseGestion.Identifiant, oFrm.Actualise_Raison, oFrm.Actualise_Reference);
                 }
+                this._oPlanning.Historique.Annuler_Groupe();
                 oFrm.Dispose();
                 oFrm = null;
                 this.Focus();
