@@ -51,9 +51,12 @@ namespace DirectPlanning.WinLayer
 						dteDateMini = oTachePere.Date_Debut_Tache;
 					}
 				}
+				else
+				{
+					continue;
+				}
 				int intIndice = 0;
-				// If Factory fails for this id, oTachePere still holds the task from an earlier
-				// pass, or is null on the first pass, so this date is not the current task's.
+				// Only reached when Factory loaded this id, so oTachePere holds the current task.
 				dteTemp = oTachePere.Date_Debut_Tache;
 				// A SortedList cannot hold two equal keys, so a colliding start date is pushed
 				// forward by growing steps. For example, three tasks at 08:00 get the keys
@@ -207,7 +210,7 @@ namespace DirectPlanning.WinLayer
 						
 					}
 					
-					((claAppGestionRoot)oTache).Decharger();
+					((claAppGestionRoot)oTache)?.Decharger();
 					
 					MDI_Mettre_A_Jour_Taches_Modifiees(false, true, true);
 					Planning_rendreInvalideOrdonnancement();
