@@ -23,8 +23,8 @@ namespace DirectPlanning.WinLayer
         private void f_Configuration_Menu_Panel_Donnees_Entites()
         {
 
-            if (!rbtEntites_Entites.Visible
-                && !rbtEntites_DonneesRef.Visible)
+            if (rbtEntites_Entites.DropDownItems.Count == 0
+                && rbtEntites_DonneesRef.DropDownItems.Count == 0)
             {
                 rpl_Donnees_Entites.Visible = false;
             }
