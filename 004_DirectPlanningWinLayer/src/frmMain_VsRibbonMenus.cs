@@ -257,7 +257,7 @@ namespace DirectPlanning.WinLayer
             if (Evidence is object && Evidence.Actif == true && Evidence.ContexteCourant.GetType() == typeof(eCleCriteresRapides) && (eCleCriteresRapides)Evidence.ContexteCourant != eCleCriteresRapides.ChVue_Trier && (eCleCriteresRapides)Evidence.ContexteCourant != eCleCriteresRapides.ChVue_Filtrer)
             {
                 // When nothing is selected, the display-mode criterion is used as the fallback.
-                if ((int)rbcAccueil_Contexte.SelectedValue == -1)
+                if (rbcAccueil_Contexte.SelectedValue is null || rbcAccueil_Contexte.SelectedValue.Equals(-1))
                 {
                     rbcAccueil_Contexte.SelectedValue = ((int)eCleCriteresRapides.ChVue_CModeAff).ToString();
                 }
