@@ -56,7 +56,7 @@ namespace DirectPlanning.WinLayer
         public bool DisplayFeries
         {
             get { return _blnAfficheFeries; }
-            set { _blnAfficheFeries = false; }
+            set { _blnAfficheFeries = value; }
         }
 
         public bool DisplaySemaine
@@ -134,6 +134,7 @@ namespace DirectPlanning.WinLayer
 
             chk_Semaine_Annuelle.Visible = _blnAfficheAnnuelle;
             chk_Semaine_Hebdo.Visible = _blnAfficheSemaineType;
+            chk_Jour_Feries.Visible = _blnAfficheFeries;
 
             // Each hidden row shrinks the form and the group by that checkbox's height. For
             // example, with annual and weekly both hidden, the height drops by 23 + 23 = 46.
