@@ -583,11 +583,12 @@ namespace DirectPlanning.WinLayer
         }
 
         /// <summary>
-        /// Every close request is cancelled and goes through the same checks as the close button,
-        /// so the form is only ever hidden.
+        /// Every close request from the user is cancelled and goes through the same checks as the
+        /// close button, so the user can only hide the form.
         /// </summary>
         private void frmOrdonnancementExpert_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason != CloseReason.UserClosing) return;
             e.Cancel = true;
             Action_fermerFormulaire();
         }
