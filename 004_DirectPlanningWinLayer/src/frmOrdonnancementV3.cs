@@ -19,7 +19,7 @@ namespace DirectPlanning.WinLayer
 		/// <summary>
 		/// Runs one scheduling search on the UI thread. It blocks until the progress window
 		/// signals, then calls the engine synchronously. _ordoSucces, TopMost and the planning
-		/// status are reset on every exit path except the two early returns.
+		/// status are reset on every exit path.
 		/// </summary>
 		private void Action_Ordonnancer()
 		{
@@ -38,6 +38,7 @@ namespace DirectPlanning.WinLayer
 				if (MessageBox.Show(this, message, "DirectPlanning 4", MessageBoxButtons.YesNo) == DialogResult.No)
 				{
 					this.TopMost = false;
+					_oPlanning.Statut = eStatutPlanning.Normal;
 					return;
 				}
 				_oPlanning.SysRegistre.Mode_Calage_Droite = false;
@@ -51,6 +52,7 @@ namespace DirectPlanning.WinLayer
 				string message = _oLocal.GetText(Asy.Id_Res, "_#2475", "Il n'y a aucune tâche dans le planning, l'ordonnancement ne sera pas lancé.");
 				MessageBox.Show(this, message, "DirectPlanning : " + _oLocal.GetText(Asy.Id_Res, "_#2476", "Ordonnancement"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
 				this.TopMost = false;
+				_oPlanning.Statut = eStatutPlanning.Normal;
 				return;
 			}
 			
