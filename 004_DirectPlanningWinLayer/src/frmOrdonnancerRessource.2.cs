@@ -225,8 +225,8 @@ namespace DirectPlanning.WinLayer
             List<VSDataGridViewItemDataSource> listVerrou = new List<VSDataGridViewItemDataSource>();
             Image imgVerrou;
             imgVerrou = My.Resources.Images.tache_verrouillee_16;
-            item3 = new VSDataGridViewItemDataSource(true, "Verrou", ref imgCollee, "");
-            itemList.Add(item3);
+            item3 = new VSDataGridViewItemDataSource(true, "Verrou", ref imgVerrou, "");
+            listVerrou.Add(item3);
 
             // Semaine Debut
             col = p_griListe.AddColumn(_oBag.Local.GetText(Asy.Id_Res, "_#0083", "Sem"), "DATE_DEBUT_TACHE_NS", eTextBoxColumnType.Integer, 40, true);
