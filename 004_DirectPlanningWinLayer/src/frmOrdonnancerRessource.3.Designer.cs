@@ -52,6 +52,11 @@ namespace DirectPlanning.WinLayer
 			// rien en sélection
 			if (w_listeTache.Count == 0)
 			{
+				if (w_blnPrecedentEtat == true)
+				{
+					f_Suspendre_Formulaire(false);
+				}
+				_blnDeplacement_Initier = false;
 				return;
 			}
 
@@ -116,6 +121,11 @@ namespace DirectPlanning.WinLayer
 			// rien en sélection
 			if (w_listeTache.Count == 0)
 			{
+				if (w_blnPrecedentEtat == true)
+				{
+					f_Suspendre_Formulaire(false);
+				}
+				_blnDeplacement_Initier = false;
 				return;
 			}
 
@@ -578,7 +588,7 @@ namespace DirectPlanning.WinLayer
 			f_getValue(grille, e.RowIndex, _ctColumnFiltre);
 			try
 			{
-				if (e.ColumnIndex < 0)
+				if (e.RowIndex < 0)
 				{
 					if (grille.get_Columns(e.ColumnIndex).DisplayIndex == 9)
 					{
@@ -724,7 +734,7 @@ namespace DirectPlanning.WinLayer
 			// on componse plusieurs ligne si elles n'ont pas été remplies
 			for (int i = 1, loopTo = p_numLigne; i <= loopTo; i++)
 			{
-				if (w_Grille[_ctColumnJourDebut, i - 1].FormattedValue != w_Grille[_ctColumnJourDebut, i].FormattedValue)
+				if (!object.Equals(w_Grille[_ctColumnJourDebut, i - 1].FormattedValue, w_Grille[_ctColumnJourDebut, i].FormattedValue))
 				{
 					if (w_Grille[_ctColumnJourDebut, i - 1].Style.BackColor == _ctColorAlt1)
 					{
