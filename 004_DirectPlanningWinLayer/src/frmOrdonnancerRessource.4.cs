@@ -462,9 +462,9 @@ namespace DirectPlanning.WinLayer
             _blnDeplacement_Initier = true;
             _oControleur.ClearModifications();
 
+            w_lstIdToDrag = f_getListeTacheByOrdre(p_lstTaches);
             if (p_idDrop == -1)
             {
-                w_lstIdToDrag = f_getListeTacheByOrdre(p_lstTaches);
                 if (w_lstIdToDrag.Count > 0)
                     p_idDrop = w_lstIdToDrag[0];
             }
@@ -915,14 +915,29 @@ namespace DirectPlanning.WinLayer
 
             w_lstListeTache = f_getListeTacheByOrdre(w_lstListeTache);
             if (w_lstListeTache.Count == 0)
+            {
+                if (w_blnSuspendreFormulaire)
+                    f_Suspendre_Formulaire(false);
+                _blnDeplacement_Initier = false;
                 return;
+            }
             w_intIdTache = (int)w_lstListeTache[0];
             w_intIndexRow = f_getRowGridByIdTache(p_idGrille, w_intIdTache);
+            if (w_intIndexRow == -1)
+            {
+                if (w_blnSuspendreFormulaire)
+                    f_Suspendre_Formulaire(false);
+                _blnDeplacement_Initier = false;
+                return;
+            }
             // If the first selected task is already on the top row it cannot move up, so the
             // selection is packed instead.
             if (w_intIndexRow == 0)
             {
                 f_Action_Tasser_Selection(p_idGrille);
+                if (w_blnSuspendreFormulaire)
+                    f_Suspendre_Formulaire(false);
+                _blnDeplacement_Initier = false;
                 return;
             }
             // The task on the row above the first selected one is the drop target, and the
@@ -966,17 +981,30 @@ namespace DirectPlanning.WinLayer
             }
             w_lstListeTache = f_getListeTacheByOrdre(w_lstListeTache);
             if (w_lstListeTache.Count == 0)
+            {
+                if (w_blnSuspendreFormulaire)
+                    f_Suspendre_Formulaire(false);
+                _blnDeplacement_Initier = false;
                 return;
+            }
             // The last selected task in order decides the move. On the bottom row the selection is
             // regrouped instead.
             w_intIdTache = (int)w_lstListeTache[w_lstListeTache.Count - 1];
             w_intIndexRow = f_getRowGridByIdTache(p_idGrille, w_intIdTache);
             if (w_intIndexRow == -1)
+            {
+                if (w_blnSuspendreFormulaire)
+                    f_Suspendre_Formulaire(false);
+                _blnDeplacement_Initier = false;
                 return;
+            }
 
             if (w_intIndexRow == w_gridViewSource.RowCount - 1)
             {
                 f_Action_RegrouperSelection(p_idGrille, w_lstListeTache, w_intIdTache);
+                if (w_blnSuspendreFormulaire)
+                    f_Suspendre_Formulaire(false);
+                _blnDeplacement_Initier = false;
                 return;
             }
 
@@ -985,7 +1013,12 @@ namespace DirectPlanning.WinLayer
             w_intIdTacheDrop = (int)f_getIdTacheDrop(p_idGrille, w_intIndexRow + 1);
 
             if (w_intIdTacheDrop == -1)
+            {
+                if (w_blnSuspendreFormulaire)
+                    f_Suspendre_Formulaire(false);
+                _blnDeplacement_Initier = false;
                 return;
+            }
             f_Action_DeplaceSelection(w_lstListeTache, w_intIdTacheDrop, false, w_strCodeRessourceSrc);
             f_Action_Selection_Change(w_lstListeTache, true);
 
