@@ -333,6 +333,7 @@ namespace DirectPlanning.WinLayer
 			// Permanent fields are applied first and frozen. If none of the saved fields is still
 			// usable, the saved list is replaced by a fresh default one.
 			Selection_Positionner_Champs(_oListeParam.Liste_Champs_Perm, true, w_order);
+			w_order = _oListeParam.Liste_Champs_Perm.Count;
 			if (!(Selection_Positionner_Champs(p_oXML.Tableau_Champs, false, w_order)))
 			{
 				p_oXML = (claXMLListeParamOrdonnancerRessource)_oListeParam.Get_New_ListeParam();
