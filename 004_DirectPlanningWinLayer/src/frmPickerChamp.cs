@@ -446,6 +446,12 @@ public class frmPickerChamp : Form
         {
             if (Recursif(p_Code, node) == true)
                 return;
+
+            if (node.Tag.ToString() == p_Code)
+            {
+                tvw_Liste.SelectedNode = node;
+                return;
+            }
         }
     }
     /// <summary>
