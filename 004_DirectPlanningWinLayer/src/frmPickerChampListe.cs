@@ -76,7 +76,7 @@ namespace DirectPlanning.WinLayer
         protected override void OnKeyDown(KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape)
-                this.Close();
+                btn_Annuler_Click(this, new EventArgs());
         }
 
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
