@@ -514,6 +514,7 @@ namespace DirectPlanning.WinLayer
 			tabcol_Colonnes[0].HeaderText = this._Titre_Colonne_Code;
 			if (this._Nom_Colonne_Code.Length == 0)
 			{
+				this._Nom_Colonne_Code = "code";
 				tabcol_Colonnes[0].MappingName = "code";
 			}
 			else
@@ -527,6 +528,7 @@ namespace DirectPlanning.WinLayer
 			tabcol_Colonnes[1].HeaderText = this._Titre_Colonne_Libelle;
 			if (this._Nom_Colonne_Libelle.Length == 0)
 			{
+				this._Nom_Colonne_Libelle = "libelle";
 				tabcol_Colonnes[1].MappingName = "libelle";
 			}
 			else
@@ -620,10 +622,10 @@ namespace DirectPlanning.WinLayer
 		}
 		private void gri_ListeCodes_LeftClick(object sender, CalreVo.Controls.VSCellPositionEventArgs e)
 		{
-			// The cell is cast to string, so only string or DBNull cells can be clicked.
+			// The cell is converted to string for the tooltip; DBNull cells show none.
 			if (!(this.gri_ListeCodes[e.Row, e.Column] is System.DBNull))
 			{
-				this._ToolTip.SetToolTip(this.gri_ListeCodes, (string)this.gri_ListeCodes[e.Row, e.Column]);
+				this._ToolTip.SetToolTip(this.gri_ListeCodes, Convert.ToString(this.gri_ListeCodes[e.Row, e.Column]));
 			}
 		}
 
@@ -655,8 +657,8 @@ namespace DirectPlanning.WinLayer
 				SqlTools.addAnd(ref strFiltre, this.grf_ListeCodes.Filter);
 			}
 
-			// Options and code/label filters are read only after an option was added checked or a
-			// code/label filter was added. Until then, clicks on options change nothing.
+			// Options and code/label filters are read only after an option or a code/label filter
+			// was added.
 			if (_blnGestionFiltreSupplementaire)
 			{
 				foreach (System.Windows.Forms.Control objCtlFiltre in this.pnl_Options.Controls)
@@ -929,7 +931,7 @@ namespace DirectPlanning.WinLayer
 					foreach (string strValeur in tabValeur)
 					{
 						string strFiltre = strValeur.Trim();
-						if (!_TextBox.BoxText.StartsWith(strFiltre) && !_TextBox.BoxText.Contains(";" + strFiltre))
+						if (!_TextBox.BoxText.Split(';').Select(s => s.Trim()).Contains(strFiltre))
 						{
 							_TextBox.BoxText = _TextBox.BoxText + ";" + strFiltre;
 						}
@@ -1010,10 +1012,10 @@ namespace DirectPlanning.WinLayer
 
 			this.pnl_Options.Controls.Add(ctl_Radio);
 			ctl_Radio.Padding = new System.Windows.Forms.Padding(4, 0, 0, 0);
+			_blnGestionFiltreSupplementaire = true;
 			if (p_blnEtat)
 			{
 				_intOptionCourante = p_intCode;
-				_blnGestionFiltreSupplementaire = true;
 			}
 			((RadioButton)ctl_Radio).Checked = p_blnEtat;
 			ctl_Radio.Click += new System.EventHandler(this.Click_Controle);
@@ -1091,6 +1093,7 @@ namespace DirectPlanning.WinLayer
 
 		private void Click_Controle(object sender, System.EventArgs e)
 		{
+			_intOptionCourante = (int)((System.Windows.Forms.Control)sender).Tag;
 			Codes_Filtrer_Liste();
 		}
 
