@@ -245,7 +245,8 @@ public class frmPickerCouleur_Ligne_Ordonnancement : Form
 		{
 			this.chk_Champ_Special.Checked = false;
 			this.cbo_Champs.Enabled = false;
-			this.cbo_Champs.SelectedIndex = 0;
+			if (this._tab_source_Champs.Count > 0)
+				this.cbo_Champs.SelectedIndex = 0;
 		}
 		else
 		{
