@@ -129,8 +129,8 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private char[] _OperateursFiltre = new char[] { '<', '>', ':', '*', '%' };
         /// <summary>
-        /// This is the view index of the row last clicked in single-select mode. It stays -1 until
-        /// the first click.
+        /// This is the view index of the row last clicked in single-select mode. It is -1 until
+        /// the first click, and again after each reset of the view (filter or sort).
         /// </summary>
         private int _CurrentRowSelected = -1;
 
@@ -460,6 +460,7 @@ namespace DirectPlanning.WinLayer
 		{
 			dv_ListeCodes = new DataView();
 			dv_ListeCodes.Table = this.ds_ListeCodes.Tables[0];
+			dv_ListeCodes.ListChanged += (s, ev) => { if (ev.ListChangedType == System.ComponentModel.ListChangedType.Reset) this._CurrentRowSelected = -1; };
 			this.gri_ListeCodes.DataSource = dv_ListeCodes;
 			this.gri_ListeCodes.DataMember = "";
 
@@ -594,8 +595,8 @@ namespace DirectPlanning.WinLayer
 			else
 			{
 				// Single-select keeps one tick: the row clicked before is cleared. On the first
-				// click, while _CurrentRowSelected is still -1, every tick set at load is cleared
-				// across the whole table.
+				// click, or after the view was reset, while _CurrentRowSelected is -1, every tick
+				// is cleared across the whole table.
 				if (this._CurrentRowSelected > -1)
 				{
 					DataRow oDr;
