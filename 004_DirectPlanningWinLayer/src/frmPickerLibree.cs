@@ -191,11 +191,15 @@ namespace DirectPlanning.WinLayer
 
             if (p_Form.Left < 0)
             {
-                // This reduces to Left + Width > 0: a form straddling x = 0 is moved fully to its
-                // left, e.g. Left -100 with Width 470 gives Left -470.
-                if (oChildWorkingArea.Width + p_Form.Left + p_Form.Width > oChildWorkingArea.Width)
+                // A form past the left edge of its monitor is moved back to that edge, e.g. Left
+                // -100 on a monitor starting at 0 gives Left 0.
+                if (p_Form.Left < oChildWorkingArea.Left)
                 {
-                    p_Form.Left = 0 - p_Form.Width;
+                    p_Form.Left = oChildWorkingArea.Left;
+                }
+                else if (p_Form.Left + p_Form.Width > oChildWorkingArea.Right)
+                {
+                    p_Form.Left = oChildWorkingArea.Right - p_Form.Width;
                 }
             }
             else if (p_Form.Left > oAppWorkingArea.Width)
@@ -805,10 +809,9 @@ namespace DirectPlanning.WinLayer
                 // Passer les données
                 oDataRow = dv_ListeCodes[intIndice].Row;
                 intElementRempli += 1;
-                // These are direct casts, so in multiple mode both columns must hold non-null
-                // strings. Single mode uses ToString instead.
-                _Code_Choisi[intElementRempli] = (string)oDataRow[_Nom_Colonne_Code];
-                _Libelle_Choisi[intElementRempli] = (string)oDataRow[_Nom_Colonne_Libelle];
+                // Values are converted with ToString, as in single mode.
+                _Code_Choisi[intElementRempli] = oDataRow[_Nom_Colonne_Code].ToString();
+                _Libelle_Choisi[intElementRempli] = oDataRow[_Nom_Colonne_Libelle].ToString();
 
                 // Passer à la ligne suivante
                 intIndice = gri_ListeCodes.GetSelection_NextRowIndex(intIndice);
@@ -848,7 +851,7 @@ namespace DirectPlanning.WinLayer
                     for (int i = 0, loopTo = _Tableau_Retour.GetUpperBound(0); i <= loopTo; i++)
                     {
                         string strToAdd = _Tableau_Retour[i].Trim(); // Code à rajouter
-                        if (!_TextBox.BoxText.StartsWith(strToAdd) && !_TextBox.BoxText.Contains(";" + strToAdd))
+                        if (!(";" + _TextBox.BoxText + ";").Contains(";" + strToAdd + ";"))
                         {
                             _TextBox.BoxText = _TextBox.BoxText + ";" + strToAdd;
                         }
@@ -991,10 +994,10 @@ namespace DirectPlanning.WinLayer
             ctlNew.Padding = new Padding(4, 0, 0, 0);
 
             // passage dans le mode filtrage complexe
+            _blnGestionFiltreSupplementaire = true;
             if (p_blnEtat == true)
             {
                 _intOptionCourante = p_intCode;
-                _blnGestionFiltreSupplementaire = true;
             }
             ((System.Windows.Forms.RadioButton)ctlNew).Checked = p_blnEtat;
             ctlNew.Click += Click_Controle;
@@ -1088,6 +1091,7 @@ namespace DirectPlanning.WinLayer
         // Option cliquée
         private void Click_Controle(object sender, System.EventArgs e)
         {
+            _intOptionCourante = (int)((System.Windows.Forms.Control)sender).Tag;
             Codes_Filtrer_Liste();
         }
 
