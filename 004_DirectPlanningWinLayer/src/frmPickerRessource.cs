@@ -618,9 +618,9 @@ namespace DirectPlanning.WinLayer
 					foreach (string i_code_Produit in intCode)
 					{
 						string strCode = i_code_Produit.Trim();
-						// Codes already in the box, at its start or after a ';', are not added
+						// Codes already in the box, as a whole ';'-separated entry, are not added
 						// again. For example, "A;B" plus B and C gives "A;B;C".
-						if (!_TextBox.BoxText.StartsWith(strCode) && !_TextBox.BoxText.Contains(";" + strCode))
+						if (Array.IndexOf(_TextBox.BoxText.Split(';'), strCode) < 0)
 							_TextBox.BoxText += ";" + strCode;
 					}
 				}
@@ -659,6 +659,7 @@ namespace DirectPlanning.WinLayer
 			// In multiple mode the dialog closes only if the text box could be filled.
 			if (_SelectionMultiplePermise)
 			{
+				Codes_Valider_Selection_Simple();
 				if (Codes_Remplir_FilterTextBox())
 				{
 					DialogResult = DialogResult.OK;
@@ -681,6 +682,7 @@ namespace DirectPlanning.WinLayer
 			// After Ajouter has been clicked once, later fills append to the text box instead of
 			// replacing it.
 			_Ajouter = true;
+			Codes_Valider_Selection_Simple();
 			Codes_Remplir_FilterTextBox();
 		}
 
@@ -711,12 +713,11 @@ namespace DirectPlanning.WinLayer
 			pnl_Options.Controls.Add(objControle);
 			objControle.Padding = new Padding(4, 0, 0, 0);
 
+			_blnGestionFiltreSupplementaire = true;
 			if (p_blnEtat)
 			{
-				// This value is recorded only when an option is added checked. Later clicks do not
-				// update it.
+				// Recorded when an option is added checked; a click on an option updates it.
 				_intOptionCourante = p_intCode;
-				_blnGestionFiltreSupplementaire = true;
 			}
 			((RadioButton)objControle).Checked = p_blnEtat;
 
@@ -782,6 +783,7 @@ namespace DirectPlanning.WinLayer
 
 		private void Click_Controle(object sender, EventArgs e)
 		{
+			_intOptionCourante = (int)((Control)sender).Tag;
 			Codes_Filtrer_Liste();
 		}
 
@@ -1100,9 +1102,9 @@ namespace DirectPlanning.WinLayer
 
 		public bool Nouvel_Element(string p_strLabel, string p_strCode)
 		{
-			// This writes index 0, so both arrays must already hold at least one element.
-			_Code_Choisi[0] = p_strCode;
-			_Libelle_Choisi[0] = p_strLabel;
+			// The new element replaces any earlier selection.
+			_Code_Choisi = new string[] { p_strCode };
+			_Libelle_Choisi = new string[] { p_strLabel };
 
 			DialogResult = DialogResult.OK;
 			Hide();
