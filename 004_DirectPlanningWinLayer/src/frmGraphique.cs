@@ -89,12 +89,12 @@ public partial class frmGraphique : Form
 		((LiveCharts.Wpf.LineSeries)serieCapacite).LineSmoothness = 0.0;
 		// Stacked columns pile up in the order they are added, so this order sets the
 		// bottom-to-top layering of each day's column.
-		LiveCharts.Definitions.Series.ISeriesView seriePlanifier = ctlGraphiqueType.AjouterSerie(eTypeGraphesSeries.StackedColumnSeries, "Planifier", listCharge);
+		LiveCharts.Definitions.Series.ISeriesView seriePlanifier = ctlGraphiqueType.AjouterSerie(eTypeGraphesSeries.StackedColumnSeries, "Planifier", listChargeAPlanifier);
 		((LiveCharts.Wpf.Series)seriePlanifier).Fill = System.Windows.Media.Brushes.Yellow;
 		((System.Windows.FrameworkElement)seriePlanifier).MaxWidth = 300.0;
 		((System.Windows.FrameworkElement)seriePlanifier).MinWidth = 300.0;
 		((LiveCharts.Wpf.StackedColumnSeries)seriePlanifier).ColumnPadding = 10.0;
-		LiveCharts.Definitions.Series.ISeriesView serieCharge = ctlGraphiqueType.AjouterSerie(eTypeGraphesSeries.StackedColumnSeries, "Charge", listChargeAPlanifier);
+		LiveCharts.Definitions.Series.ISeriesView serieCharge = ctlGraphiqueType.AjouterSerie(eTypeGraphesSeries.StackedColumnSeries, "Charge", listCharge);
 		((LiveCharts.Wpf.Series)serieCharge).Fill = System.Windows.Media.Brushes.Orange;
 		((System.Windows.FrameworkElement)serieCharge).MaxWidth = 300.0;
 		((System.Windows.FrameworkElement)serieCharge).MinWidth = 300.0;
