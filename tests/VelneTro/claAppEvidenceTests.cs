@@ -95,6 +95,21 @@ namespace Tests.VelneTro
         }
 
         [Fact]
+        public void Deactivating_while_on_an_element_of_the_list_leaves_no_next_element()
+        {
+            _oEvidence.ContexteChange(eCleCriteresRapides.Resource);
+            _oPlanning.Selectionner_Tache(1);
+            _oEvidence.SelectionChange(1);
+            _oEvidence.Actif = true;
+            Assert.Equal(4L, _oEvidence.Positionne_Premier_Element());
+            Assert.True(_oEvidence.PositionSuivante);
+
+            // The ribbon reads PositionSuivante to enable « Suivant » once the list is dropped.
+            _oEvidence.Actif = false;
+            Assert.False(_oEvidence.PositionSuivante);
+        }
+
+        [Fact]
         public void The_after_the_current_task_criterion_is_rebuilt_when_the_selection_moves_inside_its_list()
         {
             _oEvidence.ContexteChange(eCleCriteresRapides.CrVi_DenutionRessourceMemeApres);
