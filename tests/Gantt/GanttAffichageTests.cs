@@ -63,6 +63,24 @@ namespace Tests.Gantt
         }
 
         [Fact]
+        public void Sections_and_machines_of_the_same_order_each_keep_their_row()
+        {
+            // The display mode of a new planning sorts sections and machines by their order: a second
+            // section and M2 take the order of the first ones.
+            using (var w_oTest = new GanttTestHelper(false, p =>
+            {
+                var w_Sections = p.dsGroupeRessource.GROUPE_RESSOURCE;
+                w_Sections.Rows.Add(w_Sections.NewRow().Remplir(("COD_GROUPE_RESSOURCE", "MONTAGE"), ("LIB_GROUPE_RESSOURCE", "Montage"), ("ORDRE", w_Sections.Single()["ORDRE"])));
+                p.dsRessource.RESSOURCE.FindByCOD_RESSOURCE("M2")["ORDRE"] = p.dsRessource.RESSOURCE.FindByCOD_RESSOURCE("M1")["ORDRE"];
+            }))
+            {
+                Assert.Equal("Machine M1", w_oTest.Noeud(1).SuperGroup.Name);
+                Assert.Equal("Machine M2", w_oTest.Noeud(3).SuperGroup.Name);
+                Assert.Equal("Atelier", w_oTest.Noeud(3).SuperGroup.SuperGroup.Name);
+            }
+        }
+
+        [Fact]
         public void Colour_by_machine_after_a_click_on_a_bar_gives_every_bar_the_colour_of_its_machine()
         {
             using (var w_oTest = new GanttTestHelper())
