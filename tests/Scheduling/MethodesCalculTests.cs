@@ -107,6 +107,29 @@ namespace Tests.Scheduling
                 Assert.Contains("Contrôle", w_frm.Text);
             }
         }
+
+        [Fact]
+        public void A_machine_method_that_fails_on_a_machine_is_recorded_in_error_like_a_task_method()
+        {
+            var w_oPlanning = Planning();
+            var w_Ressource = w_oPlanning.dsRessource.RESSOURCE.NewRow();
+            w_Ressource["COD_RESSOURCE"] = "R1";
+            w_oPlanning.dsRessource.RESSOURCE.Rows.Add(w_Ressource);
+            var w_oMethode = Methode(w_oPlanning, "Contrôle machine", "Throw New InvalidOperationException(\"machine refusée\")");
+            w_oMethode.Contexte = eContexteExecution.Ressource;
+            Assert.True(w_oMethode.Enregistrer());
+            w_oPlanning.Charger_Compilateur();
+            Assert.Empty(w_oPlanning.Compilateur.Errors);
+            claAppGestionRessource w_oRessource = null;
+            Assert.True(claAppGestionRessource.Factory(w_oPlanning, "R1", ref w_oRessource));
+
+            // Comme la liste des machines le demande pour une donnée programmable de machine.
+            Assert.Null(w_oPlanning.Compilateur.ExecuteMethode(w_oMethode.Identifiant, new object[] { w_oRessource, 0m }));
+
+            Assert.True(w_oPlanning.Compilateur.LastExecutionInError);
+            Assert.True(w_oPlanning.MethodesCalculPlanning.FindByID(w_oMethode.Identifiant).EnErreur);
+        }
+
             [Fact]
         public void A_method_written_in_its_detail_screen_is_saved_listed_and_runs_on_the_tasks()
         {
