@@ -74,6 +74,26 @@ namespace Tests.Calendars
         }
 
         [Fact]
+        public void A_pause_unticked_in_the_shift_control_is_saved_inactive()
+        {
+            var w_oPlanning = Planning();
+            var w_oDetail = new claAppGestionDetailJour(w_oPlanning.Bag, w_oPlanning);
+            Assert.True(w_oDetail.Charger("JN", eFaction.Matin));
+            using (var w_ctl = new ctlDetailJourTypeScroll())
+            {
+                Assert.True(w_ctl.Controle_Configurer(w_oPlanning.Bag, w_oPlanning, w_oDetail));
+                Assert.True(w_ctl.chk_Pause_1.Checked);
+
+                w_ctl.chk_Pause_1.Checked = false;
+                w_ctl.Controle_Sauvegarde();
+            }
+
+            Assert.False(w_oDetail.Enregistrement.FLAG_PAUSE_1_ACTIVE);
+            w_oPlanning.Reinitialise_Calendriers();
+            Assert.False(w_oPlanning.Chrono.Calendrier_IsPause(Lundi.AddHours(10).AddMinutes(5), "CAL1"));
+        }
+
+        [Fact]
         public void The_week_selection_covers_the_iso_year_and_a_narrower_range_is_a_filter()
         {
             var w_oPlanning = Planning();
