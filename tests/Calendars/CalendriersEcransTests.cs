@@ -129,5 +129,22 @@ namespace Tests.Calendars
                 Assert.True(w_frm.ts_btn_Calendrier.Enabled);
             }
         }
+
+        [Fact]
+        public void A_batch_run_passes_over_a_resource_without_calendar_and_treats_the_next_ones()
+        {
+            var w_oPlanning = Planning();
+            Ressource(w_oPlanning, "R0", "");
+            w_oPlanning.dsRessource.RESSOURCE.FindByCOD_RESSOURCE("R0").ORDRE = 1;
+            w_oPlanning.dsRessource.RESSOURCE.FindByCOD_RESSOURCE("R1").ORDRE = 2;
+            using (var w_frm = new frmCalendrierTraitementLot(w_oPlanning.Bag, w_oPlanning))
+            {
+                w_frm.Formulaire_Configurer(eModeSaisie.Modification);
+                w_frm.txt_Annee.Text = "2026";
+                w_frm.rdo_Action_Supprime_Annuelle.Checked = true;
+                W.Messages(() => W.Cliquer(w_frm.btn_Execute));
+                Assert.Equal(new[] { "CAL1" }, w_frm.ListeCalendriersModifies);
+            }
+        }
     }
 }
