@@ -56,5 +56,26 @@ namespace Tests.Resources
             }
             Assert.Equal(new[] { 1, 2, 3 }, new[] { w_Rs2, w_Rs1, w_Rs3 }.Select(r => (int)w_oPlanning.dsRessourceSecondaire.Besoin_Ressource_Secondaire.Select("ID_RS = " + r)[0]["ORDRE"]));
         }
+
+        [Fact]
+        public void Two_selected_resources_moved_down_go_down_one_place_together()
+        {
+            ClaAppPlanning w_oPlanning = Planning();
+            int w_Rs1 = RessourceSecondaire(w_oPlanning, "Opérateurs", 2);
+            int w_Rs2 = RessourceSecondaire(w_oPlanning, "Régleurs", 1);
+            int w_Rs3 = RessourceSecondaire(w_oPlanning, "Caristes", 1);
+            int w_Rs4 = RessourceSecondaire(w_oPlanning, "Soudeurs", 1);
+            Besoin(w_oPlanning, "Conduite", w_Rs1, w_Rs2);
+            Besoin(w_oPlanning, "Réglage", w_Rs3, w_Rs4);
+
+            using (var w_frm = new frmDetailChangementOrdreRessourcesSecondaires(w_oPlanning.Bag, w_oPlanning))
+            {
+                w_frm.Formulaire_Configurer(eModeSaisie.Modification, null);
+                w_frm.Show();
+                w_frm.lstOrdre.Items[1].Selected = true;
+                w_frm.btn_Descendre.PerformClick();
+                Assert.Equal(new[] { "Réglage/Caristes", "Conduite/Opérateurs", "Conduite/Régleurs", "Réglage/Soudeurs" }, Lignes(w_frm));
+            }
+        }
     }
 }
