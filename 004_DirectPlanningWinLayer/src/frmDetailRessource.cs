@@ -1079,6 +1079,7 @@ namespace DirectPlanning.WinLayer
             if (!_oClassGestion.Ajouter(""))
             {
                 Close();
+                return;
             }
 
             base.f_Addhandlers();
