@@ -417,10 +417,10 @@ namespace VelneTro
                             oPCTache.PropagerContraintes(true);
                         }
 
-                        // After this line, row holds the destination task of the last link whose
-                        // source and destination were both loaded. The final planning run is
-                        // started from that row. It stays null if no link was added.
-                        row = oPCTache.Enregistrement;
+                        // The final planning run is started from the first task, the source of
+                        // the first link. It stays null if no link was added.
+                        if (row == null && claAppGestionTache.Factory(_oPlanning, oPCLien.Identifiant_Source, ref oPCTache, true))
+                            row = oPCTache.Enregistrement;
                     }
 
                     oPCLien.Decharger();
