@@ -586,7 +586,11 @@ namespace DirectPlanning.WinLayer
             if (marqueur.ConfigMarqueur.Enregistrement.TYPE_MARQUEUR == 1)
             {
                 if (_oPlanning.ModeSaisie == eModeSaisie.Consultation & (int)_oPlanning.Utilisateur_Courant.Niveau_Acces != 2)
+                {
+                    _oPlanning.Historique.Valider_Groupe(_frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
+                    tache.Decharger();
                     return;
+                }
                 marqueur.Basculer_Activation_Marqueur_Simple();
             }
             else
@@ -596,7 +600,11 @@ namespace DirectPlanning.WinLayer
                 if (_oPlanning.ModeSaisie == eModeSaisie.Consultation & (int)_oPlanning.Utilisateur_Courant.Niveau_Acces != 2)
                 {
                     if (!marqueur.GetEtatMarqueur().Actif)
+                    {
+                        _oPlanning.Historique.Valider_Groupe(_frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
+                        tache.Decharger();
                         return;
+                    }
                     iMode = eModeSaisie.Consultation;
                 }
                 else
