@@ -116,7 +116,8 @@ namespace VelneTro
 
                 // les lundi, mardi, mecredi, jeudi, vendredi, samedi, dimance sont "work-days". les jours hors-cal sont "non-work"
                 // si pas de semaine exceptionnelle ajout du work-week
-                if (obj_drCalSem.FLAG_SEMAINE_EXCEPTIONNELLE_ACTIVE == false)
+                if (obj_drCalSem.FLAG_SEMAINE_EXCEPTIONNELLE_ACTIVE == false
+                    || _oPlanning.dsCalendrier.SEMAINE_TYPE.FindByCOD_SEMAINE_TYPE(obj_drCalSem.COD_SEMAINE_EXCEPTIONNELLE) is null)
                 {
                     if (!(obj_semaine_type is null))
                     {
@@ -327,7 +328,8 @@ namespace VelneTro
 
                 // les lundi, mardi, mecredi, jeudi, vendredi, samedi, dimance sont "work-days". les jours hors-cal sont "non-work"
                 // si pas de semaine exceptionnelle ajout du work-week
-                if (obj_drCalSem.FLAG_SEMAINE_EXCEPTIONNELLE_ACTIVE == false)
+                if (obj_drCalSem.FLAG_SEMAINE_EXCEPTIONNELLE_ACTIVE == false
+                    || _oPlanning.dsCalendrier.SEMAINE_TYPE.FindByCOD_SEMAINE_TYPE(obj_drCalSem.COD_SEMAINE_EXCEPTIONNELLE) is null)
                 {
                     if (!(obj_semaine_type is null))
                     {
