@@ -382,11 +382,21 @@ namespace VelneTro
 													else
 													{
 														w_jour.AddInterval(new DirectPlanning.claAppIntervalCalendrier(false, w_HHDebut, 1440));
+														if (w_jour2 == null && !w_tabCalendarday.TryGetValue(w_date.AddDays(1d), out w_jour2))
+														{
+															w_jour2 = new DirectPlanning.claAppCollectionIntervalCalendrier(w_date.AddDays(1d));
+															w_tabCalendarday.Add(w_date.AddDays(1d), w_jour2);
+														}
 														w_jour2.AddInterval(new DirectPlanning.claAppIntervalCalendrier(false, 0, w_HHFin));
 													}
 												}
 												else
 												{
+													if (w_jour2 == null && !w_tabCalendarday.TryGetValue(w_date.AddDays(1d), out w_jour2))
+													{
+														w_jour2 = new DirectPlanning.claAppCollectionIntervalCalendrier(w_date.AddDays(1d));
+														w_tabCalendarday.Add(w_date.AddDays(1d), w_jour2);
+													}
 													w_jour2.AddInterval(new DirectPlanning.claAppIntervalCalendrier(false, w_HHDebut, w_HHFin));
 												}
 											}
