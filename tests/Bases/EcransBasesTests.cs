@@ -384,10 +384,10 @@ namespace Tests.Bases
         }
 
         /// <summary>
-        /// « Enregistrer sous » du menu du fichier : p_Etapes remplit l'assistant, « Terminer » le ferme sur OK ; sans
+        /// « Enregistrer sous » du menu du fichier : p_Etapes remplit l'assistant, « Terminer » le ferme sur OK (p_Attendu) ; sans
         /// message, hors ceux gardés dans p_lstMessages (le mot de passe d'administration des bases, demandé, est « secret »).
         /// </summary>
-        private static void Enregistrer_Sous(frmMain p_frm, Action<frmDialogAssistantEnregistrer> p_Etapes, List<string> p_lstMessages = null)
+        private static void Enregistrer_Sous(frmMain p_frm, Action<frmDialogAssistantEnregistrer> p_Etapes, List<string> p_lstMessages = null, DialogResult p_Attendu = DialogResult.OK)
         {
             DialogResult w_Reponse = DialogResult.None;
             var w_lstMessages = p_lstMessages ?? new List<string>();
@@ -410,7 +410,7 @@ namespace Tests.Bases
                     f.DialogResult = DialogResult.OK;
                 }
             }, () => Menu(p_frm, "rbtMenu_Enregistrer_Sous").PerformClick());
-            Assert.True(w_Reponse == DialogResult.OK && (p_lstMessages != null || w_lstMessages.Count == 0), w_Reponse + " " + string.Join(" | ", w_lstMessages));
+            Assert.True(w_Reponse == p_Attendu && (p_lstMessages != null || w_lstMessages.Count == 0), w_Reponse + " " + string.Join(" | ", w_lstMessages));
         }
 
         /// <summary>Les étapes qui écrasent la base p_strBase de cet ordinateur, confirmé.</summary>
@@ -445,9 +445,9 @@ namespace Tests.Bases
                 Tests.Gantt.GanttEcranTests.Repondre(DialogResult.OK, () => w_frm.Fichier_Ouvrir_DocumentRecent(new claFileInfo { Est_Fichier = true, FilePath = w_strSource }));
                 var w_oAdmin = new claAppAdminBase(new claBag()) { Serveur = Environment.MachineName };
 
-                // L'écrasement est refusé, son message nomme qui tient la base : elle et la fenêtre qui la tient n'ont pas bougé.
+                // L'écrasement est refusé (l'assistant rend Annuler), son message nomme qui tient la base : elle et la fenêtre qui la tient n'ont pas bougé.
                 var w_lstMessages = new List<string>();
-                Enregistrer_Sous(w_frm, a => Ecraser_Base(a, w_oBase.FilePath), w_lstMessages);
+                Enregistrer_Sous(w_frm, a => Ecraser_Base(a, w_oBase.FilePath), w_lstMessages, DialogResult.Cancel);
                 Assert.Equal("Erreur lors de la modification la base de données" + Environment.NewLine + "La base de données est en cours d'utilisation : Modification par " + Environment.MachineName, w_lstMessages.Last());
                 Assert.True(w_frm.Planning.FileInfo.Est_Fichier);
                 Assert.True(w_oAdmin.Ouvrir(w_oBase.FilePath), w_oAdmin.ErrorMsg);
