@@ -46,8 +46,9 @@ namespace Tests.Start
             return w_frm;
         }
 
-        /// <summary>« Nouveau » : l'assistant de création, un planning « Service » vierge, son nom, le mot de passe d'admin.</summary>
-        internal static void Nouveau(RibbonItem p_Item)
+        /// <summary>« Nouveau » : l'assistant de création, un planning « Service » vierge, son nom, le mot de passe d'admin
+        /// (p_Derniere, sur la dernière étape, avant « Terminer »).</summary>
+        internal static void Nouveau(RibbonItem p_Item, Action<frmDialogAssistantCreation> p_Derniere = null)
         {
             Assert.Contains("frmDialogAssistantCreation", EcransBasesTests.Fenetres(f =>
             {
@@ -64,6 +65,7 @@ namespace Tests.Start
                 w_frm.btnSuivant.PerformClick();
                 w_frm.txt_Definir_Pwd.BoxText = w_frm.txt_Confirmer_Pwd.BoxText = "secret";
                 w_frm.btnSuivant.PerformClick();
+                p_Derniere?.Invoke(w_frm);
                 w_frm.btnAnnuler.PerformClick();
             }, () => p_Item.PerformClick()));
         }
@@ -122,6 +124,28 @@ namespace Tests.Start
                 Nouveau(w_Menu["rbtMenu_Nouveau"]);
                 Assert.Equal(1, GanttEcranTests.Repondre(DialogResult.No, () => w_Menu["rbtMenu_Quitter"].PerformClick()));
                 Assert.False(w_frm.Visible);
+            }
+            finally
+            {
+                GanttTestHelper.Fermer(w_frm);
+            }
+        }
+
+        [Fact]
+        public void Enter_on_the_last_step_of_the_creation_wizard_leaves_it_there_and_Finish_makes_the_planning()
+        {
+            frmMain w_frm = Demarrer_Derriere_Licence();
+            try
+            {
+                // Entrée sur la dernière étape, où seul « Terminer » reste : l'assistant n'en bouge pas.
+                Exception w_Erreur = null;
+                Nouveau(w_frm.ribMain.OrbDropDown.MenuItems.Cast<RibbonItem>().Single(i => i.Name == "rbtMenu_Nouveau"), a =>
+                {
+                    try { typeof(frmDialogAssistantCreation).GetMethod("frmDialogAssistantCreation_KeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(a, new object[] { a, new KeyEventArgs(Keys.Enter) }); }
+                    catch (System.Reflection.TargetInvocationException ex) { w_Erreur = ex.InnerException; }
+                });
+                Assert.Null(w_Erreur);
+                Assert.Equal(eModeSaisie.Saisie, w_frm.Planning.ModeSaisie);
             }
             finally
             {
