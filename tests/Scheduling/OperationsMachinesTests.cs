@@ -40,13 +40,19 @@ namespace Tests.Scheduling
                 w_frm.Planning.dsActivite.ACTIVITE.Rows.Add(w_frm.Planning.dsActivite.ACTIVITE.NewRow().Remplir(("COD_ACTIVITE", "OP2"), ("LIB_ACTIVITE", "Fraisage")));
                 foreach (var w_Tache in w_frm.Planning.dsTache.TACHE)
                     w_Tache.COD_ACTIVITE = "OP1";
+                bool w_blnImposeSaisissable = false;
                 var w_Types = FenetrePrincipaleTests.Fenetres(f =>
                 {
                     if (f is frmMachinesCompatibles w_frmMachines)
+                    {
                         w_frmMachines.lst_Operation.SelectedIndex = w_frmMachines.lst_Operation.Items.Count - 1;
+                        // L'administrateur modifie : le réglage et la cadence imposés se saisissent.
+                        w_blnImposeSaisissable = w_frmMachines.txt_Reglage_Impose.Enabled && w_frmMachines.txt_Cadence_Impose.Enabled;
+                    }
                     f.Close();
                 }, () => RubanAidePlanificationTests.Commandes(w_frm, "Données").Single(i => i.Text == "Opérations et machines").PerformClick());
                 Assert.Equal(new[] { typeof(frmMachinesCompatibles) }, w_Types);
+                Assert.True(w_blnImposeSaisissable);
                 Assert.False(w_frm.Bag.Progression.Visible);
                 Assert.True(w_frm.ribMain.Enabled);
                 Assert.Equal(Cursors.Default, w_frm.Cursor);
