@@ -82,6 +82,21 @@ namespace Tests.Charts
             Assert.Equal(Lundi.AddDays(6), w_Histo.axeDates.Last());
         }
 
+        /// <summary>Lundi, R1 a deux fois 8 h de charge pour 7,75 h de capacité et rien à planifier : ni charge à planifier négative, ni surcharge à planifier.</summary>
+        [Fact]
+        public void A_day_already_overloaded_with_nothing_to_schedule_shows_no_load_to_schedule_nor_its_overload()
+        {
+            ClaAppPlanning w_oPlanning = PlanningCharge();
+            Tache(w_oPlanning, 4, "R1", Lundi.AddHours(8), Lundi.AddHours(17));
+            Tache(w_oPlanning, 5, "R1", Lundi.AddHours(8), Lundi.AddHours(17));
+            using (frmHistogrammeCharge w_frm = Histogramme(w_oPlanning))
+            {
+                Assert.True(Serie(w_frm, 0, "Charge")[0] > Jour);
+                Assert.Equal(0, Serie(w_frm, 0, "Charge à planifier")[0]);
+                Assert.Equal(0, Serie(w_frm, 0, "Surcharge")[0]);
+            }
+        }
+
         [Fact]
         public void A_task_moved_to_another_day_leaves_the_load_of_the_first_for_the_second()
         {
