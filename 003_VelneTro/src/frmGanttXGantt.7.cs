@@ -399,9 +399,7 @@ namespace VelneTro
             DirectPlanning.claAppGestionRessource appRessource = null;
 
             obj_gantt.GetCurrentViewDates(ref dteDateDebutEcran, ref dteDateFinEcran);
-            // The width is measured with the scale calendar here without a null check, unlike the
-            // other navigation methods.
-            intInterval = _CalendrierEchelle.CalcDuration(dteDateDebutEcran, dteDateFinEcran);
+            intInterval = _CalendrierEchelle is not null ? _CalendrierEchelle.CalcDuration(dteDateDebutEcran, dteDateFinEcran) : 0;
             L_NodeCollection = obj_gantt.NodeCollection;
             L_NodeCollection.SelectNodes();
 
@@ -543,9 +541,7 @@ namespace VelneTro
                 nodeTache = obj_gantt.GetNodeByID(lngTacheDebut);
                 if (nodeTache is not null)
                 {
-                    // Here the found start itself is passed as the current date, not the left edge
-                    // of the screen.
-                    Aller_Positionne_Ecran(dteDateMin, dteDateMin.AddMinutes((0 - intInterval) * 0.2), intInterval);
+                    Aller_Positionne_Ecran(dteDateDebutEcran, dteDateMin.AddMinutes((0 - intInterval) * 0.2), intInterval);
                     obj_gantt.ScrollToNode(nodeTache, VcVerticalAlignment.VcVerticalAlignmentCenter);
                 }
             }
