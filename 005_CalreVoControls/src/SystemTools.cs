@@ -53,10 +53,11 @@ namespace CalreVo.Controls
 			// Je fait pointer la cible dans l'écran.
 			if (p_Control.Left<0)
 			{
-				// Negative Left is taken as a screen to the left; the control is moved so its
-				// right edge meets 0.
-				if (r.Width + p_Control.Left + p_Control.Width > r.Width)
-					p_Control.Left = 0 - p_Control.Width; 
+				// A control past the left edge of its screen is moved back to that edge.
+				if (p_Control.Left < r.Left)
+					p_Control.Left = r.Left;
+				else if (p_Control.Left + p_Control.Width > r.Right)
+					p_Control.Left = r.Right - p_Control.Width;
 			}
 			else if (p_Control.Left > wa.Width)					
 			{
