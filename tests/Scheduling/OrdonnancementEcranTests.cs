@@ -67,6 +67,25 @@ namespace Tests.Scheduling
         }
 
         [Fact]
+        public void A_run_on_a_planning_without_tasks_only_says_so_and_leaves_the_planning_idle()
+        {
+            frmMain w_frm = Tests.Gantt.GanttTestHelper.Ouvrir_Planning(_strDossier, true, p => p.dsTache.TACHE.Clear());
+            try
+            {
+                Assert.Empty(RubanAidePlanificationTests.Cliquer(w_frm, "Aide à la planification", "Ordonnancement"));
+                frmOrdonnancementV3 w_frmOrdo = frmOrdonnancementV3.DefInstance;
+                // « Il n'y a aucune tâche dans le planning » : le lancement s'arrête, le planning retrouve son statut de repos.
+                Assert.Single(FenetrePrincipaleTests.Fenetres(f => f.Close(), () => w_frmOrdo.btn_ordonnancer.PerformClick()));
+                Assert.Equal(DirectPlanning.eStatutPlanning.Aucun, w_frm.Planning.Statut);
+                w_frmOrdo.Close();
+            }
+            finally
+            {
+                Tests.Gantt.GanttTestHelper.Fermer(w_frm);
+            }
+        }
+
+        [Fact]
         public void Settings_changed_on_the_scheduling_screen_are_those_it_shows_when_reopened()
         {
             frmMain w_frm = Tests.Gantt.GanttTestHelper.Ouvrir_Planning(_strDossier);
