@@ -71,6 +71,34 @@ namespace Tests.WinLayer
         }
 
         [Fact]
+        public void In_single_choice_a_click_after_the_list_was_filtered_leaves_only_the_clicked_value_ticked()
+        {
+            var w_ds = Liste("ARTICLE");
+            foreach (string w_Code in new[] { "A", "B", "C" })
+                w_ds.Tables[0].Rows.Add(w_Code, "Article " + w_Code);
+            using (var w_frm = Picker(Planning(), w_ds, ""))
+            {
+                w_frm.SelectionMultiplePermise = false;
+                w_frm.Formulaire_Configurer();
+                w_frm.Show();
+                var w_dv = (DataView)w_frm.gri_ListeCodes.DataSource;
+                Action<string> w_Cliquer = p_Code =>
+                {
+                    var w_Cellule = w_frm.gri_ListeCodes.GetCellBounds(w_dv.Cast<DataRowView>().ToList().FindIndex(r => (string)r["code"] == p_Code), 1);
+                    var w_Clic = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, w_Cellule.X + w_Cellule.Width / 2, w_Cellule.Y + w_Cellule.Height / 2, 0);
+                    foreach (string w_strMethode in new[] { "OnMouseDown", "OnMouseUp" })
+                        ControlTestHelper.Raise(w_frm.gri_ListeCodes, w_strMethode, w_Clic);
+                };
+                // A cochée, puis la liste filtrée sans A : cliquer C ne laisse cochée que C.
+                w_Cliquer("A");
+                w_dv.RowFilter = "code <> 'A'";
+                w_Cliquer("C");
+
+                Assert.Equal(new[] { false, false, true }, w_ds.Tables[0].Rows.Cast<DataRow>().Select(r => (bool)r["select"]));
+            }
+        }
+
+        [Fact]
         public void An_entity_list_gets_a_filter_zone_per_linked_entity_that_narrows_the_list()
         {
             var w_oPlanning = Planning();
