@@ -483,6 +483,8 @@ namespace VelneTro
 							groupe.SuperGroup.Visible = false;
 						}
 					}
+					if (blnFirst)
+						_oPlanning.Historique.Valider_Groupe(GetDateGauche(), GetListeTacheSelectionnee());
 					return;
 				}
 
@@ -499,6 +501,8 @@ namespace VelneTro
 					{
 						groupe.SuperGroup.Visible = false;
 					}
+					if (blnFirst)
+						_oPlanning.Historique.Valider_Groupe(GetDateGauche(), GetListeTacheSelectionnee());
 					return;
 				}
 
