@@ -101,7 +101,7 @@ namespace DirectPlanning.WinLayer
 		}
 		private void obj_gantt_VcComponentScrolling(object sender, NETRONIC.XGantt.VcComponentScrollingEventArgs e)
 		{
-			if ((int)ModifierKeys == (int)Keys.Alt || ModifierKeys == Keys.ControlKey)
+			if ((int)ModifierKeys == (int)Keys.Alt || ModifierKeys == Keys.Control)
 				e.ReturnStatus = NETRONIC.XGantt.VcReturnStatus.vcRetStatFalse;
 		}
 
