@@ -8,10 +8,10 @@ namespace DirectPlanning
 {
     public partial class claAppGestionRessource
     {
-        /// <summary>La ligne de la ressource de code p_Code ; null quand elle n'existe pas.</summary>
+        /// <summary>La ligne de la ressource de code p_Code, lu sans la marque « [*] » des lignes de tâches à planifier ; null quand elle n'existe pas.</summary>
         public static dsRessource0.RESSOURCERow getRecord(ClaAppPlanning p_oPlanning, string p_Code)
         {
-            return p_oPlanning.dsRessource.RESSOURCE.FindByCOD_RESSOURCE(p_Code ?? string.Empty);
+            return p_oPlanning.dsRessource.RESSOURCE.FindByCOD_RESSOURCE((p_Code ?? string.Empty).Replace(" [*]", ""));
         }
 
         /// <summary>Les ressources du planning, chargées, dans l'ordre de leurs sections puis de leur ordre.</summary>
