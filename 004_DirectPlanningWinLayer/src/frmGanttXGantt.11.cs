@@ -190,42 +190,11 @@ namespace DirectPlanning.WinLayer
 
 						//Vérifier l'ensemble des reports
 						nIndexErreur = -1;
-						bool blnReportInvalide = false;
-						// On failure, this task and every task its report moved are cancelled, and
-						// the loop stops. Tasks already saved for earlier nodes stay saved, and
-						// the steps after the loop still run.
-						if ( ! oTacheMod.Valider(ref nIndexErreur))
-						{
-							// Tout annuler
-							oTacheMod.Annuler();
-							oTacheMod.Decharger();
-							foreach (var tacheMod in oListeReport)
-							{
-								if (tacheMod != null)
-									tacheMod.Annuler();
-							}
-							break;
-						}
-						else
-						{
-
-							//Valider les tâches modifiées par le report
-							foreach (var tacheMod in oListeReport)
-							{
-								if (tacheMod != null)
-								{
-									claAppGestionTache withBlock1 = tacheMod;
-									nIndexErreur = -1;
-									if (!withBlock1.Valider(ref nIndexErreur))
-									{
-										blnReportInvalide = true;
-										break;
-									}
-								}
-							}
-						}
-
-						if (blnReportInvalide)
+						// On failure of this task or of a task its report moved, this task and every task
+						// its report moved are cancelled, and the loop stops. Tasks already saved for
+						// earlier nodes stay saved, and the steps after the loop still run.
+						if ( ! oTacheMod.Valider(ref nIndexErreur)
+							|| oListeReport.Any(tacheMod => { int nIndexErreur1 = -1; return tacheMod != null && !tacheMod.Valider(ref nIndexErreur1); }))
 						{
 							// Tout annuler
 							oTacheMod.Annuler();
