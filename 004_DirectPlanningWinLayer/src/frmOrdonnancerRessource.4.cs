@@ -887,6 +887,14 @@ namespace DirectPlanning.WinLayer
             btn_Monter_Selection.Top = (int)Math.Round(Math.Max(pan_Boutons_1.Height / 2.0 - 20 , btn_Regrouper_Selection.Bottom + 6.0));
             btn_Descendre_Selection.Top = btn_Monter_Selection.Bottom + 6;
         }
+        // Ends a move of the selection that stops early: the form suspended by the move is resumed.
+        private void f_Arreter_Deplacement_Selection(bool p_blnSuspendreFormulaire)
+        {
+            if (p_blnSuspendreFormulaire)
+                f_Suspendre_Formulaire(false);
+            _blnDeplacement_Initier = false;
+        }
+
         private void f_Action_Monter_Selection(short p_idGrille)
         {
             int w_intIdTache = -1;
@@ -916,18 +924,14 @@ namespace DirectPlanning.WinLayer
             w_lstListeTache = f_getListeTacheByOrdre(w_lstListeTache);
             if (w_lstListeTache.Count == 0)
             {
-                if (w_blnSuspendreFormulaire)
-                    f_Suspendre_Formulaire(false);
-                _blnDeplacement_Initier = false;
+                f_Arreter_Deplacement_Selection(w_blnSuspendreFormulaire);
                 return;
             }
             w_intIdTache = (int)w_lstListeTache[0];
             w_intIndexRow = f_getRowGridByIdTache(p_idGrille, w_intIdTache);
             if (w_intIndexRow == -1)
             {
-                if (w_blnSuspendreFormulaire)
-                    f_Suspendre_Formulaire(false);
-                _blnDeplacement_Initier = false;
+                f_Arreter_Deplacement_Selection(w_blnSuspendreFormulaire);
                 return;
             }
             // If the first selected task is already on the top row it cannot move up, so the
@@ -935,9 +939,7 @@ namespace DirectPlanning.WinLayer
             if (w_intIndexRow == 0)
             {
                 f_Action_Tasser_Selection(p_idGrille);
-                if (w_blnSuspendreFormulaire)
-                    f_Suspendre_Formulaire(false);
-                _blnDeplacement_Initier = false;
+                f_Arreter_Deplacement_Selection(w_blnSuspendreFormulaire);
                 return;
             }
             // The task on the row above the first selected one is the drop target, and the
@@ -982,9 +984,7 @@ namespace DirectPlanning.WinLayer
             w_lstListeTache = f_getListeTacheByOrdre(w_lstListeTache);
             if (w_lstListeTache.Count == 0)
             {
-                if (w_blnSuspendreFormulaire)
-                    f_Suspendre_Formulaire(false);
-                _blnDeplacement_Initier = false;
+                f_Arreter_Deplacement_Selection(w_blnSuspendreFormulaire);
                 return;
             }
             // The last selected task in order decides the move. On the bottom row the selection is
@@ -993,18 +993,14 @@ namespace DirectPlanning.WinLayer
             w_intIndexRow = f_getRowGridByIdTache(p_idGrille, w_intIdTache);
             if (w_intIndexRow == -1)
             {
-                if (w_blnSuspendreFormulaire)
-                    f_Suspendre_Formulaire(false);
-                _blnDeplacement_Initier = false;
+                f_Arreter_Deplacement_Selection(w_blnSuspendreFormulaire);
                 return;
             }
 
             if (w_intIndexRow == w_gridViewSource.RowCount - 1)
             {
                 f_Action_RegrouperSelection(p_idGrille, w_lstListeTache, w_intIdTache);
-                if (w_blnSuspendreFormulaire)
-                    f_Suspendre_Formulaire(false);
-                _blnDeplacement_Initier = false;
+                f_Arreter_Deplacement_Selection(w_blnSuspendreFormulaire);
                 return;
             }
 
@@ -1014,9 +1010,7 @@ namespace DirectPlanning.WinLayer
 
             if (w_intIdTacheDrop == -1)
             {
-                if (w_blnSuspendreFormulaire)
-                    f_Suspendre_Formulaire(false);
-                _blnDeplacement_Initier = false;
+                f_Arreter_Deplacement_Selection(w_blnSuspendreFormulaire);
                 return;
             }
             f_Action_DeplaceSelection(w_lstListeTache, w_intIdTacheDrop, false, w_strCodeRessourceSrc);
