@@ -125,6 +125,7 @@ namespace DirectPlanning.WinLayer
 			ShowInTaskbar = false;
 			SizeGripStyle = SizeGripStyle.Hide;
 			StartPosition = FormStartPosition.Manual;
+			this.Activated += new EventHandler(this.frmPopUp_Activated);
 			grp_Texte.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize) Pic_Quitter).EndInit();
 			((System.ComponentModel.ISupportInitialize) pic_Info).EndInit();
