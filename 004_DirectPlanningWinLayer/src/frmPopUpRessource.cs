@@ -547,8 +547,10 @@ namespace DirectPlanning.WinLayer
                 // A destination that Factory cannot load is skipped without notice.
                 if (claAppGestionActiviteRessource.Factory(_oPlanning, _oclaActivite.Enregistrement.COD_ACTIVITE, ressourceDestination.COD_RESSOURCE, ref oclaActiviteRessourceDestination, true))
                 {
-                    oclaActiviteRessourceDestination.ActiviteCadence.Supprimer();
-                    oclaActiviteRessourceDestination.ActiviteReglage.Supprimer();
+                    if (rdo_Tout.Checked || rdo_Cadences.Checked)
+                        oclaActiviteRessourceDestination.ActiviteCadence.Supprimer();
+                    if (rdo_Tout.Checked || rdo_Reglages.Checked)
+                        oclaActiviteRessourceDestination.ActiviteReglage.Supprimer();
                     if (rdo_Tout.Checked || rdo_Cadences.Checked)
                     {
                         oclaActiviteRessourceDestination.Enregistrement.TYPE_IMPOSITION_CADENCE = oclaActiviteRessourceSource.Enregistrement.TYPE_IMPOSITION_CADENCE;

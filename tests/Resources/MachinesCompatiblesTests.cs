@@ -76,5 +76,26 @@ namespace Tests.Resources
             Assert.Equal(0.75, w_oDestination.Enregistrement.DUREE_REGLAGE);
             Assert.Equal((short)ClaAppPlanning.eTypeImpositionDureeReglage.TC_DUREE_REGLAGE_MODE_FAST, w_oDestination.Enregistrement.TYPE_IMPOSITION_DUREE_REGLAGE);
         }
+
+        [Fact]
+        public void Copying_only_the_rates_of_a_machine_keeps_the_setup_times_of_the_other_compatible_machine()
+        {
+            ClaAppPlanning w_oPlanning = Planning_Operation(out claAppGestionActivite w_oActivite);
+            Rendre_Compatible(w_oPlanning, w_oActivite, "M2");
+            w_oPlanning.dsActiviteRessourceReglage.ACTIVITE_RESSOURCE_REGLAGE.Rows.Add("OP1", "M2", (short)1, "BLEU", (short)0, "", 0.5);
+
+            using (var w_frm = new frmPopUpRessource(w_oPlanning.Bag, w_oPlanning))
+            {
+                w_frm.ressourceOrigine = w_oPlanning.dsRessource.RESSOURCE.FindByCOD_RESSOURCE("M1");
+                w_frm.Activite_Ressource = w_oActivite;
+                w_frm.Affiche_Panel_Filtres = true;
+                w_frm.Formulaire_Configurer();
+                w_frm.rdo_Cadences.Checked = true;
+                Cliquer(w_frm.btn_AjouterTout);
+                Assert.Single(Messages(() => Cliquer(w_frm.btn_copier)));
+            }
+            var w_Duree = w_oPlanning.dsActiviteRessourceReglage.ACTIVITE_RESSOURCE_REGLAGE.Cast<dsActiviteRessourceReglage0.ACTIVITE_RESSOURCE_REGLAGERow>().Single(r => r.RowState != System.Data.DataRowState.Deleted && r.COD_RESSOURCE == "M2");
+            Assert.Equal(("BLEU", 0.5), (w_Duree.COD_ELEMENT_TECHNIQUE_1, w_Duree.DUREE_REGLAGE));
+        }
     }
 }
