@@ -248,6 +248,10 @@ namespace DirectPlanning.WinLayer
 			if (MessageBox.Show(frmMain.DefInstance, _oBag.Local.GetText(Asy.Id_Res, "_#3410", "Toutes les alertes correspondant aux critères vont êtres réinitialisées.%/Etes-vous sûr de vouloir continuer ?"), "DirectPlanning : " + _oBag.Local.GetText(Asy.Id_Res, "_#2193", "Attention"), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
 			{
 				Action_Reinitilise_Toutes_Alertes();
+				if (!this._blnActualise)
+				{
+					return;
+				}
 				this.DialogResult = DialogResult.OK;
 				// Hide keeps the form alive so the caller can still read DialogResult and
 				// Actualise.
@@ -273,8 +277,10 @@ namespace DirectPlanning.WinLayer
 				// it to the caller.
 				this._blnActualise = true;
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				this.Cursor = Cursors.Default;
+				MessageBox.Show(frmMain.DefInstance, ex.Message, "DirectPlanning : " + _oBag.Local.GetText(Asy.Id_Res, "_#2193", "Attention"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			this.Cursor = Cursors.Default;
 		}
