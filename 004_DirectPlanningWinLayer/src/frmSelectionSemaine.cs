@@ -323,11 +323,19 @@ namespace DirectPlanning.WinLayer
                 dte_DateDu.BoxDate = CalreVo.Kernel.DateTimeTools.GetFirstDayOfFirstWeek(_intAnnee);
                 _dteDebut = dte_DateDu.BoxDate;
             }
+            else
+            {
+                dte_DateDu.BoxDate = _dteDebut;
+            }
 
             if (_dteFin == dte_DateAu.MinDate | p_Forcer)
             {
                 dte_DateAu.BoxDate = CalreVo.Kernel.DateTimeTools.GetFirstDayOfFirstWeek(Convert.ToInt16(_intAnnee + 1)).AddDays(-1);
                 _dteFin = dte_DateAu.BoxDate;
+            }
+            else
+            {
+                dte_DateAu.BoxDate = _dteFin;
             }
 
             chk_SemainesDiff.Checked = _blnSemainesDiff;
