@@ -769,8 +769,13 @@ namespace DirectPlanning.WinLayer
 		{
 			// The choices are saved first, and the selection is refreshed from the tree so the
 			// calculation uses the current checks.
+			int num = cbo_IntervalTemps.SelectedIndex;
 			f_enregistrer_choix_registre();
 			f_Update_ListeBesoinSelection();
+			if (num >= 0 && num < cbo_IntervalTemps.Items.Count)
+			{
+				cbo_IntervalTemps.SelectedIndex = num;
+			}
 			f_Lancement_calcul();
 			Close();
 		}
