@@ -79,7 +79,7 @@ namespace DirectPlanning.WinLayer
 			string strDossierImport = _oPlanning.Dossier_Journaux_Import;
 			if (Directory.Exists(strDossierImport))
 			{
-				var arrDossiers = Directory.GetDirectories(Path.Combine(strDossierImport, "Histo"));
+				var arrDossiers = Directory.Exists(Path.Combine(strDossierImport, "Histo")) ? Directory.GetDirectories(Path.Combine(strDossierImport, "Histo")) : Array.Empty<string>();
 				// Names are zero-padded with the year first, so ordinal order is chronological.
 				// Walking the array backwards puts the most recent run at index 0, which means
 				// btn_Suivant moves to an older run.

@@ -105,5 +105,13 @@ namespace Tests.Start
                 Assert.Equal("Erreurs détectées lors de l'import", w_frm.txt_Erreurs.Text);
             }
         }
+
+        [Fact]
+        public void The_journal_window_opens_on_an_import_folder_that_has_had_no_import_yet()
+        {
+            var w_oPlanning = Planning();
+            using (var w_frm = new frmVisualisationJournal(w_oPlanning.Bag, w_oPlanning))
+                Assert.Empty(w_frm.cbo_Liste_Imports.Items);
+        }
     }
 }
