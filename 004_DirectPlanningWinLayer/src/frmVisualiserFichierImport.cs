@@ -273,6 +273,7 @@ namespace DirectPlanning.WinLayer
             // file.
             dtgFichier.Datasource = null;
             dtgFichier.Columns.Clear();
+            _strLastTypeSelection = null;
             dtgFichier.AutoSizeRowsMode = global::System.Windows.Forms.DataGridViewAutoSizeRowsMode.None;
             // The filter bar is linked to the grid again after the columns are cleared, before the
             // new ones are added.
@@ -711,6 +712,8 @@ namespace DirectPlanning.WinLayer
                 // spreadsheet would. intAlpha1 is the last letter (0 = A) and intAlpha2 the first
                 // letter plus one (0 = none). For example, 7 gives "H" and 26 gives "AA". The same
                 // also applies when no branch matched and intNum is still 0.
+                if (intNum == 0)
+                    _strLastTypeSelection = null;
                 intAlpha1 = intNum % 26;
                 intAlpha2 = intNum / 26;
                 for (int col = intNum, loopTo = dtgFichier.Columns.Count - 1; col <= loopTo; col++)
@@ -737,10 +740,11 @@ namespace DirectPlanning.WinLayer
         /// <summary>
         /// Column 0 is titled "#". The letters then start at "B" for index 1, so each column's
         /// letter matches its index, as in f_Change_TitreColonnes: 25 is "Z" and 26 is "AA".
-        /// _strLastTypeSelection is left unchanged.
+        /// _strLastTypeSelection is cleared, so the next titled row writes its titles again.
         /// </summary>
         private void f_Reset_TitreColonne()
         {
+            _strLastTypeSelection = null;
             int intAlpha1 = 1;
             int intAlpha2 = 0;
             string strAlpha = string.Empty;
