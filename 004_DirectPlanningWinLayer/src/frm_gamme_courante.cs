@@ -989,7 +989,7 @@ namespace DirectPlanning.WinLayer
 
         /// <summary>
         /// Saves column widths, collapsed state, view mode and dimensions. The WPF unhooking and
-        /// the notice to the main form then run on a new thread.
+        /// the notice to the main form then run on the UI thread.
         /// </summary>
         private void frm_Gamme_Courante_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -1001,7 +1001,7 @@ namespace DirectPlanning.WinLayer
             this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.BoolRevenirFenetreGammeCouranteAuDemarrage, (object)this._blnBasculeVoirPlus);
             this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Option_Bordure, (object)this._blnVueSchema);
             this.f_Enregistre_Dimensions_Fenetre();
-            new System.Threading.Thread(new System.Threading.ThreadStart(this.Fermer_Formulaire)).Start();
+            this.Fermer_Formulaire();
         }
 
         /// <summary>
@@ -1057,11 +1057,13 @@ namespace DirectPlanning.WinLayer
 
         /// <summary>
         /// Graph-mode Enter: takes the task of the node selected in _WpfChild, centres the main
-        /// plan on it, selects that node again and returns focus here. It expects _WpfChild and its
-        /// SelectNode to be set.
+        /// plan on it, selects that node again and returns focus here. It does nothing while the
+        /// graph view is not loaded or no node is selected.
         /// </summary>
         private void f_Enter()
         {
+            if (this._WpfChild == null || this._WpfChild.SelectNode == null)
+                return;
             this._lngIdTacheMenu = this._WpfChild.SelectNode.Model.Identifiant;
             this.f_Action_Centrer_Sur_Tache();
             this._WpfChild.setSelected(this._lngIdTacheMenu);
@@ -2039,8 +2041,8 @@ namespace DirectPlanning.WinLayer
 
         /// <summary>
         /// Converts one routing node and, recursively, its predecessors and successors. If getTache
-        /// returns null, the node stays empty with no links. Requires _oclaModeAffichage, because
-        /// tooltip, colour and second text line come from it.
+        /// returns null, the node stays empty with no links. Tooltip, colour and second text line
+        /// come from _oclaModeAffichage and stay unset without it.
         /// </summary>
         private NoeudReelVisu f_ConvertitNoeud(sNoeudReel p_Noeud)
         {
@@ -2058,12 +2060,16 @@ namespace DirectPlanning.WinLayer
                 p_noeudParent.Verrouiller = tache.Verrouiller;
                 // The view's Planifier is the inverse of A_Planifier.
                 p_noeudParent.Planifier = !tache.A_Planifier;
-                p_noeudParent.TooltipContent.AddRange((IEnumerable<string>)this._oclaModeAffichage.GetTextesToolTip(tache));
-                p_noeudParent.Couleur = new Color?(this._oclaModeAffichage.GetCouleurTacheNavigation(tache.Identifiant));
+                if (this._oclaModeAffichage != null)
+                {
+                    p_noeudParent.TooltipContent.AddRange((IEnumerable<string>)this._oclaModeAffichage.GetTextesToolTip(tache));
+                    p_noeudParent.Couleur = new Color?(this._oclaModeAffichage.GetCouleurTacheNavigation(tache.Identifiant));
+                }
                 p_noeudParent.DteDateDebut = tache.Date_Debut_Tache;
                 p_noeudParent.DteDateFin = tache.Date_Fin_Tache;
                 p_noeudParent.Texte_Ligne1 = tache.Ressource.Libelle;
-                p_noeudParent.Texte_Ligne2 = this._oclaModeAffichage.GetTexteTacheNavigation(tache);
+                if (this._oclaModeAffichage != null)
+                    p_noeudParent.Texte_Ligne2 = this._oclaModeAffichage.GetTexteTacheNavigation(tache);
                 foreach (sNoeudReel p_Noeud1 in p_Noeud.Entrant)
                 {
                     if (!this.w_listNoeuds.ContainsKey(p_Noeud1.lngIdentifiant))
