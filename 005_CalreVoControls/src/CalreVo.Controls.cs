@@ -15,8 +15,7 @@ namespace CalreVo.Controls
     {
         public int Compare(object x, object y)
         {
-            ((dynamic)x).Cells(0).Value = ((dynamic)y).Cells(0).Value;
-            return 0;
+            return System.Collections.Comparer.Default.Compare((object)((dynamic)x).Cells[0].Value, (object)((dynamic)y).Cells[0].Value);
         }
     }
     /// <summary>
@@ -276,6 +275,7 @@ namespace CalreVo.Controls
         private bool _KeySensitive;
         private string[] _strLastFilterValue;
         private bool _blnGestionEntity;
+        private bool _FilterPending;
         private const string _ct_Indicateur_erreur = " (?)";
 
         public VSDataGridView DataGridView
@@ -649,9 +649,10 @@ namespace CalreVo.Controls
             }
 
             // The grid is only re-queried when the combined filter text differs from the previous
-            // one. Typing that yields the same filter raises no events.
-            if ((LastFilter ?? "") != (_Filter ?? ""))
+            // one or after Clear. Typing that yields the same filter raises no events.
+            if (_FilterPending || (LastFilter ?? "") != (_Filter ?? ""))
             {
+                _FilterPending = false;
                 // FilterChanging handlers may set Cancel. Cancelling keeps _Filter at its new
                 // value but neither applies it to the grid nor raises FilterChanged.
                 var e = new System.ComponentModel.CancelEventArgs();
@@ -687,6 +688,7 @@ namespace CalreVo.Controls
             // The text is cleared through SetFilterText, so no event fires and the grid keeps its
             // current filter until BuildFilter runs.
             _Filter = string.Empty;
+            _FilterPending = true;
         }
 
 

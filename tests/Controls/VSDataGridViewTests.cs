@@ -59,6 +59,27 @@ namespace Tests.Controls
         }
 
         [Fact]
+        public void Filter_bar_cleared_then_built_shows_every_row_again()
+        {
+            ControlTestHelper.FrenchCulture();
+            DataTable table = Taches();
+            using (Form form = GridForm(table, out VSDataGridView grid))
+            {
+                var bar = new VSDataGridViewFilterBar();
+                form.Controls.Add(bar);
+                bar.DataGridView = grid;
+
+                bar.SetFilterText(0, "Mo");
+                bar.BuildFilter();
+                Assert.Equal(2, grid.Rows.Count);
+
+                bar.Clear();
+                bar.BuildFilter();
+                Assert.Equal(3, grid.Rows.Count);
+            }
+        }
+
+        [Fact]
         public void Sum_bar_sums_a_number_column_of_the_rows_shown()
         {
             ControlTestHelper.FrenchCulture();
