@@ -22,9 +22,10 @@ namespace CalreVo.Controls
 			// On récupère la chaine en texte
 			p_chaine = ConvertRTF_ToText(p_chaine);
 
-			// Only Environment.NewLine counts as a line break; text holding a lone line feed is
-			// returned whole.
-			int x = p_chaine.IndexOf(System.Environment.NewLine);
+			// A line feed, with or without a preceding carriage return, counts as a line break.
+			int x = p_chaine.IndexOf('\n');
+			if (x > 0 && p_chaine[x - 1] == '\r')
+				x--;
 
 			// Pas de Carraige Return...
 			if (x == -1)
