@@ -255,7 +255,7 @@ namespace CalreVo.Controls
             for (int i = 0; i <= TextLines - 1; i++)
             {
                 // FormatText runs before each line and may replace TextBrush. The base version
-                // resets it to the black _ForeBrush every time.
+                // resets it to _ForeBrush, in the ForeColor, every time.
                 myString = FormatText(_Text[i], i);
                 // Line i starts at Rect.Y + 1 + i*(Font.Height+2). If Font.Height is 15, slots
                 // start at +1, +18, +35…; five lines need 86 pixels, and text beyond the box
@@ -283,6 +283,7 @@ namespace CalreVo.Controls
         /// <definition>Flowchart Component</definition>
         protected virtual string FormatText(string p_Text, int p_Line)
         {
+            _ForeBrush.Color = _ForeColor;
             TextBrush = _ForeBrush;
             return p_Text;
         }
