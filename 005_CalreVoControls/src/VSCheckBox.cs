@@ -739,7 +739,8 @@ namespace CalreVo.Controls
 
         protected override void OnResize(EventArgs e)
         {
-            // Base OnResize is not called; the repaint recomputes the bounds for the new size.
+            // The repaint recomputes the bounds for the new size.
+            base.OnResize(e);
             Invalidate();
         }
 

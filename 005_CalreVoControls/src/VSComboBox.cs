@@ -474,8 +474,11 @@ namespace CalreVo.Controls
                 if (DisplayMember.Length == 0)
                     return null;
 
-                // DataSource is cast directly to DataTable, so any other kind of source throws
-                // here. Rows is indexed by SelectedIndex, so a selection of -1 throws as well.
+                // Only a DataTable source with a selection gives a value; Rows is indexed by
+                // SelectedIndex.
+                if (ComboBox1.SelectedIndex < 0 || !(DataSource is DataTable))
+                    return null;
+
                 return  ((DataTable)DataSource).Rows[ComboBox1.SelectedIndex][DisplayMember];
             }
         }
@@ -493,6 +496,9 @@ namespace CalreVo.Controls
                     return null;
 
                 // Has the same DataTable cast and SelectedIndex rules as SelectedDisplayMember.
+                if (ComboBox1.SelectedIndex < 0 || !(DataSource is DataTable))
+                    return null;
+
                 return  ((DataTable)DataSource).Rows[ComboBox1.SelectedIndex][ValueMember];
             }
         }
@@ -1253,6 +1259,7 @@ namespace CalreVo.Controls
         {
             if (!_DropDownAutoSize)
             {
+                DropDown?.Invoke(this, e);
                 // Without auto-size, the drop-down list is never narrower than the box itself.
                 ComboBox1.DropDownWidth = Math.Max(ComboBox1.DropDownWidth, ComboBox1.Width);
             }
@@ -1330,6 +1337,7 @@ namespace CalreVo.Controls
 
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             Invalidate();
         }
 

@@ -316,9 +316,8 @@ namespace CalreVo.Controls
             lDrawRect.X = p_Origine.X + p_ComboBox.Left + lLabelWidth;
             lDrawRect.Width = p_ComboBox.BoxWidth;
             lStringFormat.Alignment = StringAlignment.Near;
-            // Whatever SelectedDisplayMember holds is printed through ToString, so it must not be
-            // null.
-            _ePrint.Graphics.DrawString(p_ComboBox.SelectedDisplayMember.ToString(), p_ComboBox.Font, lSolidBrush, lDrawRect, lStringFormat);
+            // SelectedDisplayMember is null when nothing is selected; it prints as empty text.
+            _ePrint.Graphics.DrawString(System.Convert.ToString(p_ComboBox.SelectedDisplayMember), p_ComboBox.Font, lSolidBrush, lDrawRect, lStringFormat);
 
             lSolidBrush.Dispose();
             lStringFormat.Dispose();

@@ -2010,6 +2010,7 @@ namespace CalreVo.Controls
 
 		protected override void OnResize(EventArgs e)
 		{
+			base.OnResize(e);
 			Invalidate();
 		}
 

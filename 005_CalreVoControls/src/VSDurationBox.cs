@@ -858,6 +858,7 @@ namespace CalreVo.Controls
 
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             // Resizing only invalidates the control; the layout is recomputed in OnPaint.
             this.Invalidate();
         }

@@ -310,6 +310,7 @@ namespace CalreVo.Controls
 		/// </summary>
 		protected override void OnResize(System.EventArgs e)
 		{
+			base.OnResize(e);
 			this.Invalidate();
 		}
 

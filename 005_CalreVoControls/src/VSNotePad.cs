@@ -808,6 +808,7 @@ namespace CalreVo.Controls
 
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             // Pour recalculer le rectangle d'affichage du libellé
             Invalidate();
         }

@@ -2945,6 +2945,7 @@ namespace CalreVo.Controls
 
         protected override void OnResize(System.EventArgs e)
         {
+            base.OnResize(e);
             Invalidate();
         }
 

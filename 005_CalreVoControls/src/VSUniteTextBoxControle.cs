@@ -2108,6 +2108,7 @@ namespace CalreVo.Controls
         }
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             this.Invalidate();
         }
 

@@ -3838,6 +3838,7 @@ namespace CalreVo.Controls
 
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             Invalidate();
         }
 
