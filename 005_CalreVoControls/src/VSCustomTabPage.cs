@@ -99,7 +99,7 @@ namespace CalreVo.Controls
             }
         }
 
-        [System.ComponentModel.DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        [System.ComponentModel.DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public Color CouleurSpecifique
         {
             get
