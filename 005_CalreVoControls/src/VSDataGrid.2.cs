@@ -282,9 +282,9 @@ namespace CalreVo.Controls
             string newRowValue = "";
             int i;
 
-            LASTROW = f_Get_RowCount();
             if (!(f_Definir_Tables_Travail()))
                 return;
+            LASTROW = _DataRows.Length;
 
             _ePrint = e;
             _LeftXPrint = p_Location.X;
@@ -312,13 +312,13 @@ namespace CalreVo.Controls
 
                 if (_flag_Break_Activated & LASTROW > 0)
                 {
-                    if (_DataTable.Rows[0][_BreakMappingName] is DBNull)
+                    if (_DataRows[0][_BreakMappingName] is DBNull)
                     {
                         _BreakValue = "";
                     }
                     else
                     {
-                        _BreakValue = _DataTable.Rows[0][_BreakMappingName].ToString();
+                        _BreakValue = _DataRows[0][_BreakMappingName].ToString();
                     }
                 }
                 else
@@ -355,13 +355,13 @@ namespace CalreVo.Controls
                 {
                     if (_flag_Break_Activated)
                     {
-                        if (_DataTable.Rows[i + 1][_BreakMappingName] is DBNull)
+                        if (_DataRows[i + 1][_BreakMappingName] is DBNull)
                         {
                             newRowValue = "";
                         }
                         else
                         {
-                            newRowValue = _DataTable.Rows[i + 1][_BreakMappingName].ToString();
+                            newRowValue = _DataRows[i + 1][_BreakMappingName].ToString();
                         }
 
                         // Grouping values are compared without regard to case; a change ends the
