@@ -219,6 +219,11 @@ namespace CalreVo.Controls
                         {
                             xlApp.quit();
                         }
+                        else
+                        {
+                            xlApp.visible = true;
+                            xlApp.ScreenUpdating = true;
+                        }
                     }
                 }
                 catch

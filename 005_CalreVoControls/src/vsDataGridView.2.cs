@@ -125,7 +125,10 @@ namespace CalreVo.Controls
                     if (!m_ExcelVisible & m_ApplicationNew)
                         m_Application.quit();
                     else
+                    {
                         m_Application.visible = true;
+                        m_Application.ScreenUpdating = true;
+                    }
                 }
                 catch { }
 
