@@ -146,7 +146,7 @@ namespace CalreVo.Controls
                         if (f_IsTypeNumeric(l_Value))
                         {
                             // When zeros are hidden, zero cells are left blank.
-                            if (_blnExportZeroValueVisible || (!_blnExportZeroValueVisible && (double)l_Value != 0d))
+                            if (_blnExportZeroValueVisible || (!_blnExportZeroValueVisible && Convert.ToDouble(l_Value) != 0d))
                             {
                                 l_ExcelObjet = p_ExcelSheet.Cells(l_Row_Header + i + 1, c);
                                 l_ExcelObjet.value = l_Value;
