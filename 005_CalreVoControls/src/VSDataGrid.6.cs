@@ -63,8 +63,8 @@ namespace CalreVo.Controls
             }
             if (!string.IsNullOrWhiteSpace(this._Date_Rapport))
             {
-                p_ExcelSheet.Range(f_Excel_GetRangeText(2, 2, 1, this._TableStyle.GridColumnStyles.Count - 1)).Merge();
-                xls_Cell = p_ExcelSheet.Cells(1, 2);
+                p_ExcelSheet.Range(f_Excel_GetRangeText(2, 2, 2, this._TableStyle.GridColumnStyles.Count - 1)).Merge();
+                xls_Cell = p_ExcelSheet.Cells(2, 1);
                 xls_Cell.Value = this._Date_Rapport;
                 xls_Cell.Font.Bold = true;
                 xls_Cell.HorizontalAlignment = -4108;
