@@ -350,7 +350,7 @@ namespace CalreVo.Controls
   #region f_Export_CSV
     /// <summary>
     /// Same return rules as the Open XML export: cancel returns true, failure to set up returns
-    /// false. On cancel or error the writer is never closed here.
+    /// false. The writer is closed here on cancel and on error too.
     /// </summary>
     private Boolean f_Export_CSV_Start(string p_Path, VSCtlCSVStreamWriter p_oCSV)
     {
@@ -359,10 +359,12 @@ namespace CalreVo.Controls
 
       if (!f_Fire_StepEvent(5, _ExportStartStepMessage))
       {
+        p_oCSV.Close();
         return true;
       }
       if (!f_Definir_Tables_Travail())
       {
+        p_oCSV.Close();
         return false;
       }
       System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
@@ -386,6 +388,16 @@ namespace CalreVo.Controls
       }
       finally
       {
+        if (!outcome)
+        {
+          try
+          {
+            p_oCSV.Close();
+          }
+          catch
+          {
+          }
+        }
         System.Windows.Forms.Cursor.Current = Cursors.Default;
       }
     return outcome; ;
@@ -537,9 +549,12 @@ namespace CalreVo.Controls
             }
             else if (column.ColumnType == eTextBoxColumnType.Boolean)
             {
-              // The cast throws if the cell is not a bool, including an empty value; that error is
-              // caught in f_Export_CSV_Start.
-              val = (bool)val;
+              // An empty value is written empty; the cast throws if the cell is not a bool, and that
+              // error is caught in f_Export_CSV_Start.
+              if (!"".Equals(val))
+              {
+                val = (bool)val;
+              }
             }
 
             p_oCSV.AddValue(val);
@@ -644,9 +659,8 @@ namespace CalreVo.Controls
               }
               else if (column.ColumnType == eTextBoxColumnType.Integer)
               {
-                // The direct int cast throws if the column holds another numeric type such as long
-                // or decimal.
-                QValue = ((int)val).ToString("0");
+                // Other numeric types such as long or decimal are converted to a whole number.
+                QValue = Convert.ToInt64(val).ToString("0");
               }
               else if (column.ColumnType == eTextBoxColumnType.Decimal)
               {
@@ -681,9 +695,9 @@ namespace CalreVo.Controls
               else if (column.ColumnType == eTextBoxColumnType.Pourcent)
               {
                 val = Convert.ToDouble(val) / 100;
-                // Percent values always get two decimals here, whatever DecimalDigits says, e.g.
-                // 12.5 gives "0.13".
-                QValue = Convert.ToDouble(val).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+                // Percent values get two decimals more than DecimalDigits, e.g. 12.5 with no
+                // digits gives "0.13" and with one digit gives "0.125".
+                QValue = Convert.ToDouble(val).ToString("0.00" + new string('0', column.DecimalDigits), System.Globalization.CultureInfo.InvariantCulture);
               }
               else if (column.ColumnType == eTextBoxColumnType.Boolean)
               {

@@ -162,6 +162,34 @@ namespace Tests.Controls
             }
         }
 
+        [Fact]
+        public void VMC_export_of_the_legacy_grid_writes_an_integer_column_held_as_long()
+        {
+            ControlTestHelper.FrenchCulture();
+            var table = new DataTable("TACHE");
+            table.Columns.Add("COD_TACHE", typeof(string));
+            table.Columns.Add("QTE", typeof(long));
+            table.Rows.Add("Montage", 10L);
+            table.Rows.Add("Moulage", 5L);
+            using (var form = new Form { Size = new Size(500, 300), ShowInTaskbar = false })
+            using (var grid = new VSDataGrid { Size = new Size(400, 150) })
+            {
+                var style = new DataGridTableStyle { MappingName = table.TableName };
+                var tache = new VSDataGridTextBoxColumn(0) { HeaderText = "Tâche", MappingName = "COD_TACHE", ColumnType = eTextBoxColumnType.String };
+                var qte = new VSDataGridTextBoxColumn(1) { HeaderText = "Quantité", MappingName = "QTE", ColumnType = eTextBoxColumnType.Integer };
+                style.GridColumnStyles.AddRange(new DataGridColumnStyle[] { tache, qte });
+                grid.TableStyles.Add(style);
+                form.Controls.Add(grid);
+                grid.DataSource = table;
+                form.Show();
+
+                var data = grid.ExportVMCData();
+                Assert.Equal(2, data.Count);
+                Assert.EndsWith("Montage0210", data[0]);
+                Assert.EndsWith("Moulage015", data[1]);
+            }
+        }
+
         private static IXLCell FirstCell(IXLWorksheet p_Sheet, string p_Text)
         {
             foreach (IXLCell cell in p_Sheet.CellsUsed())
