@@ -36,6 +36,10 @@ namespace CalreVo.Controls
 		{
 			// A clone of the normal fore brush is kept so that f_DrawCell can tell when a
 			// formatting event has changed the colour.
+			if (this._ForeBrush != null)
+			{
+				this._ForeBrush.Dispose();
+			}
 			this._ForeBrush = (Brush)(forebrush.Clone());
 
 			if (rowNum == 0)
@@ -108,12 +112,12 @@ namespace CalreVo.Controls
 				bool isExist = false;
 
 				// A space is put before each hyphen so it starts its own word; for example
-				// "jean-paul" splits into "jean" and "-paul". Words of 0 or 1 character are
-				// skipped.
+				// "jean-paul" splits into "jean" and "-paul". Empty words of the current cell
+				// and words of 0 or 1 character of the neighbour cells are skipped.
 				foreach (string s in sValue.Replace("-", " -").Split(' '))
 				{
 					val = s;
-					if (val.Trim().Length > 1)
+					if (val.Length > 0)
 					{
 						lst1.Add(val);
 					}
