@@ -93,7 +93,12 @@ namespace CalreVo.Controls
                         break;
                     // Save the sheet to a file
                     case 1:
-                        // For a file export the sheet is never filled before saving.
+                        // For a file export the sheet is filled before saving.
+                        if (!f_OpenOffice_Sheet(o_Ooo_Service_Manager, o_Ooo_Document, o_Ooo_Table_Book))
+                        {
+                            b_Arret = true;
+                            return true;
+                        }
                         b_Export = true;
                         break;
                 }
@@ -109,11 +114,11 @@ namespace CalreVo.Controls
                     }
                     if (System.IO.File.Exists(p_Fichier))
                     {
-                        // An existing file is removed first so SaveAs writes a new file in its
+                        // An existing file is removed first so storeToURL writes a new file in its
                         // place.
                         System.IO.File.Delete(p_Fichier);
                     }
-                    o_Ooo_Document.SaveAs(p_Fichier);
+                    o_Ooo_Document.storeToURL(new Uri(System.IO.Path.GetFullPath(p_Fichier)).AbsoluteUri, new dynamic[0]);
                 }
 
                 // This is reached only when every step above completed; any exception leaves the
@@ -147,7 +152,7 @@ namespace CalreVo.Controls
                     else if (b_Ok)
                     {
                         _Phase_Tableur = "Show Application";
-                        o_Ooo_Document.getCurrentController.getFrame.getContainerWindow.setVisible(true);
+                        o_Ooo_Document.getCurrentController().getFrame().getContainerWindow().setVisible(true);
                         o_Ooo_Document.UnlockControllers();
                     }
                     else
