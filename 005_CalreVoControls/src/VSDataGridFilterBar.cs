@@ -149,6 +149,22 @@ namespace CalreVo.Controls
 			}
 			set
 			{
+				if (_DataGrid != null)
+				{
+					_DataGrid.Resize -= f_OnDatagridResize;
+					_DataGrid.ColumnMoved -= f_OnDataGridColumnMoved;
+					if (f_Existe_colonne())
+					{
+						foreach (DataGridColumnStyle OldCol in _DataGrid.TableStyles[0].GridColumnStyles)
+						{
+							if (OldCol is VSDataGridTextBoxColumn)
+							{
+								((VSDataGridTextBoxColumn)OldCol).LocationChanged -= f_OnColumnLocationChanged;
+								((VSDataGridTextBoxColumn)OldCol).WidthChanged -= f_OnColumnWidthChanged;
+							}
+						}
+					}
+				}
 				_DataGrid = value;
 				if (value == null)
 				{
@@ -179,7 +195,7 @@ namespace CalreVo.Controls
 		/// </summary>
 		public string get_FilterText(int Index)
 		{
-			if (Index >= 0 & Index <= _TextBox.GetUpperBound(0))
+			if (Index >= 0 & Index <= _TextBox.GetUpperBound(0) && _TextBox[Index] != null)
 			{
 				return _TextBox[Index].BoxText;
 			}
@@ -195,7 +211,7 @@ namespace CalreVo.Controls
 		/// </summary>
 		public void SetFilterText(int index, string Text)
 		{
-			if (index >= 0 & index <= _TextBox.GetUpperBound(0))
+			if (index >= 0 & index <= _TextBox.GetUpperBound(0) && _TextBox[index] != null)
 			{
 				_SuspendUpdate = true;
 				_TextBox[index].BoxText = Text;	
@@ -205,7 +221,7 @@ namespace CalreVo.Controls
 		}
         public void SetDataValue(int index, string Text, bool p_EraseIfEquals = true)
         {
-            if (index >= 0 & index <= _TextBox.GetUpperBound(0))
+            if (index >= 0 & index <= _TextBox.GetUpperBound(0) && _TextBox[index] != null)
             {
                 _SuspendUpdate = true;
                 _TextBox[index].SetDataValue(Text, p_EraseIfEquals);
@@ -276,6 +292,10 @@ namespace CalreVo.Controls
 		{
 			for (int i = 0, loopTo = _TextBox.GetUpperBound(0); i <= loopTo; i++)
 			{
+				if (_TextBox[i] == null)
+				{
+					continue;
+				}
 				_TextBox[i].KeyUp -= f_OnTextBoxKeyUp;
 				_TextBox[i].Validated -= f_OnTextBoxValidated;
 				this.Controls.Remove(_TextBox[i]);
@@ -564,8 +584,11 @@ namespace CalreVo.Controls
 
 			for (int ctlIndex = 0, loopTo1 = _textBox.GetUpperBound(0); ctlIndex <= loopTo1; ctlIndex++)
 			{
-			    // Assumes every slot is filled; a null slot from a non-text column throws here.
-			    _textBox[ctlIndex].TabIndex = ctlIndex;
+			    // Slots of non-text columns are null and are skipped.
+			    if (_textBox[ctlIndex] != null)
+			    {
+			        _textBox[ctlIndex].TabIndex = ctlIndex;
+			    }
 			}
 
 			_TextBox = _textBox;
@@ -636,9 +659,18 @@ namespace CalreVo.Controls
 
             DataGridTableStyle _Table = _DataGrid.TableStyles[0];
             DataGridColumnStyle ColStyle;
-            // Assumes the first column is a VSDataGridTextBoxColumn; its Left gives the scroll
-            // offset for all boxes.
-            int Left = ((VSDataGridTextBoxColumn)_Table.GridColumnStyles[0]).Left;
+            // The Left of the first VSDataGridTextBoxColumn, less the widths before it, gives the
+            // scroll offset for all boxes.
+            int Left = 0;
+            for (int firstIndex = 0; firstIndex < _Table.GridColumnStyles.Count; firstIndex++)
+            {
+                if (_Table.GridColumnStyles[firstIndex] is VSDataGridTextBoxColumn)
+                {
+                    Left += ((VSDataGridTextBoxColumn)_Table.GridColumnStyles[firstIndex]).Left;
+                    break;
+                }
+                Left -= _Table.GridColumnStyles[firstIndex].Width;
+            }
 
             for (int gridIndex = 0, loopTo = _Table.GridColumnStyles.Count - 1; gridIndex <= loopTo; gridIndex++)
             {
@@ -671,8 +703,11 @@ namespace CalreVo.Controls
 			string OldFilter = _Filter;
 			for (int i = 0, loopTo = _TextBox.GetUpperBound(0); i <= loopTo; i++)
 			{
-				// Assumes every slot holds a box.
-				_TextBox[i].BoxText =  "";
+				// Slots of non-text columns are null and are skipped.
+				if (_TextBox[i] != null)
+				{
+					_TextBox[i].BoxText =  "";
+				}
 			}
 
 			_Filter = string.Empty;
