@@ -74,6 +74,22 @@ namespace CalreVo.Controls
             set
             {
 
+                if (_DataGrid != null)
+                {
+                    _DataGrid.Resize -= new EventHandler(f_OnDatagridResize);
+                    _DataGrid.ColumnMoved -= new VSGridColumnMovedEventHandler(f_OnDataGridColumnMoved);
+                    if (f_Existe_colonne())
+                    {
+                        foreach (DataGridColumnStyle oOldColumn in _DataGrid.TableStyles[0].GridColumnStyles)
+                        {
+                            if (oOldColumn is VSDataGridTextBoxColumn)
+                            {
+                                ((VSDataGridTextBoxColumn)oOldColumn).LocationChanged -= new VSGridColumnMovedEventHandler(f_OnColumnLocationChanged);
+                                ((VSDataGridTextBoxColumn)oOldColumn).WidthChanged -= new EventHandler(f_OnColumnWidthChanged);
+                            }
+                        }
+                    }
+                }
                 _DataGrid = value; ;
                 if (value == null)
                 {
@@ -92,9 +108,9 @@ namespace CalreVo.Controls
         /// </summary>
         public string get_SumText(int Index)
         {
-            // An index out of range returns an empty string instead of throwing. A column without
-            // a box would still have a null slot here.
-            if (Index >= 0 & Index <= _TextBox.GetUpperBound(0))
+            // An index out of range, or of a column without a box (a null slot), returns an empty
+            // string instead of throwing.
+            if (Index >= 0 & Index <= _TextBox.GetUpperBound(0) && _TextBox[Index] != null)
             {
                 return _TextBox[Index].BoxText;
             }
@@ -531,8 +547,18 @@ namespace CalreVo.Controls
             dt = _DataGrid.TableStyles[0];
             int loopTo = dt.GridColumnStyles.Count - 1;
             // Positions build up from the first column's own Left rather than from 0, so the boxes
-            // follow the grid when it is scrolled sideways.
-            int left = ((VSDataGridTextBoxColumn)dt.GridColumnStyles[0]).Left;
+            // follow the grid when it is scrolled sideways. Only VSDataGridTextBoxColumn knows its
+            // Left, so the first of them, less the widths before it, gives the first column's.
+            int left = 0;
+            for (int i = 0; i <= loopTo; i++)
+            {
+                if (dt.GridColumnStyles[i] is VSDataGridTextBoxColumn)
+                {
+                    left += ((VSDataGridTextBoxColumn)dt.GridColumnStyles[i]).Left;
+                    break;
+                }
+                left -= dt.GridColumnStyles[i].Width;
+            }
             for (int i = 0; i <= loopTo; i++)
             {
                 dtc = dt.GridColumnStyles[i];
