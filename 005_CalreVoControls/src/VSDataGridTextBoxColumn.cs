@@ -479,7 +479,7 @@ namespace CalreVo.Controls
 						// Any value from 0 to 2 here is only drawn if its icon loaded; a missing
 						// resource leaves the slot null and the cell blank apart from its
 						// background.
-						if (this._BoolImage[iBitmap] != null) { g.DrawImage(this._BoolImage[iBitmap], iRect); }
+						if (iBitmap >= 0 && iBitmap < this._BoolImage.Length && this._BoolImage[iBitmap] != null) { g.DrawImage(this._BoolImage[iBitmap], iRect); }
 						break;
 				}
 			}
