@@ -339,7 +339,7 @@ namespace CalreVo.Controls
             // the exception flag false.
             p_blnException = false;
             EffaceSelection(eDataGridViewTypeSelection.Tout, true);
-            base.ClearSelection(p_intRow, p_intColumns, p_blnException);
+            base.ClearSelection(p_intColumns, p_intRow, p_blnException);
             Update();
         }
 
@@ -546,8 +546,8 @@ namespace CalreVo.Controls
                 {
                     case eTextBoxColumnType.String:
                     case eTextBoxColumnType.Text:
-                        // Only the four listed input kinds create a column here; any other kind
-                        // leaves NewCol null and the next line throws NullReferenceException.
+                        // The four listed input kinds get their own column; any other kind
+                        // gets a plain text box column.
                         switch (p_TypeSaisie)
                         {
                             case eDataGridViewTypeSaisie.Standard:
@@ -561,6 +561,9 @@ namespace CalreVo.Controls
                                 break;
                             case eDataGridViewTypeSaisie.TreeView:
                                 NewCol = new VsDataGridViewTreeViewColumn();
+                                break;
+                            default:
+                                NewCol = new VsDataGridViewTextBoxColumn();
                                 break;
                         }
                         NewCol.ColumnType = p_eType;
