@@ -20,7 +20,7 @@ namespace CalreVo.Controls
             
             if (this.IsCurrentCellInEditMode == true)
             {
-                if (p_EventArgs.RowIndex >=0 || p_EventArgs.RowIndex < base.Rows.Count)
+                if (p_EventArgs.RowIndex >=0 && p_EventArgs.RowIndex < base.Rows.Count)
                 {
                     if (this.CurrentCell.RowIndex != p_EventArgs.RowIndex || this.CurrentCell.ColumnIndex != p_EventArgs.ColumnIndex)
                     {
@@ -336,7 +336,7 @@ namespace CalreVo.Controls
                             {
                                 if (this._ListSelectionCellules != null && this._ListSelectionColonnes.ContainsValue(this._sLastSelection.Reference.Column))
                                 {
-                                    this.ColumnSelectionRemove(this._sLastSelection.Reference.Row);
+                                    this.ColumnSelectionRemove(this._sLastSelection.Reference.Column);
                                 }
                                 else
                                 {
@@ -441,7 +441,7 @@ namespace CalreVo.Controls
             // Up and Down while an editor holds a value commit that value to the cell that was
             // being edited. The base handler moves the current cell in between, so the row and
             // column are captured before EndEdit.
-            if (l_Keys == System.Windows.Forms.Keys.Up || l_Keys == System.Windows.Forms.Keys.Down)
+            if (m.Msg != 0x0102 && (l_Keys == System.Windows.Forms.Keys.Up || l_Keys == System.Windows.Forms.Keys.Down))
             {
                 int l_ColumnIndex = -1;
                 int l_RowIndex = -1;
@@ -620,7 +620,7 @@ namespace CalreVo.Controls
                 return;
             }
             System.Type l_Type = null;
-            l_Type = this.Rows[e.RowIndex].DataBoundItem.GetType();
+            l_Type = this.Rows[e.RowIndex].DataBoundItem?.GetType();
             // The new cell value is copied into the bound DataRowView or DataRow column named by
             // DataPropertyName; items of other types are left alone.
             if (l_Type == typeof(System.Data.DataRowView))
