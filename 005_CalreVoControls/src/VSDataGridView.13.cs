@@ -71,6 +71,8 @@ namespace CalreVo.Controls
 
                 //deuxieme boucle
                 j += 1;
+                p_IndexColumn = 0;
+                p_blnLigneSuivante = true;
             } while (!(i != -1) && j < 2);
 
 
@@ -417,8 +419,8 @@ namespace CalreVo.Controls
                     if (ovalue != null)
                     {
                         // The conversion depends on how the editor displays the value, not only on
-                        // the column type. For a Time box, a TimeSpan value is used as it is,
-                        // while integer minutes still get a date base.
+                        // the column type. For a Time box, a TimeSpan value and integer minutes
+                        // both get a date base.
                         switch (((VsDataGridViewDateTimeEditingControl)EditingControl).BoxDataType)
                         {
                             case eDateTimeBoxDataType.Date:
@@ -447,6 +449,10 @@ namespace CalreVo.Controls
                                 if (colType2 == typeof(Int16) || colType2 == typeof(Int32) || colType2 == typeof(Int64))
                                 {
                                     ovalue = ((VsDataGridViewDateTimeEditingControl)EditingControl).MinDate.Date.Add(TimeSpan.FromMinutes(Convert.ToDouble(ovalue)));
+                                }
+                                else if (colType2 == typeof(TimeSpan))
+                                {
+                                    ovalue = ((VsDataGridViewDateTimeEditingControl)EditingControl).MinDate.Date.Add(((TimeSpan)ovalue));
                                 }
                                 break;
                         }
@@ -782,8 +788,8 @@ namespace CalreVo.Controls
         }
 
         /// <summary>
-        /// The permanent filter always applies. A caller filter is ANDed to it, e.g. "Actif = 1 And
-        /// Nom LIKE 'A%'". A null, empty or blank filter leaves only the permanent one.
+        /// The permanent filter always applies. A caller filter is ANDed to it, e.g. "(Actif = 1) And
+        /// (Nom LIKE 'A%')". A null, empty or blank filter leaves only the permanent one.
         /// </summary>
         public void SetFilter(string p_Filtre)
         {
@@ -792,7 +798,7 @@ namespace CalreVo.Controls
             {
                 if (!string.IsNullOrWhiteSpace(p_Filtre))
                 {
-                    _strFiltreCourant = _strFiltrePermanent + " And " + p_Filtre;
+                    _strFiltreCourant = "(" + _strFiltrePermanent + ") And (" + p_Filtre + ")";
                 }
                 else
                 {
@@ -1144,7 +1150,7 @@ namespace CalreVo.Controls
             }
             else
             {
-                strColName = p_Column.DataPropertyName;
+                strColName = oCol.DataPropertyName;
             }
 
 
@@ -1156,17 +1162,17 @@ namespace CalreVo.Controls
                 intStart = strSort.IndexOf(strColName);
                 intEnd = strSort.IndexOf(",", intStart);
 
+                if (intStart > 1 && strSort.Substring(intStart - 2, 1) == ",")
+                {
+                    intStart -= 1;
+                }
+
                 if (intEnd > 0)
                 {
                     strSort = strSort.Remove(intStart - 1, intEnd - intStart + 1);
                 }
                 else
                 {
-                    if (intStart > 1 && strSort.Substring(intStart - 2, 1) == ",")
-                    {
-                        intStart -= 1;
-                    }
-
                     strSort = strSort.Remove(intStart - 1, ((strSort.Length) - (intStart)) + 1);
                 }
             }
