@@ -246,7 +246,11 @@ namespace CalreVo.Controls
       if (this.FirstDisplayedScrollingRowIndex >= 0)
         this.CurrentCell = (DataGridViewCell) this.get_Rows(this.FirstDisplayedScrollingRowIndex).Cells(p_ColumnIndex);
       if (this._TypeSelectionCourante == eDataGridViewTypeSelection.Colonne && this._ListSelectionColonnes.Count == 1 && this._ListSelectionColonnes.ContainsValue(p_ColumnIndex))
+      {
+        if (num != 0)
+          this._blnSelectionEncours = false;
         return;
+      }
       this.EffaceSelection(this._TypeSelectionCourante);
       this._sLastSelection.Type = eDataGridViewTypeSelection.Colonne;
       this._sLastSelection.Reference.Column = p_ColumnIndex;
@@ -276,7 +280,11 @@ namespace CalreVo.Controls
       if (this._TypeSelectionCourante != eDataGridViewTypeSelection.Colonne)
         this.EffaceSelection(eDataGridViewTypeSelection.Tout);
       else if (this._ListSelectionColonnes.ContainsValue(p_ColumnIndex))
+      {
+        if (num != 0)
+          this._blnSelectionEncours = false;
         return;
+      }
       this._sLastSelection.Type = eDataGridViewTypeSelection.Colonne;
       this._sLastSelection.Reference.Column = p_ColumnIndex;
       this._sLastSelection.Reference.Row = -1;
@@ -394,7 +402,11 @@ namespace CalreVo.Controls
       // If the current edit cannot be committed, the selection stays as it is so the pending value
       // is not lost.
       if (this.IsCurrentCellInEditMode && !this.EndEdit())
+      {
+        if (num != 0)
+          this._blnSelectionEncours = false;
         return;
+      }
       this.CurrentCell = (DataGridViewCell) this.get_Rows(p_RowIndex).Cells(p_ColumnIndex);
       // Clicking the single cell that is already selected changes nothing.
       if (this._TypeSelectionCourante == eDataGridViewTypeSelection.Cellule && this._ListSelectionCellules.Count == 1)
@@ -402,7 +414,11 @@ namespace CalreVo.Controls
         foreach (sDataGridViewCellCoordinate selectionCellule in this._ListSelectionCellules.Values)
         {
           if (selectionCellule.Column == p_ColumnIndex && selectionCellule.Row == p_RowIndex)
+          {
+            if (num != 0)
+              this._blnSelectionEncours = false;
             return;
+          }
         }
       }
       this.EffaceSelection(this._TypeSelectionCourante);
@@ -433,7 +449,10 @@ namespace CalreVo.Controls
         foreach (sDataGridViewCellCoordinate selectionCellule in this._ListSelectionCellules.Values)
         {
           if (selectionCellule.Column == p_ColumnIndex && selectionCellule.Row == p_RowIndex)
+          {
+            this._blnSelectionEncours = false;
             return;
+          }
         }
       }
       this._sLastSelection.Type = eDataGridViewTypeSelection.Cellule;
@@ -461,7 +480,11 @@ namespace CalreVo.Controls
       }
       // An empty grid has no first displayed cell, so there is nothing to select.
       if (firstDisplayedCell == null)
+      {
+        if (num1 != 0)
+          this._blnSelectionEncours = false;
         return;
+      }
       this.SuspendLayout();
       this.ClearSelection();
       // The current cell is cleared first so the base grid does not keep its own single-cell
@@ -473,9 +496,12 @@ namespace CalreVo.Controls
         Column = 0,
         Row = 0
       };
-      // The first displayed cell starts the range and the call below stretches it to the last row
-      // and column, with drag mode on so nothing outside is removed.
+      // The first displayed cell is added, the anchor is put back on the first cell, and the call
+      // below stretches the range to the last row and column, with drag mode on so nothing outside
+      // is removed.
       this.CellSelectionAdd(firstDisplayedCell.RowIndex, firstDisplayedCell.ColumnIndex);
+      this._sLastSelection.Reference.Column = 0;
+      this._sLastSelection.Reference.Row = 0;
       this.CellSelectionRange(this.RowCount - 1, this.ColumnCount - 1, false, true, true);
       // Scroll position is restored after selecting, since moving the current cell to the far
       // corner scrolls the grid.
@@ -573,7 +599,7 @@ namespace CalreVo.Controls
         this.CurrentCell = (DataGridViewCell) this.get_Rows(p_RowIndex).Cells(p_ColumnIndex);
       // Unless adding to an existing cell selection, everything is cleared first.
       if (!p_blnAjoute || this._TypeSelectionCourante != eDataGridViewTypeSelection.Cellule)
-        this.EffaceSelection(eDataGridViewTypeSelection.Tout);
+        this.EffaceSelection(eDataGridViewTypeSelection.Tout, false);
       if (this._sLastSelection.Type == eDataGridViewTypeSelection.Cellule)
       {
         num1 = this._sLastSelection.Reference.Column;

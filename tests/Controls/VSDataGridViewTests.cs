@@ -100,6 +100,44 @@ namespace Tests.Controls
         }
 
         [Fact]
+        public void Selecting_again_the_only_selected_cell_leaves_the_next_selection_change_raised()
+        {
+            ControlTestHelper.FrenchCulture();
+            using (Form form = GridForm(Taches(), out VSDataGridView grid))
+            {
+                grid.SelectionMode = DataGridViewSelectionMode.CellSelect;
+                int changes = 0;
+                grid.SelectionChanged += (s, e) => changes++;
+                grid.CellSelectionChange(0, 0);
+                grid.CellSelectionChange(0, 0);
+
+                changes = 0;
+                grid.CellSelectionChange(1, 1);
+                Assert.True(changes > 0);
+                Assert.Equal(1, grid.CurrentCell.RowIndex);
+            }
+        }
+
+        [Fact]
+        public void Ctrl_A_on_a_grid_scrolled_down_selects_the_rows_above_the_view_too()
+        {
+            ControlTestHelper.FrenchCulture();
+            DataTable table = Taches();
+            for (int i = 0; i < 40; i++)
+                table.Rows.Add("Contrôle " + i, i);
+            using (Form form = GridForm(table, out VSDataGridView grid))
+            {
+                grid.SelectionMode = DataGridViewSelectionMode.CellSelect;
+                // Scrolled down: the view starts at row 30.
+                grid.FirstDisplayedCell = grid.Rows[30].Cells[0];
+
+                ControlTestHelper.Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.A));
+                Assert.True(grid.Rows[0].Cells[0].Selected);
+                Assert.True(grid.Rows[grid.Rows.Count - 1].Cells[1].Selected);
+            }
+        }
+
+        [Fact]
         public void OpenXml_export_writes_headers_and_rows_read_back_by_ClosedXML()
         {
             ControlTestHelper.FrenchCulture();
