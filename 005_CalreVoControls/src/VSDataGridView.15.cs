@@ -152,7 +152,7 @@ namespace CalreVo.Controls
 				object oValue = this._CopieCell[0].Value;
 				foreach (VsDataGridViewCell oItem in this.SelectedCells) {
 					oCell = oItem;
-					if (!oCell.OwningColumn.ReadOnly && oCell.OwningColumn.ValueType == oValue.GetType()) {
+					if (!oCell.OwningColumn.ReadOnly && oCell.OwningColumn.ValueType == oValue?.GetType()) {
 						// - Store the modified cell in the undo/redo collection
 						_oModifications.CurrentModification.AddModification(oCell);
 
@@ -178,7 +178,7 @@ namespace CalreVo.Controls
 						oCell = (VsDataGridViewCell)this.Rows[iRow].Cells[iCol];
 						// Runtime types are compared exactly, so a cell whose current value has a
 						// different type is left unchanged.
-						if (!this.Columns[oCell.ColumnIndex].ReadOnly && oCell.Value.GetType() == oItem.Value.GetType()) {
+						if (!this.Columns[oCell.ColumnIndex].ReadOnly && oCell.Value?.GetType() == oItem.Value?.GetType()) {
 							_oModifications.CurrentModification.AddModification(oCell);
 							oCell.Value = oItem.Value;
 							sDataGridViewPaste sPaste = new sDataGridViewPaste();
@@ -210,6 +210,7 @@ namespace CalreVo.Controls
 			// - On commence par la fin
 			int iRow = int.MaxValue;
 			int iCol = int.MaxValue;
+			int iDisplay = int.MaxValue;
 			// - On compare les premieres cellules de ces coordonnees
 			// - et on parcours, de la gauche vers la droite 
 			switch (_TypeSelectionCourante) {
@@ -231,11 +232,12 @@ namespace CalreVo.Controls
 				// - for columns
 				case eDataGridViewTypeSelection.Colonne:
 					foreach (int oItem in this._ListSelectionColonnes.Values) {
-						if (oItem <= iCol) {
-							// Hidden columns are ignored, and the position kept is the column's
+						if (this.Columns[oItem].DisplayIndex <= iDisplay) {
+							// Hidden columns are ignored, and the column kept is the leftmost in
 							// display order.
-							if (this.Columns[oItem].Visible && this.Columns[oItem].DisplayIndex < iCol) {
-								iCol = this.Columns[oItem].DisplayIndex;
+							if (this.Columns[oItem].Visible && this.Columns[oItem].DisplayIndex < iDisplay) {
+								iDisplay = this.Columns[oItem].DisplayIndex;
+								iCol = oItem;
 							}
 							iRow = 0;
 						}
