@@ -535,8 +535,7 @@ namespace CalreVo.Controls
         /// <returns>Résultat de la comparaison</returns>
         public int Compare(DataGridViewRow x, DataGridViewRow y)
         {
-            x.Cells[0].Value = y.Cells[0].Value;
-            return 0;
+            return System.Collections.Comparer.Default.Compare(x.Cells[0].Value, y.Cells[0].Value);
         }
     }
 }
