@@ -198,6 +198,8 @@ namespace CalreVo.Controls
 				foreach (VSDataGridViewColumn v_oDisplayColumns_loopVariable in RowTemplate.HeaderCell.Columns.Values)
 				{
 					v_oDisplayColumns = v_oDisplayColumns_loopVariable;
+					if (!v_oDisplayColumns.ExportVisible)
+						continue;
 					v_ColumnDisplayVisibleIndexNew += 1;
 					v_oCellRange = Rows[v_iRow].Cells[v_oDisplayColumns.Index].Value;
 					// The cell is set to text first, so values such as codes keep leading zeros.
@@ -241,15 +243,14 @@ namespace CalreVo.Controls
 				// 1 is the row just under the last data row, which is the totals row.
 				v_ColumnDisplayVisibleIndexNew = 0;
 
-				v_ColumnDisplayVisibleIndexNew = 0;
+				v_ColumnDisplayVisibleIndexNew = v_RepeatHeaderColumnsCount;
 				for (int v_Col = 0, loopTo7 = Columns.Count - 1; v_Col <= loopTo7; v_Col++)
 				{
 					v_oCellRange = null;
 					v_oDisplayColumns = (VSDataGridViewColumn)Columns[_DisplayIndexTable[v_Col]];
-					// This column counter includes repeat-header columns, because every
-					// export-visible column is counted. That is why the totals use the plain
-					// display order here.
-					if (v_oDisplayColumns.ExportVisible)
+					// This column counter starts after the repeat-header columns and skips them,
+					// so the totals follow the same layout as the data rows.
+					if (v_oDisplayColumns.ExportVisible && !RowTemplate.HeaderCell.Columns.ContainsValue(v_oDisplayColumns))
 					{
 						v_ColumnDisplayVisibleIndexNew = v_ColumnDisplayVisibleIndexNew + 1;
 						if (v_oDisplayColumns.SumVisible && !RowTemplate.HeaderCell.Columns.ContainsValue(v_oDisplayColumns))
@@ -304,19 +305,26 @@ namespace CalreVo.Controls
 			}
 
 			// Taille
-			v_ColumnDisplayVisibleIndexNew = 0;
+			v_ColumnDisplayVisibleIndexNew = v_RepeatHeaderColumnsCount;
 			for (int v_Col = 0, loopTo12 = Columns.Count - 1; v_Col <= loopTo12; v_Col++)
 			{
 				v_oDisplayColumns = (VSDataGridViewColumn)Columns[_DisplayIndexTable[v_Col]];
 				if (v_oDisplayColumns.ExportVisible)
 				{
-					v_ColumnDisplayVisibleIndexNew = v_ColumnDisplayVisibleIndexNew + 1;
+					int v_iSheetColumn;
+					if (RowTemplate.HeaderCell.Columns.ContainsValue(v_oDisplayColumns))
+						v_iSheetColumn = RowTemplate.HeaderCell.Columns.Values.Cast<VSDataGridViewColumn>().Where(c => c.ExportVisible).ToList().IndexOf(v_oDisplayColumns) + 1;
+					else
+					{
+						v_ColumnDisplayVisibleIndexNew = v_ColumnDisplayVisibleIndexNew + 1;
+						v_iSheetColumn = v_ColumnDisplayVisibleIndexNew;
+					}
 					if (v_oDisplayColumns is object)
 					{
 						VSDataGridViewColumn v_oInfoColumns = v_oDisplayColumns;
 						// Number formats are applied to the data rows only. The header row stays
 						// as text.
-						v_Range = f_Excel_GetRangeText(v_RowDisplayVisibleIndexNew + 1, v_ColumnDisplayVisibleIndexNew, v_RowDataVisibleIndex, v_ColumnDisplayVisibleIndexNew);
+						v_Range = f_Excel_GetRangeText(v_RowDisplayVisibleIndexNew + 1, v_iSheetColumn, v_RowDataVisibleIndex, v_iSheetColumn);
 						v_oRange = p_ExcelSheet.range(v_Range);
 						switch (v_oInfoColumns.ColumnType)
 						{
@@ -351,7 +359,7 @@ namespace CalreVo.Controls
 					}
 					// Auto-fit runs on the whole sheet column, so title and header text also
 					// affect its width.
-					p_ExcelSheet.Cells(1, v_ColumnDisplayVisibleIndexNew).EntireColumn.AutoFit();
+					p_ExcelSheet.Cells(1, v_iSheetColumn).EntireColumn.AutoFit();
 				}
 			}
 		}
