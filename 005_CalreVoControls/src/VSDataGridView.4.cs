@@ -38,8 +38,8 @@ namespace CalreVo.Controls
                         p_Valeur = ((DateTime)p_Valeur).ToString(mFormat);
                         break;
                     case "System.DateTime":
-                        // "hh" is the 12-hour clock with no AM/PM marker, so 14:05 shows as 02:05.
-                        mFormat = "dd'/'MM'/'yyyy hh':'mm";
+                        // "HH" is the 24-hour clock, so 14:05 shows as 14:05.
+                        mFormat = "dd'/'MM'/'yyyy HH':'mm";
                         p_Valeur = ((DateTime)p_Valeur).ToString(mFormat);
                         break;
                     case "System.TimeSpan":
