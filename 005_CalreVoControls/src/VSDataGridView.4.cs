@@ -29,8 +29,8 @@ namespace CalreVo.Controls
             if (p_Column is VsDataGridViewDateTimeColumn)
             {
                 string mFormat;
-                // Dispatch is on the runtime type name, so a null value throws here.
-                switch (p_Valeur.GetType().FullName)
+                // Dispatch is on the runtime type name; a null value matches no case.
+                switch (p_Valeur?.GetType().FullName)
                 {
                     // No .NET type is named "System.Date", so this branch never matches.
                     case "System.Date":
@@ -60,7 +60,7 @@ namespace CalreVo.Controls
             }
             else
             {
-                switch (p_Valeur.GetType())
+                switch (p_Valeur?.GetType())
                 {
                     case Type dtClass when dtClass== typeof(DateTime ):
                         // Other columns use the user's short date and time patterns, joined by a

@@ -70,6 +70,7 @@ namespace CalreVo.Controls
                 p_ExcelSheet.Cells(2, 1).Value = this._Date_Rapport;
                 p_ExcelSheet.Cells(2, 1).Font.Bold = true;
                 p_ExcelSheet.Cells(2, 1).HorizontalAlignment = xlHAlignCenter;
+                intY = Math.Max(intY, 3);
             }
 
             // Gestion des sous-titres 
@@ -80,14 +81,13 @@ namespace CalreVo.Controls
                 p_ExcelSheet.Cells(3, 2).Value = this._SubTitle;
                 p_ExcelSheet.Cells(3, 2).Font.Bold = true;
                 p_ExcelSheet.Cells(3, 2).HorizontalAlignment = xlHAlignCenter;
-                // Title lines start at row intY - 1, so this shift keeps them below the subtitle
-                // on row 3.
-                intY++;
+                // The header row moves below the subtitle on row 3.
+                intY = Math.Max(intY + 1, 4);
             }
             foreach (string strLine in _lstTitleLine)
             {
-                p_ExcelSheet.Cells(intY - 1, 2).Value = strLine;
-                p_ExcelSheet.Cells(intY - 1, 2).Font.Bold = false ;
+                p_ExcelSheet.Cells(intY, 2).Value = strLine;
+                p_ExcelSheet.Cells(intY, 2).Font.Bold = false ;
                 intY++;
             }
             if (_lstTitleLine.Count > 0)
@@ -137,10 +137,10 @@ namespace CalreVo.Controls
 						{
 							if (objCBord.ColumnType == eTextBoxColumnType.Date)
 							{
-                                // Unboxing assumes every cell in a Date column holds a DateTime; a
-                                // null or other type throws here. MinDate is written as an empty
+                                // Only DateTime cells are compared; other values are written as
+                                // they are. MinDate is written as an empty
                                 // cell.
-                                if ((System.DateTime)objValue == objCBord.MinDate)
+                                if (objValue is System.DateTime && (System.DateTime)objValue == objCBord.MinDate)
                                 {
                                     objValue = "";
                                 }
