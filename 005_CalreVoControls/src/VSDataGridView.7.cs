@@ -89,6 +89,12 @@ namespace CalreVo.Controls
                         OOo_Fichier_Visible = true;
                         break;
                     case 1:
+                        if (!f_OpenOffice_Sheet(ObjOOo, ObjOOo_Document, ObjOOo_Sheet))
+                        {
+                            b_Handled = true;
+                            return true;
+                        }
+
                         OOo_Fichier_Xls = true;
                         break;
                 }
@@ -111,7 +117,11 @@ namespace CalreVo.Controls
                         if (File.Exists(p_Fichier))
                             File.Delete(p_Fichier);
 
-                        ObjOOo_Document.SaveAs(p_Fichier);
+                        dynamic[] saveArgs = new dynamic[1];
+                        saveArgs[0] = ObjOOo.Bridge_GetStruct("com.sun.star.beans.PropertyValue");
+                        saveArgs[0].Name = "FilterName";
+                        saveArgs[0].Value = "MS Excel 97";
+                        ObjOOo_Document.storeToURL(new Uri(Path.GetFullPath(p_Fichier)).AbsoluteUri, saveArgs);
                     }
                 }
 
@@ -147,7 +157,7 @@ namespace CalreVo.Controls
                     {
                         _Phase_Tableur = "Show Application";
 
-                        ObjOOo_Document.getCurrentController.getFrame.getContainerWindow.setVisible(true);
+                        ObjOOo_Document.getCurrentController().getFrame().getContainerWindow().setVisible(true);
                         ObjOOo_Document.UnlockControllers();
                     }
                     else
