@@ -263,11 +263,10 @@ namespace CalreVo.Controls {
                             continue;
                         }
                         if ((objColumn0.ColumnType == eTextBoxColumnType.Pourcent)) {
-                            if (int.TryParse(objValue.ToString(), out intMinutes)) {
-                                // Percent values are stored as integer hundredths of one, so 15
-                                // becomes 0.15 and shows as 15%; non-integer values leave the cell
-                                // empty.
-                                objCell.Value = (((double)(intMinutes)) / 100);
+                            if (double.TryParse(objValue.ToString(), out double dblPourcent)) {
+                                // Percent values are stored as hundredths of one, so 15 becomes
+                                // 0.15 and shows as 15%; non-numeric values leave the cell empty.
+                                objCell.Value = dblPourcent / 100;
                             }
                             continue;
                         }

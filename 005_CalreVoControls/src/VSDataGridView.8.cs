@@ -302,7 +302,7 @@ namespace CalreVo.Controls
 
                         // DBNull is checked before any type branch so that null cells are written
                         // empty and never converted.
-                        if (vPropertyValue is DBNull)
+                        if (vPropertyValue is DBNull || vPropertyValue == null)
                         {
                             ooCellAddress.String = "";
                         }
@@ -350,11 +350,11 @@ namespace CalreVo.Controls
                         }
                         else if (vExportColumn.ColumnType == eTextBoxColumnType.Pourcent)
                         {
-                            if (int.TryParse(vPropertyValue.ToString(), out int vPourcentVal))
+                            if (double.TryParse(vPropertyValue.ToString(), out double vPourcentVal))
                             {
-                                // The grid holds whole percentages, but the "%" format multiplies
+                                // The grid holds percentages, but the "%" format multiplies
                                 // by 100, so the value is divided first. For example, 25 is stored
-                                // as 0.25 and shows as 25%. A non-integer value leaves the cell
+                                // as 0.25 and shows as 25%. A non-numeric value leaves the cell
                                 // empty.
                                 ooCellAddress.Value = vPourcentVal / 100.0;
                             }
