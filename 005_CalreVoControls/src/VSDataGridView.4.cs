@@ -43,17 +43,14 @@ namespace CalreVo.Controls
                         p_Valeur = ((DateTime)p_Valeur).ToString(mFormat);
                         break;
                     case "System.TimeSpan":
-                        // TimeSpan "hh" is the hours component only, so 26 hours shows as 02.
-                        mFormat = "hh':'mm";
-                        p_Valeur = ((TimeSpan)p_Valeur).ToString(mFormat);
+                        // Hours are written in total, so 26 hours shows as 26:00.
+                        p_Valeur = f_Export_TimeSpan_Text((TimeSpan)p_Valeur);
                         break;
                     case "System.Int32":
                     case "System.Int64":
                     case "System.Int":
-                        mFormat = "hh':'mm";
-                        // Integers count minutes: 135 becomes 02:15, and 1500 shows 01:00 since
-                        // the day part is dropped.
-                        p_Valeur = TimeSpan.FromMinutes(Convert.ToDouble(p_Valeur)).ToString(mFormat);
+                        // Integers count minutes: 135 becomes 02:15, and 1500 shows 25:00.
+                        p_Valeur = f_Export_TimeSpan_Text(TimeSpan.FromMinutes(Convert.ToDouble(p_Valeur)));
                         break;
                 }
                 return p_Valeur;

@@ -432,10 +432,10 @@ namespace CalreVo.Controls
 
 		private object f_getOpenXMlValue(object p_oValue, VSDataGridViewColumn p_oColumn)
 		{
-			if (p_oColumn.ColumnType == eTextBoxColumnType.IntTimeSpan) {
+			if (p_oColumn.ColumnType == eTextBoxColumnType.IntTimeSpan && p_oValue is int iMinutes) {
 				// IntTimeSpan cells hold a whole number of minutes; 90 becomes 01:30, which the
 				// "[hh]:mm" format shows without wrapping past 24 hours.
-				return new TimeSpan(0, (int)p_oValue, 0);
+				return new TimeSpan(0, iMinutes, 0);
 			}
 
 			return p_oValue;
@@ -500,7 +500,7 @@ namespace CalreVo.Controls
 			string gdecsep;
 
 			dcm = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
-			gsep = NumberFormatInfo.CurrentInfo.NumberGroupSeparator;
+			gsep = ",";
 
 			gdecsep = "#" + gsep + "##0;\\-#" + gsep + "##0;0";
 
@@ -560,8 +560,7 @@ namespace CalreVo.Controls
 
 
 		/// <summary>
-		/// As with OpenXML, a cancel returns true, and the writer is not closed on cancel or on
-		/// error.
+		/// As with OpenXML, a cancel returns true; the writer is closed on cancel and on error.
 		/// </summary>
 		private bool f_Export_CSV_Start(string p_Path, VSCtlCSVStreamWriter p_oCSV)
 		{
@@ -569,6 +568,7 @@ namespace CalreVo.Controls
 			string cTitre = "VSDATAGRIDVIEW - Export Fichier CSV";
 
 			if (!(f_Fire_StepEvent(5, _ExportStartStepMessage))) {
+				p_oCSV.Close();
 				return true;
 			}
 
@@ -590,6 +590,12 @@ namespace CalreVo.Controls
 				MessageBox.Show("Internal Error : Export CSV" + Environment.NewLine + ex.Message, cTitre, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
 			} finally {
+				if (!funcRet) {
+					try {
+						p_oCSV.Close();
+					} catch (Exception) {
+					}
+				}
 				Cursor.Current = Cursors.Default;
 			}
 
@@ -672,7 +678,7 @@ namespace CalreVo.Controls
 					oColumn = f_Get_Export_Column(ColumnIndex);
 					if (oColumn is not null) {
 						Valeur = this.Rows[RowIndex].Cells[ColumnIndex].Value;
-						if (Valeur is DBNull) {
+						if (Valeur is null || Valeur is DBNull) {
 							Valeur = "";
 						}
 						
@@ -696,11 +702,11 @@ namespace CalreVo.Controls
 								theType = Valeur.GetType();
 							
 							    if (theType == typeof(Int32)) {
-									// The "hh" format shows only the hour part under a day, so
-									// 1500 minutes, which is 25 hours, is written as 01:00.
-									Valeur = TimeSpan.FromMinutes(System.Convert.ToDouble(Valeur)).ToString("hh':'mm");
+									// Hours are written in total, so 1500 minutes, which is
+									// 25 hours, is written as 25:00.
+									Valeur = f_Export_TimeSpan_Text(TimeSpan.FromMinutes(System.Convert.ToDouble(Valeur)));
 								} else if (theType == typeof(TimeSpan)) {
-									Valeur = ((TimeSpan)Valeur).ToString("hh':'mm");
+									Valeur = f_Export_TimeSpan_Text((TimeSpan)Valeur);
 								} else {
 									Valeur = Valeur.ToString();
 								}
@@ -710,9 +716,9 @@ namespace CalreVo.Controls
 
 								theType = Valeur.GetType();
 								if (theType == typeof(Int32)) {
-									Valeur = TimeSpan.FromMinutes(System.Convert.ToDouble(Valeur)).ToString("hh':'mm");
+									Valeur = f_Export_TimeSpan_Text(TimeSpan.FromMinutes(System.Convert.ToDouble(Valeur)));
 								} else if (theType == typeof(TimeSpan)) {
-									Valeur = ((TimeSpan)Valeur).ToString("hh':'mm");
+									Valeur = f_Export_TimeSpan_Text((TimeSpan)Valeur);
 								} else {
 									Valeur = Valeur.ToString();
 								}
@@ -738,6 +744,12 @@ namespace CalreVo.Controls
 			}
 
 			return true;
+		}
+
+		private static string f_Export_TimeSpan_Text(TimeSpan p_Value)
+		{
+			TimeSpan vDuree = p_Value.Duration();
+			return ((long)vDuree.TotalHours).ToString("00", CultureInfo.InvariantCulture) + ":" + vDuree.Minutes.ToString("00", CultureInfo.InvariantCulture);
 		}
 
 		private void f_cmsMenu_Add_Separator()

@@ -22,14 +22,16 @@ namespace Tests.Controls
             return table;
         }
 
-        /// <summary>A shown form holding a grid with a text column and a number column bound to the table.</summary>
-        private static Form GridForm(object p_Source, out VSDataGridView p_Grid)
+        /// <summary>A shown form holding a grid with a text column, a number column and, if a type is given, a duration column bound to the table.</summary>
+        private static Form GridForm(object p_Source, out VSDataGridView p_Grid, eTextBoxColumnType? p_DureeType = null)
         {
             var form = new Form { Size = new Size(500, 300), ShowInTaskbar = false };
             p_Grid = new VSDataGridView { Size = new Size(400, 150), AutoGenerateColumns = false };
             form.Controls.Add(p_Grid);
             p_Grid.AddColumn("Tâche", "COD_TACHE", eTextBoxColumnType.String);
             p_Grid.AddColumn("Quantité", "QTE", eTextBoxColumnType.Integer);
+            if (p_DureeType.HasValue)
+                p_Grid.AddColumn("Durée", "DUREE", p_DureeType.Value);
             p_Grid.Datasource = p_Source;
             form.Show();
             return form;
@@ -225,6 +227,65 @@ namespace Tests.Controls
                 Assert.Equal(2, data.Count);
                 Assert.EndsWith("Montage0210", data[0]);
                 Assert.EndsWith("Moulage015", data[1]);
+            }
+        }
+
+        /// <summary>Tasks with a duration in minutes: a day and an hour, an hour and a half, and none.</summary>
+        private static DataTable Durees()
+        {
+            DataTable table = Taches();
+            table.Columns.Add("DUREE", typeof(int));
+            table.Rows[0]["DUREE"] = 1500;
+            table.Rows[1]["DUREE"] = 90;
+            return table;
+        }
+
+        [Fact]
+        public void CSV_export_writes_a_duration_of_a_day_or_more_in_total_hours()
+        {
+            ControlTestHelper.FrenchCulture();
+            string file = Path.Combine(Path.GetTempPath(), "vsgrid_export_" + Guid.NewGuid().ToString("N") + ".csv");
+            try
+            {
+                using (Form form = GridForm(Durees(), out VSDataGridView grid, eTextBoxColumnType.MinTimeSpan))
+                {
+                    Assert.True(grid.ExportCSV(file, ";"));
+                }
+                string[] lines = File.ReadAllLines(file);
+                Assert.Equal("Montage;10;25:00", lines[1]);
+                Assert.Equal("Moulage;5;01:30", lines[2]);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void OpenXml_export_goes_through_an_empty_duration_cell()
+        {
+            ControlTestHelper.FrenchCulture();
+            string file = Path.Combine(Path.GetTempPath(), "vsgrid_export_" + Guid.NewGuid().ToString("N") + ".xlsx");
+            try
+            {
+                bool exported = false;
+                using (Form form = GridForm(Durees(), out VSDataGridView grid, eTextBoxColumnType.IntTimeSpan))
+                {
+                    Assert.Empty(Tests.Start.FenetrePrincipaleTests.Fenetres(f => f.DialogResult = DialogResult.OK, () => exported = grid.ExportOpenXML(file)));
+                }
+                Assert.True(exported);
+                using (var book = new XLWorkbook(file))
+                {
+                    IXLCell header = FirstCell(book.Worksheet("Export"), "Durée");
+                    Assert.NotNull(header);
+                    Assert.Equal("01:30", header.CellBelow().CellBelow().GetFormattedString());
+                    Assert.True(header.CellBelow().CellBelow().CellBelow().IsEmpty());
+                    Assert.Equal("Peinture", header.CellBelow().CellBelow().CellBelow().CellLeft().CellLeft().GetString());
+                }
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
 
