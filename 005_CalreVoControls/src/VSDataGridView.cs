@@ -43,7 +43,7 @@ namespace CalreVo.Controls
 			{
 				for (int i = _KeySearchRow + 1; i <= RowCount - 1; i++)
 				{
-					if (this[_KeySearchColumn, i].Value is DBNull == false)
+					if (this[_KeySearchColumn, i].Value != null && this[_KeySearchColumn, i].Value is DBNull == false)
 					{
 						if (this[_KeySearchColumn, i].Value.ToString().ToLower().StartsWith(p_KeyChar.ToString()))
 						{
@@ -59,7 +59,7 @@ namespace CalreVo.Controls
 			{
 				for (int i = 0; i <= _KeySearchRow - 1; i++)
 				{
-					if (this[_KeySearchColumn, i].Value is DBNull == false)
+					if (this[_KeySearchColumn, i].Value != null && this[_KeySearchColumn, i].Value is DBNull == false)
 					{
 						if (this[_KeySearchColumn, i].Value.ToString().ToLower().StartsWith(p_KeyChar.ToString()))
 						{
@@ -371,6 +371,7 @@ namespace CalreVo.Controls
 			{
 				if (_BreakSumPrinted)
 				{
+					_BreakSumValue = _BreakValue;
 					f_PrintBreakSum();
 				}
 				if (_ReportSumPrinted)
@@ -450,6 +451,7 @@ namespace CalreVo.Controls
 			if (GroupExiste())
 			{
 				r.Y = r.Y + 20;
+				_CurrentYPrint += 20;
 			}
 
 
@@ -668,15 +670,16 @@ namespace CalreVo.Controls
 					if (gc is VSDataGridViewColumn)
 					{
 						_ePrint.Graphics.DrawString(v.ToString(), gs.Font, Brushes.Black, r, prtformat);
-						if (((VSDataGridViewColumn)gc).SumVisible & (v is DBNull == false))
+						object vSum = p_Row.Cells[_DisplayIndexTable[i]].Value;
+						if (((VSDataGridViewColumn)gc).SumVisible & (vSum is DBNull == false))
 						{
 							if (_ReportSumPrinted)
 							{
-								_ReportSum[i] += Convert.ToDouble(v);
+								_ReportSum[i] += Convert.ToDouble(vSum);
 							}
 							if (_BreakSumPrinted)
 							{
-								_BreakSum[i] += Convert.ToDouble(v);
+								_BreakSum[i] += Convert.ToDouble(vSum);
 							}
 						}
 					}
@@ -782,7 +785,7 @@ namespace CalreVo.Controls
 			//'
 			foreach (VSDataGridViewColumn r2 in RowTemplate.HeaderCell.Columns.Values)
 			{
-				r.X += r.Width;
+				r.X += r2.Width;
 			}
 
 			for (int i = 0; i <= Columns.Count - 1; i++)
@@ -870,7 +873,7 @@ namespace CalreVo.Controls
 			//'
 			foreach (VSDataGridViewColumn r2 in RowTemplate.HeaderCell.Columns.Values)
 			{
-				r.X += r.Width;
+				r.X += r2.Width;
 			}
 
 			for (int i = 0; i <= Columns.Count - 1; i++)
@@ -879,9 +882,9 @@ namespace CalreVo.Controls
 				if (c.Visible)
 				{
 					r.X += r.Width;
-					// The report total clips at MarginBounds.Right, not the scaled
-					// _PageBounds.Right that rows and break sums use.
-					if (r.X > _ePrint.MarginBounds.Right)
+					// The report total clips at the scaled _PageBounds.Right, like
+					// rows and break sums.
+					if (r.X > _PageBounds.Right)
 					{
 						break;
 					}
@@ -892,8 +895,8 @@ namespace CalreVo.Controls
 					//' If the position + the width go beyond the right of the area to print, we need
 					//' to adjust the column width to make it shorter it again.
 					//'
-					if (r.X + r.Width > _ePrint.MarginBounds.Right)
-						r.Width = _ePrint.MarginBounds.Right - r.X;
+					if (r.X + r.Width > _PageBounds.Right)
+						r.Width = _PageBounds.Right - r.X;
 
 					if (c is VSDataGridViewColumn)
 					{
