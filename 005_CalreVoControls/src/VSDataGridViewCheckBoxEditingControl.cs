@@ -99,9 +99,9 @@ namespace CalreVo.Controls
 
         public virtual object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context)
         {
-            // This returns the control's Text rather than its check state, unlike
+            // This returns the check state, like
             // EditingControlFormattedValue.
-            return Text;
+            return EditingControlFormattedValue;
         }
 
         private void NotifyDataGridViewOfValueChange()
