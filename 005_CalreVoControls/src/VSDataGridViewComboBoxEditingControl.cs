@@ -312,7 +312,20 @@ namespace CalreVo.Controls
         //Detection des caracteres de commande du DataGridView
         public Boolean EditingControlWantsInputKey(Keys keyData, Boolean dataGridViewWantsInputKey)
         {
-            return false;
+            switch (keyData & Keys.KeyCode)
+            {
+                case Keys.Left:
+                case Keys.Up:
+                case Keys.Down:
+                case Keys.Right:
+                case Keys.Home:
+                case Keys.End:
+                case Keys.PageDown:
+                case Keys.PageUp:
+                    return true;
+                default:
+                    return false;
+            }
         }
 
         public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context)
@@ -334,8 +347,8 @@ namespace CalreVo.Controls
             if (_oList == null || dataGridView == null || _RowIndex == -1 || _ColumnIndex == -1)
                 return;
             string sValue ="";
-            // A null cell value throws here, because ToString is called without a check.
-            sValue = dataGridView.Rows[_RowIndex].Cells[_ColumnIndex].Value.ToString();
+            // A null cell value is read as an empty string.
+            sValue = Convert.ToString(dataGridView.Rows[_RowIndex].Cells[_ColumnIndex].Value);
             
             // Each item is matched on its code first and then on its label. The first match wins,
             // and with no match the current selection stays unchanged.

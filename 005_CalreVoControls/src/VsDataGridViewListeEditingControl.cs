@@ -92,9 +92,21 @@ namespace CalreVo.Controls
         }
         public bool EditingControlWantsInputKey(System.Windows.Forms.Keys keyData, bool dataGridViewWantsInputKey)
         {
-            // Returns false for every key, so the grid handles all navigation keys and none reach
-            // the combo box.
-            return false;
+            // The arrow, paging, Home and End keys stay in the combo box, as in the combo box cell.
+            switch (keyData & Keys.KeyCode)
+            {
+                case Keys.Left:
+                case Keys.Up:
+                case Keys.Down:
+                case Keys.Right:
+                case Keys.Home:
+                case Keys.End:
+                case Keys.PageDown:
+                case Keys.PageUp:
+                    return true;
+                default:
+                    return false;
+            }
         }
         public Cursor EditingPanelCursor
         {
