@@ -197,7 +197,10 @@ namespace CalreVo.Controls
 			VSDataGridViewUndoRedo oModif;
 			oModif = new VSDataGridViewUndoRedo(this._oGrid);
 			// The first step starts the chain. Later steps are linked after the current one, and
-			// any old Follower chain is dropped from the links.
+			// any old Follower chain is dropped from the links. A current step in its undone state
+			// is dropped as well.
+			if (this._oCurrent != null && this._oCurrent.StartPosition == true)
+				this._oCurrent = this._oCurrent.Precedent;
 			if (this._oCurrent == null)
 			{
 				this._oCurrent = oModif;

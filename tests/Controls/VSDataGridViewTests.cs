@@ -289,6 +289,27 @@ namespace Tests.Controls
             }
         }
 
+        [Fact]
+        public void Undo_then_a_new_edit_drops_the_undone_step_from_redo()
+        {
+            ControlTestHelper.FrenchCulture();
+            using (Form form = GridForm(Taches(), out VSDataGridView grid))
+            {
+                VsDataGridViewCell montage = grid.get_Rows(0).Cells(1);
+                VsDataGridViewCell moulage = grid.get_Rows(1).Cells(1);
+                montage.Value = 11;
+                grid.Annuler();
+                Assert.Equal(10, montage.Value);
+
+                moulage.Value = 6;
+                grid.Annuler();
+                grid.Annuler();
+                grid.Refaire();
+                Assert.Equal(10, montage.Value);
+                Assert.Equal(6, moulage.Value);
+            }
+        }
+
         private static IXLCell FirstCell(IXLWorksheet p_Sheet, string p_Text)
         {
             foreach (IXLCell cell in p_Sheet.CellsUsed())
