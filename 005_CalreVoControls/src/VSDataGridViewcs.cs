@@ -241,6 +241,25 @@ namespace CalreVo.Controls
         protected override void Dispose(bool disposing)
         {
             // Components are released only on an explicit dispose, not from the finalizer path.
+            if (disposing && !_blnDisposing)
+            {
+                // Disposed by a parent form or container: the handlers on associated grids, the
+                // grid's own handlers and the context menu are released here.
+                _blnDisposing = true;
+                if (_oListAssociation != null)
+                {
+                    foreach (VSDataGridView o in _oListAssociation)
+                    {
+                        o.AssociationSelectionChanged -= new AssociationSelectionChangedEventHandler(f_Association_Selection_Change);
+                        o.AssociationCopyChanged -= new AssociationCopyChangedEventHandler(f_Association_Copie_Change);
+                    }
+                    _oListAssociation.Clear();
+                }
+                this.EditingControlShowing -= new DataGridViewEditingControlShowingEventHandler(dataGridView1_EditingControlShowing);
+                CellValueChanged -= new System.Windows.Forms.DataGridViewCellEventHandler(_DataGridView_CellValueChanged);
+                HorizontalScrollBar.Scroll -= new System.Windows.Forms.ScrollEventHandler(Horizontal_Scroll);
+                _cmsMenu.Dispose();
+            }
             if (disposing && (components != null))
                 components.Dispose();
             base.Dispose(disposing);
