@@ -17,6 +17,8 @@ namespace CalreVo.Controls
 		private ToolStripItem _Current_cms_Item;
 		private int _Nb_Items_After_Current;
 		private TextBox _TextBox2;
+		private Font _TextBox1Font;
+		private Font _TextBox2Font;
 
 		#region " Code généré par le Concepteur de composants "
 
@@ -168,7 +170,7 @@ namespace CalreVo.Controls
 			// _TextBox1
 			// 
 			_TextBox1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			_TextBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+			_TextBox1.Font = _TextBox1Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
 			_TextBox1.HideSelection = false;
 			_TextBox1.Location = new System.Drawing.Point(118, 8);
 			_TextBox1.Name = "_TextBox1";
@@ -178,7 +180,7 @@ namespace CalreVo.Controls
 			// _TextBox2
 			// 
 			_TextBox2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			_TextBox2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+			_TextBox2.Font = _TextBox2Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
 			_TextBox2.HideSelection = false;
 			_TextBox2.Location = new System.Drawing.Point(234, 7);
 			_TextBox2.Name = "_TextBox2";
@@ -623,7 +625,7 @@ namespace CalreVo.Controls
 		}
 
 		[Category("Box")]
-		[DefaultValue(false), Description("Indique si le bouton de picker des heures est visible.")]
+		[DefaultValue(true), Description("Indique si le bouton de picker des heures est visible.")]
 		public bool TimeBtnVisible
 		{
 			get => _TimeBtnVisible;
@@ -930,8 +932,8 @@ namespace CalreVo.Controls
 				_TextBox1.Validating -= TextBox1_Validating;
 				_TextBox1.Validated -= TextBox1_Validated;
 				// The layout gives the boxes the control's own font (TB.Font = Font), which is shared
-				// (the form's, or Control.DefaultFont): only the font the box was created with is disposed.
-				if (!ReferenceEquals(_TextBox1.Font, Font) && !ReferenceEquals(_TextBox1.Font, DefaultFont))
+				// (the form's, even once the control has left it): only the font the box was created with is disposed.
+				if (ReferenceEquals(_TextBox1.Font, _TextBox1Font))
 					_TextBox1.Font.Dispose();
 				_TextBox1.Dispose();
 			}
@@ -945,7 +947,7 @@ namespace CalreVo.Controls
 				_TextBox2.GotFocus -= TextBox1_GotFocus;
 				_TextBox2.Validating -= TextBox1_Validating;
 				_TextBox2.Validated -= TextBox1_Validated;
-				if (!ReferenceEquals(_TextBox2.Font, Font) && !ReferenceEquals(_TextBox2.Font, DefaultFont))
+				if (ReferenceEquals(_TextBox2.Font, _TextBox2Font))
 					_TextBox2.Font.Dispose();
 				_TextBox2.Dispose();
 			}
@@ -1768,34 +1770,35 @@ namespace CalreVo.Controls
 		/// <summary>
 		/// The text must contain a colon, because details[1] is read unconditionally. Hours above
 		/// 23 or minutes above 59 reset the result to 0 and return false. Example: "14:05" gives
-		/// 14*60+5 = 845. Non-digit parts make int.Parse throw.
+		/// 14*60+5 = 845. Non-numeric or out-of-range parts also return false.
 		/// </summary>
 		private bool f_Extraire_Saisie_Heure(ref int p_intMinutes, string p_chaine_points)
 		{
 			var details = p_chaine_points.Split(':');
+			int myInt;
 			p_intMinutes = 0;
 			if (details[0].Length > 0)
 			{
-				if (int.Parse(details[0].Trim()) > 23)
+				if (!int.TryParse(details[0].Trim(), out myInt) || myInt > 23)
 				{
 					p_intMinutes = 0;
 					return false;
 				}
 				else
 				{
-					p_intMinutes = int.Parse(details[0]) * 60;
+					p_intMinutes = myInt * 60;
 				}
 			}
 			if (details[1].Length > 0)
 			{
-				if (int.Parse(details[1].Trim()) > 59)
+				if (!int.TryParse(details[1].Trim(), out myInt) || myInt > 59)
 				{
 					p_intMinutes = 0;
 					return false;
 				}
 				else
 				{
-					p_intMinutes = p_intMinutes + int.Parse(details[1]);
+					p_intMinutes = p_intMinutes + myInt;
 				}
 			}
 			return true;
@@ -2431,7 +2434,7 @@ namespace CalreVo.Controls
 				return;
 			var myDelta = e.Delta > 0;
 			var myUpItem = myMenu.GetItemAt(myMenu.DisplayRectangle.Left, myMenu.DisplayRectangle.Top + myMenu.Padding.Top);
-			var myDownItem = myMenu.GetItemAt(myMenu.DisplayRectangle.Left, myMenu.DisplayRectangle.Bottom + myMenu.Padding.Bottom);
+			var myDownItem = myMenu.GetItemAt(myMenu.DisplayRectangle.Left, myMenu.DisplayRectangle.Bottom - myMenu.Padding.Bottom - 1);
 			myMenu.Select();
 			if (myDelta)
 			{
@@ -2442,7 +2445,7 @@ namespace CalreVo.Controls
 					SendKeys.Flush();
 				}
 			}
-			else if ((object)_Last_cms_Item != (object)myDownItem)
+			else if (myDownItem != null && (object)_Last_cms_Item != (object)myDownItem)
 			{
 				myDownItem.Select();
 				SendKeys.SendWait("{DOWN}");
@@ -2465,10 +2468,11 @@ namespace CalreVo.Controls
 				// Dans le cas ou un champ date est ''
 				if (cevent.Value is string)
 				{
-					if (cevent.Value.GetType() != typeof(DateTime))
+					DateTime myDate;
+					if (!DateTime.TryParse((string)cevent.Value, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out myDate))
 						cevent.Value = INTERNAL_NULLDATE;
 					else
-						cevent.Value = (DateTime)cevent.Value;
+						cevent.Value = myDate;
 				}
 			}
 		}
