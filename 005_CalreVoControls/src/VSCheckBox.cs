@@ -126,16 +126,21 @@ namespace CalreVo.Controls
             {
                 components.Dispose();
             }
-            // Runs the public Dispose() even when disposing is false, that is, also on the
+            // Runs f_Liberer_Ressources() even when disposing is false, that is, also on the
             // finalizer path.
-            Dispose();
+            f_Liberer_Ressources();
             base.Dispose(disposing);
+        }
+
+        public void Dispose()
+        {
+            base.Dispose();
         }
 
         /// <summary>
         /// Releases drawing resources and detaches the binding handlers added in BindData.
         /// </summary>
-        public void Dispose()
+        private void f_Liberer_Ressources()
         {
             if (_ColorMan != null)
                 _ColorMan.Dispose();

@@ -142,6 +142,7 @@ namespace CalreVo.Controls
             }
             if (_Graphics != null)
                 _Graphics.Dispose();
+            base.Dispose();
         }
 
         #endregion

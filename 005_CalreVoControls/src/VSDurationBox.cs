@@ -61,7 +61,7 @@ namespace CalreVo.Controls
             {
                 components.Dispose();
             }
-            Dispose();
+            f_Liberer_Ressources();
             base.Dispose(disposing);
         }
 
@@ -319,6 +319,10 @@ namespace CalreVo.Controls
             _MaxValue = 8784 * 60;
         }
         public void Dispose()
+        {
+            base.Dispose();
+        }
+        private void f_Liberer_Ressources()
         {
             //Severance des handlers
             if ((_BindData != null))

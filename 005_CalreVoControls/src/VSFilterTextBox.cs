@@ -11,6 +11,7 @@ namespace CalreVo.Controls
 		//UserControl overrides dispose to clean up the component list.
 		public void Dispose()
 		{
+			base.Dispose();
 		}
 		protected override void Dispose(bool disposing)
 		{
