@@ -457,7 +457,7 @@ namespace CalreVo.Controls
 					}
 					else
 					{
-						m_Date = "'" + p_Date.ToString("yyyy'-'dd'-'MM") + "'";
+						m_Date = "'" + p_Date.ToString("yyyy'-'MM'-'dd") + "'";
 					}
 				}
 				else
@@ -470,7 +470,7 @@ namespace CalreVo.Controls
 			else
 			{
 				// The DataSet expression syntax wraps dates in '#' and reads them month first.
-				m_Date = "#" + p_Date.ToString("MM/dd/yyyy") + "#";
+				m_Date = "#" + p_Date.ToString("MM'/'dd'/'yyyy") + "#";
 			}
 			return m_Date;
 		}
@@ -488,7 +488,7 @@ namespace CalreVo.Controls
 					else
 					{
 						// par defaut format ANSI
-						m_Date = "'" + p_Date.ToString("yyyy'-'dd'-'MM HH':'mm':'ss") + "'";
+						m_Date = "'" + p_Date.ToString("yyyy'-'MM'-'dd HH':'mm':'ss") + "'";
 					}
 				}
 				else
@@ -767,14 +767,14 @@ namespace CalreVo.Controls
 					switch (this._ColumnType)
 					{
 						case eFilterTextBoxColumnType.Integer:
-							m_ColumnName = "CONVERT([" + p_ColumnName + "],'System.Int32')";
+							m_ColumnName = "CONVERT(" + p_ColumnName + ",'System.Int32')";
 							break;
 						case eFilterTextBoxColumnType.Decimal:
 						case eFilterTextBoxColumnType.Pourcent:
-							m_ColumnName = "CONVERT([" + p_ColumnName + "],'System.Decimal')";
+							m_ColumnName = "CONVERT(" + p_ColumnName + ",'System.Decimal')";
 							break;
 						default:
-							m_ColumnName = "[" + p_ColumnName + "]";
+							m_ColumnName = p_ColumnName;
 							break;
 					}
 					break;
@@ -782,19 +782,19 @@ namespace CalreVo.Controls
 					switch (this._ColumnType)
 					{
 						case eFilterTextBoxColumnType.Integer:
-							m_ColumnName = "CAST([" + p_ColumnName + "] AS integer)";
+							m_ColumnName = "CAST(" + p_ColumnName + " AS integer)";
 							break;
 						case eFilterTextBoxColumnType.Decimal:
 						case eFilterTextBoxColumnType.Pourcent:
-							m_ColumnName = "CAST([" + p_ColumnName + "] AS decimal(15,2))";
+							m_ColumnName = "CAST(" + p_ColumnName + " AS decimal(15,2))";
 							break;
 						default:
-							m_ColumnName = "[" + p_ColumnName + "]";
+							m_ColumnName = p_ColumnName;
 							break;
 					}
 					break;
 				default:
-					m_ColumnName = "[" + p_ColumnName + "]";
+					m_ColumnName = p_ColumnName;
 					break;
 			}
 			return m_ColumnName;
@@ -1045,7 +1045,7 @@ namespace CalreVo.Controls
 				{
 					p_Text = p_Text + 0.ToString();
 				}
-				p_ColumnName = "ISNULL(" + p_ColumnName + "," + f_Date_ToLitteral(_MinDate) + ")";
+				p_ColumnName = "ISNULL(" + p_ColumnName + "," + ((this._ColumnType == eFilterTextBoxColumnType.Date || this._ColumnType == eFilterTextBoxColumnType.DateTime) ? f_Date_ToLitteral(_MinDate) : "0") + ")";
 			}
 
 
@@ -1473,7 +1473,7 @@ namespace CalreVo.Controls
 					m_FiltrageTexte = m_Borne2_part1 + m_Operateur2 + m_Borne2_part2;
 					if (m_Operateur1.Length > 0)
 					{
-						m_FiltrageTexte = m_FiltrageTexte + m_Count + m_Borne1_part1 + m_Operateur1 + m_Borne1_part2;
+						m_FiltrageTexte = "(" + m_FiltrageTexte + m_Count + m_Borne1_part1 + m_Operateur1 + m_Borne1_part2 + ")";
 					}
 				}
 				else
@@ -1828,13 +1828,12 @@ namespace CalreVo.Controls
 						}
 						if (!m_OR_out)
 						{
-							m_Text_out = m_M;
+							m_Text_out = " NOT " + m_M;
 							m_OR_out = true;
 						}
 						else
 						{
-							m_Text_out = m_Text_out + " OR " + m_M;
-							m_inside = true;
+							m_Text_out = m_Text_out + " AND NOT " + m_M;
 						}
 					}
 					else
@@ -2016,14 +2015,20 @@ namespace CalreVo.Controls
 				{
 					m_FirstOne = true;
 				}
+				string m_Item;
 				if (m_not)
 				{
-					m_Filtrage = m_Filtrage + f_Construire_filtrage_simple_numeric_date("<>" + m_Valeur, p_ColumnName);
+					m_Item = f_Construire_filtrage_simple_numeric_date("<>" + m_Valeur, p_ColumnName);
 				}
 				else
 				{
-					m_Filtrage = m_Filtrage + f_Construire_filtrage_simple_numeric_date(m_Valeur, p_ColumnName);
+					m_Item = f_Construire_filtrage_simple_numeric_date(m_Valeur, p_ColumnName);
 				}
+				if (m_Item == "?")
+				{
+					return "?";
+				}
+				m_Filtrage = m_Filtrage + m_Item;
 			}
 			return m_Filtrage;
 		}

@@ -82,6 +82,24 @@ namespace Tests.Controls
         }
 
         [Fact]
+        public void Filter_bar_excludes_every_joker_item_after_the_not_sign()
+        {
+            ControlTestHelper.FrenchCulture();
+            using (Form form = GridForm(Taches(), out VSDataGridView grid))
+            {
+                var bar = new VSDataGridViewFilterBar();
+                form.Controls.Add(bar);
+                bar.DataGridView = grid;
+
+                bar.SetFilterText(0, "<>Mou*;*ture");
+                bar.BuildFilter();
+                Assert.False(bar.SyntaxError);
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal("Montage", grid.Rows[0].Cells[0].Value);
+            }
+        }
+
+        [Fact]
         public void Sum_bar_sums_a_number_column_of_the_rows_shown()
         {
             ControlTestHelper.FrenchCulture();
