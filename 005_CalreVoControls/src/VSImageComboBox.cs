@@ -186,7 +186,7 @@ namespace CalreVo.Controls
 			Rectangle ImageBounds = default(Rectangle);
 
 			//no image if out of index
-			if ((Index < 0 || Index >= _ImageList.Images.Count))
+			if ((_ImageList == null || Index < 0 || Index >= _ImageList.Images.Count))
 			{
 				// Returns 2 so the text still starts two pixels in, the same offset used when
 				// images are hidden.
@@ -284,8 +284,8 @@ namespace CalreVo.Controls
 					if (DispMemberInfo != null) {
 						ItemText = DispMemberInfo.GetValue(Item, null).ToString();
 					} else {
-						// Placeholder text when the item has no public DisplayMember property.
-						ItemText = "???";
+						// The item's own text when it has no public DisplayMember property.
+						ItemText = Item.ToString();
 					}
 				}
 
