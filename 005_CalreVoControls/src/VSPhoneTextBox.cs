@@ -491,7 +491,10 @@ namespace CalreVo.Controls
 
             // Champ renseigné
             if (_Indicatif.Length > 0 && _Indicatif != "0") {
+                string _Cod_Pays_Choisi = _Cod_Pays;
                 f_Separer_Indicatif_Numero(_BoxText, ref _Indicatif_Travail, ref _Numero_Travail, ref _Poste_Travail);
+                // le decoupage recharge le pays du texte : remettre le pays choisi
+                f_Charger_Pays_ParCode(_Cod_Pays_Choisi);
                 // The text is rewritten only when its code differs from the selected country's.
                 // The old code is replaced and the number and extension are kept.
                 if ((_Indicatif_Travail ?? "") != (_Indicatif ?? "")) {
