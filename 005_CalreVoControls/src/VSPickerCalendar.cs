@@ -246,6 +246,7 @@ namespace CalreVo.Controls
 				_oCalendar.DateChanged += MonthCalendarDateChanged;
 				_oCalendar.GotFocus += FocusChanged;
 				_oCalendar.LostFocus += FocusChanged;
+				_oCalendar.DblClicked += MonthCalendarDateDblClicked;
 				_oMonthCalendarHost = _oCalendar.getCalendarHost();
 				_oMonthCalendarHost.LostFocus += MonthCalendarHostLostFocus;
 				_oMonthCalendarHost.GotFocus += FocusChanged;
@@ -327,8 +328,8 @@ namespace CalreVo.Controls
 				_oCalendar.DateChanged += MonthCalendarDateChanged;
 				_oCalendar.GotFocus += FocusChanged;
 				_oCalendar.LostFocus += FocusChanged;
-				// Double click is hooked only here, so SelectionByDblClick can close only the
-				// modal window.
+				// Double click is hooked here and in ShowDialog, so SelectionByDblClick closes
+				// either view.
 				_oCalendar.DblClicked += MonthCalendarDateDblClicked;
 				_oMonthCalendarHost = _oCalendar.getCalendarHost();
 				_oMonthCalendarHost.LostFocus += MonthCalendarHostLostFocus;
@@ -567,6 +568,8 @@ namespace CalreVo.Controls
 			}
 			else
 			{
+				//Evénement
+				DateSelected?.Invoke(this, new DateRangeEventArgs(_CurrentDate, _CurrentDate));
 				_oDropDown.Close(ToolStripDropDownCloseReason.ItemClicked);
 			}
 		}
