@@ -711,7 +711,7 @@ namespace CalreVo.Controls
                 _with3.Text = l_Texte_Avant + l_Texte + l_Texte_Apres;
                 // Puts the caret right after the inserted text; with "ab|cd" and "x" inserted, the
                 // new text is "abx cd" and the caret sits at 4.
-                _with3.SelectionStart = l_Texte_Avant.Length + l_Texte.Length;
+                _with3.SelectionStart = l_Texte_Avant.Length + l_Texte.Replace(Environment.NewLine, "\n").Length;
                 _with3.SelectionLength = 0;
                 _with3.ScrollToCaret();
                 _with3.Focus();

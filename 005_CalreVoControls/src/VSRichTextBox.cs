@@ -197,7 +197,7 @@ namespace CalreVo.Controls
             SelectedText = l_Texte;
             // Example: caret at 10, inserting "abc" then a space gives 10 + 4 = 14, just after the
             // space.
-            SelectionStart = l_TmpDeb.Length + l_Texte.Length;
+            SelectionStart = l_TmpDeb.Length + l_Texte.Replace(System.Environment.NewLine, "\n").Length;
             SelectionLength = 0;
             ScrollToCaret();
             Focus();
