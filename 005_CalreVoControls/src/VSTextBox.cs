@@ -729,7 +729,7 @@ namespace CalreVo.Controls
                         }
                         else
                         {
-                            ImageSizeRight2 = _RbtnImage.Size;
+                            ImageSizeRight2 = _Rbtn2Image.Size;
                         }
                     }
                     catch (Exception ex)
@@ -1145,8 +1145,7 @@ namespace CalreVo.Controls
             else
             {
                 // This reverses the dot storage form: the dot is swapped for the current culture's
-                // separator before parsing. A dot typed as a group separator is changed the same
-                // way.
+                // separator before parsing.
                 p_Text = p_Text.Replace(".", _NumberInfo.NumberDecimalSeparator);
                 try
                 {
@@ -1214,6 +1213,13 @@ namespace CalreVo.Controls
             double vdbl_Value;
             string vstr_BoxText;
 
+            // Text that still shows the stored value, rounded to DecimalDigits, keeps that value.
+            if (!string.IsNullOrEmpty(_BoxText) && p_Text == f_FilterString(f_Convertir_String_To_Double(_BoxText).ToString(_BoxFormat)))
+            {
+                return;
+            }
+            // Typed text uses the current culture; it is brought to the stored dot form first.
+            p_Text = p_Text.Replace(_NumberInfo.NumberGroupSeparator, "").Replace(_NumberInfo.NumberDecimalSeparator, ".");
             if (_ZeroValue == eTextBoxZero.ZeroEmptyYes)
             {
                 if (p_Text.Length == 0)
@@ -2653,7 +2659,7 @@ namespace CalreVo.Controls
                 {
                     case eTextBoxDataType.Integer:
                         // Parsing uses the current culture.
-                        try { SetValue(int.Parse(Value.ToString())); }
+                        try { SetValue((int)System.Math.Round(System.Math.Min(System.Math.Max(decimal.Parse(Value.ToString(), NumberStyles.Float | NumberStyles.AllowThousands), int.MinValue), int.MaxValue))); }
                         catch (Exception ex) { SetValue(0); }
                         break;
                     case eTextBoxDataType.Decimal:
@@ -3098,7 +3104,7 @@ namespace CalreVo.Controls
                     case (int)Keys.Return:
                         {
                             Control NextControl;
-                            NextControl = GetNextControl(this, true);
+                            NextControl = Parent.GetNextControl(this, true);
                             if ((NextControl is not null))
                             {
                                 NextControl.Focus();
@@ -3239,6 +3245,10 @@ namespace CalreVo.Controls
                 else if (vsys_BaseType == typeof(UserControl))
                 {
                     Parent.SelectNextControl(this, true, true, true, true);
+                }
+                else
+                {
+                    (ParentForm ?? Parent).SelectNextControl(this, true, true, true, true);
                 }
 
             }
@@ -3441,13 +3451,13 @@ namespace CalreVo.Controls
             }
             else if (cevent.Value is int || cevent.Value is short || cevent.Value is long)
             {
-                // The value is parsed from its text; a double that has a decimal part throws here
-                // because long.Parse does not accept decimals.
+                // The value is parsed from its text; doubles and decimals go to the next branch,
+                // which rounds them.
                 Value = long.Parse(cevent.Value.ToString());
             }
             else if (cevent.Value is decimal || cevent.Value is double)
             {
-                Value = long.Parse(cevent.Value.ToString());
+                Value = (long)System.Math.Round(Convert.ToDecimal(cevent.Value));
             }
             else
             {
@@ -3499,7 +3509,7 @@ namespace CalreVo.Controls
             }
             else if (cevent.DesiredType != typeof(string))
             {
-                cevent.Value = decimal.Parse(cevent.Value.ToString());
+                cevent.Value = decimal.Parse(cevent.Value.ToString(), CultureInfo.InvariantCulture);
             }
         }
 
@@ -3515,7 +3525,7 @@ namespace CalreVo.Controls
                 if (_blnToolTipVisible)
                 {
                     // Password boxes never get a tooltip, so the hidden text cannot show in it.
-                    if (!(PasswordChar.ToString().Trim().Length > 0))
+                    if (!(PasswordChar.ToString().Trim().Trim('\0').Length > 0))
                     {
                         if (_strTextToolTip.Trim().Length > 0)
                         {

@@ -2453,7 +2453,7 @@ namespace CalreVo.Controls
                 return;
             }
             if (cevent.DesiredType != typeof(string))
-                cevent.Value = decimal.Parse(cevent.Value.ToString());
+                cevent.Value = decimal.Parse(cevent.Value.ToString(), CultureInfo.InvariantCulture);
         }
 
         private void TextBox1_MouseHover(object sender, System.EventArgs e)

@@ -46,6 +46,23 @@ namespace Tests.Controls
         }
 
         [Fact]
+        public void Decimal_box_left_unedited_keeps_the_digits_it_does_not_show()
+        {
+            FrenchCulture();
+            using (var box = new VSTextBox { BoxDataType = eTextBoxDataType.Decimal, DecimalDigits = 2, MaxValue = 1000 })
+            {
+                box.BoxText = "12.3456";
+                Assert.Equal("12,35", box.TextBox1.Text.Trim());
+
+                var e = new CancelEventArgs();
+                Raise(box.TextBox1, "OnValidating", e);
+                Raise(box.TextBox1, "OnValidated", EventArgs.Empty);
+                Assert.False(e.Cancel);
+                Assert.Equal("12.3456", box.BoxText);
+            }
+        }
+
+        [Fact]
         public void Read_only_box_refuses_every_key()
         {
             using (var box = new VSTextBox { BoxDataType = eTextBoxDataType.String, ReadOnly = true })
