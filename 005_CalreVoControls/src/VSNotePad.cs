@@ -198,7 +198,7 @@ namespace CalreVo.Controls
         }
 
         [System.ComponentModel.Category("Box")]
-        [System.ComponentModel.DefaultValue(false)]
+        [System.ComponentModel.DefaultValue(true)]
         [System.ComponentModel.Description("Active ou non la mise à l'échelle automatique par rapport aux propriétés d'affichage de l'ordinateur.")]
         public bool Autoscaling
         {

@@ -1852,7 +1852,7 @@ namespace CalreVo.Controls
                 Invalidate();
             }
         }
-        [Category("Box"), DefaultValue(false), Description("Active ou non la mise à l'échelle automatique par rapport aux propriétés d'affichage de l'ordinateur.")]
+        [Category("Box"), DefaultValue(true), Description("Active ou non la mise à l'échelle automatique par rapport aux propriétés d'affichage de l'ordinateur.")]
         public bool Autoscaling
         {
             get

@@ -504,10 +504,11 @@ namespace CalreVo.Controls
             {
                 l_Val = f_Convertir_String_To_Double(p_Text);
                 l_Text = f_Format_Decimal_ISO(l_Val);
-                // The decimal path redraws directly and returns, so in this branch BoxText itself
-                // is not rewritten.
+                // The decimal path stores BoxText, then redraws directly and returns.
                 if ((txt_Texte.Text ?? "") != (BoxText ?? ""))
                 {
+                    if ((_BoxText ?? "") != (l_Text ?? ""))
+                    { BoxText = l_Text; }
                     f_Afficher_Decimal((decimal)l_Val);
                     return;
                 }
@@ -717,12 +718,15 @@ namespace CalreVo.Controls
         /// </summary>
         private void f_Afficher_Duree()
         {
-            // The duration is shown from _oValeur in minutes, not from BoxText. A null value is
-            // shown as 0:00.
+            // The duration is shown from _oValeur in minutes, refreshed from BoxText when it holds
+            // a number of minutes. A null value is shown as 0:00.
             if (!_FormatLoaded)
             {
                 f_Init_BoxFormat();
             }
+            double l_Minutes;
+            if (double.TryParse(_BoxText, out l_Minutes))
+                _oValeur = (int)Math.Round(l_Minutes);
             TimeSpan l_Val = TimeSpan.FromMinutes(_oValeur == null ? 0 : Convert.ToDouble(_oValeur));
             txt_Texte.Text = string.Format("{0}:{1:00}", (l_Val.Hours + (l_Val.Days * 24)), l_Val.Minutes);
             txt_Texte.Text += " ";//espace à cause du bug alignement droite windows
@@ -1116,7 +1120,7 @@ namespace CalreVo.Controls
         }
 
         private bool _AutoScaling = true;
-        [Category("Box"), DefaultValue(false), Description("Active ou non la mise à l'échelle automatique par rapport aux propriétés d'affichage de l'ordinateur.")]
+        [Category("Box"), DefaultValue(true), Description("Active ou non la mise à l'échelle automatique par rapport aux propriétés d'affichage de l'ordinateur.")]
         public bool Autoscaling
         {
             get
@@ -1804,7 +1808,7 @@ namespace CalreVo.Controls
         public void BindData(object DataSource, string DataMember)
         {
             // Updates go to the source only through BoxText's explicit WriteValue. Durations use
-            // the decimal parse handler.
+            // their own parse handler.
             _BindData = new Binding("BoxText", DataSource, DataMember, true, DataSourceUpdateMode.Never);
             DataBindings.Add(_BindData);
 
@@ -1822,7 +1826,7 @@ namespace CalreVo.Controls
 
                 case eUniteBoxDataType.Duree:
                     _BindData.Format += new ConvertEventHandler(OnBindingFormat_Duree);
-                    _BindData.Parse += new ConvertEventHandler(OnBindingParse_Decimal);
+                    _BindData.Parse += new ConvertEventHandler(OnBindingParse_Duree);
                     break;
 
                 default:
@@ -1857,7 +1861,7 @@ namespace CalreVo.Controls
 
                 case eUniteBoxDataType.Duree:
                     _BindData.Format -= new ConvertEventHandler(OnBindingFormat_Duree);
-                    _BindData.Parse -= new ConvertEventHandler(OnBindingParse_Decimal);
+                    _BindData.Parse -= new ConvertEventHandler(OnBindingParse_Duree);
                     break;
 
                 default:
@@ -2426,7 +2430,14 @@ namespace CalreVo.Controls
                 return;
             }
             if (cevent.DesiredType != typeof(string))
-                cevent.Value = int.Parse(cevent.Value.ToString());
+            {
+                string l_Text = cevent.Value.ToString().Trim();
+                int l_Sep = l_Text.IndexOf(':');
+                if (l_Sep >= 0)
+                    cevent.Value = int.Parse(l_Text.Substring(0, l_Sep)) * 60 + int.Parse(l_Text.Substring(l_Sep + 1));
+                else
+                    cevent.Value = int.Parse(l_Text);
+            }
         }
 
         private void OnBindingFormat_Decimal(object sender, ConvertEventArgs cevent)

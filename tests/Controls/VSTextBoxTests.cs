@@ -63,6 +63,21 @@ namespace Tests.Controls
         }
 
         [Fact]
+        public void Unit_box_stores_a_typed_decimal()
+        {
+            FrenchCulture();
+            using (var box = new VSUniteTextBox { BoxDataType = eUniteBoxDataType.Decimal, DecimalDigits = 2 })
+            {
+                box.txt_Texte.Text = "12,5";
+                var e = new CancelEventArgs();
+                Raise(box.txt_Texte, "OnValidating", e);
+                Raise(box.txt_Texte, "OnValidated", EventArgs.Empty);
+                Assert.False(e.Cancel);
+                Assert.Equal("12.5", box.BoxText);
+            }
+        }
+
+        [Fact]
         public void Read_only_box_refuses_every_key()
         {
             using (var box = new VSTextBox { BoxDataType = eTextBoxDataType.String, ReadOnly = true })
