@@ -119,7 +119,7 @@ namespace CalreVo.Controls
             // The gradient is filled before base.OnPaint raises the Paint event, so Paint handlers
             // draw on top of it. It covers BackColor, which is painted earlier in
             // OnPaintBackground.
-            if (_ShowGradientColor)
+            if (_ShowGradientColor && this.ClientRectangle.Width > 0 && this.ClientRectangle.Height > 0)
             {
                 // Establish a rectangular brush. 
                 LinearGradientBrush myBrush = new LinearGradientBrush(this.ClientRectangle,
