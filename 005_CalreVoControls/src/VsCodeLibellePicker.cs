@@ -888,10 +888,9 @@ namespace CalreVo.Controls
                     sz2.Width = (int)Math.Round(sz2.Width * _XScaleFactor);
                     sz2.Height = (int)Math.Round(sz2.Height * _YScaleFactor);
 
-                    // txt_Code.Width has already been scaled by the previous layout pass and is
-                    // scaled again here. The button X values therefore move with the square of the
-                    // scale factor.
-                    int intTxtWidth = (int)Math.Round(txt_Code.Width * _XScaleFactor);
+                    // The unscaled box width is scaled here, as in f_Position_TextBox, so the button
+                    // X values follow the laid-out code box.
+                    int intTxtWidth = (int)Math.Round(_BoxWidth * _XScaleFactor);
                     int intSpace_Between = (int)Math.Round(_SizeBetweenRightButtons * _XScaleFactor);
 
                     if (_BoxLeft > -1)
@@ -944,7 +943,7 @@ namespace CalreVo.Controls
                     }
                     sz2.Width = (int)Math.Round(sz2.Width * _XScaleFactor);
                     sz2.Height = (int)Math.Round(sz2.Height * _YScaleFactor);
-                    int txtWidth = (int)Math.Round(txt_Code.Width * _XScaleFactor);
+                    int txtWidth = (int)Math.Round(_BoxWidth * _XScaleFactor);
 
                     if (_BoxLeft > -1)
                     {
@@ -1257,8 +1256,7 @@ namespace CalreVo.Controls
             else
             {
                 // Stored values always use a dot, which is swapped for the current culture's
-                // decimal separator before parsing. In a culture where the dot is the group
-                // separator, this also changes any group dots in typed text.
+                // decimal separator before parsing.
                 p_Text = p_Text.Replace(".", _NumberInfo.NumberDecimalSeparator);
                 try
                 {
@@ -1334,6 +1332,13 @@ namespace CalreVo.Controls
 
         private void f_ModifierBoxText_Decimal(string p_Text)
         {
+            // Text that still shows the stored value, rounded to DecimalDigits, keeps that value.
+            if (!string.IsNullOrEmpty(_BoxText) && p_Text == f_FilterString(f_Convertir_String_To_Double(_BoxText).ToString(_BoxFormat)))
+            {
+                return;
+            }
+            // Typed text uses the current culture; it is brought to the stored dot form first.
+            p_Text = p_Text.Replace(_NumberInfo.NumberGroupSeparator, "").Replace(_NumberInfo.NumberDecimalSeparator, ".");
             double Decimal;
             string Text;
 
@@ -1811,7 +1816,7 @@ namespace CalreVo.Controls
         [Description("Active ou non la mise à l'échelle automatique par rapport aux propriétés d'affichage de l'ordinateur.")]
 
         [Browsable(true)]
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public bool Autoscaling
         {
             get
@@ -2447,7 +2452,7 @@ namespace CalreVo.Controls
         [Description("Indique si l'espace du premier bouton droit est conservé.")]
 
         [Browsable(true)]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         public bool KeepRbtnSpace
         {
             get
@@ -2774,14 +2779,7 @@ namespace CalreVo.Controls
             }
             set
             {
-                if (_blnLibelleSeul)
-                {
-                    rdo_Selection.Text = value;
-                }
-                else
-                {
-                    _LabelText = value;
-                }
+                _LabelText = value;
                 Invalidate();
             }
         }
@@ -3114,8 +3112,8 @@ namespace CalreVo.Controls
 
         #region "Attribuer et récupérer la valeur"
         /// <summary>
-        /// Converts an untyped value for the current data type. For Integer, only a boxed int can
-        /// be unboxed; any other type, including long or decimal, throws and stores 0. A null value
+        /// Converts an untyped value for the current data type. For Integer, any numeric value that
+        /// fits an int is converted; anything else stores 0. A null value
         /// throws in the String branch.
         /// </summary>
         private void SetValue(object Value)
@@ -3126,7 +3124,7 @@ namespace CalreVo.Controls
                     {
                         try
                         {
-                            SetValue((int)Value);
+                            SetValue(Convert.ToInt32(Value));
                         }
                         catch
                         {
@@ -3507,7 +3505,7 @@ namespace CalreVo.Controls
                 // DataTable.Select expression on its own.
                 if (_strFiltrePermanent.Trim().Length > 0)
                 {
-                    _strExprRecherche = _strFiltrePermanent + " AND ";
+                    _strExprRecherche = "(" + _strFiltrePermanent + ") AND ";
                 }
                 // The code value is quoted and its apostrophes are doubled by PrepareString, so a
                 // code such as O'B stays a single string literal in the Select expression.
@@ -3614,12 +3612,11 @@ namespace CalreVo.Controls
             {
                 Demande_Filtrage(this, e);
             }
-            // An empty permanent filter combined with a non-empty event filter yields an
-            // expression that starts with " AND ".
+            // The event filter is joined with AND only when a permanent filter is set.
             _frmPicker.FiltreGrille = _strFiltrePermanent;
             if (e.Filtre.Trim().Length > 0)
             {
-                _frmPicker.FiltreGrille = _frmPicker.FiltreGrille + " AND " + e.Filtre;
+                _frmPicker.FiltreGrille = !string.IsNullOrWhiteSpace(_strFiltrePermanent) ? "(" + _frmPicker.FiltreGrille + ") AND (" + e.Filtre + ")" : e.Filtre;
             }
             _frmPicker.ds_ListeCodes = _dsSource;
             _frmPicker.Nom_DataTable = _strTableSource;
@@ -4255,11 +4252,11 @@ namespace CalreVo.Controls
 
         private void txt_Code_Validated(object sender, EventArgs e)
         {
-            // The display is refreshed before the typed text is normalized into BoxText, and the
-            // normalizing step itself redraws when the value changes.
+            // The typed text is normalized into BoxText first, then the display is refreshed from
+            // the stored value.
             _DataEntryValidated = true;
-            f_Afficher_Valeur();
             f_ModifierBoxText(txt_Code.Text);
+            f_Afficher_Valeur();
             if (Validated != null)
             {
                 Validated(this, e);
@@ -4355,7 +4352,7 @@ namespace CalreVo.Controls
             }
             else if (cevent.DesiredType != typeof(string))
             {
-                cevent.Value = decimal.Parse(cevent.Value.ToString());
+                cevent.Value = decimal.Parse(cevent.Value.ToString(), CultureInfo.InvariantCulture);
             }
         }
         #endregion
