@@ -333,7 +333,6 @@ namespace CalreVo.Controls
 							{
 								oCouleur = ((DataView)VsDataGridView.Datasource)[rowIndex][OwningColumn.BackgroundColorFieldReference];
 							}
-							oCouleur = ((DataView)VsDataGridView.Datasource)[rowIndex][OwningColumn.BackgroundColorFieldReference];
 						}
 						else
 						{
@@ -392,7 +391,7 @@ namespace CalreVo.Controls
 					// A numeric value is read as a packed ARGB integer.
 					if (t == typeof(int) || t == typeof(decimal) || t == typeof(int) || t == typeof(long))
 					{
-						cBkColor = Color.FromArgb((int)oCouleur);
+						cBkColor = Color.FromArgb(unchecked((int)Convert.ToInt64(oCouleur)));
 					}
 					else
 					{
