@@ -87,8 +87,8 @@ namespace CalreVo.Controls
             {
                 curval = false;
             }
-            // This cast throws if the cell value is DBNull or any other non-bool value.
-            editingControl.Checked =(bool)curval;
+            // DBNull or any other non-bool value counts as unchecked.
+            editingControl.Checked = curval is bool && (bool)curval;
         }
 
         public override void PositionEditingControl(bool setLocation, bool setSize, Rectangle cellBounds, Rectangle cellClip, DataGridViewCellStyle cellStyle, bool singleVerticalBorderAdded, bool singleHorizontalBorderAdded, bool isFirstDisplayedColumn, bool isFirstDisplayedRow)
@@ -146,7 +146,7 @@ namespace CalreVo.Controls
                     {
                         // The bool is boxed and compared with item.Code through Object.Equals, so
                         // a Code stored as a string or int never matches.
-                        if (System.Object.Equals(item.Code, (bool)value))
+                        if (System.Object.Equals(item.Code, value is bool && (bool)value))
                             index = item.ImageIndex;
                     }
                     if (index > -1)
