@@ -78,9 +78,8 @@ namespace CalreVo.Controls
                 editingControl.DropDownStyle = ComboBoxStyle.DropDownList;
                 editingControl.AutoCompleteSource = AutoCompleteSource.ListItems;
                 editingControl.AutoCompleteMode = AutoCompleteMode.Append;
-                // With no match in a fixed list, the first item is forced. This throws if the list
-                // is empty.
-                if (editingControl.SelectedValue == null)
+                // With no match in a fixed list, the first item is forced when the list has items.
+                if (editingControl.SelectedValue == null && editingControl.Liste is System.Collections.ICollection liste && liste.Count > 0)
                 {
                     editingControl.SelectedItem = editingControl.Liste[0];
                     editingControl.Text = editingControl.SelectedValue.ToString();

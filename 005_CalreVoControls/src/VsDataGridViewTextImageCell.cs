@@ -50,9 +50,9 @@ namespace CalreVo.Controls
                 dgvctruc.AutoCompleteSource = AutoCompleteSource.ListItems;
                 dgvctruc.AutoCompleteMode = AutoCompleteMode.Append;
 
-                // When the cell's value matches no item, the first list item is taken, so Liste
-                // must hold at least one item here.
-                if (dgvctruc.SelectedValue == null)
+                // When the cell's value matches no item, the first list item is taken when the
+                // list has items.
+                if (dgvctruc.SelectedValue == null && dgvctruc.Liste is System.Collections.ICollection liste && liste.Count > 0)
                 {
                     dgvctruc.SelectedItem = dgvctruc.Liste[0];
                     dgvctruc.Text = dgvctruc.SelectedValue.ToString();
