@@ -122,14 +122,14 @@ namespace CalreVo.Controls
                 }
             }
 
-            // Date and DateTime casts require oValue to be a DateTime. A null formatted value uses
-            // the current time, and other column types leave the control's type and date
-            // unchanged.
+            // Date and DateTime casts require oValue to be a DateTime. A null formatted value or a
+            // value that is not a date uses the current time, and other column types leave the
+            // control's type and date unchanged.
             switch (this.OwningColumn.ColumnType)
             {
                 case eTextBoxColumnType.Date:
                     oCntrl.BoxDataType = eDateTimeBoxDataType.Date;
-                    if (initialFormattedValue == null)
+                    if (initialFormattedValue == null || !(oValue is DateTime))
                         oDate = (DateTime)this.DefaultNewRowValue;
                     else
                         oDate = (DateTime)oValue;
@@ -137,7 +137,7 @@ namespace CalreVo.Controls
                     break;
                 case eTextBoxColumnType.DateTime:
                     oCntrl.BoxDataType = eDateTimeBoxDataType.DateTime;
-                    if (initialFormattedValue == null)
+                    if (initialFormattedValue == null || !(oValue is DateTime))
                         oDate = (DateTime)this.DefaultNewRowValue;
                     else
                         oDate = (DateTime)oValue;
@@ -241,16 +241,16 @@ namespace CalreVo.Controls
                             return ((TimeSpan)value).ToString(this.OwningColumn.CellTemplate.Style.Format);
                         case eTextBoxColumnType.IntTimeSpan:
                             // Minutes are shown as h:mm, so 90 gives "1:30" and -75 gives "-1:15".
-                            // The cast needs a boxed int.
-                            if ((int)value < 0)
+                            // The value is converted to a number of minutes.
+                            if (Convert.ToDouble(value) < 0)
                             {
-                                TimeSpan d = TimeSpan.FromMinutes(Math.Abs((int)value));
-                                return "-" + Math.Floor((decimal)d.Hours) + ":" + d.Minutes.ToString().PadLeft(2, '0');
+                                TimeSpan d = TimeSpan.FromMinutes(Math.Abs(Convert.ToDouble(value)));
+                                return "-" + Math.Floor((decimal)d.TotalHours) + ":" + d.Minutes.ToString().PadLeft(2, '0');
                             }
                             else
                             {
-                                TimeSpan s = TimeSpan.FromMinutes((int)value);
-                                return Math.Floor((decimal)s.Hours) + ":" + s.Minutes.ToString().PadLeft(2, '0');
+                                TimeSpan s = TimeSpan.FromMinutes(Convert.ToDouble(value));
+                                return Math.Floor((decimal)s.TotalHours) + ":" + s.Minutes.ToString().PadLeft(2, '0');
                             }
                         case eTextBoxColumnType.DateTime:
                             if (((DateTime)value) <= this.OwningColumn.MinDate)
@@ -273,13 +273,13 @@ namespace CalreVo.Controls
             VsDataGridViewDateTimeEditingControl oCntrl = this.DataGridView.EditingControl as VsDataGridViewDateTimeEditingControl;
 
             // Reads the editing control's TextBox2 text rather than formattedValue. Integer types
-            // return TotalMinutes as a double, so "02:15" gives 135.
+            // return TotalMinutes converted to the value type, so "02:15" gives 135.
             switch (this.ValueType.FullName)
             {
                 case "System.Int32":
                 case "System.Int64":
                 case "System.Int":
-                    return TimeSpan.Parse(oCntrl.TextBox2.Text).TotalMinutes;
+                    return Convert.ChangeType(TimeSpan.Parse(oCntrl.TextBox2.Text).TotalMinutes, this.ValueType);
                 case "System.TimeSpan":
                     return TimeSpan.Parse(oCntrl.TextBox2.Text);
                 default:
