@@ -119,7 +119,7 @@ namespace CalreVo.Controls
             // DateTime text.
             if (this.BoxDataType == eDateTimeBoxDataType.Time)
             {
-                return this.BoxDate.ToString("hh':'mm");
+                return this.BoxDate.ToString("HH':'mm");
             }
             else
             {
