@@ -86,8 +86,8 @@ namespace CalreVo.Controls
             }
             set
             {
-                // Any assignment sets the flag to true, so the grid can never clear it.
-                this.valueChanged = true;
+                // Stores the assigned value, so the grid can clear the flag.
+                this.valueChanged = value;
             }
         }
         public bool EditingControlWantsInputKey(System.Windows.Forms.Keys keyData, bool dataGridViewWantsInputKey)
