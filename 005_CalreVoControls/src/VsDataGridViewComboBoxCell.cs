@@ -90,9 +90,10 @@ namespace CalreVo.Controls
         public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
         {
             VsDataGridViewComboBoxEditingControl ctl = (VsDataGridViewComboBoxEditingControl)DataGridView.EditingControl;
-            // Null selection is stored as an empty string, which keeps the value a string.
+            // Null selection is stored as the typed text when the column allows input, else as an
+            // empty string, which keeps the value a string.
             if (ctl.SelectedValue == null)
-                return string.Empty;
+                return OwningColumn.AllowUserInput ? ctl.Text : string.Empty;
             else
                 return ctl.SelectedValue;
         }       

@@ -38,7 +38,7 @@ namespace CalreVo.Controls
                 dgvctruc.Liste = VsDataGridView.getEditControlDataList(this.OwningColumn.Index, rowIndex);
             }
 
-            dgvctruc.SelectedValue = this.DataGridView.Rows[rowIndex].Cells[this.OwningColumn.Index].Value.ToString();
+            dgvctruc.SelectedValue = Convert.ToString(this.DataGridView.Rows[rowIndex].Cells[this.OwningColumn.Index].Value);
             if (bla)
                 dgvctruc.DroppedDown = true;
 
@@ -147,7 +147,7 @@ namespace CalreVo.Controls
         {
             VsDataGridViewComboBoxEditingControl dgvctruc = (VsDataGridViewComboBoxEditingControl)this.DataGridView.EditingControl as VsDataGridViewComboBoxEditingControl;
             if (dgvctruc.SelectedValue == null)
-                return 0;
+                return this.OwningColumn.AllowUserInput ? (object)dgvctruc.Text : 0;
             else
                 return dgvctruc.SelectedValue;
         }
