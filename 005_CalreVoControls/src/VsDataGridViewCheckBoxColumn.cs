@@ -24,9 +24,9 @@ namespace CalreVo.Controls
                 // Va s'assurer que la cellule est une VsDataGridViewCheckBoxCell Cell
                 if (value != null && !value.GetType().IsAssignableFrom(typeof(VsDataGridViewCheckBoxCell)))
                     throw new InvalidCastException("VsDataGridViewCheckBoxCel");
-                // A fresh cell replaces any template that was passed in, so settings on the given
-                // template are lost.
-                base.CellTemplate = new VsDataGridViewCheckBoxCell();
+                // A check box cell template is kept; null or a base cell is replaced by a fresh
+                // cell.
+                base.CellTemplate = value as VsDataGridViewCheckBoxCell ?? new VsDataGridViewCheckBoxCell();
             }
         }
 

@@ -19,7 +19,7 @@ namespace CalreVo.Controls
             {
                 if (value != null && !value.GetType().IsAssignableFrom(typeof(VsDataGridViewDateTimeCell)))
                     throw new InvalidCastException("VsDataGridViewDateTimeCell");
-                base.CellTemplate = new VsDataGridViewDateTimeCell();
+                base.CellTemplate = value as VsDataGridViewDateTimeCell ?? new VsDataGridViewDateTimeCell();
             }
         }
     }
@@ -42,7 +42,7 @@ namespace CalreVo.Controls
             {
                 if (value != null && !value.GetType().IsAssignableFrom(typeof(VsDataGridViewTextImageCell)))
                     throw new InvalidCastException("VsDataGridViewTextImageCell");
-                base.CellTemplate = new VsDataGridViewTextImageCell();
+                base.CellTemplate = value as VsDataGridViewTextImageCell ?? new VsDataGridViewTextImageCell();
             }
         }
 
@@ -69,7 +69,7 @@ namespace CalreVo.Controls
             {
                 if (value != null && !value.GetType().IsAssignableFrom(typeof(VsDataGridViewTreeViewCell)))
                     throw new InvalidCastException("VsDataGridViewTreeViewCell");
-                base.CellTemplate = new VsDataGridViewTreeViewCell();
+                base.CellTemplate = value as VsDataGridViewTreeViewCell ?? new VsDataGridViewTreeViewCell();
             }
         }
     }

@@ -25,8 +25,8 @@ namespace CalreVo.Controls
                 // Va s'assurer que la cellule est une VsDataGridViewComboBoxCell Cell
                 if (value != null && !value.GetType().IsAssignableFrom(typeof(VsDataGridViewComboBoxCell)))
                     throw new InvalidCastException("VsDataGridViewComboBoxCell");
-                // Any valid template is replaced by a new cell.
-                base.CellTemplate = new VsDataGridViewComboBoxCell();
+                // A combo cell template is kept; null or a base cell is replaced by a new cell.
+                base.CellTemplate = value as VsDataGridViewComboBoxCell ?? new VsDataGridViewComboBoxCell();
             }
         }
     }

@@ -37,7 +37,7 @@ namespace CalreVo.Controls
                 {
                     throw new InvalidCastException("VsDataGridViewListeCell");
                 }
-                base.CellTemplate = new VsDataGridViewListeCell();
+                base.CellTemplate = value as VsDataGridViewListeCell ?? new VsDataGridViewListeCell();
             }
         }
     }

@@ -23,15 +23,15 @@ namespace CalreVo.Controls
 			// define to the type of value
 
 			Type vt = ValueType;
-			// float is edited as an integer box, while decimal and double get two decimals.
-			if (vt == typeof(int) || vt == typeof(float) || vt == typeof(byte))
+			// float, decimal and double are edited as a decimal box with two decimals.
+			if (vt == typeof(int) || vt == typeof(byte))
 			{
 				vscell.BoxDataType = eTextBoxDataType.Integer;
 				Style.Format = "G";
 			}
 			else
 			{
-				if (vt == typeof(decimal) || vt == typeof(double))
+				if (vt == typeof(decimal) || vt == typeof(double) || vt == typeof(float))
 				{
 					vscell.BoxDataType = eTextBoxDataType.Decimal;
 					Style.Format = "#0.00";
@@ -186,13 +186,13 @@ namespace CalreVo.Controls
 			}
 			set
 			{
-				// Whatever template passes the check, a new VsDataGridViewTextBoxCell is always
-				// installed rather than the value given.
+				// A VsDataGridViewTextBoxCell template is installed as given; null or a base cell
+				// (the base constructor's) installs a new VsDataGridViewTextBoxCell.
 				if (value != null && !value.GetType().IsAssignableFrom(typeof(VsDataGridViewTextBoxCell)))
 				{
 					throw new InvalidCastException("VsDataGridViewTextBoxCell");
 				}
-				base.CellTemplate = new VsDataGridViewTextBoxCell();
+				base.CellTemplate = value as VsDataGridViewTextBoxCell ?? new VsDataGridViewTextBoxCell();
 			}
 		}
 	}
