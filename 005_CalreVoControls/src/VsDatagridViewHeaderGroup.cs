@@ -33,8 +33,8 @@ namespace CalreVo.Controls
             _strNom = p_strNom;
             _strLibelle = p_strLibelle;
             _CurrentBounds = Rectangle.Empty;
-            // A null back colour means "use the default grey". The BackColor getter unboxes this
-            // field, so reading it before a colour has been set throws.
+            // A null back colour means "use the default grey". The BackColor getter returns that
+            // grey until a colour has been set.
             _backColor = null;
         }
         public void Dispose()
@@ -51,7 +51,7 @@ namespace CalreVo.Controls
         {
             get
             {
-                return (Color)_backColor;
+                return _backColor == null ? Color.FromArgb(255, 240, 240, 240) : (Color)_backColor;
             }
             set
             {
