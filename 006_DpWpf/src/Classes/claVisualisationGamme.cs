@@ -147,7 +147,7 @@ namespace DpWpf.Classes
             }
             if (this._Gamme != null)
             {
-                this._Gamme.Clear();
+                this._Gamme = new List<INoeudReelVisu>();
             }
         }
         /// <summary>
