@@ -25,8 +25,8 @@ public class BackgroundAffecteBesoin : IValueConverter
             {
                 return new SolidColorBrush(Color.FromRgb(0, 120, 215));
             }
-            // Any value of Affectes from 0 upward counts as assigned.
-            if (cellDisponibility.Affectes > -1)
+            // Any value of Affectes above 0 counts as assigned.
+            if (cellDisponibility.Affectes > 0)
             {
                 return _blueBrush;
             }
