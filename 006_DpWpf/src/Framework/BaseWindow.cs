@@ -40,13 +40,16 @@ namespace DpWpf.Framework
         }
 
         /// <summary>
-        /// Cleanup runs even if a later handler cancels the close, so a cancelled close leaves the
-        /// view model cleaned up and the scope disposed.
+        /// Cleanup runs only if no handler cancels the close, so a cancelled close leaves the
+        /// view model and the scope intact.
         /// </summary>
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
-            Cleanup();
             base.OnClosing(e);
+            if (!e.Cancel)
+            {
+                Cleanup();
+            }
         }
 
         public void Cleanup()

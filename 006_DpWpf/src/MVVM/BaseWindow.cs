@@ -32,13 +32,16 @@ namespace DpWpf.MVVM
         }
 
         /// <summary>
-        /// Cleanup runs even if a Closing handler later cancels the close.
+        /// Cleanup runs only if no Closing handler cancels the close.
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
         {
-            this.Cleanup();
-
             base.OnClosing(e);
+
+            if (!e.Cancel)
+            {
+                this.Cleanup();
+            }
         }
 
 

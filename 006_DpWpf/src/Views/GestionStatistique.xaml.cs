@@ -541,6 +541,11 @@ public partial class GestionStatistique : BaseWindow<GestionStatistiqueBesoinsRe
 
         protected override void OnClosing(CancelEventArgs e)
         {
+            base.OnClosing(e);
+            if (e.Cancel)
+            {
+                return;
+            }
             try
             {
                 // Annuler tous les scrolls en cours
@@ -561,10 +566,6 @@ public partial class GestionStatistique : BaseWindow<GestionStatistiqueBesoinsRe
             {
                 // Log mais ne pas empêcher la fermeture
                 Console.WriteLine(exception);
-            }
-            finally
-            {
-                base.OnClosing(e);
             }
         }
     }
