@@ -119,6 +119,12 @@ namespace DpWpf.Services
                 try
                 {
                     _isUpdating = true;
+                    // The jump replaces an offset still queued, so the next tick does not scroll
+                    // the slaves back to it.
+                    if (group.HasPendingUpdates)
+                    {
+                        group.QueueUpdate(correctedOffset);
+                    }
                     ImmediateSynchronizeSlaves(group, correctedOffset);
                 }
                 finally
