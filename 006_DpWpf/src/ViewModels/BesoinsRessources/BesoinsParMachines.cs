@@ -81,7 +81,7 @@ namespace DpWpf.ViewModels.BesoinsRessources
         /// The assigned sequence is copied into a new collection, so later changes to the source
         /// are not seen.
         /// </summary>
-        public IEnumerable<BesoinsMachine>? BesoinsMachine { get => _allBesoinsMachines; set => _allBesoinsMachines = new ObservableCollection<BesoinsMachine>(value); }
+        public IEnumerable<BesoinsMachine>? BesoinsMachine { get => _allBesoinsMachines; set => _allBesoinsMachines = value is null ? null : new ObservableCollection<BesoinsMachine>(value); }
     }
 
 }
