@@ -752,6 +752,7 @@ public class GestionStatistiqueBesoinsRessourcesViewModel : BaseViewModel
             // The dictionary is rebuilt in date order, then slot order, because display and
             // scrolling expect the slots in that order.
             machine.Value.Besoins = machine.Value.Besoins
+                                           .Where(kvp => _colDateCreneauValeur.ContainsKey(kvp.Key))
                                            .OrderBy(kvp => kvp.Key.Item1)
                                            .ThenBy(kvp => kvp.Key.Item2)
                                            .ToDictionary(kvp => kvp.Key, kvp => kvp.Value);
