@@ -204,6 +204,12 @@ namespace Interfaces
                     return false;
                 }
 
+                // A workbook cannot be written without at least one worksheet.
+                if (Creer_Feuille("Feuil1") == false)
+                {
+                    return false;
+                }
+
                 if (Enregistrer_Classeur(p_strChemin) == false)
                 {
                     return false;
@@ -538,6 +544,16 @@ namespace Interfaces
         /// </summary>
         public bool Selection_Entendue(string p_strNumColonneSrc, int p_intNumLigneSrc, string p_strNumColonneDest, int p_intNumLigneDest)
         {
+            if (_FeuilleCourante == null)
+            {
+                return false;
+            }
+            _SelectionCourante = _FeuilleCourante.Range(p_strNumColonneSrc + p_intNumLigneSrc.ToString() + ":" + p_strNumColonneDest + p_intNumLigneDest.ToString());
+            _SelectionHelper.Selection = _SelectionCourante;
+            if (_SelectionCourante == null)
+            {
+                return false;
+            }
             return true;
         }
 
@@ -571,6 +587,7 @@ namespace Interfaces
             {
                 return false;
             }
+            Result = Fusionner();
             return Result;
         }
 
@@ -586,6 +603,7 @@ namespace Interfaces
             {
                 return false;
             }
+            Result = Fusionner();
             return Result;
         }
 
@@ -745,7 +763,8 @@ namespace Interfaces
 
                 // Reads only the first non-empty cell of the range. It returns null when that
                 // value cannot be read as an object.
-                if(_Selection.FirstCellUsed().TryGetValue<object>(out res))
+                var Cellule = _Selection.FirstCellUsed();
+                if(Cellule != null && Cellule.TryGetValue<object>(out res))
                 {
                     return res;
                 }
@@ -755,7 +774,7 @@ namespace Interfaces
             set
             {
                 // The same value is assigned to every cell in the range.
-                _Selection.Value = (XLCellValue)value;
+                _Selection.Value = XLCellValue.FromObject(value);
             }
         }
         #endregion

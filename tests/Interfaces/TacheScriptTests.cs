@@ -172,5 +172,26 @@ namespace Tests.Interfaces
             Assert.DoesNotContain(w_Plages, p => p.EstPause);
             Assert.All(Script(40).Ressource.getPlageHoraireJour(Lundi.AddDays(5)), p => Assert.False(p.Travailler));
         }
+
+        [Fact]
+        public void A_script_creates_a_workbook_merges_a_range_by_letters_and_writes_it()
+        {
+            string w_strRepertoire = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+            System.IO.Directory.CreateDirectory(w_strRepertoire);
+            string w_strFichier = System.IO.Path.Combine(w_strRepertoire, "export.xlsx");
+            var w_oExcel = new Open_Xml_Helper();
+
+            Assert.True(w_oExcel.Creer_Classeur(w_strRepertoire, "export"));
+            Assert.True(System.IO.File.Exists(w_strFichier));
+            Assert.True(w_oExcel.Fusionner("A", 1, "C", 2));
+            w_oExcel.Selection_Courante.Value = "Total";
+            Assert.True(w_oExcel.Enregistrer_Classeur(w_strFichier));
+
+            using (var w_Classeur = new ClosedXML.Excel.XLWorkbook(w_strFichier))
+            {
+                Assert.True(w_Classeur.Worksheet(1).Cell("C2").IsMerged());
+                Assert.Equal("Total", w_Classeur.Worksheet(1).Cell("A1").GetString());
+            }
+        }
     }
 }
