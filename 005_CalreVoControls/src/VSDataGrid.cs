@@ -1024,6 +1024,24 @@ namespace CalreVo.Controls
                 }
             }
         }
+        /// <summary>
+        /// Left of the first column of the table style: only VSDataGridTextBoxColumn knows its Left,
+        /// so the first of them, less the widths before it, gives it. The filter and sum bars place
+        /// their boxes from it, so they follow the grid when it is scrolled sideways.
+        /// </summary>
+        internal int f_Get_Left_Premiere_Colonne()
+        {
+            int left = 0;
+            foreach (DataGridColumnStyle oColonne in TableStyles[0].GridColumnStyles)
+            {
+                if (oColonne is VSDataGridTextBoxColumn)
+                {
+                    return left + ((VSDataGridTextBoxColumn)oColonne).Left;
+                }
+                left -= oColonne.Width;
+            }
+            return left;
+        }
         internal int f_Get_RowCount()
         {
             string strTable = "";

@@ -659,18 +659,8 @@ namespace CalreVo.Controls
 
             DataGridTableStyle _Table = _DataGrid.TableStyles[0];
             DataGridColumnStyle ColStyle;
-            // The Left of the first VSDataGridTextBoxColumn, less the widths before it, gives the
-            // scroll offset for all boxes.
-            int Left = 0;
-            for (int firstIndex = 0; firstIndex < _Table.GridColumnStyles.Count; firstIndex++)
-            {
-                if (_Table.GridColumnStyles[firstIndex] is VSDataGridTextBoxColumn)
-                {
-                    Left += ((VSDataGridTextBoxColumn)_Table.GridColumnStyles[firstIndex]).Left;
-                    break;
-                }
-                Left -= _Table.GridColumnStyles[firstIndex].Width;
-            }
+            // The first column's Left gives the scroll offset for all boxes.
+            int Left = _DataGrid.f_Get_Left_Premiere_Colonne();
 
             for (int gridIndex = 0, loopTo = _Table.GridColumnStyles.Count - 1; gridIndex <= loopTo; gridIndex++)
             {

@@ -547,18 +547,8 @@ namespace CalreVo.Controls
             dt = _DataGrid.TableStyles[0];
             int loopTo = dt.GridColumnStyles.Count - 1;
             // Positions build up from the first column's own Left rather than from 0, so the boxes
-            // follow the grid when it is scrolled sideways. Only VSDataGridTextBoxColumn knows its
-            // Left, so the first of them, less the widths before it, gives the first column's.
-            int left = 0;
-            for (int i = 0; i <= loopTo; i++)
-            {
-                if (dt.GridColumnStyles[i] is VSDataGridTextBoxColumn)
-                {
-                    left += ((VSDataGridTextBoxColumn)dt.GridColumnStyles[i]).Left;
-                    break;
-                }
-                left -= dt.GridColumnStyles[i].Width;
-            }
+            // follow the grid when it is scrolled sideways.
+            int left = _DataGrid.f_Get_Left_Premiere_Colonne();
             for (int i = 0; i <= loopTo; i++)
             {
                 dtc = dt.GridColumnStyles[i];
