@@ -312,6 +312,14 @@ namespace CalreVo.Controls
         //Detection des caracteres de commande du DataGridView
         public Boolean EditingControlWantsInputKey(Keys keyData, Boolean dataGridViewWantsInputKey)
         {
+            return f_Garde_Touche(keyData);
+        }
+
+        /// <summary>
+        /// The arrow, paging, Home and End keys stay in a combo box that edits a cell.
+        /// </summary>
+        internal static Boolean f_Garde_Touche(Keys keyData)
+        {
             switch (keyData & Keys.KeyCode)
             {
                 case Keys.Left:

@@ -93,20 +93,7 @@ namespace CalreVo.Controls
         public bool EditingControlWantsInputKey(System.Windows.Forms.Keys keyData, bool dataGridViewWantsInputKey)
         {
             // The arrow, paging, Home and End keys stay in the combo box, as in the combo box cell.
-            switch (keyData & Keys.KeyCode)
-            {
-                case Keys.Left:
-                case Keys.Up:
-                case Keys.Down:
-                case Keys.Right:
-                case Keys.Home:
-                case Keys.End:
-                case Keys.PageDown:
-                case Keys.PageUp:
-                    return true;
-                default:
-                    return false;
-            }
+            return VsDataGridViewComboBoxEditingControl.f_Garde_Touche(keyData);
         }
         public Cursor EditingPanelCursor
         {
