@@ -132,11 +132,6 @@ namespace CalreVo.Controls
             base.Dispose(disposing);
         }
 
-        public void Dispose()
-        {
-            base.Dispose();
-        }
-
         /// <summary>
         /// Releases drawing resources and detaches the binding handlers added in BindData.
         /// </summary>

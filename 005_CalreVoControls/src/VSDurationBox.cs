@@ -318,10 +318,6 @@ namespace CalreVo.Controls
             //Durée max (366 jours) : 
             _MaxValue = 8784 * 60;
         }
-        public void Dispose()
-        {
-            base.Dispose();
-        }
         private void f_Liberer_Ressources()
         {
             //Severance des handlers
