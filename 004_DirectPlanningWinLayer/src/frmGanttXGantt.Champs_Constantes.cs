@@ -12,7 +12,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ToolsCS;
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     // Herite du formulaire Mdi	
     [global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]

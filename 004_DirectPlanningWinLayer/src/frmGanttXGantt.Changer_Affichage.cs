@@ -13,7 +13,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using NETRONIC.XGantt;
 using static ObvaLio.AppLayer.claAppPlanning;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
 	public partial class frmGanttXGantt : frmMDIRoot
 	{

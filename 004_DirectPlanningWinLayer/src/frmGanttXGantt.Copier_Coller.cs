@@ -7,7 +7,7 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using NETRONIC.XGantt;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     public partial class frmGanttXGantt : frmMDIRoot
     {

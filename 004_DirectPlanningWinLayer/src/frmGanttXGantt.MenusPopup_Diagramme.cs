@@ -8,7 +8,7 @@ using System.Drawing.Imaging;
 
 
 using System.Data;
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 	{
 	public partial class frmGanttXGantt: frmMDIRoot
 	{

@@ -1,6 +1,6 @@
 using System.Data;
 using Microsoft.VisualBasic.CompilerServices;
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     public partial class frmGanttXGantt : ObvaLio.WinLayer.frmMDIRoot
     {

@@ -20,7 +20,7 @@ using System.Runtime.Versioning;
 using System.Windows.Forms;
 using static ObvaLio.AppLayer.claAppPlanning;
 
-namespace ObvaLio.WinLayer
+namespace DirectPlanning.WinLayer
 {
     public partial class frmGanttXGantt : frmMDIRoot
     {
