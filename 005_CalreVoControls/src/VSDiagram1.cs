@@ -1301,7 +1301,7 @@ namespace CalreVo.Controls
 
          VSDiagramBox __Box;
          VSDiagramLink __Link;
-         bool ____IsAction = false;
+         bool __IsHit = false;
 
          base.OnMouseDown(e);
 
@@ -1337,12 +1337,12 @@ namespace CalreVo.Controls
                      BoxClick(this, new VSDiagramBoxClicEventArgs(__Box, e.Button, e.Location));
                }
 
-               ____IsAction = true;
+               __IsHit = true;
                break;
             }
          }
 
-         if (____IsAction)
+         if (__IsHit)
             return;
 
          while (__EnumStack.MoveNext())
@@ -1365,12 +1365,12 @@ namespace CalreVo.Controls
                      BoxClick(this, new VSDiagramBoxClicEventArgs(__Box, e.Button, e.Location));
                }
 
-               ____IsAction = true;
+               __IsHit = true;
                break;
             }
          }
 
-         if (____IsAction)
+         if (__IsHit)
             return;
 
          while (__EnumLinks.MoveNext())
@@ -1397,14 +1397,14 @@ namespace CalreVo.Controls
                   }
                }
 
-               ____IsAction = true;
+               __IsHit = true;
                break;
             }
          }
 
          // Only a click that hits nothing counts as a click on the empty diagram. The selection
          // was already cleared above when this was a single click.
-         if (!____IsAction)
+         if (!__IsHit)
          {
             this.Invalidate();
             if (DiagramClick != null)
