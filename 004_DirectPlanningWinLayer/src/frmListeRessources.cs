@@ -61,21 +61,21 @@ namespace DirectPlanning.WinLayer
 		private void InitializeComponent()
 		{
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(frmListeRessources));
-			((Control)pan_Bas).SuspendLayout();
+			pan_Bas.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)gri_Liste).BeginInit();
 			SuspendLayout();
-			((Control)pan_Bas).Location = new Point(0, 550);
-			((Control)pan_Bas).Size = new Size(970, 36);
-			((Control)btn_Fermer).Location = new Point(1246, 6);
+			pan_Bas.Location = new Point(0, 550);
+			pan_Bas.Size = new Size(970, 36);
+			btn_Fermer.Location = new Point(1246, 6);
 			grf_Liste.BtnVisible = true;
-			((Control)grf_Liste).Location = new Point(0, 61);
-			((Control)grf_Liste).Size = new Size(970, 24);
-			((Control)gri_Liste).Location = new Point(0, 85);
-			((Control)gri_Liste).Size = new Size(970, 465);
-			((Control)pnl_Filtres).Location = new Point(0, 31);
-			((Control)pnl_Filtres).Size = new Size(970, 30);
-			((Control)pnl_Filtres).Visible = false;
-			((Control)btn_Selectionner).Location = new Point(1159, 6);
+			grf_Liste.Location = new Point(0, 61);
+			grf_Liste.Size = new Size(970, 24);
+			gri_Liste.Location = new Point(0, 85);
+			gri_Liste.Size = new Size(970, 465);
+			pnl_Filtres.Location = new Point(0, 31);
+			pnl_Filtres.Size = new Size(970, 30);
+			pnl_Filtres.Visible = false;
+			btn_Selectionner.Location = new Point(1159, 6);
 			base.Affiche_Bouton_Colonnes = true;
 			base.Affiche_Bouton_Couleur = true;
 			base.Affiche_Bouton_Recherche_Taches = true;
@@ -84,11 +84,11 @@ namespace DirectPlanning.WinLayer
 			base.Icon = (Icon)resources.GetObject("$this.Icon");
 			base.Name = "frmListeRessources";
 			base.ShowIcon = true;
-			base.Controls.SetChildIndex((Control)(object)pan_Bas, 0);
-			base.Controls.SetChildIndex((Control)(object)pnl_Filtres, 0);
-			base.Controls.SetChildIndex((Control)(object)grf_Liste, 0);
-			base.Controls.SetChildIndex((Control)(object)gri_Liste, 0);
-			((Control)pan_Bas).ResumeLayout(performLayout: false);
+			base.Controls.SetChildIndex(pan_Bas, 0);
+			base.Controls.SetChildIndex(pnl_Filtres, 0);
+			base.Controls.SetChildIndex(grf_Liste, 0);
+			base.Controls.SetChildIndex(gri_Liste, 0);
+			pan_Bas.ResumeLayout(performLayout: false);
 			((System.ComponentModel.ISupportInitialize)gri_Liste).EndInit();
 			base.FormClosing += frmListeRessources_FormClosing;
 			base.FormClosing += frmListeRessources_Closing;
@@ -110,7 +110,7 @@ namespace DirectPlanning.WinLayer
 			}
 			else
 			{
-				_strNomClairTable = Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (Enum)(object)(eSousChapitreSysRegistre_General)10, (Enum)(object)(eCleSysRegistre_Ressource)3));
+				_strNomClairTable = Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum)eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, (Enum)eCleSysRegistre_Ressource.Ressource_Nom_machine));
 			}
 			// These are placeholders only. Formulaire_Generer_ListeChamp sets the colour column to
 			// 0 and the code column to 2 when the columns are built.
@@ -136,15 +136,15 @@ namespace DirectPlanning.WinLayer
 			_strFiltre = string.Empty;
 			// This is the registry location where the column widths of this list are saved and
 			// read.
-			_eChapitreSauvegarde = (Enum)(object)eChapitreSysRegistre.Spe;
-			_eSousChapitreSauvegarde = (Enum)(object)eSousChapitreSysRegistre_General.Liste_Ressource;
-			_eCleSauvegarde = (Enum)(object)eCleSysRegistre_Liste_Colonnes.Largeurs;
+			_eChapitreSauvegarde = (Enum)eChapitreSysRegistre.Spe;
+			_eSousChapitreSauvegarde = (Enum)eSousChapitreSysRegistre_General.Liste_Ressource;
+			_eCleSauvegarde = (Enum)eCleSysRegistre_Liste_Colonnes.Largeurs;
 			_oGestionRessource = new claAppGestionRessource(_oBag, _oPlanning);
 			_lstCalendriersAjoutes = new List<string>();
 			_blnActualiseCalendrier = false;
-			claAppGestionRoot p_claGestion = (claAppGestionRoot)(object)_oGestionRessource;
+			claAppGestionRoot p_claGestion = _oGestionRessource;
 			f_AddHandlers(ref p_claGestion);
-			_oGestionRessource = (claAppGestionRessource)(object)p_claGestion;
+			_oGestionRessource = (claAppGestionRessource)p_claGestion;
 			Formulaire_Initialiser();
 		}
 
@@ -234,7 +234,7 @@ namespace DirectPlanning.WinLayer
 				colonne = _tabListeColonnes.Find(_oPlanning.dsRessource.RESSOURCE.COD_RESSOURCEColumn.ColumnName);
 				if (_oPlanning.Mode_Service)
 				{
-					colonne.strTitre = Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (Enum)(object)(eSousChapitreSysRegistre_General)10, (Enum)(object)(eCleSysRegistre_Ressource)4));
+					colonne.strTitre = Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum)eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, (Enum)eCleSysRegistre_Ressource.Ressource_Intitule_code));
 				}
 				else
 				{
@@ -252,7 +252,7 @@ namespace DirectPlanning.WinLayer
 				colonne = _tabListeColonnes.Find(_oPlanning.dsRessource.RESSOURCE.LIB_RESSOURCEColumn.ColumnName);
 				if (_oPlanning.Mode_Service)
 				{
-					colonne.strTitre = Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (Enum)(object)(eSousChapitreSysRegistre_General)10, (Enum)(object)(eCleSysRegistre_Ressource)5));
+					colonne.strTitre = Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum)eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, (Enum)eCleSysRegistre_Ressource.Ressource_Intitule_libelle));
 				}
 				else
 				{
@@ -267,7 +267,7 @@ namespace DirectPlanning.WinLayer
 				colonne.intWidth = 150;
 				if (_oPlanning.Mode_Service)
 				{
-					colonne.strTitre = Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (Enum)(object)(eSousChapitreSysRegistre_General)10, (Enum)(object)(eCleSysRegistre_Ressource)1));
+					colonne.strTitre = Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum)eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, (Enum)eCleSysRegistre_Ressource.Nom_Code_Groupe_Ressource));
 				}
 				else
 				{
@@ -313,7 +313,7 @@ namespace DirectPlanning.WinLayer
 				colonne.strMapping = _oPlanning.dsRessource.RESSOURCE.SUP_LIB_GROUPEColumn.ColumnName;
 				if (_oPlanning.Mode_Service)
 				{
-					colonne.strTitre = Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (Enum)(object)(eSousChapitreSysRegistre_General)10, (Enum)(object)(eCleSysRegistre_Ressource)2));
+					colonne.strTitre = Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum)eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, (Enum)eCleSysRegistre_Ressource.Nom_Libelle_Groupe_Ressource));
 				}
 				else
 				{
@@ -499,7 +499,7 @@ namespace DirectPlanning.WinLayer
 					// be found.
 					if (colonne != null)
 					{
-						colonne.strTitre = Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (Enum)(object)(eSousChapitreSysRegistre_General)10, (Enum)(object)(eCleSysRegistre_Ressource)(intDebutLibelle + intParam - 1)));
+						colonne.strTitre = Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum)eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, (Enum)(eCleSysRegistre_Ressource)(intDebutLibelle + intParam - 1)));
 						// A parameter without a label stays hidden and cannot be chosen as a
 						// column.
 						if (colonne.strTitre.Trim().Length > 0)
@@ -511,9 +511,9 @@ namespace DirectPlanning.WinLayer
 							colonne.intWidth = 100;
 							// The registry value is unboxed as long before narrowing to int, since
 							// unboxing a boxed long directly to int or to the enum throws.
-							colonne.typType = f_SetTypeZone((eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (Enum)(object)(eSousChapitreSysRegistre_General)10, (Enum)(object)(eCleSysRegistre_Ressource)(intDebutType + intParam - 1)));
+							colonne.typType = f_SetTypeZone((eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum)eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, (Enum)(eCleSysRegistre_Ressource)(intDebutType + intParam - 1)));
 							colonne.ZeroValue = eTextBoxZero.ZeroNoEmpty;
-							colonne.StringFormat = f_SetFormatZone((eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (Enum)(object)(eSousChapitreSysRegistre_General)10, (Enum)(object)(eCleSysRegistre_Ressource)(intDebutType + intParam - 1)));
+							colonne.StringFormat = f_SetFormatZone((eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum)eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, (Enum)(eCleSysRegistre_Ressource)(intDebutType + intParam - 1)));
 							_tabListeColonnes.Set_Ordre_Colonne(colonne, intOrdre);
 							intOrdre++;
 						}
@@ -603,7 +603,7 @@ namespace DirectPlanning.WinLayer
 			// never used.
 			eNumTypeZone[] tabTypesParametres = new eNumTypeZone[11];
 			claAppGestionConfigRessource oConfigRessource = new claAppGestionConfigRessource(_oBag, _oPlanning);
-			((claAppGestionRoot)oConfigRessource).Lecture_Seule = true;
+			oConfigRessource.Lecture_Seule = true;
 			for (int i = 1; i <= 10; i++)
 			{
 				if (oConfigRessource.Label_Parametre(i).ToString().Trim().Length > 0)
@@ -623,9 +623,9 @@ namespace DirectPlanning.WinLayer
 				{
 					// Handlers are attached only while this object is in use, so its messages show
 					// as boxes over this form. They are removed at the end of the row.
-					claAppGestionRoot p_claGestion = (claAppGestionRoot)oGestionRessource;
+					claAppGestionRoot p_claGestion = oGestionRessource;
 					f_AddHandlers(ref p_claGestion);
-					oGestionRessource = (claAppGestionRessource)(object)p_claGestion;
+					oGestionRessource = (claAppGestionRessource)p_claGestion;
 					foreach (int intParam in lstParametres)
 					{
 						_oPlanning.dsRessource.RESSOURCE.DONNEE_PARAM_1Column.ColumnName.Replace_Format_LastInt(intParam.ToString());
@@ -669,9 +669,9 @@ namespace DirectPlanning.WinLayer
 					dataRow["SUP_LIB_GROUPE"] = oGestionRessource.Libelle_Section;
 					dataRow["SUP_LIB_UNITECAD"] = oGestionRessource.Libelle_Unite_Oeuvre_Cadence;
 					dataRow["SUP_LIB_UNITEOPE"] = oGestionRessource.Libelle_Unite_Oeuvre_Operatoire;
-					p_claGestion = (claAppGestionRoot)oGestionRessource;
+					p_claGestion = oGestionRessource;
 					f_RemoveHandlers(ref p_claGestion);
-					oGestionRessource = (claAppGestionRessource)(object)p_claGestion;
+					oGestionRessource = (claAppGestionRessource)p_claGestion;
 				}
 			}
 		}
@@ -685,7 +685,7 @@ namespace DirectPlanning.WinLayer
 			}
 			else
 			{
-				this.Text = _oBag.Local.GetText(Asy.Id_Res, "_#2270", "Liste des ressources '%1'", Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (Enum)(object)(eSousChapitreSysRegistre_General)10, (Enum)(object)(eCleSysRegistre_Ressource)3)));
+				this.Text = _oBag.Local.GetText(Asy.Id_Res, "_#2270", "Liste des ressources '%1'", Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum)eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, (Enum)eCleSysRegistre_Ressource.Ressource_Nom_machine)));
 			}
 		}
 
@@ -700,12 +700,12 @@ namespace DirectPlanning.WinLayer
 			{
 				// Grille_Selection_Change finds this button by its localised text, so the text
 				// here and the text there must come from the same resource key.
-				base.Formulaire_Ajoute_Reference(_oBag.Local.GetText(Asy.Id_Res, "_#2286", "Opérations associées"), (Image)My.Resources.Images.operation_2_16, delegate
+				base.Formulaire_Ajoute_Reference(_oBag.Local.GetText(Asy.Id_Res, "_#2286", "Opérations associées"), My.Resources.Images.operation_2_16, delegate
 				{
 					Action_ref_Operation();
 				});
 			}
-			base.Formulaire_Ajoute_Reference(_oBag.Local.GetText(Asy.Id_Res, "_#0810", "Calendrier"), (Image)My.Resources.Images.calendrier_16, delegate
+			base.Formulaire_Ajoute_Reference(_oBag.Local.GetText(Asy.Id_Res, "_#0810", "Calendrier"), My.Resources.Images.calendrier_16, delegate
 			{
 				Action_ref_Calendrier();
 			});
@@ -714,7 +714,7 @@ namespace DirectPlanning.WinLayer
 
 		protected override void Action_Modifier(bool p_Dupliquer, object p_Code)
 		{
-			claPalette p_oPalette = (claPalette)new claPaletteDP();
+			claPalette p_oPalette = new claPaletteDP();
 			frmDetailRessource frmDetail = new frmDetailRessource(_oBag, _oPlanning, this, p_oPalette);
 			// Consultation mode takes precedence over duplication.
 			if (_blnModeConsultation)
@@ -771,7 +771,7 @@ namespace DirectPlanning.WinLayer
 
 		protected override void Action_Nouveau()
 		{
-			claPalette p_oPalette = (claPalette)new claPaletteDP();
+			claPalette p_oPalette = new claPaletteDP();
 			frmDetailRessource frmDetail = new frmDetailRessource(_oBag, _oPlanning, this, p_oPalette);
 			// When the list is filtered by section, new resources are created in that section.
 			if (_strCodeGroupeRessource.Trim().Length > 0)
@@ -793,32 +793,32 @@ namespace DirectPlanning.WinLayer
 		{
 			// Handlers are taken off the current object before Factory replaces it through the ref
 			// argument, so the previous object keeps none.
-			claAppGestionRoot p_claGestion = (claAppGestionRoot)(object)_oGestionRessource;
+			claAppGestionRoot p_claGestion = _oGestionRessource;
 			f_RemoveHandlers(ref p_claGestion);
-			_oGestionRessource = (claAppGestionRessource)(object)p_claGestion;
+			_oGestionRessource = (claAppGestionRessource)p_claGestion;
 			if (claAppGestionRessource.Factory(_oPlanning, (string)p_Code, ref _oGestionRessource))
 			{
-				claAppGestionRoot p_claGestion2 = (claAppGestionRoot)(object)_oGestionRessource;
+				claAppGestionRoot p_claGestion2 = _oGestionRessource;
 				f_AddHandlers(ref p_claGestion2);
-				_oGestionRessource = (claAppGestionRessource)(object)p_claGestion2;
+				_oGestionRessource = (claAppGestionRessource)p_claGestion2;
 				int n_Ligne = -1;
-				((claAppGestionRoot)_oGestionRessource).Valider(ref n_Ligne);
-				if (((claAppGestionRoot)_oGestionRessource).Supprimer())
+				_oGestionRessource.Valider(ref n_Ligne);
+				if (_oGestionRessource.Supprimer())
 				{
 					_SaisieEnregistree = true;
 					_blnActualisePlanning = true;
 					_blnSuppression = true;
 					Formulaire_Charger_Grille();
 				}
-				p_claGestion2 = (claAppGestionRoot)(object)_oGestionRessource;
+				p_claGestion2 = _oGestionRessource;
 				f_RemoveHandlers(ref p_claGestion2);
-				_oGestionRessource = (claAppGestionRessource)(object)p_claGestion2;
+				_oGestionRessource = (claAppGestionRessource)p_claGestion2;
 			}
 		}
 
 		protected override void Action_Gestion_Couleur(eTypeActionCouleur eTypeActionCouleur)
 		{
-			if (!((claAppGestionRoot)_oGestionRessource).Action_Gestion_Couleur(eTypeActionCouleur))
+			if (!_oGestionRessource.Action_Gestion_Couleur(eTypeActionCouleur))
 			{
 				string text = _oBag.Local.GetText(Asy.Id_Res, "_#2253", "Une erreur est survenue lors de la modification des couleurs");
 				string caption = _oBag.Local.GetText(Asy.Id_Res, "_#2254", "Problème interne");
@@ -897,7 +897,7 @@ namespace DirectPlanning.WinLayer
 			{
 				// Only parameters with a non-empty label get a SUP_ display column; the others get
 				// none.
-				if (Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (Enum)(object)(eSousChapitreSysRegistre_General)10, (Enum)(object)(eCleSysRegistre_Ressource)(intParam + intDebutLibelle))).ToString().Trim().Length > 0)
+				if (Conversions.ToString(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum)eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, (Enum)(eCleSysRegistre_Ressource)(intParam + intDebutLibelle))).ToString().Trim().Length > 0)
 				{
 					// An existing column is removed first because DataColumnCollection.Add throws
 					// on a duplicate name. Re-adding it also lets the column type follow the
@@ -906,7 +906,7 @@ namespace DirectPlanning.WinLayer
 					{
 						_dsSource.Tables[_strMapping].Columns.Remove("SUP_DONNEE_PARAM_" + Conversions.ToString(intParam + 1));
 					}
-					_dsSource.Tables[_strMapping].Columns.Add(new DataColumn("SUP_DONNEE_PARAM_" + Conversions.ToString(intParam + 1), f_SetTypeZone((eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (Enum)(object)(eSousChapitreSysRegistre_General)10, (Enum)(object)(eCleSysRegistre_Ressource)(intDebutType + intParam)))));
+					_dsSource.Tables[_strMapping].Columns.Add(new DataColumn("SUP_DONNEE_PARAM_" + Conversions.ToString(intParam + 1), f_SetTypeZone((eNumTypeZone)(int)(long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum)eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, (Enum)(eCleSysRegistre_Ressource)(intDebutType + intParam)))));
 				}
 			}
 			f_Actualise_Data();
@@ -926,17 +926,17 @@ namespace DirectPlanning.WinLayer
 					// fails, the same message is shown.
 					if (claAppGestionRessource.Factory(_oPlanning, text, ref oGestionRessource) && oGestionRessource.Enregistrement.COD_UNITE_OEUVRE.Trim().Length > 0)
 					{
-						claAppGestionRoot p_claGestion = (claAppGestionRoot)oGestionRessource;
+						claAppGestionRoot p_claGestion = oGestionRessource;
 						f_AddHandlers(ref p_claGestion);
-						oGestionRessource = (claAppGestionRessource)(object)p_claGestion;
+						oGestionRessource = (claAppGestionRessource)p_claGestion;
 						frmListeOperations frmOperations = new frmListeOperations(_oBag, _oPlanning);
 						frmOperations.Filtre_Machine = Conversions.ToString(((DataGrid)gri_Liste)[num, _IdxColonneCode]);
 						frmOperations.Formulaire_Configurer(_ModeSaisie, "");
 						frmOperations.ShowDialog(this);
-						((DataTable)_oPlanning.dsRessource.UNITE_OEUVRE).Clear();
-						((DataTable)_oPlanning.dsRessource.UNITE_OEUVRE).Merge(((DataTable)_oPlanning.dsUniteOeuvre.UNITE_OEUVRE).Copy());
-						((DataTable)_oPlanning.dsActivite.ACTIVITE_RESSOURCE).Clear();
-						((DataTable)_oPlanning.dsActivite.ACTIVITE_RESSOURCE).Merge(((DataTable)_oPlanning.dsActiviteRessource.ACTIVITE_RESSOURCE).Copy());
+						_oPlanning.dsRessource.UNITE_OEUVRE.Clear();
+						_oPlanning.dsRessource.UNITE_OEUVRE.Merge(_oPlanning.dsUniteOeuvre.UNITE_OEUVRE.Copy());
+						_oPlanning.dsActivite.ACTIVITE_RESSOURCE.Clear();
+						_oPlanning.dsActivite.ACTIVITE_RESSOURCE.Merge(_oPlanning.dsActiviteRessource.ACTIVITE_RESSOURCE.Copy());
 						frmOperations.Dispose();
 					}
 					else
@@ -947,9 +947,9 @@ namespace DirectPlanning.WinLayer
 			}
 			// oGestionRessource is still null when no row is selected; f_RemoveHandlers ignores
 			// null.
-			claAppGestionRoot p_claGestion2 = (claAppGestionRoot)oGestionRessource;
+			claAppGestionRoot p_claGestion2 = oGestionRessource;
 			f_RemoveHandlers(ref p_claGestion2);
-			oGestionRessource = (claAppGestionRessource)(object)p_claGestion2;
+			oGestionRessource = (claAppGestionRessource)p_claGestion2;
 		}
 
 		/// <summary>
@@ -965,9 +965,9 @@ namespace DirectPlanning.WinLayer
 				string text = Conversions.ToString(((DataGrid)gri_Liste)[Ligne_Courante(), _IdxColonneCode]);
 				if (claAppGestionRessource.Factory(_oPlanning, text, ref oGestionRessource))
 				{
-					claAppGestionRoot p_claGestion = (claAppGestionRoot)(object)oGestionRessource;
+					claAppGestionRoot p_claGestion = oGestionRessource;
 					f_AddHandlers(ref p_claGestion);
-					oGestionRessource = (claAppGestionRessource)(object)p_claGestion;
+					oGestionRessource = (claAppGestionRessource)p_claGestion;
 					// Edit mode requires the list to be out of consultation and the user to have
 					// configurator level or the Tout_Planifier role. Otherwise the calendar opens
 					// read-only.
@@ -986,9 +986,9 @@ namespace DirectPlanning.WinLayer
 					{
 						_oPlanning.Actualise_Tache_Changement_Calendrier(frmCalendrier.GetListeDateModifiees);
 					}
-					p_claGestion = (claAppGestionRoot)(object)oGestionRessource;
+					p_claGestion = oGestionRessource;
 					f_RemoveHandlers(ref p_claGestion);
-					oGestionRessource = (claAppGestionRessource)(object)p_claGestion;
+					oGestionRessource = (claAppGestionRessource)p_claGestion;
 				}
 				frmCalendrier.dispose();
 			}
@@ -997,16 +997,14 @@ namespace DirectPlanning.WinLayer
 
 		private void _oGestionRessource_Message(string p_strMessage, string p_strTitre, MessageBoxButtons p_Boutons, MessageBoxOptions p_Options, MessageBoxDefaultButton p_BouttonDefaut, MessageBoxIcon p_Icon, AppGestionArg p_Args)
 		{
-			DialogResult retour = MessageBox.Show((IWin32Window)this, p_strMessage, p_strTitre, p_Boutons, p_Icon, p_BouttonDefaut, p_Options);
 			// The answer is handed back through p_Args so the management object can act on the
 			// user's choice.
-			p_Args.Retour = retour;
+			p_Args.Retour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon, p_BouttonDefaut, p_Options);
 		}
 
 		private void _oGestionRessource_Message_Court(string p_strMessage, string p_strTitre, MessageBoxButtons p_Boutons, MessageBoxIcon p_Icon, AppGestionArg p_Args)
 		{
-			DialogResult retour = MessageBox.Show((IWin32Window)this, p_strMessage, p_strTitre, p_Boutons, p_Icon);
-			p_Args.Retour = retour;
+			p_Args.Retour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon);
 		}
 
 		/// <summary>
@@ -1034,9 +1032,9 @@ namespace DirectPlanning.WinLayer
 		{
 			if (_oGestionRessource != null)
 			{
-				claAppGestionRoot p_claGestion = (claAppGestionRoot)(object)_oGestionRessource;
+				claAppGestionRoot p_claGestion = _oGestionRessource;
 				f_RemoveHandlers(ref p_claGestion);
-				_oGestionRessource = (claAppGestionRessource)(object)p_claGestion;
+				_oGestionRessource = (claAppGestionRessource)p_claGestion;
 			}
 			else
 			{
@@ -1050,9 +1048,9 @@ namespace DirectPlanning.WinLayer
 		/// </summary>
 		private void frmListeRessources_Closing(object sender, CancelEventArgs e)
 		{
-			claAppGestionRoot p_claGestion = (claAppGestionRoot)(object)_oGestionRessource;
+			claAppGestionRoot p_claGestion = _oGestionRessource;
 			f_RemoveHandlers(ref p_claGestion);
-			_oGestionRessource = (claAppGestionRessource)(object)p_claGestion;
+			_oGestionRessource = (claAppGestionRessource)p_claGestion;
 		}
 	}
 }
