@@ -534,7 +534,7 @@ namespace DirectPlanning.WinLayer
                 {
                     // Select(...)[0] throws when no label matches, and the cast throws on a DBNull
                     // code. Both cases land in the catch, which leaves the label empty.
-                    p_Row[strSUP_LIB_ENTITE] = ((DataTable)_oPlanning.dsEntite.ENTITE).Select(_oPlanning.dsEntite.ENTITE.NUM_ENTITEColumn.ColumnName + " = " + p_intEntite.ToString() + " AND " + _oPlanning.dsEntite.ENTITE.COD_ENTITEColumn.ColumnName + " = " + SqlTools.PrepareString(intCodeTemp, true), "", DataViewRowState.CurrentRows)[0][_oPlanning.dsEntite.ENTITE.LIB_ENTITEColumn.ColumnName];
+                    p_Row[strSUP_LIB_ENTITE] = _oPlanning.dsEntite.ENTITE.Select(_oPlanning.dsEntite.ENTITE.NUM_ENTITEColumn.ColumnName + " = " + p_intEntite.ToString() + " AND " + _oPlanning.dsEntite.ENTITE.COD_ENTITEColumn.ColumnName + " = " + SqlTools.PrepareString(intCodeTemp, true), "", DataViewRowState.CurrentRows)[0][_oPlanning.dsEntite.ENTITE.LIB_ENTITEColumn.ColumnName];
                 }
                 else
                 {
@@ -1002,7 +1002,7 @@ namespace DirectPlanning.WinLayer
                 int nRow;
                 int nLast;
 
-                nLast = ((DataTable)_oPlanning.dsEntite.ENTITE).Rows.Count - 1;
+                nLast = _oPlanning.dsEntite.ENTITE.Rows.Count - 1;
                 nRow = 0;
                 for (nRow = nLast; nRow >= 0; nRow--)
                 {
@@ -1097,7 +1097,7 @@ namespace DirectPlanning.WinLayer
                 {
                     // This expects the modified code to exist in ENTITE for that entity number,
                     // since Select(...)[0] throws otherwise.
-                    dataRow["SUP_LIB_ENTITE_" + e.NumEntiteModifiee.ToString()] = ((DataTable)_oPlanning.dsEntite.ENTITE)
+                    dataRow["SUP_LIB_ENTITE_" + e.NumEntiteModifiee.ToString()] = _oPlanning.dsEntite.ENTITE
                         .Select(_oPlanning.dsEntite.ENTITE.NUM_ENTITEColumn.ColumnName + " = " + e.NumEntiteModifiee.ToString()
                          + " AND " + _oPlanning.dsEntite.ENTITE.COD_ENTITEColumn.ColumnName + " = " + SqlTools.PrepareString(e.CodeEntiteModifiee, true)
                           , "", DataViewRowState.CurrentRows)[0][_oPlanning.dsEntite.ENTITE.LIB_ENTITEColumn.ColumnName];

@@ -799,7 +799,7 @@ namespace DirectPlanning.WinLayer
             strTri = _oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.LIB_GROUPE_RESSOURCEColumn.ColumnName + " ASC";
             // An empty filter returns all current rows sorted by label. Deleted rows are excluded
             // by CurrentRows.
-            var tblGroupesRessources = (dsGroupeRessource0.GROUPE_RESSOURCERow[])((DataTable)_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE).Select("", strTri, DataViewRowState.CurrentRows);
+            var tblGroupesRessources = (dsGroupeRessource0.GROUPE_RESSOURCERow[])_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Select("", strTri, DataViewRowState.CurrentRows);
 
             trv_Stock.BeginUpdate();
             trv_Stock.Nodes.Clear();
@@ -833,7 +833,7 @@ namespace DirectPlanning.WinLayer
                 // Récupérer les ressources appartenants à ce groupe
                 strCritere = _oPlanning.dsRessource.RESSOURCE.COD_GROUPE_RESSOURCEColumn.ColumnName + " = " + CalreVo.Kernel.SqlTools.PrepareString(r.COD_GROUPE_RESSOURCE, true);
                 strTri = _oPlanning.dsRessource.RESSOURCE.LIB_RESSOURCEColumn.ColumnName + " ASC";
-                foreach (dsRessource0.RESSOURCERow rr in (dsRessource0.RESSOURCERow[])((DataTable)_oPlanning.dsRessource.RESSOURCE).Select(strCritere, strTri, DataViewRowState.CurrentRows))
+                foreach (dsRessource0.RESSOURCERow rr in (dsRessource0.RESSOURCERow[])_oPlanning.dsRessource.RESSOURCE.Select(strCritere, strTri, DataViewRowState.CurrentRows))
                 {
                     // The source machine is excluded from the list. Null codes compare as empty.
                     if (CultureInfo.CurrentCulture.CompareInfo.Compare(rr.COD_RESSOURCE ?? "", ressourceOrigine.COD_RESSOURCE ?? "", CompareOptions.IgnoreCase | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreWidth) != 0)
