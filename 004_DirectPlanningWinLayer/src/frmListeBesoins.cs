@@ -404,18 +404,14 @@ namespace DirectPlanning.WinLayer
 		{
 			// The user's answer is passed back through p_Args.Retour, so the manager can act on it
 			// after the event returns.
-			DialogResult res = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon, p_BouttonDefaut, p_Options);
-
-			p_Args.Retour = res;
+			p_Args.Retour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon, p_BouttonDefaut, p_Options);
 		}
 
 		private void _oGestionBesoin_Message_Court(string p_strMessage, string p_strTitre, MessageBoxButtons p_Boutons, MessageBoxIcon p_Icon, AppGestionArg p_Args)
 		{
 			// The user's answer is passed back through p_Args.Retour, like the full message
 			// handler above.
-			DialogResult res = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon);
-
-			p_Args.Retour = res;
+			p_Args.Retour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon);
 		}
 
 		private void f_AddHandlers_GestionBesoin()

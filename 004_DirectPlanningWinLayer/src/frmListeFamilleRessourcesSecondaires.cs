@@ -384,15 +384,13 @@ namespace DirectPlanning.WinLayer
 
 		private void _oGestionFamilleRS_Message(string p_strMessage, string p_strTitre, MessageBoxButtons p_Boutons, MessageBoxOptions p_Options, MessageBoxDefaultButton p_BouttonDefaut, MessageBoxIcon p_Icon, AppGestionArg p_Args)
 		{
-			DialogResult oRetour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon, p_BouttonDefaut, p_Options);
 			// Passes the user's button choice back to the management object through p_Args.
-			p_Args.Retour = oRetour;
+			p_Args.Retour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon, p_BouttonDefaut, p_Options);
 		}
 
 		private void _oGestionFamilleRS_Message_Court(string p_strMessage, string p_strTitre, MessageBoxButtons p_Boutons, MessageBoxIcon p_Icon, AppGestionArg p_Args)
 		{
-			DialogResult oRetour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon);
-			p_Args.Retour = oRetour;
+			p_Args.Retour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon);
 		}
 
 		private void f_AddHandlers_GestionFamille()

@@ -208,7 +208,7 @@ namespace DirectPlanning.WinLayer
 
         protected override void Action_Rechercher_Taches()
         {
-            claZoneDonnee oZone = new claZoneDonnee("COD", "GROUPE_RESSOURCE", (System.Int32)1);
+            claZoneDonnee oZone = new claZoneDonnee("COD", "GROUPE_RESSOURCE", 1);
             string strCode = base.Grille_Get_Code_Courant();
 
             // Runs the task search in the main window for the current group's code.
@@ -256,14 +256,12 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private void _oGestionGroupeRessource_Message(string p_strMessage, string p_strTitre, MessageBoxButtons p_Boutons, MessageBoxOptions p_Options, MessageBoxDefaultButton p_BouttonDefaut, MessageBoxIcon p_Icon, AppLayer.AppGestionArg p_Args)
         {
-            DialogResult dlgRes = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon, p_BouttonDefaut, p_Options);
-            p_Args.Retour = dlgRes;
+            p_Args.Retour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon, p_BouttonDefaut, p_Options);
         }
 
         private void _oGestionGroupeRessource_Message_Court(string p_strMessage, string p_strTitre, MessageBoxButtons p_Boutons, MessageBoxIcon p_Icon, AppLayer.AppGestionArg p_Args)
         {
-            DialogResult dlgRes = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon);
-            p_Args.Retour = dlgRes;
+            p_Args.Retour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon);
         }
 
         /// <summary>

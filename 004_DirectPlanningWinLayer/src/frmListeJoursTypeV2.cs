@@ -53,7 +53,7 @@ namespace DirectPlanning.WinLayer
             //
             // btn_Fermer
             //
-            this.btn_Fermer.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right));
+            this.btn_Fermer.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.btn_Fermer.Location = new System.Drawing.Point(697, 6);
             //
             // grf_Liste
@@ -71,7 +71,7 @@ namespace DirectPlanning.WinLayer
             //
             // btn_Selectionner
             //
-            this.btn_Selectionner.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right));
+            this.btn_Selectionner.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.btn_Selectionner.Location = new System.Drawing.Point(610, 6);
             //
             // frmListeJoursTypeV2
@@ -662,16 +662,14 @@ namespace DirectPlanning.WinLayer
 
         private void _ClaJourType_Message(string p_strMessage, string p_strTitre, MessageBoxButtons p_Boutons, MessageBoxOptions p_Options, MessageBoxDefaultButton p_BouttonDefaut, MessageBoxIcon p_Icon, AppGestionArg p_Args)
         {
-            System.Windows.Forms.DialogResult Bt = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon, p_BouttonDefaut, p_Options);
             // The user's answer is handed back through p_Args so the management class can act on
             // it.
-            p_Args.Retour = Bt;
+            p_Args.Retour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon, p_BouttonDefaut, p_Options);
         }
 
         private void _ClaJourType_Message_Court(string p_strMessage, string p_strTitre, MessageBoxButtons p_Boutons, MessageBoxIcon p_Icon, AppGestionArg p_Args)
         {
-            System.Windows.Forms.DialogResult Bt = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon);
-            p_Args.Retour = Bt;
+            p_Args.Retour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon);
         }
         private void f_AddHandlers_Message()
         {

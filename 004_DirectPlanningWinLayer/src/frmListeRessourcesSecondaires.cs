@@ -607,8 +607,7 @@ namespace DirectPlanning.WinLayer
         {                     
             // The user's answer is written back into the arguments so the raising object can read
             // it.
-            System.Windows.Forms.DialogResult lngRetour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon, p_BouttonDefaut, p_Options);
-            p_Args.Retour = lngRetour;
+            p_Args.Retour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon, p_BouttonDefaut, p_Options);
         }
 
         private void _oGestionRessource_Message_Court(string p_strMessage, string p_strTitre, System.Windows.Forms.MessageBoxButtons p_Boutons, System.Windows.Forms.MessageBoxIcon p_Icon, AppLayer.AppGestionArg p_Args)
@@ -616,8 +615,7 @@ namespace DirectPlanning.WinLayer
 
             // The user's answer is written back into the arguments so the raising object can read
             // it.
-            DialogResult lngRetour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon);
-            p_Args.Retour = lngRetour;
+            p_Args.Retour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon);
         }
  						#endregion
 
