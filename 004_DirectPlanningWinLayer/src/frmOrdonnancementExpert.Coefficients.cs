@@ -211,8 +211,7 @@ namespace DirectPlanning.WinLayer
                 ((frmDetailOrdoPoidsTabou)f).Formulaire_Configurer_Coeff(eModeSaisie.Modification, (int)selectedRow.Cells[0].Value);
                 if (f.ShowDialog(this) == DialogResult.OK)
                 {
-                    COL_COEFF_ORDO_V3 tout = _oPlanning.SysRegistre.Get_Tous_Coefficient_Ordo_V3(_oPlanning.SysRegistre.QUALITE_RECHERCHE);
-                    gri_Coefficient.DataSource = tout;
+                    gri_Coefficient.DataSource = _oPlanning.SysRegistre.Get_Tous_Coefficient_Ordo_V3(_oPlanning.SysRegistre.QUALITE_RECHERCHE);
                 }
             }
         }
@@ -240,8 +239,7 @@ namespace DirectPlanning.WinLayer
             f.Formulaire_Configurer_Coeff(eModeSaisie.Ajout, 0);
             if (f.ShowDialog(this) == DialogResult.OK)
             {
-                COL_COEFF_ORDO_V3 tout = _oPlanning.SysRegistre.Get_Tous_Coefficient_Ordo_V3(_oPlanning.SysRegistre.QUALITE_RECHERCHE);
-                gri_Coefficient.DataSource = tout;
+                gri_Coefficient.DataSource = _oPlanning.SysRegistre.Get_Tous_Coefficient_Ordo_V3(_oPlanning.SysRegistre.QUALITE_RECHERCHE);
             }
         }
 
@@ -603,9 +601,8 @@ namespace DirectPlanning.WinLayer
             Action_restoreParametre();
             _frmOrdo.Action_Coefficient_Par_Defaut(_frmOrdo.trb_qualite.Value + 1);
             _frmOrdo.fm_enregistrerSession();
-            COL_COEFF_ORDO_V3 tout = _oPlanning.SysRegistre.Get_Tous_Coefficient_Ordo_V3(_oPlanning.SysRegistre.QUALITE_RECHERCHE);
             // Rebinds after the main form has regenerated the default coefficient sets.
-            gri_Coefficient.DataSource = tout;
+            gri_Coefficient.DataSource = _oPlanning.SysRegistre.Get_Tous_Coefficient_Ordo_V3(_oPlanning.SysRegistre.QUALITE_RECHERCHE);
 
             _frmOrdo._batch = false;
         }

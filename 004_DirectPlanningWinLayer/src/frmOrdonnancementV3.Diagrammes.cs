@@ -87,21 +87,21 @@ namespace DirectPlanning.WinLayer
 					switch (p_index_axeX)
 					{
 						case 0:
-							dblAbscisses[i] = (double)_param.EUi[j];
+							dblAbscisses[i] = _param.EUi[j];
 							break;
 						case 1:
 							// The lateness is rounded to a whole number before _oOrdo converts it,
 							// so any fractional part is lost.
-							dblAbscisses[i] = (double)_oOrdo.f_OrdoFlexibleIntegerToDouble((int)Math.Round(_param.ETi[j]));
+							dblAbscisses[i] = _oOrdo.f_OrdoFlexibleIntegerToDouble((int)Math.Round(_param.ETi[j]));
 							break;
 						case 2:
-							dblAbscisses[i] = (double)_oOrdo.f_OrdoFlexibleIntegerToDouble((int)Math.Round(Math.Max(0.0, _param.Lmax[j])));
+							dblAbscisses[i] = _oOrdo.f_OrdoFlexibleIntegerToDouble((int)Math.Round(Math.Max(0.0, _param.Lmax[j])));
 							break;
 						case 3:
 							// The end date is plotted as an OLE Automation date. That lets the
 							// DateTime value type and the "g" label format show it as a date.
 							dteIntermediaire = _oOrdo.f_OrdoFlexibleInteger2Date((int)Math.Round(_param.Cmax[j]));
-							dblAbscisses[i] = (double)dteIntermediaire.ToOADate();
+							dblAbscisses[i] = dteIntermediaire.ToOADate();
 							break;
 					}
 
@@ -109,17 +109,17 @@ namespace DirectPlanning.WinLayer
 					switch (p_index_axeY)
 					{
 						case 0:
-							dblOrdonnees[i] = (double)_param.EUi[j];
+							dblOrdonnees[i] = _param.EUi[j];
 							break;
 						case 1:
-							dblOrdonnees[i] = (double)_oOrdo.f_OrdoFlexibleIntegerToDouble((int)Math.Round(_param.ETi[j]));
+							dblOrdonnees[i] = _oOrdo.f_OrdoFlexibleIntegerToDouble((int)Math.Round(_param.ETi[j]));
 							break;
 						case 2:
-							dblOrdonnees[i] = (double)_oOrdo.f_OrdoFlexibleIntegerToDouble((int)Math.Round(Math.Max(0.0, _param.Lmax[j])));
+							dblOrdonnees[i] = _oOrdo.f_OrdoFlexibleIntegerToDouble((int)Math.Round(Math.Max(0.0, _param.Lmax[j])));
 							break;
 						case 3:
 							dteIntermediaire = _oOrdo.f_OrdoFlexibleInteger2Date((int)Math.Round(_param.Cmax[j]));
-							dblOrdonnees[i] = (double)dteIntermediaire.ToOADate();
+							dblOrdonnees[i] = dteIntermediaire.ToOADate();
 							break;
 					}
 				}

@@ -21,7 +21,7 @@ namespace DirectPlanning.WinLayer
         {
             if (s_DefInstance != null)
             {
-                ((global::System.ComponentModel.Component)s_DefInstance).Dispose();
+                s_DefInstance.Dispose();
                 s_DefInstance = null;
             }
         }

@@ -432,8 +432,7 @@ internal partial class frmOrdonnancementV3 : Form
 			num = 0;
 			// Values are copied in ranked order. array3 records each value's original rank
 			// position so it stays paired with its value through the sort.
-			int[] array5 = ordreSolution;
-			foreach (int num9 in array5)
+			foreach (int num9 in ordreSolution)
 			{
 				switch (num7)
 				{
