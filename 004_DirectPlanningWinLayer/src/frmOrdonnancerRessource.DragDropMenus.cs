@@ -31,16 +31,16 @@ namespace DirectPlanning.WinLayer
 
 			// The Tag of each grid holds its number (1 or 2) as a short. Target.Avant says whether
 			// the selection lands before or after this task.
-			Id_DB_Tache_Relative = f_getIdTacheDrop((short) ((Control) Target.Grid).Tag, Target.Row);
+			Id_DB_Tache_Relative = f_getIdTacheDrop((short)Target.Grid.Tag, Target.Row);
 
 			if (Source.Grid == Target.Grid)
 			{
 				/// definir si le drop est dans la sélection : on ne fait rien
-				if (((DataGridView) Source.Grid).SelectedRows.Count > 1 && Target.Row != -1) /// Pas de drag & drop dans la selection
+				if (Source.Grid.SelectedRows.Count > 1 && Target.Row != -1) /// Pas de drag & drop dans la selection
 				{
 					var isValid = true;
 
-					foreach (VSDataGridViewRow item in ((DataGridView) Source.Grid).SelectedRows)
+					foreach (VSDataGridViewRow item in Source.Grid.SelectedRows)
 					{
 						if (Target.Row == item.Index)
 						{
@@ -57,8 +57,8 @@ namespace DirectPlanning.WinLayer
 				}
 
 				/// Selection à déplacer
-				var lstListeSelectionLocale = f_getListeTache_FromGridSelection((short) ((Control) Source.Grid).Tag);
-				if ((short) ((Control) Source.Grid).Tag == 1)
+				var lstListeSelectionLocale = f_getListeTache_FromGridSelection((short)Source.Grid.Tag);
+				if ((short)Source.Grid.Tag == 1)
 					f_Action_DeplaceSelection(lstListeSelectionLocale, Id_DB_Tache_Relative, Target.Avant,
 						_strCodeRessourceGrille1);
 				else
@@ -73,10 +73,10 @@ namespace DirectPlanning.WinLayer
 			else
 			{
 				/// Selection à basculer sur la nouvelle ressource
-				var lstListeSelectionLocale = f_getListeTache_FromGridSelection((short) ((Control) Source.Grid).Tag);
+				var lstListeSelectionLocale = f_getListeTache_FromGridSelection((short)Source.Grid.Tag);
 				// Only a move from grid 2 to grid 1 passes true and the source code with the "
 				// [*]" suffix.
-				if ((short) ((Control) Source.Grid).Tag == 2)
+				if ((short)Source.Grid.Tag == 2)
 					f_Action_BasculeSelection(lstListeSelectionLocale, Id_DB_Tache_Relative, Target.Avant, true,
 						$"{_strCodeRessourceGrille2} [*]", _strCodeRessourceGrille1);
 				else
@@ -88,7 +88,7 @@ namespace DirectPlanning.WinLayer
 				_blnSuspendSelection = true;
 				// The cached id list and the grid selection are cleared together while
 				// _blnSuspendSelection is raised, so the two stay in step.
-				switch (((Control) Source.Grid).Tag)
+				switch (Source.Grid.Tag)
 				{
 					case 1:
 						_lstListeSelectionGrille1.Clear();

@@ -233,7 +233,7 @@ namespace DirectPlanning.WinLayer
 		{
 			_oXML_Origine = new claXMLListeParamOrdonnancerRessource();
 			_FormulaireCharge = false;
-			_oXML_Origine = (claXMLListeParamOrdonnancerRessource)_oListeParam.Get_New_ListeParam();
+			_oXML_Origine = _oListeParam.Get_New_ListeParam();
 			Formulaire_Saisie_Positionner(_oXML_Origine);
 		}
 
@@ -336,7 +336,7 @@ namespace DirectPlanning.WinLayer
 			w_order = _oListeParam.Liste_Champs_Perm.Count;
 			if (!(Selection_Positionner_Champs(p_oXML.Tableau_Champs, false, w_order)))
 			{
-				p_oXML = (claXMLListeParamOrdonnancerRessource)_oListeParam.Get_New_ListeParam();
+				p_oXML = _oListeParam.Get_New_ListeParam();
 				Selection_Positionner_Champs(p_oXML.Tableau_Champs, false, w_order);
 			}
 		}
