@@ -403,7 +403,7 @@ namespace DirectPlanning.WinLayer
 
         private void f_Choisir_Formule(bool p_blnReglage, bool p_blnActivation)
         {
-            VSTextBox w_txt = p_blnReglage ? (VSTextBox)txt_Expert_Reglage : txt_Expert_Cadence;
+            VSTextBox w_txt = p_blnReglage ? txt_Expert_Reglage : txt_Expert_Cadence;
             int w_idCourant = p_blnReglage ? _oclaActiviteRessource.Identifiant_Methode_Calcul_Reglage : _oclaActiviteRessource.Identifiant_Methode_Calcul_Cadence;
             int w_id = f_Affiche_Picker_Methode_Calcul(w_txt, w_idCourant, p_blnReglage ? eTypeMethodeCalcul.TempsReglage : eTypeMethodeCalcul.Cadence, p_blnActivation);
             if (w_id == -1)

@@ -67,7 +67,7 @@ namespace DirectPlanning.WinLayer
 			//
 			//btn_OK
 			//
-			this.btn_OK.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+			this.btn_OK.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
 			this.btn_OK.BackColor = System.Drawing.SystemColors.Control;
 			this.btn_OK.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.btn_OK.FlatStyle = System.Windows.Forms.FlatStyle.System;
@@ -96,7 +96,7 @@ namespace DirectPlanning.WinLayer
 			//
 			//btn_Ajouter_Nouveau
 			//
-			this.btn_Ajouter_Nouveau.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+			this.btn_Ajouter_Nouveau.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
 			this.btn_Ajouter_Nouveau.BackColor = System.Drawing.SystemColors.Control;
 			this.btn_Ajouter_Nouveau.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.btn_Ajouter_Nouveau.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -114,7 +114,7 @@ namespace DirectPlanning.WinLayer
 			//
 			//btn_Annuler
 			//
-			this.btn_Annuler.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+			this.btn_Annuler.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
 			this.btn_Annuler.BackColor = System.Drawing.SystemColors.Control;
 			this.btn_Annuler.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.btn_Annuler.FlatStyle = System.Windows.Forms.FlatStyle.System;
@@ -129,7 +129,7 @@ namespace DirectPlanning.WinLayer
 			//
 			//btn_Ajouter
 			//
-			this.btn_Ajouter.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+			this.btn_Ajouter.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
 			this.btn_Ajouter.BackColor = System.Drawing.SystemColors.Control;
 			this.btn_Ajouter.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.btn_Ajouter.FlatStyle = System.Windows.Forms.FlatStyle.System;
@@ -250,7 +250,7 @@ namespace DirectPlanning.WinLayer
 			//
 			//btn_Dupliquer_Selection
 			//
-			this.btn_Dupliquer_Selection.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+			this.btn_Dupliquer_Selection.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
 			this.btn_Dupliquer_Selection.BackColor = System.Drawing.SystemColors.Control;
 			this.btn_Dupliquer_Selection.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.btn_Dupliquer_Selection.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

@@ -69,7 +69,7 @@ public class frmPickerCouleur_Ligne_Ordonnancement : Form
 		// 
 		//btn_Annuler
 		// 
-		this.btn_Annuler.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right);
+		this.btn_Annuler.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 		this.btn_Annuler.Location = new System.Drawing.Point(519, 92);
 		this.btn_Annuler.Name = "btn_Annuler";
 		this.btn_Annuler.Size = new System.Drawing.Size(75, 23);
@@ -79,7 +79,7 @@ public class frmPickerCouleur_Ligne_Ordonnancement : Form
 		// 
 		//btn_OK
 		// 
-		this.btn_OK.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right);
+		this.btn_OK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 		this.btn_OK.Location = new System.Drawing.Point(438, 92);
 		this.btn_OK.Name = "btn_OK";
 		this.btn_OK.Size = new System.Drawing.Size(75, 23);
@@ -356,11 +356,11 @@ public class frmPickerCouleur_Ligne_Ordonnancement : Form
 			// The type keys for the ten task zones are consecutive enum values. For example, i = 3
 			// reads RES_TYPE_ZONE_TACHE_PERSO_1 + 2. Only zones of colour type are listed, and
 			// their labels come from the matching RES_TACHE_PRJ_PARAM key.
-			keyRegistreTache = (eCleSysRegistre_Taches)(eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE + (i - 1));
+			keyRegistreTache = eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1_TYPEDEZONE + (i - 1);
 			// On affiche le param seulement si il est de type couleur
 			if (claDataZoneParametrable.GetTypeZone((long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES, keyRegistreTache)) == eNumTypeZone.PERSO_COULEUR)
 			{
-				keyRegistreTache = (eCleSysRegistre_Taches)(eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1 + (i - 1));
+				keyRegistreTache = eCleSysRegistre_Taches.L_CLE_TACHE_ZONE_1 + (i - 1);
 				strLib = strResgistre + " > " + _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.L_SOUSCHAPITRE_TACHES_CONFIGURABLES, keyRegistreTache).ToString();
 				_tab_source_Couleur_Tache.Add(Combos_NewZone_Tache_Param(i, strLib));
 			}
@@ -451,11 +451,11 @@ public class frmPickerCouleur_Ligne_Ordonnancement : Form
 		{
 			// Same consecutive-key scheme as the task zones, using RES_TYPE_ZONE_RESS_PERSO_1 and
 			// RES_RESS_PRJ_PARAM_1.
-			keyRegistre_Ressource = (eCleSysRegistre_Ressource)(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur1 + (p - 1));
+			keyRegistre_Ressource = eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur1 + (p - 1);
 			// On affiche le param seulement si il est de type couleur
 			if (claDataZoneParametrable.GetTypeZone((long)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, keyRegistre_Ressource)) == eNumTypeZone.PERSO_COULEUR)
 			{
-				keyRegistre_Ressource = (eCleSysRegistre_Ressource)(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur1 + (p - 1));
+				keyRegistre_Ressource = eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur1 + (p - 1);
 				strLib = strResgistre + " > " + _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.SC_General_ZonesDefaut, keyRegistre_Ressource).ToString();
 				_tab_source_Couleur_Tache.Add(Combos_NewZone_Ressource_Param(1, p, strLib));
 			}

@@ -76,7 +76,7 @@ namespace DirectPlanning.WinLayer
 			// 
 			// btn_Ok
 			// 
-			this.btn_Ok.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.btn_Ok.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
 			this.btn_Ok.Location = new System.Drawing.Point(370, 114);
 			this.btn_Ok.Name = "btn_Ok";
 			this.btn_Ok.Size = new System.Drawing.Size(75, 23);
@@ -86,7 +86,7 @@ namespace DirectPlanning.WinLayer
 			// 
 			// btn_Annuler
 			// 
-			this.btn_Annuler.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.btn_Annuler.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
 			this.btn_Annuler.Location = new System.Drawing.Point(451, 114);
 			this.btn_Annuler.Name = "btn_Annuler";
 			this.btn_Annuler.Size = new System.Drawing.Size(75, 23);
@@ -149,7 +149,7 @@ namespace DirectPlanning.WinLayer
 			// 
 			// btn_EffaceTout
 			// 
-			this.btn_EffaceTout.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.btn_EffaceTout.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
 			this.btn_EffaceTout.Location = new System.Drawing.Point(12, 114);
 			this.btn_EffaceTout.Name = "btn_EffaceTout";
 			this.btn_EffaceTout.Size = new System.Drawing.Size(75, 23);

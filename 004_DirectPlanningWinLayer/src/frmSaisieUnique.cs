@@ -44,7 +44,7 @@ namespace DirectPlanning.WinLayer
 			//
 			//btn_Annuler
 			//
-			this.btn_Annuler.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+			this.btn_Annuler.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
 			this.btn_Annuler.Location = new System.Drawing.Point(489, 49);
 			this.btn_Annuler.Name = "btn_Annuler";
 			this.btn_Annuler.Size = new System.Drawing.Size(75, 23);
@@ -54,7 +54,7 @@ namespace DirectPlanning.WinLayer
 			//
 			//btn_OK
 			//
-			this.btn_OK.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+			this.btn_OK.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
 			this.btn_OK.Location = new System.Drawing.Point(408, 49);
 			this.btn_OK.Name = "btn_OK";
 			this.btn_OK.Size = new System.Drawing.Size(75, 23);
