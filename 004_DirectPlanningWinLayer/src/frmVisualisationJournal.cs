@@ -149,8 +149,7 @@ namespace DirectPlanning.WinLayer
 					if (File.Exists(strPath))
 					{
 						string strJournal = File.ReadAllText(strPath);
-						var dtb = f_Transforme_Journal(strJournal);
-						dtgJournal.Datasource = dtb;
+						dtgJournal.Datasource = f_Transforme_Journal(strJournal);
 						// Errors are tested first because any error line also sets the warning
 						// flag.
 						if (_blnErreurDansJournal)
