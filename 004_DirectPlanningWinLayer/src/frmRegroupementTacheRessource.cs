@@ -73,10 +73,10 @@ namespace DirectPlanning.WinLayer
             foreach (dsRessource0.RESSOURCERow w_Row in _oPlanning.dsRessource.RESSOURCE.Where(r => r.RowState != DataRowState.Deleted).OrderBy(r => r.COD_RESSOURCE))
                 lst_Ressources.Items.Add(w_Row.COD_RESSOURCE, string.Equals(w_Row.COD_RESSOURCE, p_Code_Ressource, StringComparison.OrdinalIgnoreCase));
             int w_Mode = _oPlanning.SysRegistre.Mode_Deplacement_Grouper;
-            (w_Mode == 0 ? rdo_Amont : w_Mode == 2 ? rdo_Aval : rdo_Tout).Checked = true;
+            (w_Mode == (int)claAppGestionTache.eTypeDeplacementGrouper.Amont ? rdo_Amont : w_Mode == (int)claAppGestionTache.eTypeDeplacementGrouper.Aval ? rdo_Aval : rdo_Tout).Checked = true;
         }
 
-        private int Type_Regroupement => rdo_Amont.Checked ? 0 : rdo_Aval.Checked ? 2 : 1;
+        private int Type_Regroupement => rdo_Amont.Checked ? (int)claAppGestionTache.eTypeDeplacementGrouper.Amont : rdo_Aval.Checked ? (int)claAppGestionTache.eTypeDeplacementGrouper.Aval : (int)claAppGestionTache.eTypeDeplacementGrouper.Aussi_Grouper;
 
         private void btn_OK_Click(object sender, EventArgs e)
         {
@@ -104,7 +104,7 @@ namespace DirectPlanning.WinLayer
             List<long> w_lstTraitees = new List<long>();
             var w_Taches = _oPlanning.dsTache.TACHE
                 .Where(t => t.RowState != DataRowState.Deleted && !t.FLAG_TACHE_A_PLANIFIER && p_lstRessources.Contains(t.COD_RESSOURCE, StringComparer.OrdinalIgnoreCase))
-                .OrderBy(t => Type_Regroupement == 0 ? -t.DATE_DEBUT_TACHE.Ticks : t.DATE_DEBUT_TACHE.Ticks).Select(t => t.ID_TACHE).ToList();
+                .OrderBy(t => Type_Regroupement == (int)claAppGestionTache.eTypeDeplacementGrouper.Amont ? -t.DATE_DEBUT_TACHE.Ticks : t.DATE_DEBUT_TACHE.Ticks).Select(t => t.ID_TACHE).ToList();
             foreach (long w_IdTache in w_Taches)
             {
                 claAppGestionTache w_oTache = null;
@@ -137,9 +137,9 @@ namespace DirectPlanning.WinLayer
         {
             switch (Type_Regroupement)
             {
-                case 0:
+                case (int)claAppGestionTache.eTypeDeplacementGrouper.Amont:
                     return p_oTache.Reporter_Parents(true, p_lstTraitees);
-                case 2:
+                case (int)claAppGestionTache.eTypeDeplacementGrouper.Aval:
                     return p_oTache.Reporter_Enfants(true, p_lstTraitees);
                 default:
                     List<claAppGestionTache> w_Suivantes = p_oTache.Reporter_Enfants(true, p_lstTraitees);
