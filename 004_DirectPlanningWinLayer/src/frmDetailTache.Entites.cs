@@ -683,7 +683,7 @@ namespace DirectPlanning.WinLayer
 
             if (CultureInfo.CurrentCulture.CompareInfo.Compare(oCtlCodeLib.Table, "ENTITE", CompareOptions.IgnoreCase | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreWidth) == 0)
 			{
-				oCtlCodeLib.Filtre_Permanent = "NUM_ENTITE = " + ((Control) (VsCodeLibellePicker)sender).Tag.ToString();
+				oCtlCodeLib.Filtre_Permanent = "NUM_ENTITE = " + ((VsCodeLibellePicker)sender).Tag.ToString();
 				oCtlCodeLib.SupprimmeFiltre(-1);
 				oCtlCodeLib.SupprimmeOption(-1);
                 // If the configuration cannot be loaded, the picker keeps only the permanent
@@ -700,13 +700,13 @@ namespace DirectPlanning.WinLayer
 						// A filter is added for each lower, non-zero entity picker whose link is
 						// active in the current configuration. The picker's current code and label
 						// become the filter values.
-						if ((int) ((Control) oCtlCodeLibLib).Tag < (int) ((Control) (VsCodeLibellePicker)sender).Tag && (int) ((Control) oCtlCodeLibLib).Tag != 0 && claAppGestionConfigEntite.Factory(_oPlanning,((int)((Control) oCtlCodeLibLib).Tag), ref oConfigPere, false) && (oConfigCourant.get_Liaison_Active(((int) ((Control) oCtlCodeLibLib).Tag))))
+						if ((int) oCtlCodeLibLib.Tag < (int) ((VsCodeLibellePicker)sender).Tag && (int) oCtlCodeLibLib.Tag != 0 && claAppGestionConfigEntite.Factory(_oPlanning,((int)oCtlCodeLibLib.Tag), ref oConfigPere, false) && (oConfigCourant.get_Liaison_Active(((int) oCtlCodeLibLib.Tag))))
 						{
                             // Column names for a level are built from the level-1 link column
                             // names and that picker's Tag.
-                            string strColLiaisonCode = _oPlanning.dsEntite.ENTITE.COD_ENTITE_LIEE_1Column.ColumnName.Replace_Format_LastInt(((Control) oCtlCodeLibLib).Tag.ToString());
-                            string strColLiaisonLib = _oPlanning.dsEntite.ENTITE.SUP_LIB_ENTITE_1Column.ColumnName.Replace_Format_LastInt(((Control) oCtlCodeLibLib).Tag.ToString());
-                            oCtlCodeLib.Ajoute_Filtre_Code_Libelle(((int) ((Control) oCtlCodeLibLib).Tag), oCtlCodeLibLib.Label_Texte, strColLiaisonCode, strColLiaisonLib, oConfigPere.Enregistrement.LABEL_COD_ENTITE, oConfigPere.Enregistrement.LABEL_LIB_ENTITE, oCtlCodeLibLib.GetCode(), oCtlCodeLibLib.GetLibelle(), "");
+                            string strColLiaisonCode = _oPlanning.dsEntite.ENTITE.COD_ENTITE_LIEE_1Column.ColumnName.Replace_Format_LastInt(oCtlCodeLibLib.Tag.ToString());
+                            string strColLiaisonLib = _oPlanning.dsEntite.ENTITE.SUP_LIB_ENTITE_1Column.ColumnName.Replace_Format_LastInt(oCtlCodeLibLib.Tag.ToString());
+                            oCtlCodeLib.Ajoute_Filtre_Code_Libelle(((int) oCtlCodeLibLib.Tag), oCtlCodeLibLib.Label_Texte, strColLiaisonCode, strColLiaisonLib, oConfigPere.Enregistrement.LABEL_COD_ENTITE, oConfigPere.Enregistrement.LABEL_LIB_ENTITE, oCtlCodeLibLib.GetCode(), oCtlCodeLibLib.GetLibelle(), "");
 						}
 					}
 				}

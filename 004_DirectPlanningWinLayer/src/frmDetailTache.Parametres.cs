@@ -20,7 +20,7 @@ namespace DirectPlanning.WinLayer
         private void f_Ajoute_Picker_Element_Technique(int p_NumTechnique, ref claAppGestionConfigElementTechnique p_claTechnique)
         {
             var p_code = new VsCodeLibellePicker();
-            p_code.Source = (DataSet)_oPlanning.dsElementTechnique;
+            p_code.Source = _oPlanning.dsElementTechnique;
             p_code.Table = "ELEMENT_TECHNIQUE";
             // The name "TECHNIQUE_n" and the Tag n identify the element number in the shared
             // handlers.
@@ -70,7 +70,7 @@ namespace DirectPlanning.WinLayer
                 BorderStyle = BorderStyle.FixedSingle
             };
             p_code.PerformLayout();
-            p_code.Source = (DataSet)_oPlanning.dsEntite;
+            p_code.Source = _oPlanning.dsEntite;
             p_code.Table = "ENTITE";
             p_code.Name = "ENTITE_TACHE";
             p_code.Code_Localisation = "";
@@ -93,7 +93,7 @@ namespace DirectPlanning.WinLayer
                 BorderStyle = BorderStyle.FixedSingle
             };
             p_code.PerformLayout();
-            p_code.Source = (DataSet)_oPlanning.dsEntite;
+            p_code.Source = _oPlanning.dsEntite;
             p_code.Table = "ENTITE";
             // f_Positionne_Entites looks up the picker by the name "ENTITE_n", so the name must
             // keep this form.
@@ -137,7 +137,7 @@ namespace DirectPlanning.WinLayer
             };
             p_code.PerformLayout();
 
-            p_code.Source = (DataSet)_oPlanning.dsTache;
+            p_code.Source = _oPlanning.dsTache;
             p_code.Table = "TACHE_INFO_PROCESS";
             p_code.Name = "INFORMATION_" + p_ConfigInformationProcess.Numero.ToString();
             p_code.Code_Localisation = "";
@@ -313,8 +313,7 @@ namespace DirectPlanning.WinLayer
             flp_Parametres.Controls.Clear();
             if (claAppGestionConfigEntite.Factory(_oPlanning, p_intNumEntite, ref l_claConfigEntite, false) == true && l_claConfigEntite.Enregistrement.LABEL_ENTITE.Trim().Length > 0)
             {
-                string l_strTexte = _oBag.Local.GetText(Asy.Id_Res, "_#1812", "Informations complémentaires sur cette entité : %1", new string[] { l_claConfigEntite.Enregistrement.LABEL_ENTITE });
-                f_Ajoute_Line_Parametres(l_strTexte);
+                f_Ajoute_Line_Parametres(_oBag.Local.GetText(Asy.Id_Res, "_#1812", "Informations complémentaires sur cette entité : %1", new string[] { l_claConfigEntite.Enregistrement.LABEL_ENTITE }));
 
                 // on decharge l'enregistrement courant s'il existe
                 if (_oClaEntiteCur != null)

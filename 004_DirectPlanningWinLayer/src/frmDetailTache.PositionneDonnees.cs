@@ -180,8 +180,8 @@ namespace DirectPlanning.WinLayer
                         if(!found)
                         {
                             ((VsCodeLibellePicker)flp_Entites.Controls[0]).SetCheck();
-                            _oPlanning.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.DPDetailsTache, eSousChapitreSysRegistreUtilisateur.DPDetailsTacheInfo, eCleSysRegistreUtilisateur_Fenetre_Detail_Tache.DernierCodeSelect,(object) intDernierCode);
-                            _oPlanning.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.DPDetailsTache, eSousChapitreSysRegistreUtilisateur.DPDetailsTacheInfo, eCleSysRegistreUtilisateur_Fenetre_Detail_Tache.DernierTypeSelect, (object)intDernierType);
+                            _oPlanning.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.DPDetailsTache, eSousChapitreSysRegistreUtilisateur.DPDetailsTacheInfo, eCleSysRegistreUtilisateur_Fenetre_Detail_Tache.DernierCodeSelect,intDernierCode);
+                            _oPlanning.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.DPDetailsTache, eSousChapitreSysRegistreUtilisateur.DPDetailsTacheInfo, eCleSysRegistreUtilisateur_Fenetre_Detail_Tache.DernierTypeSelect, intDernierType);
                             intDernierCode = 0;
                             intDernierType = 0;
                         }

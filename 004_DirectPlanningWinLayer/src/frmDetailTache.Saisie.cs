@@ -12,21 +12,21 @@ public partial class frmDetailTache : frmAdvDetailRoot
 	private void Formulaire_Initialise_Controles()
 	{
 		_ctlDetailTacheAlertes = new ctlDetailTacheAlertes();
-		((Control)((TabControl)ctl_Onglets).TabPages["tab_Alertes"]).Controls.Add((Control)_ctlDetailTacheAlertes);
-		((Control)_ctlDetailTacheAlertes).Dock = DockStyle.Fill;
-		((Control)_ctlDetailTacheAlertes).Visible = true;
-		((Control)_ctlDetailTacheAlertes).Enabled = true;
-		((Control)((TabControl)ctl_Onglets).TabPages["tab_Alertes"]).Controls.SetChildIndex((Control)_ctlDetailTacheAlertes, 0);
+		ctl_Onglets.TabPages["tab_Alertes"].Controls.Add(_ctlDetailTacheAlertes);
+		_ctlDetailTacheAlertes.Dock = DockStyle.Fill;
+		_ctlDetailTacheAlertes.Visible = true;
+		_ctlDetailTacheAlertes.Enabled = true;
+		ctl_Onglets.TabPages["tab_Alertes"].Controls.SetChildIndex(_ctlDetailTacheAlertes, 0);
 		_ctlDetailTacheAlertes.Tache_Unique = true;
 		_ctlDetailTacheAlertes.ModificationAlerte += f_ModificationAlerte;
 		if (_oPlanning.AutoriseBesoinsEtRessources())
 		{
 			_ctlDetailTacheBesoins = new ctlDetailTacheBesoins(_oBag, _oPlanning);
 			_ctlDetailTacheBesoins.ValeurChangee += f_valeur_besoin_force;
-			((Control)((TabControl)ctl_Onglets).TabPages["tab_Besoins"]).Controls.Add((Control)_ctlDetailTacheBesoins);
-			((Control)_ctlDetailTacheBesoins).Dock = DockStyle.Fill;
-			((Control)_ctlDetailTacheBesoins).Visible = true;
-			((Control)_ctlDetailTacheBesoins).Enabled = true;
+			ctl_Onglets.TabPages["tab_Besoins"].Controls.Add(_ctlDetailTacheBesoins);
+			_ctlDetailTacheBesoins.Dock = DockStyle.Fill;
+			_ctlDetailTacheBesoins.Visible = true;
+			_ctlDetailTacheBesoins.Enabled = true;
 		}
 		else
 		{
@@ -37,11 +37,11 @@ public partial class frmDetailTache : frmAdvDetailRoot
 	private void f_ModificationAlerte(object? sender, EventAlerte e)
 	{
 		f_Positionne_Couleur_Alerte();
-		if ((int)e.NumAlerte == 151)
+		if (e.NumAlerte == eNumero_Alerte.A151_SaisieCommentaire)
 		{
 			if (_ctlDetailQuantite != null)
 			{
-				_ctlDetailQuantite.Actualise_Affichage((eTypeActualisation)1024);
+				_ctlDetailQuantite.Actualise_Affichage(eTypeActualisation.Contraintes);
 			}
 		}
 		else if (_ctlTicketTache != null)
@@ -57,17 +57,17 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		{
 			_ctlDetailTache.Control_Agencer();
 		}
-		int num = (int)Math.Round(450f * _YScaleFactor + (float)((_ctlDetailTache != null) ? ((Control)(UserControl)_ctlDetailTache).Height : 0));
+		int num = (int)Math.Round(450f * _YScaleFactor + (float)((_ctlDetailTache != null) ? ((UserControl)_ctlDetailTache).Height : 0));
 		if (_ctlTicketTache != null)
 		{
 			if (!_ctlTicketTache.ModeAffichage.Affiche_Ticket_Detail_Tache)
 			{
-				((Control)_ctlTicketTache).Visible = false;
+				_ctlTicketTache.Visible = false;
 			}
 			else
 			{
-				((Control)_ctlTicketTache).Visible = true;
-				num += ((Control)_ctlTicketTache).Height;
+				_ctlTicketTache.Visible = true;
+				num += _ctlTicketTache.Height;
 			}
 		}
 		if (_ctlDetailQuantite != null)
@@ -77,12 +77,12 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		switch (_oPlanning.Type_Planning)
 		{
 		case eTypePlanning.eOrdonnancement:
-			((Control)tab_Realise).Text = _oBag.Local.GetText(Asy.Id_Res, "_#3398", "Déclaration de production", new string[0]);
-			tab_Realise.Visible = !Convert.ToBoolean(_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (eSousChapitreSysRegistre_General)2, (eCleSysRegistre_Taches)11));
+			tab_Realise.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3398", "Déclaration de production", new string[0]);
+			tab_Realise.Visible = !Convert.ToBoolean(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.Desactivation_Quantite_Realisees));
 			break;
 		case eTypePlanning.eMixte:
-			((Control)tab_Realise).Text = _oBag.Local.GetText(Asy.Id_Res, "_#1796", "Etat d'avancement", new string[0]);
-			tab_Realise.Visible = !Convert.ToBoolean(_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (eSousChapitreSysRegistre_General)2, (eCleSysRegistre_Taches)11));
+			tab_Realise.Text = _oBag.Local.GetText(Asy.Id_Res, "_#1796", "Etat d'avancement", new string[0]);
+			tab_Realise.Visible = !Convert.ToBoolean(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.Desactivation_Quantite_Realisees));
 			tab_Technique.Visible = false;
 			tab_Besoins.Visible = false;
 			break;
@@ -101,27 +101,27 @@ public partial class frmDetailTache : frmAdvDetailRoot
 			tab_Besoins.Visible = false;
 			break;
 		}
-		if (((Form)this).Height != num)
+		if (this.Height != num)
 		{
-			((Form)this).Height = num;
+			this.Height = num;
 		}
 		if (_ctlDetailTacheBesoins != null && _ctlDetailTacheBesoins.TotalBesoin == 0)
 		{
-			((Control)lbl_besoinVide).Visible = true;
+			lbl_besoinVide.Visible = true;
 			if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
 			{
-				((Control)lbl_besoinVide).Text = _oBag.Local.GetText(Asy.Id_Res, "_#4185", "Il n'y a pas de besoin sur cette machine", new string[0]);
+				lbl_besoinVide.Text = _oBag.Local.GetText(Asy.Id_Res, "_#4185", "Il n'y a pas de besoin sur cette machine", new string[0]);
 			}
 			else
 			{
-				((Control)lbl_besoinVide).Text = _oBag.Local.GetText(Asy.Id_Res, "_#4186", "Il n'y a pas de besoin sur cette ressource", new string[0]);
+				lbl_besoinVide.Text = _oBag.Local.GetText(Asy.Id_Res, "_#4186", "Il n'y a pas de besoin sur cette ressource", new string[0]);
 			}
-			((Control)lbl_besoinVide).Size = new Size((Point)((Control)tab_Besoins).Size);
-			((Control)lbl_besoinVide).BackColor = Color.Transparent;
+			lbl_besoinVide.Size = new Size((Point)tab_Besoins.Size);
+			lbl_besoinVide.BackColor = Color.Transparent;
 		}
 		else
 		{
-			((Control)lbl_besoinVide).Visible = false;
+			lbl_besoinVide.Visible = false;
 		}
 	}
 
@@ -157,8 +157,8 @@ public partial class frmDetailTache : frmAdvDetailRoot
 	{
 		int p_intErreur = -1;
 		f_Positionne_Donnees_Enregistrement();
-		((claAppGestionRoot)ClasseGestion).Active_Evenement_Message = false;
-		if (((claAppGestionRoot)ClasseGestion.Ressource).EstCharger)
+		ClasseGestion.Active_Evenement_Message = false;
+		if (ClasseGestion.Ressource.EstCharger)
 		{
 			bool flag = false;
 			string message = string.Empty;
@@ -170,9 +170,9 @@ public partial class frmDetailTache : frmAdvDetailRoot
 					return false;
 				}
 				bool flag2 = false;
-				foreach (claAppGestionTacheAlerte item in ClasseGestion.Alertes.getAlertesByFamille((eFamille_Alerte)2, false))
+				foreach (claAppGestionTacheAlerte item in ClasseGestion.Alertes.getAlertesByFamille(eFamille_Alerte.Planification, false))
 				{
-					if (item != null && ((claAppGestionRoot)item).EstCharger && (int)item.Numero_Alerte == 180)
+					if (item != null && item.EstCharger && item.Numero_Alerte == eNumero_Alerte.E180_CompatibiliteImpossible)
 					{
 						if (!item.Alerte_Acquittee && !item.Alerte_Acquittee_Permanent)
 						{
@@ -185,17 +185,17 @@ public partial class frmDetailTache : frmAdvDetailRoot
 				if (!flag2)
 				{
 					bool p_blnAlerteNouvelle = false;
-					ClasseGestion.Alertes.Ajouter_Alerte((eFamille_Alerte)2, (eClasse_Alerte)1, (eNumero_Alerte)180, 0, ClasseGestion.Date_Debut_Tache, ClasseGestion.Date_Fin_Tache, ref p_blnAlerteNouvelle);
+					ClasseGestion.Alertes.Ajouter_Alerte(eFamille_Alerte.Planification, eClasse_Alerte.Tache, eNumero_Alerte.E180_CompatibiliteImpossible, 0, ClasseGestion.Date_Debut_Tache, ClasseGestion.Date_Fin_Tache, ref p_blnAlerteNouvelle);
 				}
 			}
 		}
-		if (!((claAppGestionRoot)ClasseGestion).Valider(ref p_intErreur))
+		if (!ClasseGestion.Valider(ref p_intErreur))
 		{
-			((claAppGestionRoot)ClasseGestion).Active_Evenement_Message = true;
+			ClasseGestion.Active_Evenement_Message = true;
 			p_strMessage = _oClassGestion.Dernier_Message;
 			return false;
 		}
-		((claAppGestionRoot)ClasseGestion).Active_Evenement_Message = true;
+		ClasseGestion.Active_Evenement_Message = true;
 		return true;
 	}
 
@@ -248,13 +248,13 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		Formulaire_Actualise_Besoins();
 		string message = "";
 		bool flag2 = false;
-		if (ClasseGestion.Ressource.Est_Tache_Compatible(ClasseGestion, ref message, ref flag2) && ClasseGestion.Alertes.Supprimer_Alerte((eFamille_Alerte)2, (eClasse_Alerte)1, (eNumero_Alerte)180, 0))
+		if (ClasseGestion.Ressource.Est_Tache_Compatible(ClasseGestion, ref message, ref flag2) && ClasseGestion.Alertes.Supprimer_Alerte(eFamille_Alerte.Planification, eClasse_Alerte.Tache, eNumero_Alerte.E180_CompatibiliteImpossible, 0))
 		{
 			flag = true;
 		}
 		if (ClasseGestion.Operation_Compatible)
 		{
-			if (ClasseGestion.Alertes.Supprimer_Alerte((eFamille_Alerte)2, (eClasse_Alerte)1, (eNumero_Alerte)179, 0))
+			if (ClasseGestion.Alertes.Supprimer_Alerte(eFamille_Alerte.Planification, eClasse_Alerte.Tache, eNumero_Alerte.RESSOURCE_COMPATIBILITE_OPERATION, 0))
 			{
 				flag = true;
 			}
@@ -303,7 +303,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 
 	private void f_Verouillage_General(bool p_blnVerrou)
 	{
-		foreach (Control control in ((Control)flp_Parametres).Controls)
+		foreach (Control control in flp_Parametres.Controls)
 		{
 			if (control.GetType() == typeof(VsCodeLibellePicker))
 			{
@@ -314,7 +314,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 
 	private void f_Verouillage_Information(bool p_blnVerrou)
 	{
-		foreach (Control control in ((Control)flp_Entites).Controls)
+		foreach (Control control in flp_Entites.Controls)
 		{
 			if (control.GetType() == typeof(VsCodeLibellePicker) && Operators.CompareString(control.Name, "ENTITE_TACHE", true) != 0)
 			{
@@ -329,7 +329,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 
 	private void f_Verouillage_Element_Technique(bool p_blnVerrou)
 	{
-		foreach (Control control in ((Control)flp_Elements_Technique).Controls)
+		foreach (Control control in flp_Elements_Technique.Controls)
 		{
 			if (control.GetType() == typeof(VsCodeLibellePicker))
 			{
@@ -360,17 +360,17 @@ public partial class frmDetailTache : frmAdvDetailRoot
 
 	private void ctl_Onglets_Selecting(object? sender, TabControlCancelEventArgs e)
 	{
-		if (((Control)ctl_Onglets).Visible && ((TabControl)ctl_Onglets).TabPages.Count > _curTab)
+		if (ctl_Onglets.Visible && ctl_Onglets.TabPages.Count > _curTab)
 		{
-			if (((TabControl)ctl_Onglets).TabPages[_curTab] != null)
+			if (ctl_Onglets.TabPages[_curTab] != null)
 			{
-				foreach (Control item in ((Control)((TabControl)ctl_Onglets).TabPages[_curTab]).Controls)
+				foreach (Control item in ctl_Onglets.TabPages[_curTab].Controls)
 				{
 					item.SelectNextControl(item, true, true, true, true);
 					break;
 				}
 			}
-			_curTab = ((TabControl)ctl_Onglets).SelectedIndex;
+			_curTab = ctl_Onglets.SelectedIndex;
 		}
 	}
 
@@ -378,16 +378,16 @@ public partial class frmDetailTache : frmAdvDetailRoot
 	{
 		if (_FormulaireCharge)
 		{
-			if (((TabControl)ctl_Onglets).SelectedTab != null)
+			if (ctl_Onglets.SelectedTab != null)
 			{
-				_oPlanning.Utilisateur_Courant.SetPreference((eChapitreSysRegistreUtilisateur)0, (eSousChapitreSysRegistreUtilisateur)3, (eCleSysRegistreUtilisateur_Fenetre_Detail_Tache)1, ((Control)((TabControl)ctl_Onglets).SelectedTab).Tag);
-				if (((TabControl)ctl_Onglets).SelectedTab == tab_Notes)
+				_oPlanning.Utilisateur_Courant.SetPreference(eChapitreSysRegistreUtilisateur.Fenêtres, eSousChapitreSysRegistreUtilisateur.DPDetailsTacheInfo, eCleSysRegistreUtilisateur_Fenetre_Detail_Tache.Page_Ouverture, ctl_Onglets.SelectedTab.Tag);
+				if (ctl_Onglets.SelectedTab == tab_Notes)
 				{
-					((Control)pad_Memo).Select();
-					((Control)pad_Memo).Focus();
-					((TextBoxBase)pad_Memo.VsRichTextBox1).SelectionStart = pad_Memo.BoxText.Length;
+					pad_Memo.Select();
+					pad_Memo.Focus();
+					pad_Memo.VsRichTextBox1.SelectionStart = pad_Memo.BoxText.Length;
 				}
-				if (((TabControl)ctl_Onglets).SelectedTab == tab_Gamme)
+				if (ctl_Onglets.SelectedTab == tab_Gamme)
 				{
 					f_Charge_Wpf();
 				}
@@ -411,13 +411,11 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		}
 		if (!chk_Contrainte_Debut_Manuelle.Checked)
 		{
-			claAppGestionTache classeGestion = ClasseGestion;
-			DateTime date_Debut_Plus_Tot_Saisie = default(DateTime);
-			classeGestion.Date_Debut_Plus_Tot_Saisie = date_Debut_Plus_Tot_Saisie;
+			ClasseGestion.Date_Debut_Plus_Tot_Saisie = default(DateTime);
 			return;
 		}
 		DateTime date = ClasseGestion.Date_Debut_Tache.Date;
-		DateTime val = date.AddMinutes(Convert.ToInt32(_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (eSousChapitreSysRegistre_General)2, (eCleSysRegistre_Taches)24)));
+		DateTime val = date.AddMinutes(Convert.ToInt32(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.Heure_Contrainte_Debut_Manuelle)));
 		if (val > ClasseGestion.Date_Debut_Tache)
 		{
 			val = val.AddDays(-1.0);
@@ -441,14 +439,12 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		}
 		if (!chk_Contrainte_Fin_Manuelle.Checked)
 		{
-			claAppGestionTache classeGestion = ClasseGestion;
-			DateTime date_Fin_Plus_Tard_Saisie = default(DateTime);
-			classeGestion.Date_Fin_Plus_Tard_Saisie = date_Fin_Plus_Tard_Saisie;
+			ClasseGestion.Date_Fin_Plus_Tard_Saisie = default(DateTime);
 		}
 		else
 		{
 			DateTime date = ClasseGestion.Date_Fin_Tache.Date;
-			ClasseGestion.Date_Fin_Plus_Tard_Saisie = date.AddMinutes(Convert.ToInt32(_oPlanning.SysRegistre.Get_Valeur_Registre((eChapitreSysRegistre)1, (eSousChapitreSysRegistre_General)2, (eCleSysRegistre_Taches)25)));
+			ClasseGestion.Date_Fin_Plus_Tard_Saisie = date.AddMinutes(Convert.ToInt32(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.Heure_Contrainte_Fin_Manuelle)));
 		}
 	}
 
@@ -492,11 +488,11 @@ public partial class frmDetailTache : frmAdvDetailRoot
 	private void f_Nouveau_Picker(object? sender, EventArgs e)
 	{
 		VsCodeLibellePicker val = (VsCodeLibellePicker)sender;
-		((VsCodeLibellePicker)sender).Picker = (IfrmPickerCodeLib)new frmPickerCodeLib(_oBag);
+		((VsCodeLibellePicker)sender).Picker = new frmPickerCodeLib(_oBag);
 		((VsCodeLibellePicker)sender).Picker.Code_Initial = ((VsCodeLibellePicker)sender).GetCode();
-		if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces((eNiveauAccesUtilisateur)4) || (_oPlanning.Utilisateur_Courant.Test_Role((ePrivilegesUtilisateur)16) && !(_ModeSaisie == eModeSaisie.Consultation || _blnModificationRestreinte)))
+		if (_oPlanning.Utilisateur_Courant.Test_Niveau_Acces(eNiveauAccesUtilisateur.eNivAcces_Administrateur) || (_oPlanning.Utilisateur_Courant.Test_Role(ePrivilegesUtilisateur.ePUTraceur) && !(_ModeSaisie == eModeSaisie.Consultation || _blnModificationRestreinte)))
 		{
-			if (((Control)val).Name.StartsWith("ENTITE_") || ((Control)val).Name.StartsWith("TECHNIQUE_"))
+			if (val.Name.StartsWith("ENTITE_") || val.Name.StartsWith("TECHNIQUE_"))
 			{
 				((VsCodeLibellePicker)sender).Picker.Autorise_Ajout = true;
 				((VsCodeLibellePicker)sender).Picker.Ajoute_Element += f_Ajoute_Element_Picker;
