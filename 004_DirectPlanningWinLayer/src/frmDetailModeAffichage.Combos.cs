@@ -395,8 +395,7 @@ namespace DirectPlanning.WinLayer {
             {
                 // Ajout du numéro d'ordre
                 v_Ordre = _oLocal.GetText(Asy.Id_Res, "_#1745", "Numéro d'ordre");
-                var z = new claZoneDonnee("ORDRE", o.TypeDonnee, o.NumDonnee, 0, v_Ordre);
-                _tab_source_Groupement_Tri.Add(z);
+                _tab_source_Groupement_Tri.Add(new claZoneDonnee("ORDRE", o.TypeDonnee, o.NumDonnee, 0, v_Ordre));
             }
 
             // Ajout du Prefixe
@@ -473,20 +472,15 @@ namespace DirectPlanning.WinLayer {
             {
                 // Ajout du numéro d'ordre
                 v_Ordre = _oLocal.GetText(Asy.Id_Res, "_#1745", "Numéro d'ordre");
-                var z = new claZoneDonnee("ORDRE", o.TypeDonnee, o.NumDonnee, 0, v_Ordre);
-                _tab_source_Projection_Tri.Add(z);
+                _tab_source_Projection_Tri.Add(new claZoneDonnee("ORDRE", o.TypeDonnee, o.NumDonnee, 0, v_Ordre));
             }
 
             // Ajout du Prefixe
-            var oPréfixe = new claZoneDonnee("COD", o.TypeDonnee, o.NumDonnee, 0, v_Prefixe_Cod);
-            _tab_source_Projection_Tri.Add(oPréfixe);
-            var oPréfixeAffichage = new claZoneDonnee("COD", o.TypeDonnee, o.NumDonnee, 0, v_Prefixe_Cod);
-            _tab_source_Projection_Affichage.Add(oPréfixeAffichage);
+            _tab_source_Projection_Tri.Add(new claZoneDonnee("COD", o.TypeDonnee, o.NumDonnee, 0, v_Prefixe_Cod));
+            _tab_source_Projection_Affichage.Add(new claZoneDonnee("COD", o.TypeDonnee, o.NumDonnee, 0, v_Prefixe_Cod));
             // Ajout du Libelle
-            var oLibelle = new claZoneDonnee("LIB", o.TypeDonnee, o.NumDonnee, 0, v_Prefixe_Lib);
-            _tab_source_Projection_Tri.Add(oLibelle);
-            var oLibelleAffichage = new claZoneDonnee("LIB", o.TypeDonnee, o.NumDonnee, 0, v_Prefixe_Lib);
-            _tab_source_Projection_Affichage.Add(oLibelleAffichage);
+            _tab_source_Projection_Tri.Add(new claZoneDonnee("LIB", o.TypeDonnee, o.NumDonnee, 0, v_Prefixe_Lib));
+            _tab_source_Projection_Affichage.Add(new claZoneDonnee("LIB", o.TypeDonnee, o.NumDonnee, 0, v_Prefixe_Lib));
             cbo_Zone_Projection_Tri.DataSource = _tab_source_Projection_Tri;
             cbo_Zone_Projection_Affichage.DataSource = _tab_source_Projection_Affichage;
             cbo_Zone_Projection_Tri.DisplayMember = claZoneDonnee.DisplayMember;

@@ -70,7 +70,7 @@ namespace DirectPlanning.WinLayer
 			dsConfigMarqueur0.CONFIG_MARQUEURRow config_MARQUEURRow = this._oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.FindByNUM_MARQUEUR(Conversions.ToShort(Operators.AddObject(((VSCheckBox)sender).Tag, 1)));
 			if (config_MARQUEURRow != null)
 			{
-				this.Ctl_SchemaTache.set_MarqueurBrush(Conversions.ToInteger(((VSCheckBox)sender).Tag), new SolidBrush(Color.FromArgb((int)config_MARQUEURRow.COULEUR_ETAT)));
+				this.Ctl_SchemaTache.set_MarqueurBrush(Conversions.ToInteger(((VSCheckBox)sender).Tag), new SolidBrush(Color.FromArgb(config_MARQUEURRow.COULEUR_ETAT)));
 			}
 			// The active flag is set even when no config row was found; in that case the brush is
 			// left as it was.

@@ -128,9 +128,8 @@ namespace DirectPlanning.WinLayer
         private void txt_Navigation_Texte_LeftButtonClick(object sender, System.EventArgs e)
         {
             var databox = (VSTextBox)sender;
-            var idmethode = f_getIdentifiantMethode((string)databox.Tag);
 
-            f_Affiche_Methode_Calcul(idmethode, DirectPlanning.eTypeMethodeCalcul.DonneeProgrammable);
+            f_Affiche_Methode_Calcul(f_getIdentifiantMethode((string)databox.Tag), DirectPlanning.eTypeMethodeCalcul.DonneeProgrammable);
         }
 
     }

@@ -333,7 +333,7 @@ namespace DirectPlanning.WinLayer
                     return true;
                 if (Conversions.ToString(withBlock.ZONE_GROUPEMENT_TRI) != Conversions.ToString(cbo_Zone_Groupement_Tri.SelectedValue))
                     return true;
-                if ((bool)withBlock.FLAG_TRI_ASC_GROUPEMENT != (cbo_Zone_Groupement_Asc.SelectedIndex != 0))
+                if (withBlock.FLAG_TRI_ASC_GROUPEMENT != (cbo_Zone_Groupement_Asc.SelectedIndex != 0))
                     return true;
                 if (Conversions.ToString(withBlock.ZONE_PROJECTION) != Conversions.ToString(cbo_Donnee_Projection.SelectedValue))
                     return true;
@@ -341,13 +341,13 @@ namespace DirectPlanning.WinLayer
                     return true;
                 if (Conversions.ToString(withBlock.ZONE_PROJECTION_TRI) != Conversions.ToString(cbo_Zone_Projection_Tri.SelectedValue))
                     return true;
-                if ((bool)withBlock.FLAG_TRI_ASC_PROJECTION != (cbo_Zone_Projection_Asc.SelectedIndex != 0))
+                if (withBlock.FLAG_TRI_ASC_PROJECTION != (cbo_Zone_Projection_Asc.SelectedIndex != 0))
                     return true;
                 if ((int)withBlock.NUM_ECHELLE_TEMPS != cbo_Echelle_Temps.SelectedIndex + 1)
                     return true;
-                if ((bool)withBlock.FLAG_AFFICHE_GRILLE != chk_Affiche_Grille.Checked)
+                if (withBlock.FLAG_AFFICHE_GRILLE != chk_Affiche_Grille.Checked)
                     return true;
-                if ((bool)withBlock.FLAG_ECHELLE_TEMPS_CONDENSEE != chk_Echelle_Temps_Condensee.Checked)
+                if (withBlock.FLAG_ECHELLE_TEMPS_CONDENSEE != chk_Echelle_Temps_Condensee.Checked)
                     return true;
                 if ((int)withBlock.NB_LIGNE_PAR_TACHE != upd_Nb_Ligne_Par_Tache.Value)
                     return true;
@@ -355,7 +355,7 @@ namespace DirectPlanning.WinLayer
                     return true;
                 if (Conversions.ToString(withBlock.ZONE_COULEUR_TACHE) != Conversions.ToString(cbo_Donnee_Couleur_Tache.SelectedValue))
                     return true;
-                if ((bool)withBlock.FLAG_ACTIVE_COULEUR_DEGRADEE != rad_Couleur_Degrade.Checked)
+                if (withBlock.FLAG_ACTIVE_COULEUR_DEGRADEE != rad_Couleur_Degrade.Checked)
                     return true;
                 if (withBlock.TAILLE_TEXTE != _tab_Taille_Texte[cbo_Taille_Texte.SelectedIndex])
                     return true;
@@ -371,7 +371,7 @@ namespace DirectPlanning.WinLayer
                             return true;
                         if (Strings.StrComp(Conversions.ToString(withBlock.get_ZONE_LAYER(lNumLayer, 3)), _tab_key_zone_Layer[iLayer, 2], Constants.vbTextCompare) != 0)
                             return true;
-                        if ((bool)withBlock.get_IMPOSE_COULEUR_LAYER(lNumLayer) != _tab_chk_Couleur_Layer[iLayer].Checked)
+                        if (withBlock.get_IMPOSE_COULEUR_LAYER(lNumLayer) != _tab_chk_Couleur_Layer[iLayer].Checked)
                             return true;
                         // A layer colour is compared only while it is imposed, matching what the
                         // save writes.
@@ -379,28 +379,28 @@ namespace DirectPlanning.WinLayer
                             return true;
                     }
                 }
-                if ((bool)withBlock.FLAG_AFFICHE_ALERTE != chk_Affiche_Alerte.Checked)
+                if (withBlock.FLAG_AFFICHE_ALERTE != chk_Affiche_Alerte.Checked)
                     return true;
-                if ((bool)withBlock.FLAG_AFFICHE_JAUGE != chk_Affiche_Jauge.Checked)
+                if (withBlock.FLAG_AFFICHE_JAUGE != chk_Affiche_Jauge.Checked)
                     return true;
-                if ((bool)withBlock.FLAG_AFFICHE_VERROU != chk_Affiche_Verrou.Checked)
+                if (withBlock.FLAG_AFFICHE_VERROU != chk_Affiche_Verrou.Checked)
                     return true;
-                if ((bool)withBlock.FLAG_AFFICHE_LIENS_DIRECTS_SEULEMENT != chk_Affiche_liens_directs.Checked)
+                if (withBlock.FLAG_AFFICHE_LIENS_DIRECTS_SEULEMENT != chk_Affiche_liens_directs.Checked)
                     return true;
                 // With alerts on, the saved value is checked against the same clamped line number
                 // the save would write.
                 if (chk_Affiche_Alerte.Checked && (int)withBlock.NUM_LIGNE_ALERTE != Math.Min(upd_Num_Ligne_Alerte.Value, upd_Nb_Ligne_Par_Tache.Value))
                     return true;
-                if ((bool)withBlock.FLAG_ACTIVE_COLORATION_LIEN != chk_Affiche_Coloration_Lien.Checked)
+                if (withBlock.FLAG_ACTIVE_COLORATION_LIEN != chk_Affiche_Coloration_Lien.Checked)
                     return true;
                 foreach (dsConfigMarqueur0.CONFIG_MARQUEURRow rowMarqueur in _oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.Select("", _oPlanning.dsConfigMarqueur.CONFIG_MARQUEUR.NUM_MARQUEURColumn.ColumnName, DataViewRowState.CurrentRows))
                 {
-                    if (rowMarqueur.RowState != DataRowState.Deleted && (bool)withBlock.get_AFFICHE_MARQUEUR(rowMarqueur.NUM_MARQUEUR) != _tab_chk_VisuMarqueur[rowMarqueur.NUM_MARQUEUR - 1].Checked)
+                    if (rowMarqueur.RowState != DataRowState.Deleted && withBlock.get_AFFICHE_MARQUEUR(rowMarqueur.NUM_MARQUEUR) != _tab_chk_VisuMarqueur[rowMarqueur.NUM_MARQUEUR - 1].Checked)
                         return true;
                 }
-                if ((bool)withBlock.FLAG_ACTIVE_FILTRE_TEMPOREL_AVANT != chk_Rest_Avant.Checked)
+                if (withBlock.FLAG_ACTIVE_FILTRE_TEMPOREL_AVANT != chk_Rest_Avant.Checked)
                     return true;
-                if ((bool)withBlock.FLAG_ACTIVE_FILTRE_TEMPOREL_APRES != chk_Rest_Apres.Checked)
+                if (withBlock.FLAG_ACTIVE_FILTRE_TEMPOREL_APRES != chk_Rest_Apres.Checked)
                     return true;
                 if (chk_Rest_Avant.Checked)
                 {

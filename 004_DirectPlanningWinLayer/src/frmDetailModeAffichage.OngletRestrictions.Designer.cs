@@ -123,7 +123,7 @@ namespace DirectPlanning.WinLayer
             this.cbo_Rest_Apres_Periode.LabelFont = new Font("Microsoft Sans Serif", 8.25f);
             this.cbo_Rest_Apres_Periode.Location = new Point(74, 49);
             this.cbo_Rest_Apres_Periode.Name = "cbo_Rest_Apres_Periode";
-            this.cbo_Rest_Apres_Periode.SelectedKey = (object)null;
+            this.cbo_Rest_Apres_Periode.SelectedKey = null;
             this.cbo_Rest_Apres_Periode.Size = new System.Drawing.Size(208, 21);
             this.cbo_Rest_Apres_Periode.TabIndex = 19;
             this.dat_Rest_Apres.BoxDataType = eDateTimeBoxDataType.DateTime;
@@ -192,7 +192,7 @@ namespace DirectPlanning.WinLayer
             this.cbo_Rest_Avant_Periode.LabelFont = new Font("Microsoft Sans Serif", 8.25f);
             this.cbo_Rest_Avant_Periode.Location = new Point(74, 49);
             this.cbo_Rest_Avant_Periode.Name = "cbo_Rest_Avant_Periode";
-            this.cbo_Rest_Avant_Periode.SelectedKey = (object)null;
+            this.cbo_Rest_Avant_Periode.SelectedKey = null;
             this.cbo_Rest_Avant_Periode.Size = new System.Drawing.Size(208, 21);
             this.cbo_Rest_Avant_Periode.TabIndex = 18;
             this.dat_Rest_Avant.BoxDataType = eDateTimeBoxDataType.DateTime;

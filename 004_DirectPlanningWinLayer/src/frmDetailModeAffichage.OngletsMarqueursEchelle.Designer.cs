@@ -587,8 +587,8 @@ namespace DirectPlanning.WinLayer
             this.VsLine8.Style = CalreVo.Controls.VSLine.VSLine_STYLE.SingleLine;
             this.VsLine8.TabIndex = 18;
             this.VsLine8.TabStop = false;
-            this.img_Zoom_1.Image = (Image)My.Resources.Images.echelle1_32;
-            this.img_Zoom_1.InitialImage = (Image)My.Resources.Images.echelle1_32;
+            this.img_Zoom_1.Image = My.Resources.Images.echelle1_32;
+            this.img_Zoom_1.InitialImage = My.Resources.Images.echelle1_32;
             this.img_Zoom_1.Location = new System.Drawing.Point(9, 70);
             this.img_Zoom_1.Name = "img_Zoom_1";
             this.img_Zoom_1.Size = new System.Drawing.Size(30, 34);
