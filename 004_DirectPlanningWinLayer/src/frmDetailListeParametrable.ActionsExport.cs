@@ -21,7 +21,7 @@ namespace DirectPlanning.WinLayer
         {
             if (Action_Node_SelectionnerTache(false) == true)
             {
-                Form frmTmp = (Form)this;
+                Form frmTmp = this;
                 frmMain.DefInstance.Action_Nodes_Modifier_Marqueur(p_NumMarqueur, ref frmTmp);
                 f_Me_Placer_au_Premier_Plan();
             }
@@ -242,7 +242,7 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private void Action_Exporter(eTypeExportFichier p_Id_Export, ToolStripItem p_Item)
         {
-            ((ToolStripDropDownItem)btn_ts_Actions_Export).HideDropDown();
+            btn_ts_Actions_Export.HideDropDown();
             _Id_TypeExport = p_Id_Export;
             Grille_Exporter_Fichier();
             Formulaire_Agencer_Export(p_Id_Export, p_Item);

@@ -264,7 +264,7 @@ namespace DirectPlanning.WinLayer
             }
             txt_Nom_liste.BoxText = "";
             Selection_Initialiser_Mode_Affichage();
-            _oXML_Origine = ( claXMLListeParamTache ) _oListeParam.Get_New_ListeParam();
+            _oXML_Origine = _oListeParam.Get_New_ListeParam();
             Formulaire_Saisie_Positionner( _oXML_Origine );
         }
 
@@ -307,7 +307,7 @@ namespace DirectPlanning.WinLayer
             Selection_Positionner_Tri_Impression( p_oXML.Tableau_Tri, p_oXML.Impression );
             if ( !Selection_Positionner_Champs( p_oXML.Tableau_Champs ) )
             {
-                p_oXML = (claXMLListeParamTache)_oListeParam.Get_New_ListeParam();
+                p_oXML = _oListeParam.Get_New_ListeParam();
                 Selection_Positionner_Champs( p_oXML.Tableau_Champs );
             }
             if ( !_Flag_ModeRecherche )

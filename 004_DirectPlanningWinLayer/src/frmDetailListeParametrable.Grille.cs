@@ -319,7 +319,7 @@ namespace DirectPlanning.WinLayer
       dateFin = default(DateTime);
 
       // Filtre date début
-      nb = (int)(txt_Rest_Avant_Periode.GetIntegerValue());
+      nb = txt_Rest_Avant_Periode.GetIntegerValue();
       if (chk_Rest_Avant.Checked)
       {
         if (rad_Rest_Avant_Date.Checked)
@@ -382,7 +382,7 @@ namespace DirectPlanning.WinLayer
 
 
       // Filtre date fin
-      nb = (int)(txt_Rest_Apres_Periode.GetIntegerValue()) + 1;
+      nb = txt_Rest_Apres_Periode.GetIntegerValue() + 1;
       if (chk_Rest_Apres.Checked)
       {
         if (rad_Rest_Apres_Date.Checked)
@@ -589,7 +589,7 @@ namespace DirectPlanning.WinLayer
       // columns.
       k = (int)(_dt_ChampRef.Compute("count(checked)", "checked=TRUE"));
       tabCols = new VSDataGridTextBoxColumn[(k)];
-      for (var k1 = 0; k1 <= (int)(k - 1); k1++)
+      for (var k1 = 0; k1 <= k - 1; k1++)
       {
         tabCols[k1] = new VSDataGridTextBoxColumn(k1);
         tabCols[k1].CellFormat += Grille_FormatterCellules;
@@ -684,7 +684,7 @@ namespace DirectPlanning.WinLayer
           bool found = false;
           if (p_Id_Tache > -1)
           {
-            for (var k1 = 0; k1 <= (int)(_dv_Liste.Count - 1); k1++)
+            for (var k1 = 0; k1 <= _dv_Liste.Count - 1; k1++)
             {
               if ((long)(_dv_Liste[k1]["ID_TACHE"]) == p_Id_Tache)
               {
@@ -945,7 +945,7 @@ namespace DirectPlanning.WinLayer
 
       System.Windows.Forms.DataGridColumnStyle Style;
       dsListeConfig.dtListeChampRow Row;
-      for (var i = 0; i <= (int)(gri_Liste.TableStyles[0].GridColumnStyles.Count - 1); i++)
+      for (var i = 0; i <= gri_Liste.TableStyles[0].GridColumnStyles.Count - 1; i++)
       {
         Style = gri_Liste.TableStyles[0].GridColumnStyles[i];
         Row = _dt_ChampRef.FindByFieldName(Style.MappingName);

@@ -151,16 +151,16 @@ namespace DirectPlanning.WinLayer
 
         private void Formulaire_Charger_Valeurs_Fixes()
         {
-            cbo_Rest_Avant_Periode.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1642", "Jours avant le jour courant"), 1));
-            cbo_Rest_Avant_Periode.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1645", "Jours après le jour courant"), 4));
-            cbo_Rest_Avant_Periode.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1643", "Semaines avant la semaine courante"), 2));
-            cbo_Rest_Avant_Periode.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1646", "Semaines après la semaine courante"), 5));
-            cbo_Rest_Avant_Periode.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1644", "Mois avant le mois courant"), 3));
-            cbo_Rest_Avant_Periode.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1647", "Mois après le mois courant"), 6));
+            cbo_Rest_Avant_Periode.Items.Add(new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1642", "Jours avant le jour courant"), 1));
+            cbo_Rest_Avant_Periode.Items.Add(new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1645", "Jours après le jour courant"), 4));
+            cbo_Rest_Avant_Periode.Items.Add(new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1643", "Semaines avant la semaine courante"), 2));
+            cbo_Rest_Avant_Periode.Items.Add(new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1646", "Semaines après la semaine courante"), 5));
+            cbo_Rest_Avant_Periode.Items.Add(new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1644", "Mois avant le mois courant"), 3));
+            cbo_Rest_Avant_Periode.Items.Add(new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1647", "Mois après le mois courant"), 6));
 
-            cbo_Rest_Apres_Periode.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1645", "Jours après le jour courant"), 1));
-            cbo_Rest_Apres_Periode.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1646", "Semaines après la semaine courante"), 2));
-            cbo_Rest_Apres_Periode.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1647", "Mois après le mois courant"), 3));
+            cbo_Rest_Apres_Periode.Items.Add(new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1645", "Jours après le jour courant"), 1));
+            cbo_Rest_Apres_Periode.Items.Add(new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1646", "Semaines après la semaine courante"), 2));
+            cbo_Rest_Apres_Periode.Items.Add(new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1647", "Mois après le mois courant"), 3));
 
             cbo_Export_Type.DisplayMember = "Affichage";
             cbo_Export_Type.ValueMember = "Valeur";
@@ -168,8 +168,8 @@ namespace DirectPlanning.WinLayer
             cbo_Export_Mode.DisplayMember = "Affichage";
             cbo_Export_Mode.ValueMember = "Valeur";
 
-            cbo_Export_Mode.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#4092", "Automatique à la sauvegarde"), eModeExportAutomatique.Automatique));
-            cbo_Export_Mode.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#4093", "Manuel"), eModeExportAutomatique.Manuel));
+            cbo_Export_Mode.Items.Add(new cboItem(_oLocal.GetText(Asy.Id_Res, "_#4092", "Automatique à la sauvegarde"), eModeExportAutomatique.Automatique));
+            cbo_Export_Mode.Items.Add(new cboItem(_oLocal.GetText(Asy.Id_Res, "_#4093", "Manuel"), eModeExportAutomatique.Manuel));
 
             _Id_Tableur = (int)_oBag.UserGlobalSettings.Get_Valeur(eUserGlobalSettings._9___Valeur);
 
@@ -186,13 +186,13 @@ namespace DirectPlanning.WinLayer
                     if (valeur == eTypeExportFichier.Excel)
                     {
                         if (_Id_Tableur == 1)
-                            cbo_Export_Type.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1648", "Export %1", new string[] { "OpenOffice" }), valeur));
+                            cbo_Export_Type.Items.Add(new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1648", "Export %1", new string[] { "OpenOffice" }), valeur));
                         else
-                            cbo_Export_Type.Items.Add((object)new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1648", "Export %1", new string[] { "Excel" }), valeur));
+                            cbo_Export_Type.Items.Add(new cboItem(_oLocal.GetText(Asy.Id_Res, "_#1648", "Export %1", new string[] { "Excel" }), valeur));
                     }
                     else
                     {
-                        cbo_Export_Type.Items.Add((object)new cboItem(_oBag.Local.GetText(int.Parse(sourceLocalisation), codeLocalisation, description, System.Array.Empty<string>()), valeur));
+                        cbo_Export_Type.Items.Add(new cboItem(_oBag.Local.GetText(int.Parse(sourceLocalisation), codeLocalisation, description, System.Array.Empty<string>()), valeur));
                     }
                 }
             }

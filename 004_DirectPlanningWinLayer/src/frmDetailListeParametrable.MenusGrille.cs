@@ -281,7 +281,7 @@ namespace DirectPlanning.WinLayer
             // appeler frmPickerChampListe
             bool blnTopMost = TopMost;
             // Save state
-            frmPicker.Location = gri_Liste.PointToScreen(new System.Drawing.Point((int)e.X, gri_Liste.Top - 4));
+            frmPicker.Location = gri_Liste.PointToScreen(new System.Drawing.Point(e.X, gri_Liste.Top - 4));
             // The picker gets the same table references, not copies.
             frmPicker.dt_Champ = this._dt_ChampRef;
             frmPicker.dt_Groupe = this._dt_Groupe;
@@ -306,7 +306,7 @@ namespace DirectPlanning.WinLayer
         {
             frmPickerChampListe frmPicker = new frmPickerChampListe(_oBag);
             // appeler frmPickerChampListe
-            frmPicker.Location = gri_Liste.PointToScreen(new System.Drawing.Point((int)e.X, (int)e.Y));
+            frmPicker.Location = gri_Liste.PointToScreen(new System.Drawing.Point(e.X, e.Y));
             frmPicker.dt_Champ = this._dt_ChampRef;
             frmPicker.dt_Groupe = this._dt_Groupe;
             frmPicker.Formulaire_Configurer(_oPlanning.Type_Planning);
@@ -727,7 +727,7 @@ namespace DirectPlanning.WinLayer
             // No menu without a current task or before the dataset has loaded.
             if (currObjId == -1L || !_Flag_DatasetListeCharge) return;
 
-            m_Row = _oPlanning.dsTache.TACHE.FindByID_TACHE((long)currObjId);
+            m_Row = _oPlanning.dsTache.TACHE.FindByID_TACHE(currObjId);
 
             if (Grille_Selection_Multiple() && _Flag_DatasetListeCharge)
             {
@@ -765,7 +765,7 @@ namespace DirectPlanning.WinLayer
             _CellClick = e;
 
             // Afficher le menu au bon endroit
-            p = gri_Liste.PointToScreen(new System.Drawing.Point((int)e.X, (int)e.Y));
+            p = gri_Liste.PointToScreen(new System.Drawing.Point(e.X, e.Y));
             popr_Tache.Show(this, PointToClient(p));
         }
         private void gri_Liste_ProcessingStep(object sender, VSProcessingStepEventArgs e)

@@ -259,8 +259,7 @@ namespace DirectPlanning.WinLayer
 
                 if (!ok)
                 {
-                    var m2 = _oLocal.GetText(Asy.Id_Res, "_#1657", "La donnée '%1'%/n'est pas disponible, la colonne a été ignorée.", new string[] { oChamp.FieldName });
-                    MessageBox.Show((IWin32Window)this, m2, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(this, _oLocal.GetText(Asy.Id_Res, "_#1657", "La donnée '%1'%/n'est pas disponible, la colonne a été ignorée.", new string[] { oChamp.FieldName }), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
 
@@ -368,7 +367,7 @@ namespace DirectPlanning.WinLayer
 
             oPick.ShowNewFolderButton = true;
 
-            if (oPick.ShowDialog((IWin32Window)this.ParentForm) == DialogResult.OK)
+            if (oPick.ShowDialog(this.ParentForm) == DialogResult.OK)
             {
                 // The chosen local folder is mapped to its network share, so exports are written
                 // to a share path.
@@ -404,7 +403,7 @@ namespace DirectPlanning.WinLayer
                     }
                     else
                     {
-                        MessageBox.Show((IWin32Window)this, _oBag.Local.GetText(Asy.Id_Res, "_#1239", "Ce dossier n'est pas accessible par un chemin réseau, vous ne pouvez pas le sélectionner."), "DirectPlanning : " + _oBag.Local.GetText(Asy.Id_Res, "_#1240", "Sélection non valide"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(this, _oBag.Local.GetText(Asy.Id_Res, "_#1239", "Ce dossier n'est pas accessible par un chemin réseau, vous ne pouvez pas le sélectionner."), "DirectPlanning : " + _oBag.Local.GetText(Asy.Id_Res, "_#1240", "Sélection non valide"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 else
@@ -425,7 +424,7 @@ namespace DirectPlanning.WinLayer
         {
             if (!Directory.Exists(txt_Export_Repertoire.BoxText))
             {
-                MessageBox.Show((IWin32Window)this, _oBag.Local.GetText(Asy.Id_Res, "_#1244", "Le répertoire n'existe pas"), "DirectPlanning : " + _oBag.Local.GetText(Asy.Id_Res, "_#4107", "Configuration liste paramétrable"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, _oBag.Local.GetText(Asy.Id_Res, "_#1244", "Le répertoire n'existe pas"), "DirectPlanning : " + _oBag.Local.GetText(Asy.Id_Res, "_#4107", "Configuration liste paramétrable"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else
             {
@@ -612,7 +611,7 @@ namespace DirectPlanning.WinLayer
             frmPicker.Formulaire_Configurer(_oPlanning.Type_Planning);
             frmPicker.Location = p.Location;
 
-            if (frmPicker.ShowDialog((IWin32Window)this) == DialogResult.OK)
+            if (frmPicker.ShowDialog(this) == DialogResult.OK)
             {
                 // A returned code of "?" (case ignored) means the user cleared the filter field.
                 if (String.Compare(frmPicker.Code_Choisi, "?", true) == 0)
@@ -808,7 +807,7 @@ namespace DirectPlanning.WinLayer
                     string msg = "";
                     msg = _oLocal.GetText(Asy.Id_Res, "_#1658", "La donnée '%1'%/n'est pas disponible.%/Un filtre de sélection sur cette donnée a été ignoré.", new string[] { p_FieldName });
 
-                    MessageBox.Show((IWin32Window)this, msg, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(this, msg, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
         }
@@ -970,7 +969,7 @@ namespace DirectPlanning.WinLayer
             frmPickerFiltreListeParam.Location = p.Location;
 
 
-            if (frmPickerFiltreListeParam.ShowDialog((IWin32Window)this) == DialogResult.OK)
+            if (frmPickerFiltreListeParam.ShowDialog(this) == DialogResult.OK)
             {
                 this.Select(true, true);
             }
