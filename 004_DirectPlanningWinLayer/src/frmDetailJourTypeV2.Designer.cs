@@ -831,15 +831,15 @@ namespace DirectPlanning.WinLayer
                 
             }
 
-            ((claAppGestionRoot)ClasseGestion).Active_Evenement_Message = false;
+            ClasseGestion.Active_Evenement_Message = false;
 
 
 
 
-            if (((claAppGestionRoot)ClasseGestion).Controle_Unicite(ClasseGestion.CODE_JOUR_TYPE, this.txt_Designation.BoxText) == false)
+            if (ClasseGestion.Controle_Unicite(ClasseGestion.CODE_JOUR_TYPE, this.txt_Designation.BoxText) == false)
             {
-                p_strMessage = ((claAppGestionRoot)ClasseGestion).Dernier_Message;
-                ((claAppGestionRoot)ClasseGestion).Active_Evenement_Message = true;
+                p_strMessage = ClasseGestion.Dernier_Message;
+                ClasseGestion.Active_Evenement_Message = true;
 
                 return false;
             }
@@ -850,9 +850,9 @@ namespace DirectPlanning.WinLayer
             this.f_Positionne_Donnees_Enregistrement();
 
             int nTypeErreur = -1;
-            if (((claAppGestionRoot)this.ClasseGestion).Valider(ref nTypeErreur) == false)
+            if (this.ClasseGestion.Valider(ref nTypeErreur) == false)
             {
-                ((claAppGestionRoot)ClasseGestion).Active_Evenement_Message = true;
+                ClasseGestion.Active_Evenement_Message = true;
 
 
 
@@ -862,7 +862,7 @@ namespace DirectPlanning.WinLayer
                 return false;
             }
 
-            ((claAppGestionRoot)ClasseGestion).Active_Evenement_Message = true;
+            ClasseGestion.Active_Evenement_Message = true;
 
             return true;
         }
@@ -1113,7 +1113,7 @@ namespace DirectPlanning.WinLayer
             {
                 this.txt_Couleur.BoxRoBackColor = System.Drawing.Color.White;
             }
-            txt_Couleur.BoxRoBackColor = ((claAppGestionRoot)ClasseGestion).Get_Couleur_Suivante();
+            txt_Couleur.BoxRoBackColor = ClasseGestion.Get_Couleur_Suivante();
         }
 
 

@@ -1780,7 +1780,7 @@ namespace DirectPlanning.WinLayer
             // nettoie caches
             if (_ModeSaisie == eModeSaisie.Ajout | _ModeSaisie == eModeSaisie.Duplication)
             {
-                ((claAppGestionRoot)ClasseGestion).Annuler();
+                ClasseGestion.Annuler();
             }
 
             // In add or duplicate mode the pending record is cancelled before the base runs.
@@ -1903,10 +1903,10 @@ namespace DirectPlanning.WinLayer
             int p_intContexteErreur = -1;
 
             // Gestion de l'unicité désactivée pour contourner le souci systèlme du designate des semaines types
-            ((claAppGestionRoot)ClasseGestion).Active_Evenement_Message = false;
+            ClasseGestion.Active_Evenement_Message = false;
 
             // Controle l'unicité de la saisie avant de mettre à jour le dataSet
-            if (!((claAppGestionRoot)ClasseGestion).Controle_Unicite(ClasseGestion.Code_Semaine_Type, txt_Libelle.Text))
+            if (!ClasseGestion.Controle_Unicite(ClasseGestion.Code_Semaine_Type, txt_Libelle.Text))
             {
                 // Uniqueness is checked before the form values are copied into the record, so a
                 // duplicate name never reaches the dataset.
@@ -1918,7 +1918,7 @@ namespace DirectPlanning.WinLayer
             f_Positionne_Donnees_Enregistrement();
 
             // Enregiste l'enregistrement (opérations de validation interne intégrée)
-            if (!((claAppGestionRoot)ClasseGestion).Valider(ref p_intContexteErreur))
+            if (!ClasseGestion.Valider(ref p_intContexteErreur))
             {
                 // Error context 2 refers to the label, so focus moves there.
                 if (p_intContexteErreur == 2)
@@ -1926,14 +1926,14 @@ namespace DirectPlanning.WinLayer
                     txt_Libelle.Focus();
                 }
 
-                ((claAppGestionRoot)ClasseGestion).Active_Evenement_Message = true;
+                ClasseGestion.Active_Evenement_Message = true;
                 p_strMessage = _oClassGestion.Dernier_Message;
 
                 return false;
             }
 
             // Ré-Active la gestion de message d'unicité
-            ((claAppGestionRoot)ClasseGestion).Active_Evenement_Message = true;
+            ClasseGestion.Active_Evenement_Message = true;
 
             return true;
         }
@@ -1980,7 +1980,7 @@ namespace DirectPlanning.WinLayer
             }
 
             // Contrôle modification de la semaine type
-            if (((claAppGestionRoot)ClasseGestion).EstModifie)
+            if (ClasseGestion.EstModifie)
             {
                 return true;
             }
@@ -2129,11 +2129,11 @@ namespace DirectPlanning.WinLayer
             // la structure dans le calendrier, récupération des plages ignorées distincte quelque soit la sélection
             // (jour type ou horaire)
 
-            if (((claAppGestionSemaine)ClasseGestion).EstCharger)
+            if (ClasseGestion.EstCharger)
             {
                 if (ClasseGestion.Enregistrement != null)
                 {
-                    oSemaine = ((claAppGestionSemaine)ClasseGestion).Enregistrement;
+                    oSemaine = ClasseGestion.Enregistrement;
 
                     for (int i = 1; i <= 7; i++)
                     {
@@ -2563,7 +2563,7 @@ namespace DirectPlanning.WinLayer
                 selectedRecord = string.Empty;
             }
 
-            ((claAppGestionRoot)oPicker.ClasseGestion).Decharger();
+            oPicker.ClasseGestion.Decharger();
             oPicker.Dispose();
             oPicker = null;
             return selectedRecord;
@@ -2611,7 +2611,7 @@ namespace DirectPlanning.WinLayer
         {
 
             string strCode = string.Empty;
-            if (((claAppGestionRoot)ClasseGestion).EstCharger)
+            if (ClasseGestion.EstCharger)
             {
                 if (ClasseGestion.Enregistrement != null)
                 {
@@ -2634,7 +2634,7 @@ namespace DirectPlanning.WinLayer
         {
 
             string strCode = string.Empty;
-            if (((claAppGestionRoot)ClasseGestion).EstCharger)
+            if (ClasseGestion.EstCharger)
             {
                 if (ClasseGestion.Enregistrement != null)
                 {
@@ -2968,7 +2968,7 @@ namespace DirectPlanning.WinLayer
 
             if (!blnPasDeJT)
             {
-                txt_Couleur.BoxRoBackColor = ((claAppGestionRoot)ClasseGestion).Get_Couleur_Suivante();
+                txt_Couleur.BoxRoBackColor = ClasseGestion.Get_Couleur_Suivante();
             }
             else
             {
