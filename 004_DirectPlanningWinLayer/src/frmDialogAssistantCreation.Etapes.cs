@@ -581,7 +581,7 @@ namespace DirectPlanning.WinLayer
 
 		private void Etape_Progression(FichierEventArg e)
 		{
-			switch ((int)e.Valeur)
+			switch (e.Valeur)
 			{
 				case 1:
 					lbl_Etape_Progression_Courante.Text = _obag.Local.GetText(Asy.Id_Res, "_#1887", "Chargement du fichier principal");
@@ -623,7 +623,7 @@ namespace DirectPlanning.WinLayer
 		{
 			// Template import adds its own ticks on top of the 3 base-creation ticks. For example,
 			// a value of 10 gives a maximum of 13.
-			prg_Database.Maximum = 3 + (int)e.Valeur;
+			prg_Database.Maximum = 3 + e.Valeur;
 		}
 
 		private bool f_Importe_Fichier_DP2()

@@ -198,7 +198,7 @@ namespace DirectPlanning.WinLayer
             // pic_Erreur
             // 
             pic_Erreur.Dock = System.Windows.Forms.DockStyle.Left;
-            pic_Erreur.Image = (System.Drawing.Image)global::DirectPlanning.WinLayer.My.Resources.Images.edit_supprimer16;
+            pic_Erreur.Image = global::DirectPlanning.WinLayer.My.Resources.Images.edit_supprimer16;
             pic_Erreur.Location = new System.Drawing.Point(0, 0);
             pic_Erreur.Name = "pic_Erreur";
             pic_Erreur.Size = new System.Drawing.Size(34, 23);

@@ -1208,7 +1208,7 @@ namespace DirectPlanning.WinLayer
         private void Etape_Progression(FichierEventArg e)
         {
 
-            switch ((int)e.Valeur)
+            switch (e.Valeur)
             {
 
                 case (int)eDPEtapeProgression.eDPEtape1:
@@ -1255,7 +1255,7 @@ namespace DirectPlanning.WinLayer
 
         private void Set_Max_Progression(FichierEventArg e)
         {
-            prg_Database.Maximum = 3 + (int)e.Valeur;
+            prg_Database.Maximum = 3 + e.Valeur;
         }
 
 
@@ -1880,7 +1880,7 @@ namespace DirectPlanning.WinLayer
 
         private void _oclaExport_Etape_Progression(FichierEventArg e)
         {
-            switch ((int)e.Valeur)
+            switch (e.Valeur)
             {
                 case (int)eDPEtapeProgression.eDPEtape1:
                     lbl_Etape_Progression_Courante.Text = _obag.Local.GetText(Asy.Id_Res, "_#1887", "Chargement du fichier principal");
@@ -1924,7 +1924,7 @@ namespace DirectPlanning.WinLayer
         }
         private void _oclaExport_Set_Max_Progression(FichierEventArg e)
         {
-            prg_Database.Maximum = (int)e.Valeur;
+            prg_Database.Maximum = e.Valeur;
         }
         private void f_AddHandlers_Export()
         {
