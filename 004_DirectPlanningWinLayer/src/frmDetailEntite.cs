@@ -1384,7 +1384,7 @@ namespace DirectPlanning.WinLayer
 
 				oZpControl.ContexteExecution = eContexteExecution.ContexteDonneeUnitaire;
 				oZpControl.ElementContexte = (claAppGestionEntite)_oClassGestion;
-				oZpControl.ElementContextePrecedent = (object)null;
+				oZpControl.ElementContextePrecedent = null;
 
 				//Agrandissement des zones des ctl_Zones paramétrables qui contiennent des __commandButton__
 				//afin de ne pas masquer la seconde partie de la zone par le commandButton
@@ -1544,7 +1544,7 @@ namespace DirectPlanning.WinLayer
 
 			//Statut Ajouter : on crée un element et on place celui-ci dans la ctl de AddPicker puis on fait un validate
 			if (this._ModeSaisie == eModeSaisie.Ajout && this.Nouvelle_Entite != null)
-				this.Nouvelle_Entite((object)this, new EventNouvelleEntite(this.ClasseGestion.Enregistrement.COD_ENTITE, this.ClasseGestion.Enregistrement.NUM_ENTITE, this.ClasseGestion.Enregistrement.ItemArray));
+				this.Nouvelle_Entite(this, new EventNouvelleEntite(this.ClasseGestion.Enregistrement.COD_ENTITE, this.ClasseGestion.Enregistrement.NUM_ENTITE, this.ClasseGestion.Enregistrement.ItemArray));
 
 			//Statut Modification : on appelle l'event Modification_Entite_Liee de ctlSaisieEntiteLibelle
 			for (int numeroLiaison = 0; numeroLiaison <= 8; numeroLiaison++)
@@ -1553,7 +1553,7 @@ namespace DirectPlanning.WinLayer
 				{
 					if (this.Modification_Entite_Liee != null)
 					{
-						this.Modification_Entite_Liee((object)this, new EventDetailEntite(numeroLiaison + 1, this.ClasseGestion.Enregistrement.get_COD_ENTITE_LIEE(numeroLiaison + 1), this._oclaConfigEntite.Enregistrement.NUM_ENTITE, this.ClasseGestion.Enregistrement.COD_ENTITE));
+						this.Modification_Entite_Liee(this, new EventDetailEntite(numeroLiaison + 1, this.ClasseGestion.Enregistrement.get_COD_ENTITE_LIEE(numeroLiaison + 1), this._oclaConfigEntite.Enregistrement.NUM_ENTITE, this.ClasseGestion.Enregistrement.COD_ENTITE));
 					}
 				}
 			}

@@ -2046,7 +2046,7 @@ namespace DirectPlanning.WinLayer
         private void f_Affiche_Detail_Methode_Calcul(int p_idMethode)
         {
             // Ouvre le formulaire pour affichage de la formule en lecture seulement
-            frmDetailMethodeCalcul frm = new frmDetailMethodeCalcul(this._oBag, this._oPlanning, (frmListeRoot)null);
+            frmDetailMethodeCalcul frm = new frmDetailMethodeCalcul(this._oBag, this._oPlanning, null);
             frm.Formulaire_Configurer(DirectPlanning.eModeSaisie.Consultation, DirectPlanning.eTypeMethodeCalcul.undefined, (long)p_idMethode, DirectPlanning.eContexteExecution.Client);
             frm.ShowDialog(this);
 

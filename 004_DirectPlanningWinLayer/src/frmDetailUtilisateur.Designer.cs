@@ -1093,7 +1093,7 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 		if (p_IntCode != -1)
 		{
 			claAppGestionUtilisateur oGestionCode = new claAppGestionUtilisateur(_oBag, _oPlanning);
-			if (((claAppGestionRoot)oGestionCode).Charger(p_IntCode))
+			if (oGestionCode.Charger(p_IntCode))
 			{
 				oGestion = oGestionCode;
 			}
@@ -1138,7 +1138,7 @@ public class frmDetailUtilisateur : frmAdvDetailRoot
 		if (p_IntCode != -1)
 		{
 			claAppGestionUtilisateur oGestionCode = new claAppGestionUtilisateur(_oBag, _oPlanning);
-			if (((claAppGestionRoot)oGestionCode).Charger(p_IntCode))
+			if (oGestionCode.Charger(p_IntCode))
 			{
 				oGestion = oGestionCode;
 			}
