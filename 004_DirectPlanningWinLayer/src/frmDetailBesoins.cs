@@ -127,8 +127,7 @@ namespace DirectPlanning.WinLayer
             // nothing is removed.
             if (ClasseGestion.Liste_Ressources_Associees().Count < 2)
             {
-                 string pmessage = _oBag.Local.GetText(Asy.Id_Res, "_#4195", "Il doit rester au moins une ressource affectée à ce besoin");
-                 MessageBox.Show(this, pmessage, "DirectPlanning : " + _oBag.Local.GetText(Asy.Id_Res, "_#1277", "Contrôle de validation"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                 MessageBox.Show(this, _oBag.Local.GetText(Asy.Id_Res, "_#4195", "Il doit rester au moins une ressource affectée à ce besoin"), "DirectPlanning : " + _oBag.Local.GetText(Asy.Id_Res, "_#1277", "Contrôle de validation"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             else if (ClasseGestion.Retire_Ressource_Secondaire(p_int_idRessource))
             {

@@ -296,7 +296,7 @@ namespace DirectPlanning.WinLayer
             oFrmColorPicker.StartPosition = FormStartPosition.CenterScreen;
             oFrmColorPicker.ShowInTaskbar = false;
             // The picker opens on the colour currently shown.
-            oFrmColorPicker.Formulaire_Configurer((CalreVo.Kernel.claPalette)_oPalette, txt_Couleur.BoxRoBackColor);
+            oFrmColorPicker.Formulaire_Configurer(_oPalette, txt_Couleur.BoxRoBackColor);
             if (oFrmColorPicker.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
                 // The colour changes only when the picker closes with OK.

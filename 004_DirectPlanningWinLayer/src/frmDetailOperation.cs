@@ -122,7 +122,7 @@ namespace DirectPlanning.WinLayer
             txt_Couleur.Location = new System.Drawing.Point(12, 90);
             txt_Couleur.MinValue = int.MinValue;
             txt_Couleur.Name = "txt_Couleur";
-            txt_Couleur.Rbtn2Image = (Image)DirectPlanning.WinLayer.My.Resources.Images.Change_Couleur;
+            txt_Couleur.Rbtn2Image = DirectPlanning.WinLayer.My.Resources.Images.Change_Couleur;
             txt_Couleur.Rbtn2Visible = true;
             txt_Couleur.RbtnImage = (Image)resources.GetObject("txt_Couleur.RbtnImage");
             txt_Couleur.RbtnVisible = true;
@@ -498,8 +498,8 @@ namespace DirectPlanning.WinLayer
                     if (ClasseGestion.ActiviteRessource.Ajouter(ClasseGestion.Enregistrement.COD_ACTIVITE, _oClaRessource.Enregistrement.COD_RESSOURCE, iFamille))
                     {
                         IErreur = -1;
-                        ((claAppGestionRoot)ClasseGestion.ActiviteRessource).Valider(ref IErreur);
-                        ((claAppGestionRoot)ClasseGestion.ActiviteRessource).Enregistrer();
+                        ClasseGestion.ActiviteRessource.Valider(ref IErreur);
+                        ClasseGestion.ActiviteRessource.Enregistrer();
                     }
                 }
             }
@@ -727,8 +727,7 @@ namespace DirectPlanning.WinLayer
                         if (txt_Cod_Unite.BoxBackColor != Color.Salmon)
                         {
                             // un code est saisi, il n'est pas trouvé, on veut un message 
-                            string strMessage = _oLocal.GetText(Asy.Id_Res, "_#1771", "L'unité d'œuvre '%1' n'existe pas.", [txt_Cod_Unite.BoxText]);
-                            MessageBox.Show(this, strMessage, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(this, _oLocal.GetText(Asy.Id_Res, "_#1771", "L'unité d'œuvre '%1' n'existe pas.", [txt_Cod_Unite.BoxText]), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         txt_Cod_Unite.Focus();
                         txt_Lib_Unite.BoxText = "";

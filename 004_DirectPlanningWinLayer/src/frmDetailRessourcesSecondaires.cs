@@ -427,7 +427,7 @@ namespace DirectPlanning.WinLayer
 			rcControle.Y += txt_Couleur.Height + 8;
 			ofrmColor.Location = rcControle.Location;
 			ofrmColor.ShowInTaskbar = false;
-			ofrmColor.Formulaire_Configurer((claPalette)_oPalette, txt_Couleur.BoxRoBackColor);
+			ofrmColor.Formulaire_Configurer(_oPalette, txt_Couleur.BoxRoBackColor);
 			if (ofrmColor.ShowDialog(this) == DialogResult.OK)
 			{
 				txt_Couleur.BoxRoBackColor = ofrmColor.CouleurChoisie;
@@ -543,8 +543,7 @@ namespace DirectPlanning.WinLayer
 				oEnum = (eTypeInterval)Enum.ToObject(typeof(eTypeInterval), enuValue);
 				// Each enum value is labelled from its own localisation metadata. The source id
 				// must parse as an int, or int.Parse throws.
-				var oItem = new cboItem(_oBag.Local.GetText(int.Parse(claEnumAcces.GetSourceLocalisation(oEnum, My.Resources.Resources.ID_RES)), claEnumAcces.GetCodeLocalisation(oEnum), claEnumAcces.GetDescription(oEnum)), oEnum);
-				cbo_interval.Items.Add(oItem);
+				cbo_interval.Items.Add(new cboItem(_oBag.Local.GetText(int.Parse(claEnumAcces.GetSourceLocalisation(oEnum, My.Resources.Resources.ID_RES)), claEnumAcces.GetCodeLocalisation(oEnum), claEnumAcces.GetDescription(oEnum)), oEnum));
 			}
 		}
 		protected override void Formulaire_Gestion_Titre()
