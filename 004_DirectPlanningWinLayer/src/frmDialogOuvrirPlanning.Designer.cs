@@ -113,7 +113,7 @@ namespace DirectPlanning.WinLayer
             txt_Serveur.BoxWidth = 250;
             txt_Serveur.Location = new System.Drawing.Point(12, 14);
             txt_Serveur.Name = "txt_Serveur";
-            txt_Serveur.RbtnImage = (System.Drawing.Image)My.Resources.Images.edit_rechercher16;
+            txt_Serveur.RbtnImage = My.Resources.Images.edit_rechercher16;
             txt_Serveur.RbtnVisible = true;
             txt_Serveur.Size = new System.Drawing.Size(421, 20);
             txt_Serveur.TabIndex = 16;

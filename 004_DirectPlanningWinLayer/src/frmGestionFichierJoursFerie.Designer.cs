@@ -445,7 +445,7 @@ namespace DirectPlanning.WinLayer
             gri_Liste_RowTemplate_HeaderCell.BorderStyle = System.Windows.Forms.DataGridViewCellBorderStyle.None;
             gri_Liste_RowTemplate_HeaderCell.ErrorText = "";
             gri_Liste_RowTemplate_HeaderCell.Style = DataGridViewCellStyle1;
-            gri_Liste_RowTemplate_HeaderCell.Value = (object)null;
+            gri_Liste_RowTemplate_HeaderCell.Value = null;
             gri_Liste_RowTemplate_HeaderCell.ValueType = typeof(object);
             gri_Liste_RowTemplate.HeaderCell = gri_Liste_RowTemplate_HeaderCell;
             this.gri_Liste.RowTemplate = gri_Liste_RowTemplate;
