@@ -1,4 +1,4 @@
-// The project's own ribbon types (VSRibbon*), declared nowhere in the first commit and written in
+// The project's own ribbon types (VSRibbon*), declared nowhere else and written in
 // System.Windows.Forms, where the callers name them (004 frmMain*), from those callers. They extend
 // the ribbon stand-in beside them.
 using System.Drawing;
