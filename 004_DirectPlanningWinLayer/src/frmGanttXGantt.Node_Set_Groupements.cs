@@ -534,10 +534,10 @@ namespace DirectPlanning.WinLayer
                         if (p_tabNode[11 + i].ToString().Trim().Length > 0)
                         {
                             dsTache1.TACHERow oTache = p_Tache.Enregistrement;
-                            string aaa = fa_Tache_GetCouleur(ref oTache, oZone);
+                            string couleur = fa_Tache_GetCouleur(ref oTache, oZone);
                             // The colour comes back as a string and is compared numerically with
                             // ePasDeCouleur.
-                            if (!(Conversions.ToDouble(aaa) == (int)eCouleurs.ePasDeCouleur))
+                            if (!(Conversions.ToDouble(couleur) == (int)eCouleurs.ePasDeCouleur))
                                 p_tabNode[17 + i] = INACTIF;
                         }
                     }

@@ -205,9 +205,9 @@ namespace DirectPlanning.WinLayer
                 // lien entrant de tâche extérieure
                 if (v_nd.IncomingLinks.Count > 0)
                 {
-                    foreach (NETRONIC.XGantt.VcLink vvv_lk in v_nd.IncomingLinks)
+                    foreach (NETRONIC.XGantt.VcLink link in v_nd.IncomingLinks)
                     {
-                        v_lk = vvv_lk;
+                        v_lk = link;
                         if (v_lk.PredecessorNode.Marked == false | v_lk.SuccessorNode.Marked == false)
                         {
                             // lien entrant de tâche extérieure

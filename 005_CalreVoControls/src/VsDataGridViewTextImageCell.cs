@@ -23,39 +23,39 @@ namespace CalreVo.Controls
         {
             // The flag is true only when the shared editing control had no row or no column before
             // base initialization. Only then is the drop-down opened at the end.
-            bool bla = false;
-            VsDataGridViewComboBoxEditingControl dgvctruc = (VsDataGridViewComboBoxEditingControl)this.DataGridView.EditingControl as VsDataGridViewComboBoxEditingControl;
-            if (dgvctruc.EditingControlRowIndex == -1 || dgvctruc.Column == -1)
-                bla = true;
+            bool ouvrirListe = false;
+            VsDataGridViewComboBoxEditingControl editingControl = (VsDataGridViewComboBoxEditingControl)this.DataGridView.EditingControl as VsDataGridViewComboBoxEditingControl;
+            if (editingControl.EditingControlRowIndex == -1 || editingControl.Column == -1)
+                ouvrirListe = true;
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-            dgvctruc = (VsDataGridViewComboBoxEditingControl)this.DataGridView.EditingControl as VsDataGridViewComboBoxEditingControl;
+            editingControl = (VsDataGridViewComboBoxEditingControl)this.DataGridView.EditingControl as VsDataGridViewComboBoxEditingControl;
             // The item list is reloaded only when the control moves to another column. Moving to
             // another row in the same column keeps the list already loaded, even though rowIndex
             // is passed for it.
-            if (dgvctruc.Column != this.OwningColumn.Index)
+            if (editingControl.Column != this.OwningColumn.Index)
             {
-                dgvctruc.Column = this.OwningColumn.Index;
-                dgvctruc.Liste = VsDataGridView.getEditControlDataList(this.OwningColumn.Index, rowIndex);
+                editingControl.Column = this.OwningColumn.Index;
+                editingControl.Liste = VsDataGridView.getEditControlDataList(this.OwningColumn.Index, rowIndex);
             }
 
-            dgvctruc.SelectedValue = Convert.ToString(this.DataGridView.Rows[rowIndex].Cells[this.OwningColumn.Index].Value);
-            if (bla)
-                dgvctruc.DroppedDown = true;
+            editingControl.SelectedValue = Convert.ToString(this.DataGridView.Rows[rowIndex].Cells[this.OwningColumn.Index].Value);
+            if (ouvrirListe)
+                editingControl.DroppedDown = true;
 
             // Without user input the combo accepts only list items, and typing appends the text of
             // the matching item.
             if (!this.OwningColumn.AllowUserInput)
             {
-                dgvctruc.DropDownStyle = ComboBoxStyle.DropDownList;
-                dgvctruc.AutoCompleteSource = AutoCompleteSource.ListItems;
-                dgvctruc.AutoCompleteMode = AutoCompleteMode.Append;
+                editingControl.DropDownStyle = ComboBoxStyle.DropDownList;
+                editingControl.AutoCompleteSource = AutoCompleteSource.ListItems;
+                editingControl.AutoCompleteMode = AutoCompleteMode.Append;
 
                 // When the cell's value matches no item, the first list item is taken when the
                 // list has items.
-                if (dgvctruc.SelectedValue == null && dgvctruc.Liste is System.Collections.ICollection liste && liste.Count > 0)
+                if (editingControl.SelectedValue == null && editingControl.Liste is System.Collections.ICollection liste && liste.Count > 0)
                 {
-                    dgvctruc.SelectedItem = dgvctruc.Liste[0];
-                    dgvctruc.Text = dgvctruc.SelectedValue.ToString();
+                    editingControl.SelectedItem = editingControl.Liste[0];
+                    editingControl.Text = editingControl.SelectedValue.ToString();
                 }
             }
         }
@@ -145,11 +145,11 @@ namespace CalreVo.Controls
 
         public override Object ParseFormattedValue(Object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
         {
-            VsDataGridViewComboBoxEditingControl dgvctruc = (VsDataGridViewComboBoxEditingControl)this.DataGridView.EditingControl as VsDataGridViewComboBoxEditingControl;
-            if (dgvctruc.SelectedValue == null)
-                return this.OwningColumn.AllowUserInput ? (object)dgvctruc.Text : 0;
+            VsDataGridViewComboBoxEditingControl editingControl = (VsDataGridViewComboBoxEditingControl)this.DataGridView.EditingControl as VsDataGridViewComboBoxEditingControl;
+            if (editingControl.SelectedValue == null)
+                return this.OwningColumn.AllowUserInput ? (object)editingControl.Text : 0;
             else
-                return dgvctruc.SelectedValue;
+                return editingControl.SelectedValue;
         }
 
         /// <summary>

@@ -149,14 +149,14 @@ namespace DpWpf.Classes.StatistiquesRS
                 // The parent must be a form. Its screen position is passed to the new
                 // window. A wrong type, or any error while building or showing the window, is
                 // caught and only written to the console.
-                var test = new GestionStatistique(new GestionStatistiqueBesoinsRessourcesViewModel.Parameters()
+                var fenetre = new GestionStatistique(new GestionStatistiqueBesoinsRessourcesViewModel.Parameters()
                 {
                     ListSelectionGestionBesoins = this._lstSelectionBesoins,
                     ClaAppCalculBesoinsDisponibilites = this._oClaCalcul,
                     ClaAppGestionStatistiqueWpf = this
                 }, ((System.Windows.Forms.Form)p_frmParent).DesktopBounds.Location);
 
-                test.Show();
+                fenetre.Show();
             }
             catch (Exception e)
             {
