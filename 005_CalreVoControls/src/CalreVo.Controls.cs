@@ -34,7 +34,7 @@ namespace CalreVo.Controls
         public static Image GetScreenshot(IntPtr windowHandle, Point location, Size size)
         {
             var image = new Bitmap(size.Width, size.Height);
-            using (var g = Graphics.FromImage((Image)image))
+            using (var g = Graphics.FromImage(image))
             {
                 // Both device contexts are released in reverse order of acquisition. The bitmap's
                 // HDC must be released before the Graphics object is disposed.
@@ -126,7 +126,7 @@ namespace CalreVo.Controls
         public static Image GetScreenshot(IntPtr windowHandle, Point location, Size size)
         {
             var image = new Bitmap(size.Width, size.Height);
-            using (var g = Graphics.FromImage((Image)image))
+            using (var g = Graphics.FromImage(image))
             {
                 var dc1 = g.GetHdc();
                 var dc2 = GetWindowDC(windowHandle);
@@ -217,7 +217,7 @@ namespace CalreVo.Controls
             // 
             // btn_Raz
             // 
-            _btn_Raz.Anchor = ((AnchorStyles)(AnchorStyles.Right));
+            _btn_Raz.Anchor = AnchorStyles.Right;
             _btn_Raz.BackColor = Color.Gold;
             _btn_Raz.Image = (Image)resources.GetObject("btn_Raz.Image");
             _btn_Raz.Location = new System.Drawing.Point(280, 2);
@@ -633,7 +633,7 @@ namespace CalreVo.Controls
 
             // Any syntax error leaves _Filter empty, so one bad box clears the whole grid filter
             // instead of applying the valid boxes alone.
-            if (((IList<string>)boxFilters).Any() && !_SyntaxError)
+            if (boxFilters.Any() && !_SyntaxError)
             {
                 if (boxFilters.Count == 1)
                 {
