@@ -320,7 +320,7 @@ namespace CalreVo.Controls
 							this.InvalidateRow(oCell.RowIndex);
 							break;
 						case eDataGridViewTypeSelection.Colonne:
-							((VSDataGridViewColumn)oCell.OwningColumn).Copied = true;
+							oCell.OwningColumn.Copied = true;
 							this.InvalidateColumn(oCell.ColumnIndex);
 							break;
 					}

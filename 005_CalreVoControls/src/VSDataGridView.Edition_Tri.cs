@@ -760,14 +760,14 @@ namespace CalreVo.Controls
                     //largeur mini est plus grande?
                     if (((oColumn1).MinimumWidth >= intNewWidth))
                     {
-                        ((VSDataGridViewColumn)oColumn1).Width = ((VSDataGridViewColumn)oColumn1).MinimumWidth;
-                        intLargeurTotale = (intLargeurTotale - ((VSDataGridViewColumn)oColumn1).MinimumWidth);
+                        oColumn1.Width = oColumn1.MinimumWidth;
+                        intLargeurTotale = (intLargeurTotale - oColumn1.MinimumWidth);
                         blnChange = true;
                     }
                     else
                     {
                         //nouvelle largeur
-                        ((VSDataGridViewColumn)oColumn1).Width = intNewWidth;
+                        oColumn1.Width = intNewWidth;
                         dcOne.Add(oColumn1);
                     }
                 }
@@ -779,9 +779,9 @@ namespace CalreVo.Controls
             {
                 foreach (VSDataGridViewColumn oColumn2 in dcOne)
                 {
-                    if (((VSDataGridViewColumn)oColumn2).MinimumWidth > 0)
+                    if (oColumn2.MinimumWidth > 0)
                     {
-                        ((VSDataGridViewColumn)oColumn2).Width = ((VSDataGridViewColumn)oColumn2).MinimumWidth;
+                        oColumn2.Width = oColumn2.MinimumWidth;
                     }
                 }
             }

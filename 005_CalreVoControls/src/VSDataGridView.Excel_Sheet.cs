@@ -111,7 +111,7 @@ namespace CalreVo.Controls
 				   v_RowDisplayVisibleIndexNew = v_RowDisplayVisibleIndexNew + 1;
 
 			// Cells
-			v_RowDataVisibleIndex = (int)(RowCount + v_RowDisplayVisibleIndexNew);
+			v_RowDataVisibleIndex = RowCount + v_RowDisplayVisibleIndexNew;
 
 			v_ColumnDisplayVisibleIndexNew = 0;
 			// Repeat-header columns always fill the leftmost sheet columns in dictionary order.
@@ -134,7 +134,7 @@ namespace CalreVo.Controls
 			{
 				// Columns are visited in display order through _DisplayIndexTable. Repeat-header
 				// columns are skipped because they were already written above.
-				v_oDisplayColumns = (VSDataGridViewColumn)Columns[_DisplayIndexTable[v_ColIndex]];
+				v_oDisplayColumns = Columns[_DisplayIndexTable[v_ColIndex]];
 				if (v_oDisplayColumns.ExportVisible && !RowTemplate.HeaderCell.Columns.ContainsValue(v_oDisplayColumns))
 				{
 					v_ColumnDisplayVisibleIndexNew = v_ColumnDisplayVisibleIndexNew + 1;
@@ -213,7 +213,7 @@ namespace CalreVo.Controls
 				v_ColumnDisplayVisibleIndexNew = v_RepeatHeaderColumnsCount;
 				for (int v_Col = 0, loopTo6 = Columns.Count - 1; v_Col <= loopTo6; v_Col++)
 				{
-					v_oDisplayColumns = (VSDataGridViewColumn)Columns[_DisplayIndexTable[v_Col]];
+					v_oDisplayColumns = Columns[_DisplayIndexTable[v_Col]];
 					if (v_oDisplayColumns.ExportVisible && !RowTemplate.HeaderCell.Columns.ContainsValue(v_oDisplayColumns))
 					{
 						v_ColumnDisplayVisibleIndexNew = v_ColumnDisplayVisibleIndexNew + 1;
@@ -247,7 +247,7 @@ namespace CalreVo.Controls
 				for (int v_Col = 0, loopTo7 = Columns.Count - 1; v_Col <= loopTo7; v_Col++)
 				{
 					v_oCellRange = null;
-					v_oDisplayColumns = (VSDataGridViewColumn)Columns[_DisplayIndexTable[v_Col]];
+					v_oDisplayColumns = Columns[_DisplayIndexTable[v_Col]];
 					// This column counter starts after the repeat-header columns and skips them,
 					// so the totals follow the same layout as the data rows.
 					if (v_oDisplayColumns.ExportVisible && !RowTemplate.HeaderCell.Columns.ContainsValue(v_oDisplayColumns))
@@ -308,7 +308,7 @@ namespace CalreVo.Controls
 			v_ColumnDisplayVisibleIndexNew = v_RepeatHeaderColumnsCount;
 			for (int v_Col = 0, loopTo12 = Columns.Count - 1; v_Col <= loopTo12; v_Col++)
 			{
-				v_oDisplayColumns = (VSDataGridViewColumn)Columns[_DisplayIndexTable[v_Col]];
+				v_oDisplayColumns = Columns[_DisplayIndexTable[v_Col]];
 				if (v_oDisplayColumns.ExportVisible)
 				{
 					int v_iSheetColumn;

@@ -104,7 +104,7 @@ namespace CalreVo.Controls
 			// the user sees, not the declaration order.
 			for (int t = 0; t <= Columns.Count - 1; t++)
 			{
-				objColumn = (VSDataGridViewColumn)Columns[_DisplayIndexTable[t]];
+				objColumn = Columns[_DisplayIndexTable[t]];
 				if (objColumn.ExportVisible)
 				{
 					intX += 1;
@@ -127,7 +127,7 @@ namespace CalreVo.Controls
 			{	intX = 0;
 				for (int t = 0; t <= Columns.Count - 1; t++)
 				{
-					objColumn = (VSDataGridViewColumn)Columns[_DisplayIndexTable[t]];
+					objColumn = Columns[_DisplayIndexTable[t]];
 					if (objColumn.ExportVisible)
 					{	
                         objValue = Rows[intI].Cells[_DisplayIndexTable[t]].Value;
@@ -160,7 +160,7 @@ namespace CalreVo.Controls
 			intX = 0;
             for (int t = 0; t <= Columns.Count - 1; t++)
             {
-                objColumn = (VSDataGridViewColumn)Columns[_DisplayIndexTable[t]];
+                objColumn = Columns[_DisplayIndexTable[t]];
                 if (objColumn.ExportVisible)
 				{	
                     intX += 1;

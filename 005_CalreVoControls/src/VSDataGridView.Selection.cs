@@ -76,7 +76,7 @@ namespace CalreVo.Controls
       VsDataGridViewCell currentCell = (VsDataGridViewCell) this.CurrentCell;
       // Moving the current cell can make the base grid change its own selection, so it happens
       // before the row lists are rebuilt.
-      this.CurrentCell = (DataGridViewCell) this.get_Rows(p_RowIndex).GetFirstVisibleCell();
+      this.CurrentCell = this.get_Rows(p_RowIndex).GetFirstVisibleCell();
       // Reselecting the single row that is already selected changes nothing and raises no event.
       if (this._TypeSelectionCourante == eDataGridViewTypeSelection.Ligne && this._ListSelectionLignes.Count == 1 && this._ListSelectionLignes.ContainsValue(p_RowIndex))
       {
@@ -94,7 +94,7 @@ namespace CalreVo.Controls
         // The current cell is restored if it was already on the target row, so clicking a row
         // header does not move the caret to the first column.
         if (currentCell != null && this.CurrentCell.RowIndex == currentCell.RowIndex)
-          this.CurrentCell = (DataGridViewCell) currentCell;
+          this.CurrentCell = currentCell;
         this._blnSelectionChange = true;
         if (num == 0)
           return;
@@ -244,7 +244,7 @@ namespace CalreVo.Controls
       // The current cell moves to the first displayed row in that column; with no displayed row it
       // is left where it was.
       if (this.FirstDisplayedScrollingRowIndex >= 0)
-        this.CurrentCell = (DataGridViewCell) this.get_Rows(this.FirstDisplayedScrollingRowIndex).Cells(p_ColumnIndex);
+        this.CurrentCell = this.get_Rows(this.FirstDisplayedScrollingRowIndex).Cells(p_ColumnIndex);
       if (this._TypeSelectionCourante == eDataGridViewTypeSelection.Colonne && this._ListSelectionColonnes.Count == 1 && this._ListSelectionColonnes.ContainsValue(p_ColumnIndex))
       {
         if (num != 0)
@@ -259,7 +259,7 @@ namespace CalreVo.Controls
       this.AjouteSelectionColonne(p_ColumnIndex);
       // The current cell from before the call is put back, so selecting a column does not scroll
       // the view.
-      this.CurrentCell = (DataGridViewCell) currentCell;
+      this.CurrentCell = currentCell;
       this._blnSelectionChange = true;
       if (num == 0)
         return;
@@ -407,7 +407,7 @@ namespace CalreVo.Controls
           this._blnSelectionEncours = false;
         return;
       }
-      this.CurrentCell = (DataGridViewCell) this.get_Rows(p_RowIndex).Cells(p_ColumnIndex);
+      this.CurrentCell = this.get_Rows(p_RowIndex).Cells(p_ColumnIndex);
       // Clicking the single cell that is already selected changes nothing.
       if (this._TypeSelectionCourante == eDataGridViewTypeSelection.Cellule && this._ListSelectionCellules.Count == 1)
       {
@@ -439,7 +439,7 @@ namespace CalreVo.Controls
       if (p_RowIndex < 0 || p_RowIndex > this.Rows.Count || (p_ColumnIndex < 0 || p_ColumnIndex > this.Columns.Count))
         return;
       this._blnSelectionEncours = true;
-      this.CurrentCell = (DataGridViewCell) this.get_Rows(p_RowIndex).Cells(p_ColumnIndex);
+      this.CurrentCell = this.get_Rows(p_RowIndex).Cells(p_ColumnIndex);
       if (this._TypeSelectionCourante != eDataGridViewTypeSelection.Cellule)
       {
         this.EffaceSelection(eDataGridViewTypeSelection.Tout);
@@ -489,7 +489,7 @@ namespace CalreVo.Controls
       this.ClearSelection();
       // The current cell is cleared first so the base grid does not keep its own single-cell
       // selection next to the one built here.
-      this.CurrentCell = (DataGridViewCell) null;
+      this.CurrentCell = null;
       this._sLastSelection.Type = eDataGridViewTypeSelection.Cellule;
       this._sLastSelection.Reference = new sDataGridViewCellCoordinate()
       {
@@ -505,7 +505,7 @@ namespace CalreVo.Controls
       this.CellSelectionRange(this.RowCount - 1, this.ColumnCount - 1, false, true, true);
       // Scroll position is restored after selecting, since moving the current cell to the far
       // corner scrolls the grid.
-      this.FirstDisplayedCell = (DataGridViewCell) firstDisplayedCell;
+      this.FirstDisplayedCell = firstDisplayedCell;
       this.ResumeLayout(true);
       if (num1 == 0)
         return;
@@ -525,7 +525,7 @@ namespace CalreVo.Controls
       }
       this.SuspendLayout();
       this.ClearSelection();
-      this.CurrentCell = (DataGridViewCell) null;
+      this.CurrentCell = null;
       this._sLastSelection.Type = eDataGridViewTypeSelection.Cellule;
       this._sLastSelection.Reference = new sDataGridViewCellCoordinate()
       {
@@ -535,7 +535,7 @@ namespace CalreVo.Controls
       // Selecting row 0 sets the anchor that the range call then runs from, down to the last row.
       this.RowSelectionChange(0);
       this.RowSelectionRange(this.RowCount - 1);
-      this.FirstDisplayedCell = (DataGridViewCell) firstDisplayedCell;
+      this.FirstDisplayedCell = firstDisplayedCell;
       this.ResumeLayout(true);
       if (num == 0)
         return;
@@ -555,7 +555,7 @@ namespace CalreVo.Controls
       }
       this.SuspendLayout();
       this.ClearSelection();
-      this.CurrentCell = (DataGridViewCell) null;
+      this.CurrentCell = null;
       this._sLastSelection.Type = eDataGridViewTypeSelection.Cellule;
       this._sLastSelection.Reference = new sDataGridViewCellCoordinate()
       {
@@ -573,7 +573,7 @@ namespace CalreVo.Controls
         }
       }
       this.ColumnSelectionRange(this.Columns.Count - 1);
-      this.FirstDisplayedCell = (DataGridViewCell) firstDisplayedCell;
+      this.FirstDisplayedCell = firstDisplayedCell;
       this.ResumeLayout(true);
       if (num == 0)
         return;
@@ -596,7 +596,7 @@ namespace CalreVo.Controls
       // The current cell follows the pointer only when the target cell is visible, since a hidden
       // cell cannot be made current.
       if (this.get_Rows(p_RowIndex).Cells(p_ColumnIndex).Visible)
-        this.CurrentCell = (DataGridViewCell) this.get_Rows(p_RowIndex).Cells(p_ColumnIndex);
+        this.CurrentCell = this.get_Rows(p_RowIndex).Cells(p_ColumnIndex);
       // Unless adding to an existing cell selection, everything is cleared first.
       if (!p_blnAjoute || this._TypeSelectionCourante != eDataGridViewTypeSelection.Cellule)
         this.EffaceSelection(eDataGridViewTypeSelection.Tout, false);
@@ -658,7 +658,7 @@ namespace CalreVo.Controls
       // A plain drag with no Ctrl or Shift shrinks the selection to the current rectangle; cells
       // outside it are collected first and removed afterwards, because the list cannot change
       // while it is enumerated.
-      if (p_blnGlisser && !Control.ModifierKeys.HasFlag((Enum) Keys.Control) && !Control.ModifierKeys.HasFlag((Enum) Keys.Shift))
+      if (p_blnGlisser && !Control.ModifierKeys.HasFlag(Keys.Control) && !Control.ModifierKeys.HasFlag(Keys.Shift))
       {
         if (num1 < p_ColumnIndex)
         {
@@ -863,7 +863,7 @@ namespace CalreVo.Controls
     {
       if (this.CellHeaderFormating == null)
         return;
-      this.CellHeaderFormating((object) this, e);
+      this.CellHeaderFormating(this, e);
     }
 
     private void EffaceSelection(eDataGridViewTypeSelection p_Type, bool p_blnTout = true)
@@ -920,11 +920,11 @@ namespace CalreVo.Controls
     {
       // A copy of the old list is taken before clearing, so the inverted set can be worked out
       // from it.
-      SortedList<int, int> sortedList = new SortedList<int, int>((IDictionary<int, int>) this._ListSelectionLignes);
+      SortedList<int, int> sortedList = new SortedList<int, int>(this._ListSelectionLignes);
       foreach (int key in this._ListSelectionLignes.Values)
         this.f_SelectionLigne(key, false);
       this._ListSelectionLignes.Clear();
-      foreach (VSDataGridViewRow row in (IEnumerable) this.Rows)
+      foreach (VSDataGridViewRow row in this.Rows)
       {
         if (!sortedList.ContainsValue(row.Index))
           this.AjouteSelectionLigne(row.Index);
@@ -935,7 +935,7 @@ namespace CalreVo.Controls
     {
       // Events are held back while every column is toggled, then raised once at the end.
       this._blnBloqueSelectionChange = true;
-      SortedList<int, int> sortedList = new SortedList<int, int>((IDictionary<int, int>) this._ListSelectionColonnes);
+      SortedList<int, int> sortedList = new SortedList<int, int>(this._ListSelectionColonnes);
       foreach (int key in this._ListSelectionColonnes.Values)
         this.f_SelectionColonne(key, false);
       this._ListSelectionColonnes.Clear();
