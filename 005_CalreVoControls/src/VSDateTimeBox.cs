@@ -2438,14 +2438,14 @@ namespace CalreVo.Controls
 			myMenu.Select();
 			if (myDelta)
 			{
-				if ((object)myUpItem != (object)_First_cms_Item)
+				if (myUpItem != _First_cms_Item)
 				{
 					myUpItem.Select();
 					SendKeys.SendWait("{UP}");
 					SendKeys.Flush();
 				}
 			}
-			else if (myDownItem != null && (object)_Last_cms_Item != (object)myDownItem)
+			else if (myDownItem != null && _Last_cms_Item != myDownItem)
 			{
 				myDownItem.Select();
 				SendKeys.SendWait("{DOWN}");
