@@ -353,7 +353,7 @@ namespace CalreVo.Controls
 			_frmCalendar.Height = _oCalendar.Height;
 			_frmCalendar.FormBorderStyle = FormBorderStyle.None;
 			//On ouvre le formulaire modal
-			return _frmCalendar.ShowDialog((IWin32Window) System.Windows.Forms.Form.ActiveForm);
+			return _frmCalendar.ShowDialog(System.Windows.Forms.Form.ActiveForm);
 		}
 
 

@@ -84,7 +84,7 @@ namespace CalreVo.Controls
             base.OnKeyDown(e);
             if (e.KeyCode == Keys.Space && this.SelectedNode != null)
             {
-                f_SwitchNodeState((TreeNode)this.SelectedNode, TreeViewAction.ByKeyboard);
+                f_SwitchNodeState(this.SelectedNode, TreeViewAction.ByKeyboard);
             }
         } // protected override Sub OnKeyDown(e As KeyEventArgs)
 
