@@ -24,11 +24,11 @@ namespace CalreVo.Controls
             // The flag is true only when the shared editing control had no row or no column before
             // base initialization. Only then is the drop-down opened at the end.
             bool ouvrirListe = false;
-            VsDataGridViewComboBoxEditingControl editingControl = (VsDataGridViewComboBoxEditingControl)this.DataGridView.EditingControl as VsDataGridViewComboBoxEditingControl;
+            VsDataGridViewComboBoxEditingControl editingControl = (VsDataGridViewComboBoxEditingControl)this.DataGridView.EditingControl;
             if (editingControl.EditingControlRowIndex == -1 || editingControl.Column == -1)
                 ouvrirListe = true;
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-            editingControl = (VsDataGridViewComboBoxEditingControl)this.DataGridView.EditingControl as VsDataGridViewComboBoxEditingControl;
+            editingControl = (VsDataGridViewComboBoxEditingControl)this.DataGridView.EditingControl;
             // The item list is reloaded only when the control moves to another column. Moving to
             // another row in the same column keeps the list already loaded, even though rowIndex
             // is passed for it.
@@ -145,7 +145,7 @@ namespace CalreVo.Controls
 
         public override Object ParseFormattedValue(Object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
         {
-            VsDataGridViewComboBoxEditingControl editingControl = (VsDataGridViewComboBoxEditingControl)this.DataGridView.EditingControl as VsDataGridViewComboBoxEditingControl;
+            VsDataGridViewComboBoxEditingControl editingControl = (VsDataGridViewComboBoxEditingControl)this.DataGridView.EditingControl;
             if (editingControl.SelectedValue == null)
                 return this.OwningColumn.AllowUserInput ? (object)editingControl.Text : 0;
             else
@@ -168,13 +168,13 @@ namespace CalreVo.Controls
                     {
                         foreach (VSDataGridViewItemDataSource dt in this.OwningColumn.List)
                         {
-                            if (((VSDataGridViewItemDataSource)dt).Code.Equals(p_Value))
+                            if (dt.Code.Equals(p_Value))
                             {
                                 // ImageIndex -1 means the item's own Image is drawn.
-                                if (((VSDataGridViewItemDataSource)dt).ImageIndex != -1)
-                                    return f_DrawImage(graphics, cellBounds, p_Left, OwningColumn.ListeImage.Images[((VSDataGridViewItemDataSource)dt).ImageIndex]);
+                                if (dt.ImageIndex != -1)
+                                    return f_DrawImage(graphics, cellBounds, p_Left, OwningColumn.ListeImage.Images[dt.ImageIndex]);
                                 else
-                                    return f_DrawImage(graphics, cellBounds, p_Left, ((VSDataGridViewItemDataSource)dt).Image);
+                                    return f_DrawImage(graphics, cellBounds, p_Left, dt.Image);
                             }
                         }
                     }
