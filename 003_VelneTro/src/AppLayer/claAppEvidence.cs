@@ -1194,7 +1194,7 @@ namespace VelneTro.AppLayer
                                                     }
                                                     else if (p_etatTrier.Trim().Length == 0)
                                                     {
-                                                        array = (DataRow[])_oPlanning.dsTache.TACHE.Select("", "", DataViewRowState.CurrentRows);
+                                                        array = _oPlanning.dsTache.TACHE.Select("", "", DataViewRowState.CurrentRows);
                                                         int debut = 0;
                                                         int fin = array.Length - 1;
                                                         dsTache1.TACHERow pTache;
@@ -1218,7 +1218,7 @@ namespace VelneTro.AppLayer
                                                     }
                                                 }
 
-                                                ((claAppGestionRoot)P_PID).Decharger();
+                                                P_PID.Decharger();
                                                 claAppGestionTache gestionTache = new claAppGestionTache(_oBag, _oPlanning);
                                                 gestionTache.Lecture_Seule = true;
                                                 // Drops tasks whose own resource does not have this
@@ -1232,7 +1232,7 @@ namespace VelneTro.AppLayer
                                                             array[t] = null;
                                                         }
 
-                                                        ((claAppGestionRoot)gestionTache).Decharger();
+                                                        gestionTache.Decharger();
                                                     }
                                                 }
                                             }
@@ -1259,7 +1259,7 @@ namespace VelneTro.AppLayer
                                 if (valeur != null)
                                 {
                                     string valeurSource = valeur.ToString();
-                                    array = ((DataTable)_oPlanning.dsTache.TACHE).Select(texteRecherche.Replace("%1", valeurSource).Replace("%2", _oPlanning.Tache_Courante.DATE_DEBUT_TACHE.ToString()).Replace("%3", _oPlanning.Tache_Courante.FLAG_TACHE_A_PLANIFIER.ToString()), _oPlanning.dsTache.TACHE.DATE_DEBUT_TACHEColumn.ColumnName, DataViewRowState.CurrentRows);
+                                    array = _oPlanning.dsTache.TACHE.Select(texteRecherche.Replace("%1", valeurSource).Replace("%2", _oPlanning.Tache_Courante.DATE_DEBUT_TACHE.ToString()).Replace("%3", _oPlanning.Tache_Courante.FLAG_TACHE_A_PLANIFIER.ToString()), _oPlanning.dsTache.TACHE.DATE_DEBUT_TACHEColumn.ColumnName, DataViewRowState.CurrentRows);
                                     PropertyInfo[] props = _oPlanning.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.GetProperty);
                                     p_couleur = GetCouleurElement(props, obj, valeurSource, numeroDataSelect);
                                 }
@@ -1269,17 +1269,17 @@ namespace VelneTro.AppLayer
                         {
                             if (_oPlanning.dsTache != null)
                             {
-                                array = ((DataTable)_oPlanning.dsTache.TACHE).Select(texteRecherche, _oPlanning.dsTache.TACHE.DATE_DEBUT_TACHEColumn.ColumnName, DataViewRowState.CurrentRows);
+                                array = _oPlanning.dsTache.TACHE.Select(texteRecherche, _oPlanning.dsTache.TACHE.DATE_DEBUT_TACHEColumn.ColumnName, DataViewRowState.CurrentRows);
                                 p_couleur = GetCouleurElement(null, obj, null, 0);
                             }
                         }
                         else if (_eCleTypeAffichage == eTypesCriteresRapides.Alerts && _oPlanning.dsTache != null)
                         {
-                            array = (from r in ((DataTable)_oPlanning.dsTache.TACHE).Select().OrderBy(delegate (DataRow r)
+                            array = (from r in _oPlanning.dsTache.TACHE.Select().OrderBy(delegate (DataRow r)
                                     {
                                         return r[_oPlanning.dsTache.TACHE.DATE_DEBUT_TACHEColumn.ColumnName];
                                     })
-                                     where ((DataTable)_oPlanning.dsTache.TACHE_ALERTES).Select(_oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName + " = " + r[_oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName]?.ToString() + " AND " + texteRecherche).Length != 0
+                                     where _oPlanning.dsTache.TACHE_ALERTES.Select(_oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName + " = " + r[_oPlanning.dsTache.TACHE_ALERTES.ID_TACHEColumn.ColumnName]?.ToString() + " AND " + texteRecherche).Length != 0
                                      select r).ToArray();
                             p_couleur = GetCouleurElement(null, obj, null, 0);
                         }
