@@ -22,436 +22,436 @@ namespace VelneTro
             var e = eventArgs.ControlIndex;
             switch (e)
             {
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtMenuChart_Days:
+                case VcTextEntryIndex.VcTxtMenuChart_Days:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0622", "S");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtMonth_January:
+                case VcTextEntryIndex.VcTxtMonth_January:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0623", "Janvier");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtMonth_February:
+                case VcTextEntryIndex.VcTxtMonth_February:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0624", "Février");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtMonth_March:
+                case VcTextEntryIndex.VcTxtMonth_March:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0625", "Mars");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtMonth_April:
+                case VcTextEntryIndex.VcTxtMonth_April:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0626", "Avril");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtMonth_May:
+                case VcTextEntryIndex.VcTxtMonth_May:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0627", "Mai");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtMonth_June:
+                case VcTextEntryIndex.VcTxtMonth_June:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0628", "Juin");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtMonth_July:
+                case VcTextEntryIndex.VcTxtMonth_July:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0629", "Juillet");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtMonth_August:
+                case VcTextEntryIndex.VcTxtMonth_August:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0630", "Août");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtMonth_September:
+                case VcTextEntryIndex.VcTxtMonth_September:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0631", "Septembre");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtMonth_October:
+                case VcTextEntryIndex.VcTxtMonth_October:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0632", "Octobre");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtMonth_November:
+                case VcTextEntryIndex.VcTxtMonth_November:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0633", "Novembre");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtMonth_December:
+                case VcTextEntryIndex.VcTxtMonth_December:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0634", "Décembre");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtWeekDay_Monday:
+                case VcTextEntryIndex.VcTxtWeekDay_Monday:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0635", "Lundi");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtWeekDay_Tuesday:
+                case VcTextEntryIndex.VcTxtWeekDay_Tuesday:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0636", "Mardi");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtWeekDay_Wednesday:
+                case VcTextEntryIndex.VcTxtWeekDay_Wednesday:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0637", "Mercredi");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtWeekDay_Thursday:
+                case VcTextEntryIndex.VcTxtWeekDay_Thursday:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0638", "Jeudi");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtWeekDay_Friday:
+                case VcTextEntryIndex.VcTxtWeekDay_Friday:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0639", "Vendredi");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtWeekDay_Saturday:
+                case VcTextEntryIndex.VcTxtWeekDay_Saturday:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0640", "Samedi");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtWeekDay_Sunday:
+                case VcTextEntryIndex.VcTxtWeekDay_Sunday:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0641", "Dimanche");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtDrag_Title:
+                case VcTextEntryIndex.VcTxtDrag_Title:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0642", "Déplacement de tâche");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtMakeLine_Title:
+                case VcTextEntryIndex.VcTxtMakeLine_Title:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0643", "Déplacement de tâche");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtDrag_Empty:
+                case VcTextEntryIndex.VcTxtDrag_Empty:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0822", "Création de tâche");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtModifyTime_Caption:
+                case VcTextEntryIndex.VcTxtModifyTime_Caption:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0644", "Début");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtModifyTime_CaptionFin:
+                case VcTextEntryIndex.VcTxtModifyTime_CaptionFin:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0645", "Fin");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtModifyTime_CaptionOk:
+                case VcTextEntryIndex.VcTxtModifyTime_CaptionOk:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0646", "Modifier la date de fin");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtModifyTime_CaptionOkStart:
+                case VcTextEntryIndex.VcTxtModifyTime_CaptionOkStart:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0647", "Modifier la date de début");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtModifyTime_Day:
+                case VcTextEntryIndex.VcTxtModifyTime_Day:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0648", "Jours");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtModifyTime_DayOne:
+                case VcTextEntryIndex.VcTxtModifyTime_DayOne:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0649", "Jour");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtModifyTime_InfoTask:
+                case VcTextEntryIndex.VcTxtModifyTime_InfoTask:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0650", "Durée");
                         return;
                     }
 
                 // Both unit labels share one text.
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtModifyTime_Units:
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtModifyTime_UnitsMulti:
+                case VcTextEntryIndex.VcTxtModifyTime_Units:
+                case VcTextEntryIndex.VcTxtModifyTime_UnitsMulti:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0651", "Dimension de l'échelle");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtMenuLink_Delete:
+                case VcTextEntryIndex.VcTxtMenuLink_Delete:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0652", "Supprimer ce lien");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtClone_Title:
+                case VcTextEntryIndex.VcTxtClone_Title:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0653", "Copie de tâche");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_TitlePrint:
+                case VcTextEntryIndex.VcTxtPrintSetup_TitlePrint:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0654", "Configuration de l'impression");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_GroupPage:
+                case VcTextEntryIndex.VcTxtPrintSetup_GroupPage:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0655", "Echelle");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PageScale:
+                case VcTextEntryIndex.VcTxtPrintSetup_PageScale:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0656", "Réduire/Agrandir à ");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_TextEnd:
+                case VcTextEntryIndex.VcTxtPrintSetup_TextEnd:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0657", "% de la taille normale");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_Adjust:
+                case VcTextEntryIndex.VcTxtPrintSetup_Adjust:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0658", "Ajuster");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PageW:
+                case VcTextEntryIndex.VcTxtPrintSetup_PageW:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0659", "page(s) en largeur");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PageH:
+                case VcTextEntryIndex.VcTxtPrintSetup_PageH:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0660", "page(s) en hauteur");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_GroupOpt:
+                case VcTextEntryIndex.VcTxtPrintSetup_GroupOpt:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0661", "Options");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_Borders:
+                case VcTextEntryIndex.VcTxtPrintSetup_Borders:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0662", "Cadres externes");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_NotCutTask:
+                case VcTextEntryIndex.VcTxtPrintSetup_NotCutTask:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0663", "Ne pas couper de tâche");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_DontPrintEmpty:
+                case VcTextEntryIndex.VcTxtPrintSetup_DontPrintEmpty:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0664", "Supprimer les pages vides");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintMarck:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintMarck:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0665", "Ajouter les marques de découpe");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_NumberingPages:
+                case VcTextEntryIndex.VcTxtPrintSetup_NumberingPages:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0667", "Numéroter les pages");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_Commentaires:
+                case VcTextEntryIndex.VcTxtPrintSetup_Commentaires:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0668", "Commentaire");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintTasksDate:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintTasksDate:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0669", "Imprimer les dates");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintScale20:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintScale20:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0670", "Ajuster l'échelle");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_GroupMargin:
+                case VcTextEntryIndex.VcTxtPrintSetup_GroupMargin:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0671", "Marges");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_MarginTop:
+                case VcTextEntryIndex.VcTxtPrintSetup_MarginTop:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0672", "Haut");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_MarginBottom:
+                case VcTextEntryIndex.VcTxtPrintSetup_MarginBottom:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0673", "Bas");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_MarginLeft:
+                case VcTextEntryIndex.VcTxtPrintSetup_MarginLeft:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0674", "Gauche");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_MarginRight:
+                case VcTextEntryIndex.VcTxtPrintSetup_MarginRight:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0675", "Droite");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_GroupPrint:
+                case VcTextEntryIndex.VcTxtPrintSetup_GroupPrint:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0676", "Impression");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintCouleur:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintCouleur:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0677", "Couleur");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintGray:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintGray:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0678", "Nuances de gris");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintNB:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintNB:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0679", "Noir et blanc");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_GroupAlignement:
+                case VcTextEntryIndex.VcTxtPrintSetup_GroupAlignement:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0680", "Alignement");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtCancel:
+                case VcTextEntryIndex.VcTxtCancel:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0681", "Annuler");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_Ok:
+                case VcTextEntryIndex.VcTxtPrintSetup_Ok:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0682", "Appliquer");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintscaleW:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintscaleW:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#2752", "Ajuster à l'échelle horizontale");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_AjustMode:
+                case VcTextEntryIndex.VcTxtPrintSetup_AjustMode:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#2217", "Actuel");
                         return;
                     }
 
                 // This reuses key _#0656, so it always shows the same text as PageScale.
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_AdjustPercent:
+                case VcTextEntryIndex.VcTxtPrintSetup_AdjustPercent:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0656", "Réduire/Agrandir à ");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_RepTableHeaderPages:
+                case VcTextEntryIndex.VcTxtPrintSetup_RepTableHeaderPages:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#2753", "Répéter le titre/tableau/échelle de temps/légende");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintTable:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintTable:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#2218", "Afficher le tableau");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintTableType:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintTableType:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#2754", "Même apparence que ce qui est affiché à l'écran");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintTableCol:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintTableCol:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#2219", "Colonnes du tableau (ex : 1-5;7)");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintChart:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintChart:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#2220", "Afficher le diagramme");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintDateBegin:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintDateBegin:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#2755", "Date de début :");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintDateEnd:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintDateEnd:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#2221", "Date de fin :");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintBlankSpace:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintBlankSpace:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#2222", "Remplir les pages avec des espaces");
                         return;
@@ -460,7 +460,7 @@ namespace VelneTro
                 // The alignment labels are set by the control at runtime, so this translation is
                 // applied only when the language is French. Other languages keep the control's own
                 // text.
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintAlignementtext:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintAlignementtext:
                     {
 
                         // note/warning: some translations cannot be done, because labels are set on-the-fly (By Tool) during runtime 
@@ -475,20 +475,20 @@ namespace VelneTro
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintExternalBorders:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintExternalBorders:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#2223", "Afficher les marques de pliage");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_DisplayText:
+                case VcTextEntryIndex.VcTxtPrintSetup_DisplayText:
                     {
                         // This holds three '|'-separated page numbering formats.
                         eventArgs.Text = oLocal.GetText(0, "_#2843", "Ligne.Colonne|Colonne.Ligne|Page/Total");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintTitle:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintTitle:
                     {
                         // The print title is fixed and not localized.
                         eventArgs.Text = "DirectPlanning 4";
@@ -496,7 +496,7 @@ namespace VelneTro
                     }
 
                 // The margin warnings are replaced only in French. %s is filled in by the control.
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_mar_left_plus_petit:
+                case VcTextEntryIndex.VcTxtPrintSetup_mar_left_plus_petit:
                     {
                         if (oLocal.Language == "fr")
                         {
@@ -506,7 +506,7 @@ namespace VelneTro
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_mar_right_plus_petit:
+                case VcTextEntryIndex.VcTxtPrintSetup_mar_right_plus_petit:
                     {
                         if (oLocal.Language == "fr")
                         {
@@ -516,7 +516,7 @@ namespace VelneTro
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_mar_up_plus_petit:
+                case VcTextEntryIndex.VcTxtPrintSetup_mar_up_plus_petit:
                     {
                         if (oLocal.Language == "fr")
                         {
@@ -526,7 +526,7 @@ namespace VelneTro
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_mar_bot_plus_petit:
+                case VcTextEntryIndex.VcTxtPrintSetup_mar_bot_plus_petit:
                     {
                         if (oLocal.Language == "fr")
                         {
@@ -536,7 +536,7 @@ namespace VelneTro
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_alignement:
+                case VcTextEntryIndex.VcTxtPrintSetup_alignement:
                     {
                         if (oLocal.Language == "fr")
                         {
@@ -548,91 +548,91 @@ namespace VelneTro
 
                 // The placeholders %1, %2 and %3 are filled by the control and must stay in the
                 // translated text.
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_totalpage:
+                case VcTextEntryIndex.VcTxtPrintSetup_totalpage:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#2224", "%1 pages sur %2 lignes et %3 colonnes");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_CurrentPage:
+                case VcTextEntryIndex.VcTxtPrintSetup_CurrentPage:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#2761", "Page %1 sélectionnée (sur la ligne %2, colonne %3)");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrint_ErrorNoPrinter:
+                case VcTextEntryIndex.VcTxtPrint_ErrorNoPrinter:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#2762", "L'imprimante n'est pas installée");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrint_Plotting:
+                case VcTextEntryIndex.VcTxtPrint_Plotting:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#2225", "Impossible d'imprimer pour le moment");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrint_PreviewTitle:
+                case VcTextEntryIndex.VcTxtPrint_PreviewTitle:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0683", "Aperçu avant impression");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrint_Close:
+                case VcTextEntryIndex.VcTxtPrint_Close:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0684", "Fermer");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrint_Previous:
+                case VcTextEntryIndex.VcTxtPrint_Previous:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0685", "Précédent");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrint_Next:
+                case VcTextEntryIndex.VcTxtPrint_Next:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0686", "Suivant");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrint_OnePage:
+                case VcTextEntryIndex.VcTxtPrint_OnePage:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0687", "Une page");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrint_FitToPage:
+                case VcTextEntryIndex.VcTxtPrint_FitToPage:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0688", "Ajuster à la page");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrint_Setup:
+                case VcTextEntryIndex.VcTxtPrint_Setup:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0689", "Configuration…");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrint_Printer:
+                case VcTextEntryIndex.VcTxtPrint_Printer:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0690", "Imprimante…");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrint_Imprimer:
+                case VcTextEntryIndex.VcTxtPrint_Imprimer:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0691", "Imprimer");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrint_VoirTout:
+                case VcTextEntryIndex.VcTxtPrint_VoirTout:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0692", "Voir Tout");
                         return;
                     }
 
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrint_ThisDocument:
+                case VcTextEntryIndex.VcTxtPrint_ThisDocument:
                     {
                         eventArgs.Text = oLocal.GetText(0, "_#0693", "Imprimer la zone");
                         return;
@@ -640,8 +640,8 @@ namespace VelneTro
 
                 // These two indices break without setting Text, so the control keeps its own text
                 // rather than getting the empty default.
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_PrintTaskFinished:
-                case (VcTextEntryIndex)VcTextEntryIndex.VcTxtPrintSetup_TaskFinishedPagePrint:
+                case VcTextEntryIndex.VcTxtPrintSetup_PrintTaskFinished:
+                case VcTextEntryIndex.VcTxtPrintSetup_TaskFinishedPagePrint:
                     {
                         break;
                     }
