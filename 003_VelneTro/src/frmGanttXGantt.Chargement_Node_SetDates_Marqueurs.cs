@@ -380,58 +380,58 @@ namespace VelneTro
 		{
 			if (!p_rowTache.FLAG_TACHE_COMMENCEE)
 			{
-				p_Node.set_DataField((short)2, (object)p_rowTache.DATE_DEBUT_TACHE);
+				p_Node.set_DataField((short)2, p_rowTache.DATE_DEBUT_TACHE);
 			}
 			else
 			{
-				p_Node.set_DataField((short)2, (object)p_rowTache.DATE_DEBUT_TACHE);
+				p_Node.set_DataField((short)2, p_rowTache.DATE_DEBUT_TACHE);
 			}
-			p_Node.set_DataField((short)2, (object)p_rowTache.DATE_DEBUT_TACHE);
+			p_Node.set_DataField((short)2, p_rowTache.DATE_DEBUT_TACHE);
 			// The time scale only grows, and only for dates inside the display horizon. It gets a
 			// 7-day margin so a bar is not drawn against the edge.
 			if (_oFormStatus.AffichageActif.DateDebutHorizon <= p_rowTache.DATE_DEBUT_TACHE && DateTime.Compare(obj_gantt.TimeScaleStart, p_rowTache.DATE_DEBUT_TACHE) > 0)
 			{
 				obj_gantt.TimeScaleStart = p_rowTache.DATE_DEBUT_TACHE.AddDays(-7.0);
 			}
-			p_Node.set_DataField((short)5, (object)p_rowTache.DATE_FIN_TACHE);
+			p_Node.set_DataField((short)5, p_rowTache.DATE_FIN_TACHE);
 			if (_oFormStatus.AffichageActif.DateFinHorizon >= p_rowTache.DATE_FIN_TACHE && DateTime.Compare(obj_gantt.TimeScaleEnd, p_rowTache.DATE_FIN_TACHE) < 0)
 			{
 				obj_gantt.TimeScaleEnd = p_rowTache.DATE_FIN_TACHE.AddDays(7.0);
 			}
-			p_Node.set_DataField((short)3, (object)p_rowTache.DUREE_TACHE_PLANIFIEE);
+			p_Node.set_DataField((short)3, p_rowTache.DUREE_TACHE_PLANIFIEE);
 			if (!p_rowTache.FLAG_TACHE_COMMENCEE)
 			{
-				p_Node.set_DataField((short)57, (object)p_rowTache.DATE_DEBUT_TACHE);
+				p_Node.set_DataField((short)57, p_rowTache.DATE_DEBUT_TACHE);
 			}
 			else
 			{
-				p_Node.set_DataField((short)57, (object)p_rowTache.DATE_DEBUT_TACHE);
+				p_Node.set_DataField((short)57, p_rowTache.DATE_DEBUT_TACHE);
 			}
-			p_Node.set_DataField((short)58, (object)p_rowTache.DATE_FIN_TACHE);
+			p_Node.set_DataField((short)58, p_rowTache.DATE_FIN_TACHE);
 			if (_oFormStatus.AffichageActif.Enregistrement.FLAG_AFFICHE_LAYER_REGLAGE)
 			{
 				if (!p_rowTache.FLAG_TACHE_COMMENCEE)
 				{
 					// Setup length depends on progress: planned if the task has not started,
 					// actual once setup is finished.
-					p_Node.set_DataField((short)61, (object)p_rowTache.DUREE_REGLAGE_PREVUE);
+					p_Node.set_DataField((short)61, p_rowTache.DUREE_REGLAGE_PREVUE);
 				}
 				else if (p_rowTache.FLAG_REGLAGE_REALISE_TERMINE)
 				{
-					p_Node.set_DataField((short)61, (object)p_rowTache.DUREE_REGLAGE_REALISEE);
+					p_Node.set_DataField((short)61, p_rowTache.DUREE_REGLAGE_REALISEE);
 				}
 				else
 				{
 					// While setup is still running, the bar shows whichever setup duration is
 					// longer, planned or actual, so it never shrinks below the plan.
-					p_Node.set_DataField((short)61, (object)Math.Max(p_rowTache.DUREE_REGLAGE_PREVUE, p_rowTache.DUREE_REGLAGE_REALISEE));
+					p_Node.set_DataField((short)61, Math.Max(p_rowTache.DUREE_REGLAGE_PREVUE, p_rowTache.DUREE_REGLAGE_REALISEE));
 				}
 			}
 			else
 			{
 				// With the setup layer hidden, the value is forced to 0 so no setup portion is
 				// drawn.
-				p_Node.set_DataField((short)61, (object)0);
+				p_Node.set_DataField((short)61, 0);
 			}
 		}
 
@@ -513,13 +513,13 @@ namespace VelneTro
 				// Markers 1 to 4 are laid end to end from the task start, at 1x, 2x, 3x and 4x the
 				// marker size. Checked arithmetic makes an overflowing multiple throw instead of
 				// wrapping round.
-				p_Node.set_DataField((short)27, (object)_oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (int)w_intTailleMarqueurH, w_strCodeCalendrier));
-				p_Node.set_DataField((short)28, (object)_oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (int)(w_intTailleMarqueurH * 2), w_strCodeCalendrier));
-				p_Node.set_DataField((short)29, (object)_oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (int)(w_intTailleMarqueurH * 3), w_strCodeCalendrier));
-				p_Node.set_DataField((short)30, (object)_oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (int)(w_intTailleMarqueurH * 4), w_strCodeCalendrier));
+				p_Node.set_DataField((short)27, _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH, w_strCodeCalendrier));
+				p_Node.set_DataField((short)28, _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 2, w_strCodeCalendrier));
+				p_Node.set_DataField((short)29, _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 3, w_strCodeCalendrier));
+				p_Node.set_DataField((short)30, _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 4, w_strCodeCalendrier));
 				// Slot 32 keeps the uncapped start-marker size. Slot 33 keeps the capped
 				// end-marker size, so the two can differ on short tasks.
-				p_Node.set_DataField((short)32, (object)w_intTailleMarqueurH);
+				p_Node.set_DataField((short)32, w_intTailleMarqueurH);
 				// The end marker is capped at the planned duration minus 2. For example, a 4-unit
 				// task with a marker size of 5 gets an end marker of 2 units, so it never reaches
 				// back over the start of the bar.
@@ -531,8 +531,8 @@ namespace VelneTro
 				// The end marker sits just before the task end: with a marker size of 3 it starts
 				// 4 calendar units before DATE_FIN_TACHE, so one unit is always kept between the
 				// marker and the end.
-				p_Node.set_DataField((short)31, (object)_oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_FIN_TACHE, (int)(-w_intTailleMarqueurH - 1), w_strCodeCalendrier));
-				p_Node.set_DataField((short)33, (object)w_intTailleMarqueurH);
+				p_Node.set_DataField((short)31, _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_FIN_TACHE, -w_intTailleMarqueurH - 1, w_strCodeCalendrier));
+				p_Node.set_DataField((short)33, w_intTailleMarqueurH);
 			}
 		}
 
@@ -551,17 +551,17 @@ namespace VelneTro
 			w_strCodeCalendrier = ((!p_rowTache.FLAG_TACHE_A_PLANIFIER) ? p_rowTache.SUP_COD_CALENDRIER : "BaseCalendar");
 			checked
 			{
-				p_tab_Node[27] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (int)w_intTailleMarqueurH, w_strCodeCalendrier);
-				p_tab_Node[28] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (int)(w_intTailleMarqueurH * 2), w_strCodeCalendrier);
-				p_tab_Node[29] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (int)(w_intTailleMarqueurH * 3), w_strCodeCalendrier);
-				p_tab_Node[30] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, (int)(w_intTailleMarqueurH * 4), w_strCodeCalendrier);
+				p_tab_Node[27] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH, w_strCodeCalendrier);
+				p_tab_Node[28] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 2, w_strCodeCalendrier);
+				p_tab_Node[29] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 3, w_strCodeCalendrier);
+				p_tab_Node[30] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 4, w_strCodeCalendrier);
 				p_tab_Node[32] = w_intTailleMarqueurH;
 				int w_intDureePlanifiee = (int)p_rowTache.DUREE_TACHE_PLANIFIEE - 2;
 				if (w_intTailleMarqueurH > w_intDureePlanifiee)
 				{
 					w_intTailleMarqueurH = w_intDureePlanifiee;
 				}
-				p_tab_Node[31] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_FIN_TACHE, (int)(-w_intTailleMarqueurH - 1), w_strCodeCalendrier);
+				p_tab_Node[31] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_FIN_TACHE, -w_intTailleMarqueurH - 1, w_strCodeCalendrier);
 				p_tab_Node[33] = w_intTailleMarqueurH;
 			}
 		}
@@ -580,7 +580,7 @@ namespace VelneTro
 					// pattern. A colour of 0 means no marker and is left at 0.
 					if (p_rowTache.FLAG_TACHE_TERMINEE && Conversions.ToInteger(w_tabMarqueurs[i, 0]) != 0)
 					{
-						p_Node.set_DataField((short)(34 + i), (object)Color.White.ToArgb());
+						p_Node.set_DataField((short)(34 + i), Color.White.ToArgb());
 					}
 					else
 					{
