@@ -175,7 +175,7 @@ namespace VelneTro
                     // La nouvelle ligne et l'ancienne on les mêmes valeurs
                     tmp_oTache.ItemArray = oTache.ItemArray;
                     // SAUF l'ID qui doit être recalculé
-                    tmp_oTache.ID_TACHE = (long)lngNewTacheID;
+                    tmp_oTache.ID_TACHE = lngNewTacheID;
                     // If another task already carries the same ERP ID, the new row gets "0", so
                     // two tasks never share a non-zero ERP ID from this paste.
                     if (_oPlanning.dsTache.TACHE.Select(_oPlanning.dsTache.TACHE.ID_TACHE_ERPColumn.ColumnName + SqlTools.PrepareString(tmp_oTache.ID_TACHE_ERP, true)).Length != 0)
@@ -230,7 +230,7 @@ namespace VelneTro
                         // onto the new ID. All other marker columns are copied as they are.
                         var oNewMarqueur = (dsTache1.TACHE_MARQUEURRow)_oPlanning.dsTache.TACHE_MARQUEUR.NewRow();
                         // On copie le contenu de l'ancien marqueyr dans le nouveau
-                        oNewMarqueur.ItemArray = ((System.Data.DataRow)tmp_oAncienMarqueur).ItemArray;
+                        oNewMarqueur.ItemArray = tmp_oAncienMarqueur.ItemArray;
                         oNewMarqueur.ID_TACHE = lngNewTacheID;
                         _oPlanning.dsTache.TACHE_MARQUEUR.AddTACHE_MARQUEURRow(oNewMarqueur);
 
@@ -252,7 +252,7 @@ namespace VelneTro
                         var oTacheMemo = _oPlanning.dsTache.TACHE_MEMO.InitNewRow();
                         oTacheMemo.TACHE_MEMO_USER = tmp_oTacheMemo.TACHE_MEMO_USER;
                         oTacheMemo.ID_USER = tmp_oTacheMemo.ID_USER;
-                        oTacheMemo.ID_TACHE = (long)lngNewTacheID;
+                        oTacheMemo.ID_TACHE = lngNewTacheID;
                         oTacheMemo.FLAG_ALERTE = tmp_oTacheMemo.FLAG_ALERTE;
                         oTacheMemo.DATE_MODIFICATION = tmp_oTacheMemo.DATE_MODIFICATION;
                         _oPlanning.dsTache.TACHE_MEMO.AddTACHE_MEMORow(oTacheMemo);

@@ -113,7 +113,7 @@ namespace VelneTro {
             if (p_FormulaireConfigurer == false)
             {
                 _NodeCurr = null;
-                _oPlanning.Selectionner_Tache((DirectPlanning.dsTache1.TACHERow)null);
+                _oPlanning.Selectionner_Tache(null);
 
                 obj_gantt.GetCurrentViewDates(ref DateDebutPlageDisponible, ref DateFinPlageDisponible);      // Enregistrement des dates de la plage disponible
 
@@ -776,7 +776,7 @@ namespace VelneTro {
                             var calcX = new DirectPlanning.claZoneDonnee(strField[i]);
 
                             // Si on est sur une tache en surimp on la laisse sinon on la masque
-                            if (((object)p_Node.get_DataField((short)(11 + i))).ToString().Trim().Length > 0)
+                            if (p_Node.get_DataField((short)(11 + i)).ToString().Trim().Length > 0)
                                 p_Node.set_DataField((short)(17 + i), INACTIF);
                         }
                     }

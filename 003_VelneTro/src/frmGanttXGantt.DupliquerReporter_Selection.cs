@@ -96,7 +96,7 @@ namespace VelneTro
                     {
                         // Copying comes first, then the copy is shifted, so the source task keeps
                         // its dates.
-                        blnCharge = ((DirectPlanning.claAppGestionRoot)oNewTacheApp).Dupliquer((object)long_DataField(node1, NODE_ID));
+                        blnCharge = oNewTacheApp.Dupliquer(long_DataField(node1, NODE_ID));
                         oNewTacheApp.Commencer = false;
                         oNewTacheApp.Methode_Saisie_Temps = 0;
                     }
@@ -140,23 +140,23 @@ namespace VelneTro
                         // When the task or one of its linked tasks fails validation it and the
                         // linked tasks gathered so far are cancelled and the whole loop stops, so
                         // later marked tasks are neither moved nor copied.
-                        if (((DirectPlanning.claAppGestionRoot)oNewTacheApp).Valider(ref iValider) == false
-                            || oListNewTacheAppPrec.Any(appGestion => { Int32 iValider1 = -1; return appGestion != null && ((DirectPlanning.claAppGestionRoot)appGestion).Valider(ref iValider1) == false; }))
+                        if (oNewTacheApp.Valider(ref iValider) == false
+                            || oListNewTacheAppPrec.Any(appGestion => { Int32 iValider1 = -1; return appGestion != null && appGestion.Valider(ref iValider1) == false; }))
                         {
-                            ((DirectPlanning.claAppGestionRoot)oNewTacheApp).Annuler();
-                            ((DirectPlanning.claAppGestionRoot)oNewTacheApp).Decharger();
+                            oNewTacheApp.Annuler();
+                            oNewTacheApp.Decharger();
                             foreach (claAppGestionTache appGestion in oListNewTacheAppPrec)
                             {
                                 if (appGestion != null)
                                 {
-                                    ((DirectPlanning.claAppGestionRoot)appGestion).Annuler();
+                                    appGestion.Annuler();
                                 }
                             }
                             break;
                         }
 
 
-                        ((DirectPlanning.claAppGestionRoot)oNewTacheApp).Enregistrer();
+                        oNewTacheApp.Enregistrer();
                         oModif = new DirectPlanning.claModifTache(oNewTacheApp.Identifiant);
                         if (p_dupliquer == true)
                         {
@@ -180,7 +180,7 @@ namespace VelneTro
                                 oModif.ModifAlerte = true;
                                 _oPlanning.ColModifTache.Add(oModif);
                                 oListTacheCopies.Add(appGestion.Identifiant);
-                                ((DirectPlanning.claAppGestionRoot)appGestion).Enregistrer();                                
+                                appGestion.Enregistrer();                                
                             }
                         }
                         // The list is emptied after each task so that a later failure cancels only

@@ -470,7 +470,7 @@ namespace VelneTro
 				}
 
 				// verifier que les projections sont OK
-				if (CalreVo.Kernel.DatasetTools.GetRowCount((DataTable)_oPlanning.dsRessource.RESSOURCE) <= 0)
+				if (CalreVo.Kernel.DatasetTools.GetRowCount(_oPlanning.dsRessource.RESSOURCE) <= 0)
 				{
 					e.ReturnStatus = VcReturnStatus.vcReturnStatusContinue;
 					// supprimer le groupe temporaire

@@ -557,7 +557,7 @@ public partial class frmGanttXGantt : frmMDIRoot
                             oColTacheModif.Add(oTacheAntecedente);
                         }
 
-                        ((claAppGestionRoot)oLien).Supprimer();
+                        oLien.Supprimer();
                         oColLienToDelete.Add(oLien);
                         _oPlanning.Historique.Ajouter_Element(oHistoriqueLien);
                     }
@@ -568,7 +568,7 @@ public partial class frmGanttXGantt : frmMDIRoot
                 foreach (var oLienToDelete in oColLienToDelete)
                 {
                     int intFakeId = -1;
-                    ((claAppGestionRoot)oLienToDelete).Valider(ref intFakeId);
+                    oLienToDelete.Valider(ref intFakeId);
                     oLienToDelete.Enregistrer();
                 }
 

@@ -118,7 +118,7 @@ namespace VelneTro
                         }
 
                         int l3 = (l2 - l1);
-                        intDiffCalcul = (int)(l1 + l3);
+                        intDiffCalcul = l1 + l3;
                     }
                     else if (blnPositif)
                     {
@@ -433,7 +433,7 @@ namespace VelneTro
                         }
                     }
 
-                    ((DirectPlanning.claAppGestionRoot)appRessource).Decharger();
+                    appRessource.Decharger();
                 }
 
                 nodeTache = obj_gantt.GetNodeByID(lngTacheFin);
@@ -535,7 +535,7 @@ namespace VelneTro
                         }
                     }
 
-                    ((DirectPlanning.claAppGestionRoot)appRessource).Decharger();
+                    appRessource.Decharger();
                 }
 
                 nodeTache = obj_gantt.GetNodeByID(lngTacheDebut);
@@ -776,7 +776,7 @@ namespace VelneTro
                         continue;
                     string report = "check and compute task " + nodeID + " dateStart " + dateDeb + " dateEnd " + dateFin + " " + Assembly.GetEntryAssembly()?.FullName;
                     DirectPlanning.claConsoleManager.AddLine(report);
-                    lRetour += (long)_oPlanning.ParseNodeDetail(n, false);
+                    lRetour += _oPlanning.ParseNodeDetail(n, false);
                 }
 
                 // Les dates sont analysées de manière asynchrone1 #SIGA-4590 , il est plus prudent d'attendre la fin de ces analyses
@@ -792,7 +792,7 @@ namespace VelneTro
                     DateTime dateFin = date_DataField(n, NODE_DATE_FIN_TACHE);
                     if (nodeID == 0L || dateDeb == DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE || dateFin == DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE)
                         continue;
-                    lRetour += (long)_oPlanning.ParseNodeDetail(n, false);
+                    lRetour += _oPlanning.ParseNodeDetail(n, false);
                 }
 
                 return lRetour;
