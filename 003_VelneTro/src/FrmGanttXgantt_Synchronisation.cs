@@ -288,7 +288,7 @@ namespace VelneTro
 						Xgantt_AfficherDatesLimites(w_oTache1);
 					}
 
-					((DirectPlanning.claAppGestionRoot)w_oTache1).Decharger();
+					w_oTache1.Decharger();
 				}
 
 				if (DirectPlanning.claGlobalInfo.ModeTrace) _oBag.Trace.AjouterChrono("frmGantt : Fin   Formulaire_Mettre_A_Jour_Taches_Modifiees");

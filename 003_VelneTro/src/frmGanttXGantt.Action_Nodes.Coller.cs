@@ -226,11 +226,11 @@ namespace VelneTro
                     // Substitution des identifiants de tâches dans les liens temporaires
                     foreach (dsLien0.LIENRow oLien in dsCopieLien.LIEN.Rows)
                     {
-                        if (oLien.ID_TACHE_SOURCE == (long)oTacheSrc.ID_TACHE)
+                        if (oLien.ID_TACHE_SOURCE == oTacheSrc.ID_TACHE)
                         {
                             oLien.ID_TACHE_SOURCE = oTacheCible.ID_TACHE;
                         }
-                        else if (oLien.ID_TACHE_DESTINATION == (long)oTacheSrc.ID_TACHE)
+                        else if (oLien.ID_TACHE_DESTINATION == oTacheSrc.ID_TACHE)
                         {
                             oLien.ID_TACHE_DESTINATION = oTacheCible.ID_TACHE;
                         }

@@ -204,7 +204,7 @@ namespace VelneTro
                             int oValidCompteRenduBis = -1;
                             if (oPCTacheSuivante.Valider(ref oValidCompteRenduBis))
                             {
-                                objModifTache = new claModifTache((long)oPCTacheSuivante.Identifiant);
+                                objModifTache = new claModifTache(oPCTacheSuivante.Identifiant);
                                 objModifTache.Action = eTypeActionModification.Modification;
                                 objModifTache.ModifierTout();
                                 if (oPCTacheSuivante.EnregistrerFull())

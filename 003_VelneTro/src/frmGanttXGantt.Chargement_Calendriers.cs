@@ -960,14 +960,14 @@ namespace VelneTro
 		private void f_Creation_SemaineXgantt_fromEvent(object sender, DirectPlanning.AppLayer.EventCalendrier e)
 		{
 			VcWorkweek w_objWeek;
-			VcCalendar w_objCalendar = _CalendarCollection.CalendarByName((string)e.Calendrier);
+			VcCalendar w_objCalendar = _CalendarCollection.CalendarByName(e.Calendrier);
 			if (w_objCalendar == null)
 			{
-				w_objCalendar = _CalendarCollection.CreateCalendar((string)e.Calendrier);
+				w_objCalendar = _CalendarCollection.CreateCalendar(e.Calendrier);
 				w_objCalendar.Type = VcCalendarType.vcCalendarTypeShift;
 			}
-			w_objWeek = f_Creation_SemaineXgantt((DirectPlanning.claAppSemaineCalendrier)e.Semaine_Calendrier, (bool)e.EchelleDesTemps);
-			w_objCalendar.AddWorkweek(w_objWeek, (DateTime)e.DebutCycle, (DateTime)e.FinCycle);
+			w_objWeek = f_Creation_SemaineXgantt(e.Semaine_Calendrier, e.EchelleDesTemps);
+			w_objCalendar.AddWorkweek(w_objWeek, e.DebutCycle, e.FinCycle);
 			w_objCalendar = null;
 		}
 	}

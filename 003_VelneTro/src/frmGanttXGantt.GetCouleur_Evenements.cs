@@ -397,7 +397,7 @@ public partial class frmGanttXGantt : frmMDIRoot
         }
 
         // Snapping to the palette keeps computed colours within the set the chart uses elsewhere.
-        var intCouleur = ((claPalette)new claPaletteDP()).GetCouleurApprochante(color.Value).Color.ToArgb();
+        var intCouleur = new claPaletteDP().GetCouleurApprochante(color.Value).Color.ToArgb();
         return intCouleur;
     }
 

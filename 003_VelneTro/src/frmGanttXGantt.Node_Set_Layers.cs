@@ -172,7 +172,7 @@ namespace VelneTro
 		/// </summary>
 		public void Node_SetProjection(object[] p_tab_Node, dsTache1.TACHERow p_rowTache)
 		{
-			if ((object)_donneeTri == null)
+			if (_donneeTri == null)
 			{
 				_donneeTri = new claStrDonnee(FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_TRI);
 				_donneeProTri = new claStrDonnee(FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_TRI);

@@ -113,13 +113,13 @@ namespace VelneTro
         {
             // Midpoint of the span, truncated to whole minutes; for a span of 08:00 to 12:30 that
             // is 270 minutes, so the result is 08:00 plus 135 minutes, 10:15.
-            lngMinutes = (long)((TimeSpan)(dtmFin - dtmDebut)).TotalMinutes;
+            lngMinutes = (long)(dtmFin - dtmDebut).TotalMinutes;
             dtmToDefine = dtmDebut.AddMinutes((double)lngMinutes / 2.0d);
         }
         else
         {
             // With no node inside the range, the middle of the range itself is used.
-            lngMinutes = (long)((TimeSpan)(p_DateFinVue - p_DateDebutVue)).TotalMinutes;
+            lngMinutes = (long)(p_DateFinVue - p_DateDebutVue).TotalMinutes;
             dtmToDefine = p_DateDebutVue.AddMinutes((double)lngMinutes / 2.0d);
         }
 

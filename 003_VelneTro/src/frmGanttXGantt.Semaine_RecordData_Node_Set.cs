@@ -387,7 +387,7 @@ namespace VelneTro
             }
             else
             {
-                w_intMarqueurNDuree = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum)eSousChapitreSysRegistre_General.S_STAT, (Enum)eCleSysRegistre_Taches.TACHE_XGANTT_MARQUEUR_TAILLE);
+                w_intMarqueurNDuree = (int)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.S_STAT, eCleSysRegistre_Taches.TACHE_XGANTT_MARQUEUR_TAILLE);
             }
 
             // Date de debut

@@ -349,7 +349,7 @@ namespace VelneTro
                         {
                             if (tacheAlerte is not null)
                             {
-                                if (((claAppGestionRoot)tacheAlerte).EstCharger == true)
+                                if (tacheAlerte.EstCharger == true)
                                 {
                                     col.AcquitterAlerte(tacheAlerte.Identifiant, p_blnPermanent, p_blnAcquitter);
                                     intID_TACHE = Convert.ToInt32(oNode.ID);

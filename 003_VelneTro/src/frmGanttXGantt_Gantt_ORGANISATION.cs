@@ -183,7 +183,7 @@ namespace VelneTro
                      }
                      else
                      {
-                        claModifTache oModifTacheDH = new DirectPlanning.claModifTache((long)oclaTacheCourante.Identifiant);
+                        claModifTache oModifTacheDH = new DirectPlanning.claModifTache(oclaTacheCourante.Identifiant);
                         oModifTacheDH.ModifierTout();
                         oclaTacheCourante.Calcul_Alertes();
                         // After alerts are recomputed, the calendar and time-slot mismatch alerts
@@ -199,7 +199,7 @@ namespace VelneTro
 
                         foreach (claAppGestionTache oTache in lstTancheEnfantPere)
                         {
-                           claModifTache oModifTacheDH2 = new DirectPlanning.claModifTache((long)oTache.Identifiant);
+                           claModifTache oModifTacheDH2 = new DirectPlanning.claModifTache(oTache.Identifiant);
                            oTache.Calcul_Alertes();
                            oTache.Alertes.Supprimer_Alerte(eFamille_Alerte.Planification, eClasse_Alerte.Temporel, eNumero_Alerte.CalendriersIncompatible);
                            oTache.Alertes.Supprimer_Alerte(eFamille_Alerte.Planification, eClasse_Alerte.Temporel, eNumero_Alerte.CalendriersIncompatibleEnr);

@@ -145,7 +145,7 @@ namespace VelneTro
 								boValide = false;
 							}
 
-							if (xTACHE.COD_RESSOURCE == (string)(Object)_GroupCurr.get_DataField((short)0))
+							if (xTACHE.COD_RESSOURCE == (string)_GroupCurr.get_DataField((short)0))
 							{
 								boTemp = true;
 							}
@@ -192,7 +192,7 @@ namespace VelneTro
 					// Field 0 of the current group holds the row's code. A trailing " [*]" marks a
 					// section level. It is stripped for the lookup and appended again to the
 					// Creer_Tache tag so that task creation knows the level.
-					strCodRessource = (string)(Object)_GroupCurr.get_DataField((short)0);
+					strCodRessource = (string)_GroupCurr.get_DataField((short)0);
 					isLevelSection = false;
 
 					// cas particulier du GroupField portant le nom [*]
@@ -274,7 +274,7 @@ namespace VelneTro
 					// rubrique Tache ou Document
 					else
 					{
-						strLabel = (string)(Object)_GroupCurr.get_DataField((short)0);
+						strLabel = (string)_GroupCurr.get_DataField((short)0);
 						strNodeValue = _oAppDonnee.GetLabel_ByCleDonnee(oZone.Key);
 						if (strLabel.Length > 0)
 						{

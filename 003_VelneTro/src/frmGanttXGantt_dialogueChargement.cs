@@ -612,7 +612,7 @@ public partial class frmGanttXGantt : frmMDIRoot
         {
             for (nn = 0; nn <= 2; nn++)
                 _tab_Zone_Layer[n, nn] = _oFormStatus.AffichageActif.Enregistrement.get_ZONE_LAYER(n + 1, nn + 1);
-            _tab_Impose_Couleur[n] = (bool)(_oFormStatus.AffichageActif.Enregistrement.get_IMPOSE_COULEUR_LAYER(n + 1));
+            _tab_Impose_Couleur[n] = _oFormStatus.AffichageActif.Enregistrement.get_IMPOSE_COULEUR_LAYER(n + 1);
             _tab_Couleur_Layer[n] = _oFormStatus.AffichageActif.Enregistrement.get_ZONE_COULEUR_LAYER(n + 1);
         }
 
