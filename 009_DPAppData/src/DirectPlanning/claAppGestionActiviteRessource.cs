@@ -60,7 +60,7 @@ namespace DirectPlanning
         /// <summary>Prépare la machine p_strCodeRessource dans la famille p_IdFamille de l'opération, cadence et réglage de la machine.</summary>
         public bool Ajouter(string p_strCodeActivite, string p_strCodeRessource, int p_IdFamille)
         {
-            base.Ajouter((string)null);
+            base.Ajouter(null);
             ActivitePrincipale = p_strCodeActivite;
             Enregistrement.ID_ACTIVITE_FAMILLE_RESSOURCE = p_IdFamille;
             Enregistrement.COD_RESSOURCE = p_strCodeRessource;

@@ -55,7 +55,7 @@ namespace DirectPlanning
         {
             _strCodeActivite = p_strCodeActivite;
             _strCodeRessource = p_strCodeRessource;
-            base.Ajouter((string)null);
+            base.Ajouter(null);
             Enregistrement.COD_ACTIVITE = p_strCodeActivite;
             Enregistrement.COD_RESSOURCE = p_strCodeRessource;
             return true;

@@ -50,7 +50,7 @@ namespace DirectPlanning
         {
             Charger_Activite(p_strCodeActivite);
             short w_Num = (short)(p_NumFamille > 0 ? p_NumFamille : Enregistrements.Select(r => (int)r.NUM_FAMILLE_RESSOURCE).DefaultIfEmpty(0).Max() + 1);
-            base.Ajouter((string)null);
+            base.Ajouter(null);
             Enregistrement.ID_ACTIVITE_FAMILLE_RESSOURCE = Maximum("ID_ACTIVITE_FAMILLE_RESSOURCE") + 1;
             Enregistrement.COD_ACTIVITE = p_strCodeActivite;
             Enregistrement.NUM_FAMILLE_RESSOURCE = w_Num;

@@ -53,7 +53,7 @@ namespace DirectPlanning
             foreach (DataRow w_Row in p_oPlanning.dsRessourceSecondaire.BESOIN.Select(string.Empty, "ORDRE_BESOIN", DataViewRowState.CurrentRows))
             {
                 var w_Besoin = new claAppGestionBesoin(p_oBag, p_oPlanning);
-                w_Besoin.Charger((object)w_Row["ID_BESOIN"]);
+                w_Besoin.Charger(w_Row["ID_BESOIN"]);
                 w_lstBesoins.Add(w_Besoin);
             }
             return w_lstBesoins;

@@ -22,7 +22,7 @@ namespace DirectPlanning
         /// <summary>Nouvel élément technique de numéro p_Numero, hors de la table jusqu'à Enregistrer.</summary>
         public bool Ajouter(int p_Numero)
         {
-            Ajouter((string)null);
+            Ajouter(null);
             Enregistrement.NUM_ELEMENT_TECHNIQUE = (short)p_Numero;
             return true;
         }

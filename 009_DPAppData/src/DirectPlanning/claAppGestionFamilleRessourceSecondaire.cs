@@ -42,7 +42,7 @@ namespace DirectPlanning
             foreach (var w_Row in p_oPlanning.dsRessourceSecondaire.Famille_Ressource_Secondaire.Where(r => r.RowState != DataRowState.Deleted).OrderBy(r => r.ORDRE))
             {
                 var w_Famille = new claAppGestionFamilleRessourceSecondaire(p_oBag, p_oPlanning);
-                w_Famille.Charger((object)w_Row["ID_FAMILLE"]);
+                w_Famille.Charger(w_Row["ID_FAMILLE"]);
                 w_lstFamilles.Add(w_Famille);
             }
             return w_lstFamilles;

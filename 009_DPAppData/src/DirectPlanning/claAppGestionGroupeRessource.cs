@@ -29,7 +29,7 @@ namespace DirectPlanning
             if (p_Groupe == null)
                 p_Groupe = new claAppGestionGroupeRessource(p_oPlanning.Bag, p_oPlanning);
             p_Groupe.Lecture_Seule = p_blnLectureSeule;
-            return p_Groupe.Charger((object)p_CodeGroupe);
+            return p_Groupe.Charger(p_CodeGroupe);
         }
 
         /// <summary>Code de la section ; vide pour la section absente d'une tâche qui n'en a pas.</summary>
@@ -45,7 +45,7 @@ namespace DirectPlanning
             foreach (var w_Row in p_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Where(r => r.RowState != DataRowState.Deleted).OrderBy(r => r.ORDRE).ToList())
             {
                 var w_Groupe = new claAppGestionGroupeRessource(p_oBag, p_oPlanning) { Lecture_Seule = p_blnLectureSeule };
-                w_Groupe.Charger((object)w_Row.COD_GROUPE_RESSOURCE);
+                w_Groupe.Charger(w_Row.COD_GROUPE_RESSOURCE);
                 w_lstGroupes.Add(w_Groupe);
             }
             return w_lstGroupes;

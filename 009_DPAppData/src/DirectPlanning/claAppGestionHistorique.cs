@@ -114,7 +114,7 @@ namespace DirectPlanning
             {
                 var w_Type = Type.GetType((string)x.Attribute("Type"), true);
                 if (w_Type == typeof(DBNull))
-                    return (object)DBNull.Value;
+                    return DBNull.Value;
                 return TypeDescriptor.GetConverter(w_Type).ConvertFromInvariantString(x.Value);
             }).ToArray();
         }

@@ -31,7 +31,7 @@ namespace DirectPlanning
                 p_Methode = new claAppGestionMethodeCalcul(p_oPlanning.Bag, p_oPlanning);
             p_Methode.Lecture_Seule = p_blnLectureSeule;
             p_Methode.Active_Evenement_Message = false;
-            return p_Methode.Charger((object)p_Id);
+            return p_Methode.Charger(p_Id);
         }
 
         /// <summary>Nouvelle formule du type donné, active, numérotée après la dernière et placée en fin de liste.</summary>

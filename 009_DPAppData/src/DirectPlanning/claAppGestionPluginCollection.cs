@@ -30,7 +30,7 @@ namespace DirectPlanning
             if (_dicPlugins.TryGetValue(p_Row.GUID, out claAppGestionPlugin w_Plugin) && ReferenceEquals(w_Plugin.Enregistrement, p_Row))
                 return w_Plugin;
             w_Plugin = new claAppGestionPlugin(_oBag, _oPlanning);
-            w_Plugin.Charger((object)p_Row.GUID);
+            w_Plugin.Charger(p_Row.GUID);
             _dicPlugins[p_Row.GUID] = w_Plugin;
             return w_Plugin;
         }

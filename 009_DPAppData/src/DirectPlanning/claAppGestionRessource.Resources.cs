@@ -216,7 +216,7 @@ namespace DirectPlanning
 
         private void f_Ecrire(string p_strColonne, object p_Valeur)
         {
-            Enregistrement[p_strColonne] = p_Valeur ?? (object)DBNull.Value;
+            Enregistrement[p_strColonne] = p_Valeur ?? DBNull.Value;
         }
 
         private static string f_Libelle(DataTable p_Table, string p_strCode, string p_strColonne)

@@ -26,7 +26,7 @@ namespace DirectPlanning
             {
                 if (_oActivite == null)
                     _oActivite = new claAppGestionActivite(_oBag, _oPlanning) { Active_Evenement_Message = false };
-                if (!EstCharger || string.IsNullOrEmpty(Code_Activite) || !_oActivite.Charger((object)Code_Activite))
+                if (!EstCharger || string.IsNullOrEmpty(Code_Activite) || !_oActivite.Charger(Code_Activite))
                     _oActivite.Decharger();
                 return _oActivite;
             }
