@@ -62,7 +62,7 @@ namespace Interfaces
             get
             {
                 // Loading state is read through the root base type.
-                if (_claEntite == null || ((DirectPlanning.claAppGestionRoot)_claEntite).EstCharger == false)
+                if (_claEntite == null || _claEntite.EstCharger == false)
                     return false;
                 else
                     return true;

@@ -115,7 +115,7 @@ namespace Interfaces
         /// Code de l'unité d'oeuvre à produire.
         /// </summary>
         [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
-        [VSScriptFilterAttr("type_planning", (object)eTypePlanning.eOrdonnancement)]
+        [VSScriptFilterAttr("type_planning", eTypePlanning.eOrdonnancement)]
         [VSScriptLocalisationAttr("_#0053", "Code de l'unité d'oeuvre à produire")]
         public string Code_UO_a_Produire
         {
@@ -129,7 +129,7 @@ namespace Interfaces
         /// Libellé de l'unité d'oeuvre à produire.
         /// </summary>
         [VSScriptAttr(eVSScriptElement.ePropertyLib, 0, true)]
-        [VSScriptFilterAttr("type_planning", (object)eTypePlanning.eOrdonnancement)]
+        [VSScriptFilterAttr("type_planning", eTypePlanning.eOrdonnancement)]
         [VSScriptLocalisationAttr("_#0054", "Libellé de l'unité d'oeuvre à produire")]
         public string Libelle_UO_a_Produire
         {
@@ -349,7 +349,7 @@ namespace Interfaces
         /// <returns>Vrai si active, faux sinon.</returns>
         [VSScriptAttr(eVSScriptElement.USED_IN, 0, true)]
         [VSScriptArrayAttr(0)]
-        [VSScriptFilterAttr("type_planning", (object)eTypePlanning.eOrdonnancement)]
+        [VSScriptFilterAttr("type_planning", eTypePlanning.eOrdonnancement)]
         [VSScriptLocalisationAttr("_#0070", "Détermine si l'information process est active sur la ressource")]
         public bool Est_IP_Actif(short p_Num_IP)
         {
