@@ -257,14 +257,14 @@ public partial class GestionStatistique : BaseWindow<GestionStatistiqueBesoinsRe
                     var clampedOffset = Math.Max(0, Math.Min(newOffset, scrollViewer.ScrollableWidth));
 
                     // Utiliser la commande pour propager la synchronisation
-                    (ViewModel as GestionStatistiqueBesoinsRessourcesViewModel)?.ScrollHorizontalReverseAsyncCommand
+                    ViewModel?.ScrollHorizontalReverseAsyncCommand
                         .ExecuteAsync(clampedOffset);
                 }
             }
             else
             {
                 // Utiliser la commande pour le scroll vertical
-                (ViewModel as GestionStatistiqueBesoinsRessourcesViewModel)?.ScrollVerticallyReverseAsyncCommand
+                ViewModel?.ScrollVerticallyReverseAsyncCommand
                     .ExecuteAsync(e.Delta);
             }
 

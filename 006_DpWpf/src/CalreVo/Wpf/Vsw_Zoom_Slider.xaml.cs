@@ -12,7 +12,7 @@ namespace CalreVo.Wpf
             InitializeComponent();
         }
 
-        public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(double), typeof(vswZoomSlider), new FrameworkPropertyMetadata((double)1.0, FrameworkPropertyMetadataOptions.AffectsRender | FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, new PropertyChangedCallback(Value_Changed)));
+        public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(double), typeof(vswZoomSlider), new FrameworkPropertyMetadata(1.0, FrameworkPropertyMetadataOptions.AffectsRender | FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, new PropertyChangedCallback(Value_Changed)));
         [Description("Value"), Category("Controle"), Browsable(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public double Value {
             get { return (double)GetValue(ValueProperty); }
@@ -23,7 +23,7 @@ namespace CalreVo.Wpf
             ((vswZoomSlider)obj).Raise_ValueChanged();
         }
        
-        public static readonly DependencyProperty MinValueProperty = DependencyProperty.Register("MinValue", typeof(double), typeof(vswZoomSlider), new FrameworkPropertyMetadata((double)0.5, FrameworkPropertyMetadataOptions.AffectsRender | FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+        public static readonly DependencyProperty MinValueProperty = DependencyProperty.Register("MinValue", typeof(double), typeof(vswZoomSlider), new FrameworkPropertyMetadata(0.5, FrameworkPropertyMetadataOptions.AffectsRender | FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
         [Description("MinValue"), Category("Controle"), Browsable(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public double MinValue {
             get { return (double)GetValue(MinValueProperty); }
@@ -31,7 +31,7 @@ namespace CalreVo.Wpf
             set { SetValue(MinValueProperty, value);Value = Math.Max(value,Value); }
         }
 
-        public static readonly DependencyProperty MaxValueProperty = DependencyProperty.Register("MaxValue", typeof(double), typeof(vswZoomSlider), new FrameworkPropertyMetadata((double)4.0, FrameworkPropertyMetadataOptions.AffectsRender | FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+        public static readonly DependencyProperty MaxValueProperty = DependencyProperty.Register("MaxValue", typeof(double), typeof(vswZoomSlider), new FrameworkPropertyMetadata(4.0, FrameworkPropertyMetadataOptions.AffectsRender | FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
         [Description("MaxValue"), Category("Controle"), Browsable(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public double MaxValue {
             get { return (double)GetValue(MaxValueProperty); }
