@@ -91,9 +91,7 @@ namespace CalreVo.Controls
         /// </summary>
         public void CopyTo(VSDataGridViewColumn[] array, int arrayIndex)
         {
-            System.Windows.Forms.DataGridViewColumnCollection columns = this._Columns;
-            System.Windows.Forms.DataGridViewColumn[] destinationArray = array;
-            columns.CopyTo(destinationArray, arrayIndex);
+            this._Columns.CopyTo(array, arrayIndex);
         }
 
         public int Count

@@ -29,8 +29,7 @@ namespace CalreVo.Controls
         /// </summary>
         public int Add()
         {
-            VSDataGridViewRow r = new VSDataGridViewRow();
-            return Add(r);
+            return Add(new VSDataGridViewRow());
         }
 
         public override int AddCopies(int indexSource, int count)
@@ -65,9 +64,7 @@ namespace CalreVo.Controls
 
         new public void InsertRange(int rowIndex, params VSDataGridViewRow[] dataGridViewRows)
         {
-            int t_intRowIndex = rowIndex;
-            VSDataGridViewRow[] t_DataGridViewRows = dataGridViewRows;
-            base.InsertRange(t_intRowIndex, t_DataGridViewRows);
+            base.InsertRange(rowIndex, dataGridViewRows);
         }
 
         new public void Remove(VSDataGridViewRow dataGridViewRow)
