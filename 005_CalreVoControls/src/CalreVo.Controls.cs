@@ -119,8 +119,7 @@ namespace CalreVo.Controls
 
         public static Bitmap AsBitmap(Image c)
         {
-            var bm = new Bitmap(c);
-            return bm;
+            return new Bitmap(c);
         }
 
         public static Image GetScreenshot(IntPtr windowHandle, Point location, Size size)

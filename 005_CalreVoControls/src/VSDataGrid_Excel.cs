@@ -14,8 +14,7 @@ namespace CalreVo.Controls
             var v_Cell1_ColumnLetter = f_Excel_ColumnNumber_2_Letter(p_Cell1_Column);
             var v_Cell2_ColumnLetter = f_Excel_ColumnNumber_2_Letter(p_Cell2_Column);
             // For example, rows 1 and 5 with columns 1 and 3 give "A1:C5".
-            var v_RangeText = v_Cell1_ColumnLetter + p_Cell1_Row + ":" + v_Cell2_ColumnLetter + p_Cell2_Row;
-            return v_RangeText;
+            return v_Cell1_ColumnLetter + p_Cell1_Row + ":" + v_Cell2_ColumnLetter + p_Cell2_Row;
         }
         public static string f_Excel_ColumnNumber_2_Letter(int p_ColumnNumber)
         {

@@ -323,8 +323,7 @@ namespace CalreVo.Controls
         }
         private string f_Format_Duree_ISO(int p_Duree)
         {
-            TimeSpan w_timeSpan = TimeSpan.FromMinutes(p_Duree);
-            return f_Format_Duree_ISO(w_timeSpan);
+            return f_Format_Duree_ISO(TimeSpan.FromMinutes(p_Duree));
         }
         private string f_Format_Duree_ISO(TimeSpan p_Duree)
         {
