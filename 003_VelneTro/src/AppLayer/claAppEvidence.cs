@@ -793,9 +793,7 @@ namespace VelneTro.AppLayer
         {
             try
             {
-                MethodInfo[] methods = _frmMain.GetType().GetMethods();
-                MethodInfo[] array = methods;
-                foreach (MethodInfo methodInfo in array)
+                foreach (MethodInfo methodInfo in _frmMain.GetType().GetMethods())
                 {
                     if (methodInfo.Name.ToLower() == "mise_en_evidence_efface")
                     {
@@ -814,9 +812,7 @@ namespace VelneTro.AppLayer
         {
             try
             {
-                MethodInfo[] methods = _frmMain.GetType().GetMethods();
-                MethodInfo[] array = methods;
-                foreach (MethodInfo methodInfo in array)
+                foreach (MethodInfo methodInfo in _frmMain.GetType().GetMethods())
                 {
                     if (methodInfo.Name.ToLower() == "mise_en_evidence_configuration_menu")
                     {
@@ -835,9 +831,7 @@ namespace VelneTro.AppLayer
         {
             try
             {
-                MethodInfo[] methods = _frmMain.GetType().GetMethods();
-                MethodInfo[] array = methods;
-                foreach (MethodInfo methodInfo in array)
+                foreach (MethodInfo methodInfo in _frmMain.GetType().GetMethods())
                 {
                     if (methodInfo.Name.ToLower() == "mise_en_evidence_actualise")
                     {
@@ -902,9 +896,7 @@ namespace VelneTro.AppLayer
                         break;
                     case eTypeElementSource.eInformationProcess:
                         {
-                            dsTache1.TACHE_INFO_PROCESSRow[] tACHE_INFO_PROCESSRows = _oPlanning.Tache_Courante.GetTACHE_INFO_PROCESSRows();
-                            dsTache1.TACHE_INFO_PROCESSRow[] array = tACHE_INFO_PROCESSRows;
-                            foreach (dsTache1.TACHE_INFO_PROCESSRow tACHE_INFO_PROCESSRow in array)
+                            foreach (dsTache1.TACHE_INFO_PROCESSRow tACHE_INFO_PROCESSRow in _oPlanning.Tache_Courante.GetTACHE_INFO_PROCESSRows())
                             {
                                 // When several rows match, the last one wins.
                                 if (tACHE_INFO_PROCESSRow.NUM_INFO_PROCESS == p_Source.NumSource && p_Source.Num_Zone_ZP > 0)
