@@ -581,14 +581,11 @@ namespace Interfaces
         /// <returns>Succès ?</returns>
         public bool Fusionner(int p_intNumColonneSrc, int p_intNumLigneSrc, int p_intNumColonneDest, int p_intNumLigneDest)
         {
-            bool Result = false;
-
             if (Selection_Entendue(p_intNumColonneSrc, p_intNumLigneSrc, p_intNumColonneDest, p_intNumLigneDest) == false)
             {
                 return false;
             }
-            Result = Fusionner();
-            return Result;
+            return Fusionner();
         }
 
         /// <summary>
@@ -597,14 +594,11 @@ namespace Interfaces
         /// <returns>Succès ?</returns>
         public bool Fusionner(string p_strNumColonneSrc, int p_intNumLigneSrc, string p_strNumColonneDest, int p_intNumLigneDest)
         {
-            bool Result = false;
-
             if (Selection_Entendue(p_strNumColonneSrc, p_intNumLigneSrc, p_strNumColonneDest, p_intNumLigneDest) == false)
             {
                 return false;
             }
-            Result = Fusionner();
-            return Result;
+            return Fusionner();
         }
 
 
