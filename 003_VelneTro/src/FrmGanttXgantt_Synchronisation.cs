@@ -358,8 +358,7 @@ namespace VelneTro
 		public bool Node_Valide(long p_lngIDTache)
 		{
 
-			NETRONIC.XGantt.VcNode w_node = Gantt.GetNodeByID(p_lngIDTache);
-			return Node_Valide(w_node);
+			return Node_Valide(Gantt.GetNodeByID(p_lngIDTache));
 		}
 		protected bool Node_Valide(NETRONIC.XGantt.VcNode p_Node)
 		{

@@ -504,8 +504,7 @@ namespace VelneTro
 
             foreach (long lngNODEID in lisIdTacheLissage)
             {
-                int tmp_intNODEID = (int)lngNODEID;
-                Marquer_Noeud(obj_gantt.GetNodeByID(tmp_intNODEID), true);
+                Marquer_Noeud(obj_gantt.GetNodeByID((int)lngNODEID), true);
             }
             Xgantt_Nouvelle_Selection_Nodes(true);
 

@@ -639,16 +639,14 @@ namespace VelneTro
         // selection held there. An open resource window (the main window holds it) is given the
         // same selection.
         Action_Aller_UneDate(_oPlanning.Historique.DateDebutGauche, decimal.Zero);
-        var listeTacheFinDefaire = _oPlanning.Historique.TacheSelectionnee;
-        SetListeTacheSelectionnee(listeTacheFinDefaire, true);
+        SetListeTacheSelectionnee(_oPlanning.Historique.TacheSelectionnee, true);
         _frmMain.Selection_Change_Formulaire_Ressource();
     }
     public void Action_Refaire()
     {
         // Same steps as undo, reading the same history fields.
         Action_Aller_UneDate(_oPlanning.Historique.DateDebutGauche, decimal.Zero);
-        var listeTacheFinRefaire = _oPlanning.Historique.TacheSelectionnee;
-        SetListeTacheSelectionnee(listeTacheFinRefaire, true);
+        SetListeTacheSelectionnee(_oPlanning.Historique.TacheSelectionnee, true);
         _frmMain.Selection_Change_Formulaire_Ressource();
     }
     public void Action_Fermer_Ordonnancer_Ressource()

@@ -41,8 +41,7 @@ namespace VelneTro
         protected bool Deplacement_Detecter_Changement_Ressource_Compatible(int p_idTache, string p_codRessource)
         {
             dsTache1.TACHERow rowTache = _oPlanning.dsTache.TACHE.FindByID_TACHE(p_idTache);
-            dsRessource0.RESSOURCERow rowRessource = _oPlanning.dsRessource.RESSOURCE.FindByCOD_RESSOURCE(p_codRessource);
-            return _oPlanning.IndusTache_isRessourceCompatible(rowTache, rowRessource);
+            return _oPlanning.IndusTache_isRessourceCompatible(rowTache, _oPlanning.dsRessource.RESSOURCE.FindByCOD_RESSOURCE(p_codRessource));
         }
 
         /// <summary>

@@ -403,8 +403,7 @@ namespace VelneTro
             // Copy IDs are narrowed to int to look up the chart nodes; a wider value would wrap.
             foreach (long val in listeIdAncienIdDup.Values)
             {
-                int idVal = (int)val;
-                VcNode nodeVC = obj_gantt.GetNodeByID(idVal);
+                VcNode nodeVC = obj_gantt.GetNodeByID((int)val);
                 if (nodeVC != null)
                 {
                     if (Node_Valide(nodeVC) == true)

@@ -397,8 +397,7 @@ public partial class frmGanttXGantt : frmMDIRoot
         }
 
         // Snapping to the palette keeps computed colours within the set the chart uses elsewhere.
-        var intCouleur = new claPaletteDP().GetCouleurApprochante(color.Value).Color.ToArgb();
-        return intCouleur;
+        return new claPaletteDP().GetCouleurApprochante(color.Value).Color.ToArgb();
     }
 
     /// <summary>
@@ -716,8 +715,7 @@ public partial class frmGanttXGantt : frmMDIRoot
 
             foreach (claAppGestionTache item2 in claAppGestionTache.Select(_oPlanning, oTacheNodeStart.Ressource.Code_Ressource, oTacheNodeStart.A_Planifier, dateTime, dateTime2))
             {
-                long p_idTache = item2.Identifiant;
-                Marquer_Noeud(p_idTache, true);
+                Marquer_Noeud(item2.Identifiant, true);
             }
 
             if (_blnAfficheLienMultiple)

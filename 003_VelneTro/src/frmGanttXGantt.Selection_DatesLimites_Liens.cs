@@ -446,8 +446,7 @@ namespace VelneTro
 
             foreach (long temp in _lstMarkedNodes.ToList())
             {
-                NETRONIC.XGantt.VcNode noeud = this.Gantt.GetNodeByID(temp);
-                Marquer_Noeud(noeud, true);
+                Marquer_Noeud(this.Gantt.GetNodeByID(temp), true);
             }
 
             _blnSelectionShift = false;
@@ -461,14 +460,12 @@ namespace VelneTro
             lstHorizon.SymmetricExceptWith(_lstMarkedNodes);
             foreach (long date in lstHorizon)
             {
-                VcNode n = this.Gantt.GetNodeByID(date);
-                Marquer_Noeud(n, false);
+                Marquer_Noeud(this.Gantt.GetNodeByID(date), false);
             }
 
             foreach (long idNoeud in setNewMarked)
             {
-                VcNode n = this.Gantt.GetNodeByID(idNoeud);
-                Marquer_Noeud(n, true);
+                Marquer_Noeud(this.Gantt.GetNodeByID(idNoeud), true);
             }
 
             // The old set is replaced, not merged, so the memory always matches the last non-shift
