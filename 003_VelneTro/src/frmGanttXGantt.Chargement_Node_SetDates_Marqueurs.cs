@@ -95,7 +95,7 @@ namespace VelneTro
 			Node_SetMarqueurs(p_tabNode, p_Tache);
 			if (_frmMain.MiseEnEvidence())
 			{
-				p_tabNode[16] = _frmMain.MiseEnEvidenceCouleurCourante();
+				p_tabNode[NODE_MAP_TACHE] = _frmMain.MiseEnEvidenceCouleurCourante();
 			}
 		}
 
@@ -118,7 +118,7 @@ namespace VelneTro
 			{
 				// Slot 16 is the main bar colour. In the active variant the same slot takes the
 				// current highlight colour.
-				p_tabNode[16] = INACTIF;
+				p_tabNode[NODE_MAP_TACHE] = INACTIF;
 				w_oAffichage = _oFormStatus.AffichageActif;
 				w_tabFlagImposeCouleur[0] = w_oAffichage.Enregistrement.FLAG_IMPOSE_COULEUR_LAYER_1;
 				w_tabCouleurLayer[0] = w_oAffichage.Enregistrement.ZONE_COULEUR_LAYER_1;
@@ -148,45 +148,45 @@ namespace VelneTro
 					}
 					// Marker colour slots 34 to 43 are greyed only when they hold a colour. A 0
 					// stays 0, so an empty marker does not turn into a grey one.
-					if (p_tabNode[34] != null && (int)p_tabNode[34] != 0)
+					if (p_tabNode[NODE_MAP_MARQUEUR1] != null && (int)p_tabNode[NODE_MAP_MARQUEUR1] != 0)
 					{
-						p_tabNode[34] = INACTIF;
+						p_tabNode[NODE_MAP_MARQUEUR1] = INACTIF;
 					}
-					if (p_tabNode[35] != null && (int)p_tabNode[35] != 0)
+					if (p_tabNode[NODE_MAP_MARQUEUR2] != null && (int)p_tabNode[NODE_MAP_MARQUEUR2] != 0)
 					{
-						p_tabNode[35] = INACTIF;
+						p_tabNode[NODE_MAP_MARQUEUR2] = INACTIF;
 					}
-					if (p_tabNode[36] != null && (int)p_tabNode[36] != 0)
+					if (p_tabNode[NODE_MAP_MARQUEUR3] != null && (int)p_tabNode[NODE_MAP_MARQUEUR3] != 0)
 					{
-						p_tabNode[36] = INACTIF;
+						p_tabNode[NODE_MAP_MARQUEUR3] = INACTIF;
 					}
-					if (p_tabNode[37] != null && (int)p_tabNode[37] != 0)
+					if (p_tabNode[NODE_MAP_MARQUEUR4] != null && (int)p_tabNode[NODE_MAP_MARQUEUR4] != 0)
 					{
-						p_tabNode[37] = INACTIF;
+						p_tabNode[NODE_MAP_MARQUEUR4] = INACTIF;
 					}
-					if (p_tabNode[38] != null && (int)p_tabNode[38] != 0)
+					if (p_tabNode[NODE_MAP_MARQUEUR5] != null && (int)p_tabNode[NODE_MAP_MARQUEUR5] != 0)
 					{
-						p_tabNode[38] = INACTIF;
+						p_tabNode[NODE_MAP_MARQUEUR5] = INACTIF;
 					}
-					if (p_tabNode[39] != null && (int)p_tabNode[39] != 0)
+					if (p_tabNode[NODE_MAP_MARQUEUR6] != null && (int)p_tabNode[NODE_MAP_MARQUEUR6] != 0)
 					{
-						p_tabNode[39] = INACTIF;
+						p_tabNode[NODE_MAP_MARQUEUR6] = INACTIF;
 					}
-					if (p_tabNode[40] != null && (int)p_tabNode[40] != 0)
+					if (p_tabNode[NODE_MAP_MARQUEUR7] != null && (int)p_tabNode[NODE_MAP_MARQUEUR7] != 0)
 					{
-						p_tabNode[40] = INACTIF;
+						p_tabNode[NODE_MAP_MARQUEUR7] = INACTIF;
 					}
-					if (p_tabNode[41] != null && (int)p_tabNode[41] != 0)
+					if (p_tabNode[NODE_MAP_MARQUEUR8] != null && (int)p_tabNode[NODE_MAP_MARQUEUR8] != 0)
 					{
-						p_tabNode[41] = INACTIF;
+						p_tabNode[NODE_MAP_MARQUEUR8] = INACTIF;
 					}
-					if (p_tabNode[42] != null && (int)p_tabNode[42] != 0)
+					if (p_tabNode[NODE_MAP_MARQUEUR9] != null && (int)p_tabNode[NODE_MAP_MARQUEUR9] != 0)
 					{
-						p_tabNode[42] = INACTIF;
+						p_tabNode[NODE_MAP_MARQUEUR9] = INACTIF;
 					}
-					if (p_tabNode[43] != null && (int)p_tabNode[43] != 0)
+					if (p_tabNode[NODE_MAP_MARQUEUR10] != null && (int)p_tabNode[NODE_MAP_MARQUEUR10] != 0)
 					{
-						p_tabNode[43] = INACTIF;
+						p_tabNode[NODE_MAP_MARQUEUR10] = INACTIF;
 					}
 				}
 			}
@@ -380,58 +380,58 @@ namespace VelneTro
 		{
 			if (!p_rowTache.FLAG_TACHE_COMMENCEE)
 			{
-				p_Node.set_DataField((short)2, p_rowTache.DATE_DEBUT_TACHE);
+				p_Node.set_DataField(NODE_DATE_DEBUT_TACHE, p_rowTache.DATE_DEBUT_TACHE);
 			}
 			else
 			{
-				p_Node.set_DataField((short)2, p_rowTache.DATE_DEBUT_TACHE);
+				p_Node.set_DataField(NODE_DATE_DEBUT_TACHE, p_rowTache.DATE_DEBUT_TACHE);
 			}
-			p_Node.set_DataField((short)2, p_rowTache.DATE_DEBUT_TACHE);
+			p_Node.set_DataField(NODE_DATE_DEBUT_TACHE, p_rowTache.DATE_DEBUT_TACHE);
 			// The time scale only grows, and only for dates inside the display horizon. It gets a
 			// 7-day margin so a bar is not drawn against the edge.
 			if (_oFormStatus.AffichageActif.DateDebutHorizon <= p_rowTache.DATE_DEBUT_TACHE && DateTime.Compare(obj_gantt.TimeScaleStart, p_rowTache.DATE_DEBUT_TACHE) > 0)
 			{
 				obj_gantt.TimeScaleStart = p_rowTache.DATE_DEBUT_TACHE.AddDays(-7.0);
 			}
-			p_Node.set_DataField((short)5, p_rowTache.DATE_FIN_TACHE);
+			p_Node.set_DataField(NODE_DATE_FIN_TACHE, p_rowTache.DATE_FIN_TACHE);
 			if (_oFormStatus.AffichageActif.DateFinHorizon >= p_rowTache.DATE_FIN_TACHE && DateTime.Compare(obj_gantt.TimeScaleEnd, p_rowTache.DATE_FIN_TACHE) < 0)
 			{
 				obj_gantt.TimeScaleEnd = p_rowTache.DATE_FIN_TACHE.AddDays(7.0);
 			}
-			p_Node.set_DataField((short)3, p_rowTache.DUREE_TACHE_PLANIFIEE);
+			p_Node.set_DataField(NODE_DUREE_TACHE, p_rowTache.DUREE_TACHE_PLANIFIEE);
 			if (!p_rowTache.FLAG_TACHE_COMMENCEE)
 			{
-				p_Node.set_DataField((short)57, p_rowTache.DATE_DEBUT_TACHE);
+				p_Node.set_DataField(NODE_DATE_DEBUT_INITIALE, p_rowTache.DATE_DEBUT_TACHE);
 			}
 			else
 			{
-				p_Node.set_DataField((short)57, p_rowTache.DATE_DEBUT_TACHE);
+				p_Node.set_DataField(NODE_DATE_DEBUT_INITIALE, p_rowTache.DATE_DEBUT_TACHE);
 			}
-			p_Node.set_DataField((short)58, p_rowTache.DATE_FIN_TACHE);
+			p_Node.set_DataField(NODE_DATE_FIN_INITIALE, p_rowTache.DATE_FIN_TACHE);
 			if (_oFormStatus.AffichageActif.Enregistrement.FLAG_AFFICHE_LAYER_REGLAGE)
 			{
 				if (!p_rowTache.FLAG_TACHE_COMMENCEE)
 				{
 					// Setup length depends on progress: planned if the task has not started,
 					// actual once setup is finished.
-					p_Node.set_DataField((short)61, p_rowTache.DUREE_REGLAGE_PREVUE);
+					p_Node.set_DataField(NODE_DUREE_REGLAGE, p_rowTache.DUREE_REGLAGE_PREVUE);
 				}
 				else if (p_rowTache.FLAG_REGLAGE_REALISE_TERMINE)
 				{
-					p_Node.set_DataField((short)61, p_rowTache.DUREE_REGLAGE_REALISEE);
+					p_Node.set_DataField(NODE_DUREE_REGLAGE, p_rowTache.DUREE_REGLAGE_REALISEE);
 				}
 				else
 				{
 					// While setup is still running, the bar shows whichever setup duration is
 					// longer, planned or actual, so it never shrinks below the plan.
-					p_Node.set_DataField((short)61, Math.Max(p_rowTache.DUREE_REGLAGE_PREVUE, p_rowTache.DUREE_REGLAGE_REALISEE));
+					p_Node.set_DataField(NODE_DUREE_REGLAGE, Math.Max(p_rowTache.DUREE_REGLAGE_PREVUE, p_rowTache.DUREE_REGLAGE_REALISEE));
 				}
 			}
 			else
 			{
 				// With the setup layer hidden, the value is forced to 0 so no setup portion is
 				// drawn.
-				p_Node.set_DataField((short)61, 0);
+				p_Node.set_DataField(NODE_DUREE_REGLAGE, 0);
 			}
 		}
 
@@ -439,52 +439,52 @@ namespace VelneTro
 		{
 			if (!p_rowTache.FLAG_TACHE_COMMENCEE)
 			{
-				p_tab_Node[2] = p_rowTache.DATE_DEBUT_TACHE;
+				p_tab_Node[NODE_DATE_DEBUT_TACHE] = p_rowTache.DATE_DEBUT_TACHE;
 			}
 			else
 			{
-				p_tab_Node[2] = p_rowTache.DATE_DEBUT_TACHE;
+				p_tab_Node[NODE_DATE_DEBUT_TACHE] = p_rowTache.DATE_DEBUT_TACHE;
 			}
-			p_tab_Node[2] = p_rowTache.DATE_DEBUT_TACHE;
-			p_tab_Node[1] = p_rowTache.DATE_DEBUT_TACHE;
+			p_tab_Node[NODE_DATE_DEBUT_TACHE] = p_rowTache.DATE_DEBUT_TACHE;
+			p_tab_Node[NODE_DATE_DEBUT_TRANSITION] = p_rowTache.DATE_DEBUT_TACHE;
 			if (_oFormStatus.AffichageActif.DateDebutHorizon <= p_rowTache.DATE_DEBUT_TACHE && DateTime.Compare(obj_gantt.TimeScaleStart, p_rowTache.DATE_DEBUT_TACHE) > 0)
 			{
 				obj_gantt.TimeScaleStart = p_rowTache.DATE_DEBUT_TACHE.AddDays(-7.0);
 			}
-			p_tab_Node[5] = p_rowTache.DATE_FIN_TACHE;
-			p_tab_Node[3] = p_rowTache.DUREE_TACHE_PLANIFIEE;
-			p_tab_Node[4] = p_rowTache.DUREE_TACHE_PLANIFIEE;
+			p_tab_Node[NODE_DATE_FIN_TACHE] = p_rowTache.DATE_FIN_TACHE;
+			p_tab_Node[NODE_DUREE_TACHE] = p_rowTache.DUREE_TACHE_PLANIFIEE;
+			p_tab_Node[NODE_DUREE_TACHE_MAJOREE] = p_rowTache.DUREE_TACHE_PLANIFIEE;
 			if (_oFormStatus.AffichageActif.DateFinHorizon >= p_rowTache.DATE_DEBUT_TACHE && DateTime.Compare(obj_gantt.TimeScaleEnd, p_rowTache.DATE_FIN_TACHE) < 0)
 			{
 				obj_gantt.TimeScaleEnd = p_rowTache.DATE_FIN_TACHE.AddDays(7.0);
 			}
 			if (!p_rowTache.FLAG_TACHE_COMMENCEE)
 			{
-				p_tab_Node[57] = p_rowTache.DATE_DEBUT_TACHE;
+				p_tab_Node[NODE_DATE_DEBUT_INITIALE] = p_rowTache.DATE_DEBUT_TACHE;
 			}
 			else
 			{
-				p_tab_Node[57] = p_rowTache.DATE_DEBUT_TACHE;
+				p_tab_Node[NODE_DATE_DEBUT_INITIALE] = p_rowTache.DATE_DEBUT_TACHE;
 			}
-			p_tab_Node[58] = p_rowTache.DATE_FIN_TACHE;
+			p_tab_Node[NODE_DATE_FIN_INITIALE] = p_rowTache.DATE_FIN_TACHE;
 			if (_oFormStatus.AffichageActif.Enregistrement.FLAG_AFFICHE_LAYER_REGLAGE)
 			{
 				if (!p_rowTache.FLAG_TACHE_COMMENCEE)
 				{
-					p_tab_Node[61] = p_rowTache.DUREE_REGLAGE_PREVUE;
+					p_tab_Node[NODE_DUREE_REGLAGE] = p_rowTache.DUREE_REGLAGE_PREVUE;
 				}
 				else if (p_rowTache.FLAG_REGLAGE_REALISE_TERMINE)
 				{
-					p_tab_Node[61] = p_rowTache.DUREE_REGLAGE_REALISEE;
+					p_tab_Node[NODE_DUREE_REGLAGE] = p_rowTache.DUREE_REGLAGE_REALISEE;
 				}
 				else
 				{
-					p_tab_Node[61] = Math.Max(p_rowTache.DUREE_REGLAGE_PREVUE, p_rowTache.DUREE_REGLAGE_REALISEE);
+					p_tab_Node[NODE_DUREE_REGLAGE] = Math.Max(p_rowTache.DUREE_REGLAGE_PREVUE, p_rowTache.DUREE_REGLAGE_REALISEE);
 				}
 			}
 			else
 			{
-				p_tab_Node[61] = 0;
+				p_tab_Node[NODE_DUREE_REGLAGE] = 0;
 			}
 		}
 
@@ -513,13 +513,13 @@ namespace VelneTro
 				// Markers 1 to 4 are laid end to end from the task start, at 1x, 2x, 3x and 4x the
 				// marker size. Checked arithmetic makes an overflowing multiple throw instead of
 				// wrapping round.
-				p_Node.set_DataField((short)27, _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH, w_strCodeCalendrier));
-				p_Node.set_DataField((short)28, _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 2, w_strCodeCalendrier));
-				p_Node.set_DataField((short)29, _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 3, w_strCodeCalendrier));
-				p_Node.set_DataField((short)30, _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 4, w_strCodeCalendrier));
+				p_Node.set_DataField(NODE_DATE_DEBUT_MARQUEUR2, _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH, w_strCodeCalendrier));
+				p_Node.set_DataField(NODE_DATE_DEBUT_MARQUEUR3, _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 2, w_strCodeCalendrier));
+				p_Node.set_DataField(NODE_DATE_DEBUT_MARQUEUR4, _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 3, w_strCodeCalendrier));
+				p_Node.set_DataField(NODE_DATE_DEBUT_MARQUEUR5, _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 4, w_strCodeCalendrier));
 				// Slot 32 keeps the uncapped start-marker size. Slot 33 keeps the capped
 				// end-marker size, so the two can differ on short tasks.
-				p_Node.set_DataField((short)32, w_intTailleMarqueurH);
+				p_Node.set_DataField(NODE_TAILLE_MARQUEURH, w_intTailleMarqueurH);
 				// The end marker is capped at the planned duration minus 2. For example, a 4-unit
 				// task with a marker size of 5 gets an end marker of 2 units, so it never reaches
 				// back over the start of the bar.
@@ -531,8 +531,8 @@ namespace VelneTro
 				// The end marker sits just before the task end: with a marker size of 3 it starts
 				// 4 calendar units before DATE_FIN_TACHE, so one unit is always kept between the
 				// marker and the end.
-				p_Node.set_DataField((short)31, _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_FIN_TACHE, -w_intTailleMarqueurH - 1, w_strCodeCalendrier));
-				p_Node.set_DataField((short)33, w_intTailleMarqueurH);
+				p_Node.set_DataField(NODE_DATE_DEBUT_MARQUEURV, _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_FIN_TACHE, -w_intTailleMarqueurH - 1, w_strCodeCalendrier));
+				p_Node.set_DataField(NODE_TAILLE_MARQUEURV, w_intTailleMarqueurH);
 			}
 		}
 
@@ -551,18 +551,18 @@ namespace VelneTro
 			w_strCodeCalendrier = ((!p_rowTache.FLAG_TACHE_A_PLANIFIER) ? p_rowTache.SUP_COD_CALENDRIER : "BaseCalendar");
 			checked
 			{
-				p_tab_Node[27] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH, w_strCodeCalendrier);
-				p_tab_Node[28] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 2, w_strCodeCalendrier);
-				p_tab_Node[29] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 3, w_strCodeCalendrier);
-				p_tab_Node[30] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 4, w_strCodeCalendrier);
-				p_tab_Node[32] = w_intTailleMarqueurH;
+				p_tab_Node[NODE_DATE_DEBUT_MARQUEUR2] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH, w_strCodeCalendrier);
+				p_tab_Node[NODE_DATE_DEBUT_MARQUEUR3] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 2, w_strCodeCalendrier);
+				p_tab_Node[NODE_DATE_DEBUT_MARQUEUR4] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 3, w_strCodeCalendrier);
+				p_tab_Node[NODE_DATE_DEBUT_MARQUEUR5] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_DEBUT_TACHE, w_intTailleMarqueurH * 4, w_strCodeCalendrier);
+				p_tab_Node[NODE_TAILLE_MARQUEURH] = w_intTailleMarqueurH;
 				int w_intDureePlanifiee = (int)p_rowTache.DUREE_TACHE_PLANIFIEE - 2;
 				if (w_intTailleMarqueurH > w_intDureePlanifiee)
 				{
 					w_intTailleMarqueurH = w_intDureePlanifiee;
 				}
-				p_tab_Node[31] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_FIN_TACHE, -w_intTailleMarqueurH - 1, w_strCodeCalendrier);
-				p_tab_Node[33] = w_intTailleMarqueurH;
+				p_tab_Node[NODE_DATE_DEBUT_MARQUEURV] = _oPlanning.Chrono.Calendrier_AddDuration(p_rowTache.DATE_FIN_TACHE, -w_intTailleMarqueurH - 1, w_strCodeCalendrier);
+				p_tab_Node[NODE_TAILLE_MARQUEURV] = w_intTailleMarqueurH;
 			}
 		}
 

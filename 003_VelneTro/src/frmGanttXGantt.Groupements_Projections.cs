@@ -529,32 +529,32 @@ namespace VelneTro
         {
             // Field 16 is always set. Fields 17 to 21 are skipped when they hold the -99999999
             // marker, and fields 34 to 43 are skipped when they are zero.
-            p_recNode.set_DataField((short)16, INACTIF);
+            p_recNode.set_DataField(NODE_MAP_TACHE, INACTIF);
             for (int i = 0; i <= 5 - 1; i++)
             {
                 if (int_DataField(p_recNode, (short)(17 + i)) != -99999999)
                     p_recNode.set_DataField((short)(17 + i), INACTIF);
             }
-            if (int_DataField(p_recNode, (short)34) != 0)
-                p_recNode.set_DataField((short)34, INACTIF);
-            if (int_DataField(p_recNode, (short)35) != 0)
-                p_recNode.set_DataField((short)35, INACTIF);
-            if (int_DataField(p_recNode, (short)36) != 0)
-                p_recNode.set_DataField((short)36, INACTIF);
-            if (int_DataField(p_recNode, (short)37) != 0)
-                p_recNode.set_DataField((short)37, INACTIF);
-            if (int_DataField(p_recNode, (short)38) != 0)
-                p_recNode.set_DataField((short)38, INACTIF);
-            if (int_DataField(p_recNode, (short)39) != 0)
-                p_recNode.set_DataField((short)39, INACTIF);
-            if (int_DataField(p_recNode, (short)40) != 0)
-                p_recNode.set_DataField((short)40, INACTIF);
-            if (int_DataField(p_recNode, (short)41) != 0)
-                p_recNode.set_DataField((short)41, INACTIF);
-            if (int_DataField(p_recNode, (short)42) != 0)
-                p_recNode.set_DataField((short)42, INACTIF);
-            if (int_DataField(p_recNode, (short)43) != 0)
-                p_recNode.set_DataField((short)43, INACTIF);
+            if (int_DataField(p_recNode, NODE_MAP_MARQUEUR1) != 0)
+                p_recNode.set_DataField(NODE_MAP_MARQUEUR1, INACTIF);
+            if (int_DataField(p_recNode, NODE_MAP_MARQUEUR2) != 0)
+                p_recNode.set_DataField(NODE_MAP_MARQUEUR2, INACTIF);
+            if (int_DataField(p_recNode, NODE_MAP_MARQUEUR3) != 0)
+                p_recNode.set_DataField(NODE_MAP_MARQUEUR3, INACTIF);
+            if (int_DataField(p_recNode, NODE_MAP_MARQUEUR4) != 0)
+                p_recNode.set_DataField(NODE_MAP_MARQUEUR4, INACTIF);
+            if (int_DataField(p_recNode, NODE_MAP_MARQUEUR5) != 0)
+                p_recNode.set_DataField(NODE_MAP_MARQUEUR5, INACTIF);
+            if (int_DataField(p_recNode, NODE_MAP_MARQUEUR6) != 0)
+                p_recNode.set_DataField(NODE_MAP_MARQUEUR6, INACTIF);
+            if (int_DataField(p_recNode, NODE_MAP_MARQUEUR7) != 0)
+                p_recNode.set_DataField(NODE_MAP_MARQUEUR7, INACTIF);
+            if (int_DataField(p_recNode, NODE_MAP_MARQUEUR8) != 0)
+                p_recNode.set_DataField(NODE_MAP_MARQUEUR8, INACTIF);
+            if (int_DataField(p_recNode, NODE_MAP_MARQUEUR9) != 0)
+                p_recNode.set_DataField(NODE_MAP_MARQUEUR9, INACTIF);
+            if (int_DataField(p_recNode, NODE_MAP_MARQUEUR10) != 0)
+                p_recNode.set_DataField(NODE_MAP_MARQUEUR10, INACTIF);
         }
 
         /// <summary>
@@ -565,13 +565,13 @@ namespace VelneTro
         {
             object[,] tabValeurLigne = new object[5, 2];
             // The cast throws if field 16 is null. Node_SetAffichage guards against this case.
-            int intColor = (int)p_tabNode[16];
+            int intColor = (int)p_tabNode[NODE_MAP_TACHE];
 
             // Mise en évidence de la tâche selon la zone sélectionnée.
             if (_frmMain.MiseEnEvidence() == true && _frmMain.MiseEnEvidenceStatut() != global::VelneTro.AppLayer.eStatutEvidence.Afficher)
             {
                 intColor = fa_Tache_GetCouleur(p_Tache.Enregistrement, new claZoneDonnee(_frmMain.CouleurAffichage_Selectionnee()));
-                p_tabNode[16] = intColor;
+                p_tabNode[NODE_MAP_TACHE] = intColor;
             }
 
             // Mise à jour des libellés des lignes.
@@ -596,12 +596,12 @@ namespace VelneTro
             object[,] tabValeurLigne = new object[5, 2];
             // This value is always replaced at line 527. The null check only prevents an invalid
             // cast.
-            int intColor = p_tabNode[16] == null ? 0 : (int)p_tabNode[16];
+            int intColor = p_tabNode[NODE_MAP_TACHE] == null ? 0 : (int)p_tabNode[NODE_MAP_TACHE];
 
             claZoneDonnee oZoneDonnee = new claZoneDonnee(_frmMain.CouleurAffichage_Selectionnee());
 
             intColor = fa_Tache_GetCouleur(p_Tache.Enregistrement, oZoneDonnee);
-            p_tabNode[16] = intColor;
+            p_tabNode[NODE_MAP_TACHE] = intColor;
 
 
             // Mise à jour des libellés des lignes.
@@ -625,12 +625,12 @@ namespace VelneTro
             if (p_Tache.Verrouiller == true)
             {
                 // verrouillée
-                p_tabNode[24] = 1;
+                p_tabNode[NODE_VERROUILLE] = 1;
             }
             else
             {
                 // déverrouillée
-                p_tabNode[24] = 0;
+                p_tabNode[NODE_VERROUILLE] = 0;
             }
 
 
@@ -638,20 +638,20 @@ namespace VelneTro
             if (p_Tache.Terminer == true)
             {
                 // tâche terminée
-                p_tabNode[26] = 100;
+                p_tabNode[NODE_DEGRE_AVANCEMENT] = 100;
             }
             else
             {
                 // tâche en cours
-                p_tabNode[26] = p_Tache.Etat_Avancement;
+                p_tabNode[NODE_DEGRE_AVANCEMENT] = p_Tache.Etat_Avancement;
             }
 
 
 
             // commencée
-            p_tabNode[55] = p_Tache.Commencer ? 1 : 0;
+            p_tabNode[NODE_COMMENCER] = p_Tache.Commencer ? 1 : 0;
             // terminée
-            p_tabNode[56] = p_Tache.Terminer ? 1 : 0;
+            p_tabNode[NODE_TERMINER] = p_Tache.Terminer ? 1 : 0;
         }
 
 
@@ -692,32 +692,32 @@ namespace VelneTro
             // finished task.
             if (bolForcee == true)
             {
-                p_tabNode[22] = strAlerte;
-                p_tabNode[23] = intColor;
+                p_tabNode[NODE_LIB_ALERTE] = strAlerte;
+                p_tabNode[NODE_MAP_ALERTE] = intColor;
                 return;
             }
             else if (nbAlertes == 0)
             {
-                p_tabNode[22] = "";
-                p_tabNode[23] = -1;
+                p_tabNode[NODE_LIB_ALERTE] = "";
+                p_tabNode[NODE_MAP_ALERTE] = -1;
             }
             else if (nbAlertes == 1)
             {
-                p_tabNode[22] = strAlerte;
-                p_tabNode[23] = intColor;
+                p_tabNode[NODE_LIB_ALERTE] = strAlerte;
+                p_tabNode[NODE_MAP_ALERTE] = intColor;
             }
             else
             {
                 // The extra alerts are shown as a count, e.g. 3 alerts give "label (+2)".
-                p_tabNode[22] = strAlerte + " (+" + (nbAlertes - 1) + ")";
-                p_tabNode[23] = intColor;
+                p_tabNode[NODE_LIB_ALERTE] = strAlerte + " (+" + (nbAlertes - 1) + ")";
+                p_tabNode[NODE_MAP_ALERTE] = intColor;
             }
 
             ////Alerte : Gérer l'affichage Tâche terminée  On modifie la couleur de l'alerte (Blanc)
             if (nbAlertes > 0 && p_Tache.Terminer == true & blnDisplayTacheTerminee == false)
 
             {
-                p_tabNode[23] = Color.White.ToArgb();
+                p_tabNode[NODE_MAP_ALERTE] = Color.White.ToArgb();
             }
         }
 

@@ -515,7 +515,7 @@ namespace VelneTro
                     return;
                 foreach (NETRONIC.XGantt.VcNode oItem in oNode)
                 {
-                    DateTime myDate = date_DataField(oItem, (short)2);
+                    DateTime myDate = date_DataField(oItem, NODE_DATE_DEBUT_TACHE);
                     while (oSortList.ContainsKey(myDate))
                         myDate = myDate.AddSeconds(1D);
                     oSortList.Add(myDate, long.Parse(oItem.ID));

@@ -103,7 +103,7 @@ namespace VelneTro
 		{
 			try
 			{
-				p_tab_Node[16] = INACTIF;
+				p_tab_Node[NODE_MAP_TACHE] = INACTIF;
 				for (int i = 0; i < 5; i++)
 				{
 					// A line colour that is null or -99999999 stays as it is, so unset lines are
@@ -115,45 +115,45 @@ namespace VelneTro
 				}
 				// A marker colour of 0 means the marker is unused and stays unset. A null in these
 				// fields makes the int cast throw.
-				if ((int)p_tab_Node[34] != 0)
+				if ((int)p_tab_Node[NODE_MAP_MARQUEUR1] != 0)
 				{
-					p_tab_Node[34] = INACTIF;
+					p_tab_Node[NODE_MAP_MARQUEUR1] = INACTIF;
 				}
-				if ((int)p_tab_Node[35] != 0)
+				if ((int)p_tab_Node[NODE_MAP_MARQUEUR2] != 0)
 				{
-					p_tab_Node[35] = INACTIF;
+					p_tab_Node[NODE_MAP_MARQUEUR2] = INACTIF;
 				}
-				if ((int)p_tab_Node[36] != 0)
+				if ((int)p_tab_Node[NODE_MAP_MARQUEUR3] != 0)
 				{
-					p_tab_Node[36] = INACTIF;
+					p_tab_Node[NODE_MAP_MARQUEUR3] = INACTIF;
 				}
-				if ((int)p_tab_Node[37] != 0)
+				if ((int)p_tab_Node[NODE_MAP_MARQUEUR4] != 0)
 				{
-					p_tab_Node[37] = INACTIF;
+					p_tab_Node[NODE_MAP_MARQUEUR4] = INACTIF;
 				}
-				if ((int)p_tab_Node[38] != 0)
+				if ((int)p_tab_Node[NODE_MAP_MARQUEUR5] != 0)
 				{
-					p_tab_Node[38] = INACTIF;
+					p_tab_Node[NODE_MAP_MARQUEUR5] = INACTIF;
 				}
-				if ((int)p_tab_Node[39] != 0)
+				if ((int)p_tab_Node[NODE_MAP_MARQUEUR6] != 0)
 				{
-					p_tab_Node[39] = INACTIF;
+					p_tab_Node[NODE_MAP_MARQUEUR6] = INACTIF;
 				}
-				if ((int)p_tab_Node[40] != 0)
+				if ((int)p_tab_Node[NODE_MAP_MARQUEUR7] != 0)
 				{
-					p_tab_Node[40] = INACTIF;
+					p_tab_Node[NODE_MAP_MARQUEUR7] = INACTIF;
 				}
-				if ((int)p_tab_Node[41] != 0)
+				if ((int)p_tab_Node[NODE_MAP_MARQUEUR8] != 0)
 				{
-					p_tab_Node[41] = INACTIF;
+					p_tab_Node[NODE_MAP_MARQUEUR8] = INACTIF;
 				}
-				if ((int)p_tab_Node[42] != 0)
+				if ((int)p_tab_Node[NODE_MAP_MARQUEUR9] != 0)
 				{
-					p_tab_Node[42] = INACTIF;
+					p_tab_Node[NODE_MAP_MARQUEUR9] = INACTIF;
 				}
-				if ((int)p_tab_Node[43] != 0)
+				if ((int)p_tab_Node[NODE_MAP_MARQUEUR10] != 0)
 				{
-					p_tab_Node[43] = INACTIF;
+					p_tab_Node[NODE_MAP_MARQUEUR10] = INACTIF;
 				}
 			}
 			catch (Exception ex)
@@ -181,81 +181,81 @@ namespace VelneTro
 			}
 			if (Operators.CompareString(_donneeTri.Element, "ENTITE", false) == 0 && Operators.CompareString(_donneeTri.Prefix, "LIB", false) == 0)
 			{
-				p_tab_Node[7] = _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_TRI);
+				p_tab_Node[NODE_COD_GROUPEMENT] = _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_TRI);
 				// For an entity label that is not blank, the entity code is appended, for example
 				// "Paris" becomes "Paris [75] ". A blank label is left without a code. A null
 				// label throws at ToString.
-				if (p_tab_Node[7].ToString().Trim().Length > 0)
+				if (p_tab_Node[NODE_COD_GROUPEMENT].ToString().Trim().Length > 0)
 				{
-					p_tab_Node[7] = p_tab_Node[7]?.ToString() + " [" + _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, "COD_ENTITE_" + _donneeTri.NumDonnee.ToString()) + "] ";
+					p_tab_Node[NODE_COD_GROUPEMENT] = p_tab_Node[NODE_COD_GROUPEMENT]?.ToString() + " [" + _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, "COD_ENTITE_" + _donneeTri.NumDonnee.ToString()) + "] ";
 				}
 			}
 			else
 			{
-				p_tab_Node[7] = _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_TRI);
+				p_tab_Node[NODE_COD_GROUPEMENT] = _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_TRI);
 			}
 			if (Operators.CompareString(_donneeGrp.Element, "ENTITE", false) == 0 && Operators.CompareString(_donneeGrp.Prefix, "LIB", false) == 0)
 			{
-				p_tab_Node[8] = _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_AFFICHAGE);
-				if (p_tab_Node[8].ToString().Trim().Length > 0)
+				p_tab_Node[NODE_LIB_GROUPEMENT] = _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_AFFICHAGE);
+				if (p_tab_Node[NODE_LIB_GROUPEMENT].ToString().Trim().Length > 0)
 				{
-					p_tab_Node[8] = p_tab_Node[8]?.ToString() + " [" + _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, "COD_ENTITE_" + _donneeGrp.NumDonnee.ToString()) + "] ";
+					p_tab_Node[NODE_LIB_GROUPEMENT] = p_tab_Node[NODE_LIB_GROUPEMENT]?.ToString() + " [" + _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, "COD_ENTITE_" + _donneeGrp.NumDonnee.ToString()) + "] ";
 				}
 			}
 			else
 			{
-				p_tab_Node[8] = _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_AFFICHAGE);
+				p_tab_Node[NODE_LIB_GROUPEMENT] = _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_AFFICHAGE);
 			}
 			if (Operators.CompareString(_donneeProTri.Element, "ENTITE", false) == 0 && Operators.CompareString(_donneeProTri.Prefix, "LIB", false) == 0)
 			{
-				p_tab_Node[9] = _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_TRI);
-				if (p_tab_Node[9].ToString().Trim().Length > 0)
+				p_tab_Node[NODE_COD_PROJECTION] = _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_TRI);
+				if (p_tab_Node[NODE_COD_PROJECTION].ToString().Trim().Length > 0)
 				{
-					p_tab_Node[9] = p_tab_Node[9]?.ToString() + " [" + _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, "COD_ENTITE_" + _donneeProTri.NumDonnee.ToString()) + "] ";
+					p_tab_Node[NODE_COD_PROJECTION] = p_tab_Node[NODE_COD_PROJECTION]?.ToString() + " [" + _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, "COD_ENTITE_" + _donneeProTri.NumDonnee.ToString()) + "] ";
 				}
 			}
 			else
 			{
-				p_tab_Node[9] = _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_TRI);
+				p_tab_Node[NODE_COD_PROJECTION] = _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_TRI);
 			}
 			if (Operators.CompareString(_donneePro.Element, "ENTITE", false) == 0 && Operators.CompareString(_donneePro.Prefix, "LIB", false) == 0)
 			{
-				p_tab_Node[10] = _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_AFFICHAGE);
-				if (p_tab_Node[10].ToString().Trim().Length > 0)
+				p_tab_Node[NODE_LIB_PROJECTION] = _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_AFFICHAGE);
+				if (p_tab_Node[NODE_LIB_PROJECTION].ToString().Trim().Length > 0)
 				{
-					p_tab_Node[10] = p_tab_Node[10]?.ToString() + " [" + _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, "COD_ENTITE_" + _donneePro.NumDonnee.ToString()) + "] ";
+					p_tab_Node[NODE_LIB_PROJECTION] = p_tab_Node[NODE_LIB_PROJECTION]?.ToString() + " [" + _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, "COD_ENTITE_" + _donneePro.NumDonnee.ToString()) + "] ";
 				}
 			}
 			else
 			{
-				p_tab_Node[10] = _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_AFFICHAGE);
+				p_tab_Node[NODE_LIB_PROJECTION] = _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_AFFICHAGE);
 			}
 			if (p_rowTache.FLAG_TACHE_A_PLANIFIER)
 			{
-				p_tab_Node[25] = 1;
+				p_tab_Node[NODE_A_PLANIFIER] = 1;
 				// When grouping or projection is by resource, labels of tasks still to be planned
 				// get " [*]" after the entity code, so they form their own group apart from
 				// planned tasks.
 				if (Operators.CompareString(_donneeGrp.Element, "RESSOURCE", false) == 0)
 				{
-					p_tab_Node[7] = p_tab_Node[7]?.ToString() + " [*]";
-					p_tab_Node[8] = p_tab_Node[8]?.ToString() + " [*]";
+					p_tab_Node[NODE_COD_GROUPEMENT] = p_tab_Node[NODE_COD_GROUPEMENT]?.ToString() + " [*]";
+					p_tab_Node[NODE_LIB_GROUPEMENT] = p_tab_Node[NODE_LIB_GROUPEMENT]?.ToString() + " [*]";
 				}
 				if (Operators.CompareString(_donneePro.Element, "RESSOURCE", false) == 0)
 				{
-					p_tab_Node[9] = p_tab_Node[9]?.ToString() + " [*]";
-					p_tab_Node[10] = p_tab_Node[10]?.ToString() + " [*]";
+					p_tab_Node[NODE_COD_PROJECTION] = p_tab_Node[NODE_COD_PROJECTION]?.ToString() + " [*]";
+					p_tab_Node[NODE_LIB_PROJECTION] = p_tab_Node[NODE_LIB_PROJECTION]?.ToString() + " [*]";
 				}
-				p_tab_Node[6] = "BaseCalendar";
+				p_tab_Node[NODE_COD_CALENDRIER] = "BaseCalendar";
 			}
 			else
 			{
-				p_tab_Node[25] = 0;
-				p_tab_Node[6] = p_rowTache.SUP_COD_CALENDRIER;
+				p_tab_Node[NODE_A_PLANIFIER] = 0;
+				p_tab_Node[NODE_COD_CALENDRIER] = p_rowTache.SUP_COD_CALENDRIER;
 			}
 			// The projection id is built from the final labels, including any code and " [*]"
 			// suffix.
-			p_tab_Node[63] = f_getCodeIdProjection((string)p_tab_Node[7], (string)p_tab_Node[9]);
+			p_tab_Node[NODE_COD_PROJECTION_ID] = f_getCodeIdProjection((string)p_tab_Node[NODE_COD_GROUPEMENT], (string)p_tab_Node[NODE_COD_PROJECTION]);
 		}
 
 		/// <summary>
@@ -288,9 +288,9 @@ namespace VelneTro
 			object[,] tab_LibTexte_Couleur = new object[5, 2];
 			// This value is always overwritten on the next line. The bar colour is always
 			// recomputed from the selected colour display.
-			CouleurTache = ((p_tab_Node[16] != null) ? (int)p_tab_Node[16] : 0);
+			CouleurTache = ((p_tab_Node[NODE_MAP_TACHE] != null) ? (int)p_tab_Node[NODE_MAP_TACHE] : 0);
 			CouleurTache = fa_Tache_GetCouleur(p_rowTache, new claZoneDonnee(_frmMain.CouleurAffichage_Selectionnee()));
-			p_tab_Node[16] = CouleurTache;
+			p_tab_Node[NODE_MAP_TACHE] = CouleurTache;
 			tab_LibTexte_Couleur = Chargement_Construire_Lignes_Node(p_rowTache);
 			for (int i = 0; i <= 4; i++)
 			{
@@ -335,22 +335,22 @@ namespace VelneTro
 		{
 			if (p_rowTache.FLAG_TACHE_VERROUILLEE)
 			{
-				p_tab_Node[24] = 1;
+				p_tab_Node[NODE_VERROUILLE] = 1;
 			}
 			else
 			{
-				p_tab_Node[24] = 0;
+				p_tab_Node[NODE_VERROUILLE] = 0;
 			}
 			if (p_rowTache.FLAG_TACHE_TERMINEE)
 			{
-				p_tab_Node[26] = 100;
+				p_tab_Node[NODE_DEGRE_AVANCEMENT] = 100;
 			}
 			else
 			{
-				p_tab_Node[26] = p_rowTache.DEGRE_AVANCEMENT;
+				p_tab_Node[NODE_DEGRE_AVANCEMENT] = p_rowTache.DEGRE_AVANCEMENT;
 			}
-			p_tab_Node[55] = (p_rowTache.FLAG_TACHE_COMMENCEE ? 1 : 0);
-			p_tab_Node[56] = (p_rowTache.FLAG_TACHE_TERMINEE ? 1 : 0);
+			p_tab_Node[NODE_COMMENCER] = (p_rowTache.FLAG_TACHE_COMMENCEE ? 1 : 0);
+			p_tab_Node[NODE_TERMINER] = (p_rowTache.FLAG_TACHE_TERMINEE ? 1 : 0);
 		}
 
 		/// <summary>
@@ -481,28 +481,28 @@ namespace VelneTro
 			}
 			if (boolForcer)
 			{
-				p_tab_Node[22] = sLibAlerte;
-				p_tab_Node[23] = CouleurAlerte;
+				p_tab_Node[NODE_LIB_ALERTE] = sLibAlerte;
+				p_tab_Node[NODE_MAP_ALERTE] = CouleurAlerte;
 				return;
 			}
 			if (NbAlertes == 0)
 			{
-				p_tab_Node[22] = "";
-				p_tab_Node[23] = -1;
+				p_tab_Node[NODE_LIB_ALERTE] = "";
+				p_tab_Node[NODE_MAP_ALERTE] = -1;
 			}
 			else if (NbAlertes == 1)
 			{
-				p_tab_Node[22] = sLibAlerte;
-				p_tab_Node[23] = CouleurAlerte;
+				p_tab_Node[NODE_LIB_ALERTE] = sLibAlerte;
+				p_tab_Node[NODE_MAP_ALERTE] = CouleurAlerte;
 			}
 			else
 			{
-				p_tab_Node[22] = sLibAlerte + " (+" + (NbAlertes - 1).ToString() + ")";
-				p_tab_Node[23] = CouleurAlerte;
+				p_tab_Node[NODE_LIB_ALERTE] = sLibAlerte + " (+" + (NbAlertes - 1).ToString() + ")";
+				p_tab_Node[NODE_MAP_ALERTE] = CouleurAlerte;
 			}
 			if (NbAlertes > 0 && p_rowTache.FLAG_TACHE_TERMINEE && !AlerteVisibleTacheTerminee)
 			{
-				p_tab_Node[23] = System.Drawing.Color.White.ToArgb();
+				p_tab_Node[NODE_MAP_ALERTE] = System.Drawing.Color.White.ToArgb();
 			}
 		}
 

@@ -310,15 +310,15 @@ namespace VelneTro
             // Both branches store the same start date, and field 2 is set again just below.
             if (!p_Tache.Commencer)
             {
-                p_tabNode[2] = p_Tache.Date_Debut_Tache;
+                p_tabNode[NODE_DATE_DEBUT_TACHE] = p_Tache.Date_Debut_Tache;
             }
             else
             {
-                p_tabNode[2] = p_Tache.Date_Debut_Tache;
+                p_tabNode[NODE_DATE_DEBUT_TACHE] = p_Tache.Date_Debut_Tache;
             }
 
-            p_tabNode[1] = p_Tache.Date_Debut_Tache;
-            p_tabNode[2] = p_Tache.Date_Debut_Tache;
+            p_tabNode[NODE_DATE_DEBUT_TRANSITION] = p_Tache.Date_Debut_Tache;
+            p_tabNode[NODE_DATE_DEBUT_TACHE] = p_Tache.Date_Debut_Tache;
             // The time scale start is moved back only when the task starts inside the display
             // horizon and before the current scale start; the 7-day margin keeps the task from
             // touching the chart edge.
@@ -327,7 +327,7 @@ namespace VelneTro
                 obj_gantt.TimeScaleStart = p_Tache.Date_Debut_Tache.AddDays(-7d);
             }
 
-            p_tabNode[5] = p_Tache.Date_Fin_Tache;
+            p_tabNode[NODE_DATE_FIN_TACHE] = p_Tache.Date_Fin_Tache;
             // Likewise, the scale end is pushed 7 days past the task end only when the end lies
             // inside the horizon and beyond the current scale end.
             if (_oFormStatus.AffichageActif.DateFinHorizon >= p_Tache.Date_Fin_Tache && DateTime.Compare(obj_gantt.TimeScaleEnd, p_Tache.Date_Fin_Tache) < 0)
@@ -335,20 +335,20 @@ namespace VelneTro
                 obj_gantt.TimeScaleEnd = p_Tache.Date_Fin_Tache.AddDays(7d);
             }
 
-            p_tabNode[3] = p_Tache.Duree_Total_Planifie;
-            p_tabNode[4] = p_Tache.Duree_Total_Planifie;
+            p_tabNode[NODE_DUREE_TACHE] = p_Tache.Duree_Total_Planifie;
+            p_tabNode[NODE_DUREE_TACHE_MAJOREE] = p_Tache.Duree_Total_Planifie;
 
             // Marqueurs Dates au plus tot et au plus tard
             if (!p_Tache.Commencer)
             {
-                p_tabNode[57] = p_Tache.Date_Debut_Tache;
+                p_tabNode[NODE_DATE_DEBUT_INITIALE] = p_Tache.Date_Debut_Tache;
             }
             else
             {
-                p_tabNode[57] = p_Tache.Date_Debut_Tache;
+                p_tabNode[NODE_DATE_DEBUT_INITIALE] = p_Tache.Date_Debut_Tache;
             }
 
-            p_tabNode[58] = p_Tache.Date_Fin_Tache;
+            p_tabNode[NODE_DATE_FIN_INITIALE] = p_Tache.Date_Fin_Tache;
             // The setup layer duration goes in field 61. If the task has not started, the planned
             // setup is used; if setup is finished, the actual setup is used; otherwise the larger
             // of the two is used, e.g. planned 30 and actual 45 gives 45. With the layer hidden it
@@ -357,20 +357,20 @@ namespace VelneTro
             {
                 if (!p_Tache.Commencer)
                 {
-                    p_tabNode[61] = p_Tache.Duree_Reglage_Prevue;
+                    p_tabNode[NODE_DUREE_REGLAGE] = p_Tache.Duree_Reglage_Prevue;
                 }
                 else if (p_Tache.Reglage_Realiser_Terminer)
                 {
-                    p_tabNode[61] = p_Tache.Duree_Reglage_Realise;
+                    p_tabNode[NODE_DUREE_REGLAGE] = p_Tache.Duree_Reglage_Realise;
                 }
                 else
                 {
-                    p_tabNode[61] = System.Math.Max(p_Tache.Duree_Reglage_Prevue, p_Tache.Duree_Reglage_Realise);
+                    p_tabNode[NODE_DUREE_REGLAGE] = System.Math.Max(p_Tache.Duree_Reglage_Prevue, p_Tache.Duree_Reglage_Realise);
                 }
             }
             else
             {
-                p_tabNode[61] = 0;
+                p_tabNode[NODE_DUREE_REGLAGE] = 0;
             }
         }
 
@@ -394,11 +394,11 @@ namespace VelneTro
             string w_strCodeCal = p_Tache.GetCodeCalendrier();
             // Start markers are placed at one to four steps from the task start, computed through
             // the task's calendar so they skip non-working time.
-            p_tabNode[27] = _oPlanning.Chrono.Calendrier_AddDuration(p_Tache.Date_Debut_Tache, w_intMarqueurNDuree, w_strCodeCal);
-            p_tabNode[28] = _oPlanning.Chrono.Calendrier_AddDuration(p_Tache.Date_Debut_Tache, w_intMarqueurNDuree * 2, w_strCodeCal);
-            p_tabNode[29] = _oPlanning.Chrono.Calendrier_AddDuration(p_Tache.Date_Debut_Tache, w_intMarqueurNDuree * 3, w_strCodeCal);
-            p_tabNode[30] = _oPlanning.Chrono.Calendrier_AddDuration(p_Tache.Date_Debut_Tache, w_intMarqueurNDuree * 4, w_strCodeCal);
-            p_tabNode[32] = w_intMarqueurNDuree;
+            p_tabNode[NODE_DATE_DEBUT_MARQUEUR2] = _oPlanning.Chrono.Calendrier_AddDuration(p_Tache.Date_Debut_Tache, w_intMarqueurNDuree, w_strCodeCal);
+            p_tabNode[NODE_DATE_DEBUT_MARQUEUR3] = _oPlanning.Chrono.Calendrier_AddDuration(p_Tache.Date_Debut_Tache, w_intMarqueurNDuree * 2, w_strCodeCal);
+            p_tabNode[NODE_DATE_DEBUT_MARQUEUR4] = _oPlanning.Chrono.Calendrier_AddDuration(p_Tache.Date_Debut_Tache, w_intMarqueurNDuree * 3, w_strCodeCal);
+            p_tabNode[NODE_DATE_DEBUT_MARQUEUR5] = _oPlanning.Chrono.Calendrier_AddDuration(p_Tache.Date_Debut_Tache, w_intMarqueurNDuree * 4, w_strCodeCal);
+            p_tabNode[NODE_TAILLE_MARQUEURH] = w_intMarqueurNDuree;
 
             // Date de fin
             int w_intDistanceMarqueurMaxi = p_Tache.Duree_Total_Planifie - 2;
@@ -409,8 +409,8 @@ namespace VelneTro
 
             // The end marker is placed w_intMarqueurNDuree + 1 units before the task end, walking
             // back along the task's calendar.
-            p_tabNode[31] = _oPlanning.Chrono.Calendrier_AddDuration(p_Tache.Date_Fin_Tache, -w_intMarqueurNDuree - 1, w_strCodeCal);
-            p_tabNode[33] = w_intMarqueurNDuree;
+            p_tabNode[NODE_DATE_DEBUT_MARQUEURV] = _oPlanning.Chrono.Calendrier_AddDuration(p_Tache.Date_Fin_Tache, -w_intMarqueurNDuree - 1, w_strCodeCal);
+            p_tabNode[NODE_TAILLE_MARQUEURV] = w_intMarqueurNDuree;
         }
 
         public void Node_SetMarqueurs(object[] p_tabNode, claAppGestionTache p_Tache)
@@ -459,18 +459,18 @@ namespace VelneTro
             if (_donneeTri.Element == "ENTITE" && _donneeTri.Prefix == "LIB")
             {
                 dsTache1.TACHERow w_TacheRow = p_Tache.Enregistrement;
-                p_tabNode[7] = _oAppDonnee.GetDonnee_ByCleDonnee(w_TacheRow, "COD_ENTITE_" + _donneeTri.NumDonnee);
+                p_tabNode[NODE_COD_GROUPEMENT] = _oAppDonnee.GetDonnee_ByCleDonnee(w_TacheRow, "COD_ENTITE_" + _donneeTri.NumDonnee);
                 // Grouping and projection keys are never left blank; "#" stands for "no value" so
                 // rows still gather under one group.
-                if (string.IsNullOrWhiteSpace((string)p_tabNode[7]))
+                if (string.IsNullOrWhiteSpace((string)p_tabNode[NODE_COD_GROUPEMENT]))
                 {
-                    p_tabNode[7] = "#";
+                    p_tabNode[NODE_COD_GROUPEMENT] = "#";
                 }
             }
             else
             {
                 dsTache1.TACHERow w_TacheRow = p_Tache.Enregistrement;
-                p_tabNode[7] = _oAppDonnee.GetDonnee_ByCleDonnee(w_TacheRow, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT);
+                p_tabNode[NODE_COD_GROUPEMENT] = _oAppDonnee.GetDonnee_ByCleDonnee(w_TacheRow, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT);
                 if (_donneeTri.TypeDonnee == "GROUPE_RESSOURCE")
                 {
                     w_intOrdreGroupement = (int)p_Tache.GroupeRessource.Ordre;
@@ -493,22 +493,22 @@ namespace VelneTro
 
             if (_donneeGrp.Element == "ENTITE" && _donneeGrp.Prefix == "LIB")
             {
-                p_tabNode[8] = _oAppDonnee.GetDonnee_ByCleDonnee(p_Tache.Enregistrement, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_AFFICHAGE);
+                p_tabNode[NODE_LIB_GROUPEMENT] = _oAppDonnee.GetDonnee_ByCleDonnee(p_Tache.Enregistrement, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_AFFICHAGE);
                 // For entity labels the entity code is added in brackets, but only when a label
                 // exists.
-                if (p_tabNode[8].ToString().Trim().Length > 0)
+                if (p_tabNode[NODE_LIB_GROUPEMENT].ToString().Trim().Length > 0)
                 {
-                    p_tabNode[8] = p_tabNode[8] + " [" + _oAppDonnee.GetDonnee_ByCleDonnee(p_Tache.Enregistrement, "COD_ENTITE_" + _donneeGrp.NumDonnee) + "] ";
+                    p_tabNode[NODE_LIB_GROUPEMENT] = p_tabNode[NODE_LIB_GROUPEMENT] + " [" + _oAppDonnee.GetDonnee_ByCleDonnee(p_Tache.Enregistrement, "COD_ENTITE_" + _donneeGrp.NumDonnee) + "] ";
                 }
 
-                if (string.IsNullOrWhiteSpace((string)p_tabNode[8]))
+                if (string.IsNullOrWhiteSpace((string)p_tabNode[NODE_LIB_GROUPEMENT]))
                 {
-                    p_tabNode[8] = _oBag.Local.GetText(0, "_#3919", "Aucun(e)");
+                    p_tabNode[NODE_LIB_GROUPEMENT] = _oBag.Local.GetText(0, "_#3919", "Aucun(e)");
                 }
             }
             else
             {
-                p_tabNode[8] = _oAppDonnee.GetDonnee_ByCleDonnee(p_Tache.Enregistrement, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_AFFICHAGE);
+                p_tabNode[NODE_LIB_GROUPEMENT] = _oAppDonnee.GetDonnee_ByCleDonnee(p_Tache.Enregistrement, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_AFFICHAGE);
                 if (_donneeGrp.Element == "RESSOURCE")
                 {
                     w_blnGrpRessource = true;
@@ -518,12 +518,12 @@ namespace VelneTro
             // Tri de la Projection
             if (_donneeProTri.Element == "ENTITE" && _donneeProTri.Prefix == "LIB")
             {
-                p_tabNode[9] = _oAppDonnee.GetDonnee_ByCleDonnee(p_Tache.Enregistrement, "COD_ENTITE_" + _donneeProTri.NumDonnee);
+                p_tabNode[NODE_COD_PROJECTION] = _oAppDonnee.GetDonnee_ByCleDonnee(p_Tache.Enregistrement, "COD_ENTITE_" + _donneeProTri.NumDonnee);
                 w_blnTriProjectionEntite = true;
             }
             else
             {
-                p_tabNode[9] = _oAppDonnee.GetDonnee_ByCleDonnee(p_Tache.Enregistrement, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION);
+                p_tabNode[NODE_COD_PROJECTION] = _oAppDonnee.GetDonnee_ByCleDonnee(p_Tache.Enregistrement, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION);
                 // The projection sort order overwrites any order found from the grouping sort.
                 if (_donneeProTri.TypeDonnee == "GROUPE_RESSOURCE")
                 {
@@ -550,15 +550,15 @@ namespace VelneTro
             // Affichage de la Projection
             if (_donneePro.Element == "ENTITE" && _donneePro.Prefix == "LIB")
             {
-                p_tabNode[10] = _oAppDonnee.GetDonnee_ByCleDonnee(p_Tache.Enregistrement, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_AFFICHAGE);
-                if (p_tabNode[10].ToString().Trim().Length > 0)
+                p_tabNode[NODE_LIB_PROJECTION] = _oAppDonnee.GetDonnee_ByCleDonnee(p_Tache.Enregistrement, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_AFFICHAGE);
+                if (p_tabNode[NODE_LIB_PROJECTION].ToString().Trim().Length > 0)
                 {
-                    p_tabNode[10] = p_tabNode[10] + " [" + _oAppDonnee.GetDonnee_ByCleDonnee(p_Tache.Enregistrement, "COD_ENTITE_" + _donneePro.NumDonnee) + "] ";
+                    p_tabNode[NODE_LIB_PROJECTION] = p_tabNode[NODE_LIB_PROJECTION] + " [" + _oAppDonnee.GetDonnee_ByCleDonnee(p_Tache.Enregistrement, "COD_ENTITE_" + _donneePro.NumDonnee) + "] ";
                 }
             }
             else
             {
-                p_tabNode[10] = _oAppDonnee.GetDonnee_ByCleDonnee(p_Tache.Enregistrement, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_AFFICHAGE);
+                p_tabNode[NODE_LIB_PROJECTION] = _oAppDonnee.GetDonnee_ByCleDonnee(p_Tache.Enregistrement, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_AFFICHAGE);
             }
 
             // Tasks still to be planned are flagged in field 25, drawn on "BaseCalendar", and for
@@ -566,63 +566,63 @@ namespace VelneTro
             // separate rows.
             if (p_Tache.A_Planifier)
             {
-                p_tabNode[25] = 1;
+                p_tabNode[NODE_A_PLANIFIER] = 1;
                 if (_donneeGrp.Element == "RESSOURCE")
                 {
-                    p_tabNode[7] = p_tabNode[7]?.ToString() + " [*]";
-                    p_tabNode[8] = p_tabNode[8]?.ToString() + " [*]";
+                    p_tabNode[NODE_COD_GROUPEMENT] = p_tabNode[NODE_COD_GROUPEMENT]?.ToString() + " [*]";
+                    p_tabNode[NODE_LIB_GROUPEMENT] = p_tabNode[NODE_LIB_GROUPEMENT]?.ToString() + " [*]";
                 }
 
                 if (_donneePro.Element == "RESSOURCE")
                 {
-                    p_tabNode[9] = p_tabNode[9]?.ToString() + " [*]";
-                    p_tabNode[10] = p_tabNode[10]?.ToString() + " [*]";
+                    p_tabNode[NODE_COD_PROJECTION] = p_tabNode[NODE_COD_PROJECTION]?.ToString() + " [*]";
+                    p_tabNode[NODE_LIB_PROJECTION] = p_tabNode[NODE_LIB_PROJECTION]?.ToString() + " [*]";
                 }
 
-                p_tabNode[6] = "BaseCalendar";
+                p_tabNode[NODE_COD_CALENDRIER] = "BaseCalendar";
             }
             else
             {
-                p_tabNode[25] = 0;
+                p_tabNode[NODE_A_PLANIFIER] = 0;
                 // Unplanned tasks use their own calendar unless the projection is sorted by entity
                 // and the grouping is not by resource; in that case the rows can mix resources, so
                 // the base calendar is used.
                 if (w_blnTriProjectionEntite && !w_blnGrpRessource)
                 {
-                    p_tabNode[6] = "BaseCalendar";
+                    p_tabNode[NODE_COD_CALENDRIER] = "BaseCalendar";
                 }
                 else
                 {
-                    p_tabNode[6] = p_Tache.GetCodeCalendrier();
+                    p_tabNode[NODE_COD_CALENDRIER] = p_Tache.GetCodeCalendrier();
                 }
             }
 
-            if (string.IsNullOrWhiteSpace((string)p_tabNode[7]))
+            if (string.IsNullOrWhiteSpace((string)p_tabNode[NODE_COD_GROUPEMENT]))
             {
-                p_tabNode[7] = "#";
-                p_tabNode[8] = _oBag.Local.GetText(0, "_#3919", "Aucun(e)");
+                p_tabNode[NODE_COD_GROUPEMENT] = "#";
+                p_tabNode[NODE_LIB_GROUPEMENT] = _oBag.Local.GetText(0, "_#3919", "Aucun(e)");
             }
 
-            if (string.IsNullOrWhiteSpace((string)p_tabNode[9]))
+            if (string.IsNullOrWhiteSpace((string)p_tabNode[NODE_COD_PROJECTION]))
             {
-                p_tabNode[9] = "#";
+                p_tabNode[NODE_COD_PROJECTION] = "#";
             }
 
             // Field 63 holds the projection id built from the grouping key and the projection key,
             // so both must be final, including " [*]" and "#", before this line.
-            p_tabNode[63] = f_getCodeIdProjection((string)p_tabNode[7], (string)p_tabNode[9]);
+            p_tabNode[NODE_COD_PROJECTION_ID] = f_getCodeIdProjection((string)p_tabNode[NODE_COD_GROUPEMENT], (string)p_tabNode[NODE_COD_PROJECTION]);
 
             // Projections si non chargées au démarrage ; les listes par section n'ont pas les lignes hors groupement ("#")
-            if (_blnProjectionsChargees == false || (string)p_tabNode[7] == "#")
+            if (_blnProjectionsChargees == false || (string)p_tabNode[NODE_COD_GROUPEMENT] == "#")
             {
-                XGantt_Ajoute_Groupement((string)p_tabNode[7], (string)p_tabNode[8], f_getOrdreProjectionGroupement((string)p_tabNode[7]), true);
-                w_intOrdreGroupement = f_getOrdreProjectionProjection(p_tabNode[9].ToString().Replace(" [*]", ""));
-                if (p_tabNode[9].ToString().EndsWith(" [*]"))
+                XGantt_Ajoute_Groupement((string)p_tabNode[NODE_COD_GROUPEMENT], (string)p_tabNode[NODE_LIB_GROUPEMENT], f_getOrdreProjectionGroupement((string)p_tabNode[NODE_COD_GROUPEMENT]), true);
+                w_intOrdreGroupement = f_getOrdreProjectionProjection(p_tabNode[NODE_COD_PROJECTION].ToString().Replace(" [*]", ""));
+                if (p_tabNode[NODE_COD_PROJECTION].ToString().EndsWith(" [*]"))
                 {
                     w_intOrdreGroupement += 1;
                 }
 
-                XGantt_Ajoute_Projection((string)p_tabNode[9], (string)p_tabNode[10], (string)p_tabNode[7], (string)p_tabNode[63], (string)p_tabNode[6], w_intOrdreGroupement, true);
+                XGantt_Ajoute_Projection((string)p_tabNode[NODE_COD_PROJECTION], (string)p_tabNode[NODE_LIB_PROJECTION], (string)p_tabNode[NODE_COD_GROUPEMENT], (string)p_tabNode[NODE_COD_PROJECTION_ID], (string)p_tabNode[NODE_COD_CALENDRIER], w_intOrdreGroupement, true);
             }
         }
 
@@ -673,8 +673,7 @@ namespace VelneTro
 
         public void Ajoute_Projection_Xgantt(long p_IdTache)
         {
-            var w_list = new List<long>() { p_IdTache };
-            Ajoute_Projection_Xgantt(w_list);
+            Ajoute_Projection_Xgantt(new List<long>() { p_IdTache });
         }
 
         public void Ajoute_Projection_Xgantt(List<long> p_list)

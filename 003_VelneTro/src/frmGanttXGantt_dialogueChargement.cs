@@ -35,7 +35,7 @@ public partial class frmGanttXGantt : frmMDIRoot
         claAppHistorique oElementHistorique = new();
 
         // Charcher le lien concernée
-        if (claAppGestionLien.Factory(_oPlanning, long_DataField(VcNodeSource, (short)0), long_DataField(VcNodeDestination, (short)0), 1, ref oLien))
+        if (claAppGestionLien.Factory(_oPlanning, long_DataField(VcNodeSource, NODE_ID), long_DataField(VcNodeDestination, NODE_ID), 1, ref oLien))
         {
             // Mettre a jour l'élement de l'historique
             oElementHistorique.Initialiser(eTypeActionModification.Supprimer, eTypeElementModification.Lien, oLien.Enregistrement);
@@ -51,7 +51,7 @@ public partial class frmGanttXGantt : frmMDIRoot
             {
                 // MAJ des boites des tâches
                 claAppGestionTache oTache = null;
-                if (claAppGestionTache.Factory(_oPlanning, long_DataField(VcNodeSource, (short)0), ref oTache, true))
+                if (claAppGestionTache.Factory(_oPlanning, long_DataField(VcNodeSource, NODE_ID), ref oTache, true))
                 {
                     // The removed link is taken off each end task's outgoing list, and every task
                     // in that task's real routing is queued as fully modified so it is saved and
@@ -67,7 +67,7 @@ public partial class frmGanttXGantt : frmMDIRoot
 
                 // The destination is also a Factory by ref into the same oTache; a failed lookup
                 // leaves the source task in oTache, and nothing inside the block runs.
-                if (claAppGestionTache.Factory(_oPlanning, long_DataField(VcNodeDestination, (short)0), ref oTache, true))
+                if (claAppGestionTache.Factory(_oPlanning, long_DataField(VcNodeDestination, NODE_ID), ref oTache, true))
                 {
                     oTache.LiensSortants(false).Remove(oLien);
                     foreach (var _tSNReel in oTache.GammeReel)
@@ -94,14 +94,14 @@ public partial class frmGanttXGantt : frmMDIRoot
                     _tabLinkVisibles.Remove(_LinkCurr.ID);
 
                     // Ajouter l'enregistrement à la suivi
-                    _oPlanning.ColModifLiens.Add(new claModifLien(long_DataField(_LinkCurr.PredecessorNode, (short)0), long_DataField(_LinkCurr.SuccessorNode, (short)0), 1, eTypeActionModification.Supprimer));
+                    _oPlanning.ColModifLiens.Add(new claModifLien(long_DataField(_LinkCurr.PredecessorNode, NODE_ID), long_DataField(_LinkCurr.SuccessorNode, NODE_ID), 1, eTypeActionModification.Supprimer));
 
                     // Calcul d'alertes
                     claAppGestionTache oTacheSource = null, oTacheDestination = null;
                     // Both ends are refreshed in the same order: link lists first, then constraint
                     // dates, then propagation, then alerts, then routing, so each step works on
                     // the results of the one before.
-                    if (claAppGestionTache.Factory(_oPlanning, long_DataField(_LinkCurr.PredecessorNode, (short)0), ref oTacheSource, true) && claAppGestionTache.Factory(_oPlanning, long_DataField(_LinkCurr.SuccessorNode, (short)0), ref oTacheDestination, true))
+                    if (claAppGestionTache.Factory(_oPlanning, long_DataField(_LinkCurr.PredecessorNode, NODE_ID), ref oTacheSource, true) && claAppGestionTache.Factory(_oPlanning, long_DataField(_LinkCurr.SuccessorNode, NODE_ID), ref oTacheDestination, true))
                     {
                         oTacheSource.Actualise_LiensSortants();
                         oTacheDestination.Actualise_LiensEntrants();
@@ -122,7 +122,7 @@ public partial class frmGanttXGantt : frmMDIRoot
                     }
 
                     // Lancer aidePlanification sur la tache concernée                   
-                    var rowTache = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(VcNodeDestination, (short)0));
+                    var rowTache = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(VcNodeDestination, NODE_ID));
                     // A planning failure is shown and turns off planning assist and fitting, but
                     // it does not undo the deletion that is already saved.
                     try
