@@ -244,7 +244,7 @@ namespace VelneTro
 									{
 										// Field 0 of the record holds the task identifier used to
 										// match highlight entries.
-										var w_oItemEvidence = _lstMiseEnEvidenceCourante.FirstOrDefault(x => x.Id_Tache == long_DataField(w_rec, 0));
+										var w_oItemEvidence = _lstMiseEnEvidenceCourante.FirstOrDefault(x => x.Id_Tache == long_DataField(w_rec, NODE_ID));
 
 										if (w_oItemEvidence == null)
 											bln_TacheChangee = false;
@@ -257,7 +257,7 @@ namespace VelneTro
 										{
 											f_Mise_En_Evidence_Noeud_Inactif(w_data, w_oT);
 										}
-										if (_frmMain.ExisteDansListeEvidence(long_DataField(w_rec, 0)))
+										if (_frmMain.ExisteDansListeEvidence(long_DataField(w_rec, NODE_ID)))
 										{
 											f_Mise_En_Evidence_Noeud_Actif(w_data, w_oT);
 										}
@@ -429,10 +429,10 @@ namespace VelneTro
 											if (w_row != null)
 											{
 												// Pour affichage ou non des liens
-												w_Link.set_DataField(4, w_row.DUREE_LIEN);
+												w_Link.set_DataField(LINK_DUREE, w_row.DUREE_LIEN);
 												// Data field 5 is the display flag: 1 shows the
 												// link, 0 hides it.
-												w_Link.set_DataField(5, (p_AfficheLien == true ? 1 : 0));
+												w_Link.set_DataField(LINK_VISIBLE, (p_AfficheLien == true ? 1 : 0));
 												_tabLinkVisibles.Add(w_Link.ID);
 											}
 											w_Link.Update();
@@ -483,7 +483,7 @@ namespace VelneTro
 										{
 											w_trouver = true;
 											// Pour affichage ou non des liens
-											oLink.set_DataField(5, (p_AfficheLien == true ? 1 : 0));
+											oLink.set_DataField(LINK_VISIBLE, (p_AfficheLien == true ? 1 : 0));
 
 											_tabLinkVisibles.Add(oLink.ID);
 											break;
@@ -518,7 +518,7 @@ namespace VelneTro
 									if (w_link != null)
 									{
 										// Pour affichage ou non des liens
-										w_link.set_DataField(5, (p_AfficheLien == true ? 1 : 0));
+										w_link.set_DataField(LINK_VISIBLE, (p_AfficheLien == true ? 1 : 0));
 										w_link.Update();
 										Gantt.UpdateLinkRecord(w_link.AllData);
 										//ajouter à la liste des liens visibles
@@ -591,7 +591,7 @@ namespace VelneTro
 				foreach (NETRONIC.XGantt.VcNode node in w_Nodes)
 				{
 
-					w_rowTache = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(node, 0));
+					w_rowTache = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(node, NODE_ID));
 
 					if (p_ModifTache.ModifDates)
 					{

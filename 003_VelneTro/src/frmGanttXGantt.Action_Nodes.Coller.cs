@@ -34,9 +34,9 @@ namespace VelneTro
             // Recherche des informations concernant la ressource cible
             if (Node_Valide(_NodeCurr))
             {
-                dtmPlanif = Conversions.ToDate(_NodeCurr.get_DataField(5));
-                strResCode = (string)_NodeCurr.get_DataField(7);
-                strGroupName = (string)_NodeCurr.get_DataField(9);
+                dtmPlanif = Conversions.ToDate(_NodeCurr.get_DataField(NODE_DATE_FIN_TACHE));
+                strResCode = (string)_NodeCurr.get_DataField(NODE_COD_GROUPEMENT);
+                strGroupName = (string)_NodeCurr.get_DataField(NODE_COD_PROJECTION);
             }
             else if (_blnDeplacementTache)
                 return;

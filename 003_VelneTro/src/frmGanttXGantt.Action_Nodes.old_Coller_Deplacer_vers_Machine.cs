@@ -575,7 +575,7 @@ namespace VelneTro
             foreach (VcNode tmp_Nd in _NodeColMarked)
             {
                 Nd = tmp_Nd;
-                if (claAppGestionTache.Factory(_oPlanning, long_DataField(Nd, 0), ref oApp, true))
+                if (claAppGestionTache.Factory(_oPlanning, long_DataField(Nd, NODE_ID), ref oApp, true))
                 {
                     // A false result only means there is a warning to show. The task itself is not
                     // changed in this first pass.
@@ -631,7 +631,7 @@ namespace VelneTro
                 // The progress value is computed from i and the number of marked nodes, so the bar
                 // advances with the share of tasks processed.
                 _oBag.Progression.ModifierProgression1((short)Math.Round(i / (double)nTacheSelectionnee * 100 - 30), "Traitement des tâches");
-                if (claAppGestionTache.Factory(_oPlanning, long_DataField(Nd, 0), ref oApp, true))
+                if (claAppGestionTache.Factory(_oPlanning, long_DataField(Nd, NODE_ID), ref oApp, true))
                 {
                     // The history entry is taken before ChangeCodeRessource, so undo can restore
                     // the previous resource.

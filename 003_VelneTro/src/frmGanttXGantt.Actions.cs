@@ -158,7 +158,7 @@ namespace VelneTro
                     // Each marked node is reloaded as a business task using the identifier in data
                     // field 0. A node whose task fails to load is skipped, but neighbour lists
                     // left from the previous node may still be processed below.
-                    if (claAppGestionTache.Factory(_oPlanning, (long)Conversion.Val(long_DataField(xNode, 0)), ref oPCTache, true))
+                    if (claAppGestionTache.Factory(_oPlanning, (long)Conversion.Val(long_DataField(xNode, NODE_ID)), ref oPCTache, true))
                     {
                         // The neighbour lists and the following task must be read before
                         // Supprimer. After deletion, the links that name them are gone.
@@ -176,7 +176,7 @@ namespace VelneTro
                         int oValidCompteRendu = -1;
                         if (oPCTache.Valider(ref oValidCompteRendu))
                         {
-                            objModifTache = new claModifTache((long)Conversion.Val(long_DataField(xNode, 0)));
+                            objModifTache = new claModifTache((long)Conversion.Val(long_DataField(xNode, NODE_ID)));
                             objModifTache.Action = eTypeActionModification.Supprimer;
                             // The change and its history entry are recorded only when both
                             // validation and saving succeed. A failed step leaves no trace in
@@ -328,7 +328,7 @@ namespace VelneTro
             foreach (VcNode xNode in _NodeColMarked)
             {
                 int A = 0;
-                DateTime D = date_DataField(xNode, 2);
+                DateTime D = date_DataField(xNode, NODE_DATE_DEBUT_TACHE);
                 // Two marked tasks with the same start date would collide as sorted-list keys, so
                 // the date is nudged forward until it is free. With three tasks at 08:00 the keys
                 // become 08:00:00, 08:00:01 and 08:00:03, because the step grows by one second on
@@ -398,7 +398,7 @@ namespace VelneTro
                                 // Field 5 is set to "1" and the link ID is added to the
                                 // visible-link list, so the new link is treated as visible on the
                                 // chart.
-                                oXGLlink.set_DataField(5, "1");
+                                oXGLlink.set_DataField(LINK_VISIBLE, "1");
                                 oXGLlink.Update();
                                 _tabLinkVisibles.Add(oXGLlink.ID);
                             }

@@ -261,7 +261,7 @@ namespace VelneTro
             }
             else
             {
-                _frmMain.Action_Node_Subdiviser(p_Type, long_DataField(_NodeCurr, 0));
+                _frmMain.Action_Node_Subdiviser(p_Type, long_DataField(_NodeCurr, NODE_ID));
             }
         }
 
@@ -281,7 +281,7 @@ namespace VelneTro
             // Build node list
             foreach (NETRONIC.XGantt.VcNode node in _NodeColMarked)
             {
-                if (DirectPlanning.claAppGestionTache.Factory(_oPlanning, long_DataField(node, 0), ref v_Tache, true))
+                if (DirectPlanning.claAppGestionTache.Factory(_oPlanning, long_DataField(node, NODE_ID), ref v_Tache, true))
                 {
                     if (v_Node_List.Contains(v_Tache) == false)
                     {
@@ -314,9 +314,9 @@ namespace VelneTro
             pListeID_Planif = new List<long>();
             foreach (NETRONIC.XGantt.VcNode node in _NodeColMarked)
             {
-                if (pListeID_Planif.Contains(long_DataField(node, 0)) == false)
+                if (pListeID_Planif.Contains(long_DataField(node, NODE_ID)) == false)
                 {
-                    if (DirectPlanning.claAppGestionTache.Factory(_oPlanning, long_DataField(node, 0), ref v_Tache, true))
+                    if (DirectPlanning.claAppGestionTache.Factory(_oPlanning, long_DataField(node, NODE_ID), ref v_Tache, true))
                     {
                         v_Tache.Recherche_Gamme_Reelle();
                         foreach (DirectPlanning.sNoeudReel v_Noeud in v_Tache.GammeReel)
@@ -327,7 +327,7 @@ namespace VelneTro
                             }
                         }
                     }
-                    v_ListID.Add(long_DataField(node, 0));
+                    v_ListID.Add(long_DataField(node, NODE_ID));
                 }
             }
             // Set planned state of task for the chart
@@ -366,9 +366,9 @@ namespace VelneTro
             pListeID_Planif = new List<long>();
             foreach (NETRONIC.XGantt.VcNode node in _NodeColMarked)
             {
-                if (p_Aplanifier != bool_DataField(node, 25))
+                if (p_Aplanifier != bool_DataField(node, NODE_A_PLANIFIER))
                 {
-                    pListeID_Planif.Add(long_DataField(node, 0));
+                    pListeID_Planif.Add(long_DataField(node, NODE_ID));
                 }
             }
             // Set planned state of task for the chart

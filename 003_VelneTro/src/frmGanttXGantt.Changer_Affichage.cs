@@ -517,12 +517,12 @@ namespace VelneTro {
                 var dr = Gantt.DataTableCollection.DataTableByName("Maindata").DataRecordCollection.DataRecordByID(p_Node.ID);
                 // Field 59 holds "1" for marked and "0" for unmarked. The record is written only
                 // when the field is empty or differs, so repeated calls add no duplicates.
-                if (string_DataField(dr, 59) == "" || (p_Value && string_DataField(dr, 59) == "0" || !p_Value && string_DataField(dr, 59) == "1"))
+                if (string_DataField(dr, NODE_MARKED) == "" || (p_Value && string_DataField(dr, NODE_MARKED) == "0" || !p_Value && string_DataField(dr, NODE_MARKED) == "1"))
                 {
                     if (p_Value)
-                        dr.set_DataField(59, 1);
+                        dr.set_DataField(NODE_MARKED, 1);
                     else
-                        dr.set_DataField(59, 0);
+                        dr.set_DataField(NODE_MARKED, 0);
                     dr.Update();
                     if (p_Value)
                     {
@@ -553,12 +553,12 @@ namespace VelneTro {
                     n.Marked = p_Value;
 
                 var dr = Gantt.DataTableCollection.DataTableByName("Maindata").DataRecordCollection.DataRecordByID(p_IDNode);
-                if (string_DataField(dr, 59) == "" || (p_Value && string_DataField(dr, 59) == "0" || !p_Value && string_DataField(dr, 59) == "1"))
+                if (string_DataField(dr, NODE_MARKED) == "" || (p_Value && string_DataField(dr, NODE_MARKED) == "0" || !p_Value && string_DataField(dr, NODE_MARKED) == "1"))
                 {
                     if (p_Value)
-                        dr.set_DataField(59, 1);
+                        dr.set_DataField(NODE_MARKED, 1);
                     else
-                        dr.set_DataField(59, 0);
+                        dr.set_DataField(NODE_MARKED, 0);
                     dr.Update();
                     if (p_Value)
                     {
@@ -585,7 +585,7 @@ namespace VelneTro {
             if (_NodeColMarked.Count > 0)
             {
                 _NodeCurr = _NodeColMarked.FirstNode();
-                _TacheCurr = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(_NodeCurr, 0));
+                _TacheCurr = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(_NodeCurr, NODE_ID));
                 _oPlanning.Selectionner_Tache(_TacheCurr);
                 if (p_blnAfficherLien)
                     Liens_Afficher_Connexes_Tache(_NodeCurr);
@@ -609,7 +609,7 @@ namespace VelneTro {
                 _NodeCurr = obj_gantt.GetNodeByID(_NodeOrder[intNbNodes - 1]);
                 if (Node_Valide(_NodeCurr))
                 {
-                    _TacheCurr = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(_NodeCurr, 0));
+                    _TacheCurr = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(_NodeCurr, NODE_ID));
                     _oPlanning.Selectionner_Tache(_TacheCurr);
                     if (p_blnAfficherLien)
                         Liens_Afficher_Connexes_Tache(_NodeCurr);
@@ -727,12 +727,12 @@ namespace VelneTro {
 
             // Field 56 follows the task's finished flag here, while the inactive version below
             // always sets it to 1.
-            p_Node.set_DataField(56, dt1Row.FLAG_TACHE_TERMINEE ? 1 : 0);
+            p_Node.set_DataField(NODE_TERMINER, dt1Row.FLAG_TACHE_TERMINEE ? 1 : 0);
 
             // On recupere la couleur d'evidence a appliquer du formlaire d'évidence
             if (_frmMain.MiseEnEvidence())
             {
-                p_Node.set_DataField(16, _frmMain.MiseEnEvidenceCouleurCourante());
+                p_Node.set_DataField(NODE_MAP_TACHE, _frmMain.MiseEnEvidenceCouleurCourante());
             }
 
             p_Node.Update();
@@ -753,7 +753,7 @@ namespace VelneTro {
             try
             {
                 // Couleur de remplissage de la tache
-                p_Node.set_DataField(16, INACTIF);
+                p_Node.set_DataField(NODE_MAP_TACHE, INACTIF);
 
                 // On supprime la couleur des lignes préciser temporelles 
                 oAffichage = _oFormStatus.AffichageActif;
@@ -783,21 +783,21 @@ namespace VelneTro {
                 }
 
                 // Remet les couleurs des marqueurs precises la ou le marqueur existe
-                p_Node.set_DataField(23, INACTIF);
+                p_Node.set_DataField(NODE_MAP_ALERTE, INACTIF);
                 // Marker colour fields 34 to 43 are changed only where they are non-zero, so
                 // markers that are not present stay absent.
-                if (int_DataField(p_Node, 34) != 0) p_Node.set_DataField(34, INACTIF);
-                if (int_DataField(p_Node, 35) != 0) p_Node.set_DataField(35, INACTIF);
-                if (int_DataField(p_Node, 36) != 0) p_Node.set_DataField(36, INACTIF);
-                if (int_DataField(p_Node, 37) != 0) p_Node.set_DataField(37, INACTIF);
-                if (int_DataField(p_Node, 38) != 0) p_Node.set_DataField(38, INACTIF);
-                if (int_DataField(p_Node, 39) != 0) p_Node.set_DataField(39, INACTIF);
-                if (int_DataField(p_Node, 40) != 0) p_Node.set_DataField(40, INACTIF);
-                if (int_DataField(p_Node, 41) != 0) p_Node.set_DataField(41, INACTIF);
-                if (int_DataField(p_Node, 42) != 0) p_Node.set_DataField(42, INACTIF);
-                if (int_DataField(p_Node, 43) != 0) p_Node.set_DataField(43, INACTIF);
+                if (int_DataField(p_Node, NODE_MAP_MARQUEUR1) != 0) p_Node.set_DataField(NODE_MAP_MARQUEUR1, INACTIF);
+                if (int_DataField(p_Node, NODE_MAP_MARQUEUR2) != 0) p_Node.set_DataField(NODE_MAP_MARQUEUR2, INACTIF);
+                if (int_DataField(p_Node, NODE_MAP_MARQUEUR3) != 0) p_Node.set_DataField(NODE_MAP_MARQUEUR3, INACTIF);
+                if (int_DataField(p_Node, NODE_MAP_MARQUEUR4) != 0) p_Node.set_DataField(NODE_MAP_MARQUEUR4, INACTIF);
+                if (int_DataField(p_Node, NODE_MAP_MARQUEUR5) != 0) p_Node.set_DataField(NODE_MAP_MARQUEUR5, INACTIF);
+                if (int_DataField(p_Node, NODE_MAP_MARQUEUR6) != 0) p_Node.set_DataField(NODE_MAP_MARQUEUR6, INACTIF);
+                if (int_DataField(p_Node, NODE_MAP_MARQUEUR7) != 0) p_Node.set_DataField(NODE_MAP_MARQUEUR7, INACTIF);
+                if (int_DataField(p_Node, NODE_MAP_MARQUEUR8) != 0) p_Node.set_DataField(NODE_MAP_MARQUEUR8, INACTIF);
+                if (int_DataField(p_Node, NODE_MAP_MARQUEUR9) != 0) p_Node.set_DataField(NODE_MAP_MARQUEUR9, INACTIF);
+                if (int_DataField(p_Node, NODE_MAP_MARQUEUR10) != 0) p_Node.set_DataField(NODE_MAP_MARQUEUR10, INACTIF);
 
-                p_Node.set_DataField(56, 1);
+                p_Node.set_DataField(NODE_TERMINER, 1);
 
                 // applique les modifs
                 p_Node.Update();

@@ -224,8 +224,8 @@ namespace VelneTro
 			// from fields 7 to 10, 63 and 6 of the record just added.
 			if (!_blnProjectionsChargees)
 			{
-				XGantt_Ajoute_Groupement(Conversions.ToString(string_DataField(obj_newDataRecord, 7)), Conversions.ToString(string_DataField(obj_newDataRecord, 8)), f_getOrdreProjectionGroupement(Conversions.ToString(string_DataField(obj_newDataRecord, 7))), true);
-				XGantt_Ajoute_Projection(Conversions.ToString(string_DataField(obj_newDataRecord, 9)), Conversions.ToString(string_DataField(obj_newDataRecord, 10)), Conversions.ToString(string_DataField(obj_newDataRecord, 7)), Conversions.ToString(string_DataField(obj_newDataRecord, 63)), Conversions.ToString(string_DataField(obj_newDataRecord, 6)), f_getOrdreProjectionProjection(Conversions.ToString(string_DataField(obj_newDataRecord, 9))), true);
+				XGantt_Ajoute_Groupement(Conversions.ToString(string_DataField(obj_newDataRecord, NODE_COD_GROUPEMENT)), Conversions.ToString(string_DataField(obj_newDataRecord, NODE_LIB_GROUPEMENT)), f_getOrdreProjectionGroupement(Conversions.ToString(string_DataField(obj_newDataRecord, NODE_COD_GROUPEMENT))), true);
+				XGantt_Ajoute_Projection(Conversions.ToString(string_DataField(obj_newDataRecord, NODE_COD_PROJECTION)), Conversions.ToString(string_DataField(obj_newDataRecord, NODE_LIB_PROJECTION)), Conversions.ToString(string_DataField(obj_newDataRecord, NODE_COD_GROUPEMENT)), Conversions.ToString(string_DataField(obj_newDataRecord, NODE_COD_PROJECTION_ID)), Conversions.ToString(string_DataField(obj_newDataRecord, NODE_COD_CALENDRIER)), f_getOrdreProjectionProjection(Conversions.ToString(string_DataField(obj_newDataRecord, NODE_COD_PROJECTION))), true);
 			}
 			// Always returns null; callers get the node through the data table, not from this
 			// method.

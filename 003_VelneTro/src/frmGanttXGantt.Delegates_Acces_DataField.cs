@@ -40,23 +40,23 @@ namespace VelneTro
             // Field 54 uses -1 to mean "no source task". A value other than -1 that differs from
             // the row's own ID (field 0) means the row was copied from an existing task, so that
             // task's data is reloaded by duplication.
-            if (long_DataField(_NodeAjouter, 54) != -1L && long_DataField(_NodeAjouter, 0) != long_DataField(_NodeAjouter, 54))
+            if (long_DataField(_NodeAjouter, NODE_ID_SOURCE) != -1L && long_DataField(_NodeAjouter, NODE_ID) != long_DataField(_NodeAjouter, NODE_ID_SOURCE))
             {
                 p_Tache.Annuler();
                 p_Tache.Decharger();
-                p_Tache.Dupliquer(long_DataField(_NodeAjouter, 54));
+                p_Tache.Dupliquer(long_DataField(_NodeAjouter, NODE_ID_SOURCE));
                 blnTransformer = true;
             }
             // The ID must come from the chart row so the task and its node share one key.
             // Automatic numbering is turned off first so it does not overwrite the assigned ID.
             p_Tache.GestionAutomatiqueIndentifiant = false;
-            p_Tache.Enregistrement.ID_TACHE = long_DataField(_NodeAjouter, 0);
+            p_Tache.Enregistrement.ID_TACHE = long_DataField(_NodeAjouter, NODE_ID);
             // Field 54 is written back with the task's own ID, so a later pass over this node
             // finds fields 0 and 54 equal and does not duplicate it again.
-            _NodeAjouter.set_DataField(54, p_Tache.Enregistrement.ID_TACHE);
+            _NodeAjouter.set_DataField(NODE_ID_SOURCE, p_Tache.Enregistrement.ID_TACHE);
             // The resource is looked up from the row's text in field 9. Without a matching
             // resource the method returns false, and _NodeAjouter stays set.
-            DirectPlanning.dsRessource0.RESSOURCERow rRessource = DirectPlanning.claAppGestionRessource.getRecord(_oPlanning, string_DataField(_NodeAjouter, 9));
+            DirectPlanning.dsRessource0.RESSOURCERow rRessource = DirectPlanning.claAppGestionRessource.getRecord(_oPlanning, string_DataField(_NodeAjouter, NODE_COD_PROJECTION));
             if (rRessource is null)
             {
                 return false;
@@ -67,7 +67,7 @@ namespace VelneTro
             if (!blnTransformer)
             {
                 // pb lors d'un collage dans l'interface accès au travaux
-                if (Conversions.ToString(_NodeAjouter.get_DataField(9)).Contains(" [*]"))
+                if (Conversions.ToString(_NodeAjouter.get_DataField(NODE_COD_PROJECTION)).Contains(" [*]"))
                 {
                     p_Tache.Non_Planifier();
                 }
@@ -76,12 +76,12 @@ namespace VelneTro
                 // A DBNull start date leaves the task's start date as it was. Any other value goes
                 // through date_DataField, which yields DateTime.MinValue for text that does not
                 // parse.
-                if (!(_NodeAjouter.get_DataField(2) is System.DBNull))
+                if (!(_NodeAjouter.get_DataField(NODE_DATE_DEBUT_TACHE) is System.DBNull))
                 {
-                    DateTime dtmTmp = date_DataField(_NodeAjouter, 2);
+                    DateTime dtmTmp = date_DataField(_NodeAjouter, NODE_DATE_DEBUT_TACHE);
                     if (dtmTmp.Year >= DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE.Year)
                     {
-                        p_Tache.Date_Debut_Tache = date_DataField(_NodeAjouter, 2);
+                        p_Tache.Date_Debut_Tache = date_DataField(_NodeAjouter, NODE_DATE_DEBUT_TACHE);
                     }
                     else
                     {
@@ -89,12 +89,12 @@ namespace VelneTro
                     }
                 }
             }
-            else if (!(_NodeAjouter.get_DataField(2) is System.DBNull) && date_DataField(_NodeAjouter, 2) > DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE)
+            else if (!(_NodeAjouter.get_DataField(NODE_DATE_DEBUT_TACHE) is System.DBNull) && date_DataField(_NodeAjouter, NODE_DATE_DEBUT_TACHE) > DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE)
             {
-                DateTime dtmTmp = date_DataField(_NodeAjouter, 2);
+                DateTime dtmTmp = date_DataField(_NodeAjouter, NODE_DATE_DEBUT_TACHE);
                 if (dtmTmp.Year >= DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE.Year)
                 {
-                    p_Tache.Date_Debut_Tache = date_DataField(_NodeAjouter, 2);
+                    p_Tache.Date_Debut_Tache = date_DataField(_NodeAjouter, NODE_DATE_DEBUT_TACHE);
                 }
                 else
                 {
@@ -107,16 +107,16 @@ namespace VelneTro
             if (_oPlanning.Type_Planning != DirectPlanning.eTypePlanning.CellulaireMultiposte)
             {
                 // ' on récupère la durée de passage prévue
-                if (int_DataField(_NodeAjouter, 3) > -1)
+                if (int_DataField(_NodeAjouter, NODE_DUREE_TACHE) > -1)
                 {
-                    if (int_DataField(_NodeAjouter, 3) > -1)
+                    if (int_DataField(_NodeAjouter, NODE_DUREE_TACHE) > -1)
                     {
-                        p_Tache.Duree_Passage_Prevue = int_DataField(_NodeAjouter, 3);
+                        p_Tache.Duree_Passage_Prevue = int_DataField(_NodeAjouter, NODE_DUREE_TACHE);
                     }
                     // durée planif machine
-                    else if (Conversions.ToString(_NodeAjouter.get_DataField(4)).Trim().Length > 0)
+                    else if (Conversions.ToString(_NodeAjouter.get_DataField(NODE_DUREE_TACHE_MAJOREE)).Trim().Length > 0)
                     {
-                        p_Tache.Duree_Passage_Prevue = int_DataField(_NodeAjouter, 4);
+                        p_Tache.Duree_Passage_Prevue = int_DataField(_NodeAjouter, NODE_DUREE_TACHE_MAJOREE);
                     }
                     // sinon mettre zero
                     else

@@ -529,7 +529,7 @@ namespace VelneTro
                     case NETRONIC.XGantt.VcObjectType.Node:
                         {
                             NETRONIC.XGantt.VcNode vcNode = ((NETRONIC.XGantt.VcNode)e.HitObject);
-                            resTxt = getToolTipTexte_Tache(this.long_DataField(vcNode, 0));
+                            resTxt = getToolTipTexte_Tache(this.long_DataField(vcNode, NODE_ID));
 
                             e.Text = resTxt;
                             // On a node the guide line is hidden so it does not stay over the task
@@ -740,53 +740,53 @@ namespace VelneTro
 
                 hasContent = false;
                 resTxt = "";
-                if (currNode.get_DataField(11).ToString().Length > 0)
+                if (currNode.get_DataField(NODE_LIB_LIGNE1).ToString().Length > 0)
                 {
-                    resTxt = (string)currNode.get_DataField(11);
+                    resTxt = (string)currNode.get_DataField(NODE_LIB_LIGNE1);
                     hasContent = true;
                 }
 
-                if (currNode.get_DataField(12).ToString().Length > 0)
+                if (currNode.get_DataField(NODE_LIB_LIGNE2).ToString().Length > 0)
                 {
                     if (hasContent)
                     {
                         resTxt += Environment.NewLine;
                     }
 
-                    resTxt += (string)currNode.get_DataField(12);
+                    resTxt += (string)currNode.get_DataField(NODE_LIB_LIGNE2);
                     hasContent = true;
                 }
 
-                if (currNode.get_DataField(13).ToString().Length > 0)
+                if (currNode.get_DataField(NODE_LIB_LIGNE3).ToString().Length > 0)
                 {
                     if (hasContent)
                     {
                         resTxt += Environment.NewLine;
                     }
 
-                    resTxt += (string)currNode.get_DataField(13);
+                    resTxt += (string)currNode.get_DataField(NODE_LIB_LIGNE3);
                     hasContent = true;
                 }
 
-                if (currNode.get_DataField(14).ToString().Length > 0)
+                if (currNode.get_DataField(NODE_LIB_LIGNE4).ToString().Length > 0)
                 {
                     if (hasContent)
                     {
                         resTxt += Environment.NewLine;
                     }
 
-                    resTxt += (string)currNode.get_DataField(14);
+                    resTxt += (string)currNode.get_DataField(NODE_LIB_LIGNE4);
                     hasContent = true;
                 }
 
-                if (currNode.get_DataField(15).ToString().Length > 0)
+                if (currNode.get_DataField(NODE_LIB_LIGNE5).ToString().Length > 0)
                 {
                     if (hasContent)
                     {
                         resTxt += Environment.NewLine;
                     }
 
-                    resTxt += (string)currNode.get_DataField(15);
+                    resTxt += (string)currNode.get_DataField(NODE_LIB_LIGNE5);
                     hasContent = true;
                 }
 
@@ -829,7 +829,7 @@ namespace VelneTro
             {
                 // Data field 2 of the node supplies the date used to position the view. Nothing
                 // happens when no node has the given ID.
-                this.f_Positionne_Affichage(p_type, this.date_DataField(currNode, 2), ref currNode);
+                this.f_Positionne_Affichage(p_type, this.date_DataField(currNode, NODE_DATE_DEBUT_TACHE), ref currNode);
             }
         }
     }

@@ -20,7 +20,7 @@ namespace VelneTro
         {
             bool t_Existe = false;
 
-            if (this.long_DataField(p_Node, 54) != -1L) 
+            if (this.long_DataField(p_Node, NODE_ID_SOURCE) != -1L) 
             {
                 //
                 // -
@@ -29,7 +29,7 @@ namespace VelneTro
                 //
                 // SI - Dans SovXGantt, la valeur dupliquée de la tache est différente de l'ID tache tache sous-jaçante sous SovXGantt,
                 // alors c'est un enregistrement que l'on vient tout juste de copier et il faut l'enregistrer en base.
-                if (this.long_DataField(p_Node, 0) != this.long_DataField(p_Node, 54))
+                if (this.long_DataField(p_Node, NODE_ID) != this.long_DataField(p_Node, NODE_ID_SOURCE))
                 {
                     // - Ca revient à annuler la nouvelle tache 
                     p_Tache.Annuler();
@@ -37,7 +37,7 @@ namespace VelneTro
                     // -
                     // - Aller chercher les données de la tache que l'on vient de copier 
                     // -
-                    p_Tache.Dupliquer(this.long_DataField(p_Node, 54));
+                    p_Tache.Dupliquer(this.long_DataField(p_Node, NODE_ID_SOURCE));
                     // -
                     // - On utilise le flag qui indique si true  we are in the context of the duplication 
                     // -
@@ -45,7 +45,7 @@ namespace VelneTro
                 }
 
                 p_Tache.GestionAutomatiqueIndentifiant = false;
-                p_Tache.Enregistrement.ID_TACHE = (long) this.long_DataField(p_Node, 0);
+                p_Tache.Enregistrement.ID_TACHE = (long) this.long_DataField(p_Node, NODE_ID);
                 p_Node.set_DataField((short) 54, p_Tache.Enregistrement.ID_TACHE);
             }
 
@@ -64,12 +64,12 @@ namespace VelneTro
                 string t_CodRes = Conversions.ToString(t_Res.COD_RESSOURCE);
                 p_Tache.ChangeCodeRessource(t_CodRes, true, System.Windows.Forms.DialogResult.No, true);
 
-                if (date_DataField(p_Node, 2) > DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE)
+                if (date_DataField(p_Node, NODE_DATE_DEBUT_TACHE) > DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE)
                 {
-                    var dernier_jour = this.date_DataField(p_Node, 2);
+                    var dernier_jour = this.date_DataField(p_Node, NODE_DATE_DEBUT_TACHE);
                     if (dernier_jour.Year >= DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE.Year)
                     {
-                        p_Tache.Date_Debut_Tache = (DateTime)this.date_DataField(p_Node, 2);
+                        p_Tache.Date_Debut_Tache = (DateTime)this.date_DataField(p_Node, NODE_DATE_DEBUT_TACHE);
                     }
                     else
                     {
@@ -82,12 +82,12 @@ namespace VelneTro
             // - Cas d'une duplicate d'une tache -> On donne la main à cette dernière, qui ensuite récupère les 
             // informations 
             // -
-            else if (date_DataField(p_Node, 2) > DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE)
+            else if (date_DataField(p_Node, NODE_DATE_DEBUT_TACHE) > DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE)
             {
-                var dernier_jour = this.date_DataField(p_Node, 2);
+                var dernier_jour = this.date_DataField(p_Node, NODE_DATE_DEBUT_TACHE);
                 if (dernier_jour.Year >= DirectPlanning.claGlobalInfo.XGANTT_DATE_NULLE.Year)
                 {
-                    p_Tache.Date_Debut_Tache = (DateTime)this.date_DataField(p_Node, 2);
+                    p_Tache.Date_Debut_Tache = (DateTime)this.date_DataField(p_Node, NODE_DATE_DEBUT_TACHE);
                 }
                 else
                 {
@@ -97,16 +97,16 @@ namespace VelneTro
 
             if (_oPlanning.Type_Planning != eTypePlanning.CellulaireMultiposte)
             {
-                if (int_DataField(p_Node, 3) > -1 || Convert.ToString(p_Node.get_DataField((short) 4)).Trim().Length > 0)
+                if (int_DataField(p_Node, NODE_DUREE_TACHE) > -1 || Convert.ToString(p_Node.get_DataField((short) 4)).Trim().Length > 0)
                 {
                     // - Quand xgantt envoie -1 pour la durée planifiée, il faut prendre la durée prévue qui est envoyé pour mettre à jour 
-                    if (int_DataField(p_Node, 3) > -1)
+                    if (int_DataField(p_Node, NODE_DUREE_TACHE) > -1)
                     {
-                        p_Tache.Duree_Passage_Prevue = (int)int_DataField(p_Node, 3);
+                        p_Tache.Duree_Passage_Prevue = (int)int_DataField(p_Node, NODE_DUREE_TACHE);
                     }
                     else if (((string)p_Node.get_DataField((short) 4)).Trim().Length > 0)
                     {
-                        p_Tache.Duree_Passage_Prevue = (int)int_DataField(p_Node, 4);
+                        p_Tache.Duree_Passage_Prevue = (int)int_DataField(p_Node, NODE_DUREE_TACHE_MAJOREE);
                     }
                     else
                     {
@@ -143,7 +143,7 @@ namespace VelneTro
         {
             // Tache Signature à la main
             p_Tache.ID_TACHE_ERP = "0";
-            p_Node.set_DataField((short)2, (object)p_Tache.DATE_DEBUT_TACHE);
+            p_Node.set_DataField(NODE_DATE_DEBUT_TACHE, (object)p_Tache.DATE_DEBUT_TACHE);
             // -
             // - Pour les Milestone 
             // -

@@ -694,7 +694,7 @@ public partial class frmGanttXGantt : frmMDIRoot
                 }
             }
 
-            if (!p_nodeStart.get_DataField(9).Equals(p_nodeDest.get_DataField(9)))
+            if (!p_nodeStart.get_DataField(NODE_COD_PROJECTION).Equals(p_nodeDest.get_DataField(NODE_COD_PROJECTION)))
             {
                 return;
             }

@@ -227,21 +227,21 @@ namespace VelneTro
             {
                 foreach (NETRONIC.XGantt.VcNode oNode in _NodeColMarked)
                 {
-                    if (bool_DataField(oNode, 24))
+                    if (bool_DataField(oNode, NODE_VERROUILLE))
                         intMarkedNodeCount_Verrouille = intMarkedNodeCount_Verrouille + 1;
 
-                    if (bool_DataField(oNode, 56))
+                    if (bool_DataField(oNode, NODE_TERMINER))
                         intMarkedNodeCount_Terminee = intMarkedNodeCount_Terminee + 1;
 
-                    if (bool_DataField(oNode, 55))
+                    if (bool_DataField(oNode, NODE_COMMENCER))
                         intMarkedNodeCount_EnCours = intMarkedNodeCount_EnCours + 1;
 
-                    if (bool_DataField(oNode, 25))
+                    if (bool_DataField(oNode, NODE_A_PLANIFIER))
                         intMarkedNodeCount_Planifie = intMarkedNodeCount_Planifie + 1;
 
                     if (blnDateInFenetre == false
-                                            && date_DataField(oNode, 2) >= _oPlanning.SysRegistre.Date_Debut_Aide_Planification
-                                            && date_DataField(oNode, 5) <= _oPlanning.SysRegistre.Date_Fin_Aide_Planification)
+                                            && date_DataField(oNode, NODE_DATE_DEBUT_TACHE) >= _oPlanning.SysRegistre.Date_Debut_Aide_Planification
+                                            && date_DataField(oNode, NODE_DATE_FIN_TACHE) <= _oPlanning.SysRegistre.Date_Fin_Aide_Planification)
                         blnDateInFenetre = true;
 
 

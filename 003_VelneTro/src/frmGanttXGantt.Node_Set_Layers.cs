@@ -25,74 +25,74 @@ namespace VelneTro
 			// and last branches give the same value.
 			if (Operators.CompareString(oDonneeGenerique.Element, "ENTITE", false) == 0 && Operators.CompareString(oDonneeGenerique.Prefix, "LIB", false) == 0)
 			{
-				p_Node.set_DataField(7, _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_TRI));
+				p_Node.set_DataField(NODE_COD_GROUPEMENT, _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_TRI));
 			}
 			else if (Operators.CompareString(oDonneeGenerique.Element, "ORDRE_GROUPE_RESSOURCE", false) == 0)
 			{
 				// When grouping sorts by resource group, the sort key is the group code itself,
 				// not a value looked up by zone key.
-				p_Node.set_DataField(7, p_rowTache.COD_GROUPE_RESSOURCE);
+				p_Node.set_DataField(NODE_COD_GROUPEMENT, p_rowTache.COD_GROUPE_RESSOURCE);
 			}
 			else if (Operators.CompareString(oDonneeGenerique.Element, "ORDRE_RESSOURCE", false) == 0)
 			{
-				p_Node.set_DataField(7, p_rowTache.COD_RESSOURCE);
+				p_Node.set_DataField(NODE_COD_GROUPEMENT, p_rowTache.COD_RESSOURCE);
 			}
 			else
 			{
-				p_Node.set_DataField(7, _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_TRI));
+				p_Node.set_DataField(NODE_COD_GROUPEMENT, _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_TRI));
 			}
 			oDonneeGenerique = new claStrDonnee(FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_AFFICHAGE);
 			if (Operators.CompareString(oDonneeGenerique.Element, "ENTITE", false) == 0 && Operators.CompareString(oDonneeGenerique.Prefix, "LIB", false) == 0)
 			{
-				p_Node.set_DataField(8, _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_AFFICHAGE));
+				p_Node.set_DataField(NODE_LIB_GROUPEMENT, _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_AFFICHAGE));
 			}
 			else
 			{
-				p_Node.set_DataField(8, _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_AFFICHAGE));
+				p_Node.set_DataField(NODE_LIB_GROUPEMENT, _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_GROUPEMENT_AFFICHAGE));
 			}
 			oDonneeGenerique = new claStrDonnee(FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_TRI);
 			if (Operators.CompareString(oDonneeGenerique.Element, "ENTITE", false) == 0 && Operators.CompareString(oDonneeGenerique.Prefix, "LIB", false) == 0)
 			{
-				p_Node.set_DataField(9, _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_TRI));
+				p_Node.set_DataField(NODE_COD_PROJECTION, _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_TRI));
 			}
 			else if (Operators.CompareString(oDonneeGenerique.Element, "ORDRE_GROUPE_RESSOURCE", false) == 0)
 			{
 				// Both resource orderings sort projections by "group-resource", for example
 				// "G1-R04", so resources of the same group stay together.
-				p_Node.set_DataField(9, p_rowTache.COD_GROUPE_RESSOURCE + "-" + p_rowTache.COD_RESSOURCE);
+				p_Node.set_DataField(NODE_COD_PROJECTION, p_rowTache.COD_GROUPE_RESSOURCE + "-" + p_rowTache.COD_RESSOURCE);
 			}
 			else if (Operators.CompareString(oDonneeGenerique.Element, "ORDRE_RESSOURCE", false) == 0)
 			{
-				p_Node.set_DataField(9, p_rowTache.COD_GROUPE_RESSOURCE + "-" + p_rowTache.COD_RESSOURCE);
+				p_Node.set_DataField(NODE_COD_PROJECTION, p_rowTache.COD_GROUPE_RESSOURCE + "-" + p_rowTache.COD_RESSOURCE);
 			}
 			else
 			{
-				p_Node.set_DataField(9, _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_TRI));
+				p_Node.set_DataField(NODE_COD_PROJECTION, _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_TRI));
 			}
 			oDonneeGenerique = new claStrDonnee(FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_AFFICHAGE);
 			if (Operators.CompareString(oDonneeGenerique.Element, "ENTITE", false) == 0 && Operators.CompareString(oDonneeGenerique.Prefix, "LIB", false) == 0)
 			{
-				p_Node.set_DataField(10, _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_AFFICHAGE));
+				p_Node.set_DataField(NODE_LIB_PROJECTION, _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_AFFICHAGE));
 			}
 			else
 			{
-				p_Node.set_DataField(10, _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_AFFICHAGE));
+				p_Node.set_DataField(NODE_LIB_PROJECTION, _oAppDonnee.GetDonnee_ByCleDonnee(p_rowTache, FormStatus.AffichageActif.Enregistrement.ZONE_PROJECTION_AFFICHAGE));
 			}
 			// A task still to be planned is flagged in field 25 and placed on the base calendar
 			// rather than its own calendar.
 			if (p_rowTache.FLAG_TACHE_A_PLANIFIER)
 			{
-				p_Node.set_DataField(25, 1);
-				p_Node.set_DataField(6, "BaseCalendar");
+				p_Node.set_DataField(NODE_A_PLANIFIER, 1);
+				p_Node.set_DataField(NODE_COD_CALENDRIER, "BaseCalendar");
 			}
 			else
 			{
-				p_Node.set_DataField(25, 0);
-				p_Node.set_DataField(6, p_rowTache.SUP_COD_CALENDRIER);
+				p_Node.set_DataField(NODE_A_PLANIFIER, 0);
+				p_Node.set_DataField(NODE_COD_CALENDRIER, p_rowTache.SUP_COD_CALENDRIER);
 			}
 			// The casts to string assume fields 7 and 9 hold strings or null; any other type set
 			// above throws an InvalidCastException here.
-			p_Node.set_DataField(63, f_getCodeIdProjection((string)p_Node.get_DataField(7), (string)p_Node.get_DataField(9)));
+			p_Node.set_DataField(NODE_COD_PROJECTION_ID, f_getCodeIdProjection((string)p_Node.get_DataField(NODE_COD_GROUPEMENT), (string)p_Node.get_DataField(NODE_COD_PROJECTION)));
 		}
 
 		/// <summary>
@@ -266,13 +266,13 @@ namespace VelneTro
 		{
 			int CouleurTache = 0;
 			object[,] tab_LibTexte_Couleur = new object[5, 2];
-			CouleurTache = int_DataField(p_Node, 16);
+			CouleurTache = int_DataField(p_Node, NODE_MAP_TACHE);
 			// The bar colour is recomputed only when highlighting is on and its status is not
 			// Afficher. Otherwise field 16 keeps its current value.
 			if (_frmMain.MiseEnEvidence() && _frmMain.MiseEnEvidenceStatut() != AppLayer.eStatutEvidence.Afficher)
 			{
 				CouleurTache = fa_Tache_GetCouleur(p_rowTache, new claZoneDonnee(_frmMain.CouleurAffichage_Selectionnee()));
-				p_Node.set_DataField(16, CouleurTache);
+				p_Node.set_DataField(NODE_MAP_TACHE, CouleurTache);
 			}
 			tab_LibTexte_Couleur = Chargement_Construire_Lignes_Node(p_rowTache);
 			for (int i = 0; i <= 4; i++)
@@ -307,25 +307,25 @@ namespace VelneTro
 		{
 			if (p_rowTache.FLAG_TACHE_VERROUILLEE)
 			{
-				p_Node.set_DataField(24, 1);
+				p_Node.set_DataField(NODE_VERROUILLE, 1);
 				p_Node.MoveMode = VcNodeMoveMode.vcNodeMoveModeChangeStartEndTaskReference;
 			}
 			else
 			{
-				p_Node.set_DataField(24, 0);
+				p_Node.set_DataField(NODE_VERROUILLE, 0);
 				p_Node.MoveMode = VcNodeMoveMode.vcNodeMoveModeChangeStartEndConstraintReference;
 			}
 			// A finished task always shows 100 % progress, whatever DEGRE_AVANCEMENT holds.
 			if (p_rowTache.FLAG_TACHE_TERMINEE)
 			{
-				p_Node.set_DataField(26, 100);
+				p_Node.set_DataField(NODE_DEGRE_AVANCEMENT, 100);
 			}
 			else
 			{
-				p_Node.set_DataField(26, p_rowTache.DEGRE_AVANCEMENT);
+				p_Node.set_DataField(NODE_DEGRE_AVANCEMENT, p_rowTache.DEGRE_AVANCEMENT);
 			}
-			p_Node.set_DataField(55, p_rowTache.FLAG_TACHE_COMMENCEE ? 1 : 0);
-			p_Node.set_DataField(56, p_rowTache.FLAG_TACHE_TERMINEE ? 1 : 0);
+			p_Node.set_DataField(NODE_COMMENCER, p_rowTache.FLAG_TACHE_COMMENCEE ? 1 : 0);
+			p_Node.set_DataField(NODE_TERMINER, p_rowTache.FLAG_TACHE_TERMINEE ? 1 : 0);
 		}
 
 		/// <summary>
@@ -421,30 +421,30 @@ namespace VelneTro
 			// the colour is not replaced by white for a finished task.
 			if (boolForcer)
 			{
-				p_Node.set_DataField(22, sLibAlerte);
-				p_Node.set_DataField(23, CouleurAlerte);
+				p_Node.set_DataField(NODE_LIB_ALERTE, sLibAlerte);
+				p_Node.set_DataField(NODE_MAP_ALERTE, CouleurAlerte);
 				return;
 			}
 			if (NbAlertes == 0)
 			{
-				p_Node.set_DataField(22, "");
-				p_Node.set_DataField(23, -1);
+				p_Node.set_DataField(NODE_LIB_ALERTE, "");
+				p_Node.set_DataField(NODE_MAP_ALERTE, -1);
 			}
 			else if (NbAlertes == 1)
 			{
-				p_Node.set_DataField(22, sLibAlerte);
-				p_Node.set_DataField(23, CouleurAlerte);
+				p_Node.set_DataField(NODE_LIB_ALERTE, sLibAlerte);
+				p_Node.set_DataField(NODE_MAP_ALERTE, CouleurAlerte);
 			}
 			else
 			{
-				p_Node.set_DataField(22, sLibAlerte + " (+" + (NbAlertes - 1).ToString() + ")");
-				p_Node.set_DataField(23, CouleurAlerte);
+				p_Node.set_DataField(NODE_LIB_ALERTE, sLibAlerte + " (+" + (NbAlertes - 1).ToString() + ")");
+				p_Node.set_DataField(NODE_MAP_ALERTE, CouleurAlerte);
 			}
 			// On a finished task whose alert is not to be seen, the alert is painted white while
 			// its text is kept.
 			if (NbAlertes > 0 && p_rowTache.FLAG_TACHE_TERMINEE && !AlerteVisibleTacheTerminee)
 			{
-				p_Node.set_DataField(23, System.Drawing.Color.White.ToArgb());
+				p_Node.set_DataField(NODE_MAP_ALERTE, System.Drawing.Color.White.ToArgb());
 			}
 		}
 

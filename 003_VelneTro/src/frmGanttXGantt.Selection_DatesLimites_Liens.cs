@@ -979,22 +979,22 @@ namespace VelneTro
             {
                 // Field 6 holds the link colour state, 0 or 1 by default, raised to 3 for a
                 // finished source task or 2 for a started one; field 5 flags the link as shown.
-                dtrLinkGantt.set_DataField(6, p_intEtatGamme);
+                dtrLinkGantt.set_DataField(LINK_ETAT, p_intEtatGamme);
                 if (p_intEtatGamme > 0)
                 {
 
                     if (oTacheSelected.Terminer)
                     {
                         // Finished takes priority over started.
-                        dtrLinkGantt.set_DataField(6, 3);
+                        dtrLinkGantt.set_DataField(LINK_ETAT, 3);
                     }
                     else if (oTacheSelected.Commencer)
                     {
-                        dtrLinkGantt.set_DataField(6, 2);
+                        dtrLinkGantt.set_DataField(LINK_ETAT, 2);
                     }
                 }
 
-                dtrLinkGantt.set_DataField(5, "1");
+                dtrLinkGantt.set_DataField(LINK_VISIBLE, "1");
                 dtrLinkGantt.Update();
                 // Kept so Liens_Masquer_Tout can hide it later; a link can be added more than
                 // once.
@@ -1011,22 +1011,22 @@ namespace VelneTro
             dtrLinkGantt = oDtrColLink.DataRecordByID(strIdLink);
             if (dtrLinkGantt is object)
             {
-                dtrLinkGantt.set_DataField(6, p_intEtatGamme);
+                dtrLinkGantt.set_DataField(LINK_ETAT, p_intEtatGamme);
                 if (p_intEtatGamme > 0)
                 {
                     // Incoming links take their state from the parent task, not from the selected
                     // one.
                     if (oParent.Terminer)
                     {
-                        dtrLinkGantt.set_DataField(6, 3);
+                        dtrLinkGantt.set_DataField(LINK_ETAT, 3);
                     }
                     else if (oParent.Commencer)
                     {
-                        dtrLinkGantt.set_DataField(6, 2);
+                        dtrLinkGantt.set_DataField(LINK_ETAT, 2);
                     }
                 }
 
-                dtrLinkGantt.set_DataField(5, "1");
+                dtrLinkGantt.set_DataField(LINK_VISIBLE, "1");
                 dtrLinkGantt.Update();
                 _tabLinkVisibles.Add(strIdLink);
             }

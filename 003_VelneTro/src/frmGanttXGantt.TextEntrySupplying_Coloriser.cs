@@ -678,13 +678,13 @@ namespace VelneTro
                     if (p_couleur != INACTIF & p_Elements.Exists(x => double.Parse(x.ID_TACHE) == IdTache))
                     {
                         // colorisation image principale                          
-                        xTache.set_DataField(16, p_couleur);
+                        xTache.set_DataField(NODE_MAP_TACHE, p_couleur);
                         ChangementCouleur = true;
                     }
                     else
                     {
                         // on remet la couleur d'origine sur la tache                            
-                        xTache.set_DataField(16, INACTIF);   // image principale    
+                        xTache.set_DataField(NODE_MAP_TACHE, INACTIF);   // image principale    
 
                         // on remet les couleurs des layers d'origine avant mise en évidence sur la tache                            
                         for (var _i = 0; _i <= 4; _i++)
@@ -692,26 +692,26 @@ namespace VelneTro
 
                         // réinitialiser la couleur des layers
 
-                        if (int_DataField(xTache, 34) != 0) // Porteur
-                            xTache.set_DataField(34, INACTIF);
-                        if (int_DataField(xTache, 35) != 0) // porté
-                            xTache.set_DataField(35, INACTIF);
-                        if (int_DataField(xTache, 36) != 0) // Evenementiel défaut ou Fenetre non-travaillée
-                            xTache.set_DataField(36, INACTIF);
-                        if (int_DataField(xTache, 37) != 0) // Evenementiel Fixe
-                            xTache.set_DataField(37, INACTIF);
-                        if (int_DataField(xTache, 38) != 0) // Evenementiel Flottant
-                            xTache.set_DataField(38, INACTIF);
-                        if (int_DataField(xTache, 39) != 0) // Evenementiel Asap
-                            xTache.set_DataField(39, INACTIF);
-                        if (int_DataField(xTache, 40) != 0) // Evenementiel bloqué                      
-                            xTache.set_DataField(40, INACTIF);
-                        if (int_DataField(xTache, 41) != 0) // Evenementiel Autoflex
-                            xTache.set_DataField(41, INACTIF);
-                        if (int_DataField(xTache, 42) != 0) // Evenementiel Stretch Min Max
-                            xTache.set_DataField(42, INACTIF);
-                        if (int_DataField(xTache, 43) != 0) // Evenementiel Refuse Preemption
-                            xTache.set_DataField(43, INACTIF);
+                        if (int_DataField(xTache, NODE_MAP_MARQUEUR1) != 0) // Porteur
+                            xTache.set_DataField(NODE_MAP_MARQUEUR1, INACTIF);
+                        if (int_DataField(xTache, NODE_MAP_MARQUEUR2) != 0) // porté
+                            xTache.set_DataField(NODE_MAP_MARQUEUR2, INACTIF);
+                        if (int_DataField(xTache, NODE_MAP_MARQUEUR3) != 0) // Evenementiel défaut ou Fenetre non-travaillée
+                            xTache.set_DataField(NODE_MAP_MARQUEUR3, INACTIF);
+                        if (int_DataField(xTache, NODE_MAP_MARQUEUR4) != 0) // Evenementiel Fixe
+                            xTache.set_DataField(NODE_MAP_MARQUEUR4, INACTIF);
+                        if (int_DataField(xTache, NODE_MAP_MARQUEUR5) != 0) // Evenementiel Flottant
+                            xTache.set_DataField(NODE_MAP_MARQUEUR5, INACTIF);
+                        if (int_DataField(xTache, NODE_MAP_MARQUEUR6) != 0) // Evenementiel Asap
+                            xTache.set_DataField(NODE_MAP_MARQUEUR6, INACTIF);
+                        if (int_DataField(xTache, NODE_MAP_MARQUEUR7) != 0) // Evenementiel bloqué                      
+                            xTache.set_DataField(NODE_MAP_MARQUEUR7, INACTIF);
+                        if (int_DataField(xTache, NODE_MAP_MARQUEUR8) != 0) // Evenementiel Autoflex
+                            xTache.set_DataField(NODE_MAP_MARQUEUR8, INACTIF);
+                        if (int_DataField(xTache, NODE_MAP_MARQUEUR9) != 0) // Evenementiel Stretch Min Max
+                            xTache.set_DataField(NODE_MAP_MARQUEUR9, INACTIF);
+                        if (int_DataField(xTache, NODE_MAP_MARQUEUR10) != 0) // Evenementiel Refuse Preemption
+                            xTache.set_DataField(NODE_MAP_MARQUEUR10, INACTIF);
                         // The else branch always marks the node as changed, so every node that is
                         // not highlighted is updated.
                         ChangementCouleur = true;
@@ -804,20 +804,20 @@ namespace VelneTro
                     }
 
                     // dates alertes
-                    date_DataField(xTache, 2);
+                    date_DataField(xTache, NODE_DATE_DEBUT_TACHE);
 
                     // dernier status tache 
-                    date_DataField(xTache, 5);
+                    date_DataField(xTache, NODE_DATE_FIN_TACHE);
                     CouleurTache = fa_Tache_GetCouleur(xTache, p_Cle); // couleur concordante avec la zone de couleur de l'affichage
 
                     // si couleurs dans chaque couche
                     if (!bModeMono)
                     {
                         // Writes only when the color differs, which avoids needless node updates.
-                        if (int_DataField(xTache, 16) != CouleurTache) // si la couleur est différente de celle éxitante on l'associe
+                        if (int_DataField(xTache, NODE_MAP_TACHE) != CouleurTache) // si la couleur est différente de celle éxitante on l'associe
                         {
                             // attribution couleur picture principale
-                            xTache.set_DataField(16, CouleurTache);
+                            xTache.set_DataField(NODE_MAP_TACHE, CouleurTache);
                             MiseAJourTache = true;
                         }
 
@@ -850,12 +850,12 @@ namespace VelneTro
                     else
                     {
                         // sinon on applique que sur l'image principale
-                        xTache.set_DataField(16, CouleurTache);
+                        xTache.set_DataField(NODE_MAP_TACHE, CouleurTache);
                         MiseAJourTache = true;
                     }
 
                     // couleur des descripteurs d'alertes
-                    xTache.set_DataField(23, fa_Couleur_Alerte(long.Parse(xTache.ID)));
+                    xTache.set_DataField(NODE_MAP_ALERTE, fa_Couleur_Alerte(long.Parse(xTache.ID)));
 
                     // mettre à jour les taches après avoir appliqué les couleurs à l'intérieur
                     if (MiseAJourTache)
@@ -981,7 +981,7 @@ namespace VelneTro
         {
             dsTache1.TACHERow drTache;
             int t_Tache_GetCouleur;
-            drTache = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(p_Noeud, 0));
+            drTache = _oPlanning.dsTache.TACHE.FindByID_TACHE(long_DataField(p_Noeud, NODE_ID));
             if (drTache != null)
             {
                 t_Tache_GetCouleur = fa_Tache_GetCouleur(drTache, p_Cle);

@@ -382,7 +382,7 @@ namespace VelneTro
             {
                 // This overload takes a long id directly, unlike the list methods, which cast to
                 // int.
-                var lIdTache = long_DataField(Nod, 0);
+                var lIdTache = long_DataField(Nod, NODE_ID);
                 if (claAppGestionTache.Factory(_oPlanning, lIdTache, ref objTacheTravail, true))
                 {
 
@@ -490,7 +490,7 @@ namespace VelneTro
             lstr_ListeNode = new List<long>();
             foreach (VcNode Nod in _NodeColMarked)
             {
-                lstr_ListeNode.Add(long_DataField(Nod, 0));
+                lstr_ListeNode.Add(long_DataField(Nod, NODE_ID));
             }
             ;
 
@@ -518,7 +518,7 @@ namespace VelneTro
             lstr_ListeNode = new List<long>();
             foreach (VcNode Nod in _NodeColMarked)
             {
-                lstr_ListeNode.Add(long_DataField(Nod, 0));
+                lstr_ListeNode.Add(long_DataField(Nod, NODE_ID));
             }
             Action_Nodes_Commencer_List(lstr_ListeNode, p_Commencer);
 
@@ -766,7 +766,7 @@ namespace VelneTro
             foreach (VcNode currentND in _NodeColMarked)
             {
                 Nd = currentND;
-                idTache = long_DataField(Nd, 0);
+                idTache = long_DataField(Nd, NODE_ID);
                 // The row can be null if the task is missing from dsTache. The next step then
                 // throws outside any handler.
                 lRowTache = _oPlanning.dsTache.TACHE.FindByID_TACHE(idTache);
@@ -842,10 +842,10 @@ namespace VelneTro
                         // refers to a task outside the copy. Only link type 1 is looked up.
                         if (Link.SuccessorNode.Marked)
                         {
-                            lRowLien = _oPlanning.dsLien.LIEN.FindByID_TACHE_SOURCEID_TACHE_DESTINATIONTYPE_LIEN(idTache, long_DataField(Link.SuccessorNode, 0), 1);
+                            lRowLien = _oPlanning.dsLien.LIEN.FindByID_TACHE_SOURCEID_TACHE_DESTINATIONTYPE_LIEN(idTache, long_DataField(Link.SuccessorNode, NODE_ID), 1);
                             try
                             {
-                                if (_oPlanning.dsCopieLien.LIEN.FindByID_TACHE_SOURCEID_TACHE_DESTINATIONTYPE_LIEN(idTache, long_DataField(Link.SuccessorNode, 0), 1) == null)
+                                if (_oPlanning.dsCopieLien.LIEN.FindByID_TACHE_SOURCEID_TACHE_DESTINATIONTYPE_LIEN(idTache, long_DataField(Link.SuccessorNode, NODE_ID), 1) == null)
                                 {
                                     _oPlanning.dsCopieLien.LIEN.ImportRow(lRowLien);
                                 }
