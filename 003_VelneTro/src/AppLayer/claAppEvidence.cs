@@ -931,12 +931,12 @@ namespace VelneTro.AppLayer
         public SortedSet<claItemEvidence> listeMiseEvidence(sElementSource p_Source, out int p_couleur)
         {
             SortedSet<claItemEvidence> sortedSet = new SortedSet<claItemEvidence>(new OrderItemEvidence());
-            p_couleur = -99999999;
+            p_couleur = claEnumAcces.COULEUR_AUCUNE;
             try
             {
                 if (p_Source == null)
                 {
-                    p_couleur = -99999999;
+                    p_couleur = claEnumAcces.COULEUR_AUCUNE;
                     return sortedSet;
                 }
 
@@ -945,7 +945,7 @@ namespace VelneTro.AppLayer
                     object obj = f_Recherche_Valeur_Source(p_Source);
                     if (obj == null)
                     {
-                        p_couleur = -99999999;
+                        p_couleur = claEnumAcces.COULEUR_AUCUNE;
                         return sortedSet;
                     }
 
@@ -1092,7 +1092,7 @@ namespace VelneTro.AppLayer
         public SortedSet<claItemEvidence> listeMiseEvidence(eCleCriteresRapides p_valeur, out int p_couleur)
         {
             SortedSet<claItemEvidence> sortedSet = new SortedSet<claItemEvidence>(new OrderItemEvidence());
-            p_couleur = -99999999;
+            p_couleur = claEnumAcces.COULEUR_AUCUNE;
             try
             {
                 if ((int)p_valeur > 0)
@@ -1366,7 +1366,7 @@ namespace VelneTro.AppLayer
         /// </summary>
         private int GetCouleurElement(PropertyInfo[] p_props, Enum p_Enum, string p_dataSource, int p_numData)
         {
-            int result = -99999999;
+            int result = claEnumAcces.COULEUR_AUCUNE;
             Type p_bdSet = null;
             string p_tableDS = string.Empty;
             string p_filterDS = string.Empty;
@@ -1445,13 +1445,13 @@ namespace VelneTro.AppLayer
         {
             claAppGestionRessource PID = null;
             SortedSet<claItemEvidence> sortedSet = new SortedSet<claItemEvidence>(new OrderItemEvidence());
-            p_couleur = -99999999;
+            p_couleur = claEnumAcces.COULEUR_AUCUNE;
             if (claAppGestionRessource.Factory(_oPlanning, p_tache.COD_RESSOURCE, ref PID, false))
             {
                 object cOD_UNITE_OEUVRE = PID.Enregistrement.COD_UNITE_OEUVRE;
                 if (PID.Enregistrement.UNITE_OEUVRERow == null)
                 {
-                    p_couleur = -99999999;
+                    p_couleur = claEnumAcces.COULEUR_AUCUNE;
                 }
                 else
                 {
