@@ -59,21 +59,13 @@ namespace CalreVo.Controls
               }
               if (this.ColumnHeaderLeftClick != null)
               {
-                int row = hitTestInfo.Row;
-                int column = hitTestInfo.Column;
-                int x = e.X;
-                int y = e.Y;
-                VSCellPositionEventArgs e1 = new VSCellPositionEventArgs(row, column, x, y);
+                VSCellPositionEventArgs e1 = new VSCellPositionEventArgs(hitTestInfo.Row, hitTestInfo.Column, e.X, e.Y);
                 this.ColumnHeaderLeftClick(this, e1);
               }
             }
             else if (e.Button == MouseButtons.Right && e.Clicks == 1 && this.ColumnHeaderRightClick != null)
             {
-              int row = hitTestInfo.Row;
-              int column = hitTestInfo.Column;
-              int x = e.X;
-              int y = e.Y;
-              VSCellPositionEventArgs e1 = new VSCellPositionEventArgs(row, column, x, y);
+              VSCellPositionEventArgs e1 = new VSCellPositionEventArgs(hitTestInfo.Row, hitTestInfo.Column, e.X, e.Y);
               this.ColumnHeaderRightClick(this, e1);
             }
             this._CancelMouseUpEvent = false;
@@ -96,11 +88,7 @@ namespace CalreVo.Controls
                 this._LastRowClicked = hitTestInfo.Row;
                 if (this.DoubleClick != null)
                 {
-                  int row = hitTestInfo.Row;
-                  int column = hitTestInfo.Column;
-                  int x = e.X;
-                  int y = e.Y;
-                  VSCellPositionEventArgs e1 = new VSCellPositionEventArgs(row, column, x, y);
+                  VSCellPositionEventArgs e1 = new VSCellPositionEventArgs(hitTestInfo.Row, hitTestInfo.Column, e.X, e.Y);
                   this.DoubleClick(this, e1);
                   break;
                 }
@@ -158,11 +146,7 @@ namespace CalreVo.Controls
                 base.OnMouseDown(e);
                 if (this.LeftClick != null)
                 {
-                  int row = hitTestInfo.Row;
-                  int column = hitTestInfo.Column;
-                  int x = e.X;
-                  int y = e.Y;
-                  VSCellPositionEventArgs e1 = new VSCellPositionEventArgs(row, column, x, y);
+                  VSCellPositionEventArgs e1 = new VSCellPositionEventArgs(hitTestInfo.Row, hitTestInfo.Column, e.X, e.Y);
                   this.LeftClick(this, e1);
                 }
                 if (this.SelectionChanged != null)
@@ -186,11 +170,7 @@ namespace CalreVo.Controls
               this._LastRowClicked = hitTestInfo.Row;
               if (this.RightClick != null)
               {
-                int row = hitTestInfo.Row;
-                int column = hitTestInfo.Column;
-                int x = e.X;
-                int y = e.Y;
-                VSCellPositionEventArgs e1 = new VSCellPositionEventArgs(row, column, x, y);
+                VSCellPositionEventArgs e1 = new VSCellPositionEventArgs(hitTestInfo.Row, hitTestInfo.Column, e.X, e.Y);
                 this.RightClick(this, e1);
               }
               if (this.SelectionChanged != null)
@@ -220,11 +200,7 @@ namespace CalreVo.Controls
               this._CancelMouseUpEvent = true;
               if (this.BackgroundRightClick != null)
               {
-                int row = hitTestInfo.Row;
-                int column = hitTestInfo.Column;
-                int x = e.X;
-                int y = e.Y;
-                VSCellPositionEventArgs e1 = new VSCellPositionEventArgs(row, column, x, y);
+                VSCellPositionEventArgs e1 = new VSCellPositionEventArgs(hitTestInfo.Row, hitTestInfo.Column, e.X, e.Y);
                 this.BackgroundRightClick(this, e1);
                 break;
               }
