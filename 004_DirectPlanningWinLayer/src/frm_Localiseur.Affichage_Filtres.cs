@@ -137,7 +137,7 @@ namespace DirectPlanning.WinLayer
                 // Left 460, Top 290.
                 if (_lastCursorPos == Point.Empty)
                     _lastCursorPos = p_Location;
-                Point ptsc = (Point)this.PointToScreen(p_Location);
+                Point ptsc = this.PointToScreen(p_Location);
                 Left = ptsc.X - _lastCursorPos.X;
                 Top = ptsc.Y - _lastCursorPos.Y;
                 // The position is saved on every move, with the same Top and Left stored under
@@ -205,13 +205,13 @@ namespace DirectPlanning.WinLayer
             // Zero and one row have their own wording. Otherwise %1 receives the row count.
             switch (gri_Liste.Rows.Count)
             {
-                case (int)0:
+                case 0:
                     {
                         tsl_Information.Text = _oBag.Local.GetText(Asy.Id_Res, "_#2794", "Aucun élément trouvé", Array.Empty<string>());
                         break;
                     }
 
-                case (int)1:
+                case 1:
                     {
                         tsl_Information.Text = _oBag.Local.GetText(Asy.Id_Res, "_#2793", "1 élément trouvé", Array.Empty<string>());
                         break;

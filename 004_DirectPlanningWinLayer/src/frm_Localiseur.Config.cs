@@ -239,7 +239,7 @@ public partial class frm_Localiseur
     {
         if (_frmMain == null || p_idTache < 0)
             return;
-        _frmMain.Action_Modifier_Tache(p_idTache, eModeSaisie.Consultation, (Form)null);
+        _frmMain.Action_Modifier_Tache(p_idTache, eModeSaisie.Consultation, null);
     }
 
     //' ===========================================

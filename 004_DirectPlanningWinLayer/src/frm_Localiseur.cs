@@ -131,7 +131,7 @@ public partial class frm_Localiseur : Form
     }
 
     private void f_Initialise_NewParametres() {
-        _oXML_Origine = (claXMLListeParamTache)_oListeParam.Get_New_ListeParam();
+        _oXML_Origine = _oListeParam.Get_New_ListeParam();
         // Valide pour le localisateur
         _oXML_Origine.Tableau_Champs.Clear();
         _oListeParam.f_Ajouter_Champ_New_ListeParam(_oXML_Origine, "LIB_RESSOURCE", 100);
@@ -178,7 +178,7 @@ public partial class frm_Localiseur : Form
         // Quand la fenetre perd le focus, donne le focus au bouton fermer
         // ainsi la fenetre n'a plus le focus
 
-        if ((int)m.Msg == 32 && !ContainsFocus) {
+        if (m.Msg == 32 && !ContainsFocus) {
             btn_Close_Window.Focus();
         }
 
@@ -361,25 +361,25 @@ public partial class frm_Localiseur : Form
                 // The screen is picked from a point 8 pixels right of the main form's left edge.
                 // The window then goes to the bottom-right corner of that screen's working area.
                 var w_oScreen = Screen.FromPoint(new Point(_frmMain.Left + 8, _frmMain.Top));
-                Top = (int)w_oScreen.WorkingArea.Bottom - (int)Height;
-                Left = (int)w_oScreen.WorkingArea.Right - (int)Width;
+                Top = w_oScreen.WorkingArea.Bottom - Height;
+                Left = w_oScreen.WorkingArea.Right - Width;
             }
             else {
-                Top = (int)Screen.PrimaryScreen.WorkingArea.Bottom - (int)Height;
-                Left = (int)Screen.PrimaryScreen.WorkingArea.Right - (int)Width;
+                Top = Screen.PrimaryScreen.WorkingArea.Bottom - Height;
+                Left = Screen.PrimaryScreen.WorkingArea.Right - Width;
             }
 
             // The default size is written back so the next opening starts from it.
-            _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Width, (int)Width);
-            _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Height, (int)Height);
+            _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Width, Width);
+            _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Height, Height);
 
 
             // sécurité
             System.Windows.Forms.Form w_Me_Forms = this;
             if (!CalreVo.Tools.ScreenExtension.Formulaire_Visible_Ecran(ref w_Me_Forms)) {
                 _oPlanning.Utilisateur_Courant.f_Reinitialise_Position_Fenetre_Localisateur();
-                _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Width, (int)Width);
-                _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Height, (int)Height);
+                _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Width, Width);
+                _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Height, Height);
             }
         }
 
@@ -710,15 +710,15 @@ public partial class frm_Localiseur : Form
                 if (_blnBasculeVoirPlus) {
                     _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.TopMini, Top);
                     _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.LeftMini, Left);
-                    _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.WidthMini, (int)Width);
-                    _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.HeightMini, (int)Height);
+                    _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.WidthMini, Width);
+                    _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.HeightMini, Height);
                 }
 
                 // 'Dans tous les cas on mémorise les dimensions et la position du Localisateur
                 _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Top, Top);
                 _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Left, Left);
-                _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Width, (int)Width);
-                _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Height, (int)Height);
+                _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Width, Width);
+                _oPlanning.Utilisateur_Courant.SetPreferenceFenetreLocalisateur(eCleSysRegistreUtilisateur_Fenetre_Speciale.Height, Height);
             }
         }
         catch (Exception ex) {
