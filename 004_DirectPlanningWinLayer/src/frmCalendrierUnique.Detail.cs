@@ -51,7 +51,7 @@ namespace DirectPlanning.WinLayer
 			_sDetailSemaineCourante.strTypeJour = "IH";
 			if (_sDetailSemaineCourante.claJour != null)
 			{
-				((claAppGestionRoot)_sDetailSemaineCourante.claJour).Decharger();
+				_sDetailSemaineCourante.claJour.Decharger();
 				_sDetailSemaineCourante.claJour.Charger(strCodeJour);
 			}
 			f_Rafraichir_Detail();

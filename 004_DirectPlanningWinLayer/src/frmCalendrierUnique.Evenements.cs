@@ -147,15 +147,15 @@ namespace DirectPlanning.WinLayer
         {
             frmPopUpMessage frmLegendeCalendrier = new frmPopUpMessage(string.Empty, _oBag.Local.GetText(Asy.Id_Res, "_#3210", "Légende des couleurs de la grille"), eTypePopUpMessage.Popup);
             // Bold black on white is the sample for imposed or exceptional days.
-            Control lblLegendeCalendrierORJourOrange = (Control)frmLegendeCalendrier.AddText(_oBag.Local.GetText(Asy.Id_Res, "_#3218", "Jour type imposé ou exceptionnel"));
+            Control lblLegendeCalendrierORJourOrange = frmLegendeCalendrier.AddText(_oBag.Local.GetText(Asy.Id_Res, "_#3218", "Jour type imposé ou exceptionnel"));
             lblLegendeCalendrierORJourOrange.ForeColor = Color.Black;
             lblLegendeCalendrierORJourOrange.BackColor = Color.White;
             lblLegendeCalendrierORJourOrange.Font = new Font(lblLegendeCalendrierORJourOrange.Font, FontStyle.Bold);
-            Control lblLegendeCalendrierJourNoirOrange = (Control)frmLegendeCalendrier.AddText(_oBag.Local.GetText(Asy.Id_Res, "_#3219", "Jour type hérité de la semaine type hebdomadaire imposée"));
+            Control lblLegendeCalendrierJourNoirOrange = frmLegendeCalendrier.AddText(_oBag.Local.GetText(Asy.Id_Res, "_#3219", "Jour type hérité de la semaine type hebdomadaire imposée"));
             lblLegendeCalendrierJourNoirOrange.ForeColor = Color.Black;
             lblLegendeCalendrierJourNoirOrange.BackColor = Color.White;
             // Dark grey is the sample for days inherited from the yearly standard week.
-            Control lblLegendeCalendrierJourGris = (Control)frmLegendeCalendrier.AddText(_oBag.Local.GetText(Asy.Id_Res, "_#3220", "Jour type hérité de la semaine type annuelle"));
+            Control lblLegendeCalendrierJourGris = frmLegendeCalendrier.AddText(_oBag.Local.GetText(Asy.Id_Res, "_#3220", "Jour type hérité de la semaine type annuelle"));
             lblLegendeCalendrierJourGris.ForeColor = Color.DarkGray;
             lblLegendeCalendrierJourGris.BackColor = Color.White;
             // The popup's right edge is aligned with the grid's, 2 pixels in from it and 2 below
@@ -180,8 +180,7 @@ namespace DirectPlanning.WinLayer
             {
                 if (_oCtrlCalendriers != null)
                 {
-                    var dt = f_Calcul_Detail_Semaine();
-                    f_Affiche_Detail_Semaine_Selection(dt);
+                    f_Affiche_Detail_Semaine_Selection(f_Calcul_Detail_Semaine());
                 }
             }
         }

@@ -239,7 +239,7 @@ namespace DirectPlanning.WinLayer
                 // The lookup box is sourced from resources, so the calendar code is mapped to its
                 // resource code for display.
                 txt_Calendrier.SetCode(_oCtrlCalendriers.get_Code_Ressource_Calendrier(p_strCodeCalendrier));
-                _oCtrlCalendriers.Code_Calendrier_Unique = (string)p_strCodeCalendrier;
+                _oCtrlCalendriers.Code_Calendrier_Unique = p_strCodeCalendrier;
                 txt_Calendrier.Visible = true;
                 txt_Echelle.Visible = false;
                 pan_Echelle_Temps.Visible = false;
@@ -452,8 +452,8 @@ namespace DirectPlanning.WinLayer
                         }
                     }
 
-                    v_sPositionCourante.Column = (int)intMinCol;
-                    v_sPositionCourante.Row = (int)intMinRow;
+                    v_sPositionCourante.Column = intMinCol;
+                    v_sPositionCourante.Row = intMinRow;
                 }
                 else
                 {
@@ -486,7 +486,7 @@ namespace DirectPlanning.WinLayer
                 }
                 else
                 {
-                    _oCtrlCalendriers.SetfiltreMachines((List<string>)null);
+                    _oCtrlCalendriers.SetfiltreMachines(null);
                 }
 
                 if (_frmSelectionSemaine is object)
@@ -497,12 +497,12 @@ namespace DirectPlanning.WinLayer
                     }
                     else
                     {
-                        _oCtrlCalendriers.SetfiltreDate(null, null, (bool)false);
+                        _oCtrlCalendriers.SetfiltreDate(null, null, false);
                     }
                 }
                 else
                 {
-                    _oCtrlCalendriers.SetfiltreDate(null, null, (bool)false);
+                    _oCtrlCalendriers.SetfiltreDate(null, null, false);
                 }
 
                 f_Visualiser_Annee(short.Parse(txt_Annee.Text));
@@ -616,7 +616,7 @@ namespace DirectPlanning.WinLayer
                 this.Cursor = Cursors.WaitCursor;
                 SuspendLayout();
                 gri_Calendrier.SuspendLayout();
-                _oAnneeCourante = (short)p_Annee;
+                _oAnneeCourante = p_Annee;
                 f_Configurer_Grille();
                 // The week filter is moved to the new year before loading, so filtered dates
                 // follow the displayed year.

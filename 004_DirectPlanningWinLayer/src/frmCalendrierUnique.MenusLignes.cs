@@ -101,7 +101,7 @@ namespace DirectPlanning.WinLayer
 								{
 									// The destination weeks run from the top selected row
 									// downward, one row per copied week.
-									currentCellRowShift = (int)f_getTopCellCurrentSelection().Row;
+									currentCellRowShift = f_getTopCellCurrentSelection().Row;
 									int currentSelectedRow = currentCellRowShift;
 									var loopTo = _oCtrlCalendriers.CurrentCopyWeeks.Count - 1;
 									for (int dest = 0; dest <= loopTo; dest++)
