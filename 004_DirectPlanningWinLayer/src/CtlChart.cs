@@ -811,7 +811,7 @@ namespace DirectPlanning.WinLayer
                 var oPoint = HitTestResult.Series.Points[HitTestResult.PointIndex];
                 // Tag is unboxed here, so it must hold the chart type as a boxed SeriesChartType
                 // or int. A null or differently typed Tag throws while the menu opens.
-                var oType = (SeriesChartType)(object)Tag;
+                var oType = (SeriesChartType)Tag;
                 switch (oType)
                 {
                     case var @case when @case == SeriesChartType.Pie:
