@@ -385,8 +385,7 @@ namespace DirectPlanning.WinLayer
                     bool localTache_Est_Visible()
                     {
                         var argw_Tache = w_row.TACHERow;
-                        var ret = FormStatus.Tache_Est_Visible(argw_Tache, w_Section, w_Ressource);
-                        return ret;
+                        return FormStatus.Tache_Est_Visible(argw_Tache, w_Section, w_Ressource);
                     }
 
                     #region Filtrage
@@ -1005,7 +1004,7 @@ namespace DirectPlanning.WinLayer
                             // Alerte_Prioritaire and Id_Reference_Prioritaire are read.
                             if (!_blnToutesFamilles)
                             {
-                                RowListeAlertes[_colL_ALERTE.ColumnName] = oAlertesCollection.GetLibAlerte_Tache((int)rowAlertes.NUM_ALERTE, rowAlertes.ID_REFERENCE, ref l_Couleur, true, -1, _oTacheGestion);
+                                RowListeAlertes[_colL_ALERTE.ColumnName] = oAlertesCollection.GetLibAlerte_Tache(rowAlertes.NUM_ALERTE, rowAlertes.ID_REFERENCE, ref l_Couleur, true, -1, _oTacheGestion);
                             }
                             else
                             {
