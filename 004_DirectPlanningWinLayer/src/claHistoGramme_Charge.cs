@@ -607,7 +607,7 @@ namespace DirectPlanning.WinLayer
             string CodRes;
             dsRessource0.RESSOURCERow[] TabRessources;
             DateTime maxDateFin = System.DateTime.MinValue;
-            TabRessources = (dsRessource0.RESSOURCERow[])((DataTable)_oplanning.dsRessource.RESSOURCE).Select("", "", DataViewRowState.CurrentRows);
+            TabRessources = (dsRessource0.RESSOURCERow[])_oplanning.dsRessource.RESSOURCE.Select("", "", DataViewRowState.CurrentRows);
             if (TabRessources.Length != 0)
             {
                 v_NbRessource = TabRessources.Length;
@@ -628,7 +628,7 @@ namespace DirectPlanning.WinLayer
                 }
                 indiceRes = 0;
                 {
-                    foreach (dsTache1.TACHERow oTacheRow in ((DataTable)_oplanning.dsTache.TACHE).Select("", "", DataViewRowState.CurrentRows))
+                    foreach (dsTache1.TACHERow oTacheRow in _oplanning.dsTache.TACHE.Select("", "", DataViewRowState.CurrentRows))
                     {
                         if (oTacheRow.RowState == DataRowState.Deleted) { continue; }
                         CodRes = oTacheRow.COD_RESSOURCE;
