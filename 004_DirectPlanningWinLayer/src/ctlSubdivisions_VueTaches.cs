@@ -206,7 +206,7 @@ namespace DirectPlanning.WinLayer
             // Méthode qui retourne la durée pour la ligne séléctionnée
             public int getDuree(int p_intNumLigne)
             {
-                return (int)_dicLignes[p_intNumLigne].Duree;
+                return _dicLignes[p_intNumLigne].Duree;
             }
 
             /// <summary>
@@ -338,10 +338,10 @@ namespace DirectPlanning.WinLayer
                 var ctlLigne = new ctlSubdivision_Element_Ligne(this);
                 {
                     ctlLigne.Numero_Ligne = p_numLigne;
-                    ctlLigne.Duree = (int)p_Ligne.Duree;
+                    ctlLigne.Duree = p_Ligne.Duree;
                     // The suffix is appended only when Planifier is false.
                     ctlLigne.Machine = p_Ligne.Machine + (p_Ligne.Planifier ? "" : " {*]");
-                    ctlLigne.Quantite = (long)p_Ligne.Quantite;
+                    ctlLigne.Quantite = p_Ligne.Quantite;
                     ctlLigne.Quantite_Realisee = p_Ligne.QuantiteRealisee;
                     // The planned quantity is used as the upper bound of the line.
                     ctlLigne.QuantiteMax = p_Ligne.Quantite;
