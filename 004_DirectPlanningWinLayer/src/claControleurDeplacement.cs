@@ -469,7 +469,7 @@ namespace DirectPlanning.WinLayer
             }
             catch (Exception w_oException)
             {
-                System.Windows.Forms.MessageBox.Show((IWin32Window)System.Windows.Forms.Application.OpenForms[0], "Internal Error while controling tasks before they been moved. Please refresh screen before continue");
+                System.Windows.Forms.MessageBox.Show(System.Windows.Forms.Application.OpenForms[0], "Internal Error while controling tasks before they been moved. Please refresh screen before continue");
                 _oPlanning.Bag.AjouterJournal("Crash <Controle_Taches_Ressource>");
                 _oPlanning.Bag.AjouterJournal("Message :" + w_oException.Message);
                 return false;
@@ -540,7 +540,7 @@ namespace DirectPlanning.WinLayer
             }
             catch
             {
-                System.Windows.Forms.MessageBox.Show((IWin32Window)System.Windows.Forms.Application.OpenForms[0], "Internal Error while controling tasks before they been moved. Please refresh screen before continue");
+                System.Windows.Forms.MessageBox.Show(System.Windows.Forms.Application.OpenForms[0], "Internal Error while controling tasks before they been moved. Please refresh screen before continue");
                 _oPlanning.Bag.AjouterJournal("Crash <Controle_Taches_Ressource>");
                 _oPlanning.Bag.AjouterJournal("Valeurs :");
                 _oPlanning.Bag.AjouterJournal("w_intIndiceSeconde : " + w_intIndiceSeconde.ToString());
@@ -1006,16 +1006,16 @@ namespace DirectPlanning.WinLayer
 											{
 												if (_oPlanning.SysRegistre.Mode_Aide_Planification == false)
 												{
-                                                    if (System.Windows.Forms.MessageBox.Show((IWin32Window)_frmParent, _oBag.Local.GetText(Asy.Id_Res, "_#3779", "Vous effectuez un déplacement vers une position qui ne respecte pas la date de début au plus tôt d'une ou plusieurs tâches.%/Les tâches ne seront probablement pas regroupées.%/Désirez-vous continuer ?"), _oBag.Local.GetText(Asy.Id_Res, "_#2193", "Attention"), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation) != System.Windows.Forms.DialogResult.No)
+                                                    if (System.Windows.Forms.MessageBox.Show(_frmParent, _oBag.Local.GetText(Asy.Id_Res, "_#3779", "Vous effectuez un déplacement vers une position qui ne respecte pas la date de début au plus tôt d'une ou plusieurs tâches.%/Les tâches ne seront probablement pas regroupées.%/Désirez-vous continuer ?"), _oBag.Local.GetText(Asy.Id_Res, "_#2193", "Attention"), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation) != System.Windows.Forms.DialogResult.No)
 													{
 														continue;
 													}
 													return;
 												}
 												string w_strIdentifiantERP = string.IsNullOrWhiteSpace(w_oclaTache.Identifiant_ERP) == false ? " (ID ERP : " + w_oclaTache.Identifiant_ERP + ")" : string.Empty;
-                                                System.Windows.Forms.MessageBox.Show((IWin32Window)_frmParent, _oBag.Local.GetText(Asy.Id_Res, "_#3902", "Vous effectuez un déplacement vers une position qui ne respecte pas la date de début au plus tôt de la tâche : Identifiant : %1%2.%/Les tâches ne seront pas regroupées.", w_oclaTache.Identifiant.ToString(), w_strIdentifiantERP), _oBag.Local.GetText(Asy.Id_Res, "_#2193", "Attention"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                                                System.Windows.Forms.MessageBox.Show(_frmParent, _oBag.Local.GetText(Asy.Id_Res, "_#3902", "Vous effectuez un déplacement vers une position qui ne respecte pas la date de début au plus tôt de la tâche : Identifiant : %1%2.%/Les tâches ne seront pas regroupées.", w_oclaTache.Identifiant.ToString(), w_strIdentifiantERP), _oBag.Local.GetText(Asy.Id_Res, "_#2193", "Attention"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                                             }
-											else if (_oPlanning.SysRegistre.Mode_Aide_Planification == false && System.Windows.Forms.MessageBox.Show((IWin32Window)_frmParent, _oBag.Local.GetText(Asy.Id_Res, "_#3780", "Vous effectuez un déplacement vers une position qui ne respecte pas la date de début au plus tôt de la tâche.%/Désirez-vous continuer ?"), _oBag.Local.GetText(Asy.Id_Res, "_#2193", "Attention"), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation) == System.Windows.Forms.DialogResult.No)
+											else if (_oPlanning.SysRegistre.Mode_Aide_Planification == false && System.Windows.Forms.MessageBox.Show(_frmParent, _oBag.Local.GetText(Asy.Id_Res, "_#3780", "Vous effectuez un déplacement vers une position qui ne respecte pas la date de début au plus tôt de la tâche.%/Désirez-vous continuer ?"), _oBag.Local.GetText(Asy.Id_Res, "_#2193", "Attention"), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation) == System.Windows.Forms.DialogResult.No)
 											{
 												w_dtmDateDepla = w_oclaTache.Date_Debut_Plus_Tot;
 												w_dteMaTache = w_dtmDateDepla;
@@ -1174,7 +1174,7 @@ namespace DirectPlanning.WinLayer
 									{
 										if (!claAppGestionTache.Factory(_oPlanning, w_sTach.Id, ref w_oclaTache, true))
 										{
-											System.Windows.Forms.MessageBox.Show((IWin32Window)_frmParent, _oBag.Local.GetText(Asy.Id_Res, "_#2779", "Tâche inconnue."), "DirectPlanning 4");
+											System.Windows.Forms.MessageBox.Show(_frmParent, _oBag.Local.GetText(Asy.Id_Res, "_#2779", "Tâche inconnue."), "DirectPlanning 4");
 											continue;
 										}
 
@@ -1461,7 +1461,7 @@ namespace DirectPlanning.WinLayer
 									claAppGestionTache w_oTachePb = null;
 									int w_intCodErr = -1;
 									if (w_oTacheSuivante != null && w_oTacheSuivante.EstCharger == true)
-										if (!((claAppGestionRoot)w_oTacheSuivante).Valider(ref w_intCodErr))
+										if (!w_oTacheSuivante.Valider(ref w_intCodErr))
 										{
 											w_oTachePb = w_oTacheSuivante;
 											w_blnEncharge = false;
@@ -1469,7 +1469,7 @@ namespace DirectPlanning.WinLayer
 
 									w_intCodErr = -1;
 									if (w_oTacheSuivanteDeplacee != null && w_oTacheSuivanteDeplacee.EstCharger == true)
-										if (!((claAppGestionRoot)w_oTacheSuivanteDeplacee).Valider(ref w_intCodErr))
+										if (!w_oTacheSuivanteDeplacee.Valider(ref w_intCodErr))
 										{
 											w_oTachePb = w_oTacheSuivanteDeplacee;
 											w_blnEncharge = false;
@@ -1489,7 +1489,7 @@ namespace DirectPlanning.WinLayer
 									}
 
 									w_intCodErr = -1;
-									if (!((claAppGestionRoot)w_oclaTache).Valider(ref w_intCodErr))
+									if (!w_oclaTache.Valider(ref w_intCodErr))
 									{
 										w_oTachePb = w_oclaTache;
 										w_blnEncharge = false;
@@ -1498,7 +1498,7 @@ namespace DirectPlanning.WinLayer
 									foreach (claAppGestionTache w_oTacheControle in w_ListDeplacer)
 									{
 										int w_intCtrlErr = -1;
-										if (!((claAppGestionRoot)w_oTacheControle).Valider(ref w_intCtrlErr))
+										if (!w_oTacheControle.Valider(ref w_intCtrlErr))
 										{
 											w_oTachePb = w_oTacheControle;
 											w_blnEncharge = false;
@@ -2437,7 +2437,7 @@ namespace DirectPlanning.WinLayer
 
 				if (!claAppGestionTache.Factory(_oPlanning, p_Ressource.dicTaches.Values.ElementAtOrDefault(0).Id, ref w_oTache, true))
 				{
-					System.Windows.Forms.MessageBox.Show((IWin32Window)_frmParent, _oBag.Local.GetText(Asy.Id_Res, "_#2779", "Tâche inconnue."), "DirectPlanning 4");
+					System.Windows.Forms.MessageBox.Show(_frmParent, _oBag.Local.GetText(Asy.Id_Res, "_#2779", "Tâche inconnue."), "DirectPlanning 4");
 					return null;
 				}
 
@@ -2466,7 +2466,7 @@ namespace DirectPlanning.WinLayer
 			{
 				if (!claAppGestionTache.Factory(_oPlanning, p_Ressource.dicTaches.Values.ElementAtOrDefault(0).Id, ref w_oTache, true))
 				{
-					System.Windows.Forms.MessageBox.Show((IWin32Window)_frmParent, _oBag.Local.GetText(Asy.Id_Res, "_#2779", "Tâche inconnue."), "DirectPlanning 4");
+					System.Windows.Forms.MessageBox.Show(_frmParent, _oBag.Local.GetText(Asy.Id_Res, "_#2779", "Tâche inconnue."), "DirectPlanning 4");
 					return null;
 				}
 
@@ -2649,7 +2649,7 @@ namespace DirectPlanning.WinLayer
 			// true. The default button is the second one, No.
 			if (!p_blnInitResult)
 			{
-				p_resultDeplacement = System.Windows.Forms.MessageBox.Show((IWin32Window)_frmParent, _oBag.Local.GetText(Asy.Id_Res, "_#3492", "Ce déplacement implique le déplacement des tâches en amont de la gamme.%/Désirez-vous déplacer les tâches en amont également?%/%/  - Oui : Toutes les tâches en amont seront déplacées.%/  - Non : La tâche va être déplacée à la suite de la tâche en amont.%/  - Annuler : La tâche reste à sa place."), "DirectPlanning : " + _oBag.Local.GetText(Asy.Id_Res, "_#3586", "Déplacement de tâches"), System.Windows.Forms.MessageBoxButtons.YesNoCancel, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2);
+				p_resultDeplacement = System.Windows.Forms.MessageBox.Show(_frmParent, _oBag.Local.GetText(Asy.Id_Res, "_#3492", "Ce déplacement implique le déplacement des tâches en amont de la gamme.%/Désirez-vous déplacer les tâches en amont également?%/%/  - Oui : Toutes les tâches en amont seront déplacées.%/  - Non : La tâche va être déplacée à la suite de la tâche en amont.%/  - Annuler : La tâche reste à sa place."), "DirectPlanning : " + _oBag.Local.GetText(Asy.Id_Res, "_#3586", "Déplacement de tâches"), System.Windows.Forms.MessageBoxButtons.YesNoCancel, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2);
 				p_blnInitResult = true;
 			}
 
@@ -2859,7 +2859,7 @@ namespace DirectPlanning.WinLayer
 		{
 			if (p_idTache > 0L && !claAppGestionTache.Factory(_oPlanning, p_idTache, ref p_Tache, true))
 			{
-				System.Windows.Forms.MessageBox.Show((IWin32Window)_frmParent, _oBag.Local.GetText(Asy.Id_Res, "_#2779", "Tâche inconnue."), "DirectPlanning 4");
+				System.Windows.Forms.MessageBox.Show(_frmParent, _oBag.Local.GetText(Asy.Id_Res, "_#2779", "Tâche inconnue."), "DirectPlanning 4");
 				return false;
 			}
 
@@ -2942,7 +2942,7 @@ namespace DirectPlanning.WinLayer
 			catch (claException Cexp)
 			{
 				// An automaton error turns planning aid and calage off and updates the menus.
-				System.Windows.Forms.MessageBox.Show((IWin32Window)_frmParent, Cexp.Message, "DirectPlanning : " + _oBag.Local.GetText(Asy.Id_Res, "_#0184", "Erreur"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+				System.Windows.Forms.MessageBox.Show(_frmParent, Cexp.Message, "DirectPlanning : " + _oBag.Local.GetText(Asy.Id_Res, "_#0184", "Erreur"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 				_oPlanning.IndusTache_Desactiver_AidePlanif_et_Calage();
 				_frmMain.Configuration_Menu_Planification();
 			}
@@ -3643,7 +3643,7 @@ namespace DirectPlanning.WinLayer
 
 			if (!p_NoMessage)
 			{
-				System.Windows.Forms.MessageBox.Show((IWin32Window)frmMain.DefInstance, _oBag.Local.GetText(Asy.Id_Res, "_#2844", "Erreur lors de la validation d'une tâche (#%1 - %2)%/%3.%/Les modifications vont être annulées.", p_oclaTache.Identifiant.ToString(), p_oclaTache.Libelle, p_oclaTache.Dernier_Message), "DirectPlanning 4", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+				System.Windows.Forms.MessageBox.Show(frmMain.DefInstance, _oBag.Local.GetText(Asy.Id_Res, "_#2844", "Erreur lors de la validation d'une tâche (#%1 - %2)%/%3.%/Les modifications vont être annulées.", p_oclaTache.Identifiant.ToString(), p_oclaTache.Libelle, p_oclaTache.Dernier_Message), "DirectPlanning 4", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 			}
 
 			p_oclaTache.Annuler();
