@@ -90,7 +90,7 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         ~claControleurOrdonnancement()
         {
-            ((claAppGestionRoot)_oclaRessource).Decharger();
+            _oclaRessource.Decharger();
 
             _oclaRessource = null;
             _lstTachesResource = null;
@@ -509,7 +509,7 @@ namespace DirectPlanning.WinLayer
 
                 // The task is saved only if it validates, but it is recorded as modified either
                 // way.
-                if (((claAppGestionRoot)(w_oTacheBasculer.Tache)).Valider(ref w_ErreurValidation))
+                if (w_oTacheBasculer.Tache.Valider(ref w_ErreurValidation))
                 {
                     w_oTacheBasculer.Tache.EnregistrerFull();
                 }
@@ -561,7 +561,7 @@ namespace DirectPlanning.WinLayer
                             }
                             else
                             {
-                                return (bool)_lstTachesResource.Insert_Item_Apres(w_oTacheBasculer, w_item);
+                                return _lstTachesResource.Insert_Item_Apres(w_oTacheBasculer, w_item);
                             }
                         }
                         else
@@ -583,7 +583,7 @@ namespace DirectPlanning.WinLayer
                             }
                             else
                             {
-                                return (bool)_lstTachesResourceAPlanifier.Insert_Item_Apres(w_oTacheBasculer, w_item);
+                                return _lstTachesResourceAPlanifier.Insert_Item_Apres(w_oTacheBasculer, w_item);
                             }
                         }
                         else
@@ -646,7 +646,7 @@ namespace DirectPlanning.WinLayer
 
             int w_ErreurValidation = -1;
 
-            if (((claAppGestionRoot)(w_oTacheBasculer.Tache)).Valider(ref w_ErreurValidation))
+            if (w_oTacheBasculer.Tache.Valider(ref w_ErreurValidation))
             {
                 w_oTacheBasculer.Tache.EnregistrerFull();
             }
