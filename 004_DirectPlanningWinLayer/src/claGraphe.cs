@@ -132,7 +132,7 @@ namespace DirectPlanning.WinLayer
             // an unmatched series kind leaves Series null.
             base.Series = s == null ? null : new SeriesCollection { s };
 
-            return (ISeriesView)s;
+            return s;
         }
 
         /// <summary>
