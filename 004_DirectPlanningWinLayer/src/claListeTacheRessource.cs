@@ -203,7 +203,7 @@ namespace DirectPlanning.WinLayer
         public bool Insert_Item_Apres(claItemListeTacheRessource p_ItemInsere, long p_lngIndiceApres)
         {
             claItemListeTacheRessource p_itemApres = f_getItemByIndice(p_lngIndiceApres);
-            return ((bool)Insert_Item_Apres(p_ItemInsere, p_itemApres));
+            return Insert_Item_Apres(p_ItemInsere, p_itemApres);
         }
         public bool Insert_Item_Apres(claItemListeTacheRessource p_ItemInsere, claItemListeTacheRessource p_itemApres)
         {
@@ -799,7 +799,7 @@ namespace DirectPlanning.WinLayer
         /// <returns></returns>
         public System.Collections.IEnumerator GetEnumerator1()
         {
-            return ((System.Collections.IEnumerator)_lstItemTacheRessource.Values.GetEnumerator());
+            return _lstItemTacheRessource.Values.GetEnumerator();
         }
 
         /// <summary>
