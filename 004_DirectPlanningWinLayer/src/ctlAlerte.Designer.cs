@@ -406,8 +406,7 @@ namespace DirectPlanning.WinLayer
             _bndAlertes.Clear();
 
             // Affiche les alertes
-            var lcomparerAlerte = new sAlerteComparer();
-            _lstAlertes.Sort(lcomparerAlerte);
+            _lstAlertes.Sort(new sAlerteComparer());
 
             foreach (sAlerte _sAlerte in _lstAlertes)
             {
