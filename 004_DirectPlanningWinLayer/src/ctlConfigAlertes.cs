@@ -97,9 +97,9 @@ namespace DirectPlanning.WinLayer
             chk_Alerte_trop_tard.Checked = oValeurs.Alerte_Trop_Tard;
             chk_Alerte_risque_trop_tard.Checked = oValeurs.Alerte_Risque_Trop_Tard;
 
-            v_iValeur_trop_tot = (short)(oValeurs.Delta_Alerte_Trop_Tot);
-            v_iValeur_trop_tard = (short)(oValeurs.Delta_Alerte_Trop_Tard);
-            v_iValeur_risque_trop_tard = (short)(oValeurs.Delta_Alerte_Risque_Trop_Tard);
+            v_iValeur_trop_tot = oValeurs.Delta_Alerte_Trop_Tot;
+            v_iValeur_trop_tard = oValeurs.Delta_Alerte_Trop_Tard;
+            v_iValeur_risque_trop_tard = oValeurs.Delta_Alerte_Risque_Trop_Tard;
 
             // Affectation des valeurs recu par le serveur
             this.tps_Delta_Trop_Tard.Valeur = v_iValeur_trop_tard;
