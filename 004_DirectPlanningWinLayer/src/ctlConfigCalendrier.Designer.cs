@@ -571,8 +571,7 @@ namespace DirectPlanning.WinLayer
 
         private DateTime f_ToDateTime(int p_Minutes)
         {
-            DateTime c = dte_Debut_Faction_Apres_Midi.MinDate.AddMinutes(p_Minutes);
-            return c;
+            return dte_Debut_Faction_Apres_Midi.MinDate.AddMinutes(p_Minutes);
         }
 
 
