@@ -68,11 +68,11 @@ namespace DirectPlanning.WinLayer
         {
             if (rad_OpenOffice.Checked)
             {
-                base.Bag.UserGlobalSettings.Set_Valeur(eUserGlobalSettings.DefaultSpreadsheet, (int)1);
+                base.Bag.UserGlobalSettings.Set_Valeur(eUserGlobalSettings.DefaultSpreadsheet, 1);
             }
             else
             {
-                base.Bag.UserGlobalSettings.Set_Valeur(eUserGlobalSettings.DefaultSpreadsheet, (int)0);
+                base.Bag.UserGlobalSettings.Set_Valeur(eUserGlobalSettings.DefaultSpreadsheet, 0);
             }
             base.Bag.UserGlobalSettings.Set_Valeur(eUserGlobalSettings.SpreadsheetDateDefaultFormat, txt_Excel_DateDefaut.BoxText);
             base.Bag.UserGlobalSettings.Set_Valeur(eUserGlobalSettings.OpenOfficeDateDefaultFormat, txt_OpenOffice_DateDefaut.BoxText);
