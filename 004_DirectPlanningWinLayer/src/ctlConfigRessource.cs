@@ -172,7 +172,7 @@ namespace DirectPlanning.WinLayer
       this.pnl_Complement.TabIndex = 13;
       this.chk_Couleur_Auto_Ressource.Check_FlatStyle = FlatStyle.System;
       this.chk_Couleur_Auto_Ressource.Check_Position = ContentAlignment.MiddleCenter;
-      this.chk_Couleur_Auto_Ressource.ImageList = (ImageList) null;
+      this.chk_Couleur_Auto_Ressource.ImageList = null;
       this.chk_Couleur_Auto_Ressource.LabelAutoSize = false;
       this.chk_Couleur_Auto_Ressource.LabelText = "Attribuer automatiquement une couleur à chaque création de ressource";
       this.chk_Couleur_Auto_Ressource.Location = new Point(4, 266);
@@ -188,13 +188,13 @@ namespace DirectPlanning.WinLayer
       this.Zp_10.Name = "Zp_10";
       this.Zp_10.Numero_Donnee = (short) 0;
       this.Zp_10.Numero_Zone = (short) 10;
-      this.Zp_10.Planning = (ClaAppPlanning) null;
+      this.Zp_10.Planning = null;
       this.Zp_10.ReadOnly = false;
       this.Zp_10.Size = new Size(673, 25);
       this.Zp_10.TabIndex = 21;
       this.Zp_10.TextBoxWidth = 200;
       this.Zp_10.TextWidth = 400;
-      this.Zp_10.Valeur_Initiale = (string) null;
+      this.Zp_10.Valeur_Initiale = null;
       this.Zp_9.ComboBoxWidth = 200;
       this.Zp_9.ComboWidth = 250;
       this.Zp_9.Element_Attache = eTypeElementSource.ZONE_RESSOURCE;
@@ -204,13 +204,13 @@ namespace DirectPlanning.WinLayer
       this.Zp_9.Name = "Zp_9";
       this.Zp_9.Numero_Donnee = (short) 0;
       this.Zp_9.Numero_Zone = (short) 9;
-      this.Zp_9.Planning = (ClaAppPlanning) null;
+      this.Zp_9.Planning = null;
       this.Zp_9.ReadOnly = false;
       this.Zp_9.Size = new Size(676, 24);
       this.Zp_9.TabIndex = 20;
       this.Zp_9.TextBoxWidth = 200;
       this.Zp_9.TextWidth = 400;
-      this.Zp_9.Valeur_Initiale = (string) null;
+      this.Zp_9.Valeur_Initiale = null;
       this.Zp_8.ComboBoxWidth = 200;
       this.Zp_8.ComboWidth = 250;
       this.Zp_8.Element_Attache = eTypeElementSource.ZONE_RESSOURCE;
@@ -220,13 +220,13 @@ namespace DirectPlanning.WinLayer
       this.Zp_8.Name = "Zp_8";
       this.Zp_8.Numero_Donnee = (short) 0;
       this.Zp_8.Numero_Zone = (short) 8;
-      this.Zp_8.Planning = (ClaAppPlanning) null;
+      this.Zp_8.Planning = null;
       this.Zp_8.ReadOnly = false;
       this.Zp_8.Size = new Size(673, 24);
       this.Zp_8.TabIndex = 19;
       this.Zp_8.TextBoxWidth = 200;
       this.Zp_8.TextWidth = 400;
-      this.Zp_8.Valeur_Initiale = (string) null;
+      this.Zp_8.Valeur_Initiale = null;
       this.Zp_7.ComboBoxWidth = 200;
       this.Zp_7.ComboWidth = 250;
       this.Zp_7.Element_Attache = eTypeElementSource.ZONE_RESSOURCE;
@@ -236,13 +236,13 @@ namespace DirectPlanning.WinLayer
       this.Zp_7.Name = "Zp_7";
       this.Zp_7.Numero_Donnee = (short) 0;
       this.Zp_7.Numero_Zone = (short) 7;
-      this.Zp_7.Planning = (ClaAppPlanning) null;
+      this.Zp_7.Planning = null;
       this.Zp_7.ReadOnly = false;
       this.Zp_7.Size = new Size(673, 24);
       this.Zp_7.TabIndex = 18;
       this.Zp_7.TextBoxWidth = 200;
       this.Zp_7.TextWidth = 400;
-      this.Zp_7.Valeur_Initiale = (string) null;
+      this.Zp_7.Valeur_Initiale = null;
       this.Zp_6.ComboBoxWidth = 200;
       this.Zp_6.ComboWidth = 250;
       this.Zp_6.Element_Attache = eTypeElementSource.ZONE_RESSOURCE;
@@ -252,13 +252,13 @@ namespace DirectPlanning.WinLayer
       this.Zp_6.Name = "Zp_6";
       this.Zp_6.Numero_Donnee = (short) 0;
       this.Zp_6.Numero_Zone = (short) 6;
-      this.Zp_6.Planning = (ClaAppPlanning) null;
+      this.Zp_6.Planning = null;
       this.Zp_6.ReadOnly = false;
       this.Zp_6.Size = new Size(673, 24);
       this.Zp_6.TabIndex = 17;
       this.Zp_6.TextBoxWidth = 200;
       this.Zp_6.TextWidth = 400;
-      this.Zp_6.Valeur_Initiale = (string) null;
+      this.Zp_6.Valeur_Initiale = null;
       this.Zp_5.ComboBoxWidth = 200;
       this.Zp_5.ComboWidth = 250;
       this.Zp_5.Element_Attache = eTypeElementSource.ZONE_RESSOURCE;
@@ -268,13 +268,13 @@ namespace DirectPlanning.WinLayer
       this.Zp_5.Name = "Zp_5";
       this.Zp_5.Numero_Donnee = (short) 0;
       this.Zp_5.Numero_Zone = (short) 5;
-      this.Zp_5.Planning = (ClaAppPlanning) null;
+      this.Zp_5.Planning = null;
       this.Zp_5.ReadOnly = false;
       this.Zp_5.Size = new Size(673, 24);
       this.Zp_5.TabIndex = 16;
       this.Zp_5.TextBoxWidth = 200;
       this.Zp_5.TextWidth = 400;
-      this.Zp_5.Valeur_Initiale = (string) null;
+      this.Zp_5.Valeur_Initiale = null;
       this.Zp_4.ComboBoxWidth = 200;
       this.Zp_4.ComboWidth = 250;
       this.Zp_4.Element_Attache = eTypeElementSource.ZONE_RESSOURCE;
@@ -284,13 +284,13 @@ namespace DirectPlanning.WinLayer
       this.Zp_4.Name = "Zp_4";
       this.Zp_4.Numero_Donnee = (short) 0;
       this.Zp_4.Numero_Zone = (short) 4;
-      this.Zp_4.Planning = (ClaAppPlanning) null;
+      this.Zp_4.Planning = null;
       this.Zp_4.ReadOnly = false;
       this.Zp_4.Size = new Size(673, 25);
       this.Zp_4.TabIndex = 15;
       this.Zp_4.TextBoxWidth = 200;
       this.Zp_4.TextWidth = 400;
-      this.Zp_4.Valeur_Initiale = (string) null;
+      this.Zp_4.Valeur_Initiale = null;
       this.Zp_3.ComboBoxWidth = 200;
       this.Zp_3.ComboWidth = 250;
       this.Zp_3.Element_Attache = eTypeElementSource.ZONE_RESSOURCE;
@@ -300,13 +300,13 @@ namespace DirectPlanning.WinLayer
       this.Zp_3.Name = "Zp_3";
       this.Zp_3.Numero_Donnee = (short) 0;
       this.Zp_3.Numero_Zone = (short) 3;
-      this.Zp_3.Planning = (ClaAppPlanning) null;
+      this.Zp_3.Planning = null;
       this.Zp_3.ReadOnly = false;
       this.Zp_3.Size = new Size(673, 24);
       this.Zp_3.TabIndex = 14;
       this.Zp_3.TextBoxWidth = 200;
       this.Zp_3.TextWidth = 400;
-      this.Zp_3.Valeur_Initiale = (string) null;
+      this.Zp_3.Valeur_Initiale = null;
       this.Zp_2.ComboBoxWidth = 200;
       this.Zp_2.ComboWidth = 250;
       this.Zp_2.Element_Attache = eTypeElementSource.ZONE_RESSOURCE;
@@ -316,13 +316,13 @@ namespace DirectPlanning.WinLayer
       this.Zp_2.Name = "Zp_2";
       this.Zp_2.Numero_Donnee = (short) 0;
       this.Zp_2.Numero_Zone = (short) 2;
-      this.Zp_2.Planning = (ClaAppPlanning) null;
+      this.Zp_2.Planning = null;
       this.Zp_2.ReadOnly = false;
       this.Zp_2.Size = new Size(673, 24);
       this.Zp_2.TabIndex = 13;
       this.Zp_2.TextBoxWidth = 200;
       this.Zp_2.TextWidth = 400;
-      this.Zp_2.Valeur_Initiale = (string) null;
+      this.Zp_2.Valeur_Initiale = null;
       this.Zp_1.ComboBoxWidth = 200;
       this.Zp_1.ComboWidth = 250;
       this.Zp_1.Element_Attache = eTypeElementSource.ZONE_RESSOURCE;
@@ -332,27 +332,27 @@ namespace DirectPlanning.WinLayer
       this.Zp_1.Name = "Zp_1";
       this.Zp_1.Numero_Donnee = (short) 0;
       this.Zp_1.Numero_Zone = (short) 1;
-      this.Zp_1.Planning = (ClaAppPlanning) null;
+      this.Zp_1.Planning = null;
       this.Zp_1.ReadOnly = false;
       this.Zp_1.Size = new Size(676, 24);
       this.Zp_1.TabIndex = 12;
       this.Zp_1.TextBoxWidth = 200;
       this.Zp_1.TextWidth = 400;
-      this.Zp_1.Valeur_Initiale = (string) null;
+      this.Zp_1.Valeur_Initiale = null;
       this.Panel2.AutoSize = true;
       this.Panel2.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-      this.Panel2.Controls.Add((Control) this.ln_Famille);
-      this.Panel2.Controls.Add((Control) this.chk_Couleur_Auto_Ressource);
-      this.Panel2.Controls.Add((Control) this.Zp_10);
-      this.Panel2.Controls.Add((Control) this.Zp_9);
-      this.Panel2.Controls.Add((Control) this.Zp_8);
-      this.Panel2.Controls.Add((Control) this.Zp_7);
-      this.Panel2.Controls.Add((Control) this.Zp_6);
-      this.Panel2.Controls.Add((Control) this.Zp_5);
-      this.Panel2.Controls.Add((Control) this.Zp_4);
-      this.Panel2.Controls.Add((Control) this.Zp_3);
-      this.Panel2.Controls.Add((Control) this.Zp_2);
-      this.Panel2.Controls.Add((Control) this.Zp_1);
+      this.Panel2.Controls.Add(this.ln_Famille);
+      this.Panel2.Controls.Add(this.chk_Couleur_Auto_Ressource);
+      this.Panel2.Controls.Add(this.Zp_10);
+      this.Panel2.Controls.Add(this.Zp_9);
+      this.Panel2.Controls.Add(this.Zp_8);
+      this.Panel2.Controls.Add(this.Zp_7);
+      this.Panel2.Controls.Add(this.Zp_6);
+      this.Panel2.Controls.Add(this.Zp_5);
+      this.Panel2.Controls.Add(this.Zp_4);
+      this.Panel2.Controls.Add(this.Zp_3);
+      this.Panel2.Controls.Add(this.Zp_2);
+      this.Panel2.Controls.Add(this.Zp_1);
       this.Panel2.Dock = DockStyle.Top;
       this.Panel2.Location = new Point(0, 110);
       this.Panel2.Name = "pnlLisere";
@@ -366,7 +366,7 @@ namespace DirectPlanning.WinLayer
       this.ln_Famille.TabIndex = 29;
       this.ln_Famille.TabStop = false;
       this.ln_Famille.Text = "Propriété de la famille de ressource";
-      this.pnl_Top.Controls.Add((Control) this.ln_Machines);
+      this.pnl_Top.Controls.Add(this.ln_Machines);
       this.pnl_Top.Dock = DockStyle.Top;
       this.pnl_Top.Location = new Point(0, 0);
       this.pnl_Top.Name = "pnl_Top";
@@ -381,9 +381,9 @@ namespace DirectPlanning.WinLayer
       this.ln_Machines.TabIndex = 2;
       this.ln_Machines.TabStop = false;
       this.ln_Machines.Text = "Propriété de la ressource";
-      this.Panel1.Controls.Add((Control) this.txt_Designation_Ressource);
-      this.Panel1.Controls.Add((Control) this.txt_Identifiant_Ressource);
-      this.Panel1.Controls.Add((Control) this.txt_Nom_Ressource);
+      this.Panel1.Controls.Add(this.txt_Designation_Ressource);
+      this.Panel1.Controls.Add(this.txt_Identifiant_Ressource);
+      this.Panel1.Controls.Add(this.txt_Nom_Ressource);
       this.Panel1.Dock = DockStyle.Top;
       this.Panel1.Location = new Point(0, 29);
       this.Panel1.Name = "Panel1";
@@ -397,10 +397,10 @@ namespace DirectPlanning.WinLayer
       this.VsLine1.TabIndex = 29;
       this.VsLine1.TabStop = false;
       this.VsLine1.Text = "Propriété de la famille de ressource";
-      this.pnl_Couleurs_Unite_Ope.Controls.Add((Control) this.chk_Operation);
-      this.pnl_Couleurs_Unite_Ope.Controls.Add((Control) this.ln_Operation);
-      this.pnl_Couleurs_Unite_Ope.Controls.Add((Control) this.chk_Unite_Oeuvre);
-      this.pnl_Couleurs_Unite_Ope.Controls.Add((Control) this.ln_Unite_Oeuvre);
+      this.pnl_Couleurs_Unite_Ope.Controls.Add(this.chk_Operation);
+      this.pnl_Couleurs_Unite_Ope.Controls.Add(this.ln_Operation);
+      this.pnl_Couleurs_Unite_Ope.Controls.Add(this.chk_Unite_Oeuvre);
+      this.pnl_Couleurs_Unite_Ope.Controls.Add(this.ln_Unite_Oeuvre);
       this.pnl_Couleurs_Unite_Ope.Dock = DockStyle.Top;
       this.pnl_Couleurs_Unite_Ope.Location = new Point(0, 525);
       this.pnl_Couleurs_Unite_Ope.Name = "pnl_Couleurs_Unite_Ope";
@@ -408,7 +408,7 @@ namespace DirectPlanning.WinLayer
       this.pnl_Couleurs_Unite_Ope.TabIndex = 31;
       this.chk_Operation.Check_FlatStyle = FlatStyle.System;
       this.chk_Operation.Check_Position = ContentAlignment.MiddleCenter;
-      this.chk_Operation.ImageList = (ImageList) null;
+      this.chk_Operation.ImageList = null;
       this.chk_Operation.LabelAutoSize = false;
       this.chk_Operation.LabelText = "Attribuer automatiquement une couleur à chaque création d'une opération";
       this.chk_Operation.Location = new Point(2, 74);
@@ -426,7 +426,7 @@ namespace DirectPlanning.WinLayer
       this.ln_Operation.Text = "Opération";
       this.chk_Unite_Oeuvre.Check_FlatStyle = FlatStyle.System;
       this.chk_Unite_Oeuvre.Check_Position = ContentAlignment.MiddleCenter;
-      this.chk_Unite_Oeuvre.ImageList = (ImageList) null;
+      this.chk_Unite_Oeuvre.ImageList = null;
       this.chk_Unite_Oeuvre.LabelAutoSize = false;
       this.chk_Unite_Oeuvre.LabelText =
         "Attribuer automatiquement une couleur à chaque création d'une unité d'œuvre          ";
@@ -443,9 +443,9 @@ namespace DirectPlanning.WinLayer
       this.ln_Unite_Oeuvre.TabIndex = 4;
       this.ln_Unite_Oeuvre.TabStop = false;
       this.ln_Unite_Oeuvre.Text = "Unité d'œuvre";
-      this.pnl_Famille.Controls.Add((Control) this.txt_Designation_Famille);
-      this.pnl_Famille.Controls.Add((Control) this.txt_Identifiant_Famille);
-      this.pnl_Famille.Controls.Add((Control) this.txt_Nom_Famille);
+      this.pnl_Famille.Controls.Add(this.txt_Designation_Famille);
+      this.pnl_Famille.Controls.Add(this.txt_Identifiant_Famille);
+      this.pnl_Famille.Controls.Add(this.txt_Nom_Famille);
       this.pnl_Famille.Dock = DockStyle.Top;
       this.pnl_Famille.Location = new Point(0, 423);
       this.pnl_Famille.Name = "pnl_Famille";
@@ -490,7 +490,7 @@ namespace DirectPlanning.WinLayer
       this.txt_Nom_Famille.ToolTipLButton = "";
       this.txt_Nom_Famille.ToolTipRButton = "";
       this.txt_Nom_Famille.ToolTipRButton2 = "";
-      this.pnl_Famille_Couleur.Controls.Add((Control) this.chk_Couleur_Auto_Famille);
+      this.pnl_Famille_Couleur.Controls.Add(this.chk_Couleur_Auto_Famille);
       this.pnl_Famille_Couleur.Dock = DockStyle.Top;
       this.pnl_Famille_Couleur.Location = new Point(0, 502);
       this.pnl_Famille_Couleur.Name = "pnl_Famille_Couleur";
@@ -498,7 +498,7 @@ namespace DirectPlanning.WinLayer
       this.pnl_Famille_Couleur.TabIndex = 30;
       this.chk_Couleur_Auto_Famille.Check_FlatStyle = FlatStyle.System;
       this.chk_Couleur_Auto_Famille.Check_Position = ContentAlignment.MiddleCenter;
-      this.chk_Couleur_Auto_Famille.ImageList = (ImageList) null;
+      this.chk_Couleur_Auto_Famille.ImageList = null;
       this.chk_Couleur_Auto_Famille.LabelAutoSize = false;
       this.chk_Couleur_Auto_Famille.LabelText = "Attribuer automatiquement une couleur à chaque création de famille de ressource";
       this.chk_Couleur_Auto_Famille.Location = new Point(3, 3);
@@ -506,12 +506,12 @@ namespace DirectPlanning.WinLayer
       this.chk_Couleur_Auto_Famille.Size = new Size(497, 20);
       this.chk_Couleur_Auto_Famille.TabIndex = 30;
       this.AutoScaleDimensions = new SizeF(6f, 13f);
-      this.Controls.Add((Control) this.pnl_Couleurs_Unite_Ope);
-      this.Controls.Add((Control) this.pnl_Famille_Couleur);
-      this.Controls.Add((Control) this.pnl_Famille);
-      this.Controls.Add((Control) this.Panel2);
-      this.Controls.Add((Control) this.Panel1);
-      this.Controls.Add((Control) this.pnl_Top);
+      this.Controls.Add(this.pnl_Couleurs_Unite_Ope);
+      this.Controls.Add(this.pnl_Famille_Couleur);
+      this.Controls.Add(this.pnl_Famille);
+      this.Controls.Add(this.Panel2);
+      this.Controls.Add(this.Panel1);
+      this.Controls.Add(this.pnl_Top);
       this.MinimumSize = new Size(690, 630);
       this.Name = nameof (ctlConfigRessource);
       this.Size = new Size(690, 630);
@@ -641,105 +641,105 @@ namespace DirectPlanning.WinLayer
       // The stored values are unboxed directly, so each must be a boxed bool. Any other stored
       // type throws InvalidCastException.
       this.chk_Unite_Oeuvre.Checked = (bool) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO),
-        (Enum) new eCleSysRegistre_AttibutionCouleur?(eCleSysRegistre_AttibutionCouleur.UNITE_OEUVRE));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO),
+        new eCleSysRegistre_AttibutionCouleur?(eCleSysRegistre_AttibutionCouleur.UNITE_OEUVRE));
       this.chk_Operation.Checked = (bool) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO),
-        (Enum) new eCleSysRegistre_AttibutionCouleur?(eCleSysRegistre_AttibutionCouleur.OPERATION));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO),
+        new eCleSysRegistre_AttibutionCouleur?(eCleSysRegistre_AttibutionCouleur.OPERATION));
       this.chk_Couleur_Auto_Famille.Checked = (bool) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO),
-        (Enum) new eCleSysRegistre_AttibutionCouleur?(eCleSysRegistre_AttibutionCouleur.FAMILLE_MACHINE));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO),
+        new eCleSysRegistre_AttibutionCouleur?(eCleSysRegistre_AttibutionCouleur.FAMILLE_MACHINE));
       this.chk_Couleur_Auto_Ressource.Checked = (bool) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO),
-        (Enum) new eCleSysRegistre_AttibutionCouleur?(eCleSysRegistre_AttibutionCouleur.MACHINE));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO),
+        new eCleSysRegistre_AttibutionCouleur?(eCleSysRegistre_AttibutionCouleur.MACHINE));
       this.txt_Nom_Ressource.BoxText = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.NOM));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.NOM));
       // Baseline for f_Controle_Nom_Modifier. Loading the stored name must not count as a change
       // that would overwrite the stored identifier and designation.
       this._strNomCourant = this.txt_Nom_Ressource.BoxText.Trim().ToUpper();
       this.txt_Identifiant_Ressource.BoxText = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.IDENTIFIANT));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.IDENTIFIANT));
       this.txt_Designation_Ressource.BoxText = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.DESIGNATION));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.DESIGNATION));
       this.txt_Nom_Famille.BoxText = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_SECTION_NOM));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_SECTION_NOM));
       // Baseline for f_Controle_Famille_Modifier, set for the same reason as the resource name.
       this._strFamilleCourant = this.txt_Nom_Famille.BoxText.Trim().ToUpper();
       this.txt_Identifiant_Famille.BoxText = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_SECTION_IDENTIFIANT));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_SECTION_IDENTIFIANT));
       this.txt_Designation_Famille.BoxText = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.USER,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_SECTION_DESIGNATION));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_SECTION_DESIGNATION));
       this.Zp_1.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur1));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur1));
       // The stored type is unboxed as long before it is narrowed to int and the enum, so it must
       // be held as a boxed Int64.
       this.Zp_1.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur1));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur1));
       this.Zp_2.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur2));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur2));
       this.Zp_2.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur2));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur2));
       this.Zp_3.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur3));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur3));
       this.Zp_3.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur3));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur3));
       this.Zp_4.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur4));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur4));
       this.Zp_4.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur4));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur4));
       this.Zp_5.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur5));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur5));
       this.Zp_5.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur5));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur5));
       this.Zp_6.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur6));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur6));
       this.Zp_6.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur6));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur6));
       this.Zp_7.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur7));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur7));
       this.Zp_7.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur7));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur7));
       this.Zp_8.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur8));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur8));
       this.Zp_8.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur8));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur8));
       this.Zp_9.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur9));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur9));
       this.Zp_9.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur9));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur9));
       this.Zp_10.Valeur_Initiale = (string) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur10));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Nom_zone_utilisateur10));
       this.Zp_10.TypeDeZone = (eNumTypeZone) (int) (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-        (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-        (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur10));
+        new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+        new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.Ressource_Type_zone_utilisateur10));
       // Column flags are read from the registry only when chapter, sub-chapter and key are all
       // set. Otherwise an empty array is kept.
-      this._eCleSauvegarde = (Enum) eCleSysRegistre_Liste_Colonnes.RESSOURCE_ENTETE;
+      this._eCleSauvegarde = eCleSysRegistre_Liste_Colonnes.RESSOURCE_ENTETE;
       this._tabColonneSup = this.f_Lecture_Colonne_Registre(p_oPlanning);
       return true;
     }
@@ -773,12 +773,12 @@ namespace DirectPlanning.WinLayer
           // columns, so the remembered column flags are reset. This comparison reads the stored
           // names, so it must run before the second loop overwrites them.
           if (p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-                      (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-                      (Enum) new eCleSysRegistre_Ressource?(key1)).ToString().Trim().Length == 0 &&
+                      new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+                      new eCleSysRegistre_Ressource?(key1)).ToString().Trim().Length == 0 &&
               ((ctlZoneParametrable) this.Panel2.Controls["Zp_" + num1.ToString()]).Text.Trim().Length > 0 ||
               p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-                (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-                (Enum) new eCleSysRegistre_Ressource?(key1)).ToString().Trim().Length > 0 &&
+                new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+                new eCleSysRegistre_Ressource?(key1)).ToString().Trim().Length > 0 &&
               ((ctlZoneParametrable) this.Panel2.Controls["Zp_" + num1.ToString()]).Text.Trim().Length == 0)
             this.Reset_Colonne_Registre();
           // Type of zone n is at key value 15 + n (zone 1 → 16, zone 10 → 25). It is read here
@@ -808,43 +808,43 @@ namespace DirectPlanning.WinLayer
               ((ctlZoneParametrable) this.Panel2.Controls["Zp_" + num1.ToString()])
               .TransformationZoneParametrable(
                 (long) p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General,
-                  (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-                  (Enum) new eCleSysRegistre_Ressource?(key2))));
+                  new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+                  new eCleSysRegistre_Ressource?(key2))));
           checked { ++num1; }
         } while (num1 <= 10);
 
         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER,
-          (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO),
-          (Enum) new eCleSysRegistre_AttibutionCouleur?(eCleSysRegistre_AttibutionCouleur.FAMILLE_MACHINE),
-          (object) this.chk_Couleur_Auto_Famille.Checked);
+          new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO),
+          new eCleSysRegistre_AttibutionCouleur?(eCleSysRegistre_AttibutionCouleur.FAMILLE_MACHINE),
+          this.chk_Couleur_Auto_Famille.Checked);
         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER,
-          (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO),
-          (Enum) new eCleSysRegistre_AttibutionCouleur?(eCleSysRegistre_AttibutionCouleur.MACHINE),
-          (object) this.chk_Couleur_Auto_Ressource.Checked);
+          new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO),
+          new eCleSysRegistre_AttibutionCouleur?(eCleSysRegistre_AttibutionCouleur.MACHINE),
+          this.chk_Couleur_Auto_Ressource.Checked);
         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER,
-          (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-          (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.NOM),
-          (object) this.txt_Nom_Ressource.BoxText);
+          new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+          new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.NOM),
+          this.txt_Nom_Ressource.BoxText);
         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER,
-          (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-          (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.IDENTIFIANT),
-          (object) this.txt_Identifiant_Ressource.BoxText);
+          new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+          new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.IDENTIFIANT),
+          this.txt_Identifiant_Ressource.BoxText);
         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER,
-          (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-          (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.DESIGNATION),
-          (object) this.txt_Designation_Ressource.BoxText);
+          new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+          new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.DESIGNATION),
+          this.txt_Designation_Ressource.BoxText);
         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER,
-          (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-          (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_SECTION_NOM),
-          (object) this.txt_Nom_Famille.BoxText);
+          new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+          new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_SECTION_NOM),
+          this.txt_Nom_Famille.BoxText);
         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER,
-          (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-          (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_SECTION_IDENTIFIANT),
-          (object) this.txt_Identifiant_Famille.BoxText);
+          new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+          new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_SECTION_IDENTIFIANT),
+          this.txt_Identifiant_Famille.BoxText);
         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER,
-          (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
-          (Enum) new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_SECTION_DESIGNATION),
-          (object) this.txt_Designation_Famille.BoxText);
+          new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.RESSOURCE),
+          new eCleSysRegistre_Ressource?(eCleSysRegistre_Ressource.MACHINE_SECTION_DESIGNATION),
+          this.txt_Designation_Famille.BoxText);
         // Zone names are stored trimmed, so a name of only spaces is saved as empty and counts as
         // a removed zone on the next save.
         int num2 = 1;
@@ -853,13 +853,13 @@ namespace DirectPlanning.WinLayer
           eCleSysRegistre_Ressource cleSysRegistreRessource1 = (eCleSysRegistre_Ressource) (6 + num2 - 1);
           eCleSysRegistre_Ressource cleSysRegistreRessource2 = (eCleSysRegistre_Ressource) (16 + num2 - 1);
           p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
-            (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-            (Enum) new eCleSysRegistre_Ressource?(cleSysRegistreRessource1),
-            (object) ((ctlZoneParametrable) this.Panel2.Controls["Zp_" + num2.ToString()]).Text.Trim());
+            new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+            new eCleSysRegistre_Ressource?(cleSysRegistreRessource1),
+            ((ctlZoneParametrable)this.Panel2.Controls["Zp_" + num2.ToString()]).Text.Trim());
           p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.General,
-            (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
-            (Enum) new eCleSysRegistre_Ressource?(cleSysRegistreRessource2),
-            (object) (long) ((ctlZoneParametrable) this.Panel2.Controls["Zp_" + num2.ToString()])
+            new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.SC_General_ZonesDefaut),
+            new eCleSysRegistre_Ressource?(cleSysRegistreRessource2),
+            (long)((ctlZoneParametrable)this.Panel2.Controls["Zp_" + num2.ToString()])
               .TypeDeZone);
           checked { ++num2; }
         } while (num2 <= 10);
@@ -867,13 +867,13 @@ namespace DirectPlanning.WinLayer
         // Both flags are written even when their panel is hidden, so a non-machine planning writes
         // back the values it loaded.
         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER,
-          (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO),
-          (Enum) new eCleSysRegistre_AttibutionCouleur?(eCleSysRegistre_AttibutionCouleur.UNITE_OEUVRE),
-          (object) this.chk_Unite_Oeuvre.Checked);
+          new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO),
+          new eCleSysRegistre_AttibutionCouleur?(eCleSysRegistre_AttibutionCouleur.UNITE_OEUVRE),
+          this.chk_Unite_Oeuvre.Checked);
         p_oPlanning.SysRegistre.Set_Valeur_Registre(eChapitreSysRegistre.USER,
-          (Enum) new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO),
-          (Enum) new eCleSysRegistre_AttibutionCouleur?(eCleSysRegistre_AttibutionCouleur.OPERATION),
-          (object) this.chk_Operation.Checked);
+          new eSousChapitreSysRegistre_General?(eSousChapitreSysRegistre_General.ATTRIBUTION_COULEUR_AUTO),
+          new eCleSysRegistre_AttibutionCouleur?(eCleSysRegistre_AttibutionCouleur.OPERATION),
+          this.chk_Operation.Checked);
       }
       catch (Exception ex)
       {
@@ -922,7 +922,7 @@ namespace DirectPlanning.WinLayer
     {
       if (this.txt_Nom_Ressource.BoxText.Trim().Length == 0)
       {
-        MessageBox.Show((IWin32Window) this.Formulaire_Conteneur,
+        MessageBox.Show(this.Formulaire_Conteneur,
           this.Bag.Local.GetText(Asy.Id_Res, "_#1276", "Le nom de la ressource doit être renseigné"),
           "DirectPlanning : " + this.Bag.Local.GetText(Asy.Id_Res, "_#1277", "Contrôle de validation"),
           MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -931,7 +931,7 @@ namespace DirectPlanning.WinLayer
 
       if (this.txt_Nom_Famille.BoxText.Trim().Length == 0)
       {
-        MessageBox.Show((IWin32Window) this.Formulaire_Conteneur,
+        MessageBox.Show(this.Formulaire_Conteneur,
           this.Bag.Local.GetText(Asy.Id_Res, "_#1278", "Le nom de la famille doit être renseigné"),
           "DirectPlanning : " + this.Bag.Local.GetText(Asy.Id_Res, "_#1277", "Contrôle de validation"),
           MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -1049,7 +1049,7 @@ namespace DirectPlanning.WinLayer
       if (this._eChapitreSauvegarde == null || this._eSousChapitreSauvegarde == null || this._eCleSauvegarde == null)
         return;
       p_oPlanning.SysRegistre.Set_Valeur_Registre((eChapitreSysRegistre) this._eChapitreSauvegarde,
-        this._eSousChapitreSauvegarde, this._eCleSauvegarde, (object) p_tab);
+        this._eSousChapitreSauvegarde, this._eCleSauvegarde, p_tab);
     }
 
     /// <summary>
