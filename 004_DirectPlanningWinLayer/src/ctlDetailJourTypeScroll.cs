@@ -486,8 +486,8 @@ namespace DirectPlanning.WinLayer
             // since two rows are shown at a time.
             var nbPauses = 0;
             //  Init des heures de faction
-            dte_Debut_Faction.BoxDate = (DateTime)dte_Debut_Faction.MinDate.AddTicks(_claGestionDetail.DP_HEURE_DEBUT_FACTION.Ticks);
-            dte_Fin_Faction.BoxDate = (DateTime)dte_Fin_Faction.MinDate.AddTicks(_claGestionDetail.DP_HEURE_FIN_FACTION.Ticks);
+            dte_Debut_Faction.BoxDate = dte_Debut_Faction.MinDate.AddTicks(_claGestionDetail.DP_HEURE_DEBUT_FACTION.Ticks);
+            dte_Fin_Faction.BoxDate = dte_Fin_Faction.MinDate.AddTicks(_claGestionDetail.DP_HEURE_FIN_FACTION.Ticks);
 
             // Initialisation des controles de pause
             if (_claGestionDetail.Enregistrement.FLAG_PAUSE_1_ACTIVE == false)
@@ -613,7 +613,7 @@ namespace DirectPlanning.WinLayer
             {
                 case (byte)DirectPlanning.eFaction.Jour:
                     {
-                        if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum)eSousChapitreSysRegistre_General.TYPE_TRAVAIL, (Enum)ecleSysRegistre_Calendrier.COEF_JOURNALIER_PONDERE) == true)
+                        if ((bool)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.TYPE_TRAVAIL, ecleSysRegistre_Calendrier.COEF_JOURNALIER_PONDERE) == true)
                         {
                             lbl_Nom_Faction.Text = _oBag.Local.GetText(Asy.Id_Res, "_#2970", "Faction de jour");
                         }
@@ -1008,7 +1008,7 @@ namespace DirectPlanning.WinLayer
                                 p_Ctl.BoxBackColor = Color.LightSalmon;
                                 Control tmpCtl = p_Ctl;
                                 // %1 is this pause's number and %2 is the next pause's number.
-                                f_Affiche_ToolTip(ref tmpCtl, _oBag.Local.GetText(Asy.Id_Res, "_#2995", "L'heure de fin de la pause %1 est supérieure à l'heure de début de la pause %2", ((Control)p_Ctl).Tag.ToString(), Convert.ToString((int)((Control)p_Ctl).Tag + 1)));
+                                f_Affiche_ToolTip(ref tmpCtl, _oBag.Local.GetText(Asy.Id_Res, "_#2995", "L'heure de fin de la pause %1 est supérieure à l'heure de début de la pause %2", p_Ctl.Tag.ToString(), Convert.ToString((int)p_Ctl.Tag + 1)));
                                 p_Ctl = (VSDateTimeBox)tmpCtl;
                                 return false;
                             }
