@@ -434,8 +434,7 @@ public class ctlDetailTacheNavigationBase : UserControl
 				p_oDonnesBouton.libeleMachine = _oBag.Local.GetText(Asy.Id_Res, "_#4086", "%1 tâches", p_oStructureItems.Count.ToString());
 				// default(Color) is the empty colour, not black. The panel colour is set
 				// explicitly just below.
-				var oDefaut = default(Color);
-				p_oDonnesBouton.couleur = oDefaut;
+				p_oDonnesBouton.couleur = default(Color);
 				// fond du panel
 
 				Panel1.BackColor = Color.FromArgb(255, 255, 250, 205);
