@@ -363,10 +363,10 @@ namespace DirectPlanning.WinLayer
 			_oPlanning = p_oPlanning;
 			_oClasseGestion = p_oDetail;
 
-			ctl_GroupeRessource.TitrePicker = _oBag.Local.GetText(Asy.Id_Res, "_#1338", "Liste de sélection des %1", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Cle_Libelle_Ressource));
-			ctl_Ressource.TitrePicker = _oBag.Local.GetText(Asy.Id_Res, "_#3238", "Liste de sélection des ressources '%1'", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Ressource_Libelle));
-			ctl_GroupeRessource.Label_Texte = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Cle_Libelle_Ressource);
-			ctl_Ressource.Label_Texte = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Ressource_Libelle);
+			ctl_GroupeRessource.TitrePicker = _oBag.Local.GetText(Asy.Id_Res, "_#1338", "Liste de sélection des %1", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.sch_Libelle, eCleSysRegistre_Ressource.Cle_Libelle_Ressource));
+			ctl_Ressource.TitrePicker = _oBag.Local.GetText(Asy.Id_Res, "_#3238", "Liste de sélection des ressources '%1'", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.sch_Libelle, eCleSysRegistre_Ressource.Ressource_Libelle));
+			ctl_GroupeRessource.Label_Texte = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.sch_Libelle, eCleSysRegistre_Ressource.Cle_Libelle_Ressource);
+			ctl_Ressource.Label_Texte = (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.sch_Libelle, eCleSysRegistre_Ressource.Ressource_Libelle);
 
             // When the group is not loaded, the picker keeps whatever code it already shows.
             // Actualise_Affichage clears it in that case instead.
@@ -384,8 +384,8 @@ namespace DirectPlanning.WinLayer
 
             txt_NomTache.BoxText = p_oDetail.Enregistrement.LIB_TACHE;
 
-			ctl_GroupeRessource.Label_Texte = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Cle_Libelle_Ressource);
-			ctl_Ressource.Label_Texte = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, (Enum) eSousChapitreSysRegistre_General.sch_Libelle, (Enum) eCleSysRegistre_Ressource.Ressource_Libelle);
+			ctl_GroupeRessource.Label_Texte = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.sch_Libelle, eCleSysRegistre_Ressource.Cle_Libelle_Ressource);
+			ctl_Ressource.Label_Texte = (string)p_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.sch_Libelle, eCleSysRegistre_Ressource.Ressource_Libelle);
 
             f_Actualise_Marqueurs();
             prg_Entete.Valeur_Minimum = 0;
