@@ -571,8 +571,7 @@ namespace DirectPlanning.WinLayer
 
 		private void btn_Recherche_Date_Click(object sender, EventArgs e)
 		{
-			var dtDate = f_RechercheDateEnSuivant();
-			_oClasseGestion.Date_Debut_Declaree = dtDate;
+			_oClasseGestion.Date_Debut_Declaree = f_RechercheDateEnSuivant();
 		}
 
 		private DateTime f_RechercheDateEnSuivant()
