@@ -171,7 +171,7 @@ namespace DirectPlanning.WinLayer
 			// Zero means the task has no remaining-time method. The registry default is then
 			// written onto the task itself, not only shown.
 			if ( p_oDetail.Methode_Calcul_Duree_Restante == 0 ) // Si pas défini alors défini dans la méthode du registre
-			    p_oDetail.Methode_Calcul_Duree_Restante = (short) _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.eTaches, (System.Enum) eSousChapitreSysRegistre_General.Taches, (System.Enum) eCleSysRegistre_Taches.eMethode_Calcul_Duree_Restant_Evaluer);
+			    p_oDetail.Methode_Calcul_Duree_Restante = (short) _oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.eTaches, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.eMethode_Calcul_Duree_Restant_Evaluer);
             // 0, 1 and 2 check the pointage, duration and end-time radios. Any other value leaves
             // the radios as they are.
             switch ( this._oClasseGestion.Methode_Saisie_Temps )
@@ -384,7 +384,7 @@ namespace DirectPlanning.WinLayer
 			this.prg_Realiser.Enabled = ! this.chk_Terminer.Checked & ! _blnReadOnly;
 
 			//Si le registre impose le pointage alors on ne peux modifier
-            if ( (bool) this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.eTaches, (System.Enum) eSousChapitreSysRegistre_General.Taches, (System.Enum) eCleSysRegistre_Taches.eImposer_Pointage) )
+            if ( (bool) this._oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.eTaches, eSousChapitreSysRegistre_General.Taches, eCleSysRegistre_Taches.eImposer_Pointage) )
 			{
 				// The registry rule that imposes pointage overrides the enabling done above, so it
 				// must stay after the switch and the locking block.
