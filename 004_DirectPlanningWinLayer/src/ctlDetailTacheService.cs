@@ -366,7 +366,7 @@ namespace DirectPlanning.WinLayer
 			pic_Verrou.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 
 			pic_Verrou.Image = Images.cadenas_ouvert24;
-			pic_Verrou.InitialImage = (System.Drawing.Image)Images.cadenas_ouvert24;
+			pic_Verrou.InitialImage = Images.cadenas_ouvert24;
 			pic_Verrou.Location = new System.Drawing.Point(959, 42);
 			pic_Verrou.Name = "pic_Verrou";
 			pic_Verrou.Size = new System.Drawing.Size(24, 24);
@@ -592,8 +592,7 @@ namespace DirectPlanning.WinLayer
 		{
 			get
 			{
-				bool result = false;
-				return result;
+				return false;
 			}
 		}
 
@@ -763,8 +762,7 @@ namespace DirectPlanning.WinLayer
 
 		public bool Sauvegarder(ClaAppPlanning p_oPlanning, claAppGestionTache p_oDetail)
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 
 		public void Verrouiller(bool p_blnVerrou)
