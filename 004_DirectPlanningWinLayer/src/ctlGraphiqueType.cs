@@ -368,7 +368,7 @@ namespace DirectPlanning.WinLayer
                 // the element type chosen above exactly; a long in a ChartValues<int> throws.
                 foreach (Object oValue in p_Values)
                 {
-                    ((IList)oValeurReturn).Add(oValue);
+                    oValeurReturn.Add(oValue);
                 }
             }
 
