@@ -315,7 +315,7 @@ namespace DirectPlanning.WinLayer
             {
                 case VSDateTimeBox w_dte:
                     DateTime w_Date = w_dte.BoxDate;
-                    _oValeur = w_Date == DateTime.MinValue && TypeZone == eNumTypeZone.etzNullableDatePicker ? (object)null : w_Date;
+                    _oValeur = w_Date == DateTime.MinValue && TypeZone == eNumTypeZone.etzNullableDatePicker ? null : w_Date;
                     break;
                 case VsCodeLibellePicker w_Picker:
                     _oValeur = w_Picker.GetCode();
