@@ -1042,7 +1042,7 @@ namespace DirectPlanning.WinLayer
             {
                 if (j < NbSubdivisions)
                 {
-                    QteSubdivision = (int)Math.Round(QuantitePrevue * (_oclaSubdivision.Subdivisions[j].Pourcent / (decimal)100));
+                    QteSubdivision = (int)Math.Round(QuantitePrevue * (_oclaSubdivision.Subdivisions[j].Pourcent / 100));
                     QtePR -= QteSubdivision;
                     if (p_intSubdivision == j)
                     {
@@ -1076,7 +1076,7 @@ namespace DirectPlanning.WinLayer
                 {
                     if (j < NbSubdivisions)
                     {
-                        QteSubdivision = (int)Math.Round(DureePrevue * (_oclaSubdivision.Subdivisions[j].Pourcent / (decimal)100));
+                        QteSubdivision = (int)Math.Round(DureePrevue * (_oclaSubdivision.Subdivisions[j].Pourcent / 100));
                         DureePR -= QteSubdivision;
                         if (p_intSubdivision == j)
                         {
