@@ -320,7 +320,7 @@ namespace DirectPlanning.WinLayer
 				}
 			}
 			
-			((Component) oFrm).Dispose();
+			oFrm.Dispose();
 			// Lets pending paint messages run after the dialog closes, before the next dialog or
 			// database call.
 			System.Windows.Forms.Application.DoEvents();
@@ -361,7 +361,7 @@ namespace DirectPlanning.WinLayer
 				}
 			}
 			
-			((Component) oFrm).Dispose();
+			oFrm.Dispose();
 			System.Windows.Forms.Application.DoEvents();
 			
 			return _LoginPasswordValide;
@@ -411,7 +411,7 @@ namespace DirectPlanning.WinLayer
 			}
 			
             // Fermeture des fenêtres des fenêtres de saisie du Login et Password
-			((Component) oFrm).Dispose();
+			oFrm.Dispose();
 			System.Windows.Forms.Application.DoEvents();
 			
 			// Fermeture de la base MASTER
@@ -728,7 +728,7 @@ namespace DirectPlanning.WinLayer
 			{
                 SetDefaultCursor();
 			}
-			((Component) oFrm).Dispose();
+			oFrm.Dispose();
 		}
 		
 		private void Bases_Supprimer()
@@ -752,10 +752,10 @@ namespace DirectPlanning.WinLayer
 			// The dialog answers Yes when its destroy button is clicked, No otherwise.
 			if (oFrm.ShowDialog(this) != DialogResult.Yes)
 			{
-				((Component) oFrm).Dispose();
+				oFrm.Dispose();
 			    return;
 			}
-			((Component) oFrm).Dispose();
+			oFrm.Dispose();
 			
 			//Message de confirmation, ATTENTION, destruction de base.
 			string Msg = _oLocal.GetText(Asy.Id_Res, "_#0211", "ATTENTION ! Etes-vous certain de vouloir DETRUIRE la base %1 ?", NomBase);
