@@ -1541,7 +1541,7 @@ namespace DirectPlanning.WinLayer
             XmlNode xmlAttribut;
             DateTime dtPaques = f_Calcul_Paques(p_intAnnee);
             xml = new XmlDocument();
-            xml.AppendChild((XmlNode)xml.CreateXmlDeclaration("1.0", "UTF-8", "yes"));
+            xml.AppendChild(xml.CreateXmlDeclaration("1.0", "UTF-8", "yes"));
 
             // Création de l'élément racine    
             xmlChild = xml.CreateNode(XmlNodeType.Element, "Holidays", "");
@@ -1805,7 +1805,7 @@ namespace DirectPlanning.WinLayer
             XmlNode xmlElement;
             XmlNode xmlAttribut;
             xml = new XmlDocument();
-            xml.AppendChild((XmlNode)xml.CreateXmlDeclaration("1.0", "UTF-8", "yes"));
+            xml.AppendChild(xml.CreateXmlDeclaration("1.0", "UTF-8", "yes"));
 
             // Création de l'élément racine    
             xmlChild = xml.CreateNode(XmlNodeType.Element, "Holidays", "");
