@@ -82,7 +82,7 @@ public partial class frmCalendrierRessouces : Form
     if (_oPlanning.Type_Planning == eTypePlanning.eOrdonnancement)
       tsb_Selection_Machine.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3045", "Sélection machine");
     else
-      tsb_Selection_Machine.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3240", "Sélection des ressources '%1'", (string)(object)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.DEFINITION));
+      tsb_Selection_Machine.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3240", "Sélection des ressources '%1'", (string)_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.RESSOURCE, eCleSysRegistre_Ressource.DEFINITION));
     tsb_Selection_Periode.Text = _oBag.Local.GetText(Asy.Id_Res, "_#3046", "Sélection période");
     tsb_Jours_Type.Text = _oBag.Local.GetText(Asy.Id_Res, "_#2631", "Jours types");
     tsb_Semaines_Type.Text = _oBag.Local.GetText(Asy.Id_Res, "_#2632", "Semaines types");
