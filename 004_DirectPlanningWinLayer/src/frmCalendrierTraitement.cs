@@ -1616,7 +1616,7 @@ namespace DirectPlanning.WinLayer
 			//' faire formulaire de sélection de semaines type
 			semaineAnnuelle = new claAppGestionSemaine(_oBag, _oPlanning);
 			if ((fm_SelectSemaineType(true))) {
-				if ((semaineAnnuelle.Charger((object)_strCodeSemaineAnnuelleSelectionner))) {
+				if ((semaineAnnuelle.Charger(_strCodeSemaineAnnuelleSelectionner))) {
                     lbl_SemaineTypeAnnuelle.Text = semaineAnnuelle.Enregistrement.LIB_SEMAINE_TYPE;
 					lbl_SemaineTypeAnnuelle.BackColor = System.Drawing.SystemColors.Window;
 				} else {
@@ -1636,7 +1636,7 @@ namespace DirectPlanning.WinLayer
 			semaineHebdo = new claAppGestionSemaine(_oBag, _oPlanning);
 			semaineHebdo.Lecture_Seule = true;
 			if ((fm_SelectSemaineType(false))) {
-				if ((semaineHebdo.Charger((object)_strCodeSemaineSelectionner))) {
+				if ((semaineHebdo.Charger(_strCodeSemaineSelectionner))) {
                     lbl_SemaineTypeHebdo.Text = semaineHebdo.Enregistrement.LIB_SEMAINE_TYPE;
 					lbl_SemaineTypeHebdo.BackColor = System.Drawing.SystemColors.Window;
 				} else {
@@ -1656,7 +1656,7 @@ namespace DirectPlanning.WinLayer
 			// fm_SelectJourType returns true even after Cancel, so the label is reloaded from the
 			// current code either way.
 			if ((fm_SelectJourType())) {
-				if ((gestionJours.Charger((object)_strCodeJourSelectionner))) {
+				if ((gestionJours.Charger(_strCodeJourSelectionner))) {
                     lbl_JourType.Text = gestionJours.Enregistrement.LIB_JOUR_TYPE;
 					lbl_JourType.BackColor = System.Drawing.SystemColors.Window;
 				} else {
@@ -2037,7 +2037,7 @@ namespace DirectPlanning.WinLayer
                 if (calendrier.calendrier.Trim().Length == 0)
                 {
                 }
-                else if ((!cal.Charger((object)calendrier.calendrier)))
+                else if ((!cal.Charger(calendrier.calendrier)))
                 {
                     v_strErreurIndex = calendrier.keyRessource + "/" + calendrier.libelleRessource;
                     if (!v_Erreurs.ContainsKey(v_strErreurIndex))
@@ -2111,7 +2111,7 @@ namespace DirectPlanning.WinLayer
                 if (calendrier.calendrier.Trim().Length == 0)
                 {
                 }
-                else if ((!cal.Charger((object)calendrier.calendrier)))
+                else if ((!cal.Charger(calendrier.calendrier)))
                 {
                     v_strErreurIndex = calendrier.keyRessource + "/" + calendrier.libelleRessource;
                     if (!v_Erreurs.ContainsKey(v_strErreurIndex))
@@ -2211,7 +2211,7 @@ namespace DirectPlanning.WinLayer
                 if (calendrier.calendrier.Trim().Length == 0)
                 {
                 }
-                else if ((!cal.Charger((object)calendrier.calendrier)))
+                else if ((!cal.Charger(calendrier.calendrier)))
                 {
                     v_strErreurIndex = calendrier.keyRessource + "/" + calendrier.libelleRessource;
                     if (!v_Erreurs.ContainsKey(v_strErreurIndex))
@@ -2289,7 +2289,7 @@ namespace DirectPlanning.WinLayer
                 if (calendrier.calendrier.Trim().Length == 0)
                 {
                 }
-                else if ((!cal.Charger((object)calendrier.calendrier)))
+                else if ((!cal.Charger(calendrier.calendrier)))
                 {
                     v_strErreurIndex = calendrier.keyRessource + "/" + calendrier.libelleRessource;
                     if (!v_Erreurs.ContainsKey(v_strErreurIndex))
@@ -2389,7 +2389,7 @@ namespace DirectPlanning.WinLayer
                 if (calendrier.calendrier.Trim().Length == 0)
                 {
                 }
-                else if ((!cal.Charger((object)calendrier.calendrier)))
+                else if ((!cal.Charger(calendrier.calendrier)))
                 {
                     v_strErreurIndex = calendrier.keyRessource;
                     v_sErreur = _oBag.Local.GetText(Conversions.ToInteger(My.Resources.Resources.ID_RES), "_#1480", "Le calendrier %1 n\'a pas été trouvé", new string[] { calendrier.calendrier });
@@ -2537,7 +2537,7 @@ namespace DirectPlanning.WinLayer
                 if (calendrier.calendrier.Trim().Length == 0)
                 {
                 }
-                else if ((!cal.Charger((object)calendrier.calendrier)))
+                else if ((!cal.Charger(calendrier.calendrier)))
                 {
                     string v_strErreurIndex = calendrier.keyRessource + "/" + calendrier.libelleRessource;
                     if (!v_Erreurs.ContainsKey(v_strErreurIndex))
@@ -2659,7 +2659,7 @@ namespace DirectPlanning.WinLayer
                 if (calendrier.calendrier.Trim().Length == 0)
                 {
                 }
-                else if ((!cal.Charger((object)calendrier.calendrier)))
+                else if ((!cal.Charger(calendrier.calendrier)))
                 {
                     v_strErreurIndex = calendrier.calendrier + "/" + calendrier.keyRessource;
                     if (!v_Erreurs.ContainsKey(v_strErreurIndex))
@@ -2840,7 +2840,7 @@ namespace DirectPlanning.WinLayer
                 if (calendrier.calendrier.Trim().Length == 0)
                 {
                 }
-                else if ((!cal.Charger((object)calendrier.calendrier)))
+                else if ((!cal.Charger(calendrier.calendrier)))
                 {
                     v_strErreurIndex = calendrier.calendrier + "/" + calendrier.keyRessource;
                     if (!v_Erreurs.ContainsKey(v_strErreurIndex))
@@ -3179,8 +3179,7 @@ namespace DirectPlanning.WinLayer
                 {
                     // A row that fails to copy is shown in a message box and left out of the
                     // rebuilt table. The loop carries on with the next row.
-                    string erreur = ex.Message;
-                    Interaction.MsgBox(erreur, MsgBoxStyle.OkOnly, null);
+                    Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
                 }
             }
 
@@ -3305,7 +3304,7 @@ namespace DirectPlanning.WinLayer
                         // later by code.
                         if (_CollectionCalendriers[r.COD_CALENDRIER] == null){
                             cal = new claAppGestionCalendrier(_oBag, _oPlanning);
-                            cal.Charger((object)r.COD_CALENDRIER);
+                            cal.Charger(r.COD_CALENDRIER);
                             _CollectionCalendriers.Add(cal);                            
                         }
                     }
