@@ -262,8 +262,7 @@ namespace DirectPlanning.WinLayer
         private void f_Message_Court(string p_strMessage, string p_strTitre, MessageBoxButtons p_Boutons,
             MessageBoxIcon p_Icon, AppGestionArg p_Args)
         {
-            var oRetour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon);
-            p_Args.Retour = oRetour;
+            p_Args.Retour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon);
         }
     }
 }
