@@ -477,7 +477,7 @@ namespace DirectPlanning.WinLayer
 			if (_olstConfigControles.ContainsKey(p_index + 1))
 			{
 				//le controle existe deja
-				if (!this.f_AfficheControle(p_index + 1, (ctlConfigEntite)null))
+				if (!this.f_AfficheControle(p_index + 1, null))
 				{
 					return false;
 				}
@@ -740,14 +740,14 @@ namespace DirectPlanning.WinLayer
 			// flag follows the entity it belonged to.
 			bool blnBoost1 = oControleSource.getCouleur_Auto_Entite();
 			bool blnBoost2 = oControleDest.getCouleur_Auto_Entite();
-			oClasseGes1 = (claAppGestionConfigEntite)oControleSource.ClasseGestion;
+			oClasseGes1 = oControleSource.ClasseGestion;
 			// Both management objects are copied before either is pasted, so neither side
 			// overwrites the other before it has been read.
 			oControleDest.ClasseGestion.Copier(ref oClasseGes1);
-			oClasseGes2 = (claAppGestionConfigEntite)oControleDest.ClasseGestion;
+			oClasseGes2 = oControleDest.ClasseGestion;
 			oControleSource.ClasseGestion.Copier(ref oClasseGes2);
 
-			if (!((claAppGestionRoot)oControleDest.ClasseGestion).EstCharger)
+			if (!oControleDest.ClasseGestion.EstCharger)
 			{
 				oControleDest.ClasseGestion.Ajouter(oControleDest.Numero);
 			}
@@ -755,7 +755,7 @@ namespace DirectPlanning.WinLayer
 			oControleDest.ClasseGestion.Coller();
 
 			//on sauvegarde la dest
-			if (!((claAppGestionRoot)oControleSource.ClasseGestion).EstCharger)
+			if (!oControleSource.ClasseGestion.EstCharger)
 			{
 				oControleSource.ClasseGestion.Ajouter(oControleSource.Numero);
 			}
@@ -1227,8 +1227,7 @@ namespace DirectPlanning.WinLayer
 
 		private void f_Message_Court(string p_strMessage, string p_strTitre, MessageBoxButtons p_Boutons, MessageBoxIcon p_Icon, AppGestionArg p_Args)
 		{
-			var enRetour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon);
-			p_Args.Retour = enRetour;
+			p_Args.Retour = MessageBox.Show(this, p_strMessage, p_strTitre, p_Boutons, p_Icon);
 		}
 
 		private void frmConfigEntites_FormClosing(object sender, FormClosingEventArgs e)
