@@ -49,7 +49,7 @@ namespace DirectPlanning.WinLayer
       this.grf_Liste.Size = new Size(663, 24);
       this.gri_Liste.Location = new Point(0, 80);
       this.gri_Liste.Size = new Size(663, 286);
-      this.pan_Haut.Controls.Add((Control) this.lbl_Description);
+      this.pan_Haut.Controls.Add(this.lbl_Description);
       this.pan_Haut.Dock = DockStyle.Top;
       this.pan_Haut.Location = new Point(0, 27);
       this.pan_Haut.Name = "pan_Haut";
@@ -63,17 +63,17 @@ namespace DirectPlanning.WinLayer
       this.lbl_Description.Text = "Label1";
       this.AutoScaleDimensions = new SizeF(6f, 13f);
       this.ClientSize = new Size(663, 428);
-      this.Controls.Add((Control) this.pan_Haut);
+      this.Controls.Add(this.pan_Haut);
       this.FormBorderStyle = FormBorderStyle.FixedDialog;
       this.Icon = (Icon) componentResourceManager.GetObject("$this.Icon");
       this.MaximizeBox = false;
       this.MinimizeBox = false;
       this.Name = nameof (frmConfigListeDonneesRef);
       this.ShowIcon = true;
-      this.Controls.SetChildIndex((Control) this.pan_Haut, 0);
-      this.Controls.SetChildIndex((Control) this.pan_Bas, 0);
-      this.Controls.SetChildIndex((Control) this.grf_Liste, 0);
-      this.Controls.SetChildIndex((Control) this.gri_Liste, 0);
+      this.Controls.SetChildIndex(this.pan_Haut, 0);
+      this.Controls.SetChildIndex(this.pan_Bas, 0);
+      this.Controls.SetChildIndex(this.grf_Liste, 0);
+      this.Controls.SetChildIndex(this.gri_Liste, 0);
       this.pan_Bas.ResumeLayout(false);
       this.gri_Liste.EndInit();
       this.pan_Haut.ResumeLayout(false);
@@ -108,7 +108,7 @@ namespace DirectPlanning.WinLayer
       this.ts_btn_Liste_Dupliquer.Visible = false;
       this.Formulaire_Localiser();
       this.Formulaire_Liste_Charger();
-      this.Formulaire_Raffraichir_Liste((object) null);
+      this.Formulaire_Raffraichir_Liste(null);
       this.Grille_Filtrer_Liste();
       // Must run after the refresh and filter steps, because Formulaire_Raffraichir_Liste
       // re-enables Up and Down whenever the list has rows.
@@ -136,9 +136,9 @@ namespace DirectPlanning.WinLayer
       // The menu is rebuilt on every refresh with only new, modify and delete. Duplicate is never
       // offered here.
       this.ts_popr_Liste.Items.Clear();
-      this.ts_popr_Liste.Items.Add((ToolStripItem) this.ts_pop_Liste_Nouveau);
-      this.ts_popr_Liste.Items.Add((ToolStripItem) this.ts_pop_Liste_Modifier);
-      this.ts_popr_Liste.Items.Add((ToolStripItem) this.ts_pop_Liste_Supprimer);
+      this.ts_popr_Liste.Items.Add(this.ts_pop_Liste_Nouveau);
+      this.ts_popr_Liste.Items.Add(this.ts_pop_Liste_Modifier);
+      this.ts_popr_Liste.Items.Add(this.ts_pop_Liste_Supprimer);
     }
 
     private void Formulaire_Agencer()
@@ -256,7 +256,7 @@ namespace DirectPlanning.WinLayer
           ++index;
         }
         this.gri_Liste.TableStyles.Add(table);
-        table.GridColumnStyles.AddRange((DataGridColumnStyle[]) dataGridTextBoxColumnArray);
+        table.GridColumnStyles.AddRange(dataGridTextBoxColumnArray);
         table.GridLineStyle = DataGridLineStyle.None;
         // The style only applies if this matches the table name of the bound DataView's table.
         table.MappingName = this._oPlanning.dsDonneesReference.CONFIG_DONNEE_REF.TableName;
@@ -292,10 +292,10 @@ namespace DirectPlanning.WinLayer
     private void DonneeRef_Charger_Liste()
     {
       this._dv_Liste = new DataView();
-      this._dv_Liste.Table = (DataTable) this._oPlanning.dsDonneesReference.CONFIG_DONNEE_REF;
+      this._dv_Liste.Table = this._oPlanning.dsDonneesReference.CONFIG_DONNEE_REF;
       // Rows are shown in ORDRE order, the value displayed in the "#" column.
       this._dv_Liste.Sort = this._oPlanning.dsDonneesReference.CONFIG_DONNEE_REF.ORDREColumn.ColumnName;
-      this.gri_Liste.DataSource = (object) this._dv_Liste;
+      this.gri_Liste.DataSource = this._dv_Liste;
       this.gri_Liste.DataMember = "";
       this.grf_Liste.DataGrid = this.gri_Liste;
     }
@@ -359,16 +359,16 @@ namespace DirectPlanning.WinLayer
 
     protected override void Action_Nouveau()
     {
-      frmConfigDonneeRef frmConfigDonneeRef = new frmConfigDonneeRef(this._oBag, this._oPlanning, (frmListeRoot) this);
+      frmConfigDonneeRef frmConfigDonneeRef = new frmConfigDonneeRef(this._oBag, this._oPlanning, this);
       frmConfigDonneeRef.Formulaire_Configurer(eModeSaisie.Ajout, -1);
-      if (frmConfigDonneeRef.ShowDialog((IWin32Window) this) == DialogResult.OK)
+      if (frmConfigDonneeRef.ShowDialog(this) == DialogResult.OK)
         this._SaisieEnregistree = true;
       frmConfigDonneeRef.Dispose();
     }
 
     protected override void Action_Modifier(bool p_Dupliquer)
     {
-      frmConfigDonneeRef frmConfigDonneeRef = new frmConfigDonneeRef(this._oBag, this._oPlanning, (frmListeRoot) this);
+      frmConfigDonneeRef frmConfigDonneeRef = new frmConfigDonneeRef(this._oBag, this._oPlanning, this);
       if (this.gri_Liste.CurrentRowIndex == -1)
         return;
       // CurrentRowIndex indexes _dv_Liste directly, which holds because the grid is bound to that
@@ -381,10 +381,10 @@ namespace DirectPlanning.WinLayer
         frmConfigDonneeRef.Formulaire_Configurer(eModeSaisie.Duplication, Conversions.ToShort(obj));
       else
         frmConfigDonneeRef.Formulaire_Configurer(eModeSaisie.Modification, Conversions.ToShort(obj));
-      if (frmConfigDonneeRef.ShowDialog((IWin32Window) this) == DialogResult.OK)
+      if (frmConfigDonneeRef.ShowDialog(this) == DialogResult.OK)
         this._SaisieEnregistree = true;
       frmConfigDonneeRef.Dispose();
-      frmConfigDonneeRef = (frmConfigDonneeRef) null;
+      frmConfigDonneeRef = null;
       // Repaints the grid so changes made through the dialog to the shared table become visible.
       this.gri_Liste.Refresh();
     }
@@ -422,9 +422,9 @@ namespace DirectPlanning.WinLayer
       AppGestionArg p_Args)
     {
       if (this.Visible)
-        p_Args.Retour = MessageBox.Show((IWin32Window) this, p_strMessage, "DirectPlanning : " + p_strTitre, p_Boutons, p_Icon);
+        p_Args.Retour = MessageBox.Show(this, p_strMessage, "DirectPlanning : " + p_strTitre, p_Boutons, p_Icon);
       else
-        p_Args.Retour = MessageBox.Show((IWin32Window) Application.OpenForms[0], p_strMessage, "DirectPlanning : " + p_strTitre, p_Boutons, p_Icon);
+        p_Args.Retour = MessageBox.Show(Application.OpenForms[0], p_strMessage, "DirectPlanning : " + p_strTitre, p_Boutons, p_Icon);
     }
   }
 }
