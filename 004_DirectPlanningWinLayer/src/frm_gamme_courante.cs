@@ -143,7 +143,7 @@ namespace DirectPlanning.WinLayer
         /// come from f_Agrandit_Fenetre_Cursor; mouse-up handlers and f_Signale_Position_Fenetre
         /// reset it to -1.
         /// </summary>
-        private short w_shtDim = (short)-1;
+        private short w_shtDim = -1;
 
         [System.Diagnostics.DebuggerNonUserCode]
         protected override void Dispose(bool disposing)
@@ -294,7 +294,7 @@ namespace DirectPlanning.WinLayer
             // 
             this.pic_Titre_Bascule.BackColor = SystemColors.GradientActiveCaption;
             this.pic_Titre_Bascule.BackgroundImageLayout = ImageLayout.None;
-            this.pic_Titre_Bascule.Image = (Image)My.Resources.Images.gamme_16;
+            this.pic_Titre_Bascule.Image = My.Resources.Images.gamme_16;
             this.pic_Titre_Bascule.Location = new Point(0, 8);
             this.pic_Titre_Bascule.Margin = new Padding(0, 3, 3, 3);
             this.pic_Titre_Bascule.Name = "pic_Titre_Bascule";
@@ -326,7 +326,7 @@ namespace DirectPlanning.WinLayer
             // pic_Titre_Voir
             // 
             this.pic_Titre_Voir.BackgroundImageLayout = ImageLayout.None;
-            this.pic_Titre_Voir.Image = (Image)My.Resources.Images.fleche_bas_16;
+            this.pic_Titre_Voir.Image = My.Resources.Images.fleche_bas_16;
             this.pic_Titre_Voir.Location = new Point(208, 8);
             this.pic_Titre_Voir.Margin = new Padding(0, 3, 3, 3);
             this.pic_Titre_Voir.Name = "pic_Titre_Voir";
@@ -388,7 +388,7 @@ namespace DirectPlanning.WinLayer
             // 
             // tsb_Evidence
             // 
-            this.tsb_Evidence.Image = (Image)My.Resources.Images.evidence_16;
+            this.tsb_Evidence.Image = My.Resources.Images.evidence_16;
             this.tsb_Evidence.ImageTransparentColor = Color.Magenta;
             this.tsb_Evidence.Name = "tsb_Evidence";
             this.tsb_Evidence.Size = new Size(132, 22);
@@ -401,7 +401,7 @@ namespace DirectPlanning.WinLayer
             // 
             // tsb_Filtrer
             // 
-            this.tsb_Filtrer.Image = (Image)My.Resources.Images.filtre_16;
+            this.tsb_Filtrer.Image = My.Resources.Images.filtre_16;
             this.tsb_Filtrer.ImageTransparentColor = Color.Magenta;
             this.tsb_Filtrer.Name = "tsb_Filtrer";
             this.tsb_Filtrer.Size = new Size(61, 22);
@@ -415,7 +415,7 @@ namespace DirectPlanning.WinLayer
             // tsb_Premier
             // 
             this.tsb_Premier.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            this.tsb_Premier.Image = (Image)My.Resources.Images.fleche_cercle_precedent_16;
+            this.tsb_Premier.Image = My.Resources.Images.fleche_cercle_precedent_16;
             this.tsb_Premier.ImageTransparentColor = Color.Magenta;
             this.tsb_Premier.Name = "tsb_Premier";
             this.tsb_Premier.Size = new Size(24, 22);
@@ -424,7 +424,7 @@ namespace DirectPlanning.WinLayer
             // tsb_Precedent
             // 
             this.tsb_Precedent.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            this.tsb_Precedent.Image = (Image)My.Resources.Images.fleche_cercle_gauche_16;
+            this.tsb_Precedent.Image = My.Resources.Images.fleche_cercle_gauche_16;
             this.tsb_Precedent.ImageTransparentColor = Color.Magenta;
             this.tsb_Precedent.Name = "tsb_Precedent";
             this.tsb_Precedent.Size = new Size(24, 22);
@@ -433,7 +433,7 @@ namespace DirectPlanning.WinLayer
             // tsb_Suivant
             // 
             this.tsb_Suivant.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            this.tsb_Suivant.Image = (Image)My.Resources.Images.fleche_cercle_droit_16;
+            this.tsb_Suivant.Image = My.Resources.Images.fleche_cercle_droit_16;
             this.tsb_Suivant.ImageTransparentColor = Color.Magenta;
             this.tsb_Suivant.Name = "tsb_Suivant";
             this.tsb_Suivant.Size = new Size(24, 22);
@@ -442,7 +442,7 @@ namespace DirectPlanning.WinLayer
             // tsb_Dernier
             // 
             this.tsb_Dernier.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            this.tsb_Dernier.Image = (Image)My.Resources.Images.fleche_cercle_suivant_16;
+            this.tsb_Dernier.Image = My.Resources.Images.fleche_cercle_suivant_16;
             this.tsb_Dernier.ImageTransparentColor = Color.Magenta;
             this.tsb_Dernier.Name = "tsb_Dernier";
             this.tsb_Dernier.Size = new Size(24, 22);
@@ -477,8 +477,8 @@ namespace DirectPlanning.WinLayer
             this.gri_Gamme.BreakSumPrinted = false;
             this.gri_Gamme.CellBorderStyle = DataGridViewCellBorderStyle.None;
             this.gri_Gamme.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.gri_Gamme.DataGridViewSumBar = (VSDataGridViewSumBar)null;
-            this.gri_Gamme.Datasource = (object)null;
+            this.gri_Gamme.DataGridViewSumBar = null;
+            this.gri_Gamme.Datasource = null;
             this.gri_Gamme.DisplayCopyOriginCell = false;
             this.gri_Gamme.Dock = DockStyle.Fill;
             this.gri_Gamme.DropAfterLineColor = Color.FromArgb(255, 0, 0);
@@ -486,7 +486,7 @@ namespace DirectPlanning.WinLayer
             this.gri_Gamme.EditMode = DataGridViewEditMode.EditProgrammatically;
             this.gri_Gamme.Export_Sum_Values = false;
             this.gri_Gamme.ExportZeroValueVisible = true;
-            this.gri_Gamme.FilterBar = (VSDataGridViewFilterBar)null;
+            this.gri_Gamme.FilterBar = null;
             this.gri_Gamme.FirstDisplayedScrollingRowIndex = -1;
             this.gri_Gamme.FrozenSeparationLineColor = Color.Blue;
             this.gri_Gamme.FrozenSeparationLineWidth = (short)2;
@@ -504,7 +504,7 @@ namespace DirectPlanning.WinLayer
             vsDataGridViewRowHeaderCell1.BorderStyle = DataGridViewCellBorderStyle.None;
             vsDataGridViewRowHeaderCell1.ErrorText = "";
             vsDataGridViewRowHeaderCell1.Style = dataGridViewCellStyle1;
-            vsDataGridViewRowHeaderCell1.Value = (object)null;
+            vsDataGridViewRowHeaderCell1.Value = null;
             vsDataGridViewRowHeaderCell1.ValueType = typeof(object);
             vsDataGridViewRow1.HeaderCell = vsDataGridViewRowHeaderCell1;
             this.gri_Gamme.RowTemplate = vsDataGridViewRow1;
@@ -543,7 +543,7 @@ namespace DirectPlanning.WinLayer
             this.HostWpf_Gamme.Size = new Size(524, 109);
             this.HostWpf_Gamme.TabIndex = 3;
             this.HostWpf_Gamme.Text = "ElementHost1";
-            this.HostWpf_Gamme.Child = (System.Windows.UIElement)null;
+            this.HostWpf_Gamme.Child = null;
             // 
             // frm_Gamme_Courante
             // 
@@ -589,11 +589,11 @@ namespace DirectPlanning.WinLayer
         {
             this.InitializeComponent();
             this._blnBasculeVoirPlus = true;
-            this._oBag = (claBag)null;
-            this._oPlanning = (ClaAppPlanning)null;
-            this._oTacheSource = (claAppGestionTache)null;
-            this._dsGamme = (DataSet)null;
-            this._dtGamme = (DataTable)null;
+            this._oBag = null;
+            this._oPlanning = null;
+            this._oTacheSource = null;
+            this._dsGamme = null;
+            this._dtGamme = null;
             this._dicLargeurCol = new Dictionary<string, int>();
             this.w_intHauteurMin = 122;
             this._blnSelectionEnCours = false;
@@ -616,7 +616,7 @@ namespace DirectPlanning.WinLayer
             // A display mode that fails to load leaves _oclaModeAffichage null. f_ConvertitNoeud
             // relies on it for node tooltips, colour and text.
             if (!this._oclaModeAffichage.Charger(frmMain.DefInstance.AffichageActif.Id_Mode_Affichage))
-                this._oclaModeAffichage = (claAppGestionModeAffichage)null;
+                this._oclaModeAffichage = null;
             this._oListeParam = new claAppListeParamTache(this._oBag, this._oPlanning);
             this._oListeParam.Initialiser();
             this._dt_Groupe = this._oListeParam.dsListeConfig.dtListeGroupe;
@@ -626,15 +626,15 @@ namespace DirectPlanning.WinLayer
             this.f_Grille_Generer_Dataset();
             this.Formulaire_Localiser();
             if (!this._blnVueSchema)
-                this.ActiveControl = (Control)this.pnl_Grille;
+                this.ActiveControl = this.pnl_Grille;
             else
-                this.ActiveControl = (Control)this.HostWpf_Gamme;
+                this.ActiveControl = this.HostWpf_Gamme;
             // Created once and kept so that f_Charge_Wpf and Fermer_Formulaire can unsubscribe
             // these exact instances.
             if (this._delClickWpf == null)
-                this._delClickWpf = (Delegate)new System.Windows.RoutedEventHandler((object _, System.Windows.RoutedEventArgs __) => this.ClickWpf());
+                this._delClickWpf = new System.Windows.RoutedEventHandler((object _, System.Windows.RoutedEventArgs __) => this.ClickWpf());
             if (this._delRightClickWpf == null)
-                this._delRightClickWpf = (Delegate)new System.Windows.RoutedEventHandler((object _, System.Windows.RoutedEventArgs __) => this.ClickWpf());
+                this._delRightClickWpf = new System.Windows.RoutedEventHandler((object _, System.Windows.RoutedEventArgs __) => this.ClickWpf());
         }
 
         /// <summary>
@@ -783,7 +783,7 @@ namespace DirectPlanning.WinLayer
                         this.Left = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X);
                         this.Width = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Largeur);
                         this.Height = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Hauteur);
-                        Form form = (Form)this;
+                        Form form = this;
                         // If the restored rectangle is not visible on any screen, the stored
                         // position is reinitialised and applied again.
                         if (!ScreenExtension.Formulaire_Visible_Ecran(ref form))
@@ -801,15 +801,15 @@ namespace DirectPlanning.WinLayer
                         this.Left = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X);
                         this.Width = 800;
                         this.Height = 350;
-                        Form form = (Form)this;
+                        Form form = this;
                         if (!ScreenExtension.Formulaire_Visible_Ecran(ref form))
                         {
                             // Fallback to the bottom-left corner of the primary working area. Only
                             // the position is stored; the 800×350 size is not written back here.
                             this.Top = Screen.PrimaryScreen.WorkingArea.Bottom - this.Height;
                             this.Left = Screen.PrimaryScreen.WorkingArea.Left;
-                            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, (object)this.Top);
-                            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X, (object)this.Left);
+                            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, this.Top);
+                            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X, this.Left);
                         }
                     }
                 }
@@ -819,7 +819,7 @@ namespace DirectPlanning.WinLayer
                     this.Left = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X);
                     this.Width = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Largeur);
                     this.Height = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Hauteur);
-                    Form form = (Form)this;
+                    Form form = this;
                     if (!ScreenExtension.Formulaire_Visible_Ecran(ref form))
                     {
                         this._oPlanning.Utilisateur_Courant.f_Reinitialise_Position_Fenetre_Gamme();
@@ -832,10 +832,10 @@ namespace DirectPlanning.WinLayer
             }
             else
             {
-                this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Largeur, (object)this.Width);
-                this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Hauteur, (object)this.Height);
-                this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Largeur, (object)800);
-                this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Hauteur, (object)350);
+                this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Largeur, this.Width);
+                this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Hauteur, this.Height);
+                this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Largeur, 800);
+                this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Hauteur, 350);
                 if (this._blnVueSchema)
                 {
                     this.Width = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Largeur);
@@ -845,13 +845,13 @@ namespace DirectPlanning.WinLayer
                 this.Left = Screen.PrimaryScreen.WorkingArea.Left;
                 if (this._blnVueSchema)
                 {
-                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, (object)this.Top);
-                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X, (object)this.Left);
+                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, this.Top);
+                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X, this.Left);
                 }
                 else
                 {
-                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, (object)this.Top);
-                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X, (object)this.Left);
+                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, this.Top);
+                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X, this.Left);
                 }
             }
             // If the window was collapsed when it last closed, it starts collapsed. p_blnSauv is
@@ -863,10 +863,10 @@ namespace DirectPlanning.WinLayer
             {
                 this.HostWpf_Gamme.Visible = true;
                 this.gri_Gamme.Visible = false;
-                this.pic_Titre_Bascule.Image = (Image)My.Resources.Images.gamme_16;
+                this.pic_Titre_Bascule.Image = My.Resources.Images.gamme_16;
                 this._toolTip.RemoveAll();
-                this._toolTip.SetToolTip((Control)this.pic_Titre_Bascule, this._oBag.Local.GetText(Asy.Id_Res, "_#4119", "Cliquez pour basculer en mode visualisation par liste", new string[0]));
-                this._toolTip.SetToolTip((Control)this.lbl_Titre_Bascule, this._oBag.Local.GetText(Asy.Id_Res, "_#4119", "Cliquez pour basculer en mode visualisation par liste", new string[0]));
+                this._toolTip.SetToolTip(this.pic_Titre_Bascule, this._oBag.Local.GetText(Asy.Id_Res, "_#4119", "Cliquez pour basculer en mode visualisation par liste", new string[0]));
+                this._toolTip.SetToolTip(this.lbl_Titre_Bascule, this._oBag.Local.GetText(Asy.Id_Res, "_#4119", "Cliquez pour basculer en mode visualisation par liste", new string[0]));
                 // The graph only shows data once the WPF child has been created and given the
                 // routing.
                 this.f_Charge_Wpf(false);
@@ -877,12 +877,12 @@ namespace DirectPlanning.WinLayer
             {
                 this.HostWpf_Gamme.Visible = false;
                 this.gri_Gamme.Visible = true;
-                this.pic_Titre_Bascule.Image = (Image)My.Resources.Images.mode_liste_16;
+                this.pic_Titre_Bascule.Image = My.Resources.Images.mode_liste_16;
                 // List mode releases the WPF view from the host.
-                this.HostWpf_Gamme.Child = (System.Windows.UIElement)null;
+                this.HostWpf_Gamme.Child = null;
                 this._toolTip.RemoveAll();
-                this._toolTip.SetToolTip((Control)this.pic_Titre_Bascule, this._oBag.Local.GetText(Asy.Id_Res, "_#4121", "Cliquez pour basculer en mode visualisation de la gamme", new string[0]));
-                this._toolTip.SetToolTip((Control)this.lbl_Titre_Bascule, this._oBag.Local.GetText(Asy.Id_Res, "_#4121", "Cliquez pour basculer en mode visualisation de la gamme", new string[0]));
+                this._toolTip.SetToolTip(this.pic_Titre_Bascule, this._oBag.Local.GetText(Asy.Id_Res, "_#4121", "Cliquez pour basculer en mode visualisation de la gamme", new string[0]));
+                this._toolTip.SetToolTip(this.lbl_Titre_Bascule, this._oBag.Local.GetText(Asy.Id_Res, "_#4121", "Cliquez pour basculer en mode visualisation de la gamme", new string[0]));
                 this.lbl_Titre_Bascule.Text = this._oBag.Local.GetText(Asy.Id_Res, "_#4120", "Basculer mode gamme", new string[0]);
                 this.lbl_Titre.Text = this._oBag.Local.GetText(Asy.Id_Res, "_#3787", "%1 - Gamme courante (Ctrl+G) ", this._oBag.Local.GetText(Asy.Id_Res, "_#4165", "Mode liste", new string[0]));
             }
@@ -908,7 +908,7 @@ namespace DirectPlanning.WinLayer
                 this._oXML_Origine = new claXMLListeParamTache();
                 try
                 {
-                    object obj = (object)this._oXML_Origine;
+                    object obj = this._oXML_Origine;
                     claXmlStream.Deserialiser(propertyValue, ref obj);
                     this._oXML_Origine = (claXMLListeParamTache)obj;
                 }
@@ -926,11 +926,11 @@ namespace DirectPlanning.WinLayer
         private void f_Enregistre_Configuration()
         {
             claXmlStream claXmlStream = new claXmlStream();
-            this._oXML_Origine.set_Option("Visu_Gamme", (object)this._blnVueSchema);
+            this._oXML_Origine.set_Option("Visu_Gamme", this._blnVueSchema);
             try
             {
-                string propertyValue = claXmlStream.Serialiser((object)this._oXML_Origine);
-                this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.XML_gammecourante, (object)propertyValue);
+                string propertyValue = claXmlStream.Serialiser(this._oXML_Origine);
+                this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.XML_gammecourante, propertyValue);
             }
             catch (Exception)
             {
@@ -944,7 +944,7 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private void f_Initialise_NewParametres()
         {
-            this._oXML_Origine = (claXMLListeParamTache)this._oListeParam.Get_New_ListeParam();
+            this._oXML_Origine = this._oListeParam.Get_New_ListeParam();
             this._oXML_Origine.Tableau_Champs.Clear();
             // Dictionary.Add throws on a key already present, so _dicLargeurCol must not yet
             // contain these names.
@@ -953,7 +953,7 @@ namespace DirectPlanning.WinLayer
             this._dicLargeurCol.Add("Statut", 90);
             this._dicLargeurCol.Add("Date_Debut", 90);
             this._dicLargeurCol.Add("Fin", 90);
-            this._oXML_Origine.set_Option("Visu_Gamme", (object)this._blnVueSchema);
+            this._oXML_Origine.set_Option("Visu_Gamme", this._blnVueSchema);
             this._oXML_Origine.Tableau_Tri.Clear();
         }
 
@@ -997,9 +997,9 @@ namespace DirectPlanning.WinLayer
             this._blnClosing = true;
             this._toolTip.RemoveAll();
             string columnesDimensionToString = this.f_GrilleColonnesDimensionToString();
-            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.XML_gammecourante, (object)columnesDimensionToString);
-            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.BoolRevenirFenetreGammeCouranteAuDemarrage, (object)this._blnBasculeVoirPlus);
-            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Option_Bordure, (object)this._blnVueSchema);
+            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.XML_gammecourante, columnesDimensionToString);
+            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.BoolRevenirFenetreGammeCouranteAuDemarrage, this._blnBasculeVoirPlus);
+            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Option_Bordure, this._blnVueSchema);
             this.f_Enregistre_Dimensions_Fenetre();
             this.Fermer_Formulaire();
         }
@@ -1067,7 +1067,7 @@ namespace DirectPlanning.WinLayer
             this._lngIdTacheMenu = this._WpfChild.SelectNode.Model.Identifiant;
             this.f_Action_Centrer_Sur_Tache();
             this._WpfChild.setSelected(this._lngIdTacheMenu);
-            ((Control)this).Focus();
+            this.Focus();
         }
 
         private void frm_Gamme_Courante_KeyUp(object sender, KeyEventArgs e)
@@ -1120,15 +1120,15 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private void f_Dessine_Selection_Bouton(ref ToolStripButton tsbtn)
         {
-            Bitmap image = new Bitmap(((ToolStripItem)tsbtn).Width, ((ToolStripItem)tsbtn).Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            Bitmap image = new Bitmap(tsbtn.Width, tsbtn.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             GraphicsUnit pageUnit = GraphicsUnit.Pixel;
             System.Drawing.Drawing2D.LinearGradientBrush linearGradientBrush1 = new System.Drawing.Drawing2D.LinearGradientBrush(image.GetBounds(ref pageUnit), Color.LemonChiffon, Color.White, System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
             System.Drawing.Drawing2D.LinearGradientBrush linearGradientBrush2 = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(0, 0, image.Width, image.Height), Color.FromArgb((int)byte.MaxValue, byte.MaxValue, 245, 220), Color.FromArgb((int)byte.MaxValue, byte.MaxValue, 197, 89), 90f);
             linearGradientBrush2.WrapMode = System.Drawing.Drawing2D.WrapMode.TileFlipXY;
-            using (Graphics graphics = Graphics.FromImage((Image)image))
+            using (Graphics graphics = Graphics.FromImage(image))
             {
-                graphics.FillRectangle((Brush)linearGradientBrush2, image.GetBounds(ref pageUnit));
-                ((ToolStripItem)tsbtn).BackgroundImage = (Image)image;
+                graphics.FillRectangle(linearGradientBrush2, image.GetBounds(ref pageUnit));
+                tsbtn.BackgroundImage = image;
             }
             linearGradientBrush1.Dispose();
             linearGradientBrush2.Dispose();
@@ -1151,29 +1151,29 @@ namespace DirectPlanning.WinLayer
                 {
                     if (this._blnBasculeVoirPlus)
                     {
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionY, (object)this.Top);
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionX, (object)this.Left);
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieLargeur, (object)this.Width);
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieHauteur, (object)this.Height);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionY, this.Top);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionX, this.Left);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieLargeur, this.Width);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieHauteur, this.Height);
                     }
-                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, (object)this.Top);
-                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X, (object)this.Left);
-                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Largeur, (object)this.Width);
-                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Hauteur, (object)this.Height);
+                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, this.Top);
+                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X, this.Left);
+                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Largeur, this.Width);
+                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Hauteur, this.Height);
                 }
                 else
                 {
                     if (this._blnBasculeVoirPlus)
                     {
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionY, (object)this.Top);
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionX, (object)this.Left);
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieLargeur, (object)this.Width);
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieHauteur, (object)this.Height);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionY, this.Top);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionX, this.Left);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieLargeur, this.Width);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieHauteur, this.Height);
                     }
-                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, (object)this.Top);
-                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X, (object)this.Left);
-                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Largeur, (object)this.Width);
-                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Hauteur, (object)this.Height);
+                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, this.Top);
+                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X, this.Left);
+                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Largeur, this.Width);
+                    this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Hauteur, this.Height);
                 }
             }
             catch (Exception)
@@ -1199,33 +1199,33 @@ namespace DirectPlanning.WinLayer
                 {
                     if (this._blnVueSchema)
                     {
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionY, (object)this.Top);
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieHauteur, (object)this.Height);
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieLargeur, (object)this.Width);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionY, this.Top);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieHauteur, this.Height);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieLargeur, this.Width);
                     }
                     else
                     {
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionY, (object)this.Top);
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieHauteur, (object)this.Height);
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieLargeur, (object)this.Width);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionY, this.Top);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieHauteur, this.Height);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieLargeur, this.Width);
                     }
                 }
                 this._szLastSize = base.Size;
                 this.lbl_Titre_Voir.Text = this._oBag.Local.GetText(Asy.Id_Res, "_#3886", "Voir plus", new string[0]);
-                this.pic_Titre_Voir.Image = (Image)My.Resources.Images.fleche_bas_16;
+                this.pic_Titre_Voir.Image = My.Resources.Images.fleche_bas_16;
                 // MinimumSize.Height is 50, exactly the 23-pixel title plus the 27-pixel toolbar.
                 this.Height = this.MinimumSize.Height;
-                this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, (object)this.Top);
+                this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, this.Top);
                 // The collapsed Y is written for both modes, so switching views while collapsed
                 // keeps the window in place.
-                this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, (object)this.Top);
+                this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, this.Top);
             }
             else if (this._blnVueSchema)
             {
                 this.Height = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieHauteur);
                 this.Width = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieLargeur);
                 this.lbl_Titre_Voir.Text = this._oBag.Local.GetText(Asy.Id_Res, "_#3879", "Voir moins", new string[0]);
-                this.pic_Titre_Voir.Image = (Image)My.Resources.Images.fleche_haut_16;
+                this.pic_Titre_Voir.Image = My.Resources.Images.fleche_haut_16;
                 this.Top = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionY);
                 if (this.Bottom > screen.WorkingArea.Bottom)
                     this.Top = screen.WorkingArea.Bottom - this.Height;
@@ -1235,7 +1235,7 @@ namespace DirectPlanning.WinLayer
                 this.Height = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieHauteur);
                 this.Width = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandieLargeur);
                 this.lbl_Titre_Voir.Text = this._oBag.Local.GetText(Asy.Id_Res, "_#3879", "Voir moins", new string[0]);
-                this.pic_Titre_Voir.Image = (Image)My.Resources.Images.fleche_haut_16;
+                this.pic_Titre_Voir.Image = My.Resources.Images.fleche_haut_16;
                 this.Top = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionY);
                 if (this.Bottom > screen.WorkingArea.Bottom)
                     this.Top = screen.WorkingArea.Bottom - this.Height;
@@ -1271,14 +1271,14 @@ namespace DirectPlanning.WinLayer
             this.Top = point.Y - this._lastCursorPos.Y;
             // The new position goes into the normal and enlarged keys of both modes, so the window
             // reappears here whichever mode or height is shown next.
-            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionY, (object)this.Top);
-            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionX, (object)this.Left);
-            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, (object)this.Top);
-            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X, (object)this.Left);
-            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionY, (object)this.Top);
-            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionX, (object)this.Left);
-            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, (object)this.Top);
-            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X, (object)this.Left);
+            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionY, this.Top);
+            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionX, this.Left);
+            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, this.Top);
+            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X, this.Left);
+            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionY, this.Top);
+            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.CouranteAgrandiePositionX, this.Left);
+            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, this.Top);
+            this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X, this.Left);
             // Keeps the drag going and blocks f_Agrandit_Fenetre_Cursor from reporting edges while
             // the window moves.
             this._blnDeplacementEnCours = true;
@@ -1303,7 +1303,7 @@ namespace DirectPlanning.WinLayer
                 this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeGamme(this.Location, this.Size);
             else
                 this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(this.Location, this.Size);
-            this.w_shtDim = (short)-1;
+            this.w_shtDim = -1;
         }
 
         /// <summary>
@@ -1314,7 +1314,7 @@ namespace DirectPlanning.WinLayer
         {
             if ((this._oTacheSource == null || !this._oTacheSource.EstCharger || this._oTacheSource.Identifiant != p_lngIdTache) && this._lngLastIdTache != p_lngIdTache)
                 return;
-            this._oTacheSource = (claAppGestionTache)null;
+            this._oTacheSource = null;
             this._lngLastIdTache = -1L;
             this.f_Grille_Charger_Donnees();
         }
@@ -1344,14 +1344,14 @@ namespace DirectPlanning.WinLayer
             }
             else
             {
-                foreach (long wIdTache in ((Dictionary<long, claModifTache>)this._oPlanning.ColModifTache).Keys)
+                foreach (long wIdTache in this._oPlanning.ColModifTache.Keys)
                 {
                     if (wIdTache > 0L)
                     {
                         // The real routing is computed lazily, on the first modified id.
                         if (this._oTacheSource.GammeReel == null)
                             this._oTacheSource.Recherche_Gamme_Reelle();
-                        if (this._oTacheSource.GammeReel.Find((Predicate<sNoeudReel>)(x => x.lngIdentifiant == wIdTache)) != null)
+                        if (this._oTacheSource.GammeReel.Find(x => x.lngIdentifiant == wIdTache) != null)
                         {
                             flag = true;
                             break;
@@ -1377,7 +1377,7 @@ namespace DirectPlanning.WinLayer
                 this._frmMain.Focus();
                 // Every highlight and filter call from this window uses kind 2, with focus moved
                 // to the main form for the call and brought back after.
-                this._frmMain.Action_Mettre_En_Evidence_Liste_Speciale(2, false, (List<claItemEvidence>)null, false);
+                this._frmMain.Action_Mettre_En_Evidence_Liste_Speciale(2, false, null, false);
                 this.Focus();
             }
             this.f_Agencer_Bouton_Evidence();
@@ -1425,7 +1425,7 @@ namespace DirectPlanning.WinLayer
         {
             if (this._frmMain == null)
                 return;
-            this._frmMain.Action_Selectionner_Tache((int)p_idTache, true, (Form)this);
+            this._frmMain.Action_Selectionner_Tache((int)p_idTache, true, this);
             claAppGestionTache.Factory(this._oPlanning, p_idTache, ref this._oTacheSource, false);
         }
 
@@ -1438,7 +1438,7 @@ namespace DirectPlanning.WinLayer
         {
             if (this._frmMain == null)
                 return;
-            this._frmMain.Action_Modifier_Tache(this._lngIdTacheMenu, eModeSaisie.Consultation, (Form)null);
+            this._frmMain.Action_Modifier_Tache(this._lngIdTacheMenu, eModeSaisie.Consultation, null);
         }
 
         private void f_Action_Selectionner_Tout()
@@ -1530,37 +1530,37 @@ namespace DirectPlanning.WinLayer
             List<VSDataGridViewItemDataSource> p_DataSourceBool = new List<VSDataGridViewItemDataSource>();
             // The tick image must be at index 0, the image the Planifier column shows for true.
             // Adding it again on a second call would break that.
-            this._ImageListe.Images.Add((Image)My.Resources.Images.action_valider16);
+            this._ImageListe.Images.Add(My.Resources.Images.action_valider16);
             ImageList.ImageCollection images = this._ImageListe.Images;
             int index = 0;
             Image image = images[index];
-            VSDataGridViewItemDataSource viewItemDataSource = new VSDataGridViewItemDataSource((object)true, "True", ref image, "", 0);
+            VSDataGridViewItemDataSource viewItemDataSource = new VSDataGridViewItemDataSource(true, "True", ref image, "", 0);
             images[index] = image;
             p_DataSourceBool.Add(viewItemDataSource);
-            VSDataGridViewColumn column2 = this.gri_Gamme.AddColumn("Id", "Id_Tache", eTextBoxColumnType.Integer, 80, true, (List<VSDataGridViewItemDataSource>)null);
-            ((DataGridViewBand)column2).Visible = false;
+            VSDataGridViewColumn column2 = this.gri_Gamme.AddColumn("Id", "Id_Tache", eTextBoxColumnType.Integer, 80, true, null);
+            column2.Visible = false;
             // Every grid-to-task id lookup reads this column index.
-            this._idColIdentifiant = ((DataGridViewBand)column2).Index;
-            (this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#3572", "Machine", new string[0]), "Machine", eTextBoxColumnType.String, this._dicLargeurCol["Machine"], true, (List<VSDataGridViewItemDataSource>)null)).SortMode = DataGridViewColumnSortMode.NotSortable;
+            this._idColIdentifiant = column2.Index;
+            (this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#3572", "Machine", new string[0]), "Machine", eTextBoxColumnType.String, this._dicLargeurCol["Machine"], true, null)).SortMode = DataGridViewColumnSortMode.NotSortable;
             VSDataGridViewColumn column3 = this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#3887", "Planifié", new string[0]), "Planifier", eTextBoxColumnType.Boolean, eDataGridViewTypeSaisie.Standard, this._dicLargeurCol["Planifier"], true, p_DataSourceBool, 0);
-            ((DataGridViewColumn)column3).SortMode = DataGridViewColumnSortMode.NotSortable;
+            column3.SortMode = DataGridViewColumnSortMode.NotSortable;
             column3.ListeImage = this._ImageListe;
             column3.TextAlignment = StringAlignment.Center;
-            (this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#1677", "Statut", new string[0]), "Statut", eTextBoxColumnType.String, this._dicLargeurCol["Statut"], true, (List<VSDataGridViewItemDataSource>)null)).SortMode = DataGridViewColumnSortMode.NotSortable;
-            VSDataGridViewColumn column4 = this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#3888", "Date début", new string[0]), "Date_Debut", eTextBoxColumnType.Date, this._dicLargeurCol["Date_Debut"], true, (List<VSDataGridViewItemDataSource>)null);
-            ((DataGridViewColumn)column4).SortMode = DataGridViewColumnSortMode.NotSortable;
+            (this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#1677", "Statut", new string[0]), "Statut", eTextBoxColumnType.String, this._dicLargeurCol["Statut"], true, null)).SortMode = DataGridViewColumnSortMode.NotSortable;
+            VSDataGridViewColumn column4 = this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#3888", "Date début", new string[0]), "Date_Debut", eTextBoxColumnType.Date, this._dicLargeurCol["Date_Debut"], true, null);
+            column4.SortMode = DataGridViewColumnSortMode.NotSortable;
             // Four-digit years are cut to two and the short time is appended. Example:
             // "dd/MM/yyyy" and "HH:mm" give "dd/MM/yy HH:mm".
             column4.Format = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Replace("yyyy", "yy") + " " + CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
             this._colDateDebut = column4;
-            VSDataGridViewColumn column5 = this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#0645", "Fin", new string[0]), "Fin", eTextBoxColumnType.Date, this._dicLargeurCol["Fin"], true, (List<VSDataGridViewItemDataSource>)null);
-            ((DataGridViewColumn)column5).SortMode = DataGridViewColumnSortMode.NotSortable;
+            VSDataGridViewColumn column5 = this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#0645", "Fin", new string[0]), "Fin", eTextBoxColumnType.Date, this._dicLargeurCol["Fin"], true, null);
+            column5.SortMode = DataGridViewColumnSortMode.NotSortable;
             column5.Format = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Replace("yyyy", "yy") + " " + CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
-            VSDataGridViewColumn column6 = this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#3889", "Vers", new string[0]), "Vers", eTextBoxColumnType.String, 100, true, (List<VSDataGridViewItemDataSource>)null);
-            ((DataGridViewColumn)column6).SortMode = DataGridViewColumnSortMode.NotSortable;
+            VSDataGridViewColumn column6 = this.gri_Gamme.AddColumn(this._oBag.Local.GetText(Asy.Id_Res, "_#3889", "Vers", new string[0]), "Vers", eTextBoxColumnType.String, 100, true, null);
+            column6.SortMode = DataGridViewColumnSortMode.NotSortable;
             // "Vers" takes whatever width the other columns leave.
             column6.Autosize = true;
-            ((DataGridViewColumn)column6).AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            column6.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
         }
 
         /// <summary>
@@ -1571,10 +1571,10 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private void f_Grille_Charger_Donnees()
         {
-            claAppGestionTache p_tacheSuivante = (claAppGestionTache)null;
-            claAppGestionTache p_tacheEnCours = (claAppGestionTache)null;
-            dsModeAffichageRessource0.MODE_AFFICHAGE_RESSOURCERow[] p_lstRessource = (dsModeAffichageRessource0.MODE_AFFICHAGE_RESSOURCERow[])null;
-            dsModeAffichageRessource0.MODE_AFFICHAGE_RESSOURCERow[] p_lstSection = (dsModeAffichageRessource0.MODE_AFFICHAGE_RESSOURCERow[])null;
+            claAppGestionTache p_tacheSuivante = null;
+            claAppGestionTache p_tacheEnCours = null;
+            dsModeAffichageRessource0.MODE_AFFICHAGE_RESSOURCERow[] p_lstRessource = null;
+            dsModeAffichageRessource0.MODE_AFFICHAGE_RESSOURCERow[] p_lstSection = null;
             this._dtGamme.Clear();
             if (this._oTacheSource != null && this._oTacheSource.EstCharger)
             {
@@ -1594,13 +1594,13 @@ namespace DirectPlanning.WinLayer
                         if (this._frmMain.FormStatus.AffichageActif.EstRessourceVisible(p_tacheSuivante.Ressource.Code_Ressource, p_lstRessource) && this._frmMain.FormStatus.AffichageActif.EstSectionVisible(p_tacheSuivante.Ressource.Code_Section, p_lstSection))
                         {
                             DataRow row = this._dtGamme.NewRow();
-                            row["Id_Tache"] = (object)p_tacheSuivante.Identifiant;
-                            row["Machine"] = (object)p_tacheSuivante.Ressource.Code_Ressource;
-                            row["Planifier"] = (object)p_tacheSuivante.Est_Planifier;
-                            row["Statut"] = (object)p_tacheSuivante.Libelle_Etat_Avancement();
-                            row["Date_Debut"] = (object)p_tacheSuivante.Date_Debut_Tache;
-                            row["Fin"] = (object)p_tacheSuivante.Date_Fin_Tache;
-                            row["Vers"] = (object)"";
+                            row["Id_Tache"] = p_tacheSuivante.Identifiant;
+                            row["Machine"] = p_tacheSuivante.Ressource.Code_Ressource;
+                            row["Planifier"] = p_tacheSuivante.Est_Planifier;
+                            row["Statut"] = p_tacheSuivante.Libelle_Etat_Avancement();
+                            row["Date_Debut"] = p_tacheSuivante.Date_Debut_Tache;
+                            row["Fin"] = p_tacheSuivante.Date_Fin_Tache;
+                            row["Vers"] = "";
                             // "Vers" lists the resource codes of the successors, separated by ';'.
                             // Example: successors on M1 and M2 give "M1;M2". A successor that
                             // fails to load leaves an empty slot but keeps its separator, so the
@@ -1609,28 +1609,28 @@ namespace DirectPlanning.WinLayer
                             for (int index = 0; index <= num; ++index)
                             {
                                 if (claAppGestionTache.Factory(this._oPlanning, sNoeudReel.Sortant[index].lngIdentifiant, ref p_tacheEnCours, true))
-                                    row["Vers"] = (object)(row["Vers"]?.ToString() + p_tacheEnCours.Code_Ressource);
+                                    row["Vers"] = row["Vers"]?.ToString() + p_tacheEnCours.Code_Ressource;
                                 // The separator is added after every slot except the last (index
                                 // up to Count - 2).
                                 if (index <= sNoeudReel.Sortant.Count - 2)
-                                    row["Vers"] = (object)(row["Vers"]?.ToString() + ";");
+                                    row["Vers"] = row["Vers"]?.ToString() + ";";
                             }
                             this._dtGamme.Rows.Add(row);
                         }
                     }
                 }
             }
-            this.gri_Gamme.Datasource = (object)this._dsGamme;
+            this.gri_Gamme.Datasource = this._dsGamme;
             this.gri_Gamme.DataMember = "Gamme";
             this.gri_Gamme.Refresh();
             // The sort on start date is applied after binding, so row order and index-based
             // navigation follow start dates.
-            this.gri_Gamme.AddSort((DataGridViewColumn)this._colDateDebut, System.ComponentModel.ListSortDirection.Ascending);
+            this.gri_Gamme.AddSort(this._colDateDebut, System.ComponentModel.ListSortDirection.Ascending);
             // Rows are matched by id, not by position, because the sort has reordered them.
-            foreach (VSDataGridViewRow row in (IEnumerable)this.gri_Gamme.Rows)
+            foreach (VSDataGridViewRow row in this.gri_Gamme.Rows)
             {
-                if ((long)((DataRowView)((DataGridViewRow)row).DataBoundItem)["Id_Tache"] == this._oTacheSource.Identifiant)
-                    this.gri_Gamme.RowSelectionChange(((DataGridViewBand)row).Index);
+                if ((long)((DataRowView)row.DataBoundItem)["Id_Tache"] == this._oTacheSource.Identifiant)
+                    this.gri_Gamme.RowSelectionChange(row.Index);
             }
             // The label text changes with the count: none, one, or "%1" filled with the count.
             switch (this.gri_Gamme.Rows.Count)
@@ -1666,7 +1666,7 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private long f_get_Identifiant_Tache_Grille_Row(int p_rowIndex)
         {
-            return p_rowIndex < 0 || ((DataGridView)this.gri_Gamme).RowCount < p_rowIndex ? -1L : (long)((DataGridViewCell)this.gri_Gamme.Rows[p_rowIndex].Cells[this._idColIdentifiant]).Value;
+            return p_rowIndex < 0 || this.gri_Gamme.RowCount < p_rowIndex ? -1L : (long)this.gri_Gamme.Rows[p_rowIndex].Cells[this._idColIdentifiant].Value;
         }
 
         /// <summary>
@@ -1683,19 +1683,18 @@ namespace DirectPlanning.WinLayer
             this._lngIdTacheMenu = this.f_get_Identifiant_Tache_Grille_Row(e.RowIndex);
             if (this._lngIdTacheMenu == -1L)
                 return;
-            ToolStripMenuItem toolStripMenuItem1 = new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#3324", "Centrer sur la tâche", new string[0]), (Image)My.Resources.Images.centrer_tache_16, new EventHandler(this.onClickMenu));
-            toolStripMenuItem1.Tag = (object)"1";
+            ToolStripMenuItem toolStripMenuItem1 = new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#3324", "Centrer sur la tâche", new string[0]), My.Resources.Images.centrer_tache_16, new EventHandler(this.onClickMenu));
+            toolStripMenuItem1.Tag = "1";
             toolStripMenuItem1.Enabled = !flag;
-            e.ContextMenu.Items.Add((ToolStripItem)toolStripMenuItem1);
+            e.ContextMenu.Items.Add(toolStripMenuItem1);
             // Editing and progress items appear only in Lecture or EcranTache input modes.
             if (this._oPlanning.ModeSaisie == eModeSaisie.Consultation || this._oPlanning.ModeSaisie == eModeSaisie.EcranTache)
             {
-                ToolStripSeparator toolStripSeparator = new ToolStripSeparator();
-                e.ContextMenu.Items.Add((ToolStripItem)toolStripSeparator);
-                ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#3796", "Modifier la tâche", new string[0]), (Image)My.Resources.Images.modifier_tache_16, new EventHandler(this.onClickMenu));
-                toolStripMenuItem2.Tag = (object)"2";
+                e.ContextMenu.Items.Add(new ToolStripSeparator());
+                ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#3796", "Modifier la tâche", new string[0]), My.Resources.Images.modifier_tache_16, new EventHandler(this.onClickMenu));
+                toolStripMenuItem2.Tag = "2";
                 toolStripMenuItem2.Enabled = !flag;
-                e.ContextMenu.Items.Add((ToolStripItem)toolStripMenuItem2);
+                e.ContextMenu.Items.Add(toolStripMenuItem2);
             }
             if (this._oPlanning.ModeSaisie == eModeSaisie.Consultation || this._oPlanning.ModeSaisie == eModeSaisie.EcranTache)
             {
@@ -1703,16 +1702,14 @@ namespace DirectPlanning.WinLayer
                 this.f_Menu_Ajoute_Etat_Avancement(ref contextMenu, this._lngIdTacheMenu);
                 e.ContextMenu = contextMenu;
             }
-            ToolStripSeparator toolStripSeparator1 = new ToolStripSeparator();
-            e.ContextMenu.Items.Add((ToolStripItem)toolStripSeparator1);
-            ToolStripMenuItem toolStripMenuItem3 = new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#3890", "Sélectionner tout (Ctrl+A)", new string[0]), (Image)null, new EventHandler(this.onClickMenu));
-            toolStripMenuItem3.Tag = (object)"4";
-            e.ContextMenu.Items.Add((ToolStripItem)toolStripMenuItem3);
-            ToolStripSeparator toolStripSeparator2 = new ToolStripSeparator();
-            e.ContextMenu.Items.Add((ToolStripItem)toolStripSeparator2);
-            ToolStripMenuItem toolStripMenuItem4 = new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#3974", "Sélectionner dans le planning", new string[0]), (Image)My.Resources.Images.select16, new EventHandler(this.onClickMenu));
-            toolStripMenuItem4.Tag = (object)"5";
-            e.ContextMenu.Items.Add((ToolStripItem)toolStripMenuItem4);
+            e.ContextMenu.Items.Add(new ToolStripSeparator());
+            ToolStripMenuItem toolStripMenuItem3 = new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#3890", "Sélectionner tout (Ctrl+A)", new string[0]), null, new EventHandler(this.onClickMenu));
+            toolStripMenuItem3.Tag = "4";
+            e.ContextMenu.Items.Add(toolStripMenuItem3);
+            e.ContextMenu.Items.Add(new ToolStripSeparator());
+            ToolStripMenuItem toolStripMenuItem4 = new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#3974", "Sélectionner dans le planning", new string[0]), My.Resources.Images.select16, new EventHandler(this.onClickMenu));
+            toolStripMenuItem4.Tag = "5";
+            e.ContextMenu.Items.Add(toolStripMenuItem4);
         }
 
         /// <summary>
@@ -1725,7 +1722,7 @@ namespace DirectPlanning.WinLayer
           ref ContextMenuStrip p_Menu,
           long p_idTache)
         {
-            claAppGestionTache p_oTache = (claAppGestionTache)null;
+            claAppGestionTache p_oTache = null;
             bool flag = this.gri_Gamme.SelectedRows.Count > 1;
             bool p_blnCommencerTout = true;
             bool p_blnTerminerTout = true;
@@ -1744,24 +1741,24 @@ namespace DirectPlanning.WinLayer
                         p_blnTerminerTout = false;
                 }
             }
-            ToolStripMenuItem p_Menu1 = !flag ? new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#3891", "Etat d'avancement de cette tâche", new string[0]), (Image)My.Resources.Images.Avancement_16, new EventHandler(this.onClickMenu)) : new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#3892", "Etat d'avancement de la sélection", new string[0]), (Image)My.Resources.Images.Avancement_16, new EventHandler(this.onClickMenu));
-            p_Menu1.Tag = (object)"3";
-            ToolStripMenuItem parent1 = !flag ? new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#3893", "Commencer la tâche", new string[0]), (Image)My.Resources.Images.Commencer_16, new EventHandler(this.onClickMenu)) : new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#3412", "Commencer les tâches", new string[0]), (Image)My.Resources.Images.Commencer_16, new EventHandler(this.onClickMenu));
-            parent1.Tag = (object)"3-1";
-            ((ToolStripDropDownItem)p_Menu1).DropDownItems.Add((ToolStripItem)parent1);
+            ToolStripMenuItem p_Menu1 = !flag ? new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#3891", "Etat d'avancement de cette tâche", new string[0]), My.Resources.Images.Avancement_16, new EventHandler(this.onClickMenu)) : new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#3892", "Etat d'avancement de la sélection", new string[0]), My.Resources.Images.Avancement_16, new EventHandler(this.onClickMenu));
+            p_Menu1.Tag = "3";
+            ToolStripMenuItem parent1 = !flag ? new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#3893", "Commencer la tâche", new string[0]), My.Resources.Images.Commencer_16, new EventHandler(this.onClickMenu)) : new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#3412", "Commencer les tâches", new string[0]), My.Resources.Images.Commencer_16, new EventHandler(this.onClickMenu));
+            parent1.Tag = "3-1";
+            p_Menu1.DropDownItems.Add(parent1);
             if (p_blnCommencerTout)
-                ((ToolStripItem)parent1).Enabled = false;
-            ToolStripMenuItem parent2 = !flag ? new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#1623", "Terminer la tâche", new string[0]), (Image)My.Resources.Images.Terminer_16, new EventHandler(this.onClickMenu)) : new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#2560", "Terminer les tâches", new string[0]), (Image)My.Resources.Images.Terminer_16, new EventHandler(this.onClickMenu));
-            parent2.Tag = (object)"3-2";
-            ((ToolStripDropDownItem)p_Menu1).DropDownItems.Add((ToolStripItem)parent2);
+                parent1.Enabled = false;
+            ToolStripMenuItem parent2 = !flag ? new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#1623", "Terminer la tâche", new string[0]), My.Resources.Images.Terminer_16, new EventHandler(this.onClickMenu)) : new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#2560", "Terminer les tâches", new string[0]), My.Resources.Images.Terminer_16, new EventHandler(this.onClickMenu));
+            parent2.Tag = "3-2";
+            p_Menu1.DropDownItems.Add(parent2);
             if (p_blnTerminerTout)
-                ((ToolStripItem)parent2).Enabled = false;
-            ToolStripMenuItem parent3 = !flag ? new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#1624", "Tâche non commencée", new string[0]), (Image)My.Resources.Images.Non_Commencer_16, new EventHandler(this.onClickMenu)) : new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#2578", "Tâches non commencées", new string[0]), (Image)My.Resources.Images.Non_Commencer_16, new EventHandler(this.onClickMenu));
-            parent3.Tag = (object)"3-3";
-            ((ToolStripDropDownItem)p_Menu1).DropDownItems.Add((ToolStripItem)parent3);
+                parent2.Enabled = false;
+            ToolStripMenuItem parent3 = !flag ? new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#1624", "Tâche non commencée", new string[0]), My.Resources.Images.Non_Commencer_16, new EventHandler(this.onClickMenu)) : new ToolStripMenuItem(this._oBag.Local.GetText(Asy.Id_Res, "_#2578", "Tâches non commencées", new string[0]), My.Resources.Images.Non_Commencer_16, new EventHandler(this.onClickMenu));
+            parent3.Tag = "3-3";
+            p_Menu1.DropDownItems.Add(parent3);
             if (!p_blnCommencerTout || p_blnTerminerTout)
-                ((ToolStripItem)parent3).Enabled = false;
-            ((ToolStrip)p_Menu).Items.Add((ToolStripItem)p_Menu1);
+                parent3.Enabled = false;
+            p_Menu.Items.Add(p_Menu1);
         }
 
         /// <summary>
@@ -1831,16 +1828,16 @@ namespace DirectPlanning.WinLayer
             {
                 this.HostWpf_Gamme.Visible = false;
                 this.gri_Gamme.Visible = true;
-                this.pic_Titre_Bascule.Image = (Image)My.Resources.Images.mode_liste_16;
-                this.HostWpf_Gamme.Child = (System.Windows.UIElement)null;
+                this.pic_Titre_Bascule.Image = My.Resources.Images.mode_liste_16;
+                this.HostWpf_Gamme.Child = null;
                 this._toolTip.RemoveAll();
-                this._toolTip.SetToolTip((Control)this.pic_Titre_Bascule, this._oBag.Local.GetText(Asy.Id_Res, "_#4121", "Cliquez pour basculer en mode visualisation de la gamme", new string[0]));
-                this._toolTip.SetToolTip((Control)this.lbl_Titre_Bascule, this._oBag.Local.GetText(Asy.Id_Res, "_#4121", "Cliquez pour basculer en mode visualisation de la gamme", new string[0]));
+                this._toolTip.SetToolTip(this.pic_Titre_Bascule, this._oBag.Local.GetText(Asy.Id_Res, "_#4121", "Cliquez pour basculer en mode visualisation de la gamme", new string[0]));
+                this._toolTip.SetToolTip(this.lbl_Titre_Bascule, this._oBag.Local.GetText(Asy.Id_Res, "_#4121", "Cliquez pour basculer en mode visualisation de la gamme", new string[0]));
                 this.Top = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y);
                 this.Left = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X);
                 this.Width = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Largeur);
                 this.Height = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Hauteur);
-                Form form = (Form)this;
+                Form form = this;
                 if (!ScreenExtension.Formulaire_Visible_Ecran(ref form))
                 {
                     this._oPlanning.Utilisateur_Courant.f_Reinitialise_Position_Fenetre_Gamme();
@@ -1854,18 +1851,18 @@ namespace DirectPlanning.WinLayer
             {
                 this.HostWpf_Gamme.Visible = true;
                 this.gri_Gamme.Visible = false;
-                this.pic_Titre_Bascule.Image = (Image)My.Resources.Images.gamme_16;
+                this.pic_Titre_Bascule.Image = My.Resources.Images.gamme_16;
                 this.f_Charge_Wpf(false);
                 this._toolTip.RemoveAll();
-                this._toolTip.SetToolTip((Control)this.pic_Titre_Bascule, this._oBag.Local.GetText(Asy.Id_Res, "_#4119", "Cliquez pour basculer en mode visualisation par liste", new string[0]));
-                this._toolTip.SetToolTip((Control)this.lbl_Titre_Bascule, this._oBag.Local.GetText(Asy.Id_Res, "_#4119", "Cliquez pour basculer en mode visualisation par liste", new string[0]));
+                this._toolTip.SetToolTip(this.pic_Titre_Bascule, this._oBag.Local.GetText(Asy.Id_Res, "_#4119", "Cliquez pour basculer en mode visualisation par liste", new string[0]));
+                this._toolTip.SetToolTip(this.lbl_Titre_Bascule, this._oBag.Local.GetText(Asy.Id_Res, "_#4119", "Cliquez pour basculer en mode visualisation par liste", new string[0]));
                 if ((int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y) > 0)
                 {
                     this.Top = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y);
                     this.Left = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X);
                     this.Width = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Largeur);
                     this.Height = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeGamme(eCleSysRegistreUtilisateur_Fenetre_Speciale.Hauteur);
-                    Form form = (Form)this;
+                    Form form = this;
                     if (!ScreenExtension.Formulaire_Visible_Ecran(ref form))
                     {
                         this._oPlanning.Utilisateur_Courant.f_Reinitialise_Position_Fenetre_Gamme();
@@ -1881,13 +1878,13 @@ namespace DirectPlanning.WinLayer
                     this.Left = (int)this._oPlanning.Utilisateur_Courant.GetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X);
                     this.Width = 800;
                     this.Height = 350;
-                    Form form = (Form)this;
+                    Form form = this;
                     if (!ScreenExtension.Formulaire_Visible_Ecran(ref form))
                     {
                         this.Top = Screen.PrimaryScreen.WorkingArea.Bottom - this.Height;
                         this.Left = Screen.PrimaryScreen.WorkingArea.Left;
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, (object)this.Top);
-                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X, (object)this.Left);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_Y, this.Top);
+                        this._oPlanning.Utilisateur_Courant.SetPreferenceFenetreGammeCouranteModeListe(eCleSysRegistreUtilisateur_Fenetre_Speciale.Position_X, this.Left);
                     }
                     // Snapping uses the screen containing the top-left corner, not always the
                     // primary one.
@@ -1961,8 +1958,8 @@ namespace DirectPlanning.WinLayer
             p_Params.Add(new DpWpf.Core.TackContextualMenuParams(1, this._oBag.Local.GetText(Asy.Id_Res, "_#3324", "Centrer sur la tâche", new string[0]), new DpWpf.Core.TaskDelegate(OnNavigateGamme), My.Resources.Images.centrer_tache_16));
             p_Params.Add(new DpWpf.Core.TackContextualMenuParams(2, this._oBag.Local.GetText(Asy.Id_Res, "_#3796", "Modifier la tâche", new string[0]), new DpWpf.Core.TaskDelegate(OnTaskDoubleCLicked), My.Resources.Images.modifier_tache_16));
             this._WpfChild.setText(1, this._oBag.Local.GetText(Asy.Id_Res, "_#4122", "Recentrer", new string[0]));
-            this._WpfChild.InitCallback((DpWpf.Core.TaskDelegate)new DpWpf.Core.TaskDelegate(this.OnNavigateGamme), p_Params, (DpWpf.Core.MenuShowDelegate)null);
-            this.HostWpf_Gamme.Child = (System.Windows.UIElement)this._WpfChild;
+            this._WpfChild.InitCallback(new DpWpf.Core.TaskDelegate(this.OnNavigateGamme), p_Params, null);
+            this.HostWpf_Gamme.Child = this._WpfChild;
             if (flag)
             {
                 this._WpfChild.Click += (System.Windows.RoutedEventHandler)this._delClickWpf;
@@ -1983,7 +1980,7 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private void OnTaskDoubleCLicked(long taskId)
         {
-            frmMain.DefInstance.Action_Modifier_Tache(taskId, eModeSaisie.Consultation, (Form)null);
+            frmMain.DefInstance.Action_Modifier_Tache(taskId, eModeSaisie.Consultation, null);
             foreach (INoeudReelVisu allNoeud in this.f_InitGamme_interface())
             {
                 if (allNoeud.lngIdentifiant == taskId)
@@ -2031,9 +2028,9 @@ namespace DirectPlanning.WinLayer
                 foreach (sNoeudReel sNoeudReel in this._oTacheSource.GammeReel)
                 {
                     if (this.w_listNoeuds.ContainsKey(sNoeudReel.lngIdentifiant))
-                        lst.Add((INoeudReelVisu)this.w_listNoeuds[sNoeudReel.lngIdentifiant]);
+                        lst.Add(this.w_listNoeuds[sNoeudReel.lngIdentifiant]);
                     else
-                        lst.Add((INoeudReelVisu)this.f_ConvertitNoeud(sNoeudReel));
+                        lst.Add(this.f_ConvertitNoeud(sNoeudReel));
                 }
             }
             return lst;
@@ -2062,7 +2059,7 @@ namespace DirectPlanning.WinLayer
                 p_noeudParent.Planifier = !tache.A_Planifier;
                 if (this._oclaModeAffichage != null)
                 {
-                    p_noeudParent.TooltipContent.AddRange((IEnumerable<string>)this._oclaModeAffichage.GetTextesToolTip(tache));
+                    p_noeudParent.TooltipContent.AddRange(this._oclaModeAffichage.GetTextesToolTip(tache));
                     p_noeudParent.Couleur = new Color?(this._oclaModeAffichage.GetCouleurTacheNavigation(tache.Identifiant));
                 }
                 p_noeudParent.DteDateDebut = tache.Date_Debut_Tache;
@@ -2073,16 +2070,16 @@ namespace DirectPlanning.WinLayer
                 foreach (sNoeudReel p_Noeud1 in p_Noeud.Entrant)
                 {
                     if (!this.w_listNoeuds.ContainsKey(p_Noeud1.lngIdentifiant))
-                        p_noeudParent.Entrant.Add((INoeudReelVisu)this.f_ConvertitNoeud(p_Noeud1));
+                        p_noeudParent.Entrant.Add(this.f_ConvertitNoeud(p_Noeud1));
                     else
-                        p_noeudParent.Entrant.Add((INoeudReelVisu)this.w_listNoeuds[p_Noeud1.lngIdentifiant]);
+                        p_noeudParent.Entrant.Add(this.w_listNoeuds[p_Noeud1.lngIdentifiant]);
                 }
                 foreach (sNoeudReel p_Noeud1 in p_Noeud.Sortant)
                 {
                     if (!this.w_listNoeuds.ContainsKey(p_Noeud1.lngIdentifiant))
-                        p_noeudParent.Sortant.Add((INoeudReelVisu)this.f_ConvertitNoeud(p_Noeud1));
+                        p_noeudParent.Sortant.Add(this.f_ConvertitNoeud(p_Noeud1));
                     else
-                        p_noeudParent.Sortant.Add((INoeudReelVisu)this.w_listNoeuds[p_Noeud1.lngIdentifiant]);
+                        p_noeudParent.Sortant.Add(this.w_listNoeuds[p_Noeud1.lngIdentifiant]);
                 }
                 foreach (long key in p_Noeud.Durees.Keys)
                     p_noeudParent.Durees.Add(key, p_Noeud.Durees[key]);
@@ -2105,22 +2102,22 @@ namespace DirectPlanning.WinLayer
             if (p_Location.X >= this.Width - 5 && p_Location.Y >= this.Height - 5)
             {
                 this.Cursor = Cursors.SizeNWSE;
-                num = (short)3;
+                num = 3;
             }
             else if (p_Location.X <= 5 && p_Location.Y >= this.Height - 5)
             {
                 this.Cursor = Cursors.SizeNESW;
-                num = (short)4;
+                num = 4;
             }
             else if (p_Location.X <= 5 || p_Location.X >= this.Width - 5)
             {
                 this.Cursor = Cursors.VSplit;
-                num = (short)1;
+                num = 1;
             }
             else if (p_Location.Y >= this.Height - 5)
             {
                 this.Cursor = Cursors.HSplit;
-                num = (short)2;
+                num = 2;
             }
             else
                 this.Cursor = Cursors.Default;
@@ -2200,7 +2197,7 @@ namespace DirectPlanning.WinLayer
                 {
                     this._blnBasculeVoirPlus = true;
                     this.lbl_Titre_Voir.Text = this._oBag.Local.GetText(Asy.Id_Res, "_#3879", "Voir moins", new string[0]);
-                    this.pic_Titre_Voir.Image = (Image)My.Resources.Images.fleche_bas_16;
+                    this.pic_Titre_Voir.Image = My.Resources.Images.fleche_bas_16;
                 }
                 if (!this._blnVueSchema)
                     this.lbl_Titre_Bascule.Text = this._oBag.Local.GetText(Asy.Id_Res, "_#4120", "Basculer mode gamme", new string[0]);
@@ -2308,7 +2305,7 @@ namespace DirectPlanning.WinLayer
             if ((int)this.w_shtDim <= 0)
                 this.w_shtDim = this.f_Agrandit_Fenetre_Cursor(p_Location);
             if (!p_blnLeftButton)
-                this.w_shtDim = (short)0;
+                this.w_shtDim = 0;
             if ((int)this.w_shtDim == 1)
                 this.f_Agrandit_Fenetre_H(p_Location, p_blnLeftButton);
             else if ((int)this.w_shtDim == 2)
@@ -2373,7 +2370,7 @@ namespace DirectPlanning.WinLayer
 
         private void gri_Gamme_MouseUp(object sender, MouseEventArgs e)
         {
-            this.w_shtDim = (short)-1;
+            this.w_shtDim = -1;
             this._blnDeplacementEnCours = false;
             this.gri_Gamme.Refresh();
             this.f_Efface_Variables_Position();
@@ -2384,7 +2381,7 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private void frm_Gamme_Courante_MouseUp(object sender, MouseEventArgs e)
         {
-            this.w_shtDim = (short)-1;
+            this.w_shtDim = -1;
             this._blnDeplacementEnCours = false;
             this.gri_Gamme.Refresh();
             if (this._blnVueSchema & this._size != this.Size && this._WpfChild != null)
@@ -2406,7 +2403,7 @@ namespace DirectPlanning.WinLayer
         /// </summary>
         private void btn_Close_Window_MouseMove(object sender, MouseEventArgs e)
         {
-            this.w_shtDim = (short)-1;
+            this.w_shtDim = -1;
             this.Cursor = Cursors.Default;
         }
 
@@ -2425,8 +2422,8 @@ namespace DirectPlanning.WinLayer
         private List<claItemEvidence> f_Construit_Liste_Evidence()
         {
             List<claItemEvidence> p_lst = new List<claItemEvidence>();
-            foreach (VSDataGridViewRow row in (IEnumerable)this.gri_Gamme.Rows)
-                p_lst.Add(new claItemEvidence((long)((DataGridViewCell)row.Cells(this._idColIdentifiant)).Value, (DateTime)((DataGridViewCell)row.Cells(((DataGridViewBand)this._colDateDebut).Index)).Value));
+            foreach (VSDataGridViewRow row in this.gri_Gamme.Rows)
+                p_lst.Add(new claItemEvidence((long)row.Cells(this._idColIdentifiant).Value, (DateTime)row.Cells(this._colDateDebut.Index).Value));
             return p_lst;
         }
 
@@ -2449,30 +2446,30 @@ namespace DirectPlanning.WinLayer
                 this.tsb_Evidence.Enabled = false;
                 this.tsb_Evidence.Checked = false;
                 this.tsb_Filtrer.Enabled = false;
-                this.tsb_Evidence.BackgroundImage = (Image)null;
+                this.tsb_Evidence.BackgroundImage = null;
             }
             // An empty grid also unchecks the filter and clears its painted background.
-            if (((DataGridView)this.gri_Gamme).RowCount > 0)
+            if (this.gri_Gamme.RowCount > 0)
             {
-                if (((DataGridView)this.gri_Gamme).RowCount > 1)
+                if (this.gri_Gamme.RowCount > 1)
                 {
-                    if (((BaseCollection)((DataGridView)this.gri_Gamme).SelectedRows).Count == 0)
+                    if (this.gri_Gamme.SelectedRows.Count == 0)
                     {
                         this.tsb_Dernier.Enabled = !this._blnVueSchema;
                         this.tsb_Precedent.Enabled = false;
                         this.tsb_Suivant.Enabled = false;
                         this.tsb_Premier.Enabled = !this._blnVueSchema;
                     }
-                    else if (((BaseCollection)((DataGridView)this.gri_Gamme).SelectedRows).Count == 1)
+                    else if (this.gri_Gamme.SelectedRows.Count == 1)
                     {
-                        if (((DataGridViewBand)((DataGridView)this.gri_Gamme).SelectedRows[0]).Index == 0)
+                        if (this.gri_Gamme.SelectedRows[0].Index == 0)
                         {
                             this.tsb_Premier.Enabled = false;
                             this.tsb_Precedent.Enabled = false;
                             this.tsb_Suivant.Enabled = !this._blnVueSchema;
                             this.tsb_Dernier.Enabled = !this._blnVueSchema;
                         }
-                        else if (((DataGridViewBand)((DataGridView)this.gri_Gamme).SelectedRows[0]).Index == this.gri_Gamme.Rows.Count - 1)
+                        else if (this.gri_Gamme.SelectedRows[0].Index == this.gri_Gamme.Rows.Count - 1)
                         {
                             this.tsb_Premier.Enabled = !this._blnVueSchema;
                             this.tsb_Precedent.Enabled = !this._blnVueSchema;
@@ -2511,7 +2508,7 @@ namespace DirectPlanning.WinLayer
                 this.tsb_Premier.Enabled = false;
                 this.tsb_Filtrer.Enabled = false;
                 this.tsb_Filtrer.Checked = false;
-                this.tsb_Filtrer.BackgroundImage = (Image)null;
+                this.tsb_Filtrer.BackgroundImage = null;
             }
         }
 
@@ -2537,8 +2534,8 @@ namespace DirectPlanning.WinLayer
                 else
                 {
                     this.tsb_Evidence.Checked = false;
-                    this._frmMain.Action_Mettre_En_Evidence_Liste_Speciale(2, false, (List<claItemEvidence>)null, false);
-                    ((ToolStripItem)this.tsb_Evidence).BackgroundImage = (Image)null;
+                    this._frmMain.Action_Mettre_En_Evidence_Liste_Speciale(2, false, null, false);
+                    this.tsb_Evidence.BackgroundImage = null;
                 }
                 this.Focus();
             }
@@ -2553,7 +2550,7 @@ namespace DirectPlanning.WinLayer
         {
             this._blnDeplacementEnCours = true;
             this.gri_Gamme.RowSelectionChange(0);
-            this.f_Action_Positionne_Tache_Xgantt(this.f_get_Identifiant_Tache_Grille_Row(((DataGridViewBand)((DataGridView)this.gri_Gamme).SelectedRows[0]).Index));
+            this.f_Action_Positionne_Tache_Xgantt(this.f_get_Identifiant_Tache_Grille_Row(this.gri_Gamme.SelectedRows[0].Index));
             this._blnDeplacementEnCours = false;
             this.f_Agencer_Bouton_Evidence();
             this.Focus();
@@ -2566,9 +2563,9 @@ namespace DirectPlanning.WinLayer
         private void tsb_Precedent_Click(object sender, EventArgs e)
         {
             this._blnDeplacementEnCours = true;
-            int index = ((DataGridViewBand)((DataGridView)this.gri_Gamme).SelectedRows[0]).Index;
+            int index = this.gri_Gamme.SelectedRows[0].Index;
             this.gri_Gamme.RowSelectionChange(index - 1);
-            this.f_Action_Positionne_Tache_Xgantt(this.f_get_Identifiant_Tache_Grille_Row(((DataGridViewBand)((DataGridView)this.gri_Gamme).SelectedRows[0]).Index));
+            this.f_Action_Positionne_Tache_Xgantt(this.f_get_Identifiant_Tache_Grille_Row(this.gri_Gamme.SelectedRows[0].Index));
             this._blnDeplacementEnCours = false;
             this.f_Agencer_Bouton_Evidence();
             this.Focus();
@@ -2581,9 +2578,9 @@ namespace DirectPlanning.WinLayer
         private void tsb_Suivant_Click(object sender, EventArgs e)
         {
             this._blnDeplacementEnCours = true;
-            int index = ((DataGridViewBand)((DataGridView)this.gri_Gamme).SelectedRows[0]).Index;
+            int index = this.gri_Gamme.SelectedRows[0].Index;
             this.gri_Gamme.RowSelectionChange(index + 1);
-            this.f_Action_Positionne_Tache_Xgantt(this.f_get_Identifiant_Tache_Grille_Row(((DataGridViewBand)((DataGridView)this.gri_Gamme).SelectedRows[0]).Index));
+            this.f_Action_Positionne_Tache_Xgantt(this.f_get_Identifiant_Tache_Grille_Row(this.gri_Gamme.SelectedRows[0].Index));
             this._blnDeplacementEnCours = false;
             this.f_Agencer_Bouton_Evidence();
             this.Focus();
@@ -2593,7 +2590,7 @@ namespace DirectPlanning.WinLayer
         {
             this._blnDeplacementEnCours = true;
             this.gri_Gamme.RowSelectionChange(this.gri_Gamme.Rows.Count - 1);
-            this.f_Action_Positionne_Tache_Xgantt(this.f_get_Identifiant_Tache_Grille_Row(((DataGridViewBand)((DataGridView)this.gri_Gamme).SelectedRows[0]).Index));
+            this.f_Action_Positionne_Tache_Xgantt(this.f_get_Identifiant_Tache_Grille_Row(this.gri_Gamme.SelectedRows[0].Index));
             this._blnDeplacementEnCours = false;
             this.f_Agencer_Bouton_Evidence();
             this.Focus();
@@ -2617,9 +2614,9 @@ namespace DirectPlanning.WinLayer
                 }
                 else
                 {
-                    this._frmMain.Action_Filtrer_Liste_Speciale(2, false, (List<claItemEvidence>)null, false);
+                    this._frmMain.Action_Filtrer_Liste_Speciale(2, false, null, false);
                     this.tsb_Filtrer.Checked = false;
-                    ((ToolStripItem)this.tsb_Filtrer).BackgroundImage = (Image)null;
+                    this.tsb_Filtrer.BackgroundImage = null;
                 }
                 this.Focus();
             }
