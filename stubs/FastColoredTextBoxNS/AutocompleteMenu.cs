@@ -1,5 +1,5 @@
 // Stand-in for the FastColoredTextBox code editor box (namespace FastColoredTextBoxNS), which no
-// package registry serves here. Own code, written from its callers in 002_CalrevoControls
+// package registry serves here. Own code, written from its callers in CalrevoControls
 // (VSScriptEditor): the autocomplete popup that lists, as the user types, the items whose Compare
 // accepts the fragment before the caret, and writes the chosen one in its place.
 using System;

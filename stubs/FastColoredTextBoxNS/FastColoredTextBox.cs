@@ -1,5 +1,5 @@
 // Stand-in for the FastColoredTextBox code editor box (namespace FastColoredTextBoxNS), which no
-// package registry serves here. Own code, written from its callers in 002_CalrevoControls
+// package registry serves here. Own code, written from its callers in CalrevoControls
 // (VSScriptEditor): a RichTextBox that colours ranges of its text with styles, runs the VB syntax
 // highlighter and raises TextChangedDelayed shortly after each change. The layout settings of a
 // drawn editor (char size, paddings, line numbers, service colours, selection colour) are kept as

@@ -1,5 +1,5 @@
 // Stand-in for the FastColoredTextBox code editor box (namespace FastColoredTextBoxNS), which no
-// package registry serves here. Own code, written from its callers in 002_CalrevoControls
+// package registry serves here. Own code, written from its callers in CalrevoControls
 // (VSScriptEditor): a range of the box's text, and the styles that colour it.
 using System;
 using System.Drawing;

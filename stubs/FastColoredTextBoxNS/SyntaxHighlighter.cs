@@ -1,5 +1,5 @@
 // Stand-in for the FastColoredTextBox code editor box (namespace FastColoredTextBoxNS), which no
-// package registry serves here. Own code, written from its callers in 002_CalrevoControls
+// package registry serves here. Own code, written from its callers in CalrevoControls
 // (VSScriptEditor.ScriptSyntaxHighlighter): the VB highlighter that colours strings, comments,
 // numbers and keywords.
 using System.Drawing;

@@ -3,7 +3,7 @@ using Calrevo.Controls;
 namespace Tests.Script
 {
     // Attributed classes that the script library reads from this test assembly, in the shapes
-    // that 007_Interfaces uses.
+    // that Interfaces uses.
 
     [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, 1, true)]
     [VSScriptAttr(eVSScriptElement.VSTYPE_DONNEE, 2, true)]
