@@ -51,18 +51,20 @@ namespace DpWpf
 			me.ScrollToVerticalOffset(me.ScrollableHeight * ratio.Y);
 		}
 		/// <summary>
-		/// Assumes the bar takes SCROLL_BAR_SIZE (17 px) whenever content overflows on that axis.
+		/// Assumes the vertical bar takes SCROLL_BAR_SIZE (17 px) of the width whenever content
+		/// overflows vertically, and the horizontal bar as much of the height whenever it
+		/// overflows horizontally.
 		/// </summary>
 		public static double vswActualWidthWithoudScrollBar(this ScrollViewer me)
 		{
-			if (me.ScrollableWidth > 0)
+			if (me.ScrollableHeight > 0)
 				return me.ActualWidth - SCROLL_BAR_SIZE;
 			else
 				return me.ActualWidth;
 		}
 		public static double vswActualHeightWithoudScrollBar(this ScrollViewer me)
 		{
-			if (me.ScrollableHeight > 0)
+			if (me.ScrollableWidth > 0)
 				return me.ActualHeight - SCROLL_BAR_SIZE;
 			else
 				return me.ActualHeight;
