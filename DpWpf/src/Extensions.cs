@@ -37,9 +37,9 @@ namespace DpWpf
 		//ScrollViewer
 		public static Point vswGetScrollRatio(this ScrollViewer me)
 		{
-			// Zero ScrollableWidth or ScrollableHeight yields NaN or infinity for that axis, as it
-			// is a plain double division.
-			return new Point(me.HorizontalOffset / me.ScrollableWidth, me.VerticalOffset / me.ScrollableHeight);
+			// An axis with nothing to scroll (zero ScrollableWidth or ScrollableHeight) gives 0,
+			// the only offset it can have, rather than the NaN of 0/0.
+			return new Point(me.ScrollableWidth > 0 ? me.HorizontalOffset / me.ScrollableWidth : 0, me.ScrollableHeight > 0 ? me.VerticalOffset / me.ScrollableHeight : 0);
 		}
 		/// <summary>
 		/// Ratio is 0 to 1 per axis, the inverse of vswGetScrollRatio, so a view can keep its
