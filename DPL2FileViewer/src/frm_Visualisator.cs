@@ -296,6 +296,9 @@ namespace DPL2_File_Viewer
             }
             catch
             {
+                // Action_Charger_Fichier shows the error, so a partial set of tabs is not taken
+                // for the whole file.
+                throw;
             }
         }
 
