@@ -408,13 +408,13 @@ namespace DirectPlanning.WinLayer
                 chk_Calcul_Automatique.ReadOnly = false;
                 txt_Cod_Operation_Def.ReadOnly = false;
             }
-            // The five technical fields are locked while automatic calculation is unchecked
-            // outside Lecture mode.
-            txt_Cod_Unite_Oeuvre_Oper.ReadOnly = !chk_Calcul_Automatique.Checked && _ModeSaisie != eModeSaisie.Consultation;
-            txt_Cod_Unite_Oeuvre_Cad.ReadOnly = !chk_Calcul_Automatique.Checked && _ModeSaisie != eModeSaisie.Consultation;
-            txt_Duree_Reglage.ReadOnly = !chk_Calcul_Automatique.Checked && _ModeSaisie != eModeSaisie.Consultation;
-            txt_Cadence.ReadOnly = !chk_Calcul_Automatique.Checked && _ModeSaisie != eModeSaisie.Consultation;
-            txt_Pourcent_Gache.ReadOnly = !chk_Calcul_Automatique.Checked && _ModeSaisie != eModeSaisie.Consultation;
+            // The five technical fields are locked while automatic calculation is unchecked, and
+            // always in Consultation mode.
+            txt_Cod_Unite_Oeuvre_Oper.ReadOnly = !chk_Calcul_Automatique.Checked || _ModeSaisie == eModeSaisie.Consultation;
+            txt_Cod_Unite_Oeuvre_Cad.ReadOnly = !chk_Calcul_Automatique.Checked || _ModeSaisie == eModeSaisie.Consultation;
+            txt_Duree_Reglage.ReadOnly = !chk_Calcul_Automatique.Checked || _ModeSaisie == eModeSaisie.Consultation;
+            txt_Cadence.ReadOnly = !chk_Calcul_Automatique.Checked || _ModeSaisie == eModeSaisie.Consultation;
+            txt_Pourcent_Gache.ReadOnly = !chk_Calcul_Automatique.Checked || _ModeSaisie == eModeSaisie.Consultation;
 
             if (ClasseGestion.Code_Unite_Oeuvre_Cadence.Trim().Length > 0)
             {

@@ -82,5 +82,31 @@ namespace Tests.Resources
                 Assert.Equal(new[] { "M1", "M2", "M3" }, w_Arbre);
             }
         }
+
+        [Fact]
+        public void A_machine_opened_from_the_resources_list_of_a_planning_in_consultation_keeps_its_five_technical_fields_read_only()
+        {
+            using (var w_oTest = new Tests.Gantt.GanttTestHelper())
+            {
+                frmMain w_frm = w_oTest.Main;
+                w_frm.Planning.ModeSaisie = DirectPlanning.eModeSaisie.Consultation;
+                bool[] w_Lecture = null;
+
+                FenetrePrincipaleTests.Fenetres(f =>
+                {
+                    if (!(f is frmListeRessources w_Liste))
+                        return;
+                    FenetrePrincipaleTests.Fenetres(g =>
+                    {
+                        var w_Fiche = Assert.IsType<frmDetailRessource>(g);
+                        w_Lecture = new[] { w_Fiche.txt_Cod_Unite_Oeuvre_Oper.ReadOnly, w_Fiche.txt_Cod_Unite_Oeuvre_Cad.ReadOnly, w_Fiche.txt_Duree_Reglage.ReadOnly, w_Fiche.txt_Cadence.ReadOnly, w_Fiche.txt_Pourcent_Gache.ReadOnly };
+                        w_Fiche.btn_Annuler.PerformClick();
+                    }, () => w_Liste.ts_btn_Liste_Modifier.PerformClick());
+                    w_Liste.btn_Fermer.PerformClick();
+                }, () => w_frm.rbtDonnees_Ressources.PerformClick());
+
+                Assert.Equal(new[] { true, true, true, true, true }, w_Lecture);
+            }
+        }
     }
 }
