@@ -202,7 +202,8 @@ namespace DirectPlanning.WinLayer
 
         /// <summary>
         /// Sets up pickers, labels and the record for the mode, then builds the dynamic zones and
-        /// tabs and fills the form. Returns false only when the record to load could not be loaded.
+        /// tabs and fills the form. Returns false only when the record to load could not be loaded
+        /// or the blank record could not be added.
         /// </summary>
         public override bool Formulaire_Configurer(eModeSaisie p_Mode, object p_CodeDonnee = null)
         {
@@ -271,6 +272,11 @@ namespace DirectPlanning.WinLayer
             if (p_Mode == eModeSaisie.Ajout)
             {
                 Formulaire_Saisie_Initialiser_Ouverture();
+
+                if (!_oClassGestion.EstCharger)
+                {
+                    return false;
+                }
             }
             else if (p_Mode == eModeSaisie.Duplication)
             {
