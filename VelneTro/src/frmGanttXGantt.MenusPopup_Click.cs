@@ -608,8 +608,8 @@ namespace VelneTro
             DirectPlanning.WinLayer.frmAdvDetailRoot oFrm = null;
             if (((ToolStripMenuItem)sender).Tag == null)
                 return;
-            string strCode = ((DirectPlanning.dsEntite0.ENTITERow)((ToolStripMenuItem)sender).Tag).COD_ENTITE;
-            int nNum = ((DirectPlanning.dsEntite0.ENTITERow)((ToolStripMenuItem)sender).Tag).NUM_ENTITE;
+            string strCode = ((ToolStripMenuItem)sender).Tag is DirectPlanning.dsEntite0.ENTITERow oEntite ? oEntite.COD_ENTITE : ((DirectPlanning.dsElementTechnique0.ELEMENT_TECHNIQUERow)((ToolStripMenuItem)sender).Tag).COD_ELEMENT_TECHNIQUE;
+            int nNum = ((ToolStripMenuItem)sender).Tag is DirectPlanning.dsEntite0.ENTITERow oEntiteNum ? oEntiteNum.NUM_ENTITE : ((DirectPlanning.dsElementTechnique0.ELEMENT_TECHNIQUERow)((ToolStripMenuItem)sender).Tag).NUM_ELEMENT_TECHNIQUE;
             Type oType = ((ToolStripMenuItem)sender).Tag.GetType();
             if (oType == typeof(DirectPlanning.dsEntite0.ENTITERow))
                 _frmMain.Affiche_Formulaire_Detail_Entite(nNum, strCode);

@@ -167,6 +167,20 @@ namespace Tests.Gantt
         }
 
         [Fact]
+        public void The_row_s_detail_item_of_a_technical_element_projection_opens_its_sheet_without_error()
+        {
+            using (var w_oTest = new GanttTestHelper())
+            {
+                w_oTest.Planning.dsConfigElementTechnique.CONFIG_ELEMENT_TECHNIQUE.Rows.Add((short)2, "Matière", "Code matière", "Libellé matière");
+                w_oTest.Planning.dsElementTechnique.ELEMENT_TECHNIQUE.Rows.Add((short)2, "A", "Acier", Color.Silver.ToArgb(), (short)1);
+                // Le menu d'une ligne de matière porte la valeur de la ligne, comme le configure le clic droit.
+                w_oTest.Gantt.pop_Projection_Autre.Tag = w_oTest.Planning.dsElementTechnique.ELEMENT_TECHNIQUE.FindByNUM_ELEMENT_TECHNIQUECOD_ELEMENT_TECHNIQUE(2, "A");
+                w_oTest.Gantt.pop_Projection_Autre.Visible = true;
+                Assert.Null(Record.Exception(() => w_oTest.Gantt.pop_Projection_Autre.PerformClick()));
+            }
+        }
+
+        [Fact]
         public void After_a_cancelled_postpone_a_move_is_undone_and_redone()
         {
             using (var w_oTest = new GanttTestHelper())
