@@ -160,6 +160,7 @@ namespace VelneTro
                   if (oclaTacheCourante.Valider(ref intErreurLigne))
                   {
                      _lstTacheRec.Add(oclaTacheCourante.Enregistrement);
+                     blnErreur = false;
                      foreach (claAppGestionTache oTache in lstTancheEnfantPere)
                      {
                         intErreurLigne = -1;
