@@ -141,9 +141,8 @@ namespace VelneTro
                     {
                         var oFactionApp = appJourType.get_Details_Jour(eFaction.Nuit);
                         // A night shift whose end minutes are lower than its start, such as 1320
-                        // to 360, gives an end time earlier than the start on the same date.
-                        // Nothing here moves the end to the next day.
-                        WorkdayDefault.AddWorkInterval(DateTime.Today.Add(TimeSpan.FromMinutes(oFactionApp.Enregistrement.HEURE_DEBUT_FACTION)), DateTime.Today.Add(TimeSpan.FromMinutes(oFactionApp.Enregistrement.HEURE_FIN_FACTION)));
+                        // to 360, ends on the next day.
+                        WorkdayDefault.AddWorkInterval(DateTime.Today.Add(TimeSpan.FromMinutes(oFactionApp.Enregistrement.HEURE_DEBUT_FACTION)), DateTime.Today.AddDays(oFactionApp.Enregistrement.HEURE_FIN_FACTION < oFactionApp.Enregistrement.HEURE_DEBUT_FACTION ? 1 : 0).Add(TimeSpan.FromMinutes(oFactionApp.Enregistrement.HEURE_FIN_FACTION)));
 
                         if (oFactionApp.FLAG_PAUSE_1_ACTIVE)
                         {
