@@ -571,7 +571,7 @@ namespace DirectPlanning.WinLayer
                 // The ribbon state follows the selection count: 0 turns off the single-task and
                 // browse items, 1 turns on the single-task items, and 2 or more turn on the
                 // multiple-selection items.
-                intNbSelection = this._frmGantt.GetNbTacheSelectionnee();
+                intNbSelection = this._frmGantt != null ? this._frmGantt.GetNbTacheSelectionnee() : 0;
                 if (intNbSelection == 0)
                 {
                     this.Menu_Ruban_Selection_Tache_Unique(false);
@@ -639,7 +639,7 @@ namespace DirectPlanning.WinLayer
                     // differs. The registry value must be a boxed int or unboxing throws
                     // InvalidCastException. In an unchecked context the narrowing to short keeps
                     // only the low 16 bits.
-                    if (_oPlanning.Type_Planning != eTypePlanning.Service)
+                    if (_oPlanning.Type_Planning != eTypePlanning.Service && _frmGantt != null)
                     {
                         if (_frmGantt.TimeUnitsPerStep != (short)Convert.ToInt32(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Fonctionnement, eSousChapitreSysRegistre_General.Divers, eCleSysRegistre_Taches.nb_unite_par_jour)))
                             _frmGantt.TimeUnitsPerStep = (short)Convert.ToInt32(_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.Fonctionnement, eSousChapitreSysRegistre_General.Divers, eCleSysRegistre_Taches.nb_unite_par_jour));

@@ -51,6 +51,19 @@ namespace Tests.Start
         }
 
         [Fact]
+        public void The_general_settings_confirmed_while_no_gantt_window_is_open_give_the_window_back()
+        {
+            using (var w_oTest = new RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                w_frm.MDI_Fermer();
+                Assert.Equal(new[] { typeof(frmConfigGenerale) }, w_oTest.Cliquer(w_frm.rbtConfiguration_Generale, f => f.DialogResult = DialogResult.OK));
+                Assert.False(w_oTest.Bag.Progression.Visible);
+                Assert.True(w_frm.Enabled);
+            }
+        }
+
+        [Fact]
         public void The_formula_lists_and_a_new_formula_are_titled_by_the_ribbon_s_names()
         {
             using (var w_oTest = new RubanTestHelper())
