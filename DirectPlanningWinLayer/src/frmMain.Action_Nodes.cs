@@ -580,6 +580,11 @@ namespace DirectPlanning.WinLayer
                 histo.Initialiser(eTypeActionModification.Ajout, eTypeElementModification.Marqueur, marqueur.Enregistrement);
             else
                 histo.Initialiser(eTypeActionModification.Modification, eTypeElementModification.Marqueur, marqueur.Enregistrement);
+            if (!_oPlanning.Historique.Ajouter_Element(histo))
+            {
+                histo.Dispose();
+                histo = null;
+            }
 
             // Markers of type 1 are toggled directly, with no dialog. In consultation mode this is
             // refused unless the user's access level is 2.

@@ -118,5 +118,21 @@ namespace Tests.Tasks
             Assert.Equal(2, w_Row.NUM_ETAT);
             Assert.Equal(1, w_Row.RECEPTION_ELEMENT);
         }
+
+        [Fact]
+        public void Undo_after_a_marker_is_set_on_a_task_of_the_gantt_takes_the_marker_off_again()
+        {
+            using (var w_oTest = new Tests.Gantt.GanttTestHelper())
+            {
+                Tests.Gantt.GanttAffichageTests.Cliquer(w_oTest.Gantt.Gantt, Tests.Gantt.GanttAffichageTests.Barre(w_oTest, 1) + new Size(1, 12));
+                w_oTest.Gantt.Action_Nodes_Modifier_Marqueur(1);
+                Assert.True(w_oTest.Planning.dsTache.TACHE_MARQUEUR.IsActif(1, 1));
+
+                Assert.True(w_oTest.Main.rbtQuick_Annuler.Enabled);
+                w_oTest.Main.rbtQuick_Annuler.PerformClick();
+                Assert.False(w_oTest.Planning.dsTache.TACHE_MARQUEUR.IsActif(1, 1));
+            }
+        }
+
     }
 }
