@@ -622,6 +622,7 @@ namespace DirectPlanning.WinLayer
                 // If the dialog is cancelled, the task is unloaded and nothing is saved.
                 if (fenetre.ShowDialog(this) != DialogResult.OK)
                 {
+                    _oPlanning.Historique.Valider_Groupe(_frmGantt.GetDateGauche(), _frmGantt.GetListeTacheSelectionnee());
                     tache.Decharger();
                     return;
                 }

@@ -134,5 +134,17 @@ namespace Tests.Tasks
             }
         }
 
+        [Fact]
+        public void After_the_marker_detail_of_a_task_is_cancelled_the_next_marker_change_can_be_undone()
+        {
+            using (var w_oTest = new Tests.Gantt.GanttTestHelper(true, p => p.dsConfigMarqueur.CONFIG_MARQUEUR.Rows.Add(Tests.Start.Lignes.Remplir(p.dsConfigMarqueur.CONFIG_MARQUEUR.NewRow(), ("NUM_MARQUEUR", (short)2), ("LABEL_MARQUEUR", "Plaque"), ("TYPE_MARQUEUR", (short)3), ("FLAG_ACTIF", true)))))
+            {
+                Tests.Gantt.GanttAffichageTests.Cliquer(w_oTest.Gantt.Gantt, Tests.Gantt.GanttAffichageTests.Barre(w_oTest, 1) + new Size(1, 12));
+                Assert.Equal(new[] { typeof(frmDetailMarqueur) }, Tests.Start.FenetrePrincipaleTests.Fenetres(f => f.DialogResult = System.Windows.Forms.DialogResult.Cancel, () => w_oTest.Gantt.Action_Nodes_Modifier_Marqueur(2)));
+
+                w_oTest.Gantt.Action_Nodes_Modifier_Marqueur(1);
+                Assert.True(w_oTest.Main.rbtQuick_Annuler.Enabled);
+            }
+        }
     }
 }
