@@ -636,7 +636,6 @@ namespace DirectPlanning.WinLayer
             //récupérer les tâche ala place actuelles
             claItemListeTacheRessource oAncien_ItemPrecedent = p_ItemADeplacer.ItemPrecedent;
             claItemListeTacheRessource oAncien_ItemSuivant = p_ItemADeplacer.ItemSuivant;
-            claItemListeTacheRessource oAncien_DeplacerAvant_Precedent = p_ItemDeplacerAvant.ItemPrecedent;
 
             if (oAncien_ItemSuivant != null)
             {
@@ -646,6 +645,9 @@ namespace DirectPlanning.WinLayer
             {
                 oAncien_ItemPrecedent.ItemSuivant = oAncien_ItemSuivant;
             }
+            // Read once the moved item is unlinked: when the target directly follows it, the
+            // target's predecessor is then the moved item's former predecessor, not the item itself.
+            claItemListeTacheRessource oAncien_DeplacerAvant_Precedent = p_ItemDeplacerAvant.ItemPrecedent;
             p_ItemADeplacer.ItemPrecedent = oAncien_DeplacerAvant_Precedent;
             p_ItemADeplacer.ItemSuivant = p_ItemDeplacerAvant;
             if (_oControleur.ItemValide(oAncien_DeplacerAvant_Precedent))

@@ -117,5 +117,25 @@ namespace Tests.Resources
                 Assert.Equal(new long[] { 2, 1, 3 }, Ordre(w_frmMain));
             });
         }
+
+        [Fact]
+        public void Moving_a_task_before_the_task_that_already_follows_it_leaves_the_resource_s_tasks_in_their_order()
+        {
+            Ordonnancer_R1((w_frmMain, w_frm) =>
+            {
+                var w_oControleur = (claControleurOrdonnancement)typeof(frmOrdonnancerRessource).GetField("_oControleur", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(w_frm);
+                w_oControleur.Clear();
+                w_oControleur.Changer_Ressource("R1");
+                claItemListeTacheRessource w_Item2 = w_oControleur.ListeTaches.Premier;
+
+                // La 2 passe avant la 1, qui la suit déjà : la 2 ne devient ni sa propre précédente ni sa propre suivante.
+                w_oControleur.RemonterTache(w_Item2, w_Item2.ItemSuivant);
+                Assert.Null(w_Item2.ItemPrecedent);
+                var w_lstIds = new List<long>();
+                for (var w_Item = w_Item2; w_Item != null && w_lstIds.Count < 4; w_Item = w_Item.ItemSuivant)
+                    w_lstIds.Add(w_Item.Tache.Identifiant);
+                Assert.Equal(new long[] { 2, 1, 3 }, w_lstIds);
+            });
+        }
     }
 }
