@@ -207,11 +207,11 @@ namespace DirectPlanning.WinLayer
         }
         public bool Insert_Item_Apres(claItemListeTacheRessource p_ItemInsere, claItemListeTacheRessource p_itemApres)
         {
-            if ((object)p_ItemInsere == null || p_ItemInsere.EstValide() == true)
+            if ((object)p_ItemInsere == null || p_ItemInsere.EstValide() == false)
             {
                 return (false);
             }
-            if ((object)p_itemApres == null || p_itemApres.EstValide() == true)
+            if ((object)p_itemApres == null || p_itemApres.EstValide() == false)
             {
                 return (false);
             }
@@ -223,7 +223,11 @@ namespace DirectPlanning.WinLayer
             p_itemApres.ItemSuivant = p_ItemInsere;
             p_ItemInsere.ItemPrecedent = p_itemApres;
 
-            l_ItemAvantPour.ItemPrecedent = p_ItemInsere;
+            p_ItemInsere.ItemSuivant = l_ItemAvantPour;
+            if (l_ItemAvantPour != null)
+            {
+                l_ItemAvantPour.ItemPrecedent = p_ItemInsere;
+            }
 
             if (l_ItemInsereAvant != null)
             {

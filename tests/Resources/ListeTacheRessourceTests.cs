@@ -137,5 +137,30 @@ namespace Tests.Resources
                 Assert.Equal(new long[] { 2, 1, 3 }, w_lstIds);
             });
         }
+
+        [Fact]
+        public void A_task_inserted_after_another_follows_it_and_the_tasks_that_followed_it_come_next()
+        {
+            Ordonnancer_R1((w_frmMain, w_frm) =>
+            {
+                var w_oControleur = (claControleurOrdonnancement)typeof(frmOrdonnancerRessource).GetField("_oControleur", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(w_frm);
+                w_oControleur.Clear();
+                w_oControleur.Changer_Ressource("R1");
+                claItemListeTacheRessource w_Item2 = w_oControleur.ListeTaches.Premier, w_Item1 = w_Item2.ItemSuivant, w_Item3 = w_Item1.ItemSuivant;
+                long[] Chaine(claItemListeTacheRessource p_Premier)
+                {
+                    var w_lstIds = new List<long>();
+                    for (var w_Item = p_Premier; w_Item != null && w_lstIds.Count < 4; w_Item = w_Item.ItemSuivant)
+                        w_lstIds.Add(w_Item.Tache.Identifiant);
+                    return w_lstIds.ToArray();
+                }
+
+                // La 3 insérée après la 2 : 2, 3, 1 ; puis la 2 insérée après la 1, la dernière : 3, 1, 2.
+                Assert.True(w_oControleur.ListeTaches.Insert_Item_Apres(w_Item3, w_Item2));
+                Assert.Equal(new long[] { 2, 3, 1 }, Chaine(w_Item2));
+                Assert.True(w_oControleur.ListeTaches.Insert_Item_Apres(w_Item2, w_Item1));
+                Assert.Equal(new long[] { 3, 1, 2 }, Chaine(w_Item3));
+            });
+        }
     }
 }
