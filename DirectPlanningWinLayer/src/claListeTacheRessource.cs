@@ -458,7 +458,7 @@ namespace DirectPlanning.WinLayer
                     }
                     else 
                     {
-                        l_dteDateMax = DateTimeTools.GetMinDate(_oPlanning.SysRegistre.Date_Fin_Aide_Planification, p_Item.ItemPrecedent.Tache.Date_Fin_Plus_Tard);
+                        l_dteDateMax = DateTimeTools.GetMinDate(_oPlanning.SysRegistre.Date_Fin_Aide_Planification, p_Item.Tache.Date_Fin_Plus_Tard);
                         switch (_shtTypeLimite)
                         {
                             case 1:
@@ -475,8 +475,8 @@ namespace DirectPlanning.WinLayer
                         }
 
                         // The last task is placed backwards from the planning window end, using
-                        // the predecessor's duration and calendar.
-                        p_Item.Tache.Reporter(false, 2, eTypeReport.Ressource, _oPlanning.Chrono.Calendrier_CalculerDateDebut(_oPlanning.SysRegistre.Date_Fin_Aide_Planification, p_Item.ItemPrecedent.Tache.Duree_Total_Planifie, p_Item.ItemPrecedent.Tache.GetCodeCalendrier()));
+                        // its own duration and calendar.
+                        p_Item.Tache.Reporter(false, 2, eTypeReport.Ressource, _oPlanning.Chrono.Calendrier_CalculerDateDebut(_oPlanning.SysRegistre.Date_Fin_Aide_Planification, p_Item.Tache.Duree_Total_Planifie, p_Item.Tache.GetCodeCalendrier()));
                     }
                     break;                
             }

@@ -162,5 +162,27 @@ namespace Tests.Resources
                 Assert.Equal(new long[] { 3, 1, 2 }, Chaine(w_Item3));
             });
         }
+
+        [Fact]
+        public void With_right_snapping_the_last_task_of_the_resource_ends_with_the_planning_window_whatever_the_task_before_it_lasts()
+        {
+            Ordonnancer_R1((w_frmMain, w_frm) =>
+            {
+                var w_oControleur = (claControleurOrdonnancement)typeof(frmOrdonnancerRessource).GetField("_oControleur", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(w_frm);
+                // Calage à droite (ce que l'aide à la planification règle) sur une fenêtre qui finit lundi à 17 h ; la 2 dure deux heures, les autres une.
+                w_frmMain.Planning.dsTache.TACHE.FindByID_TACHE(2).DUREE_PASSAGE_PREVUE = 120;
+                foreach (dsTache1.TACHERow w_Row in w_frmMain.Planning.dsTache.TACHE)
+                    w_Row.DUREE_PASSAGE_PLANIFIEE = w_Row.DUREE_PASSAGE_PREVUE;
+                w_oControleur.Clear();
+                w_oControleur.Changer_Ressource("R1");
+                w_oControleur.ListeTaches.TypeCalage = (short)enumTypeCalage.DROITE;
+                DateTime w_dteLundi = w_oControleur.ListeTaches.Premier.Tache.Date_Debut_Tache.Date;
+                w_frmMain.Planning.SysRegistre.Date_Fin_Aide_Planification = w_dteLundi.AddHours(17);
+
+                // Monter la 1 avant la 2 : la 3, dernière après la 2, finit avec la fenêtre.
+                w_oControleur.RemonterTache(w_oControleur.ListeTaches.Premier.ItemSuivant);
+                Assert.Equal(w_dteLundi.AddHours(16), w_frmMain.Planning.dsTache.TACHE.FindByID_TACHE(3).DATE_DEBUT_TACHE);
+            });
+        }
     }
 }
