@@ -64,18 +64,11 @@ namespace DirectPlanning.WinLayer
         }
 
         /// <summary>
-        /// Disposes whatever the brush array holds, including brushes handed in through
-        /// set_MarqueurBrush and the shared hatch brush, which may appear in several slots.
+        /// Disposes only the hatch brush the control made. Brushes handed in through
+        /// set_MarqueurBrush stay their caller's and are not disposed here.
         /// </summary>
         ~ctlSchemaTache()
         {
-            foreach (Brush b in _MarqueurBrush)
-            {
-                if (!(b is null))
-                {
-                    b.Dispose();
-                }
-            }
             Array.Clear(_MarqueurBrush, 0, _MarqueurBrush.Length - 1);
             if (!(_InactiveBrush is null))
             {
