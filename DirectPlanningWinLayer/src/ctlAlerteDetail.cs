@@ -368,9 +368,9 @@ public partial class ctlAlerteDetail
 
   private void ctlAlerte_MouseClick(object sender, MouseEventArgs e)
   {
-    if (Modifiable && e.Button == MouseButtons.Left)
+    if (e.Button == MouseButtons.Left)
     {
-      if (_rctBouton.Contains(e.Location))
+      if (Modifiable && _rctBouton.Contains(e.Location))
       {
         // The button toggles state: an acknowledged alert raises ReactiverAlerte, otherwise
         // AcquitterAlerte.
@@ -392,8 +392,7 @@ public partial class ctlAlerteDetail
     }
     else
     {
-      // Reached by any click other than a left click on a modifiable alert, including a left click
-      // when Modifiable is false.
+      // Reached by any click other than a left click.
       RightClickAlerte?.Invoke(this, EventArgs.Empty);
     }
   }

@@ -220,6 +220,21 @@ namespace Tests.Alerts
         }
 
         [Fact]
+        public void A_left_click_on_an_alert_that_cannot_be_changed_selects_it_as_a_click()
+        {
+            using (var w_ctl = new ctlAlerteDetail { Modifiable = false })
+            {
+                var w_lstEvenements = new List<string>();
+                w_ctl.ClickAlerte += (s, e) => w_lstEvenements.Add("Click");
+                w_ctl.RightClickAlerte += (s, e) => w_lstEvenements.Add("RightClick");
+                Tests.Controls.ControlTestHelper.Clic(w_ctl, new System.Drawing.Point(w_ctl.Width / 3, w_ctl.Height / 2));
+
+                Assert.Equal(new[] { "Click" }, w_lstEvenements);
+                Assert.True(w_ctl.Selectionner);
+            }
+        }
+
+        [Fact]
         public void The_alerts_page_saves_its_settings_and_refuses_an_at_risk_alert_without_a_duration()
         {
             var w_oPlanning = Planning();
