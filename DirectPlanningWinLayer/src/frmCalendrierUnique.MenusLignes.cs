@@ -385,9 +385,9 @@ namespace DirectPlanning.WinLayer
 				this._blnActionEncours = true;
 				foreach (sCopieSemaine src in _oCtrlCalendriers.CurrentCopyWeeks)
 				{
-					// A week whose target row would reach the grid's last row is not pasted, and
+					// A week whose target row would fall past the grid's last row is not pasted, and
 					// the offset stops advancing.
-					if (intMinRow + intDecalage < gri_Calendrier.Rows.Count - 1)
+					if (intMinRow + intDecalage < gri_Calendrier.Rows.Count)
 					{
 						DateTime dest = f_getDateLigne(intMinRow + intDecalage);
 						// The source week's own calendar code is given as both source and

@@ -223,6 +223,29 @@ namespace Tests.Calendars
         }
 
         [Fact]
+        public void Two_copied_weeks_pasted_on_the_last_but_one_week_of_a_calendar_fill_the_last_week_too()
+        {
+            using (var w_oTest = new Atelier())
+            {
+                // La deuxième semaine de 2026 de M1 a son lundi de 24 h.
+                Assert.True(CalendriersTestHelper.Controleur(w_oTest.Fenetre.Planning).set_Jour_Type("M1", new DateTime(2026, 1, 5), 1, "JT_24H", false, true));
+                // Le calendrier de M1 ouvert en modification, comme la liste des calendriers l'ouvre.
+                using (var w_frm = new frmCalendrierUnique(w_oTest.Bag, w_oTest.Fenetre.Planning))
+                {
+                    w_frm.Formulaire_Configurer(DirectPlanning.eModeSaisie.Modification, "M1", new DateTime(2026, 1, 1));
+                    w_frm.Show();
+                    // Les deux premières semaines copiées, collées sur l'avant-dernière (la 52e des 53).
+                    w_frm.gri_Calendrier.RowSelectionChange(0);
+                    w_frm.gri_Calendrier.RowSelectionAdd(1);
+                    w_frm.tsb_Copier.PerformClick();
+                    w_frm.gri_Calendrier.RowSelectionChange(51);
+                    w_frm.tsb_Coller.PerformClick();
+                    Assert.Equal("JT_24H", Semaine(w_frm, new DateTime(2026, 12, 28))["J1"]);
+                }
+            }
+        }
+
+        [Fact]
         public void A_week_type_with_no_label_is_refused_with_its_message_and_the_overview_shows_the_weeks_of_each_machine()
         {
             using (var w_oTest = new Atelier())
