@@ -887,8 +887,8 @@ namespace CalreVo.Controls
             if (ReferenceEquals(cevent.DesiredType, typeof(string)))
             {
                 // Writes back "1" or "0" only for string targets; other target types keep the
-                // bool. Checked gives "True", which is not "0", so checked becomes "1".
-                cevent.Value = cevent.Value.ToString() != "0" ? "1" : "0";
+                // bool. Checked becomes "1", unchecked "0".
+                cevent.Value = (bool)cevent.Value ? "1" : "0";
             }
         }
 

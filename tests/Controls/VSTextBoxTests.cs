@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel;
+using System.Data;
 using System.Drawing;
+using System.Windows.Forms;
 using CalreVo.Controls;
 using Xunit;
 using static Tests.Controls.ControlTestHelper;
@@ -136,6 +138,28 @@ namespace Tests.Controls
                 box.DrawToBitmap(bmp, new Rectangle(0, 0, 200, 22));
                 Assert.NotNull(box.RbtnImage);
                 Assert.Equal(3, tree.ImageList.Images.Count);
+            }
+        }
+
+        [Fact]
+        public void Check_box_bound_to_a_text_column_writes_back_0_when_the_user_unchecks_it()
+        {
+            var table = new DataTable("TACHE");
+            table.Columns.Add("ACTIF", typeof(string));
+            table.Rows.Add("True");
+            using (var form = new Form { ShowInTaskbar = false })
+            using (var box = new VSCheckBox())
+            {
+                box.BindData(table, "ACTIF");
+                form.Controls.Add(box);
+                form.Show();
+                Assert.True(box.Checked);
+
+                box.CheckBox1.Focus();
+                Clic(box.CheckBox1, new Point(5, 5));
+                Assert.False(box.Checked);
+                Raise(box, "OnValidating", new CancelEventArgs());
+                Assert.Equal("0", table.Rows[0]["ACTIF"]);
             }
         }
     }
