@@ -594,7 +594,7 @@ namespace CalreVo.Controls
 
                 if (_oList.Count > 0) {
                     for (i = 0; (i <= _oList.Count - 1); i++) {
-                        if (_oList[i].Code == value) {
+                        if (Equals(_oList[i].Code, value)) {
                             index = i;
                             break;
                         }

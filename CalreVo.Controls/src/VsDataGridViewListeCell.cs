@@ -58,9 +58,9 @@ namespace CalreVo.Controls
             {
                 int iIdx = ctl.Items.Add(ds);
 
-                // The == here compares object references. A boxed code only matches the same
-                // instance, and strings match only when they are the same reference.
-                if (this.Value == ds.Code)
+                // The codes are compared by value: the cell's code is another instance than the
+                // list's.
+                if (Equals(this.Value, ds.Code))
                     ctl.SelectedIndex = iIdx;
             }
             ctl.Initialise = false;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -325,6 +326,49 @@ namespace Tests.Controls
                 grid.Refaire();
                 Assert.Equal(10, montage.Value);
                 Assert.Equal(6, moulage.Value);
+            }
+        }
+
+        [Fact]
+        public void A_click_on_a_toggle_column_moves_its_value_to_the_next_item_of_its_list()
+        {
+            ControlTestHelper.FrenchCulture();
+            using (var form = new Form { Size = new Size(500, 300), ShowInTaskbar = false })
+            {
+                var grid = new VSDataGridView { Size = new Size(400, 150), AutoGenerateColumns = false, ReadOnly = false };
+                form.Controls.Add(grid);
+                grid.AddColumn("Tâche", "COD_TACHE", eTextBoxColumnType.String);
+                var liste = new List<VSDataGridViewItemDataSource> { new VSDataGridViewItemDataSource(5, "Cinq"), new VSDataGridViewItemDataSource(7, "Sept"), new VSDataGridViewItemDataSource(10, "Dix") };
+                grid.AddColumn("Quantité", "QTE", eTextBoxColumnType.Integer, eDataGridViewTypeSaisie.Bascule, 100, false, liste);
+                grid.Datasource = Taches();
+                form.Show();
+
+                Rectangle peinture = grid.GetCellDisplayRectangle(1, 2, false);
+                ControlTestHelper.Clic(grid, new Point(peinture.X + peinture.Width / 2, peinture.Y + peinture.Height / 2));
+                Assert.Equal(10, grid.Rows[2].Cells[1].Value);
+            }
+        }
+
+        [Fact]
+        public void A_list_cell_opened_for_editing_shows_its_own_item_chosen_in_the_combo()
+        {
+            ControlTestHelper.FrenchCulture();
+            using (var form = new Form { Size = new Size(500, 300), ShowInTaskbar = false })
+            {
+                var grid = new VSDataGridView { Size = new Size(400, 150), AutoGenerateColumns = false, ReadOnly = false };
+                form.Controls.Add(grid);
+                var liste = new List<VSDataGridViewItemDataSource> { new VSDataGridViewItemDataSource("Montage", "Montage du moule"), new VSDataGridViewItemDataSource("Moulage", "Moulage des pièces"), new VSDataGridViewItemDataSource("Peinture", "Peinture des pièces") };
+                grid.AddColumn("Tâche", "COD_TACHE", eTextBoxColumnType.String, eDataGridViewTypeSaisie.ListeChoix, 100, false, liste);
+                DataTable table = Taches();
+                // The code as read from a planning: a string of its own, not the list's.
+                table.Rows[1]["COD_TACHE"] = string.Concat("Mou", "lage");
+                grid.Datasource = table;
+                form.Show();
+
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                grid.BeginEdit(false);
+                var combo = Assert.IsType<VsDataGridViewListeEditingControl>(grid.EditingControl);
+                Assert.Equal(1, combo.SelectedIndex);
             }
         }
 
