@@ -115,6 +115,9 @@ namespace CalreVo.Controls
         {
             BeginUpdate();
             bool cancel = false;
+            // the image before the change, put back if the change is cancelled
+            int w_ImageIndex = node.ImageIndex;
+            int w_SelectedImageIndex = node.SelectedImageIndex;
 
             //  send before check event
             TreeViewCancelEventArgs e = new TreeViewCancelEventArgs(node, cancel, action);
@@ -124,18 +127,10 @@ namespace CalreVo.Controls
             // if cancel requested, reset the image
             if (e.Cancel)
             {
-                // On cancel the image is set to the state opposite the requested one, i.e. the
-                // state before a toggle, and the subtree is left alone.
-                if (state == eCheckState.Checked)
-                {
-                    node.ImageIndex = 1;
-                    node.SelectedImageIndex = 1;
-                }
-                else
-                {
-                    node.ImageIndex = 2;
-                    node.SelectedImageIndex = 2;
-                } // If...Else
+                // On cancel the image the node had before is put back, and the subtree is left
+                // alone.
+                node.ImageIndex = w_ImageIndex;
+                node.SelectedImageIndex = w_SelectedImageIndex;
                 EndUpdate();
                 return;
             } // If (e.Cancel == true) Then

@@ -162,5 +162,28 @@ namespace Tests.Controls
                 Assert.Equal("0", table.Rows[0]["ACTIF"]);
             }
         }
+
+        [Fact]
+        public void Tree_leaves_a_node_as_it_was_when_a_BeforeCheck_handler_cancels_its_change()
+        {
+            using (var form = new Form { ShowInTaskbar = false })
+            using (var tree = new VSTriStateTreeview())
+            {
+                form.Controls.Add(tree);
+                TreeNode groupe = tree.Nodes.Add("Tâche");
+                TreeNode champ = groupe.Nodes.Add("Durée");
+                groupe.Nodes.Add("Début");
+                form.Show();
+                tree.CheckNode(champ);
+                Assert.Equal(VSTriStateTreeview.eCheckState.GreyChecked, tree.GetNodeCheckState(groupe));
+
+                tree.BeforeCheck += (s, e) => e.Cancel = true;
+                tree.SelectedNode = groupe;
+                Raise(tree, "OnKeyDown", new KeyEventArgs(Keys.Space));
+                Assert.Equal(VSTriStateTreeview.eCheckState.GreyChecked, tree.GetNodeCheckState(groupe));
+                tree.CheckNode(champ);
+                Assert.True(tree.IsNodeChecked(champ));
+            }
+        }
     }
 }
