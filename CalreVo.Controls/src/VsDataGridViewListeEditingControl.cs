@@ -102,7 +102,7 @@ namespace CalreVo.Controls
         public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context)
         {
             if (SelectedItem != null)
-                return ((dynamic)SelectedItem).libelle;
+                return ((dynamic)SelectedItem).Libelle;
             else
                 return string.Empty;
         }

@@ -350,6 +350,28 @@ namespace Tests.Controls
         }
 
         [Fact]
+        public void A_list_cell_edited_takes_the_code_of_the_item_chosen_in_its_combo()
+        {
+            ControlTestHelper.FrenchCulture();
+            using (var form = new Form { Size = new Size(500, 300), ShowInTaskbar = false })
+            {
+                var grid = new VSDataGridView { Size = new Size(400, 150), AutoGenerateColumns = false, ReadOnly = false };
+                form.Controls.Add(grid);
+                var liste = new List<VSDataGridViewItemDataSource> { new VSDataGridViewItemDataSource("Montage", "Montage du moule"), new VSDataGridViewItemDataSource("Moulage", "Moulage des pièces"), new VSDataGridViewItemDataSource("Peinture", "Peinture des pièces") };
+                grid.AddColumn("Tâche", "COD_TACHE", eTextBoxColumnType.String, eDataGridViewTypeSaisie.ListeChoix, 100, false, liste);
+                grid.Datasource = Taches();
+                form.Show();
+
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                grid.BeginEdit(false);
+                var combo = Assert.IsType<VsDataGridViewListeEditingControl>(grid.EditingControl);
+                combo.SelectedIndex = 2;
+                grid.EndEdit();
+                Assert.Equal("Peinture", grid.Rows[0].Cells[0].Value);
+            }
+        }
+
+        [Fact]
         public void A_list_cell_opened_for_editing_shows_its_own_item_chosen_in_the_combo()
         {
             ControlTestHelper.FrenchCulture();
