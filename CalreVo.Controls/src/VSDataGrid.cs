@@ -108,11 +108,11 @@ namespace CalreVo.Controls
         /// <summary>
         /// Any columns listed in _tabSupRelation are removed from the bound table before the
         /// brushes and the cached Graphics are released. A column is removed only if it exists and
-        /// the collection allows it.
+        /// the collection allows it. Runs also when the form holding the grid is disposed.
         /// </summary>
-        public void Dispose()
+        protected override void Dispose(bool disposing)
         {
-            if (DataSource != null && DataSource.GetType() == typeof(DataView))
+            if (disposing && DataSource != null && DataSource.GetType() == typeof(DataView))
             {
                 DataView dDataSource = (DataView)DataSource;
                 foreach (string strColName in _tabSupRelation)
@@ -123,7 +123,7 @@ namespace CalreVo.Controls
                     }
                 }
             }
-            if (_BrushesLoaded)
+            if (disposing && _BrushesLoaded)
             {
                 if (_SelectionBackBrush != null)
                     _SelectionBackBrush.Dispose();
@@ -140,9 +140,9 @@ namespace CalreVo.Controls
                 if (_ForeBrush != null)
                     _ForeBrush.Dispose();
             }
-            if (_Graphics != null)
+            if (disposing && _Graphics != null)
                 _Graphics.Dispose();
-            base.Dispose();
+            base.Dispose(disposing);
         }
 
         #endregion

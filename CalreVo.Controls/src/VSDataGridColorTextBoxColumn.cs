@@ -22,14 +22,18 @@ namespace CalreVo.Controls
 		{
 		}
 
-		public void Dispose()
+		protected override void Dispose(bool disposing)
 		{
-			if (this._ForeBrush != null)
+			if (disposing && this._ForeBrush != null)
 			{
 				this._ForeBrush.Dispose();
 			}
-			this._EqualBrush.Dispose();
-			this._WordBrush.Dispose();
+			if (disposing)
+			{
+				this._EqualBrush.Dispose();
+				this._WordBrush.Dispose();
+			}
+			base.Dispose(disposing);
 		}
 
 		protected override void Paint(System.Drawing.Graphics g, System.Drawing.Rectangle bounds, System.Windows.Forms.CurrencyManager source, int rowNum, System.Drawing.Brush backbrush, System.Drawing.Brush forebrush, bool alignToRight)

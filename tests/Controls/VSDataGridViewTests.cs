@@ -394,6 +394,44 @@ namespace Tests.Controls
             }
         }
 
+        [Fact]
+        public void Closing_the_form_of_a_legacy_grid_sorted_on_a_joined_column_takes_the_sort_column_out_of_the_table()
+        {
+            ControlTestHelper.FrenchCulture();
+            var data = new DataSet();
+            DataTable types = data.Tables.Add("TYPE");
+            types.Columns.Add("ID_TYPE", typeof(int));
+            types.Columns.Add("LIB_TYPE", typeof(string));
+            types.Rows.Add(1, "Fabrication");
+            types.Rows.Add(2, "Finition");
+            DataTable table = data.Tables.Add("TACHE");
+            table.Columns.Add("COD_TACHE", typeof(string));
+            table.Columns.Add("ID_TYPE", typeof(int));
+            table.Rows.Add("Peinture", 2);
+            table.Rows.Add("Moulage", 1);
+            data.Relations.Add("TYPE_TACHE", types.Columns["ID_TYPE"], table.Columns["ID_TYPE"]);
+
+            var form = new Form { Size = new Size(500, 300), ShowInTaskbar = false };
+            var grid = new VSDataGrid { Size = new Size(400, 150) };
+            var style = new DataGridTableStyle { MappingName = table.TableName };
+            var tache = new VSDataGridTextBoxColumn(0) { HeaderText = "Tâche", MappingName = "COD_TACHE", ColumnType = eTextBoxColumnType.String };
+            var type = new VSDataGridJoinTextBoxColumn(1, "TYPE_TACHE", types.Columns["LIB_TYPE"]) { HeaderText = "Type", MappingName = "ID_TYPE", ColumnType = eTextBoxColumnType.String };
+            style.GridColumnStyles.AddRange(new DataGridColumnStyle[] { tache, type });
+            grid.TableStyles.Add(style);
+            form.Controls.Add(grid);
+            grid.DataSource = new DataView(table);
+            form.Show();
+
+            Rectangle cellule = grid.GetCellBounds(0, 1);
+            Point entete = new Point(cellule.X + cellule.Width / 2, cellule.Y - 5);
+            Assert.Equal(DataGrid.HitTestType.ColumnHeader, grid.HitTest(entete).Type);
+            ControlTestHelper.Clic(grid, entete);
+            Assert.True(table.Columns.Contains("TYPE_TACHE.LIB_TYPE"));
+
+            form.Dispose();
+            Assert.False(table.Columns.Contains("TYPE_TACHE.LIB_TYPE"));
+        }
+
         private static IXLCell FirstCell(IXLWorksheet p_Sheet, string p_Text)
         {
             foreach (IXLCell cell in p_Sheet.CellsUsed())
