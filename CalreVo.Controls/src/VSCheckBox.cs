@@ -846,10 +846,10 @@ namespace CalreVo.Controls
         public void BindData(object DataSource, string DataMember)
         {
             _BindData = new Binding("Checked", DataSource, DataMember);
-            DataBindings.Add(_BindData);
             
             _BindData.Format += OnBindingFormat;
             _BindData.Parse += OnBindingParse;
+            DataBindings.Add(_BindData);
         }
 
         private void OnBindingFormat(object sender, System.Windows.Forms.ConvertEventArgs cevent)

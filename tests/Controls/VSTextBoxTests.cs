@@ -185,5 +185,21 @@ namespace Tests.Controls
                 Assert.True(tree.IsNodeChecked(champ));
             }
         }
+
+        [Fact]
+        public void Check_box_bound_to_a_text_column_holding_1_shows_checked()
+        {
+            var table = new DataTable("TACHE");
+            table.Columns.Add("ACTIF", typeof(string));
+            table.Rows.Add("1");
+            using (var form = new Form { ShowInTaskbar = false })
+            using (var box = new VSCheckBox())
+            {
+                form.Controls.Add(box);
+                box.BindData(table, "ACTIF");
+                form.Show();
+                Assert.True(box.Checked);
+            }
+        }
     }
 }
