@@ -24,12 +24,12 @@ namespace CalreVo.Controls
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && this._ForeBrush != null)
-			{
-				this._ForeBrush.Dispose();
-			}
 			if (disposing)
 			{
+				if (this._ForeBrush != null)
+				{
+					this._ForeBrush.Dispose();
+				}
 				this._EqualBrush.Dispose();
 				this._WordBrush.Dispose();
 			}
