@@ -87,6 +87,21 @@ namespace Tests.Resources
             }
         }
 
+        /// <summary>Le contrôleur de la fenêtre d'ordonnancement, qui bâtit la liste des tâches de la ressource.</summary>
+        private static claControleurOrdonnancement Controleur(frmOrdonnancerRessource p_frm)
+        {
+            return (claControleurOrdonnancement)typeof(frmOrdonnancerRessource).GetField("_oControleur", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(p_frm);
+        }
+
+        /// <summary>Les tâches de la liste à partir de p_Premier, en suivant les suivantes (quatre au plus : une chaîne en boucle s'arrête).</summary>
+        private static long[] Chaine(claItemListeTacheRessource p_Premier)
+        {
+            var w_lstIds = new List<long>();
+            for (var w_Item = p_Premier; w_Item != null && w_lstIds.Count < 4; w_Item = w_Item.ItemSuivant)
+                w_lstIds.Add(w_Item.Tache.Identifiant);
+            return w_lstIds.ToArray();
+        }
+
         /// <summary>Les tâches de R1 dans l'ordre de leurs débuts (sans aide à la planification, elles peuvent se chevaucher).</summary>
         private static long[] Ordre(frmMain p_frmMain)
         {
@@ -99,13 +114,10 @@ namespace Tests.Resources
             Ordonnancer_R1((w_frmMain, w_frm) =>
             {
                 // La liste des tâches de R1 que le contrôleur de la fenêtre bâtit (Changer_Ressource), dans l'ordre des dates.
-                var w_oControleur = (claControleurOrdonnancement)typeof(frmOrdonnancerRessource).GetField("_oControleur", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(w_frm);
+                var w_oControleur = Controleur(w_frm);
                 w_oControleur.Clear();
                 w_oControleur.Changer_Ressource("R1");
-                var w_lstIds = new List<long>();
-                for (var w_Item = w_oControleur.ListeTaches.Premier; w_Item != null; w_Item = w_Item.ItemSuivant)
-                    w_lstIds.Add(w_Item.Tache.Identifiant);
-                Assert.Equal(new long[] { 2, 1, 3 }, w_lstIds);
+                Assert.Equal(new long[] { 2, 1, 3 }, Chaine(w_oControleur.ListeTaches.Premier));
 
                 // Monter la 3 (la dernière) la passe avant la 1 ; la descendre la repasse après.
                 w_frm.Changement_Selection(new List<long> { 3 });
@@ -123,7 +135,7 @@ namespace Tests.Resources
         {
             Ordonnancer_R1((w_frmMain, w_frm) =>
             {
-                var w_oControleur = (claControleurOrdonnancement)typeof(frmOrdonnancerRessource).GetField("_oControleur", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(w_frm);
+                var w_oControleur = Controleur(w_frm);
                 w_oControleur.Clear();
                 w_oControleur.Changer_Ressource("R1");
                 claItemListeTacheRessource w_Item2 = w_oControleur.ListeTaches.Premier;
@@ -131,10 +143,7 @@ namespace Tests.Resources
                 // La 2 passe avant la 1, qui la suit déjà : la 2 ne devient ni sa propre précédente ni sa propre suivante.
                 w_oControleur.RemonterTache(w_Item2, w_Item2.ItemSuivant);
                 Assert.Null(w_Item2.ItemPrecedent);
-                var w_lstIds = new List<long>();
-                for (var w_Item = w_Item2; w_Item != null && w_lstIds.Count < 4; w_Item = w_Item.ItemSuivant)
-                    w_lstIds.Add(w_Item.Tache.Identifiant);
-                Assert.Equal(new long[] { 2, 1, 3 }, w_lstIds);
+                Assert.Equal(new long[] { 2, 1, 3 }, Chaine(w_Item2));
             });
         }
 
@@ -143,18 +152,10 @@ namespace Tests.Resources
         {
             Ordonnancer_R1((w_frmMain, w_frm) =>
             {
-                var w_oControleur = (claControleurOrdonnancement)typeof(frmOrdonnancerRessource).GetField("_oControleur", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(w_frm);
+                var w_oControleur = Controleur(w_frm);
                 w_oControleur.Clear();
                 w_oControleur.Changer_Ressource("R1");
                 claItemListeTacheRessource w_Item2 = w_oControleur.ListeTaches.Premier, w_Item1 = w_Item2.ItemSuivant, w_Item3 = w_Item1.ItemSuivant;
-                long[] Chaine(claItemListeTacheRessource p_Premier)
-                {
-                    var w_lstIds = new List<long>();
-                    for (var w_Item = p_Premier; w_Item != null && w_lstIds.Count < 4; w_Item = w_Item.ItemSuivant)
-                        w_lstIds.Add(w_Item.Tache.Identifiant);
-                    return w_lstIds.ToArray();
-                }
-
                 // La 3 insérée après la 2 : 2, 3, 1 ; puis la 2 insérée après la 1, la dernière : 3, 1, 2.
                 Assert.True(w_oControleur.ListeTaches.Insert_Item_Apres(w_Item3, w_Item2));
                 Assert.Equal(new long[] { 2, 3, 1 }, Chaine(w_Item2));
@@ -168,7 +169,7 @@ namespace Tests.Resources
         {
             Ordonnancer_R1((w_frmMain, w_frm) =>
             {
-                var w_oControleur = (claControleurOrdonnancement)typeof(frmOrdonnancerRessource).GetField("_oControleur", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(w_frm);
+                var w_oControleur = Controleur(w_frm);
                 // Calage à droite (ce que l'aide à la planification règle) sur une fenêtre qui finit lundi à 17 h ; la 2 dure deux heures, les autres une.
                 w_frmMain.Planning.dsTache.TACHE.FindByID_TACHE(2).DUREE_PASSAGE_PREVUE = 120;
                 foreach (dsTache1.TACHERow w_Row in w_frmMain.Planning.dsTache.TACHE)
