@@ -27,6 +27,7 @@ namespace DirectPlanning.WinLayer
 
         private void rbtAccueil_Navigation_Click(object sender, EventArgs e)
         {
+            if (this._frmGantt == null) return;
             // Force le mode de deplacement
             _frmGantt.Active_Mode_Deplacement();
             ((RibbonButton)this.rbtAccueil_Navigation).CloseDropDown();

@@ -133,5 +133,17 @@ namespace Tests.Start
                 Assert.Single(Cliquer("rbtAller_vue_globale"));
             }
         }
+
+        [Fact]
+        public void Navigate_clicked_while_no_gantt_window_is_open_does_nothing()
+        {
+            using (var w_oTest = new Tests.Config.RubanTestHelper())
+            {
+                frmMain w_frm = w_oTest.Fenetre;
+                w_frm.MDI_Fermer();
+                foreach (RibbonItem w_Item in new RibbonItem[] { w_frm.rbtAccueil_Navigation, w_frm.rbtAller_navigation })
+                    Assert.Empty(Ouvrir(w_frm, w_Item));
+            }
+        }
     }
 }
