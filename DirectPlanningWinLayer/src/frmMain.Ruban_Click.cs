@@ -393,6 +393,7 @@ namespace DirectPlanning.WinLayer
 
         private void rbtAide_Configurer_Dates_Click(object sender, EventArgs e)
         {
+            if (this._frmGantt == null) return;
             this._frmGantt.Action_Afficher_Formulaire_Dates();
         }
 

@@ -71,5 +71,20 @@ namespace Tests.Start
                 Tests.Gantt.GanttTestHelper.Fermer(w_frm);
             }
         }
+
+        [Fact]
+        public void The_dates_configuration_clicked_while_no_gantt_window_is_open_does_nothing()
+        {
+            frmMain w_frm = Tests.Gantt.GanttTestHelper.Ouvrir_Planning(_strDossier);
+            try
+            {
+                w_frm.MDI_Fermer();
+                Assert.Empty(RubanOrbeTests.Cliquer(w_frm.rbtPlanification_Configurer_Dates));
+            }
+            finally
+            {
+                Tests.Gantt.GanttTestHelper.Fermer(w_frm);
+            }
+        }
     }
 }
