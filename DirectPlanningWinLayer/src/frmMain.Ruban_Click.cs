@@ -777,6 +777,7 @@ namespace DirectPlanning.WinLayer
 
         private void rbtMarqueur_Click(object sender, EventArgs e)
         {
+            if (this._frmGantt == null) return;
             VSRibbonButton ctrl = (VSRibbonButton)sender;
             this._frmGantt.Action_Nodes_Modifier_Marqueur((short)ctrl.Value);
         }

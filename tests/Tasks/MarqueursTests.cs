@@ -146,5 +146,20 @@ namespace Tests.Tasks
                 Assert.True(w_oTest.Main.rbtQuick_Annuler.Enabled);
             }
         }
+
+        [Fact]
+        public void A_marker_button_clicked_while_no_gantt_window_is_open_does_nothing()
+        {
+            using (var w_oTest = new Tests.Gantt.GanttTestHelper())
+            {
+                Tests.Gantt.GanttAffichageTests.Cliquer(w_oTest.Gantt.Gantt, Tests.Gantt.GanttAffichageTests.Barre(w_oTest, 1) + new Size(1, 12));
+                var w_Bouton = w_oTest.Main.rbtEdition_Marqueurs.DropDownItems.OfType<System.Windows.Forms.VSRibbonButton>().Single();
+                Assert.True(w_oTest.Main.rbtEdition_Marqueurs.Enabled);
+                w_oTest.Main.MDI_Fermer();
+
+                w_Bouton.PerformClick();
+                Assert.False(w_oTest.Planning.dsTache.TACHE_MARQUEUR.IsActif(1, 1));
+            }
+        }
     }
 }
