@@ -337,7 +337,7 @@ namespace DirectPlanning.WinLayer
 
 					if (dteDate > System.Data.SqlTypes.SqlDateTime.MinValue.Value)
 					{
-						Action_DupliquerReporter_Taches(eTypeReport.Rp_Heure, false, (int)Math.Abs((dteDate - _oPlanning.SysRegistre.GetDateNow()).TotalHours + 1));
+						Action_DupliquerReporter_Taches(eTypeReport.Rp_Heure, false, -(int)((dteDate - _oPlanning.SysRegistre.GetDateNow()).TotalHours + 1));
 					}
 				}
 			}

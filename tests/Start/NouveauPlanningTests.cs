@@ -46,9 +46,9 @@ namespace Tests.Start
             return w_frm;
         }
 
-        /// <summary>« Nouveau » : l'assistant de création, un planning « Service » vierge, son nom, le mot de passe d'admin
-        /// (p_Derniere, sur la dernière étape, avant « Terminer »).</summary>
-        internal static void Nouveau(RibbonItem p_Item, Action<frmDialogAssistantCreation> p_Derniere = null)
+        /// <summary>« Nouveau » : l'assistant de création, un planning « Service » vierge (ou le modèle p_intModele de sa liste),
+        /// son nom, le mot de passe d'admin (p_Derniere, sur la dernière étape, avant « Terminer »).</summary>
+        internal static void Nouveau(RibbonItem p_Item, Action<frmDialogAssistantCreation> p_Derniere = null, int p_intModele = 0)
         {
             Assert.Contains("frmDialogAssistantCreation", EcransBasesTests.Fenetres(f =>
             {
@@ -60,6 +60,7 @@ namespace Tests.Start
                 }
                 w_frm.rdo_Option_Type_Service.Checked = true;
                 w_frm.btnSuivant.PerformClick();
+                w_frm.lst_Etape2.SelectedIndex = p_intModele;
                 w_frm.btnSuivant.PerformClick();
                 w_frm.txt_Nom_Planning.BoxText = "Atelier neuf";
                 w_frm.btnSuivant.PerformClick();
@@ -128,6 +129,44 @@ namespace Tests.Start
             finally
             {
                 GanttTestHelper.Fermer(w_frm);
+            }
+        }
+
+        [Fact]
+        public void A_new_planning_from_a_template_whose_tasks_lie_ahead_brings_them_back_to_the_present()
+        {
+            // L'assistant liste les modèles de DataInitServer\Model\<langue>\service, dans le dossier du programme lancé.
+            var w_oModele = new ClaAppPlanning(new claBag(), false);
+            w_oModele.Nouveau(eTypePlanning.Service);
+            w_oModele.Creation_Enregistrements_Base();
+            w_oModele.Creation_Enregistrement_base_calendriers();
+            DateTime w_dteModele = DateTime.Today.AddDays(10).AddHours(8);
+            foreach (long w_Id in new long[] { 1, 2 })
+            {
+                var w_Tache = w_oModele.dsTache.TACHE.InitNewRow(w_Id);
+                w_Tache.LIB_TACHE = "Tâche " + w_Id;
+                w_Tache.DATE_DEBUT_TACHE = w_dteModele.AddHours(4 * (w_Id - 1));
+                w_Tache.DATE_FIN_TACHE = w_Tache.DATE_DEBUT_TACHE.AddHours(2);
+                w_oModele.dsTache.TACHE.AddTACHERow(w_Tache);
+            }
+            string w_strRepertoire = Path.Combine(Application.StartupPath, "DataInitServer");
+            string w_strModeles = Path.Combine(w_strRepertoire, "Model", new claBag().Local.Language, "service");
+            bool w_blnCree = !Directory.Exists(w_strRepertoire);
+            Directory.CreateDirectory(w_strModeles);
+            var w_oFichier = new claFichierDP(w_oModele, false) { Titre_Document = "Modèle", Type_Fichier = ((int)eDPTypeFichier.Modele).ToString() };
+            Assert.True(w_oFichier.Sauvegarde(Path.Combine(w_strModeles, "atelier.mdpl2")), w_oFichier.Message_Erreur);
+            frmMain w_frm = Demarrer_Derriere_Licence();
+            try
+            {
+                Nouveau(w_frm.ribMain.OrbDropDown.MenuItems.Cast<RibbonItem>().Single(i => i.Name == "rbtMenu_Nouveau"), null, 1);
+                var w_Debuts = w_frm.Planning.dsTache.TACHE.Select(t => t.DATE_DEBUT_TACHE).OrderBy(d => d).ToList();
+                Assert.InRange(w_Debuts[0], DateTime.Now.AddHours(-3), DateTime.Now);
+                Assert.Equal(TimeSpan.FromHours(4), w_Debuts[1] - w_Debuts[0]);
+            }
+            finally
+            {
+                GanttTestHelper.Fermer(w_frm);
+                if (w_blnCree) Directory.Delete(w_strRepertoire, true);
             }
         }
 
