@@ -259,6 +259,11 @@ namespace DirectPlanning.WinLayer
                 p_itemDeplacer.ItemSuivant = p_Premier;
                 p_Premier.ItemPrecedent = p_itemDeplacer;
             }
+            else if (Contains(p_ItemSuivant))
+            {
+                // Already first of this list: the lines below link it to its successor again.
+                itemLie = p_itemDeplacer;
+            }
             else
             {
                 p_itemDeplacer.ItemSuivant = null;
@@ -275,7 +280,7 @@ namespace DirectPlanning.WinLayer
             _oPremierListe = p_itemDeplacer;
 
             // First the moved item is recalculated, then its former successor, which now follows
-            // its former predecessor.
+            // its former predecessor (or still the item, when it was already first).
             f_Recalcul_DateDebut(p_itemDeplacer, false);
             f_Recalcul_DateDebut(p_ItemSuivant, false);
 

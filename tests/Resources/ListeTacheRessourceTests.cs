@@ -148,6 +148,23 @@ namespace Tests.Resources
         }
 
         [Fact]
+        public void Moving_the_first_task_to_first_position_leaves_the_resource_s_tasks_in_their_order()
+        {
+            Ordonnancer_R1((w_frmMain, w_frm) =>
+            {
+                var w_oControleur = Controleur(w_frm);
+                w_oControleur.Clear();
+                w_oControleur.Changer_Ressource("R1");
+                claItemListeTacheRessource w_Item2 = w_oControleur.ListeTaches.Premier;
+
+                // La 2, déjà la première, reste suivie de la 1 puis de la 3, et la 1 la garde pour précédente.
+                Assert.True(w_oControleur.ListeTaches.Deplace_Item_Premiere_Position(w_Item2));
+                Assert.Equal(new long[] { 2, 1, 3 }, Chaine(w_oControleur.ListeTaches.Premier));
+                Assert.Same(w_Item2, w_Item2.ItemSuivant.ItemPrecedent);
+            });
+        }
+
+        [Fact]
         public void A_task_inserted_after_another_follows_it_and_the_tasks_that_followed_it_come_next()
         {
             Ordonnancer_R1((w_frmMain, w_frm) =>
