@@ -49,7 +49,17 @@ namespace DirectPlanning.WinLayer
             {
                 return false;
             }
-            init(v_NbRessource + 1, ref oRessource);
+            // A resource already registered keeps its slot, emptied before its tasks are loaded again.
+            int numRessource = v_tabRessource == null ? -1 : Array.IndexOf(v_tabRessource, oRessource.Code_Ressource);
+            if (numRessource < 0)
+            {
+                init(v_NbRessource + 1, ref oRessource);
+            }
+            else
+            {
+                v_tabNbNode[numRessource] = 0;
+                v_tabNbNodeAplanif[numRessource] = 0;
+            }
             Init_Nodes(ref oRessource);
             if (!Diagramme_Calculer_Charge_Ressource(oRessource.Enregistrement,p_dteDebut, p_dteFin, p_Echelle, axeDates, DataCharge, DataChargeAPlanifier, DataChargeOverload, DataDispo, DataCapacite, labels, p_aPlanifier))
             {

@@ -82,6 +82,18 @@ namespace Tests.Charts
             Assert.Equal(Lundi.AddDays(6), w_Histo.axeDates.Last());
         }
 
+        [Fact]
+        public void The_charts_window_s_calculation_made_twice_for_one_resource_counts_its_tasks_once()
+        {
+            ClaAppPlanning w_oPlanning = PlanningCharge();
+            claBag w_oBag = w_oPlanning.Bag;
+            var w_Histo = new claHistoGramme_Charge(ref w_oBag, ref w_oPlanning);
+
+            Assert.True(w_Histo.Charge_Histogramme_Ressource("R1", eHistogramme_echelle.Jour, Lundi, Lundi.AddDays(6)));
+            Assert.True(w_Histo.Charge_Histogramme_Ressource("R1", eHistogramme_echelle.Jour, Lundi, Lundi.AddDays(6)));
+            Assert.Equal(new[] { 3.75, 4, 0, 0, 0, 0, 0 }, w_Histo.DataCharge);
+        }
+
         /// <summary>Lundi, R1 a deux fois 8 h de charge pour 7,75 h de capacité et rien à planifier : ni charge à planifier négative, ni surcharge à planifier.</summary>
         [Fact]
         public void A_day_already_overloaded_with_nothing_to_schedule_shows_no_load_to_schedule_nor_its_overload()
