@@ -328,7 +328,7 @@ namespace DirectPlanning.WinLayer
                 DataCapacite = p_DataCapacite;
                 labels = p_labels;
             }
-            catch { }
+            catch { return false; }
 
             return true;
         }

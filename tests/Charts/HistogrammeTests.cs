@@ -94,6 +94,22 @@ namespace Tests.Charts
             Assert.Equal(new[] { 3.75, 4, 0, 0, 0, 0, 0 }, w_Histo.DataCharge);
         }
 
+        /// <summary>La section G tient R1 et R2, mais seule R1 est dans les tables : le calcul de la section échoue au lieu de réussir sur R1 seule.</summary>
+        [Fact]
+        public void The_charts_window_s_calculation_of_a_section_with_a_resource_it_does_not_hold_fails()
+        {
+            ClaAppPlanning w_oPlanning = PlanningCharge();
+            var w_Groupe = w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.NewRow();
+            w_Groupe["COD_GROUPE_RESSOURCE"] = "G";
+            w_Groupe["LIB_GROUPE_RESSOURCE"] = "Atelier";
+            w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Rows.Add(w_Groupe);
+            claBag w_oBag = w_oPlanning.Bag;
+            var w_Histo = new claHistoGramme_Charge(ref w_oBag, ref w_oPlanning);
+
+            Assert.True(w_Histo.Charge_Histogramme_Ressource("R1", eHistogramme_echelle.Jour, Lundi, Lundi.AddDays(6)));
+            Assert.False(w_Histo.Charge_Histogramme_Section("G", eHistogramme_echelle.Jour, Lundi, Lundi.AddDays(6)));
+        }
+
         /// <summary>Lundi, R1 a deux fois 8 h de charge pour 7,75 h de capacité et rien à planifier : ni charge à planifier négative, ni surcharge à planifier.</summary>
         [Fact]
         public void A_day_already_overloaded_with_nothing_to_schedule_shows_no_load_to_schedule_nor_its_overload()
