@@ -60,7 +60,7 @@ public partial class frmGraphique : Form
 		claHistoGramme_Charge claHistoGramme_Charge = new claHistoGramme_Charge(ref _oBag, ref _oPlanning);
 		// On a failed load the method returns before building anything, so no chart is added to
 		// the panel.
-		if (!claHistoGramme_Charge.Charge_Histogramme_Ressource("2100", eHistogramme_echelle.Jour, new DateTime(2016, 4, 4), new DateTime(2016, 4, 11)))
+		if (!claHistoGramme_Charge.Charge_Histogramme_Ressource("2001", eHistogramme_echelle.Jour, new DateTime(2016, 4, 4), new DateTime(2016, 4, 11)))
 		{
 			return;
 		}
