@@ -149,13 +149,14 @@ namespace DirectPlanning.WinLayer
                     NbValOverload += calculerChargeJour(date, ref p_ressource, numRessource, ref capacite, true);
                     // Free time never goes below zero, even when load exceeds capacity.
                     NbValDispo = Math.Max(capaciteJour - (NbValCharge + NbValOverload), 0);
-                    // When planned plus to-schedule load exceeds the day's capacity, the excess
-                    // goes into Chargecalcul and is removed from the to-schedule total. Example:
-                    // capacity 480, planned 420, to schedule 120 gives 60 overload, 60 left to
-                    // schedule and 0 free.
+                    // When planned plus to-schedule load exceeds the day's capacity, the
+                    // to-schedule load beyond what the planned load leaves free goes into
+                    // Chargecalcul and is removed from the to-schedule total. Example: capacity
+                    // 480, planned 420, to schedule 120 gives 60 overload, 60 left to schedule and
+                    // 0 free; planned 600 with nothing to schedule gives neither.
                     if (capaciteJour - NbValCharge - NbValOverload < 0)
                     {
-                        Chargecalcul +=  -(capaciteJour - NbValCharge - NbValOverload);
+                        Chargecalcul += NbValOverload - Math.Max(capaciteJour - NbValCharge, 0);
                         if (Chargecalcul > 0)
                         {
                             NbValOverload -= Chargecalcul;

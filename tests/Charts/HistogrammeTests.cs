@@ -125,6 +125,22 @@ namespace Tests.Charts
             }
         }
 
+        /// <summary>Le même jour dans le calcul de la fenêtre des graphiques.</summary>
+        [Fact]
+        public void The_charts_window_shows_a_day_already_overloaded_with_nothing_to_schedule_with_no_load_to_schedule_nor_its_overload()
+        {
+            ClaAppPlanning w_oPlanning = PlanningCharge();
+            Tache(w_oPlanning, 4, "R1", Lundi.AddHours(8), Lundi.AddHours(17));
+            Tache(w_oPlanning, 5, "R1", Lundi.AddHours(8), Lundi.AddHours(17));
+            claBag w_oBag = w_oPlanning.Bag;
+            var w_Histo = new claHistoGramme_Charge(ref w_oBag, ref w_oPlanning);
+
+            Assert.True(w_Histo.Charge_Histogramme_Ressource("R1", eHistogramme_echelle.Jour, Lundi, Lundi.AddDays(6)));
+            Assert.True(w_Histo.DataCharge[0] > Jour);
+            Assert.Equal(0, w_Histo.DataChargeAPlanifier[0]);
+            Assert.Equal(0, w_Histo.DataChargeOverload[0]);
+        }
+
         [Fact]
         public void A_task_moved_to_another_day_leaves_the_load_of_the_first_for_the_second()
         {
