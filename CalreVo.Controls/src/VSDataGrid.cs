@@ -1177,14 +1177,14 @@ namespace CalreVo.Controls
         }
 
         /// <summary>
-        /// OpenXML number formats always use "." as the decimal separator. The group separator,
-        /// however, still comes from the current culture.
+        /// OpenXML number formats always use "." as the decimal separator and "," as the group
+        /// separator, whatever the current culture.
         /// </summary>
         private string f_Export_Get_OpenXml_Format(int p_Idx_Grid, VSDataGridTextBoxColumn p_TextColumn)
         {
             string strFormat = "";
             string DecSep = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
-            string ThouSep = NumberFormatInfo.CurrentInfo.NumberGroupSeparator;
+            string ThouSep = NumberFormatInfo.InvariantInfo.NumberGroupSeparator;
             string leFormatNum = "#" + ThouSep + "##0";
             _Phase_Tableur = "Format Column " + p_Idx_Grid;
             switch (p_TextColumn.ColumnType)

@@ -308,6 +308,53 @@ namespace Tests.Controls
             }
         }
 
+        /// <summary>Exports to .xlsx, through the legacy grid, the tasks and the column p_Colonne of p_Table as p_Type; no window may show. Gives that column's cells as displayed.</summary>
+        private static List<string> LegacyExportOpenXml(DataTable p_Table, string p_Colonne, eTextBoxColumnType p_Type)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "vsdatagrid_export_" + Guid.NewGuid().ToString("N") + ".xlsx");
+            try
+            {
+                bool exported = false;
+                using (var form = new Form { Size = new Size(500, 300), ShowInTaskbar = false })
+                using (var grid = new VSDataGrid { Size = new Size(400, 150) })
+                {
+                    var style = new DataGridTableStyle { MappingName = p_Table.TableName };
+                    var tache = new VSDataGridTextBoxColumn(0) { HeaderText = "Tâche", MappingName = "COD_TACHE", ColumnType = eTextBoxColumnType.String };
+                    var colonne = new VSDataGridTextBoxColumn(1) { HeaderText = p_Colonne, MappingName = p_Colonne, ColumnType = p_Type };
+                    style.GridColumnStyles.AddRange(new DataGridColumnStyle[] { tache, colonne });
+                    grid.TableStyles.Add(style);
+                    form.Controls.Add(grid);
+                    grid.DataSource = p_Table;
+                    form.Show();
+                    Assert.Empty(Tests.Start.FenetrePrincipaleTests.Fenetres(f => f.DialogResult = DialogResult.OK, () => exported = grid.ExportOpenXML(file)));
+                }
+                Assert.True(exported);
+                var cells = new List<string>();
+                using (var book = new XLWorkbook(file))
+                {
+                    IXLCell cell = FirstCell(book.Worksheet("Export"), p_Colonne);
+                    for (int i = 0; i < p_Table.Rows.Count; i++)
+                        cells.Add((cell = cell.CellBelow()).GetFormattedString());
+                }
+                return cells;
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void OpenXml_export_of_the_legacy_grid_under_a_french_culture_groups_the_thousands_of_a_number_column()
+        {
+            ControlTestHelper.FrenchCulture();
+            DataTable table = Taches();
+            table.Rows[0]["QTE"] = 1234567;
+            List<string> cells = LegacyExportOpenXml(table, "QTE", eTextBoxColumnType.Integer);
+            Assert.Equal(1234567.ToString("#,##0"), cells[0]);
+            Assert.Equal("5", cells[1]);
+        }
+
         [Fact]
         public void Undo_then_a_new_edit_drops_the_undone_step_from_redo()
         {
