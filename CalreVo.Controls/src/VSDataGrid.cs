@@ -1166,6 +1166,7 @@ namespace CalreVo.Controls
                     break;
                 }
                 case eTextBoxColumnType.MinTimeSpan:
+                case eTextBoxColumnType.IntTimeSpan:
                 {
                     // Square brackets let the hour count run past 24 instead of wrapping. For
                     // example, 1.5 days shows as 36:00.
@@ -1223,8 +1224,6 @@ namespace CalreVo.Controls
                     strFormat = p_TextColumn.ExportFormat;
                     break;
                 case eTextBoxColumnType.MinTimeSpan:
-                // IntTimeSpan shares the duration format here, but the value conversion only
-                // divides MinTimeSpan columns.
                 case eTextBoxColumnType.IntTimeSpan:
                     strFormat = "[hh]:mm";
                     break;
@@ -1270,7 +1269,7 @@ namespace CalreVo.Controls
                     p_Forcer_FormatStandard = true;
                 }
             }
-            else if (p_TextColumn.ColumnType == eTextBoxColumnType.MinTimeSpan)
+            else if (p_TextColumn.ColumnType == eTextBoxColumnType.MinTimeSpan || p_TextColumn.ColumnType == eTextBoxColumnType.IntTimeSpan)
             {
                 switch (Type.GetTypeCode(lReturn.GetType()))
                 {

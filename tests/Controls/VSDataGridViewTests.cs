@@ -356,6 +356,15 @@ namespace Tests.Controls
         }
 
         [Fact]
+        public void OpenXml_export_of_the_legacy_grid_shows_a_duration_held_in_whole_minutes_in_hours_and_minutes()
+        {
+            ControlTestHelper.FrenchCulture();
+            List<string> cells = LegacyExportOpenXml(Durees(), "DUREE", eTextBoxColumnType.IntTimeSpan);
+            Assert.Equal("25:00", cells[0]);
+            Assert.Equal("01:30", cells[1]);
+        }
+
+        [Fact]
         public void Undo_then_a_new_edit_drops_the_undone_step_from_redo()
         {
             ControlTestHelper.FrenchCulture();
