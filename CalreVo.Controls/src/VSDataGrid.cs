@@ -1340,9 +1340,12 @@ namespace CalreVo.Controls
             else if (p_TextColumn.ColumnType== eTextBoxColumnType.Boolean)
             {
                 // This cast throws if the value is not a boxed bool. An empty string coming from
-                // DBNull or from a failed lookup would also throw here.
-                bool x = (bool)lReturn;
-                lReturn = x ;
+                // DBNull or from a failed lookup is written empty, as in the CSV export.
+                if (!"".Equals(lReturn))
+                {
+                    bool x = (bool)lReturn;
+                    lReturn = x ;
+                }
             }
             // _Phase_Tableur records the current row, column and value so that an export failure
             // can report where it stopped.

@@ -365,6 +365,18 @@ namespace Tests.Controls
         }
 
         [Fact]
+        public void OpenXml_export_of_the_legacy_grid_goes_through_an_empty_boolean_cell()
+        {
+            ControlTestHelper.FrenchCulture();
+            DataTable table = Taches();
+            table.Columns.Add("FAITE", typeof(bool));
+            table.Rows[0]["FAITE"] = true;
+            table.Rows[2]["FAITE"] = false;
+            List<string> cells = LegacyExportOpenXml(table, "FAITE", eTextBoxColumnType.Boolean);
+            Assert.Equal(new[] { "TRUE", "", "FALSE" }, cells);
+        }
+
+        [Fact]
         public void Undo_then_a_new_edit_drops_the_undone_step_from_redo()
         {
             ControlTestHelper.FrenchCulture();
