@@ -546,14 +546,19 @@ namespace CalreVo.Controls
 
         /// <summary>
         /// Turns a cell value into display text for the column type. The box format is rebuilt
-        /// lazily, only when a unit or thousands setting has changed since the last build. DBNull
-        /// is handled before the type switch, so the typed formatters never see it. Types without
-        /// their own formatter fall back to ToString().
+        /// lazily, only when a unit or thousands setting has changed since the last build. Null
+        /// and DBNull are handled before the type switch, so the typed formatters never see them.
+        /// Types without their own formatter fall back to ToString().
         /// </summary>
         public string FormatCell(object p_value)
         {
             if (!_FormatLoaded) {
                 f_Init_BoxFormat();
+            }
+
+            // An empty cell (a row added without values) has a null value and shows empty.
+            if (p_value == null) {
+                return "";
             }
 
             if (p_value is DBNull) {

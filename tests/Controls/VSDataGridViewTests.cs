@@ -500,6 +500,26 @@ namespace Tests.Controls
             Assert.False(table.Columns.Contains("TYPE_TACHE.LIB_TYPE"));
         }
 
+        [Fact]
+        public void A_row_added_with_an_empty_cell_is_painted_with_that_cell_blank()
+        {
+            ControlTestHelper.FrenchCulture();
+            using (var form = new Form { Size = new Size(500, 300), ShowInTaskbar = false })
+            {
+                var grid = new VSDataGridView { Size = new Size(400, 150), AutoGenerateColumns = false };
+                form.Controls.Add(grid);
+                grid.AddColumn("Tâche", "COD_TACHE", eTextBoxColumnType.String);
+                grid.AddColumn("Quantité", "QTE", eTextBoxColumnType.Integer);
+                form.Show();
+
+                // No quantity given: the cell's value stays null.
+                grid.Rows.Add("Montage");
+                grid.Refresh();
+                Assert.Null(grid.Rows[0].Cells[1].Value);
+                Assert.Equal("Montage", grid.Rows[0].Cells[0].FormattedValue);
+            }
+        }
+
         private static IXLCell FirstCell(IXLWorksheet p_Sheet, string p_Text)
         {
             foreach (IXLCell cell in p_Sheet.CellsUsed())
