@@ -40,9 +40,11 @@ namespace CalreVo.Controls
         public void Dispose()
         {
             _tabColonneHeader.Clear();
-            // This clears the whole owning collection, not only this group, and throws if the
-            // group was never added to a collection.
-            _oVsCollection.Clear();
+            // Only this group leaves its owning collection (keyed by its number, as AddGroup adds
+            // it); a group never added to a collection has none to leave.
+            VSDatagridViewHeaderGroup g;
+            if (_oVsCollection != null && _oVsCollection.TryGetValue(_shtnumGroup, out g) && g == this)
+                _oVsCollection.Remove(_shtnumGroup);
             _FirstColumn = null;
             _LastColumn = null;
         }

@@ -520,6 +520,22 @@ namespace Tests.Controls
             }
         }
 
+        [Fact]
+        public void Disposing_a_header_group_takes_only_that_group_out_of_its_grid()
+        {
+            ControlTestHelper.FrenchCulture();
+            using (var grid = new VSDataGridView())
+            {
+                grid.AddGroup("FAB", "Fabrication");
+                grid.AddGroup("FIN", "Finition");
+                grid.Groupes[1].Dispose();
+                Assert.Equal(new[] { 2 }, grid.Groupes.Keys);
+                Assert.Equal("Finition", grid.Groupes[2].Libelle);
+            }
+            // A group that was never added to a grid has no collection to leave.
+            new VSDatagridViewHeaderGroup("CTL", "Contrôle").Dispose();
+        }
+
         private static IXLCell FirstCell(IXLWorksheet p_Sheet, string p_Text)
         {
             foreach (IXLCell cell in p_Sheet.CellsUsed())
