@@ -836,8 +836,8 @@ namespace DirectPlanning.WinLayer
             if (_blnActionEnCours)
                 return;
 
-            // La pause de nuit doit se terminer avant 12h00.
-            if (TsFinPauseNuit.TotalMinutes > (12) * 60)
+            // La pause de nuit doit se terminer avant 12h00, ou le soir après 17h si la faction démarre après 17h.
+            if (TsFinPauseNuit.TotalMinutes > (12) * 60 & !(TsDebFactionNuit.TotalMinutes > (17) * 60 & TsFinPauseNuit.TotalMinutes > (17) * 60))
             {
                 dte_Fin_Pause_Nuit.BoxBackColor = Color.LightSalmon;
                 e.Cancel = true;
@@ -871,7 +871,8 @@ namespace DirectPlanning.WinLayer
             }
 
 
-            if (TsFinPauseNuit >= (TsFinFactionNuit))
+            // Une fin de pause le soir précède toujours la fin de faction du lendemain matin.
+            if (TsFinPauseNuit.TotalMinutes <= (12) * 60 & TsFinPauseNuit >= (TsFinFactionNuit))
             {
                 dte_Fin_Pause_Nuit.BoxBackColor = Color.LightSalmon;
                 e.Cancel = true;

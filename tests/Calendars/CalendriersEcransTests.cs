@@ -65,6 +65,33 @@ namespace Tests.Calendars
         }
 
         [Fact]
+        public void An_evening_night_pause_after_the_start_of_a_night_shift_is_accepted_and_saved()
+        {
+            var w_oPlanning = Planning();
+            w_oPlanning.Initialiser_Registre();
+            var w_oBag = w_oPlanning.Bag;
+            using (var w_frm = new Form())
+            using (var w_ctl = new ctlConfigCalendrier(ref w_oBag))
+            {
+                w_frm.Controls.Add(w_ctl);
+                w_frm.Show();
+                w_ctl.Controle_Initialiser();
+                Assert.True(w_ctl.Controle_Charger(w_oPlanning));
+                w_ctl.dte_Debut_Faction_Nuit.BoxDate = w_ctl.dte_Debut_Faction_Nuit.MinDate.AddHours(21);
+                w_ctl.dte_Fin_Faction_Nuit.BoxDate = w_ctl.dte_Fin_Faction_Nuit.MinDate.AddHours(5);
+                w_ctl.dte_Debut_Pause_Nuit.TextBox2.Text = "22:00";
+                Tests.Controls.ControlTestHelper.Raise(w_ctl.dte_Debut_Pause_Nuit.TextBox2, "OnValidating", new System.ComponentModel.CancelEventArgs());
+                w_ctl.dte_Fin_Pause_Nuit.TextBox2.Text = "22:30";
+                var w_Args = new System.ComponentModel.CancelEventArgs();
+                Tests.Controls.ControlTestHelper.Raise(w_ctl.dte_Fin_Pause_Nuit.TextBox2, "OnValidating", w_Args);
+
+                Assert.False(w_Args.Cancel);
+                Assert.True(w_ctl.Controle_Sauvegarder(w_oPlanning));
+            }
+            Assert.Equal(1350, (int)w_oPlanning.SysRegistre.Get_Valeur_Registre(eChapitreSysRegistre.General, eSousChapitreSysRegistre_General.ouvertureGlobale, ecleSysRegistre_Calendrier.PauseFinNuit));
+        }
+
+        [Fact]
         public void A_day_type_whose_shift_ends_before_it_starts_is_refused_with_its_message()
         {
             var w_oPlanning = Planning();
