@@ -467,7 +467,7 @@ namespace DirectPlanning.WinLayer
 				{
 					if (_ModeSaisie == eModeSaisie.Consultation)
 					{
-						f_Entite_Affiche_Informations((int)((VsCodeLibellePicker)sender).Tag, false);
+						f_Entite_Affiche_Informations((int)((VsCodeLibellePicker)sender).Tag, true);
 					}
 					else
 					{
