@@ -458,7 +458,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		{
 			ClasseGestion.Date_Debut_Plus_Tot_Saisie = dte_Contrainte_Debut_Manuelle.BoxDate;
 		}
-		_blnDateContrainteModifiee = ClasseGestion.Date_Fin_Au_Plus_Tard_Saisie_Modifiee;
+		_blnDateContrainteModifiee = ClasseGestion.Date_Debut_Au_Plus_Tot_Saisie_Modifiee;
 	}
 
 	private void dte_Contrainte_Fin_Manuelle_Validated(object? sender, EventArgs e)
@@ -471,7 +471,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		{
 			ClasseGestion.Date_Fin_Plus_Tard_Saisie = dte_Contrainte_Fin_Manuelle.BoxDate;
 		}
-		_blnDateContrainteModifiee = ClasseGestion.Date_Debut_Au_Plus_Tot_Saisie_Modifiee;
+		_blnDateContrainteModifiee = ClasseGestion.Date_Fin_Au_Plus_Tard_Saisie_Modifiee;
 	}
 
 	private void pad_memo_Validated(object? sender, EventArgs e)
