@@ -502,7 +502,7 @@ namespace DirectPlanning.WinLayer
 			int intNumJour = (int)((dynamic)sender).Tag;
 			if (_sDetailSemaineCourante.intNumJour >= 1 && _sDetailSemaineCourante.intNumJour <= 7)
 			{
-				f_Action_Detail_Visu_Jour_Type(intNumJour.ToString());
+				f_Action_Detail_Visu_Jour_Type(_sDetailSemaineCourante.strCodeJour);
 			}
 		}
 
