@@ -429,7 +429,7 @@ public partial class frmDetailTache : frmAdvDetailRoot
 		{
 			return;
 		}
-		if (_ModeSaisie == eModeSaisie.Consultation & _blnModificationRestreinte)
+		if (_ModeSaisie == eModeSaisie.Consultation & !_blnModificationRestreinte)
 		{
 			dte_Contrainte_Fin_Manuelle.ReadOnly = true;
 		}
