@@ -99,6 +99,8 @@ namespace VelneTro
 
          foreach (var oItemNode in p_lstTaches)
          {
+            // Each selected task gets its own instance: Factory reloads the instance it is given.
+            oclaTacheCourante = null;
             if (claAppGestionTache.Factory(_oPlanning, Convert.ToInt64(oItemNode), ref oclaTacheCourante, true))
             {
                // Tasks are ordered by their start date converted to GMT, so tasks on different

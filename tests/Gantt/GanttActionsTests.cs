@@ -156,5 +156,30 @@ namespace Tests.Gantt
                 Assert.Equal(GanttTestHelper.LUNDI.AddHours(12), Tache(w_oTest, 2).DATE_DEBUT_TACHE);
             }
         }
+
+        /// <summary>Deux gammes : 1 (M1, 8 h) -> 3 (M2, 20 h) après p_intDureeLien minutes, 2 (M1, 12 h) -> 4 (M2, 23 h).</summary>
+        private static void Deux_Gammes(GanttTestHelper p_oTest, int p_intDureeLien)
+        {
+            p_oTest.Planning.dsLien.LIEN.Rows.Add(1L, 3L, (short)0, p_intDureeLien);
+            p_oTest.Planning.dsLien.LIEN.Rows.Add(2L, 4L, (short)0, 0);
+            p_oTest.Planning.dsLien.LIEN.AcceptChanges();
+            Tache(p_oTest, 3).DATE_DEBUT_TACHE = GanttTestHelper.LUNDI.AddHours(20);
+            Tache(p_oTest, 3).DATE_FIN_TACHE = GanttTestHelper.LUNDI.AddHours(22);
+            Tache(p_oTest, 4).FLAG_TACHE_A_PLANIFIER = false;
+            Tache(p_oTest, 4).DATE_DEBUT_TACHE = GanttTestHelper.LUNDI.AddHours(23);
+            Tache(p_oTest, 4).DATE_FIN_TACHE = GanttTestHelper.LUNDI.AddHours(25);
+        }
+
+        [Fact]
+        public void Grouping_the_routings_of_two_selected_tasks_brings_each_next_task_against_its_own_predecessor()
+        {
+            using (var w_oTest = new GanttTestHelper())
+            {
+                Deux_Gammes(w_oTest, 0);
+                w_oTest.Gantt.Action_nodes_Regrouper_Gamme_Tache_Liste(2, new List<long> { 1, 2 });
+                Assert.Equal(GanttTestHelper.LUNDI.AddHours(10), Tache(w_oTest, 3).DATE_DEBUT_TACHE);
+                Assert.Equal(GanttTestHelper.LUNDI.AddHours(14), Tache(w_oTest, 4).DATE_DEBUT_TACHE);
+            }
+        }
     }
 }
