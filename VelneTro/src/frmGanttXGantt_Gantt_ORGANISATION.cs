@@ -132,7 +132,7 @@ namespace VelneTro
             {
                //Taches de regroupement
                lstTancheEnfantPere = f_Action_Nodes_Regrouper_Gamme(oclaTacheCourante, p_intTypeRegroupement, lstTachesValidees);
-               // Their resources are read now: the tasks are unloaded once saved or cancelled.
+               // Their resources are read now: the tasks are unloaded if the regroup is cancelled.
                List<string> lstStRessources = lstTancheEnfantPere == null ? new List<string>() : lstTancheEnfantPere.Select(t => t.Code_Ressource).ToList();
 
                List<long> lstTempIDTache = new List<long>();
@@ -186,6 +186,10 @@ namespace VelneTro
                      }
                      else
                      {
+                        // Runs before the tasks are saved, so the moves it makes are saved with
+                        // them; the dictionary is shared by all regroups in this call, so overlaps
+                        // are checked across routings.
+                        f_Action_Nodes_Regrouper_Gamme_Trie_Reports(dicReportRess, lstTancheEnfantPere, lstTempIDTache);
                         claModifTache oModifTacheDH = new DirectPlanning.claModifTache(oclaTacheCourante.Identifiant);
                         oModifTacheDH.ModifierTout();
                         oclaTacheCourante.Calcul_Alertes();
@@ -213,16 +217,13 @@ namespace VelneTro
                            // already validated above.
                            oTache.Valider(ref intErreurEnfant);
                            oTache.Enregistrer();
-                           oTache.Decharger();
+                           // The task stays loaded: the later routings of this call are checked
+                           // against it through dicReportRess.
 
                            oModifTacheDH2.ModifierTout();
                            _oPlanning.ColModifTache.Add(oModifTacheDH2);
                         }
                      }
-                     // Runs even when the regroup was cancelled, with the same shifted tasks; the
-                     // dictionary is shared by all regroups in this call, so overlaps are checked
-                     // across routings.
-                     f_Action_Nodes_Regrouper_Gamme_Trie_Reports(dicReportRess, lstTancheEnfantPere, lstTempIDTache);
                      // Removes overlaps only on the resources of the shifted tasks.
                      _oPlanning.IndusTache_NonChevauchementDesTaches(DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_MajAlertes.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_Historisation.Oui
                                                              , DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_ActivationManuelle.Oui, DirectPlanning.AppLayer.ClaAppPlanning.ePlanif_VerifVerrouillees.Non, lstStRessources);
@@ -296,7 +297,7 @@ namespace VelneTro
          claAppGestionTache tachePrec, tacheSuiv;
 
          SortedList<DateTime, claAppGestionTache> listereport = new SortedList<DateTime, claAppGestionTache>();
-         // Tasks already unloaded (saved or cancelled by the caller) are not placed again.
+         // Tasks already unloaded are not placed.
          foreach (var o in p_ListReport.Where(t => t != null && t.EstCharger))
          {
             DateTime date = o.Date_Debut_Tache;

@@ -181,5 +181,19 @@ namespace Tests.Gantt
                 Assert.Equal(GanttTestHelper.LUNDI.AddHours(14), Tache(w_oTest, 4).DATE_DEBUT_TACHE);
             }
         }
+
+        [Fact]
+        public void Grouping_two_routings_at_once_leaves_the_first_routing_s_task_in_place_on_a_shared_machine()
+        {
+            using (var w_oTest = new GanttTestHelper())
+            {
+                // Ramenées, 3 (15 h - 17 h) et 4 (14 h - 16 h) se chevauchent sur M2 : 4, de la gamme regroupée en second, passe après 3.
+                Deux_Gammes(w_oTest, 300);
+                w_oTest.Planning.SysRegistre.Mode_Aide_Planification = true;
+                w_oTest.Gantt.Action_nodes_Regrouper_Gamme_Tache_Liste(2, new List<long> { 1, 2 });
+                Assert.Equal(GanttTestHelper.LUNDI.AddHours(15), Tache(w_oTest, 3).DATE_DEBUT_TACHE);
+                Assert.Equal(GanttTestHelper.LUNDI.AddHours(17), Tache(w_oTest, 4).DATE_DEBUT_TACHE);
+            }
+        }
     }
 }
