@@ -469,7 +469,7 @@ namespace DirectPlanning.WinLayer
 					return eTextBoxColumnType.String;
 
 				case eSchemaStyleChampListe.Schema_Style_Numérique:
-					return eTextBoxColumnType.Date;
+					return eTextBoxColumnType.Decimal;
 
 
 				default:
