@@ -190,7 +190,9 @@ namespace DirectPlanning.WinLayer
                     {
                         try
                         {
-                            tri_Ressource.Add(oRessource.Ordre, oRessource);
+                            // The order is paired with the resource code, so resources with the
+                            // same order each keep a row.
+                            tri_Ressource.Add(Tuple.Create(oRessource.Ordre, oRessource.Code_Ressource), oRessource);
                         }
 
                         catch (Exception ex)
