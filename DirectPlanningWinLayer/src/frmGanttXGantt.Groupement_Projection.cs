@@ -171,9 +171,9 @@ namespace DirectPlanning.WinLayer
                     {
                         try
                         {
-                            // Labels are prefixed with the section code. Two resources with the
-                            // same label in one section still collide, and only the first is kept.
-                            tri_Ressource.Add(pvntGrp[0] + "-" + oRessource.Libelle, oRessource);
+                            // Labels are prefixed with the section code and paired with the
+                            // resource code, so two resources with the same label each keep a row.
+                            tri_Ressource.Add(Tuple.Create(pvntGrp[0] + "-" + oRessource.Libelle, oRessource.Code_Ressource), oRessource);
                         }
 
                         catch (Exception ex)
