@@ -377,20 +377,26 @@ namespace DpWpf.Classes
                 {
                     claParcours_Gamme w_BrancheClone = w_OldBranche.Clone();
                     w_lstparco.Add(w_BrancheClone);
-                    w_NoeudVisuGamme = w_BrancheClone.Ajoute_Noeud(w_noeud);
-                    if (w_NoeudVisuParentGamme != null)
+                    if (w_noeud.DteDateDebut < DateFinAffichage && w_noeud.DteDateFin > DateDebutAffichage)
                     {
-                        w_NoeudVisuGamme.Parents.Add(w_NoeudVisuParentGamme);
+                        w_NoeudVisuGamme = w_BrancheClone.Ajoute_Noeud(w_noeud);
+                        if (w_NoeudVisuParentGamme != null)
+                        {
+                            w_NoeudVisuGamme.Parents.Add(w_NoeudVisuParentGamme);
+                        }
                     }
                     List<claParcours_Gamme> w_lstNoeud = f_Parcours_Gamme(w_noeud, w_BrancheClone);
                     w_lstparco.AddRange(w_lstNoeud);
                 }
                 else
                 {
-                    w_NoeudVisuGamme = w_Branche.Ajoute_Noeud(w_noeud);
-                    if (w_NoeudVisuParentGamme != null)
+                    if (w_noeud.DteDateDebut < DateFinAffichage && w_noeud.DteDateFin > DateDebutAffichage)
                     {
-                        w_NoeudVisuGamme.Parents.Add(w_NoeudVisuParentGamme);
+                        w_NoeudVisuGamme = w_Branche.Ajoute_Noeud(w_noeud);
+                        if (w_NoeudVisuParentGamme != null)
+                        {
+                            w_NoeudVisuGamme.Parents.Add(w_NoeudVisuParentGamme);
+                        }
                     }
                     w_premierPassage = false;
                     List<claParcours_Gamme> w_lstNoeud = f_Parcours_Gamme(w_noeud, w_Branche);
