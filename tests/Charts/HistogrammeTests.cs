@@ -35,6 +35,13 @@ namespace Tests.Charts
             return w_frm;
         }
 
+        /// <summary>Le calcul de l'histogramme de la fenêtre des graphiques (frmGraphique), sur p_oPlanning.</summary>
+        private static claHistoGramme_Charge Calcul(ClaAppPlanning p_oPlanning)
+        {
+            claBag w_oBag = p_oPlanning.Bag;
+            return new claHistoGramme_Charge(ref w_oBag, ref p_oPlanning);
+        }
+
         /// <summary>Les valeurs de la série p_strSerie du diagramme p_intDiagramme, une par point.</summary>
         private static double[] Serie(frmHistogrammeCharge p_frm, int p_intDiagramme, string p_strSerie)
         {
@@ -72,8 +79,7 @@ namespace Tests.Charts
         public void The_charts_window_computes_the_same_load_capacity_and_free_time_per_day()
         {
             ClaAppPlanning w_oPlanning = PlanningCharge();
-            claBag w_oBag = w_oPlanning.Bag;
-            var w_Histo = new claHistoGramme_Charge(ref w_oBag, ref w_oPlanning);
+            var w_Histo = Calcul(w_oPlanning);
 
             Assert.True(w_Histo.Charge_Histogramme_Ressource("R1", eHistogramme_echelle.Jour, Lundi, Lundi.AddDays(6)));
             Assert.Equal(new[] { 3.75, 4, 0, 0, 0, 0, 0 }, w_Histo.DataCharge);
@@ -86,8 +92,7 @@ namespace Tests.Charts
         public void The_charts_window_s_calculation_made_twice_for_one_resource_counts_its_tasks_once()
         {
             ClaAppPlanning w_oPlanning = PlanningCharge();
-            claBag w_oBag = w_oPlanning.Bag;
-            var w_Histo = new claHistoGramme_Charge(ref w_oBag, ref w_oPlanning);
+            var w_Histo = Calcul(w_oPlanning);
 
             Assert.True(w_Histo.Charge_Histogramme_Ressource("R1", eHistogramme_echelle.Jour, Lundi, Lundi.AddDays(6)));
             Assert.True(w_Histo.Charge_Histogramme_Ressource("R1", eHistogramme_echelle.Jour, Lundi, Lundi.AddDays(6)));
@@ -103,8 +108,7 @@ namespace Tests.Charts
             w_Groupe["COD_GROUPE_RESSOURCE"] = "G";
             w_Groupe["LIB_GROUPE_RESSOURCE"] = "Atelier";
             w_oPlanning.dsGroupeRessource.GROUPE_RESSOURCE.Rows.Add(w_Groupe);
-            claBag w_oBag = w_oPlanning.Bag;
-            var w_Histo = new claHistoGramme_Charge(ref w_oBag, ref w_oPlanning);
+            var w_Histo = Calcul(w_oPlanning);
 
             Assert.True(w_Histo.Charge_Histogramme_Ressource("R1", eHistogramme_echelle.Jour, Lundi, Lundi.AddDays(6)));
             Assert.False(w_Histo.Charge_Histogramme_Section("G", eHistogramme_echelle.Jour, Lundi, Lundi.AddDays(6)));
@@ -132,8 +136,7 @@ namespace Tests.Charts
             ClaAppPlanning w_oPlanning = PlanningCharge();
             Tache(w_oPlanning, 4, "R1", Lundi.AddHours(8), Lundi.AddHours(17));
             Tache(w_oPlanning, 5, "R1", Lundi.AddHours(8), Lundi.AddHours(17));
-            claBag w_oBag = w_oPlanning.Bag;
-            var w_Histo = new claHistoGramme_Charge(ref w_oBag, ref w_oPlanning);
+            var w_Histo = Calcul(w_oPlanning);
 
             Assert.True(w_Histo.Charge_Histogramme_Ressource("R1", eHistogramme_echelle.Jour, Lundi, Lundi.AddDays(6)));
             Assert.True(w_Histo.DataCharge[0] > Jour);
