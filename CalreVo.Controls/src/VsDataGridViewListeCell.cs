@@ -68,8 +68,7 @@ namespace CalreVo.Controls
         }
         public override void PositionEditingControl(bool setLocation, bool setSize, System.Drawing.Rectangle cellBounds, System.Drawing.Rectangle cellClip, DataGridViewCellStyle cellStyle, bool singleVerticalBorderAdded, bool singleHorizontalBorderAdded, bool isFirstDisplayedColumn, bool isFirstDisplayedRow)
         {
-            // The editor is always placed at x = 100 with width 200, whatever the cell's position.
-            cellBounds.X = 100;
+            // The editor is placed on the cell with width 200, whatever the column's width.
             cellBounds.Width = 200;
             cellClip.X = cellBounds.X;
             cellClip.Width = cellBounds.Width;

@@ -543,5 +543,27 @@ namespace Tests.Controls
                     return cell;
             return null;
         }
+
+        [Fact]
+        public void A_list_cell_of_a_second_column_opened_for_editing_has_its_combo_on_that_cell()
+        {
+            ControlTestHelper.FrenchCulture();
+            using (var form = new Form { Size = new Size(500, 300), ShowInTaskbar = false })
+            {
+                var grid = new VSDataGridView { Size = new Size(400, 150), AutoGenerateColumns = false, ReadOnly = false };
+                form.Controls.Add(grid);
+                var liste = new List<VSDataGridViewItemDataSource> { new VSDataGridViewItemDataSource("Montage", "Montage du moule"), new VSDataGridViewItemDataSource("Moulage", "Moulage des pièces") };
+                grid.AddColumn("Quantité", "QTE", eTextBoxColumnType.Integer);
+                grid.AddColumn("Tâche", "COD_TACHE", eTextBoxColumnType.String, eDataGridViewTypeSaisie.ListeChoix, 100, false, liste);
+                grid.Datasource = Taches();
+                form.Show();
+
+                grid.CurrentCell = grid.Rows[1].Cells[1];
+                grid.BeginEdit(false);
+                var combo = Assert.IsType<VsDataGridViewListeEditingControl>(grid.EditingControl);
+                Rectangle cellule = grid.GetCellDisplayRectangle(1, 1, false);
+                Assert.InRange(combo.Left, cellule.Left, cellule.Right - 1);
+            }
+        }
     }
 }
