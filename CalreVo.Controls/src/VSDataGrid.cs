@@ -1389,8 +1389,8 @@ namespace CalreVo.Controls
         }
         private bool f_Tool_ColumnEqual(object A, object B)
         {
-            // DBNull is compared by reference. For other values the == operator on object also
-            // compares references, so equal boxed values compare false.
+            // DBNull is compared by reference. Other values are compared by value, so equal boxed
+            // values from two rows compare true.
             if (A == DBNull.Value & B == DBNull.Value)
             {
                 return true;
@@ -1401,7 +1401,7 @@ namespace CalreVo.Controls
             }
             else
             {
-                return A == B;
+                return object.Equals(A, B);
             }
         }
         private string f_Tool_Convert_Integer_To_Hexa(uint p_UInteger, byte p_Longueur)
