@@ -217,12 +217,7 @@ namespace CalreVo.Controls
                     }
                 }
             }
-            else
-            {
-                // Hiding a button drops its image reference without disposing it, so a later show
-                // reloads the default icon.
-                _LbtnImage = null;
-            }
+            // A hidden button keeps its image, so a later show draws it again.
 
             if (_RbtnVisible)
             {
@@ -235,10 +230,6 @@ namespace CalreVo.Controls
                     // not affect the ResourceManager's object.
                     _RbtnImage = (Image)img.Clone();
                 }
-            }
-            else
-            {
-                _RbtnImage = null;
             }
 
             _ImageLoaded = true;

@@ -427,8 +427,8 @@ namespace CalreVo.Controls
         }
 
         /// <summary>
-        /// Loads built-in icons only for visible buttons that have no image and disposes the images
-        /// of hidden buttons. Hiding a button therefore disposes an image the caller passed in.
+        /// Loads built-in icons only for visible buttons that have no image. A hidden button keeps
+        /// its image, so a later show draws it again.
         /// </summary>
         private void f_LoadIcons()
         {
@@ -453,15 +453,6 @@ namespace CalreVo.Controls
                     }
                 }
             }
-            else
-            {
-                if ((_LbtnImage is not null))
-                {
-                    _LbtnImage.Dispose();
-                }
-
-                _LbtnImage = null;
-            }
 
             //Right button (1)
             if ((_RbtnVisible == true) || ((_Rbtn2Visible == true) && _KeepRbtnSpace))
@@ -474,15 +465,6 @@ namespace CalreVo.Controls
                     }
                     _RbtnImage = (Image)RM.GetObject("picker");
                 }
-            }
-            else
-            {
-                if ((_RbtnImage is not null))
-                {
-                    _RbtnImage.Dispose();
-                }
-
-                _RbtnImage = null;
             }
 
             //Right Button (2)
@@ -508,15 +490,6 @@ namespace CalreVo.Controls
 
 
                 }
-            }
-            else
-            {
-                if ((_Rbtn2Image is not null))
-                {
-                    _Rbtn2Image.Dispose();
-                }
-
-                _Rbtn2Image = null;
             }
 
             _ImageLoaded = true;

@@ -546,8 +546,7 @@ namespace CalreVo.Controls
 
         /// <summary>
         /// Loads the built-in images from embedded resources only when a slot is visible and still
-        /// empty. Hidden slots are set to null, which also drops any image assigned through the
-        /// properties.
+        /// empty. A hidden slot keeps its image, so a later show draws it again.
         /// </summary>
         private void f_LoadIcons()
         {
@@ -570,10 +569,6 @@ namespace CalreVo.Controls
                     }
                 }
             }
-            else
-            {
-                _LbtnImage = null;
-            }
 
             // The picker image is also loaded when the colour marker reserves the button space.
             if (_RbtnVisible | (_blnAfficheCouleur & _KeepRbtnSpace))
@@ -587,10 +582,6 @@ namespace CalreVo.Controls
                     _RbtnImage = (Image)(rm.GetObject("picker"));
                 }
             }
-            else
-            {
-                _RbtnImage = null;
-            }
 
             //eventuel boutons de selection:
             if (_blnSelectionnable)
@@ -603,10 +594,6 @@ namespace CalreVo.Controls
                     }
                     _Image_Selection = (Image)(rm.GetObject("fleche_Selection"));
                 }
-            }
-            else
-            {
-                _Image_Selection = null;
             }
 
             _ImageLoaded = true;

@@ -201,5 +201,34 @@ namespace Tests.Controls
                 Assert.True(box.Checked);
             }
         }
+
+        [Fact]
+        public void Box_button_hidden_then_shown_again_keeps_its_own_image()
+        {
+            Image image1 = new Bitmap(16, 16), image2 = new Bitmap(16, 16), image3 = new Bitmap(16, 16);
+            using (var combo = new VSComboBox { LbtnImage = image1, LbtnButtonVisible = true, Size = new Size(200, 22) })
+            using (var text = new VSTextBox { RbtnImage = image2, RbtnVisible = true, Size = new Size(200, 22) })
+            using (var picker = new VsCodeLibellePicker { LbtnImage = image3, LbtnVisible = true, Size = new Size(200, 22) })
+            using (var bmp = new Bitmap(200, 22))
+            {
+                Action draw = () =>
+                {
+                    foreach (Control box in new Control[] { combo, text, picker })
+                        box.DrawToBitmap(bmp, new Rectangle(0, 0, 200, 22));
+                };
+                draw();
+                combo.LbtnButtonVisible = false;
+                text.RbtnVisible = false;
+                picker.LbtnVisible = false;
+                draw();
+                combo.LbtnButtonVisible = true;
+                text.RbtnVisible = true;
+                picker.LbtnVisible = true;
+                draw();
+                Assert.Same(image1, combo.LbtnImage);
+                Assert.Same(image2, text.RbtnImage);
+                Assert.Same(image3, picker.LbtnImage);
+            }
+        }
     }
 }
