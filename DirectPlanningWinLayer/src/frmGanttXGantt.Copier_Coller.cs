@@ -377,6 +377,8 @@ namespace DirectPlanning.WinLayer
                     TACHERow_Dest = _oPlanning.dsTache.TACHE.FindByID_TACHE(Conversions.ToInteger(oGestTache.Identifiant));
                     oGestTache.Commencer = false;
                     oGestTache.Methode_Saisie_Temps = (short)eMethodeSaisieTemps.Prevu;
+                    // Fixe la date de départ de la copie à la date de collage
+                    oGestTache.Assigne_Date_Debut_Tache(p_DateClic, false);
 
                     if (blnRegrouper)
                     {

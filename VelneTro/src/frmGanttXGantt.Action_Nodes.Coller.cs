@@ -201,6 +201,8 @@ namespace VelneTro
                     // source had.
                     oGestionTachePart.Commencer = false;
                     oGestionTachePart.Methode_Saisie_Temps = (short)0;
+                    // Fixe la date de départ de la copie à la date de collage
+                    oGestionTachePart.Assigne_Date_Debut_Tache(p_DateClic, false);
 
                     // Affectation de la nouvelle tâche à une ressource
                     if (blnAffectationTache == true)

@@ -195,5 +195,25 @@ namespace Tests.Gantt
                 Assert.Equal(GanttTestHelper.LUNDI.AddHours(17), Tache(w_oTest, 4).DATE_DEBUT_TACHE);
             }
         }
+
+        [Fact]
+        public void A_task_pasted_at_a_clicked_date_starts_there_with_its_duration()
+        {
+            using (var w_oTest = new GanttTestHelper())
+            {
+                DateTime w_dteClic = GanttTestHelper.LUNDI.AddDays(1).AddHours(9);
+                w_oTest.Gantt.Action_SelectionnerNoeud(3, false);
+                w_oTest.Gantt.Action_Nodes_Copier(false);
+                w_oTest.Gantt.Action_Nodes_Coller("ATELIER", "M2", w_dteClic);
+                w_oTest.Main.MDI_Mettre_A_Jour_Taches_Modifiees();
+
+                // La date cliquée, calée sur le pas du glisser-déposer.
+                DateTime w_dteDebut = w_oTest.Main.Deplacement_Ajuste_Date_Debut(w_dteClic, true);
+                Assert.Equal(w_dteDebut, Tache(w_oTest, 5).DATE_DEBUT_TACHE);
+                Assert.Equal(w_dteDebut.AddHours(2), Tache(w_oTest, 5).DATE_FIN_TACHE);
+                Assert.Equal(w_dteDebut, (DateTime)w_oTest.Noeud(5).get_DataField(2));
+                Assert.Equal(GanttTestHelper.LUNDI.AddHours(10), Tache(w_oTest, 3).DATE_DEBUT_TACHE);
+            }
+        }
     }
 }
