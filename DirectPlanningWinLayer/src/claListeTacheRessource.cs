@@ -654,6 +654,10 @@ namespace DirectPlanning.WinLayer
             {
                 oAncien_ItemPrecedent.ItemSuivant = oAncien_ItemSuivant;
             }
+            if ((object)_oPremierListe == (object)p_ItemADeplacer)
+            {
+                _oPremierListe = oAncien_ItemSuivant;
+            }
             // Read once the moved item is unlinked: when the target directly follows it, the
             // target's predecessor is then the moved item's former predecessor, not the item itself.
             claItemListeTacheRessource oAncien_DeplacerAvant_Precedent = p_ItemDeplacerAvant.ItemPrecedent;
@@ -664,6 +668,10 @@ namespace DirectPlanning.WinLayer
                 oAncien_DeplacerAvant_Precedent.ItemSuivant = p_ItemADeplacer;
             }
             p_ItemDeplacerAvant.ItemPrecedent = p_ItemADeplacer;
+            if ((object)_oPremierListe == (object)p_ItemDeplacerAvant)
+            {
+                _oPremierListe = p_ItemADeplacer;
+            }
 
             // The moved task takes the target's start date before any recalculation. In calendar
             // mode 0 a recalculation that is not forced never moves a task earlier than its

@@ -182,6 +182,24 @@ namespace Tests.Resources
         }
 
         [Fact]
+        public void Moving_a_task_before_the_first_task_makes_it_the_first_and_moving_the_first_task_away_makes_the_next_one_first()
+        {
+            Ordonnancer_R1((w_frmMain, w_frm) =>
+            {
+                var w_oControleur = Controleur(w_frm);
+                w_oControleur.Clear();
+                w_oControleur.Changer_Ressource("R1");
+                claItemListeTacheRessource w_Item2 = w_oControleur.ListeTaches.Premier, w_Item1 = w_Item2.ItemSuivant, w_Item3 = w_Item1.ItemSuivant;
+
+                // La 1 passe avant la 2, la première : la liste commence par la 1 ; puis la 1 passe avant la 3 : elle commence par la 2.
+                w_oControleur.RemonterTache(w_Item1);
+                Assert.Equal(new long[] { 1, 2, 3 }, Chaine(w_oControleur.ListeTaches.Premier));
+                w_oControleur.RemonterTache(w_Item1, w_Item3);
+                Assert.Equal(new long[] { 2, 1, 3 }, Chaine(w_oControleur.ListeTaches.Premier));
+            });
+        }
+
+        [Fact]
         public void With_right_snapping_the_last_task_of_the_resource_ends_with_the_planning_window_whatever_the_task_before_it_lasts()
         {
             Ordonnancer_R1((w_frmMain, w_frm) =>
