@@ -580,6 +580,10 @@ namespace DirectPlanning.WinLayer
                     {
                         l_AvantItemDeplace.ItemSuivant = l_ApresItemDeplace;
                     }
+                    if ((object)_oPremierListe == (object)p_ItemDeplacer)
+                    {
+                        _oPremierListe = l_ApresItemDeplace;
+                    }
 
                     p_ItemDeplacer.ItemPrecedent = p_ItemCible;
                     p_ItemCible.ItemSuivant = p_ItemDeplacer;

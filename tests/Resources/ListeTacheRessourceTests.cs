@@ -200,6 +200,21 @@ namespace Tests.Resources
         }
 
         [Fact]
+        public void Moving_the_first_task_after_the_next_one_makes_the_next_one_first()
+        {
+            Ordonnancer_R1((w_frmMain, w_frm) =>
+            {
+                var w_oControleur = Controleur(w_frm);
+                w_oControleur.Clear();
+                w_oControleur.Changer_Ressource("R1");
+
+                // Descendre la 2, la première, la passe après la 1 : la liste commence par la 1.
+                w_oControleur.DescendreTache(w_oControleur.ListeTaches.Premier);
+                Assert.Equal(new long[] { 1, 2, 3 }, Chaine(w_oControleur.ListeTaches.Premier));
+            });
+        }
+
+        [Fact]
         public void With_right_snapping_the_last_task_of_the_resource_ends_with_the_planning_window_whatever_the_task_before_it_lasts()
         {
             Ordonnancer_R1((w_frmMain, w_frm) =>
