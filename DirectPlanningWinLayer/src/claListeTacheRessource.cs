@@ -279,9 +279,11 @@ namespace DirectPlanning.WinLayer
             }
             _oPremierListe = p_itemDeplacer;
 
-            // First the moved item is recalculated, then its former successor, which now follows
-            // its former predecessor (or still the item, when it was already first).
+            // First the moved item is recalculated, then the former first item, which now follows
+            // it, then its former successor, which now follows its former predecessor (or still
+            // the item, when it was already first).
             f_Recalcul_DateDebut(p_itemDeplacer, false);
+            f_Recalcul_DateDebut(p_Premier, false);
             f_Recalcul_DateDebut(p_ItemSuivant, false);
 
             return (true);

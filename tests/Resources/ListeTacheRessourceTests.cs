@@ -165,6 +165,23 @@ namespace Tests.Resources
         }
 
         [Fact]
+        public void A_task_moved_to_first_position_is_followed_by_the_former_first_task_which_starts_after_it()
+        {
+            Ordonnancer_R1((w_frmMain, w_frm) =>
+            {
+                var w_oControleur = Controleur(w_frm);
+                w_oControleur.Clear();
+                w_oControleur.Changer_Ressource("R1");
+                claItemListeTacheRessource w_Item3 = w_oControleur.ListeTaches.Premier.ItemSuivant.ItemSuivant;
+
+                // La 3 (11 h) passe en tête : la 2 (8 h), l'ancienne première, puis la 1 sont replacées après elle.
+                Assert.True(w_oControleur.ListeTaches.Deplace_Item_Premiere_Position(w_Item3));
+                Assert.Equal(new long[] { 3, 2, 1 }, Chaine(w_oControleur.ListeTaches.Premier));
+                Assert.Equal(new long[] { 3, 2, 1 }, Ordre(w_frmMain));
+            });
+        }
+
+        [Fact]
         public void A_task_inserted_after_another_follows_it_and_the_tasks_that_followed_it_come_next()
         {
             Ordonnancer_R1((w_frmMain, w_frm) =>
