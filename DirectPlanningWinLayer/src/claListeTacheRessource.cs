@@ -131,9 +131,9 @@ namespace DirectPlanning.WinLayer
         {
             try
             {
-                // Scans the stored items, not the ItemSuivant chain, and returns the first one
-                // starting at or after the date.
-                return _lstItemTacheRessource.Values.FirstOrDefault(x => x.Tache.Date_Debut_Tache >= p_Date);
+                // Scans the stored items, not the ItemSuivant chain, and returns the one starting
+                // first at or after the date.
+                return _lstItemTacheRessource.Values.Where(x => x.Tache.Date_Debut_Tache >= p_Date).OrderBy(x => x.Tache.Date_Debut_Tache).FirstOrDefault();
             }
             catch (Exception ex)
             {

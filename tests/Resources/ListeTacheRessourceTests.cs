@@ -232,6 +232,22 @@ namespace Tests.Resources
         }
 
         [Fact]
+        public void Searching_by_date_finds_the_task_that_starts_first_at_or_after_the_date_whatever_the_moves()
+        {
+            Ordonnancer_R1((w_frmMain, w_frm) =>
+            {
+                var w_oControleur = Controleur(w_frm);
+                w_oControleur.Clear();
+                w_oControleur.Changer_Ressource("R1");
+                DateTime w_dteLundi = w_oControleur.ListeTaches.Premier.Tache.Date_Debut_Tache.Date;
+
+                // Monter la 3 avant la 1 : la 3 commence à 9 h, la 1 à 10 h.
+                w_oControleur.RemonterTache(w_oControleur.ListeTaches.Premier.ItemSuivant.ItemSuivant);
+                Assert.Equal(3, w_oControleur.ListeTaches.FindFirstByDate(w_dteLundi.AddHours(9)).Tache.Identifiant);
+            });
+        }
+
+        [Fact]
         public void With_right_snapping_the_last_task_of_the_resource_ends_with_the_planning_window_whatever_the_task_before_it_lasts()
         {
             Ordonnancer_R1((w_frmMain, w_frm) =>
