@@ -164,6 +164,10 @@ namespace DirectPlanning.WinLayer
 
             claItemListeTacheRessource p_item = f_getItemByIndice(p_lngIndice);
             f_Supprime_Item(p_item);
+            if ((object)_oPremierListe == (object)p_item)
+            {
+                _oPremierListe = p_item.ItemSuivant;
+            }
             return (_lstItemTacheRessource.Remove(p_lngIndice));
         }
         public bool Deplace_Item_Avant(long p_lngIndice, long p_lngIndiceApres)

@@ -182,6 +182,23 @@ namespace Tests.Resources
         }
 
         [Fact]
+        public void The_first_task_switched_out_of_the_planned_tasks_and_back_goes_first_again_before_the_others()
+        {
+            Ordonnancer_R1((w_frmMain, w_frm) =>
+            {
+                var w_oControleur = Controleur(w_frm);
+                w_oControleur.Clear();
+                w_oControleur.Changer_Ressource("R1");
+
+                // La 2, la première, sortie des tâches planifiées : la liste commence par la 1 ; remise en tête : 2, 1, 3.
+                Assert.True(w_oControleur.Bascule_Item_Avant(2, -1));
+                Assert.Equal(new long[] { 1, 3 }, Chaine(w_oControleur.ListeTaches.Premier));
+                Assert.True(w_oControleur.Bascule_Item_Avant(2, -1));
+                Assert.Equal(new long[] { 2, 1, 3 }, Chaine(w_oControleur.ListeTaches.Premier));
+            });
+        }
+
+        [Fact]
         public void A_task_inserted_after_another_follows_it_and_the_tasks_that_followed_it_come_next()
         {
             Ordonnancer_R1((w_frmMain, w_frm) =>
