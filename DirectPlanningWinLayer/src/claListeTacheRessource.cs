@@ -241,6 +241,10 @@ namespace DirectPlanning.WinLayer
             {
                 l_ItemInserePour.ItemPrecedent = l_ItemInsereAvant;
             }
+            if ((object)_oPremierListe == (object)p_ItemInsere)
+            {
+                _oPremierListe = l_ItemInserePour;
+            }
             return (true);
         }
         public bool Deplace_Item_Premiere_Position(claItemListeTacheRessource p_itemDeplacer)

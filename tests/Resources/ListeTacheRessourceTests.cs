@@ -265,6 +265,22 @@ namespace Tests.Resources
         }
 
         [Fact]
+        public void Inserting_the_first_task_after_another_makes_the_task_that_followed_it_first()
+        {
+            Ordonnancer_R1((w_frmMain, w_frm) =>
+            {
+                var w_oControleur = Controleur(w_frm);
+                w_oControleur.Clear();
+                w_oControleur.Changer_Ressource("R1");
+                claItemListeTacheRessource w_Item2 = w_oControleur.ListeTaches.Premier;
+
+                // La 2, la première, insérée après la 1 : la liste commence par la 1.
+                Assert.True(w_oControleur.ListeTaches.Insert_Item_Apres(w_Item2, w_Item2.ItemSuivant));
+                Assert.Equal(new long[] { 1, 2, 3 }, Chaine(w_oControleur.ListeTaches.Premier));
+            });
+        }
+
+        [Fact]
         public void With_right_snapping_the_last_task_of_the_resource_ends_with_the_planning_window_whatever_the_task_before_it_lasts()
         {
             Ordonnancer_R1((w_frmMain, w_frm) =>
