@@ -153,6 +153,11 @@ namespace DirectPlanning.WinLayer
 
         public bool f_Supprime_Item(claItemListeTacheRessource p_item)
         {
+            // The list's first item, when removed, hands that place to its successor.
+            if ((object)_oPremierListe == (object)p_item)
+            {
+                _oPremierListe = p_item.ItemSuivant;
+            }
             return (true);
         }
         public bool Supprime_Item(long p_lngIndice)
@@ -164,10 +169,6 @@ namespace DirectPlanning.WinLayer
 
             claItemListeTacheRessource p_item = f_getItemByIndice(p_lngIndice);
             f_Supprime_Item(p_item);
-            if ((object)_oPremierListe == (object)p_item)
-            {
-                _oPremierListe = p_item.ItemSuivant;
-            }
             return (_lstItemTacheRessource.Remove(p_lngIndice));
         }
         public bool Deplace_Item_Avant(long p_lngIndice, long p_lngIndiceApres)
